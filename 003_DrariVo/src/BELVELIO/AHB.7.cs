@@ -1,0 +1,808 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows;
+
+using System.Text;
+using System.Security.Permissions;
+using System.ServiceProcess;
+using System.IO;
+using System.Management;
+using Microsoft.Win32;
+
+namespace BELVELIO
+{
+    public partial class AHB
+    {
+        private static int qAv = 0;
+        public static bool yAh = false;
+        /// <summary>
+        /// Runs only when a scan type is set. It loads each result database into its own
+        /// collection, merges them all into lA8 and reports the total. Any exception is logged, and
+        /// the scan is then not marked completed.
+        /// </summary>
+        public void KoC() //LoadResults
+        {
+            try
+            {
+                if (rAz != p6u.m6y.eScanType.None)
+                {
+                    if (pAg == null)
+                        pAg = new sxc.jxi();
+                    if (oA9 != null)
+                    {
+                        pAg.xZe(true);
+                        pAg.eZb(hPGs.BPGj.LoadString("IDS_LOADRES_IN_PROGRESS"));
+                        oA9(pAg);
+                    }
+                    dt7.hDA(To0);
+                    dt7.jDj<string>(ref NAV, p6u.m6y.eDbType.Cookies);
+                    dt7.jDj<string>(ref EAw, p6u.m6y.eDbType.FilePathFIX);
+                    dt7.jDj<ulong>(ref pAe, p6u.m6y.eDbType.Md5);
+                    dt7.jDj<ulong>(ref PAC, p6u.m6y.eDbType.FilePaths);
+                    dt7.jDj<ulong>(ref AAB, p6u.m6y.eDbType.Folders);
+                    dt7.jDj<ulong>(ref hA2, p6u.m6y.eDbType.FileSignature);
+                    dt7.jDj<string>(ref RAR, p6u.m6y.eDbType.Registry);
+                    dt7.pD4<string>(NAV, ref lA8);
+                    dt7.pD4<string>(EAw, ref lA8);
+                    dt7.pD4<ulong>(pAe, ref lA8);
+                    dt7.pD4<ulong>(PAC, ref lA8);
+                    dt7.pD4<ulong>(AAB, ref lA8);
+                    dt7.pD4<ulong>(hA2, ref lA8);
+                    dt7.pD4<string>(RAR, ref lA8);
+                    joB();
+                    // joB reads NAV.Count, so it has to run before NAV is cleared below. uo2 adds
+                    // the Windows settings group to lA8 after the seven per-type merges.
+                    uo2(ref lA8);
+                    // The per-type collections are cleared only after every pD4 merge into lA8 and
+                    // after joB. Clearing any of them earlier would drop its detections from the
+                    // final list.
+                    NAV.Clear();
+                    pAe.Clear();
+                    PAC.Clear();
+                    EAw.Clear();
+                    AAB.Clear();
+                    hA2.Clear();
+                    RAR.Clear();
+                    GC.Collect();
+                    if (SAK != null)
+                    {
+                        SAK(string.Format("\r\nTotal Infections Found :{0}\r\n Scan Date: {1}\r\nScan Time: {2}\r\n-------------------------------------------------------------------",
+                            qAv, DateTime.Now.ToLongDateString(), DateTime.Now.ToLongTimeString()));
+                    }
+                    // The scan is marked completed only after the whole merge has succeeded.
+                    UP29.vP2g.PP1Z = H1A.M1t.eASPScan.ScanCompleted;
+                }
+            }
+            catch (Exception ex)
+            {
+                ltt.nKb(string.Format("cScanEngine|LoadResults()|error:{0}", ex.Message));
+            }
+        }
+        public bool uo2(ref Dictionary<string, List<U6X.x6N>> results)
+        {
+            bool merged = false;
+            try
+            {
+                if (gzg.pzp.yz4.Count > 0)
+                {
+                    // The list is sized to the settings count up front, since one item is built
+                    // per setting.
+                    List<U6X.x6N> items = new List<U6X.x6N>(gzg.pzp.yz4.Count);
+                    foreach (ChC.che setting in gzg.pzp.yz4)
+                    {
+                        U6X.x6N item = new U6X.x6N();
+                        item.nSU = setting.Mhw();
+                        item.ISr = setting.Chq();
+                        item.wS2 = setting.Wh1();
+                        item.aSv = setting.BhY();
+                        item.qSO = setting.ThB();
+                        item.iSn = p6u.m6y.eScanArea.WindowsSettings;
+                        item.qS5 = p6u.m6y.eDbType.Registry;
+                        item.x6h = setting.Action;
+                        item.bSW(setting.Lhp());
+                        // Threat level and category are the same fixed values for every settings
+                        // entry.
+                        item.ThreatLevel = 4;
+                        item.eS3 = true;
+                        item.yS4 = setting.zhn();
+                        item.US6 = setting.rh4();
+                        item.Category = 33;
+                        item.R6A = gzg.pzp.pzn;
+                        items.Add(item);
+                    }
+                    // Dictionary.Add throws if pzn is already a key. That exception is caught
+                    // below and the method returns false, so the merge succeeds at most once per
+                    // results dictionary.
+                    results.Add(gzg.pzp.pzn, items);
+                    if (eAG != null)
+                    {
+                        // The whole settings group raises the infection count by one, however many
+                        // items it holds.
+                        not(ro7() + 1);
+                        ChC.che virus = null;
+                        eAG(1, ref virus);
+                    }
+                    merged = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                ltt.nKb(string.Format("cScanEngine|Merge_WindowsSettings_ResultIn_FinalList()|error:{0}", ex.Message));
+            }
+            return merged;
+        }
+        public bool joB()
+        {
+            bool merged = false;
+            try
+            {
+                // Cookie results add no entries here. When any exist, they only raise the
+                // infection count by one and report progress once.
+                if (NAV.Count > 0)
+                {
+                    if (eAG != null)
+                    {
+                        not(ro7() + 1);
+                        ChC.che virus = null;
+                        eAG(1, ref virus);
+                    }
+                    merged = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                ltt.nKb(string.Format("cScanEngine|Merge_WindowsSettings_ResultIn_FinalList()|error:{0}", ex.Message));
+            }
+            return merged;
+        }
+        /// <summary>
+        /// Returns true when the item was added, and false when the list for that key already
+        /// contains it. A null results dictionary is created and handed back through ref.
+        /// Convert.ChangeType throws if the key cannot be converted to TKey, and that is not caught
+        /// here.
+        /// </summary>
+        public bool roV<TKey>(ref Dictionary<TKey, List<U6X.x6N>> results, object key, U6X.x6N item)
+        {
+            bool added = false;
+            if (results == null)
+                results = new Dictionary<TKey, List<U6X.x6N>>();
+            TKey typedKey = (TKey)Convert.ChangeType(key, typeof(TKey));
+            if (!results.ContainsKey(typedKey))
+            {
+                List<U6X.x6N> items = new List<U6X.x6N>();
+                items.Add(item);
+                results.Add(typedKey, items);
+                added = true;
+            }
+            else
+            {
+                if (!results[typedKey].Contains(item))
+                {
+                    results[typedKey].Add(item);
+                    added = true;
+                }
+            }
+            return added;
+        }
+        /// <summary>
+        /// sGu selects quarantine and UGC selects deletion, with quarantine checked first. If
+        /// neither is set, nothing happens and OG7 keeps its value. OG7 is false once an action has
+        /// started and true when it was declined or there was nothing to do.
+        /// </summary>
+        public void Gow(bool askConfirmation = true)
+        {
+            if (sGu == true)
+            {
+                if (lA8.Count > 0)
+                {
+                    bool confirmed = false;
+                    if (askConfirmation == true)
+                        confirmed = true;
+                    else
+                        confirmed = true;
+                    if (confirmed == true)
+                    {
+                        ltt.nKb("FOR DELETE");
+                        if (dtc.FdC())
+                            dtc.Rd2(false);
+                        string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
+                        
+
+                        dtc.RdP(Path.Combine(ltt.vKY(), EXO()));
+                        nGl = p6u.m6y.eCurrentAction.Quarantine_In_Progress;
+                        // Quarantine here takes all of lA8, including settings groups, and passes
+                        // true, unlike go8.
+                        dtc.CZg<string>(ref lA8,ro7(),true);
+                        OG7 = false;
+                    }
+                    else
+                    {
+                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_QR_ABORTED"));
+                        OG7 = true;
+                    }
+                }
+                else
+                {
+                    Console.WriteLine(hPGs.BPGj.LoadString("IDS_ALLUPTODATE_DRIVER"));
+                    OG7 = true;
+                }
+            }
+            else if (UGC == true)
+            {
+                if (lA8.Count > 0)
+                {
+                    bool confirmed = false;
+                    if (eAl != null)
+                    {
+                        if (askConfirmation == true)
+                            confirmed = eAl(hPGs.BPGj.LoadString("IDS_DEL_CMD_QUES"));
+                        else
+                            confirmed = true;
+                    }
+                    else
+                    {
+                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_DEL_CMD_QUES"));
+                        string answer = Console.ReadLine();
+                        // Only "y", in any case, counts as consent. "yes" or an empty answer
+                        // aborts.
+                        confirmed = answer.ToLower().Equals("y");
+                    }
+                    if (confirmed == true)
+                    {
+                        if (Yti.elD() == true)
+                            Yti.elx(false);
+                        string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
+                        Yti.elk(Xop);
+                        Yti.rlN(HoF);
+                        Yti.llt(ooK);
+                        nGl = p6u.m6y.eCurrentAction.Delete_In_Progress;
+                        Yti.qll<string>(ref lA8, ro7());
+                        OG7 = false;
+                    }
+                    else
+                    {
+                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_DELETE_ABORT"));
+                        OG7 = true;
+                    }
+                }
+                else
+                {
+                    Console.WriteLine(hPGs.BPGj.LoadString("IDS_ALLUPTODATE_DRIVER"));
+                    OG7 = true;
+                }
+            }
+        }
+        public void go8()
+        {
+            if (sGu == true)
+            {
+                if (lA8.Count > 0)
+                {
+                    bool confirmed = false;
+                    if (eAl != null)
+                    {
+                        // With no eAl handler, quarantine goes ahead without asking. The delete
+                        // path instead falls back to asking on the console.
+                        confirmed = eAl(hPGs.BPGj.LoadString("IDS_QT_CMD_QUES"));
+                    }
+                    else
+                    {
+                        confirmed = true;
+                    }
+                    if (confirmed == true)
+                    {
+                        if (dtc.FdC())
+                            dtc.Rd2(false);
+                        string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
+                        
+                        dtc.RdP(Path.Combine(ltt.vKY(), EXO()));
+                        // ToDictionary builds a new dictionary, so the filtering below never
+                        // removes keys from lA8. The lists themselves are the same objects as in
+                        // lA8.
+                        Dictionary<string, List<U6X.x6N>> allResults = lA8.Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
+                        // Each group is classified by its first item, so every list in lA8 is
+                        // expected to be non-empty. Windows and browser settings groups are left
+                        // out of quarantine here.
+                        Dictionary<string, List<U6X.x6N>> filteredResults = allResults.Where(pair => pair.Value[0].iSn != p6u.m6y.eScanArea.WindowsSettings && pair.Value[0].iSn != p6u.m6y.eScanArea.BrowserSettings).Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
+                        nGl = p6u.m6y.eCurrentAction.Quarantine_In_Progress;
+                        dtc.CZg<string>(ref filteredResults, ro7(), false);
+                        OG7 = false;
+                    }
+                    else
+                    {
+                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_QR_ABORTED"));
+                        OG7 = true;
+                    }
+                }
+                else
+                {
+                    Console.WriteLine(hPGs.BPGj.LoadString("IDS_ALLUPTODATE_DRIVER"));
+                    OG7 = true;
+                }
+            }
+            else if (UGC == true)
+            {
+                if (lA8.Count > 0)
+                {
+                    bool confirmed = false;
+                    if (eAl != null)
+                    {
+                        confirmed = eAl(hPGs.BPGj.LoadString("IDS_DEL_CMD_QUES"));
+                    }
+                    else
+                    {
+                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_DEL_CMD_QUES"));
+                        string answer = Console.ReadLine();
+                        confirmed = answer.ToLower().Equals("y");
+                    }
+                    if (confirmed == true)
+                    {
+                        if (Yti.elD() == true)
+                            Yti.elx(false);
+                        string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
+                        Yti.elk(Xop);
+                        Yti.rlN(HoF);
+                        Yti.llt(ooK);
+                        nGl = p6u.m6y.eCurrentAction.Delete_In_Progress;
+                        Yti.qll<string>(ref lA8, ro7());
+                        OG7 = false;
+                    }
+                    else
+                    {
+                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_DELETE_ABORT"));
+                        OG7 = true;
+                    }
+                }
+                else
+                {
+                    Console.WriteLine(hPGs.BPGj.LoadString("IDS_ALLUPTODATE_DRIVER"));
+                    OG7 = true;
+                }
+            }
+        }
+        public bool Yov(string value, p6u.m6y.eIgnoreListType listType, bool checkExists, out bool alreadyExists)
+        {
+            alreadyExists = false;
+            bool added = false;
+            try
+            {
+                GtQ.xa3(ltt.vKY(), "Settings.db", false, true);
+                // The table is created on demand, so the first add works on a fresh Settings.db.
+                GtQ.dat("CREATE TABLE IF NOT EXISTS [IgnoreList] ( [ILID] integer PRIMARY KEY ASC AUTOINCREMENT,[Value] varchar(255), [Type] int,OtherDetails varchar(255),spywareName varchar(255));");
+                string[] values = value.Split(';');
+                for (int index = 0; index < values.Length; index++)
+                {
+                    string spywareName = string.Empty;
+                    switch (listType)
+                    {
+                        case p6u.m6y.eIgnoreListType.File:
+                            if (checkExists && !File.Exists(values[index]))
+                            {
+                                if (fAk != null)
+                                    fAk(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE_ERR1"), values[index]));
+                                // Returning here leaves the entries before this one already
+                                // inserted, so a partly failed call can still change the list.
+                                return false;
+                            }
+                            break;
+                        case p6u.m6y.eIgnoreListType.Folder:
+                            if (checkExists && !Directory.Exists(values[index]))
+                            {
+                                if (fAk != null)
+                                    fAk(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FOLDER_ERR"), values[index]));
+                                return false;
+                            }
+                            break;
+                        case p6u.m6y.eIgnoreListType.Registry:
+                            if (values[index].Contains("|"))
+                            {
+                                // A registry entry splits at its first '|', or at its first '.' if
+                                // there is no '|'. The part after it is stored as OtherDetails.
+                                // For example, "KeyA|NameB" stores value "KeyA" with spyware name
+                                // "NameB".
+                                spywareName = values[index].Substring(values[index].IndexOf("|") + 1);
+                                values[index] = values[index].Substring(0, values[index].IndexOf("|"));
+                            }
+                            else if (values[index].Contains("."))
+                            {
+                                spywareName = values[index].Substring(values[index].IndexOf(".") + 1);
+                                values[index] = values[index].Substring(0, values[index].IndexOf("."));
+                            }
+                            break;
+                    }
+                    // Values are stored lowercased and passed through ltt.BKs. A duplicate means
+                    // the same stored value with the same type.
+                    DataSet existing = GtQ.ta6("select value from IgnoreList", "Lower(value)=? and type=?", new string[] { "value", "type" }, new byte[] { 1, 2 }, new string[] { ltt.BKs(values[index].ToLower()), ((int)listType).ToString() });
+                    if (existing.Tables[0].Rows.Count == 0)
+                    {
+                        GtQ.Gao("IgnoreList", new string[] { "value", "type", "OtherDetails" }, new byte[] { 1, 2, 1 }, new string[] { ltt.BKs(values[index].ToLower()), ((int)listType).ToString(), spywareName });
+                    }
+                    else
+                    {
+                        // A duplicate is not inserted again and still counts as success. The
+                        // message below reports values.Length, which includes duplicates.
+                        alreadyExists = true;
+                    }
+                    existing.Dispose();
+                }
+                if (fAk != null)
+                    fAk(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE"), values.Length));
+                added = true;
+            }
+            catch (Exception ex)
+            {
+               
+                if (fAk != null)
+                    fAk(hPGs.BPGj.LoadString("IDS_IGNORELIST_ERROR"));
+                ltt.nKb(string.Format("cLoadDatabase|AddToIgnoreList({0},{1})|error:{2}", value, listType.ToString(), ex.Message));
+                added = false;
+            }
+            return added;
+        }
+        /// <summary>
+        /// Returns the stored values of one type, passed through BKs and lowercased. It is empty if
+        /// the table is missing or on error.
+        /// </summary>
+        public List<string> Moq(p6u.m6y.eIgnoreListType varType)
+        {
+            List<string> values = new List<string>();
+            string condition = " where type=" + (int)varType;
+            try
+            {
+                GtQ.xa3(ltt.vKY(), "Settings.db", false, true);
+                if (GtQ.FaN("IgnoreList"))
+                {
+                    DataSet rows = GtQ.qaa("select value from [IgnoreList] " + condition);
+                    for (int index = 0; index < rows.Tables[0].Rows.Count; index++)
+                    {
+                        values.Add(ltt.BKs(rows.Tables[0].Rows[index]["value"].ToString()).ToLower());
+                    }
+                    rows.Dispose();
+                }
+            }
+            catch (Exception ex)
+            {
+                
+                ltt.nKb(string.Format("cLoadDatabase|GetFromIgnoreList()|error:{0}", ex.Message));
+            }
+            return values;
+        }
+        /// <summary>
+        /// Converts column 0 through BKs in place and returns value with OtherDetails. It returns
+        /// an empty DataSet if the table is missing or on error. The DataSet is not disposed here.
+        /// </summary>
+        public DataSet lom(p6u.m6y.eIgnoreListType varType)
+        {
+            DataSet rows = new DataSet();
+            string condition = " where type=" + (int)varType;
+            try
+            {
+                GtQ.xa3(ltt.vKY(), "Settings.db", false, true);
+                if (GtQ.FaN("IgnoreList"))
+                {
+                    rows = GtQ.qaa("select value,OtherDetails from [IgnoreList] " + condition);
+                    for (int index = 0; index < rows.Tables[0].Rows.Count; index++)
+                    {
+                        rows.Tables[0].Rows[index][0] = ltt.BKs(rows.Tables[0].Rows[index][0].ToString());
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ltt.nKb(string.Format("cLoadDatabase|GetFromIgnoreList()|error:{0}", ex.Message));
+            }
+            return rows;
+        }
+        public bool loO(string[] invalues, p6u.m6y.eIgnoreListType varType)
+        {
+            bool removed = false;
+            uint removedCount = 0;
+            string condition = " ";
+            StringBuilder valueList = new StringBuilder();
+            try
+            {
+                if (varType != p6u.m6y.eIgnoreListType.None)
+                {
+                    // With type None, no type filter is added and the delete applies to every
+                    // type.
+                    condition = " and type=" + (int)varType;
+                }
+                GtQ.xa3(ltt.vKY(), "Settings.db", false, false);
+                if (GtQ.FaN("IgnoreList"))
+                {
+                    if (invalues != null)
+                    {
+                        for (int index = 0; index < invalues.Length; index++)
+                        {
+                            // Single quotes are doubled to keep each value a valid SQL string
+                            // literal. Values are lowercased and passed through BKs, as when
+                            // stored.
+                            valueList.Append("'" + (ltt.BKs(invalues[index].ToLower()) ?? string.Empty).Replace("'", "''") + "',");
+                        }
+                        // An empty array builds no list, so nothing is deleted and the count
+                        // reported is 0.
+                        if (valueList.ToString().EndsWith(","))
+                        {
+                            valueList.Remove(valueList.Length - 1, 1);
+                            removedCount = GtQ.dat("delete from [IgnoreList]  where LOWER(value) in (" + valueList.ToString() + ")  " + condition);
+                        }
+                        if (iAf != null)
+                            iAf(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE_REMOVE"), removedCount));
+                    }
+                    else if (eAl(hPGs.BPGj.LoadString("IDS_IGNORELIST_CMD_QUES")))
+                    {
+                        // The filter changes from " and type=N" to " where type=N". With type
+                        // None, condition is a single space, so every row is deleted.
+                        removedCount = GtQ.dat("delete from [IgnoreList] " + condition.Replace("and", "where"));
+                        if (iAf != null)
+                            iAf(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE_REMOVE"), removedCount));
+                    }
+                    else if (iAf != null)
+                    {
+                        iAf(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE_ABORTED"));
+                    }
+                }
+                // True is returned even when the table is missing or the user declines. False is
+                // returned only when an exception occurs.
+                removed = true;
+            }
+            catch (Exception ex)
+            {
+                removed = false;
+                ltt.nKb(string.Format("cLoadDatabase|RemoveFromIgnoreList()|error:{0}", ex.Message));
+            }
+            return removed;
+        }
+        public string No1(object dbValue, p6u.m6y.eDbType dbType)
+        {
+            string details = string.Empty;
+            GtQ.eaM(l6g.S6p.h6s(dbType));
+            // Only a boxed long is compared as a number. A ulong or any other type goes through
+            // the quoted string form. A null dbValue throws NullReferenceException here, and
+            // nothing in this method catches it.
+            if (dbValue.GetType() == typeof(long))
+                details = GtQ.Uax(string.Format("select s.N , s.L,s.C,D from  main.SpywareMaster s, main.[{0}] m where s.I= m.I and   m.D = {1}", dbType.ToString(), (long)dbValue));
+            else
+                details = GtQ.Uax(string.Format("select s.N , s.L,s.C,D from  main.SpywareMaster s, main.[{0}] m where s.I= m.I and   m.D = '{1}'", dbType.ToString(), dbValue.ToString().Replace("'", "''")));
+            return ltt.BKs(details);
+        }
+        public void XoJ(int spywareId, ref U6X.x6N item)
+        {
+            IE8x lookup = new IE8x();
+            lookup.RE8H = 0;
+            try
+            {
+                // The id is cast to uint, so 0 does nothing and nothing is looked up.
+                lookup.RE8H = (uint)spywareId;
+                if (lookup.RE8H != 0)
+                {
+                    if (DAU.Count(lookup.OE8Z) > 0)
+                    {
+                        VLE.tLP spyware = DAU.Where(lookup.PE8d).First();
+                        item.R6A = spyware.wLb();
+                        item.ThreatLevel = spyware.ThreatLevel;
+                        item.Category = spyware.Category;
+                        item.gSD = spywareId;
+                        // A name in uGS keeps its details but is marked Skipped so no action is
+                        // taken on it.
+                        if (uGS.Contains(item.R6A))
+                        {
+                            item.x6h = p6u.m6y.eActionType.Skipped;
+                        }
+                        // HGX counts detections per spyware name. Only the first sighting of a
+                        // name raises the overall count, so that count is one per distinct name.
+                        if (!HGX.ContainsKey(spyware.wLb()))
+                        {
+                            fEww counter = new fEww();
+                            counter.wEwv(1);
+                            counter.SEwO(false);
+                            HGX.Add(spyware.wLb(), counter);
+                            not(ro7() + 1);
+                        }
+                        else
+                        {
+                            fEww counter = HGX[spyware.wLb()];
+                            int count = counter.pEw8();
+                            counter.wEwv(count + 1);
+                        }
+                        spyware = null;
+                    }
+                    else
+                    {
+                        ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|inner unable to find spywarename for id:{0}|{1}", lookup.RE8H, item.nSU));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|error:{0}", ex.Message));
+            }
+        }
+        public void Vo3(object dbValue, ref U6X.x6N item)
+        {
+            WE8o lookup = new WE8o();
+            lookup.dE87 = 0;
+            try
+            {
+                if (GtQ.lac() == null)
+                    GtQ.MaJ(l6g.S6p.h6s(item.qS5), true, false);
+                if (dbValue.GetType() == typeof(ulong))
+                    lookup.dE87 = GtQ.TaD(string.Format("select I from  main.[{0}] m where  m.D = {1}", item.qS5.ToString(), (long)Convert.ToUInt64(dbValue)));
+                else
+                    lookup.dE87 = GtQ.TaD(string.Format("select I from  main.[{0}] m where  lower(m.D) =  '{1}'", item.qS5.ToString(), dbValue.ToString().ToLower().Replace("'", "''")));
+                if (lookup.dE87 != 0)
+                {
+                    if (DAU.Count(lookup.OE8N) > 0)
+                    {
+                        // Unlike XoJ, this lookup fills details only and does not update HGX or
+                        // the infection count.
+                        VLE.tLP spyware = DAU.Where(lookup.VE8X).First();
+                        item.R6A = spyware.wLb();
+                        item.ThreatLevel = spyware.ThreatLevel;
+                        item.Category = spyware.Category;
+                        spyware = null;
+                        if (uGS.Contains(item.R6A))
+                        {
+                            item.x6h = p6u.m6y.eActionType.Skipped;
+                        }
+                    }
+                    else
+                    {
+                        ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|inner unable to find spywarename for id:{0}|{1}", lookup.dE87, item.nSU));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|error:{0}",ex.Message));
+            }
+        }
+        /// <summary>
+        /// Checks run in a fixed order: Memory, Registry, FileSystem, WindowsSettings. Memory is
+        /// also the result when none match or an exception occurs.
+        /// </summary>
+        public p6u.m6y.eScanArea LoY()
+        {
+            try
+            {
+                if (jNF() == true)
+                {
+                    return p6u.m6y.eScanArea.Memory;
+                }
+                else
+                {
+                    if (KNM() == true)
+                    {
+                        return p6u.m6y.eScanArea.Registry;
+                    }
+                    else
+                    {
+                        if (MNJ() == true)
+                        {
+                            return p6u.m6y.eScanArea.FileSystem;
+                        }
+                        else if (jNs() == true)
+                        {
+                            return p6u.m6y.eScanArea.WindowsSettings;
+                        }
+                        else
+                        {
+                            return p6u.m6y.eScanArea.Memory;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ltt.nKb(string.Format("cLoadDatabase|Get_Scan_Area()|error:{0}", ex.Message));
+            }
+            return p6u.m6y.eScanArea.Memory;
+        }
+        /// <summary>
+        /// The private forwarders below pass the call on only when a handler is subscribed, so an
+        /// unhandled event is ignored.
+        /// </summary>
+        private void UoM(sxc.jxi status)
+        {
+            if (oA9 != null)
+                oA9(status);
+        }
+        private void To0(U6X.x6N item)
+        {
+            if (KAM!=null)
+            KAM(item);
+        }
+        private void ooK(bool value)
+        {
+            if (yAH != null)
+                yAH(value);
+        }
+        private void HoF(sxc.jxi status)
+        {
+            if (bAd != null)
+                bAd(status);
+        }
+        /// <summary>
+        /// With no handler subscribed, false is returned, so a question nobody answers counts as
+        /// declined.
+        /// </summary>
+        private bool Xop(string message)
+        {
+            bool result = false;
+            if (fAo != null)
+                result=fAo(message);
+            return result;
+        }
+        private void fog(bool value)
+        {
+            if (YAa != null)
+                YAa(value);
+        }
+        private void Io9(sxc.jxi status)
+        {
+            if (TA4 != null)
+                TA4(status);
+        }
+        private void son(string message)
+        {
+            if (NAL != null)
+                NAL(message);
+        }
+        private void Xoj(sxc.jxi status)
+        {
+            if (fAS != null)
+                fAS(status);
+        }
+        private void Oos(string message)
+        {
+            if (TA6 != null)
+                TA6(message);
+        }
+        private void to4(string message)
+        {
+            if (OAZ != null)
+                OAZ(message);
+        }
+        private void eoa(sxc.jxi status)
+        {
+            if (OAx != null)
+                OAx(status);
+        }
+        private void Wol(string message)
+        {
+            if (MAD != null)
+                MAD(message);
+        }
+        /// <summary>
+        /// Returns false when eAl is not set.
+        /// </summary>
+        private bool Vo6(string message)
+        {
+            bool result = false;
+            if (eAl != null)
+                result = eAl(message);
+            return result;
+        }
+        /// <summary>
+        /// Returns false when XAN is not set.
+        /// </summary>
+        private bool UoS(string message)
+        {
+            if (XAN != null)
+                return XAN(message);
+            return false;
+        }
+        private void yoL(sxc.jxi status)
+        {
+            if (CAs != null)
+                CAs(status);
+        }
+        private void MoD(int progress, ref ChC.che virus)
+        {
+            if (eAG != null)
+                eAG(progress, ref virus);
+        }
+    }
+}

@@ -1,0 +1,176 @@
+using Zenvobex;
+using iFM;
+using Jadw;
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Markup;
+
+namespace Dado
+{
+    /// <summary>
+    /// Interaction logic for DriverRestartDialog.xaml
+    /// </summary>
+    public class LadE : Window, IComponentConnector
+    {
+        internal System.Windows.Controls.Image CloseICon;
+        internal System.Windows.Controls.Border ScanHeader;
+        internal System.Windows.Controls.Image imgAlert;
+        internal System.Windows.Controls.TextBlock TxtAppHeading;
+        internal System.Windows.Controls.TextBlock Temporary_Desc;
+        internal System.Windows.Controls.TextBlock txtClickRestart;
+        internal System.Windows.Controls.TextBlock txtRestartLaterText;
+        internal System.Windows.Controls.TextBlock txtNote;
+        internal System.Windows.Controls.Button btnRestartlater;
+        internal System.Windows.Controls.TextBlock txtRestartlater;
+        internal System.Windows.Controls.Button btnRestartNow;
+        internal System.Windows.Controls.TextBlock DriverCleanNowText;
+        private bool _contentLoaded;
+
+        public LadE(tFF.eRestartNagType eType)
+        {
+            InitializeComponent();
+            LoadIniStrings(eType);
+        }
+
+        private void LoadIniStrings(tFF.eRestartNagType eRestartNagTypeVal)
+        {
+            try
+            {
+                TxtAppHeading.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_HEADER");
+                Temporary_Desc.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_HEADER_DESC");
+                txtRestartlater.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                txtRestartlater.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                DriverCleanNowText.Text = klkx.Hlkr.LoadString("IDS_DRIVER_DETAILS_RESTART_NOW");
+                txtClickRestart.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_CLICK_RESTART_NOW_TEXT");
+                txtRestartLaterText.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_CLICK_RESTART_LATER_TEXT");
+                txtNote.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_CLICK_NOTE");
+
+                if (eRestartNagTypeVal == tFF.eRestartNagType.OCC)
+                {
+                    txtNote.Text = klkx.Hlkr.LoadString("IDS_OCC_RESTART_NOTE");
+                }
+                else if (eRestartNagTypeVal == tFF.eRestartNagType.ASP)
+                {
+                    txtNote.Text = klkx.Hlkr.LoadString("IDS_ASP_RESTART_NOTE");
+                }
+            }
+            catch (Exception ex)
+            {
+                Lard.za58.nagS.xkT("LoadIniStrings", ex.Message);
+            }
+        }
+
+        private void CloseICon_MouseDown(System.Object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                Lard.raxE(delegate {
+
+                    Close();
+                    Lard.za58.UaB6(Lard.za58);
+                });
+            }
+            catch (Exception ex)
+            {
+                Lard.za58.nagS.xkT("CloseICon_MouseDown", ex.Message);
+            }
+        }
+
+        private void BtnRestartNow_Click(System.Object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Lard.za58.nagS.Jkz("Driver Restart Dialog - Rebooting System");
+                Lard.za58.da5w.nu2(6);
+            }
+            catch (Exception ex)
+            {
+                Lard.za58.nagS.xkT("BtnRestartNow_Click", ex.Message);
+            }
+        }
+
+        private void BtnRestartlater_Click(System.Object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Lard.raxE(delegate
+                {
+                    Close();
+                    Lard.za58.UaB6(Lard.za58);
+                });
+            }
+            catch (Exception ex)
+            {
+                Lard.za58.nagS.xkT("BtnRestartlater_Click", ex.Message);
+            }
+        }
+        [DebuggerNonUserCode]
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        public void InitializeComponent()
+        {
+            if (_contentLoaded)
+            {
+                return;
+            }
+            _contentLoaded = true;
+            Uri resourceLocator = new System.Uri("/DrariVo;component/forms/driverrestartdialog.xaml", System.UriKind.Relative);			
+            Application.LoadComponent(this, resourceLocator);
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Never), DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        void IComponentConnector.Connect(int connectionId, object target)
+        {
+            int num = connectionId;
+            switch (num - 1)
+            {
+                case 0:
+                    this.CloseICon = (System.Windows.Controls.Image)target;
+                    this.CloseICon.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.CloseICon_MouseDown);
+                    break;
+                case 1:
+                    this.ScanHeader = (System.Windows.Controls.Border)target;
+                    break;
+                case 2:
+                    this.imgAlert = (System.Windows.Controls.Image)target;
+                    break;
+                case 3:
+                    this.TxtAppHeading = (System.Windows.Controls.TextBlock)target;
+                    break;
+                case 4:
+                    this.Temporary_Desc = (System.Windows.Controls.TextBlock)target;
+                    break;
+                case 5:
+                    this.txtClickRestart = (System.Windows.Controls.TextBlock)target;
+                    break;
+                case 6:
+                    this.txtRestartLaterText = (System.Windows.Controls.TextBlock)target;
+                    break;
+                case 7:
+                    this.txtNote = (System.Windows.Controls.TextBlock)target;
+                    break;
+                case 8:
+                    this.btnRestartlater = (System.Windows.Controls.Button)target;
+                    this.btnRestartlater.Click += new System.Windows.RoutedEventHandler(this.BtnRestartlater_Click);
+                    break;
+                case 9:
+                    this.txtRestartlater = (System.Windows.Controls.TextBlock)target;
+                    break;
+                case 10:
+                    this.btnRestartNow = (System.Windows.Controls.Button)target;
+                    this.btnRestartNow.Click += new System.Windows.RoutedEventHandler(this.BtnRestartNow_Click);
+                    break;
+                case 11:
+                    this.DriverCleanNowText = (System.Windows.Controls.TextBlock)target;
+                    break;
+                default:
+                    this._contentLoaded = true;
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,586 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using System.Windows.Input;
+using UP29;
+using System.Windows.Threading;
+using System.Windows.Forms;
+
+namespace DrariVo.Forms
+{
+    /// <summary>
+    /// Interaction logic for frmFreeTrialExpiredNag.xaml
+    /// </summary>
+    public partial class FreeTrialExpiredNag : Window
+    {
+        /// <summary>
+        /// Static, so every instance reads the same value. Set it before the window loads:
+        /// LoadStrings and the show log read it in Window_Loaded, not in the constructor.
+        /// </summary>
+        public static UP29.vP2g.eTrialNag NagType = UP29.vP2g.eTrialNag.FreeTrialOver;
+
+        public ieA.yet Log;
+
+        public bool UnlockProClicked;
+
+        public FreeTrialExpiredNag()
+        {
+            Log = new ieA.yet();
+            UnlockProClicked = false;
+            try
+            {
+                InitializeComponent();
+                // Removing before adding keeps exactly one Loaded handler attached.
+                Loaded -= Window_Loaded;
+                Loaded += Window_Loaded;
+            }
+            catch (Exception ex)
+            {
+                // If InitializeComponent fails, the error is only logged. The window can still be
+                // shown, without its content.
+                Log.gek("FreeTrialExpiredNag()", ex.Message);
+            }
+        }
+
+        public void LoadStrings()
+        {
+            string headerMessage = "";
+            p6u.m6y.eOS osType = p6u.m6y.eOS.other;
+            try
+            {
+                // The layout goes first because the UnlockProVersion case later calls
+                // ApplyUnlockProLayout, whose de and da sizes and margins must overwrite the ones
+                // set here.
+                ApplyLanguageLayout();
+                // This is the fallback headline: BeforeExit and the other types overwrite it
+                // below, and any type with no case keeps it.
+                headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER");
+                switch (NagType)
+                {
+                    case UP29.vP2g.eTrialNag.FreeTrialOver:
+                        // The headline is rebuilt from scratch with two inlines: the plain trial
+                        // text, then an orange "expired" run.
+                        HeaderText.Inlines.Clear();
+                        // When uP2E is true, the _NL variant of each string key is used.
+                        if (gPCY.LPC3.uP2E == true)
+                        {
+                            HeaderText.Inlines.Add(hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_NL"));
+                        }
+                        else
+                        {
+                            HeaderText.Inlines.Add(hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER"));
+                        }
+                        // The leading space keeps the orange word apart from the text before it.
+                        HeaderText.Inlines.Add(new Run(" " + hPGs.BPGj.LoadString("IDS_STR_EXPIRED"))
+                        {
+                            Foreground = (System.Windows.Media.Brush)new BrushConverter().ConvertFrom("#EE6400")
+                        });
+                        break;
+                    case UP29.vP2g.eTrialNag.BeforeExit:
+                        headerMessage = hPGs.BPGj.LoadString("IDS_MSG_HEADER_BEFORE_EXIT_NAG");
+                        break;
+                    case UP29.vP2g.eTrialNag.UnlockProVersion:
+                        headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_VERSION");
+                        ApplyUnlockProLayout();
+                        break;
+                    case UP29.vP2g.eTrialNag.FreeTrialOverJunk:
+                        if (gPCY.LPC3.uP2E == true)
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_JUNK_NL");
+                        }
+                        else
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_JUNK");
+                        }
+                        break;
+                    case UP29.vP2g.eTrialNag.FreeTrialOverTemp:
+                        if (gPCY.LPC3.uP2E == true)
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_TEMP_NL");
+                        }
+                        else
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_TEMP");
+                        }
+                        break;
+                    case UP29.vP2g.eTrialNag.FreeTrialOverRCP:
+                        if (gPCY.LPC3.uP2E == true)
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_RCP_NL");
+                        }
+                        else
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_RCP");
+                        }
+                        break;
+                    case UP29.vP2g.eTrialNag.FreeTrialOverRB:
+                        if (gPCY.LPC3.uP2E == true)
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_RB_NL");
+                        }
+                        else
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_RB");
+                        }
+                        break;
+                    case UP29.vP2g.eTrialNag.FreeTrialOverMalware:
+                        if (gPCY.LPC3.uP2E == true)
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_MALWARE_NL");
+                        }
+                        else
+                        {
+                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_MALWARE");
+                        }
+                        break;
+                    case UP29.vP2g.eTrialNag.FreeTrialOverIdentity:
+                        headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_IDENTITY");
+                        break;
+                    case UP29.vP2g.eTrialNag.PlanExpired:
+                        headerMessage = hPGs.BPGj.LoadString("Subs_Exp_Error");
+                        break;
+                    // Unlisted types keep the headline loaded before the switch.
+                    default:
+                        break;
+                }
+                Table_Header.Text = hPGs.BPGj.LoadString("IDS_STR_FREE_TRAIL_NAG_UNLOCK_TO_PRO");
+                // FreeTrialOver builds its headline from inlines above, and assigning Text would
+                // replace them, so that type skips this assignment and keeps the orange run.
+                if (NagType != UP29.vP2g.eTrialNag.FreeTrialOver)
+                {
+                    HeaderText.Text = headerMessage;
+                }
+                Header_Desc.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_HEADER");
+                Table1.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE1");
+                Table2.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE2");
+                Table3.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE3");
+                Table4.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE4");
+                Table5.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE5");
+                BtnUnlockPRO.Content = hPGs.BPGj.LoadString("IDS_STR_HOME_UNLOCK_TO_PRO");
+                SixtyDaysMoneyBack.Text = hPGs.BPGj.LoadString("IDS_Register_SixtyDaysMonoeyBack");
+                SatisfactionGurantee.Text = hPGs.BPGj.LoadString("IDS_Register_SatisfactionGurantee");
+                // This runs after the headline is set, so when it returns true its texts replace
+                // the headline and button label for every nag type, the inline FreeTrialOver
+                // headline included.
+                if (gPkG.GPkA.NEDg.rEDl())
+                {
+                    HeaderText.Text = hPGs.BPGj.LoadString("Subs_Exp_Error");
+                    BtnUnlockPRO.Content = hPGs.BPGj.LoadString("IDS_BTN_RENEW_NOW");
+                }
+                // Only these four values are handled. Any other leaves the icon and label empty,
+                // as the XAML declares them.
+                osType = YBY.OB3.gB4();
+                switch (osType)
+                {
+                    case p6u.m6y.eOS.win7:
+                        imgWindowsIcon_Nag.Source = new BitmapImage(new Uri("../Resources/Latest/windows-7.png", UriKind.Relative));
+                        // Underscores become spaces, so Windows_7 shows as "Windows 7".
+                        lblosName_Nag.Content = p6u.m6y.eOSFullName.Windows_7.ToString().Replace("_", " ");
+                        break;
+                    case p6u.m6y.eOS.win8:
+                        imgWindowsIcon_Nag.Source = new BitmapImage(new Uri("../Resources/Latest/windows-8.png", UriKind.Relative));
+                        lblosName_Nag.Content = p6u.m6y.eOSFullName.Windows_8.ToString().Replace("_", " ");
+                        break;
+
+                    case p6u.m6y.eOS.win10:
+                        imgWindowsIcon_Nag.Source = new BitmapImage(new Uri("../Resources/Latest/widnows-10.png", UriKind.Relative));
+                        lblosName_Nag.Content = p6u.m6y.eOSFullName.Windows_10.ToString().Replace("_", " ");
+                        break;
+                    case p6u.m6y.eOS.other:
+                        imgWindowsIcon_Nag.Source = new BitmapImage(new Uri("../Resources/Latest/windows-7-2.png", UriKind.Relative));
+                        lblosName_Nag.Content = p6u.m6y.eOSFullName.Unknown.ToString().Replace("_", " ");
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.gek("FreeTrialExpiredNag|loadStrings()", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Sizes and margins follow the UI language. For "en", or for codes with no case below,
+        /// nothing here changes the XAML layout or sets the money-back image. Both text blocks
+        /// share row 0 of the header grid, so Header_Desc's top margin is all that keeps it below a
+        /// headline that wraps to more lines. The XAML default is 60.
+        /// </summary>
+        public void ApplyLanguageLayout()
+        {
+            try
+            {
+                // The code is lowercased before each comparison, so matching ignores case.
+                if ((IPAP.LPAW.iPAd() != null) && (IPAP.LPAW.iPAd().VPAI().ToLower() != "en"))
+                {
+                    string language = IPAP.LPAW.iPAd().VPAI().ToLower();
+                    if (language != null)
+                    {
+                        switch (language)
+                        {
+                            case "ptbr":
+                            case "es":
+                                // es and ptbr share one layout but get separate money-back images
+                                // below.
+                                if (NagType == UP29.vP2g.eTrialNag.UnlockProVersion || NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                {
+                                    HeaderText.FontSize = 20.0;
+                                    Header_Desc.FontSize = 13.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 75.0, 0.0, 0.0);
+                                }
+                                else
+                                {
+                                    Header_Desc.FontSize = 13.0;
+                                    if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                    {
+                                        Header_Desc.Margin = new System.Windows.Thickness(10.0, 75.0, 0.0, 0.0);
+                                    }
+                                }
+                                Table5.FontSize = 11.0;
+                                break;
+                            case "it":
+                                if (NagType == UP29.vP2g.eTrialNag.UnlockProVersion || NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                {
+                                    HeaderText.FontSize = 20.0;
+                                    Header_Desc.FontSize = 13.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                }
+                                else
+                                {
+                                    HeaderText.FontSize = 22.0;
+                                    Header_Desc.FontSize = 13.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 30.0, 0.0, 0.0);
+                                    if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                    {
+                                        HeaderText.FontSize = 18.0;
+                                        Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                    }
+                                }
+                                break;
+                            case "ru":
+                                HeaderText.FontSize = 16.0;
+                                Header_Desc.FontSize = 13.0;
+                                Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                BtnUnlockPRO.FontSize = 15.0;
+                                BtnUnlockPRO.Width = 370.0;
+                                break;
+                            case "sv":
+                                HeaderText.FontSize = 18.0;
+                                Header_Desc.FontSize = 13.0;
+                                Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                break;
+                            case "fr":
+                                if (NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                {
+                                    HeaderText.FontSize = 20.0;
+                                    Header_Desc.FontSize = 13.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                }
+                                else
+                                {
+                                    HeaderText.FontSize = 20.0;
+                                    Header_Desc.FontSize = 13.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                }
+                                Table4.FontSize = 12.0;
+                                Table5.FontSize = 12.0;
+                                Table5.Margin = new System.Windows.Thickness(0.0, 0.0, 0.0, 2.0);
+                                Table5.Height = 35.0;
+                                break;
+                            case "da":
+                                Header_Desc.FontSize = 13.0;
+                                if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                {
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 65.0, 0.0, 0.0);
+                                }
+                                break;
+                            case "de":
+                                // The break inside this branch ends the case, so FreeTrialOver
+                                // never gets the sizes that follow.
+                                if (NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                {
+                                    HeaderText.FontSize = 18.0;
+                                    Header_Desc.FontSize = 12.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 65.0, 0.0, 0.0);
+                                    Table5.FontSize = 12.0;
+                                    break;
+                                }
+                                HeaderText.FontSize = 20.0;
+                                Header_Desc.FontSize = 13.0;
+                                Table5.FontSize = 12.0;
+                                if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                {
+                                    HeaderText.FontSize = 18.0;
+                                    Header_Desc.FontSize = 12.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 65.0, 0.0, 0.0);
+                                }
+                                break;
+                            case "fi":
+                                if (NagType == UP29.vP2g.eTrialNag.UnlockProVersion || NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                {
+                                    HeaderText.FontSize = 20.0;
+                                    Header_Desc.FontSize = 13.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                }
+                                else
+                                {
+                                    HeaderText.FontSize = 21.0;
+                                    Header_Desc.FontSize = 13.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 10.0, 0.0, 0.0);
+                                    if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                    {
+                                        HeaderText.FontSize = 18.0;
+                                        Header_Desc.FontSize = 13.0;
+                                    }
+                                }
+                                break;
+                            case "no":
+                                if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                {
+                                    HeaderText.FontSize = 18.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                }
+                                break;
+                            case "ja":
+                                HeaderText.FontSize = 20.0;
+                                Header_Desc.FontSize = 12.0;
+                                BtnUnlockPRO.FontSize = 16.0;
+                                break;
+                            case "nl":
+                                Header_Desc.FontSize = 13.0;
+                                Table5.FontSize = 12.0;
+                                if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                {
+                                    HeaderText.FontSize = 18.0;
+                                    Header_Desc.FontSize = 13.0;
+                                    Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                                }
+                                break;
+                        }
+                    }
+                    // The image comes from a second switch over the same lowercased code, apart
+                    // from the layout switch above.
+                    string imageLanguage = IPAP.LPAW.iPAd().VPAI().ToLower();
+                    if (imageLanguage != null)
+                    {
+                        switch (imageLanguage)
+                        {
+                            case "ptbr":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_ptbr.png", UriKind.Relative));
+                                break;
+                            case "es":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_es.png", UriKind.Relative));
+                                break;
+                            case "it":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_it.png", UriKind.Relative));
+                                break;
+                            case "ru":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_ru.png", UriKind.Relative));
+                                break;
+                            case "sv":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_sv.png", UriKind.Relative));
+                                break;
+                            case "fr":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_fr.png", UriKind.Relative));
+                                break;
+                            case "da":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_da.png", UriKind.Relative));
+                                break;
+                            case "de":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_de.png", UriKind.Relative));
+                                break;
+                            case "fi":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_fi.png", UriKind.Relative));
+                                break;
+                            case "no":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_no.png", UriKind.Relative));
+                                break;
+                            case "ja":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_ja.png", UriKind.Relative));
+                                break;
+                            case "nl":
+                                imgMoneyBack.Source = new BitmapImage(new Uri("..\\Images\\sixty_days_nl.png", UriKind.Relative));
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// This is called only from LoadStrings for UnlockProVersion, after ApplyLanguageLayout, so
+        /// its values win. Only de and da change anything here.
+        /// </summary>
+        public void ApplyUnlockProLayout()
+        {
+            try
+            {
+                if ((IPAP.LPAW.iPAd() != null) && (IPAP.LPAW.iPAd().VPAI().ToLower() != "en"))
+                {
+                    string language = IPAP.LPAW.iPAd().VPAI().ToLower();
+                    if (language != null)
+                    {
+                        // The condition is negated: "de" takes the else branch, and of the others
+                        // only "da" changes anything.
+                        if (!(language == "de"))
+                        {
+                            if (language == "da")
+                            {
+                                HeaderText.FontSize = 22.0;
+                                HeaderText.Margin = new System.Windows.Thickness(10.0, 10.0, 0.0, 0.0);
+                                Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                            }
+                        }
+                        else
+                        {
+                            HeaderText.FontSize = 18.0;
+                            Header_Desc.FontSize = 12.0;
+                            HeaderText.Margin = new System.Windows.Thickness(10.0, 10.0, 0.0, 0.0);
+                            Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
+                            Table5.FontSize = 12.0;
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void Window_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            try
+            {
+                // Alt+F4 arrives as Key.System with SystemKey F4. Marking it handled, along with
+                // Tab, stops the window acting on these keys, which leaves the X and upgrade
+                // buttons as the ways to close it.
+                if ((e.Key == Key.System && e.SystemKey == Key.F4) || e.Key == Key.Tab)
+                {
+                    e.Handled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.nef("Exception | Window_KeyDown | " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Strings load here rather than in the constructor, so a NagType set after construction is
+        /// still honoured. One Show event is logged per load.
+        /// </summary>
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                LoadStrings();
+                switch (NagType)
+                {
+                    case UP29.vP2g.eTrialNag.FreeTrialOver:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    case UP29.vP2g.eTrialNag.BeforeExit:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagBeforeExit.ToString(), UP29.vP2g.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    case UP29.vP2g.eTrialNag.UnlockProVersion:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagUpgradeToPRO.ToString(), UP29.vP2g.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    // Junk, Temp, RCP, RB, Malware, Identity and PlanExpired are all logged under
+                    // the NagFreeTrialOver name.
+                    default:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.gek("FreeTrialExpiredNag|win_Registration_Loaded()", ex.Message);
+            }
+        }
+
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // The close is logged before the window closes.
+                switch (NagType)
+                {
+                    case UP29.vP2g.eTrialNag.FreeTrialOver:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    case UP29.vP2g.eTrialNag.BeforeExit:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagBeforeExit.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    case UP29.vP2g.eTrialNag.UnlockProVersion:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagUpgradeToPRO.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    default:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                        break;
+                }
+                // The window closes first in every case. Only BeforeExit then ends the app:
+                // Application.Exit stops the Windows Forms message loops, and Environment.Exit(0)
+                // ends the process with code 0, so no code after this call runs for that type.
+                Close();
+                if (NagType == UP29.vP2g.eTrialNag.BeforeExit)
+                {
+                    System.Windows.Forms.Application.Exit();
+                    Environment.Exit(0);
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.gek("FreeTrialExpiredNag - btnClose_Click()", ex.Message);
+            }
+        }
+
+        private void imgMoneyBack_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                // The value of zP2q is handed to the shell to start. If that fails, the error is
+                // logged and the dialog stays open.
+                System.Diagnostics.Process.Start(KP2B.BP22.zP2q);
+            }
+            catch (Exception ex)
+            {
+                Log.gek("Image_MouseDown() - FreeTrialExpiredNag", ex.Message);
+            }
+        }
+
+        private void BtnUnlockPRO_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                switch (NagType)
+                {
+                    case UP29.vP2g.eTrialNag.FreeTrialOver:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    case UP29.vP2g.eTrialNag.BeforeExit:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagBeforeExit.ToString(), UP29.vP2g.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    case UP29.vP2g.eTrialNag.UnlockProVersion:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagUpgradeToPRO.ToString(), UP29.vP2g.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                        break;
+                    default:
+                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                        break;
+                }
+                // The flag is set before Close, so anything that runs on closing, or after the
+                // dialog returns, already sees it. The X button never sets it, and this button
+                // never exits the app, even for BeforeExit.
+                UnlockProClicked = true;
+                Close();
+            }
+            catch (Exception exc)
+            {
+                Log.gek("BtnUnlockPRO_Click", exc.Message);
+            }
+        }
+    }
+}

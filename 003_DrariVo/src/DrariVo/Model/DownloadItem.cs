@@ -1,0 +1,219 @@
+namespace DrariVo.Model
+{
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Windows.Media;
+
+    /// <summary>
+    /// One row of the Downloads list, bound in WPF. Size, file name and updated date sit behind Get
+    /// and Set methods, not properties, so they are not exposed as bindable properties.
+    /// </summary>
+    public class DownloadItem : INotifyPropertyChanged, IDisposable
+    {
+        private bool isChecked;
+        private string title;
+        private string type;
+        private string fileName;
+        private string approxSize;
+        private string manualFix;
+        private string fullPath;
+        private string updatedDateText;
+        private long size;
+        private ImageSource icon;
+        private DateTime createdDate;
+        private DateTime updatedDate;
+        [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        public event PropertyChangedEventHandler PropertyChanged;
+        /// <summary>
+        /// An exception thrown by a subscriber is swallowed here, so a setter never fails because
+        /// of a listener.
+        /// </summary>
+        private void OnPropertyChanged(string propertyName = "")
+        {
+            try
+            {
+                bool flag = this.PropertyChanged != null;
+                if (flag)
+                {
+                    this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public bool IsChecked
+        {
+            get
+            {
+                bool outResult = isChecked;
+                return outResult;
+            }
+            set
+            {
+                isChecked = value;
+                // The empty property name tells WPF that every property changed, so each setter
+                // refreshes all bindings of the row.
+                OnPropertyChanged("");
+            }
+        }
+
+        public string Title
+        {
+            get
+            {
+                string text = title;
+                return text;
+            }
+            set
+            {
+                title = value;
+                OnPropertyChanged("");
+            }
+        }
+
+        public string Type
+        {
+            get
+            {
+                string text = type;
+                return text;
+            }
+            set
+            {
+                type = value;
+                OnPropertyChanged("");
+            }
+        }
+        public string GetFileName()
+        {
+            string outResult = fileName;
+            return outResult;
+        }
+        public void SetFileName(string value)
+        {
+            fileName = value;
+            OnPropertyChanged("");
+        }
+
+        public string ApproxSize
+        {
+            get
+            {
+                string outResult = approxSize;
+                return outResult;
+            }
+            set
+            {
+                approxSize = value;
+                OnPropertyChanged("");
+            }
+        }
+
+        public string ManualFix
+        {
+            get
+            {
+                string outResult = manualFix;
+                return outResult;
+            }
+            set
+            {
+                manualFix = value;
+                OnPropertyChanged("");
+            }
+        }
+        public long GetSize()
+        {
+            long outResult = size;
+            return outResult;
+        }
+        public void SetSize(long value)
+        {
+            size = value;
+            OnPropertyChanged("");
+        }
+
+        public string FullPath
+        {
+            get
+            {
+                string outResult = fullPath;
+                return outResult;
+            }
+            set
+            {
+                fullPath = value;
+                OnPropertyChanged("");
+            }
+        }
+
+        public ImageSource Icon
+        {
+            get
+            {
+                ImageSource result = icon;
+                return result;
+            }
+            set
+            {
+                icon = value;
+                OnPropertyChanged("");
+            }
+        }
+
+        public DateTime CreatedDate
+        {
+            get
+            {
+                DateTime a = createdDate;
+                return a;
+            }
+            set
+            {
+                createdDate = value;
+                OnPropertyChanged("");
+            }
+        }
+        public DateTime GetUpdatedDate()
+        {
+            DateTime outResult = updatedDate;
+            return outResult;
+        }
+        public void SetUpdatedDate(DateTime value)
+        {
+            updatedDate = value;
+            OnPropertyChanged("");
+        }
+
+        /// <summary>
+        /// This text is stored separately from the updated date, and setting the date never fills
+        /// it in.
+        /// </summary>
+        public string sUpdatedDate
+        {
+            get
+            {
+                string text = updatedDateText;
+                return text;
+            }
+            set
+            {
+                updatedDateText = value;
+                OnPropertyChanged("");
+            }
+        }
+
+        /// <summary>
+        /// Dispose holds no resources of its own; it forces a full garbage collection, which can be
+        /// costly when many items are disposed in a row.
+        /// </summary>
+        public void Dispose()
+        {
+            GC.Collect();
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,1003 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Security.Principal;
+using System.Text;
+using System.Threading;
+using System.Timers;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Media;
+using DrariVo;
+using DataProvider;
+using DataModel;
+using Localization;
+using System.Collections.ObjectModel;
+
+namespace DrariVo.UserControls
+{
+    /// <summary>
+    /// Interaction logic for UCCleanerView.xaml
+    /// </summary>
+    public partial class UCOldDownloads : UserControl
+    {
+        public static StringBuilder TextBuffer = new StringBuilder(11);
+        public System.Windows.Window ParentWindow;
+
+        public Logging.LogWriter logger = new Logging.LogWriter();
+        private static SolidColorBrush accentBrush = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF6B1C");
+        Brush selectedBrush = accentBrush;
+        bool isSortByName = false;
+
+        bool isSortByDate = false;
+        bool isSortByType = false;
+        bool isSortBySize = false;
+
+        /// <summary>
+        /// Setup order matters. The ComboBox is filled before index 1 is selected, and that
+        /// selection raises SelectionChanged, which redraws the footer. The collection exists
+        /// before the scan is started at the end.
+        /// </summary>
+        public UCOldDownloads(System.Windows.Window sender)
+        {
+            InitializeComponent();
+            loadStrings();
+            loadSizeInComboBox();
+            // Index 1 is the two-month timeframe in the order loadSizeInComboBox adds the entries.
+            SizeTxtBox.SelectedIndex = 1;
+            ParentWindow = sender;
+            AllLanguageBasedUIChange();
+            DownloadItems = new ObservableCollection<DownloadItem>();
+            OldDownloadItemLoaded();
+        }
+
+        /// <summary>
+        /// Dispatcher.Invoke is synchronous, so the calling thread waits until the action has run
+        /// on the UI thread. Scan code relies on this to finish updating the list and totals before
+        /// it continues.
+        /// </summary>
+        public static void InvokeOnDispatcher(Action action)
+        {
+            Application.Current.Dispatcher.Invoke(action);
+        }
+
+        private void loadingLabelVisibility(bool isVisible)
+        {
+            // Showing the loading image also hides the no-items text so the two never overlap.
+            InvokeOnDispatcher(() =>
+            {
+                if (isVisible)
+                {
+                    scanLoading.Visibility = Visibility.Visible;
+                    txtNoItemfound.Visibility = Visibility.Collapsed;
+                }
+                else
+                {
+                    scanLoading.Visibility = Visibility.Collapsed;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Multiselect checkbox for list view items
+        /// </summary>
+        /// <param name="isChecked"></param>
+        private void IsMultiSelection(bool isChecked)
+        {
+            try
+            {
+                // ToList takes a snapshot of the collection before the flags are set.
+                // Items.Refresh then redraws rows so the new IsChecked values are shown.
+                DownloadItems.ToList().ForEach(s => s.IsChecked = isChecked);
+                lstDownload.Items.Refresh();
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | Select() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Loads xaml text in controls
+        /// </summary>
+        public void loadStrings()
+        {
+            try
+            {
+                RefreshNowText.Text = LanguageResources.LoadString("IDS_BTN_RescanNow");
+                CleanNowText.Text = LanguageResources.LoadString("IDS_BTN_RescanNow");
+                lblEnterSize.Content = LanguageResources.LoadString("IDS_STR_OD_SELECT_TIMEFRAME");
+                txtStopScan.Text = LanguageResources.LoadString("IDS_MSG_Cancel_Scan");
+                txtScan.Text = LanguageResources.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
+                // Header Column names
+                txtNoItemfound.Text = LanguageResources.LoadString("IDS_STR_NO_ITEMS_FOUND");
+                txtODName.Text = LanguageResources.LoadString("IDS_FILE_NAME");
+                txtODDM.Text = LanguageResources.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
+                txtODSize.Text = LanguageResources.LoadString("IDS_UNINSTALL_COL_SIZE");
+                txtAction.Text = LanguageResources.LoadString("IDS_STR_RECOMMNDED_ACTION");
+                BackText.Text = LanguageResources.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
+            }
+            catch (Exception ex)
+            {
+                logger.WriteLog("Exception | loadStrings() | " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Controls the layout of screens according to the language selected
+        /// </summary>
+        private void AllLanguageBasedUIChange()
+        {
+            try
+            {
+                if (LanguageConnector.GetConnector() != null)
+                {
+                    // English keeps the font sizes set in XAML. Listed languages override sizes so
+                    // longer translated captions fit, and any other code also keeps the XAML
+                    // sizes.
+                    if (LanguageConnector.GetConnector().GetLanguageCode().ToLower() != "en")
+                        switch (LanguageConnector.GetConnector().GetLanguageCode().ToLower())
+                        {
+                            case "ru":
+                                {
+                                    CleanNowText.FontSize = 14;
+                                    RefreshNowText.FontSize = 10;
+                                    BackText.FontSize = 12;
+                                    this.txtStopScan.FontSize = 14;
+                                    this.tbFooter.FontSize = 11;
+                                    this.txtAction.Margin = new Thickness(0);
+                                }
+                                break;
+                            case "sv":
+                                {
+                                    RefreshNowText.FontSize = 10;
+                                    BackText.FontSize = 12;
+                                    this.txtStopScan.FontSize = 14;
+                                    this.tbFooter.FontSize = 11;
+                                }
+                                break;
+                            case "nl":
+                                {
+                                    CleanNowText.FontSize = 16;
+                                    RefreshNowText.FontSize = 10;
+                                    BackText.FontSize = 12;
+                                    this.tbFooter.FontSize = 12;
+                                }
+                                break;
+
+                            case "fr":
+                                {
+                                    CleanNowText.FontSize = 13;
+                                    RefreshNowText.FontSize = 8;
+                                    BackText.FontSize = 12;
+                                    this.tbFooter.FontSize = 11;
+
+                                }
+                                break;
+                            case "it":
+                                {
+                                    CleanNowText.FontSize = 15;
+                                    RefreshNowText.FontSize = 10;
+                                    BackText.FontSize = 12;
+                                    this.tbFooter.FontSize = 12;
+                                }
+                                break;
+
+                            case "es":
+                                {
+                                    RefreshNowText.FontSize = 10;
+                                    BackText.FontSize = 12;
+                                    this.tbFooter.FontSize = 11;
+                                }
+                                break;
+
+                            case "no":
+                                {
+                                    CleanNowText.FontSize = 18;
+                                    RefreshNowText.FontSize = 10;
+                                    BackText.FontSize = 12;
+                                    this.tbFooter.FontSize = 12;
+                                }
+                                break;
+
+                            case "ptbr":
+                                {
+                                    CleanNowText.FontSize = 14;
+                                    RefreshNowText.FontSize = 9;
+                                    BackText.FontSize = 12;
+                                    this.tbFooter.FontSize = 12;
+                                }
+                                break;
+                            case "fi":
+                                {
+                                    RefreshNowText.FontSize = 10;
+                                    BackText.FontSize = 12;
+                                    this.txtStopScan.FontSize = 16;
+                                    this.tbFooter.FontSize = 11;
+                                    this.CleanNowText.FontSize = 16;
+
+                                }
+                                break;
+                            case "ja":
+                                {
+                                    RefreshNowText.FontSize = 11;
+
+                                }
+                                break;
+                            case "de":
+                                {
+                                    CleanNowText.FontSize = 16;
+                                    RefreshNowText.FontSize = 10;
+                                    BackText.FontSize = 12;
+                                    this.txtStopScan.FontSize = 16;
+                                    this.tbFooter.FontSize = 12;
+
+                                }
+                                break;
+
+                            case "da":
+                                {
+                                    CleanNowText.FontSize = 16;
+                                    RefreshNowText.FontSize = 12;
+                                    BackText.FontSize = 12;
+                                    this.txtStopScan.FontSize = 16;
+                                    this.tbFooter.FontSize = 12;
+                                }
+                                break;
+                        }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                logger.WriteError("win_Registration |AllLanguageBasedUIChange()", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Start scanning for old downloaded items
+        /// </summary>
+        public void ShowOldDownloadItems()
+        {
+            try
+            {
+                // Defaults to the two-month entry. It is overwritten on the UI thread because this
+                // method runs on a background worker and cannot read the ComboBox directly.
+                Int32 intSizeTxtBoxIDX = 1;
+                InvokeOnDispatcher(() =>
+                {
+                    intSizeTxtBoxIDX = SizeTxtBox.SelectedIndex;
+                });
+
+                long totalSize = 0;
+                MainWindow.Instance.ShowHide_CleanNowButton(false, true);
+                string daterange = Convert.ToString(ShowHide.ShowHide.ReadCutomizeSetting("DateRange", "2"));
+                string DateTimeSIZE = Convert.ToString(ShowHide.ShowHide.ReadCutomizeSetting("CboRange", "3"));
+                DateTime dtLimit = new DateTime();
+                int i = Convert.ToInt32(daterange);
+                dtLimit = DateTime.Now;
+
+                // Maps the timeframe index to a cutoff: 0→1, 1→2, 2→3, 3→6 and 4→12 months back.
+                // Any other index leaves the cutoff at now, so every item dated today or earlier
+                // qualifies. For example, with now on 15 May and index 1, the cutoff is 15 March.
+                switch (intSizeTxtBoxIDX)
+                {
+                    case 0:
+                        dtLimit = dtLimit.AddMonths(-1);
+                        break;
+                    case 1:
+                        dtLimit = dtLimit.AddMonths(-2);
+                        break;
+                    case 2:
+                        dtLimit = dtLimit.AddMonths(-3);
+                        break;
+                    case 3:
+                        dtLimit = dtLimit.AddMonths(-6);
+                        break;
+                    case 4:
+                        dtLimit = dtLimit.AddMonths(-12);
+                        break;
+                }
+
+                try
+                {
+                    List<DownloadItem> FinalDownLoadList = new List<DownloadItem>();
+                    FinalDownLoadList = DownloadProvider.GetDownloadList();
+                    if (FinalDownLoadList != null && FinalDownLoadList.Count > 0)
+                    {
+                        // Only dates are compared, with the time of day dropped. An item modified
+                        // at any time on the cutoff day is included.
+                        var dListFilter = FinalDownLoadList.Where(d => d.GetModifiedDate().Date <= dtLimit.Date).ToList();
+                        if (dListFilter != null && dListFilter.Count > 0)
+                        {
+                            // Items are added largest first. DefaultIfEmpty yields a single null
+                            // when the sequence is empty, and the null check below skips that
+                            // element.
+                            dListFilter.Distinct().DefaultIfEmpty().OrderByDescending(d => d.GetSize()).ToList().ForEach((DownloadItem delegateVar) =>
+                            {
+                                try
+                                {
+                                    if (delegateVar != null)
+                                    {
+                                        // Each row is built and added on the UI thread because
+                                        // DownloadItems is bound to the ListView. totalSize is
+                                        // also summed there. Invoke is synchronous, so the total
+                                        // is complete before the summary block below reads it.
+                                        InvokeOnDispatcher(() =>
+                                        {
+                                            DownloadItem item = new DownloadItem();
+                                            item.Title = delegateVar.Title;
+                                            item.IsChecked = true;
+                                            item.Type = delegateVar.Type;
+                                            item.ManualFix = LanguageResources.LoadString("IDS_OCC_MANUAL_FIX");
+                                            item.ApproxSize = delegateVar.ApproxSize;
+                                            item.CreatedDate = delegateVar.CreatedDate;
+                                            item.SetModifiedDate(delegateVar.GetModifiedDate());//To calculate time hours minut
+                                            // Uses a 12-hour clock with an AM/PM marker. This
+                                            // string is the text shown in the date column.
+                                            item.sUpdatedDate = delegateVar.GetModifiedDate().ToString("dd-MM-yyyy hh:mm:ss tt");
+                                            item.FullPath = delegateVar.FullPath;
+                                            item.Icon = delegateVar.Icon;
+                                            item.SetSize(delegateVar.GetSize());
+                                            totalSize += delegateVar.GetSize();
+                                            // Whether a row counts as a duplicate depends on how
+                                            // DownloadItem defines equality, since a new instance
+                                            // is built each time.
+                                            if (!DownloadItems.Contains(item))
+                                                DownloadItems.Add(item);
+                                        });
+
+                                    }
+                                }
+                                catch (Exception ins)
+                                {
+                                    logger.WriteError("UCOldDownloads | Lstcls_DownloadItem_Filtered() - Inner | Exception - ", ins.Message);
+                                }
+                            });
+                        }
+                        else
+                            MainWindow.InvokeOnUIThread(() =>
+                            {
+                                MainWindow.Instance.ToolsView.btnCleanNowUpperOD.IsEnabled = false;
+                                MainWindow.Instance.CleanerView.btnCleanNow.IsEnabled = false;
+                            });
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logger.WriteError("UCOldDownloads | GetDownloadList() - Inner | Exception - ", ex.Message);
+                }
+
+                // Runs whether or not the provider returned items, so the list, footer, totals and
+                // buttons always show the outcome of this scan.
+                InvokeOnDispatcher(() =>
+                {
+                    lstDownload.ItemsSource = DownloadItems;
+                    ShowHideFooterText(true);
+                    GlobalSetting.AppSetting.TotalItems = DownloadItems.Count;
+                    GlobalSetting.AppSetting.TotalFileSizeInByte = totalSize;
+                    lstDownload.Items.Refresh();
+                    // An empty result clears the tab badge and switches to the start-scan layout.
+                    // A non-empty result shows the count on the tab.
+                    if (GlobalSetting.AppSetting.TotalItems == 0)
+                    {
+                        MainWindow.Instance.TbOldDownloadedFiles.Tag = null;
+                        EnableDisableControl(false);
+                        EnableDisableScanStopButton(true);
+                    }
+                    else
+                    {
+                        MainWindow.Instance.TbOldDownloadedFiles.Tag = GlobalSetting.AppSetting.TotalItems;
+                        EnableDisableControl(true);
+                    }
+                    MainWindow.Instance.ShowHide_CleanNowButton(true, false);
+                    MainWindow.Instance.ToolsView.ShowHide_DelPhaseCancelBtn();
+                });
+                loadingLabelVisibility(false);
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | GetDownloadList() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Shows hide footer text for scan displaying
+        /// </summary>
+        /// <param name="IsShow">True - Show, False - Hide</param>
+        public void ShowHideFooterText(bool IsShow)
+        {
+            try
+            {
+                if (!IsShow)
+                    tbFooter.Text = "";
+                else
+                {
+                    string timeframe = LanguageResources.LoadString("IDS_STR_CHANGE_TIMEFRAME");
+                    // The localized format gets the selected timeframe (lowercased) as {0} and the
+                    // link text as {1}. The footer is split around the link text so that only that
+                    // part is clickable.
+                    string str = string.Format(LanguageResources.LoadString("IDS_STR_FOOTER_OLD_DOWNLOADS"), SizeTxtBox.SelectedValue.ToString().ToLower(), timeframe);
+
+                    int tsIndex = str.IndexOf(LanguageResources.LoadString("IDS_STR_CHANGE_TIMEFRAME"));
+                    tbFooter.Inlines.Clear();
+                    int changeIndex = str.IndexOf(timeframe);
+                    // If the link text is not found, changeIndex is -1 and Substring throws. The
+                    // exception is logged and the footer keeps only the inlines added before that
+                    // point.
+                    tbFooter.Inlines.Add(new Run(str.Substring(0, changeIndex)));
+
+                    Hyperlink link = new Hyperlink(new Run(timeframe))
+                    {
+                        Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#4DA3FF"),
+                        Cursor = Cursors.Hand,
+                        FontWeight = FontWeights.Bold
+                    };
+                    link.Click += Change_Click;
+                    tbFooter.Inlines.Add(link);
+
+                    string RemainSubstr = str.Substring(changeIndex + timeframe.Length);
+
+                    // When only a closing bracket follows the link, no line break is added, so the
+                    // bracket stays on the link's line.
+                    if (RemainSubstr != "]")
+                        tbFooter.Inlines.Add(new LineBreak());
+
+                    tbFooter.Inlines.Add(new Run(RemainSubstr));
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | GetDownloadList() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Changes Timeframe
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Change_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                SizeTxtBox.Focus();
+                SizeTxtBox.IsDropDownOpen = true;
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | Change_Click() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Enable-Disable controls accroding to the list view items is empty or not
+        /// </summary>
+        /// <param name="isEnable">returns true if item count not empty</param>
+        public void EnableDisableControl(bool isEnable)
+        {
+            try
+            {
+                btnCleanNow.IsEnabled = isEnable;
+                if (MainWindow.Instance.ToolsView != null)
+                    MainWindow.Instance.ToolsView.btnCleanNowUpperOD.IsEnabled = isEnable;
+                tbFooter.Visibility = Visibility.Visible;
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | EnableDisableControl() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Hide show cleaner scan and stop scan button 
+        /// </summary>
+        /// <param name="IsShowStartScanBtn">This param shows or hides start/stop button. Ex - True, we want to show start scan. False we want to show stop scan</param>
+        public void EnableDisableScanStopButton(bool IsShowStartScanBtn)
+        {
+            try
+            {
+                // The button is disabled first, and each branch below re-enables it where needed.
+                // Any path that does not re-enable it leaves it disabled.
+                btnCleanNow.IsEnabled = false;
+                if (IsShowStartScanBtn)
+                {
+                    cdBack.Width = new GridLength(110);
+                    cdRescan.Width = new GridLength(0);
+                    TempRescanBtn.Visibility = Visibility.Visible;
+                    ScanBtn.Visibility = Visibility.Visible;
+                    btnStopScan.Visibility = Visibility.Collapsed;
+                    txtScanningPath.Visibility = Visibility.Collapsed;
+
+                    SizeTxtBox.IsEnabled = true;
+                    // Covers a finished scan that found nothing. It shows the empty-state text and
+                    // image and hides the scan buttons.
+                    if (ScanInfo.ScanTracker.GetScanCount() == 1 && GlobalSetting.AppSetting.TotalItems < 1)
+                    {
+                        txtNoItemfound.Visibility = Visibility.Visible;
+                        scanNoItemfound.Visibility = Visibility.Visible;
+                        TempRescanBtn.Visibility = Visibility.Visible;
+                        btnCleanNow.IsEnabled = true;
+                        ScanBtn.Visibility = Visibility.Collapsed;
+                        btnStopScan.Visibility = Visibility.Collapsed;
+                        MainWindow.Instance.ToolsView.ScanBtnOD.Visibility = Visibility.Collapsed;
+                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.Visibility = Visibility.Visible;
+                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.IsEnabled = true;
+                        // The upper clean button is enabled and then hidden, so it ends up
+                        // collapsed in the empty state.
+                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.Visibility = Visibility.Collapsed;
+                    }
+                    else
+                    {
+                        ScanBtn.Visibility = Visibility.Collapsed;
+                        btnStopScan.Visibility = Visibility.Collapsed;
+                        btnCleanNow.IsEnabled = true;
+                        btnCleanNow.Visibility = Visibility.Visible;
+                        txtNoItemfound.Visibility = Visibility.Collapsed;
+                        scanNoItemfound.Visibility = Visibility.Collapsed;
+                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.IsEnabled = true;
+                        MainWindow.Instance.ToolsView.ScanBtnOD.Visibility = Visibility.Collapsed;
+                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.Visibility = Visibility.Visible;
+                    }
+                }
+                else
+                {
+                    // Scanning layout: rescan is hidden, the timeframe cannot be changed, and the
+                    // stop button and scanning path are shown.
+                    TempRescanBtn.Visibility = Visibility.Collapsed;
+                    SizeTxtBox.IsEnabled = false;
+                    ScanBtn.Visibility = Visibility.Collapsed;
+                    btnStopScan.Visibility = Visibility.Visible;
+                    txtScanningPath.Visibility = Visibility.Visible;
+                    txtNoItemfound.Visibility = Visibility.Collapsed;
+                    scanNoItemfound.Visibility = Visibility.Visible;
+                    MainWindow.Instance.ToolsView.ScanBtnOD.Visibility = Visibility.Collapsed;
+                    MainWindow.Instance.ToolsView.btnCleanNowUpperOD.Visibility = Visibility.Collapsed;
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | EnableDisableScanStopButtons() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Clean the selected files which are displayed in the list view.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void btnCleanNow_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // Deletion counters start from zero for every clean run. They accumulate only for
+                // items that were actually deleted.
+                GlobalSetting.AppSetting.DeletedFileSizeInByte = 0;
+                GlobalSetting.AppSetting.DeletedItems = 0;
+                // Deletion proceeds only when this check passes. Otherwise the user is notified
+                // with the current item count.
+                if (MainWindow.CheckIfProcessesAreRunning())
+                {
+                    if (DownloadItems.Count > 0)
+                    {
+                        if (MainWindow.Instance.IsCleanRecyleBin(LanguageResources.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
+                        {
+                            // A failed delete throws out of this loop into the outer catch.
+                            // Remaining items are then not deleted and the list is not cleared.
+                            foreach (DownloadItem item in DownloadItems)
+                            {
+                                // Folder entries go to Directory.Delete without a prior existence
+                                // check. File entries are deleted only if they still exist, and
+                                // missing files are not counted.
+                                if (item.Type == DownloadProvider.DownloadType.Folder.ToString())
+                                {
+                                    Directory.Delete(item.FullPath);
+                                    GlobalSetting.AppSetting.DeletedFileSizeInByte += item.GetSize();
+                                    GlobalSetting.AppSetting.DeletedItems += 1;
+                                }
+                                else if (File.Exists(item.FullPath))
+                                {
+                                    File.Delete(item.FullPath);
+                                    GlobalSetting.AppSetting.DeletedFileSizeInByte += item.GetSize();
+                                    GlobalSetting.AppSetting.DeletedItems += 1;
+                                }
+                            }
+
+                            // The list is emptied after the loop, so the total item count is set
+                            // to zero.
+                            DownloadItems.Clear();
+
+                            GlobalSetting.AppSetting.TotalItems = DownloadItems.Count;
+                            MainWindow.Instance.ToolsView.windowClosingOD();
+                        }
+                    }
+                    else
+                        MainWindow.Instance.Popup(ParentWindow, LanguageResources.LoadString("STR_MSG_SelectItem"), false);
+                }
+                else
+                    MainWindow.Instance.Notify10(DownloadItems.Count, "");
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | btnCleanNow_Click() | Exception - ", ex.Message);
+            }
+            finally
+            {
+            }
+        }
+
+        /// <summary>
+        /// Change status to scanning and calls for files scan 
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnRefershNow_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                txtNoItemfound.Visibility = Visibility.Collapsed;
+                MainWindow.Instance.DownloadLinkLabelVisibility();
+                // The scan setup runs off the UI thread so the click returns at once. UI changes
+                // are marshalled inside OldDownloadItemLoaded.
+                System.Threading.Thread t = new System.Threading.Thread(() => OldDownloadItemLoaded());
+                t.Name = "OldDownloadItemLoaded";
+                t.Start();
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | btnRefershNow_Click() | Exception - ", ex.Message);
+            }
+        }
+
+        private void lstDownload_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Refreshes the footer text when the selected time frame changes
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void SizeTxtBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                ShowHideFooterText(true);
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | SizeTxtBox_SelectionChanged() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// It loads the time frame items in the combobox so that user can select the items accordingly.
+        /// </summary>
+        private void loadSizeInComboBox()
+        {
+            try
+            {
+                // The order of these entries defines the index the scan maps to months (0 is 1
+                // month, 4 is 12 months). Inserting or reordering entries changes the cutoff
+                // chosen.
+                SizeTxtBox.Items.Add(LanguageResources.LoadString("IDS_STR_FILES_1_MONTHS"));
+                SizeTxtBox.Items.Add(LanguageResources.LoadString("IDS_STR_FILES_2_MONTHS"));
+                SizeTxtBox.Items.Add(LanguageResources.LoadString("IDS_STR_FILES_3_MONTHS"));
+                SizeTxtBox.Items.Add(LanguageResources.LoadString("IDS_STR_FILES_6_MONTHS"));
+                SizeTxtBox.Items.Add(LanguageResources.LoadString("IDS_STR_FILES_12_MONTHS"));
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("loadSizeInComboBox | Select() | Exception - ", ex.Message);
+            }
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | UserControl_Loaded() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// This only raises the shared stop flag. The scan code decides when to honour it.
+        /// </summary>
+        public void IsStopScan()
+        {
+            GlobalSetting.AppSetting.StopScan = true;
+        }
+
+        /// <summary>
+        /// Static, so every instance of this control shares one collection. Replacing it does not
+        /// rebind the ListView until ShowOldDownloadItems assigns ItemsSource again.
+        /// </summary>
+        public static ObservableCollection<DownloadItem> DownloadItems { get; set; }
+
+        /// <summary>
+        /// Calls function for files scan
+        /// </summary>
+        public void OldDownloadItemLoaded()
+        {
+            try
+            {
+                // Guards against overlapping scans. The flag is set below and cleared only in
+                // bgOldDownload_RunWorkerCompleted, so a second request while a scan runs does
+                // nothing.
+                if (GlobalSetting.AppSetting.IsOldDownloadScanRunning)
+                    return;
+
+                // The old results are detached and cleared on the UI thread before the new scan
+                // starts. The footer is emptied until results arrive.
+                InvokeOnDispatcher(() =>
+                {
+                    lstDownload.ItemsSource = null;
+                    if (DownloadItems != null)
+                        DownloadItems.Clear();
+                    ShowHideFooterText(false);
+                });
+
+
+                // Resets any earlier stop request before starting. btnStopScan_Click sets it back
+                // to true.
+                GlobalSetting.AppSetting.StopScan = false;
+                GlobalSetting.AppSetting.IsOldDownloadScanRunning = true;
+                ScanInfo.ScanTracker.SetScanCount(1);
+                if (MainWindow.Instance.ToolsView != null)
+                {
+                    MainWindow.Instance.ToolsView.stpnlTbOldDownloads.Visibility = Visibility.Collapsed;
+                }
+                EnableDisableScanStopButton(false);
+                MainWindow.CurrentAction = MainWindow.APCAction.OldDownloadsFilesScan;
+                MainWindow.Instance.ToolsView.statusText(true, 3);
+
+                // A one-shot timer delays the scan by 1000 ms. With AutoReset false, Elapsed fires
+                // once and the handler disposes the timer itself.
+                System.Timers.Timer aTimer = new System.Timers.Timer(1000);
+                aTimer.Elapsed += (sender, e) =>
+                {
+                    BackgroundWorker bw = new BackgroundWorker();
+                    // The worker is new on every tick and has no handlers yet. The removals do
+                    // nothing, and each handler is attached exactly once.
+                    bw.DoWork -= new DoWorkEventHandler(bgOldDownload_DoWork);
+                    bw.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bgOldDownload_RunWorkerCompleted);
+                    bw.DoWork += new DoWorkEventHandler(bgOldDownload_DoWork);
+                    bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgOldDownload_RunWorkerCompleted);
+                    if (!bw.IsBusy)
+                        bw.RunWorkerAsync();
+                    aTimer.Dispose();
+                };
+
+                aTimer.AutoReset = false;
+                aTimer.Start();
+
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | OldDownloadItemLoaded() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Background worker - Shows old downloaded files
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void bgOldDownload_DoWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                ShowOldDownloadItems();
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | bgOldDownload_DoWork() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Scanning completed - Resets the scan state and buttons
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void bgOldDownload_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                // The running flag is cleared first so a new scan can start even if the UI updates
+                // below throw.
+                GlobalSetting.AppSetting.IsOldDownloadScanRunning = false;
+                MainWindow.CurrentAction = MainWindow.APCAction.OldDownloadsFilesScanCompleted;
+
+                InvokeOnDispatcher(() =>
+                {
+                    EnableDisableScanStopButton(true);
+                    MainWindow.Instance.ToolsView.statusText(false, 3);
+                });
+
+                DrariVo.MainWindow.Instance.ShowHide_CleanNowButton(true, false);
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("bgOldDownload_RunWorkerCompleted()", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Sorting Listview
+        /// </summary>
+        /// <param name="isSort"></param>
+        /// <param name="Sortby"></param>
+        private void SortingListView(ref bool isSort, string Sortby)
+        {
+            try
+            {
+                // Sorts the bound view by the given property name. The ref flag flips on each
+                // click, so the first click on a column sorts descending and the next sorts
+                // ascending. Each column keeps its own flag.
+                CollectionView oView = (CollectionView)CollectionViewSource.GetDefaultView(lstDownload.ItemsSource);
+                // Earlier sort keys are removed, so only one column orders the list at a time.
+                oView.SortDescriptions.Clear();
+                if (isSort)
+                {
+                    oView.SortDescriptions.Add(new SortDescription(Sortby, ListSortDirection.Ascending));
+                    isSort = false;
+                }
+                else
+                {
+                    oView.SortDescriptions.Add(new SortDescription(Sortby, ListSortDirection.Descending));
+                    isSort = true;
+                }
+                oView.Refresh();
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
+            }
+        }
+
+        private void btnBack_Click(object sender, RoutedEventArgs e)
+        {
+            // Standard users go back to the one-click care page, and others to the system status
+            // page.
+            if (GlobalSetting.AppSetting.IsStandardUser)
+            {
+                MainWindow.Instance.ShowHide_Page("TbOneClickCare", false, true);
+            }
+            else
+            {
+                MainWindow.Instance.ShowHide_Page("TbSystemStatus", false, true);
+            }
+        }
+
+        private void PathTextBlock_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (MainWindow.Instance.IsCleanRecyleBin(LanguageResources.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
+                {
+                    // The Tag carries the item's FullPath from the row template. Only existing
+                    // files are deleted, and the matching row is then removed by path.
+                    string Path = ((FrameworkElement)sender).Tag.ToString();
+                    if (File.Exists(Path))
+                    {
+                        File.Delete(Path);
+                        // First throws if no row has this path. The file has already been deleted
+                        // by then, and the exception is logged.
+                        DownloadItems.Remove(DownloadItems.Where(m => m.FullPath == Path).First());
+                        GlobalSetting.AppSetting.TotalItems = DownloadItems.Count;
+                        MainWindow.Instance.ToolsView.ShowHide_DelPhaseCancelBtn();
+                        MainWindow.Instance.ShowHide_CleanNowButton(true, false);
+                        MainWindow.Instance.ManualFixLinkVisibility(MainWindow.eManualFixModule.OldDownloads);
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | TextBlock_MouseLeftButtonDown() | Exception - ", ex.Message);
+            }
+        }
+
+        public void ScanBtn_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // The scan starts from a fresh collection. The previous list object stays bound
+                // until the scan rebinds ItemsSource.
+                DownloadItems = new ObservableCollection<DownloadItem>();
+                OldDownloadItemLoaded();
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | ScanBtn_Click() | Exception - ", ex.Message);
+            }
+        }
+
+        public void btnStopScan_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                IsStopScan();
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | btnStopScan_Click() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Calls manahge rgt menu fn.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void lstDownload_MouseRightButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                MainWindow.Instance.ManageRightClickMenu(sender, e);
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | LstDownload_MouseRightButtonUp() | Exception - ", ex.Message);
+            }
+        }
+
+        private void TxtODSize_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                SortingListView(ref isSortBySize, "ApproxSize");
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | txtODSize_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+            }
+        }
+
+        private void txtODDM_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                SortingListView(ref isSortByDate, "CreatedDate");
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | txtODDM_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+
+            }
+        }
+
+        private void txtODType_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                SortingListView(ref isSortByType, "Type");
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | txtODType_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+            }
+        }
+
+        private void txtODName_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                SortingListView(ref isSortByName, "Title");
+            }
+            catch (Exception ex)
+            {
+                logger.WriteError("UCOldDownloads | txtODName_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+            }
+        }
+    }
+}

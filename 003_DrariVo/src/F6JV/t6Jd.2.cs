@@ -1,0 +1,848 @@
+using F6tU;
+using i6kl;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using static NWL.HWK;
+using static i6kl.K6kv;
+
+namespace F6JV
+{
+    public partial class t6Jd : UserControl
+    {
+        #region Start Scan
+
+        public void StartScanForDrivers(bool bGetDriverUpdates)
+        {
+            try
+            {
+                K6kv.h6CL.P6CS.Start();
+                K6kv.T6j9 = APCAction.DUScan;
+                K6kv.h6CL.g67l = ScanTypeArea.DriverUpdater;
+
+
+                // A value of 1 is passed through to the native scan call as its
+                // hide-progress-window argument.
+                uint bHideProgressWnd = 1;
+
+                // The list and the exclusion data must be reset on the calling thread before the
+                // worker starts, because the worker reads them.
+                J6Ji();
+                // 96 is passed as the minimum scan time, but o6J5 does not use that parameter in
+                // the code shown here.
+                System.Threading.Thread scanThread = new System.Threading.Thread(() => o6J5(96, bHideProgressWnd, bGetDriverUpdates));
+
+                scanThread.Name = "StartScanForDrivers";
+                scanThread.Start();
+
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("StartScanForDrivers | " + ex.Message);
+            }
+        }
+
+
+        public void J6Ji()
+        {
+            try
+            {
+                if (lstDriversScanned.Items != null)
+                {
+                    lstDriversScanned.Items.Clear();
+                }
+
+                if (System.IO.File.Exists(F6tU.h6tV.q6tj))
+                {
+                    // The exclusion list is reloaded only when its file exists; otherwise E6uF
+                    // keeps its earlier value.
+                    E6uF = Li.Fe.nO<j63L.K63K>(System.IO.File.ReadAllText(F6tU.h6tV.q6tj));
+                }
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("ClearResultsDU | " + ex.Message);
+            }
+        }
+
+        public void o6J5 (int driverScanMinimumTime, uint hideProgressWnd, bool bGetDriverUpdates)
+        {
+            
+            try
+            {
+                bool bScanRunning = false;
+
+                bScanRunning = K6kv.h6CL.W6A7();
+
+                // When W6A7 reports a scan already running, the reset and the native scan are
+                // skipped, but the wrap-up below still runs and stops the timer.
+                if (!bScanRunning)
+                {
+                    // State is reset before the native call so counters from a previous scan do
+                    // not carry into this one.
+                    f6uY = true;
+                    Y639 = false;
+                    cqVA.pqVB.uqWP = false;
+                    v6ua = 0;
+                    K6uM = 0;
+                    l6uE = 0;
+                    cqVA.pqVB.QqW7 = 0;
+                    cqVA.pqVB.HqDb = true;
+                    K6qD.m6qU.p6cH(1);
+                    cqVA.pqVB.pqWC = new List<aS9q>();
+
+                    K6kv.h6CL.s6wp();
+                    K6kv.h6CL.C6Xs(true);
+                    K6kv.W6XH(() =>
+                    {
+                        E6uW();
+                    });
+
+                    DUSDK_ERROR_CODES iError = DUSDK_ERROR_CODES.FAIL;
+
+                    // The pending-update dictionaries are emptied before the native scan refills
+                    // them, so stale entries cannot survive.
+                    if (k6uH != null)
+                    {
+                        k6uH.Clear();
+                    }
+                    if (p6ue != null)
+                    {
+                        p6ue.Clear();
+                    }
+                    if (bGetDriverUpdates)
+                    {
+                        iError = (DUSDK_ERROR_CODES)kWg(new xq2Q(progressCallback),
+                                                        new eq2r(i6Jr),
+                                                        e6uo,
+                                                        G6uP,
+                                                        new StringBuilder(h6tV.o6tC),
+                                                        new StringBuilder(cqVA.pqVB.BackupPath),
+                                                        C6uB(),                                                                                   
+                                                        j6uJ,
+                                                        hideProgressWnd);
+                    }
+                    else
+                    {
+                        iError = (DUSDK_ERROR_CODES)rW8(new xq2Q(progressCallback),
+                                                        e6uo,
+                                                        G6uP,
+                                                        new StringBuilder(h6tV.o6tC),
+                                                        new StringBuilder(cqVA.pqVB.BackupPath),
+                                                        C6uB(),                                                               
+                                                        j6uJ,
+                                                        hideProgressWnd);
+                    }
+
+                    // The scan results and the pending-update map are saved right away so later
+                    // update calls work from the same data.
+                    Li.Fe.iH<aWw.IWs[]>(K6ux, h6tV.P6t7);
+                    Li.Fe.bM<int, aWw.IWs>(p6ue, h6tV.z6to);
+                }
+
+                K6kv.W6XH(() =>
+                {
+                    ue68.n62K.i61a(false);
+                    E6uW();
+                });
+
+                // The stopwatch was started in StartScanForDrivers, so the logged time also covers
+                // the thread start.
+                K6kv.h6CL.P6CS.Stop();
+
+                TimeSpan ts = K6kv.h6CL.P6CS.Elapsed;
+
+                // The elapsed time is trimmed at the first '.', which drops fractional seconds,
+                // for example "00:01:23.4567" becomes "00:01:23".
+                K6kv.h6CL.U62d.wV9("DU Scan: Done", string.Format("Total Time Taken : {0}, Total Files: {1}", String.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0]), cqVA.pqVB.QqW7));
+
+                // Raises the stored scan count by one each time a scan finishes.
+                K6kv.h6CL.X62q.y6cL(K6kv.h6CL.X62q.n6cK() + 1);
+
+                cqVA.pqVB.HqDb = false;
+
+                if (K6kv.v6Cv)
+                {
+                    
+                    K6kv.h6CL.N6su(true);
+                }
+
+                ReportDriverUpdates();
+
+                // The flag is cleared only after it has been read just above, so the N6su call
+                // applies to this scan only.
+                K6kv.v6Cv = false;
+                
+                f6uY = false;
+                Y639 = false;
+
+                K6kv.h6CL.U6so();
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("StartScan | " + ex.Message);
+            }
+        }
+
+        private void ReportDriverUpdates()
+        {
+            string driverUpdatesString = string.Empty;
+            try
+            {                
+                foreach (t6Jd.aS9q driver in cqVA.pqVB.pqWC.Where(i => i.IsDriverUpdate == true).ToList())
+                {
+                    // Each update adds two fields, each followed by ';', for example "a;b;c;d;"
+                    // for two drivers. If no driver has an update, an empty string is passed on.
+                    driverUpdatesString = driverUpdatesString + driver.aS9R() + ";" + driver.driverName + ";";
+                }
+                s6WG.E6Ww.d6WE(driverUpdatesString);
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("StartScan | " + ex.Message);
+            }
+        }
+
+        #endregion
+
+        #region Update Selected Drivers
+        /// <summary>
+        /// button 'Update Now' click handler
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void s6Ju(object sender, EventArgs e)
+        {
+            try
+            {
+                bool bConnected = AqsZ.LqsN.Oqsf();
+
+                if (!bConnected) //not internet connection
+                {
+                    K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"), false);
+                    return;
+                }
+
+                string szDriverName = string.Empty;
+                // A null sender means the call did not come from a button, so the name comes from
+                // e63S instead of the element Tag.
+                if (sender == null)
+                {
+                    szDriverName = e63S;
+                }
+                else
+                {
+                    szDriverName = Convert.ToString(((FrameworkElement)sender).Tag);
+                }
+
+                // With no scanned items there is nothing to match against, so the user is told no
+                // data is available.
+                if (lstDriversScanned.Items.Count <= 0)
+                {
+                    i6kl.K6kv.h6CL.M6GB(o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_DATA_AVAILABLE"), false);
+                    return;
+                }
+
+                // Single-driver update: both arrays hold exactly one slot, the current installed
+                // entry and its new entry matched by index.
+                int ArraySize = 1;
+
+                aWw.IWs[] NewFoundDrivers = new aWw.IWs[ArraySize];
+                aWw.IWs[] driversToUpdate = new aWw.IWs[ArraySize];
+
+                l6u9(szDriverName, ref NewFoundDrivers, ref driversToUpdate);
+
+                int iDriverIndex = -1;
+                aS9q driver = null;
+                for (int i = 0; i < lstDriversScanned.Items.Count; i++)
+                {
+                    t6Jd.aS9q item = (t6Jd.aS9q)lstDriversScanned.Items[i];
+
+                    if (item.driverName == szDriverName)
+                    {
+                        driver = item;
+
+                        iDriverIndex = driver.wS9B();
+
+                        // Only a driver with a pending update in p6ue fills the slots. If the name
+                        // is found but has no entry, the slots stay as l6u9 left them.
+                        if (p6ue.TryGetValue(iDriverIndex, out aWw.IWs IUpdatedDrv))
+                        {                            
+                            var keyValuePair = new KeyValuePair<int, aWw.IWs>(iDriverIndex, IUpdatedDrv);
+                            driversToUpdate[0] = K6ux[keyValuePair.Key];
+                            NewFoundDrivers[0] = keyValuePair.Value;
+                            break;
+                        }
+                    }
+                }
+
+                Thread processPresetDU = new Thread(new ThreadStart(delegate ()
+                {
+                    //Statusbar Start
+                    K6kv.h6CL.Q6w1(true, K6kv.eFixAllModule.DU);
+                    // The driver variable is captured from the loop. If no list item matched
+                    // szDriverName, it is still null here and the thread throws on
+                    // DeviceInstanceId outside the surrounding try.
+                    int iResult = u6Jx(driversToUpdate, NewFoundDrivers, 1, UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, driver.DeviceInstanceId);
+                }));
+
+                processPresetDU.Start();
+                K6kv.W6XH(() =>
+                {
+                    ue68.n62K.i61a(true);
+                });
+                
+                
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("btnUpdateSelectedDrivers_Click- " + ex.Message);
+            }
+        }
+        public void i6J3(object sender, EventArgs e)
+        {
+            try
+            {
+                // If this check fails, only a6uU runs on the dispatcher and no update is started.
+                if (!K6kv.D6XU())
+                {
+                    K6kv.W6XH(a6uU);
+                }
+                else
+                {
+                    bool bConnected = AqsZ.LqsN.Oqsf();
+
+                    if (!bConnected) //not internet connection
+                    {
+                        K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"), false);
+                        return;
+                    }
+
+                    // An empty p6ue means there is nothing to update, so the install thread is
+                    // never started.
+                    if (p6ue.Count == 0)
+                    {
+                        K6kv.h6CL.Y6wF();
+                        cqVA.pqVB.VqWm = false;
+                    }
+                    else
+                    {
+                        //Statusbar Start
+                        K6kv.h6CL.Q6w1(true, K6kv.eFixAllModule.DU);
+                        Thread processUpdates = new Thread(new ThreadStart(delegate ()
+                        {
+                            int iResult = u6Jx(null, null, 0, UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, "");
+                        }));
+                        processUpdates.Start(); 
+                        // The manual-search notice is shown only for real UI clicks, not when this
+                        // is called with a null sender.
+                        if (sender != null)
+                        {
+                            K6kv.W6XH(() =>
+                            {
+                                K6kv.ShowMainSummaryNotify_Debugging(vqdk.IqdW.LoadString("IDS_DU_PROMPT_MANUAL_SERCH_DESC"));
+                            });
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("btnUpdateSelectedDrivers_Click- " + ex.Message);
+            }
+        }
+
+        #endregion
+
+
+        public void g6Jn()
+        {
+            try
+            {
+                K6kv.h6CL.U62d.cV6(String.Format("UserUpdates count : {0}", p6ue.Count));
+
+                // Both the pending-update map and the driver array are saved and reloaded together
+                // so indexes between them stay aligned.
+                Li.Fe.bM<int, aWw.IWs>(p6ue, F6tU.h6tV.z6to);
+                Li.Fe.Fl<aWw.IWs[]>(ref K6ux, h6tV.P6t7);
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("UpdatedbAfterUpdate- " + ex.Message);
+            }
+        }
+
+
+        private void K6J0(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                K6kv.h6CL.A6ss(null, null);
+                
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("btnRegisterNow_Click- " + ex.Message);
+            }
+        }
+
+        public int u6Jx(aWw.IWs[] drvs, aWw.IWs[] drvsActual, int driverCount, UPDATE_FLAGS enUpdateFlags, string refInstDU)
+        {
+            int iInstallResult = 0;
+            try
+            {                
+                // Set for the whole install and cleared in the finally block below.
+                T6uz = true;
+
+                IntPtr unmanagedPointerDriversToUpdate = IntPtr.Zero;
+                IntPtr unmanagedPointerNewDrivers = IntPtr.Zero;
+                IntPtr unmanagedPointerDriversUpdatedOrInstall = IntPtr.Zero;
+                IntPtr unmanagedPointerDriversNotUpdated = IntPtr.Zero;
+
+                aWw.IWs[] IdriversUpdatedOrInstall = null;
+                aWw.IWs[] IdriversNotUpdated = null;
+
+                try
+                {
+                    if (drvs != null)
+                        unmanagedPointerDriversToUpdate = XkF.xkb.Fkp<aWw.IWs>(ref drvs);
+
+                    if (drvsActual != null)
+                        unmanagedPointerNewDrivers = XkF.xkb.Fkp<aWw.IWs>(ref drvsActual);
+
+                    // Builds the list of installed drivers whose index in K6ux has an entry in
+                    // p6ue, so each array position lines up with the key used in p6ue.
+                    IdriversUpdatedOrInstall =
+                        K6ux.Select((driver, index) => new { driver, index }).
+                        Where(x => p6ue.ContainsKey(x.index)).
+                        Select(x => x.driver).ToArray();
+
+                    if (IdriversUpdatedOrInstall != null)
+                        unmanagedPointerDriversUpdatedOrInstall = XkF.xkb.Fkp<aWw.IWs>(ref IdriversUpdatedOrInstall);
+
+                    if (drvsActual != null)
+                    {
+                        // Null slots are dropped before marshalling. With a one-slot array whose
+                        // slot was never filled, this gives an empty array.
+                        IdriversNotUpdated =
+                            drvsActual.Where(r => (object)r != null).ToArray();
+                        unmanagedPointerDriversNotUpdated = XkF.xkb.Fkp<aWw.IWs>(ref IdriversNotUpdated);
+                    }
+
+                    // A null drvs (the update-all path) passes a count of 0 alongside a null
+                    // pointer.
+                    int drvCount = 0;
+                    if (drvs != null) drvCount = drvs.Length;
+
+                    int knvCount = 0;
+                    if (IdriversUpdatedOrInstall != null) knvCount = IdriversUpdatedOrInstall.Length;
+
+                    int opzCount = 0;
+
+                    // Every unmanaged pointer must stay valid until this call returns; they are
+                    // only released in the finally block below.
+                    iInstallResult = CWN(new xq2Q(progressCallback),
+                                         e6uo,
+                                         G6uP,
+                                         new StringBuilder(h6tV.o6tC),
+                                         new StringBuilder(cqVA.pqVB.BackupPath),
+                                         C6uB(),
+                                         j6uJ,
+                                         new Lq2O(f6JQ),
+                                         unmanagedPointerDriversToUpdate, unmanagedPointerNewDrivers,
+                                         drvCount,
+                                         unmanagedPointerDriversUpdatedOrInstall, unmanagedPointerDriversNotUpdated,
+                                         knvCount,
+                                         F6uu, opzCount);
+
+
+                    // Return code 1 is treated as success, 18 as no drivers to install and 2 as
+                    // not supported. Every other value is shown as a failure.
+                    if (iInstallResult == 1)
+                    {
+                        cqVA.pqVB.VqWm = true;
+                        K6kv.W6XH(() =>
+                        {
+                            // using try catch to ignore if driver update summary notification pop up closed
+                            bool driverSummaryNotificationShown = k6wl.ff6z.QF6M;
+                            try
+                            {
+                                K6kv.ShowMainSummaryNotify_Debugging(vqdk.IqdW.LoadString("IDS_INSTALL_DRIVER_FINISH_2"));
+                            }
+                            catch { }
+                            // Posted as a separate dispatcher action so it runs after the summary
+                            // notification has been shown.
+                            K6kv.W6XH(() =>
+                            {
+                                try
+                                {
+                                    if (driverSummaryNotificationShown)
+                                    {
+                                        if (k6wl.ff6z.Pb5z != null) k6wl.ff6z.Pb5z.jb56(K6kv.h6CL.U62d);
+                                    }
+                                }
+                                catch { }
+                            });
+                        });
+
+                    }
+                    else
+                    {
+
+                        if (iInstallResult == 18) //If No update,we need to call show info rather than InstallDrives progresscallback screen
+                        {
+                            cqVA.pqVB.VqWm = false;
+
+                            K6kv.W6XH(() =>
+                            {
+                                K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_NODRIVERS"));
+                            });
+                        }
+                        else if (iInstallResult == 2)//iUS_NO_SUPPORTED
+                        {
+                            cqVA.pqVB.VqWm = false;
+                            K6kv.W6XH(() =>
+                            {
+                                K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_CHECKPC"));
+                            });
+                        }
+                        else
+                        {
+                            cqVA.pqVB.VqWm = false;
+                            DUSDK_ERROR_CODES error = (DUSDK_ERROR_CODES)iInstallResult;
+
+                            K6kv.W6XH(() =>
+                            {
+                                // using try catch to ignore if driver update summary notification pop up closed
+                                bool driverSummaryNotificationShown = k6wl.ff6z.QF6M;
+                                try
+                                {
+                                    K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_SUMMARY_DRIVER_UPDATE_FAILED_"));
+                                }
+                                catch { }
+                                K6kv.W6XH(() =>
+                                {
+                                    try
+                                    {
+                                        if (driverSummaryNotificationShown)
+                                        {
+                                            if (k6wl.ff6z.Pb5z != null) k6wl.ff6z.Pb5z.M6zA();
+                                        }
+                                    }
+                                    catch { }
+                                });
+                            });
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    K6kv.h6CL.U62d.cV6("UpdateDrivers | " + ex.Message);
+                }
+                finally
+                {
+                    // CleanUp unmanaged resources. 
+                    // Clean all active drivers
+                    if (unmanagedPointerDriversToUpdate != IntPtr.Zero)
+                        Marshal.FreeHGlobal(unmanagedPointerDriversToUpdate);
+
+                    if (unmanagedPointerNewDrivers != IntPtr.Zero)
+                        Marshal.FreeHGlobal(unmanagedPointerNewDrivers);
+
+                    unmanagedPointerDriversToUpdate = IntPtr.Zero;
+                    unmanagedPointerNewDrivers = IntPtr.Zero;
+
+                    // Cleared in finally so the busy flag resets even when marshalling or the
+                    // install call throws.
+                    T6uz = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("UpdateDrivers | " + ex.Message);
+            }
+            return iInstallResult;
+        }
+        private bool IsItemAutoExcluded(X63Z.f63N device)
+        {
+            try
+            {
+                // An item counts as excluded only when name, hardware ID, installed version and
+                // latest version all match an entry. If E6uF is null, the exception is logged and
+                // the method returns false.
+                if (E6uF.device.Any(i => i.driverName == device.driverName && i.hardwareID == device.hardwareID && i.installedVersion == device.installedVersion && i.latestAvailableVersion == device.latestAvailableVersion))
+                {
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("IsItemAutoExcluded | " + ex.Message);
+            }
+            return false;
+
+
+        }
+
+
+
+        public bool f6JQ(PROGRESS_TYPE emType, Int64 unitCounter, Int64 totalUnits, int nPercentCompleted, int nFileCount, int nFileIndex)
+        {
+            // Progress is reported only once a total is known; the callback always returns true
+            // whether or not it reported anything.
+            if (unitCounter >= 0 && totalUnits > 0)
+            {
+                
+                string szDownload = string.Empty;
+                string szTotal = string.Empty;
+
+                FormatSize(unitCounter, ref szDownload);
+                FormatSize(totalUnits, ref szTotal);
+
+                if (string.IsNullOrEmpty(szDownload))
+                {
+                    szDownload = "0 KB";
+                }
+
+                string strMessage = string.Format("Downloaded {0} of {1}", szDownload, szTotal);
+
+                K6kv.h6CL.U62d.cV6(strMessage);
+
+                // The progress callback runs on the install thread, so the status text is sent to
+                // the UI through W6XH.
+                K6kv.W6XH(() =>
+                {
+                    ue68.n62K.y6uT(strMessage, nFileIndex);
+                });
+            }
+
+            return true;
+        }
+
+
+        #region UI Controls
+
+
+        public void d6Ja(bool bShowControls = true)
+        {
+            try
+            {
+                bool bEnable = false;
+
+                // A scan that was aborted before any update was found shows the aborted header
+                // instead of a count.
+                if (cqVA.pqVB.uqWP && K6uM == 0)
+                {
+                    W6JM(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_SCAN_ABORTED"), "");
+
+                    // When controls are hidden, the method returns before the buttons are enabled
+                    // or disabled below.
+                    if (!bShowControls)
+                    {
+                        scanNoItemfound.Visibility = Visibility.Visible;
+                        return;
+                    }
+                    else
+                    {
+                        txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_FOUND");
+
+                        if (l6uE == 0)
+                        {
+                            p6JW(true);
+                        }
+                    }
+
+                }
+                else
+                {
+                    U6Jt(false);
+
+                    if (K6uM > 0)
+                    {
+                        // Singular and plural header strings are chosen by the count; both take
+                        // K6uM as their format argument.
+                        if (K6uM == 1)
+                        {
+                            W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), K6uM), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), K6uM));
+                        }
+                        else
+                        {
+                            W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), K6uM), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), K6uM));
+
+                        }
+                    }
+                    else
+                    {
+                        W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), K6uM), "");
+                    }
+                }
+
+                // When Iqts is set, both update buttons stay disabled whatever the count.
+                if (cqVA.pqVB.Iqts)
+                {
+                    bEnable = false;
+                }
+                else
+                {
+                    if (K6uM > 0)
+                    {
+                        bEnable = true;
+                    }
+                    else
+                    {
+                        bEnable = false;
+                    }
+                }
+
+                CleanNow.IsEnabled = bEnable;
+                btnCleanNowUpper.IsEnabled = bEnable;
+
+                if (bEnable)
+                {
+                    txtJunkEntries.Visibility = Visibility.Visible;
+                }
+                else
+                {
+                    txtJunkEntries.Visibility = Visibility.Collapsed;
+                }
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("UCDriverUpdater | EnableDisableControls " + ex.Message);
+            }
+        }
+        public void g6JE(bool bScanCompleted)
+        {
+            try
+            {
+                // Despite the parameter name, true shows the scanning-in-progress text and false
+                // hides it.
+                if (bScanCompleted)
+                {
+                    scanNoItemfound.Visibility = Visibility.Visible;
+                    txtNoItemfound.Visibility = Visibility.Visible;
+                    txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_STR_DRIVER_SCANNING_IN_PROGRESS");
+                }
+                else
+                {
+                    scanNoItemfound.Visibility = Visibility.Collapsed;
+                    txtNoItemfound.Visibility = Visibility.Collapsed;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("UCDriverUpdater | ShowHideScanningInProgressControls " + ex.Message);
+            }
+        }
+
+        public void W6JM(string strHeader, string strHeaderDesc)
+        {
+            try
+            {
+                TxtAppHeading.Text = strHeader;
+                TxtAppHeadingDesc.Text = strHeaderDesc;
+
+                // With no description, the heading drops its negative top margin so it does not
+                // sit above an empty line.
+                if (string.IsNullOrEmpty(strHeaderDesc))
+                {
+                    TxtAppHeading.Margin = new Thickness(20, 0, 0, 0);
+                    TxtAppHeadingDesc.Visibility = Visibility.Collapsed;
+                }
+                else
+                {
+                    TxtAppHeading.Margin = new Thickness(20, -27, 0, 0);
+                    TxtAppHeadingDesc.Visibility = Visibility.Visible;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("UpdateHeaderText | UCDriverUpdater" + ex.Message);
+            }
+        }
+
+        #endregion
+        #region Backup
+        public static StringBuilder C6uB()
+        {
+            // Each call builds a fresh backup folder path under G6u3 with a new random number as
+            // its name, so two calls never share a StringBuilder and normally never share a
+            // folder.
+            return new StringBuilder().Append(System.IO.Path.Combine(G6u3, c6Jh().ToString()));
+        }
+
+        public static void M6uA(StringBuilder val)
+        {
+            a6un = val;
+        }
+
+        public static ulong c6Jh()
+        {
+            ulong randomNumber = 0;
+
+            try
+            {
+                randomNumber = (ulong)(x6u0.NextDouble() * 100000000000000);
+
+                byte[] randomBytes = new byte[16];
+
+                new RNGCryptoServiceProvider().GetBytes(randomBytes);
+
+                // The value from NextDouble above is always overwritten here, so the result comes
+                // only from the first 8 of the 16 cryptographic bytes. On an exception the method
+                // returns whatever was assigned last, which is 0 if the failure came first.
+                randomNumber = BitConverter.ToUInt64(randomBytes, 0);
+                randomBytes = null;
+            }
+            catch (Exception ex)
+            {
+                K6kv.h6CL.U62d.cV6("GenerateRandomNumber - " + ex.Message);
+            }
+            return randomNumber;
+        }
+
+        public static string O6Jl(Int64 size)
+        {
+            // The buffer holds at most 11 characters and its capacity is passed as the size limit,
+            // so the formatted size text from R6Jv must fit within that length.
+            StringBuilder buffer = new StringBuilder(11);
+            R6Jv(size, buffer, buffer.Capacity);
+
+            return buffer.ToString();
+        }
+        private void FormatSize(Int64 size, ref string formattedSize)
+        {
+            //This function converts Byte size to KB and MB
+            if (size <= 0)
+            {
+                formattedSize = string.Empty;
+            }
+            else
+            {
+                formattedSize = O6Jl(size);
+            }
+        }
+        public static Int64 T6Jf(Int64 leftPart, Int64 rightPart)
+        {
+            // Packs two 32-bit halves into one 64-bit value: the left part moves to the high 32
+            // bits and only the low 32 bits of the right part are kept, so a negative right part
+            // cannot spill into the high half. Example: left 1, right 5 gives 0x0000000100000005
+            // (4294967301).
+            return (leftPart << 32 | rightPart & 0xffffffffL);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,778 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Text;
+using NWL.HWK;
+
+namespace F6JV
+{
+    public partial class t6Jd : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    {
+        public bool progressCallback(NWL.HWK.PROGRESS_TYPE progressType, IntPtr data, int currentItemPos,
+                                   int nTotalDriversToScan, int progress)
+        {            
+            try
+            {                 
+                int installedDriverIndex = 0;              
+                PROGRESS_TYPE _PROGRESS_TYPE =  progressType;
+
+                switch (_PROGRESS_TYPE)
+                {
+                    case PROGRESS_TYPE.PROGRESS_ON_PLUGGING_IN_USB_SUCCESS:
+                        {
+                            i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_SPLIT_COMMAD_LINE_LIST_DEVICE:
+                        {
+                            i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_LIST_FILE_COPY_TO_USER_LOCATION_COMPLETE:
+                        {
+                            i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_DOWNLOAD_STARTED_FOR_SINGLE:
+                        {
+                            aWw.IWs? downloadStarted = ReadDriverInfo(data, currentItemPos);
+                            if (downloadStarted.HasValue)
+                                i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_DOWNLOAD_END_FOR_SINGLE:
+                        {
+                            aWw.IWs? downloadEnd = ReadDriverInfo(data, currentItemPos);
+                            if (downloadEnd.HasValue)
+                                i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_DOWNLOAD_FAILED_FOR_SINGLE:
+                        {
+                            aWw.IWs? downloadFailed = ReadDriverInfo(data, currentItemPos);
+                            if (downloadFailed.HasValue)
+                                i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_INSTALL_STARTED_FOR_SINGLE:
+                        {
+                            aWw.IWs? installStarted = ReadDriverInfo(data, currentItemPos);
+                            if (installStarted.HasValue)
+                                i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_INSTALL_SUCCESS_FOR_SINGLE:
+                        {
+                            aWw.IWs? installSuccess = ReadDriverInfo(data, currentItemPos);
+                            if (installSuccess.HasValue)
+                            {
+                                cqVA.pqVB.hqtp++;
+                                i6kl.K6kv.W6XH(() => {});
+                            }
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_INSTALL_FAILED_FOR_SINGLE:
+                        {
+                            aWw.IWs? installFailed = ReadDriverInfo(data, currentItemPos);
+                            if (installFailed.HasValue)
+                                i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_INSTALL_END_FOR_SINGLE:
+                        {
+                            aWw.IWs? installEnd = ReadDriverInfo(data, currentItemPos);
+                            if (installEnd.HasValue)
+                                i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_STATUS:
+                        {
+                            aWw.IWs? itemStatus = ReadDriverInfo(data, currentItemPos);
+                            if (itemStatus.HasValue)
+                                i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_STATUS_SUCCESS:
+                        {
+                            i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_CONTACT_SUCCESS:
+                        {
+                            i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_FAILED:
+                        {                           
+                            i6kl.K6kv.W6XH(() => { });
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_SUCCESS:
+                        {                           
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_COMPLETE:
+                        {                          
+                            v6ua = nTotalDriversToScan;                            
+                            // K6ux, p6ue and v6ua must be set here before any list item arrives.
+                            // Item handlers index K6ux by currentItemPos, so each position must be
+                            // below nTotalDriversToScan. An item that arrives first, or out of
+                            // range, throws and is only logged by the outer catch.
+                            K6ux = new aWw.IWs[nTotalDriversToScan];
+                            // The dictionary is recreated on each list completion, so results from
+                            // an earlier scan never mix with the new one.
+                            p6ue = new Dictionary<int, aWw.IWs>();  
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_LIST_ITEM:
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM:
+                        {                           
+                            i6kl.K6kv.W6XH(() => { lblMessage.Text = "Performing Scan... " + (currentItemPos + 1) + "/" + v6ua + " Devices Scanned"; });
+                            if (data != System.IntPtr.Zero)
+                            {                               
+                                aWw.IWs? n2i = null;                            
+                                // The native side passes the base of a contiguous array of
+                                // structures, so the item is read at base + currentItemPos * size.
+                                // For example, with a 1200-byte structure, item 3 starts 3600
+                                // bytes past data.
+                                n2i = (aWw.IWs)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(aWw.IWs))), typeof(aWw.IWs));
+
+                                // Each item is counted and its position recorded before it is
+                                // stored, so the counters run ahead of K6ux if the store below
+                                // throws.
+                                l6uE++;                                
+                                z6u5.Add(currentItemPos);
+                                K6ux[currentItemPos] = n2i.Value;
+
+                                /// Update List Item
+                                string driverName = K6ux[currentItemPos].driverName;
+                                string category = K6ux[currentItemPos].category;
+                                long YW4d = K6ux[currentItemPos].YWe;
+                                string NWF = K6ux[currentItemPos].NWG;
+                                string wW8 = K6ux[currentItemPos].wWB;
+
+                                // For the OSMT item type only, a missing install time is rebuilt
+                                // from its two parts. This happens only when both parts are
+                                // non-zero; otherwise SWY stays 0 and shows as "Not Available".
+                                if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM == progressType && K6ux[currentItemPos].SWY == 0 
+                                    && K6ux[currentItemPos].lWI != 0 && K6ux[currentItemPos].NWm != 0)
+                                {
+                                    K6ux[currentItemPos].SWY = T6Jf(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
+                                }
+                                long n2j = K6ux[currentItemPos].SWY;                                
+                                i6kl.K6kv.W6XH(() => {
+                                    lstDriversScanned.Items.Add(new t6Jd.aS9q() { file = null, driverName = driverName, category = category, recommendedUpdatedDate = YW4d, currentVersion = NWF, availableVersion = wW8, dtInstalled = getDateFromFileTime(n2j) });
+                                });
+                            }
+                            
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_LIST_ITEM_UPDATE:
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE:
+                        {
+                            i6kl.K6kv.W6XH(() => { });
+
+                            if (data != System.IntPtr.Zero)
+                            {                               
+                                // When the file exists and k6Je accepts this driver's identifiers,
+                                // the update is skipped. The early return means it is never
+                                // counted, stored or listed.
+                                if (File.Exists(F6tU.h6tV.q6tj) && k6Je(new X63Z.f63N() { E63G = K6ux[currentItemPos].LWj, HardwareIdentifier = K6ux[currentItemPos].YWb }))
+                                {
+                                    return true;                                    
+                                }
+
+                                aWw.IWs oOn = (aWw.IWs)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(aWw.IWs))), typeof(aWw.IWs));
+                                oOn.driverName = K6ux[currentItemPos].driverName;
+                                // An update record with TWH equal to 1 is dropped before counting,
+                                // so it appears neither in p6ue nor in the list.
+                                if (oOn.TWH == 1)
+                                {
+                                    return true;                                    
+                                }                                
+
+                                // The counter is pushed to the shared state and s6wp is called
+                                // before the dictionary insert, so the count includes this item
+                                // even if the insert throws.
+                                k6uH.Add(currentItemPos);
+                                /// Update the count of already scanned drivers.
+                                K6uM++;
+                                cqVA.pqVB.QqW7 = K6uM;
+                                i6kl.K6kv.h6CL.s6wp();
+                                /// Fill the scanned driver in common location.
+                                p6ue.Add(currentItemPos, oOn);
+
+                                /// Update List Item
+                                string driverName = K6ux[currentItemPos].driverName;
+                                string category = K6ux[currentItemPos].category;
+                                long YW4d = K6ux[currentItemPos].YWe;
+                                string NWF = K6ux[currentItemPos].NWG;
+                                // The available version shown is the update record's NWG, not the
+                                // wWB field read from the scan record. wW8U is read but not shown.
+                                string wW8 = p6ue[currentItemPos].NWG;
+                                string wW8U = p6ue[currentItemPos].wWB;
+
+                                // The install date is rebuilt the same way as for list items, and
+                                // the result is written back into K6ux.
+                                if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE == progressType && K6ux[currentItemPos].SWY == 0 
+                                    && K6ux[currentItemPos].lWI != 0 && K6ux[currentItemPos].NWm != 0)
+                                {                                    
+                                    K6ux[currentItemPos].SWY = T6Jf(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
+                                }
+                                long n2j = K6ux[currentItemPos].SWY;
+                                long DBwv = p6ue[currentItemPos].SWY;
+                                // The download date is rebuilt only into the local DBwv. The
+                                // stored p6ue entry keeps SWY as 0.
+                                if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE == progressType && p6ue[currentItemPos].SWY == 0 
+                                    && p6ue[currentItemPos].lWI != 0 && p6ue[currentItemPos].NWm != 0)
+                                {                                    
+                                    DBwv = T6Jf(p6ue[currentItemPos].lWI, p6ue[currentItemPos].NWm); 
+                                }
+                                
+                                i6kl.K6kv.W6XH(() => {
+                                    lstDriversScanned.Items.Add(new t6Jd.aS9q() { file = null, driverName = driverName, category = category, recommendedUpdatedDate = YW4d, currentVersion = NWF, availableVersion = wW8, dtInstalled = getDateFromFileTime(n2j), dtDownload = getDateFromFileTime(DBwv) });
+                                    // This assignment runs inside the dispatched lambda and only
+                                    // changes a local. The value is not read after the switch.
+                                    installedDriverIndex = p6ue.Count - 1;
+                                });
+                            }                          
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_UPDATE_COMPLETE:
+                        {
+                            i6kl.K6kv.W6XH(() => {});
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP_COMPLETE:
+                        {
+                            if (z6uh != null)
+                                z6uh = null;
+                            // The backup array is reallocated to the new total. Backup items
+                            // arriving before this event would index a null or stale array.
+                            z6uh = new NkV.Pkd[nTotalDriversToScan];
+                            i6kl.K6kv.W6XH(() => { });
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP:                       
+                        {                           
+                            if (data.GetType() == typeof(NkV.Pkd))
+                            {
+                                i6kl.K6kv.h6CL.U62d.cV6("Request PROGRESS_LIST_DRIVER_BACKUP");
+                            }                           
+                            if (data != System.IntPtr.Zero)
+                            {
+                                t6Jd.sS6K mS6I;
+                                NkV.Pkd? pS6h = null;
+
+                                // Backup items use the same base-plus-offset layout as the driver
+                                // list, but with the size of NkV.Pkd.
+                                pS6h = (NkV.Pkd)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(NkV.Pkd))), typeof(NkV.Pkd));
+
+                                z6uh[currentItemPos] = pS6h.Value;
+
+                                mS6I = new t6Jd.sS6K();
+                                mS6I.xS68(z6uh[currentItemPos].akU);
+                                mS6I.hS6N(z6uh[currentItemPos].NkD);                              
+
+                                // The parsed values are handed to b67e and K6J7 is called once per
+                                // backup item, so that view refreshes per item.
+                                i6kl.K6kv.h6CL.b67e.O6uj = mS6I.wS6L();
+                                i6kl.K6kv.h6CL.b67e.H6uR = mS6I.eS64();
+                                i6kl.K6kv.h6CL.b67e.K6J7(null, null);
+                            }
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_DOWNLOAD_LIST_COMPLETE:
+                        {                            
+                            {                                   
+                                if (I6uv != null)
+                                    I6uv = null;
+                                // I6uv must be allocated here before download-list items arrive.
+                                // Each item is written at currentItemPos, which must be below
+                                // nTotalDriversToScan.
+                                I6uv = new aWw.IWs[nTotalDriversToScan];
+                                i6kl.K6kv.W6XH(() => {});
+                            }
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_DOWNLOAD_LIST_ITEM:
+                        {                            
+                            if (data != System.IntPtr.Zero)
+                            {                                
+                                aWw.IWs? eSC = null;
+                                eSC = (aWw.IWs)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(aWw.IWs))),
+                                                                      typeof(aWw.IWs));
+
+                                I6uv[currentItemPos] = eSC.Value;
+                                /// Update ListItem
+                                f6Ri.x6Re updateItem = new f6Ri.x6Re();
+                                updateItem.Category = I6uv[currentItemPos].category;
+                                updateItem.J6Rf(I6uv[currentItemPos].YWe);
+                                updateItem.w6RH(I6uv[currentItemPos].driverName);
+                                // Each download entry takes the control's H6uR value, not a value
+                                // from the driver record.
+                                updateItem.o6RM(H6uR);                                
+                                p6oK.i6oc.v6os.Add(updateItem);                                
+                            }                           
+                            break;
+                        }                    
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_COMPLETE:
+                        {
+                            if (u6uf != null)
+                                u6uf = null;                            
+                            // The manifest array is sized by this event's total. Manifest items
+                            // then fill it by position.
+                            u6uf = new ckX.pkk[nTotalDriversToScan];                            
+                            i6kl.K6kv.W6XH(() => { });                          
+                            break;
+                        }
+                    case PROGRESS_TYPE.PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_ITEM:
+                        {
+                            if (data != System.IntPtr.Zero)
+                            {                                
+                                ckX.pkk? oXw = null;
+                                oXw = (ckX.pkk)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(ckX.pkk))),
+                                                                      typeof(ckX.pkk));
+                                u6uf[currentItemPos] = oXw.Value;                                
+                                i6kl.K6kv.W6XH(() => { });                               
+                            }                           
+                            break;
+                        }                   
+                    default:
+                        {                            
+                            break;
+                        }
+                }//End switch               
+               
+                // The overall percentage and scanned count are only refreshed for positive
+                // progress. Events with 0 leave the previous text shown.
+                if (progress > 0)
+                {
+                    i6kl.K6kv.W6XH(() =>
+                    {
+                        /// Update the count in UI in 2 places.
+                        /// 1) ALL Progress Bars
+                        lblOverallProgress.Text = "(" + progress + "/100" + " )% Completed.";
+                        /// 2) Drivers Scanned Screen.
+                        i6kl.K6kv.h6CL.H1xh(K6uM);
+                    });
+                }
+            }
+            catch (Exception e)
+            {
+                // Any failure in a single event is logged and swallowed, so one bad item does not
+                // stop later callbacks.
+                i6kl.K6kv.h6CL.U62d.cV6("progressCallback - " + e.Message);
+            }
+            // The callback returns true on every path, including after an exception. The early
+            // returns above also return true.
+            return true;
+        }
+
+        /// <summary>
+        /// Returns null for a zero pointer, so the single-item events do nothing when no data is
+        /// supplied.
+        /// </summary>
+        private static aWw.IWs? ReadDriverInfo(IntPtr data, int itemPos)
+        {
+            if (data == IntPtr.Zero)
+                return null;
+            // Reads the structure at position itemPos within the native array, using the same
+            // offset rule as the list handlers.
+            return (aWw.IWs)Marshal.PtrToStructure(new IntPtr(data.ToInt64() + itemPos * Marshal.SizeOf(typeof(aWw.IWs))), typeof(aWw.IWs));
+        }
+
+        public int i6Jr(
+            [In] WEB_API_CALL_TYPE reqType,
+            [In][MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPTStr)] string requestToSend,
+            [In][MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPTStr)] string A1,
+            [In][MarshalAs(UnmanagedType.LPTStr)] string A2,
+            [In][MarshalAs(UnmanagedType.LPTStr)] string A3,
+            [In][MarshalAs(UnmanagedType.LPTStr)] string A4,
+            int size,
+            [Out] out IntPtr outputData
+        )
+        {
+            // outputData is set to zero first, so the caller gets IntPtr.Zero if the allocation
+            // below fails.
+            outputData = IntPtr.Zero;
+            StringBuilder strStatus = new StringBuilder();          
+            int ret = 0;            
+            try
+            {
+                // The request is copied into unmanaged UTF-16 memory and its pointer is returned.
+                // g636 keeps the pointer and D63q marks that it was handed out. The method returns
+                // 0 on both paths.
+                g636 = Marshal.StringToHGlobalUni(requestToSend.ToString());
+                outputData = g636;
+                D63q = true;                
+            }
+            catch (Exception )
+            {
+               
+            }             
+            return ret;
+        }   
+
+        private string getDateFromFileTime(long fileTime)
+        {
+            // A zero file time means the date is unknown. DateTime.FromFileTimeUtc would otherwise
+            // produce the 1601 epoch.
+            if (fileTime == 0)
+                return "Not Available";
+            // File times count 100-nanosecond ticks since 1601 UTC. The result is formatted with
+            // the current culture's short date pattern.
+            DateTime dateTime = DateTime.FromFileTimeUtc(fileTime);
+            return dateTime.ToShortDateString();
+        }
+
+        /// <summary>   
+        /// Registers the now.   
+        /// </summary>   
+        /// <param name="sender">The sender.</param>   
+        /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>   
+        private void RegisterNow(object sender, System.Windows.RoutedEventArgs e)
+        {
+            i6kl.K6kv.h6CL.W6X3(3);
+            // I6XJ(3) runs only when W6A7 reports false, after W6X3(3) has been called in every
+            // case.
+            if (!i6kl.K6kv.h6CL.W6A7())
+            {
+                i6kl.K6kv.h6CL.I6XJ(3);
+            }
+        }
+
+        /// <summary>   
+        /// Buys the now.   
+        /// </summary>   
+        /// <param name="sender">The sender.</param>   
+        /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>   
+        private void BuyNow(object sender, System.Windows.RoutedEventArgs e)
+        {          
+            i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+        }
+
+        /// <summary>   
+        /// Handles the MouseLeftButtonDown event of the TxtOutDated control.   
+        /// </summary>   
+        /// <param name="sender">The source of the event.</param>   
+        /// <param name="e">The <see cref="System.Windows.Input.MouseButtonEventArgs"/> instance containing the event data.</param>   
+        private void txtOutDated_Click(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                // The row's Tag holds the driver name, and the lookup below matches on that name.
+                string driverNameToSearch = Convert.ToString(((System.Windows.FrameworkElement)(sender)).Tag);
+                e63S = driverNameToSearch;
+                int itemSize = 1;
+                // The one-element arrays are filled in place by GetDriverDetails. It replaces the
+                // first array with null when the driver has no stored update.
+                aWw.IWs[] driverInfoWithoutUpdate = new aWw.IWs[itemSize];
+                aWw.IWs[] driverInfoWithUpdate = new aWw.IWs[itemSize];
+                /// Navigate to UI and copy driverName.
+                t6Jd.aS9q getSelectedWindow = GetDriverDetails(driverNameToSearch, ref driverInfoWithoutUpdate, ref driverInfoWithUpdate);
+                // A null array means the driver has no entry in p6ue. A name missing from the list
+                // entirely leaves the array non-null with a default element.
+                if (driverInfoWithoutUpdate != null)
+                {
+                    /// show a nag to perform an update.
+                    this.ShowViewDetailsNag(false, driverNameToSearch, driverInfoWithoutUpdate);
+                }
+                else
+                {
+                    /// show a nag to perform an update.
+                    this.ShowViewDetailsNag(true, driverNameToSearch, null, getSelectedWindow);
+                }                
+            }
+            catch (Exception ex)
+            {                
+                i6kl.K6kv.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
+            }
+        }
+
+        private void ShowViewDetailsNag(bool displayManualUPdateNag, string driverName,
+                                        aWw.IWs[] driverInfoWithoutUpdate, t6Jd.aS9q obj = null)
+        {
+            try
+            {
+                // The nag is built on the dispatcher, because callers may run on the native
+                // callback thread.
+                i6kl.K6kv.W6XH(() => {
+                    if (!displayManualUPdateNag)
+                        this.ShowManualUpDateNag(driverName, driverInfoWithoutUpdate);
+                });
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("ShowViewDetailsNag | " + ex.Message);
+            }
+        }
+
+        private void ShowManualUpDateNag(string driverName,
+                                         aWw.IWs[] driverInfoWithoutUpdate)
+        {
+            try
+            {
+                i6kl.K6kv.W6XH(() => {
+                    /// Initialise the message box.
+                    this.U1oF(driverName, driverInfoWithoutUpdate);                    
+                });
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("ShowManualUpDateNag | " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Matches list rows by driver name and stops at the first match. Its position from wS9B is
+        /// the key into p6ue, and K6ux holds the scan record at that same key.
+        /// </summary>
+        private t6Jd.aS9q GetDriverDetails(string driverName, ref aWw.IWs[] driverInfoWithoutUpdate,
+                                           ref aWw.IWs[] driverInfoWithUpdate)
+        {
+            t6Jd.aS9q driverWindow = null;
+            try
+            {
+                for (int i = 0; i < lstDriversScanned.Items.Count; i++)
+                {
+                    try
+                    {
+                        int mTcM = -1;
+                        driverWindow = (t6Jd.aS9q)lstDriversScanned.Items[i];
+                        if (driverWindow.driverName == driverName)
+                        {
+                            mTcM = driverWindow.wS9B();
+                            aWw.IWs outDatedDriverInfo;
+                            // Only drivers that received an update event are in p6ue. Otherwise
+                            // the caller's first array is set to null.
+                            if (p6ue.TryGetValue(mTcM, out outDatedDriverInfo))
+                            {
+                                KeyValuePair<int, aWw.IWs> selectedPair = new KeyValuePair<int, aWw.IWs>(mTcM, outDatedDriverInfo);
+                                driverInfoWithoutUpdate[0] = selectedPair.Value;
+                                if (driverInfoWithUpdate != null)
+                                {
+                                    driverInfoWithUpdate[0] = K6ux[selectedPair.Key];
+                                }
+                            }
+                            else
+                                driverInfoWithoutUpdate = null;                            
+                            break;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        i6kl.K6kv.h6CL.U62d.cV6("GetDriverDetails | Inner Exception: " + ex.Message);
+                        // Any failure while reading a row ends the search with null, and the ref
+                        // arrays stay as they were.
+                        return null;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("GetDriverDetails | Exception: " + ex.Message);
+                return null;
+            }
+            // When no name matches, this is the last row examined, not null. It is null only for
+            // an empty list.
+            return driverWindow;
+        }
+
+        private void btnRegNow_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            try
+            { 
+                // Both dialogs are closed before registration starts, so neither stays open over
+                // it.
+                if (t6um != null)
+                {
+                    t6um.Close();
+                }
+                if (U6uI != null)
+                {
+                    U6uI.Close();
+                }
+
+                i6kl.K6kv.h6CL.v6Fs(null, null);
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("BtnRegisterNow_Click | " + ex.Message);
+            }
+        }
+
+        private void btnUpdateNow_Click_1(object sender, System.Windows.RoutedEventArgs e)
+        {
+            try
+            {
+                if (t6um != null)
+                {
+                    t6um.Close();
+                }
+                if (U6uI != null)
+                {
+                    U6uI.Close();
+                }
+                // D6Xz is given the shared h6CL instance before the update starts through s6Ju.
+                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                this.s6Ju(null, null);
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("BtnUpdateNow_Click | " + ex.Message);
+            }
+        }
+
+        /// <summary>   
+        /// Handles the MouseLeftButtonDown event of the TxtOutDated control.   
+        /// </summary>   
+        /// <param name="sender">The source of the event.</param>   
+        /// <param name="e">The <see cref="System.Windows.Input.MouseButtonEventArgs"/> instance containing the event data.</param>   
+        private void tbManUpdate_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                // When D6XU is true, the click goes straight to s6Ju and no per-driver nag is
+                // shown.
+                if (i6kl.K6kv.D6XU())
+                {
+                    s6Ju(sender, e);
+                }
+                else
+                {
+                    string driverNameToSearch = Convert.ToString(((System.Windows.FrameworkElement)(sender)).Tag);
+                    e63S = driverNameToSearch;
+                    int itemSize = 1;
+                    aWw.IWs[] driverInfoWithoutUpdate = new aWw.IWs[itemSize];
+                    aWw.IWs[] driverInfoWithUpdate = new aWw.IWs[itemSize];
+                    /// Navigate to UI and copy driverName.
+                    GetDriverDetails(driverNameToSearch, ref driverInfoWithoutUpdate, ref driverInfoWithUpdate);
+                    if (driverInfoWithoutUpdate != null)
+                    {
+                        /// show a nag to perform an update.
+                        this.ShowManualUpDateNag(driverNameToSearch, driverInfoWithoutUpdate);
+                    }
+                }                              
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
+            }
+        }
+
+        private void btnUpdateAll_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            try
+            {
+                i6J3(sender, e);
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("btnUpdateAll_Click | " + ex.Message);
+            }
+        }
+
+        private void DUStopScanBtn_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            try
+            {
+                // Stop requests pass the same code 3 that registration uses for this screen.
+                i6kl.K6kv.h6CL.S6Xu(3);
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("DUStopScanBtn_Click | " + ex.Message);
+            }
+        }
+
+        private void MenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                this.C6JR(sender, e);
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("MenuItem_Click | " + ex.Message);
+            }
+        }
+
+        private void txtOutDated_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                string driverNameToSearch = Convert.ToString(((System.Windows.FrameworkElement)(sender)).Tag);
+                e63S = driverNameToSearch;
+                int itemSize = 1;
+                aWw.IWs[] driverInfoWithoutUpdate = new aWw.IWs[itemSize];
+                aWw.IWs[] driverInfoWithUpdate = new aWw.IWs[itemSize];
+                /// Navigate to UI and copy driverName.
+                GetDriverDetails(driverNameToSearch, ref driverInfoWithoutUpdate, ref driverInfoWithUpdate);
+                if (driverInfoWithoutUpdate != null)
+                {
+                    /// show a nag to perform an update.
+                    this.ShowViewDetailsNag(false, driverNameToSearch, driverInfoWithoutUpdate);
+                }
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
+            }
+        }
+
+        private void List_ListItemDisconnected(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+        }
+               
+
+        private void ContextMenu_Opened(object sender, RoutedEventArgs eattt)
+        {           
+            try
+            {
+                i6kl.K6kv.W6XH(() => {
+
+                    // The first item is captured before Items.Clear so its size, style and
+                    // template can be copied to the rebuilt item. The menu must therefore be
+                    // declared with at least one item.
+                    var lbMenuItems = new {
+                        ContextMenu = (ContextMenu)sender,
+                        ContextMenuItem0 = (MenuItem)((ContextMenu)sender).Items[0],                              
+                    };
+
+                    // The menu is rebuilt on every opening, and handlers are attached only to new
+                    // items, so Click never piles up on a reused item.
+                    lbMenuItems.ContextMenu.Items.Clear();
+
+                    // The ignore option is offered only when W6A7 returns true. Otherwise the menu
+                    // opens empty.
+                    if (i6kl.K6kv.h6CL.W6A7())
+                    {
+
+                        MenuItem i6wN = new MenuItem
+                        {
+                            Width = lbMenuItems.ContextMenuItem0.Width,
+                            Height = lbMenuItems.ContextMenuItem0.Height,
+                            Style = lbMenuItems.ContextMenuItem0.Style,
+                            Template = lbMenuItems.ContextMenuItem0.Template,
+                            Background = new BrushConverter().ConvertFromString("#f5f5f5") as Brush,
+                            Header = i6kl.K6kv.h6CL.ojXc("IgnoreDriver_Lbl"),
+                            Tag = "IgnoreDriver_Lbl"
+                        };
+                        i6wN.Click += MenuItem_Click;
+                        ((ContextMenu)sender).Items.Add(i6wN);
+                    }
+                    
+                });                
+            }
+            catch (Exception ex)
+            {     
+                i6kl.K6kv.h6CL.U62d.cV6(("ContextMenu_Opened | " + ex.Message));
+            }
+        }
+    }
+}

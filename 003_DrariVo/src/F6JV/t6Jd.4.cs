@@ -1,0 +1,1088 @@
+using aWw;
+using b6l0;
+using cqVA;
+using D6lD;
+using F6tU;
+using gSXj;
+using i6kl;
+using NkV;
+using NWL;
+using oSwT;
+using RC;
+using S6lo;
+using s6WG;
+using u6Pw;
+using vqdk;
+using X63Z;
+using XkF;
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Xml.Linq;
+
+namespace F6JV
+{
+	public partial class t6Jd : UserControl, IComponentConnector, IStyleConnector
+	{
+
+		#region Public Classes 
+		public class sS6K
+		{
+			private string firstText;
+
+			private string secondText;
+
+			private uint firstNumber;
+
+			private uint secondNumber;
+
+			public sS6K()
+			{
+				HSwG.mSjp();
+			}
+
+			static sS6K()
+			{
+				kSXC.BSXE();
+			}
+
+			public string wS6L()
+			{
+				return this.firstText;
+			}
+
+			public void xS68(string value)
+			{
+				this.firstText = value;
+			}
+
+			public string eS64()
+			{
+				return this.secondText;
+			}
+
+			public void hS6N(string value)
+			{
+				this.secondText = value;
+			}
+
+			public uint vS6d()
+			{
+				return this.firstNumber;
+			}
+
+			public void nS6V(uint value)
+			{
+				this.firstNumber = value;
+			}
+
+			public uint nS6D()
+			{
+				return this.secondNumber;
+			}
+
+			public void xS6t(uint value)
+			{
+				this.secondNumber = value;
+			}
+		}
+		public partial class aS9q
+		{
+			public aS9q()
+			{
+				HSwG.mSjp();
+			}
+
+			static aS9q()
+			{
+				kSXC.BSXE();
+			}
+
+			public void hS95(bool value)
+			{
+				this.IS6S = value;
+			}
+
+			public string sExlusion
+			{
+				get
+				{
+					return this.SS6c;
+				}
+				set
+				{
+					this.SS6c = value;
+				}
+			}
+		}
+		#endregion Public Classes 
+
+		[Serializable]
+		private sealed class KS6A
+		{
+			public static readonly KS6A RS6R;
+
+			public static Func<IWs, bool> rS6o;
+
+			public static Func<KeyValuePair<int, IWs>, bool> VS6P;
+
+			public static Func<IWs, int, xF<IWs, int>> JS6J;
+
+			public static Func<xF<IWs, int>, bool> xS6u;
+
+			public static Func<xF<IWs, int>, IWs> HS63;
+
+			public static Func<IWs, bool> hS6n;
+
+			public static Func<aS9q, bool> pS60;
+
+			static KS6A()
+			{
+				kSXC.BSXE();
+				HSwG.mSjp();
+				RS6R = new KS6A();
+			}
+
+			public KS6A()
+			{
+				HSwG.mSjp();
+			}
+
+			internal bool OS6b(IWs driver)
+			{
+				return !string.IsNullOrEmpty(driver.driverName);
+			}
+
+			internal bool LS6F(KeyValuePair<int, IWs> entry)
+			{
+				bool result;
+				// An entry passes only when both TWH and tW5 are 0 and RkS is not 2.
+				if (entry.Value.TWH == 0 && entry.Value.tW5 == 0)
+				{
+					result = (entry.Value.RkS != 2);
+				}
+				else
+				{
+					result = false;
+				}
+				return result;
+			}
+
+			internal xF<IWs, int> jS6p(IWs driver, int index)
+			{
+				return new xF<IWs, int>(driver, index);
+			}
+
+			internal bool pS67(xF<IWs, int> pair)
+			{
+				bool result;
+				// A pair is excluded when wWE is 13 or eWa is 1. Otherwise it passes only if
+				// category is non-empty.
+				if (pair.i.wWE != 13u && pair.i.eWa != 1)
+				{
+					result = !string.IsNullOrEmpty(pair.i.category);
+				}
+				else
+				{
+					result = false;
+				}
+				return result;
+			}
+
+			internal IWs IS62(xF<IWs, int> pair)
+			{
+				return pair.i;
+			}
+
+			internal bool iS6C(IWs driver)
+			{
+				return driver.TWH == 0;
+			}
+
+			internal bool jS6j(aS9q item)
+			{
+				return item.bManualFix;
+			}
+		}
+
+		private sealed class qS6x
+		{
+			public t6Jd qS6i;
+
+			public bool AS65;
+
+			public qS6x()
+			{
+				HSwG.mSjp();
+			}
+
+			static qS6x()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void SS6e()
+			{
+				try
+				{
+					string text = string.Empty;
+					this.qS6i.P6u1 = new L6lU();
+					this.qS6i.P6u1.Activate();
+					this.qS6i.P6u1.txtDriverName.Margin = new Thickness(20.0, 0.0, 0.0, 0.0);
+					this.qS6i.P6u1.txtUpdateStatus.Text = text;
+					this.qS6i.P6u1.grdUpdating.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
+					this.qS6i.P6u1.grdSuccess.Visibility = Visibility.Collapsed;
+					this.qS6i.P6u1.grdUpdating.Visibility = Visibility.Visible;
+					this.qS6i.P6u1.txtRecommAction.Text = IqdW.LoadString("IDS_STR_HOME_RECOMMENDED_ACTION");
+					this.qS6i.P6u1.txtRecommActionDesc.Text = IqdW.LoadString("IDS_DU_BACKUP_RECOMMNDED_ACTION_DESC");
+					this.qS6i.P6u1.btnFinishRegisterNow.Content = IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+					this.qS6i.P6u1.txtRestartLater.Text = IqdW.LoadString("167");
+					this.qS6i.P6u1.btnRestart.Content = IqdW.LoadString("IDS_RESTART");
+					// When K6kv.D6XU() is true, the recommendation rows are collapsed and the
+					// dialog is shortened to a fixed height of 454.
+					bool hideRecommendation = K6kv.D6XU();
+					if (hideRecommendation)
+					{
+						this.qS6i.P6u1.Height = 454.0;
+						this.qS6i.P6u1.rdRecomm.Height = new GridLength(0.0);
+						this.qS6i.P6u1.RDRestore.Height = new GridLength(0.0);
+						this.qS6i.P6u1.bdRecommended.Visibility = Visibility.Collapsed;
+						this.qS6i.P6u1.bdSuccessTable.Margin = new Thickness(0.0, 0.0, 0.0, 35.0);
+						this.qS6i.P6u1.imgSuccess.Margin = new Thickness(60.0, 5.0, 0.0, 30.0);
+						this.qS6i.P6u1.grdUpdating.Margin = new Thickness(0.0, 0.0, 0.0, 70.0);
+					}
+					// The restore check comes before the backup check, so if both are reported the
+					// restore text and the stop-restore button win.
+					bool restoring = E6Ww.W6Wy();
+					if (restoring)
+					{
+						this.qS6i.P6u1.btnCancel.Content = IqdW.LoadString("IDS_DU_STOP_RESTORE");
+						bool allDrivers = this.AS65;
+						if (allDrivers)
+						{
+							text = IqdW.LoadString("IDS_DU_ALL_RESTORE_IN_PROGRESS");
+						}
+						else
+						{
+							text = IqdW.LoadString("IDS_DU_RESTORE_IN_PROGRESS");
+						}
+						this.qS6i.P6u1.txtUpdateStatus.Text = text;
+						this.qS6i.P6u1.lblBackupStatus.Text = text;
+						this.qS6i.P6u1.CloseICon.Visibility = Visibility.Collapsed;
+						this.qS6i.P6u1.imgProcessing.Margin = new Thickness(60.0, 35.0, 0.0, 0.0);
+					}
+					else
+					{
+						bool backingUp = E6Ww.l6Wh();
+						if (backingUp)
+						{
+							this.qS6i.P6u1.btnCancel.Content = IqdW.LoadString("IDS_DU_STOP_BACKUP");
+							bool allDrivers = this.AS65;
+							if (allDrivers)
+							{
+								text = IqdW.LoadString("IDS_DU_ALL_BACKUP_IN_PROGRESS");
+							}
+							else
+							{
+								text = IqdW.LoadString("IDS_DU_BACKUP_IN_PROGRESS");
+							}
+							this.qS6i.P6u1.txtUpdateStatus.Text = text;
+							this.qS6i.P6u1.lblBackupStatus.Text = text;
+						}
+					}
+					// The owner, overlay and parent setup must come before ShowDialog, because
+					// ShowDialog blocks until the dialog closes.
+					this.qS6i.P6u1.Owner = K6kv.h6CL.X67H;
+					K6kv.h6CL.g6BJ(this.qS6i.P6u1.MainGrid);
+					K6kv.h6CL.j6XY(K6kv.h6CL.X67H);
+					this.qS6i.P6u1.ShowDialog();
+				}
+				catch (Exception ex)
+				{
+					h6tV.k6tA.wV9("ShowProgress : While update UI after operation complete.", ex.Message);
+				}
+			}
+		}
+		private sealed class qS6H
+		{
+			public string SS6E;
+
+			public qS6H()
+			{
+				HSwG.mSjp();
+			}
+
+			static qS6H()
+			{
+				kSXC.BSXE();
+			}
+
+			internal bool OS6a(Pkd entry)
+			{
+				// The third argument makes the match ignore case.
+				return string.Compare(entry.akU, this.SS6E, true) == 0;
+			}
+		}
+
+		private sealed class gS6M
+		{
+			public StringBuilder xS6v;
+
+			public int GS6l;
+
+			public t6Jd cS6y;
+
+			public gS6M()
+			{
+				HSwG.mSjp();
+			}
+
+			static gS6M()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void oS6h()
+			{
+				try
+				{
+					// xkb.Fkp receives I6uv by ref; the same array is then walked after a
+					// successful restore.
+					IntPtr driverBuffer = xkb.Fkp<IWs>(ref this.cS6y.I6uv);
+					int result = HWK.sWU(new HWK.xq2Q(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.o6tC), new StringBuilder(pqVB.BackupPath), t6Jd.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
+					// Only a result of 1 marks each driver as restored. W6JB(false) runs whatever
+					// the result.
+					bool restored = result == 1;
+					if (restored)
+					{
+						IWs[] drivers = this.cS6y.I6uv;
+						for (int i = 0; i < drivers.Length; i++)
+						{
+							IWs driver = drivers[i];
+							this.cS6y.D6JC(new IWs?(driver));
+						}
+					}
+					this.cS6y.W6JB(false);
+				}
+				catch (Exception ex)
+				{
+					K6kv.h6CL.U62d.cV6("btnRestoreSelected_Click (Inner) - " + ex.Message);
+				}
+				finally
+				{
+					// The flag is cleared in finally, so it resets even when the restore call
+					// throws.
+					E6Ww.C6Wf(false);
+				}
+			}
+		}
+
+		private sealed class GS6f
+		{
+			public string aS6r;
+
+			public GS6f()
+			{
+				HSwG.mSjp();
+			}
+
+			static GS6f()
+			{
+				kSXC.BSXE();
+			}
+
+			internal bool CS6Q(XElement element)
+			{
+				// The string cast turns a missing HardwareIdentifier element into null, so a
+				// lookup on a null aS6r matches elements that lack it.
+				return (string)element.Element("HardwareIdentifier") == this.aS6r;
+			}
+		}
+
+		private sealed class xS6O
+		{
+			public aS9q LS6m;
+
+			public t6Jd vS6I;
+
+			public xS6O()
+			{
+				HSwG.mSjp();
+			}
+
+			static xS6O()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void NS61()
+			{
+				// The list and header are refreshed even when there is no item to remove.
+				bool hasItem = this.LS6m != null;
+				if (hasItem)
+				{
+					this.vS6I.lstDriversScanned.Items.Remove(this.LS6m);
+				}
+				this.vS6I.lstDriversScanned.Items.Refresh();
+				pqVB.QqW7 = this.vS6I.K6uM;
+				K6kv.h6CL.s6wp();
+				K6kv.h6CL.C6Xs(false);
+				// One driver uses the singular header strings, more than one uses the plural
+				// strings, and zero shows the updated header with the buttons disabled.
+				bool anyRemaining = this.vS6I.K6uM > 0;
+				if (anyRemaining)
+				{
+					bool singleRemaining = this.vS6I.K6uM == 1;
+					if (singleRemaining)
+					{
+						this.vS6I.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), this.vS6I.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.vS6I.K6uM));
+					}
+					else
+					{
+						this.vS6I.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), this.vS6I.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.vS6I.K6uM));
+					}
+					this.vS6I.btnCleanNowUpper.IsEnabled = true;
+					this.vS6I.CleanNow.IsEnabled = true;
+					return;
+				}
+				this.vS6I.W6JM(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.vS6I.K6uM), "");
+				this.vS6I.btnCleanNowUpper.IsEnabled = false;
+				this.vS6I.CleanNow.IsEnabled = false;
+			}
+		}
+
+		private sealed class nS6Y
+		{
+			public t6Jd rSqq;
+
+			public bool WSqS;
+
+			public nS6Y()
+			{
+				HSwG.mSjp();
+			}
+
+			static nS6Y()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void bS6z()
+			{
+				// 27 is the fallback value. If no scan, backup or restore is running, HWK.TWX is
+				// never called and WSqS stays unchanged.
+				int operation = 27;
+				bool scanInProgress;
+				// f6uY is checked before T6uz. When both are true, operation 17 is used.
+				if (!this.rSqq.f6uY)
+				{
+					scanInProgress = this.rSqq.T6uz;
+				}
+				else
+				{
+					scanInProgress = true;
+				}
+				bool stopScan = scanInProgress;
+				if (stopScan)
+				{
+					pqVB.uqWP = true;
+					// The stop button is disabled before the blocking TWX call and re-enabled
+					// afterwards, which prevents a second stop request while this one is in
+					// progress.
+					K6kv.W6XH(new System.Action(this.uSq9));
+					bool primary = this.rSqq.f6uY;
+					if (primary)
+					{
+						operation = 17;
+					}
+					else
+					{
+						bool secondary = this.rSqq.T6uz;
+						if (secondary)
+						{
+							operation = 18;
+						}
+					}
+					this.WSqS = HWK.TWX(operation);
+					K6kv.W6XH(new System.Action(this.pSq6));
+					return;
+				}
+				bool backingUp = E6Ww.l6Wh();
+				if (backingUp)
+				{
+					operation = 19;
+					this.WSqS = HWK.TWX(operation);
+					return;
+				}
+				bool restoring = E6Ww.W6Wy();
+				if (restoring)
+				{
+					operation = 22;
+					this.WSqS = HWK.TWX(operation);
+				}
+			}
+
+			internal void uSq9()
+			{
+				this.rSqq.DUStopScanBtn.IsEnabled = false;
+			}
+
+			internal void pSq6()
+			{
+				this.rSqq.DUStopScanBtn.IsEnabled = true;
+				this.rSqq.DURescanBtn.IsEnabled = true;
+			}
+		}
+
+		private sealed class CSqc
+		{
+			public IWs[] USq8;
+
+			public IWs[] oSqg;
+
+			public int XSq4;
+
+			public aS9q BSqN;
+
+			public string PSqZ;
+
+			public t6Jd gSqd;
+
+			public CSqc()
+			{
+				HSwG.mSjp();
+			}
+
+			static CSqc()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void GSqK()
+			{
+				YSqV completion = new YSqV();
+				completion.lSqt = this;
+				// This runs the update for all drivers in USq8 and oSqg before any UI work. TSqU
+				// is then marshalled through K6kv.W6XH with the result code.
+				completion.dSqD = this.gSqd.u6Jx(this.USq8, this.oSqg, -1, HWK.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
+				try
+				{
+					K6kv.W6XH(new System.Action(completion.TSqU));
+					this.gSqd.T6JH();
+				}
+				catch (Exception ex)
+				{
+					K6kv.h6CL.U62d.cV6("UserUpdates.Remove | " + ex.Message);
+				}
+				// The arrays are released only after the completion has been queued, since TSqU
+				// reads them only through XSq4 and BSqN.
+				this.USq8 = null;
+				this.oSqg = null;
+			}
+
+			internal void rSqL()
+			{
+				this.gSqd.E6ur = new c6lR();
+				this.gSqd.E6ur.Activate();
+				this.gSqd.E6ur.M6lu = true;
+				this.gSqd.E6ur.txtDriverName.Text = this.PSqZ;
+				this.gSqd.E6ur.txtDriverName1.Text = this.PSqZ;
+				// Only the first driver supplies the icon, so USq8 must hold at least one entry or
+				// this throws.
+				this.gSqd.E6ur.ImgIcon.Source = R6Ps.v6Pb(this.USq8[0].category, true, this.USq8[0].YWe);
+				this.gSqd.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_DRIVER_UPDATE_STARTED");
+				this.gSqd.E6ur.grdSuccess.Visibility = Visibility.Collapsed;
+				this.gSqd.E6ur.btnCancel.Visibility = Visibility.Visible;
+				this.gSqd.E6ur.grdUpdating.Visibility = Visibility.Visible;
+				this.gSqd.E6ur.Owner = K6kv.h6CL;
+				K6kv.h6CL.g6BJ(this.gSqd.E6ur.MainGrid);
+				K6kv.h6CL.r6XI(K6kv.h6CL);
+				this.gSqd.E6ur.ShowDialog();
+			}
+		}
+
+		private sealed class YSqV
+		{
+			public int dSqD;
+
+			public CSqc lSqt;
+
+			public YSqV()
+			{
+				HSwG.mSjp();
+			}
+
+			static YSqV()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void TSqU()
+			{
+				// Only a result of 1 removes the entry from p6ue, decrements K6uM and removes the
+				// row. Any other result only refreshes the list and leaves the counts as they
+				// were.
+				bool updated = this.dSqD == 1;
+				if (updated)
+				{
+					this.lSqt.gSqd.p6ue.Remove(this.lSqt.XSq4);
+					// This guard keeps K6uM at zero or above. If it is already 0, a successful
+					// update leaves it at 0.
+					bool canDecrement = this.lSqt.gSqd.K6uM > 0;
+					if (canDecrement)
+					{
+                        t6Jd owner = this.lSqt.gSqd;
+                        owner.K6uM = owner.K6uM - 1;
+                    }
+					this.lSqt.gSqd.g6Jn();
+					bool hasItem = this.lSqt.BSqN != null;
+					if (hasItem)
+					{
+						this.lSqt.gSqd.lstDriversScanned.Items.Remove(this.lSqt.BSqN);
+						// The item is removed from both the visible list and pqVB.pqWC so that the
+						// two stay in step.
+						pqVB.pqWC.Remove(this.lSqt.BSqN);
+					}
+					this.lSqt.gSqd.lstDriversScanned.Items.Refresh();
+				}
+				else
+				{
+					this.lSqt.gSqd.lstDriversScanned.Items.Refresh();
+				}
+				bool anyRemaining = this.lSqt.gSqd.K6uM > 0;
+				if (anyRemaining)
+				{
+					bool singleRemaining = this.lSqt.gSqd.K6uM == 1;
+					if (singleRemaining)
+					{
+                        t6Jd owner = this.lSqt.gSqd;
+                        owner.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), owner.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.lSqt.gSqd.K6uM));
+					}
+					else
+					{
+                        t6Jd owner = this.lSqt.gSqd;
+                        owner.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), owner.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.lSqt.gSqd.K6uM));
+					}
+					this.lSqt.gSqd.btnCleanNowUpper.IsEnabled = true;
+					this.lSqt.gSqd.CleanNow.IsEnabled = true;
+				}
+				else
+				{
+					this.lSqt.gSqd.W6JM(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.lSqt.gSqd.K6uM), "");
+					this.lSqt.gSqd.btnCleanNowUpper.IsEnabled = false;
+					this.lSqt.gSqd.CleanNow.IsEnabled = false;
+				}
+				// The shared count is copied from K6uM after the header is chosen, so the header
+				// and the shared count always show the same value.
+				pqVB.QqW7 = this.lSqt.gSqd.K6uM;
+				K6kv.h6CL.s6wp();
+				K6kv.h6CL.C6Xs(false);
+			}
+		}
+
+		private sealed class jSqW
+		{
+			public int eSqX;
+
+			public t6Jd RSqs;
+
+			public jSqW()
+			{
+				HSwG.mSjp();
+			}
+
+			static jSqW()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void KSqk()
+			{
+				// A result code of 1 counts as full success; 18 is treated as partial success
+				// below, and any other value only refreshes the list.
+				bool succeeded = this.eSqX == 1;
+				if (succeeded)
+				{
+					// Always removes the head of both lists, once per entry in p6ue, so the first
+					// p6ue.Count rows of lstDriversScanned and pqVB.pqWC must be the fixed drivers
+					// in the same order. If either list is shorter than p6ue, RemoveAt(0) throws.
+					for (int i = 0; i < this.RSqs.p6ue.Count; i++)
+					{
+						this.RSqs.lstDriversScanned.Items.RemoveAt(0);
+						pqVB.pqWC.RemoveAt(0);
+					}
+					// The shared count can drop below zero when K6uM is larger than QqW7, so it is
+					// clamped. For example, QqW7 = 2 and K6uM = 3 gives -1, which is then set to
+					// 0.
+					pqVB.QqW7 -= this.RSqs.K6uM;
+					bool belowZero = pqVB.QqW7 < 0;
+					if (belowZero)
+					{
+						pqVB.QqW7 = 0;
+					}
+					this.RSqs.lstDriversScanned.Items.Refresh();
+					// Cleared only after the loop above, because the loop bound reads p6ue.Count.
+					this.RSqs.p6ue.Clear();
+					K6kv.h6CL.d6wI(true, K6kv.eFixAllModule.DU);
+					this.RSqs.g6Jn();
+					K6kv.h6CL.t6wb();
+				}
+				else
+				{
+					bool partlySucceeded = this.eSqX == 18;
+					if (partlySucceeded)
+					{
+						// Partial success subtracts pqVB.hqtp with no clamp, so QqW7 can go
+						// negative here. A negative value then falls into the "no drivers
+						// remaining" header below.
+						pqVB.QqW7 -= pqVB.hqtp;
+						this.RSqs.lstDriversScanned.Items.Refresh();
+						this.RSqs.g6Jn();
+						K6kv.h6CL.t6wb();
+					}
+					else
+					{
+						this.RSqs.lstDriversScanned.Items.Refresh();
+					}
+				}
+				K6kv.h6CL.s6wp();
+				bool anyRemaining = pqVB.QqW7 > 0;
+				if (anyRemaining)
+				{
+					bool singleRemaining = pqVB.QqW7 == 1;
+					if (singleRemaining)
+					{
+						this.RSqs.W6JM(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY_1"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY_ONE"), pqVB.QqW7));
+					}
+					else
+					{
+						this.RSqs.W6JM(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY"), pqVB.QqW7));
+					}
+					this.RSqs.btnCleanNowUpper.IsEnabled = true;
+					this.RSqs.CleanNow.IsEnabled = true;
+				}
+				else
+				{
+					this.RSqs.W6JM(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), pqVB.QqW7), "");
+					this.RSqs.btnCleanNowUpper.IsEnabled = false;
+					this.RSqs.CleanNow.IsEnabled = false;
+				}
+				// The flag and the fix-all refresh run on every result code, not only on success.
+				pqVB.aqDF = false;
+				K6kv.h6CL.d6wI(true, K6kv.eFixAllModule.DU);
+			}
+		}
+
+		private sealed class BSqw
+		{
+			public t6Jd tSqA;
+
+			public IWs[] tSqb;
+
+			public BSqw()
+			{
+				HSwG.mSjp();
+			}
+
+			static BSqw()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void bSqG()
+			{
+				bool dialogOpen = this.tSqA.E6ur != null;
+				if (dialogOpen)
+				{
+					this.tSqA.E6ur.Close();
+					K6kv.h6CL.D6Xz(K6kv.h6CL);
+				}
+				// The success dialog is skipped under the same condition that hides the
+				// recommendation rows.
+				bool showSuccess = !K6kv.D6XU();
+				if (showSuccess)
+				{
+					this.tSqA.T6uO = new x6ln();
+					this.tSqA.T6uO.Activate();
+					// Only the first driver's name is used in the success header, so tSqb must be
+					// non-empty.
+					this.tSqA.T6uO.txtDriverName.Text = string.Format(IqdW.LoadString("IDS_DU_SUCCESS_NEW_HEADER"), this.tSqb[0].driverName);
+					this.tSqA.T6uO.txtDriverName.ToolTip = string.Format(IqdW.LoadString("IDS_DU_SUCCESS_NEW_HEADER"), this.tSqb[0].driverName);
+					this.tSqA.T6uO.Owner = K6kv.h6CL;
+					K6kv.h6CL.g6BJ(this.tSqA.T6uO.MainGrid);
+					K6kv.h6CL.r6XI(K6kv.h6CL);
+					this.tSqA.T6uO.ShowDialog();
+				}
+			}
+
+			internal void kSqT()
+			{
+				bool dialogOpen = this.tSqA.E6ur != null;
+				if (dialogOpen)
+				{
+					this.tSqA.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_DRIVER_UPDATED_DRIVERS_STOP");
+				}
+			}
+
+			internal void BSqB()
+			{
+				bool dialogOpen = this.tSqA.E6ur != null;
+				if (dialogOpen)
+				{
+					this.tSqA.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_FAILED");
+					this.tSqA.E6ur.btnCancel.Content = IqdW.LoadString("string8");
+					this.tSqA.E6ur.M6lu = false;
+				}
+			}
+		}
+
+		private sealed class ASqF
+		{
+			public HWK.DUSDK_ERROR_CODES RSq7;
+
+			public BSqw lSq2;
+
+			public ASqF()
+			{
+				HSwG.mSjp();
+			}
+
+			static ASqF()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void eSqp()
+			{
+				bool dialogOpen = this.lSq2.tSqA.E6ur != null;
+				if (dialogOpen)
+				{
+					// The raw enum name of the error code is shown as the status text.
+					this.lSq2.tSqA.E6ur.txtUpdateStatus.Text = this.RSq7.ToString();
+					this.lSq2.tSqA.E6ur.btnCancel.Content = IqdW.LoadString("string8");
+					this.lSq2.tSqA.E6ur.M6lu = false;
+				}
+			}
+		}
+
+		private sealed class ASqC
+		{
+			public f63N NSqR;
+
+			public ASqC()
+			{
+				HSwG.mSjp();
+			}
+
+			static ASqC()
+			{
+				kSXC.BSXE();
+			}
+
+			internal bool cSqj(f63N entry)
+			{
+				// Two entries match if either the E63G value or the hardware identifier is equal,
+				// ignoring case.
+				return string.Equals(entry.E63G, this.NSqR.E63G, StringComparison.OrdinalIgnoreCase) || string.Equals(entry.HardwareIdentifier, this.NSqR.HardwareIdentifier, StringComparison.OrdinalIgnoreCase);
+			}
+		}
+
+		private sealed class lSqo
+		{
+			public t6Jd PSqP;
+
+			public bool JSqJ;
+
+			public lSqo()
+			{
+				HSwG.mSjp();
+			}
+
+			static lSqo()
+			{
+				kSXC.BSXE();
+			}
+		}
+
+		private sealed class JSqu
+		{
+			public uint jSqn;
+
+			public lSqo USq0;
+
+			public JSqu()
+			{
+				HSwG.mSjp();
+			}
+
+			static JSqu()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void RSq3()
+			{
+				this.USq0.PSqP.o6J5(0, this.jSqn, this.USq0.JSqJ);
+			}
+		}
+
+		private sealed class VSqx
+		{
+			public bool jSqi;
+
+			public t6Jd kSq5;
+
+			public VSqx()
+			{
+				HSwG.mSjp();
+			}
+
+			static VSqx()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void PSqe()
+			{
+				this.kSq5.g6JE(false);
+				K6kv.T6j9 = K6kv.APCAction.DUScanCompleted;
+				this.kSq5.label3.Text = "Scan completed ...";
+				bool onDriverTab;
+				// The tab switch happens only when drivers remain, Iqts is false, v6Cv is set and
+				// tab index 3 is already selected.
+				if (pqVB.QqW7 > 0 && !pqVB.Iqts && K6kv.v6Cv)
+				{
+					onDriverTab = (K6kv.h6CL.APCTabControl.SelectedIndex == 3);
+				}
+				else
+				{
+					onDriverTab = false;
+				}
+				bool switchTab = onDriverTab;
+				if (switchTab)
+				{
+					K6kv.h6CL.e6Gw(K6kv.eTab.TbDriverUpdater);
+				}
+				this.kSq5.d6Ja(!this.jSqi);
+				bool hasScanView = K6kv.h6CL.Y67A != null;
+				if (hasScanView)
+				{
+					K6kv.h6CL.Y67A.ScanningGif.Visibility = Visibility.Collapsed;
+				}
+				this.kSq5.DUStopScanBtn.Visibility = Visibility.Collapsed;
+				bool canRescan;
+				// When Iqts is true this expression is always false, because it requires !Iqts, so
+				// the rescan button is shown only when Iqts is false.
+				if (pqVB.Iqts)
+				{
+					canRescan = (!pqVB.Iqts && pqVB.uqWP);
+				}
+				else
+				{
+					canRescan = true;
+				}
+				bool showRescan = canRescan;
+				if (showRescan)
+				{
+					this.kSq5.DURescanBtn.Visibility = Visibility.Visible;
+					this.kSq5.DURescanBtn.IsEnabled = true;
+				}
+				K6kv.h6CL.C6Xs(false);
+				K6kv.h6CL.r6sR(true, false);
+				this.kSq5.ScanHeader.Visibility = Visibility.Visible;
+				this.kSq5.ScanningPanel.Visibility = Visibility.Collapsed;
+			}
+		}
+
+		#region PSqH
+		private sealed class PSqH
+		{
+			public t6Jd SSqa;
+
+			public int SSqE;
+
+			public PSqH()
+			{
+				HSwG.mSjp();
+			}
+
+			static PSqH()
+			{
+				kSXC.BSXE();
+			}
+		}
+		#endregion PSqH
+
+		#region nSqM
+		private sealed class nSqM
+		{
+			public string ESqv;
+
+			public PSqH WSql;
+
+			public nSqM()
+			{
+				HSwG.mSjp();
+			}
+
+			static nSqM()
+			{
+				kSXC.BSXE();
+			}
+
+			internal void kSqh()
+			{
+				this.WSql.SSqa.label3.Text = this.ESqv;
+				bool dialogOpen = this.WSql.SSqa.E6ur != null;
+				if (dialogOpen)
+				{
+					this.WSql.SSqa.E6ur.txtUpdateStatus.Text = this.ESqv;
+					// The progress value is set only while the update dialog exists; the label
+					// text is updated either way.
+					this.WSql.SSqa.E6ur.progressbar.Value = this.WSql.SSqE;
+				}
+			}
+		}
+		#endregion nSqM
+
+		private sealed partial class eSqy
+		{
+			public t6Jd HSSK;
+
+			public int fSSL;
+
+			public int BSS8;
+
+			public int zSSg;
+
+			public eSqy()
+			{
+				HSwG.mSjp();
+			}
+
+			internal void jSqf()
+			{
+				this.HSSK.label3.Text = "Scanning drivers ... ";
+			}
+
+			internal void fSqQ()
+			{
+				this.HSSK.label3.Text = "Getting driver updates ... ";
+			}
+
+			internal void qSqr()
+			{
+				// The shared count is taken from K6uM before s6wp refreshes the main window.
+				pqVB.QqW7 = this.HSSK.K6uM;
+				K6kv.h6CL.s6wp();
+				this.HSSK.label3.Text = "Scan completed";
+				this.HSSK.ScanHeader.Visibility = Visibility.Visible;
+				this.HSSK.ScanningPanel.Visibility = Visibility.Collapsed;
+			}
+		}
+	}
+
+}

@@ -1,0 +1,2222 @@
+using AVo;
+using ePEi;
+using hPGs;
+using IF4;
+using JxS;
+using JE5;
+using LPbC;
+using Microsoft.Win32;
+using O0X;
+using QPzH;
+using qii;
+using sxc;
+using Ycg;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using BELVELIO.AHB;
+using U6X;
+using xa1;
+using CSIDL = p6u.m6y.CSIDL;
+using eActionToPerform = p6u.m6y.eActionToPerform;
+using eActionType = p6u.m6y.eActionType;
+using eDbType = p6u.m6y.eDbType;
+using eInheritenceFlags = Ycg.ecp.eInheritenceFlags;
+using ePackedType = p6u.m6y.ePackedType;
+using eRestartType = p6u.m6y.eRestartType;
+using eScanArea = p6u.m6y.eScanArea;
+using eWindowsSettingSection = p6u.m6y.eWindowsSettingSection;
+using Platform = p6u.m6y.Platform;
+using ROOT_KEY = Ycg.ecp.ROOT_KEY;
+
+namespace FZ0
+{
+    /// <summary>
+    /// This class moves threat items into per-name backup folders under the quarantine folder and
+    /// compresses each folder. It records one QI_M row per name, carrying an ItemFound count, and
+    /// one QItems row per item. It then removes or resets the originals. Restore and purge read the
+    /// same two tables back.
+    /// </summary>
+    public class SZM
+    {
+        private bool isStopped;
+        private string quarantineFolder;
+        private string backupDir;
+        private string spywareName;
+        private string currentItem;
+        private bool isPaused;
+        private bool isProcessing;
+        private List<string> processedItems;
+        private List<KeyValuePair<string, string>> registryToDelete; //Registry list to delete
+        private List<x6N> registryToAdd;
+        private List<x6N> registryToReplace;
+        private List<KeyValuePair<string, bool>> compressedAnswers;
+        private Random random;
+        public jxi Hdc;
+        public delegate void VEV7(jxi oProgressArgs);
+        public event VEV7 QuarantineAddProgressChanged7;
+        public delegate void wEVG(jxi oProgressArgs);
+        public event wEVG QuarantineDeleteProgressChanged;
+        public delegate void IEVt(bool bFinished);
+        public event IEVt QuarantineAddFinished;
+        public delegate void JEVA(string sMessage);
+        public event JEVA QuarantineRestoreInitialized;
+        public delegate void cEVk(string sMessage);
+        public event cEVk QuarantineRestoreFinished;
+        public delegate void gEVf(string sMessage);
+        public event gEVf QuarantineDeleteFinished;
+        public delegate void mEVi(jxi oProgressArgs);
+        public event mEVi QuarantineRestoreProgressChanged;
+        public delegate void pEVc(string sMessage);
+        public event pEVc RestartRequired;
+        public delegate bool fEVQ(string sQuestion);
+        public event fEVQ DialogRequired;
+        public delegate bool OEVh(string sQuestion);
+        public event OEVh AskQuestionYesNo;
+        private Rx6 nativeCleaner;
+        private M0N utils;
+        private WFs archiver;
+        private aaO database;
+        private List<string> registryBackupSpywares;
+        private Dictionary<string, int> spywareIds;
+        private List<x6N> foldersToDelete;
+        public bool CZf()
+        {
+            return this.isProcessing;
+        }
+        public void EZi(bool value)
+        {
+            this.isProcessing = value;
+        }
+        public bool iZQ()
+        {
+            return this.isPaused;
+        }
+        public void nZh(bool value)
+        {
+            this.isPaused = value;
+        }
+        /// <summary>
+        /// The first read with no folder set falls back to gVH.Pwc. Setting an empty value through
+        /// RdP makes the next read fall back again.
+        /// </summary>
+        public string kdW()
+        {
+            if (string.IsNullOrEmpty(this.quarantineFolder))
+            {
+                this.quarantineFolder = gVH.Pwc;
+            }
+            string result = this.quarantineFolder;
+            return result;
+        }
+        public void RdP(string value)
+        {
+            this.quarantineFolder = value;
+        }
+        public string Mdb()
+        {
+            string result = this.backupDir;
+            return result;
+        }
+        public void Xd5(string value)
+        {
+            this.backupDir = value;
+        }
+        public string Ddu()
+        {
+            string result = this.spywareName;
+            return result;
+        }
+        public void pdU(string value)
+        {
+            this.spywareName = value;
+        }
+        public string zdI()
+        {
+            string result = this.currentItem;
+            return result;
+        }
+        public void Rdr(string value)
+        {
+            this.currentItem = value;
+        }
+        public bool FdC()
+        {
+            return this.isStopped;
+        }
+        public void Rd2(bool value)
+        {
+            this.isStopped = value;
+        }
+        /// <summary>
+        /// This creates QDetail.db and both tables when they are missing, then closes the setup
+        /// connection and replaces WlV with a new connection. Any failure is only logged, and the
+        /// object is still created.
+        /// </summary>
+        public SZM()
+        {
+            this.processedItems = null;
+            this.registryToDelete = new List<KeyValuePair<string, string>>();
+            this.registryToAdd = new List<x6N>();
+            this.registryToReplace = new List<x6N>();
+            this.compressedAnswers = new List<KeyValuePair<string, bool>>();
+            // The fixed seed gives the same sequence on every run. Backup names are
+            // "<ISr>_<ddMMyyhhmmssfff>_<Next()>.dat", for example
+            // "a.exe_050311093015123_1804289383.dat". "hh" is the 12-hour clock, so the random
+            // part is what keeps two names from the same millisecond of the 12-hour clock apart.
+            this.random = new Random(1000);
+            this.Hdc = null;
+            this.nativeCleaner = new Rx6();
+            this.utils = new M0N();
+            this.archiver = new WFs();
+            this.database = new aaO();
+            this.registryBackupSpywares = null;
+            this.spywareIds = null;
+            this.foldersToDelete = new List<x6N>();
+            try
+            {
+                string dbPath = Path.Combine(this.utils.vKY(), "QDetail.db");
+                bool exists = File.Exists(dbPath);
+                if (!exists)
+                {
+                    SQLiteConnection.CreateFile(dbPath);
+                }
+                this.database.eaM(dbPath);
+                if (this.database.lac().State == ConnectionState.Closed)
+                {
+                    this.database.lac().Open();
+                }
+                // GetSchema needs an open connection, so the state is checked before each call.
+                bool flag2 = this.database.lac().GetSchema("Tables").Select("Table_Name = 'QI_M'").Length == 0;
+                if (flag2)
+                {
+                    // QI_M has one row per name. ItemFound defaults to 1, so the insert in LZ6
+                    // already counts its first item.
+                    this.database.dat("CREATE TABLE IF NOT EXISTS [QI_M] ( [QMID] integer PRIMARY KEY ASC AUTOINCREMENT,[SN] varchar(255), [QTime] datetime,ItemFound int default 1 );");
+                }
+                if (this.database.lac().State == ConnectionState.Closed)
+                {
+                    this.database.lac().Open();
+                }
+                bool flag3 = this.database.lac().GetSchema("Tables").Select("Table_Name = 'QItems'").Length == 0;
+                if (flag3)
+                {
+                    // QItems has one row per item. QMID links to QI_M, QP is the archive path, QFN
+                    // the entry name inside it, RP the original path, and QType the eDbType name.
+                    this.database.dat("CREATE TABLE IF NOT EXISTS [QItems] ( [QID] integer PRIMARY KEY ASC AUTOINCREMENT,[QMID] int ,[QP] varchar ,[QFN] varchar ,[RP] varchar ,[QTime] datetime ,[QType] varchar);");
+                }
+                if (this.database.lac().State == ConnectionState.Open)
+                {
+                    this.database.lac().Close();
+                }
+                this.database.WlV = new SQLiteConnection(this.database.dak());
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("cQuarantineSpyware()|Constructor()|excpetion:" + ex.Message);
+            }
+        }
+        /// <summary>
+        /// All three progress methods fill the one shared Hdc and raise their event. A handler
+        /// keeping the object sees it overwritten by the next call. Without a subscriber, nothing
+        /// is raised.
+        /// </summary>
+        public void xZK(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
+        {
+            bool flag = this.Hdc == null;
+            if (flag)
+            {
+                this.Hdc = new jxi();
+            }
+            bool flag2 = this.QuarantineAddProgressChanged7 != null;
+            if (flag2)
+            {
+                this.Hdc.eZb(sQuarantinedItem);
+                this.Hdc.xZe(bIsPopupPessage);
+                this.Hdc.jZW(sItem);
+                this.Hdc.tZw(nTotal);
+                this.Hdc.dZB(nCurrent);
+                this.QuarantineAddProgressChanged7(this.Hdc);
+            }
+        }
+        public void zZF(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
+        {
+            bool flag = this.Hdc == null;
+            if (flag)
+            {
+                this.Hdc = new jxi();
+            }
+            bool flag2 = this.QuarantineDeleteProgressChanged != null;
+            if (flag2)
+            {
+                this.Hdc.eZb(sQuarantinedItem);
+                this.Hdc.xZe(bIsPopupPessage);
+                this.Hdc.jZW(sItem);
+                this.Hdc.tZw(nTotal);
+                this.Hdc.dZB(nCurrent);
+                this.QuarantineDeleteProgressChanged(this.Hdc);
+            }
+        }
+        public void DZp(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
+        {
+            bool flag = this.Hdc == null;
+            if (flag)
+            {
+                this.Hdc = new jxi();
+            }
+            bool flag2 = this.QuarantineRestoreProgressChanged != null;
+            if (flag2)
+            {
+                this.Hdc.eZb(sQuarantinedItem);
+                this.Hdc.xZe(bIsPopupPessage);
+                this.Hdc.jZW(sItem);
+                this.Hdc.tZw(nTotal);
+                this.Hdc.dZB(nCurrent);
+                this.QuarantineRestoreProgressChanged(this.Hdc);
+            }
+        }
+        /// <summary>
+        /// This is the main quarantine pass over groups of threat items keyed by TKey. It resets
+        /// the per-run registry queues and the compressed answers, but keeps foldersToDelete.
+        /// </summary>
+        public void CZg<TKey>(ref Dictionary<TKey, List<x6N>> threats, int totalCount, bool checkFixedCount = true)
+        {
+            int num = 0;
+            nif fixedInfo = new nif();
+            int num2 = 0;
+            // gVH.gvj starts each run as false. It is set to true whenever an item is handed to
+            // nativeCleaner or a setting asks for restart or log off, and it is never set back to
+            // false here.
+            gVH.gvj = false;
+            try
+            {
+                utils.nKb("TOTAL INFECTED FILE : " + Convert.ToString(threats.Count));
+
+                compressedAnswers.Clear();
+                if (registryToDelete == null)
+                {
+                    registryToDelete = new List<KeyValuePair<string, string>>();
+                }
+                else
+                {
+                    registryToDelete.Clear();
+                }
+                if (registryToReplace == null)
+                {
+                    registryToReplace = new List<x6N>();
+                }
+                else
+                {
+                    registryToReplace.Clear();
+                }
+                if (registryToAdd == null)
+                {
+                    registryToAdd = new List<x6N>();
+                }
+                else
+                {
+                    registryToAdd.Clear();
+                }
+
+                if (!gVH.QEIS.nEIL() & checkFixedCount)
+                {
+                    fixedInfo = gVH.fvJ.Hkq();
+                    int num3 = gVH.QEIS.REIA() - fixedInfo.TotalFixedCount;
+                }
+                // This must run before the loop, because LZ6 looks up and adds names in
+                // spywareIds.
+                OZl();
+                // QItems ids are autoincrement and start at 1, so QID=0 matches no row. This loads
+                // the column layout with no items.
+                database.Fan("select QMID,QP,QFN,RP,QType from QItems where QID=0");
+
+                foreach (KeyValuePair<TKey, List<x6N>> infectedFile in threats)
+                {
+                    // Pause spins in 200 ms sleeps. Stop only breaks out of the loop, so the
+                    // finishing steps below still run for the groups already handled.
+                    while (isPaused)
+                    {
+                        Thread.Sleep(200);
+                    }
+                    if (isStopped)
+                    {
+                        break;
+                    }
+                    // A group is entered when its first item is a Windows setting, or when that
+                    // first item is neither Skipped nor Ignored. Inside the group, only
+                    // Windows-setting items are skipped for their own Skipped or Ignored action.
+                    // Any other item follows the first item's decision.
+                    if (infectedFile.Value[0].iSn == eScanArea.WindowsSettings || (infectedFile.Value[0].x6h != eActionType.Skipped && infectedFile.Value[0].x6h != eActionType.Ignored))
+                    {
+                        foreach (x6N item in infectedFile.Value)
+                        {
+                            if (item.iSn == eScanArea.WindowsSettings && (item.x6h == eActionType.Skipped || item.x6h == eActionType.Ignored))
+                            {
+                                utils.nKb("FILE SKIPPED : " + item.nSU);
+                            }
+                            else
+                            {
+                                // num counts every item handled and drives the "current of total"
+                                // progress. num2 counts items marked Quarantine and is published
+                                // at the end.
+                                num++;
+                                if (item.iSn.Equals(eScanArea.Cookies) || item.iSn.Equals(eScanArea.FileSystem))
+                                {
+                                    if (item.pS0 == ePackedType.CompressedZip)
+                                    {
+                                        // The answer is asked once per nSU and cached in
+                                        // compressedAnswers for the rest of the run. A yes marks
+                                        // the item Quarantine and moves on without calling
+                                        // QuarantineFileSystemItem. A no falls through to the
+                                        // normal path. With no AskQuestionYesNo handler nothing is
+                                        // cached and the item also falls through.
+                                        if (compressedAnswers.Where(x => x.Key == item.nSU).Count() == 0)
+                                        {
+                                            if (AskQuestionYesNo != null)
+                                            {
+                                                if (AskQuestionYesNo(string.Format(hPGs.BPGj.LoadString("IDS_CLEAN_COMPRESSED_MSG"), item.nSU)))
+                                                {
+                                                    compressedAnswers.Add(new KeyValuePair<string, bool>(item.nSU, true));
+                                                    item.x6h = eActionType.Quarantine;
+                                                    continue;
+                                                }
+                                                compressedAnswers.Add(new KeyValuePair<string, bool>(item.nSU, false));
+                                            }
+                                        }
+                                        else
+                                        {
+                                            KeyValuePair<string, bool> keyValuePair = compressedAnswers.Where(x => x.Key == item.nSU).First();
+                                            if (keyValuePair.Value)
+                                            {
+                                                num2++;
+                                                item.x6h = eActionType.Quarantine;
+                                                continue;
+                                            }
+                                        }
+                                    }
+                                    utils.SKD(item);
+                                    if (QuarantineFileSystemItem(item))
+                                    {
+                                        num2++;
+                                        item.x6h = eActionType.Quarantine;
+                                        this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_FILE_SUCESS"), item.nSU, num, totalCount), false, item.nSU, num, totalCount);
+                                    }
+                                    else
+                                    {
+                                        item.x6h = eActionType.Quarantine_Failed;
+                                        this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_FILE_FAILED"), item.nSU, num, totalCount), false, item.nSU, num, totalCount);
+                                    }
+                                }
+                                else if (item.iSn == eScanArea.Memory)
+                                {
+                                    this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_MEMORY"), item.nSU + item.ISr, num, totalCount), false, item.nSU, num, totalCount);
+                                    utils.SKD(item);
+                                    QuarantineFileSystemItem(item);
+                                    num2++;
+                                    item.x6h = eActionType.Quarantine;
+                                }
+                                else if (item.iSn.Equals(eScanArea.Registry) || item.iSn.Equals(eScanArea.RegistryValueData))
+                                {
+                                    this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_REGISTRY"), item.nSU + item.ISr, num, totalCount), false, item.ISr, num, totalCount);
+                                    this.QuarantineRegistryItem(item);
+                                    num2++;
+                                    item.x6h = eActionType.Quarantine;
+                                }
+                                else if (item.iSn == eScanArea.WindowsSettings)
+                                {
+                                    this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_REGISTRY"), item.nSU + item.ISr, num, totalCount), false, item.ISr, num, totalCount);
+                                    this.QuarantineRegistryItem(item);
+                                    num2++;
+                                    item.x6h = eActionType.Quarantine;
+                                }
+                            }
+                        }
+                        // iZo applies NKS to this key's string and compresses
+                        // quarantineFolder\<result>. The backups written for this group land in
+                        // the folder named from each item's R6A, so the archive covers them only
+                        // when the key's string and R6A come out the same after NKS. iZo reads the
+                        // quarantineFolder field directly; that field is filled the first time kdW
+                        // runs, which CreateBackupDir does.
+                        TKey key = infectedFile.Key;
+                        this.iZo(key.ToString());
+                    }
+                }
+                // The order here is required. Folders queued during the loop are deleted only
+                // after every file has been copied out. Registry deletes, replaces and adds run
+                // only after their backups were written. Pa4 runs after all LZ6 rows are in place.
+                vZj();
+                this.qZx();
+                this.database.Pa4();
+                // The count only reaches gPkG.GPkA.aPiQ when the whole pass finishes without an
+                // exception.
+                gPkG.GPkA.aPiQ = num2;
+                if (this.QuarantineAddFinished != null)
+                {
+                    this.QuarantineAddFinished(true);
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("cQuarantineSpyware|QuarantineItem<T> exception :" + ex.ToString());
+            }
+        }
+        /// <summary>
+        /// The name comes back through ref as NKS(name), so the caller records the same name that
+        /// the folder uses. This sets this.backupDir as a side effect, so callers build paths from
+        /// backupDir right after calling it. It returns false only when an exception was caught.
+        /// </summary>
+        private bool CreateBackupDir(ref string name)
+        {
+            bool result;
+            try
+            {
+                name = this.utils.NKS(name);
+                this.backupDir = Path.Combine(this.kdW(), name);
+                bool flag = !Directory.Exists(this.backupDir);
+                if (flag)
+                {
+                    Directory.CreateDirectory(this.backupDir);
+                }
+                result = true;
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("cQuarantineSpyware|CreateBackupDir exception :" + ex.ToString());
+                result = false;
+            }
+            return result;
+        }
+        /// <summary>
+        /// First every file under each queued folder is deleted. A file that fails is retried after
+        /// adding an ACE, and is handed to nativeCleaner if that fails too. Then each folder is
+        /// deleted recursively, with the same native fallback.
+        /// </summary>
+        internal void vZj()
+        {
+            try
+            {
+                foreach (x6N folder in foldersToDelete)
+                {
+                    try
+                    {
+                        if (Directory.Exists(folder.nSU))
+                        {
+                            List<String> files = Directory.GetFiles(folder.nSU, "*.*", SearchOption.AllDirectories).ToList<string>();
+                            if (files.Count > 0)
+                            {
+                                foreach (string file in files)
+                                {
+                                    try
+                                    {
+                                        File.Delete(file);
+                                    }
+                                    catch (Exception deleteError)
+                                    {
+                                        try
+                                        {
+                                            Ycg.ecp security = new Ycg.ecp();
+                                            security.KQV(file, Ycg.ecp.SE_OBJECT_TYPE.SE_SERVICE);
+
+                                            YQx.PQD acl = new YQx.PQD(file, 2);
+                                            // A failed ACE insert is only logged, and the delete
+                                            // is still tried.
+                                            try { acl.PQk(3, 268435456, "Administrators"); }
+                                            catch { this.utils.nKb("QuarantineFolderItem()|error c.InsertAllowedAce(3, 268435456, Administrators):" + deleteError.Message); }
+                                            acl.gQG(file, 2);
+                                            security = null;
+                                            acl = null;
+                                            File.Delete(file);
+                                        }
+                                        catch (Exception)
+                                        {
+                                            this.utils.nKb("QuarantineAllFolderItems()|file traces found before removing folders, delete file failed adding to native|error:" + deleteError.Message);
+                                            bool added = this.nativeCleaner.LxZ(folder.R6A, file, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                            if (!gVH.gvj && added)
+                                            {
+                                                gVH.gvj = added;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb("QuarantineFolderItem()|error tring to add files unknown error for native cleaning ..inner loop error:" + ex.Message);
+                    }
+                }
+                JE5.dEb.aEe(foldersToDelete, x => x.nSU);
+                foreach (x6N folder in foldersToDelete)
+                {
+                    try
+                    {
+                        Directory.Delete(folder.nSU, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb("QuarantineFolderItem()|error tring to add for native cleaning ..inner loop error:" + ex.Message);
+                        bool added = this.nativeCleaner.LxZ(folder.R6A, folder.nSU, Rx6.eNativeDeleteType.NATIVE_ENTRY_FOLDER, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                        if (!gVH.gvj && added)
+                        {
+                            gVH.gvj = added;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("QuarantineFolderItem()|error:" + ex.Message);
+            }
+        }
+        /// <summary>
+        /// True when the lowercased path contains "windows\system32\" anywhere.
+        /// "C:\Windows\System32\drivers\x.sys" gives true, and "C:\Windows\SysWOW64\x.dll" gives
+        /// false.
+        /// </summary>
+        public bool hZs(x6N item)
+        {
+            try
+            {
+                string text = item.nSU.ToLower();
+                bool flag = text.IndexOf("windows\\system32\\") > -1;
+                if (flag)
+                {
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("CheckIfFsRedirectionIsRequired()|error:" + ex.Message);
+            }
+            return false;
+        }
+        /// <summary>
+        /// Returns true only when the item was recorded, or when the file was already gone. Every
+        /// exception is logged and gives false.
+        /// </summary>
+        private bool QuarantineFileSystemItem(x6N item)
+        {
+            bool flag = false;
+            try
+            {
+                string name = item.R6A;
+                flag = this.CreateBackupDir(ref name);
+                bool flag2 = !flag;
+                if (flag2)
+                {
+                    return false;
+                }
+                // The name is unique per call through the millisecond timestamp plus the next
+                // random number. CopyTo below has no overwrite and throws if the name already
+                // exists.
+                string text = string.Format("{0}_{1}_{2}{3}", new object[]
+                {
+                    item.ISr,
+                    DateTime.Now.ToString("ddMMyyhhmmssfff"),
+                    this.random.Next(),
+                    ".dat"
+                });
+                string sourcePath = Path.Combine(this.backupDir, text);
+                // QP holds this folder-level path with gVH.h85 appended, and QFN holds the .dat
+                // name. Restore needs both to find the entry.
+                string archivePath = this.backupDir + gVH.h85;
+                // For folders, only existing ones are queued for deletion, which happens later in
+                // vZj. The row is recorded either way, with an empty file name.
+                bool flag4 = item.qS5 == eDbType.Folders;
+                if (flag4)
+                {
+                    if (Directory.Exists(item.nSU))
+                    {
+                        foldersToDelete.Add(item);
+                    }
+                    flag = this.LZ6(name, archivePath, string.Empty, item.nSU, item.qS5);
+                }
+                else
+                {
+                    bool redirectionDisabled = false;
+                    try
+                    {
+                        // The retry path is taken only when the file is not visible as seen and
+                        // the path contains windows\system32\. The finally block below must stay
+                        // paired with CPzd.aEWl, or the change would outlast this item.
+                        bool flag5 = !File.Exists(item.nSU) && hZs(item);
+                        if (flag5)
+                        {
+                            CPzd.aEWl();
+                            redirectionDisabled = true;
+                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|DisableWin64FsRedirection disabled for file :" + item.nSU);
+                        }
+                        bool flag6 = File.Exists(item.nSU);
+                        if (flag6)
+                        {
+                            FileInfo fileInfo = new FileInfo(item.nSU);
+                            try
+                            {
+                                fileInfo.CopyTo(sourcePath);
+                                try
+                                {
+                                    // Attributes are reset first because File.Delete and
+                                    // FileInfo.Delete throw on a read-only file. A failure here is
+                                    // only logged and the delete is still tried.
+                                    File.SetAttributes(sourcePath, FileAttributes.Normal);
+                                    File.SetAttributes(item.nSU, FileAttributes.Normal);
+                                }
+                                catch (Exception ex)
+                                {
+                                    this.utils.nKb(string.Format("{0}|QuarantineFileSystemItem({1})|unable to set arrtibutes|error:{2}", this, item.nSU, ex.Message));
+                                }
+                                fileInfo.Delete();
+                                flag = true;
+                            }
+                            catch (Exception ex)
+                            {
+                                flag = this.nativeCleaner.LxZ(item.R6A, item.nSU, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                CPzd.lPzN(item.nSU);
+                                if (!flag)
+                                {
+                                    this.utils.nKb(string.Format("{0}|unable to add in AddFileToNativeDelete |QuarantineFileSystemItem({1})|error:{2}", this, item.nSU, ex.Message));
+                                }
+                                if (!gVH.gvj && flag)
+                                {
+                                    gVH.gvj = flag;
+                                }
+                            }
+                            // The row is recorded only when the file was copied and deleted, or
+                            // when it was accepted for native deletion.
+                            if (flag)
+                            {
+                                flag = this.LZ6(name, archivePath, text, item.nSU, item.qS5);
+                            }
+                        }
+                        else if (item.pS0 == ePackedType.CompressedZip)
+                        {
+                            // A compressed entry reuses the QP of a row added earlier in this run
+                            // whose RP matches. With no such row, the item fails and no row is
+                            // written.
+                            DataRow[] array = this.database.klv.Tables[0].Select("RP='" + this.utils.BKs(item.nSU.ToLower()).Replace("'", "''") + "'");
+                            bool flag7 = array.Length == 0;
+                            if (flag7)
+                            {
+                                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find compressed file to quarantine skipping :" + item.nSU);
+                            }
+                            else
+                            {
+                                string sourcePath2 = this.utils.BKs(Convert.ToString(array[0]["QP"]));
+                                flag = this.LZ6(name, sourcePath2, text, item.nSU, item.qS5);
+                            }
+                        }
+                        else
+                        {
+                            // A file that no longer exists and is not compressed counts as
+                            // quarantined, and no row is written for it.
+                            flag = true;
+                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find file to quarantine skipping :" + item.nSU);
+                        }
+                    }
+                    finally
+                    {
+                        if (redirectionDisabled)
+                        {
+                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|DisableWin64FsRedirection enabled again in finally for file :" + item.nSU);
+                            CPzd.bEW6();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|exception :" + ex.Message);
+                flag = false;
+            }
+            return flag;
+        }
+        /// <summary>
+        /// This variant moves the file instead of copying it. Folders are only queued and get no
+        /// row. Return values are ignored and exceptions are only logged.
+        /// </summary>
+        internal void iZa(x6N item)
+        {
+            try
+            {
+                string name = item.R6A;
+                this.CreateBackupDir(ref name);
+                string text = string.Format("{0}_{1}_{2}{3}", new object[]
+                {
+                    item.ISr,
+                    DateTime.Now.ToString("ddMMyyhhmmssfff"),
+                    this.random.Next(),
+                    ".dat"
+                });
+                string text2 = Path.Combine(this.backupDir, text);
+                string text3 = this.backupDir + gVH.h85;
+                bool flag2 = item.qS5 == eDbType.Folders;
+                if (flag2)
+                {
+                    this.foldersToDelete.Add(item);
+                }
+                else
+                {
+                    bool flag3 = File.Exists(item.nSU);
+                    if (flag3)
+                    {
+                        FileInfo fileInfo = new FileInfo(item.nSU);
+                        // Attributes are cleared first so the move is not blocked by read-only or
+                        // similar flags.
+                        fileInfo.Attributes = FileAttributes.Normal;
+                        fileInfo.MoveTo(text2);
+                        this.LZ6(name, text3, text, item.nSU, item.qS5);
+                    }
+                    else
+                    {
+                        bool flag4 = item.pS0 == ePackedType.CompressedZip;
+                        if (flag4)
+                        {
+                            DataRow[] array = this.database.klv.Tables[0].Select("RP='" + item.nSU.ToLower().Replace("'", "''") + "'");
+                            bool flag5 = array.Length == 0;
+                            if (flag5)
+                            {
+                                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find compressed file to quarantine :" + item.nSU);
+                            }
+                            else
+                            {
+                                string sourcePath = Convert.ToString(array[0]["QP"]);
+                                this.LZ6(name, sourcePath, text, item.nSU, item.qS5);
+                            }
+                        }
+                        else
+                        {
+                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find file to quarantine :" + item.nSU);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|exception :" + ex.Message);
+            }
+        }
+        /// <summary>
+        /// This rebuilds the name-to-QMID map from QI_M, keyed by BKs(SN). A duplicate SN makes Add
+        /// throw, and the catch leaves only the rows read before it.
+        /// </summary>
+        internal void OZl()
+        {
+            try
+            {
+                this.spywareIds = new Dictionary<string, int>();
+                DataSet dataSet = this.database.qaa("select SN,QMID from QI_M");
+                for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
+                {
+                    this.spywareIds.Add(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()), Convert.ToInt32(dataSet.Tables[0].Rows[i]["QMID"]));
+                }
+                dataSet.Dispose();
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("cQuarantineSpyware|GetExistingQuarantineSpywareIds()|exception :" + ex.Message);
+            }
+        }
+        /// <summary>
+        /// This finds or creates the QI_M id for name and appends one row to the in-memory QItems
+        /// table. Nothing is written to QItems here. Returns false only on an exception.
+        /// </summary>
+        public bool LZ6(string name, string archivePath, string fileName, string realPath, eDbType dbType)
+        {
+            bool flag = false;
+            try
+            {
+                int num = 0;
+                bool flag2 = this.spywareIds.ContainsKey(name);
+                if (flag2)
+                {
+                    num = this.spywareIds[name];
+                    // An existing name gets ItemFound raised by 1. A new name starts at the column
+                    // default of 1, so the count always matches the number of calls.
+                    this.cZS(name, 1);
+                }
+                else
+                {
+                    // The QTime text follows the current culture's date format.
+                    // last_insert_rowid() returns the new QMID within the same command.
+                    num = Convert.ToInt32(this.database.TaD("insert into QI_M (SN,qtime) values ('" + this.utils.BKs(name).Replace("'", "''") + "','" + DateTime.Now + "'); SELECT last_insert_rowid();"));
+                    this.spywareIds.Add(name, num);
+                }
+                // Registry backups share one .reg file per folder. Once a row with that RP exists,
+                // later calls return true without adding a row.
+                bool flag3 = dbType == eDbType.Registry;
+                if (flag3)
+                {
+                    bool flag4 = this.database.klv.Tables[0].Select("RP='" + this.utils.BKs(realPath).Replace("'", "''") + "'").Count<DataRow>() > 0;
+                    if (flag4)
+                    {
+                        return true;
+                    }
+                }
+                DataRow dataRow = this.database.klv.Tables[0].NewRow();
+                dataRow["QMID"] = num;
+                dataRow["QP"] = this.utils.BKs(archivePath);
+                dataRow["QFN"] = this.utils.BKs(fileName);
+                dataRow["RP"] = this.utils.BKs(realPath);
+                dataRow["QType"] = this.utils.BKs(dbType.ToString());
+                this.database.klv.Tables[0].Rows.Add(dataRow);
+                flag = true;
+            }
+            catch (Exception ex)
+            {
+                flag = false;
+                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|exception :" + ex.Message);
+            }
+            return flag;
+        }
+        /// <summary>
+        /// Adds count to ItemFound for a known name. An unknown name is ignored without any
+        /// message.
+        /// </summary>
+        public void cZS(string name, int count)
+        {
+            try
+            {
+                bool flag = this.spywareIds.ContainsKey(name);
+                if (flag)
+                {
+                    int num = this.spywareIds[name];
+                    this.database.dat(string.Concat(new object[]
+                    {
+                        "update QI_M set ItemFound = ItemFound + ",
+                        count,
+                        " where QMID = ",
+                        num
+                    }));
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb("cQuarantineSpyware|UpdateQItemSpywareForCount()|exception :" + ex.Message);
+            }
+        }
+        /// <summary>
+        /// This backs up one registry item into the backupDir .reg files and queues it for
+        /// deletion, replacement or addition. The queues are applied only later, in qZx or CZD.
+        /// Items are queued only when the backup call returned true.
+        /// </summary>
+        private void QuarantineRegistryItem(x6N item)
+        {
+            try
+            {
+                bool backupEnabled = item.eS3;
+                if (backupEnabled)
+                {
+                    if (this.registryBackupSpywares == null)
+                    {
+                        this.registryBackupSpywares = new List<string>();
+                    }
+                    string text = item.R6A;
+                    this.CreateBackupDir(ref text);
+                    // The leading backslash is stripped so the join below gives a single
+                    // separator. For example, "HKEY_CURRENT_USER" with "\Software\X" gives
+                    // "HKEY_CURRENT_USER\Software\X".
+                    if (item.ISr.StartsWith("\\"))
+                    {
+                        item.ISr = item.ISr.Substring(1);
+                    }
+                    string stUDEF = string.Format("{0}\\{1}", item.nSU, item.ISr);
+                    string stVALUE = Convert.ToString(item.wS2);
+                    string text3;
+                    // When a value name is present, only that value is written to RegQVal.reg.
+                    // Without one, the whole key is exported to RegQ.reg.
+                    bool hasValue = !string.IsNullOrEmpty(stVALUE);
+                    if (hasValue)
+                    {
+                        text3 = "RegQVal.reg";
+                    }
+                    else
+                    {
+                        text3 = "RegQ.reg";
+                    }
+                    string text4 = text3;
+                    // AddValue settings back up the whole key, because restoring the key is what
+                    // undoes the added value.
+                    bool isAddValue = item.S6z() == eActionToPerform.AddValue && item.iSn == eScanArea.WindowsSettings;
+                    if (isAddValue)
+                    {
+                        stVALUE = string.Empty;
+                        text4 = "RegQ.reg";
+                    }
+                    string text5 = Path.Combine(this.backupDir, text4);
+                    bool backedUp = QZZ(text5, true, stUDEF, stVALUE);
+                    if (backedUp)
+                    {
+                        // A key or value that no longer exists still returns true from QZZ, but
+                        // leaves no file. In that case no row is recorded, while the entry is
+                        // still queued below.
+                        if (File.Exists(text5))
+                        {
+                            this.LZ6(text, this.backupDir + gVH.h85, text4, text5, item.qS5);
+                            bool flag2 = !this.registryBackupSpywares.Contains(text);
+                            if (flag2)
+                            {
+                                this.registryBackupSpywares.Add(text);
+                            }
+                        }
+                        bool flag3 = item.iSn == eScanArea.Registry;
+                        if (flag3)
+                        {
+                            registryToDelete.Add(new KeyValuePair<string, string>(stUDEF, stVALUE));
+                        }
+                        else
+                        {
+                            bool flag4 = item.iSn == eScanArea.WindowsSettings;
+                            if (flag4)
+                            {
+                                eActionToPerform eActionToPerform = item.S6z();
+                                eActionToPerform eActionToPerform2 = eActionToPerform;
+                                // The mapping is Delete to replace, Edit to delete-by-value,
+                                // AddValue to add, and anything else to replace.
+                                switch (eActionToPerform2)
+                                {
+                                    case eActionToPerform.Delete:
+                                        this.registryToReplace.Add(item);
+                                        break;
+                                    case eActionToPerform.Edit:
+                                        this.registryToDelete.Add(new KeyValuePair<string, string>(stUDEF, stVALUE));
+                                        break;
+                                    case eActionToPerform.AddValue:
+                                        this.registryToAdd.Add(item);
+                                        break;
+                                    default:
+                                        this.registryToReplace.Add(item);
+                                        break;
+                                }
+                            }
+                            else
+                            {
+                                this.registryToReplace.Add(item);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("QuarantineRegistryItem({0})|error: {1}", item.ISr, ex.Message));
+            }
+        }
+        /// <summary>
+        /// This applies the three registry queues and then clears them. Keys and values are deleted
+        /// before any replacement or addition is written.
+        /// </summary>
+        public void CZD()
+        {
+            try
+            {
+                // Both lists are sorted in descending ordinal order, so a subkey comes before its
+                // parent. "HKCU\Software\A\B" sorts ahead of "HKCU\Software\A".
+                List<string> list = (from entry in this.registryToDelete
+                                     where string.IsNullOrEmpty(entry.Value)
+                                     select entry.Key).ToList().OrderByDescending((string x) => x).ToList<string>();
+                List<KeyValuePair<string, string>> lstRegWithValue = (from entry in this.registryToDelete
+                                                                      where !string.IsNullOrEmpty(entry.Value)
+                                                                      select entry).ToList().OrderByDescending((KeyValuePair<string, string> x) => x.Key).ToList<KeyValuePair<string, string>>();
+                // Values are deleted before keys, so a value's key still exists when it is opened.
+                foreach (KeyValuePair<string, string> kvPair in lstRegWithValue)
+                {
+                    string firstPart = string.Empty;
+                    string secondPart = string.Empty;
+                    string restPath = string.Empty;
+                    try
+                    {
+                        // The root name is the part before the first backslash and the rest is the
+                        // subpath. An entry with no backslash throws here and goes to the generic
+                        // catch.
+                        firstPart = kvPair.Key.Substring(0, kvPair.Key.IndexOf("\\"));
+                        secondPart = kvPair.Key.Substring(kvPair.Key.IndexOf("\\") + 1);
+                        restPath = Convert.ToString(kvPair.Value);
+
+                        RegistryKey hkey = this.utils.rKC(firstPart).OpenSubKey(secondPart, true);
+                        if (hkey != null && hkey.GetValue(restPath) != null)
+                        {
+                            hkey.DeleteValue(restPath);
+                            hkey.Close();
+                        }
+                    }
+                    #region catch
+                    catch (System.Security.SecurityException sEx)
+                    {
+                        // The native entry has the form root^~^subpath^~^value. For a key the
+                        // value part is empty.
+                        if (!this.nativeCleaner.fx7(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        {
+                            utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues unable to add to native : oRegToDelete:{0} |{2}|error: {1}", kvPair.Key, sEx.Message, kvPair.Value));
+                        }
+                        else if (!gVH.gvj)
+                        {
+                            gVH.gvj = true;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : LsRegValues oRegToDelete:{0}|{2}|error: {1}", kvPair.Key, ex.Message, kvPair.Value));
+                        if (!this.nativeCleaner.fx7(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        {
+                            utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues main ex - unable to add to native : oRegToDelete:{0}|{2} | error: {1}", kvPair.Key, ex.Message, kvPair.Value));
+                        }
+                        else if (!gVH.gvj)
+                        {
+                            gVH.gvj = true;
+                        }
+                    }
+                    #endregion
+                }
+
+                foreach (string key in list)
+                {
+                    string firstPart = string.Empty;
+                    string secondPart = string.Empty;
+                    string restPath = string.Empty;
+                    try
+                    {
+                        firstPart = key.Substring(0, key.IndexOf("\\"));
+                        secondPart = key.Substring(key.IndexOf("\\") + 1);
+                        RegistryKey rootKey = this.utils.rKC(firstPart);
+
+                        string outer = secondPart;
+                        string inner = string.Empty;
+                        // A nested key is removed from its opened parent. A single-segment path is
+                        // removed straight from the root key.
+                        if (outer.LastIndexOf("\\") > -1)
+                        {
+                            outer = secondPart.Substring(0, secondPart.LastIndexOf("\\"));
+                            inner = secondPart.Substring(secondPart.LastIndexOf("\\") + 1);
+                            RegistryKey regVal = rootKey.OpenSubKey(outer, true);
+                            if (regVal != null)
+                            {
+                                regVal.DeleteSubKeyTree(inner);
+                                regVal.Close();
+                            }
+                        }
+                        else if (rootKey != null && rootKey.OpenSubKey(secondPart) != null)
+                        {
+                            rootKey.DeleteSubKeyTree(secondPart);
+                            rootKey.Close();
+                        }
+                    }
+                    #region catch
+                    catch (System.Security.SecurityException sEx)
+                    {
+                        if (!this.nativeCleaner.fx7(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        {
+                            utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", key, sEx.Message));
+                        }
+                        else if (!gVH.gvj)
+                        {
+                            gVH.gvj = true;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : oRegToDelete:{0}|error: {1}", key, ex.Message));
+                        if (!this.nativeCleaner.fx7(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        {
+                            utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", key, ex.Message));
+                        }
+                        else if (!gVH.gvj)
+                        {
+                            gVH.gvj = true;
+                        }
+                    }
+                    #endregion
+                }
+
+                list.Clear();
+                lstRegWithValue.Clear();
+                registryToDelete.Clear();
+                foreach (x6N item in registryToReplace)
+                {
+                    try
+                    {
+                        if (item.iSn == eScanArea.WindowsSettings)
+                        {
+                            // Data that parses as an int is written as DWord, and anything else as
+                            // String. For example, "0" gives DWord 0 and "abc" gives String "abc".
+                            RegistryValueKind kind = RegistryValueKind.DWord;
+                            int num = 0;
+                            if (!int.TryParse(item.aSv, out num))
+                            {
+                                kind = RegistryValueKind.String;
+                            }
+                            // In the 64-bit view, only a value that already exists is overwritten,
+                            // matching names without regard to case. Registry.SetValue on the
+                            // other path creates the key or value when missing. It needs nSU to be
+                            // a full root name such as HKEY_LOCAL_MACHINE.
+                            if (item.US6 && CPzd.jEW2() == Platform.X64)
+                            {
+                                RegistryKey regValKey = JPbe.lPbm(this.utils.rKC(item.nSU), item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                if (regValKey != null)
+                                {
+                                    if ((from reg in regValKey.GetValueNames()
+                                         where reg.ToLower() == item.wS2.ToLower()
+                                         select reg).FirstOrDefault() != null)
+                                    {
+                                        regValKey.SetValue(item.wS2, item.aSv, kind);
+                                    }
+                                    regValKey.Close();
+                                }
+                            }
+                            else
+                            {
+                                Registry.SetValue(string.Format("{0}\\{1}", item.nSU, item.ISr), item.wS2, item.aSv, kind);
+                            }
+                            RegistryKey hkCmpUser = null;
+                            // The same setting is mirrored into the other hive: HKCU when the item
+                            // is under HKLM, and HKLM otherwise. The mirror is written only when
+                            // the value already exists there.
+                            if (item.nSU.ToLower() == Registry.LocalMachine.Name.ToLower())
+                            {
+                                hkCmpUser = Registry.CurrentUser;
+                            }
+                            else
+                            {
+                                hkCmpUser = Registry.LocalMachine;
+                            }
+                            if (hkCmpUser != null)
+                            {
+                                if (item.US6 && CPzd.jEW2() == Platform.X64)
+                                {
+                                    hkCmpUser = JPbe.lPbm(hkCmpUser, item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                }
+                                else
+                                {
+                                    hkCmpUser = hkCmpUser.OpenSubKey(item.ISr, true);
+                                }
+                                if (hkCmpUser != null)
+                                {
+                                    if ((from reg in hkCmpUser.GetValueNames()
+                                         where reg.ToLower() == item.wS2.ToLower()
+                                         select reg).FirstOrDefault() != null)
+                                    {
+                                        hkCmpUser.SetValue(item.wS2, item.aSv, kind);
+                                    }
+                                    hkCmpUser.Close();
+                                }
+                            }
+                            // This runs after the value is written so that it acts on the new
+                            // setting.
+                            if (item.qSO == eWindowsSettingSection.Show_Desktop_Icon)
+                            {
+                                wPEf desktopIcons = new wPEf();
+                                desktopIcons.NPb5(false);
+                                desktopIcons = null;
+                            }
+                            // Settings that need a restart or a log off raise gVH.gvj.
+                            if (!gVH.gvj && item.yS4 == eRestartType.Restart)
+                            {
+                                gVH.gvj = true;
+                            }
+                            if (!gVH.gvj && !gVH.gvj && item.yS4 == eRestartType.LogOff)
+                            {
+                                gVH.gvj = true;
+                            }
+                        }
+                        else
+                        {
+                            Registry.SetValue(string.Format("{0}\\{1}", item.nSU, item.ISr), item.wS2, item.aSv, RegistryValueKind.String);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :WindowsSettings|oRegValueDataToReplace: {0}|error: {1}", item.ISr, ex.Message));
+                    }
+                }
+                this.registryToReplace.Clear();
+                foreach (x6N item in this.registryToAdd)
+                {
+                    try
+                    {
+                        RegistryKey regkey = this.utils.rKC(item.nSU);
+                        // On X64 an AddValue item is always opened in the 64-bit view. A missing
+                        // key is created, and an empty value name leaves just the key.
+                        if (item.S6z() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
+                        {
+                            regkey = JPbe.lPbm(regkey, item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                        }
+                        else
+                        {
+                            regkey = regkey.OpenSubKey(item.ISr, true);
+                        }
+                        if (regkey == null)
+                        {
+                            regkey = this.utils.rKC(item.nSU).CreateSubKey(item.ISr);
+                        }
+                        if (!string.IsNullOrEmpty(item.wS2))
+                        {
+                            regkey.SetValue(item.wS2, item.aSv, RegistryValueKind.String);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :oRegToAdd: {0}|error: {1}", item.ISr, ex.Message));
+                    }
+                }
+                this.registryToAdd.Clear();
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|error: {1}", this, ex.Message));
+            }
+        }
+        /// <summary>
+        /// This is the variant used by CZg. Entries are processed in the order they were queued,
+        /// with keys and values mixed. Each list is cleared after its loop.
+        /// </summary>
+        public void qZx()
+        {
+            try
+            {
+                foreach (KeyValuePair<string, string> entry in this.registryToDelete)
+                {
+                    string text = string.Empty;
+                    string text2 = string.Empty;
+                    string text3 = string.Empty;
+                    RegistryKey regVal = null;
+                    try
+                    {
+                        // text is the root name, text2 the subpath and text3 the value name, where
+                        // empty means the whole key. They are kept outside the try so the catches
+                        // can build the native entry.
+                        text = entry.Key.Substring(0, entry.Key.IndexOf("\\"));
+                        text2 = entry.Key.Substring(entry.Key.IndexOf("\\") + 1);
+                        text3 = Convert.ToString(entry.Value);
+                        regVal = this.utils.rKC(text);
+
+                        this.utils.nKb("REGISTRY KEY : " + text2);
+                        this.utils.nKb("REGISTRY VALUE : " + text3);
+                        if (String.IsNullOrEmpty(text3))
+                        {
+                            string outer = text2;
+                            string inner = string.Empty;
+                            if (outer.LastIndexOf("\\") > -1)
+                            {
+                                outer = text2.Substring(0, text2.LastIndexOf("\\"));
+                                inner = text2.Substring(text2.LastIndexOf("\\") + 1);
+                                try
+                                {
+                                    RegistryKey parentKey = regVal.OpenSubKey(outer, true);
+                                    if (parentKey != null)
+                                    {
+                                        parentKey.DeleteSubKeyTree(inner);
+                                        parentKey.Close();
+                                    }
+                                }
+                                catch (Exception)
+                                {
+                                    // This is taken only when the root part is exactly the
+                                    // lowercase "hkey_local_machine". An exception thrown from it
+                                    // leaves this inner try and reaches the outer catches, which
+                                    // hand the entry to nativeCleaner.
+                                    if (text == "hkey_local_machine")
+                                    {
+                                        int r = 0;
+                                        KEwK.jEwF(pEwY.nEwM, outer, 0U, 260, out r);
+                                        if (r != 0)
+                                        {
+                                            KEwK.CEwg(new UIntPtr((ulong)r), inner);
+                                        }
+                                        else
+                                        {
+                                            KEwK.bEwp(pEwY.nEwM, text2, 256, 0);
+                                        }
+                                    }
+                                }
+                            }
+                            else if (regVal != null && regVal.OpenSubKey(text2) != null)
+                            {
+                                regVal.DeleteSubKeyTree(text2);
+                                regVal.Close();
+                            }
+                        }
+                        else
+                        {
+                            regVal = this.utils.rKC(text).OpenSubKey(text2, true);
+                            if (regVal != null && regVal.GetValue(text3) != null)
+                            {
+                                regVal.DeleteValue(text3);
+                                regVal.Close();
+                            }
+                        }
+                    }
+                    #region catch
+                    catch (System.Security.SecurityException sEx)
+                    {
+                        try
+                        {
+                            ROOT_KEY rootKey = text.IndexOf("hkey_local_machine") != -1 ? (text.IndexOf("hkey_current_user") != -1 ? default(ROOT_KEY) : ROOT_KEY.HKEY_CURRENT_USER) : ROOT_KEY.HKEY_LOCAL_MACHINE;
+
+                            // After an access failure, full control is granted on the key and the
+                            // same delete is tried once more. If the retry fails, the entry goes
+                            // to nativeCleaner.
+                            this.GrantRegistryAccess(rootKey, text2, eInheritenceFlags.Container_Inherit);
+                            if (string.IsNullOrEmpty(text3))
+                            {
+                                string outer = text2;
+                                string inner = string.Empty;
+                                if (outer.LastIndexOf("\\") > -1)
+                                {
+                                    outer = text2.Substring(0, text2.LastIndexOf("\\"));
+                                    inner = text2.Substring(text2.LastIndexOf("\\") + 1);
+                                    RegistryKey parentKey = regVal.OpenSubKey(outer, true);
+                                    if (parentKey != null)
+                                    {
+                                        parentKey.DeleteSubKeyTree(inner);
+                                        parentKey.Close();
+                                    }
+                                }
+                                else if (regVal != null && regVal.OpenSubKey(text2) != null)
+                                {
+                                    regVal.DeleteSubKeyTree(text2);
+                                    regVal.Close();
+                                }
+                            }
+                            else
+                            {
+                                regVal = this.utils.rKC(text).OpenSubKey(text2, true);
+                                if (regVal != null && regVal.GetValue(text3) != null)
+                                {
+                                    regVal.DeleteValue(text3);
+                                    regVal.Close();
+                                }
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            if (!this.nativeCleaner.fx7(text + "^~^" + text2 + "^~^" + text3))
+                            {
+                                utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, sEx.Message));
+                            }
+                            else if (!gVH.gvj)
+                            {
+                                gVH.gvj = true;
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : oRegToDelete:{0}|error: {1}", entry.Key, ex.Message));
+                        if (!this.nativeCleaner.fx7(text + "^~^" + text2 + "^~^" + text3))
+                        {
+                            utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, ex.Message));
+                        }
+                        else if (!gVH.gvj)
+                        {
+                            gVH.gvj = true;
+                        }
+                    }
+                    #endregion
+                }
+                this.registryToDelete.Clear();
+                // This loop and the add loop below match the ones in CZD; the same rules apply.
+                foreach (x6N item in this.registryToReplace)
+                {
+                    try
+                    {
+                        if (item.iSn == eScanArea.WindowsSettings)
+                        {
+                            RegistryValueKind valueKind = RegistryValueKind.DWord;
+                            int num = 0;
+                            bool flag3 = !int.TryParse(item.aSv, out num);
+                            if (flag3)
+                            {
+                                valueKind = RegistryValueKind.String;
+                            }
+                            if (item.US6 && CPzd.jEW2() == Platform.X64)
+                            {
+                                RegistryKey settingKey = JPbe.lPbm(this.utils.rKC(item.nSU), item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                if (settingKey != null)
+                                {
+                                    if ((from reg in settingKey.GetValueNames()
+                                         where reg.ToLower() == item.wS2.ToLower()
+                                         select reg).FirstOrDefault() != null)
+                                    {
+                                        settingKey.SetValue(item.wS2, item.aSv, valueKind);
+                                    }
+                                    settingKey.Close();
+                                }
+                            }
+                            else
+                            {
+                                Registry.SetValue(string.Format("{0}\\{1}", item.nSU, item.ISr), item.wS2, item.aSv, valueKind);
+                            }
+                            RegistryKey hkCmpUser = null;
+                            if (item.nSU.ToLower() == Registry.LocalMachine.Name.ToLower())
+                            {
+                                hkCmpUser = Registry.CurrentUser;
+                            }
+                            else
+                            {
+                                hkCmpUser = Registry.LocalMachine;
+                            }
+                            if (hkCmpUser != null)
+                            {
+                                if (item.US6 && CPzd.jEW2() == Platform.X64)
+                                {
+                                    hkCmpUser = JPbe.lPbm(hkCmpUser, item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                }
+                                else
+                                {
+                                    hkCmpUser = hkCmpUser.OpenSubKey(item.ISr, true);
+                                }
+                                if (hkCmpUser != null)
+                                {
+                                    if ((from reg in hkCmpUser.GetValueNames()
+                                         where reg.ToLower() == item.wS2.ToLower()
+                                         select reg).FirstOrDefault() != null)
+                                    {
+                                        hkCmpUser.SetValue(item.wS2, item.aSv, valueKind);
+                                    }
+                                    hkCmpUser.Close();
+                                }
+                            }
+                            if (item.qSO == eWindowsSettingSection.Show_Desktop_Icon)
+                            {
+                                wPEf desktopIcons = new wPEf();
+                                desktopIcons.NPb5(false);
+                                desktopIcons = null;
+                            }
+                            if (!gVH.gvj && item.yS4 == eRestartType.Restart)
+                            {
+                                gVH.gvj = true;
+                            }
+                            if (!gVH.gvj && !gVH.gvj && item.yS4 == eRestartType.LogOff)
+                            {
+                                gVH.gvj = true;
+                            }
+                        }
+                        else
+                        {
+                            Registry.SetValue(string.Format("{0}\\{1}", item.nSU, item.ISr), item.wS2, item.aSv, RegistryValueKind.String);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :WindowsSettings|oRegValueDataToReplace: {0}|error: {1}", item.ISr, ex.Message));
+                    }
+                }
+                this.registryToReplace.Clear();
+                foreach (x6N item in this.registryToAdd)
+                {
+                    try
+                    {
+                        RegistryKey regkey = this.utils.rKC(item.nSU);
+                        if (item.S6z() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
+                        {
+                            regkey = JPbe.lPbm(regkey, item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                        }
+                        else
+                        {
+                            regkey = regkey.OpenSubKey(item.ISr, true);
+                        }
+                        if (regkey == null)
+                        {
+                            regkey = this.utils.rKC(item.nSU).CreateSubKey(item.ISr);
+                        }
+                        if (!string.IsNullOrEmpty(item.wS2))
+                        {
+                            regkey.SetValue(item.wS2, item.aSv, RegistryValueKind.String);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :oRegToAdd: {0}|error: {1}", item.ISr, ex.Message));
+                    }
+                }
+                this.registryToAdd.Clear();
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|error: {1}", this, ex.Message));
+            }
+        }
+        /// <summary>
+        /// With backup true this writes a registry backup, and with backup false it imports
+        /// filePath. A whole key (empty valueName) goes through regedit.exe. A single value is
+        /// written as .reg text directly.
+        /// </summary>
+        public bool QZZ(string filePath, bool backup, string keyPath, string valueName)
+        {
+            bool result = false;
+            string text = string.Empty;
+            string arguments = string.Empty;
+            try
+            {
+                string text2;
+                if (!string.IsNullOrEmpty(valueName))
+                {
+                    text2 = "RegQVal.reg";
+                }
+                else
+                {
+                    text2 = "RegQ.reg";
+                }
+                string text3 = text2;
+                string path = CPzd.sEW5(CSIDL.CSIDL_WINDOWS);
+                Platform platform = CPzd.jEW2();
+                // On X64, regedit.exe is taken from the CSIDL_SYSTEMX86 folder instead of the
+                // Windows folder.
+                if (platform.Equals(Platform.X64))
+                {
+                    path = CPzd.sEW5(CSIDL.CSIDL_SYSTEMX86);
+                }
+                string text4 = string.Empty;
+                if (backup)
+                {
+                    if (string.IsNullOrEmpty(valueName))
+                    {
+                        text4 = string.Format("/e \"{0}\" \"{1}\"", filePath, keyPath);
+                        // When RegQ.reg already exists, the export goes to RegQ.reg in the folder
+                        // from SKj(true) first. It is then passed to RKI with the target path, and
+                        // that folder is removed once it is empty.
+                        if (File.Exists(filePath))
+                        {
+                            text = utils.SKj(true);
+                            arguments = Path.Combine(text, text3);
+                            text4 = string.Format("/e \"{0}\" \"{1}\"", arguments, keyPath);
+                        }
+                    }
+                }
+                else
+                {
+                    // /s imports without a prompt. After a successful import, the .reg file is
+                    // deleted.
+                    text4 = string.Format("/c /s \"{0}\"", filePath);
+                }
+                bool flag = string.IsNullOrEmpty(valueName);
+                if (flag)
+                {
+                    int num = this.utils.PKe(Path.Combine(path, "regedit.exe"), text4, false, true, true);
+                    // A nonzero exit code leaves the result false.
+                    if (num != 0)
+                    {
+                        if (backup)
+                        {
+                            Console.WriteLine("Unable To Quarantine Registry. Do you want to delete it ?(Y/N)");
+                            bool flag2 = !Console.ReadLine().ToLower().Contains("y");
+                            if (flag2)
+                            {
+                                result = false;
+                            }
+                        }
+                    }
+                    else if (backup)
+                    {
+                        string path2 = filePath;
+                        bool flag3 = false;
+                        if (!string.IsNullOrEmpty(arguments))
+                        {
+                            path2 = arguments;
+                            flag3 = true;
+                        }
+                        bool flag4 = File.Exists(path2);
+                        if (flag4)
+                        {
+                            byte[] bytes = this.utils.CKT(path2, flag3);
+                            File.Delete(path2);
+                            this.utils.RKI(bytes, filePath, flag3);
+                            bool flag5 = !string.IsNullOrEmpty(arguments) && Directory.GetFiles(Path.GetDirectoryName(path2)).Length == 0;
+                            if (flag5)
+                            {
+                                Directory.Delete(Path.GetDirectoryName(path2), flag3);
+                            }
+                        }
+                        result = true;
+                    }
+                    else
+                    {
+                        bool flag7 = File.Exists(filePath);
+                        if (flag7)
+                        {
+                            File.Delete(filePath);
+                        }
+                        result = true;
+                    }
+                }
+                else
+                {
+                    string path3 = keyPath.Substring(0, keyPath.IndexOf("\\"));
+                    string text6 = keyPath.Substring(keyPath.IndexOf("\\") + 1);
+                    RegistryKey regkey = this.utils.rKC(path3).OpenSubKey(text6);
+
+                    bool flag8 = regkey != null;
+                    if (flag8)
+                    {
+                        object value = regkey.GetValue(valueName);
+                        bool flag9 = value != null;
+                        if (flag9)
+                        {
+                            RegistryValueKind valueKind = regkey.GetValueKind(valueName);
+                            string text7 = string.Empty;
+                            bool flag10 = File.Exists(filePath);
+                            // An existing file only gets a new [key] section, so several values of
+                            // one name share RegQVal.reg. A new file starts with the .reg header
+                            // line.
+                            if (flag10)
+                            {
+                                text7 = string.Concat(new string[]
+                                {
+                                    "\r\n[",
+                                    keyPath,
+                                    "]\r\n"
+                                });
+                            }
+                            else
+                            {
+                                text7 = string.Concat(new string[]
+                                {
+                                    "Windows Registry Editor Version 5.00\r\n\r\n[",
+                                    keyPath,
+                                    "]\r\n"
+                                });
+                            }
+                            text7 += this.pZd(valueName, value, valueKind);
+                            byte[] bytes2 = System.Text.Encoding.UTF8.GetBytes(text7);
+                            this.utils.RKI(bytes2, filePath, false);
+                            regkey.Close();
+                            regkey = null;
+                        }
+                    }
+                    // A missing key or value still returns true, and nothing is written.
+                    result = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("Backup_Restore_Registry({0},{1})|error: {2}", filePath, keyPath, ex.Message));
+            }
+            return result;
+        }
+        /// <summary>
+        /// This formats one "name"=data line in .reg syntax. String data has its backslashes
+        /// doubled, so C:\a becomes "C:\\a". Binary {0x01,0xAB} becomes hex:01,AB. Kinds not listed
+        /// here give an empty string.
+        /// </summary>
+        public string pZd(string valueName, object value, RegistryValueKind valueKind)
+        {
+            string text = string.Empty;
+            try
+            {
+                RegistryValueKind registryValueKind = valueKind;
+                RegistryValueKind registryValueKind2 = registryValueKind;
+                switch (registryValueKind2)
+                {
+                    case RegistryValueKind.Unknown:
+                        text = string.Format("\"{0}\"=\"{1}\"", valueName, value);
+                        break;
+                    case RegistryValueKind.String:
+                        text = string.Format("\"{0}\"=\"{1}\"", valueName, value.ToString().Replace("\\", "\\\\"));
+                        break;
+                    case RegistryValueKind.ExpandString:
+                        text = string.Format("\"{0}\"={1}:{2}", valueName, "hex(2)", value);
+                        break;
+                    case RegistryValueKind.Binary:
+                        text = string.Format("\"{0}\"={1}:{2}", valueName, "hex", BitConverter.ToString((byte[])value).Replace("-", ","));
+                        break;
+                    case RegistryValueKind.DWord:
+                        text = string.Format("\"{0}\"={1}:{2}", valueName, "dword", value);
+                        break;
+                    case RegistryValueKind.MultiString:
+                        text = string.Format("\"{0}\"={1}:{2}", valueName, "hex(7)", value);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("{0}|GetRegistryValueString({2})|error:{1}", this, ex.Message, valueName));
+            }
+            string result = text;
+            return result;
+        }
+        /// <summary>
+        /// No try block, so any exception reaches the caller. It always returns true when it
+        /// finishes.
+        /// </summary>
+        public bool sZH()
+        {
+            string[] directories = Directory.GetDirectories(this.quarantineFolder);
+            for (int i = 0; i < directories.Length; i++)
+            {
+                string directory = directories[i];
+                this.archiver.cFl(directory + gVH.h85, directory);
+            }
+            return true;
+        }
+        public bool iZo(string name)
+        {
+            name = this.utils.NKS(name);
+            string path = Path.Combine(this.quarantineFolder, name);
+            // The level is set again before each call, because the same archiver instance serves
+            // every name.
+            this.archiver.gp5(Xceed.Compression.CompressionLevel.Lowest);
+            return this.archiver.TF6(path + gVH.h85, path, true);
+        }
+        /// <summary>
+        /// This builds the display list. dSp holds RP for file and folder rows, and the .reg text
+        /// for registry rows.
+        /// </summary>
+        public List<x6N> qZN()
+        {
+            List<x6N> quarantinedItems = new List<x6N>();
+            try
+            {
+                DataSet items = database.qaa("select QI_M.SN,QFN,RP,QItems.QTime,QItems.QType from QItems, QI_M where QI_M.QMID = QItems.QMID and QItems.QType <> '" + utils.BKs(eDbType.Registry.ToString()) + "'");
+                foreach (DataRow row in items.Tables[0].Rows)
+                {
+                    x6N item = new x6N
+                    {
+                        qS5 = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(row["QType"].ToString()))),
+                        dSp = utils.BKs(row["RP"].ToString()),
+                        R6A = utils.BKs(row["SN"].ToString())
+                    };
+                    quarantinedItems.Add(item);
+                }
+                items.Dispose();
+                DataSet registryItems =
+                    database.qaa("select QI_M.SN,QFN,QP,RP,QItems.QTime,QItems.QType from QItems, QI_M where QI_M.QMID = QItems.QMID and QItems.QType = '" + utils.BKs(eDbType.Registry.ToString()) + "'");
+                for (int i = 0; i < registryItems.Tables[0].Rows.Count; i++)
+                {
+                    string sourcePath = utils.BKs(registryItems.Tables[0].Rows[i]["QP"].ToString());
+                    string text = utils.BKs(registryItems.Tables[0].Rows[i]["QFN"].ToString());
+                    // Each registry row is extracted into a fresh folder from SKj(true), read, and
+                    // then that folder is deleted.
+                    string text2 = utils.SKj(true);
+                    string destFileName = Path.Combine(text2, text);
+                    archiver.pFo(sourcePath, text2, text, text, string.Empty, false, false);
+                    if (File.Exists(destFileName))
+                    {
+                        string text3 = utils.uKU(destFileName);
+                        text3 = Regex.Replace(text3, "windows registry(.*?)\\n", string.Empty);
+                        text3.TrimEnd(Array.Empty<char>());
+                        x6N item = new x6N()
+                        {
+                            qS5 = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(registryItems.Tables[0].Rows[i]["QType"].ToString()))),
+                            dSp = text3,
+                            R6A = utils.BKs(registryItems.Tables[0].Rows[i]["SN"].ToString())
+                        };
+                        quarantinedItems.Add(item);
+                    }
+                    Directory.Delete(text2, true);
+                }
+                registryItems.Dispose();
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(this + "|GetQuarantineList()|error:" + ex.Message);
+            }
+            return quarantinedItems;
+        }
+        /// <summary>
+        /// Columns are sn (passed through BKs), ncount from ItemFound, and QTime cast to text.
+        /// </summary>
+        public DataSet bZX()
+        {
+            DataSet dataSet = database.qaa("select  sn, itemfound as ncount,Cast(QTime as varchar) as QTime from   qI_M ");
+            bool flag = dataSet.Tables.Count > 0;
+            if (flag)
+            {
+                for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
+                {
+                    dataSet.Tables[0].Rows[i]["sn"] = this.utils.BKs(dataSet.Tables[0].Rows[i]["sn"].ToString());
+                }
+            }
+            return dataSet;
+        }
+        /// <summary>
+        /// spywareNames is one name, or names separated by ';'. For example, "A;B" adds " and SN in
+        /// ('&lt;BKs(A)&gt;','&lt;BKs(B)&gt;')", and an empty string selects every row.
+        /// </summary>
+        public bool tZ7(string spywareNames)
+        {
+            bool flag = true;
+            try
+            {
+                if (this.QuarantineRestoreInitialized != null)
+                {
+                    QuarantineRestoreInitialized(hPGs.BPGj.LoadString("IDS_QR_INITAILIZE"));
+                }
+                if (this.processedItems == null)
+                {
+                    this.processedItems = new List<string>();
+                }
+                string sI = string.Empty;
+                if (!string.IsNullOrEmpty(spywareNames))
+                {
+                    if (spywareNames.Contains(";"))
+                    {
+                        string[] array = spywareNames.Split(new char[] { ';' });
+                        StringBuilder inList = new StringBuilder();
+                        array.All(x =>
+                        {
+                            inList.Append("'" + this.utils.BKs(x).Replace("'", "''") + "',");
+                            return true;
+                        });
+                        inList.Remove(inList.Length - 1, 1);
+                        sI = " and SN in (" + inList.ToString() + ")";
+                        array = null;
+                        inList = null;
+                    }
+                    else
+                    {
+                        sI = " and SN = '" + this.utils.BKs(spywareNames).Replace("'", "''") + "'";
+                    }
+                }
+                DataSet dataSet = this.database.qaa("select QI_M.QMID,SN,QItems.* from QI_M,QItems where Qitems.QMID = QI_M.QMID " + sI);
+                bool hasRows = dataSet.Tables[0].Rows.Count > 0;
+                if (hasRows)
+                {
+                    flag = true;
+                    for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
+                    {
+                        while (this.isPaused)
+                        {
+                            Thread.Sleep(200);
+                        }
+                        // Stop returns false at once, without raising QuarantineRestoreFinished.
+                        if (this.isStopped)
+                        {
+                            return false;
+                        }
+                        string text = this.utils.NKS(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()));
+                        // The result turns false when any row fails, but the remaining rows are
+                        // still tried.
+                        bool flag2 = !this.PZt(dataSet.Tables[0].Rows[i], text, i, dataSet.Tables[0].Rows.Count);
+                        if (flag2)
+                        {
+                            flag = false;
+                        }
+                    }
+                    if (flag)
+                    {
+                        bool flag5 = this.QuarantineRestoreFinished != null;
+                        if (flag5)
+                        {
+                            this.QuarantineRestoreFinished(hPGs.BPGj.LoadString("IDS_QR_COMPLETED_SUCESS"));
+                        }
+                    }
+                    else
+                    {
+                        bool flag6 = this.QuarantineRestoreFinished != null;
+                        if (flag6)
+                        {
+                            this.QuarantineRestoreFinished(hPGs.BPGj.LoadString("IDS_QR_COMPLETED_ERRORS"));
+                        }
+                    }
+                }
+                else
+                {
+                    this.database.dat("delete from QI_M where " + sI.Replace("and", ""));
+                    bool flag7 = this.spywareIds != null;
+                    if (flag7)
+                    {
+                        List<string> names = (from x in spywareNames.Split(new char[] { ';' })
+                                              select x).ToList<string>();
+                        this.spywareIds =
+                          (from x in this.spywareIds.Where(x => !names.Contains(x.Key))
+                           select x).ToDictionary(x => x.Key, x => x.Value);
+                        names = null;
+                    }
+                    bool flag9 = this.QuarantineRestoreFinished != null;
+                    if (flag9)
+                    {
+                        this.QuarantineRestoreFinished(hPGs.BPGj.LoadString("IDS_QR_NOTFOUND"));
+                    }
+                }
+                dataSet.Dispose();
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("QuarantineRestoreItems({0})|error: {1}", spywareNames, ex.Message));
+            }
+            finally
+            {
+                // processedItems lives only for one call, so a path skipped as a duplicate here is
+                // restored again on the next call.
+                bool flag11 = this.processedItems != null;
+                if (flag11)
+                {
+                    this.processedItems.Clear();
+                    this.processedItems = null;
+                }
+            }
+            return flag;
+        }
+        /// <summary>
+        /// This restores one QItems row to RP and deletes the row once the restore succeeds.
+        /// Returns false on any failure.
+        /// </summary>
+        internal bool PZt(DataRow row, string name, int index, int total)
+        {
+            bool flag = true;
+            try
+            {
+                int qmid = Convert.ToInt32(row["QMID"]);
+                string archivePath = Path.Combine(this.kdW(), name + gVH.h85);
+                archivePath.ToLower();
+                string text = this.utils.BKs(row["RP"].ToString());
+                string text2 = this.utils.BKs(row["QP"].ToString().ToLower());
+                string text3 = this.utils.BKs(row["QFN"].ToString());
+                eDbType dbType = (eDbType)Enum.Parse(typeof(eDbType), this.utils.BKs(row["QType"].ToString()));
+                // RP is split at the last backslash into the target folder and file name. An RP
+                // with no backslash throws, and the row fails.
+                string text4 = text.Substring(0, text.LastIndexOf("\\"));
+                string text5 = text.Substring(text.LastIndexOf("\\") + 1);
+                // When CPzd.GEWI rejects the root of RP, the row is kept and reported as failed.
+                bool flag2 = !CPzd.GEWI(Path.GetPathRoot(text));
+                if (flag2)
+                {
+                    this.utils.nKb(string.Format("QuarantineRestore({0})|error: {1}", name, hPGs.BPGj.LoadString("IDS_MINIMUM_DISK_SPACE_NOREBOOT")));
+                    zZF(hPGs.BPGj.LoadString("IDS_DB_LOWDISK"), true, name, index + 1, total);
+                    Thread.Sleep(100);
+                    flag = false;
+                }
+                else
+                {
+                    // An RP already restored in this call is not extracted again. Its row is
+                    // deleted and reported as a success.
+                    bool flag3 = !this.processedItems.Contains(text);
+                    if (flag3)
+                    {
+                        this.processedItems.Add(text);
+                        bool flag4 = dbType.Equals(eDbType.Folders);
+                        if (flag4)
+                        {
+                            // A folder row is deleted only when the folder had to be created. An
+                            // existing folder leaves the row in place.
+                            bool flag5 = !Directory.Exists(text);
+                            if (flag5)
+                            {
+                                Directory.CreateDirectory(text);
+                                this.database.dat("delete from Qitems where QID = " + row["QID"]);
+                                this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_FOLDER_PRG_SUCESS"), name), true, name, index + 1, total);
+                            }
+                        }
+                        else
+                        {
+                            // This writes entry QFN from archive QP to RP. For registry rows, RP
+                            // is the .reg file in the backup folder, which is then imported.
+                            bool flag6 = this.archiver.pFo(text2, text4, text5, text3, string.Empty, true, true);
+                            if (flag6)
+                            {
+                                Trace.WriteLine("qr started ext finished " + DateTime.Now.ToString("hh:mm:ss:fff"));
+                                bool flag7 = dbType.Equals(eDbType.Registry);
+                                if (flag7)
+                                {
+                                    bool flag8 = this.QZZ(text, false, string.Empty, string.Empty);
+                                    if (flag8)
+                                    {
+                                        bool flag9 = Directory.Exists(text4) && Directory.GetFiles(text4).Length == 0;
+                                        if (flag9)
+                                        {
+                                            Directory.Delete(text4, true);
+                                        }
+                                        this.database.dat("delete from Qitems where QID = " + row["QID"]);
+                                        this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_REGISTRY_PRG_SUCESS"), name), true, name, index + 1, total);
+                                    }
+                                    else
+                                    {
+                                        this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_REGISTRY_PRG_FAILED"), name), true, name, index + 1, total);
+                                        flag = false;
+                                    }
+                                }
+                                else
+                                {
+                                    this.database.dat("delete from Qitems where QID = " + row["QID"]);
+                                    this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
+                                }
+                            }
+                            else
+                            {
+                                // A failed extraction still deletes the row, so the item is not
+                                // offered again.
+                                this.database.dat("delete from Qitems where QID = " + row["QID"]);
+                                this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_SPY_PRG_FAILED"), dbType.ToString(), name), true, name, index + 1, total);
+                                flag = false;
+                            }
+                            Trace.WriteLine("qr  finished " + DateTime.Now.ToString("hh:mm:ss:fff"));
+                        }
+                        // This drops the master row once its name has no items left.
+                        this.hZA(qmid, name);
+                    }
+                    else
+                    {
+                        this.database.dat("delete from Qitems where QID = " + row["QID"]);
+                        this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
+                        this.hZA(qmid, name);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("QuarantineRestore({0})|error: {1}", name, ex.Message));
+                flag = false;
+            }
+            return flag;
+        }
+        /// <summary>
+        /// This removes the QI_M row and the spywareIds entry once database.LaL reports 0 QItems
+        /// rows for qmid.
+        /// </summary>
+        public void hZA(int qmid, string name)
+        {
+            try
+            {
+                bool flag = this.database.LaL("Qitems", "QID", "QMID=" + qmid) == 0u;
+                if (flag)
+                {
+                    this.database.dat("delete from QI_M where QMID = " + qmid);
+                    bool flag2 = this.spywareIds != null;
+                    if (flag2)
+                    {
+                        this.spywareIds.Remove(name);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("DeleteSpywareFromQMasterIfBlank({0})|error: {1}", name, ex.Message));
+            }
+        }
+        /// <summary>
+        /// This purges quarantined items for the names, in the same format as tZ7. Only database
+        /// rows are removed here; no file under the quarantine folder is touched.
+        /// </summary>
+        public void zZG(string spywareNames)
+        {
+            try
+            {
+                if (this.processedItems == null)
+                {
+                    this.processedItems = new List<string>();
+                }
+                else
+                {
+                    this.processedItems.Clear();
+                }
+                string sI = string.Empty;
+                if (!string.IsNullOrEmpty(spywareNames))
+                {
+                    if (spywareNames.Contains(";"))
+                    {
+                        string[] array = spywareNames.Split(new char[] { ';' });
+                        StringBuilder inList = new StringBuilder();
+                        array.All(x =>
+                        {
+                            inList.Append("'" + this.utils.BKs(x).Replace("'", "''") + "',");
+                            return true;
+                        });
+                        inList.Remove(inList.Length - 1, 1);
+                        sI = " and SN in (" + inList.ToString() + ")";
+                        array = null;
+                        inList = null;
+                    }
+                    else
+                    {
+                        sI = " and SN = '" + this.utils.BKs(spywareNames).Replace("'", "''") + "'";
+                    }
+                }
+                DataSet dataSet = this.database.qaa("select QI_M.QMID,SN ,Qitems.QP from QI_M,QItems where Qitems.QMID = QI_M.QMID " + sI);
+                bool hasRows = dataSet.Tables[0].Rows.Count > 0;
+                if (hasRows)
+                {
+                    for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
+                    {
+                        while (this.isPaused)
+                        {
+                            Thread.Sleep(200);
+                        }
+                        if (this.isStopped)
+                        {
+                            return;
+                        }
+                        string text = this.utils.NKS(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()));
+                        string text2 = this.utils.BKs(dataSet.Tables[0].Rows[i]["QP"].ToString());
+                        // processedItems is keyed by QP here. The first row of a QMID deletes
+                        // every item of that QMID at once, and later rows repeat that delete.
+                        bool flag = !this.processedItems.Contains(text2);
+                        if (flag)
+                        {
+                            this.processedItems.Add(text2);
+                            this.database.dat("delete from QItems where QMID =" + dataSet.Tables[0].Rows[i]["QMID"]);
+                            this.hZA(Convert.ToInt32(dataSet.Tables[0].Rows[i]["QMID"]), text);
+                        }
+                        else
+                        {
+                            this.database.dat("delete from QItems where QMID =" + dataSet.Tables[0].Rows[i]["QMID"]);
+                            // Progress is raised only on this branch.
+                            this.DZp(string.Format(hPGs.BPGj.LoadString("IDS_QD_SPYWARE_SUCCESS"), text, i + 1, dataSet.Tables[0].Rows.Count), false, text, i, dataSet.Tables[0].Rows.Count);
+                        }
+                    }
+                }
+                else
+                {
+                    this.database.dat("delete from QI_M where " + sI.Replace("and", ""));
+                    bool flag3 = this.spywareIds != null;
+                    if (flag3)
+                    {
+                        List<string> names = (from x in spywareNames.Split(new char[] { ';' })
+                                              select x).ToList<string>();
+                        this.spywareIds =
+                            (from x in this.spywareIds.Where(x => !names.Contains(x.Key))
+                             select x).ToDictionary(x => x.Key, x => x.Value);
+                        names = null;
+                    }
+                }
+                dataSet.Dispose();
+                dataSet = null;
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("QuarantineDeleteItems({0})|error: {1}", spywareNames, ex.Message));
+            }
+            finally
+            {
+                bool flag8 = this.processedItems != null;
+                if (flag8)
+                {
+                    this.processedItems.Clear();
+                    this.processedItems = null;
+                }
+            }
+        }
+        /// <summary>
+        /// This grants the current user full control on rootKey\subKey with the given inheritance.
+        /// It uses the SAM-compatible name when that is available and the default user name
+        /// otherwise. Failures are only logged.
+        /// </summary>
+        private void GrantRegistryAccess(ROOT_KEY rootKey, string subKey, eInheritenceFlags inheritence)
+        {
+            try
+            {
+                string text = rootKey.ToString();
+                Ycg.ecp security = new Ycg.ecp();
+                string text2 = security.UserName(Ycg.ecp.EXTENDED_NAME_FORMAT.NameSamCompatible);
+                bool flag = text2 == null;
+                if (flag)
+                {
+                    text2 = security.UserName();
+                }
+                text = text + "\\" + subKey;
+                security.KQV(text, Ycg.ecp.SE_OBJECT_TYPE.SE_REGISTRY_KEY);
+                security.tQr(rootKey, subKey, text2, Ycg.ecp.eRegistryAccess.Registry_Full_Control, Ycg.ecp.eAccessType.Access_Allowed, inheritence);
+            }
+            catch (Exception ex)
+            {
+                this.utils.nKb(string.Format("ModSecVal({0})|error: {1}", subKey, ex.Message));
+            }
+        }
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using static K6lz.i6kl.K6kv;
+using static K6lz.i6kl.K6kv.h6CL;
+using static K6lz.i6kl.K6kv.V6Qw;
+using static K6lz.j6lY.P6ku;
+using System.Security.Cryptography;
+using static K6lz.j6lY.U6yC;
+using static K6lz.i6kl.K6kv.U62d;
+using static K6lz.i6kl.K6kv.R6HG;
+using Microsoft.Win32;
+using K6lz.i6kl;
+using TweakSupport;
+using static K6lz.j6lY.R6x8;
+using static K6lz.j6lY.f6GB;
+using static K6lz.j6lY.g6Ho;
+using os6ow;
+using static os6ow.i6rQ;
+using static K6lz.j6lY.u6pA;
+using static K6lz.j6lY.F6SQ;
+using static K6lz.j6lY.o6mC;
+using static TweakSupport.g6sR;
+using static K6lz.j6lY.X6hD;
+using static K6lz.j6lY.l6mR;
+using static K6lz.j6lY.i6jZ;
+using static K6lz.j6lY;
+using static K6lz.j6lY.J6y9;
+using static K6lz.j6lY.K6ku;
+using K6lz.v6wH;
+
+namespace K6lz
+{
+    /// <summary>
+    /// Interaction logic for DriverViewDetails.xaml
+    /// </summary>
+    public partial class DriverViewDetails : Window
+    {
+        /// <summary>
+        /// Dialog showing one driver's details. grdOutdated and grdUpdated hold parallel field sets
+        /// for outdated and current drivers.
+        /// </summary>
+        public DriverViewDetails()
+        {
+            InitializeComponent();
+            // Runs after InitializeComponent because it writes to named controls, which are null
+            // until the XAML is loaded.
+            MultilingualChanges();
+        }
+
+
+        /// <summary>
+        /// Adjusts font sizes and margins for languages whose strings need it. English and any
+        /// language without a case keep the XAML layout.
+        /// </summary>
+        public void MultilingualChanges()
+        {
+            try
+            {
+
+                // With no language settings loaded, the default layout is kept.
+                if (_multiLingProp != null)
+                {
+
+                    if (_multiLingProp.GetLanguage().ToLower() != "en")
+                    {
+
+                        // Language codes are compared in lower case, so the switch labels must
+                        // stay lower case. Brazilian Portuguese is matched as "ptbr" with no
+                        // separator.
+                        switch (_multiLingProp.GetLanguage().ToLower())
+                        {
+
+
+                            case "ru":
+
+                                {
+                                    txtOutdated.FontSize = 11;
+                                    txtOutdated.Margin = new Thickness(10, 5, 0, 0);
+                                    // The negative top margin pulls the info icon up onto the
+                                    // status text line. It is set together with the text's margin
+                                    // and size in each case, so changing one may mean changing the
+                                    // others.
+                                    imgInfo.Margin = new Thickness(0, -15, 10, 0);
+                                    txtRecommnded.FontSize = 12;
+
+                                    break;
+                                }
+                            case "sv":
+
+                                {
+                                    txtOutdated.FontSize = 12;
+                                    txtOutdated.Margin = new Thickness(10, 4, 0, 0);
+                                    imgInfo.Margin = new Thickness(0, -16, 10, 0);
+                                    break;
+                                }
+                            case "fi":
+
+                                {
+
+                                    txtOutdated.FontSize = 11;
+                                    txtOutdated.Margin = new Thickness(8, 4, 0, 0);
+                                    imgInfo.Margin = new Thickness(0, -14, 10, 0);
+                                    break;
+                                }
+                            case "es":
+
+                                {
+
+                                    txtOutdated.FontSize = 9;
+                                    txtOutdated.Margin = new Thickness(10, 5, 0, 0);
+                                    imgInfo.Margin = new Thickness(0, -13, 10, 0);
+                                    txtRecommnded.FontSize = 12;
+                                    break;
+                                }
+                            case "ptbr":
+
+                                {
+
+                                    txtOutdated.FontSize = 10;
+                                    txtOutdated.Margin = new Thickness(10, 3, 0, 0);
+                                    imgInfo.Margin = new Thickness(0, -14, 10, 0);
+                                    break;
+                                }
+                            // These languages are listed but make no changes and keep the default
+                            // layout.
+                            case "no":
+
+                                {
+                                    break;
+                                }
+                            case "ja":
+
+                                {
+                                    break;
+                                }
+                            case "it":
+
+                                {
+                                    break;
+                                }
+                            case "de":
+
+                                {
+                                    break;
+                                }
+                            case "fr":
+
+                                {
+                                    break;
+                                }
+                            case "nl":
+
+                                {
+                                    txtOutdated.FontSize = 13;
+                                    break;
+                                }
+                            case "da":
+
+                                {
+                                    break;
+                                }
+
+
+                        }
+
+
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Layout tweaks are cosmetic, so any failure is logged and the dialog still opens
+                // with its default layout.
+                _logger.wV9("MultilingualChnages() | Exception - ", ex.Message);
+            }
+        }
+
+        private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            W6XH(() =>
+            {
+                Close();
+                // Clearing _drvViewDetail after Close drops the stored reference to this window.
+                _drvViewDetail = null;
+            });
+        }
+    }
+}

@@ -1,0 +1,259 @@
+using System;
+using System.Windows;
+using PCCleaner_Rewrite.GlobalModules;
+using Microsoft.Win32;
+
+namespace PCCleaner_Rewrite.SubComponents.WindowsSettings{
+    public class WindowsSettingValue{
+        #region Properties
+
+        /// <summary>
+        /// Public field that also has GetSection and SetSection. Equals compares only this field.
+        /// </summary>
+        public eWindowsSettingSection Section;
+        private string keyName;
+        private string valueName;
+        /// <summary>
+        /// The data to write when the setting is applied.
+        /// </summary>
+        private string valueData;
+        /// <summary>
+        /// The data the value held before, kept apart from valueData.
+        /// </summary>
+        private string oldValueData;
+        private eActionType action;
+        private eActionToPerform actionToPerform;
+        private eRestartType restartType;
+        private bool isSelected;
+        private string description;
+
+        public eWindowsSettingSection GetSection()
+  {
+    eWindowsSettingSection local = this.Section;
+    return local;
+  }
+
+        public void SetSection(eWindowsSettingSection Value)
+  {
+    this.Section = Value;
+  }
+
+        public string GetKeyName()
+  {
+    string local = this.keyName;
+    return local;
+  }
+
+        public void SetKeyName(string Value)
+  {
+    this.keyName = Value;
+  }
+
+        public string GetValueName()
+  {
+    string local = this.valueName;
+    return local;
+  }
+
+        public void SetValueName(string Value)
+  {
+    this.valueName = Value;
+  }
+
+        public string GetValueData()
+  {
+    string local = this.valueData;
+    return local;
+  }
+
+        public void SetValueData(string Value)
+  {
+    this.valueData = Value;
+  }
+
+        public string GetOldValueData()
+  {
+    string local = this.oldValueData;
+    return local;
+  }
+
+        public void SetOldValueData(string Value)
+  {
+    this.oldValueData = Value;
+  }
+
+        public eActionType Action
+        {
+            get
+            {
+                eActionType value = this.action;
+                return value;
+            }
+            set
+            {
+                this.action = value;
+            }
+        }
+
+        public eActionToPerform GetActionToPerform()
+  {
+    eActionToPerform local = this.actionToPerform;
+    return local;
+  }
+
+        public void SetActionToPerform(eActionToPerform Value)
+  {
+    this.actionToPerform = Value;
+  }
+
+        public eRestartType GetRestartType()
+  {
+    eRestartType local = this.restartType;
+    return local;
+  }
+
+        public void SetRestartType(eRestartType Value)
+  {
+    this.restartType = Value;
+  }
+
+        public bool GetIsSelected()
+  {
+    bool local = this.isSelected;
+    return local;
+  }
+
+        public void SetIsSelected(bool Value)
+  {
+    this.isSelected = Value;
+  }
+
+        public string GetDescription()
+  {
+    string local = this.description;
+    return local;
+  }
+
+        public void SetDescription(string Value)
+  {
+    this.description = Value;
+  }
+
+        public override bool Equals(object obj)
+  {
+    // Only another WindowsSettingValue can be equal. Any other type, or null, returns false.
+    bool flag = !(obj is WindowsSettingValue);
+    bool result;
+    if (flag)
+    {
+       result = false;
+    }
+    else
+    {
+       // Equality looks at Section alone. Two entries with different key names, data or actions
+       // still count as equal if their sections match.
+       eWindowsSettingSection local = ((WindowsSettingValue)obj).GetSection();
+       result = local.Equals(this.Section);
+    }
+
+    return result;
+  }
+
+        public override int GetHashCode()
+  {
+    int result = base.GetHashCode();
+    return result;
+  }
+
+
+     #endregion
+
+     #region Constructors
+
+        /// <summary>
+        /// Leaves every string null, every enum at its default and IsSelected false, so each value
+        /// must be set before use.
+        /// </summary>
+        public WindowsSettingValue()
+  {
+        }
+
+        /// <summary>
+        /// IsSelected and Description are not taken here and keep their defaults until set.
+        /// </summary>
+        public WindowsSettingValue(eWindowsSettingSection oSetting, string sKeyName, string sValueName, string sValueData, string sOldValueData, eActionType eAction, eActionToPerform eActionsToPerform, eRestartType eRestartType)
+  {
+    // The setters only assign, so setting fields directly or through them gives the same result.
+    this.Section = oSetting;
+    this.SetKeyName(sKeyName);
+    this.SetValueName(sValueName);
+    this.SetValueData(sValueData);
+    this.oldValueData = sOldValueData;
+    this.action = eAction;
+    this.actionToPerform = eActionsToPerform;
+    this.restartType = eRestartType;
+  }
+
+     #endregion
+
+        // Получение раздела реестра по заданному пути
+        public RegistryKey GetRootKey(string Fg_RegistryPath)
+  {
+    // A new logger is made on every call, whether or not anything goes wrong.
+    ErrorLogger logger = new ErrorLogger();
+    RegistryKey local = null;
+    try
+    {
+      // The whole argument, upper-cased, must equal one hive name exactly. A path that carries a
+      // subkey after the hive therefore matches nothing and yields null.
+      bool flag = Fg_RegistryPath.ToUpper().Equals(StringDecoder.Decode(unchecked(-207905666 + 494406522) ^ 286376110));
+      if (flag)
+      {
+        local = Registry.ClassesRoot;
+      }
+      else
+      {
+        bool flag2 = Fg_RegistryPath.ToUpper().Equals(StringDecoder.Decode(unchecked(-1278293086 + -708055610) ^ -1986470160));
+        if (flag2)
+        {
+          local = Registry.CurrentUser;
+        }
+        else
+        {
+          bool flag3 = Fg_RegistryPath.ToUpper().Equals(StringDecoder.Decode(-1478573388 ^ -1478602564));
+          if (flag3)
+          {
+            local = Registry.LocalMachine;
+          }
+          else
+          {
+            bool flag4 = Fg_RegistryPath.ToUpper().Equals(StringDecoder.Decode(-764505011 << 4 ^ 652862358));
+            if (flag4)
+            {
+              local = Registry.Users;
+            }
+            else
+            {
+              bool flag5 = Fg_RegistryPath.ToUpper().Equals(StringDecoder.Decode(1029432289 ^ 1029278489));
+              if (flag5)
+              {
+                local = Registry.CurrentConfig;
+              }
+            }
+          }
+        }
+      }
+    }
+    catch (System.Exception ex)
+    {
+      // Any exception, including a null argument failing at ToUpper, is logged here and not
+      // rethrown, so callers get null just as for an unknown name.
+      logger.WriteLog(string.Format(StringDecoder.Decode(-253297773 << 2 ^ -1013348498), this, ex.Message));
+    }
+    // Null means either no hive matched or the lookup threw. Callers must check for it before
+    // opening subkeys.
+    RegistryKey result = local;
+    return result;
+  }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace StringValueAttributes
+{
+	/// <summary>
+	/// Holds one display text per enumeration field; EnumHelper.GetStringValue reads it back.
+	/// </summary>
+	internal class StringValueAttribute : Attribute
+	{
+		private string value;
+
+		public StringValueAttribute(string a)
+		{
+			this.value = a;
+		}
+
+		public string Value
+		{
+			get
+			{
+				string text = this.value;
+				return text;
+			}
+		}
+	}
+}

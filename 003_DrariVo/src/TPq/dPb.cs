@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Forms;
+
+namespace TPq
+{
+    public static class dPb
+    {
+        public static void sPA(this Control control, Action action)
+        {
+            bool invokeRequired = control.InvokeRequired;
+            if (invokeRequired)
+            {
+                control.BeginInvoke(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
+        public static void lPO(this RichTextBox richTextBox)
+        {
+            richTextBox.SelectionStart = richTextBox.Text.Length;
+            richTextBox.ScrollToCaret();
+        }
+
+        public static void fPV(this ListView listView, string[] subItems, object tag)
+        {
+            listView.Items.Add(new ListViewItem(subItems));
+            listView.Items[listView.Items.Count - 1].Tag = tag;
+            listView.Items[listView.Items.Count - 1].EnsureVisible();
+        }
+    }
+}

@@ -1,0 +1,487 @@
+using Microsoft.VisualBasic;
+using Microsoft.Win32;
+using Microsoft.Windows.Controls;
+using OqG;
+using Shell32;
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Markup;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+
+namespace VPFX
+{
+    public class FPFN : System.Windows.Controls.UserControl, IComponentConnector
+    {
+        public System.Windows.Window fPpy;
+
+        private static System.Windows.Media.SolidColorBrush HighlightBrush = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#0063d2");
+
+        public System.Windows.Controls.TextBlock TxtAppHeading;
+        internal System.Windows.Controls.TextBlock TxtAppHeading2;
+        internal FontAwesome.WPF.ImageAwesome scanLoading;
+        internal System.Windows.Controls.TextBlock txtNoItemfound;
+        internal System.Windows.Controls.TextBlock txtName;
+        internal System.Windows.Controls.TextBlock txtDateModified;
+        internal System.Windows.Controls.TextBlock txtSize;
+        internal Microsoft.Windows.Controls.DataGrid RecycleBinListView;
+        public System.Windows.Controls.TextBlock txtRBItems;
+        internal System.Windows.Controls.TextBlock tbRecoverspace;
+        internal System.Windows.Controls.TextBlock tbRBTotalSize;
+        internal System.Windows.Controls.Button RBRescanBtn;
+        internal System.Windows.Controls.Image RescanIcon;
+        internal System.Windows.Controls.TextBlock RCPRescanNowText;
+        internal System.Windows.Controls.Button RBCleanBtn;
+        internal System.Windows.Controls.Image DeleteIcon;
+        internal System.Windows.Controls.TextBlock RCPCleanNowText;
+
+        private bool _contentLoaded;
+
+        [DllImport("shell32.dll", EntryPoint = "SHEmptyRecycleBin")]
+        private static extern int EmptyRecycleBin(IntPtr hwnd, string rootPath, RecycleFlag flags);
+
+        public ieA.yet lPp5 = new ieA.yet();
+
+        private System.Windows.Media.Brush countBrush = HighlightBrush;
+
+        public List<zE4V> uPpT = null;
+
+        public FPFN(System.Windows.Window a)
+        {
+            try
+            {
+                InitializeComponent();
+                gPkG.GPkA.HPcX = 0L;
+                wPF7();
+                fPpy = a;
+            }
+            catch (Exception ex)
+            {
+                lPp5.nef("Exception | UCRecycleBin() | " + ex.Message);
+            }
+        }
+
+        public void wPF7()
+        {
+            try
+            {
+                TxtAppHeading.Text = hPGs.BPGj.LoadString("IDS_RB_ITEMS");
+                TxtAppHeading2.Text = hPGs.BPGj.LoadString("IDS_RB_HEADING_2");
+                RCPRescanNowText.Text = hPGs.BPGj.LoadString("IDS_STR_SCAN_RESCAN");
+                RCPCleanNowText.Text = hPGs.BPGj.LoadString("IDS_MSG_Clean_Now");
+                txtName.Text = hPGs.BPGj.LoadString("IDS_NAME");
+                txtDateModified.Text = hPGs.BPGj.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
+                txtSize.Text = hPGs.BPGj.LoadString("IDS_UNINSTALL_COL_SIZE");
+                hPFt();
+            }
+            catch (Exception ex)
+            {
+                lPp5.nef("Exception | loadStrings() | " + ex.Message);
+            }
+        }
+
+        public void hPFt()
+        {
+            try
+            {
+                if (IPAP.LPAW.iPAd() == null || !(IPAP.LPAW.iPAd().VPAI().ToLower() != "en"))
+                {
+                    return;
+                }
+                string text;
+                switch (text = IPAP.LPAW.iPAd().VPAI().ToLower())
+                {
+                    case "fr":
+                        RCPRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 15.0;
+                        RescanIcon.Margin = new Thickness(8.0, 0.0, 0.0, 0.0);
+                        break;
+                    case "ja":
+                        RCPRescanNowText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 16.0;
+                        RescanIcon.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.FontSize = 15.0;
+                        DeleteIcon.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        break;
+                    case "sv":
+                        RCPRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RescanIcon.Margin = new Thickness(8.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 14.0;
+                        break;
+                    case "da":
+                        RCPRescanNowText.FontSize = 18.0;
+                        RCPRescanNowText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        RescanIcon.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        break;
+                    case "de":
+                        RCPRescanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 18.0;
+                        RescanIcon.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.FontSize = 18.0;
+                        DeleteIcon.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        break;
+                    case "fi":
+                        RCPRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RescanIcon.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 15.0;
+                        RCPCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.FontSize = 20.0;
+                        DeleteIcon.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        break;
+                    case "it":
+                        RCPRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RescanIcon.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 15.0;
+                        break;
+                    case "no":
+                        RCPRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RescanIcon.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 18.0;
+                        break;
+                    case "nl":
+                        RCPRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 15.0;
+                        RescanIcon.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.FontSize = 18.0;
+                        DeleteIcon.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        break;
+                    case "es":
+                        RCPRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RescanIcon.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 15.0;
+                        RCPCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.FontSize = 20.0;
+                        DeleteIcon.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        break;
+                    case "ptbr":
+                        RCPRescanNowText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        RescanIcon.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 18.0;
+                        RCPRescanNowText.TextWrapping = TextWrapping.Wrap;
+                        RCPRescanNowText.Width = 120.0;
+                        RCPCleanNowText.Margin = new Thickness(8.0, 0.0, 0.0, 0.0);
+                        RCPCleanNowText.FontSize = 20.0;
+                        DeleteIcon.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        break;
+                    case "ru":
+                        RCPRescanNowText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        RescanIcon.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                        RCPRescanNowText.FontSize = 16.0;
+                        RCPRescanNowText.TextWrapping = TextWrapping.Wrap;
+                        RCPRescanNowText.Width = 165.0;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                lPp5.gek("Recycle_Multilingual() ", ex.Message);
+            }
+        }
+
+        public void gPFA(bool a = false)
+        {
+            try
+            {
+                gPkG.GPkA.SPQC = 0;
+                gPkG.GPkA.HPcX = 0L;
+                uPpT = new List<zE4V>();
+                Shell32.Folder folder = NPFk(10);
+                FolderItems items = folder.Items();
+                _ = items.Count;
+                foreach (FolderItem2 fItem in items)
+                {
+                    ulong num = (ulong)fItem.ExtendedProperty("Size");
+                    gPkG.GPkA.SPQC++;
+                    zE4V item = new zE4V
+                    {
+                        sFName = fItem.Name,
+                        sFSize = PqA.rm8(Convert.ToInt64(num)),
+                        sFTime = fItem.ModifyDate
+                    };
+                    item.XE43(fItem.IsFolder);
+                    if (fItem.IsFolder)
+                    {
+                        item.icon = ConvertBitmapToImageSource(WelteRo.Properties.Resources.folder);
+                    }
+                    else
+                    {
+                        item.icon = ConvertBitmapToImageSource(WelteRo.Properties.Resources.temp_file);
+                    }
+                    uPpT.Add(item);
+                    gPkG.GPkA.HPcX += Convert.ToInt64(num);
+                    if (a && gPkG.GPkA.SPQC % 5 == 0 && fPpy != null)
+                    {
+                        UP29.vP2g mainWindow = (UP29.vP2g)fPpy;
+                        mainWindow.pPvZ();
+                        mainWindow.KPRa();
+                    }
+                }
+                if (a && fPpy != null)
+                {
+                    UP29.vP2g mainWindow = (UP29.vP2g)fPpy;
+                    mainWindow.pPvZ();
+                }
+                if (uPpT != null)
+                {
+                    gPCY.LPC3.YPCM("RecycleCount", uPpT.Count, RegistryValueKind.String);
+                }
+                else
+                {
+                    gPCY.LPC3.YPCM("RecycleCount", 0, RegistryValueKind.String);
+                }
+                gPCY.LPC3.YPCM("RecycleSize", gPkG.GPkA.HPcX, RegistryValueKind.String);
+            }
+            catch (Exception ex)
+            {
+                lPp5.nef("Exception | GetRecycleBinFiles() | " + ex.Message);
+            }
+        }
+
+        private System.Windows.Media.ImageSource ConvertBitmapToImageSource(System.Drawing.Bitmap a)
+        {
+            System.Windows.Media.ImageSource result = null;
+            try
+            {
+                if (a != null)
+                {
+                    MemoryStream memoryStream = new MemoryStream();
+                    a.Save(memoryStream, ImageFormat.Png);
+                    result = BitmapFrame.Create(memoryStream);
+                    memoryStream = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                lPp5.gek("ucRecycleBin|convertIcoToImageSource()|error:", ex.Message);
+            }
+            return result;
+        }
+
+        public Shell32.Folder NPFk(object a)
+        {
+            Type typeFromProgID = Type.GetTypeFromProgID("Shell.Application");
+            object obj = Activator.CreateInstance(typeFromProgID);
+            return (Shell32.Folder)obj.GetType().InvokeMember("Namespace", System.Reflection.BindingFlags.InvokeMethod, null, obj, new object[1] { a });
+        }
+
+        public static void KPFi(System.Action a)
+        {
+            System.Windows.Application.Current.Dispatcher.Invoke(a);
+        }
+
+        private void BeginLoading()
+        {
+            KPFi(ShowScanLoading);
+        }
+
+        private void EndLoading()
+        {
+            KPFi(HideScanLoading);
+        }
+
+        public void KPFh(bool a = false)
+        {
+            try
+            {
+                BeginLoading();
+                gPFA(a);
+                KPFi(BindItems);
+                gPkG.GPkA.SPQC = uPpT.Count;
+                KPFi(UpdateSummary);
+                EndLoading();
+            }
+            catch (Exception ex)
+            {
+                lPp5.gek("UCRecycleBin | loadRecycleBinItemsList() | Exception - ", ex.Message);
+            }
+        }
+
+        public void RPFz(bool a)
+        {
+            try
+            {
+                KPFi(delegate
+                {
+                    RBRescanBtn.IsEnabled = a;
+                    RBCleanBtn.IsEnabled = a;
+                    if (a)
+                    {
+                        if (gPkG.GPkA.SPQC > 0)
+                        {
+                            RBCleanBtn.IsEnabled = true;
+                        }
+                        else
+                        {
+                            RBCleanBtn.IsEnabled = false;
+                        }
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                lPp5.gek("UCRecycleBin | RBRescanBtn_Click() | Exception - ", ex.Message);
+            }
+        }
+
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        public void InitializeComponent()
+        {
+            if (!_contentLoaded)
+            {
+                _contentLoaded = true;
+                System.Windows.Application.LoadComponent(this, new Uri("/DrariVo;component/usercontrols/ucrecyclebin.xaml", UriKind.Relative));
+            }
+        }
+
+        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        void IComponentConnector.Connect(int a, object b)
+        {
+            switch (a)
+            {
+                case 1:
+                    TxtAppHeading = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 2:
+                    TxtAppHeading2 = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 3:
+                    scanLoading = (FontAwesome.WPF.ImageAwesome)b;
+                    break;
+                case 4:
+                    txtNoItemfound = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 5:
+                    txtName = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 6:
+                    txtDateModified = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 7:
+                    txtSize = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 8:
+                    RecycleBinListView = (Microsoft.Windows.Controls.DataGrid)b;
+                    break;
+                case 9:
+                    txtRBItems = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 10:
+                    tbRecoverspace = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 11:
+                    tbRBTotalSize = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 12:
+                    RBRescanBtn = (System.Windows.Controls.Button)b;
+                    break;
+                case 13:
+                    RescanIcon = (System.Windows.Controls.Image)b;
+                    break;
+                case 14:
+                    RCPRescanNowText = (System.Windows.Controls.TextBlock)b;
+                    break;
+                case 15:
+                    RBCleanBtn = (System.Windows.Controls.Button)b;
+                    break;
+                case 16:
+                    DeleteIcon = (System.Windows.Controls.Image)b;
+                    break;
+                case 17:
+                    RCPCleanNowText = (System.Windows.Controls.TextBlock)b;
+                    break;
+                default:
+                    _contentLoaded = true;
+                    break;
+            }
+        }
+
+        private void ShowScanLoading()
+        {
+            scanLoading.Visibility = Visibility.Visible;
+        }
+
+        private void HideScanLoading()
+        {
+            scanLoading.Visibility = Visibility.Collapsed;
+        }
+
+        private void BindItems()
+        {
+            RecycleBinListView.ItemsSource = uPpT;
+        }
+
+        private void UpdateSummary()
+        {
+            txtRBItems.Inlines.Clear();
+            Run countRun = new Run(gPkG.GPkA.SPQC + " ");
+            countRun.Foreground = countBrush;
+            txtRBItems.Inlines.Add(countRun);
+            if (gPkG.GPkA.SPQC > 1)
+            {
+                txtRBItems.Inlines.Add(new Run(hPGs.BPGj.LoadString("string22")));
+            }
+            else
+            {
+                txtRBItems.Inlines.Add(new Run(hPGs.BPGj.LoadString("IDS_STR_Item")));
+            }
+            if (gPkG.GPkA.SPQC > 0)
+            {
+                RBCleanBtn.IsEnabled = true;
+            }
+            else
+            {
+                RBCleanBtn.IsEnabled = false;
+            }
+            tbRecoverspace.Text = hPGs.BPGj.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : ";
+            tbRBTotalSize.Text = PqA.rm8(gPkG.GPkA.HPcX);
+            if (uPpT.Count > 10)
+            {
+                RecycleBinListView.Columns[2].MinWidth = 222.0;
+            }
+        }
+
+        public class zE4V
+        {
+            private bool isFolder;
+
+            public System.Windows.Media.ImageSource icon { get; set; }
+
+            public string sFName { get; set; }
+
+            public DateTime sFTime { get; set; }
+
+            public string sFSize { get; set; }
+
+            public bool iE4J()
+            {
+                return isFolder;
+            }
+
+            public void XE43(bool a)
+            {
+                isFolder = a;
+            }
+        }
+
+        private enum RecycleFlag
+        {
+            SHERB_NOCONFIRMATION = 1,
+            SHERB_NOPROGRESSUI = 2,
+            SHERB_NOSOUND = 4
+        }
+    }
+}

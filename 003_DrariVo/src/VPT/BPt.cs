@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace VPT
+{
+    public static class BPt
+    {
+        public static string ePz(this Enum value)
+        {
+            string result = value.ToString();
+            object[] customAttributes = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
+            bool flag = customAttributes != null && customAttributes.Length > 0;
+            if (flag)
+            {
+                DescriptionAttribute descriptionAttribute = (DescriptionAttribute)customAttributes[0];
+                result = descriptionAttribute.Description;
+            }
+            return result;
+        }
+
+        public static string ke6(this Enum value)
+        {
+            string result = value.ToString();
+            object[] customAttributes = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
+            bool flag = customAttributes != null && customAttributes.Length > 0;
+            if (flag)
+            {
+                DescriptionAttribute descriptionAttribute = (DescriptionAttribute)customAttributes[0];
+                result = descriptionAttribute.Description;
+            }
+            return result;
+        }
+
+        public static IEnumerable<T> Tea<T>()
+        {
+            Type type = typeof(T);
+            bool flag = type.BaseType != typeof(Enum);
+            if (flag)
+            {
+                throw new ArgumentException("T must be of type System.Enum");
+            }
+            Array values = Enum.GetValues(type);
+            List<T> list = new List<T>(values.Length);
+            foreach (object value in values)
+            {
+                int number = (int)value;
+                list.Add((T)Enum.Parse(type, number.ToString()));
+            }
+            return list;
+        }
+    }
+}

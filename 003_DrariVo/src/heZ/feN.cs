@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Win32;
+using System.Threading;
+using System.IO;
+
+namespace heZ
+{
+    /// <summary>
+    /// Deletes scanned items and reports progress; the stop and pause flags are read from the
+    /// deleting thread and set from outside.
+    /// </summary>
+    class feN
+    {
+
+
+        bool mStopped;
+        public bool ueW()
+        {
+            return mStopped;
+        }
+        public void Gek(bool a)
+        {
+            mStopped = a;
+        }
+
+        bool mPaused;
+        public bool pes()
+        {
+            return mPaused;
+        }
+        public void Yew(bool a)
+        {
+            mPaused = a;
+        }
+        private List<string> mDeletedItems = new List<string>();
+        public hEj.PEC CeP = null;
+        wCA.pCB mSpyOperator = new wCA.pCB();
+
+
+        e0m.W01 mFileHelper = new e0m.W01();
+
+        //数据删除的进度
+        public delegate void aquq(hEj.PEC pEventArgument);
+
+        public event aquq DeleteProgress;
+
+        //删除完成的返回结果
+        public delegate void DquS(bool pDeletedSatisfactory);
+
+        public event DquS DeleteCompleted;
+
+        public delegate void Fquc(string[] pDroppedFiles);
+
+        public event Fquc DropSoftware;
+
+        /// <summary>
+        /// Reuses one progress object for every report, so handlers must copy what they keep rather
+        /// than hold the reference.
+        /// </summary>
+        public void med(string pStatusNotice, bool pStatus, string pCurrentObject,
+            int pCurrentItems, int pTotalItems)
+        {
+
+            if (CeP == null)
+            {
+                CeP = new hEj.PEC();
+            }
+            if (DeleteProgress != null)
+            {
+                CeP.PEn(pStatusNotice);
+                CeP.mEE(pStatus);
+                CeP.REJ(pCurrentObject);
+                CeP.aEf(pTotalItems);
+                CeP.cEv(pCurrentItems);
+                DeleteProgress(CeP);
+            }
+        }
+
+        /// <summary>
+        /// pTotalItems is only used for display; the counter runs across all groups, so it should
+        /// equal the sum of list sizes.
+        /// </summary>
+        public void seV<TKey>(ref Dictionary<TKey, List<AiB.UiT>> pItemsToDelete, int pTotalItems)
+        {
+            try
+            {
+                int vCurrentItems = 0;
+                foreach (var vKeyValuePair in pItemsToDelete)
+                {
+                    // Pause and stop are checked only between groups, so a whole group always
+                    // finishes once started.
+                    while (mPaused)
+                    {
+                        //暂停200毫秒
+                        Thread.Sleep(200);
+                    }
+
+                    if (mStopped) //删除终止
+                    {
+                        // Returning on stop skips DeleteCompleted, so listeners get no completion
+                        // signal for a stopped run.
+                        return;
+                    }
+
+                    foreach (var item in vKeyValuePair.Value)
+                    {
+                        vCurrentItems++;
+                        if (item.V5g.Equals(pee.pex.eScanArea.Cookies)
+                            || item.V5g.Equals(pee.pex.eScanArea.FileSystem))
+                        {
+                            med(string.Format("deleting {0} infections ({1}/{2})", item.lii, vCurrentItems, pTotalItems), false, item.lii, vCurrentItems, pTotalItems);
+                            UeD(item.lii);
+                        }
+                        else if (item.V5g == pee.pex.eScanArea.Memory)
+                        {
+                            med(string.Format(vqdk.IqdW.LoadString("IDS_DELETE_PROGRESS"), item.lii, vCurrentItems, pTotalItems), false, item.lii, vCurrentItems, pTotalItems);
+                            mSpyOperator.Fjk(item);
+                            UeD(item.lii);
+                        }
+                        else if (item.V5g.Equals(pee.pex.eScanArea.Registry)
+                            || item.V5g.Equals(pee.pex.eScanArea.RegistryValueData))
+                        {
+                            med(string.Format(vqdk.IqdW.LoadString("IDS_DELETE_PROGRESS"), item.lii, vCurrentItems, pTotalItems), false, item.Ria, vCurrentItems, pTotalItems);
+                            DeleteRegistryItem(item);
+                        }
+                    }
+                }
+                // Not raised when an exception is caught; failures show only in the log.
+                if (DeleteCompleted != null)
+                {
+                    DeleteCompleted(true);
+                }
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("cDeleteSpyware|DeleteItem<T> exception :" + ex);
+            }
+            finally
+            {
+                //删除过的插件列表，清空
+                if (mDeletedItems != null)
+                {
+                    mDeletedItems.Clear();
+                    // The list is nulled after one run, so a second call on this instance fails in
+                    // UeD and is caught and logged.
+                    mDeletedItems = null;
+                }
+            }
+        }
+        /// <summary>
+        /// Each path or process name is acted on once per run; repeats return early.
+        /// </summary>
+        internal void UeD(string pProcNameOrDirPath)
+        {
+            if (!mDeletedItems.Contains(pProcNameOrDirPath))
+            {
+                mDeletedItems.Add(pProcNameOrDirPath);
+            }
+            else
+            {
+                return;
+            }
+            mSpyOperator.JjX(pProcNameOrDirPath);
+        }
+
+        private void DeleteRegistryItem(AiB.UiT pItem)
+        {
+            try
+            {
+                // Items whose biz is false are skipped with no report.
+                if (pItem.biz)
+                {
+                    String vPath = Path.Combine(pItem.lii as String, pItem.Ria as String);
+
+                    String vValueArray = Convert.ToString(pItem.rih);
+                    RegistryKey vRegKey = mSpyOperator.rCh(pItem.lii as String);
+                    // An empty value name means the whole subkey tree is removed; otherwise only
+                    // that named value.
+                    if (string.IsNullOrEmpty(vValueArray))
+                    {
+                        //删除键值
+                        if (vRegKey != null)
+                        {
+                            if (vRegKey.OpenSubKey(pItem.Ria as String) != null)
+                            {
+                                vRegKey.DeleteSubKeyTree(pItem.Ria as String);
+                                vRegKey.Close();
+                            }
+                        }
+
+                    }
+                    else
+                    {
+                        // rCh is dereferenced without a null check here, so a null key ends up in
+                        // the catch.
+                        vRegKey = mSpyOperator.rCh(pItem.lii as String).OpenSubKey(pItem.Ria as String);
+                        if (vRegKey != null)
+                        {
+                            if (vRegKey.GetValue(vValueArray) != null)
+                            {
+                                vRegKey.DeleteValue(vValueArray);
+                                vRegKey.Close();
+                            }
+                        }
+
+                    }
+                }
+
+            }
+            catch (Exception error)
+            {
+                mSpyOperator.PC0(string.Format("DeleteRegistryItem({0})|error: {1}", pItem.Ria, error.Message));
+            }
+        }
+
+    }
+}

@@ -1,0 +1,551 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Markup;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+namespace i6kl
+{
+    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    {
+        private sealed partial class cqmd
+        {
+            /// <summary>
+            /// Builds a fresh result dialog for the tab in AqmD, owned by the main window, and
+            /// shows it modally.
+            /// </summary>
+            internal void ShowScanResultDialog()
+            {
+                LqmU.D6jL = new z6yz.w6yY();
+                LqmU.D6jL.Owner = LqmU;
+                // A minimized owner is restored before the dialog is shown.
+                if (LqmU.WindowState == System.Windows.WindowState.Minimized)
+                {
+                    LqmU.WindowState = System.Windows.WindowState.Normal;
+                }
+                LqmU.D6jL.Activate();
+                LqmU.c6Xy();
+                LqmU.D6jL.btnOK.Content = vqdk.IqdW.LoadString("IDS_OK");
+
+                // Each tab supplies its own icon, header and description keys, plus the count that
+                // fills the header's format placeholder. A tab not listed keeps the dialog's
+                // default text.
+                switch (AqmD)
+                {
+                    case K6kv.eTab.OneClickCare:
+                        SetResult("occ-alert-icon.png", "IDS_OCC_SCAN_SUCCESS_HEADER", LqmU.X6bs(), "IDS_OCC_SCAN_SUCCESS_DESC");
+                        break;
+                    case K6kv.eTab.DriverUpdater:
+                        SetResult("update_drivers.png", "IDS_DU_SCAN_SUCCESS_HEADER", cqVA.pqVB.QqW7, "IDS_DU_SCAN_SUCCESS_DESC");
+                        break;
+                    case K6kv.eTab.Malware:
+                        SetResult("malware_threats.png", "IDS_MALWARE_SCAN_SUCCESS_HEADER", cqVA.pqVB.BqW4, "IDS_MALWARE_SCAN_SUCCESS_DESC");
+                        break;
+                    case K6kv.eTab.Identity:
+                        SetResult("identity_traces.png", "IDS_IDENTITY_SCAN_SUCCESS_HEADER", cqVA.pqVB.cqWp, "IDS_IDENTITY_SCAN_SUCCESS_DESC");
+                        break;
+                    case K6kv.eTab.Junk:
+                        SetResult("junk_items.png", "IDS_JUNK_SCAN_SUCCESS_HEADER", cqVA.pqVB.nqWd, "IDS_JUNK_SCAN_SUCCESS_DESC");
+                        break;
+                    case K6kv.eTab.Temp:
+                        SetResult("temp_files.png", "IDS_TEMP_SCAN_SUCCESS_HEADER", cqVA.pqVB.LqWw, "IDS_TEMP_SCAN_SUCCESS_DESC");
+                        break;
+                    case K6kv.eTab.Startup:
+                        SetResult("startup_items.png", "IDS_STARTUP_SCAN_SUCCESS_HEADER", cqVA.pqVB.fqtt, "IDS_STARTUP_SCAN_SUCCESS_DESC");
+                        break;
+                    case K6kv.eTab.Uninstall:
+                        SetResult("uninstall_apps.png", "IDS_UNINSTALL_SCAN_SUCCESS_HEADER", cqVA.pqVB.Xqtk, "IDS_UNINSTALL_SCAN_SUCCESS_DESC");
+                        break;
+                }
+
+                // r6XI runs before the modal ShowDialog and D6Xz after it closes, so whatever r6XI
+                // changes on the main window stays changed while the dialog is open.
+                LqmU.g6BJ(LqmU.D6jL.MainGrid);
+                LqmU.r6XI(LqmU);
+                LqmU.D6jL.ShowDialog();
+                LqmU.D6Xz(LqmU);
+            }
+
+            /// <summary>
+            /// The image path is relative, resolved against the resources folder. The header
+            /// resource must hold a placeholder for the count.
+            /// </summary>
+            private void SetResult(string imageName, string headerKey, object count, string descKey)
+            {
+                LqmU.D6jL.img.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\" + imageName, UriKind.Relative));
+                LqmU.D6jL.txtHeader.Text = string.Format(vqdk.IqdW.LoadString(headerKey), count);
+                LqmU.D6jL.txtDesc.Text = vqdk.IqdW.LoadString(descKey);
+            }
+        }
+
+        private sealed class PathAction
+        {
+            public string Path;
+            public K6kv Owner;
+
+            internal void Run()
+            {
+                Owner.r6GR(Path);
+            }
+        }
+
+        /// <summary>
+        /// Closure helper that matches categories by exact, case-sensitive scan-area name.
+        /// </summary>
+        private sealed class ScanAreaFilter
+        {
+            public string ScanArea;
+            public Func<K6kv.Eqvw, bool> CachedMatch;
+
+            internal bool IsInArea(K6kv.Eqvw c)
+            {
+                return c.ItemScanArea == ScanArea;
+            }
+        }
+
+        private sealed class CategoryItemFilter
+        {
+            public K6kv.Eqvw category;
+
+            internal bool MatchesCategory(K6kv.YqhF x)
+            {
+                return x.ItemScanArea == category.ItemScanArea;
+            }
+        }
+
+        /// <summary>
+        /// Items are matched ignoring case, while categories are matched with exact ordinal
+        /// equality. The same area name can therefore match items and not categories.
+        /// </summary>
+        private sealed class ScanAreaMatcher
+        {
+            public string ScanArea;
+
+            internal bool MatchesItem(K6kv.YqhF x)
+            {
+                return string.Equals(x.ItemScanArea, ScanArea, StringComparison.OrdinalIgnoreCase);
+            }
+
+            internal bool MatchesCategory(K6kv.Eqvw c)
+            {
+                return c.ItemScanArea == ScanArea;
+            }
+        }
+
+        private sealed class CategoryAreaFilter
+        {
+            public string ScanArea;
+            public Func<K6kv.Eqvw, bool> CachedMatch;
+
+            internal bool IsInArea(K6kv.Eqvw c)
+            {
+                return c.ItemScanArea == ScanArea;
+            }
+        }
+
+        private sealed class SelectedCategoryItemFilter
+        {
+            public K6kv.Eqvw category;
+
+            internal bool MatchesCategory(K6kv.YqhF x)
+            {
+                return x.ItemScanArea == category.ItemScanArea;
+            }
+        }
+
+        private sealed class ScanAreaComparer
+        {
+            public string ScanArea;
+
+            internal bool MatchesItem(K6kv.YqhF x)
+            {
+                return string.Equals(x.ItemScanArea, ScanArea, StringComparison.OrdinalIgnoreCase);
+            }
+
+            internal bool MatchesCategory(K6kv.Eqvw c)
+            {
+                return c.ItemScanArea == ScanArea;
+            }
+        }
+
+        private sealed class UpdatePrompt
+        {
+            public bool Result;
+            public K6kv Owner;
+
+            internal void Show()
+            {
+                // When Oqsf is true the user is asked and Result holds the answer. Otherwise a
+                // non-blocking notice is shown and Result is always false.
+                if (AqsZ.LqsN.Oqsf())
+                {
+                    Result = Owner.Y6GT(vqdk.IqdW.LoadString("IDS_UPDATER_NEWUPDATE"));
+                }
+                else
+                {
+                    Result = false;
+                    Owner.M6GB(Owner, vqdk.IqdW.LoadString("IDS_UPDATER_NEWUPDATE"), false);
+                }
+            }
+        }
+
+        private sealed class ScanningPathSetter
+        {
+            public K6kv Owner;
+            public string Path;
+
+            internal void Apply()
+            {
+                // The scanning view may not exist yet; the path is then dropped without an error.
+                if (Owner.g67o != null)
+                {
+                    Owner.g67o.txtScanningPath.Text = Path;
+                }
+            }
+        }
+
+        private sealed class SecondaryScanningPathSetter
+        {
+            public K6kv Owner;
+            public string Path;
+
+            internal void Apply()
+            {
+                if (Owner.H67P != null)
+                {
+                    Owner.H67P.txtScanningPath.Text = Path;
+                }
+            }
+        }
+
+        private sealed class JunkScanProgress
+        {
+            public long Count;
+            public long Size;
+            public K6kv Owner;
+            public string Path;
+
+            internal void Update()
+            {
+                // Returns only when both count and size are zero. A zero count with a non-zero
+                // size still updates the display.
+                if (Count == 0L && Size == 0L)
+                {
+                    return;
+                }
+
+                // Scan progress is shown when a normal scan or the SC scan action is running.
+                // Otherwise the update is treated as cleaning progress and only the count is
+                // shown.
+                if (K6kv.Y6Cz == K6kv.SCAction.Scan || K6kv.T6j9 == K6kv.APCAction.SCScan)
+                {
+                    long count = Count;
+                    // The R6Hx view is created on first use, so the T6HH call below always has a
+                    // target.
+                    if (Owner.h67J == null)
+                    {
+                        Owner.h67J = new V6He.R6Hx();
+                    }
+                    Owner.T6Tg(count);
+                    Owner.W6AI(count, true, Path);
+                    Owner.h67J.T6HH();
+                    // The junk count stored here is what the junk result dialog later formats into
+                    // its header.
+                    cqVA.pqVB.nqWd = count;
+                    cqVA.pqVB.DqUb(Size);
+                    Owner.i6Tc();
+                }
+                else if (Owner.G62T != null)
+                {
+                    ShowCleaningCount(Owner, Count);
+                }
+            }
+        }
+
+        private sealed class TempScanProgress
+        {
+            public long Count;
+            public long Size;
+            public K6kv Owner;
+            public string Path;
+
+            internal void Update()
+            {
+                // Both the count and the size must be non-zero to continue; the junk handler only
+                // returns when both are zero.
+                if (Count == 0L || Size == 0L)
+                {
+                    return;
+                }
+
+                if (K6kv.Y6Cz == K6kv.SCAction.Scan || K6kv.T6j9 == K6kv.APCAction.TempScan)
+                {
+                    TempCountRefresh refresh = new TempCountRefresh();
+                    refresh.Progress = this;
+                    refresh.Count = Count;
+                    long size = Size;
+                    // When both flags are set, the count and size go through k6ts before display.
+                    // Convert.ToInt32 throws OverflowException for values above int.MaxValue.
+                    if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
+                    {
+                        refresh.Count = F6tU.h6tV.k6ts(Convert.ToInt32(refresh.Count));
+                        size = F6tU.h6tV.k6ts(Convert.ToInt32(size));
+                    }
+                    if (Owner.O67b != null)
+                    {
+                        Owner.O67b.ItemViewDetails.Text = Convert.ToString(refresh.Count);
+                    }
+                    // XqU7 is called first with the possibly converted size, so the description on
+                    // the next lines uses it. It is called again below with the raw Size, which is
+                    // the value left stored.
+                    cqVA.pqVB.XqU7(size);
+                    if (Owner.R67u == null)
+                    {
+                        Owner.R67u = new l6Hb.v6HA();
+                    }
+                    Owner.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
+                    // The temp result dialog reads this count in its header.
+                    cqVA.pqVB.LqWw = refresh.Count;
+                    cqVA.pqVB.XqU7(Size);
+                    // Refreshes go through K6kv.W6XH for every update while the count is below
+                    // 100, then only when it is a multiple of 108. For example, 50, 108 and 216
+                    // refresh, but 150 does not.
+                    if (refresh.Count < 100L || refresh.Count % 108L == 0L)
+                    {
+                        K6kv.W6XH(new Action(refresh.Refresh));
+                    }
+                    Owner.i6Tc();
+                }
+                else if (Owner.G62T != null)
+                {
+                    ShowCleaningCount(Owner, Count);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Replaces the cleaning label with a white caption followed by the count in light blue.
+        /// The count is shown, not a path, despite the label's name.
+        /// </summary>
+        private static void ShowCleaningCount(K6kv owner, long count)
+        {
+            owner.G62T.lblCleaningPath.Visibility = System.Windows.Visibility.Visible;
+            owner.G62T.lblCleaningPath.Inlines.Clear();
+            Run label = new Run(vqdk.IqdW.LoadString("IDS_MSG_CleaningPath") + " ");
+            label.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFFFFF");
+            owner.G62T.lblCleaningPath.Inlines.Add(label);
+            Run value = new Run(Convert.ToString(count) + " ");
+            value.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#82CAF6");
+            owner.G62T.lblCleaningPath.Inlines.Add(value);
+        }
+
+        /// <summary>
+        /// Captures the count at the time the update was queued, so a later change to the progress
+        /// object's fields does not alter what is displayed.
+        /// </summary>
+        private sealed class TempCountRefresh
+        {
+            public long Count;
+            public K6kv.TempScanProgress Progress;
+
+            internal void Refresh()
+            {
+                Progress.Owner.H6T8(Count);
+                Progress.Owner.T6AY(Count, true, Progress.Path);
+            }
+        }
+
+        private sealed class ProductLinkHandlers
+        {
+            public KeyValuePair<short, c2K.i2c> Product;
+            public K6kv Owner;
+
+            /// <summary>
+            /// The two EULA handlers and the two privacy handlers behave the same. They are
+            /// separate so that the icon and the text can each be wired to their own event.
+            /// </summary>
+            internal void OnEulaMouseDown(object sender, MouseButtonEventArgs e)
+            {
+                Owner.d6Tj(sender, e, Product.Value.EULA.ToString());
+            }
+
+            internal void OnEulaTextMouseDown(object sender, MouseButtonEventArgs e)
+            {
+                Owner.d6Tj(sender, e, Product.Value.EULA.ToString());
+            }
+
+            internal void OnPrivacyPolicyMouseDown(object sender, MouseButtonEventArgs e)
+            {
+                Owner.d6Tj(sender, e, Product.Value.PrivacyPolicy.ToString());
+            }
+
+            internal void OnPrivacyPolicyTextMouseDown(object sender, MouseButtonEventArgs e)
+            {
+                Owner.d6Tj(sender, e, Product.Value.PrivacyPolicy.ToString());
+            }
+        }
+
+        /// <summary>
+        /// All four click handlers run the same action with the captured Option and values. Which
+        /// button was pressed is visible only through sender.
+        /// </summary>
+        private sealed class ProductActionHandlers
+        {
+            public bool Option;
+            public string FirstValue;
+            public string SecondValue;
+            public K6kv.ProductLinkHandlers Links;
+
+            internal void OnFirstClick(object sender, RoutedEventArgs e)
+            {
+                RunAction(sender, e);
+            }
+
+            internal void OnSecondClick(object sender, RoutedEventArgs e)
+            {
+                RunAction(sender, e);
+            }
+
+            internal void OnThirdClick(object sender, RoutedEventArgs e)
+            {
+                RunAction(sender, e);
+            }
+
+            internal void OnFourthClick(object sender, RoutedEventArgs e)
+            {
+                RunAction(sender, e);
+            }
+
+            private void RunAction(object sender, RoutedEventArgs e)
+            {
+                Links.Owner.D6T7(sender, e, Links.Product.Value.l2T().ToString(), Links.Product.Value.ProductName.ToString(), Option, FirstValue, SecondValue);
+            }
+        }
+
+        private sealed class TrayNagPresenter
+        {
+            public K6kv Owner;
+            public K6kv.eTrayNagEvents NagEvent;
+            public bool DelayIfShown;
+            public string ItemName;
+
+            internal void Show()
+            {
+                if (Owner.W62p != null)
+                {
+                    // If a startup alert comes while a startup tray alert is already open (Tag 5)
+                    // and DelayIfShown is set, the new one is not shown yet. The timer is re-armed
+                    // for 27 seconds and the item name is kept in u6jp.
+                    if (NagEvent == K6kv.eTrayNagEvents.StartupAlert && (int)Owner.W62p.Tag == 5 && DelayIfShown)
+                    {
+                        Owner.P6jF.Interval = 27000d;
+                        // Removing R6BG before adding it keeps exactly one subscription, so
+                        // repeated delayed alerts do not fire the handler more than once per tick.
+                        Owner.P6jF.Elapsed -= Owner.R6BG;
+                        Owner.P6jF.Elapsed += Owner.R6BG;
+                        Owner.P6jF.Enabled = true;
+                        Owner.P6jF.Start();
+                        K6kv.u6jp = ItemName;
+                        return;
+                    }
+                    // Any other open alert is closed and replaced, so at most one tray alert is
+                    // referenced by W62p at a time.
+                    Owner.W62p.Close();
+                    Owner.W62p = null;
+                }
+
+                Owner.W62p = new w6fD.h6fU();
+                // The event is stored in Tag so a later call can tell which alert this window
+                // shows; the delay check above casts it back to int.
+                Owner.W62p.Tag = (int)NagEvent;
+                Owner.W62p.lblAppName.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
+                Owner.W62p.txtRecommended.Text = vqdk.IqdW.LoadString("IDS_UK_PRD_DESC") + ":";
+                Owner.W62p.lnkUpgrade.Text = vqdk.IqdW.LoadString("IDS_EVENTS_NAG_UPGRADE");
+                Owner.W62p.BtnNagRunScan.Content = vqdk.IqdW.LoadString("IDS_EVENTS_NAG_SCAN_NOW");
+                // Sets a default name line; the recycle-bin case replaces its label below.
+                SetItemLine("IDS_NAME");
+
+                switch (NagEvent)
+                {
+                    case K6kv.eTrayNagEvents.RecycleBinAlert:
+                        SetNagText("recycleBin_item.png", "IDS_STR_RECYCLE_BIN_ALERT", "IDS_STR_RECYCLE_BIN_DESC");
+                        SetItemLine("IDS_STR_SCAN_JUNK_DETAILS_ITEMS");
+                        ReportShown(K6kv.Nags.NagEventJunkFound);
+                        break;
+                    case K6kv.eTrayNagEvents.ProgramCrashAlert:
+                        SetNagText("applicationCrash.png", "IDS_STR_PROGRAM_CRASHED", "IDS_STR_PROGRAM_CRASHED_DESC");
+                        ReportShown(K6kv.Nags.NagEventProgramCrached);
+                        break;
+                    case K6kv.eTrayNagEvents.NewDeviceAlert:
+                        SetNagText("new_device_found.png", "IDS_STR_NEW_DEVICE_FOUND", "IDS_STR_NEW_DEVICE_FOUND_DESC");
+                        ReportShown(K6kv.Nags.NagEventNewDeviceAlert);
+                        break;
+                    case K6kv.eTrayNagEvents.StartupAlert:
+                        SetNagText("Startup_item.png", "IDS_STR_NEW_STARTUP_FOUND", "IDS_STR_NEW_STARTUP_FOUND_DESC");
+                        ReportShown(K6kv.Nags.NagEventStartupAlert);
+                        break;
+                    case K6kv.eTrayNagEvents.SoftwareInstallAlert:
+                        SetNagText("softwareInstall.png", "IDS_STR_NEW_SOFTWARE_INSTALLED", "IDS_STR_NEW_SOFTWARE_INSTALLED_DESC");
+                        ReportShown(K6kv.Nags.NagEventSoftwareInstallAlert);
+                        break;
+                    case K6kv.eTrayNagEvents.SoftwareUninstallAlert:
+                        SetNagText("software_uninstall.png", "IDS_STR_NEW_SOFTWARE_UNINSTALLED", "IDS_STR_NEW_SOFTWARE_UNINSTALLED_DESC");
+                        ReportShown(K6kv.Nags.NagEventSoftwareUninstallAlert);
+                        break;
+                }
+
+                Owner.Y6Bw();
+                // Each handler is removed before it is added, so a handler is never attached twice
+                // to the same control.
+                Owner.W62p.BtnNagRunScan.Click -= Owner.w6BA;
+                Owner.W62p.BtnNagRunScan.Click += Owner.w6BA;
+                Owner.W62p.lnkUpgrade.MouseDown -= Owner.B6BF;
+                Owner.W62p.lnkUpgrade.MouseDown += Owner.B6BF;
+                Owner.W62p.CloseICon.MouseDown -= Owner.X6Bb;
+                Owner.W62p.CloseICon.MouseDown += Owner.X6Bb;
+                Owner.W62p.btnSettings.Click -= Owner.H6Td;
+                Owner.W62p.btnSettings.Click += Owner.H6Td;
+                Owner.W62p.Activate();
+                // Topmost is set so the alert stays above other windows.
+                Owner.W62p.Topmost = true;
+                Owner.W62p.Show();
+            }
+
+            private void SetItemLine(string labelKey)
+            {
+                Owner.W62p.EventsNagProgramName.Inlines.Clear();
+                Run label = new Run(vqdk.IqdW.LoadString(labelKey) + ": ");
+                label.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#DFDFDF");
+                label.FontWeight = FontWeights.Normal;
+                label.FontSize = 13d;
+                Owner.W62p.EventsNagProgramName.Inlines.Add(label);
+                Owner.W62p.EventsNagProgramName.Inlines.Add(ItemName);
+            }
+
+            private void SetNagText(string iconName, string headingKey, string descKey)
+            {
+                Owner.W62p.EventsNagIcon.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\EventsNag\\" + iconName, UriKind.Relative));
+                Owner.W62p.EventsNagHeading.Text = vqdk.IqdW.LoadString(headingKey);
+                Owner.W62p.EventsNagDesc.Text = vqdk.IqdW.LoadString(descKey);
+            }
+
+            /// <summary>
+            /// The last shown nag is stored in H62x, and the Show action is reported for it.
+            /// </summary>
+            private void ReportShown(K6kv.Nags nag)
+            {
+                K6kv.H62x = nag.ToString();
+                Owner.b6Bl(nag.ToString(), K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+            }
+        }
+
+        private sealed partial class UqIp
+        {
+            public TimeSpan aqI2;
+            public K6kv OqIC;
+        }
+    }
+}

@@ -1,0 +1,1009 @@
+using AiB;
+using R6jz;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using cqVA;
+using vqdk;
+
+namespace i6kl
+{
+    public partial class K6kv : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    {
+        private sealed partial class bqyi
+        {
+            internal bool OqfG(UiT y)
+            {
+                return y.Bio != pee.pex.eActionType.Quarantine && y.Bio != pee.pex.eActionType.Ignored && y.V5g == pee.pex.eScanArea.FileSystem;
+            }
+
+            internal bool vqfT(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value.Count > 0;
+            }
+
+            internal string kqfB(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> CqfA(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            internal string aqfb(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            /// <summary>
+            /// Keeps only FileSystem-independent Memory findings that are not quarantined or
+            /// ignored. The predicate delegate is created once and cached in a static field.
+            /// </summary>
+            internal List<UiT> SqfF(KeyValuePair<string, List<UiT>> x)
+            {
+                IEnumerable<UiT> items = x.Value;
+                Func<UiT, bool> predicate;
+                if ((predicate = K6kv.bqyi.RqrW) == null)
+                {
+                    predicate = (K6kv.bqyi.RqrW = new Func<UiT, bool>(K6kv.bqyi.tqQR.Iqfp));
+                }
+                return Enumerable.ToList<UiT>(Enumerable.Where<UiT>(items, predicate));
+            }
+
+            internal bool Iqfp(UiT y)
+            {
+                return y.Bio != pee.pex.eActionType.Quarantine && y.Bio != pee.pex.eActionType.Ignored && y.V5g == pee.pex.eScanArea.Memory;
+            }
+
+            internal bool qqf7(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value.Count > 0;
+            }
+
+            internal string Jqf2(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> PqfC(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            internal void zqfj()
+            {
+            }
+
+            internal bool JqfR(string c)
+            {
+                return c != "/fs";
+            }
+
+            /// <summary>
+            /// Indexes Value[0], so this assumes the group is not empty. An empty list throws
+            /// ArgumentOutOfRangeException. The same applies to Pqfu and kqQ9.
+            /// </summary>
+            internal bool dqfo(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value[0].V5g == pee.pex.eScanArea.WindowsSettings;
+            }
+
+            internal string cqfP(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> KqfJ(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            internal bool Pqfu(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value[0].V5g != pee.pex.eScanArea.WindowsSettings;
+            }
+
+            internal string fqf3(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> Aqfn(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            internal string gqf0(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> cqfx(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            internal bool Kqfe(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.Cookies;
+            }
+
+            internal UiT sqfi(UiT x)
+            {
+                return x;
+            }
+
+            internal bool Cqf5(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.WindowsSettings;
+            }
+
+            internal UiT DqfH(UiT x)
+            {
+                return x;
+            }
+
+            internal bool oqfa(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.Registry;
+            }
+
+            internal UiT fqfE(UiT x)
+            {
+                return x;
+            }
+
+            internal bool zqfM(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.RegistryValueData;
+            }
+
+            internal UiT kqfh(UiT x)
+            {
+                return x;
+            }
+
+            internal bool Cqfv(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.FileSystem || x.V5g == pee.pex.eScanArea.Memory;
+            }
+
+            internal UiT Hqfl(UiT x)
+            {
+                return x;
+            }
+
+            internal void aqfy()
+            {
+                K6kv.t67y.ryM(true);
+            }
+
+            internal void mqff(UiT x)
+            {
+                x.Bio = pee.pex.eActionType.NoActionTaken;
+            }
+
+            internal void KqfQ(UiT x)
+            {
+                x.Bio = pee.pex.eActionType.Skipped;
+            }
+
+            internal string Qqfr(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            /// <summary>
+            /// Drops quarantined and ignored items from a group and returns a new list. The
+            /// original group is left unchanged.
+            /// </summary>
+            internal List<UiT> mqfO(KeyValuePair<string, List<UiT>> x)
+            {
+                IEnumerable<UiT> items = x.Value;
+                Func<UiT, bool> predicate;
+                if ((predicate = K6kv.bqyi.oqra) == null)
+                {
+                    predicate = (K6kv.bqyi.oqra = new Func<UiT, bool>(K6kv.bqyi.tqQR.yqf1));
+                }
+                return Enumerable.ToList<UiT>(Enumerable.Where<UiT>(items, predicate));
+            }
+
+            internal bool yqf1(UiT item)
+            {
+                return item.Bio != pee.pex.eActionType.Quarantine && item.Bio != pee.pex.eActionType.Ignored;
+            }
+
+            internal bool Fqfm(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value.Count > 0;
+            }
+
+            internal string MqfI(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> PqfY(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            /// <summary>
+            /// Always returns true. It is used for its side effect of setting each item's action,
+            /// not as a real filter.
+            /// </summary>
+            internal bool Eqfz(KeyValuePair<string, List<UiT>> x)
+            {
+                var closure = new K6kv.Mqm9();
+                closure.zqmq = x;
+                closure.zqmq.Value.ForEach(new Action<UiT>(closure.xqm6));
+                return true;
+            }
+
+            /// <summary>
+            /// The group's threat level is taken from its first item only.
+            /// </summary>
+            internal short kqQ9(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value[0].ThreatLevel;
+            }
+
+            internal string JqQ6(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> hqQq(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            internal string hqQS(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> kqQc(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            internal string iqQK(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal List<UiT> wqQL(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value;
+            }
+
+            internal bool hqQ8(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.Registry;
+            }
+
+            internal UiT nqQg(UiT x)
+            {
+                return x;
+            }
+
+            internal bool nqQ4(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.RegistryValueData;
+            }
+
+            internal UiT aqQN(UiT x)
+            {
+                return x;
+            }
+
+            internal bool aqQZ(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.Memory;
+            }
+
+            internal UiT UqQd(UiT x)
+            {
+                return x;
+            }
+
+            internal bool fqQV(UiT x)
+            {
+                return x.V5g == pee.pex.eScanArea.FileSystem;
+            }
+
+            internal UiT AqQU(UiT x)
+            {
+                return x;
+            }
+
+            internal void JqQD()
+            {
+                K6kv.G6CI.Clear();
+            }
+
+            internal void mqQt()
+            {
+                K6kv.G6CI.Clear();
+            }
+
+            internal long VqQW(K6kv.YqhF x)
+            {
+                return x.rqh3();
+            }
+
+            internal long eqQk(K6kv.YqhF x)
+            {
+                return x.rqh3();
+            }
+
+            internal void zqQX()
+            {
+            }
+
+            /// <summary>
+            /// Matches Application Error log entries with EventID 1000 and entry type Error. All
+            /// three conditions must hold.
+            /// </summary>
+            internal bool rqQs(EventLogEntry e)
+            {
+                return e.Source == "Application Error" && e.EntryType == EventLogEntryType.Error && e.EventID == 1000;
+            }
+
+            internal DateTime SqQw(EventLogEntry e)
+            {
+                return e.TimeGenerated;
+            }
+
+            internal string SqQG(K6kv.Yqyb x)
+            {
+                return x.name;
+            }
+
+            internal string nqQT(K6kv.Yqyb c)
+            {
+                return c.version;
+            }
+
+            internal string fqQB(K6kv.Yqyb x)
+            {
+                return x.name;
+            }
+
+            internal string zqQA(K6kv.Yqyb c)
+            {
+                return c.version;
+            }
+
+            internal string qqQb(K6kv.Yqyb x)
+            {
+                return x.name.ToString();
+            }
+
+            internal string SqQF(K6kv.Yqyb x)
+            {
+                return x.name.ToString();
+            }
+
+            internal string cqQp(K6kv.Yqyb x)
+            {
+                return x.name.ToString();
+            }
+
+            internal void iqQ7()
+            {
+                K6kv.o6jS.Clear();
+            }
+
+            internal void YqQ2()
+            {
+            }
+
+            internal string XqQC(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Key;
+            }
+
+            internal int OqQj(KeyValuePair<string, List<UiT>> x)
+            {
+                return x.Value.Count;
+            }
+        }
+
+        /// <summary>
+        /// Each of these closures sets one tool tab's Tag to a new status object. The tab then
+        /// shows the item text, with the animated image only while the bool flag is true.
+        /// </summary>
+        private sealed class RqOT
+        {
+            public K6kv cqOA;
+
+            public bool wqOb;
+
+            internal void kqOB()
+            {
+                TabItem tab = this.cqOA.TbSystemStatus;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.cqOA.k6X2(cqVA.pqVB.hqtU, this.wqOb);
+                tabStatus.bGifShow = this.wqOb;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class iqOF
+        {
+            public K6kv MqOp;
+
+            public bool WqO7;
+        }
+
+        private sealed class fqO2
+        {
+            public string PqOj;
+
+            public K6kv.iqOF wqOR;
+
+            internal void lqOC()
+            {
+                TabItem tab = this.wqOR.MqOp.TbOneClickCare;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.PqOj;
+                tabStatus.bGifShow = this.wqOR.WqO7;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class SqOo
+        {
+            public K6kv oqOJ;
+
+            public bool sqOu;
+
+            internal void VqOP()
+            {
+                TabItem tab = this.oqOJ.TbDriverUpdater;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.oqOJ.k6X2(cqVA.pqVB.QqW7, this.sqOu);
+                tabStatus.bGifShow = this.sqOu;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class UqO3
+        {
+            public K6kv fqO0;
+
+            public bool oqOx;
+
+            internal void LqOn()
+            {
+                TabItem tab = this.fqO0.TbJunkCleaner;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.fqO0.h6Xj(cqVA.pqVB.KqUA(), this.oqOx);
+                tabStatus.bGifShow = this.oqOx;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class gqOe
+        {
+            public K6kv nqO5;
+
+            public bool oqOH;
+
+            internal void zqOi()
+            {
+                TabItem tab = this.nqO5.TbTempFiles;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.nqO5.h6Xj(cqVA.pqVB.cqUp(), this.oqOH);
+                tabStatus.bGifShow = this.oqOH;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class SqOa
+        {
+            public K6kv PqOM;
+
+            public bool tqOh;
+
+            internal void cqOE()
+            {
+                TabItem tab = this.PqOM.TbMalwareProtection;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.PqOM.k6X2(cqVA.pqVB.BqW4, this.tqOh);
+                tabStatus.bGifShow = this.tqOh;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class FqOv
+        {
+            public K6kv tqOy;
+
+            public bool DqOf;
+
+            internal void xqOl()
+            {
+                TabItem tab = this.tqOy.TbIdentityProtection;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.tqOy.k6X2(cqVA.pqVB.cqWp, this.DqOf);
+                tabStatus.bGifShow = this.DqOf;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class kqOQ
+        {
+            public K6kv oqOO;
+
+            public bool CqO1;
+
+            internal void JqOr()
+            {
+                TabItem tab = this.oqOO.TbStartup;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.oqOO.A6XC(cqVA.pqVB.fqtt, this.CqO1);
+                tabStatus.bGifShow = this.CqO1;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class iqOm
+        {
+            public K6kv FqOY;
+
+            public bool bqOz;
+
+            internal void SqOI()
+            {
+                TabItem tab = this.FqOY.TbUninstall;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.FqOY.A6XC(cqVA.pqVB.Xqtk, this.bqOz);
+                tabStatus.bGifShow = this.bqOz;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class iq19
+        {
+            public K6kv bq16;
+
+            public bool lq1q;
+        }
+
+        private sealed class oq1S
+        {
+            public long Kq1K;
+
+            public K6kv.iq19 Hq1L;
+
+            internal void vq1c()
+            {
+                TabItem tab = this.Hq1L.bq16.TbSpaceManager;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.Hq1L.bq16.k6X2(this.Kq1K, this.Hq1L.lq1q);
+                tabStatus.bGifShow = this.Hq1L.lq1q;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class Eq18
+        {
+            public K6kv Rq1g;
+
+            public bool sq14;
+        }
+
+        private sealed class bq1N
+        {
+            public long gq1d;
+
+            public K6kv.Eq18 Pq1V;
+
+            internal void Cq1Z()
+            {
+                TabItem tab = this.Pq1V.Rq1g.TbAppManager;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.Pq1V.Rq1g.k6X2(this.gq1d, this.Pq1V.sq14);
+                tabStatus.bGifShow = this.Pq1V.sq14;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class fq1U
+        {
+            public K6kv bq1t;
+
+            public long bq1W;
+
+            public bool zq1k;
+
+            internal void Jq1D()
+            {
+                TabItem tab = K6kv.h6CL.TbDiskAnalyzer;
+                X6jY tabStatus = new X6jY();
+                tabStatus.ItemsStr = this.bq1t.h6Xj(this.bq1W, this.zq1k);
+                tabStatus.bGifShow = this.zq1k;
+                tab.Tag = tabStatus;
+            }
+        }
+
+        private sealed class qq1X
+        {
+            public KeyValuePair<string, List<UiT>> Dq1w;
+
+            public K6kv Nq1G;
+
+            /// <summary>
+            /// Sets the action for one finding when a group is prepared. In manual-fix mode, only
+            /// the group matching h6j4 is marked for action and the rest are Skipped. The match can
+            /// be on the text after the first '.' in the key or on the whole key. Example: key
+            /// "Reg.Run" matches h6j4 "Run".
+            /// </summary>
+            internal void vq1s(UiT Item)
+            {
+                Item.JiF = this.Dq1w.Key;
+                // IndexOf returns -1 when there is no '.', so the +1 makes Substring start at 0
+                // and keep the whole key.
+                string keySuffix = this.Dq1w.Key.Substring(this.Dq1w.Key.IndexOf(".") + 1);
+                if (this.Nq1G.bManualFix)
+                {
+                    if (keySuffix == this.Nq1G.h6j4 || Item.JiF == this.Nq1G.h6j4)
+                    {
+                        Item.Bio = pee.pex.eActionType.NoActionTaken;
+                    }
+                    else
+                    {
+                        Item.Bio = pee.pex.eActionType.Skipped;
+                    }
+                }
+                else
+                {
+                    Item.Bio = pee.pex.eActionType.NoActionTaken;
+                }
+                // WindowsSettings findings are always set to NoActionTaken, even when the
+                // manual-fix choice above marked them Skipped. This step must stay last.
+                if (Item.V5g == pee.pex.eScanArea.WindowsSettings)
+                {
+                    Item.Bio = pee.pex.eActionType.NoActionTaken;
+                }
+            }
+        }
+
+        private sealed class b<T> : IEnumerable<T>, IEnumerable, IEnumerator<T>, IDisposable, IEnumerator where T : DependencyObject
+        {
+            private int state;
+
+            private T current;
+
+            private int initialThreadId;
+
+            private DependencyObject depObj;
+
+            public DependencyObject ay;
+
+            public K6kv az;
+
+            private int childIndex;
+
+            private DependencyObject child;
+
+            private IEnumerator<T> childEnumerator;
+
+            private T childItem;
+
+            [DebuggerHidden]
+            public b(int initialState)
+            {
+                this.state = initialState;
+                this.initialThreadId = Environment.CurrentManagedThreadId;
+            }
+
+            /// <summary>
+            /// Only states -3 and 2 hold an open nested enumerator, so those are the only states
+            /// that need cleanup.
+            /// </summary>
+            [DebuggerHidden]
+            void IDisposable.Dispose()
+            {
+                int currentState = this.state;
+                if (currentState == -3 || currentState == 2)
+                {
+                    try
+                    {
+                    }
+                    finally
+                    {
+                        this.DisposeChildEnumerator();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Hand-written iterator state: 0 means not started, 1 means a matching child was just
+            /// yielded, 2 means a descendant from the nested walk was just yielded, -3 means a
+            /// nested walk is open, and -1 means running or finished. The finally block disposes
+            /// the nested enumerator whenever MoveNext leaves without yielding or throws.
+            /// </summary>
+            bool IEnumerator.MoveNext()
+            {
+                bool finished = false;
+                try
+                {
+                    switch (this.state)
+                    {
+                        // First call: with a null root the walk yields nothing. Otherwise it
+                        // starts at child index 0.
+                        case 0:
+                            this.state = -1;
+                            if (this.depObj == null)
+                            {
+                                finished = true;
+                                return false;
+                            }
+                            this.childIndex = 0;
+                            break;
+                        // Resuming after a child of type T was yielded. That child's own
+                        // descendants are walked next, so each match comes before anything beneath
+                        // it.
+                        case 1:
+                            this.state = -1;
+                            // State -1 is set before the recursive call and -3 only after it, so
+                            // Dispose skips the enumerator if J6X1 throws here.
+                            this.childEnumerator = this.az.J6X1<T>(this.child).GetEnumerator();
+                            this.state = -3;
+                            break;
+                        // Resuming inside a nested walk. The state goes back to -3 so the loop
+                        // pulls the next descendant from the same enumerator.
+                        case 2:
+                            this.state = -3;
+                            this.childItem = default(T);
+                            break;
+                        // Any other state, including -1 after the end or after Dispose, keeps
+                        // returning false.
+                        default:
+                            finished = true;
+                            return false;
+                    }
+                    // Each pass either drains a nested walk or moves to the next direct child. The
+                    // child count is read again on every pass, so a tree that shrinks during the
+                    // walk ends it early instead of going out of range.
+                    while (true)
+                    {
+                        if (this.state == -3)
+                        {
+                            if (this.childEnumerator.MoveNext())
+                            {
+                                this.childItem = this.childEnumerator.Current;
+                                this.current = this.childItem;
+                                this.state = 2;
+                                finished = true;
+                                return true;
+                            }
+                            // A finished nested walk is disposed and cleared before the index
+                            // moves on, so Dispose never runs on it twice.
+                            this.DisposeChildEnumerator();
+                            this.childEnumerator = null;
+                            this.child = null;
+                            this.childIndex++;
+                        }
+                        // The walk is depth-first in visual-child order. Example: root children
+                        // [A:T, B] with B holding C:T yields A, then A's T descendants, then C.
+                        if (this.childIndex >= VisualTreeHelper.GetChildrenCount(this.depObj))
+                        {
+                            finished = true;
+                            return false;
+                        }
+                        this.child = VisualTreeHelper.GetChild(this.depObj, this.childIndex);
+                        // A child that is not T is not yielded, but its descendants are still
+                        // searched.
+                        if (this.child != null && this.child is T)
+                        {
+                            this.current = (T)((object)this.child);
+                            this.state = 1;
+                            finished = true;
+                            return true;
+                        }
+                        // Both branches recurse into the child, so every level of the visual tree
+                        // is covered.
+                        this.childEnumerator = this.az.J6X1<T>(this.child).GetEnumerator();
+                        this.state = -3;
+                    }
+                }
+                finally
+                {
+                    if (!finished)
+                    {
+                        ((IDisposable)this).Dispose();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Sets state -1 first, so after disposal any further MoveNext returns false.
+            /// </summary>
+            private void DisposeChildEnumerator()
+            {
+                this.state = -1;
+                if (this.childEnumerator != null)
+                {
+                    this.childEnumerator.Dispose();
+                }
+            }
+
+            T IEnumerator<T>.Current
+            {
+                [DebuggerHidden]
+                get
+                {
+                    return this.current;
+                }
+            }
+
+            /// <summary>
+            /// Reset is not supported, so to walk again, call GetEnumerator again.
+            /// </summary>
+            [DebuggerHidden]
+            void IEnumerator.Reset()
+            {
+                throw new NotSupportedException();
+            }
+
+            object IEnumerator.Current
+            {
+                [DebuggerHidden]
+                get
+                {
+                    return this.current;
+                }
+            }
+
+            /// <summary>
+            /// The same object is reused as the enumerator only on its first GetEnumerator call and
+            /// only on the thread that created it. Any other call gets a fresh copy, so concurrent
+            /// or repeated enumerations do not share state.
+            /// </summary>
+            [DebuggerHidden]
+            IEnumerator<T> IEnumerable<T>.GetEnumerator()
+            {
+                K6kv.b<T> enumerator;
+                if (this.state == -2 && this.initialThreadId == Environment.CurrentManagedThreadId)
+                {
+                    this.state = 0;
+                    enumerator = this;
+                }
+                else
+                {
+                    enumerator = new K6kv.b<T>(0)
+                    {
+                        az = this.az
+                    };
+                }
+                // The root comes from the public field ay each time, so both the reused and the
+                // fresh enumerator start from the same object.
+                enumerator.depObj = this.ay;
+                return enumerator;
+            }
+
+            [DebuggerHidden]
+            IEnumerator IEnumerable.GetEnumerator()
+            {
+                return ((IEnumerable<T>)this).GetEnumerator();
+            }
+        }
+
+        /// <summary>
+        /// Lays out the clean-completed screen. When Bq1A is set, the screen offers restart now or
+        /// restart later. Otherwise it shows a plain Done screen.
+        /// </summary>
+        private sealed class Nq1T
+        {
+            public bool Bq1A;
+
+            public K6kv wq1b;
+
+            internal void Uq1B()
+            {
+                if (this.Bq1A)
+                {
+                    this.wq1b.O67j.btnRestartlater.Visibility = Visibility.Visible;
+                    this.wq1b.O67j.stkPnlCleanCompletedDUNote.Visibility = Visibility.Visible;
+                    this.wq1b.O67j.txtSuccessCleaned.Visibility = Visibility.Collapsed;
+                    Grid.SetRow(this.wq1b.O67j.stkPnlCleanCompletedDUNote, 2);
+                    this.wq1b.O67j.rdNote.Height = new GridLength(10.0);
+                    this.wq1b.O67j.rdFooter.Height = new GridLength(240.0);
+                    this.wq1b.O67j.tbCleanCaption2.Visibility = Visibility.Visible;
+                    this.wq1b.O67j.tbCleanCaption.VerticalAlignment = VerticalAlignment.Top;
+                    this.wq1b.O67j.tbCleanCaption.Margin = new Thickness(5.0, 7.0, 0.0, 0.0);
+                    this.wq1b.O67j.tbCleanCaption.FontSize = 22.0;
+                    this.wq1b.O67j.txtDone.Text = IqdW.LoadString("IDS_DRIVER_DETAILS_RESTART_NOW");
+                    this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                    this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                    this.wq1b.O67j.txtCleanCompletedNote.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE");
+                    this.wq1b.a6sU();
+                    this.wq1b.O67j.tbCleanCaption2.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_HEADER_CAPTION");
+                    this.wq1b.O67j.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE_RESTART");
+                    // Handlers are removed before being added. This screen is set up repeatedly,
+                    // and each new setup would otherwise stack another handler and fire the action
+                    // more than once.
+                    this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.l6sW);
+                    this.wq1b.O67j.btnDone.Click += new RoutedEventHandler(this.wq1b.l6sW);
+                    this.wq1b.O67j.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -5.0);
+                    this.wq1b.O67j.btnRestartlater.Click -= new RoutedEventHandler(this.wq1b.A6ss);
+                    this.wq1b.O67j.btnRestartlater.Click += new RoutedEventHandler(this.wq1b.A6ss);
+                    return;
+                }
+                // The restart path returns early, so every property it changes must be set back
+                // here. If one is missed, the values from a past restart screen will carry over.
+                this.wq1b.O67j.tbCleanCaption.VerticalAlignment = VerticalAlignment.Center;
+                this.wq1b.O67j.tbCleanCaption2.Visibility = Visibility.Collapsed;
+                this.wq1b.O67j.btnRestartlater.Visibility = Visibility.Collapsed;
+                this.wq1b.O67j.stkPnlCleanCompletedDUNote.Visibility = Visibility.Collapsed;
+                this.wq1b.O67j.txtSuccessCleaned.Visibility = Visibility.Visible;
+                this.wq1b.O67j.rdNote.Height = new GridLength(60.0);
+                this.wq1b.O67j.rdFooter.Height = new GridLength(180.0);
+                this.wq1b.O67j.tbCleanCaption.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
+                this.wq1b.O67j.tbCleanCaption.FontSize = 24.0;
+                this.wq1b.O67j.txtDone.Text = IqdW.LoadString("IDS_DONE");
+                this.wq1b.O67j.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE");
+                this.wq1b.O67j.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -15.0);
+                // On this path Done is wired to A6ss. Any l6sW handler left from an earlier
+                // restart setup is not removed here.
+                this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.A6ss);
+                this.wq1b.O67j.btnDone.Click += new RoutedEventHandler(this.wq1b.A6ss);
+            }
+        }
+
+        private sealed class Sq1F
+        {
+            public string Dq1p;
+
+            public K6kv Iq17;
+        }
+
+        private sealed partial class hq12
+        {
+            public TimeSpan eq1j;
+
+            public K6kv.Sq1F Jq1R;
+
+            /// <summary>
+            /// Timer tick for the automatic restart. The display and the restart only run for
+            /// "Repair" while the result view exists. The countdown still drops by one second on
+            /// every tick either way.
+            /// </summary>
+            internal void Yq1C(object a, EventArgs c)
+            {
+                if (this.Jq1R.Dq1p == "Repair" && this.Jq1R.Iq17.O67j != null)
+                {
+                    // The remaining time is shown as mm:ss. Example: 90 seconds shows "01:30".
+                    // Hours are not shown.
+                    string text = string.Format("{0:D2}:{1:D2}", this.eq1j.Minutes, this.eq1j.Seconds);
+                    this.Jq1R.Iq17.O67j.TimerText.Text = string.Format(IqdW.LoadString("IDS_MSG_RESULT_Second"), text);
+                    // The restart step runs on the tick that shows 00:00. The timer is stopped
+                    // first so it cannot fire again.
+                    if (this.eq1j == TimeSpan.Zero)
+                    {
+                        this.Jq1R.Iq17.L62J.Stop();
+                        this.Jq1R.Iq17.X62q.z6qi(1L);
+                        this.Jq1R.Iq17.b6Bl(K6kv.Nags.NagResultRestartNowCall.ToString(), K6kv.AppActions.RestartByTimeElapsed.ToString(), true, true, "", "", "", "", "");
+                        this.Jq1R.Iq17.U62d.cV6("SPC Malware Scan - Rebooting System");
+                        this.Jq1R.Iq17.w6C0.Ujo(6);
+                    }
+                }
+                // The decrement comes after the zero check, so a 60-second start shows 01:00 down
+                // to 00:00 and the restart runs on the 61st tick.
+                this.eq1j = this.eq1j.Add(TimeSpan.FromSeconds(-1.0));
+            }
+        }
+    }
+}

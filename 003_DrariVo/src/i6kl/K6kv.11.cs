@@ -1,0 +1,798 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using AiB;
+
+namespace i6kl
+{
+    public partial class K6kv : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    {
+        private sealed partial class hq12
+        {
+            #region -Methods-
+            static hq12()
+            {
+                gSXj.kSXC.BSXE();
+            }
+            #endregion
+
+        }
+        private sealed class ScanStateContext
+        {
+            #region -Methods-
+            public ScanStateContext()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ScanStateContext()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            internal void Refresh()
+            {
+                Owner.I6sN();
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public System.Action RefreshAction;
+            public bool Finished;
+            public bool Cleaning;
+            public K6kv Owner;
+            #endregion
+
+        }
+        private sealed class ScanStateUpdate
+        {
+            #region -Methods-
+            public ScanStateUpdate()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ScanStateUpdate()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            /// <summary>
+            /// Runs one scan/clean state change. Finished with Cleaning only goes on once h6cg
+            /// reaches TargetCount; finished without Cleaning only once n6cK equals TargetCount.
+            /// Until then it calls r6sj(false) or returns early and changes nothing else.
+            /// </summary>
+            internal void Apply()
+            {
+                if (Context.Finished)
+                {
+                    if (Context.Cleaning)
+                    {
+                        // With fewer done than TargetCount, r6sj(false) is the only effect. For
+                        // example, with TargetCount 3 and h6cg() returning 2, the method returns
+                        // here; the rest runs at 3 or more.
+                        if (Context.Owner.X62q.h6cg() < TargetCount)
+                        {
+                            Context.Owner.r6sj(false);
+                            return;
+                        }
+                        else
+                        {
+                            Context.Owner.r6sj(true);
+                        }
+                    }
+                    else if (Context.Owner.X62q.n6cK() != TargetCount)
+                    {
+                        return;
+                    }
+                }
+                // Reached when not finished, or once the finished count check has passed. A
+                // finished clean that passed its check calls r6sj(true) twice, once above and once
+                // here.
+                Context.Owner.r6sj(true);
+                if (Context.Owner.q672 != null && Context.Owner.q672.LinkUnlockPro != null)
+                {
+                    Context.Owner.q672.LinkUnlockPro.IsEnabled = true;
+                }
+                if (Context.Owner.t67C != null && Context.Owner.t67C.LinkUnlockPro != null)
+                {
+                    Context.Owner.t67C.LinkUnlockPro.IsEnabled = true;
+                }
+                if (Context.Owner.J67T != null)
+                {
+                    if (Context.Finished)
+                    {
+                        // Iqts is cleared before the flag test below, so a later not-finished
+                        // update treats this scan as no longer running unless Iqts is set again.
+                        cqVA.pqVB.Iqts = false;
+
+                        // The shared scan buttons are released only when none of the four
+                        // per-module flags (HqDb, QqDA, iqDB, AqDT) and q6CQ is set, so a module
+                        // still busy keeps Clean Now disabled.
+                        if (!cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !K6kv.q6CQ)
+                        {
+                            Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.J67T.btnCleanNow.IsEnabled = true;
+                            Context.Owner.J67T.btnCleanNowUpper.IsEnabled = true;
+                            Context.Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.J67T.txtFooter.Visibility = System.Windows.Visibility.Visible;
+                        }
+                        // Each module panel below is refreshed only if it exists and its own busy
+                        // flag is clear. Each branch pairs a flag with the panel it guards: QqDA
+                        // with h67J, iqDB with R67u, HqDb with b67e, AqDT with m67n.
+                        if (Context.Owner.h67J != null && !cqVA.pqVB.QqDA)
+                        {
+                            Context.Owner.h67J.D6Ha();
+                            Context.Owner.P6sP(true);
+                        }
+                        if (Context.Owner.R67u != null && !cqVA.pqVB.iqDB)
+                        {
+                            Context.Owner.R67u.q6H7();
+                            Context.Owner.j6sJ(true);
+                        }
+                        if (Context.Owner.b67e != null && !cqVA.pqVB.HqDb)
+                        {
+                            // Here Finished is always true, so the Clean Now buttons are shown and
+                            // enabled and txtJunkEntries is made visible. The else branch cannot
+                            // run from this path.
+                            if (cqVA.pqVB.QqW7 > 0 && K6qD.m6qU.y6c5() == 1)
+                            {
+                                Context.Owner.b67e.btnCleanNowUpper.Visibility = (Context.Owner.b67e.CleanNow.Visibility = System.Windows.Visibility.Visible);
+                                Context.Owner.b67e.btnCleanNowUpper.IsEnabled = (Context.Owner.b67e.CleanNow.IsEnabled = Context.Finished);
+                                if (Context.Finished)
+                                {
+                                    Context.Owner.b67e.txtJunkEntries.Visibility = System.Windows.Visibility.Visible;
+                                }
+                                else
+                                {
+                                    Context.Owner.b67e.txtJunkEntries.Visibility = System.Windows.Visibility.Collapsed;
+                                }
+                            }
+                            Context.Owner.b67e.DURescanBtn.IsEnabled = true;
+                        }
+                        if (Context.Owner.m67n != null && !cqVA.pqVB.AqDT)
+                        {
+                            Context.Owner.m67n.r6aX();
+                            Context.Owner.m67n.q6aV(true);
+                        }
+                        // num comes from X6bs before SqtX is recomputed. The header and the later
+                        // checks for no items found all use this count.
+                        long num = Context.Owner.X6bs();
+                        // SqtX is rebuilt from the two calls plus NqW9. If cleaning runs below,
+                        // NqW9 is then reset to 0, but the space text shown here already holds the
+                        // value from before the reset.
+                        cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
+                        // The plural resource is used only when num is above 1, so both 0 and 1
+                        // take the singular "IDS_OCC_HEADER_NEW_ITEM" string.
+                        if (num > 1L)
+                        {
+                            Context.Owner.J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), System.Convert.ToString(num));
+                        }
+                        else
+                        {
+                            Context.Owner.J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), System.Convert.ToString(num));
+                        }
+                        Context.Owner.J67T.RecoverableSpace.Text = vqdk.IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : " + System.Convert.ToString(mT7.fTp.ATr(cqVA.pqVB.SqtX));
+                        Context.Owner.s6bH();
+                        // The delegate is created once and cached on the context, so repeated
+                        // updates pass the same Action instance to W6XH. The target is Refresh,
+                        // which calls I6sN.
+                        System.Action refreshAction = Context.RefreshAction;
+                        if (refreshAction == null)
+                        {
+                            refreshAction = new System.Action(Context.Refresh);
+                            Context.RefreshAction = refreshAction;
+                        }
+                        K6kv.W6XH(refreshAction);
+                        Context.Owner.U6so();
+
+                        Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Visible;
+                        Context.Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Collapsed;
+                        // Clearing Y6Cz to None marks that no scan or clean is in progress. The
+                        // not-finished branch sets it to Scan or Clean.
+                        K6kv.Y6Cz = K6kv.SCAction.None;
+                        if (Context.Owner.Y67A != null)
+                        {
+                            Context.Owner.Y67A.IsEnabled = true;
+                        }
+                        if (Context.Owner.u67B != null)
+                        {
+                            Context.Owner.u67B.IsEnabled = true;
+                        }
+                        if (Context.Owner.O67b != null)
+                        {
+                            Context.Owner.O67b.IsEnabled = true;
+                        }
+                        if (Context.Owner.H67p != null)
+                        {
+                            Context.Owner.H67p.IsEnabled = true;
+                        }
+                        if (Context.Owner.Y677 != null)
+                        {
+                            Context.Owner.Y677.IsEnabled = true;
+                        }
+                        Context.Owner.pnlNotRegister.IsEnabled = true;
+                        Context.Owner.chkforupdate.IsEnabled = true;
+                        Context.Owner.txtalreadyKey.IsEnabled = true;
+                        if (Context.Owner.q672 != null)
+                        {
+                            Context.Owner.q672.IsEnabled = true;
+                        }
+                        if (Context.Owner.t67C != null)
+                        {
+                            Context.Owner.t67C.IsEnabled = true;
+                        }
+                        // Returns to the One Click Care tab after a scan only when tab index 2 is
+                        // selected. A finished clean leaves the current tab alone.
+                        if (Context.Owner.APCTabControl.SelectedIndex == 2 && !Context.Cleaning)
+                        {
+                            Context.Owner.e6Gw(K6kv.eTab.TbOneClickCare);
+                        }
+                        if (Context.Cleaning)
+                        {
+                            // The clean totals are read into l before the counters are zeroed. The
+                            // tab caption built from l therefore shows the amount cleaned in this
+                            // run, not zero.
+                            Context.Owner.X62q.x6cd(1);
+                            if (s6WG.E6Ww.v6kD)
+                            {
+                                Context.Owner.X62q.i6ce("1");
+                            }
+                            long l = cqVA.pqVB.TqtF + cqVA.pqVB.hqtR + cqVA.pqVB.gqtu;
+                            Context.Owner.X62q.N6c4(0);
+                            cqVA.pqVB.NqW9 = 0L;
+                            cqVA.pqVB.DqUb(0L);
+                            cqVA.pqVB.XqU7(0L);
+                            Context.Owner.H6AC(true);
+                            cqVA.pqVB.YqDt = false;
+                            // m only decides whether the caption is updated. When all seven
+                            // counters are 0, the tab keeps its previous content.
+                            long m = cqVA.pqVB.mqtj + cqVA.pqVB.Dqtb + cqVA.pqVB.tqtP + cqVA.pqVB.QqtA + cqVA.pqVB.rqto + cqVA.pqVB.hqtp + cqVA.pqVB.iqtn;
+                            if (m > 0L)
+                            {
+                                Context.Owner.TbOneClickCare.Content = Context.Owner.L6sD("OCC", l);
+                            }
+                        }
+                        // With nothing found after a scan on tab 1 or 2, the view switches to
+                        // TbSystemStatus.
+                        if (num == 0L && !Context.Cleaning && (Context.Owner.APCTabControl.SelectedIndex == 2 || Context.Owner.APCTabControl.SelectedIndex == 1))
+                        {
+                            Context.Owner.T6AR("TbSystemStatus", false, true);
+                        }
+                        // Restores a minimized window so the result is seen. Setting Topmost to
+                        // true and then false raises the window once without pinning it above
+                        // other windows.
+                        if (Context.Owner.WindowState == System.Windows.WindowState.Minimized)
+                        {
+                            Context.Owner.Show();
+                            Context.Owner.WindowState = System.Windows.WindowState.Normal;
+                            Context.Owner.Activate();
+                            Context.Owner.Topmost = true;
+                            Context.Owner.Topmost = false;
+                            Context.Owner.Focus();
+                        }
+                        if (Context.Owner.D6CW != null)
+                        {
+                            Context.Owner.D6CW.Text = cqVA.pqVB.YqDi;
+                        }
+                    }
+                    else
+                    {
+                        // A non-short-circuit OR; both operands are plain reads, so the result is
+                        // the same as with ||. While a scan or clean is running, the progress
+                        // panel replaces the results header and Stop is offered.
+                        if (cqVA.pqVB.Iqts | Context.Cleaning)
+                        {
+                            Context.Owner.J67T.btnRescan.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.J67T.btnCleanNow.IsEnabled = false;
+                            Context.Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.J67T.txtFooter.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Visible;
+                        }
+                        else
+                        {
+                            // When neither is running, the scanning panel still stays visible and
+                            // the header stays collapsed, but Clean Now and the log export are
+                            // available again.
+                            Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.J67T.btnCleanNow.IsEnabled = true;
+                            Context.Owner.J67T.btnCleanNowUpper.IsEnabled = true;
+                            Context.Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.J67T.txtFooter.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Visible;
+                        }
+                        if (Context.Cleaning)
+                        {
+                            if (Context.Owner.Y67A != null)
+                            {
+                                Context.Owner.Y67A.IsEnabled = false;
+                            }
+                            if (Context.Owner.u67B != null)
+                            {
+                                Context.Owner.u67B.IsEnabled = false;
+                            }
+                            if (Context.Owner.O67b != null)
+                            {
+                                Context.Owner.O67b.IsEnabled = false;
+                            }
+                            if (Context.Owner.H67p != null)
+                            {
+                                Context.Owner.H67p.IsEnabled = false;
+                            }
+                            if (Context.Owner.Y677 != null)
+                            {
+                                Context.Owner.Y677.IsEnabled = false;
+                            }
+                            // Only a clean disables the per-module panels and calls r6sj(false). A
+                            // plain scan leaves them usable.
+                            Context.Owner.r6sj(false);
+                        }
+                        Context.Owner.pnlNotRegister.IsEnabled = false;
+                        Context.Owner.chkforupdate.IsEnabled = false;
+                        Context.Owner.txtalreadyKey.IsEnabled = false;
+
+                        if (Context.Cleaning)
+                        {
+                            Context.Owner.J67T.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
+                            Context.Owner.J67T.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC");
+                            Context.Owner.J67T.StopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Clean");
+                            K6kv.Y6Cz = K6kv.SCAction.Clean;
+                        }
+                        else
+                        {
+                            Context.Owner.J67T.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
+                            Context.Owner.J67T.StopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                            K6kv.Y6Cz = K6kv.SCAction.Scan;
+                        }
+                    }
+                }
+                // These steps run on every path that reaches them: each module's rescan button
+                // follows Finished, so they stay disabled until the update that finishes the run.
+                Context.Owner.d6Xk(false);
+                Context.Owner.s6bH();
+                if (Context.Owner.b67e != null)
+                {
+                    Context.Owner.b67e.DURescanBtn.IsEnabled = Context.Finished;
+                }
+                if (Context.Owner.R67u != null)
+                {
+                    Context.Owner.R67u.TempRescanBtn.IsEnabled = Context.Finished;
+                }
+                if (Context.Owner.h67J != null)
+                {
+                    Context.Owner.h67J.JunkRescanBtn.IsEnabled = Context.Finished;
+                }
+                if (Context.Owner.X673 != null)
+                {
+                    Context.Owner.X673.MalRescanBtn.IsEnabled = Context.Finished;
+                    Context.Owner.X673.MalCleanBtn.IsEnabled = Context.Finished;
+                    Context.Owner.X673.btnCleanNowUpper.IsEnabled = Context.Finished;
+                }
+                if (Context.Owner.m67n != null)
+                {
+                    Context.Owner.m67n.AIPRescanBtn.IsEnabled = Context.Finished;
+                }
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public int TargetCount;
+            public K6kv.ScanStateContext Context;
+            #endregion
+
+        }
+        private sealed class ControlsEnabler
+        {
+            #region -Methods-
+            public ControlsEnabler()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ControlsEnabler()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            /// <summary>
+            /// Turns the main window controls on or off as a group. Enabling releases the J67T scan
+            /// buttons only when no module busy flag or q6CQ is set. Disabling always touches J67T.
+            /// </summary>
+            internal void Apply()
+            {
+                if (Enable)
+                {
+                    Owner.TbSystemStatus.IsEnabled = true;
+                    Owner.btnShowMenu.IsEnabled = true;
+                    Owner.menu.IsEnabled = true;
+                    if (Owner.q672 != null && Owner.q672.LinkUnlockPro != null)
+                    {
+                        Owner.q672.LinkUnlockPro.IsEnabled = true;
+                    }
+                    if (Owner.t67C != null && Owner.t67C.LinkUnlockPro != null)
+                    {
+                        Owner.t67C.LinkUnlockPro.IsEnabled = true;
+                    }
+                    if (Owner.J67T != null)
+                    {
+                        if (!cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !K6kv.q6CQ)
+                        {
+                            Owner.J67T.btnRescan.IsEnabled = true;
+                            Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.J67T.btnCleanNow.IsEnabled = true;
+                            Owner.J67T.btnCleanNowUpper.IsEnabled = true;
+                            Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Visible;
+                            Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Visible;
+                            Owner.pnlNotRegister.IsEnabled = true;
+                            Owner.chkforupdate.IsEnabled = true;
+                            Owner.txtalreadyKey.IsEnabled = true;
+                        }
+                        if (Owner.q672 != null)
+                        {
+                            Owner.q672.IsEnabled = true;
+                        }
+                        if (Owner.t67C != null)
+                        {
+                            Owner.t67C.IsEnabled = true;
+                        }
+                    }
+                    return;
+                }
+                Owner.TbSystemStatus.IsEnabled = false;
+                Owner.btnShowMenu.IsEnabled = false;
+                Owner.menu.IsEnabled = false;
+                if (Owner.q672 != null && Owner.q672.LinkUnlockPro != null)
+                {
+                    Owner.q672.LinkUnlockPro.IsEnabled = false;
+                }
+                if (Owner.t67C != null && Owner.t67C.LinkUnlockPro != null)
+                {
+                    Owner.t67C.LinkUnlockPro.IsEnabled = false;
+                }
+                if (Owner.J67T == null)
+                {
+                    // When disabling, J67T is created if it is null, so the button writes below
+                    // never meet a null reference. The enable path instead skips J67T when it is
+                    // missing.
+                    Owner.J67T = new S6HI.q6Hm();
+                }
+                Owner.J67T.btnRescan.IsEnabled = false;
+                Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
+                Owner.J67T.btnCleanNow.IsEnabled = false;
+                Owner.J67T.btnCleanNowUpper.IsEnabled = false;
+                Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Collapsed;
+                Owner.pnlNotRegister.IsEnabled = false;
+                Owner.chkforupdate.IsEnabled = false;
+                Owner.txtalreadyKey.IsEnabled = false;
+                if (Owner.q672 != null)
+                {
+                    Owner.q672.IsEnabled = false;
+                }
+                if (Owner.t67C != null)
+                {
+                    Owner.t67C.IsEnabled = false;
+                }
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public bool Enable;
+            public K6kv Owner;
+            #endregion
+
+        }
+        private sealed class FixAllProgressShow
+        {
+            #region -Methods-
+            public FixAllProgressShow()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static FixAllProgressShow()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            /// <summary>
+            /// Shows the progress animation for one bulk-fix module if its panel exists.
+            /// FixBrowserHijack has no panel here and does nothing.
+            /// </summary>
+            internal void ShowProgress()
+            {
+                switch (Module)
+                {
+                    case K6kv.eFixAllModule.FixAllStartup:
+                        if (Owner.u67B != null)
+                        {
+                            Owner.u67B.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                        }
+                        break;
+
+                    case K6kv.eFixAllModule.FixAllServices:
+                        if (Owner.O67b != null)
+                        {
+                            Owner.O67b.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                        }
+                        break;
+
+                    case K6kv.eFixAllModule.FixBrowserHijack:
+                        break;
+
+                    case K6kv.eFixAllModule.FixAllTasks:
+                        if (Owner.H67p != null)
+                        {
+                            Owner.H67p.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                        }
+                        break;
+
+                    case K6kv.eFixAllModule.FixAllMalware:
+                        if (Owner.Y677 != null)
+                        {
+                            Owner.Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                        }
+                        break;
+
+                    case K6kv.eFixAllModule.FixAllDU:
+                        if (Owner.Y67A != null)
+                        {
+                            Owner.Y67A.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                        }
+                        break;
+                }
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public K6kv.eFixAllModule Module;
+            public K6kv Owner;
+            #endregion
+
+        }
+        private sealed class FixAllProgressHide
+        {
+            #region -Methods-
+            public FixAllProgressHide()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static FixAllProgressHide()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            /// <summary>
+            /// The counterpart to ShowProgress with the same mapping from module to panel. It
+            /// collapses the animation and also skips FixBrowserHijack.
+            /// </summary>
+            internal void HideProgress()
+            {
+                switch (Module)
+                {
+                    case K6kv.eFixAllModule.FixAllStartup:
+                        if (Owner.u67B != null)
+                        {
+                            Owner.u67B.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                        }
+                        break;
+
+                    case K6kv.eFixAllModule.FixAllServices:
+                        if (Owner.O67b != null)
+                        {
+                            Owner.O67b.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                        }
+                        break;
+
+                    case K6kv.eFixAllModule.FixBrowserHijack:
+                        break;
+
+                    case K6kv.eFixAllModule.FixAllTasks:
+                        if (Owner.H67p != null)
+                        {
+                            Owner.H67p.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                        }
+                        break;
+
+                    case K6kv.eFixAllModule.FixAllMalware:
+                        if (Owner.Y677 != null)
+                        {
+                            Owner.Y677.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                        }
+                        break;
+
+                    case K6kv.eFixAllModule.FixAllDU:
+                        if (Owner.Y67A != null)
+                        {
+                            Owner.Y67A.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                        }
+                        break;
+                }
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public K6kv.eFixAllModule Module;
+            public K6kv Owner;
+            #endregion
+
+        }
+        private sealed class RegistryIconLoader
+        {
+            #region -Methods-
+            public RegistryIconLoader()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static RegistryIconLoader()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            internal void LoadIcon()
+            {
+                // The relative URI is resolved against the application's base location when the
+                // image loads. A missing file fails at that point, not when the URI is created.
+                Item.icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("..\\Images\\old-windows-registry.png", System.UriKind.Relative));
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public K6kv.yqhI Item;
+            #endregion
+
+        }
+        private sealed class BrowserHijackIconLoader
+        {
+            #region -Methods-
+            public BrowserHijackIconLoader()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static BrowserHijackIconLoader()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            internal void LoadIcon()
+            {
+                Item.icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("..\\Images\\browser-highjacks.png", System.UriKind.Relative));
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public K6kv.yqhI Item;
+            #endregion
+
+        }
+        private sealed class ScanItemGroupTagger
+        {
+            #region -Methods-
+            public ScanItemGroupTagger()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ScanItemGroupTagger()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            /// <summary>
+            /// Stamps each item with its group key. WindowsSettings items are also marked
+            /// NoActionTaken, so they are reported and not acted on.
+            /// </summary>
+            internal void Tag(AiB.UiT Item)
+            {
+                Item.JiF = Group.Key;
+                if (Item.V5g == pee.pex.eScanArea.WindowsSettings)
+                {
+                    Item.Bio = pee.pex.eActionType.NoActionTaken;
+                }
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public System.Collections.Generic.KeyValuePair<string, System.Collections.Generic.List<AiB.UiT>> Group;
+            #endregion
+
+        }
+        private sealed class ListEntryAdderA
+        {
+            #region -Methods-
+            public ListEntryAdderA()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ListEntryAdderA()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            /// <summary>
+            /// Appends to the shared static list G6CI. The three adders are identical, and nothing
+            /// here guards against adding the same entry twice.
+            /// </summary>
+            internal void Add()
+            {
+                K6kv.G6CI.Add(Entry);
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public K6kv.YqhF Entry;
+            #endregion
+
+        }
+        private sealed class ListEntryAdderB
+        {
+            #region -Methods-
+            public ListEntryAdderB()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ListEntryAdderB()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            internal void Add()
+            {
+                K6kv.G6CI.Add(Entry);
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public K6kv.YqhF Entry;
+            #endregion
+
+        }
+        private sealed class ListEntryAdderC
+        {
+            #region -Methods-
+            public ListEntryAdderC()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ListEntryAdderC()
+            {
+                gSXj.kSXC.BSXE();
+            }
+
+            internal void Add()
+            {
+                K6kv.G6CI.Add(Entry);
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public K6kv.YqhF Entry;
+            #endregion
+
+        }
+        private sealed partial class cqmd
+        {
+            #region -Methods-
+            public cqmd()
+            {
+                oSwT.HSwG.mSjp();
+            }
+            #endregion
+
+            #region -Fields & Properties-
+            public K6kv LqmU;
+            public K6kv.eTab AqmD;
+            #endregion
+
+        }
+    }
+}

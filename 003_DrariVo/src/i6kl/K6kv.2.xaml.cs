@@ -1,0 +1,1106 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Microsoft.Win32;
+
+namespace i6kl
+{
+    public partial class K6kv : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    {
+        /// <summary>
+        /// Opens the purchase or renewal page in the default handler, picking the link builder by
+        /// build type; HSUT() chooses between the two link fields. Any failure is logged and no
+        /// page is opened.
+        /// </summary>
+        public void a6sz(string source = null, string extra = null)
+        {
+            try
+            {
+                string d = this.w6C0.GCf();
+                switch (G6sO())
+                {
+                    // IP and CMP builds pass no extra identifier; only the default branch below
+                    // adds the value read from GCf().
+                    case wbp.NbF.eBuildType.IPBUILD:
+                        if (cqVA.pqVB.GSUt.HSUT())
+                            Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.u6kP, source, extra, false, false));
+                        else
+                            Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.l6kR, source, extra, false, false));
+                        break;
+                    case wbp.NbF.eBuildType.CMPBUILD:
+                        if (cqVA.pqVB.GSUt.HSUT())
+                            Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.u6kP, source, extra, false, false));
+                        else
+                            Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.l6kR, source, extra, false, false));
+                        break;
+                    default:
+                        if (cqVA.pqVB.GSUt.HSUT())
+                            Process.Start(s6WG.E6Ww.M6W7(y6kj.j6kC.u6kP, source, d, extra));
+                        else
+                            Process.Start(s6WG.E6Ww.M6W7(y6kj.j6kC.l6kR, source, d, extra));
+                        break;
+                }
+
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("FireBuyNowOrRenewLink() ", ee.Message);
+            }
+        }
+
+        /// <summary>
+        /// Builds a link for the given URL with the same per-build rules as the purchase page but
+        /// does not open it. Returns an empty string if building fails.
+        /// </summary>
+        public string o6w9(string url, string source = null, bool firstOption = false, bool secondOption = false)
+        {
+            string result = string.Empty;
+            try
+            {
+                string tuid = this.w6C0.GCf();
+                switch (G6sO())
+                {
+                    case wbp.NbF.eBuildType.IPBUILD:
+                        if (cqVA.pqVB.GSUt.HSUT())
+                            result = s6WG.E6Ww.k6WF(url, source, null, firstOption, secondOption);
+                        else
+                            result = s6WG.E6Ww.k6WF(url, source, null, firstOption, secondOption);
+                        break;
+                    case wbp.NbF.eBuildType.CMPBUILD:
+                        if (cqVA.pqVB.GSUt.HSUT())
+                            result = s6WG.E6Ww.V6Wp(url, source, null, firstOption, secondOption);
+                        else
+                            result = s6WG.E6Ww.V6Wp(url, source, null, firstOption, secondOption);
+                        break;
+                    default:
+                        // The trailing empty string is passed explicitly; the IP and CMP builders
+                        // get null for the extra argument instead.
+                        result = s6WG.E6Ww.w6Wb(url, source, tuid, null, firstOption, secondOption, "");
+                        break;
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("FireBuyNowOrRenewLink() ", ee.Message);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Opens the after-install page once setup has finished. AFTINSTS decides how it is shown:
+        /// "1" uses the in-app o6Bf view, and any other value, including a missing one, uses the
+        /// default handler.
+        /// </summary>
+        public void y6w6(string source = null)
+        {
+            try
+            {
+                string url = string.Empty;
+
+
+                string NOLNK = "0";
+                NOLNK = s6WG.E6Ww.S6WC("AFTINSTS");
+                string tuid = this.w6C0.GCf();
+                switch (G6sO())
+                {
+                    case wbp.NbF.eBuildType.IPBUILD:
+                        url = s6WG.E6Ww.k6WF(y6kj.j6kC.D6k0, "AfterInstall", null, false, false);
+                        break;
+                    case wbp.NbF.eBuildType.CMPBUILD:
+                        url = s6WG.E6Ww.V6Wp(y6kj.j6kC.D6k0, "AfterInstall", null, false, false);
+                        break;
+                    default:
+                        string languageCode = string.Empty;
+                        // Opened read-only. If the key is absent, languageCode stays empty and no
+                        // exception is raised.
+                        RegistryKey languageCodeKey = Registry.LocalMachine.OpenSubKey(wkC.gk2.ps8() + "\\lang", false);
+                        if (languageCodeKey != null)
+                        {
+                            languageCode = Convert.ToString(languageCodeKey.GetValue("LangCode", string.Empty));
+                        }
+                        languageCodeKey = null;
+                        // Campaign values come from MqVj, and utm_content, utm_term and page are
+                        // fixed to AfterInstall, Setup and install.
+                        url = string.Format("{0}&utm_source={1}&utm_campaign={2}&affiliateid={3}&utm_medium={4}&utm_content={5}&utm_term={6}&page={7}&x-cid={8}{9}", y6kj.j6kC.D6k0, cqVA.pqVB.MqVj("utm_source"), cqVA.pqVB.MqVj("utm_campaign"), cqVA.pqVB.MqVj("affiliateid"), cqVA.pqVB.MqVj("utm_medium"), "AfterInstall", "Setup", "install", cqVA.pqVB.RqUa(), s6WG.E6Ww.q6WR());
+                        languageCode = null;
+                        break;
+                }
+
+
+                // When the base link already ends in "?", the format appends "&" straight after
+                // it. For example, "x?" plus "&utm_source=a" gives "x?&utm_source=a", which
+                // becomes "x?utm_source=a".
+                if (url.Contains("?&"))
+                {
+                    url = url.Replace("?&", "?");
+                }
+
+                // Done after the "?&" cleanup so that B6W2 gets the normalized link.
+                url = s6WG.E6Ww.B6W2(url, gqNH.AqN5.rqZp().bqZC());
+                //Launch Url
+                if (NOLNK == "1")
+                {
+                    this.o6Bf(url, true);
+                }
+                else
+                {
+                    Process.Start(url);
+                }
+
+                // Launch times are recorded only after the page call returned. If Process.Start
+                // throws, the catch skips both stores.
+                K6qD.m6qU.o6SA(DateTime.UtcNow.Ticks.ToString());
+                this.X62q.I6qH(DateTime.Now.ToString());
+                NOLNK = null;
+                url = null;
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("FireBuyNowOrRenewLink() ", ee.Message);
+            }
+        }
+
+        /// <summary>
+        /// Opens the after-update page, following the AFTUPDTS rule in the same way AFTINSTS works
+        /// for the after-install page.
+        /// </summary>
+        public void w6wq(string source = null)
+        {
+            try
+            {
+                string url = string.Empty;
+
+
+                string NOLNK = "0";
+                NOLNK = s6WG.E6Ww.S6WC("AFTUPDTS");
+                string tuid = this.w6C0.GCf();
+                wbp.NbF.eBuildType buildType = G6sO();
+                string storedValue = this.w6C0.dCr();
+                // The stored value is read and written straight back before the link is built, so
+                // this happens even if the link step later throws.
+                this.w6C0.dCO(storedValue);
+                switch (buildType)
+                {
+                    case wbp.NbF.eBuildType.IPBUILD:
+                        url = s6WG.E6Ww.k6WF(y6kj.j6kC.I6kx, "AfterUpdate", null, false, false);
+                        break;
+                    case wbp.NbF.eBuildType.CMPBUILD:
+                        url = s6WG.E6Ww.V6Wp(y6kj.j6kC.I6kx, "AfterUpdate", null, false, false);
+                        break;
+                    default:
+                        string languageCode = string.Empty;
+                        // Argument {1} has no placeholder in the format; string.Format accepts
+                        // unused arguments. Unlike the after-install format, no "&" follows {0}.
+                        url = string.Format("{0}utm_source={2}&utm_campaign={3}&affiliateid={4}&utm_medium={5}&utm_content={6}&utm_term={7}&page={8}&x-cid={9}{10}", y6kj.j6kC.I6kx, languageCode, cqVA.pqVB.MqVj("utm_source"), cqVA.pqVB.MqVj("utm_campaign"), cqVA.pqVB.MqVj("affiliateid"), cqVA.pqVB.MqVj("utm_medium"), "AfterInstall", "Setup", "install", cqVA.pqVB.RqUa(), s6WG.E6Ww.q6WR());
+                        break;
+                }
+
+                //After update URL
+                if (url.Contains("?&"))
+                {
+                    url = url.Replace("?&", "?");
+                }
+                url = s6WG.E6Ww.B6W2(url, gqNH.AqN5.rqZp().bqZC());
+                if (NOLNK == "1")
+                {
+                    this.o6Bf(url, true);
+                }
+                else
+                {
+                    Process.Start(url);
+                }
+                NOLNK = null;
+                url = null;
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("FireAfterUpdateURL() ", ee.Message);
+            }
+        }
+
+        /// <summary>
+        /// Resumes the S6Cr worker if it exists. Any exception from Resume, for example when the
+        /// worker is in the wrong state, is logged and not rethrown.
+        /// </summary>
+        private void R6wS()
+        {
+            try
+            {
+                if (S6Cr != null)
+                {
+                    this.S6Cr.Resume();
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("ResumeWorkerThread() ", ee.Message);
+            }
+        }
+
+        private void S6wc()
+        {
+            try
+            {
+                if (o6CO != null)
+                {
+                    o6CO.Resume();
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("ResumeWorkerThreadASP() ", ee.Message);
+            }
+        }
+
+        /// <summary>
+        /// Suspend and resume are paired per worker: n6wK/S6wc handle o6CO, and Y6wL/R6wS handle
+        /// S6Cr.
+        /// </summary>
+        private void n6wK()
+        {
+            try
+            {
+                if (o6CO != null)
+                {
+                    o6CO.Suspend();
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("SuspendWorkerThreadASP() ", ee.Message);
+            }
+        }
+
+        private void Y6wL()
+        {
+            try
+            {
+                if (this.S6Cr != null)
+                {
+                    this.S6Cr.Suspend();
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("SuspendWorkerThread() ", ee.Message);
+            }
+        }
+
+        /// <summary>
+        /// Stops every running scan. The ALLScanStatus flag and the two shared stop flags are set
+        /// first, so they are already visible while each engine is told to stop.
+        /// </summary>
+        private void W6w8()
+        {
+            try
+            {
+                s6WG.E6Ww.P6WT("ALLScanStatus", "1", RegistryValueKind.String);
+
+                cqVA.pqVB.PqWo = true;
+                cqVA.pqVB.DqWi = true;
+                // Each engine may not have been created yet, so each one is stopped only when it
+                // is non-null.
+                if (t67y != null)
+                {
+                    t67y.ryM(true);
+                }
+
+                if (this.b67e != null)
+                {
+                    b67e.R6JJ();
+                }
+
+                if (M6CC != null)
+                {
+                    M6CC.mnn(true);
+                }
+                n6XT(false);
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("stopscan() ", ee.Message);
+            }
+        }
+
+        /// <summary>
+        /// Clears one-off schedules. If any tblSchedule row has type 1 in column 1, the schedule
+        /// setting is reset and every row in the table is deleted, not just the type-1 rows.
+        /// </summary>
+        public void E6wg()
+        {
+            try
+            {
+                wCA.pCB settingsInfo = new wCA.pCB();
+                e0m.W01 database = new e0m.W01();
+                int num = 0;
+                bool flag = false;
+                database.U0Y(settingsInfo.Pj6(), "Settings.db", false, true);
+                if (database.JxT("tblSchedule"))
+                {
+                    string query = "select * from tblSchedule";
+                    using (SQLiteDataReader sQLiteDataReader = database.AxV(query))
+                    {
+                        while (sQLiteDataReader.Read())
+                        {
+
+                            // Only type 1 changes anything here; types 0, 2, 3 and 4 and any other
+                            // values are read and ignored.
+                            if (sQLiteDataReader[1] != null)
+                            {
+                                num = Convert.ToInt32(sQLiteDataReader[1]);
+                                switch (num)
+                                {
+                                    case 0:
+                                        break;
+                                    case 1:
+                                        flag = true;
+                                        break;
+                                    case 2:
+                                        break;
+                                    case 3:
+                                        break;
+                                    case 4:
+                                        break;
+                                }
+                            }
+                        }
+                        // The reader is closed before the delete runs on the same database.
+                        sQLiteDataReader.Close();
+                        if (flag)
+                        {
+                            B6Nx.B6N0 setting = new B6Nx.B6N0();
+                            setting.G6Ni(cqVA.pqVB.BqVH());
+                            WelteRo.Forms.Settings.B6mJ = false;
+                            setting = null;
+
+                            if (database.JxT("tblSchedule"))
+                            {
+                                database.Bxb("delete from tblSchedule");
+                            }
+                        }
+                    }
+                }
+                // Reached only if nothing threw; after an exception the connection is left to the
+                // catch path.
+                database.Ixl.Close();
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("DeleteRepeatSchedule() ", ee.Message);
+            }
+        }
+
+        #region < ASP 4.0 Codes >
+
+        /// <summary>
+        /// Creates the scan engine and hooks every callback. Several events share one handler: q6wE
+        /// and E6ww each serve two events, and C6wv is attached through both cQA and GQr.
+        /// </summary>
+        private void Q6w4()
+        {
+            try
+            {
+                t67y = new Ghf.zhy();
+                t67y.Lfr(true);
+                t67y.UOJ = pee.pex.eScanType.None;
+                wkC.gk2.Fwo = false;
+                t67y.sQc(new Ghf.zhy.Vq3N(J6wn));
+                t67y.xQ8(new Ghf.zhy.uq3Z(w6w0));
+                t67y.ef1(new Ghf.zhy.Cq38(o6wx));
+                t67y.GQN(new Ghf.zhy.Vq3d(O6we));
+                t67y.IQV(new Ghf.zhy.hq3V(W6wi));
+                t67y.oQt(new Ghf.zhy.Kq3U(b6wH));
+                t67y.xfY(new Ghf.zhy.wq3g(v6w5));
+                t67y.jQ6(new Ghf.zhy.Dq34(D6wl));
+                t67y.Trq(new Ghf.zhy.bq32(A6wP));
+                t67y.erK(new Ghf.zhy.eq3C(Q6wo));
+                t67y.OQz(new Ghf.zhy.kq37(f6wR));
+                t67y.krg(new Ghf.zhy.Lq3j(O6wJ));
+                t67y.UQm(new Ghf.zhy.uq3p(U6wu));
+                t67y.aQG(new Ghf.zhy.pq3t(o6wA));
+                t67y.yQX(new Ghf.zhy.fq3D(A6wG));
+                t67y.cQA(new Ghf.zhy.Aq3W(C6wv));
+                t67y.KQa(new Ghf.zhy.fq3B(Q6wT));
+                t67y.dQh(new Ghf.zhy.Cq3A(L6wB));
+                t67y.lrZ(new Ghf.zhy.eq3R(q6wE));
+                t67y.CrU(new Ghf.zhy.Vq3o(q6wE));
+                t67y.VrW(new Ghf.zhy.Dq3P(E6ww));
+                t67y.wrs(new Ghf.zhy.xq3J(E6ww));
+                t67y.IQp(new Ghf.zhy.rq3k(y6ws));
+                t67y.uQC(new Ghf.zhy.lq3X(V6wX));
+                t67y.HQo(new Ghf.zhy.sq3s(Y6wk));
+                t67y.hQu(new Ghf.zhy.dq3w(s6wW));
+                t67y.EQ0(new Ghf.zhy.Cq3G(e6wt));
+                t67y.IQi(new Ghf.zhy.Pq3T(Q6wD));
+
+                // An existing updater is reused, so its handlers are attached again each time this
+                // runs.
+                if (M6CC == null)
+                {
+                    M6CC = new d3T.u3G();
+                }
+
+                M6CC.TnO(new d3T.u3G.oqJX(m6wh));
+                M6CC.rn5(new d3T.u3G.QqJD(k6wU));
+
+                M6CC.LnE(new d3T.u3G.kqJt(this.V6wV));
+                M6CC.anv(new d3T.u3G.sqJW(this.e6wd));
+                M6CC.hnf(new d3T.u3G.wqJk(this.X6wZ));
+                M6CC.jnI(new d3T.u3G.cqJs(this.z6wN));
+
+                t67y.GQr(new Ghf.zhy.Oq3F(C6wv));
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("s_InitASP() ", ee.Message);
+            }
+        }
+
+        #endregion
+
+        #region - Pc Scan Methods -
+
+        /// <summary>
+        /// Runs the y6pg UI action, then shows the message with its flag always false, whatever
+        /// value was passed in.
+        /// </summary>
+        public void z6wN(string message, bool flag)
+        {
+            try
+            {
+                W6XH(new Action(this.y6pg));
+                hEj.PEC messageObj = new hEj.PEC();
+                messageObj.PEn(message);
+                messageObj.mEE(false);
+                this.M6wO(messageObj);
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("oUpdator_oShowUpdateInstallEvent() ", ee.Message);
+            }
+        }
+
+        public void X6wZ(hEj.PEC message)
+        {
+            try
+            {
+                this.M6wO(message);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Runs the j6p4 UI action before showing the message; the flag argument is not used.
+        /// </summary>
+        public void e6wd(hEj.PEC message, bool flag)
+        {
+            try
+            {
+                this.W6XH(new Action(this.j6p4));
+                this.M6wO(message);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void V6wV(hEj.PEC message)
+        {
+            try
+            {
+                this.M6wO(message);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void k6wU(string message, bool flag)
+        {
+            try
+            {
+                hEj.PEC msgToDisplayObj = new hEj.PEC();
+                msgToDisplayObj.PEn(message);
+                msgToDisplayObj.mEE(flag);
+                this.M6wO(msgToDisplayObj);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private static void Q6wD(string value)
+        {
+        }
+
+        private static void e6wt(hEj.PEC message)
+        {
+        }
+
+        private static void s6wW(string value)
+        {
+        }
+
+        private static void Y6wk(string value)
+        {
+        }
+
+        private static void V6wX(hEj.PEC message)
+        {
+        }
+
+        private static void y6ws(string value)
+        {
+        }
+
+
+
+        /// <summary>
+        /// Writes one log line per item and then a count line. With an empty list only "0 Items
+        /// found" is written.
+        /// </summary>
+        private static void E6ww(List<string> items)
+        {
+            try
+            {
+                foreach (string current in items)
+                {
+                    K6kv.I6w3(current, K6kv.t67y.oyT());
+                }
+                K6kv.I6w3(string.Format("\r\n{0} Items found", items.Count), K6kv.t67y.oyT());
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Called when quarantine finishes. It saves the found items under the current log name and
+        /// records the result, then always writes "Quarantine Finished", even if saving failed.
+        /// </summary>
+        private void o6wA(bool finished)
+        {
+            try
+            {
+                this.b6wr();
+                Dictionary<string, List<AiB.UiT>> foundItems = t67y.blT();
+                int totalCount = foundItems.Sum(x => x.Value.Count);
+                f7X.W7k logWriter = new f7X.W7k();
+                // The log name is generated only once and kept for later runs. The "hh" in the
+                // pattern is a 12-hour clock with no AM/PM marker.
+                if (string.IsNullOrEmpty(r6CR))
+                {
+                    r6CR = "log_" + DateTime.Now.ToString("dd-MM-yy_hh-mm-ss");
+                }
+                logWriter.F70<string, List<AiB.UiT>>(t67y.blT(), r6CR);
+                // The status passed is 3 when slb() reports remaining items and 0 otherwise.
+                wkC.gk2.nwz.X1Q(r6CR, Ghf.zhy.slb(), totalCount, true, Ghf.zhy.slb() <= 0 ? 0 : 3, t67y.Fl7(), P6Co);
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("oScanEngine_oShowQuarantineProgressFinishedEvent() ", ee.Message);
+            }
+            K6kv.I6w3("Quarantine Finished", true);
+        }
+
+        private static void A6wG(hEj.PEC message)
+        {
+        }
+
+        private static void Q6wT(hEj.PEC message)
+        {
+        }
+
+        private static void L6wB(bool finished)
+        {
+            try
+            {
+                K6kv.I6w3("Delete Finished", true);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void q6wE(string value)
+        {
+
+        }
+
+        /// <summary>
+        /// Always returns true.
+        /// </summary>
+        private static bool C6wv(string value)
+        {
+            bool result = false;
+            try
+            {
+                result = true;
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Formats one detection log line with the timestamp ({5}) first. Zip-packed items log h5K
+        /// in place of lii, and registry items instead log lii\Ria\rih as a path.
+        /// </summary>
+        private static void o6wx(AiB.UiT item)
+        {
+            try
+            {
+                if (item.Ui0 == pee.pex.eDbType.Registry)
+                {
+                    K6kv.I6w3(string.Format("{5}\t detected:{4}\t\t{0}:\t{1}\\{2}\\{3}", new object[]
+                    {
+                        item.Ui0,
+                        item.lii,
+                        item.Ria,
+                        item.rih,
+                        item.JiF,
+                        DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")
+                    }), true);
+                }
+                else if (item.Ui0 == pee.pex.eDbType.Folders || item.Ui0 == pee.pex.eDbType.FileSignature || item.Ui0 == pee.pex.eDbType.Md5)
+                {
+                    if (item.z5q == pee.pex.ePackedType.CompressedZip)
+                    {
+                        K6kv.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
+                        {
+                            "File",
+                            item.h5K,
+                            item.Ria,
+                            item.rih,
+                            item.JiF,
+                            DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff"),
+                            item.miy
+                        }), true);
+                    }
+                    else
+                    {
+                        K6kv.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
+                        {
+                            "File",
+                            item.lii,
+                            item.Ria,
+                            item.rih,
+                            item.JiF,
+                            DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff"),
+                            item.miy
+                        }), true);
+                    }
+                }
+                else if (item.z5q == pee.pex.ePackedType.CompressedZip)
+                {
+                    K6kv.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
+                    {
+                        item.Ui0,
+                        item.h5K,
+                        item.Ria,
+                        item.rih,
+                        item.JiF,
+                        DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff"),
+                        item.miy
+                    }), true);
+                }
+                else
+                {
+                    K6kv.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
+                    {
+                        item.Ui0,
+                        item.lii,
+                        item.Ria,
+                        item.rih,
+                        item.JiF,
+                        DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff"),
+                        item.miy
+                    }), true);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Shows scan progress, refreshes the malware count and passes the message text to the X673
+        /// view when it exists.
+        /// </summary>
+        private void O6we(hEj.PEC message)
+        {
+            try
+            {
+                this.M6wO(message);
+                long totalItem = cqVA.pqVB.BqW4;
+                string tmsg = message.gE3();
+                o6w7();
+
+                if (X673 != null)
+                {
+                    X673.T6Hd(true, tmsg);
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("oScanEngine_oShowScanProgress() ", ee.Message);
+            }
+        }
+
+        private static void W6wi(List<AiB.UiT> items)
+        {
+            try
+            {
+                if (items.Count > 0)
+                {
+                    for (int i = 0; i < items.Count; i++)
+                    {
+                        K6kv.I6w3(string.Format("spywarename : {0}\r\ntype : {1}\r\nItem : {2}", items[i].JiF, items[i].Ui0.ToString().ToLower(), items[i].h5K), K6kv.t67y.oyT());
+                    }
+                }
+                else
+                {
+                    K6kv.I6w3("No Items Found\r\n", K6kv.t67y.oyT());
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private static void v6w5(string message)
+        {
+            K6kv.I6w3(message, true);
+        }
+
+        public void b6wH(hEj.PEC message)
+        {
+            this.M6wO(message);
+        }
+
+        private void S6wa(AiB.UiT item)
+        {
+        }
+
+        private void L6wM(string value)
+        {
+
+        }
+
+        /// <summary>
+        /// Blocks the calling thread, polling every 200 ms until znx() turns false, then clears the
+        /// updater state. The message is shown only if Bn3() is false.
+        /// </summary>
+        public void m6wh(string message, bool flag, bool completed)
+        {
+            try
+            {
+                while (K6kv.M6CC.znx())
+                {
+                    Thread.Sleep(200);
+                }
+                wkC.gk2.NsO = false;
+                K6kv.M6CC.u0E = null;
+                if (!K6kv.M6CC.Bn3())
+                {
+                    hEj.PEC msgToDisplayObj = new hEj.PEC();
+                    msgToDisplayObj.PEn(message);
+                    msgToDisplayObj.mEE(flag);
+                    this.M6wO(msgToDisplayObj);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public void t6wb()
+        {
+            try
+            {
+                this.W6XH(new Action(this.t6pN));
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("DriverUpdaterUpdateCompleted() ", ee.Message);
+            }
+        }
+
+        /// <summary>
+        /// After the update finishes, the h6cg counter is raised by 1 before r6sR runs and the D6cb
+        /// counter by 1 after it.
+        /// </summary>
+        public void Y6wF()
+        {
+            try
+            {
+                this.W6XH(new Action(this.t6pZ));
+                this.X62q.N6c4(this.X62q.h6cg() + 1);
+                this.r6sR(true, true);
+                this.X62q.G6cF(this.X62q.D6cb() + 1);
+                this.C6Xs(false);
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("DriverUpdaterUpdateCompleted() ", ee.Message);
+            }
+        }
+
+        public void s6wp()
+        {
+            try
+            {
+                this.W6XH(new Action(this.s6pd));
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("setDUCount() ", ee.Message);
+            }
+        }
+
+        private void o6w7()
+        {
+            try
+            {
+                this.W6XH(new Action(this.F6pV));
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("setMalwareCount() ", ee.Message);
+            }
+        }
+
+        public void B6w2()
+        {
+            try
+            {
+                if (this.X673 != null)
+                {
+                    int aipDetectCount = cqVA.pqVB.MqVF();
+                    this.X673.TxtAppHeading2.Inlines.Clear();
+                    this.X673.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware_DESC"));
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("setCategoryScannedTB() ", ee.Message);
+            }
+        }
+
+        public void Q6wC()
+        {
+            try
+            {
+                if (this.m67n != null)
+                {
+                    int aipDetectCount = cqVA.pqVB.XqVb();
+                    this.m67n.TxtAppHeading2.Inlines.Clear();
+                    this.m67n.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Identity_DESC"));
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("setCategoryScannedTB() ", ee.Message);
+            }
+        }
+
+        public void t6wj()
+        {
+            try
+            {
+                this.W6XH(new Action(this.V6pU));
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("setAIPCount() ", ee.Message);
+            }
+        }
+
+
+
+        /// <summary>
+        /// Skipped items leave the shown count unchanged; otherwise the global count is refreshed
+        /// from slb().
+        /// </summary>
+        private void f6wR(int index, ref AiB.UiT item, ulong size)
+        {
+            try
+            {
+                if (item.Bio != pee.pex.eActionType.Skipped)
+                {
+                    cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                    long totalItem = cqVA.pqVB.BqW4;
+                    o6w7();
+
+                    if (X673 != null) { X673.T6Hd(true, ""); }
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("oScanEngine_oFileFoundEventArgs() ", ee.Message);
+            }
+        }
+
+        private void Q6wo(int index, ref AiB.UiT item, ulong size)
+        {
+            try
+            {
+                if (item.Bio != pee.pex.eActionType.Skipped)
+                {
+                    if (item.Bio != pee.pex.eActionType.Skipped)
+                    {
+                        // A FilePaths hit whose entry has an rq3n() of exactly 1 is marked, and
+                        // the global total goes down by one. An entry above 1 with oq3e() set is
+                        // unmarked, and the total is unchanged.
+                        if (item.Ui0 == pee.pex.eDbType.FilePaths)
+                        {
+                            if (t67y.g1A.ContainsKey(item.JiF))
+                            {
+                                if (t67y.g1A[item.JiF].rq3n() == 1)
+                                {
+                                    t67y.g1A[item.JiF].rq3i(true);
+                                    Ghf.zhy.TlF(Ghf.zhy.slb() - 1);
+                                }
+                                else if (t67y.g1A[item.JiF].rq3n() > 1 && t67y.g1A[item.JiF].oq3e())
+                                {
+                                    t67y.g1A[item.JiF].rq3i(false);
+                                }
+                            }
+                        }
+                    }
+                    // The count is copied again after any decrement above, so the display matches
+                    // slb().
+                    cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                    long totalItem = cqVA.pqVB.BqW4;
+                    o6w7();
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("oScanEngine_oMemoryFoundEventArgs() ", ee.Message);
+            }
+        }
+
+        private void A6wP(int index, ref AiB.UiT item, string path)
+        {
+            try
+            {
+                if (item.Bio != pee.pex.eActionType.Skipped)
+                {
+                    cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                    long totalItem = cqVA.pqVB.BqW4;
+                    o6w7();
+                }
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("oScanEngine_oRegistryFoundEventArgs() ", ee.Message);
+            }
+        }
+
+        private void O6wJ(int index, ref L69E.a69a setting)
+        {
+            try
+            {
+                cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                long totalItem = cqVA.pqVB.BqW4;
+                o6w7();
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("oScanEngine_oWinSettingsFoundEventArgs() ", ee.Message);
+            }
+        }
+
+        private void U6wu(int index, ref AiB.UiT item, string path)
+        {
+            try
+            {
+                cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                long totalItem = cqVA.pqVB.BqW4;
+                o6w7();
+            }
+            catch (Exception ee)
+            {
+                U62d.wV9("oScanEngine_oCookieFoundEventArgs() ", ee.Message);
+            }
+        }
+        #endregion
+
+        #region < common local log methods >
+        /// <summary>
+        /// Has no body, so every log call in this class has no effect, whatever force is set to.
+        /// </summary>
+        public static void I6w3(string message, bool force = false)
+        {
+        }
+        #endregion
+
+        #region - New Event Methods -
+
+        /// <summary>
+        /// The stopwatch is reset on every scan start so that each scan is timed from zero.
+        /// </summary>
+        public static void J6wn(bool started)
+        {
+            try
+            {
+                if (K6kv.X6CA == null)
+                {
+                    K6kv.X6CA = new System.Diagnostics.Stopwatch();
+                }
+                K6kv.X6CA.Reset();
+                K6kv.X6CA.Start();
+                
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public static void w6w0(bool finished)
+        {
+            try
+            {
+                if (K6kv.X6CA != null)
+                {
+                    K6kv.X6CA.Stop();
+                    TimeSpan scantime = K6kv.X6CA.Elapsed;
+                    // Hours excludes whole days. For example, a 25-hour scan shows as "01:00:00".
+                    P6Co = string.Format("{0:00}:{1:00}:{2:00}", scantime.Hours, scantime.Minutes, scantime.Seconds);
+                }
+            }
+            catch (Exception ee)
+            {
+                bDP.yDo.YDJ("oScanEngine_oShowScanFinishedEvent | Error | " + ee.Message);
+            }
+        }
+        #endregion
+        public bool Q67V()
+        {
+            return this.I6CP;
+        }
+
+        public void U67U(bool value)
+        {
+            this.I6CP = value;
+        }
+
+        public Dictionary<string, List<AiB.UiT>> I67t()
+        {
+            return this.x6Cx;
+        }
+
+        public void f67W(Dictionary<string, List<AiB.UiT>> value)
+        {
+            this.x6Cx = value;
+        }
+    }
+}

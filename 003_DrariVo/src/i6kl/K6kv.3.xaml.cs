@@ -1,0 +1,328 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using Microsoft.Win32;
+
+namespace i6kl
+{
+    public partial class K6kv : Window
+    {
+        void LoadAspResultData()
+        {
+            try
+            {
+                var resultReader = new f7X.W7k();
+                var scanInfo = wkC.gk2.nwz.j11();
+                V62K = Convert.ToString(scanInfo.cYP().ToString());
+
+                var scanValue = scanInfo.yYj();
+                cqVA.pqVB.BqW4 = Convert.ToInt32(scanValue.ToString());
+
+                Ghf.zhy.TlF(Convert.ToInt32(cqVA.pqVB.BqW4));
+
+                var status = 0;
+                // When slb() returns 0, C628 is set to 0 instead of being read from the scan info.
+                if (Ghf.zhy.slb() == 0)
+                {
+                    C628 = 0;
+                }
+                else
+                {
+                    C628 = scanInfo.xYi();
+                }
+                if (!string.IsNullOrEmpty(scanInfo.LogPath) && status != -1)
+                {
+                    r6CR = scanInfo.LogPath;
+
+                    var results = new Dictionary<string, List<AiB.UiT>>();
+                    resultReader.G7a<string, List<AiB.UiT>>(ref results, scanInfo.LogPath);
+
+                    // Keeps, per key, only the items whose WcpY.cgip() is true; keys with no such
+                    // items stay with an empty list.
+                    t67y.wlB(results.ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => item.WcpY.cgip()).ToList()));
+                    t67y.wlB(t67y.blT().Where(pair => pair.Value.Any(item => item.pvGM() != 0)).ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => !item.WcpY.cgip()).ToList()));
+                    t67y.blT().All(pair => pair.Value.RtmU().QtmG(Mdc.FAP1));
+                    // Orders keys by the pvGM() of each list's first item; FirstOrDefault gives
+                    // the default value for an empty list, so an empty list still sorts without
+                    // throwing.
+                    t67y.wlB(t67y.blT().OrderBy(pair => pair.Value.Select(item => item.pvGM()).FirstOrDefault()).ToDictionary(pair => pair.Key, pair => pair.Value));
+
+                    results.Clear();
+                    results = null;
+                    scanInfo = null;
+                    // Passes every entry except those of kind DyQ0; the DyQ0 entries are handled
+                    // separately below.
+                    f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => (AiB.lDG)item.MyNxKX != AiB.lDG.DyQ0).ToList()));
+
+                    foreach (var pair in t67y.blT())
+                    {
+                        // The I67t() lookup uses the keys of t67y.blT(), so both must hold the
+                        // same keys. A missing key throws KeyNotFoundException, which the outer
+                        // catch logs, and the rest of the load is skipped.
+                        foreach (var item in I67t()[pair.Key].ToArray())
+                        {
+                            U6Cn = true;
+                        }
+                    }
+
+                    if (U6Cn)
+                    {
+                        // Replaces the earlier set with only the DyQ0 entries, so the counts below
+                        // are taken over that subset.
+                        f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => (AiB.lDG)item.MyNxKX == AiB.lDG.DyQ0).ToList()));
+                        if (I67t().Count > 0)
+                        {
+                            foreach (var pair in t67y.blT())
+                            {
+                                // Adds one to the Qlx counter per matching entry. The BxS loop
+                                // below adds to the same counter, so an entry that matches both is
+                                // counted twice.
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.NYgo()).Select(entry => entry))
+                                {
+                                    t67y.Gle(t67y.Qlx() + 1);
+                                }
+                            }
+                            foreach (var pair in t67y.blT())
+                            {
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.WcpY && (entry.MyNxKX == AiB.lDG.BxS))
+                                        .Select(entry => entry))
+                                {
+                                    t67y.Gle(t67y.Qlx() + 1);
+                                }
+                            }
+                            foreach (var pair in t67y.blT())
+                            {
+                                foreach (var item in I67t()[pair.Key].Where(entry => (entry.WcpY && (entry.MyNxKX == AiB.lDG.BxQ)))
+                                        .Select(entry => entry))
+                                {
+                                    t67y.Pln(t67y.ul3() + 1);
+                                }
+                            }
+                            foreach (var pair in t67y.blT())
+                            {
+                                foreach (var item in I67t()[pair.Key].Where(entry => (entry.WcpY && (entry.MyNxKX == Dar.oxZ)))
+                                        .Select(entry => entry))
+                                {
+                                    t67y.flJ(t67y.WlP() + 1);
+                                }
+                            }
+                        }
+                    }
+                }
+                P6GN();
+            }
+            catch (Exception ex)
+            {
+                // Any failure in the load is only logged, so the window keeps whatever state was
+                // set before the exception.
+                U62d.wV9("LoadASPResultData()", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Reads the per-user policy value. Any nonzero DisableCMD counts as disabled. A missing
+        /// key or value gives false.
+        /// </summary>
+        bool IsCmdDisabled()
+        {
+            var isDisabled = false;
+            RegistryKey policyKey;
+            try
+            {
+
+                policyKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Policies\Microsoft\Windows\System");
+                if (policyKey != null)
+                {
+                    // A non-numeric value makes Convert.ToInt32 throw. The catch then logs it, and
+                    // the method returns false.
+                    var disableCmd = Convert.ToInt32(policyKey.GetValue("DisableCMD", 0));
+                    if (disableCmd == 0)
+                    {
+                        isDisabled = false;
+                    }
+                    else
+                    {
+                        isDisabled = true;
+                    }
+
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("isCMDDisabled()", ex.Message);
+            }
+
+
+            return isDisabled;
+        }
+
+        /// <summary>
+        /// Builds a string such as "3;7;" from the selected types, with a trailing separator after
+        /// each one. It returns "" when none are selected. If a conversion fails, it returns the
+        /// part built so far.
+        /// </summary>
+        string GetScanTypeValue()
+        {
+            var scanTypeValue = "";
+            try
+            {
+                foreach (var scanType in cqVA.pqVB.zqDh)
+                {
+                    scanTypeValue += Convert.ToInt32(scanType) + ";";
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("f_GetScanTypeValue()", ex.Message);
+            }
+            return scanTypeValue;
+        }
+        /// <summary>
+        /// Takes the string from GetScanTypeValue, runs the categories in the order given, and runs
+        /// a repeated category again for each repeat.
+        /// </summary>
+        void StartSystemCleanerScan(string scanTypeValue)
+        {
+            try
+            {
+                var scanTypes = new List<wbp.NbF.SystemCleanerType>();
+                // RemoveEmptyEntries drops the empty piece left by the trailing ';'.
+                var scanTypeParts = scanTypeValue.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                for (var index = 0; index < scanTypeParts.Count(); index++)
+                {
+
+                    // A non-numeric part throws here. No category runs then, and the counters
+                    // below are not reset.
+                    var scanType = Convert.ToInt32(scanTypeParts[index]);
+                    switch (scanType)
+                    {
+                        case (int)wbp.NbF.SystemCleanerType.FpQzY:
+                        case (int)wbp.NbF.SystemCleanerType.FpQ0Y:
+                        case (int)wbp.NbF.SystemCleanerType.FpQ1Y:
+                        case (int)wbp.NbF.SystemCleanerType.FpQ2Y:
+                            // These four types are dropped while parsing, so their empty cases in
+                            // the switch below are never reached.
+                            continue;
+                    }
+                    scanTypes.Add((wbp.NbF.SystemCleanerType)scanType);
+                }
+
+                scanTypeParts = null;
+
+                var cleaner = new xGX.zGk();
+                // Clears the shared result lists and counters before any category runs, so totals
+                // cover only this scan.
+                xGX.zGk.cT8.Clear();
+                xGX.zGk.KTg.Clear();
+                cqVA.pqVB.nqWd = 0;
+                cqVA.pqVB.DqUb(0);
+                cqVA.pqVB.DqWT = 0;
+                cqVA.pqVB.vqWB = 0;
+                V6Xw(true);
+
+                mT7.fTp.sBA = null;
+
+                foreach (var cleanerType in scanTypes)
+                {
+                    // The stop flag is checked only between categories. A category that is already
+                    // running is not interrupted.
+                    if (cqVA.pqVB.PqWo)
+                    {
+                        break;
+                    }
+                    // Updates the displayed text before each category starts.
+                    w62g = Convert.ToString(mT7.fTp.ATr((cqVA.pqVB.KqUA())));
+
+                    switch (cleanerType)
+                    {
+                        case wbp.NbF.SystemCleanerType.FpR:
+                            cleaner.lGs();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpQ:
+                            cleaner.WGw();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpA:
+                            cleaner.WGG();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpL:
+                            cleaner.rGT();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpY:
+                            cleaner.jGB();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpQyY:
+                            cleaner.tGA();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpQzY:
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpQ0Y:
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpQ1Y:
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpQ2Y:
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpX:
+                            cleaner.mGe();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpO:
+                            cleaner.oGi();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpR0:
+                            // The lqVv() flag chooses which of the two routines scans this
+                            // category.
+                            if (cqVA.pqVB.lqVv())
+                            {
+                                cleaner.vG5();
+                            }
+                            else
+                            {
+                                cleaner.JGO();
+                            }
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpR2:
+                            cleaner.gGa();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpRy:
+                            cleaner.PGE();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpRz:
+                            cleaner.AGn();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpR1:
+                            cleaner.VGM();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpRwY:
+                            // Policy is read again for each occurrence of this type. When the
+                            // command prompt is disabled, the category is silently skipped.
+                            if (!IsCmdDisabled())
+                            {
+                                cleaner.IGQ();
+                            }
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpRxY:
+                            cleaner.BGv();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpRyY:
+                            cleaner.SGf();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpRzY:
+                            cleaner.bGl();
+                            break;
+                        case wbp.NbF.SystemCleanerType.FpR0Y:
+                            cleaner.GGy();
+                            break;
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                // A failure inside one category ends the whole loop, so the categories after it do
+                // not run.
+                U62d.wV9("StartSCScan()", ex.Message);
+            }
+        }
+
+    }
+}

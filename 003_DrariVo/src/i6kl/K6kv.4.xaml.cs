@@ -1,0 +1,388 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Markup;
+using obc;
+using WqgP;
+using XVJ;
+
+namespace i6kl
+{
+    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    {
+        private void L6Gk()
+        {
+            try
+            {
+                bool flag = mT7.fTp.aBV();
+                Dictionary<string, List<XbS>> scanDictionary = xGX.zGk.cT8;
+                Dictionary<string, List<tqgo>> scanInfoDictionary = xGX.zGk.KTg;
+                OVP scanAreaHelper = new OVP();
+                // The running total is reset on every call. Both loops add to it, so a second call
+                // would otherwise double-count.
+                K6kv.S6Cm = (long)0;
+                // When both dictionaries are empty, only the empty-result action is queued, but
+                // the (empty) results are still handed to HVv, just as in the non-empty branch.
+                if (scanDictionary.Count <= 0 && scanInfoDictionary.Count <= 0)
+                {
+                    this.W6XH(new Action(K6kv.bqyi.tqQR.JqQD));
+                    OVP resultWriter = new OVP();
+                    resultWriter.HVv(scanDictionary, scanInfoDictionary);
+                    resultWriter = null;
+                }
+                else
+                {
+                    this.W6XH(new Action(K6kv.bqyi.tqQR.mqQt));
+                    DataTable dataTable = new DataTable();
+                    dataTable.Columns.Add("Date", typeof(string));
+                    dataTable.Columns.Add("TotalFiles", typeof(long));
+                    dataTable.Columns.Add("TotalSize", typeof(string));
+                    dataTable.Columns.Add("ShowSize", typeof(bool));
+                    dataTable.Columns.Add("Type", typeof(string));
+                    // Clone copies only the column schema, not rows. The second table holds the
+                    // four categories named below plus every category from the scan-info
+                    // dictionary; all other categories go to the first table.
+                    DataTable dataTable2 = dataTable.Clone();
+                    List<FileInfo> list = new List<FileInfo>();
+                    mT7.fTp fileHelper = new mT7.fTp();
+                    foreach (string category in scanDictionary.Keys)
+                    {
+                        try
+                        {
+                            long fileCount = (long)0;
+                            long totalSize = (long)0;
+                            DateTime dateTime = DateTime.Now;
+                            List<XbS> list2 = null;
+                            scanDictionary.TryGetValue(category, out list2);
+                            // If a category maps to a null list, the exception is caught per
+                            // category and only that summary row is skipped.
+                            foreach (XbS scanItem in list2)
+                            {
+                                if (scanItem != null)
+                                {
+                                    fileCount += scanItem.cbW;
+                                    totalSize += scanItem.qbD;
+                                    // The row date ends up as the date of the last non-null item
+                                    // in the list. It stays as the current time if every item is
+                                    // null.
+                                    dateTime = scanItem.qb4;
+                                }
+                            }
+                            // The size is added to the total before the count check, so a category
+                            // whose items report zero files still contributes its size.
+                            K6kv.S6Cm += totalSize;
+                            DataRow dataRow = null;
+                            DataTable dataTable3 = null;
+                            if (fileCount > (long)0)
+                            {
+                                if (category == "Taskbar Jumplist" || category == "Chkdsk File Fragments" || category == "Memory Dumps" || category == "Windows Log Files")
+                                {
+                                    dataRow = dataTable2.NewRow();
+                                    dataTable3 = dataTable2;
+                                }
+                                else
+                                {
+                                    dataRow = dataTable.NewRow();
+                                    dataTable3 = dataTable;
+                                }
+                                // The DateTime is stored in a string column, so it is saved as its
+                                // string form.
+                                dataRow[0] = dateTime;
+                                dataRow[1] = fileCount;
+                                dataRow[2] = mT7.fTp.ATr(totalSize);
+                                dataRow[3] = true;
+                                // The Type text is the category's display name with underscores
+                                // replaced by spaces. Later loops feed this text back into aVa to
+                                // find the matching dictionary key, so it must map to the same
+                                // value as the original key.
+                                dataRow[4] = scanAreaHelper.dVE(Convert.ToInt32(scanAreaHelper.aVa(category.ToString()))).ToString().Replace("_", " ");
+                                dataTable3.Rows.Add(dataRow);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            this.U62d.wV9("SCResult() | SCDict.Keys | Inner: ", ex.Message);
+                        }
+                    }
+                    Dictionary<string, List<XbS>> dictionary = new Dictionary<string, List<XbS>>();
+                    dictionary = xGX.zGk.cT8;
+                    // Only the first table's rows are expanded into file entries here. Rows in the
+                    // second table are handled after the scan-info summary is built.
+                    foreach (DataRow dataRow2 in dataTable.Rows)
+                    {
+                        list = new List<FileInfo>();
+                        foreach (KeyValuePair<string, List<XbS>> entry in dictionary)
+                        {
+                            string value = dataRow2["Type"].ToString().Trim();
+                            List<XbS> list3 = null;
+                            if ((value.Trim() == "Taskbar Jumplist".Trim() || value.Trim() == "Windows Log Files" || value.Trim() == "Memory Dumps" || value.Trim() == "Chkdsk File Fragments") && scanAreaHelper.aVa(value.Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
+                            {
+                                dictionary.TryGetValue(entry.Key, out list3);
+                                // This loop has no catch of its own. A null list or a failing iBg
+                                // call is caught only by the outermost handler, which abandons the
+                                // whole rest of the result build.
+                                foreach (XbS scanItem in list3)
+                                {
+                                    list.AddRange(fileHelper.iBg(scanItem));
+                                }
+                            }
+                            if (scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
+                            {
+                                dictionary.TryGetValue(entry.Key, out list3);
+                                foreach (XbS scanItem in list3)
+                                {
+                                    list.AddRange(fileHelper.iBg(scanItem));
+                                }
+                            }
+                        }
+                        // The loop runs over a copy of the collected list, so each file gets its
+                        // own try and a failure skips only that entry.
+                        using (List<FileInfo>.Enumerator enumerator5 = list.ToList<FileInfo>().GetEnumerator())
+                        {
+                            while (enumerator5.MoveNext())
+                            {
+                                FileInfo file = enumerator5.Current;
+                                try
+                                {
+                                    // One entry is created per file and queued through W6XH. The
+                                    // DetectedItem, ViewDetails and ManualFix texts come from
+                                    // string resources, not from the file.
+                                    K6kv.RqmS resultEntry = new K6kv.RqmS();
+                                    resultEntry.FqmK = new K6kv.YqhF();
+                                    resultEntry.FqmK.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                    resultEntry.FqmK.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim().ToString())));
+                                    resultEntry.FqmK.ScanArea = file.Name.ToString();
+                                    resultEntry.FqmK.FileSize = mT7.fTp.ATr(file.Length);
+                                    resultEntry.FqmK.jqhn(file.Length);
+                                    resultEntry.FqmK.DateModified = file.LastWriteTime.ToString();
+                                    resultEntry.FqmK.Filepath = file.FullName;
+                                    resultEntry.FqmK.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                    resultEntry.FqmK.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                    this.W6XH(new Action(resultEntry.oqmc));
+                                    resultEntry.FqmK = null;
+                                }
+                                catch (Exception ex2)
+                                {
+                                    this.U62d.wV9("SCResult() | customFilesList_SC | Inner: ", ex2.Message);
+                                }
+                            }
+                        }
+                        list = null;
+                    }
+                    // Results are written after the first table's entries are queued and before
+                    // the scan-info categories are summarised.
+                    OVP resultWriter = new OVP();
+                    resultWriter.HVv(scanDictionary, scanInfoDictionary);
+                    resultWriter = null;
+                    using (Dictionary<string, List<tqgo>>.KeyCollection.Enumerator enumerator6 = scanInfoDictionary.Keys.GetEnumerator())
+                    {
+                        while (enumerator6.MoveNext())
+                        {
+                            string category = enumerator6.Current;
+                            bool showSize = true;
+                            long itemCount = (long)0;
+                            long itemSize = (long)0;
+                            DateTime dateTime2 = DateTime.Now;
+                            List<tqgo> list4 = null;
+                            scanInfoDictionary.TryGetValue(category, out list4);
+                            // The count here is the number of non-null scan-info items, not a file
+                            // count. ShowSize and the date both come from the last non-null item,
+                            // so item order decides them.
+                            foreach (tqgo scanInfo in list4)
+                            {
+                                if (scanInfo != null)
+                                {
+                                    showSize = scanInfo.ShowSize;
+                                    itemCount += 1L;
+                                    itemSize += scanInfo.Hqge();
+                                    dateTime2 = scanInfo.KqgE();
+                                }
+                            }
+                            // As above, the size is added to the total even when the category
+                            // produces no row.
+                            K6kv.S6Cm += itemSize;
+                            if (itemCount > (long)0)
+                            {
+                                DataRow dataRow3 = dataTable2.NewRow();
+                                dataRow3[0] = dateTime2;
+                                dataRow3[1] = itemCount;
+                                dataRow3[2] = mT7.fTp.ATr(itemSize);
+                                dataRow3[3] = showSize;
+                                dataRow3[4] = scanAreaHelper.dVE(Convert.ToInt32(scanAreaHelper.aVa(category.ToString()))).ToString().Replace("_", " ");
+                                dataTable2.Rows.Add(dataRow3);
+                            }
+                        }
+                    }
+                    // The scan-info dictionary is read again from the same source before the
+                    // second table's rows are expanded.
+                    scanInfoDictionary = xGX.zGk.KTg;
+                    foreach (DataRow dataRow4 in dataTable2.Rows)
+                    {
+                        list = new List<FileInfo>();
+                        string text2 = dataRow4["Type"].ToString().Trim();
+                        // For these four categories, the listed files come from the main scan
+                        // dictionary, not from the scan-info items.
+                        if (text2.Trim() == "Taskbar Jumplist".Trim() || text2.Trim() == "Windows Log Files" || text2.Trim() == "Memory Dumps" || text2.Trim() == "Chkdsk File Fragments")
+                        {
+                            using (Dictionary<string, List<XbS>>.Enumerator enumerator9 = dictionary.GetEnumerator())
+                            {
+                                while (enumerator9.MoveNext())
+                                {
+                                    KeyValuePair<string, List<XbS>> entry = enumerator9.Current;
+                                    try
+                                    {
+                                        List<XbS> list5 = null;
+                                        // Failures are caught at two levels: one bad item skips
+                                        // only itself, and a failure outside the item loop skips
+                                        // only that dictionary entry.
+                                        if (scanAreaHelper.aVa(text2.Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
+                                        {
+                                            dictionary.TryGetValue(entry.Key, out list5);
+                                            using (List<XbS>.Enumerator enumerator10 = list5.GetEnumerator())
+                                            {
+                                                while (enumerator10.MoveNext())
+                                                {
+                                                    XbS scanItem = enumerator10.Current;
+                                                    try
+                                                    {
+                                                        // Null items, and iBg results that are null or
+                                                        // empty, are skipped so that AddRange is never given
+                                                        // a null.
+                                                        if (scanItem != null)
+                                                        {
+                                                            List<FileInfo> list6 = fileHelper.iBg(scanItem);
+                                                            if (list6 != null && list6.Count > 0)
+                                                            {
+                                                                list.AddRange(list6);
+                                                            }
+                                                        }
+                                                    }
+                                                    catch (Exception ex3)
+                                                    {
+                                                        this.U62d.wV9("SCResult() | SCDictMain | FInfo | Inner: ", ex3.Message);
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    catch (Exception ex4)
+                                    {
+                                        this.U62d.wV9("SCResult() | SCDictMain | Inner: ", ex4.Message);
+                                    }
+                                }
+                            }
+                            try
+                            {
+                                foreach (FileInfo file in list.ToList<FileInfo>())
+                                {
+                                    try
+                                    {
+                                        K6kv.zqmL resultEntry = new K6kv.zqmL();
+                                        resultEntry.mqmg = new K6kv.YqhF();
+                                        resultEntry.mqmg.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                        resultEntry.mqmg.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
+                                        resultEntry.mqmg.ScanArea = Convert.ToString(file.Name);
+                                        resultEntry.mqmg.FileSize = mT7.fTp.ATr(file.Length);
+                                        resultEntry.mqmg.jqhn(file.Length);
+                                        resultEntry.mqmg.Filepath = file.FullName.ToString();
+                                        resultEntry.mqmg.DateModified = file.LastWriteTime.ToString();
+                                        resultEntry.mqmg.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                        resultEntry.mqmg.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                        this.W6XH(new Action(resultEntry.sqm8));
+                                        resultEntry.mqmg = null;
+                                    }
+                                    catch (Exception ex5)
+                                    {
+                                        this.U62d.wV9("SCResult() | customFilesList_SC | Inner 2: ", ex5.Message);
+                                    }
+                                }
+                            }
+                            catch (Exception ex6)
+                            {
+                                this.U62d.wV9("SCResult() | customFilesList_SC: ", ex6.Message);
+                            }
+                            list = null;
+                        }
+                        // If no scan-info key matches this row's Type, the list stays empty and no
+                        // scan-info entries are added for the row.
+                        List<tqgo> list7 = new List<tqgo>();
+                        using (Dictionary<string, List<tqgo>>.Enumerator enumerator11 = scanInfoDictionary.GetEnumerator())
+                        {
+                            while (enumerator11.MoveNext())
+                            {
+                                KeyValuePair<string, List<tqgo>> entry = enumerator11.Current;
+                                // Keys are compared by their aVa value, not by text. If several
+                                // keys match, the list from the last matching key wins.
+                                if (scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()) && scanInfoDictionary.ContainsKey(entry.Key.Trim()))
+                                {
+                                    scanInfoDictionary.TryGetValue(entry.Key.Trim(), out list7);
+                                }
+                            }
+                        }
+                        try
+                        {
+                            foreach (tqgo scanInfo in list7)
+                            {
+                                try
+                                {
+                                    K6kv.iqm4 resultEntry = new K6kv.iqm4();
+                                    // Null scan-info items are skipped. The entry object is
+                                    // created before this check, so a skipped item still allocates
+                                    // one.
+                                    if (scanInfo == null)
+                                    {
+                                        continue;
+                                    }
+                                    resultEntry.YqmZ = new K6kv.YqhF();
+                                    resultEntry.YqmZ.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                    // For scan-info entries, the displayed name, size, date and
+                                    // path come from the item itself, not from a FileInfo.
+                                    resultEntry.YqmZ.ScanArea = scanInfo.Name.ToString();
+                                    resultEntry.YqmZ.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
+                                    resultEntry.YqmZ.FileSize = mT7.fTp.ATr(scanInfo.Hqge());
+                                    resultEntry.YqmZ.jqhn(scanInfo.Hqge());
+                                    resultEntry.YqmZ.DateModified = scanInfo.KqgE().ToString();
+                                    resultEntry.YqmZ.Filepath = scanInfo.FullPath;
+                                    resultEntry.YqmZ.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                    resultEntry.YqmZ.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                    this.W6XH(new Action(resultEntry.TqmN));
+                                    resultEntry.YqmZ = null;
+                                }
+                                catch (Exception ex7)
+                                {
+                                    this.U62d.wV9("SCResult() | ScInfo | Inner: ", ex7.Message);
+                                }
+                            }
+                        }
+                        catch (Exception ex8)
+                        {
+                            this.U62d.wV9("SCResult() | ScInfo | Inner: ", ex8.Message);
+                        }
+                        list7 = null;
+                    }
+                    scanInfoDictionary = null;
+                    dictionary = null;
+                }
+                scanAreaHelper = null;
+                // The flag is read once at the start, so uBU runs only if aBV returned true before
+                // the results were built, whatever happened since.
+                if (flag)
+                {
+                    mT7.fTp.uBU();
+                }
+                // This final action is queued in both the empty and non-empty branches. It is
+                // skipped only when an exception escapes to the outer handler.
+                this.W6XH(new Action(this.v6pw));
+            }
+            catch (Exception ex9)
+            {
+                // Any exception that reaches this handler stops the whole build, so entries
+                // already queued stay on screen while later categories never appear.
+                this.U62d.wV9("SCResult()", ex9.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,456 @@
+using System;
+using System.Windows.Input;
+using System.Windows;
+using mT7;
+using vV0;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Media.Effects;
+using ScanDll;
+using vqdk;
+using System.Windows.Forms;
+using hWO;
+using Windows.UI.Xaml.Navigation;
+using System.Windows.Ink;
+using System.Windows.Interop;
+using System.Net.NetworkInformation;
+using System.Windows.Automation.Peers;
+using Bk0;
+using vPR;
+using yZI;
+using WindowsFormsApp1;
+using wbp;
+using WinFormsApp2;
+using System.Diagnostics.Eventing.Reader;
+using System.Dynamic;
+using Xceed.Compression;
+using System.Web;
+using XhR;
+using Newtonsoft.Json;
+using System.Windows.Media.Imaging;
+using FontAwesome.WPF;
+using S6HI;
+using e6aS;
+
+namespace i6kl
+{
+    /// <summary>
+    /// Interaction logic for K6kv.xaml
+    /// </summary>
+    public partial class K6kv : Window
+    {
+        public q6Hm loadScanControl()
+        {
+            try
+            {
+                wbp.NbF.eSetupType bjSetupType;
+                long CountToDisp;
+                int DriverIssues = 0, RegIssueCount = 0;
+
+                // Each card is created only on the first call and reused afterwards, so the
+                // handler rebinding below has to stay idempotent.
+                if (J67T == null) J67T = new q6Hm();
+                if (O67b == null) O67b = new a6aq();
+                if (u67B == null) u67B = new a6aq();
+                if (Y67A == null) Y67A = new a6aq();
+                if (H67p == null) H67p = new a6aq();
+                if (Y677 == null) Y677 = new a6aq();
+
+                // The panel is cleared before the cards are added again at the end. Without this,
+                // a second call would add the same card instances twice, and WPF throws when an
+                // element already has a logical parent.
+                J67T.SPScanItems.Children.Clear();
+
+                //* Get System Configuration Type
+                bjSetupType = cqVA.pqVB.EqVz();
+                CountToDisp = X6bs();
+
+                // The recoverable total is recomputed here as two method results plus NqW9, before
+                // the header text and the RecoverableSpace label read SqtX. refreshScanPage
+                // repeats the same sum, so any change to it must be made in both places.
+                cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
+
+                //* Set Text for Scan/Occ Section
+                J67T.ScanHeader1.Text = IqdW.LoadString("IDS_SCAN_AREA_HEADER");
+                J67T.ScanHeader3.Text = IqdW.LoadString("IDS_GVQ_ITEMFOUND");
+                J67T.ScanHeader4.Text = IqdW.LoadString("IDS_STR_RECOMMNDED_ACTION");
+
+                // The header has three branches: more than one item uses the plural string,
+                // exactly zero uses the summary string, and everything else uses the singular
+                // string. That last branch also catches negative counts, so 1 and -1 both get the
+                // singular text.
+                if (CountToDisp > 1)
+                {
+                    J67T.ScanHeaderText.Text = string.Format(IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), System.Convert.ToString(CountToDisp));
+                }
+                else if (CountToDisp == 0)
+                {
+                    J67T.ScanHeaderText.Text = IqdW.LoadString("IDS_STR_SCAN_SUMMARY_2");
+                }
+                else
+                {
+                    J67T.ScanHeaderText.Text = string.Format(IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), System.Convert.ToString(CountToDisp));
+                }
+
+                // SqtX is passed through fTp.ATr before display, so the value stored is raw and
+                // the formatted text exists only in the label.
+                J67T.RecoverableSpace.Text = IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : " + System.Convert.ToString(fTp.ATr(cqVA.pqVB.SqtX));
+                J67T.CleanNowText.Text = IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                J67T.CleanNowTextUpper.Text = IqdW.LoadString("IDS_MSG_Fix_All_Items");
+
+                J67T.StopScanText.Text = IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                J67T.RescanNowText.Text = IqdW.LoadString("IDS_BTN_RescanNow");
+                J67T.txtFooter.Text = h6CL.o6sx(false);
+                J67T.ExportLog.Text = IqdW.LoadString("IDS_STR_ExportLog");
+
+                //* Register Events
+                J67T.btnExportLog.Click -= BtnExportLog_Click;
+                J67T.btnExportLog.Click += BtnExportLog_Click;
+
+                //CheckForDarkTheme
+                bool whetherDarkTheme = CheckForDarkTheme();
+                // Both theme branches currently set identical margin, thickness and colour, so the
+                // theme check has no visible effect on the bottom border.
+                if (whetherDarkTheme)
+                {
+                    J67T.borderBottom.Margin = new Thickness(0, 0, 0, 0);
+                    J67T.borderBottom.BorderThickness = new Thickness(0, 1, 0, 0);
+                    J67T.borderBottom.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#282828"));
+                }
+                else
+                {
+                    J67T.borderBottom.Margin = new Thickness(0, 0, 0, 0);
+                    J67T.borderBottom.BorderThickness = new Thickness(0, 1, 0, 0);
+                    J67T.borderBottom.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#282828"));
+                }
+
+                //**Outdated Driver**
+                Y67A.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\outdated-driver.png", UriKind.Relative));
+                Y67A.ItemImage.Width = 38; Y67A.ItemImage.Height = 38;
+                Y67A.ItemName.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER");
+                Y67A.ItemNameDetails.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER_DESC");
+                // Every card shows its count from a different pqVB member. The outdated-driver
+                // card uses QqW7 through ToString, while the others go through Convert.ToString.
+                Y67A.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
+                Y67A.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                Y67A.txtManualFix.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER_MANUAL_UPDATE");
+
+                //**Malware-Protection**
+                Y677.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\malware-protection-large.png", UriKind.Relative));
+                Y677.ItemImage.Width = 38; Y677.ItemImage.Height = 38;
+                Y677.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_TRACES");
+                Y677.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_PROTECTION_DESC");
+                Y677.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                Y677.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                // MqVF and XqVb are called for their return values, which are stored in local
+                // counters that nothing later in this method reads. Removing either call could
+                // still change behaviour if the calls themselves set state that the summary relies
+                // on.
+                DriverIssues = cqVA.pqVB.MqVF();
+                Y677.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.BqW4);
+
+                //**Identity-Protection**
+                H67p.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\identity-protection-large.png", UriKind.Relative));
+                H67p.ItemImage.Width = 38; H67p.ItemImage.Height = 38;
+                H67p.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
+                H67p.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES_DESC"); 
+                H67p.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                H67p.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                RegIssueCount = cqVA.pqVB.XqVb();
+                H67p.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.cqWp);
+
+                //**Junk Files**
+                u67B.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\junk-cleaner-large.png", UriKind.Relative));
+                u67B.ItemImage.Width = 38; u67B.ItemImage.Height = 38;
+                u67B.ItemName.Text = IqdW.LoadString("IDS_STR_JC_OCC_HEADING");
+                u67B.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_JUNK_DESC");
+                u67B.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.nqWd);
+                u67B.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                u67B.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+
+                //**Temp Files**
+                O67b.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\temporary-files-large.png", UriKind.Relative));
+                O67b.ItemImage.Width = 38; O67b.ItemImage.Height = 38;
+                O67b.ItemName.Text = IqdW.LoadString("IDS_TEMPORARYFILES");
+                O67b.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_TEMP_DESC");
+                O67b.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.LqWw);
+                O67b.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                O67b.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+
+
+                //* Register Events
+
+                J67T.btnRescan.Click -= BtnRescanNow_Click;
+                J67T.btnRescan.Click += BtnRescanNow_Click;
+
+                J67T.btnCleanNow.Click -= ScanItemsCleanBtn;
+                J67T.btnCleanNow.Click += ScanItemsCleanBtn;
+
+                J67T.btnCleanNowUpper.Click -= ScanItemsCleanBtn;
+                J67T.btnCleanNowUpper.Click += ScanItemsCleanBtn;
+
+                J67T.btnStopScan.Click -= BtnStopScan_Clicked;
+                J67T.btnStopScan.Click += BtnStopScan_Clicked;
+
+                //** Occ Items Event handling
+                Y67A.MouseDown -= UCScanItemsD_MouseLeftButtonDown;
+                Y67A.MouseDown += UCScanItemsD_MouseLeftButtonDown;
+
+                u67B.MouseDown -= UCScanItemsJunk_MouseLeftButtonDown;
+                u67B.MouseDown += UCScanItemsJunk_MouseLeftButtonDown;
+
+                O67b.MouseDown -= ucScanItemsOrg_MouseLeftButtonDown;
+                O67b.MouseDown += ucScanItemsOrg_MouseLeftButtonDown;
+
+                H67p.MouseDown -= UCScanItemsUnRegIP_MouseLeftButtonDown;
+                H67p.MouseDown += UCScanItemsUnRegIP_MouseLeftButtonDown;
+
+                Y677.MouseDown -= UCScanItemsUnRegMalware_MouseLeftButtonDown;
+                Y677.MouseDown += UCScanItemsUnRegMalware_MouseLeftButtonDown;
+
+                //* Get PC Performance and PC Security Status
+                GetPCPerformAndSecurityStatus();
+
+                //* Add Scan Items to the StackPanel
+
+                J67T.SPScanItems.Children.Add(Y67A);
+                J67T.SPScanItems.Children.Add(Y677);
+                J67T.SPScanItems.Children.Add(H67p);
+                J67T.SPScanItems.Children.Add(u67B);
+                J67T.SPScanItems.Children.Add(O67b);               
+
+                U62d.wV9("loadScanControl()", "Load Scan Control Function End-registered");
+
+                //* Update the Home Text
+                b6b0();
+            }
+            catch (Exception objExp)
+            {
+                // Failures are logged and swallowed, so the caller always receives J67T, possibly
+                // only partly filled in.
+                U62d.wV9("loadScanControl() ", objExp.Message);
+            }
+            return J67T;
+        }
+        private void UCScanItemsUnRegIP_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                // Marking the event handled stops the MouseDown from bubbling up to parent
+                // elements after the card switches to its tab.
+                e.Handled = true;
+
+                T6AR("TbIdentityProtection", false, true);
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("UCScanItemsUnRegIP_MouseLeftButtonDown() ", objExp.Message);
+            }
+        }
+        private void UCScanItemsUnRegMalware_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+
+                T6AR("TbMalwareProtection", false, true);
+            }
+            catch (Exception objExp)
+            {
+                // These handlers all log under the identity-protection handler's name, so the log
+                // text does not tell you which card failed.
+                U62d.wV9("UCScanItemsUnRegIP_MouseLeftButtonDown() ", objExp.Message);
+            }
+        }
+        private void ucScanItemsOrg_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+
+                T6AR("TbTempFiles", false, true);
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("UCScanItemsUnRegIP_MouseLeftButtonDown() ", objExp.Message);
+            }
+        }
+        private void UCScanItemsRecycleBin_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+
+                T6AR("TbRecycleBin", false, true);
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("UCScanItemsUnRegIP_MouseLeftButtonDown() ", objExp.Message);
+            }
+        }
+        private void UCScanItemsUnRegR_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+
+                T6AR("TbInvalidRegistry", false, true);
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("UCScanItemsUnRegIP_MouseLeftButtonDown() ", objExp.Message);
+            }
+        }
+        private void UCScanItemsJunk_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+
+                T6AR("TbJunkCleaner", false, true);
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("UCScanItemsUnRegIP_MouseLeftButtonDown() ", objExp.Message);
+            }
+        }
+        private void UCScanItemsD_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+
+                T6AR("TbDriverUpdater", false, true);
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("UCScanItemsUnRegIP_MouseLeftButtonDown() ", objExp.Message);
+            }
+        }
+        /// <summary>
+        /// This replaces the count with a dash on any card passed in. A null argument is ignored.
+        /// </summary>
+        private void updateControlsWhenFreeTrialOver(a6aq argscrItm)
+        {
+            try
+            {
+                if (argscrItm != null)
+                {
+                    argscrItm.ItemViewDetails.Text = "-";
+                }
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("updateControlsWhenFreeTrialOver()", objExp.Message);
+            }
+        }
+        private void BtnStopScan_Clicked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // S6Xu(2) runs on every stop click. r6sR(true, false) runs only while the current
+                // action is a scan.
+                S6Xu(2);
+
+                if (Y6Cz == SCAction.Scan)
+                    r6sR(true, false);
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("BtnStopScan_Click()", objExp.Message);
+            }
+        }
+        private void LinkUnlockPro_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+
+                V6TT("ActivateNow");
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("LinkUnlockPro_Click() ", objExp.Message);
+            }
+        }
+        private void BtnExportLog_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // The logs are saved to a file first, and O6Tz runs only if saving did not throw.
+                Save_Logs_To_File();
+
+                O6Tz();
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("ExportLog_Click() ", objExp.Message);
+            }
+        }
+        public void refreshScanPage()
+        {
+            try
+            {
+                // This is the same recoverable-space sum used in loadScanControl. It is recomputed
+                // here so that the home summary reflects changes made after the page was built.
+                cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
+                // hqtU holds the issue count for the home screen. It drives the singular, plural
+                // and zero branches below.
+                cqVA.pqVB.hqtU = X6bs();
+
+                // The status label is cleared before d6Xk runs. Note that UCHomeItemsRemLabel is
+                // only ever appended to and never cleared here, so repeated refreshes keep adding
+                // text to it.
+                L67G.UCHomeItemsRemLabel_status.Inlines.Clear();
+                d6Xk(false);
+
+                //Issues Detected
+                if (cqVA.pqVB.hqtU > 0)
+                {
+                    // Because this branch only runs when the count is above zero, "<= 1" here
+                    // means exactly one, which selects the singular string.
+                    if (cqVA.pqVB.hqtU <= 1)
+                    {
+                        L67G.UCHomeItemsRemLabel.Inlines.Add(cqVA.pqVB.hqtU + " " + IqdW.LoadString("IDS_SYSTEM_STATUS3_1"));
+                        L67G.UCHomeItemsRemLabel_status.Inlines.Clear();
+                        // A single issue uses brush O62M, while several issues use o62E, so the
+                        // colour shows severity.
+                        L67G.UCHomeItemsRemLabel_status.Inlines.Add(new Run(cqVA.pqVB.hqtU.ToString()) { Foreground = O62M });
+                        L67G.UCHomeItemsRemLabel_status.Inlines.Add(new Run(" " + IqdW.LoadString("IDS_SYSTEM_STATUS3_1")));
+                    }
+                    else
+                    {
+                        L67G.UCHomeItemsRemLabel.Inlines.Add(cqVA.pqVB.hqtU + " " + IqdW.LoadString("IDS_SYSTEM_STATUS3"));
+                        L67G.UCHomeItemsRemLabel_status.Inlines.Clear();
+                        L67G.UCHomeItemsRemLabel_status.Inlines.Add(new Run(cqVA.pqVB.hqtU.ToString()) { Foreground = o62E });
+                        L67G.UCHomeItemsRemLabel_status.Inlines.Add(new Run(" " + IqdW.LoadString("IDS_SYSTEM_STATUS3")));
+                    }
+                    // The recoverable-space line starts hidden and cleared, and is shown only when
+                    // SqtX is positive. With zero bytes the line stays collapsed, so no "0" size
+                    // appears.
+                    L67G.UCHomeItemsRemLabel2.Visibility = Visibility.Collapsed;
+                    L67G.UCHomeItemsRemLabel3.Inlines.Clear();
+                    if (cqVA.pqVB.SqtX > 0)
+                    {
+                        L67G.UCHomeItemsRemLabel2.Visibility = Visibility.Visible;
+                        L67G.UCHomeItemsRemLabel3.Inlines.Add(new Run(Convert.ToString(fTp.ATr(cqVA.pqVB.SqtX)) + " " + IqdW.LoadString("IDS_STR_HOME_HEADER_DESC_TEXT")) { Foreground = new System.Windows.Media.BrushConverter().ConvertFrom("#000000") as SolidColorBrush });
+                    }
+                }
+                else
+                {
+                    // With no issues, or a negative count, the home screen falls back to the
+                    // start-scan prompt and button text.
+                    string startScan = IqdW.LoadString("IDS_SPC_STARTSCAN_DESC");
+                    string startScanBTN = IqdW.LoadString("IDS_BTN_StartScanNow");
+                    setTextOnHome(startScan, startScanBTN, false);
+                }
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("SetCountOnHome() ", objExp.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,761 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Markup;
+
+namespace i6kl
+{
+    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    {
+        #region TypeKeyValue
+        /// <summary>
+        /// Runs M6fr on every item in the pair's list, passing the pair's key along with each item;
+        /// always returns true, so the result is only useful as a predicate that never filters.
+        /// </summary>
+        private bool M6Fz(KeyValuePair<string, List<AiB.UiT>> a)
+        {
+            List<AiB.UiT> items = a.Value;
+            items.ForEach(delegate (AiB.UiT item)
+            {
+                M6fr(item, a.Key);
+            });
+            return true;
+        }
+
+        #endregion
+
+        #region  private C#
+        private bool B6p9(KeyValuePair<string, List<AiB.UiT>> a)
+        {
+            // A key matches when it equals h6j4 outright or when the part after its first "."
+            // equals h6j4; with no "." IndexOf gives -1, so the whole key is compared again.
+            // Example: "a.b" matches h6j4 "b".
+            return !(a.Key == h6j4) ? (a.Key.Substring(a.Key.IndexOf(".") + 1) == h6j4) : true;
+        }
+
+
+        private void A6p6()
+        {
+            if (Y677 != null)
+            {
+                Y677.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
+            }
+            d6wI(true, eFixAllModule.Malware);
+        }
+
+        private void a6pq()
+        {
+            // The user must confirm the reboot; declining clears WGN and leaves the system
+            // running.
+            if (Y6GT(vqdk.IqdW.LoadString("IDS_REQUIRE_REBOOT")))
+            {
+                U62d.cV6("SPC Malware Scan - Rebooting System");
+                w6C0.Ujo(6);
+            }
+            else
+            {
+                wkC.gk2.WGN = false;
+            }
+        }
+
+        private void H6pS()
+        {
+            // Same confirmation as the reboot path, but Ujo gets 4 and the log line says log off;
+            // declining clears KGZ.
+            if (Y6GT(vqdk.IqdW.LoadString("IDS_REQUIRE_REBOOT")))
+            {
+                U62d.cV6("SPC Malware Scan - Force Log Off System");
+                w6C0.Ujo(4);
+            }
+            else
+            {
+                wkC.gk2.KGZ = false;
+            }
+        }
+
+
+        private void k6pc(object a, RoutedEventArgs c)
+        {
+            l6sW(null, null);
+        }
+
+        private void b6pK(object a, RoutedEventArgs c)
+        {
+            A6ss(null, null);
+        }
+
+        private void l6pL()
+        {
+            APCTabControl.SelectedIndex = 1;
+        }
+
+        private void M6p8()
+        {
+            if ((object)X673 == null)
+            {
+                X673 = new o6HL.H6HK();
+            }
+            // With nothing in F6CY the list is emptied and the clean buttons are disabled;
+            // MalRescanBtn is left as it was in this branch.
+            if (F6CY.Count == 0)
+            {
+                X673.itemMalwareCategory.ItemsSource = null;
+                X673.MalCleanBtn.IsEnabled = false;
+                X673.btnCleanNowUpper.IsEnabled = false;
+            }
+            else
+            {
+                // ItemsSource is set to null before the new list is assigned, which makes the
+                // control rebind even when the same list comes back.
+                X673.itemMalwareCategory.ItemsSource = null;
+                List<Eqvw> source = j6sf(z6jq);
+                X673.itemMalwareCategory.ItemsSource = source;
+                // Cleaning and rescan are allowed only when neither Iqts, q6CQ nor bqtw is set.
+                if (!cqVA.pqVB.Iqts && !q6CQ && !cqVA.pqVB.bqtw)
+                {
+                    X673.MalCleanBtn.IsEnabled = true;
+                    X673.btnCleanNowUpper.IsEnabled = true;
+                    X673.MalRescanBtn.IsEnabled = true;
+                }
+                else
+                {
+                    X673.MalCleanBtn.IsEnabled = false;
+                    X673.btnCleanNowUpper.IsEnabled = false;
+                    X673.MalRescanBtn.IsEnabled = false;
+                }
+            }
+            // The count BqW4 is taken from F6CY only outside the Iqts and q6CQ states, so it is
+            // not overwritten in those states.
+            if (!cqVA.pqVB.Iqts && !q6CQ)
+            {
+                cqVA.pqVB.BqW4 = F6CY.Count;
+            }
+
+            o6w7();
+            // This check always passes, because X673 was created at the top of the method when it
+            // was null.
+            if ((object)X673 != null)
+            {
+                if (cqVA.pqVB.Iqts && q6CQ)
+                {
+                    X673.T6Hd(true, "");
+                }
+                else
+                {
+                    X673.T6Hd(false, "");
+                }
+            }
+            X673.txtTotalTracesMarked.Text = o6sx(false);
+            // The "no scan yet" layout is used only when N6cf() and BqW4 are both zero; any count
+            // above zero shows the results header instead.
+            if (K6qD.m6qU.N6cf() == 0 && cqVA.pqVB.BqW4 == 0L)
+            {
+                X673.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
+                X673.TxtAppHeading2.Inlines.Clear();
+                X673.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_MALWARE"));
+                X673.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_MALWARE");
+                X673.txtTotalTracesMarked.Text = vqdk.IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_MALWARE_FOOTER");
+                X673.MalCleanBtn.Visibility = System.Windows.Visibility.Hidden;
+                X673.MalRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+                X673.BtnMalwareCategoryScanned.Visibility = System.Windows.Visibility.Hidden;
+                X673.btnMalwareStartScan.Visibility = System.Windows.Visibility.Visible;
+                X673.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Visible;
+                X673.stkPnlMalwareHeader.Visibility = System.Windows.Visibility.Hidden;
+                X673.TxtAppHeading2.FontWeight = System.Windows.FontWeights.Medium;
+            }
+            else
+            {
+                X673.stkPnlMalwareHeader.Visibility = System.Windows.Visibility.Visible;
+                X673.FontWeight = System.Windows.FontWeights.Normal;
+                // The marked-items footer shows only when at least one item is counted and q6CQ is
+                // clear.
+                if (cqVA.pqVB.BqW4 > 0 && !q6CQ)
+                {
+                    X673.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Visible;
+                }
+                else
+                {
+                    X673.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Hidden;
+                }
+            }
+        }
+        private void y6pg()
+        {
+            if ((object)A623 != null)
+            {
+                A623.btnUpdateClose.Visibility = System.Windows.Visibility.Hidden;
+            }
+        }
+        private void j6p4()
+        {
+            if ((object)A623 != null)
+            {
+                A623.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
+            }
+        }
+        private void t6pN()
+        {
+            if ((object)b67e.E6ur != null)
+            {
+                // D6Xz runs on h6CL before E6ur is closed.
+                h6CL.D6Xz(h6CL);
+                b67e.E6ur.Close();
+            }
+            Y6wF();
+            TbDriverUpdater.Content = L6sD("DU", 0L);
+        }
+        private void t6pZ()
+        {
+            if ((object)Y67A != null)
+            {
+                Y67A.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
+            }
+        }
+        private void s6pd()
+        {
+            // Negative driver counts are clamped to 0 before being shown, so the tab never shows a
+            // value below zero.
+            if (cqVA.pqVB.QqW7 < 0)
+            {
+                cqVA.pqVB.QqW7 = 0;
+            }
+            if ((object)Y67A != null)
+            {
+                Y67A.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
+            }
+            d6Xk(a: false);
+            i6Tc();
+        }
+        private void F6pV()
+        {
+
+            // Counts above 1 only refresh the header and count; d6Xk runs only for 0 or 1.
+            if (cqVA.pqVB.BqW4 > 1)
+            {
+                if ((object)X673 != null)
+                {
+                    X673.TxtAppHeading.Inlines.Clear();
+                    X673.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware"), cqVA.pqVB.BqW4) + " "));
+                }
+                if ((object)Y677 != null)
+                {
+                    Y677.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
+                }
+            }
+            else
+            {
+                if ((object)X673 != null)
+                {
+                    X673.TxtAppHeading.Inlines.Clear();
+                    // Zero items gives the "no items found" summary; exactly one uses the same
+                    // count format as the plural case.
+                    if (cqVA.pqVB.BqW4 == 0)
+                    {
+                        X673.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_ASP_SUMMARY"), vqdk.IqdW.LoadString("IDS_STR_NO_ITEMS_FOUND")) + " "));
+                    }
+                    else
+                    {
+                        X673.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware"), cqVA.pqVB.BqW4) + " "));
+                    }
+                }
+                d6Xk(a: false);
+                if ((object)Y677 != null)
+                {
+                    Y677.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
+                }
+            }
+            // n6XT runs only when neither Iqts nor q6CQ is set.
+            if (!cqVA.pqVB.Iqts && !q6CQ)
+            {
+                n6XT(a: false);
+            }
+            i6Tc();
+            B6w2();
+        }
+        private void V6pU()
+        {
+            if ((object)m67n != null)
+            {
+                m67n.C6aU(cqVA.pqVB.cqWp);
+            }
+            if (!cqVA.pqVB.Iqts)
+            {
+                S6XB(false);
+            }
+            if ((object)H67p != null)
+            {
+                H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
+            }
+            N6Az(cqVA.pqVB.cqWp, false, "");
+        }
+        private void M6pD()
+        {
+            M6GB(this, vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"), false);
+            // q6CE is cleared after the low-disk message.
+            q6CE = false;
+        }
+        private void x6pt()
+        {
+            if ((object)Y677 != null)
+            {
+                Y677.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
+            }
+        }
+        private void Y6pW()
+        {
+            if ((object)Y677 == null)
+            {
+                Y677 = new e6aS.a6aq();
+            }
+            Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+            X673.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING_MAL");
+            X673.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
+        }
+        private void L6pk()
+        {
+            if ((object)Y677 == null)
+            {
+                Y677 = new e6aS.a6aq();
+            }
+            Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+            if (cqVA.pqVB.Iqts)
+            {
+                X673.MalRescanBtn.Visibility = System.Windows.Visibility.Visible;
+                X673.MalStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
+            }
+            else
+            {
+                X673.MalRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+            }
+            X673.MalRescanBtn.IsEnabled = false;
+            X673.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
+            X673.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING_MAL");
+        }
+        private void b6pX()
+        {
+            X673.itemMalwareCategory.ItemsSource = null;
+        }
+        private void E6ps()
+        {
+            if ((object)Y677 != null)
+            {
+                Y677.ScanningGif.Visibility = Visibility.Visible;
+            }
+        }
+        private void v6pw()
+        {
+            if ((object)u67B == null)
+            {
+                u67B = new e6aS.a6aq();
+            }
+            u67B.ScanningGif.Visibility = Visibility.Hidden;
+        }
+        private void M6pG()
+        {
+            if ((object)D6jL != null)
+            {
+                // D6jL is closed first, and D6Xz then runs on h6CL.
+                D6jL.Close();
+                D6Xz(h6CL);
+            }
+        }
+        private void d6pT()
+        {
+            TbJunkCleaner.Content = h67J;
+            Q6w1(true, eFixAllModule.Junk);
+        }
+        private void f6pB()
+        {
+            r6XI(this);
+            A623 = new f6Qh.E6QM(true);
+            A623.Owner = this;
+            A623.Activate();
+            A623.lblNewAppVersion.Text = string.Format("{0} : {1}", vqdk.IqdW.LoadString("IDS_DATABASE_VERSION"), cqVA.pqVB.dqtv);
+            A623.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
+            // Removing I6BN before adding it keeps a single handler on the close button even when
+            // this code runs more than once on the same A623.
+            A623.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(I6BN);
+            A623.btnUpdateClose.MouseDown += new MouseButtonEventHandler(I6BN);
+        }
+        private void d6pA()
+        {
+            A623.ShowDialog();
+        }
+        private void I6pb()
+        {
+            if ((object)A623 != null)
+            {
+                A623.Close();
+            }
+            D6Xz(this);
+            h6GO();
+            // The J6wY branch wins over the success message; U6wQ below depends only on
+            // M6CC.Bn3(), so it can run after either branch.
+            if (Q67V() && !M6CC.Bn3())
+            {
+                J6wY(true);
+            }
+            else if (cqVA.pqVB.kqtr)
+            {
+                M6GB(this, vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"), false);
+            }
+            if (M6CC.Bn3())
+            {
+                U6wQ();
+            }
+            // kqtr is reset on every path here, so the success message shows at most once per
+            // flagged update.
+            cqVA.pqVB.kqtr = false;
+            U67U(false);
+        }
+        private void D6pF()
+        {
+            s6bH();
+            d6Xk(false);
+        }
+        private void x6pp()
+        {
+            if ((object)J67T != null)
+            {
+                J67T.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_CHECKING_LAST_RESTORE_POINT");
+                J67T.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CHECKING_RESTORE_POINT");
+            }
+        }
+        private void V6p7()
+        {
+            // u67B has just been assigned if it was null, so the check that follows always passes.
+            if ((object)u67B == null)
+            {
+                u67B = new e6aS.a6aq();
+            }
+            u67B.ScanningGif.Visibility = Visibility.Hidden;
+            if ((object)u67B != null)
+            {
+                V6Xw(a: false);
+                h67J = z6s3(a: true);
+                TbJunkCleaner.Content = h67J;
+                cqVA.pqVB.WqDk = true;
+                h67J.D6Ha();
+                T6Tg(cqVA.pqVB.nqWd);
+                W6AI(cqVA.pqVB.nqWd, false, "");
+
+            }
+        }
+        private void U6p2()
+        {
+            // O67b has just been assigned if it was null, so the check that follows always passes.
+            if ((object)O67b == null)
+            {
+                O67b = new e6aS.a6aq();
+            }
+            O67b.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
+            T6AY(cqVA.pqVB.LqWw, false, "");
+            if ((object)O67b != null)
+            {
+                R67u = W6sa(a: true);
+                TbTempFiles.Content = R67u;
+                cqVA.pqVB.WqDW = true;
+                R67u.q6H7();
+                // The "no scan yet" text is shown only when both M6cv() and LqWw are zero.
+                if (K6qD.m6qU.M6cv() == 0 && cqVA.pqVB.LqWw == 0L)
+                {
+                    R67u.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
+                    R67u.Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_TEMP");
+                }
+                else
+                {
+                    R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
+                }
+            }
+        }
+        private void H6pC()
+        {
+            if (base.WindowState == WindowState.Minimized)
+            {
+                if (!base.IsVisible)
+                {
+                    Show();
+                }
+                base.WindowState = System.Windows.WindowState.Normal;
+                Activate();
+                // Setting Topmost to true and then straight back to false brings the restored
+                // window to the front without leaving it pinned above other windows.
+                base.Topmost = true;
+                base.Topmost = false;
+                base.Focus();
+            }
+            // Returns without offering an update while any settings, update or other listed dialog
+            // is open, so the update window never stacks on top of one of them.
+            foreach (object window in System.Windows.Application.Current.Windows)
+            {
+                if (window is WelteRo.Forms.Settings || window is XqSB.nqST || window is f6Qh.E6QM || window is z6ff.X6fy || window is h6yH.c6y5)
+                    return;
+            }
+            if (Y6GT(vqdk.IqdW.LoadString("IDS_UPDATER_APP_NEWUPDATE")))
+            {
+                if (AqsZ.LqsN.Oqsf())
+                {
+                    // Starts the update worker only when it is idle; calling RunWorkerAsync on a
+                    // busy BackgroundWorker throws.
+                    if (!A67z.IsBusy)
+                    {
+                        r6XI(this);
+                        A623 = new f6Qh.E6QM(false);
+                        A623.Owner = this;
+                        A623.Activate();
+                        if (gqNH.AqN5.rqZp() != null)
+                        {
+                            // Any language code other than "en", compared without case, uses the
+                            // IDS_BC_VERSION text; "en" uses IDS_MSG_NEW_APP_VERSION.
+                            if ((gqNH.AqN5.rqZp()).YqNf().ToLower() != "en")
+                                A623.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_BC_VERSION"), (object)cqVA.pqVB.Wqth);
+                            else
+                                A623.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_NEW_APP_VERSION"), cqVA.pqVB.Wqth);
+                        }
+
+                        A623.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
+                        // Same remove-then-add pattern as in f6pB, so the close button holds I6BN
+                        // only once.
+                        A623.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(I6BN);
+                        A623.btnUpdateClose.MouseDown += new MouseButtonEventHandler(I6BN);
+                        z6jA = false;
+                        A67z.WorkerReportsProgress = true;
+                        // DoWork and RunWorkerCompleted are added on every run and never removed
+                        // here, so each later run adds another copy of V6BZ and j6Bd to A67z.
+                        A67z.DoWork += new DoWorkEventHandler(V6BZ);
+                        A67z.RunWorkerCompleted += new RunWorkerCompletedEventHandler(j6Bd);
+                        A67z.RunWorkerAsync();
+                        // ShowDialog blocks this method until A623 closes, so it runs after
+                        // RunWorkerAsync has started the worker.
+                        A623.ShowDialog();
+                    }
+                }
+                else
+                {
+                    W6XH(new System.Action(J6pj));
+                }
+            }
+            else
+            {
+                // When the user turns down the update, kqtr is cleared, which I6pb also checks
+                // before showing its success message.
+                cqVA.pqVB.kqtr = false;
+            }
+        }
+
+        private void J6pj()
+        {
+            M6GB(this, vqdk.IqdW.LoadString("IDS_UK_INTERNETNOTCONNECTED"), false);
+        }
+        private void C6pR()
+        {
+            M6GB(this, vqdk.IqdW.LoadString("IDS_UK_INTERNETNOTCONNECTED"), false);
+            bDP.yDo.YDJ(string.Format("{0}|oBgCheckForUpdate_DoWork()|Inner: Application Up-to Date", Name));
+        }
+
+        private void q6po()
+        {
+            M6GB(this, vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DEFINITION"), false);
+        }
+
+        private void p6pP()
+        {
+            x6kr();
+        }
+
+        private void A6pJ()
+        {
+            M6GB(this, vqdk.IqdW.LoadString("IDS_UK_INTERNETNOTCONNECTED"), false);
+        }
+
+        private void x6pu()
+        {
+            cqVA.pqVB.sqWW = false;
+            x6kr();
+        }
+        private bool v6p3(Yqyb a)
+        {
+            // True when no item in z6jn has the same path, compared in lower case, so paths that
+            // differ only in case count as duplicates.
+            return !z6jn.Any((Yqyb n) => n.FilePath.ToLower() == a.FilePath.ToLower());
+        }
+        private bool Y6pn(Yqyb a)
+        {
+            // Same case-insensitive duplicate check as v6p3, but against b6j3.
+            return !b6j3.Any((Yqyb n) => n.FilePath.ToLower() == a.FilePath.ToLower());
+        }
+        private void N6p0()
+        {
+            h67J.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
+            if (!cqVA.pqVB.Iqts)
+            {
+                h67J.JunkRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+            }
+            else
+            {
+                h67J.JunkRescanBtn.Visibility = System.Windows.Visibility.Visible;
+            }
+            h67J.JunkCleanBtn.Visibility = System.Windows.Visibility.Visible;
+            h67J.JunkRescanBtn.IsEnabled = false;
+            h67J.btnJunkStartScan.Visibility = Visibility.Hidden;
+            h67J.itemJunkCategory.ItemsSource = null;
+            if ((object)u67B == null)
+            {
+                u67B = new e6aS.a6aq();
+            }
+            u67B.ScanningGif.Visibility = Visibility.Visible;
+        }
+        private void x6px()
+        {
+            h67J.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
+            P6sP(true);
+        }
+        private void v6pe()
+        {
+            b67e.d6Ja(true);
+            b67e.lstDriversScanned.Visibility = System.Windows.Visibility.Hidden;
+            // The chained assignment disables both clean buttons with a single value.
+            b67e.CleanNow.IsEnabled = (b67e.btnCleanNowUpper.IsEnabled = false);
+            b67e.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
+            // The chained assignment makes the path text, the not-found panel and the rescan
+            // button visible together.
+            b67e.txtScanningPath.Visibility = (b67e.scanNoItemfound.Visibility = (b67e.DURescanBtn.Visibility = System.Windows.Visibility.Visible));
+            b67e.txtScanningPath.Text = vqdk.IqdW.LoadString("IDS_DU_ERORR_UPDATE");
+        }
+        private void h6pi()
+        {
+            b67e.lstDriversScanned.Visibility = System.Windows.Visibility.Visible;
+            b67e.txtScanningPath.Visibility = (b67e.scanNoItemfound.Visibility = System.Windows.Visibility.Hidden);
+        }
+        private void H6p5()
+        {
+            u6j0 = new f6ll.H6lv();
+            u6j0.txtHeader.Text = vqdk.IqdW.LoadString("IDS_DU_PURCHASE_NAG_BEFORE_CLOSING");
+            // A count of exactly 1 uses the singular text; 0 or more than 1 uses the plural one.
+            if (cqVA.pqVB.QqW7 == 1)
+            {
+                u6j0.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_DRIVER_FOUND"), cqVA.pqVB.QqW7);
+            }
+            else
+            {
+                u6j0.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_DRIVERS_FOUND"), cqVA.pqVB.QqW7);
+            }
+            u6j0.btnQuitNow.Visibility = Visibility.Visible;
+            u6j0.Activate();
+            // Each nag button handler is removed and then added so that it is attached only once.
+            u6j0.btnRegisterNowNag.Click -= new RoutedEventHandler(O6Tw);
+            u6j0.btnRegisterNowNag.Click += new RoutedEventHandler(O6Tw);
+            u6j0.btnQuitNow.Click -= new RoutedEventHandler(s6TG);
+            u6j0.btnQuitNow.Click += new RoutedEventHandler(s6TG);
+            u6j0.Owner = h6CL;
+            g6BJ(u6j0.MainGrid);
+            r6XI(h6CL);
+            // The nag type and source name are stored before ShowDialog blocks, so the button
+            // handlers can read them.
+            Nags nag = Nags.NagBeforeExit;
+            H62x = nag.ToString();
+            E62n = "UpgradeNowDriverUpdaterNag";
+            u6j0.ShowDialog();
+        }
+        private void C6pH()
+        {
+            X673.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
+            X673.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING_MAL");
+        }
+
+        private void d6pa()
+        {
+            TbOldDownloadedFiles.Content = g67o;
+
+            // A zero count sets Tag to null; otherwise the count itself is stored in Tag.
+            if (cqVA.pqVB.lqt1 == 0)
+                TbOldDownloadedFiles.Tag = null;
+            else
+                TbOldDownloadedFiles.Tag = cqVA.pqVB.lqt1;
+        }
+
+        private void o6pE()
+        {
+            cqVA.pqVB.bqDN = false;
+            U67i.x6hM();
+            p6Av(true);
+            J6XA(false);
+            TbStartup.Content = U67i;
+            // Values below 1 show the "no item found" text; otherwise the text is left as it was.
+            if (cqVA.pqVB.fqtt < 1L)
+            {
+                U67i.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
+                U67i.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
+            }
+        }
+
+        private void o6pM()
+        {
+            cqVA.pqVB.wqDZ = false;
+            r6Al(true);
+            TbUninstall.Content = m67R;
+            q6Xb(false);
+            if (cqVA.pqVB.Xqtk < 1L)
+            {
+                m67R.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
+                m67R.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
+            }
+            m67R.colsDefault.Visibility = System.Windows.Visibility.Visible;
+            // Switches to the uninstall tab only when items exist, Iqts is clear and tab index 12
+            // is selected.
+            if (cqVA.pqVB.Xqtk > 0 && !cqVA.pqVB.Iqts && APCTabControl.SelectedIndex == 12)
+            {
+                h6CL.e6Gw(eTab.TbUninstall);
+            }
+        }
+        private void Q6ph()
+        {
+            if (!cqVA.pqVB.Iqts)
+            {
+                h67J.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
+                h67J.JunkRescanBtn.Visibility = System.Windows.Visibility.Visible;
+                h67J.JunkRescanBtn.IsEnabled = true;
+                P6sP(true);
+            }
+            // When F6CM is set, jqta is reduced by one before N6su runs.
+            if (F6CM)
+            {
+                cqVA.pqVB.jqta--;
+                N6su(true, false);
+            }
+        }
+        private void n6pv()
+        {
+            R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
+            if ((object)O67b == null)
+            {
+                O67b = new e6aS.a6aq();
+            }
+            R67u.btnTempStartScan.Visibility = System.Windows.Visibility.Hidden;
+            R67u.TempCleanBtn.Visibility = System.Windows.Visibility.Visible;
+            O67b.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+            if (cqVA.pqVB.Iqts)
+            {
+                R67u.TempRescanBtn.Visibility = System.Windows.Visibility.Visible;
+            }
+            else
+            {
+                R67u.TempRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+            }
+            R67u.TempRescanBtn.IsEnabled = false;
+            R67u.TempCleanBtn.IsEnabled = false;
+            R67u.btnCleanNowUpper.IsEnabled = false;
+        }
+
+        private void d6pl()
+        {
+            R67u.TempStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
+            j6sJ(true);
+        }
+        #endregion
+    }
+
+}

@@ -1,0 +1,739 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using cqVA;
+
+namespace i6kl
+{
+    public partial class K6kv : Window
+    {
+        #region "UPDATE UI"
+
+        /// <summary>
+        /// Despite the name, this only touches UI members, so it is expected to run on the UI
+        /// thread after being marshalled from the background worker.
+        /// </summary>
+        private void UpdateRecommendationUIfromBGThread()
+        {
+            // A stopped scan (pqVB.Iqts true) keeps the stop button visible and skips j6sJ(true).
+            if (!pqVB.Iqts)
+            {
+                R67u.TempStopScanBtn.Visibility = Visibility.Collapsed;
+                j6sJ(true);
+            }
+
+            // pqVB.jqta is decremented here and in two other methods, each time followed by
+            // N6su(true, false). Each path that finishes must decrement once, or the count never
+            // reaches its end value.
+            if (C6Ch)
+            {
+                pqVB.jqta = pqVB.jqta - 1;
+                N6su(true, false);
+            }
+
+            T6AY(pqVB.LqWw, false, "");
+        }
+
+        private void RunPostScanUpdate()
+        {
+            p6bd();
+        }
+
+        private void UpdateRecycleBinTabSize()
+        {
+            // A zero byte count clears the tab tag, so no size label like "0 B" is shown for an
+            // empty recycle bin.
+            if (pqVB.NqW9 == 0)
+                TbRecycleBin.Tag = null;
+            else
+                TbRecycleBin.Tag = mT7.fTp.ATr(pqVB.NqW9);
+        }
+
+        private void UpdatePrivacyTraceScanStart()
+        {
+            if ((H67p == null))
+                H67p = new e6aS.a6aq();
+
+            m67n.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
+            H67p.ScanningGif.Visibility = Visibility.Visible;
+        }
+
+        private void ShowIdentityRescanButton()
+        {
+            m67n.AIPRescanBtn.Visibility = Visibility.Visible;
+        }
+
+        private void UpdateIdentityProtectorHeader()
+        {
+            h6CL.N6Az(pqVB.cqWp, false, "");
+            // pqVB.uqDC is cleared after use so the decrement of pqVB.jqta runs at most once per
+            // set of the flag. Without the reset, a repeated header update would count the same
+            // step twice.
+            if (pqVB.uqDC)
+            {
+                pqVB.jqta = pqVB.jqta - 1;
+                s6bH();
+                N6su(true, false);
+                pqVB.uqDC = false;
+            }
+        }
+
+        private void DisableIdentityCleanButtons()
+        {
+            if (m67n != null)
+            {
+                m67n.q6aV(false);
+            }
+        }
+
+        /// <summary>
+        /// Puts the identity tab into its protected state: the list is unbound and both the rescan
+        /// and clean buttons are disabled. m67n is only null-checked for the button calls; the
+        /// ItemsSource assignment below dereferences it unconditionally.
+        /// </summary>
+        private void EnableProtected()
+        {
+            if (m67n != null)
+            {
+                m67n.b6ak();
+                m67n.AIPRescanBtn.IsEnabled = false;
+                m67n.q6aV(false);
+            }
+
+            // Creates H67p on demand so later code that toggles its ScanningGif finds an instance.
+            // The same lazy creation happens in UpdatePrivacyTraceScanStart.
+            if ((H67p == null))
+                H67p = new e6aS.a6aq();
+            m67n.dgIdentyProtectorList.ItemsSource = null;
+
+        }
+
+        private void DisableCleanNowButton()
+        {
+            if (m67n != null)
+            {
+                m67n.r6aX();
+            }
+
+            // Same single decrement of pqVB.jqta as the other completion paths, guarded by f6Cf.
+            // There is no reset of f6Cf here, so a second call while it is set decrements again.
+            if (f6Cf)
+            {
+                pqVB.jqta = pqVB.jqta - 1;
+                N6su(true, false);
+            }
+        }
+
+        private void OnPrivacyTraceBGWorkerRunWorkerCompleted()
+        {
+            if (m67n != null)
+            {
+                m67n.b6ak();
+                m67n.AIPRescanBtn.IsEnabled = false;
+                m67n.AIPCleanBtn.IsEnabled = false;
+                m67n.btnCleanNowUpper.IsEnabled = false;
+            }
+        }
+
+        private void EnableStopScanButton()
+        {
+            if (m67n != null)
+            {
+                m67n.r6aX();
+            }
+
+        }
+
+
+        /// <summary>
+        /// The clean buttons are enabled only when the scan was not stopped (pqVB.Iqts false) and
+        /// pqVB.rqto is above zero. A stopped scan leaves rescan disabled and the stop button as it
+        /// was.
+        /// </summary>
+        private void UpdatePrivacyTraceScanCompleted()
+        {
+            if ((H67p != null))
+                H67p.ScanningGif.Visibility = Visibility.Collapsed;
+
+            if (m67n != null)
+            {
+                m67n.l6ad();
+
+                if (!pqVB.Iqts)
+                {
+                    if (pqVB.rqto > 0)
+                    {
+                        m67n.q6aV(true);
+                    }
+                    m67n.AIPStopScanBtn.Visibility = Visibility.Collapsed;
+                    m67n.AIPRescanBtn.IsEnabled = true;
+                }
+                else
+                    m67n.AIPRescanBtn.IsEnabled = false;
+
+            }
+            // Switches to the identity tab only when items were found, the scan was not stopped,
+            // f6Cf is set and the tab control already shows index 5. With any other selected tab
+            // the view is left alone.
+            if (pqVB.cqWp > 0 && !pqVB.Iqts && f6Cf && this.APCTabControl.SelectedIndex == 5)
+            {
+                h6CL.e6Gw(eTab.TbIdentity);
+            }
+
+
+        }
+
+
+        private void UpdateTrueSweepScanStart()
+        {
+            Y6bU(true);
+        }
+
+
+        private void UpdateIdentityCleaningStart()
+        {
+            m67n.c6av(true);
+            m67n.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
+        }
+
+
+        private void UpdateIdentityCleaningStop()
+        {
+            if ((H67p != null))
+                H67p.ScanningGif.Visibility = Visibility.Collapsed;
+            m67n.c6av(false);
+        }
+
+
+        /// <summary>
+        /// Each indicator is shown only if its panel exists and its category has a count above
+        /// zero, so empty categories never show a spinner.
+        /// </summary>
+        private void ShowScanningIndicators()
+        {
+            if ((Y677 != null) && pqVB.BqW4 > 0)
+                Y677.ScanningGif.Visibility = Visibility.Visible;
+
+            if ((u67B != null) && pqVB.nqWd > 0)
+                u67B.ScanningGif.Visibility = Visibility.Visible;
+
+            if ((Y67A != null) && pqVB.QqW7 > 0)
+                Y67A.ScanningGif.Visibility = Visibility.Visible;
+
+            if ((O67b != null) && pqVB.LqWw > 0)
+                O67b.ScanningGif.Visibility = Visibility.Visible;
+
+            if ((H67p != null) && pqVB.cqWp > 0)
+                H67p.ScanningGif.Visibility = Visibility.Visible;
+        }
+
+
+        private void UpdateUnUsedAppHeader()
+        {
+            if ((O67b != null))
+            {
+                O67b.ScanningGif.Visibility = Visibility.Collapsed;
+            }
+        }
+        /// <summary>
+        /// The export-log and stop-scan buttons are collapsed rather than disabled, so they take no
+        /// space while the tabs are locked.
+        /// </summary>
+        private void DisableAllAppTabs()
+        {
+            TbSystemStatus.IsEnabled = false;
+            J67T.btnCleanNow.IsEnabled = false;
+            J67T.btnCleanNowUpper.IsEnabled = false;
+            J67T.btnRescan.IsEnabled = false;
+            J67T.btnExportLog.Visibility = Visibility.Collapsed;
+            J67T.btnStopScan.Visibility = Visibility.Collapsed;
+        }
+
+        private void UpdateStorageTrueSweepGridView()
+        {
+            if ((u67B != null))
+            {
+                T6Tg(pqVB.nqWd);
+                u67B.ScanningGif.Visibility = Visibility.Collapsed;
+            }
+        }
+
+        private void ResetTempFilesGridView()
+        {
+            R67u.g6Hp();
+            R67u.itemTempCategory.ItemsSource = null;
+            R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
+        }
+
+        private void UpdateUnUsedAppHeaderFinal()
+        {
+            if ((O67b != null))
+            {
+                // The unused-app count is shown as plain text. Convert.ToString produces no
+                // thousands separators, so 1234 shows as "1234".
+                O67b.ItemViewDetails.Text = Convert.ToString(pqVB.LqWw);
+                O67b.ScanningGif.Visibility = Visibility.Collapsed;
+            }
+        }
+        #endregion
+
+        #region "GRID OBJECTLIST STRUCT"
+
+        public class YqhF
+        {
+            public String ItemScanArea { get; set; }
+
+            public String DetectedItem { get; set; }
+            public String ScanArea { get; set; }
+            public BitmapImage icon { get; set; }
+            public String FileSize { get; set; }
+            public Int64 UniqueID { get; set; }
+            public String DateModified { get; set; }
+            public String ViewDetails { get; set; }
+            public String ManualFix { get; set; }
+            public String Filepath { get; set; }
+        }
+
+        public class yqhI
+        {
+            public String ScanID { get; set; }
+            public String ScanName { get; set; }
+            public String CategoryName { get; set; }
+            public String DetectedItem { get; set; }
+            public String ManualFix { get; set; }
+            public String ScanArea { get; set; }
+            public BitmapImage icon { get; set; }
+        }
+
+        /// <summary>
+        /// Only CategorySize and ItemCount raise PropertyChanged. Setting any other property after
+        /// binding does not refresh the grid.
+        /// </summary>
+        public class Eqvw : INotifyPropertyChanged
+        {
+            private string _CategorySize;
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private ImageSource _ItemSource;
+            public ImageSource ItemSource
+            {
+                get
+                {
+                    return _ItemSource;
+                }
+                set
+                {
+                    _ItemSource = value;
+                }
+            }
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _ItemScanArea;
+            public string ItemScanArea
+            {
+                get
+                {
+                    return _ItemScanArea;
+                }
+                set
+                {
+                    _ItemScanArea = value;
+                }
+            }
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _ItemName;
+            public string ItemName
+            {
+                get
+                {
+                    return _ItemName;
+                }
+                set
+                {
+                    _ItemName = value;
+                }
+            }
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _CategoryName;
+            public string CategoryName
+            {
+                get
+                {
+                    return _CategoryName;
+                }
+                set
+                {
+                    _CategoryName = value;
+                }
+            }
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private int _ItemCount;
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _ManualFix;
+            public string ManualFix
+            {
+                get
+                {
+                    return _ManualFix;
+                }
+                set
+                {
+                    _ManualFix = value;
+                }
+            }
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _ViewDetails;
+            public string ViewDetails
+            {
+                get
+                {
+                    return _ViewDetails;
+                }
+                set
+                {
+                    _ViewDetails = value;
+                }
+            }
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private bool _IsExpanded;
+
+            public event PropertyChangedEventHandler PropertyChanged;
+
+            public string CategorySize
+            {
+                get { return _CategorySize; }
+                set
+                {
+                    _CategorySize = value;
+                    NotifyPropertyChanged("CategorySize");
+                }
+            }
+            public int ItemCount
+            {
+                get { return _ItemCount; }
+                set
+                {
+                    _ItemCount = value;
+                    NotifyPropertyChanged("ItemCount");
+                }
+            }
+
+            public bool IsExpanded
+            {
+                get
+                {
+                    return _IsExpanded;
+                }
+                set
+                {
+                    _IsExpanded = value;
+                }
+            }
+
+            /// <summary>
+            /// Copying the delegate to a local first avoids a race where the last handler
+            /// unsubscribes between the null check and the call.
+            /// </summary>
+            protected void NotifyPropertyChanged(string name)
+            {
+                PropertyChangedEventHandler handler = PropertyChanged;
+                if (handler != null)
+                {
+                    handler(this, new PropertyChangedEventArgs(name));
+                }
+            }
+        }
+
+        #region "GRID OBJECTLIST-STRUCT-OFFLINE-USE"
+        /// <summary>
+        /// Plain row with no change notification; CategorySize is a raw long, unlike the formatted
+        /// string in Eqvw.
+        /// </summary>
+        public class fqvl
+        {
+            public String ItemScanArea { get; set; }
+            public String ScanArea { get; set; }
+            public String CategoryName { get; set; }
+            public long CategorySize { get; set; }
+            public int Count { get; set; }
+        }
+        #endregion
+        #endregion
+
+        /// <summary>
+        /// Sequential layout keeps the two ints in declaration order so the struct can be passed to
+        /// native code as a pair of 32-bit values.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct yqlZ
+        {
+            public int Kqld;
+            public int uqlV;
+            public yqlZ(int x, int y)
+            {
+                Kqld = x;
+                uqlV = y;
+            }
+        }
+        #region "STRUCT"
+        /// <summary>
+        /// Tqlw must hold the marshalled size before the object is passed to native code; the
+        /// constructor sets it. Fields must stay in this order and type for the native layout to
+        /// match.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+        public class Qqls
+        {
+            public int Tqlw;
+            public YqlA AqlG;
+            public YqlA eqlT;
+            public int bqlB;
+
+            public Qqls()
+            {
+                Tqlw = Marshal.SizeOf(typeof(Qqls));
+                AqlG = new YqlA();
+                eqlT = new YqlA();
+                bqlB = 0;
+            }
+        }
+
+        /// <summary>
+        /// Four ints in left, top, right, bottom order, the layout of a native RECT.
+        /// </summary>
+        public struct YqlA
+        {
+            public int left;
+            public int top;
+            public int yql2;
+            public int iqlC;
+
+            public static readonly YqlA Empty;
+            /// <summary>
+            /// Width uses Math.Abs but Height does not. A rect with bottom above top therefore
+            /// gives a negative Height: top 10 and bottom 4 yield -6.
+            /// </summary>
+            public int Width
+            {
+                get
+                {
+                    return Math.Abs(yql2 - left);
+                }
+            }
+            public int Height
+            {
+                get
+                {
+                    return iqlC - top;
+                }
+            }
+
+            public YqlA(int left, int top, int right, int bottom)
+            {
+                this.left = left;
+                this.top = top;
+                this.yql2 = right;
+                this.iqlC = bottom;
+            }
+
+            public YqlA(YqlA YqlA)
+            {
+                this.left = YqlA.left;
+                this.top = YqlA.top;
+                this.yql2 = YqlA.yql2;
+                this.iqlC = YqlA.iqlC;
+            }
+
+            /// <summary>
+            /// Returns true when the rect has no area: right not past left, or bottom not past top.
+            /// A rect of 5,5,5,9 counts as empty.
+            /// </summary>
+            public bool Tqlp()
+            {
+
+                return (left >= yql2 || top >= iqlC);
+            }
+
+            public override string ToString()
+            {
+                if (this == Empty)
+                {
+                    return "RECT {Empty}";
+                }
+
+                return "RECT { left : " + left + " / top : " + top + " / right : " + yql2 + " / bottom : " + iqlC + " }";
+            }
+
+            public override bool Equals(object obj)
+            {
+                if (!(obj is YqlA))
+                {
+                    return false;
+                }
+
+                return (this == (YqlA)obj);
+            }
+
+            /// <summary>
+            /// A sum of the four fields: 1,2,3,4 and 4,3,2,1 hash the same. This is allowed, since
+            /// equal rects still get equal hashes.
+            /// </summary>
+            public override Int32 GetHashCode()
+            {
+                return left.GetHashCode() + top.GetHashCode() + yql2.GetHashCode() + iqlC.GetHashCode();
+            }
+
+            public static bool operator ==(YqlA rect1, YqlA rect2)
+            {
+                return (rect1.left == rect2.left && rect1.top == rect2.top && rect1.yql2 == rect2.yql2 && rect1.iqlC == rect2.iqlC);
+            }
+
+            public static bool operator !=(YqlA rect1, YqlA rect2)
+            {
+                return !(rect1 == rect2);
+            }
+        }
+        #endregion
+        #region "OBJECTS CLASS"
+        /// <summary>
+        /// Turns the wait cursor on when constructed and off on Dispose, so it is meant to wrap
+        /// work in a using block. windowHandle is static, so the handle from the last constructor
+        /// that took one applies to every instance.
+        /// </summary>
+        public class aqlj : IDisposable
+        {
+            private static IntPtr windowHandle = IntPtr.Zero;
+
+            public aqlj()
+            {
+                YqlP(true);
+            }
+            public aqlj(ref IntPtr hndl)
+            {
+                windowHandle = hndl;
+
+                YqlP(true);
+            }
+            public void Dispose()
+            {
+                YqlP(false);
+            }
+
+            [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SendMessage")]
+            private static extern IntPtr SendMessage(IntPtr p0, int p1, IntPtr p2, IntPtr p3);
+
+            public static bool Tqlo()
+            {
+                return System.Windows.Forms.Application.UseWaitCursor;
+            }
+
+            public static void YqlP(bool f_TurnOn)
+            {
+                // Returns early when the state already matches, so nested instances do not send
+                // extra messages. The inner Dispose still turns the cursor off while the outer one
+                // is alive.
+                if ((f_TurnOn == System.Windows.Forms.Application.UseWaitCursor))
+                {
+                    return;
+                }
+                System.Windows.Forms.Application.UseWaitCursor = f_TurnOn;
+                // The window message is sent only once a handle has been supplied. The
+                // parameterless constructor alone just sets the property.
+                if (!(windowHandle == System.IntPtr.Zero))
+                {
+                    // Need to call this to force the update
+                    // Just setting the property is not enough
+                    // (message id = 0x20/All)
+                    const int msgID = 32;
+
+                    const int forceUpdate = (int)1;
+
+                    SendMessage(windowHandle, msgID, windowHandle, ((System.IntPtr)forceUpdate));
+                }
+            }
+        }
+        #endregion
+
+        #region "STRUCT-OFFLINE"
+        public partial class Oql3
+        {
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _ScanArea;
+            public string ScanArea
+            {
+                get
+                {
+                    return _ScanArea;
+                }
+                set
+                {
+                    _ScanArea = value;
+                }
+            }
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _Hash;
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _Size;
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _Date;
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            private string _FileName;
+            /// <summary>
+            /// The lower-case names hash, size and date are kept as they stand; bindings that refer
+            /// to them by name depend on the exact spelling.
+            /// </summary>
+            public string hash
+            {
+                get
+                {
+                    return _Hash;
+                }
+                set
+                {
+                    _Hash = value;
+                }
+            }
+            public string size
+            {
+                get
+                {
+                    return _Size;
+                }
+                set
+                {
+                    _Size = value;
+                }
+            }
+            public string date
+            {
+                get
+                {
+                    return _Date;
+                }
+                set
+                {
+                    _Date = value;
+                }
+            }
+            /// <summary>
+            /// FileName has no setter and nothing here writes _FileName, so it stays null unless
+            /// other code in this partial class sets the field.
+            /// </summary>
+            public string FileName
+            {
+                get
+                {
+                    return _FileName;
+                }
+            }
+        }
+        #endregion
+    }
+}

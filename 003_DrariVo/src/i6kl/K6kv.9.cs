@@ -1,0 +1,57 @@
+namespace i6kl
+{
+    using System;
+
+    public partial class K6kv
+    {
+        public partial class Oql3
+        {
+            /// <summary>
+            /// Write-only property: it has no getter, so bindings and code can assign Text but
+            /// never read it back.
+            /// </summary>
+            public string Text
+            {
+                set { xql1 = value; }
+            }
+        }
+
+        public class EntryInfo
+        {
+            public string Name { get; set; }
+
+            public string Value { get; set; }
+
+            public string Path { get; set; }
+
+            public string Details { get; set; }
+
+            public string Status { get; set; }
+        }
+
+        public class LogItem
+        {
+            public string Name { get; set; }
+
+            /// <summary>
+            /// Unless assigned, Date stays DateTime.MinValue.
+            /// </summary>
+            public DateTime Date { get; set; }
+        }
+
+        public class ModuleInfo
+        {
+            /// <summary>
+            /// WPF binding paths are case-sensitive, so bindings to this record must use the
+            /// lowercase name and version exactly.
+            /// </summary>
+            public string name { get; set; }
+
+            public string version { get; set; }
+
+            public string Location { get; set; }
+
+            public string Description { get; set; }
+        }
+    }
+}

@@ -1,0 +1,673 @@
+using G65D;
+using j6kl;
+using K6kf.u6DT;
+using l3lJ.n3lU;
+using Microsoft.VisualBasic;
+using Microsoft.Win32;
+using mT7;
+using P3yh;
+using pee;
+using pwrdwiz_download_script_nsis_dll;
+using s6WG;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Reflection.Emit;
+using System.Runtime.CompilerServices;
+using System.Security.Principal;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+using uliT.F35D;
+using uliT.J35I;
+using uliT.L35w;
+using uliT.l3oP;
+using uliT.t4jQ;
+using UnifiedLogModule;
+using UpdateManager.P4JY;
+using V6He;
+using v6wI;
+using w1ax;
+using x6lA;
+using y6kj;
+using WpfAnimatedGif;
+using wti.h1E7;
+using MessageBox = System.Windows.MessageBox;
+using vqdk;
+using wgt.Deployment;
+using wti;
+using UpdateManager;
+using Xceed.Compression;
+using Xceed.FileSystem;
+using Xceed.Zip;
+using h3ya;
+using m75V;
+using Win32;
+using DrariVo.Core;
+using World.Connector;
+using System.Security.Cryptography;
+using MachineID;
+using Settings;
+using p5HB;
+using System.ServiceProcess;
+using GlobalMouseApi;
+using PC_Cleaner.Main.Supporting;
+using ProcessPrivileges;
+using i6kl.wW4m;
+using DownloadManagerUpgradeModule;
+using RestoreModule.Manager;
+using DrariVo.m0Qg;
+using i6kl.XW4w;
+using i6kl.sW4D;
+using wbp.FKK9;
+using wbp.GKKG;
+using wbp.RKKX;
+using wbp.HKKj;
+using eUTM_BTN_TYPE = pee.pex.eUTM_BTN_TYPE;
+using eSetupType = wbp.NbF.eSetupType;
+
+namespace i6kl
+{
+  public partial class K6kv : Window
+  {
+    /// <summary>
+    /// Closes the About page. It recolours the header depending on which tab is selected, shows the
+    /// main tab control, and collapses the full-screen panel.
+    /// </summary>
+    private void O6sT()
+    {
+
+      try
+      {
+
+        if (APCTabControl.SelectedIndex == 1)
+        {
+          this.MainHeader.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2C3245"));
+        }
+        else
+        {
+          this.MainHeader.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#323950"));
+        }
+
+        bool flag = this.D6XU();
+
+        // Every branch here makes pnlIsRegister visible, so D6XU() and the setup type do not
+        // change the result.
+        if (flag)
+          this.pnlIsRegister.Visibility = Visibility.Visible;
+        else
+        {
+          eSetupType setupType = cGlobal.pqVB.EqVz();
+          bool flag3 = setupType == eSetupType.NL_ONE_TIME_EMAIL_REGISTER;
+          if (flag3)
+          {
+            this.pnlIsRegister.Visibility = Visibility.Visible;
+          }
+          else
+          {
+
+            this.pnlIsRegister.Visibility = Visibility.Visible;
+          }
+        }
+        // Releases the reference held in h62G before the main tabs are shown again.
+        this.h62G = null;
+        this.spMainTabControl.Visibility = Visibility.Visible;
+        dpFullScreen.Visibility = Visibility.Collapsed;
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("CloseAboutForm()", ex.Message);
+      }
+    }
+
+    private void C6sB(object sender, MouseButtonEventArgs e)
+    {
+      try
+      {
+
+        // Only the left button triggers the back action. Other mouse buttons are ignored.
+        if (e.ChangedButton == MouseButton.Left)
+        {
+          this.b6Bl(eUTM_BTN_TYPE.btnBackAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+          this.O6sT();
+        }
+      }
+      catch (Exception ex)
+      {
+        U62d.wV9("btnBack_MouseDown()", ex.Message);
+      }
+    }
+
+    private void R6sA(object sender, RoutedEventArgs e)
+    {
+      try
+      {
+        this.b6Bl(eUTM_BTN_TYPE.LinkEULAAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+        // The target comes from o6w9 and is opened through the shell. If the launch fails, it is
+        // logged and the window stays open.
+        Process.Start(o6w9(y6kj.j6kC.m6kJ, null, false, false));
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("ABOUT_EULALink_Click()", ex.Message);
+      }
+    }
+
+    private void F6sb(object sender, RoutedEventArgs e)
+    {
+      try
+      {
+        this.b6Bl(eUTM_BTN_TYPE.LinkPrivacyPolicyAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+        Process.Start(o6w9(y6kj.j6kC.S6ku, null, false, false));
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("ABOUT_PPLink_Click()", ex.Message);
+      }
+    }
+
+    private void R6sF(object sender, RoutedEventArgs e)
+    {
+      try
+      {
+        this.b6Bl(eUTM_BTN_TYPE.LinkRefundPolicyAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+        Process.Start(o6w9(y6kj.j6kC.E6kn, null, false, false));
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("ABOUT_CancelLink_Click()", ex.Message);
+      }
+    }
+
+    private void m6sp(object sender, RoutedEventArgs e)
+    {
+      try
+      {
+        this.b6Bl(eUTM_BTN_TYPE.LinkUnInstallInstructionAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+        Process.Start(o6w9(y6kj.j6kC.C6k3, null, false, false));
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("ABOUT_InstallInsLink_Click()", ex.Message);
+      }
+    }
+
+    private void G6s7(object sender, RoutedEventArgs e)
+    {
+      this.a6sC(K6kv.BtnFixAllItemPos.Bottom);
+    }
+
+    private void H6s2(object sender, RoutedEventArgs e)
+    {
+      this.a6sC(K6kv.BtnFixAllItemPos.Top);
+    }
+
+    /// <summary>
+    /// c6Xy() runs before the click is logged, and U6Xe() runs after it. Any position other than
+    /// Bottom is logged as the top button.
+    /// </summary>
+    private void a6sC(K6kv.BtnFixAllItemPos position)
+    {
+      try
+      {
+        this.c6Xy();
+        bool flag = position != K6kv.BtnFixAllItemPos.Bottom;
+        eUTM_BTN_TYPE eUTM_BTN_TYPE = flag ? eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabTop : eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabBottom;
+        this.b6Bl(eUTM_BTN_TYPE.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+        this.U6Xe();
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("btnFixallItem_Click() ", ex.Message);
+      }
+    }
+
+    /// <summary>
+    /// Toggles every scanner tab together with the menu button and menu, so navigation is blocked
+    /// as a whole and not per tab.
+    /// </summary>
+    private void r6sj(bool flag)
+    {
+      try
+      {
+        this.TbRescueCentre.IsEnabled = flag;
+        this.TbSystemStatus.IsEnabled = flag;
+        this.TbJunkCleaner.IsEnabled = flag;
+        this.TbTempFiles.IsEnabled = flag;
+        this.TbDriverUpdater.IsEnabled = flag;
+        this.TbInvalidRegistry.IsEnabled = flag;
+        this.btnShowMenu.IsEnabled = flag;
+        this.menu.IsEnabled = flag;
+        this.TbMalwareProtection.IsEnabled = flag;
+        this.TbIdentityProtection.IsEnabled = flag;
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("bEnableDisableTabs() - ", ex.Message);
+      }
+    }
+
+    /// <summary>
+    /// Neither parameter is read. Tabs are disabled only when D6XU() is false and Q5Xr() equals
+    /// "SC_DU_BLK" exactly, in an ordinal comparison. The work runs through W6XH.
+    /// </summary>
+    public void r6sR(bool flag2, bool flag = false)
+    {
+      try
+      {
+        eSetupType setupType = cGlobal.pqVB.EqVz();
+        this.W6XH(() =>
+        {
+          try
+          {
+            // Both branches of the conditional give the same result, so setupType does not affect
+            // the outcome.
+            bool flag3 = setupType != eSetupType.NL_ONE_TIME_EMAIL_REGISTER ? !this.D6XU() : !this.D6XU();
+            bool flag4 = flag3;
+            if (flag4)
+              flag4 = string.Compare(this.Q5Xr(), "SC_DU_BLK") == 0;
+            bool flag5 = flag4;
+            if (flag5)
+            {
+              this.r6sj(false);
+            }
+            else
+            {
+              this.r6sj(true);
+            }
+          }
+          catch (Exception ex)
+          {
+            this.U62d.wV9("enableDisableTabs() ", ex.Message);
+          }
+        });
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("enableDisableTabs() ", ex.Message);
+      }
+    }
+
+    /// <summary>
+    /// Writes the scan counts and formatted sizes as registry strings. AllItemCountIPN is the sum
+    /// of four counters, while JunkFoundCount sums three different ones. Both totals are computed
+    /// here and not read back from the registry.
+    /// </summary>
+    public void U6so()
+    {
+      try
+      {
+
+        long num = cGlobal.pqVB.BqW4 + cGlobal.pqVB.nqWd + cGlobal.pqVB.LqWw + cGlobal.pqVB.QqW7;
+        E6Ww.y6W5(cGlobal.pqVB.QqW7);
+        E6Ww.P6WT("AllItemCount", this.X6bs(), RegistryValueKind.String);
+        E6Ww.P6WT("AllItemCountIPN", num, RegistryValueKind.String);
+        E6Ww.P6WT("JunkFoundCount", cGlobal.pqVB.nqWd + cGlobal.pqVB.LqWw + cGlobal.pqVB.pqWF, RegistryValueKind.String);
+        E6Ww.P6WT("JCount", cGlobal.pqVB.nqWd, RegistryValueKind.String);
+        E6Ww.P6WT("TCount", cGlobal.pqVB.LqWw, RegistryValueKind.String);
+        E6Ww.P6WT("RBCount", cGlobal.pqVB.pqWF, RegistryValueKind.String);
+        E6Ww.P6WT("MalCount", cGlobal.pqVB.BqW4, RegistryValueKind.String);
+        E6Ww.P6WT("IdtCount", cGlobal.pqVB.cqWp, RegistryValueKind.String);
+        // fTp.ATr outputs "0 bytes" or "1 bytes" for these cases. Those exact strings are stored
+        // as "0 byte" and "1 byte". Any other value is stored as formatted.
+        if (Convert.ToString(fTp.ATr(cGlobal.pqVB.SqtX)) == "0 bytes")
+        {
+          E6Ww.P6WT("JunkFoundSize", "0 byte", RegistryValueKind.String);
+        }
+        else
+        {
+          if (Convert.ToString(fTp.ATr(cGlobal.pqVB.SqtX)) == "1 bytes")
+          {
+            E6Ww.P6WT("JunkFoundSize", "1 byte", RegistryValueKind.String);
+          }
+          else
+          {
+            // The zero and one checks above test SqtX, but the value written here is the formatted
+            // sum of KqUA() and cqUp().
+            E6Ww.P6WT("JunkFoundSize", Convert.ToString(fTp.ATr(cGlobal.pqVB.KqUA() + cGlobal.pqVB.cqUp())), RegistryValueKind.String);
+          }
+        }
+
+        if (Convert.ToString(fTp.ATr(cGlobal.pqVB.KqUA())) == "0 bytes")
+        {
+          E6Ww.P6WT("JSize", "0 byte", RegistryValueKind.String);
+        }
+        else
+        {
+          if (Convert.ToString(fTp.ATr(cGlobal.pqVB.KqUA())) == "1 bytes")
+          {
+            E6Ww.P6WT("JSize", "1 byte", RegistryValueKind.String);
+          }
+          else
+          {
+            E6Ww.P6WT("JSize", Convert.ToString(fTp.ATr(cGlobal.pqVB.KqUA())), RegistryValueKind.String);
+          }
+        }
+
+        if (Convert.ToString(fTp.ATr(cGlobal.pqVB.cqUp())) == "0 bytes")
+        {
+          E6Ww.P6WT("TSize", "0 byte", RegistryValueKind.String);
+        }
+        else
+        {
+          if (Convert.ToString(fTp.ATr(cGlobal.pqVB.cqUp())) == "1 bytes")
+          {
+            E6Ww.P6WT("TSize", "1 byte", RegistryValueKind.String);
+          }
+          else
+          {
+            E6Ww.P6WT("TSize", Convert.ToString(fTp.ATr(cGlobal.pqVB.cqUp())), RegistryValueKind.String);
+          }
+        }
+
+        if (Convert.ToString(fTp.ATr(cGlobal.pqVB.NqW9)) == "0 bytes")
+        {
+          E6Ww.P6WT("RBSize", "0 byte", RegistryValueKind.String);
+        }
+        else
+        {
+          if (Convert.ToString(fTp.ATr(cGlobal.pqVB.NqW9)) == "1 bytes")
+          {
+            E6Ww.P6WT("RBSize", "1 byte", RegistryValueKind.String);
+          }
+          else
+          {
+            E6Ww.P6WT("RBSize", Convert.ToString(fTp.ATr(cGlobal.pqVB.NqW9)), RegistryValueKind.String);
+          }
+        }
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("UpdateCountInReg() Exception: ", ex.Message);
+      }
+    }
+
+    /// <summary>
+    /// P6sP and j6sJ share one pattern. flag shows the entries text and enables rescan, but the
+    /// clean buttons are turned on only when the count is also above zero. Passing false only
+    /// collapses the entries text and disables clean. It never disables rescan.
+    /// </summary>
+    private void P6sP(bool flag)
+    {
+      try
+      {
+        bool flag2 = flag;
+        if (flag2)
+        {
+          bool flag3 = cGlobal.pqVB.nqWd > 0L;
+          if (flag3)
+          {
+            this.h67J.txtJunkEntries.Visibility = Visibility.Visible;
+          }
+          this.h67J.JunkRescanBtn.IsEnabled = true;
+        }
+        else
+        {
+          this.h67J.txtJunkEntries.Visibility = Visibility.Collapsed;
+        }
+        // A zero count overrides the caller, so clean cannot be enabled on an empty result.
+        bool flag4 = cGlobal.pqVB.nqWd == 0L;
+        if (flag4)
+        {
+          flag = false;
+        }
+        this.h67J.JunkCleanBtn.IsEnabled = flag;
+        this.h67J.btnCleanNowUpper.IsEnabled = flag;
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("EnableDisableJunkControl() ", ex.Message);
+      }
+    }
+
+    private void j6sJ(bool flag)
+    {
+      try
+      {
+        bool flag2 = flag;
+        if (flag2)
+        {
+          bool flag3 = cGlobal.pqVB.LqWw > 0L;
+          if (flag3)
+          {
+            this.R67u.txtTempEntries.Visibility = Visibility.Visible;
+          }
+          this.R67u.TempRescanBtn.Visibility = Visibility.Visible;
+          this.R67u.TempRescanBtn.IsEnabled = true;
+        }
+        else
+        {
+          this.R67u.txtTempEntries.Visibility = Visibility.Collapsed;
+        }
+        bool flag4 = cGlobal.pqVB.LqWw == 0L;
+        if (flag4)
+        {
+          flag = false;
+        }
+        this.R67u.TempCleanBtn.IsEnabled = flag;
+        this.R67u.btnCleanNowUpper.IsEnabled = flag;
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("EnableDisableTempControl() ", ex.Message);
+      }
+    }
+
+    /// <summary>
+    /// Does nothing when flag is false. bdisable is not read.
+    /// </summary>
+    public void N6su(bool flag, bool bdisable = false)
+    {
+      try
+      {
+        this.W6XH(() =>
+        {
+          bool flag2 = !flag;
+          bool flag3 = flag2;
+          if (flag3)
+          {
+          }
+          else
+          {
+            // The current time is stored in ticks before the scan controls change.
+            cGlobal.pqVB.Vqsj(DateTime.Now.Ticks);
+            this.p5YI(false);
+            // k5Yd(true) runs when no process named "antimalwareengine" is running, or when kqYa
+            // equals r3en.p3eB. Otherwise k5Yd(false, false) runs.
+            bool flag4 = Process.GetProcessesByName("antimalwareengine").Length == 0 || cGlobal.pqVB.kqYa == r3en.p3eB;
+            bool flag5 = flag4;
+            if (flag5)
+            {
+              this.k5Yd(true);
+            }
+            else
+            {
+              this.k5Yd(false, false);
+            }
+          }
+        });
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("enableDisable_IndividualScan() ", ex.Message);
+      }
+    }
+
+    /// <summary>
+    /// Builds or refreshes the junk results view and returns it. The view is created only when none
+    /// exists or when flag asks for a fresh one. Otherwise the existing view is reused and its
+    /// controls are overwritten in place.
+    /// </summary>
+    private V6He.R6Hx z6s3(bool flag = false)
+    {
+      try
+      {
+
+        this.q671 = K6kv.eScannerCategory.Junk;
+        this.b6Bl(eUTM_BTN_TYPE.btnJunkPrivacyViewDetails.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+        bool flag2 = this.h67J == null | flag;
+        if (flag2)
+        {
+          this.h67J = new V6He.R6Hx();
+        }
+        bool flag3 = K6kv.G6CI.Count > 0;
+        if (flag3)
+        {
+          // The junk count is taken from G6CI here, so it matches the list bound below. When G6CI
+          // is empty, DqUb(0) runs instead and nqWd is not assigned on this path.
+          cGlobal.pqVB.nqWd = G6CI.Count;
+          this.e6CX = this.O6sn(G6CI);
+          // The grid is rebound only when there are entries. With an empty list, the previous
+          // ItemsSource stays as it was.
+          this.h67J.itemJunkCategory.ItemsSource = this.e6CX;
+        }
+        else
+        {
+          cGlobal.pqVB.DqUb(0L);
+        }
+        this.T6Tg(cGlobal.pqVB.nqWd);
+        // While Iqts is set, the junk controls stay disabled and rescan is explicitly turned off,
+        // whatever the entry count.
+        bool flag4 = !cGlobal.pqVB.Iqts;
+        if (flag4)
+        {
+          bool flag5 = G6CI.Count > 0;
+          if (flag5)
+          {
+            this.P6sP(true);
+          }
+          else
+          {
+            this.P6sP(false);
+          }
+        }
+        else
+        {
+          this.P6sP(false);
+          this.h67J.JunkRescanBtn.IsEnabled = false;
+        }
+        this.h67J.JunkDetails_Desc.Text = string.Format(IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), fTp.ATr(cGlobal.pqVB.KqUA()));
+        this.U62d.cV6("Remove Later - loadJunkResultView() | cGlobal.scanCount_SC_SIZE :" + cGlobal.pqVB.KqUA());
+        bool flag6 = !cGlobal.pqVB.Iqts;
+        if (flag6)
+        {
+          this.V6Xw(false);
+        }
+        this.W6AI(cGlobal.pqVB.nqWd, false, c5Xj.n5Xm);
+        // No entries and a zero result from f6cE() together switch the view to its "no scan
+        // performed yet" state. That state swaps Clean and Rescan for the Start Scan button and
+        // hides the header panel.
+        bool flag7 = K6qD.m6qU.f6cE() == 0 && G6CI.Count == 0;
+        bool flag8 = flag7;
+        if (flag8)
+        {
+          this.h67J.TxtAppHeading.Text = IqdW.LoadString("IDS_SCAN_STATUS") + ": " + IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
+          this.h67J.JunkDetails_Desc.Text = IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_JUNK");
+          this.h67J.txtNoItemfound.Text = IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_JUNK");
+          this.h67J.txtJunkEntries.Text = IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_JUNK_FOOTER");
+          this.h67J.txtJunkEntries.Visibility = Visibility.Visible;
+          this.h67J.JunkCleanBtn.Visibility = Visibility.Collapsed;
+          this.h67J.JunkRescanBtn.Visibility = Visibility.Collapsed;
+          this.h67J.btnJunkStartScan.Visibility = Visibility.Visible;
+          this.h67J.stkPnlJunkHeader.Visibility = Visibility.Collapsed;
+          this.h67J.JunkDetails_Desc.FontWeight = FontWeights.SemiBold;
+        }
+        else
+        {
+          // This branch resets the header and font weight, because a reused view may still be in
+          // the "not scanned" layout.
+          this.h67J.stkPnlJunkHeader.Visibility = Visibility.Visible;
+          this.h67J.JunkDetails_Desc.FontWeight = FontWeights.Normal;
+        }
+
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("CategoryDetailsBtnJunk_Click() ", ex.Message);
+      }
+
+
+      return this.h67J;
+    }
+
+    /// <summary>
+    /// Groups the junk entries by ItemScanArea into one row per category. Rows appear in dictionary
+    /// enumeration order, not sorted. An entry that throws is logged and skipped, so the others
+    /// still count. If the outer loop fails, the method returns whatever rows were built so far, or
+    /// null if it failed before the list was created.
+    /// </summary>
+    private List<Eqvw> O6sn(ObservableCollection<YqhF> master)
+    {
+      List<Eqvw> result = null;
+      try
+      {
+        // Category names are matched case-insensitively, so scan areas that differ only in case
+        // fold into one group with a summed count and size.
+        Dictionary<string, fqvl> dictionary = new Dictionary<string, fqvl>(StringComparer.OrdinalIgnoreCase);
+        result = new List<Eqvw>();
+        foreach (YqhF newEntry in master)
+        {
+          try
+          {
+            bool flag = dictionary.TryGetValue(newEntry.ItemScanArea, out fqvl data);
+            if (flag)
+            {
+              fqvl tableItem1 = data;
+              int num = tableItem1.Count;
+              tableItem1.Count = num + 1;
+              fqvl tableItem2 = data;
+              // The first entry of a category sets CategorySize in the branch below; later entries
+              // only add to it.
+              tableItem2.CategorySize = tableItem2.CategorySize + newEntry.rqh3();
+            }
+            else
+            {
+              dictionary[newEntry.ItemScanArea] = new fqvl()
+              {
+                CategoryName = newEntry.ItemScanArea,
+                CategorySize = newEntry.rqh3(),
+                Count = 1
+              };
+            }
+          }
+          catch (Exception ex)
+          {
+            this.U62d.wV9("UpdateResultsTableWithCategoryRCP()| Inner 1 ", ex.Message);
+          }
+        }
+        // Read once before the loop so every category row opens with the same expanded state.
+        bool isExpanded = cGlobal.pqVB.GqDD;
+        foreach (fqvl tableItem3 in dictionary.Values)
+        {
+          try
+          {
+            result.Add(new Eqvw()
+            {
+              ItemSource = this.W6s0(tableItem3.CategoryName),
+              ItemScanArea = tableItem3.CategoryName,
+              CategorySize = h65U.t65W(tableItem3.CategorySize),
+              ItemCount = tableItem3.Count,
+              ViewDetails = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS"),
+              ManualFix = IqdW.LoadString("IDS_OCC_MANUAL_FIX"),
+              IsExpanded = isExpanded
+            });
+          }
+          catch (Exception ex)
+          {
+            this.U62d.wV9("UpdateResultsTableWithCategory()| Inner 2 ", ex.Message);
+          }
+        }
+      }
+      catch (Exception ex)
+      {
+        this.U62d.wV9("UpdateResultsTableWithCategory() ", ex.Message);
+      }
+      return result;
+    }
+  }
+}

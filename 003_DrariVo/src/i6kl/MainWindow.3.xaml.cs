@@ -1,0 +1,1015 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Threading;
+
+namespace i6kl
+{
+    /// <summary>
+    /// MainWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class K6kv
+    {
+        void oBgCLeaner_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                try
+                {
+
+                    // Keys that are empty or "IDS_ADS_SUBHEADER" are left out, so neither the
+                    // repaired count nor the removal below ever uses those entries.
+                    var list = t67y.blT().Where(x => x.Key != "" && x.Key != "IDS_ADS_SUBHEADER");
+                    if (bManualFix)
+                    {
+                        // First() throws when nothing is left after the filter. The inner catch
+                        // logs that, and the run still finishes with the previous QqtA value.
+                        var firstElement = list.First();
+                        // A manual fix handles one category at a time, so the repaired count is
+                        // the item count of the first remaining entry only.
+                        cqVA.pqVB.QqtA = firstElement.Value.Count;
+                    }
+                    else
+                    {
+                        // An automatic run reports the whole pending total BqW4. That total is
+                        // reset to zero further down, so it has to be copied here first.
+                        cqVA.pqVB.QqtA = cqVA.pqVB.BqW4;
+                    }
+
+                    // This null check runs after blT() has already been used above, so a null t67y
+                    // would already have thrown into the inner catch.
+                    if (t67y != null && t67y.blT() != null)
+                    {
+                        if (bManualFix)
+                        {
+                            // This removes only the entry that was just counted, so the next
+                            // manual fix reports the next category. The key comes from the same
+                            // filtered query, which is evaluated again at this point.
+                            t67y.blT().Remove(list.Select(x => x.Key).First());
+                        }
+                        else
+                        {
+                            t67y.blT().Clear();
+                        }
+
+                    }
+                }
+                catch (Exception ex)
+                {
+                    U62d.wV9("Mainwindow | oBgCLeaner_RunWorkerCompleted() | Inner exception: ", ex.Message);
+                }
+
+                // The count is passed on after the inner block, so it still runs when the lookup
+                // above failed.
+                X62q.P6St(cqVA.pqVB.QqtA);
+
+                wkC.gk2.nwz.Dmp();
+                uZm.BZ1.Vdu(false, false);
+                wkC.gk2.oG6.z6qt();
+
+                // Per-run collections are emptied so that the next scan starts without leftovers.
+                F6CY.Clear();
+                z6jq.Clear();
+
+                // The pending total and C628 go back to zero after they have been reported. Never
+                // move this above the QqtA assignment.
+                cqVA.pqVB.BqW4 = 0;
+                C628 = 0;
+                // pqDI is added to the running total vqtD, so repeated runs accumulate. For
+                // example, 10 plus 4 gives 14.
+                cqVA.pqVB.vqtD = cqVA.pqVB.vqtD + cqVA.pqVB.pqDI;
+                cqVA.pqVB.bqtw = false;
+                W6XH(A6p6);
+
+                #region   Malware Bulding
+                if (X673 != null)
+                {
+                    X673.q6HN(false);
+                    X673.Y6HZ(true);
+
+                    // This is the plural default. The branch below picks the singular string when
+                    // QqtA is 1 or less, which includes zero.
+                    string sTotal = string.Format(vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_ITEMS"), Convert.ToString(cqVA.pqVB.QqtA));
+
+                    if (cqVA.pqVB.QqtA > 1)
+                    {
+                        sTotal = string.Format(vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_ITEMS"), Convert.ToString(cqVA.pqVB.QqtA));
+                    }
+                    else
+                    {
+                        sTotal = string.Format(vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_ITEM"), Convert.ToString(cqVA.pqVB.QqtA));
+                    }
+
+                    if (!bManualFix)
+                    {
+                        // The summed value is set to zero again right after this and is not used
+                        // in between.
+                        var tLastScan = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
+
+                        // Only automatic runs replace the malware tab with the completion panel. A
+                        // manual fix keeps the current view.
+                        TbMalwareProtection.Content = LoadCleanCompletedControl("ASP", 0);
+
+                        tLastScan = 0;
+                    }
+                }
+                #endregion
+
+                // Both counters go up by one only for full runs, never for manual fixes.
+                if (!bManualFix)
+                {
+                    X62q.N6c4(X62q.h6cg() + 1);
+                    X62q.G6cB(X62q.v6cT() + 1);
+                }
+
+                D6sy();
+
+                // e.Result is unboxed as bool. If it is null or of another type, this throws into
+                // the outer catch, and the steps after it are skipped.
+                if ((bool)e.Result)
+                {
+                    if (!bManualFix)
+                    {
+                        // The restart-related refresh happens only when the worker reported true
+                        // and the run was not a manual fix.
+                        r6sR(true, true);
+                    }
+                }
+
+
+                h6CL.s6bH();
+
+                n6XT(false);
+
+                j6AJ();
+
+                // X673 is used here without the null check made earlier, so a null X673 ends the
+                // handler in the outer catch.
+                X673.T6Hd(false, "");
+
+                #region Receive Manual Fix
+                if (bManualFix)
+                {
+                    if (Y677 != null)
+                    {
+                        // BqW4 has already been reset above, so this shows the pending total after
+                        // the reset.
+                        Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                        G6bR();
+                    }
+
+                    S6G3(eManualFixModule.Malware);
+                }
+                #endregion
+
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("oBgCLeaner_RunWorkerCompleted()", ex.Message);
+            }
+        }
+        private void showASPNativeCleaningMsgs()
+        {
+            try
+            {
+                // WGN takes precedence: when both flags are set, only the a6pq message is shown.
+                if (wkC.gk2.WGN)
+                {
+                    W6XH(a6pq);
+                }
+                else if (wkC.gk2.KGZ)
+                {
+                    W6XH(H6pS);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("showASPNativeCleaningMsgs()", ex.Message);
+            }
+        }
+        private void StartScan()
+        {
+            TbOneClickCare.Content = J67T;
+            APCTabControl.SelectedIndex = 2;
+            U6XR(true);
+
+        }
+        private void StartScanBtn_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                StartScan();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("StartScanBtn_Click()", ex.Message);
+            }
+        }
+        public void f_hideRightPanel()
+        {
+            try
+            {
+                // d67w tracks whether the right panel is open. It is toggled only when the panel
+                // is actually hidden, so calling this again does nothing.
+                if (d67w)
+                {
+                    g6TX(false);
+                    pnlRegister.Effect = null;
+                    d67w = !d67w;
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("f_hideRightPanel()", ex.Message);
+            }
+        }
+
+        private void TextBlock_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (e != null)
+                {
+                    if (e.ChangedButton == MouseButton.Left)
+                    {
+                        // DragMove is valid only while the left button is down, which is why the
+                        // button is checked first. Any exception it throws is logged by the catch.
+                        this.DragMove();
+                        f_hideRightPanel();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("TextBlock_MouseDown()", ex.Message);
+            }
+
+        }
+
+        private void TextBlock_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (cqVA.pqVB.NqDc)
+                {
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("TextBlock_PreviewMouseDown()", ex.Message);
+            }
+        }
+        /// <summary>
+        /// This walks up the visual tree and returns the nearest ancestor of type T, not counting
+        /// the child itself. It returns default(T) when there is none or when the walk fails.
+        /// </summary>
+        public T FindVisualParent<T>(DependencyObject child) where T : DependencyObject
+        {
+            T result;
+            try
+            {
+                while (child != null)
+                {
+                    DependencyObject parent = VisualTreeHelper.GetParent(child);
+                    T val;
+                    val = parent as T;
+                    if (val != null)
+                    {
+                        result = val;
+                        return result;
+                    }
+                    child = parent;
+                }
+            }
+            catch (Exception caught)
+            {
+                bDP.yDo.YDJ("FindVisualParent()| exception: " + caught.Message);
+            }
+            result = default(T);
+            return result;
+        }
+        /// <summary>
+        /// This is a lazy depth-first search that yields matching children in pre-order. It yields
+        /// nothing for a null parent, and each level of nesting adds one level of recursion.
+        /// </summary>
+        public IEnumerable<T> FindVisualChildren<T>(DependencyObject parent) where T : DependencyObject
+        {
+            if (parent != null)
+            {
+                int index = 0;
+                for (int count = VisualTreeHelper.GetChildrenCount(parent); index < count; index++)
+                {
+                    DependencyObject child = VisualTreeHelper.GetChild(parent, index);
+                    if (child != null && child is T)
+                    {
+                        yield return (T)child;
+                    }
+                    foreach (T childOfType in FindVisualChildren<T>(child))
+                    {
+                        yield return childOfType;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// A black overlay window at 70% opacity is laid over this window's bounds to dim it behind
+        /// a dialog. It is created only when none exists, so nested calls share one overlay. Each
+        /// call must be paired with ClearEffect.
+        /// </summary>
+        public void ApplyEffect(Window theElement)
+        {
+            try
+            {
+                theElement.Effect = this.N6CD;
+                if (this.d6CU == null)
+                {
+                    this.d6CU = new Window
+                    {
+                        Owner = this,
+                        ShowInTaskbar = false,
+                        Background = Brushes.Black,
+                        Opacity = 0.7,
+                        AllowsTransparency = true,
+                        WindowStyle = System.Windows.WindowStyle.None,
+                        WindowState = System.Windows.WindowState.Normal,
+                        Top = base.Top,
+                        Left = base.Left,
+                        Height = base.Height,
+                        Width = base.Width
+                    };
+                    this.d6CU.Show();
+                }
+            }
+            catch (Exception ex)
+            {
+                this.U62d.wV9("ApplyEffect()", ex.Message);
+            }
+
+        }
+        public void ApplyChildEffect(Window theElement)
+        {
+            try
+            {
+                theElement.Effect = this.N6CD;
+                if (this.C6Ct == null)
+                {
+                    // The overlay is owned by the given window but uses this window's position and
+                    // size. It therefore covers the main window's area, not the child's own area.
+                    this.C6Ct = new Window
+                    {
+                        Owner = theElement,
+                        ShowInTaskbar = false,
+                        Background = Brushes.Black,
+                        Opacity = 0.7,
+                        AllowsTransparency = true,
+                        WindowStyle = System.Windows.WindowStyle.None,
+                        WindowState = System.Windows.WindowState.Normal,
+                        Top = base.Top,
+                        Left = base.Left,
+                        Height = base.Height,
+                        Width = base.Width
+                    };
+                    this.C6Ct.Show();
+                }
+            }
+            catch (Exception ex)
+            {
+                this.U62d.wV9("ApplyEffect()", ex.Message);
+            }
+        }
+        public void ClearEffect(Window theElement)
+        {
+            try
+            {
+                theElement.Effect = null;
+
+                // Toggling Topmost on and then off pulls this window to the front without leaving
+                // it always on top.
+                if (d6CU != null)
+                {
+                    d6CU.Close();
+                    d6CU = null;
+                    this.Activate();
+                    this.Topmost = true;
+                    this.Topmost = false;
+                    this.Focus();
+                }
+            }
+            catch (Exception ex)
+            {
+                this.U62d.wV9("ClearEffect()", ex.Message);
+            }
+        }
+        public void ClearChildEffect(Window theElement)
+        {
+            try
+            {
+                theElement.Effect = null;
+
+                if (C6Ct != null)
+                {
+                    C6Ct.Close();
+                    C6Ct = null;
+                    this.Activate();
+                    this.Topmost = true;
+                    this.Topmost = false;
+                    this.Focus();
+                }
+            }
+            catch (Exception ex)
+            {
+                this.U62d.wV9("ClearEffect()", ex.Message);
+            }
+        }
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // The restart countdown timer is stopped before the exit flow, so it cannot fire
+                // while exit prompts are showing.
+                U6so();
+
+                if (L62J != null)
+                {
+                    L62J.Stop();
+                }
+
+                MenuItem_Exit_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("btnClose_Click()", ex.Message);
+            }
+        }
+        public void sendAppToTray(bool showMsg = true)
+        {
+            try
+            {
+                // Minimizing before Hide keeps the window minimized, so it can be brought back
+                // from the tray. The tray icon is made visible first, so the app stays reachable.
+                this.WindowState = System.Windows.WindowState.Minimized;
+                D6CW.Visible = true;
+                this.Hide();
+                if (showMsg)
+                    ShowNotification(3, vqdk.IqdW.LoadString("IDS_DU_APP_NAME"), vqdk.IqdW.LoadString("IDS_SELLENOR_RUNNING_IN_BACKGROUND"));
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("sendAppToTray | Exception | ", ex.Message);
+            }
+        }
+        public void ShowNotification(int sec, string title, string Msg, object tag = null)
+        {
+            ShowNotifyIcon(sec, title, Msg, string.Empty, tag);
+        }
+        public void ShowNotifyIcon(int sec, string title, string Msg, string action, object tag = null)
+        {
+            try
+            {
+                D6CW.BalloonTipText = Msg;
+                D6CW.BalloonTipTitle = title;
+                D6CW.ShowBalloonTip(sec);
+                D6CW.Tag = tag;
+                // The handler is removed and then added, so repeated calls never attach it twice.
+                D6CW.BalloonTipClicked -= notifyIcon1_BalloonTipClicked;
+                D6CW.BalloonTipClicked += notifyIcon1_BalloonTipClicked;
+                D6CW.DoubleClick -= notifyIcon1_DoubleClick;
+                D6CW.DoubleClick += notifyIcon1_DoubleClick;
+                // MouseDown is added without removing it first, so every call adds one more
+                // handler. Each extra handler rebuilds the context menu one more time.
+                D6CW.MouseDown += NotifyIcon1_MouseDown;
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("ShowNotifyIcon | Exception | ", ex.Message);
+            }
+        }
+        public void ShowNotifyIcon_FirstTime()
+        {
+            try
+            {
+                D6CW.Icon = WelteRo.Properties.Resources.apc;
+                D6CW.Text = cqVA.pqVB.YqDi;
+                D6CW.DoubleClick -= notifyIcon1_DoubleClick;
+                D6CW.DoubleClick += notifyIcon1_DoubleClick;
+                D6CW.MouseDown += NotifyIcon1_MouseDown;
+                D6CW.Visible = true;
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("ShowNotifyIcon_FirstTime | Exception | ", ex.Message);
+            }
+        }
+        private void NotifyIcon1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            try
+            {
+                if (e.Button == System.Windows.Forms.MouseButtons.Right)
+                {
+                    // The context menu is rebuilt on each right-click, so its items reflect the
+                    // current state.
+                    D6CW.ContextMenu = CreateNotifiedContextMenu();
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("NotifyIcon1_MouseDown | Exception | ", ex.Message);
+            }
+        }
+        private void notifyIcon1_BalloonTipClicked(Object sender, EventArgs e)
+        {
+            try
+            {
+                this.Show();
+                this.WindowState = System.Windows.WindowState.Normal;
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("notifyIcon1_BalloonTipClicked | Exception | ", ex.Message);
+            }
+        }
+        private void notifyIcon1_DoubleClick(Object sender, EventArgs e)
+        {
+            try
+            {
+                d6Bu();
+
+                this.Show();
+                this.WindowState = System.Windows.WindowState.Normal;
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("notifyIcon1_DoubleClick | Exception | ", ex.Message);
+            }
+        }
+        private void MenuItem_Show_Click(Object sender, EventArgs e)
+        {
+            try
+            {
+                if (!this.IsVisible)
+                {
+                    this.Show();
+                }
+                this.WindowState = System.Windows.WindowState.Normal;
+                this.Activate();
+                this.Topmost = true;
+                this.Topmost = false;
+                this.Focus();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MenuItem_Show_Click | Exception | ", ex.Message);
+            }
+        }
+        private void f_RemoveMessageBoxRunningApplication()
+        {
+            try
+            {
+                // The windows are scanned directly while close is called on them. Closing may
+                // change Application.Current.Windows during the loop, and an exception from that
+                // is logged by the catch.
+                foreach (Window win in Application.Current.Windows)
+                {
+                    if (win is XqSB.nqST)
+                    {
+                        win.Close();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("f_RemoveMessageBoxRunningApplication | Exception | ", ex.Message);
+            }
+        }
+        private void MenuItem_Exit_Click(Object sender, EventArgs e)
+        {
+            try
+            {
+                // P62S is set before any check, so it stays set even when exit is refused below.
+                P62S = true;
+                string _status = Convert.ToString(s6WG.E6Ww.X6WA("BackupRestore_Status", ""));
+                if (!string.IsNullOrEmpty(_status))
+                {
+                    // Exit is refused while a backup or restore is marked as running (status "1").
+                    // The window is brought forward and a message is shown instead.
+                    if (_status == "1")
+                    {
+                        this.Show();
+                        this.WindowState = System.Windows.WindowState.Normal;
+                        this.Activate();
+                        this.Topmost = true;
+                        this.Topmost = false;
+                        this.Focus();
+
+                        f_RemoveMessageBoxRunningApplication();
+                        M6GB(this, vqdk.IqdW.LoadString("STR_MSG_ENTER_SERIAL_KEY"), false);
+                        return;
+                    }
+                }
+
+                // Exit is also refused while e6TA() reports a running process.
+                if (e6TA())
+                {
+                    Show();
+                    this.WindowState = System.Windows.WindowState.Normal;
+                    this.Activate();
+                    this.Topmost = true;
+                    this.Topmost = false;
+                    this.Focus();
+                    f_RemoveMessageBoxRunningApplication();
+                    M6GB(this, vqdk.IqdW.LoadString("IDS_PROCESS_ALREADY_RUNNING"), false);
+                    return;
+                }
+
+                // When D6XU() is false, the window is shown and a nag is offered instead of
+                // exiting. The nag is skipped when the trial-expired nag is already open.
+                if (!D6XU())
+                {
+                    bool flag = true;
+                    foreach (Window item in Application.Current.Windows)
+                    {
+                        if (item != null && item.Name == "FrmFreeTrialExpiredNag")
+                        {
+                            flag = false;
+                            break;
+                        }
+                    }
+
+                    b6Bl(pee.pex.eUTM_BTN_TYPE.btnExitFromTray.ToString(), AppActions.BTN_Click.ToString(), true);
+
+
+                    d6Bu();
+
+                    this.Show();
+                    WindowState = System.Windows.WindowState.Normal;
+                    this.Activate();
+                    this.Topmost = true;
+                    this.Topmost = false;
+                    this.Focus();
+
+                    if (flag)
+                    {
+
+                        // On tab 3, when QqW7 is positive, the trial-over nag is shown instead of
+                        // the before-exit nag.
+                        if (APCTabControl.SelectedIndex == 3 && cqVA.pqVB.QqW7 > 0)
+                        {
+                            J6An(eTrialNag.FreeTrialOver);
+                        }
+                        else
+                        {
+                            // This repeats the b6Bl call from line 573, so on this path it is made
+                            // twice.
+                            b6Bl(pee.pex.eUTM_BTN_TYPE.btnExitFromTray.ToString(), AppActions.BTN_Click.ToString(), true);
+                            showBeforeExitNag();
+                        }
+
+                    }
+                }
+                else
+                {
+                    b6Bl(pee.pex.eUTM_BTN_TYPE.btnExitFromTray.ToString(), AppActions.BTN_Click.ToString(), true);
+                    // This is a hard shutdown: the WinForms loop ends and the process exits with
+                    // code 0, without waiting for other cleanup.
+                    Close();
+                    System.Windows.Forms.Application.Exit();
+                    System.Environment.Exit(0);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MenuItem_Exit_Click | Exception | ", ex.Message);
+            }
+        }
+        private void showBeforeExitNag()
+        {
+            try
+            {
+                e6vY.G6vI o = new e6vY.G6vI();
+                cqVA.pqVB.cqDV = true;
+                o.Activate();
+                o.Owner = this;
+                f_hideRightPanel();
+                g6BJ(o.MainGrid);
+                // The dim overlay must be cleared after ShowDialog returns, whatever the result,
+                // or the main window stays covered.
+                this.ApplyEffect(this);
+                o.ShowDialog();
+
+                ClearEffect(this);
+
+                // When Q6lS() is true, an upgrade from this nag is recorded and activation is
+                // opened.
+                if (o.Q6lS())
+                {
+                    E62n = "UpgradeNowBeforeExitNag";
+                    H62x = Nags.NagCenterOnStrtup.ToString();
+                    this.b6Bl(Nags.NagCenterOnStrtup.ToString(), AppActions.BTN_UpgradeNow.ToString(), true, true, "", "", v62e);
+                    Show();
+                    this.WindowState = System.Windows.WindowState.Normal;
+                    Y6TB("ActivateNow");
+                }
+                o = null;
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("showBeforeExitNag | Exception | ", ex.Message);
+            }
+
+        }
+
+        public void CleaningCompletedShowHide(bool hideButtons)
+        {
+            try
+            {
+                W6XH(() =>
+                {
+                });
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("CleaningCompletedShowHide()", ex.Message);
+            }
+        }
+        public void MakeLinkLabelInALine()
+        {
+            try
+            {
+                O67j.txtCleanCompletedNote.Inlines.Add(" ");
+
+                string _RestartString = vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE2");
+                string _RestartLaterString = vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE3");
+
+                string _RestartStr = vqdk.IqdW.LoadString("IDS_RESTART");
+                // The link text is located after removing square brackets and trimming spaces. If
+                // it is not found, IndexOf returns -1, Substring throws, and the note is left
+                // partly built.
+                int _RestartPos = _RestartString.IndexOf(_RestartStr.Replace("[", "").Replace("]", "").Trim());
+                string _1stPart = _RestartString.Substring(0, _RestartPos);
+                O67j.txtCleanCompletedNote.Inlines.Add(new Run(_1stPart));
+                Hyperlink _Hyperlink = new Hyperlink(
+                    new Run(_RestartStr));
+                _Hyperlink.FontWeight = FontWeights.Regular;
+                _Hyperlink.TextDecorations = TextDecorations.Underline;
+                _Hyperlink.Cursor = Cursors.Hand;
+                _Hyperlink.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#e1e1e1"));
+                _Hyperlink.Click += k6pc;
+                O67j.txtCleanCompletedNote.Inlines.Add(_Hyperlink);
+
+
+                // The offset skips the full restart string, brackets included. If the brackets
+                // were present in it, this cuts extra characters from the second part.
+                string _2ndPart = _RestartString.Substring(_RestartPos + _RestartStr.Length);
+                O67j.txtCleanCompletedNote.Inlines.Add(" ");
+                O67j.txtCleanCompletedNote.Inlines.Add(new Run(_2ndPart));
+
+
+
+                string _RestartLaterStr = vqdk.IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                int _RestartLaterPos = _RestartLaterString.IndexOf(_RestartLaterStr.Replace("[", "").Replace("]", "").Trim());
+                // The "restart later" sentence is split the same way around its link, so the same
+                // not-found rule applies.
+                string _RestartLater = _RestartLaterString.Substring(0, _RestartLaterPos);
+
+                O67j.txtCleanCompletedNote.Inlines.Add(" ");
+                O67j.txtCleanCompletedNote.Inlines.Add(new Run(_RestartLater));
+
+                Hyperlink _RestartLaterHyperlink = new Hyperlink(
+                   new Run(_RestartLaterStr));
+                _RestartLaterHyperlink.FontWeight = FontWeights.Regular;
+                _RestartLaterHyperlink.TextDecorations = TextDecorations.Underline;
+                _RestartLaterHyperlink.Cursor = Cursors.Hand;
+                _RestartLaterHyperlink.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#e1e1e1"));
+                _RestartLaterHyperlink.Click += b6pK;
+                O67j.txtCleanCompletedNote.Inlines.Add(_RestartLaterHyperlink);
+
+                string _RestartLater2 = _RestartLaterString.Substring(_RestartLaterPos + _RestartLaterStr.Length);
+                O67j.txtCleanCompletedNote.Inlines.Add(new Run(_RestartLater2));
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
+            }
+        }
+        public B6xv.t6xh LoadCleanCompletedControl(string strScanCategory, long lSpaceOccupied)
+        {
+            try
+            {
+                // O67j is replaced on every call, so handlers attached here belong to the new
+                // instance. The old instance keeps its own.
+                r6sj(true);
+
+                V6Ck = strScanCategory;
+                O67j = new B6xv.t6xh(lSpaceOccupied, strScanCategory);
+
+                CleaningCompletedShowHide(false);
+
+                switch (strScanCategory)
+                {
+                    case "OCC":
+                        if (wkC.gk2.WGN || wkC.gk2.KGZ || cqVA.pqVB.VqWm)
+                        {
+                            CleaningCompletedShowHide(true);
+                            b6Bl(Nags.NagResultRestartNowCall.ToString(), AppActions.Show.ToString(), true, true);
+                        }
+                        break;
+
+                    case "ASP":
+                        if (wkC.gk2.WGN || wkC.gk2.KGZ)
+                        {
+                            CleaningCompletedShowHide(true);
+                        }
+                        break;
+
+                    case "AIP":
+                        // The handler is removed and then added, so it is attached exactly once on
+                        // this instance.
+                        O67j.UcRescanNow.MouseDown -= this.m6bl;
+                        O67j.UcRescanNow.MouseDown += this.m6bl;
+                        break;
+
+                    case "DU":
+                        if (cqVA.pqVB.VqWm)
+                        {
+                            CleaningCompletedShowHide(true);
+                        }
+                        break;
+
+                    case "SC":
+                        O67j.UcRescanNow.MouseDown -= this.S6si;
+                        O67j.UcRescanNow.MouseDown += this.S6si;
+                        break;
+
+                    case "Temp":
+                        O67j.UcRescanNow.MouseDown -= this.I6sh;
+                        O67j.UcRescanNow.MouseDown += this.I6sh;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MainWindows|LoadCleanCompletedControl() | ", ex.Message);
+            }
+
+            // This returns O67j even when the setup above failed. It may then be the previous
+            // instance, or one that is only partly wired.
+            return O67j;
+        }
+
+        public void showRestartPCTimer(string innerHTML)
+        {
+
+            try
+            {
+                // A two-minute countdown value is computed, but the tick body is empty and the
+                // value is not used.
+                TimeSpan remainingTime = TimeSpan.FromMinutes(2).Add(TimeSpan.FromSeconds(0));
+                // The timer is stored in L62J so that close and cancel can stop it. A second call
+                // replaces the reference without stopping the earlier timer.
+                L62J = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, delegate (object sender, EventArgs e)
+                {
+                }, Application.Current.Dispatcher);
+                L62J.Start();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("showRestartPCTimer()", ex.Message);
+            }
+        }
+
+        #region Commands
+
+        public void showRestartNag(wbp.NbF.eRestartNagType _rebootType)
+        {
+            try
+            {
+                J6la.t6lH restartNag = new J6la.t6lH(_rebootType);
+
+                restartNag.Activate();
+                // The restart nag is owned by h6CL and dims h6CL, not this window. Nothing here
+                // clears that effect afterwards.
+                restartNag.Owner = h6CL;
+                h6CL.ApplyEffect(h6CL);
+                restartNag.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MainWindows|showRestartNag() ", ex.Message);
+            }
+        }
+
+        private void ReStartPCBtn_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // A value of 1 is stored before the restart is requested, so it is in place before
+                // the machine goes down.
+                X62q.z6qi(1L);
+
+                b6Bl(Nags.NagResultRestartNowCall.ToString(), AppActions.BTN_RestartNow.ToString(), true, true);
+
+                U62d.cV6("ReStartPCBtn_Click Restarting");
+                w6C0.Ujo(6);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("ReStartPCBtn_Click() ", ex.Message);
+            }
+        }
+        private void lblCancelNotRecomm_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                // L62J is null if the timer was never started. That throws here, and the catch
+                // then skips hiding the full-screen panel.
+                L62J.Stop();
+                spMainTabControl.Visibility = System.Windows.Visibility.Visible;
+                dpFullScreen.Visibility = System.Windows.Visibility.Collapsed;
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Render, new Action(delegate
+                {
+                }), null);
+
+                T6AR("TbSystemStatus", false, true);
+
+                b6Bl(Nags.NagResultRestartNowCall.ToString(), AppActions.BTN_CancelLink.ToString(), true, true);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("lblCancelNotRecomm_MouseDown() ", ex.Message);
+            }
+        }
+        private void UcCleanRescanNowLink_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                spMainTabControl.Visibility = System.Windows.Visibility.Visible;
+                dpFullScreen.Visibility = System.Windows.Visibility.Collapsed;
+                StartScanBtn_Click(null, null);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MainWindows|UcCleanRescanNowLink_Click() ", ex.Message);
+            }
+        }
+        public void btnUnlockPro_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                spMainTabControl.Visibility = System.Windows.Visibility.Visible;
+                dpFullScreen.Visibility = System.Windows.Visibility.Collapsed;
+                T6AR("TbSystemStatus", false, true);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MainWindows|btnUnlockPro_Click() ", ex.Message);
+            }
+        }
+        public a6h3.E6hu LoadAboutUsControl()
+        {
+            try
+            {
+                // The About control is created once and reused. Every handler is removed and then
+                // added, so repeated loads never double them.
+                if (this.h62G == null)
+                {
+                    this.h62G = new a6h3.E6hu();
+                }
+
+                h62G.btnBack.MouseDown -= this.C6sB;
+                h62G.btnBack.MouseDown += this.C6sB;
+
+                h62G.ABOUT_EULALink.Click -= this.R6sA;
+                h62G.ABOUT_EULALink.Click += this.R6sA;
+
+                h62G.ABOUT_PPLink.Click -= this.F6sb;
+                h62G.ABOUT_PPLink.Click += this.F6sb;
+
+                h62G.ABOUT_CancelLink.Click -= this.R6sF;
+                h62G.ABOUT_CancelLink.Click += this.R6sF;
+
+                h62G.ABOUT_InstallInsLink.Click -= this.m6sp;
+                h62G.ABOUT_InstallInsLink.Click += this.m6sp;
+
+
+                h62G.lblDatabaseVersionText.Text = vqdk.IqdW.LoadString("IDS_DATABASE_VERSION") + ":";
+                h62G.lblDatabaseVersion.Text = wkC.gk2.EsQ.ToString();
+                s6B1();
+
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("LoadAboutUsControl() ", ex.Message);
+            }
+
+            return this.h62G;
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,910 @@
+using i6kl;
+using IWshRuntimeLibrary;
+using Microsoft.Win32;
+using Microsoft.Win32.TaskScheduler;
+using N6en;
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Management;
+using System.Net.NetworkInformation;
+using System.Runtime.CompilerServices;
+using System.Security.Principal;
+using System.Threading;
+using System.Web.Script.Serialization;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Markup;
+using System.Windows.Media;
+using Wpfa7D;
+
+namespace i6kl
+{
+    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    {
+        public void T6AR(string tabName, bool refresh = false, bool showDetails = true)
+        {
+            try
+            {
+                // Full-screen content is torn down before a tab switch, so an overlay cannot stay
+                // on top of the newly selected tab.
+                if (dpFullScreen.Children.Count > 0)
+                {
+                    O6sT();
+                    dpFullScreen.Children.Clear();
+                }
+                wbp.NbF.eSetupType setupType = cqVA.pqVB.EqVz();
+                // Default header colour. Only the status tab overrides it below, so every other
+                // tab resets to this value.
+                MainHeader.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#323950"));
+
+                switch (tabName)
+                {
+                    case "TbSystemStatus":
+                        MainHeader.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2C3245"));
+                        cqVA.pqVB.aqDU = false;
+                        TbSystemStatus.Content = F6bo();
+                        APCTabControl.SelectedIndex = 1;
+                        break;
+
+                    case "TbOneClickCare":
+                        cqVA.pqVB.aqDU = true;
+
+                        if (cqVA.pqVB.YqDt)
+                        {
+                            long lAvgUsage = X6bs();
+
+                            // Picks the plural string for counts above one, the summary string for
+                            // zero, and the singular string otherwise. Any value not above one and
+                            // not zero, including negatives, falls into the singular branch.
+                            if (lAvgUsage > 1)
+                                J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), Convert.ToString(lAvgUsage));
+                            else if (lAvgUsage == 0)
+                                J67T.ScanHeaderText.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY_2");
+                            else
+                                J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), Convert.ToString(lAvgUsage));
+
+
+                            if (lAvgUsage == 0)
+                            {
+                                w6Aj(showDetails);
+                            }
+                            else
+                            {
+                                APCTabControl.SelectedIndex = 2;
+                            }
+                        }
+                        else
+                        {
+                            // The five category counters are summed, so the care view is skipped
+                            // only when every category found nothing. For example, 0+3+0+0+0 is 3,
+                            // which still builds the results view.
+                            if (cqVA.pqVB.BqW4 + cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.cqWp + cqVA.pqVB.QqW7 == 0)
+                            {
+                                w6Aj(showDetails);
+                            }
+                            else
+                            {
+                                if (refresh)
+                                {
+                                    k6XW();
+                                }
+                                A6bn();
+                                s6bH();
+                                TbOneClickCare.Content = L6bw();
+                                APCTabControl.SelectedIndex = 2;
+                                H6AC();
+                            }
+                            // Marks the care results as built, so later visits take the cached
+                            // branch above and do not rebuild the view.
+                            cqVA.pqVB.YqDt = true;
+                        }
+                        break;
+
+                    case "TbAppManager":
+                        if (i67a == null) i67a = new N6en.M6e3(this);
+                        if (h6CL.m67R == null) h6CL.m67R = new e6M7.a6Mp(h6CL);
+                        h6CL.m67R.z6M2(false);
+                        if (h6CL.U67i == null) h6CL.U67i = new j6h5.L6hi(h6CL);
+                        h6CL.U67i.getRunningonStartupList(false);
+
+                        // A zero count is stored as a null Tag so that no badge is shown, rather
+                        // than a "0" badge.
+                        if (cqVA.pqVB.fqtt == 0) TbStartup.Tag = null; else TbStartup.Tag = cqVA.pqVB.fqtt;
+
+                        // The manager header badge is the sum of both counts and is cleared only
+                        // when both are zero.
+                        if (cqVA.pqVB.fqtt == 0 && cqVA.pqVB.Xqtk == 0)
+                            TbManagerHead.Tag = null;
+                        else
+                            TbManagerHead.Tag = cqVA.pqVB.fqtt + cqVA.pqVB.Xqtk;
+
+                        if (i67a != null)
+                            TbAppManager.Content = i67a;
+
+                        t6Xp(true);
+                        break;
+
+                    case "TbSecurityHome":
+                        if (N67h == null) N67h = new F60r.P60Q();
+                        N67h.LastInstalledUpdated.Visibility = Visibility.Hidden;
+                        N67h.UpdateStatusDesc.Text = "";
+                        N67h.scrlUpdateStatusDesc.VerticalScrollBarVisibility = ScrollBarVisibility.Disabled;
+                        // A handler is added on every visit to this tab and is never removed here,
+                        // so each revisit adds another subscription to the same image.
+                        N67h.WindowsUpdateImage.MouseDown += new MouseButtonEventHandler(y6Ao);
+                        N67h.DefenderStatus.Content = a6F4();
+                        N67h.FirewallStatus.Content = o6FN();
+                        N67h.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE");
+
+                        L6Fd();
+                        TbSystemStatus.Content = N67h;
+                        APCTabControl.SelectedIndex = 1;
+                        break;
+
+                    case "TbSpaceManager":
+                        if (q67E == null) q67E = new J6xt.v6xD(this);
+                        if (h6CL.H67P == null) h6CL.H67P = new k6nq.n6n6(h6CL);
+                        TbSpaceManager.Content = q67E;
+                        APCTabControl.SelectedIndex = 13;
+                        break;
+
+                    case "TbDiskAnalyzer":
+                        if (r67M == null) r67M = new X6nm.S6n1();
+                        TbDiskAnalyzer.Content = r67M;
+                        APCTabControl.SelectedIndex = 17;
+                        break;
+
+                    case "TbStartup":
+                        if (U67i == null) U67i = new j6h5.L6hi(this);
+                        h6CL.U67i.getRunningonStartupList(false);
+                        if (TbStartup != null)
+                            TbStartup.Content = U67i;
+                        APCTabControl.SelectedIndex = 11;
+                        J6XA();
+                        break;
+
+                    case "TbUninstall":
+                        if (m67R == null) m67R = new e6M7.a6Mp(this);
+                        h6CL.m67R.z6M2(false);
+                        if (TbUninstall != null)
+                            TbUninstall.Content = m67R;
+                        APCTabControl.SelectedIndex = 12;
+                        q6Xb();
+                        break;
+
+                    case "TbJunkCleaner":
+                        q671 = eScannerCategory.Junk;
+                        if (cqVA.pqVB.WqDk)
+                        {
+                            APCTabControl.SelectedIndex = 6;
+                        }
+                        else
+                        {
+                            // The existing view is reused and rescanned only when no other scan is
+                            // active and either the flag Iqts is off or QqDA asks for a fresh run.
+                            // Otherwise a new view is built and the built flag is set, so later
+                            // visits only switch the tab index.
+                            if ((k6CH == false) && (!cqVA.pqVB.Iqts || cqVA.pqVB.QqDA))
+                            {
+                                h67J.T6HH();
+                                P6sP(false);
+                            }
+                            else
+                            {
+                                h67J = z6s3();
+                                cqVA.pqVB.WqDk = true;
+                            }
+                            TbJunkCleaner.Content = h67J;
+                            APCTabControl.SelectedIndex = 6;
+                        }
+                        break;
+
+                    case "TbTempFiles":
+                        q671 = eScannerCategory.Temp;
+                        if (cqVA.pqVB.WqDW)
+                        {
+                            APCTabControl.SelectedIndex = 7;
+                        }
+                        else
+                        {
+                            // Mirrors the junk rule for temp files, using WqDW as the built flag
+                            // and iqDB as the rescan request.
+                            if ((k6CH == false) && (!cqVA.pqVB.Iqts || cqVA.pqVB.iqDB))
+                            {
+                                R67u.g6Hp();
+                                j6sJ(false);
+                            }
+                            else
+                            {
+                                R67u = W6sa();
+                                cqVA.pqVB.WqDW = true;
+                            }
+                            TbTempFiles.Content = R67u;
+                            APCTabControl.SelectedIndex = 7;
+                        }
+                        break;
+
+                    case "TbMalwareProtection":
+                        q671 = eScannerCategory.Malware;
+
+                        // If no scan is running, a placeholder view with the in-progress message
+                        // is shown; otherwise the results view is built by D6sy.
+                        if (k6CH == false)
+                        {
+                            if (X673 == null) X673 = new o6HL.H6HK();
+                            X673.T6Hd(q6CQ, vqdk.IqdW.LoadString("IDS_MSG_ASP_SCAN_IN_PROGRESS"));
+                            TbMalwareProtection.Content = X673;
+                        }
+                        else
+                        {
+                            TbMalwareProtection.Content = D6sy();
+                        }
+                        APCTabControl.SelectedIndex = 4;
+                        break;
+
+                    case "TbDriverUpdater":
+                        q671 = eScannerCategory.DU;
+                        if (b67e == null) b67e = new F6JV.t6Jd();
+                        TbDriverUpdater.Content = b67e;
+                        APCTabControl.SelectedIndex = 3;
+                        break;
+
+                    case "TbIdentityProtection":
+                        TbIdentityProtection.Content = U6bh();
+                        APCTabControl.SelectedIndex = 5;
+                        break;
+
+                    // This tab is handled elsewhere; switching to it changes nothing here apart
+                    // from the header reset above.
+                    case "TbUnlockNow":
+
+                        break;
+
+                    case "TbRescueCentre":
+                        TbRescueCentre.Content = n6bv();
+                        APCTabControl.SelectedIndex = 18;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Every failure while switching tabs is logged and swallowed, so a partial switch
+                // can leave earlier content in place.
+                U62d.wV9("TabControl_SelectionChanged_1()", ex.Message);
+            }
+        }
+
+        private void y6Ao(object sender, MouseButtonEventArgs e)
+        {
+            n6FZ();
+        }
+
+        public void j6AJ()
+        {
+            // Runs only when the flag v6kD is set and the counter returned by h6cg is positive. It
+            // then records "1" in two stores and saves the server result as 1 or 0.
+            if (s6WG.E6Ww.v6kD && X62q.h6cg() > 0)
+            {
+                wkC.gk2.jX1("1");
+                X62q.i6ce("1");
+                cqVA.pqVB.FqWc.IsServerInformedForFreeCleaning = utn.pt3.Uti(cqVA.pqVB.FqWc.t6qB(), cqVA.pqVB.FqWc.FreeAppTrialKey, Convert.ToInt32(cqVA.pqVB.aqt0)) ? 1 : 0;
+            }
+        }
+
+        public void L6Au(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                S6Xu(4);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("RCPStopBtn_Click()", ex.Message);
+            }
+        }
+
+        public void g6A3(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                S6Xu(8);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("RCPStopBtn_Click()", ex.Message);
+            }
+        }
+
+        public void J6An(eTrialNag nagType = eTrialNag.FreeTrialOver)
+        {
+            try
+            {
+                // A BeforeExit nag is never promoted; any other kind becomes PlanExpired when HSUT
+                // reports true.
+                if (nagType != eTrialNag.BeforeExit && cqVA.pqVB.GSUt.HSUT()) nagType = eTrialNag.PlanExpired;
+                W6XH(H6p5);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MainWindow | showTrailExpiredNag() | Exception - ", ex.Message);
+            }
+        }
+
+        public void b6A0(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // Manual-fix mode and h6j4 are reset before cleaning, so F6Ae's later check of
+                // bManualFix sees false on this path.
+                bManualFix = false;
+                h6j4 = string.Empty;
+
+                // D6XU decides between cleaning right away and showing the upgrade nag with the
+                // malware count.
+                if (D6XU())
+                    F6Ae();
+                else
+                    G6Bo(cqVA.pqVB.BqW4, "UpgradeNowMalwareProtectionNag");
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MalCleanBtn_Click()", ex.Message);
+            }
+        }
+
+        public void M6Ax(bool confirm = true)
+        {
+            try
+            {
+                // Counters are reset before the clean starts, so progress from an earlier run is
+                // not carried into this one.
+                cqVA.pqVB.hqtp = 0;
+                cqVA.pqVB.VqWm = false;
+                V67f = new System.ComponentModel.BackgroundWorker();
+                if (!V67f.IsBusy)
+                {
+                    if (cqVA.pqVB.QqW7 > 0)
+                    {
+                        if (confirm)
+                        {
+                            e6Xx();
+
+                            // When confirmation is requested, a declined prompt ends the method
+                            // before any cleaning state is changed.
+                            if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All"))) return;
+                        }
+
+                        // The call r6sR(false, true) runs only on unconfirmed (automatic) runs.
+                        if (!confirm) r6sR(false, true);
+
+                        if (b67e != null)
+                        {
+                            b67e.btnCleanNowUpper.IsEnabled = false;
+                            b67e.CleanNow.IsEnabled = false;
+                            b67e.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
+                        }
+
+                        b67e.i6J3(null, null);
+                    }
+                    else
+                    {
+                        // With nothing to clean, the counter read by h6cg is still bumped by one.
+                        X62q.N6c4(X62q.h6cg() + 1);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("CleanMalwares()", ex.Message);
+            }
+        }
+
+        public void F6Ae(bool confirm = true)
+        {
+            try
+            {
+                cqVA.pqVB.QqtA = 0;
+                V67f = new System.ComponentModel.BackgroundWorker();
+                if (!V67f.IsBusy)
+                {
+                    if (cqVA.pqVB.BqW4 > 0)
+                    {
+                        if (confirm)
+                        {
+                            e6Xx();
+
+                            if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All"))) return;
+
+                            // Q6w1 is called only after the user has confirmed, and before the
+                            // cleaning flag is set.
+                            Q6w1(true, eFixAllModule.Malware);
+                        }
+
+                        // bqtw stays true while malware cleaning is under way and is set to false
+                        // when there is nothing to clean.
+                        cqVA.pqVB.bqtw = true;
+
+                        if (!confirm && !bManualFix) r6sR(false, true);
+
+                        W6XH(C6pH);
+
+                        if (X673 != null)
+                        {
+                            X673.MalCleanBtn.IsEnabled = false;
+                            X673.btnCleanNowUpper.IsEnabled = false;
+                            X673.q6HN();
+                            X673.Y6HZ(false);
+                            X673.MalStopScanBtn.Visibility = Visibility.Hidden;
+                        }
+
+                        V67f.WorkerReportsProgress = true;
+                        // Handlers are removed before they are added, so they run once per
+                        // completion and are not stacked on a reused worker.
+                        V67f.DoWork -= new System.ComponentModel.DoWorkEventHandler(T6Xa);
+                        V67f.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(b6XM);
+                        V67f.DoWork += new System.ComponentModel.DoWorkEventHandler(T6Xa);
+                        V67f.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(b6XM);
+                        // The confirm flag is passed to the worker as its argument.
+                        V67f.RunWorkerAsync(confirm);
+                    }
+                    else
+                    {
+                        cqVA.pqVB.bqtw = false;
+                        // With no malware the counter is still advanced, as in M6Ax.
+                        X62q.N6c4(X62q.h6cg() + 1);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("CleanMalwares()", ex.Message);
+            }
+        }
+
+        public void G6Ai(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                I6XJ(4);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MalRescanBtn_Click()", ex.Message);
+            }
+        }
+
+        private void S6A5()
+        {
+            try
+            {
+                if (X673 == null)
+                    X673 = new o6HL.H6HK();
+                // Each rescan bumps the scan counter before the view is reset.
+                cqVA.pqVB.jqta = cqVA.pqVB.jqta + 1;
+                N6su();
+                W6X3(4);
+
+                X673.txtNoItemfound.Visibility = Visibility.Hidden;
+                X673.scanNoItemfound.Visibility = Visibility.Hidden;
+                // Earlier results and headings are cleared before the rescan, so stale items are
+                // not shown while the new scan runs.
+                z6jq.Clear();
+                X673.TxtAppHeading.Text = "";
+                X673.itemMalwareCategory.ItemsSource = null;
+                TbMalwareProtection.Content = X673;
+                cqVA.pqVB.PqWo = false;
+                if (t67y != null)
+                    t67y.ryM(false);
+
+                if (M6CC != null)
+                    M6CC.mnn(false);
+                // The new scan starts only after the view and both helper states have been reset.
+                J6wY(true);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("MalRescanFunctionality()", ex.Message);
+            }
+        }
+
+        private void H6AH(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                if (g67o != null)
+                {
+                    W6XH(d6pa);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("bgOldDownload_RunWorkerCompleted()", ex.Message);
+            }
+        }
+
+        private void W6Aa(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            try
+            {
+                if (g67o != null)
+                {
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("bgOldDownload_DoWork()", ex.Message);
+            }
+        }
+
+        public void F6AE(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                // The action is recorded before the null check, so it is set even when there is no
+                // startup view.
+                T6j9 = APCAction.StartupManagerScanCompleted;
+                if (U67i != null)
+                {
+                    // Clears the busy flag before the UI refresh is posted to the dispatcher.
+                    U67i.o6vX = false;
+                    W6XH(o6pE);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("bgTbStartup_RunWorkerCompleted()", ex.Message);
+            }
+        }
+
+        public void o6AM(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            try
+            {
+                if (U67i != null)
+                {
+                    // The flag is set and controls are disabled before the scan work runs, so the
+                    // user cannot act on a list that is being rebuilt.
+                    cqVA.pqVB.bqDN = true;
+                    p6Av(false);
+                    U67i.N6hE();
+                    U67i.K6hh();
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("bgTbStartup_DoWork()", ex.Message);
+            }
+        }
+
+        public void l6Ah(bool isEnabled, int selectedIndex)
+        {
+            FqYZ state = new FqYZ();
+            state.SelectedIndex = selectedIndex;
+            state.FqYV = isEnabled;
+            state.CqYU = this;
+            try
+            {
+                // Runs on the UI thread through W6XH, so this method can be called from background
+                // workers.
+                W6XH(state.xqYd);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("enableDisableAppManager()", ex.Message);
+            }
+        }
+
+        public void p6Av(bool isEnabled)
+        {
+            cqYD state = new cqYD();
+            state.EqYW = isEnabled;
+            state.pqYk = this;
+            try
+            {
+                W6XH(state.EqYt);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("enableDisableStartupManager()", ex.Message);
+            }
+        }
+
+        public void r6Al(bool isEnabled)
+        {
+            EqYX state = new EqYX();
+            state.qqYw = isEnabled;
+            state.BqYG = this;
+            try
+            {
+                W6XH(state.wqYs);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("enableDisableUninstallManager()", ex.Message);
+            }
+        }
+
+        public void J6Ay(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                T6j9 = APCAction.UninstallManagerScanCompleted;
+                if (m67R != null)
+                    W6XH(o6pM);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("BgTbUninstall_RunWorkerCompleted()", ex.Message);
+            }
+        }
+
+        public void y6Af(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            try
+            {
+                if (m67R != null)
+                {
+                    // Same order as the startup scan: set the flag and disable controls first,
+                    // then enumerate.
+                    cqVA.pqVB.wqDZ = true;
+                    r6Al(false);
+                    m67R.P6MP();
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("BgTbUninstall_DoWork()", ex.Message);
+            }
+        }
+
+        private void e6AQ(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            try
+            {
+                cqVA.pqVB.PqWo = false;
+                // Keeps the worker thread so the scan can be reached from outside this worker.
+                S6Cr = Thread.CurrentThread;
+
+                // An empty or null p6C1 skips the scan, leaving only the reset flag.
+                if (!string.IsNullOrEmpty(p6C1))
+                {
+                    Q6GW(p6C1);
+                    I67v.QqGT();
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("worker_DoWork()", ex.Message);
+            }
+        }
+
+        private void N6Ar(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                T6j9 = APCAction.SCScanComplete;
+
+                // The timer is stopped before it is read, so the logged and stored seconds are
+                // final. d62I holds whole seconds; for example, 83.6 s converts to 84.
+                e62m.Stop();
+                TimeSpan ts = e62m.Elapsed;
+                d62I = Convert.ToInt32(ts.TotalSeconds);
+                X62q.y6cL(X62q.n6cK() + 1);
+
+                // Drops the fractional seconds from the TimeSpan text before logging.
+                U62d.wV9("Junk Scan: Done", string.Format("Total Time Taken : {0}", string.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0])));
+
+                g6C5 = false;
+
+                // Collecting results runs on a second worker, so the completion handler does not
+                // block the UI thread.
+                var bgTbGetJunkFiles = new System.ComponentModel.BackgroundWorker();
+                bgTbGetJunkFiles.WorkerReportsProgress = true;
+                bgTbGetJunkFiles.DoWork += new System.ComponentModel.DoWorkEventHandler(u6A1);
+                bgTbGetJunkFiles.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(q6AO);
+                bgTbGetJunkFiles.RunWorkerAsync(1000);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("worker_RunWorkerCompleted()", ex.Message);
+            }
+        }
+
+        private void q6AO(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                // A null result list counts as zero items.
+                if (G6CI != null)
+                    cqVA.pqVB.nqWd = G6CI.Count;
+                else
+                    cqVA.pqVB.nqWd = 0;
+
+                cqVA.pqVB.QqDA = false;
+
+                r6sR(true, false);
+
+                U62d.wV9("Junk Scan: Done", string.Format("Total Files: {0}", cqVA.pqVB.nqWd));
+                c6TL();
+                // Navigation happens only when items exist, the flag Iqts is off, F6CM is set and
+                // the junk tab (index 6) is still selected.
+                if (cqVA.pqVB.nqWd > 0 && !cqVA.pqVB.Iqts && F6CM && APCTabControl.SelectedIndex == 6)
+                {
+                    h6CL.e6Gw(eTab.TbJunk);
+                }
+                // The final UI update is posted after the counts and the navigation check.
+                W6XH(Q6ph);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("bgwJunkScanResults_RunWorkerCompleted: ", ex.Message);
+            }
+        }
+
+        private void u6A1(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            try
+            {
+                L6Gk();
+                a6b9();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("bgwJunkScanResults_DoWork: ", ex.Message);
+            }
+        }
+
+        public void z6Am(string path)
+        {
+            hqYT state = new hqYT();
+            state.sqYA = this;
+            state.AqYb = path;
+            try
+            {
+                // The counter keeps running across scans and is never reset here, so which call
+                // lands on a multiple of nine depends on earlier scans.
+                t6jx = t6jx + 1;
+                // Only every ninth call updates the header, which keeps scan-path updates from
+                // flooding the UI dispatcher. For example, calls 9, 18 and 27 update it and the
+                // calls between are dropped. Empty paths are never shown, even on a ninth call.
+                if (t6jx % 9 == 0 && !string.IsNullOrEmpty(state.AqYb))
+                {
+                    W6XH(state.eqYB);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("UpdateScanningPathInOCCHeader: ", ex.Message);
+            }
+        }
+
+        public void W6AI(long count, bool isScanning = false, string path = "")
+        {
+            try
+            {
+                if (isScanning)
+                {
+                    z6Am(path);
+                }
+                // When the junk view is missing, only the header path update happens.
+                if (h67J == null)
+                    return;
+                // When not scanning and the count is zero, the "no items found" state is shown
+                // only if the scanning panel is already collapsed; otherwise the mode flag alone
+                // decides. So a finished scan with zero results still shows the results layout
+                // until the panel collapses.
+                if (!isScanning && count == 0 ? h67J.ScanningPanel.Visibility == Visibility.Collapsed : isScanning)
+                {
+                    if (isScanning)
+                    {
+                        h67J.txtNoItemfound.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), count);
+                        h67J.txtScanningPath.Text = path;
+                        h67J.txtScanningPath.Visibility = Visibility.Visible;
+                    }
+                    else
+                    {
+                        h67J.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_ITEMS_FOUND_JUNK");
+                        h67J.txtScanningPath.Visibility = Visibility.Hidden;
+                    }
+                    h67J.txtNoItemfound.Visibility = Visibility.Visible;
+                    h67J.scanNoItemfound.Visibility = Visibility.Visible;
+                    h67J.btnCleanNowUpper.Visibility = Visibility.Hidden;
+                    h67J.txtJunkEntries.Visibility = Visibility.Hidden;
+                    h67J.JunkCleanBtn.IsEnabled = false;
+                }
+                else
+                {
+                    h67J.txtNoItemfound.Visibility = Visibility.Hidden;
+                    h67J.scanNoItemfound.Visibility = Visibility.Hidden;
+                    h67J.btnCleanNowUpper.Visibility = Visibility.Visible;
+                    h67J.txtScanningPath.Visibility = Visibility.Hidden;
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("ShowHideNoItemFoundJunk()", ex.Message);
+            }
+        }
+
+        public void T6AY(long count, bool isScanning = false, string path = "")
+        {
+            bqYF state = new bqYF();
+            state.DqY7 = isScanning;
+            state.fqY2 = count;
+            state.QqYC = this;
+            state.iqYj = path;
+            try
+            {
+                if (state.DqY7)
+                {
+                    z6Am(state.iqYj);
+                }
+                // When there is no temp view, only the header path is updated. The visibility
+                // logic runs through W6XH on the UI thread.
+                if (R67u == null)
+                    return;
+                W6XH(state.TqYp);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("ShowHideNoItemFoundTemp()", ex.Message);
+            }
+        }
+
+        public void N6Az(long count, bool isScanning = false, string path = "")
+        {
+            try
+            {
+                if (isScanning)
+                {
+                    z6Am(path);
+                }
+                if (m67n == null)
+                    return;
+                // Same rule as the junk view: with no scan running and a zero count, the empty
+                // state shows only once the scanning panel is collapsed. During a scan the "items
+                // found" layout always wins.
+                if (!isScanning && count == 0 ? m67n.ScanningPanel.Visibility == Visibility.Collapsed : isScanning)
+                {
+                    if (isScanning)
+                    {
+                        // The list is cleared while scanning, so old results are not shown next to
+                        // the live count.
+                        m67n.dgIdentyProtectorList.ItemsSource = null;
+                        m67n.txtNoItemfound.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), count);
+
+                        m67n.txtScanningPath.Text = path;
+                        m67n.txtScanningPath.Visibility = Visibility.Visible;
+
+                        m67n.BtnIdentityCategoryScanned.Visibility = Visibility.Hidden;
+                    }
+                    else
+                    {
+                        m67n.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_ITEMS_FOUND_IDENTITY");
+                        m67n.txtScanningPath.Visibility = Visibility.Hidden;
+                    }
+                    m67n.txtNoItemfound.Visibility = Visibility.Visible;
+                    m67n.scanNoItemfound.Visibility = Visibility.Visible;
+                    m67n.btnCleanNowUpper.Visibility = Visibility.Hidden;
+                    m67n.txtTotalTracesMarked.Visibility = Visibility.Hidden;
+                    m67n.AIPCleanBtn.IsEnabled = false;
+                }
+                else
+                {
+                    m67n.txtNoItemfound.Visibility = Visibility.Hidden;
+                    m67n.scanNoItemfound.Visibility = Visibility.Hidden;
+                    m67n.btnCleanNowUpper.Visibility = Visibility.Visible;
+                    m67n.txtScanningPath.Visibility = Visibility.Hidden;
+                    m67n.stkPnlIdentityHeader.Visibility = Visibility.Visible;
+                    m67n.TxtAppHeading2.FontWeight = FontWeights.Normal;
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("ShowHideNoItemFoundIdentity()", ex.Message);
+            }
+        }
+    }
+}

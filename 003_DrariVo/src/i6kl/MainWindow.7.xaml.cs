@@ -1,0 +1,877 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using FqGG;
+using KqG2;
+using mT7;
+using obc;
+using wbp.NbF;
+using xGX;
+
+namespace i6kl
+{
+    public partial class K6kv : System.Windows.Window
+    {
+        public void s6bN()
+        {
+            try
+            {
+                if (I67v == null)
+                    I67v = new oqGw();
+                BackgroundWorker bgwScanRecycleBin = new BackgroundWorker();
+                bgwScanRecycleBin.WorkerReportsProgress = true;
+                // Removing the handlers before adding them keeps exactly one subscription per
+                // event. On a fresh worker the removals do nothing, but they stay harmless if this
+                // block is ever changed to reuse a worker.
+                bgwScanRecycleBin.DoWork -= new DoWorkEventHandler(bgwRBScan_DoWork);
+                bgwScanRecycleBin.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bgwRBScan_RunWorkerCompleted);
+                bgwScanRecycleBin.DoWork += new DoWorkEventHandler(bgwRBScan_DoWork);
+                bgwScanRecycleBin.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwRBScan_RunWorkerCompleted);
+
+                // A newly created worker is never busy, so this check always passes here. The
+                // argument 1000 is not read by bgwRBScan_DoWork.
+                if (!bgwScanRecycleBin.IsBusy)
+                    bgwScanRecycleBin.RunWorkerAsync((int)1000);
+            }
+            catch (System.Exception e)
+            {
+                U62d.wV9("ScanRecycleBin() " , e.Message);
+            }
+        }
+        private void bgwRBScan_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs c)
+        {
+            try
+            {
+                // The scan counter goes up by one for each completed scan area. Temp, recycle bin
+                // and identity each add one here, in bgTempResults_RunWorkerCompleted and in h6bk.
+                X62q.y6cL(X62q.n6cK() + 1);
+
+                r6sR(true, false);
+
+                U62d.wV9("REcycle Bin Scan: " , "DONE");
+                // W6XH takes the follow-up UI work as an Action, so o6pQ runs only after the
+                // recycle bin results are final.
+                this.W6XH(new System.Action(o6pQ));
+            }
+            catch (System.Exception e)
+            {
+                U62d.wV9("BgwRBScan_RunWorkerCompleted()", e.Message);
+            }
+        }
+        public void p6bd()
+        {
+            try
+            {
+                W6XH(new System.Action(g6pr));
+            }
+            catch (System.Exception e)
+            {
+                U62d.wV9("displayRBProgress()", e.Message);
+            }
+        }
+        private void bgwRBScan_DoWork(object a, DoWorkEventArgs c)
+        {
+            try
+            {
+                // Exceptions are caught and logged here, so RunWorkerCompleted always sees a
+                // successful run. Its handler does not check e.Error.
+                I67v.pqGb(true);
+            }
+            catch (System.Exception e)
+            {
+                U62d.wV9("BgwRBScan_DoWork()", e.Message);
+            }
+        }
+        
+        private void a6b9(bool a = false)
+        {
+            try
+            {
+                XVJ.OVP gsc = new XVJ.OVP();
+                // The list is fetched fresh when it does not exist yet or when a refresh is forced
+                // with a. Otherwise the cached list is written through gsc: uV0 with the current
+                // items, or FVr when the list is empty.
+                if ((I67v.iqGp == null) || a)
+                {
+                    try
+                    {
+                        I67v.iqGp = new List<oqGw.EStk>();
+                        I67v.iqGp = gsc.gVI();
+                    }
+                    catch (System.Exception e)
+                    {
+                        U62d.wV9("RecycleBinResults() | Inner 1: " , e.Message);
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        if ((I67v.iqGp.Count > 0) && !a)
+                        {
+
+                            gsc.uV0(I67v.iqGp.ToList());
+                        }
+                        else if (!a)
+                        {
+                            if (I67v.iqGp.Count == 0)
+                            {
+                                gsc.FVr();
+                            }
+                        }
+                    }
+                    catch (System.Exception e)
+                    {
+                        U62d.wV9("RecycleBinResults() | Inner 2: " , e.Message);
+                    }
+
+                }
+
+                // ToList iterates a snapshot, so changes to iqGp during the loop cannot break the
+                // enumeration.
+                foreach (oqGw.EStk fsi in I67v.iqGp.ToList())
+                {
+                    // A failure on one entry skips only that entry. The rest of the bin is still
+                    // listed.
+                    try
+                    {
+                        YqhF resultItem = new YqhF();
+                        resultItem.DetectedItem = vqdk.IqdW.LoadString("string165");
+                        resultItem.ItemScanArea = vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
+                        resultItem.ScanArea = Convert.ToString(fsi.PStX());
+                        resultItem.FileSize = mT7.fTp.ATr(Convert.ToInt64(fsi.xStp()));
+                        // The raw byte count is stored next to the formatted FileSize text, so
+                        // size totals do not have to parse the display string.
+                        resultItem.jqhn(Convert.ToInt64(fsi.xStp()));
+                        resultItem.Filepath = Convert.ToString(fsi.PStX());
+                        resultItem.DateModified = fsi.IStA().ToString();
+                        resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                        resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                        resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                        resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                        G6CI.Add(resultItem);
+                        resultItem = null;
+                    }
+                    catch (System.Exception )
+                    {
+
+                    }
+                }
+                // These two totals are taken after the loop, so nqWd counts every row now in G6CI,
+                // not just recycle bin rows.
+                cqVA.pqVB.vqWB = cqVA.pqVB.KqUA();
+                cqVA.pqVB.nqWd = G6CI.Count;
+               gsc = null;
+            }
+            catch (System.Exception e)
+            {
+                U62d.wV9("RecycleBinResults(): " , e.Message);
+            }
+        }
+        public long X6bs()
+        {
+            long HXu = 0;
+            try
+            {
+                // The overall count is the sum of the per-area counters: BqW4, nqWd (recycle bin
+                // rows), LqWw (temp files), cqWp (identity items) and QqW7. Any area that has not
+                // been scanned yet adds its current value, usually 0.
+                HXu = cqVA.pqVB.BqW4 + cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.cqWp + cqVA.pqVB.QqW7;
+                // SqtX is refreshed here as a side effect of reading the count.
+                cqVA.pqVB.SqtX = (cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9);
+            }
+            catch (System.Exception e)
+            {
+                U62d.wV9("MainWindow | GetTotalCount()", e.Message);                
+
+            }
+            return HXu;
+        }
+        private void B6b6(bool IsFromIKT = false, bool IsAdvanceScan = true)
+        {
+            try
+            {
+                // An advanced scan always starts with a new R67u. Other callers reuse the existing
+                // one unless it is null.
+                if (IsAdvanceScan || R67u == null)
+                {
+                    R67u = new l6Hb.v6HA();
+                }
+
+                // The scan time is written as a string value, not as a binary or date value.
+                s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, Microsoft.Win32.RegistryValueKind.String);
+                C6Ch = IsFromIKT;
+                cqVA.pqVB.iqDB = true;
+                T6j9 = APCAction.TempScan;
+                P6Cc.Start();
+                L6jK = false;
+                cqVA.pqVB.xqWJ = false;
+                cqVA.pqVB.PqWo = false;
+
+
+                R67u.g6Hp();
+                K6qD.m6qU.r6cl(1);
+                this.W6XH(new System.Action(n6pv));
+                // If PqWo was set to true while g6Hp or n6pv ran, the scan stops before any worker
+                // starts. Only the status text is updated and d6pl runs.
+                if (cqVA.pqVB.PqWo == true)
+                {
+                    if (D6CW != null)
+                    {
+                        D6CW.Text = cqVA.pqVB.YqDi;
+                    }
+                    W6XH(new System.Action(d6pl));
+                    return;
+                }
+
+                XVJ.OVP qsc = new XVJ.OVP();
+                // The counters are reset before the worker starts, so the progress shown by T6AY
+                // begins at 0.
+                qsc.FUK();
+                cqVA.pqVB.LqWw = 0;
+                cqVA.pqVB.XqU7(0);
+                M6XG(true);
+                cqVA.pqVB.PqWo = false;
+                D6jc = 0;
+                g67l = ScanTypeArea.TemporaryFiles;
+                // p6C1 is a ';'-separated list of cleaner type numbers, consumed by z6bg on the
+                // worker thread. If it is null or empty, nothing is scanned.
+                p6C1 = I6Gt();
+
+                T6AY(cqVA.pqVB.LqWw, false, "");
+
+                var worker = new BackgroundWorker();
+                worker.WorkerReportsProgress = true;
+                worker.DoWork -= new DoWorkEventHandler(worker_DoWork);
+                worker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bgwScanTempFiles_RunWorkerCompleted);
+                worker.DoWork += new DoWorkEventHandler(worker_DoWork);
+                worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwScanTempFiles_RunWorkerCompleted);
+                worker.RunWorkerAsync(1000);
+            }
+            catch (System.Exception)
+            {
+
+            }
+        }
+        private void worker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                cqVA.pqVB.PqWo = false;
+                // The worker thread is stored in S6Cr so other code can reach the running scan.
+                S6Cr = Thread.CurrentThread;
+
+                if (!string.IsNullOrEmpty(p6C1))
+                {
+                    z6bg(p6C1);
+                }
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("worker_DoWork()", ex.Message);
+            }
+        }
+        private void bgwScanTempFiles_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                T6j9 = APCAction.TempScanComplete;
+                P6Cc.Stop();
+                TimeSpan ts = P6Cc.Elapsed;
+                // The elapsed time is rounded to whole seconds; for example, 12.6 s is stored as
+                // 13.
+                d62I = Convert.ToInt32(ts.TotalSeconds);
+                // Splitting on '.' drops the fractional seconds; for example, "00:01:05.4321" is
+                // logged as "00:01:05".
+                U62d.wV9("Temp Scan: Done", string.Format("Total Time Taken : {0}", string.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0])));
+                d6wI(true, K6kv.eFixAllModule.Temp);
+                g6C5 = false;
+                // Building the results runs on a second worker, after the scan worker has
+                // finished. This way zGk.HT4 is complete before TempResult reads it.
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.WorkerReportsProgress = true;
+                worker.DoWork -= new DoWorkEventHandler(bgTempResults_DoWork);
+                worker.DoWork += new DoWorkEventHandler(bgTempResults_DoWork);
+                worker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bgTempResults_RunWorkerCompleted);
+                worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgTempResults_RunWorkerCompleted);
+                worker.RunWorkerAsync(1000);
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("bgwScanTempFiles_RunWorkerCompleted()", ex.Message);
+            }
+        }
+        private void bgTempResults_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                cqVA.pqVB.iqDB = false;
+                U62d.wV9("Temp Scan: Done"  , string.Format("Total Files: {0}", cqVA.pqVB.LqWw));
+                D6T4();
+
+
+                // The temp tab is opened automatically only when files were found, Iqts is false,
+                // the scan came from IKT, and tab index 7 is selected.
+                if (cqVA.pqVB.LqWw > 0 && cqVA.pqVB.Iqts == false && C6Ch == true && APCTabControl.SelectedIndex == 7)
+                {
+                    h6CL.e6Gw(eTab.TbTemp);
+                }
+
+                R67u.q6H7();
+                X62q.y6cL(X62q.n6cK() + 1);
+                M6XG(false);
+                r6sR(true, false);
+                this.W6XH(new System.Action(y6py));
+
+                // The sender is the results worker that just finished, so it is disposed here. The
+                // scan worker is not disposed.
+                BackgroundWorker worker = a as BackgroundWorker;
+                if (worker != null)
+                {
+                    worker.Dispose();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("bgTempResults_RunWorkerCompleted()", ex.Message);
+            }
+        }
+        private void bgTempResults_DoWork(object a, DoWorkEventArgs e)
+        {
+            try
+            {                
+                TempResult();
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("bgTempResults_DoWork()", ex.Message);
+            }
+        }
+        
+        private void L6bL(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                cqVA.pqVB.kqtr = true;
+                btnCheckforUpdate_Click(sender, e);
+                RegisteredFooterPanel.IsSelected = false;
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("CheckForUpdateLink_Click()", ex.Message);
+            }
+        }
+        
+        private void d6b8(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                E62n = "UpgradeNowFromHome";
+                
+                if (O6TZ(this))
+                    z6TN();
+                Y6TB("LeftPanel");
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("btnRegisternow_Click_1()", ex.Message);
+            }
+        }
+        private void z6bg(string ScanSystemCleanType)
+        {
+            try
+            {
+                T6j9 = APCAction.TempScan;
+                List<SystemCleanerType> scanSCTypes = new List<SystemCleanerType>();
+                // Empty entries are skipped. A non-numeric entry makes Convert.ToInt32 throw,
+                // which aborts the whole method through the outer catch.
+                String[] Items = ScanSystemCleanType.Split(new String[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < Items.Count(); i++)
+                {
+                    int iSystemCleanType = Convert.ToInt32(Items[i]);
+                    // Only these types are scanned. Now playing, recent places and right-click
+                    // menu are included only when tqDy is set.
+                    if (iSystemCleanType == (int)SystemCleanerType.SC_RUN_INSTALLER || iSystemCleanType == (int)SystemCleanerType.SC_WINDOWS_MEDIA_CACHE || iSystemCleanType == (int)SystemCleanerType.SC_DOWNLOADS || iSystemCleanType == (int)SystemCleanerType.SC_DELETE_WINDOWS_LOGS || (cqVA.pqVB.tqDy && (iSystemCleanType == (int)SystemCleanerType.SC_NOW_PLAYING || iSystemCleanType == (int)SystemCleanerType.SC_RECENT_PLACE || iSystemCleanType == (int)SystemCleanerType.SC_RIGHTCLICK_MENU)))
+                    {
+                        scanSCTypes.Add((SystemCleanerType)iSystemCleanType);
+                    }
+                }
+
+                Items = null;
+                zGk gsc = new zGk();
+                // HT4 is static and collects results across scans, so it is cleared before a new
+                // scan. S6je is cleared for the same reason.
+                zGk.HT4.Clear();
+                mqG7 hsc = new mqG7();
+                S6je.Clear();
+                cqVA.pqVB.LqWw = 0;
+                cqVA.pqVB.XqU7(0);
+                cqVA.pqVB.EqWA = 0;
+                cqVA.pqVB.GqWb = 0;
+                // sBA is cleared so that only the downloads step sets the "MOD_SC" mode. The
+                // cutoff date is reset along with it.
+                fTp.sBA = null;
+                foreach (SystemCleanerType scanSC in scanSCTypes)
+                {
+                    // PqWo is checked between steps, so a stop request takes effect only after the
+                    // current cleaner step returns.
+                    if (cqVA.pqVB.PqWo)
+                        break;
+                    switch (scanSC)
+                    {
+                        case SystemCleanerType.SC_RUN_INSTALLER:
+                            gsc.LGb();
+                            break;
+                        case SystemCleanerType.SC_WINDOWS_MEDIA_CACHE:
+                            if (cqVA.pqVB.lqVv())
+                                gsc.IGp();
+                            else
+                                gsc.jG7();
+                            break;
+                        case SystemCleanerType.SC_DOWNLOADS:
+                            fTp.sBA = "MOD_SC"; 
+                            DateTime now1 = DateTime.Today;
+                            // Downloads uses a cutoff seven days before midnight today; for
+                            // example, a run on the 10th uses the 3rd at 00:00.
+                            fTp.UBF = now1.AddDays(-7);
+                            gsc.MG2();
+                            break;
+                        case SystemCleanerType.SC_RECENT_PLACE:
+                            if (cqVA.pqVB.tqDy)
+                                S6je.AddRange(hsc.FqGR());
+                            break;
+                        case SystemCleanerType.SC_NOW_PLAYING:
+                            if (cqVA.pqVB.tqDy)
+                                S6je.AddRange(hsc.LqGJ());
+                            break;
+                        case SystemCleanerType.SC_RIGHTCLICK_MENU: //RightClick Menu
+                            if (cqVA.pqVB.tqDy)
+                                S6je.AddRange(hsc.OqGo());
+                            break;
+                        case SystemCleanerType.SC_DELETE_WINDOWS_LOGS:
+                            if (cqVA.pqVB.lqVv())
+                                gsc.xGF();
+                            else
+                                gsc.mGC();
+                            break;
+
+                    }
+                }
+
+                scanSCTypes = null;
+                gsc = null;
+
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("StartTempFileScan()", ex.Message);
+            }
+        }
+        
+        public void Y6bU(bool IsFromCleanAll = false)
+        {
+            try
+            {
+                cqVA.pqVB.DqWi = false;
+                cqVA.pqVB.PqWo = false;
+
+                f6Cf = IsFromCleanAll;
+                g67l = ScanTypeArea.AIP;
+                W6X3(5);
+                this.P6CK.Start();
+
+                
+                if (m67n == null)
+                    m67n = new a6a4.b6ag(this);
+                s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, Microsoft.Win32.RegistryValueKind.String);
+
+                W6XH(new System.Action(n6pO));
+
+                this.S6XB(true);
+                K6qD.m6qU.M6c1(1);
+                BackgroundWorker aipscanworker = new BackgroundWorker();
+                aipscanworker.WorkerReportsProgress = true;
+                aipscanworker.DoWork -= new DoWorkEventHandler(bgwScanAIP_DoWork);
+                aipscanworker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bgwScanAIP_RunWorkerCompleted);
+                aipscanworker.DoWork += new DoWorkEventHandler(bgwScanAIP_DoWork);
+                aipscanworker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwScanAIP_RunWorkerCompleted);
+                // The argument 0 is not read by bgwScanAIP_DoWork.
+                aipscanworker.RunWorkerAsync((int)0);
+
+            }
+            catch(System.Exception ex)
+            {
+                U62d.wV9("ScanIdentityProtection()", ex.Message);
+
+            }
+        }
+        
+        private void bgwScanAIP_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                this.S6XB(false);
+                // p6p1 runs only when m67n exists and Iqts is false. N6pm always runs.
+                if (this.m67n != null && cqVA.pqVB.Iqts == false)
+                {
+                    this.W6XH(new System.Action(p6p1));
+                }
+                this.W6XH(new System.Action(N6pm));
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("BgwScanAIP_RunWorkerCompleted()", ex.Message);
+            }
+        }
+        private void bgwScanAIP_DoWork(object a, DoWorkEventArgs e)
+        {
+            try
+            {
+                cqVA.pqVB.AqDT = true;
+                W6XH(new System.Action(q6pI));
+
+                eSetupType bypass = cqVA.pqVB.EqVz();
+                // Under the one-time email register setup type, the identity scan does nothing.
+                // h6bk is not called either, so the counter and timer are not updated.
+                if (bypass == eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                {
+                    return;
+                }
+                else
+                {
+                    // Both branches run the same scan. They differ in the UI actions before and
+                    // after it, and in whether DqWi can cancel it.
+                    if (D6XU() == false)
+                    {
+                        if (cqVA.pqVB.PqWo == true)
+                        {
+                            // A stop request still goes through h6bk, so the scan counter is
+                            // incremented and the timer is stopped.
+                            h6bk(false);
+                            return;
+                        }
+                        if (cqVA.pqVB.DqWi == true)
+                        {
+                            h6bk(false);
+                            return;
+                        }
+                        cqVA.pqVB.cqWp = 0;
+                        W6XH(new System.Action(C6pY));
+                        cqVA.pqVB.xqWJ = false;
+                        T6j9 = APCAction.AIPScan;
+                        YqBc.pqBS oChrome = new YqBc.pqBS();
+                        // The progress callback reports completion ("Completed") and runs h6bk.
+                        // ItemFoundProgress receives each item that is found.
+                        oChrome.PqAd(new YqBc.pqBS.WSt1(oChrome_ChangeProgress));
+                        oChrome.gqAD(new YqBc.pqBS.zStm(ItemFoundProgress));
+                        oChrome.eqBw();
+                        
+                        t6wj();
+                        W6XH(new System.Action(z6pz));
+                    }
+                    else
+                    {
+                        if (cqVA.pqVB.PqWo == true)
+                        {
+                            h6bk(false);
+                            return;
+                        }
+                        cqVA.pqVB.cqWp = 0;
+                        W6XH(new System.Action(b679));
+
+                        cqVA.pqVB.xqWJ = false;
+                        T6j9 = APCAction.AIPScan;
+                        YqBc.pqBS oChrome = new YqBc.pqBS();
+                        oChrome.PqAd(new YqBc.pqBS.WSt1(oChrome_ChangeProgress));
+                        oChrome.gqAD(new YqBc.pqBS.zStm(ItemFoundProgress));
+                        oChrome.eqBw();
+                        t6wj();
+                        W6XH(new System.Action(R676));
+                    }
+                }
+               
+            }
+            catch(System.Exception ex)
+            {
+                U62d.wV9("ScanIdentityProtection()", ex.Message);
+                                
+            }
+        }
+        
+        private void oChrome_ChangeProgress(fqAi.hqAe a)
+        {
+            try
+            {
+                {
+                    // Completion is recognised only by this exact, case-sensitive status text.
+                    if (a.rqAl() == "Completed")
+                    {
+                        T6j9 = APCAction.AIPScanComplete;
+                        h6bk(true);
+                        W6XH(new System.Action(s67q));
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("oChrome_ShowProgress()", ex.Message);
+            }
+        }
+        public void h6bk(bool bStatus)
+        {
+            try
+            {                 
+                X62q.y6cL(X62q.n6cK() + 1);
+                r6sR(true, false);
+                P6CK.Stop();
+                TimeSpan ts = P6CK.Elapsed;
+                U62d.wV9("Identity Scan: Done", string.Format("Total Time Taken : {0}, Total Files: {1}", string.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0]), cqVA.pqVB.cqWp));
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("oChrome_ShowProgress()", ex.Message);
+            }
+        }       
+        private void ItemFoundProgress(int iType, object[] results)
+        {   var zfs = new EqYn();
+            zfs.oqYx = this;
+            zfs.PqYe = iType;
+            // Calls from another thread are re-sent synchronously to the UI thread with the same
+            // type and results. The scanning thread waits until the row has been added.
+            if (!this.Dispatcher.CheckAccess())
+                this.Dispatcher.Invoke(new Mqyx(ItemFoundProgress), new object[] { zfs.PqYe, results });
+            else
+            {
+                try
+                {                    
+                    if (l6j5 != null)
+                        l6j5 = new DataTable();
+                    if (l6j5 != null)
+                        l6j5.Rows.Add(results);
+                    this.W6XH(new System.Action(zfs.GqY0));
+                }
+                catch (System.Exception ex)
+                {
+                    U62d.wV9("oChrome_ItemFoundProgress()", ex.Message);
+                }
+            }
+        }
+        private void TempResult()
+        {
+            try
+            {
+
+                // IsAIP is read before the results are processed, because fTp.uBU is called at the
+                // end only in that case.
+                bool IsAIP = fTp.aBV();
+
+                Dictionary<string, List<XbS>> list = zGk.HT4;
+                XVJ.OVP fsc = new XVJ.OVP();
+                long i64TotalSize = 0;
+                long i64TotalFiles = 0;
+
+                D6jc = 0;
+                W6XH(new Action(bqyi.tqQR.iqQ7));
+                // With no results, pVl still runs on the empty dictionary so the stored results
+                // are cleared.
+                if (list.Count <= 0)
+                {
+                    XVJ.OVP emptyResults = new XVJ.OVP();
+                    emptyResults.pVl(list);
+                    emptyResults = null;
+                }
+                else
+                {
+                    DataTable TablesdataTable = new DataTable();
+                    TablesdataTable.Columns.Add("Type", typeof(System.String));
+                    TablesdataTable.Columns.Add("TotalFiles", typeof(System.Int64));
+                    TablesdataTable.Columns.Add("TotalSize", typeof(System.String));
+                    TablesdataTable.Columns.Add("ShowSize", typeof(System.Boolean));
+                    // Clone copies only the column schema. These four keys are grouped into the
+                    // "others" table, and every other key goes into the main table.
+                    DataTable TablesdataTable_others = TablesdataTable.Clone();
+
+                    List<FileInfo> fileNames = new List<FileInfo>();
+                    fTp fileHelper = new fTp();
+
+                    foreach (string key in list.Keys)
+                    {
+                        try
+                        {
+                            Int64 tType = 0;
+                            Int64 tType_filecount = 0;
+
+
+                            List<XbS> files = null;
+                            list.TryGetValue(key, out files);
+                            // A null list for a key would throw here. That key is then skipped
+                            // through the inner catch.
+                            foreach (XbS fi in files)
+                            {
+                                if (fi != null)
+                                {
+                                    tType += fi.cbW;
+                                    tType_filecount += fi.qbD;
+                                }
+                            }
+
+                            // D6jc counts files from every key, including keys whose total size is
+                            // 0. Those keys are left out of the tables and out of i64TotalFiles.
+                            D6jc += tType_filecount;
+                            DataRow dataRow = null;
+                            DataTable table = null;
+                            if (tType <= 0)
+                            {
+                                continue;
+                            }
+                            switch (key)
+                            {
+                                case "Taskbar Jumplist":
+                                case "Chkdsk File Fragments":
+                                case "Memory Dumps":
+                                case "Windows Log Files":
+                                    {
+                                        dataRow = TablesdataTable_others.NewRow();
+                                        table = TablesdataTable_others;
+                                        break;
+                                    }
+                                default:
+                                    {
+                                        dataRow = TablesdataTable.NewRow();
+                                        table = TablesdataTable;
+                                        break;
+                                    }
+                            }
+
+                            i64TotalSize += tType;
+                            i64TotalFiles += tType_filecount;
+
+                            #region Add to table for summary
+                            // The key is mapped to a type number and back to a display name, with
+                            // underscores shown as spaces.
+                            dataRow[0] = fsc.dVE(Convert.ToInt32(fsc.aVa(key.ToString()))).ToString().Replace("_", " "); ;
+                            dataRow[1] = tType;
+                            dataRow[2] = fTp.ATr(tType_filecount);
+                            dataRow[3] = true;
+                            table.Rows.Add(dataRow);
+                            #endregion
+
+                        }
+                        catch (System.Exception ex)
+                        {
+                            U62d.wV9("TempResult() | Inner 1: " , ex.Message);
+                        }
+                    }
+                    #region Add result items for treeview
+
+                    Dictionary<string, List<XbS>> gsc = new Dictionary<string, List<XbS>>();
+                    gsc = zGk.HT4;
+
+                    // Only main-table types get tree items. Keys routed to the "others" table get
+                    // no file entries here.
+                    foreach (DataRow typeRow in TablesdataTable.Rows)
+                    {
+                        fileNames = new List<FileInfo>();
+                        foreach (var item in gsc)
+                        {
+                            var itemType = typeRow["Type"].ToString().Trim();
+                            List<XbS> lsItem = null;
+                            // Matching uses the type numbers from aVa, because typeRow holds the
+                            // display name and not the key.
+                            if (fsc.aVa((typeRow["Type"].ToString().Trim())) == fsc.aVa((item.Key.ToString().Trim())))
+                            {
+                                gsc.TryGetValue(item.Key, out lsItem);
+                                foreach (XbS FileNameInfo in lsItem)
+                                {
+                                    fileNames.AddRange(fileHelper.iBg(FileNameInfo));
+                                }
+                            }
+                        }
+
+
+                        foreach (FileInfo fileInfo in fileNames.ToList())
+                        {
+                            try
+                            {
+                                QqYR resultEntry = new QqYR();
+                                resultEntry.CqYP = new YqhF();
+                                resultEntry.CqYP.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                resultEntry.CqYP.ItemScanArea = fsc.NVM(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
+                                resultEntry.CqYP.ScanArea = fileInfo.Name.ToString();
+                                resultEntry.CqYP.FileSize = fTp.ATr(fileInfo.Length);
+                                resultEntry.CqYP.jqhn(fileInfo.Length);
+                                // DateModified is filled from LastAccessTime, not LastWriteTime.
+                                resultEntry.CqYP.DateModified = Convert.ToString(fileInfo.LastAccessTime);
+                                resultEntry.CqYP.Filepath = fileInfo.FullName.ToString();
+                                resultEntry.CqYP.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                resultEntry.CqYP.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+
+                                // Each entry is added through W6XH, which keeps the tree updates
+                                // on the dispatcher.
+                                W6XH(new Action(resultEntry.lqYo));
+                                resultEntry.CqYP = null;
+                            }
+                            catch (System.Exception ex)
+                            {
+                                U62d.wV9("TempResult() | Inner 2: " , ex.Message);
+                            }
+                        }
+                        fileNames = null;
+                    }
+                    #endregion
+                    XVJ.OVP hFu = new XVJ.OVP();
+                    hFu.pVl(list);
+                    hFu = null;
+                    gsc = null;
+                }
+                fsc = null;
+
+                // Privacy items collected in z6bg are added only when tqDy is set. gVe then runs
+                // once, after all of them.
+                if (cqVA.pqVB.tqDy)
+                {
+                    foreach (YqhF ay in S6je)
+                    {
+                        PqYJ itemClosure = new PqYJ();
+                        itemClosure.dqY3 = ay;
+                        this.W6XH(new Action(itemClosure.aqYu));
+                    }
+                    XVJ.OVP hFu = new XVJ.OVP();
+                    hFu.gVe();
+                    hFu = null;
+                }
+                // LqWw ends up as the o6jS count, or 0 when o6jS is null. Any value set earlier in
+                // the scan is overwritten.
+                if (o6jS != null)
+                {
+                    if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
+                    {
+                        var x = F6tU.h6tV.k6ts(o6jS.Count);
+                        cqVA.pqVB.XqU7(F6tU.h6tV.k6ts(Convert.ToInt32(cqVA.pqVB.cqUp())));
+                        cqVA.pqVB.LqWw = o6jS.Count;
+                        L6jK = true;
+                    }
+                    cqVA.pqVB.LqWw = o6jS.Count;
+                }
+                else
+                {
+                    cqVA.pqVB.LqWw = 0;
+                }
+                if (IsAIP)
+                {
+                    fTp.uBU();
+                }
+                W6XH(new Action(I6pf));
+            }
+            catch (System.Exception ex)
+            {
+                U62d.wV9("TempResult()", ex.Message);
+            }
+        }
+    }
+}

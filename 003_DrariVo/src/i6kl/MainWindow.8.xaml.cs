@@ -1,0 +1,665 @@
+using System;
+using System.Threading;
+using System.Windows;
+using System.Windows.Media.Imaging;
+
+namespace i6kl
+{
+    public partial class K6kv : Window
+    {
+        /// <summary>
+        /// Adjusts the unregistered scan-item views q672 and t67C for non-English interface
+        /// languages. "en" and any code without a case below keep the layout from XAML. Failures
+        /// are logged, not rethrown, so a bad value never stops the window from loading.
+        /// </summary>
+        public void A6be()
+        {
+            try
+            {
+                // The null check is required because rqZp() is dereferenced three times below. If
+                // YqNf() returns null, ToLower() throws and the catch logs it.
+                bool flag = gqNH.AqN5.rqZp() != null;
+                if (flag)
+                {
+                    // ToLower makes the language test case-insensitive. The comparison and every
+                    // case label below must stay lowercase.
+                    bool flag2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
+                    if (flag2)
+                    {
+                        // The pro-tag image swap and the proIcon collapse apply to every
+                        // non-English language, including ones with no case below. So the margins
+                        // set in the cases only take effect if something later makes proIcon
+                        // visible again.
+                        q672.IconUnlockPro.Source = new BitmapImage(new Uri("../Resources/Latest/pro-tag2_ML.png", UriKind.Relative));
+                        t67C.IconUnlockPro.Source = new BitmapImage(new Uri("../Resources/Latest/pro-tag2_ML.png", UriKind.Relative));
+                        t67C.proIcon.Visibility = Visibility.Collapsed;
+                        q672.proIcon.Visibility = Visibility.Collapsed;
+                        // The language is read again here rather than reused from the check above,
+                        // so each read is a separate call to rqZp(). A language with no matching
+                        // case falls through with no layout change.
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
+                        {
+                            case "ru":
+                                t67C.proIcon.Margin = new Thickness(200.0, 0.0, 10.0, 17.0);
+                                q672.proIcon.Margin = new Thickness(200.0, 0.0, 10.0, 17.0);
+                                q672.ItemName.Margin = new Thickness(5.0, 0.0, 0.0, 15.0);
+                                q672.TxtScanNotPer.Margin = new Thickness(5.0, 0.0, 0.0, 2.0);
+                                q672.HighlyReccomBorder.Width = 160.0;
+                                t67C.HighlyReccomBorder.Width = 160.0;
+                                q672.LinkUnlockPro.Width = 150.0;
+                                t67C.LinkUnlockPro.Width = 150.0;
+                                break;
+                            case "fi":
+                                q672.proIcon.Margin = new Thickness(190.0, 0.0, 10.0, 17.0);
+                                t67C.proIcon.Margin = new Thickness(40.0, 0.0, 10.0, 17.0);
+                                q672.HighlyReccomBorder.Width = 140.0;
+                                t67C.HighlyReccomBorder.Width = 140.0;
+                                break;
+                            case "sv":
+                                q672.proIcon.Margin = new Thickness(150.0, 0.0, 10.0, 17.0);
+                                q672.ItemNameDetails.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
+                                q672.HighlyReccomBorder.Width = 130.0;
+                                t67C.HighlyReccomBorder.Width = 130.0;
+                                break;
+                            case "es":
+                                q672.proIcon.Margin = new Thickness(120.0, 0.0, 10.0, 17.0);
+                                q672.ItemName.Margin = new Thickness(15.0, 0.0, 0.0, 15.0);
+                                q672.TxtScanNotPer.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                q672.ItemNameDetails.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
+                                t67C.proIcon.Margin = new Thickness(120.0, 0.0, 10.0, 17.0);
+                                q672.HighlyReccomBorder.Width = 140.0;
+                                t67C.HighlyReccomBorder.Width = 140.0;
+                                break;
+                            // "ptbr" has no separator, so the language code must match this exact
+                            // form or the case is skipped.
+                            case "ptbr":
+                                q672.proIcon.Margin = new Thickness(170.0, 0.0, 10.0, 17.0);
+                                t67C.proIcon.Margin = new Thickness(110.0, 0.0, 10.0, 17.0);
+                                q672.HighlyReccomBorder.Width = 140.0;
+                                t67C.HighlyReccomBorder.Width = 140.0;
+                                break;
+                            case "no":
+                                q672.proIcon.Margin = new Thickness(120.0, 0.0, 10.0, 17.0);
+                                q672.ItemName.Margin = new Thickness(5.0, 0.0, 0.0, 15.0);
+                                q672.TxtScanNotPer.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                q672.ItemNameDetails.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
+                                break;
+                            case "ja":
+                                t67C.proIcon.Margin = new Thickness(190.0, 0.0, 10.0, 17.0);
+                                q672.proIcon.Margin = new Thickness(50.0, 0.0, 10.0, 17.0);
+                                q672.ItemNameDetails.FontSize = 11.0;
+                                q672.ItemNameDetails.Margin = new Thickness(0.0, 0.0, 0.0, 10.0);
+                                q672.LinkUnlockPro.Width = 140.0;
+                                t67C.LinkUnlockPro.Width = 140.0;
+                                q672.LinkUnlockPro.FontSize = 13.0;
+                                t67C.LinkUnlockPro.FontSize = 13.0;
+                                break;
+                            case "it":
+                                t67C.proIcon.Margin = new Thickness(60.0, 0.0, 10.0, 17.0);
+                                break;
+                            case "de":
+                                t67C.proIcon.Margin = new Thickness(50.0, 0.0, 10.0, 17.0);
+                                break;
+                            case "fr":
+                                // Unlike the other cases, the right margin here is 0 rather than
+                                // 10.
+                                q672.proIcon.Margin = new Thickness(125.0, 0.0, 0.0, 17.0);
+                                q672.ItemName.Margin = new Thickness(15.0, 0.0, 0.0, 15.0);
+                                q672.TxtScanNotPer.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                q672.ItemNameDetails.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
+                                t67C.proIcon.Margin = new Thickness(80.0, 0.0, 10.0, 17.0);
+                                q672.HighlyReccomBorder.Width = 140.0;
+                                t67C.HighlyReccomBorder.Width = 140.0;
+                                break;
+                            case "nl":
+                                q672.proIcon.Margin = new Thickness(120.0, 0.0, 10.0, 17.0);
+                                t67C.proIcon.Margin = new Thickness(60.0, 0.0, 10.0, 17.0);
+                                break;
+                            case "da":
+                                q672.proIcon.Margin = new Thickness(200.0, 0.0, 10.0, 17.0);
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // The log tag names the purpose of this method, so search logs for this text
+                // rather than for A6be.
+                U62d.wV9("ScanItem_UnReg_Multilingual() ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Adjusts the junk-scan view h67J for non-English languages, with the same guard,
+        /// lowercasing and fall-through rules as A6be. BackText is set to 14 in every listed case,
+        /// so only the stop-scan and clean-now texts differ between languages.
+        /// </summary>
+        public void O6bi()
+        {
+            try
+            {
+                bool flag = gqNH.AqN5.rqZp() != null;
+                if (flag)
+                {
+                    bool flag2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
+                    if (flag2)
+                    {
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
+                        {
+                            case "ru":
+                                // Setting Wrap together with a fixed Width, as here and in several
+                                // cases below, forces long stop-scan labels onto two lines instead
+                                // of widening the button.
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 16.0;
+                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                h67J.JunkStopScanText.Width = 165.0;
+                                break;
+                            case "fi":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 15.0;
+                                h67J.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                h67J.JunkCleanNowText.FontSize = 20.0;
+                                break;
+                            case "sv":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 14.0;
+                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                h67J.JunkStopScanText.Width = 145.0;
+                                break;
+                            case "es":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 15.0;
+                                h67J.JunkCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                h67J.JunkCleanNowText.FontSize = 20.0;
+                                break;
+                            case "ptbr":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 18.0;
+                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                h67J.JunkStopScanText.Width = 120.0;
+                                h67J.JunkCleanNowText.Margin = new Thickness(8.0, 0.0, 0.0, 0.0);
+                                h67J.JunkCleanNowText.FontSize = 20.0;
+                                break;
+                            case "no":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 17.0;
+                                break;
+                            case "ja":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 16.0;
+                                h67J.JunkCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                h67J.JunkCleanNowText.FontSize = 13.0;
+                                break;
+                            case "it":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 15.0;
+                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                h67J.JunkStopScanText.Width = 130.0;
+                                break;
+                            case "de":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 16.0;
+                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                h67J.JunkStopScanText.Width = 130.0;
+                                h67J.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                h67J.JunkCleanNowText.FontSize = 17.0;
+                                break;
+                            case "fr":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 16.0;
+                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                h67J.JunkStopScanText.Width = 130.0;
+                                break;
+                            case "nl":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                h67J.JunkStopScanText.FontSize = 18.0;
+                                h67J.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                h67J.JunkCleanNowText.FontSize = 18.0;
+                                break;
+                            case "da":
+                                h67J.BackText.FontSize = 14.0;
+                                h67J.JunkStopScanText.FontSize = 13.0;
+                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // The log tag names the purpose of this method, so search logs for this text
+                // rather than for O6bi.
+                U62d.wV9("Junk_Multilingual() ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Adjusts the temp-files view R67u for non-English languages, with the same guard and
+        /// fall-through rules as A6be. TempRescanBtn is widened, 160 to 210, because translated
+        /// rescan labels are longer. "da" leaves the button width unchanged.
+        /// </summary>
+        public void q6b5()
+        {
+            try
+            {
+                bool flag = gqNH.AqN5.rqZp() != null;
+                if (flag)
+                {
+                    bool flag2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
+                    if (flag2)
+                    {
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
+                        {
+                            case "ru":
+                                R67u.TempRescanNowText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                // NoWrap keeps the rescan label on one line, so the wider
+                                // TempRescanBtn set in this case is what provides room for it.
+                                R67u.TempRescanNowText.TextWrapping = TextWrapping.NoWrap;
+                                R67u.TempStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 16.0;
+                                R67u.TempStopScanText.TextWrapping = TextWrapping.Wrap;
+                                R67u.TempStopScanText.Width = 165.0;
+                                R67u.TempRescanBtn.Width = 210.0;
+                                break;
+                            case "fi":
+                                R67u.TempRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 15.0;
+                                R67u.TempCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                R67u.TempCleanNowText.FontSize = 20.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                break;
+                            case "sv":
+                                R67u.TempRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 14.0;
+                                R67u.TempStopScanText.TextWrapping = TextWrapping.Wrap;
+                                R67u.TempStopScanText.Width = 145.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                break;
+                            case "es":
+                                R67u.TempRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 15.0;
+                                R67u.TempCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempCleanNowText.FontSize = 20.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                break;
+                            case "ptbr":
+                                R67u.TempRescanNowText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                // Here the rescan label is both kept on one line and capped at 120
+                                // wide, inside a 180-wide button.
+                                R67u.TempRescanNowText.TextWrapping = TextWrapping.NoWrap;
+                                R67u.TempRescanNowText.Width = 120.0;
+                                R67u.TempStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 18.0;
+                                R67u.TempStopScanText.TextWrapping = TextWrapping.Wrap;
+                                R67u.TempStopScanText.Width = 120.0;
+                                R67u.TempCleanNowText.Margin = new Thickness(8.0, 0.0, 0.0, 0.0);
+                                R67u.TempCleanNowText.FontSize = 20.0;
+                                R67u.TempRescanBtn.Width = 180.0;
+                                break;
+                            case "no":
+                                R67u.TempRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                R67u.TempStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 17.0;
+                                break;
+                            case "ja":
+                                R67u.TempRescanNowText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 16.0;
+                                R67u.TempCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempCleanNowText.FontSize = 13.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                break;
+                            case "it":
+                                R67u.TempRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 15.0;
+                                R67u.TempStopScanText.TextWrapping = TextWrapping.Wrap;
+                                R67u.TempStopScanText.Width = 130.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                break;
+                            case "de":
+                                R67u.TempRescanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 16.0;
+                                R67u.TempStopScanText.TextWrapping = TextWrapping.Wrap;
+                                R67u.TempStopScanText.Width = 130.0;
+                                R67u.TempCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                R67u.TempCleanNowText.FontSize = 17.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                break;
+                            case "fr":
+                                R67u.TempRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 16.0;
+                                R67u.TempStopScanText.TextWrapping = TextWrapping.Wrap;
+                                R67u.TempStopScanText.Width = 130.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                break;
+                            case "nl":
+                                R67u.TempRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempRescanBtn.Width = 160.0;
+                                R67u.TempStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                R67u.TempStopScanText.FontSize = 18.0;
+                                R67u.TempCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                R67u.TempCleanNowText.FontSize = 18.0;
+                                break;
+                            case "da":
+                                R67u.TempRescanNowText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                R67u.TempRescanNowText.FontSize = 14.0;
+                                R67u.BackText.FontSize = 14.0;
+                                R67u.TempStopScanText.FontSize = 13.0;
+                                R67u.TempStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // The log tag names the purpose of this method, so search logs for this text
+                // rather than for q6b5.
+                U62d.wV9("Temp_Multilingual() ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Sets the care-status tag. A SqtX of 0 means no stored value exists, so a value is
+        /// computed with X6bs(), kept in hqtU and passed with the first flag set to true. Otherwise
+        /// the stored SqtX is passed with the flag set to false.
+        /// </summary>
+        private void s6bH()
+        {
+            try
+            {
+                bool flag = cqVA.pqVB.SqtX == 0L;
+                if (flag)
+                {
+                    // hqtU is assigned even when Iqts is set, so the computed value is kept even
+                    // when no tag is drawn.
+                    cqVA.pqVB.hqtU = X6bs();
+                    bool flag2 = !cqVA.pqVB.Iqts;
+                    if (flag2)
+                    {
+                        J6XX(true, false, cqVA.pqVB.hqtU);
+                    }
+                }
+                else
+                {
+                    bool flag3 = !cqVA.pqVB.Iqts;
+                    if (flag3)
+                    {
+                        J6XX(false, false, cqVA.pqVB.SqtX);
+                    }
+                }
+                // Iqts gates both the tag call above and d6Xk below, so when it is true this
+                // method only refreshes hqtU.
+                bool flag4 = !cqVA.pqVB.Iqts;
+                if (flag4)
+                {
+                    d6Xk(false);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("SetOCCTag() ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Opens help by handing the string from o6w9 to Process.Start, so the shell decides which
+        /// program opens it. A failure to launch is only logged.
+        /// </summary>
+        private void E6ba(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(o6w9(y6kj.j6kC.j6kM, null, false, false));
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("NeedAnyHelp_Click()", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Returns the machine name from the COMPUTERNAME environment variable. If the lookup
+        /// throws, the initial empty string is returned. If the variable is unset, the result is
+        /// null.
+        /// </summary>
+        public static string l6bE()
+        {
+            string text = string.Empty;
+            try
+            {
+                text = Environment.GetEnvironmentVariable("COMPUTERNAME");
+            }
+            catch (Exception)
+            {
+            }
+
+            return text;
+        }
+
+        /// <summary>
+        /// Switches to the one-click-care tab by name through T6AR, so this string must match the
+        /// tab's name.
+        /// </summary>
+        private void g6bM(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                T6AR("TbOneClickCare", false, true);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("UcHomeFixNowLink_Click() ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Builds the identity protection view on first use and returns the cached instance
+        /// afterwards. If construction throws, the error is logged and null may be returned.
+        /// </summary>
+        public a6a4.b6ag U6bh()
+        {
+            try
+            {
+                if (m67n == null)
+                {
+                    m67n = new a6a4.b6ag(this);
+                }
+
+                // l6ad runs unless both AqDT and P6EB are true, so the view is reinitialised on
+                // every call until both flags are set.
+                if (!cqVA.pqVB.AqDT || !m67n.P6EB)
+                {
+                    m67n.l6ad();
+                }
+                // Each handler is removed before it is added, because this method runs on every
+                // visit. Removing a handler that is not attached does nothing, so each button ends
+                // up with exactly one subscription. Without the removal, a single click would
+                // start the scan or clean once per earlier visit.
+                m67n.btnAIPStartScan.Click -= m6bl;
+                m67n.btnAIPStartScan.Click += m6bl;
+                m67n.AIPRescanBtn.Click -= m6bl;
+                m67n.AIPRescanBtn.Click += m6bl;
+                m67n.btnCleanNowUpper.Click -= t6bf;
+                m67n.btnCleanNowUpper.Click += t6bf;
+                m67n.AIPCleanBtn.Click -= t6bf;
+                m67n.AIPCleanBtn.Click += t6bf;
+                m67n.AIPStopScanBtn.Click -= s6b1;
+                m67n.AIPStopScanBtn.Click += s6b1;
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("loadIdentityProtectorControl() ", ex.Message);
+            }
+
+            return m67n;
+        }
+
+        /// <summary>
+        /// Returns the rescue center view. For the one-time email registration setup type, one
+        /// instance is created and reused. For every other setup type, both t67x and m670 are
+        /// discarded and rebuilt on each call, so any state held in the earlier views is lost.
+        /// </summary>
+        public R6iq.c6i6 n6bv()
+        {
+            try
+            {
+                if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                {
+                    if (m670 == null)
+                    {
+                        m670 = new R6iq.c6i6(this);
+                    }
+                }
+                else
+                {
+                    t67x = null;
+                    m670 = null;
+                    if (t67x == null)
+                    {
+                        t67x = new y6ed.g6eZ(this);
+                    }
+
+                    if (m670 == null)
+                    {
+                        m670 = new R6iq.c6i6(this);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("loadRescueCentreControl() ", ex.Message);
+            }
+
+            return m670;
+        }
+
+        /// <summary>
+        /// Start-scan and rescan both land here. uqDC is set before I6XJ(5) so that the flag is
+        /// already true when the scan step runs.
+        /// </summary>
+        private void m6bl(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                cqVA.pqVB.uqDC = true;
+                I6XJ(5);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("AIPRescanBtn_Click()", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Restarts the identity protection scan. All shared state is reset on the UI thread before
+        /// the worker thread starts, so z67S never sees counts from the previous run.
+        /// </summary>
+        private void S6by()
+        {
+            try
+            {
+                if (m67n == null)
+                {
+                    m67n = new a6a4.b6ag(this);
+                }
+
+                // jqta counts scan runs and is increased once per call.
+                cqVA.pqVB.jqta++;
+                N6su(false, false);
+                // cqWp is cleared here. t6bf later passes it to the upgrade prompt, so it reflects
+                // only this run.
+                cqVA.pqVB.cqWp = 0;
+                // Rescan is disabled and hidden while Stop is shown, so a second scan cannot be
+                // started while this one runs.
+                m67n.AIPRescanBtn.IsEnabled = false;
+                m67n.AIPRescanBtn.Visibility = Visibility.Collapsed;
+                m67n.AIPStopScanBtn.Visibility = Visibility.Visible;
+                TbIdentityProtection.Content = m67n;
+                // DqWi must be reset before the thread starts, because once Start is called the
+                // worker may read it at any time.
+                cqVA.pqVB.DqWi = false;
+                // The scan runs on a separate thread so the UI stays responsive. The name makes
+                // the thread identifiable when debugging. The thread is started and not joined, so
+                // this method returns at once.
+                Thread thread = new Thread(z67S);
+                thread.Name = "loadIdentityProctor";
+                thread.Start();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("AIPRescanFunctionality()", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Handles both clean buttons. When D6XU is true, xqWJ is cleared before H6bQ(true) runs
+        /// the clean. Otherwise no cleaning happens: the upgrade prompt is shown with the current
+        /// cqWp count and the nag tag.
+        /// </summary>
+        private void t6bf(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                bool flag = D6XU();
+                if (flag)
+                {
+                    cqVA.pqVB.xqWJ = false;
+                    H6bQ(true);
+                }
+                else
+                {
+                    // The tag string identifies which upgrade prompt is shown, so it must stay
+                    // unchanged for this path to keep matching it.
+                    G6Bo(cqVA.pqVB.cqWp, "UpgradeNowIdentityProtectionNag");
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("AIPCleanBtn_Click()", ex.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,806 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Markup;
+using System.Windows.Media;
+using Microsoft.Win32;
+using pee;
+using Shell32;
+using wbp.NbF;
+
+namespace i6kl
+{
+	public partial class MainWindow : Window, IComponentConnector, IStyleConnector
+	{
+		public bool ResetRecycleBinByProcess(string FolderName)
+		{
+			try
+			{
+				Shell32.Shell shell = (Shell32.Shell)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("13709620-C279-11CE-A49E-444553540000")));
+				Folder folder = shell.NameSpace(10);
+				FolderItems folderItems = folder.Items();
+				for (int i = 0; i < folderItems.Count; i++)
+				{
+					try
+					{
+						FolderItem folderItem = folderItems.Item(i);
+						string detailsOf = folder.GetDetailsOf(folderItem, 0);
+						bool flag = detailsOf.Equals(FolderName, StringComparison.OrdinalIgnoreCase);
+						if (flag)
+						{
+							folderItem.InvokeVerb(Missing.Value);
+							return true;
+						}
+					}
+					catch (Exception ex)
+					{
+						Logger.LogError("OpenRecycleBinItem() Inner: ", ex.Message);
+					}
+				}
+			}
+			catch (Exception ex2)
+			{
+				Logger.LogError("OpenRecycleBinItem()", ex2.Message);
+			}
+			return false;
+		}
+
+		private bool CheckIfSCDetectedItemISRegistry(string strRitem)
+		{
+			try
+			{
+				bool flag = !string.IsNullOrEmpty(strRitem);
+				if (flag)
+				{
+					bool flag2 = strRitem.StartsWith("HKEY_CLASSES_ROOT");
+					if (flag2)
+					{
+						return true;
+					}
+					bool flag3 = strRitem.StartsWith("HKEY_CURRENT_USER");
+					if (flag3)
+					{
+						return true;
+					}
+					bool flag4 = strRitem.StartsWith("HKEY_LOCAL_MACHINE");
+					if (flag4)
+					{
+						return true;
+					}
+					bool flag5 = strRitem.StartsWith("HKEY_USERS");
+					if (flag5)
+					{
+						return true;
+					}
+					return false;
+				}
+			}
+			catch (Exception ex)
+			{
+				Logger.LogError("CheckIfSCDetectedItemISRegistry() ", ex.Message);
+				return false;
+			}
+			return false;
+		}
+
+		public ListView FindDataGridInItemContainerRCP()
+		{
+			try
+			{
+				bool flag = this.scDetail != null;
+				if (flag)
+				{
+					foreach (object obj in this.scDetail.itemMalwareCategory.Items)
+					{
+						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						try
+						{
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.RegistryCleaner.ToLower();
+							if (!flag2)
+							{
+								FrameworkElement frameworkElement = this.scDetail.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								bool flag3 = frameworkElement != null;
+								if (flag3)
+								{
+									ListView listView = FindVisualChild<ListView>(frameworkElement, "MalwareResultListView");
+									bool flag4 = listView != null;
+									if (flag4)
+									{
+										return listView;
+									}
+								}
+							}
+						}
+						catch (Exception ex)
+						{
+							Logger.WriteLog("FindDataGridInItemContainerRCP() | Inner: " + ex.Message);
+						}
+					}
+				}
+				return null;
+			}
+			catch (Exception ex2)
+			{
+				Logger.WriteLog("FindDataGridInItemContainerJunk(): " + ex2.Message);
+			}
+			return null;
+		}
+
+		public System.Windows.Controls.DataGrid FindDataGridInItemContainerJunk()
+		{
+			try
+			{
+				bool flag = this.FreazeBrowserDetail != null;
+				if (flag)
+				{
+					foreach (object obj in this.FreazeBrowserDetail.itemJunkCategory.Items)
+					{
+						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						try
+						{
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.JunkFilesCleaner.ToLower();
+							if (!flag2)
+							{
+								FrameworkElement frameworkElement = this.FreazeBrowserDetail.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								bool flag3 = frameworkElement != null;
+								if (flag3)
+								{
+									System.Windows.Controls.DataGrid dataGrid = FindVisualChild<System.Windows.Controls.DataGrid>(frameworkElement, "JunkResultListView");
+									bool flag4 = dataGrid != null;
+									if (flag4)
+									{
+										return dataGrid;
+									}
+								}
+							}
+						}
+						catch (Exception ex)
+						{
+							Logger.WriteLog("FindDataGridInItemContainerJunk() | Inner: " + ex.Message);
+						}
+					}
+				}
+				return null;
+			}
+			catch (Exception ex2)
+			{
+				Logger.WriteLog("FindDataGridInItemContainerJunk(): " + ex2.Message);
+			}
+			return null;
+		}
+
+		public System.Windows.Controls.DataGrid FindDataGridInItemContainerTemp()
+		{
+			try
+			{
+				bool flag = this.MemoryCleanDetail != null;
+				if (flag)
+				{
+					foreach (object obj in this.MemoryCleanDetail.itemTempCategory.Items)
+					{
+						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						try
+						{
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.TempFilesCleaner.ToLower();
+							if (!flag2)
+							{
+								FrameworkElement frameworkElement = this.MemoryCleanDetail.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								bool flag3 = frameworkElement != null;
+								if (flag3)
+								{
+									System.Windows.Controls.DataGrid dataGrid = FindVisualChild<System.Windows.Controls.DataGrid>(frameworkElement, "TempResultListView");
+									bool flag4 = dataGrid != null;
+									if (flag4)
+									{
+										return dataGrid;
+									}
+								}
+							}
+						}
+						catch (Exception ex)
+						{
+							Logger.WriteLog("FindDataGridInItemContainerTemp() | Inner: " + ex.Message);
+						}
+					}
+				}
+				return null;
+			}
+			catch (Exception ex2)
+			{
+				Logger.WriteLog("FindDataGridInItemContainerTemp(): " + ex2.Message);
+			}
+			return null;
+		}
+
+		public static TChildItem FindVisualChild<TChildItem>(DependencyObject depObj, string ctlName) where TChildItem : DependencyObject
+		{
+			bool flag = depObj == null;
+			TChildItem result2;
+			if (flag)
+			{
+				result2 = default(TChildItem);
+			}
+			else
+			{
+				for (int i = 0; i < VisualTreeHelper.GetChildrenCount(depObj); i++)
+				{
+					DependencyObject child = VisualTreeHelper.GetChild(depObj, i);
+					TChildItem tchildItem = child as TChildItem;
+					bool flag2 = tchildItem != null;
+					if (flag2)
+					{
+						bool flag3 = !string.IsNullOrEmpty(ctlName);
+						if (flag3)
+						{
+							FrameworkElement frameworkElement = child as FrameworkElement;
+							bool flag4;
+							if (frameworkElement != null)
+							{
+								bool flag5 = frameworkElement.Name == ctlName;
+								flag4 = flag5;
+							}
+							else
+							{
+								flag4 = false;
+							}
+							bool flag6 = flag4;
+							if (flag6)
+							{
+								return tchildItem;
+							}
+						}
+						else
+						{
+							bool flag7 = tchildItem != null;
+							if (flag7)
+							{
+								return tchildItem;
+							}
+						}
+					}
+					TChildItem tchildItem2 = FindVisualChild<TChildItem>(child, ctlName);
+					bool flag8 = tchildItem2 != null;
+					if (flag8)
+					{
+						return tchildItem2;
+					}
+				}
+				result2 = default(TChildItem);
+			}
+			return result2;
+		}
+
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		[DebuggerNonUserCode]
+		public void InitializeComponent()
+		{
+			bool contentLoaded = this._contentLoaded;
+			if (!contentLoaded)
+			{
+				this._contentLoaded = true;
+				Uri resourceLocator = new Uri("/DrariVo;component/mainwindow.xaml", UriKind.Relative);
+				Application.LoadComponent(this, resourceLocator);
+			}
+		}
+
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		[DebuggerNonUserCode]
+		internal Delegate _CreateDelegate(Type delegateType, string handler)
+		{
+			return Delegate.CreateDelegate(delegateType, this, handler);
+		}
+
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		[DebuggerNonUserCode]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		void IComponentConnector.Connect(int connectionId, object target)
+		{
+			int num = connectionId;
+			switch (num)
+			{
+			case 1:
+				((MainWindow)target).KeyDown += this.MainWindow_KeyDown;
+				((MainWindow)target).PreviewMouseDown += this.Window_PreviewMouseDown;
+				((MainWindow)target).MouseDown += this.MainWindow_MouseDown;
+				((MainWindow)target).Loaded += this.MainWindow_Load;
+				((MainWindow)target).SourceInitialized += this.Window_OnSourceInitialized;
+				return;
+			case 2:
+				((System.Windows.Controls.MenuItem)target).Click += this.Aboutus_Click;
+				return;
+			case 3:
+				((System.Windows.Controls.MenuItem)target).Click += this.ExittoolRSC_Click;
+				return;
+			case 4:
+				this.DpiViewbox = (System.Windows.Controls.Viewbox)target;
+				return;
+			case 5:
+				this.MainContent = (Grid)target;
+				return;
+			case 6:
+				this.Grid = (Grid)target;
+				return;
+			case 7:
+				this.MainHeader = (Grid)target;
+				return;
+			case 8:
+				this.gridlefttop = (Grid)target;
+				return;
+			case 9:
+				this.imgBtnActionCenter = (System.Windows.Controls.Button)target;
+				this.imgBtnActionCenter.Click += this.ActionCenter_Click;
+				return;
+			case 10:
+				this.btnActionCenter = (System.Windows.Controls.Button)target;
+				this.btnActionCenter.Click += this.ActionCenter_Click;
+				return;
+			case 11:
+				this.TbResCenHead1 = (System.Windows.Controls.Button)target;
+				this.TbResCenHead1.Click += this.TbResCenHead_Click;
+				return;
+			case 12:
+				this.TbResCenHead = (System.Windows.Controls.Button)target;
+				this.TbResCenHead.Click += this.TbResCenHead_Click;
+				return;
+			case 13:
+				this.btnShowMenu = (System.Windows.Controls.Button)target;
+				this.btnShowMenu.Click += this.ShowMenu_Click;
+				return;
+			case 14:
+				this.menu = (System.Windows.Controls.Button)target;
+				this.menu.Click += this.ShowMenu_Click;
+				return;
+			case 15:
+				this.btnSettings = (System.Windows.Controls.Button)target;
+				this.btnSettings.Click += this.btnSettings_Click;
+				return;
+			case 16:
+				this.btnMininmize = (System.Windows.Controls.Button)target;
+				this.btnMininmize.Click += this.btnMininmize_Click;
+				return;
+			case 17:
+				this.btnClose = (System.Windows.Controls.Button)target;
+				this.btnClose.Click += this.btnClose_Click;
+				return;
+			case 18:
+				this.spMainTabControl = (StackPanel)target;
+				return;
+			case 19:
+				this.APCTabControl = (System.Windows.Controls.TabControl)target;
+				this.APCTabControl.PreviewMouseLeftButtonDown += this.Header_MouseDown;
+				return;
+			case 20:
+				this.TbCCHead = (System.Windows.Controls.TabItem)target;
+				return;
+			case 21:
+				this.TbSystemStatus = (System.Windows.Controls.TabItem)target;
+				return;
+			case 22:
+				this.TbOneClickCare = (System.Windows.Controls.TabItem)target;
+				return;
+			case 23:
+				this.TbDriverUpdater = (System.Windows.Controls.TabItem)target;
+				return;
+			case 24:
+				this.TbMalwareProtection = (System.Windows.Controls.TabItem)target;
+				return;
+			case 25:
+				this.TbIdentityProtection = (System.Windows.Controls.TabItem)target;
+				return;
+			case 26:
+				this.TbJunkCleaner = (System.Windows.Controls.TabItem)target;
+				return;
+			case 27:
+				this.TbTempFiles = (System.Windows.Controls.TabItem)target;
+				return;
+			case 28:
+				this.TbRecycleBin = (System.Windows.Controls.TabItem)target;
+				return;
+			case 29:
+				this.TbInvalidRegistry = (System.Windows.Controls.TabItem)target;
+				return;
+			case 30:
+				this.TbManagerHead = (System.Windows.Controls.TabItem)target;
+				return;
+			case 31:
+				this.TbStartup = (System.Windows.Controls.TabItem)target;
+				return;
+			case 32:
+				this.TbUninstall = (System.Windows.Controls.TabItem)target;
+				return;
+			case 33:
+				this.TbSpaceManager = (System.Windows.Controls.TabItem)target;
+				return;
+			case 34:
+				this.TbAppManager = (System.Windows.Controls.TabItem)target;
+				return;
+			case 35:
+				this.TbOldDownloadedFiles = (System.Windows.Controls.TabItem)target;
+				return;
+			case 36:
+				this.TbDiskAnalyzer = (System.Windows.Controls.TabItem)target;
+				return;
+			case 37:
+				this.TbRescueCentre = (System.Windows.Controls.TabItem)target;
+				return;
+			case 38:
+				this.RegisteredFooterPanel = (System.Windows.Controls.TabItem)target;
+				return;
+			case 39:
+				this.TxtRegisteredIcon = (Image)target;
+				return;
+			case 40:
+				this.TxtRegisteredVersion = (TextBlock)target;
+				return;
+			case 41:
+				this.TbUnlockNow = (System.Windows.Controls.TabItem)target;
+				return;
+			case 42:
+				this.dpFullScreen = (DockPanel)target;
+				return;
+			case 43:
+				this.pnlTitleHeader = (StackPanel)target;
+				return;
+			case 44:
+				this.tbDrarotecLogo = (Image)target;
+				return;
+			case 45:
+				this.pnlRegister = (StackPanel)target;
+				return;
+			case 46:
+				this.pnlNotRegister = (StackPanel)target;
+				this.pnlNotRegister.MouseLeftButtonDown += this.pnlNotRegister_MouseLeftButtonDown;
+				return;
+			case 47:
+				this.btnBuyNow = (System.Windows.Controls.Button)target;
+				this.btnBuyNow.Click += this.BuyNow_Click;
+				return;
+			case 48:
+				this.btnBuyNowText = (TextBlock)target;
+				return;
+			case 49:
+				this.pnlIsRegister = (StackPanel)target;
+				return;
+			case 50:
+				this.stkPanlReg = (StackPanel)target;
+				return;
+			case 51:
+				this.txtRegisterVer = (TextBlock)target;
+				return;
+			case 52:
+				this.imgDrarotec = (Image)target;
+				return;
+			case 53:
+				this.stkPanlTrial = (StackPanel)target;
+				return;
+			case 54:
+				this.btnBuyNowText_New = (System.Windows.Controls.Button)target;
+				this.btnBuyNowText_New.Click += this.BuyNow_Click;
+				return;
+			case 55:
+				this.btnBuyNowText1 = (TextBlock)target;
+				return;
+			case 56:
+				this.imgDrarotec1 = (Image)target;
+				return;
+			case 57:
+				this.txtTrialVer = (TextBlock)target;
+				return;
+			case 58:
+				this.chkforupdate = (TextBlock)target;
+				this.chkforupdate.MouseLeftButtonDown += this.CheckNow_Click;
+				return;
+			case 59:
+				this.CheckForUpdateLink = (Hyperlink)target;
+				this.CheckForUpdateLink.Click += this.CheckNow_Click;
+				return;
+			case 60:
+				this.TxtUnlockNow2 = (TextBlock)target;
+				return;
+			case 61:
+				this.txtalreadyKey = (TextBlock)target;
+				this.txtalreadyKey.MouseLeftButtonDown += this.BuyNow_Click;
+				return;
+			case 62:
+				this.AlreadyKeyLink = (Hyperlink)target;
+				this.AlreadyKeyLink.Click += this.BuyNow_Click;
+				return;
+			case 63:
+				this.pnlRightMenu = (StackPanel)target;
+				return;
+			case 64:
+				this.myPopupGrid = (Grid)target;
+				return;
+			case 66:
+				this.propertiesPanel = (Grid)target;
+				return;
+			case 67:
+				this.tbSettings = (Image)target;
+				this.tbSettings.MouseLeftButtonDown += this.tbSettings_MouseLeftButtonDown;
+				this.tbSettings.MouseLeftButtonUp += this.tbSettings_MouseLeftButtonUp;
+				return;
+			case 68:
+				this.btnSetting = (System.Windows.Controls.Button)target;
+				this.btnSetting.Click += this.btnSettings_Click;
+				return;
+			case 69:
+				this.tbRegisterNow = (Image)target;
+				this.tbRegisterNow.MouseLeftButtonDown += this.tbRegisterNow_MouseLeftButtonDown;
+				this.tbRegisterNow.MouseLeftButtonUp += this.tbRegisterNow_MouseLeftButtonUp;
+				return;
+			case 70:
+				this.btnRegisternow = (System.Windows.Controls.Button)target;
+				this.btnRegisternow.Click += this.btnRegisternow_Click;
+				return;
+			case 71:
+				this.tbCheckforupdate = (Image)target;
+				this.tbCheckforupdate.MouseLeftButtonDown += this.tbCheckforupdate_MouseLeftButtonDown;
+				this.tbCheckforupdate.MouseLeftButtonUp += this.tbCheckforupdate_MouseLeftButtonUp;
+				return;
+			case 72:
+				this.btnCheckforUpdate = (System.Windows.Controls.Button)target;
+				this.btnCheckforUpdate.Click += this.btnCheckforUpdate_Click;
+				return;
+			case 73:
+				this.tbTechnialSupport = (Image)target;
+				this.tbTechnialSupport.MouseLeftButtonDown += this.tbTechnialSupport_MouseLeftButtonDown;
+				this.tbTechnialSupport.MouseLeftButtonUp += this.tbTechnialSupport_MouseLeftButtonUp;
+				return;
+			case 74:
+				this.btnTechnicalSupport = (System.Windows.Controls.Button)target;
+				this.btnTechnicalSupport.Click += this.btnTechnicalSupport_Click;
+				return;
+			case 75:
+				this.btnWebsite = (System.Windows.Controls.Button)target;
+				this.btnWebsite.Click += this.btnWebsite_Click;
+				return;
+			case 76:
+				this.tbAboutUs = (Image)target;
+				this.tbAboutUs.MouseLeftButtonDown += this.tbAboutUs_MouseLeftButtonDown;
+				this.tbAboutUs.MouseLeftButtonUp += this.tbAboutUs_MouseLeftButtonUp;
+				return;
+			case 77:
+				this.btnAboutUs = (System.Windows.Controls.Button)target;
+				this.btnAboutUs.Click += this.btnAboutUs_Click;
+				return;
+			case 78:
+				this.Splash = (Border)target;
+				return;
+			default:
+				this._contentLoaded = true;
+				return;
+			}
+		}
+
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[DebuggerNonUserCode]
+		void IStyleConnector.Connect(int connectionId, object target)
+		{
+			int num = connectionId;
+			if (num != 65)
+			{
+				return;
+			}
+			EventSetter eventSetter = new EventSetter();
+			eventSetter.Event = System.Windows.Controls.Primitives.ButtonBase.ClickEvent;
+			eventSetter.Handler = new RoutedEventHandler(this.ShowMenu_Click);
+			((Style)target).Setters.Add(eventSetter);
+		}
+
+		static MainWindow()
+		{
+			MainWindow.spdevicecarebatt = new Ghf.zhy();
+			MainWindow.fForceExit = false;
+			MainWindow.bfirstinstallCall = false;
+			MainWindow.fDurationInterval = false;
+			MainWindow.fProblemRelatedCompSelected = false;
+			MainWindow.fAutoOpeningLaunch = false;
+			MainWindow.fAutoLaunchFromTray = false;
+			MainWindow.strAutolaunchProb = string.Empty;
+			MainWindow.GscanID = string.Empty;
+			MainWindow.strlistofScan = string.Empty;
+			MainWindow.strtype = string.Empty;
+			MainWindow.eCurSCType = eASPScan.None;
+			MainWindow.eCurPCSCType = MainWindow.eAIPScan.None;
+			MainWindow.sc_low = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#000000");
+			MainWindow.sc_high = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFAA22");
+			MainWindow.ucCardTabPanel = null;
+			MainWindow.ucCleanCleanPanel = null;
+			MainWindow.ucp2 = null;
+			MainWindow.ImagePathProperty = DependencyProperty.Register("Image", typeof(ImageSource), typeof(Window));
+			MainWindow.fIsFirstInstall = false;
+			MainWindow.stopwatch = new Stopwatch();
+			MainWindow.resultReturn = new List<string>();
+			MainWindow.eCleanType = wbp.NbF.eASPScanType.QuickScan;
+			MainWindow.AppInfo = null;
+			MainWindow.enable_startup_notification = false;
+			MainWindow.uou_scan = null;
+			MainWindow.nCleanModule = 0;
+			MainWindow.strautocmdline = string.Empty;
+			MainWindow.strAPCPath = string.Empty;
+			MainWindow.IsAutoOpenApp = false;
+			MainWindow.fIsMinFromSysTray = false;
+			MainWindow.bTransientWindow = true;
+			MainWindow.fFromUninstall = false;
+			MainWindow.fProcessedFromCC = false;
+			MainWindow.fStartSelectedItemClean = false;
+			MainWindow.fScanInProgress = false;
+			MainWindow.fCleanInProgress = false;
+			MainWindow.fScanStopped = false;
+			MainWindow.fCleanStopped = false;
+			MainWindow.fRebootRequired = false;
+			MainWindow.fShowResultOnly = false;
+			MainWindow.sflastOneClicktCleanResult720 = 0L;
+			MainWindow.items = new ObservableCollection<MainWindow.ScanResultItem>();
+			MainWindow.sctype = MainWindow.SCAction.Scan;
+			MainWindow.scActionsInCCResult = MainWindow.APCAction.None;
+			MainWindow.strLaunchprobsname = new List<MainWindow.LaunchProblemItem>();
+			MainWindow.items3 = new ObservableCollection<MainWindow.ScanResultItem>();
+			MainWindow.fUninstallTimeEnd = 0L;
+			MainWindow.fAlreadyScanDone = false;
+			MainWindow.gblInt = 0;
+			MainWindow.fscan720 = false;
+			MainWindow.ExpPath = string.Empty;
+			MainWindow.FreeSpccOld = 0;
+			MainWindow.strscandir = string.Empty;
+			MainWindow.strregdir = string.Empty;
+		}
+
+		private void isFirstInstall()
+		{
+			bool flag2;
+			if (!App.EnableFeaturesFlags.Contains("autoscan"))
+			{
+				flag2 = App.EnableFeaturesFlags.Contains("sco");
+			}
+			else
+			{
+				flag2 = true;
+			}
+			bool flag3 = flag2;
+			if (flag3)
+			{
+				t720.Enabled = false;
+				string text = Convert.ToString(App.reg.ReadReg("AutoScanLaunch", ""));
+				bool flag4 = text == "1";
+				if (flag4)
+				{
+					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
+					bool flag5 = !App.EnableFeaturesFlags.Contains("firstinstall");
+					if (flag5)
+					{
+						eUpdateStatus = uou_scan.CheckForUpgrades(false, true);
+					}
+					if (eUpdateStatus != pex.eUpdateStatus.NewAppUpdateAvailable)
+					{
+						bfirstinstallCall = false;
+						fIsFirstInstall = true;
+						navigate_ur_pages("TbStartup", false, true);
+						navigate_ur_pages("TbUninstall", false, true);
+						navigate_ur_pages("TbSpaceManager", false, true);
+						navigate_ur_pages("TbDiskAnalyzer", false, true);
+						scan_pc(true);
+					}
+				}
+			}
+		}
+
+		private void ApplyRegisterStatus()
+		{
+			wbp.NbF.eSetupType eSetupType = App.GetInstalledAPCVersion();
+			this.txtTrialVer.Text = (App.loaderr.LoadString("IDS_ABOUT_US_Status_Trial") ?? "") + ": " + APCProducts.getShortDescription();
+			this.stkPanlTrial.Visibility = Visibility.Visible;
+			this.stkPanlReg.Visibility = Visibility.Collapsed;
+			bool flag = eSetupType == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER;
+			if (flag)
+			{
+				this.TbUnlockNow.Visibility = Visibility.Collapsed;
+				this.TbMalwareProtection.Visibility = Visibility.Visible;
+				this.TbIdentityProtection.Visibility = Visibility.Collapsed;
+				this.pnlNotRegister.Visibility = Visibility.Collapsed;
+				this.pnlIsRegister.Visibility = Visibility.Visible;
+				this.TxtRegisteredVersion.Visibility = Visibility.Collapsed;
+				this.TxtRegisteredIcon.Visibility = Visibility.Collapsed;
+				this.chkforupdate.Visibility = Visibility.Collapsed;
+				this.imgDrarotec.Visibility = Visibility.Collapsed;
+				this.RegisteredFooterPanel.Height = 176.0;
+			}
+			else
+			{
+				this.TbUnlockNow.Visibility = Visibility.Collapsed;
+				this.TbMalwareProtection.Visibility = Visibility.Visible;
+				this.TbIdentityProtection.Visibility = Visibility.Visible;
+				this.pnlNotRegister.Visibility = Visibility.Collapsed;
+				this.pnlIsRegister.Visibility = Visibility.Visible;
+				this.TxtRegisteredVersion.Visibility = Visibility.Collapsed;
+				this.TxtRegisteredIcon.Visibility = Visibility.Collapsed;
+				this.chkforupdate.Visibility = Visibility.Collapsed;
+				this.imgDrarotec.Visibility = Visibility.Collapsed;
+			}
+		}
+
+		private void navigateToRegisterPanel()
+		{
+			this.TxtUnlockNow2.Visibility = Visibility.Collapsed;
+			this.TbUnlockNow.Visibility = Visibility.Collapsed;
+			this.TbMalwareProtection.Visibility = Visibility.Visible;
+			this.TbIdentityProtection.Visibility = Visibility.Visible;
+			this.pnlNotRegister.Visibility = Visibility.Collapsed;
+			this.pnlIsRegister.Visibility = Visibility.Visible;
+			this.txtRegisterVer.Text = string.Format(App.loaderr.LoadString("IDS_MAIN_Status_Registered"), APCProducts.getShortDescription());
+			this.TxtRegisteredVersion.Visibility = Visibility.Visible;
+			this.TxtRegisteredIcon.Visibility = Visibility.Visible;
+			this.imgDrarotec.Visibility = Visibility.Visible;
+			this.txtRegisterVer.Visibility = Visibility.Visible;
+			this.txtRegisterVer.Margin = new Thickness(0.0, 10.0, 0.0, 0.0);
+			this.TxtUnlockNow2.Visibility = Visibility.Collapsed;
+			this.txtalreadyKey.Visibility = Visibility.Collapsed;
+			this.stkPanlTrial.Visibility = Visibility.Collapsed;
+			this.stkPanlReg.Visibility = Visibility.Visible;
+			GetProductUpgradeInfo();
+		}
+
+		private void isFirstInstall720()
+		{
+			bool flag2;
+			if (!App.EnableFeaturesFlags.Contains("autoscan"))
+			{
+				flag2 = App.EnableFeaturesFlags.Contains("sco");
+			}
+			else
+			{
+				flag2 = true;
+			}
+			bool flag3 = flag2;
+			if (flag3)
+			{
+				t720.Enabled = false;
+				string text = Convert.ToString(App.reg.ReadReg("AutoScanLaunch", ""));
+				bool flag4 = text == "1";
+				if (flag4)
+				{
+					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
+					bool flag5 = !App.EnableFeaturesFlags.Contains("firstinstall");
+					if (flag5)
+					{
+						eUpdateStatus = uou_scan.CheckForUpgrades(false, true);
+					}
+					if (eUpdateStatus != pex.eUpdateStatus.NewAppUpdateAvailable)
+					{
+						bfirstinstallCall = false;
+						fIsFirstInstall = true;
+						scan_pc(true);
+					}
+				}
+			}
+		}
+
+		private void btnStart_Click_Before_new480()
+		{
+			App.SaveToDBCleanIDCount = 0L;
+			App.nTotalSpaceToClean = 0L;
+			App.IDCount = 0L;
+			App.SetTotalCleanedSpace(0L);
+			App.nTotalItemsToClean = 0L;
+			App.fStopScan = false;
+			App.fStopClean = false;
+			bool flag = MainWindow.spdevicecarebatt != null;
+			if (flag)
+			{
+				MainWindow.spdevicecarebatt.SetVisibility(false);
+			}
+			this.btnShowMenu.IsEnabled = false;
+			this.menu.IsEnabled = false;
+			App.reg.WriteReg("ScanDateTime", DateTime.Now, RegistryValueKind.String);
+			App.reg.WriteReg("ALLScanStatus", "0", RegistryValueKind.String);
+		}
+	}
+}

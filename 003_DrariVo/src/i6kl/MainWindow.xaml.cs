@@ -1,0 +1,1100 @@
+using FontAwesome.WPF;
+using GAC;
+using Microsoft.Win32;
+using Microsoft.Win32.TaskScheduler;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json;
+using ProcessPrivileges;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security.Principal;
+using System.Security;
+using System.ServiceProcess;
+using System.Timers;
+using System.Web.Script.Serialization;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Markup;
+using System.Windows.Media.Animation;
+using System.Windows.Media;
+using System.Windows.Threading;
+using wbp.NbF;
+using Xceed.Compression.Formats;
+using wbp.kY5;
+using wbp.dJj;
+using wbp.a5s;
+using exe_win64;
+using winAPI9x;
+using pee;
+using wbp.nYT;
+using wc.yb;
+using wc.I2;
+using wc.HX;
+using wbp.WiY;
+using static VqdP.wqdo;
+using static wc.I2.NFI;
+using static wc.I2.WGJ;
+using wbp.HsY;
+using wbp.VZl;
+using tK.r2;
+using tK;
+using tK.YZz;
+using tK.HVl;
+using Microsoft.VisualBasic.ApplicationServices;
+using WelteRo.UI.Progress;
+using WelteRo.UI.ReviverShield;
+using wbp.s3k;
+
+namespace i6kl
+{
+    /// <summary>
+    /// MainWindow.xaml
+    /// </summary>
+    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    {
+        private void d6kQ()
+        {
+            try
+            {
+                TbCCHead.Header = vqdk.IqdW.LoadString("IDS_STR_CLEANER");
+                TbSystemStatus.Header = vqdk.IqdW.LoadString("IDS_STR_SYSTEM_STATUS");
+                TbOneClickCare.Header = vqdk.IqdW.LoadString("IDS_STR_OCC_HEADING");
+                TbDriverUpdater.Header = vqdk.IqdW.LoadString("IDS_DU_CONTROL_NAME");
+                TbJunkCleaner.Header = vqdk.IqdW.LoadString("IDS_STR_JC_HEADING");
+                TbTempFiles.Header = vqdk.IqdW.LoadString("IDS_TEMPORARYFILES");
+                TbRecycleBin.Header = vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
+                TbInvalidRegistry.Header = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_INVALID_REGISTRY");
+                TbStartup.Header = vqdk.IqdW.LoadString("IDS_StartupManager");
+                TbUninstall.Header = vqdk.IqdW.LoadString("IDS_STR_UNINSTALL_HEADING");
+                TbOldDownloadedFiles.Header = vqdk.IqdW.LoadString("IDS_STR_OD_Caption");
+                TbManagerHead.Header = vqdk.IqdW.LoadString("IDS_TEXT_HEADING_MANAGER");
+                TbDiskAnalyzer.Header = vqdk.IqdW.LoadString("IDS_DAP_TITLE");
+                TbAppManager.Header = vqdk.IqdW.LoadString("IDS_APP_MANGER_TITLE");
+                TbSpaceManager.Header = vqdk.IqdW.LoadString("IDS_SPACE_MANGER_TITLE");
+                TbMalwareProtection.Header = vqdk.IqdW.LoadString("IDS_STR_SCAN_MALWARE_PROTECTION");
+                TbIdentityProtection.Header = vqdk.IqdW.LoadString("IDS_STR_AIP_HEADING");
+                TbRescueCentre.Header = vqdk.IqdW.LoadString("IDS_STR_RESCUE_CENTRE_HEADING");
+                TxtRegisteredVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_MAIN_Status_Registered"), w6C0.GCf());
+                TbResCenHead.Content = vqdk.IqdW.LoadString("IDS_STR_RESCUE_CENTRE_HEADING");
+                chkforupdate.Inlines.Clear();
+                chkforupdate.Inlines.Add(vqdk.IqdW.LoadString("IDS_STR_CHECK_FOR_UPDATE"));
+                txtalreadyKey.Text = vqdk.IqdW.LoadString("IDS_Register_AlreadyKey");
+                TxtUnlockNow2.Text = vqdk.IqdW.LoadString("IDS_ABOUT_US_Status_Trial") + ": " + w6C0.GCf();
+                btnBuyNowText1.Text = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                menu.Content = vqdk.IqdW.LoadString("IDS_STR_HEADER_MENU");
+                btnActionCenter.Content = vqdk.IqdW.LoadString("IDS_ACTION_CENTER_HEADER");
+                // An expired key gets the renew text. All other states get the unlock text.
+                if (cqVA.pqVB.GSUt.HSUT())
+                {
+                    btnBuyNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RENEW_NOW");
+                }
+                else
+                {
+                    btnBuyNowText.Text = vqdk.IqdW.LoadString("IDS_STR_HOME_UNLOCK_TO_PRO");
+                }
+
+                // The menu button is shown only for English. Any other language code collapses it.
+                if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
+                {
+                    menu.Visibility = Visibility.Collapsed;
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("loadStringsFromINI()", ex.Message);
+            }
+        }
+        public void x6kr()
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("updateFooter()", ex.Message);
+            }
+        }
+        /// <summary>
+        /// Decides whether the notifier prompt is shown (PqDg). A BaseUID that is missing, empty or
+        /// different from the listed product name clears the flag, and a false Oqsf() also clears
+        /// it. While the flag is false, Update.ini can turn it back on: "ngfrmntfr" = "1" sets it
+        /// true, and any other non-empty value sets it false. A missing file or an empty value
+        /// leaves it false.
+        /// </summary>
+        private void g6kO()
+        {
+            try
+            {
+                bool flag = false;
+                string text = Convert.ToString(Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\Drarotec\\Notifier", "BaseUID", ""));
+                bool flag2 = !string.IsNullOrEmpty(text);
+                if (flag2)
+                {
+                    flag = (text == "Advanced PC Cleanup");
+                }
+                else
+                {
+                    flag = false;
+                }
+                // This inverts flag, so from here on true means the BaseUID did not match the
+                // product name.
+                bool flag3 = flag == true;
+                if (flag3)
+                {
+                    flag = false;
+                }
+                else
+                {
+                    flag = true;
+                }
+                bool flag4 = flag;
+                if (flag4)
+                {
+                    cqVA.pqVB.PqDg = false;
+                }
+                bool flag5 = !AqsZ.LqsN.Oqsf();
+                if (flag5)
+                {
+                    cqVA.pqVB.PqDg = false;
+                }
+                bool flag6 = !cqVA.pqVB.PqDg;
+                if (flag6)
+                {
+                    string text2 = Path.Combine(w6C0.Pj6(), "Update.ini");
+                    bool flag7 = File.Exists(text2);
+                    if (flag7)
+                    {
+                        string text3 = AqsZ.LqsN.QqsG("application", "ngfrmntfr", text2);
+                        bool flag8 = !string.IsNullOrEmpty(text3);
+                        if (flag8)
+                        {
+                            // Only the exact string "1" counts as enabled. Values such as "true"
+                            // or " 1" give 0.
+                            int num = (!(text3 == "1")) ? 0 : 1;
+                            cqVA.pqVB.PqDg = (num != 0);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("setShowNotifierNag()", ex.Message);
+            }
+        }
+        /// <summary>
+        /// Free or expired installs set sqWW and pass true to q6SE. A valid licence clears both.
+        /// </summary>
+        private void v6k1()
+        {
+            try
+            {
+                bool flag = !D6XU();
+                if (flag)
+                {
+                    cqVA.pqVB.sqWW = true;
+                    X62q.q6SE(true);
+                }
+                else
+                {
+                    cqVA.pqVB.sqWW = false;
+                    X62q.q6SE(false);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("onlyScan25PerAreas()", ex.Message);
+            }
+        }
+        /// <summary>
+        /// The state is refreshed first so that D6XU uses current values. t67x and m670 are set to
+        /// null before the tab set is chosen.
+        /// </summary>
+        public void i6km()
+        {
+            try
+            {
+                d6X6();
+                t67x = null;
+                m670 = null;
+                bool flag = !D6XU();
+                if (flag)
+                {
+                    W6XH(new Action(P6F1));
+                }
+                else
+                {
+                    // For a licensed install the full tabs are built, the scan limit is cleared,
+                    // S6qy gets "0", and mID gets false.
+                    W6XH(new Action(A6Fm));
+                    v6k1();
+                    X62q.S6qy("0");
+                    wkC.gk2.nwz.mID(false);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.cV6("setFreeAndRegisteredTabs() | " + ex.Message);
+            }
+        }
+        /// <summary>
+        /// Each footer is updated only if its control has been created. Controls that are still
+        /// null are skipped, not built.
+        /// </summary>
+        public void d6kI()
+        {
+            try
+            {
+                bool flag = J67T != null;
+                if (flag)
+                {
+                    J67T.txtFooter.Text = h6CL.o6sx(false);
+                }
+                bool flag2 = b67e != null;
+                if (flag2)
+                {
+                    b67e.txtJunkEntries.Text = h6CL.o6sx(true);
+                }
+                bool flag3 = h67J != null;
+                if (flag3)
+                {
+                    h67J.txtJunkEntries.Text = o6sx(false);
+                }
+                bool flag4 = R67u != null;
+                if (flag4)
+                {
+                    R67u.txtTempEntries.Text = o6sx(false);
+                }
+                bool flag5 = m67n != null;
+                if (flag5)
+                {
+                    m67n.txtTotalTracesMarked.Text = h6CL.o6sx(false);
+                }
+                bool flag6 = H67P != null;
+                if (flag6)
+                {
+                    H67P.tbFooter.Text = h6CL.o6sx(false);
+                }
+                bool flag7 = g67o != null;
+                if (flag7)
+                {
+                    g67o.tbFooter.Text = h6CL.o6sx(false);
+                }
+                bool flag8 = X673 != null;
+                if (flag8)
+                {
+                    X673.txtTotalTracesMarked.Text = h6CL.o6sx(false);
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.cV6("SetFooterText() | " + ex.Message);
+            }
+        }
+        public void r6kY()
+        {
+            try
+            {
+                // The timestamp uses day-month-year, for example 5 March 2024 at 14:07:09 gives
+                // "05032024 14:07:09".
+                X62q.d6ql(DateTime.Now.ToString("ddMMyyyy HH:mm:ss"));
+            }
+            catch (Exception)
+            {
+            }
+        }
+        private void D6kz(object a, System.Timers.ElapsedEventArgs c)
+        {
+            try
+            {
+                // RunWorkerAsync throws if the worker is already running, so a tick that arrives
+                // during a check is skipped.
+                bool flag = !N629.IsBusy;
+                if (flag)
+                {
+                    N629.WorkerReportsProgress = true;
+                    // The handler is removed before it is added so that t6X9 stays subscribed
+                    // once, however often the timer fires. Without the removal, each tick would
+                    // add another subscription and the check would run several times per start.
+                    N629.DoWork -= t6X9;
+                    N629.DoWork += t6X9;
+                    N629.RunWorkerAsync();
+
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.cV6("oTimerActivationCheck_Elapsed() | " + ex.Message);
+            }
+        }
+        /// <summary>
+        /// Background licence check. It runs only when the key is registered or expired. Status 0
+        /// from mqVK enables the G62o timer. Any other status disables it, and when bqVL approves
+        /// the returned action, kqVD runs and the state is re-read. d6X6 then runs again in every
+        /// case, so the stored state always reflects this check.
+        /// </summary>
+        private void t6X9(object a, DoWorkEventArgs c)
+        {
+            VqdP.wqdo wqdo = null;
+            try
+            {
+                wqdo = new VqdP.wqdo();
+                bool flag = cqVA.pqVB.GSUt.iSUW() || cqVA.pqVB.GSUt.HSUT();
+                if (flag)
+                {
+                    // A zero handle and the out defaults are passed in. mqVK fills in the action,
+                    // the allowed count and the extra value.
+                    IntPtr intPtr = IntPtr.Zero;
+                    pex.eKeyActionToTake eKeyActionToTake = pex.eKeyActionToTake.KEY_RESERVED;
+                    int nbAllowed = 0;
+                    int num = 0;
+                    U62d.cV6("Silent Check Online Activation");
+                    int keyStatus = wqdo.mqVK(cqVA.pqVB.GSUt.Key, intPtr, 33, pex.eVerificationTime.AppLaunch, out eKeyActionToTake, out nbAllowed, out num);
+                    bool flag2 = keyStatus == 0;
+                    if (flag2)
+                    {
+                        G62o.Enabled = true;
+                    }
+                    else
+                    {
+                        bool flag3 = wqdo.bqVL(eKeyActionToTake);
+                        if (flag3)
+                        {
+                            wqdo.kqVD();
+                            d6X6();
+                        }
+                        G62o.Enabled = false;
+                    }
+                }
+                d6X6();
+            }
+            catch (Exception ex)
+            {
+                U62d.cV6(string.Format("{0}|oBgCheckActivation_DoWork()|Error:{1}", Name, ex.Message));
+            }
+            wqdo = null;
+        }
+        /// <summary>
+        /// Re-reads registered, expired and the third flag from a fresh wqdo into GSUt, then saves
+        /// them through E6Xq. Callers rely on this to refresh GSUt before reading D6XU.
+        /// </summary>
+        public void d6X6()
+        {
+            try
+            {
+                VqdP.wqdo wqdo = new VqdP.wqdo();
+                cqVA.pqVB.GSUt.oSUk(wqdo.VqVN());
+                cqVA.pqVB.GSUt.XSUB(wqdo.Expired());
+                cqVA.pqVB.GSUt.JSUw(wqdo.dqVV());
+                E6Xq();
+                wqdo = null;
+            }
+            catch (Exception ex)
+            {
+                U62d.cV6(string.Format("{0}|GetArmDLLStatus()|Error:{1}", Name, ex.Message));
+            }
+        }
+        /// <summary>
+        /// The key and flags are written to two stores, pkQ and Fkv, with the same values. Booleans
+        /// are stored as DWORD 1 or 0 through Convert.ToInt32, for example expired gives Expired =
+        /// 1.
+        /// </summary>
+        public void E6Xq()
+        {
+            try
+            {
+                wkC.gk2.pkQ("Key", cqVA.pqVB.GSUt.Key, RegistryValueKind.String);
+
+                wkC.gk2.pkQ("Expired", Convert.ToInt32(cqVA.pqVB.GSUt.HSUT()), RegistryValueKind.DWord);
+                wkC.gk2.pkQ("Registered", Convert.ToInt32(cqVA.pqVB.GSUt.iSUW()), RegistryValueKind.DWord);
+
+                wkC.gk2.Fkv("Key", cqVA.pqVB.GSUt.Key, RegistryValueKind.String);
+
+                wkC.gk2.Fkv("Expired", Convert.ToInt32(cqVA.pqVB.GSUt.HSUT()), RegistryValueKind.DWord);
+                wkC.gk2.Fkv("Registered", Convert.ToInt32(cqVA.pqVB.GSUt.iSUW()), RegistryValueKind.DWord);
+            }
+            catch (Exception ex)
+            {
+                U62d.cV6(string.Format("{0}|SaveRegistrationSettings()|exception:{1}", this, ex.Message));
+            }
+        }
+        /// <summary>
+        /// Recreates the auto-launch task only when auto-launch is on and no root task exists under
+        /// either listed name. Names are compared without regard to case.
+        /// </summary>
+        private void y6XS()
+        {
+            try
+            {
+                wkC.gk2.nwz.hm8();
+                bool autoLaunch = wkC.gk2.nwz.AutoLaunch;
+                if (autoLaunch)
+                {
+                    TaskService taskService = new TaskService();
+                    bool flag = taskService.RootFolder.Tasks.Count((Task tTask) => tTask.Name.ToLower().Equals("PCMuscle Auto Launch".ToLower())) == 0 && taskService.RootFolder.Tasks.Count((Task tTask) => tTask.Name.ToLower().Equals("PC Cleanup Auto Launch".ToLower())) == 0;
+                    if (flag)
+                    {
+                        wkC.gk2.nwz.Kmk();
+                        wkC.gk2.nwz.SaveGeneralSettings();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("LoadGeneralSettings()", ex.Message);
+            }
+        }
+        /// <summary>
+        /// Handles the launch arguments. Argument names are lowercased into qwr first, so later
+        /// checks are case-insensitive. Auto-scan is considered only when the licence is valid, or
+        /// when it is not and G6Sz() is null or empty.
+        /// </summary>
+        private void h6Xc()
+        {
+            try
+            {
+                List<string> g6kN = s6WG.E6Ww.G6kN;
+                wkC.gk2.qwr = (from tInfo in g6kN select tInfo.ToLower()).ToList();
+                bool flag = true;
+                bool flag2 = !D6XU();
+                if (flag2)
+                {
+                    bool flag3 = X62q.G6Sz() == null || X62q.G6Sz() == "";
+                    flag = flag3 ? true : false;
+                }
+                else
+                {
+                    flag = true;
+                }
+                bool flag4 = flag;
+                if (flag4)
+                {
+                    bool flag5 = wkC.gk2.qwr.Contains("autoscan") || wkC.gk2.qwr.Contains("sco");
+                    if (flag5)
+                    {
+                        bool flag6 = !cqVA.pqVB.GSUt.iSUW();
+                        if (flag6)
+                        {
+                            // An unregistered install whose W6cx() is "1" keeps the auto-scan
+                            // timer off. Every other path turns it on. AutoScanLaunch is written
+                            // as 1 in all three branches.
+                            bool flag7 = X62q.W6cx() == "1";
+                            if (flag7)
+                            {
+                                j62j.Enabled = false;
+                                s6WG.E6Ww.P6WT("AutoScanLaunch", 1, RegistryValueKind.String);
+                            }
+                            else
+                            {
+                                j62j.Enabled = true;
+                                s6WG.E6Ww.P6WT("AutoScanLaunch", 1, RegistryValueKind.String);
+                            }
+                        }
+                        else
+                        {
+                            j62j.Enabled = true;
+                            s6WG.E6Ww.P6WT("AutoScanLaunch", 1, RegistryValueKind.String);
+                        }
+                    }
+                }
+                bool flag8 = wkC.gk2.qwr.Contains("autolaunch");
+                if (flag8)
+                {
+                    T62f = true;
+                    // When x6qe() is 1, auto-launch resets it to 0 and stores RCPScanStatus "0" as
+                    // well, so both values agree.
+                    bool flag9 = X62q.x6qe() == 1L;
+                    if (flag9)
+                    {
+                        X62q.z6qi(0L);
+                        s6WG.E6Ww.P6WT("RCPScanStatus", "0", RegistryValueKind.String);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("f_CheckAutoScanAndLaunch()", ex.Message);
+            }
+        }
+        /// <summary>
+        /// Brings the window forward and reacts to a scheduled or argument-driven launch. The
+        /// argument list G6kN is cleared at once, so each set of arguments is handled only once.
+        /// </summary>
+        public void n6XK()
+        {
+            try
+            {
+                ShowInTaskbar = true;
+                Opacity = 1.0;
+                s6WG.E6Ww.G6kN.Clear();
+                bool flag = WindowState == WindowState.Minimized;
+                if (flag)
+                {
+                    bool flag2 = !IsVisible;
+                    if (flag2)
+                    {
+                        Show();
+                    }
+                    WindowState = WindowState.Normal;
+                    Activate();
+                    // Setting Topmost to true and then back to false raises the window above
+                    // others without leaving it pinned on top.
+                    Topmost = true;
+                    Topmost = false;
+                    Focus();
+                    // A window that was minimized does nothing more unless a schedule has started.
+                    bool flag3 = !cqVA.pqVB.bScheduleStarted;
+                    if (flag3)
+                    {
+                        return;
+                    }
+                }
+                else
+                {
+                    bool flag4 = !IsVisible;
+                    if (flag4)
+                    {
+                        Show();
+                        WindowState = WindowState.Normal;
+                    }
+                }
+                // When e6TA() reports a scan already running, only a message naming that area is
+                // shown, and the schedule or arguments are not acted on.
+                bool flag5 = e6TA();
+                if (flag5)
+                {
+                    bool flag6 = s6WG.E6Ww.d6k8;
+                    if (flag6)
+                    {
+                        string text = s6WG.E6Ww.b6kg;
+                        bool flag7 = !string.IsNullOrEmpty(text);
+                        if (flag7)
+                        {
+                            text = text.ToLower();
+                        }
+                        M6GB(this, vqdk.IqdW.LoadString("Main_lblAlreadyProgressScan").ToString() + s6WG.E6Ww.W6k4 + text, false);
+                        return;
+                    }
+                }
+                // No schedule or argument handling happens while the current action is Scan or
+                // Clean.
+                bool flag8 = Y6Cz == SCAction.Scan || Y6Cz == SCAction.Clean;
+                if (flag8)
+                {
+                }
+                else
+                {
+                    bool flag9 = cqVA.pqVB.bScheduleStarted;
+                    if (flag9)
+                    {
+                        // Any open Settings window is closed before the scheduled run, after D6Xz
+                        // is given this window.
+                        foreach (object obj in Application.Current.Windows)
+                        {
+                            bool flag10 = obj is WelteRo.Forms.Settings;
+                            if (flag10)
+                            {
+                                D6Xz(this);
+                                ((WelteRo.Forms.Settings)obj).Close();
+                            }
+                        }
+                        I6sN();
+                        bool flag11 = Y6GT(vqdk.IqdW.LoadString("IDS_MSG_ConfirmSchedule"));
+                        if (flag11)
+                        {
+                            s6WG.E6Ww.h6kc = false;
+                            U62d.cV6("f_ScheduleStarted() : Calling Schedule Case");
+                            E6wg();
+                            w62c = false;
+                            U6XR(true);
+                        }
+                    }
+                    else
+                    {
+                        string text2 = Convert.ToString(s6WG.E6Ww.X6WA("BackupRestore_Status", ""));
+                        bool flag12 = !string.IsNullOrEmpty(text2);
+                        if (flag12)
+                        {
+                            // When backup or restore status is "1", nothing more is done. g6XV
+                            // resets this value to "0".
+                            bool flag13 = text2 == "1";
+                            if (flag13)
+                            {
+                                return;
+                            }
+                        }
+                        text2 = null;
+                        foreach (object obj2 in Application.Current.Windows)
+                        {
+                            bool flag14 = obj2 is WelteRo.Forms.Settings;
+                            if (flag14)
+                            {
+                                D6Xz(this);
+                                ((WelteRo.Forms.Settings)obj2).Close();
+                            }
+                        }
+                        h6Xc();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("f_ScheduleStarted()", ex.Message);
+            }
+        }
+        public void I6XL()
+        {
+            try
+            {
+                bool flag = WindowState == WindowState.Minimized;
+                if (flag)
+                {
+                    bool flag2 = !IsVisible;
+                    if (flag2)
+                    {
+                        Show();
+                    }
+                    WindowState = WindowState.Normal;
+                    Activate();
+                    Topmost = true;
+                    Topmost = false;
+                    Focus();
+                }
+                else
+                {
+                    bool flag3 = !IsVisible;
+                    if (flag3)
+                    {
+                        Show();
+                        WindowState = WindowState.Normal;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("showMe()", ex.Message);
+            }
+        }
+        public ImageSource Image
+        {
+            get
+            {
+                ImageSource result = (ImageSource)GetValue(b6CZ);
+                return result;
+            }
+            set
+            {
+                SetValue(b6CZ, value);
+            }
+        }
+        private void q6X8(object a, RoutedEventArgs c)
+        {
+            try
+            {
+                DoubleAnimation animation = new DoubleAnimation(0.0, 1.0, TimeSpan.FromSeconds(1.0));
+                BeginAnimation(OpacityProperty, animation, HandoffBehavior.SnapshotAndReplace);
+                bool flag = !N629.IsBusy;
+                if (flag)
+                {
+                    N629.WorkerReportsProgress = true;
+                    // Same detach-then-attach as in the timer handler, so the window load and the
+                    // timer never stack extra t6X9 subscriptions on N629.
+                    N629.DoWork -= t6X9;
+                    N629.DoWork += t6X9;
+                    N629.RunWorkerAsync();
+                }
+
+                NqkI.iqkm.lqkY();
+
+                bool flag2 = true;
+                // flag3 is true only when none of the launch arguments "firstinstall",
+                // "autolaunch" or "/afterupdate" is present, and the two buy-now arguments are not
+                // both present. Any of those arguments skips the j67Y background run below.
+                bool flag3 = !wkC.gk2.qwr.Contains("firstinstall") && !wkC.gk2.qwr.Contains("autolaunch") && !s6WG.E6Ww.G6kN.Contains("/afterupdate") && (!s6WG.E6Ww.G6kN.Contains("firebuynow") || !s6WG.E6Ww.G6kN.Contains("apc_notifier50additionaldiscountnag-btnfixallitems"));
+                bool flag4 = !flag3;
+                if (flag4)
+                {
+                    flag2 = false;
+                }
+                bool flag5 = j67Y == null;
+                if (flag5)
+                {
+                    j67Y = new BackgroundWorker();
+                }
+                j67Y.WorkerReportsProgress = true;
+                cqVA.pqVB.kqtr = true;
+                j67Y.DoWork += V6B4;
+                j67Y.RunWorkerCompleted += r6XN;
+                // Handlers are added to j67Y here without being removed first, so every run of
+                // this method adds one more subscription to V6B4 and r6XN.
+                bool flag6 = !j67Y.IsBusy && flag2;
+                if (flag6)
+                {
+                    j67Y.RunWorkerAsync();
+                }
+                bool noCleaningPerformed = cqVA.pqVB.NqDX;
+                // The utility kit runs in the background only when NqDX is set. Otherwise the
+                // action centre button and its image are hidden.
+                if (noCleaningPerformed)
+                {
+                    I67I.DoWork += this.E6Xg;
+                    I67I.WorkerReportsProgress = true;
+                    I67I.WorkerSupportsCancellation = true;
+                    I67I.RunWorkerAsync();
+                }
+                else
+                {
+                    btnActionCenter.Visibility = Visibility.Collapsed;
+                    imgBtnActionCenter.Visibility = Visibility.Collapsed;
+                }
+                bool flag7 = eSetupType.NL_ONE_TIME_EMAIL_REGISTER == cqVA.pqVB.EqVz();
+                if (flag7)
+                {
+                    // The free-cleaning notice is sent only if dXO() is not "1" and the server has
+                    // not been told yet.
+                    bool flag8 = wkC.gk2.dXO() != "1" && cqVA.pqVB.FqWc.IsServerInformedForFreeCleaning != 1;
+                    if (flag8)
+                    {
+                        V6B7(true);
+                    }
+                    bool flag9 = wkC.gk2.qwr.Contains("autoscan") || wkC.gk2.qwr.Contains("sco");
+                    if (flag9)
+                    {
+                        R6ky();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("Window_Loaded()", ex.Message);
+            }
+        }
+        private void E6Xg(object a, DoWorkEventArgs c)
+        {
+            try
+            {
+                M6CC.dnc();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("oBgUtilityKit_DoWork()", ex.Message);
+            }
+        }
+        public void P6X4()
+        {
+            try
+            {
+                M6CC = new d3T.u3G();
+                M6CC.Q3C();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("runCheckForUpdate() |", ex.Message);
+            }
+        }
+        private void r6XN(object a, RunWorkerCompletedEventArgs c)
+        {
+            try
+            {
+                E6G1();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("oBgCheckForUpdate_RunworkerCompleted() |", ex.Message);
+            }
+        }
+        private void d6XZ(object a, System.Timers.ElapsedEventArgs c)
+        {
+            try
+            {
+                W6XH(new Action(p6FI));
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("oTimerStartAutoScan_Elapsed() |", ex.Message);
+            }
+        }
+        public static string S6Xd()
+        {
+            string version = ((AssemblyFileVersionAttribute)Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyFileVersionAttribute), true)[0]).Version;
+            return version;
+        }
+        /// <summary>
+        /// Loads the language, applies it to the settings and to the application, reloads strings,
+        /// and resets BackupRestore_Status to "0".
+        /// </summary>
+        private void g6XV()
+        {
+            try
+            {
+                gqNH.AqN5 aqN = new gqNH.AqN5();
+                aqN.bqNM();
+                vqdk.IqdW iqdW = new vqdk.IqdW(gqNH.AqN5.rqZp());
+                wkC.gk2.nwz.AIj(aqN.bqZC());
+                (Application.Current as A6tz.X6tY).K6WZ(aqN.bqZC());
+                wkC.gk2.nwz.qIP(aqN.eqZo());
+                iqdW.SqdT();
+                iqdW.hqdb();
+                iqdW = null;
+                s6WG.E6Ww.P6WT("BackupRestore_Status", "0", RegistryValueKind.String);
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("f_fillLanguageBar()", ex.Message);
+            }
+        }
+        /// <summary>
+        /// True only for a key that is registered and not expired. An expired registered key counts
+        /// as free, and that choice drives the tab set, the scan limit and auto-scan.
+        /// </summary>
+        public static bool D6XU()
+        {
+            bool flag = cqVA.pqVB.GSUt.iSUW() && !cqVA.pqVB.GSUt.HSUT();
+            bool flag2 = flag;
+            bool flag3 = flag2;
+            return flag3;
+        }
+        private void k6XD()
+        {
+            try
+            {
+                W6XH(new Action(I6FY));
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("InitializationControl()", ex.Message);
+            }
+        }
+        private void O6Xt()
+        {
+            try
+            {
+                bool flag = h67J == null;
+                if (flag)
+                {
+                    h67J = new V6He.R6Hx();
+                }
+                I6GX();
+                a6b9(true);
+                h67J = z6s3(false);
+                TbJunkCleaner.Content = h67J;
+                cqVA.pqVB.WqDk = true;
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("LoadJunkResultData()", ex.Message);
+            }
+        }
+        /// <summary>
+        /// Reloads earlier results into each area. An area is reloaded only when its stored count
+        /// is 0 and its matching flag is not set, so areas that already have data are left alone.
+        /// </summary>
+        private void k6XW()
+        {
+            try
+            {
+                bool flag = I67v == null;
+                if (flag)
+                {
+                    I67v = new FqGG.oqGw();
+                }
+                cqVA.pqVB.qqWX = k6bP();
+                bool flag2 = cqVA.pqVB.nqWd == 0L && !F6CM;
+                if (flag2)
+                {
+                    G6CI.Clear();
+                    O6Xt();
+                    V6Xw(false);
+                }
+                bool flag3 = cqVA.pqVB.LqWw == 0L && !C6Ch;
+                if (flag3)
+                {
+                    r6G0();
+                    D6T4();
+                    M6XG(false);
+                }
+                bool flag4 = b67e == null;
+                if (flag4)
+                {
+                    b67e = new F6JV.t6Jd();
+                }
+                bool flag5 = !b67e.f6uY;
+                if (flag5)
+                {
+                    b67e.L6Jk();
+                }
+                bool flag6 = cqVA.pqVB.BqW4 == 0L && !q6CQ;
+                if (flag6)
+                {
+                    S6GU();
+                }
+                bool flag7 = m67n == null;
+                if (flag7)
+                {
+                    m67n = new a6a4.b6ag(this);
+                }
+                bool flag8 = !f6Cf;
+                if (flag8)
+                {
+                    m67n.l6ad();
+                    S6XB(false);
+                }
+                wkC.gk2.nwz.hm8();
+                cqVA.pqVB.hqtU = X6bs();
+                // SqtX is the sum of KqUA() and cqUp(), for example 3 and 4 give 7.
+                cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp();
+                o6w7();
+                bool flag9 = !cqVA.pqVB.bqDN;
+                if (flag9)
+                {
+                    J6XA(false);
+                }
+                bool flag10 = !cqVA.pqVB.wqDZ;
+                if (flag10)
+                {
+                    q6Xb(false);
+                }
+                bool flag11 = !cqVA.pqVB.iqDG && !cqVA.pqVB.sqDj;
+                if (flag11)
+                {
+                    r6XF(true, false);
+                }
+                bool flag12 = !cqVA.pqVB.eqtQ;
+                if (flag12)
+                {
+                    u6X7(cqVA.pqVB.Lqtx, false);
+                }
+                s6bH();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("f_LoadPreviousResultData()", ex.Message);
+            }
+        }
+        public void d6Xk(bool type)
+        {
+            try
+            {
+                cqVA.pqVB.hqtU = X6bs();
+                W6XH(new Action(delegate ()
+                {
+                }));
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("UcDiskAnalyzer|SetDUTabItemsValue()|Exception: " + ex.StackTrace);
+            }
+        }
+        /// <summary>
+        /// The value is formatted as a percentage through k6X2, or otherwise through h6Xj,
+        /// depending on percentage.
+        /// </summary>
+        public void J6XX(bool percentage, bool type, long value)
+        {
+            try
+            {
+                string value2 = string.Empty;
+                if (percentage)
+                {
+                    value2 = k6X2(value, type);
+                }
+                else
+                {
+                    value2 = h6Xj(value, type);
+                }
+
+                W6XH(new Action(delegate ()
+                {
+                }));
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("UcDiskAnalyzer|SetOCCTabItemsValue()|Exception: " + ex.StackTrace);
+            }
+        }
+        public void C6Xs(bool type)
+        {
+            try
+            {
+                // A negative QqW7 is clamped to 0 before the UI update.
+                bool flag = cqVA.pqVB.QqW7 < 0;
+                if (flag)
+                {
+                    cqVA.pqVB.QqW7 = 0;
+                }
+                W6XH(new Action(delegate ()
+                {
+                }));
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("UcDiskAnalyzer|SetDUTabItemsValue()|Exception: " + ex.StackTrace);
+            }
+        }
+        public void V6Xw(bool type)
+        {
+            try
+            {
+                W6XH(new Action(delegate ()
+                {
+                    this.z6s6.Visibility = Visibility.Visible;
+                    txtAnalyzingJunkCleaner.Text = vqdk.IqdW.LoadString("Main_lblAnalyzeDiskInProgress") + "...";
+                }));
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("UcDiskAnalyzer|SetJunkTabItemsValue()|Exception: " + ex.StackTrace);
+            }
+        }
+        public void M6XG(bool type)
+        {
+            try
+            {
+                W6XH(new Action(delegate ()
+                {
+                    this.z6s6.Visibility = Visibility.Visible;
+                    txtAnalyzingOfTemp.Text = vqdk.IqdW.LoadString("Main_lblAnalyzeDiskInProgress") + "...";
+                }));
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("UcDiskAnalyzer|SetTempTabItemsValue()|Exception: " + ex.StackTrace);
+            }
+        }
+        public void n6XT(bool type)
+        {
+            try
+            {
+                W6XH(new Action(delegate ()
+                {
+                    this.z6s6.Visibility = Visibility.Visible;
+                    txtAnalyzingMalwareProtection.Text = vqdk.IqdW.LoadString("Main_lblAnalyzeDiskInProgress") + "...";
+                }));
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("UcDiskAnalyzer|SetMalwareTabItemsValue()|Exception: " + ex.StackTrace);
+            }
+        }
+        public void S6XB(bool type)
+        {
+            try
+            {
+                W6XH(new Action(delegate ()
+                {
+                    this.z6s6.Visibility = Visibility.Visible;
+                    txtAnalyzingIdentityProtection.Text = vqdk.IqdW.LoadString("Main_lblAnalyzeDiskInProgress") + "...";
+                }));
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("UcDiskAnalyzer|SetIdentityTabItemsValue()|Exception: " + ex.StackTrace);
+            }
+        }
+    }
+}

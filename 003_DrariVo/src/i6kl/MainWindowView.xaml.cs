@@ -1,0 +1,833 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Markup;
+using System.Windows.Media;
+using Newtonsoft.Json;
+using System.Windows.Media.Animation;
+using System.Runtime.CompilerServices;
+using System.Windows.Media.Effects;
+using System.Threading;
+using System.Windows.Controls.Primitives;
+using Microsoft.Win32;
+using System.Runtime.InteropServices;
+using System.ComponentModel;
+using System.Configuration.Internal;
+using System.Windows.Controls.DataVisualization.Charting;
+using InstalledAppsData;
+using GlobalCleaner;
+using AdvancedSystemCare;
+using Hardware;
+using System.Linq;
+using System.Diagnostics.Eventing.Reader;
+using System.Runtime.Remoting.Contexts;
+using AscCore.UI;
+using AscCore.Modules.SmartCleaner.IntelligentCareList;
+using AscCore.Utility.Win7;
+using AscCore.Modules.SmartCleaner.TempCategories;
+using AscCore.Modules.SmartCleaner.JunkCategories;
+using AscCore.Modules.SmartCleaner.RegistryCategories;
+using AscCore.Modules.SmartCleaner;
+using AscCore.Modules.SmartCleaner.DiskSpaceUsage;
+using TelemetryManagerV2;
+using MskuMsgBox;
+using Update;
+using AscCore.Modules.RealTimeProtect.Realtimescannedfiles;
+using InitOperationscore;
+using AscCore.Utility.CategoryManagers;
+using AscCore;
+using AscCore.Modules.DiskDefragmenter;
+using AscCore.Modules.SmartCleaner.OCC;
+using AscCore.Actions;
+using Microsoft.Practices.Unity;
+using AscCore.UnityObjects;
+using ASC_INIT.UPT;
+using AscCore.Utility;
+using AscCore.Utility.Wql;
+using AscCore.Language;
+using AscTempAggregator.Data;
+using AscTempAggregator.Helper;
+using AscTempAggregator.Models.Config;
+using GlobalCleaner.Cleaners.Applications;
+using START_ASC_PLUS;
+using Visibility = System.Windows.Visibility;
+using MaxAccessLevelProvider = InitOperationscore.MaxAccessLevelProvider;
+using AscCore.Modules;
+using System.Linq.Expressions;
+using System.Windows.Interop;
+using System.Windows.Threading;
+using AscCore.Utility.Navigation;
+using AscCore.Modules.Battery;
+using AscCore.Actions.Reports;
+using AscCore.RebootManager;
+using AscCore.UI.Animation;
+using AscCore.Modules.RealTimeProtect;
+using AscCore.UI.Behaviors;
+using AscCore.Modules.IntelliBoost;
+using AscCore.UI.UIAddons;
+using System.Collections.Concurrent;
+using ASC.Modules.DiskMaster.Model;
+using AscCore.Utility.Files;
+using AscCore.Actions.Disk;
+using AscCore.Modules.SSDMalwareRecovery;
+using DrariVo.Modules;
+using Cleaner.Scan;
+using AscCore.Modules.VirusRemover.Engine;
+using Device;
+using DrariVo;
+using GlobalCleaner.Cleaners.SmartCleaner;
+using GlobalCleaner.Cleaners.SmartCleaner.JunkCategories;
+using GlobalCleaner.Cleaners.Registry;
+using GlobalCleaner.Cleaners.SmartCleaner.TempCategories;
+using AscCore.Universal.Licensing.Core_Ext;
+using MontiCore_Ext;
+using Firewall_Ext;
+using Wifi_Ext;
+using Cloud_Ext;
+using AscCore.Utility.FilesandDirectories;
+
+namespace i6kl;
+
+public partial class K6kv : Window, IComponentConnector, IStyleConnector
+{
+	/// <summary>
+	/// Rebuilds the shared result list G6CI and the category rows from a fresh scan-result read.
+	/// Counters are reset first, so calling it again replaces the previous results and does not add
+	/// to them. When both result sets are empty, only eqtV is cleared and no rows are built.
+	/// </summary>
+	private void LoadSCResultData()
+	{
+		try
+		{
+			cqVA.pqVB.nqWd = 0L;
+			G6CI.Clear();
+			cqVA.pqVB.DqUb(0L);
+			XVJ.OVP scanResults = new XVJ.OVP();
+			Dictionary<string, List<WqgP.tqgo>> junkItems = scanResults.KVm();
+			Dictionary<string, List<WqgP.tqgo>> extraItems = scanResults.CUc();
+			long totalFiles = 0L;
+			long totalSize = 0L;
+			// Captured before any work starts, so the release call at the end runs even when the
+			// scan had no results.
+			bool releaseRequired = mT7.fTp.aBV();
+			if (junkItems.Count <= 0 && extraItems.Count <= 0)
+			{
+				cqVA.pqVB.eqtV = false;
+			}
+			else
+			{
+				S6Cm = 0L;
+				cqVA.pqVB.eqtV = true;
+				DataTable categoryTable = new DataTable();
+				categoryTable.Columns.Add("Date", typeof(string));
+				categoryTable.Columns.Add("TotalFiles", typeof(int));
+				categoryTable.Columns.Add("TotalSize", typeof(string));
+				categoryTable.Columns.Add("ShowSize", typeof(bool));
+				categoryTable.Columns.Add("Type", typeof(string));
+				// Clone copies only the column schema. The special table starts empty, with the
+				// same five columns, so the two tables can be filled independently.
+				DataTable specialTable = categoryTable.Clone();
+				List<WqgP.tqgo> items = new List<WqgP.tqgo>();
+				mT7.fTp fileHelper = new mT7.fTp();
+				int categoryIndex = 0;
+				foreach (KeyValuePair<string, List<WqgP.tqgo>> category in junkItems.ToList())
+				{
+					long fileCount = 0L;
+					long categorySize = 0L;
+					DateTime lastModified = DateTime.Now;
+					List<WqgP.tqgo> categoryFiles = category.Value;
+					try
+					{
+						// If one file throws here, the category keeps whatever size and date were
+						// summed up to that point. lastModified ends up as the last file's date,
+						// not the newest one.
+						foreach (WqgP.tqgo file in categoryFiles.ToList())
+						{
+							categorySize += file.Hqge();
+							lastModified = file.KqgE();
+						}
+					}
+					catch (Exception)
+					{
+					}
+					fileCount += categoryFiles.Count;
+					DataRow row = null;
+					DataTable targetTable = null;
+					string categoryName = category.Key.ToString();
+					// These four junk categories go into the special table rather than the main
+					// category table. The same four names are checked again in both row loops
+					// below, so all three lists must be kept in step.
+					if (categoryName == "Taskbar Jumplist" || categoryName == "Chkdsk File Fragments" || categoryName == "Memory Dumps" || categoryName == "Windows Log Files")
+					{
+						row = specialTable.NewRow();
+						targetTable = specialTable;
+					}
+					else
+					{
+						row = categoryTable.NewRow();
+						targetTable = categoryTable;
+					}
+					totalFiles += fileCount;
+					totalSize += categorySize;
+					row[0] = lastModified;
+					row[1] = fileCount;
+					// The size column shows the global total from KqUA, not categorySize. Every
+					// row gets the same text here.
+					row[2] = mT7.fTp.ATr(cqVA.pqVB.KqUA());
+					row[3] = true;
+					// The display type is derived from the category key: it is mapped to an index
+					// with aVa, turned back into a name with dVE, and underscores become spaces.
+					// For example, a name like "Temp_Files" would display as "Temp Files".
+					row[4] = scanResults.dVE(Convert.ToInt32(scanResults.aVa(category.Key.ToString()))).ToString().Replace("_", " ");
+					targetTable.Rows.Add(row);
+					categoryIndex++;
+				}
+				S6Cm = cqVA.pqVB.KqUA();
+				foreach (DataRow categoryRow in categoryTable.Rows)
+				{
+					items = new List<WqgP.tqgo>();
+					// A category whose index matches a special name is added twice: once in the
+					// inner check and once in the general check below. A row in the main table
+					// never carries a special name, because those names were routed to the special
+					// table above.
+					foreach (KeyValuePair<string, List<WqgP.tqgo>> category in junkItems)
+					{
+						string typeName = categoryRow["Type"].ToString().Trim();
+						if (typeName.Trim() == "Taskbar Jumplist".Trim() || typeName.Trim() == "Windows Log Files" || typeName.Trim() == "Memory Dumps" || typeName.Trim() == "Chkdsk File Fragments")
+						{
+							if (scanResults.aVa(typeName.Trim()) == scanResults.aVa(category.Key.ToString().Trim()))
+							{
+								items.AddRange(category.Value);
+							}
+						}
+						if (scanResults.aVa(categoryRow["Type"].ToString().Trim()) == scanResults.aVa(category.Key.ToString().Trim()))
+						{
+							items.AddRange(category.Value);
+						}
+					}
+					try
+					{
+						// Null entries are filtered out before the loop. An item that throws is
+						// skipped on its own, so one bad file does not drop the rest of the
+						// category.
+						foreach (WqgP.tqgo file in (from v in items
+						where v != null
+						select v).ToList())
+						{
+							try
+							{
+								K6kv.YqhF resultItem = new K6kv.YqhF();
+								string detectedItem = (resultItem.DetectedItem = string.Empty);
+								resultItem.DateModified = file.KqgE().ToString();
+								resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(categoryRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+								resultItem.ScanArea = file.Name.ToString();
+								resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
+								resultItem.jqhn(file.Hqge());
+								resultItem.Filepath = file.FullPath;
+								resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+								resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+								G6CI.Add(resultItem);
+							}
+							catch (Exception)
+							{
+							}
+						}
+					}
+					catch (Exception)
+					{
+					}
+					items = null;
+				}
+				// The extra categories are published through xGX.zGk.KTg before they are counted
+				// here. The later reset of the local variable to null does not clear that
+				// reference.
+				xGX.zGk.KTg = extraItems;
+				foreach (string categoryKey in extraItems.Keys)
+				{
+					bool showSize = true;
+					long fileCount = 0L;
+					long categorySize = 0L;
+					DateTime lastModified = DateTime.Now;
+					List<WqgP.tqgo> categoryFiles = null;
+					extraItems.TryGetValue(categoryKey, out categoryFiles);
+					// categoryFiles stays null if the key is missing. That cannot happen while
+					// iterating the same dictionary's keys, but a null list value would throw and
+					// abort the whole load into the outer catch.
+					foreach (WqgP.tqgo file in categoryFiles)
+					{
+						if (file != null)
+						{
+							// ShowSize for the row comes from the last non-null file in the
+							// category.
+							showSize = file.ShowSize;
+							fileCount++;
+							categorySize += file.Hqge();
+							lastModified = file.KqgE();
+						}
+					}
+					// S6Cm adds only the extra categories' own sizes on top of the junk total
+					// taken from KqUA above. totalSize, by contrast, adds the global KqUA value
+					// once per extra category.
+					S6Cm += categorySize;
+					totalFiles += fileCount;
+					totalSize += cqVA.pqVB.KqUA();
+					// Extra categories with no non-null files get no row, but their zero counts
+					// have already been added to the totals.
+					if (fileCount > 0)
+					{
+						DataRow row = specialTable.NewRow();
+						row[0] = lastModified;
+						row[1] = fileCount;
+						row[2] = mT7.fTp.ATr(cqVA.pqVB.KqUA());
+						row[3] = showSize;
+						row[4] = scanResults.dVE(Convert.ToInt32(scanResults.aVa(categoryKey.ToString()))).ToString().Replace("_", " ");
+						specialTable.Rows.Add(row);
+					}
+				}
+				foreach (DataRow specialRow in specialTable.Rows)
+				{
+					string typeName = specialRow["Type"].ToString().Trim();
+					items = new List<WqgP.tqgo>();
+					if (typeName.Trim() == "Taskbar Jumplist".Trim() || typeName.Trim() == "Windows Log Files" || typeName.Trim() == "Memory Dumps" || typeName.Trim() == "Chkdsk File Fragments")
+					{
+						foreach (KeyValuePair<string, List<WqgP.tqgo>> category in junkItems)
+						{
+							// If several junk keys map to the same index, the last match wins and
+							// replaces items. Earlier matches are not merged.
+							if (scanResults.aVa(typeName.Trim()) == scanResults.aVa(category.Key.ToString().Trim()) && junkItems.ContainsKey(category.Key.Trim()))
+							{
+								// TryGetValue writes null into items when the key is missing. The
+								// ContainsKey check in the condition above prevents that, so the
+								// ToList call below cannot see null.
+								junkItems.TryGetValue(category.Key.Trim(), out items);
+							}
+						}
+						foreach (WqgP.tqgo file in items.ToList())
+						{
+							try
+							{
+								if (file != null)
+								{
+									K6kv.YqhF resultItem = new K6kv.YqhF();
+									string detectedItem = (resultItem.DetectedItem = string.Empty);
+									resultItem.DateModified = file.KqgE().ToString();
+									resultItem.ScanArea = file.Name.ToString();
+									resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+									resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
+									resultItem.jqhn(file.Hqge());
+									resultItem.Filepath = file.FullPath;
+									resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+									resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+									G6CI.Add(resultItem);
+								}
+							}
+							catch (Exception)
+							{
+							}
+						}
+					}
+					// Each special row is also looked up in the extra categories. items is reset
+					// first, so a row that has no extra match adds nothing here.
+					items = new List<WqgP.tqgo>();
+					foreach (KeyValuePair<string, List<WqgP.tqgo>> category in extraItems)
+					{
+						if (scanResults.aVa(specialRow["Type"].ToString().Trim()) == scanResults.aVa(category.Key.ToString().Trim()) && extraItems.ContainsKey(category.Key.Trim()))
+						{
+							extraItems.TryGetValue(category.Key.Trim(), out items);
+						}
+					}
+					foreach (WqgP.tqgo file in items.ToList())
+					{
+						try
+						{
+							if (file != null)
+							{
+								K6kv.YqhF resultItem = new K6kv.YqhF();
+								string detectedItem = (resultItem.DetectedItem = string.Empty);
+								resultItem.DateModified = file.KqgE().ToString();
+								resultItem.ScanArea = file.Name.ToString();
+								resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+								resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
+								resultItem.jqhn(file.Hqge());
+								resultItem.Filepath = file.FullPath;
+								resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+								resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+								G6CI.Add(resultItem);
+							}
+						}
+						catch (Exception)
+						{
+						}
+					}
+					items = null;
+				}
+				extraItems = null;
+				// The count and size are converted through k6ts only when both flags are set. L6jK
+				// records that this conversion took place.
+				if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
+				{
+					_ = (int)F6tU.h6tV.k6ts(G6CI.Count);
+					cqVA.pqVB.DqUb(F6tU.h6tV.k6ts(Convert.ToInt32(cqVA.pqVB.KqUA())));
+					L6jK = true;
+				}
+				// The counter is incremented by the list size rather than assigned. It was zeroed
+				// at the top of the method, so after one load it equals G6CI.Count.
+				cqVA.pqVB.nqWd += G6CI.Count;
+				x6Ge(totalFiles, cqVA.pqVB.KqUA());
+				categoryTable = null;
+				specialTable = null;
+				extraItems = null;
+				junkItems = null;
+				scanResults = null;
+			}
+			if (releaseRequired)
+			{
+				mT7.fTp.uBU();
+			}
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("loadSCResultData()", ex.Message);
+		}
+	}
+
+	public void h6Gs()
+	{
+		try
+		{
+			// Dispatched through W6XH, so the dialog closes on the UI thread even when this is
+			// called from a worker.
+			W6XH(new Action(M6pG));
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("CloseScanCompletedDialog()", ex.Message);
+		}
+	}
+
+	public void e6Gw(eTab enum_Number)
+	{
+		// The tab switch is queued after the close request, which keeps the dialog-close step
+		// ahead of the tab change.
+		cqmd tabSwitch = new cqmd();
+		tabSwitch.LqmU = this;
+		tabSwitch.AqmD = enum_Number;
+		try
+		{
+			h6Gs();
+			W6XH(new Action(tabSwitch.TqmV));
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("Mainwindow | loadSCResultData() | Exception: ", ex.Message);
+		}
+	}
+
+	public TextBlock Q6GG(TextBlock txtbl_HeaderDecorated, string str_Header, long no_ofProblems)
+	{
+		try
+		{
+			// Only the first occurrence of the count text is highlighted. If the number does not
+			// appear, IndexOf returns -1 and the whole header is emitted one character at a time
+			// without highlighting. A matching digit inside another word would also be
+			// highlighted.
+			int problemIndex = str_Header.IndexOf(no_ofProblems.ToString());
+			txtbl_HeaderDecorated.Inlines.Clear();
+			int position = 0;
+			while (position < str_Header.Length)
+			{
+				if (problemIndex == position)
+				{
+					string countText = no_ofProblems.ToString();
+					txtbl_HeaderDecorated.Inlines.Add(new Run(countText)
+					{
+						Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#ffc223"),
+						FontWeight = FontWeights.Bold
+					});
+					position += countText.Length;
+				}
+				else
+				{
+					txtbl_HeaderDecorated.Inlines.Add(new Run(str_Header[position].ToString()));
+					position++;
+				}
+			}
+			return txtbl_HeaderDecorated;
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("Mainwindiw | HomeTabHeaderDecorate() ", ex.Message);
+			return null;
+		}
+	}
+
+	public bool Y6GT(string Message_)
+	{
+		try
+		{
+			c6l4.i6lg confirmDialog = new c6l4.i6lg(Message_);
+			confirmDialog.Activate();
+			confirmDialog.Owner = this;
+			// Setting Topmost to true and then false brings the dialog to the front without
+			// leaving it pinned above other windows.
+			confirmDialog.Topmost = true;
+			confirmDialog.Topmost = false;
+			g6BJ(confirmDialog.MainGrid);
+			// The owner is put into a modal visual state before ShowDialog blocks, and restored
+			// after it returns. If ShowDialog throws, the restore call is skipped.
+			r6XI(this);
+			confirmDialog.ShowDialog();
+			D6Xz(this);
+			// The answer is read from shared state, which the dialog is expected to set before
+			// closing. It is not taken from the ShowDialog return value.
+			return cqVA.pqVB.hqWq;
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("Mainwindow | loadSCResultData() | Exception: ", ex.Message);
+			return false;
+		}
+	}
+
+	public bool M6GB(Window win_Parent, string Message_, bool isCustODialogue = false)
+	{
+		try
+		{
+			a6yb.z6yA messageDialog = new a6yb.z6yA(Message_, isCustODialogue);
+			messageDialog.Activate();
+			messageDialog.Owner = win_Parent;
+			messageDialog.Topmost = true;
+			messageDialog.Topmost = false;
+			g6BJ(messageDialog.MainGrid);
+			j6XY(win_Parent);
+			messageDialog.ShowDialog();
+			o6s9(win_Parent);
+			return cqVA.pqVB.hqWq;
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("Mainwindow | loadSCResultData() | Exception: ", ex.Message);
+			return false;
+		}
+	}
+
+	public bool T6GA(Window win_Parent, string Message_, bool CloseButton = false, bool IsAccept = false)
+	{
+		try
+		{
+			B6zE.Q6za messageDialog = new B6zE.Q6za(Message_, CloseButton, IsAccept);
+			messageDialog.Activate();
+			// The owner is always this window, even when the effect calls below target win_Parent.
+			messageDialog.Owner = this;
+			messageDialog.Topmost = true;
+			messageDialog.Topmost = false;
+			g6BJ(messageDialog.MainGrid);
+			j6XY(win_Parent);
+			messageDialog.ShowDialog();
+			o6s9(win_Parent);
+			return cqVA.pqVB.hqWq;
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("Mainwindow | loadSCResultData() | Exception: ", ex.Message);
+			return false;
+		}
+	}
+
+	public void Q6Gb(string strFilepath)
+	{
+		try
+		{
+			bool confirmed = Y6GT(vqdk.IqdW.LoadString("IDS_CONFIRMATION_DIALOG_BOX_MESSAGE_TO_DELETE"));
+			if (!confirmed)
+			{
+				return;
+			}
+			// The argument is expected in the form "path|category". If there is no '|', reading
+			// parts[1] throws after the file has already been deleted, and the views are not
+			// refreshed.
+			string[] parts = strFilepath.Split('|');
+			if (!File.Exists(parts[0]))
+			{
+				return;
+			}
+			FileInfo info = new FileInfo(parts[0]);
+			bool deleted = s6Gv(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), deleteOnlyFiles_: true, deleteReadOnlyFiles_: true);
+			if (deleted)
+			{
+				// The result store entry is removed only after the file itself has been deleted.
+				new XVJ.OVP().IU9(parts[0]);
+				u6Go(parts[0], parts[1]);
+			}
+			M6XG(IsScan_: false);
+			G6bR();
+			H6T8(cqVA.pqVB.LqWw);
+			s6bH();
+			T6AY(cqVA.pqVB.LqWw);
+			S6G3(K6kv.eManualFixModule.Temp);
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("TempControlManualFix()", ex.Message);
+		}
+	}
+
+	public void V6GF(string strCategory, int itemCount)
+	{
+		try
+		{
+			// This flag blocks a second category clean while one is still running. It is set only
+			// after the user confirms, and cleared in the completion handler.
+			if (d6j8)
+			{
+				return;
+			}
+			bool confirmed = false;
+			// A separate message is used when exactly one item is involved, so the text reads in
+			// the singular.
+			confirmed = ((itemCount != 1) ? Y6GT(string.Format(vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_DELETE_JUNK"), itemCount)) : Y6GT(string.Format(vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_DELETE_JUNK_ONE"), itemCount)));
+			if (!confirmed)
+			{
+				return;
+			}
+			if (h67J == null)
+			{
+				h67J = new V6He.R6Hx();
+			}
+			d6j8 = true;
+			h67J.txtJunkEntries.Text = "";
+			h67J.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
+			h67J.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC_CAT");
+			h67J.JunkCleanBtn.IsEnabled = false;
+			h67J.btnCleanNowUpper.IsEnabled = false;
+			h67J.JunkRescanBtn.Visibility = Visibility.Collapsed;
+			W6XH(new Action(d6pT));
+			h67J.T6HH();
+			BackgroundWorker cleanWorker = new BackgroundWorker();
+			cleanWorker.WorkerReportsProgress = true;
+			cleanWorker.DoWork += OBgCleanJunk_CatWise_DoWork;
+			cleanWorker.RunWorkerCompleted += OBgCleanJunk_CatWise_RunWorkerCompleted;
+			cleanWorker.RunWorkerAsync(strCategory);
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("JunkControlManualFix_CategoryWise()", ex.Message);
+		}
+	}
+
+	public void Y6Gp(string strCategory, int itemCount)
+	{
+		try
+		{
+			if (d6jg)
+			{
+				return;
+			}
+			bool confirmed = false;
+			confirmed = ((itemCount != 1) ? Y6GT(string.Format(vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_DELETE_TEMP"), itemCount)) : Y6GT(string.Format(vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_DELETE_TEMP_ONE"), itemCount)));
+			if (!confirmed)
+			{
+				return;
+			}
+			if (R67u == null)
+			{
+				R67u = new l6Hb.v6HA();
+			}
+			d6jg = true;
+			R67u.txtTempEntries.Text = "";
+			R67u.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
+			R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC_CAT");
+			R67u.TempCleanBtn.IsEnabled = false;
+			R67u.btnCleanNowUpper.IsEnabled = false;
+			R67u.TempRescanBtn.Visibility = Visibility.Collapsed;
+			TbTempFiles.Content = R67u;
+			R67u.g6Hp();
+			Q6w1(true, K6kv.eFixAllModule.Temp);
+			BackgroundWorker cleanWorker = new BackgroundWorker();
+			cleanWorker.WorkerReportsProgress = true;
+			cleanWorker.DoWork += a6F2;
+			cleanWorker.RunWorkerCompleted += r6FC;
+			cleanWorker.RunWorkerAsync(strCategory);
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("TempControlManualFix_CategoryWise()", ex.Message);
+		}
+	}
+
+	private void OBgCleanJunk_CatWise_DoWork(object sender, DoWorkEventArgs e)
+	{
+		try
+		{
+			dqmt cleanState = new dqmt();
+			cleanState.qqmX = this;
+			cleanState.dqmk = e.Argument as string;
+			// "Recycle Bin" takes its own emptying path. Every other category goes through the
+			// general delete with real-time deletion enabled.
+			if (cleanState.dqmk == "Recycle Bin")
+			{
+				L6FX();
+			}
+			else
+			{
+				U6Fp(deleteRealtime_: true, cleanState.dqmk);
+			}
+			// The fixed pause keeps the cleaning screen visible before the UI update is queued.
+			Thread.Sleep(2000);
+			W6XH(new Action(cleanState.oqmW));
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("OBgCleanJunk_CatWise_DoWork()", ex.Message);
+		}
+	}
+
+	private void OBgCleanJunk_CatWise_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+	{
+		try
+		{
+			// The completion handler runs on the UI thread, so the flag reset and the view refresh
+			// are done there.
+			if (u67B == null)
+			{
+				u67B = new e6aS.a6aq();
+			}
+			d6j8 = false;
+			G6bR();
+			s6bH();
+			T6Tg(cqVA.pqVB.nqWd);
+			V6Xw(IsScan_: false);
+			W6AI(cqVA.pqVB.nqWd);
+			P6sP(IsPopup_: true);
+			S6G3(K6kv.eManualFixModule.Junk);
+			if (h67J != null)
+			{
+				h67J.D6Ha();
+				h67J.itemJunkCategory.ItemsSource = null;
+			}
+			d6wI(true, K6kv.eFixAllModule.Junk);
+			c6TL();
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("OBgCleanJunk_CatWise_RunWorkerCompleted()", ex.Message);
+		}
+	}
+
+	public void h6GC(string strFilepath)
+	{
+		try
+		{
+			if (!Y6GT(vqdk.IqdW.LoadString("IDS_CONFIRMATION_DIALOG_BOX_MESSAGE_TO_DELETE")))
+			{
+				return;
+			}
+			bool removed = false;
+			string[] parts = strFilepath.Split('|');
+			if (File.Exists(parts[0]))
+			{
+				FileInfo info = new FileInfo(parts[0]);
+				removed = e6GE(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), deleteOnlyFiles_: true);
+				if (removed)
+				{
+					_ = new XVJ.OVP().IU6(parts[0]);
+				}
+			}
+			else
+			{
+				removed = X6GJ(parts[0]);
+				if (removed)
+				{
+					_ = new XVJ.OVP().IUq(parts[0]);
+				}
+				else
+				{
+					K6Gl(strFilepath);
+					removed = true;
+					_ = new XVJ.OVP().IU6(strFilepath);
+				}
+			}
+			if (removed)
+			{
+				RemoveItemFromJunkList(parts[0], parts[1]);
+			}
+			if (u67B == null)
+			{
+				u67B = new e6aS.a6aq();
+			}
+			G6bR();
+			s6bH();
+			T6Tg(cqVA.pqVB.nqWd);
+			V6Xw(IsScan_: false);
+			W6AI(cqVA.pqVB.nqWd);
+			P6sP(IsPopup_: true);
+			S6G3(K6kv.eManualFixModule.Junk);
+		}
+		catch (Exception ex)
+		{
+			U62d.wV9("JunkControlManualFix()", ex.Message);
+		}
+	}
+
+	private void RemoveItemFromJunkList(string strFilepath, string strOcc)
+	{
+		try
+		{
+			long itemSize = 0L;
+			for (int i = 0; i < G6CI.Count; i++)
+			{
+				try
+				{
+					YqhF item = G6CI[i];
+					if (!(strFilepath == item.Filepath))
+					{
+						continue;
+					}
+					nqmB match = new nqmB();
+					itemSize = item.rqh3();
+					G6CI.Remove(item);
+					// The lambda captures match, so the category used in the size filter below
+					// refers to this same object.
+					match.category = e6CX.FirstOrDefault((Eqvw vqw) => vqw.Name.Trim() == strOcc.Trim());
+					if (match.category != null)
+					{
+						Eqvw category = match.category;
+						// The count drops by one for each removed item. Once it reaches zero or
+						// below, the category is removed from the list shown.
+						int remaining = category.ItemCount - 1;
+						category.ItemCount = remaining;
+						Eqvw sizedCategory = match.category;
+						long categorySize = G65D.h65U.t65W(G6CI.Where(match.YqmA).Sum((YqhF vqh) => vqh.rqh3()));
+						sizedCategory.CategorySize = categorySize;
+						if (match.category.ItemCount <= 0)
+						{
+							e6CX.Remove(match.category);
+							// h67J is not null-checked here. If it is null, this throws, is logged
+							// by the inner catch, and the loop moves on to the next index,
+							// skipping the counter updates below.
+							h67J.itemJunkCategory.Items.Refresh();
+						}
+					}
+					// The count is reset to the list size. The global size is lowered by just the
+					// removed item's size.
+					cqVA.pqVB.nqWd = G6CI.Count;
+					cqVA.pqVB.DqUb(cqVA.pqVB.KqUA() - itemSize);
+					// Only the first item whose path matches is removed.
+					break;
+				}
+				catch (Exception ex)
+				{
+					U62d.wV9("JunkControlManualFix() | Inner: ", ex.Message);
+				}
+			}
+		}
+		catch (Exception ex2)
+		{
+			U62d.wV9("RemoveItemFromJunkList(): ", ex2.Message);
+		}
+	}
+}

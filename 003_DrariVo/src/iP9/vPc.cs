@@ -1,0 +1,32 @@
+using System.IO;
+
+namespace iP9
+{
+    public static class vPc
+    {
+        public static string IPg(string path)
+        {
+            string result;
+            if ((result = Path.GetDirectoryName(path)) == null)
+            {
+                result = "";
+            }
+            return result;
+        }
+
+        public static string vP5(string directory, string fileName)
+        {
+            return Path.Combine(directory.DPu(), fileName);
+        }
+
+        public static string DPu(this string path)
+        {
+            bool flag = !path.EndsWith(Path.DirectorySeparatorChar.ToString());
+            if (flag)
+            {
+                path = path + Path.DirectorySeparatorChar;
+            }
+            return path;
+        }
+    }
+}

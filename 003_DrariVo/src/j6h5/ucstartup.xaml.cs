@@ -1,0 +1,1187 @@
+#region USING DIRECTIVES
+
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Input;
+using System.Windows.Media;
+using Ghf;
+using i6kl;
+using Microsoft.Win32;
+using B6go;
+using s64Q;
+using gqNH;
+using AiB;
+using wkC;
+using vqdk;
+using JdY;
+using static B6go.I6gR;
+
+#endregion
+
+namespace j6h5
+{
+    /// <summary>
+    /// Description     : This UserControl handles all he events and validations for the Startup Page.
+    /// </summary>   
+    public partial class L6hi : System.Windows.Controls.UserControl
+    {
+        /// <summary>
+        /// One grid row. Title, area, company and imageSource are bound in the XAML. The get/set
+        /// method pairs hold the status text, glyph and color, which no column binds.
+        /// </summary>
+        public class gSg2
+        {
+            private ImageSource hSgl;
+            public System.Windows.Media.ImageSource imageSource
+            {
+                get
+                {
+                    return hSgl;
+                }
+                set
+                {
+                    hSgl = value;
+                }
+            }
+            private string PSgy;
+            public string Title
+            {
+                get
+                {
+                    return PSgy;
+                }
+                set
+                {
+                    PSgy = value;
+                }
+
+            }
+
+            private string oSgf;
+            public string xSgP()
+            {
+                return oSgf;
+            }
+
+            public void kSgJ(string value)
+            {
+                oSgf = value;
+            }
+
+            private string YSgQ;
+            public string company
+            {
+                get
+                {
+                    return YSgQ;
+                }
+                set
+                {
+                    YSgQ = value;
+                }
+            }
+            private string PSgr;
+            public string area
+            {
+                get
+                {
+                    return PSgr;
+                }
+                set
+                {
+                    PSgr = value;
+                }
+            }
+
+            private string bSgO;
+            public string iSge()
+            {
+                return bSgO;
+            }
+
+            public void hSgi(string value)
+            {
+                bSgO = value;
+            }
+
+            private string tSg1;
+            public string DSgH()
+            {
+                return tSg1;
+            }
+
+            public void RSga(string value)
+            {
+                tSg1 = value;
+            }
+            private string WSgm;
+            public string JSgM()
+            {
+                return WSgm;
+            }
+
+            public void kSgh(string value)
+            {
+                WSgm = value;
+            }
+        }
+
+        /// <summary>
+        /// This runs synchronously on the application's UI thread and blocks the caller until the
+        /// action is done. If it is called on the UI thread itself, the action runs inline.
+        /// </summary>
+        public static void W6hH(Action action)
+        {
+            Application.Current.Dispatcher.Invoke(action);
+        }
+        public class vSgI
+        {
+            private string BS4q;
+            public string name
+            {
+                get
+                {
+                    return BS4q;
+                }
+                set
+                {
+                    BS4q = value;
+                }
+            }
+            private string bS4S;
+            public string company
+            {
+                get
+                {
+                    return bS4S;
+                }
+                set
+                {
+                    bS4S = value;
+                }
+            }
+        }
+
+        #region GLOBAL DECLARATIONS
+        public RdI p6vD = new RdI();
+        private List<Iqi3> startupItems = null;
+        private Window parentWindow = null;
+        private Iqi3 selectedStartupItem = null;
+        public bool o6vX = false;
+        private bool isTitleSortAscending = false;
+        private bool isAreaSortAscending = false;
+        private bool isCompanySortAscending = false;
+        #endregion
+
+        #region Constructor UcStartup
+        /// <summary>
+        /// Description : This is the default constructor for the UcStartup Class.
+        /// Input Parameters : Window  object
+        /// OutputParameters : NA
+        /// </summary>    
+        public L6hi(Window window)
+        {
+            try
+            {
+                InitializeComponent();
+                parentWindow = window;
+            }
+            catch (Exception s)
+            {
+                p6vD.wV9("UcStartup | UcStartup() | Exception - ", s.Message);
+            }
+        }
+        #endregion
+
+        #region Language change
+        /// <summary>
+        /// English keeps the XAML sizes. Other languages shrink BackText to 12 and then adjust the
+        /// refresh label per language, and a language not listed keeps only that change.
+        /// </summary>
+        private void ApplyLanguageLayout()
+        {
+            try
+            {
+                //English is default language
+                if (gqNH.AqN5.rqZp() != null)
+                {
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
+                    {
+                        BackText.FontSize = 12;
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
+                        {
+                            case "ru":
+                                RefreshNowText.FontSize = 18;
+                                txtAction.Margin = new System.Windows.Thickness(12, 0, 0, 0);
+                                break;
+                            case "nl":
+                                break;
+                            case "sv":
+                                break;
+                            case "no":
+                                break;
+                            case "fr":
+                                RefreshNowText.Margin = new System.Windows.Thickness(0, 0, 0, 0);
+                                RefreshNowText.FontSize = 12;
+                                BackText.FontSize = 12;
+                                break;
+                            case "it":
+                                RefreshNowText.Margin = new System.Windows.Thickness(10, 0, 0, 0);
+                                RefreshNowText.FontSize = 12;
+                                break;
+                            case "es":
+                                RefreshNowText.Margin = new System.Windows.Thickness(5, 0, 0, 0);
+                                RefreshNowText.FontSize = 16;
+                                break;
+                            case "ptbr":
+                                RefreshNowText.FontSize = 16;
+                                break;
+                            case "fi":
+                                RefreshNowText.FontSize = 18;
+                                break;
+                            case "ja":
+                                break;
+                            case "de":
+                                RefreshNowText.Margin = new System.Windows.Thickness(5, 0, 0, 0);
+                                RefreshNowText.FontSize = 20;
+                                BackText.FontSize = 12;
+                                break;
+                            case "da":
+                                RefreshNowText.Margin = new System.Windows.Thickness(15, 0, 0, 0);
+                                RefreshNowText.FontSize = 18;
+                                BackText.FontSize = 12;
+                                break;
+                            default:
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("win_Registration |AllLanguageBasedUIChange()", ex.Message);
+            }
+
+        }
+        #endregion
+
+        #region Method to enable or disable controls under a screen overlay 
+        public void N6hE()
+        {
+            W6hH(new Action(ShowScanLoading));
+        }
+
+        public void x6hM()
+        {
+            W6hH(new Action(HideScanLoading));
+        }
+
+        private void ShowScanLoading()
+        {
+            scanLoading.Visibility = Visibility.Visible;
+        }
+
+        private void HideScanLoading()
+        {
+            scanLoading.Visibility = Visibility.Collapsed;
+        }
+        #endregion
+
+        #region loadRunningItems
+        public void K6hh(bool bManualRescan = false)
+        {
+            try
+            {
+                W6hH(delegate
+                {
+                    tbFooter.Text = IqdW.LoadString("IDS_STR_FOOTER_STARTUP");
+                    txtStartupItem.Text = IqdW.LoadString("IDS_STR_STARTUP_STARTUPITEM");
+                    txtArea.Text = IqdW.LoadString("IDS_STR_STARTUP_AREA");
+                    txtCompany.Text = IqdW.LoadString("IDS_STR_STARTUP_COMPANY");
+                    txtAction.Text = IqdW.LoadString("IDS_STR_RECOMMNDED_ACTION");
+                    TextBlock rescanText = RefreshNowTextUpper;
+                    TextBlock rescanTextDown = RefreshNowText;
+                    var IDS_BTN_RescanNow = IqdW.LoadString("IDS_BTN_RescanNow");
+                    var rescan = IDS_BTN_RescanNow;
+                    rescanTextDown.Text = IDS_BTN_RescanNow;
+                    rescanText.Text = rescan;
+                    BackText.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
+
+                    // Clear listview
+                    StartupListView.Items.Clear();
+                    StartupListView.ItemsSource = null;
+                });
+                y6hv();
+                // J6XA(true) and J6XA(false) bracket the load. An exception between them reaches
+                // the catch without the false call or x6hM, which leaves the busy state and the
+                // overlay on.
+                i6kl.K6kv.h6CL.J6XA(true);
+                N6hE();
+                ArrayList startupItemList = new ArrayList();
+                ArrayList startupItemListForEvents = null;
+                if (bManualRescan)
+                {
+                    if (startupItems != null)
+                    {
+                        // On a manual rescan the list is rebuilt from the cached startupItems
+                        // minus the entry just removed, instead of enumerating and scanning again.
+                        // FindIndex returns -1 when no title matches, and RemoveAt(-1) throws,
+                        // which skips the whole rebuild and lands in the outer catch.
+                        int daldaraIndex = startupItems.FindIndex(r => r.Item == selectedStartupItem.Item);
+                        startupItems.RemoveAt(daldaraIndex);
+                        foreach (Iqi3 startupItem in startupItems)
+                        {
+                            try
+                            {
+                                gSg2 startupList = new gSg2();
+
+                                //Convert to Bitmap image source
+                                if (startupItem.Icon != null)
+                                {
+                                    startupList.imageSource = this.ConvertIconToImageSource(startupItem.Icon);
+                                }
+                                else
+                                {
+                                    startupList.imageSource = null;
+                                }
+
+                                startupList.Title = startupItem.Item;
+
+                                startupList.RSga(GetScanStatusGlyph(startupItem.oqiM()));
+
+                                startupList.kSgh(GetScanStatusColor(startupItem.oqiM()));
+                                startupList.kSgJ(GetStartupScanStatus(startupItem.oqiM()));
+                                startupList.company = (startupItem.Publisher != null ? startupItem.Publisher : "-");
+                                startupList.area = GetStartupArea(startupItem.kq59());
+
+                                startupItemList.Add(startupList);
+                                W6hH(delegate
+                                {
+                                    StartupListView.Items.Add(startupList);
+                                });
+
+                                startupList = null;
+                            }
+                            catch (Exception)
+                            {
+                            }
+
+                        }
+                    }
+
+                    startupItemListForEvents = startupItemList;
+                }
+                else
+                    startupItemListForEvents = Q6hl();
+
+                // fqtt is the shared item count. y6hv reads it for the heading, so it must be set
+                // before the second y6hv call, and it stays at its previous value during the first
+                // one.
+                cqVA.pqVB.fqtt = startupItemListForEvents.Count;
+                W6hH(delegate
+                {
+                    i6kl.K6kv.h6CL.TbStartup.Tag = cqVA.pqVB.fqtt;
+                    // The search box filters this grid. The action column gets a minimum width of
+                    // 179, matching the header column, once there are more than 10 rows.
+                    txtSearch.TargetControl = StartupListView;
+                    if (cqVA.pqVB.fqtt > 10)
+                    {
+                        StartupListView.Columns[4].MinWidth = 179;
+                    }
+                });
+                y6hv();
+                i6kl.K6kv.h6CL.J6XA(false);
+                W6hH(delegate
+                {
+                    // The startup tab is handed to e6Gw only after a full (non-manual) load that
+                    // found items, when Iqts is false and tab index 11 is selected.
+                    if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.K6kv.h6CL.DALDARATabControl.SelectedIndex == 11)
+                    {
+                        i6kl.K6kv.h6CL.e6Gw(i6kl.K6kv.eTab.TbStartup);
+                    }
+                });
+
+
+                //Free memory
+
+                startupItemListForEvents = null;
+                x6hM();
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("ucStartupManager | loadStartupList() | Exception - ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The heading shows the no-items text when fqtt is 0, and otherwise the count formatted
+        /// into the header string.
+        /// </summary>
+        public void y6hv()
+        {
+            try
+            {
+                i6kl.K6kv.W6XH(delegate
+                {
+                    if (cqVA.pqVB.fqtt == 0)
+                    {
+                        TxtAppHeading.Text = IqdW.LoadString("IDS_STR_NO_ITEMS_FOUND");
+                    }
+                    else
+                    {
+                        TxtAppHeading.Text = String.Format(IqdW.LoadString("IDS_HEADER_NEW_Startup"), cqVA.pqVB.fqtt);
+                    }
+                    Temporary_Desc.Text = IqdW.LoadString("IDS_HEADER_NEW_Startup_DESC");
+
+                });
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("ShowStartupManagerCount()", ex.Message);
+            }
+        }
+
+        public ArrayList Q6hl()
+        {
+            var startupItemList = new ArrayList();
+            try
+            {
+
+                cqVA.pqVB.aqDl = xGX.zGk.rTS(null);
+                V64f StartupManagerObj = new V64f();
+                startupItems = new List<Iqi3>(StartupManagerObj.y6N9());
+                vSN.aS4.PSU<Iqi3, string>(startupItems, x => x.Item);
+                Ghf.zhy.COP = true;
+                // Ghf.zhy.COP is raised only while r6hY scans the list and is lowered right after
+                // it. An exception inside r6hY is caught there, so the flag is still reset here.
+                r6hY(ref startupItems);
+                Ghf.zhy.COP = false;
+                StartupManagerObj.Dispose();
+                StartupManagerObj = null;
+                // The loading overlay is hidden before the rows are added, so rows appear one by
+                // one as each Add is dispatched to the UI thread.
+                x6hM();
+                foreach (Iqi3 startupItem in startupItems)
+                {
+                    var startupList = new gSg2();
+                    //Convert to Bitmap image source
+                    if (startupItem.Icon != null)
+                    {
+                        startupList.imageSource = this.ConvertIconToImageSource(startupItem.Icon);
+                    }
+                    else
+                    {
+                        startupList.imageSource = null;
+                    }
+                    startupList.Title = startupItem.Item;
+                    startupList.RSga(GetScanStatusGlyph(startupItem.oqiM()));
+                    startupList.kSgh(GetScanStatusColor(startupItem.oqiM()));
+                    startupList.kSgJ(GetStartupScanStatus(startupItem.oqiM()));
+                    startupList.company = (startupItem.Publisher != null ? startupItem.Publisher : "-");
+                    startupList.area = GetStartupArea(startupItem.kq59());
+
+                    startupItemList.Add(startupList);
+                    // Rows are added on the UI thread one at a time through a blocking
+                    // Dispatcher.Invoke. The ArrayList returned gets the same gSg2 objects, and
+                    // its Count becomes the displayed total.
+                    W6hH(delegate
+                    {
+                        StartupListView.Items.Add(startupList);
+                    });
+
+                    startupList = null;
+                }
+            }
+            catch (Exception es)
+            {
+                p6vD.wV9("ucStartupManager|GetStartupItemsList()|error:", es.Message);
+            }
+            return startupItemList;
+        }
+
+
+        /// <summary>
+        /// This static listing uses d68V instead of V64f and does no malware scan. It returns only
+        /// name and publisher as vSgI rows, so an empty list is returned if it fails.
+        /// </summary>
+        public static ArrayList I6hy()
+        {
+            var startupItemList = new ArrayList();
+            try
+            {
+
+                cqVA.pqVB.aqDl = xGX.zGk.rTS(null);
+                g68U.d68V StartupManagerObj = new g68U.d68V();
+                List<Iqi3> StartupItemsList = new List<Iqi3>(StartupManagerObj.V68G());
+                vSN.aS4.PSU<Iqi3, string>(StartupItemsList, x => x.Item);
+                StartupManagerObj.Dispose();
+                StartupManagerObj = null;
+                foreach (Iqi3 startupItem in StartupItemsList)
+                {
+                    var startupList = new vSgI();
+                    startupList.name = startupItem.Item;
+                    startupList.company = (startupItem.Publisher != null ? startupItem.Publisher : "-");
+                    startupItemList.Add(startupList);
+                    startupList = null;
+                }
+                StartupItemsList = null;
+            }
+            catch (Exception es)
+            {
+                F6tU.h6tV.k6tA.wV9("ucStartupManager|GetStartupItemsList_ForEvents()|error:", es.Message);
+            }
+
+            return startupItemList;
+        }
+
+        /// <summary>
+        /// A location not covered below gives an empty string. A failed string lookup also gives an
+        /// empty string and is logged.
+        /// </summary>
+        private string GetStartupArea(B6go.I6gR.eScheduleLocation location)
+        {
+            string c = string.Empty;
+            try
+            {
+                switch (location)
+                {
+
+                    case B6go.I6gR.eScheduleLocation.Unknown:
+                        c = IqdW.LoadString("IDS_STARTUP_LOCATION_UNKNOWN"); break;
+                    case B6go.I6gR.eScheduleLocation.Registry:
+                        c = IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"); break;
+                    case B6go.I6gR.eScheduleLocation.TaskScheduler:
+                        c = IqdW.LoadString("IDS_STARTUP_LOCATION_TASKSCHEDULER"); break;
+                    case B6go.I6gR.eScheduleLocation.Path:
+                        c = IqdW.LoadString("IDS_STARTUP_LOCATION_PATH"); break;
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("ucStartupManager|getStartupArea()|error:", ex.Message);
+            }
+            return c;
+        }
+
+        /// <summary>
+        /// NotScanned shows the invalid text when gk2.EsQ is non-zero, meaning the scan ran but did
+        /// not reach the item. An unlisted status gives an empty string.
+        /// </summary>
+        private string GetStartupScanStatus(eScanStatus status)
+        {
+            string c = string.Empty;
+            try
+            {
+                switch (status)
+                {
+
+                    case eScanStatus.NotScanned:
+                        if (wkC.gk2.EsQ == 0)
+                        {
+                            c = IqdW.LoadString("IDS_STARTUP_STATUS_NOTSCANNED");
+                        }
+                        else
+                        {
+                            c = IqdW.LoadString("IDS_STARTUP_STATUS_INVALID");
+                        }
+                        break;
+                    case eScanStatus.Infected:
+                        c = IqdW.LoadString("IDS_STARTUP_STATUS_UNSAFE");
+                        break;
+                    case eScanStatus.Clean:
+                        c = IqdW.LoadString("IDS_STARTUP_STATUS_SAFE");
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
+            }
+            return c;
+        }
+
+        /// <summary>
+        /// NotScanned and Infected share glyph "V", and only the color below tells them apart. An
+        /// unlisted status gives null.
+        /// </summary>
+        private string GetScanStatusGlyph(B6go.I6gR.eScanStatus status)
+        {
+            string c = null;
+            try
+            {
+                switch (status)
+                {
+                    case B6go.I6gR.eScanStatus.NotScanned:
+                        c = "V";
+                        break;
+                    case B6go.I6gR.eScanStatus.Infected:
+                        c = "V";
+                        break;
+                    case B6go.I6gR.eScanStatus.Clean:
+                        c = "U";
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
+            }
+            return c;
+        }
+
+        private string GetScanStatusColor(B6go.I6gR.eScanStatus status)
+        {
+            string c = null;
+
+            try
+            {
+                switch (status)
+                {
+                    case B6go.I6gR.eScanStatus.NotScanned:
+                        c = "#A0A1A6";
+                        break;
+                    case B6go.I6gR.eScanStatus.Infected:
+                        c = "#FC3833";
+                        break;
+                    case B6go.I6gR.eScanStatus.Clean:
+                        c = "#60F18A";
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
+            }
+            return c;
+        }
+
+        private ImageSource ConvertIconToImageSource(System.Drawing.Icon icon)
+        {
+            ImageSource ThumbNailImage = null;
+            try
+            {
+                // An icon with zero width or height gives null, and so does a failed conversion.
+                // The row then shows no image.
+                if (icon != null && icon.Width != 0 && icon.Height != 0)
+                    using (System.Drawing.Bitmap IconBmp = icon.ToBitmap())
+                    {
+                        // The stream is left open because BitmapFrame.Create may read from it
+                        // later. Setting the local to null does not release the stream.
+                        MemoryStream memory = new MemoryStream();
+                        IconBmp.Save(memory, System.Drawing.Imaging.ImageFormat.Png);
+                        ThumbNailImage = System.Windows.Media.Imaging.BitmapFrame.Create(memory);
+                        //Dispose all objects
+                        memory = null;
+                        return ThumbNailImage;
+                    }
+            }
+            catch (Exception eb)
+            {
+                p6vD.wV9("ucStartup - 1|convertIcoToImageSource()|error:", eb.Message);
+            }
+            return ThumbNailImage;
+        }
+
+        /// <summary>
+        /// This method has the same contract as ConvertIconToImageSource, except that a Bitmap goes
+        /// in. Null in gives null out, and an exception is logged and also gives null.
+        /// </summary>
+        private System.Windows.Media.ImageSource ConvertBitmapToImageSource(System.Drawing.Bitmap bitmap)
+        {
+            ImageSource ThumbNailImage = null;
+            try
+            {
+                //Check a bitmap is not null
+                if (bitmap != null)
+                {
+                    //Get IO stream from bitmap file
+                    MemoryStream memory = new MemoryStream();
+                    bitmap.Save(memory, System.Drawing.Imaging.ImageFormat.Png);
+
+                    //Use frame to get actual image
+                    ThumbNailImage = System.Windows.Media.Imaging.BitmapFrame.Create(memory);
+
+                    //Dispose all objects
+                    memory = null;
+                }
+            }
+            catch (Exception es)
+            {
+                p6vD.wV9("ucStartup|convertIcoToImageSource()|error:", es.Message);
+            }
+            return ThumbNailImage;
+        }
+
+        /// <summary>
+        /// This applies per-language button sizing. It mirrors ApplyLanguageLayout for the bottom
+        /// refresh button, but it is not called from Loaded.
+        /// </summary>
+        private void ApplyLanguageButtonLayout()
+        {
+            try
+            {
+                if (gqNH.AqN5.rqZp() != null)
+                {
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
+                    {
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
+                        {
+                            case "ru":
+                                StartupRefreshBtn.FontSize = 15;
+                                break;
+                            case "ja":
+                                RefreshNowText.Margin = new System.Windows.Thickness(60, 9, 0, 0);
+                                StartupRefreshBtn.FontSize = 10;
+                                RefreshNowText.FontSize = 9;
+                                break;
+                            case "fr":
+                                StartupRefreshBtn.FontSize = 14;
+                                RefreshNowText.FontSize = 14;
+                                break;
+                            case "de":
+                            case "da":
+                                RefreshNowText.Margin = new System.Windows.Thickness(65, 0, 0, 5);
+                                StartupRefreshBtn.FontSize = 13;
+                                RefreshNowText.FontSize = 13;
+                                break;
+                            case "fi":
+                                StartupRefreshBtn.FontSize = 14;
+                                RefreshNowText.FontSize = 14;
+                                break;
+                            case "nl":
+                            case "sv":
+                            case "ptbr":
+                            case "it":
+                            case "es":
+                            case "no":
+                                RefreshNowText.Margin = new System.Windows.Thickness(60, 0, 0, 5);
+                                RefreshNowText.FontSize = 14;
+                                break;
+                            default:
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception eb)
+            {
+                p6vD.wV9("ucStartup|OtherLangChanges_Startup()|error:", eb.Message);
+            }
+        }
+        #endregion
+
+        #region ScanStartupItems
+        public void r6hY(ref List<Iqi3> items)
+        {
+            try
+            {
+                //Scan startup programs
+                if (wkC.gk2.EsQ != 0)
+                {
+                    Ghf.zhy svm = new zhy();
+                    svm.FhY();
+                    svm.rvS();
+                    svm.SvK();
+
+                    for (int d = 0; d < items.Count; d++)
+                    {
+                        if (!items[d].tq5V())
+                        {
+                            items[d].sqih(B6go.I6gR.eScanStatus.Clean);
+                            svm.ScanFile(new System.IO.FileInfo(items[d].FilePath), String.Empty);
+                        }
+                    }
+                    svm.cvv();
+
+                    foreach (KeyValuePair<string, List<UiT>> detections in svm.blT())
+                    {
+                        foreach (UiT value in detections.Value)
+                        {
+                            // Detections are matched to items by a case-insensitive comparison of
+                            // the full file path. A path that is reported but matches no item is
+                            // ignored.
+                            List<Iqi3> detectDrive = items.Where(x => x.FilePath.ToLower() == value.lii.ToLower()).ToList();
+
+                            foreach (Iqi3 updateValue in detectDrive)
+                            {
+                                // Several startup entries can point at the same file. FindIndex
+                                // returns only the first item that matches on path, location and
+                                // kq59/yq5S, so the same index can be marked more than once.
+                                int infected = items.FindIndex(x => x.FilePath.ToLower() == updateValue.FilePath.ToLower()
+                                                                && x.kq59() == updateValue.kq59() && x.yq5S() == updateValue.yq5S());
+                                if (infected > -1)
+                                {
+                                    items[infected].sqih(B6go.I6gR.eScanStatus.Infected);
+                                    // The detection key from blT() is stored on the item together
+                                    // with the Infected status.
+                                    items[infected].Pqiy(detections.Key);
+                                }
+                            }
+                        }
+                    }
+                    svm.MvZ();
+                    svm = null;
+                }
+            }
+            catch (Exception es)
+            {
+                p6vD.wV9("ucStartupManager|ScanStartUpItems()|error:", es.Message);
+            }
+        }
+        #endregion
+
+        #region Rescan button events
+        public void C6hz(object sender, RoutedEventArgs e)
+        {
+
+            try
+            {
+                i6kl.K6kv.h6CL.c6Xy();
+                this.txtNoItemfound.Visibility = Visibility.Collapsed;
+                this.StartupListView.ItemsSource = null;
+
+                // The refresh runs on a separate thread, which only asks getRunningonStartupList
+                // to start the background worker, so the click returns at once.
+                System.Threading.Thread startup = new System.Threading.Thread(RefreshStartupList);
+                startup.Name = "getRunningonStartupList";
+                startup.Start();
+
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | StartupRefreshBtn_Click() |", ex.Message);
+            }
+
+        }
+
+        private void RefreshStartupList()
+        {
+            getRunningonStartupList(true);
+        }
+
+        private void ReloadStartupList()
+        {
+            K6hh(true);
+        }
+        #endregion
+        #region Delete button events
+
+        private void DeleteButton_Click(object sender, RoutedEventArgs e)
+        {
+
+        }
+        #endregion
+
+        #region Close(X) button events
+        private void DeleteImage_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+                // The delete icon's Tag holds the row Title, which is looked up by name in
+                // startupItems. With duplicate titles the first match wins, and with no match
+                // selectedStartupItem stays null.
+                string selectedStartupName = Convert.ToString(((FrameworkElement)sender).Tag);
+                selectedStartupItem = null;
+                foreach (Iqi3 iteme in startupItems)
+                {
+                    if (iteme.Item == selectedStartupName)
+                    {
+                        selectedStartupItem = iteme;
+                        break;
+                    }
+                }
+                var confMsg = string.Format(IqdW.LoadString("IDS_STARTUP_SURE_TO_DELETE"), selectedStartupName);
+                // The Microsoft-specific confirmation text is used only when the UI language is
+                // "en" and the item name is "securityhealth" (case-insensitive).
+                if (gqNH.AqN5.rqZp().YqNf().ToLower() == "en" && selectedStartupItem != null && !string.IsNullOrEmpty(selectedStartupItem.Item) && selectedStartupItem.Item.ToLower() == "securityhealth")
+                {
+                    confMsg = string.Format(IqdW.LoadString("IDS_STARTUP_SURE_TO_DELETE_MICROSOFT"), selectedStartupName);
+                }
+                if (i6kl.K6kv.h6CL.Y6GT(confMsg))
+                {
+                    // B6vq does nothing when selectedStartupItem is null, but the confirmation and
+                    // the follow-up calls below still run.
+                    B6vq(selectedStartupItem, "Delete");
+
+                    // Removing one of the three gk2 entries (ssb, xsF, xsp) also triggers
+                    // gk2.nwz.Cmg(false, false).
+                    if (selectedStartupItem != null && selectedStartupItem.Item != null && (selectedStartupItem.Item == gk2.ssb || selectedStartupItem.Item == gk2.xsF || selectedStartupItem.Item == gk2.xsp))
+                    {
+                        gk2.nwz.Cmg(false, false);
+                    }
+                    i6kl.K6kv.h6CL.S6G3(i6kl.K6kv.eManualFixModule.StartupManager);
+                }
+                else
+                {
+                    selectedStartupName = null;
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | ImageButton_MouseLeftButtonDown() |", ex.Message);
+            }
+        }
+
+        public void B6vq(Iqi3 startUp, string action)
+        {
+            V64f startUpMgObj = null;
+            try
+            {
+                // Only "Delete" performs an operation. "Enable" and "Disable" leave resultOpr at
+                // FAIL, so their path-update branches below cannot run.
+                if (startUp != null)
+
+                {
+                    startUpMgObj = new V64f();
+                    eResult resultOpr = eResult.FAIL;
+                    // The shared registry root is set to HKCU before RemoveItem. Q6hl and I6hy
+                    // reset it from rTS(null) when they list again.
+                    cqVA.pqVB.aqDl = Registry.CurrentUser;
+                    switch (action)
+                    {
+                        case "Enable":
+                        case "Disable": break;
+                        case "Delete":
+                            bool removeResult = startUpMgObj.RemoveItem(startUp);
+                            if (removeResult)
+                            {
+                                resultOpr = eResult.SUCCESS;
+                            }
+                            break;
+                    }
+
+                    // After a successful delete the reload runs on a new thread through
+                    // K6hh(true), which rebuilds from the cache without this item rather than
+                    // rescanning.
+                    if (resultOpr == eResult.SUCCESS)
+                    {
+                        if (startUp.kq59() == eScheduleLocation.Path)
+                        {
+                            string OnStartupFldrPath = xGX.zGk.NG1();
+
+                            switch (action)
+                            {
+                                case "Disable":
+                                    if (startUp.yq5S().Contains(OnStartupFldrPath))
+                                    {
+                                        startUp.Eq5c(System.IO.Path.Combine(OnStartupFldrPath, B6go.I6gR.P6gm));
+                                    }
+                                    else
+                                    {
+                                        startUp.Eq5c(System.IO.Path.Combine((Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)), B6go.I6gR.P6gm));
+                                    }
+                                    break;
+                                case "Enable":
+                                    if (startUp.yq5S().Contains(OnStartupFldrPath))
+                                    {
+                                        startUp.Eq5c(xGX.zGk.lT9());
+                                    }
+                                    break;
+                            }
+                        }
+                        System.Threading.Thread startup = new System.Threading.Thread(ReloadStartupList);
+                        startup.Name = "loadupdatedStartup";
+                        startup.Start();
+                    }
+                    else
+                    {
+                        // resultOpr is never set to ITEMRUNNING in this method, so a failed delete
+                        // always goes to the YDJ log line.
+                        if (resultOpr == eResult.ITEMRUNNING)
+                        {
+                            startUp.Aq5o = true;
+                        }
+                        else
+                        {
+                            bDP.yDo.YDJ("StartUpProgram : " + startUp.Item + " .Error occurred | Action :" + action + " Result : " + resultOpr + " | StartUpProgram.SchedulePath : " + startUp.yq5S());
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | updateStartupProgram() |", ex.Message);
+            }
+            finally
+            {
+                startUpMgObj = null;
+            }
+        }
+        #endregion
+        #region StartupListView MouseMove event
+        /// <summary>
+        /// Pressing either mouse button while moving over the grid calls c6Xy, the same call the
+        /// rescan click makes first.
+        /// </summary>
+        private void StartupListView_MouseMove(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                if (e.LeftButton == MouseButtonState.Pressed || e.RightButton == MouseButtonState.Pressed)
+                {
+                    i6kl.K6kv.h6CL.c6Xy();
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | StartupListView_MouseMove() |", ex.Message);
+            }
+        }
+        #endregion
+
+        #region getRunningonStartupLists() (AV Optimisation)
+        public void getRunningonStartupList(bool bRefreshScan = false)
+        {
+            try
+            {
+                if (o6vX)
+                {
+                    return;
+                }
+                // The single | evaluates both operands; the scan starts when the grid is still
+                // empty or when a refresh is asked for. Once o6vX is set, every later call returns
+                // early from here.
+                if (StartupListView.Items.Count == 0 | bRefreshScan)
+                {
+                    i6kl.K6kv.T6j9 = i6kl.K6kv.DALDARAAction.StartupManagerScan;
+                    BackgroundWorker bwStartupLauncherProcesses = new BackgroundWorker();
+                    // Removing the handlers before adding them keeps each one attached only once.
+                    // The worker is created just above, so there is nothing to remove here, and
+                    // the pair has no effect.
+                    bwStartupLauncherProcesses.DoWork -= i6kl.K6kv.h6CL.o6AM;
+                    bwStartupLauncherProcesses.RunWorkerCompleted -= i6kl.K6kv.h6CL.F6AE;
+                    bwStartupLauncherProcesses.DoWork += i6kl.K6kv.h6CL.o6AM;
+                    bwStartupLauncherProcesses.RunWorkerCompleted += i6kl.K6kv.h6CL.F6AE;
+                    // o6vX is set before the worker starts and is never cleared in this class, so
+                    // a second call cannot start a second worker while this one is flagged.
+                    o6vX = true;
+                    if (!bwStartupLauncherProcesses.IsBusy)
+                    {
+                        bwStartupLauncherProcesses.RunWorkerAsync();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | getRunningonStartupList() |", ex.Message);
+            }
+        }
+        #endregion
+
+        #region Load UI Elements on Page Load
+        /// <summary>
+        /// The page loads its list the first time it is shown, because the grid is empty then.
+        /// Later Loaded events do nothing once o6vX is set.
+        /// </summary>
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ApplyLanguageLayout();
+                getRunningonStartupList();
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | UserControl_Loaded() |", ex.Message);
+            }
+        }
+        #endregion
+
+        #region Sorting
+        private void SortListView(ref bool ascending, string propertyName)
+        {
+            try
+            {
+                // Sorting works on the default view of the grid's Items and affects only how rows
+                // are shown. Each call replaces any earlier sort, so only one column sorts at a
+                // time.
+                ICollectionView IcollectionView = CollectionViewSource.GetDefaultView(this.StartupListView.Items);
+                IcollectionView.SortDescriptions.Clear();
+                // The flag stores the direction to use next time. Because it starts false, the
+                // first click on a header sorts descending, and each click after that toggles.
+                if (ascending)
+                {
+                    IcollectionView.SortDescriptions.Add(new SortDescription(propertyName, ListSortDirection.Ascending));
+                    ascending = false;
+                }
+                else
+                {
+                    IcollectionView.SortDescriptions.Add(new SortDescription(propertyName, ListSortDirection.Descending));
+                    ascending = true;
+                }
+
+                IcollectionView.Refresh();
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
+            }
+        }
+
+        #endregion
+        #region"GridHeadersSorting"
+        private void txtStartupItem_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                SortListView(ref isTitleSortAscending, "Title");
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | txtStartupItem_PreviewMouseLeftButtonDown() |", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Back goes to the one-click care tab when aqDU is set, and otherwise to the system status
+        /// tab.
+        /// </summary>
+        private void btnBack_Click(object sender, RoutedEventArgs e)
+        {
+            if (cqVA.pqVB.aqDU)
+            {
+                i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+            }
+            else
+            {
+                i6kl.K6kv.h6CL.T6AR("TbSystemStatus", false, true);
+            }
+        }
+
+        private void txtCompany_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                SortListView(ref isCompanySortAscending, "company");
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | txtStartupItem_PreviewMouseLeftButtonDown() |", ex.Message);
+            }
+        }
+
+        private void txtArea_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                SortListView(ref isAreaSortAscending, "area");
+            }
+            catch (Exception ex)
+            {
+                p6vD.wV9("Exception | txtArea_PreviewMouseLeftButtonDown() |", ex.Message);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+
+namespace nO8
+{
+    public static class PathHelper
+    {
+        public static string GetDirectoryName(string path)
+        {
+            // Null from GetDirectoryName (for a root or null path) becomes an empty string.
+            string directory = System.IO.Path.GetDirectoryName(path) ?? "";
+            return directory;
+        }
+        public static string Combine(string directory, string fileName)
+        {
+            // A separator is added to the directory first, so "C:\a" and "x.txt" give
+            // "C:\a\x.txt".
+            string combined = System.IO.Path.Combine(directory.EnsureTrailingSeparator(), fileName);
+            return combined;
+        }
+        public static string EnsureTrailingSeparator(this string path)
+        {
+            if (!path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+            {
+                path += System.IO.Path.DirectorySeparatorChar;
+            }
+
+            return path;
+        }
+    }
+}

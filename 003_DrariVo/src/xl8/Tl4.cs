@@ -1,0 +1,56 @@
+namespace xl8 {
+    /// <summary>
+    /// A plain holder for one item's name, size, count, path and description. The numbers default
+    /// to 0 and the strings to null, and no value is validated.
+    /// </summary>
+    public class Tl4 {
+        private string name;
+        /// <summary>
+        /// No unit is enforced here. Callers must agree on one.
+        /// </summary>
+        private long size;
+        private long count;
+        private string path;
+        private string description;
+
+        public string ql3() {
+            string ret = name;
+            return ret;
+        }
+        public void Elp(string value) {
+            name = value;
+        }
+
+        public long Iln() {
+            long ret = size;
+            return ret;
+        }
+        public void RlX(long value) {
+            size = value;
+        }
+
+        public long FlN() {
+            long ret = count;
+            return ret;
+        }
+        public void slo(long value) {
+            count = value;
+        }
+
+        public string Xlr() {
+            string ret = path;
+            return ret;
+        }
+        public void MlK(string value) {
+            path = value;
+        }
+
+        public string Jl7() {
+            string ret = description;
+            return ret;
+        }
+        public void Cle(string value) {
+            description = value;
+        }
+    }
+}

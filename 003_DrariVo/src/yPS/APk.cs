@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using System.Data;
+using System.ComponentModel;
+
+namespace yPS
+{
+    public static class APk
+    {
+        public static void SPG(this ReaderWriterLockSlim readerWriterLock)
+        {
+            bool flag = readerWriterLock.IsWriteLockHeld;
+            if (flag)
+            {
+                readerWriterLock.ExitWriteLock();
+            }
+        }
+
+        public static void wPi(this Control control, Action action)
+        {
+            bool flag = control == null || control.IsDisposed;
+            if (!flag)
+            {
+                bool invokeRequired = control.InvokeRequired;
+                if (invokeRequired)
+                {
+                    control.Invoke(action);
+                }
+                else
+                {
+                    action();
+                }
+            }
+        }
+
+        public static DataTable NPP<T>(this IList<T> items)
+        {
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(typeof(T));
+            DataTable dataTable = new DataTable();
+            for (int i = 0; i < properties.Count; i++)
+            {
+                PropertyDescriptor propertyDescriptor = properties[i];
+                dataTable.Columns.Add(propertyDescriptor.Name, propertyDescriptor.PropertyType);
+            }
+            object[] array = new object[properties.Count];
+            foreach (T item in items)
+            {
+                for (int j = 0; j < array.Length; j++)
+                {
+                    array[j] = properties[j].GetValue(item);
+                }
+                dataTable.Rows.Add(array);
+            }
+            return dataTable;
+        }
+
+        public static void HPr<T, TKey>(this List<T> list, Func<T, TKey> keySelector)
+        {
+            Comparer<TKey> comparer = Comparer<TKey>.Default;
+            list.Sort((T x, T y) => comparer.Compare(keySelector(x), keySelector(y)));
+        }
+
+        public static void kP4<T, TKey>(this List<T> list, Func<T, TKey> keySelector)
+        {
+            Comparer<TKey> comparer = Comparer<TKey>.Default;
+            list.Sort((T x, T y) => comparer.Compare(keySelector(y), keySelector(x)));
+        }
+    }
+}
