@@ -457,7 +457,7 @@ namespace i6kl
                 dpFullScreen.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;//Set direction right, opens page with offset right-4
                 dpFullScreen.Margin = new Thickness(4, -5, 0, 0);// *** set margin  
                 MainHeader.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#323950"));
-                dpFullScreen.Children.Add(l6sG());
+                dpFullScreen.Children.Add(LoadAboutUsControl());
 
                 E62n = "BTN_BuyNow_From_AboutUs"; // Buy now from About Us 
             }

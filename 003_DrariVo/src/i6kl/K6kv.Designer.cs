@@ -741,7 +741,7 @@ namespace i6kl
             }
         }
 
-        public void v6Fs(object a, System.Windows.RoutedEventArgs c)
+        public void BuyNow_Click(object a, System.Windows.RoutedEventArgs c)
         {
             try
             {

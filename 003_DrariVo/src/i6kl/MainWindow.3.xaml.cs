@@ -114,7 +114,7 @@ namespace i6kl
 
                         // Only automatic runs replace the malware tab with the completion panel. A
                         // manual fix keeps the current view.
-                        TbMalwareProtection.Content = LoadCleanCompletedControl("ASP", 0);
+                        TbMalwareProtection.Content = L6sD("ASP", 0);
 
                         tLastScan = 0;
                     }
@@ -797,7 +797,7 @@ namespace i6kl
                 bDP.yDo.YDJ("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
             }
         }
-        public B6xv.t6xh LoadCleanCompletedControl(string strScanCategory, long lSpaceOccupied)
+        public B6xv.t6xh L6sD(string strScanCategory, long lSpaceOccupied)
         {
             try
             {

@@ -353,7 +353,7 @@ namespace i6kl
             }
         }
         
-        private void L6bL(object sender, RoutedEventArgs e)
+        private void CheckNow_Click(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -14,10 +14,11 @@ using Microsoft.Win32;
 using pee;
 using Shell32;
 using wbp.NbF;
+using MainWindow = i6kl.K6kv;
 
 namespace i6kl
 {
-	public partial class MainWindow : Window, IComponentConnector, IStyleConnector
+	public partial class K6kv : Window, IComponentConnector, IStyleConnector
 	{
 		public bool ResetRecycleBinByProcess(string FolderName)
 		{
@@ -306,17 +307,17 @@ namespace i6kl
 			switch (num)
 			{
 			case 1:
-				((MainWindow)target).KeyDown += this.MainWindow_KeyDown;
-				((MainWindow)target).PreviewMouseDown += this.Window_PreviewMouseDown;
-				((MainWindow)target).MouseDown += this.MainWindow_MouseDown;
-				((MainWindow)target).Loaded += this.MainWindow_Load;
+				((MainWindow)target).KeyDown += this.g6By;
+				((MainWindow)target).PreviewMouseDown += this.TextBlock_PreviewMouseDown;
+				((MainWindow)target).MouseDown += this.TextBlock_MouseDown;
+				((MainWindow)target).Loaded += this.q6X8;
 				((MainWindow)target).SourceInitialized += this.Window_OnSourceInitialized;
 				return;
 			case 2:
-				((System.Windows.Controls.MenuItem)target).Click += this.Aboutus_Click;
+				((System.Windows.Controls.MenuItem)target).Click += this.btnAboutUs_Click;
 				return;
 			case 3:
-				((System.Windows.Controls.MenuItem)target).Click += this.ExittoolRSC_Click;
+				((System.Windows.Controls.MenuItem)target).Click += this.MenuItem_Exit_Click;
 				return;
 			case 4:
 				this.DpiViewbox = (System.Windows.Controls.Viewbox)target;
@@ -359,7 +360,7 @@ namespace i6kl
 				return;
 			case 15:
 				this.btnSettings = (System.Windows.Controls.Button)target;
-				this.btnSettings.Click += this.btnSettings_Click;
+				this.btnSettings.Click += this.H6Td;
 				return;
 			case 16:
 				this.btnMininmize = (System.Windows.Controls.Button)target;
@@ -374,7 +375,7 @@ namespace i6kl
 				return;
 			case 19:
 				this.APCTabControl = (System.Windows.Controls.TabControl)target;
-				this.APCTabControl.PreviewMouseLeftButtonDown += this.Header_MouseDown;
+				this.APCTabControl.PreviewMouseLeftButtonDown += this.TabControl_PreviewMouseLeftButtonDown;
 				return;
 			case 20:
 				this.TbCCHead = (System.Windows.Controls.TabItem)target;
@@ -523,26 +524,26 @@ namespace i6kl
 				return;
 			case 67:
 				this.tbSettings = (Image)target;
-				this.tbSettings.MouseLeftButtonDown += this.tbSettings_MouseLeftButtonDown;
-				this.tbSettings.MouseLeftButtonUp += this.tbSettings_MouseLeftButtonUp;
+				this.tbSettings.MouseLeftButtonDown += this.TBActivate_MouseLeftButtonDown;
+				this.tbSettings.MouseLeftButtonUp += this.TextBlock_Activate_MouseLeftButtonDown;
 				return;
 			case 68:
 				this.btnSetting = (System.Windows.Controls.Button)target;
-				this.btnSetting.Click += this.btnSettings_Click;
+				this.btnSetting.Click += this.H6Td;
 				return;
 			case 69:
 				this.tbRegisterNow = (Image)target;
-				this.tbRegisterNow.MouseLeftButtonDown += this.tbRegisterNow_MouseLeftButtonDown;
-				this.tbRegisterNow.MouseLeftButtonUp += this.tbRegisterNow_MouseLeftButtonUp;
+				this.tbRegisterNow.MouseLeftButtonDown += this.TextBlock_BuyNow_MouseLeftButtonDown;
+				this.tbRegisterNow.MouseLeftButtonUp += this.TxtBox_BuyNow_MouseLeftButtonDown;
 				return;
 			case 70:
 				this.btnRegisternow = (System.Windows.Controls.Button)target;
-				this.btnRegisternow.Click += this.btnRegisternow_Click;
+				this.btnRegisternow.Click += this.btnRegisternow_Click_1;
 				return;
 			case 71:
 				this.tbCheckforupdate = (Image)target;
-				this.tbCheckforupdate.MouseLeftButtonDown += this.tbCheckforupdate_MouseLeftButtonDown;
-				this.tbCheckforupdate.MouseLeftButtonUp += this.tbCheckforupdate_MouseLeftButtonUp;
+				this.tbCheckforupdate.MouseLeftButtonDown += this.TBCheckForUpdate_MouseLeftButtonDown;
+				this.tbCheckforupdate.MouseLeftButtonUp += this.TextBlock_Check4UpdatesMouseLeftButtonDown;
 				return;
 			case 72:
 				this.btnCheckforUpdate = (System.Windows.Controls.Button)target;
@@ -550,8 +551,8 @@ namespace i6kl
 				return;
 			case 73:
 				this.tbTechnialSupport = (Image)target;
-				this.tbTechnialSupport.MouseLeftButtonDown += this.tbTechnialSupport_MouseLeftButtonDown;
-				this.tbTechnialSupport.MouseLeftButtonUp += this.tbTechnialSupport_MouseLeftButtonUp;
+				this.tbTechnialSupport.MouseLeftButtonDown += this.TBTechSupport_MouseLeftButtonDown;
+				this.tbTechnialSupport.MouseLeftButtonUp += this.TextBlock_TSupport_MouseLeftButtonDown;
 				return;
 			case 74:
 				this.btnTechnicalSupport = (System.Windows.Controls.Button)target;
@@ -563,8 +564,8 @@ namespace i6kl
 				return;
 			case 76:
 				this.tbAboutUs = (Image)target;
-				this.tbAboutUs.MouseLeftButtonDown += this.tbAboutUs_MouseLeftButtonDown;
-				this.tbAboutUs.MouseLeftButtonUp += this.tbAboutUs_MouseLeftButtonUp;
+				this.tbAboutUs.MouseLeftButtonDown += this.UKIEula_MouseLeftButtonDown;
+				this.tbAboutUs.MouseLeftButtonUp += this.TextBlock_AU_MouseLeftButtonDown;
 				return;
 			case 77:
 				this.btnAboutUs = (System.Windows.Controls.Button)target;
@@ -595,7 +596,7 @@ namespace i6kl
 			((Style)target).Setters.Add(eventSetter);
 		}
 
-		static MainWindow()
+		static K6kv()
 		{
 			MainWindow.spdevicecarebatt = new Ghf.zhy();
 			MainWindow.fForceExit = false;

@@ -724,7 +724,7 @@ namespace i6kl
                 U62d.wV9("TbResCenHead_Click", er.Message);
             }
         }
-        private void btnActionCenter_Click(object sender, RoutedEventArgs e)
+        private void ActionCenter_Click(object sender, RoutedEventArgs e)
         {
             try
             {
