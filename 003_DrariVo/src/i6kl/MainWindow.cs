@@ -278,6 +278,83 @@ namespace i6kl
 			return result2;
 		}
 
+		// The elements of mainwindow.xaml that Connect sets.
+		internal System.Windows.Controls.Viewbox DpiViewbox;
+		internal Grid MainContent;
+		internal Grid Grid;
+		internal Grid MainHeader;
+		internal Grid gridlefttop;
+		internal System.Windows.Controls.Button imgBtnActionCenter;
+		internal System.Windows.Controls.Button btnActionCenter;
+		internal System.Windows.Controls.Button TbResCenHead1;
+		internal System.Windows.Controls.Button TbResCenHead;
+		internal System.Windows.Controls.Button btnShowMenu;
+		internal System.Windows.Controls.Button menu;
+		internal System.Windows.Controls.Button btnSettings;
+		internal System.Windows.Controls.Button btnMininmize;
+		internal System.Windows.Controls.Button btnClose;
+		internal StackPanel spMainTabControl;
+		internal System.Windows.Controls.TabControl APCTabControl;
+		internal System.Windows.Controls.TabItem TbCCHead;
+		internal System.Windows.Controls.TabItem TbSystemStatus;
+		internal System.Windows.Controls.TabItem TbOneClickCare;
+		internal System.Windows.Controls.TabItem TbDriverUpdater;
+		internal System.Windows.Controls.TabItem TbMalwareProtection;
+		internal System.Windows.Controls.TabItem TbIdentityProtection;
+		internal System.Windows.Controls.TabItem TbJunkCleaner;
+		internal System.Windows.Controls.TabItem TbTempFiles;
+		internal System.Windows.Controls.TabItem TbRecycleBin;
+		internal System.Windows.Controls.TabItem TbInvalidRegistry;
+		internal System.Windows.Controls.TabItem TbManagerHead;
+		internal System.Windows.Controls.TabItem TbStartup;
+		internal System.Windows.Controls.TabItem TbUninstall;
+		internal System.Windows.Controls.TabItem TbSpaceManager;
+		internal System.Windows.Controls.TabItem TbAppManager;
+		internal System.Windows.Controls.TabItem TbOldDownloadedFiles;
+		internal System.Windows.Controls.TabItem TbDiskAnalyzer;
+		internal System.Windows.Controls.TabItem TbRescueCentre;
+		internal System.Windows.Controls.TabItem RegisteredFooterPanel;
+		internal Image TxtRegisteredIcon;
+		internal TextBlock TxtRegisteredVersion;
+		internal System.Windows.Controls.TabItem TbUnlockNow;
+		internal DockPanel dpFullScreen;
+		internal StackPanel pnlTitleHeader;
+		internal Image tbDrarotecLogo;
+		internal StackPanel pnlRegister;
+		internal StackPanel pnlNotRegister;
+		internal System.Windows.Controls.Button btnBuyNow;
+		internal TextBlock btnBuyNowText;
+		internal StackPanel pnlIsRegister;
+		internal StackPanel stkPanlReg;
+		internal TextBlock txtRegisterVer;
+		internal Image imgDrarotec;
+		internal StackPanel stkPanlTrial;
+		internal System.Windows.Controls.Button btnBuyNowText_New;
+		internal TextBlock btnBuyNowText1;
+		internal Image imgDrarotec1;
+		internal TextBlock txtTrialVer;
+		internal TextBlock chkforupdate;
+		internal Hyperlink CheckForUpdateLink;
+		internal TextBlock TxtUnlockNow2;
+		internal TextBlock txtalreadyKey;
+		internal Hyperlink AlreadyKeyLink;
+		internal StackPanel pnlRightMenu;
+		internal Grid myPopupGrid;
+		internal Grid propertiesPanel;
+		internal Image tbSettings;
+		internal System.Windows.Controls.Button btnSetting;
+		internal Image tbRegisterNow;
+		internal System.Windows.Controls.Button btnRegisternow;
+		internal Image tbCheckforupdate;
+		internal System.Windows.Controls.Button btnCheckforUpdate;
+		internal Image tbTechnialSupport;
+		internal System.Windows.Controls.Button btnTechnicalSupport;
+		internal System.Windows.Controls.Button btnWebsite;
+		internal Image tbAboutUs;
+		internal System.Windows.Controls.Button btnAboutUs;
+		internal Border Splash;
+		private bool _contentLoaded;
+
 		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
 		[DebuggerNonUserCode]
 		public void InitializeComponent()
