@@ -136,12 +136,12 @@ namespace i6kl
                 // The menu is stored in each item's Tag so the click handlers can reach the owning
                 // menu.
                 menuItem.Tag = contextMenu;
-                menuItem.Click += new System.EventHandler(I6s4);
+                menuItem.Click += new System.EventHandler(MenuItem_Show_Click);
                 contextMenu.MenuItems.Add(menuItem);
                 System.Windows.Forms.MenuItem menuItem2 = new System.Windows.Forms.MenuItem();
                 menuItem2.Text = vqdk.IqdW.LoadString("IDS_EXIT");
                 menuItem2.Tag = contextMenu;
-                menuItem2.Click += new System.EventHandler(d6sZ);
+                menuItem2.Click += new System.EventHandler(MenuItem_Exit_Click);
                 contextMenu.MenuItems.Add(menuItem2);
             }
             catch (Exception ex)

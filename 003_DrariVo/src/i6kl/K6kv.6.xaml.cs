@@ -182,11 +182,11 @@ namespace i6kl
 
                 //* Register Events
 
-                J67T.btnRescan.Click -= BtnRescanNow_Click;
-                J67T.btnRescan.Click += BtnRescanNow_Click;
+                J67T.btnRescan.Click -= k6bm;
+                J67T.btnRescan.Click += k6bm;
 
-                J67T.btnCleanNow.Click -= ScanItemsCleanBtn;
-                J67T.btnCleanNow.Click += ScanItemsCleanBtn;
+                J67T.btnCleanNow.Click -= btnCleanNow_Click;
+                J67T.btnCleanNow.Click += btnCleanNow_Click;
 
                 J67T.btnCleanNowUpper.Click -= ScanItemsCleanBtn;
                 J67T.btnCleanNowUpper.Click += ScanItemsCleanBtn;

@@ -338,7 +338,7 @@ namespace i6kl
                     // Both handlers are removed before one is added. The button never holds both,
                     // and repeated refreshes never stack duplicates; removing a handler that is
                     // not attached does nothing.
-                    L67G.StartScanBtn.Click -= new RoutedEventHandler(X6Xl);
+                    L67G.StartScanBtn.Click -= new RoutedEventHandler(StartScanBtn_Click);
                     L67G.StartScanBtn.Click -= new RoutedEventHandler(g6bM);
                     L67G.StartScanBtn.Click += new RoutedEventHandler(g6bM);
                 }
@@ -355,8 +355,8 @@ namespace i6kl
                     L67G.UCHome_ScanDesc.FontSize = 13.0;
                     L67G.StartScanBtn.Content = vqdk.IqdW.LoadString("IDS_BTN_StartScanNow");
                     L67G.StartScanBtn.Click -= new RoutedEventHandler(g6bM);
-                    L67G.StartScanBtn.Click -= new RoutedEventHandler(X6Xl);
-                    L67G.StartScanBtn.Click += new RoutedEventHandler(X6Xl);
+                    L67G.StartScanBtn.Click -= new RoutedEventHandler(StartScanBtn_Click);
+                    L67G.StartScanBtn.Click += new RoutedEventHandler(StartScanBtn_Click);
                 }
                 L67G.LinkNeedHelp.Inlines.Clear();
                 L67G.LinkNeedHelp.Inlines.Add(vqdk.IqdW.LoadString("IDS_STR_HOME_NEED_HELP"));

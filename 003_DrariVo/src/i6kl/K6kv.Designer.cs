@@ -1058,8 +1058,8 @@ namespace i6kl
                 cqVA.pqVB.HqD2 = true;
                 System.ComponentModel.BackgroundWorker oBgCleanTemp_CatWise = new System.ComponentModel.BackgroundWorker();
                 oBgCleanTemp_CatWise.WorkerReportsProgress = true;
-                oBgCleanTemp_CatWise.DoWork += new System.ComponentModel.DoWorkEventHandler(E6FR);
-                oBgCleanTemp_CatWise.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(u6Fo);
+                oBgCleanTemp_CatWise.DoWork += new System.ComponentModel.DoWorkEventHandler(oBgCleanTemp_DoWork);
+                oBgCleanTemp_CatWise.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(oBgCleanTemp_RunWorkerCompleted);
                 oBgCleanTemp_CatWise.RunWorkerAsync(userInitiated);
             }
             catch (System.Exception ex)

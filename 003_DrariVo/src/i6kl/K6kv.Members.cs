@@ -4,9 +4,11 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Threading;
 
@@ -19,7 +21,7 @@ namespace i6kl
 		internal f6Qh.E6QM A623;
 		internal System.ComponentModel.BackgroundWorker A67z;
 		internal F6JV.t6Jd b67e;
-		internal DependencyProperty b6CZ;
+		public static DependencyProperty b6CZ;
 		internal int B6j2;
 		internal List<Yqyb> b6j3;
 		internal ArrayList b6ju;
@@ -27,12 +29,15 @@ namespace i6kl
 		internal int C628;
 		internal z6Y7.N6Yp c62A;
 		internal System.ComponentModel.BackgroundWorker C62k;
+		public static bool c6Ce;
 		internal bool C6Ch;
 		internal Window C6Ct;
 		internal string C6jT;
 		internal o6Qp.W6QF d62F;
 		internal int d62I;
 		internal bool d67w;
+		internal DataTable d6C3;
+		internal System.ComponentModel.BackgroundWorker d6CJ;
 		internal Window d6CU;
 		internal System.Windows.Forms.NotifyIcon D6CW;
 		internal bool d6j6;
@@ -40,8 +45,8 @@ namespace i6kl
 		internal int D6jc;
 		internal bool d6jg;
 		internal z6yz.w6yY D6jL;
-		internal wbp.NbF.eASPScan E62i;
-		internal System.Timers.Timer e62m;
+		public static wbp.NbF.eASPScan E62i;
+		internal System.Diagnostics.Stopwatch e62m;
 		public static string E62n;
 		internal List<Eqvw> e6CX;
 		internal I6vb.v6vA f675;
@@ -51,6 +56,7 @@ namespace i6kl
 		internal List<yqhI> F6CY;
 		internal System.Timers.Timer G62o;
 		internal DispatcherTimer g62P;
+		internal DrariVo.CleaningProcessPopUp G62T;
 		internal ScanTypeArea g67l;
 		internal object g67o;
 		internal bool g6C5;
@@ -68,6 +74,7 @@ namespace i6kl
 		internal N6en.M6e3 i67a;
 		internal System.ComponentModel.BackgroundWorker I67I;
 		internal FqGG.oqGw I67v;
+		internal bool I6CP;
 		internal System.Timers.Timer j62j;
 		internal S6HI.q6Hm J67T;
 		internal System.ComponentModel.BackgroundWorker j67Y;
@@ -76,19 +83,24 @@ namespace i6kl
 		internal E6yj.B6yC k62C;
 		internal bool k6CH;
 		public static wbp.NbF.eASPScanType k6Cp;
+		internal string K6CT;
 		internal string k6jG;
 		internal DispatcherTimer L62J;
 		internal y6eg.U6e8 L67G;
 		internal DataTable l6j5;
 		internal bool L6jK;
 		internal z6YA.z6YB M62B;
+		internal System.Diagnostics.Stopwatch m62Q;
 		internal R6iq.c6i6 m670;
 		internal a6a4.b6ag m67n;
 		internal e6M7.a6Mp m67R;
 		public static d3T.u3G M6CC;
+		internal System.Timers.Timer m6Cw;
 		internal System.ComponentModel.BackgroundWorker M6ja;
 		internal System.ComponentModel.BackgroundWorker N629;
 		internal F60r.P60Q N67h;
+		internal System.Windows.Media.Effects.Effect N6CD;
+		internal List<Eqvw> N6Cs;
 		internal Dictionary<string, List<FileInfo>> n6jd;
 		internal Dictionary<string, List<WqgP.tqgo>> N6jZ;
 		internal Brush o62E;
@@ -103,10 +115,12 @@ namespace i6kl
 		internal bool P62S;
 		internal string p6C1;
 		public static string P6C7;
-		internal System.Timers.Timer P6Cc;
-		internal System.Timers.Timer P6CK;
+		public static bool p6Ca;
+		internal System.Diagnostics.Stopwatch P6Cc;
+		internal System.Diagnostics.Stopwatch P6CK;
 		public static string P6Co;
 		internal System.Text.StringBuilder p6Cq;
+		internal uZm.BZ1 P6Cu;
 		internal System.Timers.Timer P6jF;
 		internal aqyW P6jj;
 		internal string p6js;
@@ -115,6 +129,7 @@ namespace i6kl
 		internal J6xt.v6xD q67E;
 		internal bool Q6C4;
 		public static bool q6CE;
+		internal bool q6Ci;
 		public static bool q6CQ;
 		public static int R62r;
 		internal int R62z;
@@ -123,9 +138,10 @@ namespace i6kl
 		public static string r6CR;
 		internal DriveInfo[] r6jo;
 		internal string r6jv;
+		internal System.Diagnostics.Stopwatch s6C9;
 		public static long S6Cm;
 		internal Thread S6Cr;
-		internal DispatcherTimer S6jb;
+		internal System.Timers.Timer S6jb;
 		internal List<Eqvw> S6je;
 		internal List<FileInfo> S6jU;
 		internal e6Yw.D6Ys T62b;
@@ -158,6 +174,7 @@ namespace i6kl
 		internal JdY.RdI U62d;
 		internal e6aS.a6aq u67B;
 		internal j6h5.L6hi U67i;
+		internal string u6CG;
 		public static bool U6Cn;
 		internal f6ll.H6lv u6j0;
 		public static string u6jp;
@@ -167,6 +184,7 @@ namespace i6kl
 		internal string V62K;
 		internal Window V62X;
 		internal System.ComponentModel.BackgroundWorker V67f;
+		internal bool v6CF;
 		internal string V6Ck;
 		internal bool v6Cv;
 		internal List<WqgP.tqgo> V6jN;
@@ -177,9 +195,13 @@ namespace i6kl
 		internal K6qD.m6qU X62q;
 		internal o6HL.H6HK X673;
 		internal int X6C6;
+		public static System.Diagnostics.Stopwatch X6CA;
+		internal Dictionary<string, List<AiB.UiT>> x6Cx;
 		internal DriveInfo[] X6jR;
 		internal e6aS.a6aq Y677;
 		internal e6aS.a6aq Y67A;
+		public static bool Y6C2;
+		internal bool Y6CB;
 		public static SCAction Y6Cz;
 		internal aqyW Y6jC;
 		internal string y6jl;
@@ -187,5 +209,100 @@ namespace i6kl
 		internal ArrayList z6jJ;
 		internal List<Yqyb> z6jn;
 		public static List<yqhI> z6jq;
+		internal FrameworkElement z6s6;
+
+		[DllImport("user32", EntryPoint = "MonitorFromWindow")]
+		internal static extern IntPtr w6B5(IntPtr handle, int flags);
+
+		[DllImport("user32", EntryPoint = "GetMonitorInfo")]
+		internal static extern bool v6Bi(IntPtr monitor, Qqls monitorInfo);
+
+		[DllImport("shell32.dll", EntryPoint = "SHEmptyRecycleBin")]
+		private static extern int a6AP(IntPtr handle, string rootPath, RecycleFlag flags);
+
+		// Hooks WindowProc into the window's message loop once its handle exists.
+		private void Window_OnSourceInitialized(object sender, EventArgs e)
+		{
+			try
+			{
+				HwndSource.FromHwnd(new WindowInteropHelper(this).Handle).AddHook(WindowProc);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("Window_OnSourceInitialized()", ex.Message);
+			}
+		}
+
+		// The menu button opens the right menu, or closes it when it is open (f_hideRightPanel).
+		private void ShowMenu_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				if (d67w)
+				{
+					f_hideRightPanel();
+				}
+				else
+				{
+					g6TX(true);
+					d67w = true;
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("ShowMenu_Click()", ex.Message);
+			}
+		}
+
+		// Shows or hides the right menu.
+		private void g6TX(bool show)
+		{
+			myPopupGrid.Visibility = show ? Visibility.Visible : Visibility.Collapsed;
+		}
+
+		private void btnMininmize_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				WindowState = WindowState.Minimized;
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnMininmize_Click()", ex.Message);
+			}
+		}
+
+		// Runs the update check of the window's load (V6B4 on j67Y) again; a click while it runs is ignored.
+		private void btnCheckforUpdate_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				if (!j67Y.IsBusy)
+				{
+					j67Y.RunWorkerAsync();
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnCheckforUpdate_Click()", ex.Message);
+			}
+		}
+
+		private void d6AB(object sender, System.ComponentModel.DoWorkEventArgs e)
+		{
+			checkIfAnyDriveIsAdded();
+		}
+
+		// Set by the static constructor in MainWindow.cs.
+		public static bool fForceExit, bfirstinstallCall, fDurationInterval, fProblemRelatedCompSelected, fAutoOpeningLaunch, fAutoLaunchFromTray, fIsFirstInstall, enable_startup_notification, IsAutoOpenApp, fIsMinFromSysTray, bTransientWindow, fFromUninstall, fProcessedFromCC, fStartSelectedItemClean, fScanInProgress, fCleanInProgress, fScanStopped, fCleanStopped, fRebootRequired, fShowResultOnly, fAlreadyScanDone, fscan720;
+		public static string strAutolaunchProb, GscanID, strlistofScan, strtype, strautocmdline, strAPCPath, ExpPath, strscandir, strregdir;
+		public static int nCleanModule, gblInt, FreeSpccOld;
+		public static long sflastOneClicktCleanResult720, fUninstallTimeEnd;
+		public static eAIPScan eCurPCSCType;
+		public static SolidColorBrush sc_low, sc_high;
+		public static UserControl ucCardTabPanel, ucCleanCleanPanel, ucp2;
+		public static object AppInfo;
+		public static System.Diagnostics.Stopwatch stopwatch;
+		public static List<string> resultReturn;
 	}
 }

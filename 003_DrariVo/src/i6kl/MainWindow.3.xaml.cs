@@ -322,7 +322,7 @@ namespace i6kl
         /// a dialog. It is created only when none exists, so nested calls share one overlay. Each
         /// call must be paired with ClearEffect.
         /// </summary>
-        public void ApplyEffect(Window theElement)
+        public void r6XI(Window theElement)
         {
             try
             {
@@ -352,7 +352,7 @@ namespace i6kl
             }
 
         }
-        public void ApplyChildEffect(Window theElement)
+        public void j6XY(Window theElement)
         {
             try
             {
@@ -383,7 +383,7 @@ namespace i6kl
                 this.U62d.wV9("ApplyEffect()", ex.Message);
             }
         }
-        public void ClearEffect(Window theElement)
+        public void D6Xz(Window theElement)
         {
             try
             {
@@ -406,7 +406,7 @@ namespace i6kl
                 this.U62d.wV9("ClearEffect()", ex.Message);
             }
         }
-        public void ClearChildEffect(Window theElement)
+        public void o6s9(Window theElement)
         {
             try
             {
@@ -447,7 +447,7 @@ namespace i6kl
                 U62d.wV9("btnClose_Click()", ex.Message);
             }
         }
-        public void sendAppToTray(bool showMsg = true)
+        public void f6sq(bool showMsg = true)
         {
             try
             {
@@ -699,10 +699,10 @@ namespace i6kl
                 g6BJ(o.MainGrid);
                 // The dim overlay must be cleared after ShowDialog returns, whatever the result,
                 // or the main window stays covered.
-                this.ApplyEffect(this);
+                this.r6XI(this);
                 o.ShowDialog();
 
-                ClearEffect(this);
+                D6Xz(this);
 
                 // When Q6lS() is true, an upgrade from this nag is recorded and activation is
                 // opened.
@@ -895,7 +895,7 @@ namespace i6kl
                 // The restart nag is owned by h6CL and dims h6CL, not this window. Nothing here
                 // clears that effect afterwards.
                 restartNag.Owner = h6CL;
-                h6CL.ApplyEffect(h6CL);
+                h6CL.r6XI(h6CL);
                 restartNag.ShowDialog();
             }
             catch (Exception ex)

@@ -493,7 +493,7 @@ namespace i6kl
                 registerPage.Activate();
                 registerPage.Owner = this;
                 c6Xy();
-                UpdateDialogScaling(registerPage.MainGrid);
+                g6BJ(registerPage.MainGrid);
                 r6XI(this);
                 registerPage.ShowDialog();
                 D6Xz(this);
@@ -518,7 +518,7 @@ namespace i6kl
                 registerPage.Activate();
                 registerPage.Owner = owner;
                 c6Xy();
-                UpdateDialogScaling(registerPage.MainGrid);
+                g6BJ(registerPage.MainGrid);
                 j6XY(owner);
                 registerPage.ShowDialog();
                 o6s9(owner);
@@ -663,7 +663,7 @@ namespace i6kl
                 // The handler is removed before it is added, so it is attached exactly once.
                 d62F.btnBacktoResults.MouseLeftButtonDown -= new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
                 d62F.btnBacktoResults.MouseLeftButtonDown += new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
-                UpdateDialogScaling(d62F.MainGrid);
+                g6BJ(d62F.MainGrid);
                 r6XI(this);
                 d62F.ShowDialog();
                 D6Xz(this);
@@ -703,7 +703,7 @@ namespace i6kl
         /// is left as it is. The window must already have a presentation source, or the call throws
         /// and is only logged.
         /// </summary>
-        public void UpdateDialogScaling(System.Windows.Controls.Grid dialogGrid)
+        public void g6BJ(System.Windows.Controls.Grid dialogGrid)
         {
             try
             {

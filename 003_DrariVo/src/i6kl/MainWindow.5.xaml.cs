@@ -559,12 +559,12 @@ namespace i6kl
 
                 g67l = ScanTypeArea.SC;
                 p6C1 = GetCurrentTime();
-                SetCurrentProgress(cqVA.pqVB.nqWd, false, "");
+                W6AI(cqVA.pqVB.nqWd, false, "");
 
                 BackgroundWorker bg_StartScan = new BackgroundWorker();
                 bg_StartScan.WorkerReportsProgress = true;
-                bg_StartScan.DoWork += Bg_StartScan_DoWork;
-                bg_StartScan.RunWorkerCompleted += BgWorker_RunWorkerCompleted;
+                bg_StartScan.DoWork += e6AQ;
+                bg_StartScan.RunWorkerCompleted += N6Ar;
                 // The argument 1000 is passed to Bg_StartScan_DoWork as e.Argument. Completion is
                 // handled in BgWorker_RunWorkerCompleted.
                 bg_StartScan.RunWorkerAsync(1000);
@@ -653,7 +653,7 @@ namespace i6kl
                     if (ti != null)
                     {
                         string tagName = ti.Name;
-                        ShowDashboardOnTag(tagName, false, true);
+                        T6AR(tagName, false, true);
                     }
                 }
             }

@@ -526,8 +526,8 @@ namespace i6kl
                 m67n.btnCleanNowUpper.Click += t6bf;
                 m67n.AIPCleanBtn.Click -= t6bf;
                 m67n.AIPCleanBtn.Click += t6bf;
-                m67n.AIPStopScanBtn.Click -= s6b1;
-                m67n.AIPStopScanBtn.Click += s6b1;
+                m67n.AIPStopScanBtn.Click -= AIPStopScanBtn_Click;
+                m67n.AIPStopScanBtn.Click += AIPStopScanBtn_Click;
             }
             catch (Exception ex)
             {

@@ -42,13 +42,13 @@ namespace i6kl
 					}
 					catch (Exception ex)
 					{
-						Logger.LogError("OpenRecycleBinItem() Inner: ", ex.Message);
+						U62d.wV9("OpenRecycleBinItem() Inner: ", ex.Message);
 					}
 				}
 			}
 			catch (Exception ex2)
 			{
-				Logger.LogError("OpenRecycleBinItem()", ex2.Message);
+				U62d.wV9("OpenRecycleBinItem()", ex2.Message);
 			}
 			return false;
 		}
@@ -85,28 +85,28 @@ namespace i6kl
 			}
 			catch (Exception ex)
 			{
-				Logger.LogError("CheckIfSCDetectedItemISRegistry() ", ex.Message);
+				U62d.wV9("CheckIfSCDetectedItemISRegistry() ", ex.Message);
 				return false;
 			}
 			return false;
 		}
 
-		public ListView FindDataGridInItemContainerRCP()
+		public ListView y6Fl()
 		{
 			try
 			{
-				bool flag = this.scDetail != null;
+				bool flag = this.X673 != null;
 				if (flag)
 				{
-					foreach (object obj in this.scDetail.itemMalwareCategory.Items)
+					foreach (object obj in this.X673.itemMalwareCategory.Items)
 					{
-						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.RegistryCleaner.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.scDetail.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.X673.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{
@@ -121,7 +121,7 @@ namespace i6kl
 						}
 						catch (Exception ex)
 						{
-							Logger.WriteLog("FindDataGridInItemContainerRCP() | Inner: " + ex.Message);
+							U62d.cV6("FindDataGridInItemContainerRCP() | Inner: " + ex.Message);
 						}
 					}
 				}
@@ -129,27 +129,27 @@ namespace i6kl
 			}
 			catch (Exception ex2)
 			{
-				Logger.WriteLog("FindDataGridInItemContainerJunk(): " + ex2.Message);
+				U62d.cV6("FindDataGridInItemContainerJunk(): " + ex2.Message);
 			}
 			return null;
 		}
 
-		public System.Windows.Controls.DataGrid FindDataGridInItemContainerJunk()
+		public System.Windows.Controls.DataGrid y6Fy()
 		{
 			try
 			{
-				bool flag = this.FreazeBrowserDetail != null;
+				bool flag = this.h67J != null;
 				if (flag)
 				{
-					foreach (object obj in this.FreazeBrowserDetail.itemJunkCategory.Items)
+					foreach (object obj in this.h67J.itemJunkCategory.Items)
 					{
-						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.JunkFilesCleaner.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.FreazeBrowserDetail.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.h67J.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{
@@ -164,7 +164,7 @@ namespace i6kl
 						}
 						catch (Exception ex)
 						{
-							Logger.WriteLog("FindDataGridInItemContainerJunk() | Inner: " + ex.Message);
+							U62d.cV6("FindDataGridInItemContainerJunk() | Inner: " + ex.Message);
 						}
 					}
 				}
@@ -172,27 +172,27 @@ namespace i6kl
 			}
 			catch (Exception ex2)
 			{
-				Logger.WriteLog("FindDataGridInItemContainerJunk(): " + ex2.Message);
+				U62d.cV6("FindDataGridInItemContainerJunk(): " + ex2.Message);
 			}
 			return null;
 		}
 
-		public System.Windows.Controls.DataGrid FindDataGridInItemContainerTemp()
+		public System.Windows.Controls.DataGrid T6Ff()
 		{
 			try
 			{
-				bool flag = this.MemoryCleanDetail != null;
+				bool flag = this.R67u != null;
 				if (flag)
 				{
-					foreach (object obj in this.MemoryCleanDetail.itemTempCategory.Items)
+					foreach (object obj in this.R67u.itemTempCategory.Items)
 					{
-						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.TempFilesCleaner.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.MemoryCleanDetail.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.R67u.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{
@@ -207,7 +207,7 @@ namespace i6kl
 						}
 						catch (Exception ex)
 						{
-							Logger.WriteLog("FindDataGridInItemContainerTemp() | Inner: " + ex.Message);
+							U62d.cV6("FindDataGridInItemContainerTemp() | Inner: " + ex.Message);
 						}
 					}
 				}
@@ -215,7 +215,7 @@ namespace i6kl
 			}
 			catch (Exception ex2)
 			{
-				Logger.WriteLog("FindDataGridInItemContainerTemp(): " + ex2.Message);
+				U62d.cV6("FindDataGridInItemContainerTemp(): " + ex2.Message);
 			}
 			return null;
 		}
@@ -675,7 +675,7 @@ namespace i6kl
 
 		static K6kv()
 		{
-			MainWindow.spdevicecarebatt = new Ghf.zhy();
+			MainWindow.t67y = new Ghf.zhy();
 			MainWindow.fForceExit = false;
 			MainWindow.bfirstinstallCall = false;
 			MainWindow.fDurationInterval = false;
@@ -686,21 +686,21 @@ namespace i6kl
 			MainWindow.GscanID = string.Empty;
 			MainWindow.strlistofScan = string.Empty;
 			MainWindow.strtype = string.Empty;
-			MainWindow.eCurSCType = eASPScan.None;
+			MainWindow.E62i = eASPScan.None;
 			MainWindow.eCurPCSCType = MainWindow.eAIPScan.None;
 			MainWindow.sc_low = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#000000");
 			MainWindow.sc_high = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFAA22");
 			MainWindow.ucCardTabPanel = null;
 			MainWindow.ucCleanCleanPanel = null;
 			MainWindow.ucp2 = null;
-			MainWindow.ImagePathProperty = DependencyProperty.Register("Image", typeof(ImageSource), typeof(Window));
+			MainWindow.b6CZ = DependencyProperty.Register("Image", typeof(ImageSource), typeof(Window));
 			MainWindow.fIsFirstInstall = false;
 			MainWindow.stopwatch = new Stopwatch();
 			MainWindow.resultReturn = new List<string>();
-			MainWindow.eCleanType = wbp.NbF.eASPScanType.QuickScan;
+			MainWindow.k6Cp = wbp.NbF.eASPScanType.QuickScan;
 			MainWindow.AppInfo = null;
 			MainWindow.enable_startup_notification = false;
-			MainWindow.uou_scan = null;
+			MainWindow.M6CC = null;
 			MainWindow.nCleanModule = 0;
 			MainWindow.strautocmdline = string.Empty;
 			MainWindow.strAPCPath = string.Empty;
@@ -718,8 +718,8 @@ namespace i6kl
 			MainWindow.fShowResultOnly = false;
 			MainWindow.sflastOneClicktCleanResult720 = 0L;
 			MainWindow.items = new ObservableCollection<MainWindow.ScanResultItem>();
-			MainWindow.sctype = MainWindow.SCAction.Scan;
-			MainWindow.scActionsInCCResult = MainWindow.APCAction.None;
+			MainWindow.Y6Cz = MainWindow.SCAction.Scan;
+			MainWindow.T6j9 = MainWindow.APCAction.None;
 			MainWindow.strLaunchprobsname = new List<MainWindow.LaunchProblemItem>();
 			MainWindow.items3 = new ObservableCollection<MainWindow.ScanResultItem>();
 			MainWindow.fUninstallTimeEnd = 0L;
@@ -735,9 +735,9 @@ namespace i6kl
 		private void isFirstInstall()
 		{
 			bool flag2;
-			if (!App.EnableFeaturesFlags.Contains("autoscan"))
+			if (!wkC.gk2.qwr.Contains("autoscan"))
 			{
-				flag2 = App.EnableFeaturesFlags.Contains("sco");
+				flag2 = wkC.gk2.qwr.Contains("sco");
 			}
 			else
 			{
@@ -746,26 +746,26 @@ namespace i6kl
 			bool flag3 = flag2;
 			if (flag3)
 			{
-				t720.Enabled = false;
-				string text = Convert.ToString(App.reg.ReadReg("AutoScanLaunch", ""));
+				j62j.Enabled = false;
+				string text = Convert.ToString(s6WG.E6Ww.X6WA("AutoScanLaunch", ""));
 				bool flag4 = text == "1";
 				if (flag4)
 				{
 					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
-					bool flag5 = !App.EnableFeaturesFlags.Contains("firstinstall");
+					bool flag5 = !wkC.gk2.qwr.Contains("firstinstall");
 					if (flag5)
 					{
-						eUpdateStatus = uou_scan.CheckForUpgrades(false, true);
+						eUpdateStatus = M6CC.T3b(false, true);
 					}
 					if (eUpdateStatus != pex.eUpdateStatus.NewAppUpdateAvailable)
 					{
 						bfirstinstallCall = false;
 						fIsFirstInstall = true;
-						navigate_ur_pages("TbStartup", false, true);
-						navigate_ur_pages("TbUninstall", false, true);
-						navigate_ur_pages("TbSpaceManager", false, true);
-						navigate_ur_pages("TbDiskAnalyzer", false, true);
-						scan_pc(true);
+						T6AR("TbStartup", false, true);
+						T6AR("TbUninstall", false, true);
+						T6AR("TbSpaceManager", false, true);
+						T6AR("TbDiskAnalyzer", false, true);
+						U6XR(true);
 					}
 				}
 			}
@@ -773,8 +773,8 @@ namespace i6kl
 
 		private void ApplyRegisterStatus()
 		{
-			wbp.NbF.eSetupType eSetupType = App.GetInstalledAPCVersion();
-			this.txtTrialVer.Text = (App.loaderr.LoadString("IDS_ABOUT_US_Status_Trial") ?? "") + ": " + APCProducts.getShortDescription();
+			wbp.NbF.eSetupType eSetupType = cqVA.pqVB.EqVz();
+			this.txtTrialVer.Text = (vqdk.IqdW.LoadString("IDS_ABOUT_US_Status_Trial") ?? "") + ": " + w6C0.GCf();
 			this.stkPanlTrial.Visibility = Visibility.Visible;
 			this.stkPanlReg.Visibility = Visibility.Collapsed;
 			bool flag = eSetupType == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER;
@@ -813,7 +813,7 @@ namespace i6kl
 			this.TbIdentityProtection.Visibility = Visibility.Visible;
 			this.pnlNotRegister.Visibility = Visibility.Collapsed;
 			this.pnlIsRegister.Visibility = Visibility.Visible;
-			this.txtRegisterVer.Text = string.Format(App.loaderr.LoadString("IDS_MAIN_Status_Registered"), APCProducts.getShortDescription());
+			this.txtRegisterVer.Text = string.Format(vqdk.IqdW.LoadString("IDS_MAIN_Status_Registered"), w6C0.GCf());
 			this.TxtRegisteredVersion.Visibility = Visibility.Visible;
 			this.TxtRegisteredIcon.Visibility = Visibility.Visible;
 			this.imgDrarotec.Visibility = Visibility.Visible;
@@ -829,9 +829,9 @@ namespace i6kl
 		private void isFirstInstall720()
 		{
 			bool flag2;
-			if (!App.EnableFeaturesFlags.Contains("autoscan"))
+			if (!wkC.gk2.qwr.Contains("autoscan"))
 			{
-				flag2 = App.EnableFeaturesFlags.Contains("sco");
+				flag2 = wkC.gk2.qwr.Contains("sco");
 			}
 			else
 			{
@@ -840,22 +840,22 @@ namespace i6kl
 			bool flag3 = flag2;
 			if (flag3)
 			{
-				t720.Enabled = false;
-				string text = Convert.ToString(App.reg.ReadReg("AutoScanLaunch", ""));
+				j62j.Enabled = false;
+				string text = Convert.ToString(s6WG.E6Ww.X6WA("AutoScanLaunch", ""));
 				bool flag4 = text == "1";
 				if (flag4)
 				{
 					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
-					bool flag5 = !App.EnableFeaturesFlags.Contains("firstinstall");
+					bool flag5 = !wkC.gk2.qwr.Contains("firstinstall");
 					if (flag5)
 					{
-						eUpdateStatus = uou_scan.CheckForUpgrades(false, true);
+						eUpdateStatus = M6CC.T3b(false, true);
 					}
 					if (eUpdateStatus != pex.eUpdateStatus.NewAppUpdateAvailable)
 					{
 						bfirstinstallCall = false;
 						fIsFirstInstall = true;
-						scan_pc(true);
+						U6XR(true);
 					}
 				}
 			}
@@ -870,10 +870,10 @@ namespace i6kl
 			App.nTotalItemsToClean = 0L;
 			App.fStopScan = false;
 			App.fStopClean = false;
-			bool flag = MainWindow.spdevicecarebatt != null;
+			bool flag = MainWindow.t67y != null;
 			if (flag)
 			{
-				MainWindow.spdevicecarebatt.SetVisibility(false);
+				MainWindow.t67y.SetVisibility(false);
 			}
 			this.btnShowMenu.IsEnabled = false;
 			this.menu.IsEnabled = false;

@@ -225,13 +225,13 @@ namespace i6kl
                 bool flag = !D6XU();
                 if (flag)
                 {
-                    W6XH(new Action(P6F1));
+                    W6XH(new Action(ApplyRegisterStatus));
                 }
                 else
                 {
                     // For a licensed install the full tabs are built, the scan limit is cleared,
                     // S6qy gets "0", and mID gets false.
-                    W6XH(new Action(A6Fm));
+                    W6XH(new Action(navigateToRegisterPanel));
                     v6k1();
                     X62q.S6qy("0");
                     wkC.gk2.nwz.mID(false);
@@ -812,7 +812,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(p6FI));
+                W6XH(new Action(isFirstInstall));
             }
             catch (Exception ex)
             {

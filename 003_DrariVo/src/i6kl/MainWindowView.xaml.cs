@@ -649,8 +649,8 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			Q6w1(true, K6kv.eFixAllModule.Temp);
 			BackgroundWorker cleanWorker = new BackgroundWorker();
 			cleanWorker.WorkerReportsProgress = true;
-			cleanWorker.DoWork += a6F2;
-			cleanWorker.RunWorkerCompleted += r6FC;
+			cleanWorker.DoWork += oBgCleanTemp_CatWise_DoWork;
+			cleanWorker.RunWorkerCompleted += oBgCleanTemp_CatWise_RunWorkerCompleted;
 			cleanWorker.RunWorkerAsync(strCategory);
 		}
 		catch (Exception ex)
