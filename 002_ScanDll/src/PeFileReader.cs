@@ -1,13 +1,9 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using DrariVo.Helpers;
-using DrariVo.Logging;
-using DrariVo.Platform;
 using Microsoft.Win32;
-using ScanEngine;
 
-namespace DrariVo.Classes
+namespace ScanDll
 {
     /// <summary>
     /// Reads a program file through a read-only memory mapping and decodes its DOS and PE headers
@@ -15,7 +11,7 @@ namespace DrariVo.Classes
     /// finds icons for files and installed products. Call ReleaseHandles after GetHeaderInformation
     /// to free the mapping and the file handle.
     /// </summary>
-    public class PEFileReader
+    public partial class PeFileReader
     {
         /// <summary>
         /// Pack = 1 with sequential layout keeps the field offsets equal to the on-disk layout, so
@@ -371,7 +367,7 @@ namespace DrariVo.Classes
         {
             SystemInfo p0;
             p0 = default(SystemInfo);
-            PEFileReader.GetNativeSystemInfo(ref p0);
+            PeFileReader.GetNativeSystemInfo(ref p0);
             UInt16 architecture;
             UInt16 architecture2 = p0.ProcessorArchitecture;
             architecture = architecture2;
@@ -400,19 +396,19 @@ namespace DrariVo.Classes
         {
             // Cleared first so a failed lookup returns null rather than the icon from an earlier
             // call.
-            PEFileReader.fileIcon = null;
+            PeFileReader.fileIcon = null;
             IconHelper iconHelper;
             try
             {
                 iconHelper = new IconHelper();
-                PEFileReader.fileIcon = iconHelper.GetIcon(a, StartupManager.IconSize.Small);
+                PeFileReader.fileIcon = iconHelper.GetIcon(a, StartupManager.IconSize.Small);
                 iconHelper = null;
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("GetFileIconPath | " + ex.Message);
+                cGlobal.oLogger.WriteLog("GetFileIconPath | " + ex.Message);
             }
-            Icon icon = PEFileReader.fileIcon;
+            Icon icon = PeFileReader.fileIcon;
             return icon;
         }
 
@@ -594,7 +590,7 @@ namespace DrariVo.Classes
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("IsValidMemoryAddress | " + ex.Message);
+                cGlobal.oLogger.WriteLog("IsValidMemoryAddress | " + ex.Message);
             }
             return result;
         }
@@ -646,7 +642,7 @@ namespace DrariVo.Classes
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("ReadHeader without parameter | " + ex.Message + ",FileName=" + this.FileName);
+                cGlobal.oLogger.WriteLog("ReadHeader without parameter | " + ex.Message + ",FileName=" + this.FileName);
             }
             return header;
         }
@@ -689,7 +685,7 @@ namespace DrariVo.Classes
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("ReadHeader with parameter | " + ex.Message);
+                cGlobal.oLogger.WriteLog("ReadHeader with parameter | " + ex.Message);
             }
             return header;
         }
@@ -714,7 +710,7 @@ namespace DrariVo.Classes
                 fileName = this.FileName;
                 // Opened read-only, sharing read and write, so files already open in other
                 // processes can still be inspected.
-                this.fileHandle = PEFileReader.CreateFile(fileName, EFileAccess.GenericRead, EFileShare.Read | EFileShare.Write, IntPtr.Zero, ECreationDisposition.OpenExisting, (EFileAttributes)0u, IntPtr.Zero);
+                this.fileHandle = PeFileReader.CreateFile(fileName, EFileAccess.GenericRead, EFileShare.Read | EFileShare.Write, IntPtr.Zero, ECreationDisposition.OpenExisting, (EFileAttributes)0u, IntPtr.Zero);
                 if (this.fileHandle.ToInt32() == -1)
                 {
                     result = eFilePlateform;
@@ -724,17 +720,17 @@ namespace DrariVo.Classes
                     // fileSize must be set before any ReadHeader or IsOutOfRange call, because
                     // every range check is measured against it. The return value is not checked,
                     // so on failure the previous fileSize stays.
-                    PEFileReader.GetFileSizeEx(this.fileHandle, ref this.fileSize);
+                    PeFileReader.GetFileSizeEx(this.fileHandle, ref this.fileSize);
                     // Size 0/0 maps the whole file. CreateFileMapping fails on an empty file, so
                     // zero-length files end here as Unknown.
-                    this.mappingHandle = PEFileReader.CreateFileMapping(this.fileHandle, IntPtr.Zero, FileMapProtection.PageReadonly, 0u, 0u, null);
+                    this.mappingHandle = PeFileReader.CreateFileMapping(this.fileHandle, IntPtr.Zero, FileMapProtection.PageReadonly, 0u, 0u, null);
                     if (this.mappingHandle == IntPtr.Zero)
                     {
                         result = eFilePlateform;
                     }
                     else
                     {
-                        this.baseAddress = PEFileReader.MapViewOfFile(this.mappingHandle, FileMapAccess.FileMapRead, 0u, 0u, 0u);
+                        this.baseAddress = PeFileReader.MapViewOfFile(this.mappingHandle, FileMapAccess.FileMapRead, 0u, 0u, 0u);
                         if (this.baseAddress == IntPtr.Zero)
                         {
                             result = eFilePlateform;
@@ -744,7 +740,7 @@ namespace DrariVo.Classes
                             // readOffset must be 0 here so the DOS header is read from the start
                             // of the mapping. It is only 0 on a fresh instance; reuse carries over
                             // the value from the previous file.
-                            this.dosHeader = this.ReadHeader<PEFileReader.ImageDosHeader>();
+                            this.dosHeader = this.ReadHeader<PeFileReader.ImageDosHeader>();
                             // 23117 is 0x5A4D, the "MZ" signature read as a little-endian UInt16.
                             if (this.dosHeader.e_magic != 23117)
                             {
@@ -775,7 +771,7 @@ namespace DrariVo.Classes
                                     // returns the file header. Example: e_lfanew 0x80 (128) gives
                                     // readOffset 132.
                                     this.readOffset = this.dosHeader.e_lfanew + Marshal.SizeOf(typeof(uint));
-                                    this.fileHeader = this.ReadHeader<PEFileReader.ImageFileHeader>();
+                                    this.fileHeader = this.ReadHeader<PeFileReader.ImageFileHeader>();
                                     // Machine 34404 is 0x8664 (AMD64) and 332 is 0x14C (i386).
                                     // Other machine types stay Unknown even for a valid PE file.
                                     if (this.fileHeader.Machine == 34404)
@@ -799,7 +795,7 @@ namespace DrariVo.Classes
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("GetHeaderInformation | " + ex.Message);
+                cGlobal.oLogger.WriteLog("GetHeaderInformation | " + ex.Message);
                 result = eFilePlateform;
             }
             return result;
@@ -815,26 +811,26 @@ namespace DrariVo.Classes
             {
                 // The view is unmapped before the mapping and file handles are closed, so the
                 // mapped address is released while its section still exists.
-                PEFileReader.UnmapViewOfFile(this.baseAddress);
+                PeFileReader.UnmapViewOfFile(this.baseAddress);
             }
             if (this.baseAddress != IntPtr.Zero)
             {
-                PEFileReader.CloseHandle(this.baseAddress);
+                PeFileReader.CloseHandle(this.baseAddress);
             }
             if (this.mappingHandle != IntPtr.Zero)
             {
-                PEFileReader.CloseHandle(this.mappingHandle);
+                PeFileReader.CloseHandle(this.mappingHandle);
             }
             if (this.fileHandle != IntPtr.Zero)
             {
-                PEFileReader.CloseHandle(this.fileHandle);
+                PeFileReader.CloseHandle(this.fileHandle);
             }
         }
 
         /// <summary>
         /// All handles start as IntPtr.Zero, which ReleaseHandles takes to mean nothing to release.
         /// </summary>
-        public PEFileReader()
+        public PeFileReader()
         {
             this.userValue1 = 0uL;
             this.userValue2 = 0uL;

@@ -1,4 +1,4 @@
-namespace DrariVo.Helpers
+namespace ScanDll
 {
 	public class Crc64 : System.Security.Cryptography.HashAlgorithm
 	{
