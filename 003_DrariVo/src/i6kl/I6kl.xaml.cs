@@ -35,28 +35,28 @@ namespace i6kl
                 // default text.
                 switch (AqmD)
                 {
-                    case K6kv.eTab.OneClickCare:
+                    case K6kv.eTab.TbOneClickCare:
                         SetResult("occ-alert-icon.png", "IDS_OCC_SCAN_SUCCESS_HEADER", LqmU.X6bs(), "IDS_OCC_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.DriverUpdater:
+                    case K6kv.eTab.TbDriverUpdater:
                         SetResult("update_drivers.png", "IDS_DU_SCAN_SUCCESS_HEADER", cqVA.pqVB.QqW7, "IDS_DU_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.Malware:
+                    case K6kv.eTab.TbMalware:
                         SetResult("malware_threats.png", "IDS_MALWARE_SCAN_SUCCESS_HEADER", cqVA.pqVB.BqW4, "IDS_MALWARE_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.Identity:
+                    case K6kv.eTab.TbIdentity:
                         SetResult("identity_traces.png", "IDS_IDENTITY_SCAN_SUCCESS_HEADER", cqVA.pqVB.cqWp, "IDS_IDENTITY_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.Junk:
+                    case K6kv.eTab.TbJunk:
                         SetResult("junk_items.png", "IDS_JUNK_SCAN_SUCCESS_HEADER", cqVA.pqVB.nqWd, "IDS_JUNK_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.Temp:
+                    case K6kv.eTab.TbTemp:
                         SetResult("temp_files.png", "IDS_TEMP_SCAN_SUCCESS_HEADER", cqVA.pqVB.LqWw, "IDS_TEMP_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.Startup:
+                    case K6kv.eTab.TbStartup:
                         SetResult("startup_items.png", "IDS_STARTUP_SCAN_SUCCESS_HEADER", cqVA.pqVB.fqtt, "IDS_STARTUP_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.Uninstall:
+                    case K6kv.eTab.TbUninstall:
                         SetResult("uninstall_apps.png", "IDS_UNINSTALL_SCAN_SUCCESS_HEADER", cqVA.pqVB.Xqtk, "IDS_UNINSTALL_SCAN_SUCCESS_DESC");
                         break;
                 }
@@ -475,7 +475,7 @@ namespace i6kl
                         SetItemLine("IDS_STR_SCAN_JUNK_DETAILS_ITEMS");
                         ReportShown(K6kv.Nags.NagEventJunkFound);
                         break;
-                    case K6kv.eTrayNagEvents.ProgramCrashAlert:
+                    case K6kv.eTrayNagEvents.CrashProgramAlert:
                         SetNagText("applicationCrash.png", "IDS_STR_PROGRAM_CRASHED", "IDS_STR_PROGRAM_CRASHED_DESC");
                         ReportShown(K6kv.Nags.NagEventProgramCrached);
                         break;

@@ -500,44 +500,44 @@ namespace i6kl
 
             /// <summary>
             /// Shows the progress animation for one bulk-fix module if its panel exists.
-            /// FixBrowserHijack has no panel here and does nothing.
+            /// InvalidRegistry has no panel here and does nothing.
             /// </summary>
             internal void ShowProgress()
             {
                 switch (Module)
                 {
-                    case K6kv.eFixAllModule.FixAllStartup:
+                    case K6kv.eFixAllModule.Junk:
                         if (Owner.u67B != null)
                         {
                             Owner.u67B.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.FixAllServices:
+                    case K6kv.eFixAllModule.Temp:
                         if (Owner.O67b != null)
                         {
                             Owner.O67b.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.FixBrowserHijack:
+                    case K6kv.eFixAllModule.InvalidRegistry:
                         break;
 
-                    case K6kv.eFixAllModule.FixAllTasks:
+                    case K6kv.eFixAllModule.Identity:
                         if (Owner.H67p != null)
                         {
                             Owner.H67p.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.FixAllMalware:
+                    case K6kv.eFixAllModule.Malware:
                         if (Owner.Y677 != null)
                         {
                             Owner.Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.FixAllDU:
+                    case K6kv.eFixAllModule.DU:
                         if (Owner.Y67A != null)
                         {
                             Owner.Y67A.ScanningGif.Visibility = System.Windows.Visibility.Visible;
@@ -568,44 +568,44 @@ namespace i6kl
 
             /// <summary>
             /// The counterpart to ShowProgress with the same mapping from module to panel. It
-            /// collapses the animation and also skips FixBrowserHijack.
+            /// collapses the animation and also skips InvalidRegistry.
             /// </summary>
             internal void HideProgress()
             {
                 switch (Module)
                 {
-                    case K6kv.eFixAllModule.FixAllStartup:
+                    case K6kv.eFixAllModule.Junk:
                         if (Owner.u67B != null)
                         {
                             Owner.u67B.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.FixAllServices:
+                    case K6kv.eFixAllModule.Temp:
                         if (Owner.O67b != null)
                         {
                             Owner.O67b.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.FixBrowserHijack:
+                    case K6kv.eFixAllModule.InvalidRegistry:
                         break;
 
-                    case K6kv.eFixAllModule.FixAllTasks:
+                    case K6kv.eFixAllModule.Identity:
                         if (Owner.H67p != null)
                         {
                             Owner.H67p.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.FixAllMalware:
+                    case K6kv.eFixAllModule.Malware:
                         if (Owner.Y677 != null)
                         {
                             Owner.Y677.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.FixAllDU:
+                    case K6kv.eFixAllModule.DU:
                         if (Owner.Y67A != null)
                         {
                             Owner.Y67A.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;

@@ -656,7 +656,8 @@ namespace i6kl
 			AIP,
 			TemporaryFiles,
 			DriverUpdater,
-			OCC
+			OCC,
+			Uninstall
 		}
 
 		public enum Tabs

@@ -925,7 +925,7 @@ namespace i6kl
         /// Background worker body. It stores its own thread in o6CO, and the result passes the
         /// argument through unchanged.
         /// </summary>
-        private void BgCleaner_DoWork(object sender, DoWorkEventArgs e)
+        private void T6Xa(object sender, DoWorkEventArgs e)
         {
             try
             {

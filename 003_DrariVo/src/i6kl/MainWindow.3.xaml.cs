@@ -16,7 +16,7 @@ namespace i6kl
     /// </summary>
     public partial class K6kv
     {
-        void oBgCLeaner_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        void b6XM(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
@@ -904,7 +904,7 @@ namespace i6kl
             }
         }
 
-        private void ReStartPCBtn_Click(object sender, RoutedEventArgs e)
+        private void l6sW(object sender, RoutedEventArgs e)
         {
             try
             {

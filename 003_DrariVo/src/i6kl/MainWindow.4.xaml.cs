@@ -398,7 +398,7 @@ namespace i6kl
         /// The scan flow starts only if the events pop-up is still open. Otherwise only I6sN and
         /// the form closing run.
         /// </summary>
-        private void BtnNagRunScan_Click(object sender, RoutedEventArgs e)
+        private void w6BA(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -419,7 +419,7 @@ namespace i6kl
             }
         }
 
-        private void BtnCloseTrayNagEvents_MouseDown(object sender, MouseButtonEventArgs e)
+        private void X6Bb(object sender, MouseButtonEventArgs e)
         {
             try
             {
@@ -436,7 +436,7 @@ namespace i6kl
             }
         }
 
-        private void BtnUpgrade_TrayNagEvents_Click(object sender, RoutedEventArgs e)
+        private void B6BF(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -141,7 +141,7 @@ namespace i6kl
             }
         }
 
-        private void BtnNagCleanNow_Click1(object sender, RoutedEventArgs e)
+        private void g6As(object sender, RoutedEventArgs e)
         {
             try
             {
