@@ -168,7 +168,7 @@ namespace i6kl
         /// Opens the after-update page, following the AFTUPDTS rule in the same way AFTINSTS works
         /// for the after-install page.
         /// </summary>
-        public void w6wq(string source = null)
+        public void M6kf(string source = null)
         {
             try
             {

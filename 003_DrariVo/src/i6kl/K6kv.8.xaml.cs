@@ -296,6 +296,10 @@ namespace i6kl
             public String ViewDetails { get; set; }
             public String ManualFix { get; set; }
             public String Filepath { get; set; }
+            // The raw byte count beside the formatted FileSize.
+            private long size;
+            public long rqh3() { return size; }
+            public void jqhn(long value) { size = value; }
         }
 
         public class yqhI

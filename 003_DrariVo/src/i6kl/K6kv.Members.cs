@@ -233,20 +233,23 @@ namespace i6kl
 			}
 		}
 
-		// The menu button opens the right menu, or closes it when it is open (f_hideRightPanel).
+		// The menu button opens the right menu and blurs the register panel, or closes it again.
 		private void ShowMenu_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
-				if (d67w)
+				if (!d67w)
 				{
-					f_hideRightPanel();
+					pnlRegister.Effect = new System.Windows.Media.Effects.BlurEffect();
+					g6TX(true);
 				}
 				else
 				{
-					g6TX(true);
-					d67w = true;
+					g6TX(false);
+					pnlRegister.Effect = null;
 				}
+				// d67w records whether the menu is open.
+				d67w = !d67w;
 			}
 			catch (Exception ex)
 			{
@@ -291,6 +294,16 @@ namespace i6kl
 		private void d6AB(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
 			checkIfAnyDriveIsAdded();
+		}
+
+		// The cached lambdas of the compiler's closure class for K6kv's static lambdas.
+		private sealed partial class bqyi
+		{
+			public static readonly bqyi tqQR = new bqyi();
+			public static Func<AiB.UiT, bool> RqrW;
+			public static Func<AiB.UiT, bool> oqra;
+			public static Func<KeyValuePair<string, List<AiB.UiT>>, string> dqOw;
+			public static Func<KeyValuePair<string, List<AiB.UiT>>, int> hqOG;
 		}
 
 		// Set by the static constructor in MainWindow.cs.

@@ -484,7 +484,7 @@ namespace i6kl
         /// The dialog is modal. r6XI runs before it opens and D6Xz after it closes, so that pair
         /// always brackets the ShowDialog call. Q6C4 is set even when the user cancels.
         /// </summary>
-        public void LoadRegisterPage(bool option = false)
+        public void V6B7(bool option = false)
         {
             try
             {
@@ -585,7 +585,7 @@ namespace i6kl
                 }
                 Show();
                 WindowState = System.Windows.WindowState.Normal;
-                LoadRegisterPage(false);
+                V6B7(false);
                 H62x = Nags.Nag50PerTray.ToString();
             }
             catch (Exception ex)
@@ -731,7 +731,7 @@ namespace i6kl
         /// Closes at most one pop-up, checked in a fixed order, and leaves its field set; the click
         /// handlers clear the fields themselves.
         /// </summary>
-        public void CloseNagsFromTray()
+        public void d6Bu()
         {
             try
             {
@@ -907,10 +907,10 @@ namespace i6kl
                     WindowState = System.Windows.WindowState.Normal;
                 }
                 // Any return to Normal closes the open tray nag. Only the first non-null one in
-                // CloseNagsFromTray's order is closed.
+                // d6Bu's order is closed.
                 if (WindowState == System.Windows.WindowState.Normal)
                 {
-                    CloseNagsFromTray();
+                    d6Bu();
                 }
             }
             catch (Exception ex)

@@ -507,7 +507,7 @@ namespace i6kl
             }
         }
 
-        public void collectDataAndScan_dispSC(bool shortcutScan = false)
+        public void M6AF(bool shortcutScan = false)
         {
             try
             {
@@ -579,7 +579,7 @@ namespace i6kl
         /// Unlike the junk scan, this stores the scan time and starts the driver scan directly,
         /// without a background worker or a kill-switch check.
         /// </summary>
-        public void collectDataAndScan_ASP(bool shortcutScan = false)
+        public void N6Ap(bool shortcutScan = false)
         {
             try
             {
@@ -614,7 +614,7 @@ namespace i6kl
                     {
                         cqVA.pqVB.uqWP = true;
                         // b67e is used here without a null check. It is only created in
-                        // collectDataAndScan_ASP.
+                        // N6Ap.
                         b67e.K6uM = 0;
                         // Maximum is set to 100, then Value is set to Maximum, so the bar reads as
                         // full.

@@ -56,7 +56,7 @@ namespace i6kl
                 U62d.wV9("REcycle Bin Scan: " , "DONE");
                 // W6XH takes the follow-up UI work as an Action, so o6pQ runs only after the
                 // recycle bin results are final.
-                this.W6XH(new System.Action(o6pQ));
+                this.W6XH(new System.Action(RunPostScanUpdate));
             }
             catch (System.Exception e)
             {
@@ -67,7 +67,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new System.Action(g6pr));
+                W6XH(new System.Action(UpdateRecycleBinTabSize));
             }
             catch (System.Exception e)
             {
@@ -326,7 +326,7 @@ namespace i6kl
                 X62q.y6cL(X62q.n6cK() + 1);
                 M6XG(false);
                 r6sR(true, false);
-                this.W6XH(new System.Action(y6py));
+                this.W6XH(new System.Action(UpdateRecommendationUIfromBGThread));
 
                 // The sender is the results worker that just finished, so it is disposed here. The
                 // scan worker is not disposed.
@@ -490,7 +490,7 @@ namespace i6kl
                     m67n = new a6a4.b6ag(this);
                 s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, Microsoft.Win32.RegistryValueKind.String);
 
-                W6XH(new System.Action(n6pO));
+                W6XH(new System.Action(UpdatePrivacyTraceScanStart));
 
                 this.S6XB(true);
                 K6qD.m6qU.M6c1(1);
@@ -519,9 +519,9 @@ namespace i6kl
                 // p6p1 runs only when m67n exists and Iqts is false. N6pm always runs.
                 if (this.m67n != null && cqVA.pqVB.Iqts == false)
                 {
-                    this.W6XH(new System.Action(p6p1));
+                    this.W6XH(new System.Action(ShowIdentityRescanButton));
                 }
-                this.W6XH(new System.Action(N6pm));
+                this.W6XH(new System.Action(UpdateIdentityProtectorHeader));
             }
             catch (System.Exception ex)
             {
@@ -533,7 +533,7 @@ namespace i6kl
             try
             {
                 cqVA.pqVB.AqDT = true;
-                W6XH(new System.Action(q6pI));
+                W6XH(new System.Action(DisableIdentityCleanButtons));
 
                 eSetupType bypass = cqVA.pqVB.EqVz();
                 // Under the one-time email register setup type, the identity scan does nothing.
@@ -561,7 +561,7 @@ namespace i6kl
                             return;
                         }
                         cqVA.pqVB.cqWp = 0;
-                        W6XH(new System.Action(C6pY));
+                        W6XH(new System.Action(EnableProtected));
                         cqVA.pqVB.xqWJ = false;
                         T6j9 = APCAction.AIPScan;
                         YqBc.pqBS oChrome = new YqBc.pqBS();
@@ -572,7 +572,7 @@ namespace i6kl
                         oChrome.eqBw();
                         
                         t6wj();
-                        W6XH(new System.Action(z6pz));
+                        W6XH(new System.Action(DisableCleanNowButton));
                     }
                     else
                     {
@@ -582,7 +582,7 @@ namespace i6kl
                             return;
                         }
                         cqVA.pqVB.cqWp = 0;
-                        W6XH(new System.Action(b679));
+                        W6XH(new System.Action(OnPrivacyTraceBGWorkerRunWorkerCompleted));
 
                         cqVA.pqVB.xqWJ = false;
                         T6j9 = APCAction.AIPScan;
@@ -591,7 +591,7 @@ namespace i6kl
                         oChrome.gqAD(new YqBc.pqBS.zStm(ItemFoundProgress));
                         oChrome.eqBw();
                         t6wj();
-                        W6XH(new System.Action(R676));
+                        W6XH(new System.Action(EnableStopScanButton));
                     }
                 }
                
@@ -613,7 +613,7 @@ namespace i6kl
                     {
                         T6j9 = APCAction.AIPScanComplete;
                         h6bk(true);
-                        W6XH(new System.Action(s67q));
+                        W6XH(new System.Action(UpdatePrivacyTraceScanCompleted));
                     }
                 }
             }
@@ -866,7 +866,7 @@ namespace i6kl
                 {
                     fTp.uBU();
                 }
-                W6XH(new Action(I6pf));
+                W6XH(new Action(U6p2));
             }
             catch (System.Exception ex)
             {
