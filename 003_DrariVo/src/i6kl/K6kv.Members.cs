@@ -19,7 +19,7 @@ namespace i6kl
 	public partial class K6kv
 	{
 		internal f6Qh.E6QM A623;
-		internal System.ComponentModel.BackgroundWorker A67z;
+		internal System.ComponentModel.BackgroundWorker A67z = new System.ComponentModel.BackgroundWorker();
 		internal F6JV.t6Jd b67e;
 		public static DependencyProperty b6CZ;
 		internal int B6j2;
@@ -39,28 +39,28 @@ namespace i6kl
 		internal DataTable d6C3;
 		internal System.ComponentModel.BackgroundWorker d6CJ;
 		internal Window d6CU;
-		internal System.Windows.Forms.NotifyIcon D6CW;
+		internal System.Windows.Forms.NotifyIcon D6CW = new System.Windows.Forms.NotifyIcon();
 		internal bool d6j6;
 		internal bool d6j8;
 		internal int D6jc;
 		internal bool d6jg;
 		internal z6yz.w6yY D6jL;
 		public static wbp.NbF.eASPScan E62i;
-		internal System.Diagnostics.Stopwatch e62m;
+		internal System.Diagnostics.Stopwatch e62m = new System.Diagnostics.Stopwatch();
 		public static string E62n;
 		internal List<Eqvw> e6CX;
 		internal I6vb.v6vA f675;
 		internal System.ComponentModel.BackgroundWorker f67m;
 		internal bool f6Cf;
 		internal bool F6CM;
-		internal List<yqhI> F6CY;
-		internal System.Timers.Timer G62o;
+		internal List<yqhI> F6CY = new List<yqhI>();
+		internal System.Timers.Timer G62o = new System.Timers.Timer();
 		internal DispatcherTimer g62P;
 		internal DrariVo.CleaningProcessPopUp G62T;
 		internal ScanTypeArea g67l;
 		internal object g67o;
 		internal bool g6C5;
-		public static ObservableCollection<YqhF> G6CI;
+		public static ObservableCollection<YqhF> G6CI = new ObservableCollection<YqhF>();
 		internal System.ComponentModel.BackgroundWorker g6jP;
 		internal bool H624;
 		internal a6h3.E6hu h62G;
@@ -72,10 +72,10 @@ namespace i6kl
 		internal string h6j4;
 		internal System.Text.StringBuilder h6jE;
 		internal N6en.M6e3 i67a;
-		internal System.ComponentModel.BackgroundWorker I67I;
+		internal System.ComponentModel.BackgroundWorker I67I = new System.ComponentModel.BackgroundWorker();
 		internal FqGG.oqGw I67v;
 		internal bool I6CP;
-		internal System.Timers.Timer j62j;
+		internal System.Timers.Timer j62j = new System.Timers.Timer();
 		internal S6HI.q6Hm J67T;
 		internal System.ComponentModel.BackgroundWorker j67Y;
 		internal int J6jh;
@@ -90,14 +90,14 @@ namespace i6kl
 		internal DataTable l6j5;
 		internal bool L6jK;
 		internal z6YA.z6YB M62B;
-		internal System.Diagnostics.Stopwatch m62Q;
+		internal System.Diagnostics.Stopwatch m62Q = new System.Diagnostics.Stopwatch();
 		internal R6iq.c6i6 m670;
 		internal a6a4.b6ag m67n;
 		internal e6M7.a6Mp m67R;
 		public static d3T.u3G M6CC;
 		internal System.Timers.Timer m6Cw;
 		internal System.ComponentModel.BackgroundWorker M6ja;
-		internal System.ComponentModel.BackgroundWorker N629;
+		internal System.ComponentModel.BackgroundWorker N629 = new System.ComponentModel.BackgroundWorker();
 		internal F60r.P60Q N67h;
 		internal System.Windows.Media.Effects.Effect N6CD;
 		internal List<Eqvw> N6Cs;
@@ -110,18 +110,18 @@ namespace i6kl
 		internal B6xv.t6xh O67j;
 		internal Thread o6CO;
 		internal int O6j7;
-		public static List<YqhF> o6jS;
+		public static List<YqhF> o6jS = new List<YqhF>();
 		internal Window P62s;
 		internal bool P62S;
 		internal string p6C1;
 		public static string P6C7;
 		public static bool p6Ca;
-		internal System.Diagnostics.Stopwatch P6Cc;
-		internal System.Diagnostics.Stopwatch P6CK;
+		internal System.Diagnostics.Stopwatch P6Cc = new System.Diagnostics.Stopwatch();
+		internal System.Diagnostics.Stopwatch P6CK = new System.Diagnostics.Stopwatch();
 		public static string P6Co;
 		internal System.Text.StringBuilder p6Cq;
 		internal uZm.BZ1 P6Cu;
-		internal System.Timers.Timer P6jF;
+		internal System.Timers.Timer P6jF = new System.Timers.Timer();
 		internal aqyW P6jj;
 		internal string p6js;
 		internal eScannerCategory q671;
@@ -138,11 +138,11 @@ namespace i6kl
 		public static string r6CR;
 		internal DriveInfo[] r6jo;
 		internal string r6jv;
-		internal System.Diagnostics.Stopwatch s6C9;
+		internal System.Diagnostics.Stopwatch s6C9 = new System.Diagnostics.Stopwatch();
 		public static long S6Cm;
 		internal Thread S6Cr;
-		internal System.Timers.Timer S6jb;
-		internal List<Eqvw> S6je;
+		internal System.Timers.Timer S6jb = new System.Timers.Timer();
+		internal List<YqhF> S6je = new List<YqhF>();
 		internal List<FileInfo> S6jU;
 		internal e6Yw.D6Ys T62b;
 		internal bool T62f;
@@ -171,7 +171,7 @@ namespace i6kl
 		internal TextBlock txtAnalyzingJunkCleaner;
 		internal TextBlock txtAnalyzingMalwareProtection;
 		internal TextBlock txtAnalyzingOfTemp;
-		internal JdY.RdI U62d;
+		internal JdY.RdI U62d = new JdY.RdI();
 		internal e6aS.a6aq u67B;
 		internal j6h5.L6hi U67i;
 		internal string u6CG;
@@ -183,16 +183,16 @@ namespace i6kl
 		internal string v62e;
 		internal string V62K;
 		internal Window V62X;
-		internal System.ComponentModel.BackgroundWorker V67f;
+		internal System.ComponentModel.BackgroundWorker V67f = new System.ComponentModel.BackgroundWorker();
 		internal bool v6CF;
 		internal string V6Ck;
 		internal bool v6Cv;
-		internal List<WqgP.tqgo> V6jN;
+		internal List<WqgP.tqgo> V6jN = new List<WqgP.tqgo>();
 		internal bool w62c;
 		internal string w62g;
 		internal w6fD.h6fU W62p;
-		internal wCA.pCB w6C0;
-		internal K6qD.m6qU X62q;
+		internal wCA.pCB w6C0 = new wCA.pCB();
+		internal K6qD.m6qU X62q = new K6qD.m6qU();
 		internal o6HL.H6HK X673;
 		internal int X6C6;
 		public static System.Diagnostics.Stopwatch X6CA;
@@ -208,8 +208,19 @@ namespace i6kl
 		internal bool z6jA;
 		internal ArrayList z6jJ;
 		internal List<Yqyb> z6jn;
-		public static List<yqhI> z6jq;
+		public static List<yqhI> z6jq = new List<yqhI>();
 		internal FrameworkElement z6s6;
+
+		// The window's constructor: loads the view (mainwindow.xaml) through the connector, keeps the
+		// instance that the other classes reach through h6CL, then fills the texts (loadStringsFromINI)
+		// and the free or registered panels (setFreeAndRegisteredTabs).
+		public K6kv()
+		{
+			InitializeComponent();
+			h6CL = this;
+			d6kQ();
+			i6km();
+		}
 
 		[DllImport("user32", EntryPoint = "MonitorFromWindow")]
 		internal static extern IntPtr w6B5(IntPtr handle, int flags);
@@ -288,6 +299,25 @@ namespace i6kl
 			catch (Exception ex)
 			{
 				U62d.wV9("btnCheckforUpdate_Click()", ex.Message);
+			}
+		}
+
+		// Settings (the right menu, the events nag and the App's "settings" switch): the window
+		// WelteRo.Forms.Settings, modal over the dimmed main window, as K6kv's other dialogs.
+		public void H6Td(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				c6Xy();
+				WelteRo.Forms.Settings settings = new WelteRo.Forms.Settings();
+				settings.Owner = this;
+				r6XI(this);
+				settings.ShowDialog();
+				D6Xz(this);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnSettings_Click()", ex.Message);
 			}
 		}
 

@@ -211,7 +211,7 @@ namespace i6kl
                 U62d.wV9("StartScanBtn_Click()", ex.Message);
             }
         }
-        public void f_hideRightPanel()
+        public void c6Xy()
         {
             try
             {
@@ -241,7 +241,7 @@ namespace i6kl
                         // DragMove is valid only while the left button is down, which is why the
                         // button is checked first. Any exception it throws is logged by the catch.
                         this.DragMove();
-                        f_hideRightPanel();
+                        c6Xy();
                     }
                 }
             }
@@ -695,7 +695,7 @@ namespace i6kl
                 cqVA.pqVB.cqDV = true;
                 o.Activate();
                 o.Owner = this;
-                f_hideRightPanel();
+                c6Xy();
                 g6BJ(o.MainGrid);
                 // The dim overlay must be cleared after ShowDialog returns, whatever the result,
                 // or the main window stays covered.
