@@ -188,8 +188,8 @@ namespace i6kl
                 J67T.btnCleanNow.Click -= btnCleanNow_Click;
                 J67T.btnCleanNow.Click += btnCleanNow_Click;
 
-                J67T.btnCleanNowUpper.Click -= ScanItemsCleanBtn;
-                J67T.btnCleanNowUpper.Click += ScanItemsCleanBtn;
+                J67T.btnCleanNowUpper.Click -= btnCleanNow_Click;
+                J67T.btnCleanNowUpper.Click += btnCleanNow_Click;
 
                 J67T.btnStopScan.Click -= BtnStopScan_Clicked;
                 J67T.btnStopScan.Click += BtnStopScan_Clicked;

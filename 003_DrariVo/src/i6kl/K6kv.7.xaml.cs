@@ -111,7 +111,7 @@ namespace i6kl
                 // ItemsSource is set to null before the new list is assigned, which makes the
                 // control rebind even when the same list comes back.
                 X673.itemMalwareCategory.ItemsSource = null;
-                List<Eqvw> source = j6sf(z6jq);
+                List<Eqvw> source = GroupMalwareByCategory(z6jq);
                 X673.itemMalwareCategory.ItemsSource = source;
                 // Cleaning and rescan are allowed only when neither Iqts, q6CQ nor bqtw is set.
                 if (!cqVA.pqVB.Iqts && !q6CQ && !cqVA.pqVB.bqtw)
@@ -455,7 +455,7 @@ namespace i6kl
             T6AY(cqVA.pqVB.LqWw, false, "");
             if ((object)O67b != null)
             {
-                R67u = W6sa(a: true);
+                R67u = ShowTempFilesDetails(true);
                 TbTempFiles.Content = R67u;
                 cqVA.pqVB.WqDW = true;
                 R67u.q6H7();

@@ -450,7 +450,7 @@ namespace i6kl
 			}
 		}
 
-		private o6HL.H6HK LoadMalwareResultView()
+		private o6HL.H6HK D6sy()
 		{
 			try
 			{

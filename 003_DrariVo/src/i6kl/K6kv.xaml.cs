@@ -208,7 +208,7 @@ namespace i6kl
     }
 
     /// <summary>
-    /// c6Xy() runs before the click is logged, and U6Xe() runs after it. Any position other than
+    /// c6Xy() runs before the click is logged, and StartCleanPc() runs after it. Any position other than
     /// Bottom is logged as the top button.
     /// </summary>
     private void a6sC(K6kv.BtnFixAllItemPos position)
@@ -219,7 +219,7 @@ namespace i6kl
         bool flag = position != K6kv.BtnFixAllItemPos.Bottom;
         eUTM_BTN_TYPE eUTM_BTN_TYPE = flag ? eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabTop : eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabBottom;
         this.b6Bl(eUTM_BTN_TYPE.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-        this.U6Xe();
+        this.StartCleanPc();
       }
       catch (Exception ex)
       {
@@ -648,7 +648,7 @@ namespace i6kl
           {
             result.Add(new Eqvw()
             {
-              ItemSource = this.W6s0(tableItem3.CategoryName),
+              ItemSource = this.GetCategoryImage(tableItem3.CategoryName),
               ItemScanArea = tableItem3.CategoryName,
               CategorySize = h65U.t65W(tableItem3.CategorySize),
               ItemCount = tableItem3.Count,

@@ -218,7 +218,7 @@ namespace i6kl
                             }
                             else
                             {
-                                R67u = W6sa();
+                                R67u = ShowTempFilesDetails();
                                 cqVA.pqVB.WqDW = true;
                             }
                             TbTempFiles.Content = R67u;
