@@ -229,7 +229,7 @@ namespace i6kl
 				if (isRegistered)
 				{
 					cqVA.pqVB.xqWJ = false;
-					this.j6FW(true);
+					this.CleanJunk(true);
 				}
 				else
 				{
@@ -437,7 +437,7 @@ namespace i6kl
 				if (isRegistered)
 				{
 					cqVA.pqVB.xqWJ = false;
-					this.z6Fj(true);
+					this.CleanTempFile(true);
 				}
 				else
 				{

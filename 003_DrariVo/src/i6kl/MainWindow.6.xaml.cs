@@ -135,7 +135,7 @@ namespace i6kl
                         // so each revisit adds another subscription to the same image.
                         N67h.WindowsUpdateImage.MouseDown += new MouseButtonEventHandler(y6Ao);
                         N67h.DefenderStatus.Content = a6F4();
-                        N67h.FirewallStatus.Content = o6FN();
+                        N67h.FirewallStatus.Content = GetFirewallStatus();
                         N67h.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE");
 
                         L6Fd();
@@ -278,7 +278,7 @@ namespace i6kl
 
         private void y6Ao(object sender, MouseButtonEventArgs e)
         {
-            n6FZ();
+            RefreshWindowsUpdates();
         }
 
         public void j6AJ()

@@ -635,7 +635,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Handles both clean buttons. When D6XU is true, xqWJ is cleared before H6bQ(true) runs
+        /// Handles both clean buttons. When D6XU is true, xqWJ is cleared before CleanAIP(true) runs
         /// the clean. Otherwise no cleaning happens: the upgrade prompt is shown with the current
         /// cqWp count and the nag tag.
         /// </summary>
@@ -647,7 +647,7 @@ namespace i6kl
                 if (flag)
                 {
                     cqVA.pqVB.xqWJ = false;
-                    H6bQ(true);
+                    CleanAIP(true);
                 }
                 else
                 {

@@ -670,7 +670,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			// general delete with real-time deletion enabled.
 			if (cleanState.dqmk == "Recycle Bin")
 			{
-				L6FX();
+				RemoveRBJunk();
 			}
 			else
 			{
