@@ -299,7 +299,7 @@ namespace i6kl
                 W6XH((Action)delegate ()
                 {
 
-                    initRegisterControl();
+                    ShowScanningIndicators();
                 });
             }
             catch (System.Exception ex)

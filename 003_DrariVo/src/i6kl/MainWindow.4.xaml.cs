@@ -198,7 +198,7 @@ namespace i6kl
         /// are set. The work is passed through W6XH with a state object that carries the window,
         /// the event, its text and the behaviour flag.
         /// </summary>
-        public void ShowEventsNag(eTrayNagEvents nagEvent, string eventText, bool defaultBehaviour = true)
+        public void showTrayNagAlert(eTrayNagEvents nagEvent, string eventText, bool defaultBehaviour = true)
         {
             YqIG nagState = new YqIG();
             nagState.oqIB = this;
@@ -315,7 +315,7 @@ namespace i6kl
                 P6jF.Stop();
                 if (!string.IsNullOrEmpty(u6jp))
                 {
-                    ShowEventsNag(eTrayNagEvents.StartupAlert, u6jp, false);
+                    showTrayNagAlert(eTrayNagEvents.StartupAlert, u6jp, false);
                     u6jp = string.Empty;
                 }
             }

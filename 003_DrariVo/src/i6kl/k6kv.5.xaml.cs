@@ -506,7 +506,7 @@ namespace i6kl
                     {
                         message = B6j2 + " " + vqdk.IqdW.LoadString("IDS_CATEGORY_RCP_ITEM");
                     }
-                    C6Bs(K6kv.eTrayNagEvents.RecycleBinAlert, message, true);
+                    showTrayNagAlert(K6kv.eTrayNagEvents.RecycleBinAlert, message, true);
                     O6j7 = B6j2;
                 }
                 else
@@ -584,7 +584,7 @@ namespace i6kl
                 {
                     if (DateTime.Compare(Y6jC.Dqyw(), P6jj.Dqyw()) != 0 || (Y6jC.Qqyk() != P6jj.Qqyk()))
                     {
-                        C6Bs(K6kv.eTrayNagEvents.CrashProgramAlert, P6jj.Qqyk(), true);
+                        showTrayNagAlert(K6kv.eTrayNagEvents.CrashProgramAlert, P6jj.Qqyk(), true);
                         Y6jC = P6jj;
                     }
                 }
