@@ -42,7 +42,7 @@ namespace i6kl
 		internal System.Windows.Forms.NotifyIcon D6CW = new System.Windows.Forms.NotifyIcon();
 		internal bool d6j6;
 		internal bool d6j8;
-		internal int D6jc;
+		internal long D6jc;
 		internal bool d6jg;
 		internal z6yz.w6yY D6jL;
 		public static wbp.NbF.eASPScan E62i;
@@ -188,7 +188,7 @@ namespace i6kl
 		internal string V6Ck;
 		internal bool v6Cv;
 		internal List<WqgP.tqgo> V6jN = new List<WqgP.tqgo>();
-		internal bool w62c;
+		public static bool w62c;
 		internal string w62g;
 		internal w6fD.h6fU W62p;
 		internal wCA.pCB w6C0 = new wCA.pCB();
