@@ -975,7 +975,7 @@ namespace i6kl
                 string catWise = (string)e.Argument;
                 cqVA.pqVB.mqtj = cqVA.pqVB.LqWw;
                 cqVA.pqVB.hqtR = cqVA.pqVB.cqUp();
-                V6FP(catWise);
+                DeleteAllItemsSystemCleanerTempCatWise(catWise);
 
                 System.Threading.Thread.Sleep(2000);
                 W6XH((Action)delegate ()

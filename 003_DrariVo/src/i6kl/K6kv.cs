@@ -610,7 +610,7 @@ namespace i6kl
 			}
 		}
 
-		private wbp.NbF.eBuildType GetBuildType()
+		private wbp.NbF.eBuildType G6sO()
 		{
 			try
 			{
@@ -633,7 +633,7 @@ namespace i6kl
 			string result = string.Empty;
 			try
 			{
-				wbp.NbF.eBuildType buildType = this.GetBuildType();
+				wbp.NbF.eBuildType buildType = this.G6sO();
 				switch (buildType)
 				{
 				case wbp.NbF.eBuildType.IPBUILD:
@@ -736,7 +736,7 @@ namespace i6kl
 				}
 				// The source value is only used by the default build branch.
 				string source = this.w6C0.GCf();
-				wbp.NbF.eBuildType buildType = this.GetBuildType();
+				wbp.NbF.eBuildType buildType = this.G6sO();
 				switch (buildType)
 				{
 				case wbp.NbF.eBuildType.IPBUILD:
