@@ -7,12 +7,12 @@ using System.Reflection;
 using Web = System.Web;
 using System.Windows;
 
-namespace DrariVo.StartupManager {
+namespace B6go {
     /// <summary>
     /// Shared helpers for the startup manager: enum text lookup, product metadata, storage
     /// locations, the autostart keys and the hive codes.
     /// </summary>
-    public static class StartupUtility {
+    public static class I6gR {
         /// <summary>
         /// Returns the first Description attribute text, or the member name. A value that is not a
         /// single defined member, such as an int cast to the enum, turns into digits, so GetField
@@ -67,12 +67,12 @@ namespace DrariVo.StartupManager {
         /// Relative to a hive root. Example: company "A" and product "B" give
         /// Software\A\B\BackupStartup.
         /// </summary>
-        public static string BackupRegistryPath = Path.Combine("Software", Path.Combine(GetCompany(), GetProduct()), "BackupStartup");
+        public static string S6g1 = Path.Combine("Software", Path.Combine(GetCompany(), GetProduct()), "BackupStartup");
         /// <summary>
         /// A relative path with no root; it resolves against the current directory unless combined
         /// with a base folder.
         /// </summary>
-        public static string BackupFilesFolder = Path.Combine(GetCompany(), GetProduct(), "BackupsStartupFiles");
+        public static string P6gm = Path.Combine(GetCompany(), GetProduct(), "BackupsStartupFiles");
         public enum ePlatform {
             X86,
             X64,
@@ -82,17 +82,17 @@ namespace DrariVo.StartupManager {
         /// Exact, case-sensitive match on the full hive name. Short forms such as HKLM, lowercase
         /// names and any other hive all map to HiveUnknown.
         /// </summary>
-        public static int GetHiveIndex( string hiveName ) {
+        public static int W6g3( string hiveName ) {
             int num;
             switch (hiveName) {
                 case "HKEY_LOCAL_MACHINE":
-                    num = HiveLocalMachine;
+                    num = u6gl;
                     break;
                 case "HKEY_CURRENT_USER":
-                    num = HiveCurrentUser;
+                    num = C6gy;
                     break;
                 case "HKEY_USERS":
-                    num = HiveUsers;
+                    num = g6gf;
                     break;
                 default:
                     num = HiveUnknown;
@@ -152,20 +152,20 @@ namespace DrariVo.StartupManager {
         /// <summary>
         /// Paths carry no hive root; the hive is supplied separately.
         /// </summary>
-        public static string[] RunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx" };
-        public static string[] PolicyRunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
+        public static string[] w6gQ = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx" };
+        public static string[] D6gr = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
         /// <summary>
-        /// Holds RunKeys followed by PolicyRunKeys in the same order. Edit all three arrays
-        /// together so positions 0 to 5 keep naming the RunKeys entries.
+        /// Holds w6gQ followed by D6gr in the same order. Edit all three arrays
+        /// together so positions 0 to 5 keep naming the w6gQ entries.
         /// </summary>
-        public static string[] AllRunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
+        public static string[] h6gO = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
         /// <summary>
-        /// Hive codes returned by GetHiveIndex; 0 means the name was not recognised.
+        /// Hive codes returned by W6g3; 0 means the name was not recognised.
         /// </summary>
         public static int HiveUnknown = 0;
-        public static int HiveLocalMachine = 1;
-        public static int HiveCurrentUser = 2;
-        public static int HiveUsers = 3;
+        public static int u6gl = 1;
+        public static int C6gy = 2;
+        public static int g6gf = 3;
 
         public enum eResult {
             FAIL,
@@ -177,7 +177,7 @@ namespace DrariVo.StartupManager {
         /// <summary>
         /// Computed once, during type initialisation.
         /// </summary>
-        public static ePlatform CurrentPlatform = rPub.FPuE.gPuy();
+        public static ePlatform m6gh = Environment.Is64BitOperatingSystem ? ePlatform.X64 : ePlatform.X86;
 
         public enum eScheduleLocation {
             Unknown,
@@ -200,7 +200,7 @@ namespace DrariVo.StartupManager {
         /// <summary>
         /// One autostart entry as listed by the startup manager.
         /// </summary>
-        public class StartupItem {
+        public class Iqi3 {
             private int index;
             private eCurrentStatus status;
             private string item;
@@ -247,7 +247,7 @@ namespace DrariVo.StartupManager {
                     this.filePath = value;
                 }
             }
-            public eScanStatus GetScanStatus() {
+            public eScanStatus oqiM() {
                 return this.scanStatus;
             }
             public void SetScanStatus( eScanStatus value ) {
@@ -262,7 +262,7 @@ namespace DrariVo.StartupManager {
             public eFilePlateform GetPlatform() {
                 return this.platform;
             }
-            public void SetPlatform( eFilePlateform value ) {
+            public void kqir( eFilePlateform value ) {
                 this.platform = value;
             }
             public string Publisher {
@@ -273,22 +273,22 @@ namespace DrariVo.StartupManager {
                     this.publisher = value;
                 }
             }
-            public string GetCommand() {
+            public string JqiI() {
                 return this.command;
             }
-            public void SetCommand( string value ) {
+            public void nqiY( string value ) {
                 this.command = value;
             }
-            public eScheduleLocation GetScheduleLocation() {
+            public eScheduleLocation kq59() {
                 return this.scheduleLocation;
             }
-            public void SetScheduleLocation( eScheduleLocation value ) {
+            public void wq56( eScheduleLocation value ) {
                 this.scheduleLocation = value;
             }
-            public string GetRegistryPath() {
+            public string yq5S() {
                 return this.registryPath;
             }
-            public void SetRegistryPath( string value ) {
+            public void Eq5c( string value ) {
                 this.registryPath = value;
             }
             public bool Wow6432Node {
@@ -302,7 +302,7 @@ namespace DrariVo.StartupManager {
             public string GetLocationPath() {
                 return this.locationPath;
             }
-            public void SetLocationPath( string value ) {
+            public void Fq54( string value ) {
                 this.locationPath = value;
             }
             public int RegistryHive {
@@ -316,7 +316,7 @@ namespace DrariVo.StartupManager {
             public bool GetIsSelected() {
                 return this.isSelected;
             }
-            public void SetIsSelected( bool value ) {
+            public void tq5U( bool value ) {
                 this.isSelected = value;
             }
             public System.Drawing.Icon Icon {
@@ -334,7 +334,7 @@ namespace DrariVo.StartupManager {
             /// </summary>
             public override bool Equals( object other ) {
                 bool flag;
-                flag = (other is StartupItem && ((StartupItem)other).Item.Equals(this.Item) && ((StartupItem)other).GetCommand().Equals(this.GetCommand()) ? ((StartupItem)other).GetLocationPath().ToLower().Equals(this.GetRegistryPath().ToLower()) : false);
+                flag = (other is Iqi3 && ((Iqi3)other).Item.Equals(this.Item) && ((Iqi3)other).JqiI().Equals(this.JqiI()) ? ((Iqi3)other).GetLocationPath().ToLower().Equals(this.yq5S().ToLower()) : false);
                 return flag;
             }
             /// <summary>
@@ -342,10 +342,10 @@ namespace DrariVo.StartupManager {
             /// hash alike. A null Item or Command throws.
             /// </summary>
             public override int GetHashCode() {
-                int num = this.Item.GetHashCode() ^ this.GetCommand().GetHashCode();
+                int num = this.Item.GetHashCode() ^ this.JqiI().GetHashCode();
                 return num;
             }
-            public bool Processed = false;
+            public bool Aq5o = false;
         }
         public enum eCurrentStatus {
             Disabled = 0,
