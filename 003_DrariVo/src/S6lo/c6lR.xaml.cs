@@ -4,12 +4,12 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using DrariVo;
-namespace DrariVo
+namespace S6lo
 {
     /// <summary>
     ///  Interaction logic for DriverDownload.xaml
     /// </summary>
-    public partial class DriverDownload : Window
+    public partial class c6lR : Window
     {
         #region Variables
 
@@ -17,14 +17,14 @@ namespace DrariVo
         /// Stays true until set false by the caller, and while true, cancelling also calls
         /// TimerControl for the driver update timer before the window closes.
         /// </summary>
-        public bool updating = true;
+        public bool M6lu = true;
         #endregion
 
         #region Constructor
         /// <summary>
         /// Constructor
         /// </summary>
-        public DriverDownload()
+        public c6lR()
         {
             InitializeComponent();
             // Every label comes from the current profile's string loader, so
@@ -56,7 +56,7 @@ namespace DrariVo
             {
                 // The timer call happens only while an update is still running; after it finishes,
                 // Cancel just closes.
-                if(updating)
+                if(M6lu)
                 {
                     // This runs before CloseWindow, so a throw here is logged and the window stays
                     // open.
