@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Text;
-using NWL.HWK;
+using static NWL.HWK;
 
 namespace F6JV
 {
