@@ -4,6 +4,7 @@ using JTV;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Win32;
 using mT7;
+using LongPathFile = mT7.fTp;
 using obc;
 using rBj;
 using s6WG;

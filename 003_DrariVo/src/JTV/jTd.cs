@@ -1,0 +1,16 @@
+using System;
+
+namespace JTV
+{
+    /// <summary>
+    /// Facts about the machine the program runs on.
+    /// </summary>
+    public static class jTd
+    {
+        /// <summary>True on a 64-bit Windows, where the 64-bit registry and Program Files views exist.</summary>
+        public static bool xTs()
+        {
+            return Environment.Is64BitOperatingSystem;
+        }
+    }
+}

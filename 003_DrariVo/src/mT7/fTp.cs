@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using obc;
+
+namespace mT7
+{
+    /// <summary>
+    /// File helper of the scans: finds the files of a folder with the filters set on it, formats
+    /// sizes, names the shell folders and switches the 64-bit file system redirection off and on.
+    /// </summary>
+    public class fTp
+    {
+        public enum CSIDL
+        {
+            CSIDL_DESKTOP = 0x0000,
+            CSIDL_STARTUP = 0x0007,
+            CSIDL_COMMON_STARTMENU = 0x0016,
+            CSIDL_COMMON_DESKTOPDIRECTORY = 0x0019,
+            CSIDL_APPDATA = 0x001a,
+            CSIDL_LOCAL_APPDATA = 0x001c,
+            CSIDL_COMMON_APPDATA = 0x0023,
+            CSIDL_WINDOWS = 0x0024,
+            CSIDL_SYSTEM = 0x0025
+        }
+
+        /// <summary>File name patterns, space separated, used when a scan gives no pattern.</summary>
+        public static string VBG;
+        /// <summary>Size the files must compare to with TBT, such as "0 KB".</summary>
+        public static string XBB;
+        /// <summary>Comparison of the size filter: "=", "&lt;", "&gt;", "&lt;=" or "&gt;=".</summary>
+        public static string TBT;
+        /// <summary>"MOD_SC" keeps only files last written before UBF.</summary>
+        public static string sBA;
+        public static DateTime UBF;
+        /// <summary>Names of the files that could not be deleted, each followed by ";".</summary>
+        public static string QB2;
+
+        private static IntPtr redirectionState = IntPtr.Zero;
+
+        private static readonly string[] Units = { "KB", "MB", "GB", "TB", "PB", "EB" };
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool Wow64DisableWow64FsRedirection(ref IntPtr oldValue);
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool Wow64RevertWow64FsRedirection(IntPtr oldValue);
+
+        /// <summary>
+        /// Formats a byte count the way the shell does: "N bytes" below 1 KB, else three
+        /// significant digits, cut off rather than rounded, in the largest unit that keeps the
+        /// number under 1000 (1536 gives "1.50 KB", 1023999 gives "999 KB").
+        /// </summary>
+        public static string ATr(long size)
+        {
+            if (size < 1024)
+            {
+                return size + " bytes";
+            }
+            double value = size / 1024.0;
+            int unit = 0;
+            while (value >= 1000 && unit < Units.Length - 1)
+            {
+                value /= 1024;
+                unit++;
+            }
+            string number;
+            if (value < 10)
+                number = (Math.Floor(value * 100) / 100).ToString("0.00");
+            else if (value < 100)
+                number = (Math.Floor(value * 10) / 10).ToString("0.0");
+            else
+                number = Math.Floor(value).ToString("0");
+            return number + " " + Units[unit];
+        }
+
+        /// <summary>Path of a shell folder; empty when the machine has none.</summary>
+        public static string hB8(CSIDL folder)
+        {
+            return Environment.GetFolderPath((Environment.SpecialFolder)(int)folder);
+        }
+
+        /// <summary>
+        /// Switches the 64-bit file system redirection off for this thread, so System32 is the
+        /// native one; true when it was switched off and uBU must switch it on again.
+        /// </summary>
+        public static bool aBV()
+        {
+            try
+            {
+                IntPtr old = IntPtr.Zero;
+                if (Environment.Is64BitOperatingSystem && Wow64DisableWow64FsRedirection(ref old))
+                {
+                    redirectionState = old;
+                    return true;
+                }
+            }
+            catch (Exception)
+            {
+                // No redirection where kernel32 does not have it.
+            }
+            return false;
+        }
+
+        /// <summary>Switches the redirection that aBV switched off on again.</summary>
+        public static void uBU()
+        {
+            try
+            {
+                if (Environment.Is64BitOperatingSystem)
+                {
+                    Wow64RevertWow64FsRedirection(redirectionState);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            redirectionState = IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// Finds the files of folderPath: only its own files when topDirectoryOnly, else those of
+        /// its subfolders too; they match searchPattern, or one of the VBG patterns when it is
+        /// empty, and pass the size (XBB, TBT) and date (sBA, UBF) filters. Paths that start
+        /// with an entry of excluded are left out, and so are folders that can't be read. The
+        /// other flags are passed by the callers without their meaning being shown, and are not
+        /// read here. Null when the folder does not exist.
+        /// </summary>
+        public XbS NBc(string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, List<string> excluded, bool flag5)
+        {
+            if (string.IsNullOrEmpty(folderPath) || !Directory.Exists(folderPath))
+            {
+                return null;
+            }
+            string[] patterns;
+            if (!string.IsNullOrEmpty(searchPattern))
+                patterns = new[] { searchPattern };
+            else if (!string.IsNullOrEmpty(VBG))
+                patterns = VBG.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            else
+                patterns = new[] { "*" };
+
+            XbS result = new XbS();
+            HashSet<string> seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            Stack<DirectoryInfo> folders = new Stack<DirectoryInfo>();
+            folders.Push(new DirectoryInfo(folderPath));
+            while (folders.Count > 0)
+            {
+                DirectoryInfo folder = folders.Pop();
+                try
+                {
+                    foreach (string pattern in patterns)
+                    {
+                        foreach (FileInfo file in folder.GetFiles(pattern))
+                        {
+                            if (seen.Add(file.FullName) && Keeps(file, excluded))
+                            {
+                                result.Files.Add(file);
+                                result.cbW++;
+                                result.qbD += file.Length;
+                                if (file.LastWriteTime > result.qb4)
+                                    result.qb4 = file.LastWriteTime;
+                            }
+                        }
+                    }
+                    if (!topDirectoryOnly)
+                    {
+                        foreach (DirectoryInfo sub in folder.GetDirectories())
+                            folders.Push(sub);
+                    }
+                }
+                catch (Exception)
+                {
+                    // A folder that can't be read is skipped; the scan goes on.
+                }
+            }
+            return result;
+        }
+
+        /// <summary>NBc for a scan whose running count and bytes are shown elsewhere.</summary>
+        public XbS TTz(long runningCount, long runningSize, string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, List<string> excluded)
+        {
+            return NBc(folderPath, searchPattern, topDirectoryOnly, flag2, flag3, flag4, excluded, true);
+        }
+
+        /// <summary>The files of a scan result; empty for none.</summary>
+        public List<FileInfo> iBg(XbS result)
+        {
+            return result == null ? new List<FileInfo>() : new List<FileInfo>(result.Files);
+        }
+
+        private static bool Keeps(FileInfo file, List<string> excluded)
+        {
+            if (excluded != null && excluded.Any(path => !string.IsNullOrEmpty(path) && file.FullName.StartsWith(path, StringComparison.OrdinalIgnoreCase)))
+                return false;
+            if (sBA == "MOD_SC" && file.LastWriteTime >= UBF)
+                return false;
+            if (!string.IsNullOrEmpty(XBB) && !string.IsNullOrEmpty(TBT))
+            {
+                long limit = ParseSize(XBB);
+                int order = file.Length.CompareTo(limit);
+                switch (TBT)
+                {
+                    case "=": return order == 0;
+                    case "<": return order < 0;
+                    case ">": return order > 0;
+                    case "<=": return order <= 0;
+                    case ">=": return order >= 0;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>"12 KB" as bytes; a plain number is bytes.</summary>
+        private static long ParseSize(string text)
+        {
+            string[] parts = text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            double number = double.Parse(parts[0], CultureInfo.InvariantCulture);
+            int unit = parts.Length > 1 ? Array.IndexOf(Units, parts[1].ToUpperInvariant()) + 1 : 0;
+            return (long)(number * Math.Pow(1024, unit));
+        }
+    }
+}
