@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Runtime.InteropServices;
 using obc;
 
@@ -124,12 +123,13 @@ namespace mT7
         /// <summary>
         /// Finds the files of folderPath: only its own files when topDirectoryOnly, else those of
         /// its subfolders too; they match searchPattern, or one of the VBG patterns when it is
-        /// empty, and pass the size (XBB, TBT) and date (sBA, UBF) filters. Paths that start
-        /// with an entry of excluded are left out, and so are folders that can't be read. The
-        /// other flags are passed by the callers without their meaning being shown, and are not
-        /// read here. Null when the folder does not exist.
+        /// empty, and pass the size (XBB, TBT) and date (sBA, UBF) filters. With a
+        /// folderPattern the scan starts in the folders of folderPath that match it instead.
+        /// Folders that can't be read are skipped. The other flags are passed by the callers
+        /// without their meaning being shown, and are not read here. Null when the folder does
+        /// not exist.
         /// </summary>
-        public XbS NBc(string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, List<string> excluded, bool flag5)
+        public XbS NBc(string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern, bool flag5)
         {
             if (string.IsNullOrEmpty(folderPath) || !Directory.Exists(folderPath))
             {
@@ -146,7 +146,9 @@ namespace mT7
             XbS result = new XbS();
             HashSet<string> seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             Stack<DirectoryInfo> folders = new Stack<DirectoryInfo>();
-            folders.Push(new DirectoryInfo(folderPath));
+            DirectoryInfo root = new DirectoryInfo(folderPath);
+            foreach (DirectoryInfo start in string.IsNullOrEmpty(folderPattern) ? new[] { root } : root.GetDirectories(folderPattern))
+                folders.Push(start);
             while (folders.Count > 0)
             {
                 DirectoryInfo folder = folders.Pop();
@@ -156,7 +158,7 @@ namespace mT7
                     {
                         foreach (FileInfo file in folder.GetFiles(pattern))
                         {
-                            if (seen.Add(file.FullName) && Keeps(file, excluded))
+                            if (seen.Add(file.FullName) && Keeps(file))
                             {
                                 result.Files.Add(file);
                                 result.cbW++;
@@ -181,9 +183,9 @@ namespace mT7
         }
 
         /// <summary>NBc for a scan whose running count and bytes are shown elsewhere.</summary>
-        public XbS TTz(long runningCount, long runningSize, string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, List<string> excluded)
+        public XbS TTz(long runningCount, long runningSize, string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern)
         {
-            return NBc(folderPath, searchPattern, topDirectoryOnly, flag2, flag3, flag4, excluded, true);
+            return NBc(folderPath, searchPattern, topDirectoryOnly, flag2, flag3, flag4, folderPattern, true);
         }
 
         /// <summary>The files of a scan result; empty for none.</summary>
@@ -192,10 +194,8 @@ namespace mT7
             return result == null ? new List<FileInfo>() : new List<FileInfo>(result.Files);
         }
 
-        private static bool Keeps(FileInfo file, List<string> excluded)
+        private static bool Keeps(FileInfo file)
         {
-            if (excluded != null && excluded.Any(path => !string.IsNullOrEmpty(path) && file.FullName.StartsWith(path, StringComparison.OrdinalIgnoreCase)))
-                return false;
             if (sBA == "MOD_SC" && file.LastWriteTime >= UBF)
                 return false;
             if (!string.IsNullOrEmpty(XBB) && !string.IsNullOrEmpty(TBT))

@@ -31,9 +31,9 @@ using WqgP;
 using WSwb;
 using XVJ;
 
-namespace DrariVo.Scanning
+namespace xGX
 {
-	public class Engine
+	public partial class zGk
 	{
 		[DllImport("user32.dll", EntryPoint = "GetClipboardData")]
 		private static extern IntPtr GetClipboardData(uint format);
@@ -60,7 +60,7 @@ namespace DrariVo.Scanning
 		/// Scans Windows Defender definition backups into JunkFileResults, replacing any earlier
 		/// entry for this category.
 		/// </summary>
-		public void GetBackupCopiesOfWindows()
+		public void lGs()
 		{
 			try
 			{
@@ -94,7 +94,7 @@ namespace DrariVo.Scanning
 			}
 		}
 
-		public void GetDownloadedProgramFiles()
+		public void WGw()
 		{
 			try
 			{
@@ -119,7 +119,7 @@ namespace DrariVo.Scanning
 			}
 		}
 
-		public void GetRecentlyUsedProgramsDocuments()
+		public void WGG()
 		{
 			try
 			{
@@ -165,7 +165,7 @@ namespace DrariVo.Scanning
 			}
 		}
 
-		public void GetLogFilesActivityTraces()
+		public void rGT()
 		{
 			try
 			{
@@ -226,7 +226,7 @@ namespace DrariVo.Scanning
 		/// Searches every version folder of the 32-bit and 64-bit .NET Framework directories for
 		/// SetupCache subfolders.
 		/// </summary>
-		public void GetDotNetUnnecessaryFiles()
+		public void jGB()
 		{
 			try
 			{
@@ -295,7 +295,7 @@ namespace DrariVo.Scanning
 		/// Scans three font-cache locations; the system-folder scan runs with redirection disabled
 		/// so the native system folder is read on 64-bit Windows.
 		/// </summary>
-		public void GetWpfFontFiles()
+		public void tGA()
 		{
 			try
 			{
@@ -677,7 +677,7 @@ namespace DrariVo.Scanning
 		/// size is the file's byte count, not the character count. Example: 10 characters written
 		/// with the default UTF-8 encoding give 10 bytes if all are ASCII.
 		/// </summary>
-		public void GetClipboardTextSize()
+		public void AGn()
 		{
 			try
 			{
@@ -739,7 +739,7 @@ namespace DrariVo.Scanning
 		/// Clipboard.Clear needs an STA thread. The scan threads may not be STA, so a dedicated STA
 		/// thread is started and joined, which makes this call block until the clear has finished.
 		/// </summary>
-		public void DeleteClipboardText()
+		public void pG0()
 		{
 			try
 			{
@@ -755,7 +755,7 @@ namespace DrariVo.Scanning
 		}
 
 		/// <summary>
-		/// Must run on an STA thread; DeleteClipboardText arranges that.
+		/// Must run on an STA thread; pG0 arranges that.
 		/// </summary>
 		public void ClearClipboard()
 		{
@@ -766,7 +766,7 @@ namespace DrariVo.Scanning
 		/// Lists FTP account values stored directly under the key and one level of subkeys beneath
 		/// it. Only names are reported; every item has size 0 and does not add bytes.
 		/// </summary>
-		public void GetNetworkPasswords()
+		public void mGe()
 		{
 			try
 			{
@@ -851,7 +851,7 @@ namespace DrariVo.Scanning
 		/// Gathers most-recently-used traces from Explorer and DirectX keys in HKEY_CURRENT_USER,
 		/// then the DirectDraw and Direct3D keys in the 32-bit view of HKEY_LOCAL_MACHINE.
 		/// </summary>
-		public void GetOtherExplorerMRUs()
+		public void oGi()
 		{
 			try
 			{
@@ -1024,7 +1024,7 @@ namespace DrariVo.Scanning
 		/// Lists Explorer search box history values; DeleteSearchAutoCompleteItems removes the same
 		/// values.
 		/// </summary>
-		public void GetSearchAutoCompleteItems()
+		public void vG5()
 		{
 			try
 			{
@@ -1089,7 +1089,7 @@ namespace DrariVo.Scanning
 			}
 		}
 
-		public void GetTaskbarJumplist()
+		public void gGa()
 		{
 			try
 			{
@@ -1127,7 +1127,7 @@ namespace DrariVo.Scanning
 		/// <summary>
 		/// Counts chkdsk fragments at the root of the system drive.
 		/// </summary>
-		public void GetCheckdiskFileFragments()
+		public void PGE()
 		{
 			try
 			{
@@ -1169,7 +1169,7 @@ namespace DrariVo.Scanning
 		/// A shortcut is kept only when it has a non-empty target that passes every skip rule
 		/// below.
 		/// </summary>
-		public void GetDesktopShortcuts()
+		public void VGM()
 		{
 			try
 			{
@@ -1296,7 +1296,7 @@ namespace DrariVo.Scanning
 			}
 		}
 
-		public void GetMemoryDumps()
+		public void BGv()
 		{
 			try
 			{
@@ -1353,7 +1353,7 @@ namespace DrariVo.Scanning
 		/// Reports Windows Error Reporting archives, queues and elevated diagnostics as one item
 		/// per file, plus one item per hive whose WER Debug key sets a StoreLocation.
 		/// </summary>
-		public void GetWindowsErrorReporting()
+		public void bGl()
 		{
 			try
 			{
@@ -1460,7 +1460,7 @@ namespace DrariVo.Scanning
 		/// empty pattern and cleared before each call that uses a file name, because NBc reads that
 		/// static filter.
 		/// </summary>
-		public void GetWindowsLogFiles()
+		public void GGy()
 		{
 			try
 			{
@@ -1574,7 +1574,7 @@ namespace DrariVo.Scanning
 		/// the process may not write are skipped, and a target that exists as a directory also
 		/// counts as present.
 		/// </summary>
-		public void GetStartMenuShortcuts()
+		public void SGf()
 		{
 			try
 			{
@@ -1698,7 +1698,7 @@ namespace DrariVo.Scanning
 		/// measuring the output file. It is skipped once E6Ww.u6kk is set, which CleanDNSCache does
 		/// after a flush, so a flushed cache is not reported again.
 		/// </summary>
-		public void GetDNSCache()
+		public void IGQ()
 		{
 			try
 			{
@@ -1765,7 +1765,7 @@ namespace DrariVo.Scanning
 		/// Flushes the DNS cache through a batch file and waits for it. The flag set afterwards
 		/// makes later GetDNSCache calls report nothing.
 		/// </summary>
-		public void CleanDNSCache()
+		public void eGr()
 		{
 			try
 			{
@@ -1796,7 +1796,7 @@ namespace DrariVo.Scanning
 		/// Lists search history from three keys; for ACMru it goes one level into subkeys, and
 		/// every key also contributes its own values.
 		/// </summary>
-		public void GetFindAndSearchHistory()
+		public void JGO()
 		{
 			try
 			{
@@ -2385,6 +2385,23 @@ namespace DrariVo.Scanning
 		public static Dictionary<string, List<XbS>> TempFileResults = new Dictionary<string, List<XbS>>();
 
 		private OVP helper = new OVP();
+
+		/// <summary>The junk results by category.</summary>
+		public static Dictionary<string, List<XbS>> cT8 { get { return JunkFileResults; } set { JunkFileResults = value; } }
+
+		/// <summary>The privacy results by category.</summary>
+		public static Dictionary<string, List<tqgo>> KTg { get { return PrivacyItemResults; } set { PrivacyItemResults = value; } }
+
+		/// <summary>The temporary file results by category.</summary>
+		public static Dictionary<string, List<XbS>> HT4 { get { return TempFileResults; } set { TempFileResults = value; } }
+
+		public static string NG1() { return GetAppdataFolder(); }
+
+		public static string lT9() { return GetStartupFolder(); }
+
+		public static string AGY() { return GetSystemDrive(); }
+
+		public static RegistryKey rTS(string userSid) { return GetCurrentUserRegKey(userSid); }
 
 		public static List<KeyValuePair<string, List<FileInfo>>> FileGroups = new List<KeyValuePair<string, List<FileInfo>>>();
 	}

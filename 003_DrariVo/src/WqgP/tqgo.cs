@@ -1,0 +1,41 @@
+using System;
+
+namespace WqgP
+{
+    /// <summary>
+    /// One privacy item a scan found (a registry value, a stored password, clipboard data, a
+    /// shortcut): its name, where it is, and its size when it has one.
+    /// </summary>
+    public class tqgo
+    {
+        private long sizeInBytes;
+        private readonly DateTime foundAt = DateTime.Now;
+
+        public string Name { get; set; }
+
+        public string FullPath { get; set; }
+
+        /// <summary>False for items whose size means nothing, such as registry values.</summary>
+        public bool ShowSize { get; set; }
+
+        /// <summary>The size as shown.</summary>
+        public string Size { get; set; }
+
+        /// <summary>Size in bytes.</summary>
+        public long Hqge()
+        {
+            return sizeInBytes;
+        }
+
+        public void Wqgi(long value)
+        {
+            sizeInBytes = value;
+        }
+
+        /// <summary>When the scan found the item.</summary>
+        public DateTime KqgE()
+        {
+            return foundAt;
+        }
+    }
+}
