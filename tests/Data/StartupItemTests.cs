@@ -1,0 +1,30 @@
+using B6go;
+using Xunit;
+
+namespace DrariVo.Tests.Data
+{
+    public class StartupItemTests
+    {
+        private static I6gR.Iqi3 Item(string name, string command, string registryPath, string locationPath)
+        {
+            var item = new I6gR.Iqi3 { Item = name };
+            item.nqiY(command);
+            item.Eq5c(registryPath);
+            item.Fq54(locationPath);
+            return item;
+        }
+
+        [Fact]
+        public void A_disabled_copy_matches_the_listed_item_by_name_command_and_its_backup_path()
+        {
+            var listed = Item("Tool", "c:\\tool.exe", "C:\\Startup", "");
+            var disabledCopy = Item("Tool", "c:\\tool.exe", "", "c:\\startup");
+
+            Assert.True(listed.Equals(disabledCopy));
+            Assert.Equal(listed.GetHashCode(), disabledCopy.GetHashCode());
+            Assert.False(listed.Equals(Item("Tool", "c:\\other.exe", "", "c:\\startup")));
+            Assert.False(listed.Equals(Item("Tool", "c:\\tool.exe", "", "d:\\startup")));
+            Assert.False(listed.Equals("Tool"));
+        }
+    }
+}
