@@ -13,9 +13,9 @@ using static B6go.I6gR;
 using Constants = B6go.I6gR;
 using Utility = P6gp.g6gF;
 
-namespace DrariVo.Core
+namespace s64Q
 {
-    public class StartupManager : IDisposable
+    public class V64f : IDisposable
     {
         string statusMessage = string.Empty;
         List<Iqi3> startupItems = null;
@@ -42,7 +42,7 @@ namespace DrariVo.Core
         public event LogShowEventHandler OnLogShow;
         [DllImport("advapi32.dll", SetLastError = true)]
         private static extern int RegLoadKey(IntPtr hKey, string lpSubKey, string lpFile);
-        public List<Iqi3> GetStatupInfo()
+        public List<Iqi3> y6N9()
         {
             try
             {
@@ -1193,32 +1193,34 @@ namespace DrariVo.Core
         /// Returns the registry roots to scan. The 64-bit LocalMachine view is added only when
         /// JTV.jTd.xTs is true. Both LocalMachine views are named "All Users".
         /// </summary>
-        public List<RegistryHiveItem> GetRegistryHives()
+        public List<Cqag> w6Nb()
         {
-            List<RegistryHiveItem> Hives = new List<RegistryHiveItem>();
+            List<Cqag> Hives = new List<Cqag>();
             if (JTV.jTd.xTs())
             {
                 var x64Root = Utility.W6g2(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
-                Hives.Add(new RegistryHiveItem() { Name = "All Users", Root = x64Root });
+                Hives.Add(new Cqag() { Name = "All Users", Root = x64Root });
                 x64Root = null;
             }
             var x86Root = Utility.W6g2(RegistryHive.LocalMachine, Utility.RegistryHiveType.X86);
-            Hives.Add(new RegistryHiveItem() { Name = "All Users", Root = x86Root });
+            Hives.Add(new Cqag() { Name = "All Users", Root = x86Root });
             x86Root = null;
             var CurrentRoot = Microsoft.Win32.Registry.CurrentUser;
-            Hives.Add(new RegistryHiveItem() { Name = cqVA.pqVB.iqDm, Root = CurrentRoot });
+            Hives.Add(new Cqag() { Name = cqVA.pqVB.iqDm, Root = CurrentRoot });
             CurrentRoot = null;
 
             return Hives;
         }
 
-        public class RegistryHiveItem
+        public class Cqag
         {
             public string Name { get; set; }
             public Microsoft.Win32.RegistryKey Root { get; set; }
+            public Microsoft.Win32.RegistryKey cqad() { return Root; }
+            public string Yqa4() { return Name; }
         }
        
-        public StartupManager()
+        public V64f()
         {
             statusMessage = string.Empty;
             startupItems = null;
