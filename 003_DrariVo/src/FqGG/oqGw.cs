@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace FqGG
+{
+    /// <summary>
+    /// Lists what lies in the recycle bin of every fixed drive: the "$I" record Windows keeps
+    /// beside each deleted item in $Recycle.Bin\&lt;user SID&gt; gives its original path, size and
+    /// deletion time. Folders of other users that can't be read are skipped.
+    /// </summary>
+    public class oqGw
+    {
+        /// <summary>The items found by the last scan.</summary>
+        public List<EStk> iqGp;
+
+        /// <summary>Scans the recycle bin again; without refresh a list already made is kept.</summary>
+        public void pqGb(bool refresh)
+        {
+            if (!refresh && iqGp != null)
+            {
+                return;
+            }
+            List<EStk> items = new List<EStk>();
+            foreach (DriveInfo drive in DriveInfo.GetDrives())
+            {
+                try
+                {
+                    if (drive.DriveType != DriveType.Fixed)
+                        continue;
+                    string bin = Path.Combine(drive.RootDirectory.FullName, "$Recycle.Bin");
+                    if (!Directory.Exists(bin))
+                        continue;
+                    foreach (string userFolder in Directory.GetDirectories(bin))
+                    {
+                        try
+                        {
+                            foreach (string infoFile in Directory.GetFiles(userFolder, "$I*"))
+                            {
+                                EStk item = EStk.Read(infoFile);
+                                if (item != null)
+                                    items.Add(item);
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            // Another user's folder: not readable, not listed.
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+            iqGp = items;
+        }
+
+        /// <summary>Scans the recycle bin again.</summary>
+        public void QqGT()
+        {
+            pqGb(true);
+        }
+
+        /// <summary>One deleted file or folder.</summary>
+        public class EStk
+        {
+            private string originalPath;
+            private long size;
+            private DateTime deletedAt;
+
+            /// <summary>Where the item was before it was deleted.</summary>
+            public string PStX()
+            {
+                return originalPath;
+            }
+
+            /// <summary>Its size in bytes.</summary>
+            public long xStp()
+            {
+                return size;
+            }
+
+            /// <summary>When it was deleted.</summary>
+            public DateTime IStA()
+            {
+                return deletedAt;
+            }
+
+            /// <summary>
+            /// Reads a "$I" record: version (1 or 2), size and deletion time as 64-bit values,
+            /// then the path: 260 UTF-16 characters in version 1, a character count and the
+            /// characters in version 2. Null for anything else.
+            /// </summary>
+            public static EStk Read(string infoFile)
+            {
+                byte[] data = File.ReadAllBytes(infoFile);
+                if (data.Length < 24)
+                    return null;
+                long version = BitConverter.ToInt64(data, 0);
+                string path;
+                if (version == 1)
+                {
+                    path = Encoding.Unicode.GetString(data, 24, Math.Min(520, data.Length - 24));
+                }
+                else if (version == 2 && data.Length >= 28)
+                {
+                    int chars = BitConverter.ToInt32(data, 24);
+                    path = Encoding.Unicode.GetString(data, 28, Math.Min(chars * 2, data.Length - 28));
+                }
+                else
+                {
+                    return null;
+                }
+                return new EStk
+                {
+                    originalPath = path.TrimEnd('\0').Split('\0')[0],
+                    size = BitConverter.ToInt64(data, 8),
+                    deletedAt = DateTime.FromFileTime(BitConverter.ToInt64(data, 16))
+                };
+            }
+        }
+    }
+}
