@@ -1,0 +1,70 @@
+using hEj;
+
+namespace d3T
+{
+    /// <summary>
+    /// Stand-in for the updater of the program and its signature database, whose update server
+    /// is not at hand here. It keeps the handlers the screens register and the stop request; it
+    /// is never busy, and installing ends at once with the finished handler, nothing installed.
+    /// The update check (C3A) waits for pee.pex.eUpdateStatus.
+    /// </summary>
+    public class u3G
+    {
+        public delegate void oqJX(string message, bool showProgress, bool success);
+        public delegate void QqJD(string message, bool showProgress);
+        public delegate void kqJt(PEC progress);
+        public delegate void sqJW(PEC progress, bool completed);
+        public delegate void wqJk(PEC status);
+        public delegate void cqJs(string message, bool showProgress);
+
+        private oqJX finished;
+        private QqJD initialized;
+        private kqJt progress;
+        private sqJW downloadProgress;
+        private wqJk downloadStatus;
+        private cqJs install;
+        private bool stopRequested;
+
+        /// <summary>State of the update at work; cleared when it is over.</summary>
+        public object u0E { get; set; }
+
+        public void TnO(oqJX handler) { finished = handler; }
+
+        public void rn5(QqJD handler) { initialized = handler; }
+
+        public void LnE(kqJt handler) { progress = handler; }
+
+        public void anv(sqJW handler) { downloadProgress = handler; }
+
+        public void hnf(wqJk handler) { downloadStatus = handler; }
+
+        public void jnI(cqJs handler) { install = handler; }
+
+        /// <summary>Asks an update at work to stop (true), or clears that request (false).</summary>
+        public void mnn(bool stop)
+        {
+            stopRequested = stop;
+        }
+
+        /// <summary>True when the last update was stopped, so its end message is not shown.</summary>
+        public bool Bn3()
+        {
+            return stopRequested;
+        }
+
+        /// <summary>True while an update runs.</summary>
+        public bool znx()
+        {
+            return false;
+        }
+
+        /// <summary>Installs what the check found: here nothing, and the update ends.</summary>
+        public void F3P()
+        {
+            if (finished != null)
+            {
+                finished(string.Empty, false, false);
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace wCA
+{
+    public class pCB
+    {
+    }
+}
