@@ -1,6 +1,97 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using Microsoft.Win32;
+
 namespace wCA
 {
+    /// <summary>
+    /// Shared helper of the engine, the databases and the archive tools: the program's data and
+    /// log folders under ProgramData\&lt;company&gt;\&lt;product&gt;, the engine log, text files
+    /// and registry roots by name.
+    /// </summary>
     public class pCB
     {
+        /// <summary>Random numbers that keep generated file names apart.</summary>
+        public Random Vj1 = new Random();
+
+        /// <summary>The program's data folder (Settings.db, Update.ini and the rest).</summary>
+        public static string Hj9()
+        {
+            Assembly assembly = typeof(pCB).Assembly;
+            var company = (AssemblyCompanyAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCompanyAttribute));
+            var product = (AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute));
+            string name = assembly.GetName().Name;
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                company != null && company.Company.Length > 0 ? company.Company : name,
+                product != null && product.Product.Length > 0 ? product.Product : name);
+        }
+
+        /// <summary>The program's data folder.</summary>
+        public string Pj6()
+        {
+            return Hj9();
+        }
+
+        /// <summary>The folder of the logs, scan logs included.</summary>
+        public string Pjc()
+        {
+            return Path.Combine(Hj9(), "Logs");
+        }
+
+        /// <summary>Adds a line with the time to the engine log; a log that can't be written is left.</summary>
+        public void PC0(string message)
+        {
+            try
+            {
+                Directory.CreateDirectory(Pjc());
+                File.AppendAllText(Path.Combine(Pjc(), "log.txt"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " | " + message + Environment.NewLine);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>Writes text to a file: over what it held, or after it; with a line end when newLine.</summary>
+        public void zCe(string text, string path, bool overwrite, bool newLine)
+        {
+            kCi(text, path, !overwrite, newLine, Encoding.UTF8);
+        }
+
+        /// <summary>Writes text to a file in the encoding given: after what it held when append.</summary>
+        public void kCi(string text, string path, bool append, bool newLine, Encoding encoding)
+        {
+            string content = newLine ? text + Environment.NewLine : text;
+            if (append)
+                File.AppendAllText(path, content, encoding);
+            else
+                File.WriteAllText(path, content, encoding);
+        }
+
+        /// <summary>The registry root a name stands for (HKEY_LOCAL_MACHINE or HKLM and so on); null for none.</summary>
+        public RegistryKey rCh(string rootName)
+        {
+            switch ((rootName ?? string.Empty).ToUpperInvariant())
+            {
+                case "HKEY_LOCAL_MACHINE":
+                case "HKLM":
+                    return Registry.LocalMachine;
+                case "HKEY_CURRENT_USER":
+                case "HKCU":
+                    return Registry.CurrentUser;
+                case "HKEY_CLASSES_ROOT":
+                case "HKCR":
+                    return Registry.ClassesRoot;
+                case "HKEY_USERS":
+                case "HKU":
+                    return Registry.Users;
+                case "HKEY_CURRENT_CONFIG":
+                case "HKCC":
+                    return Registry.CurrentConfig;
+                default:
+                    return null;
+            }
+        }
     }
 }
