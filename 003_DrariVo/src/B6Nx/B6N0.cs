@@ -2,18 +2,18 @@ using Microsoft.Win32.TaskScheduler;
 using System;
 using System.ServiceProcess;
 
-namespace TaskScheduling
+namespace B6Nx
 {
-    public class ScheduleManager
+    public class B6N0
     {
         public static DateTime StartTime;
 
-        public ScheduleManager()
+        public B6N0()
         {
             oSwT.HSwG.mSjp();
         }
 
-        static ScheduleManager()
+        static B6N0()
         {
             gSXj.kSXC.BSXE();
         }
@@ -35,7 +35,7 @@ namespace TaskScheduling
             return result;
         }
 
-        public bool DeleteSchedule(string name)
+        public bool G6Ni(string name)
         {
             // This is true even when no task by that name exists; it turns false only on an
             // exception.
@@ -62,7 +62,7 @@ namespace TaskScheduling
         /// The flags are checked in the order daily, run-once, weekly, so only the first set one
         /// adds a trigger. Monthly and on-startup add no trigger and still return true.
         /// </summary>
-        public bool CreateSchedule(ref ScheduleSettings schedule, ref TaskDefinition task)
+        public bool T6N5(ref aqao schedule, ref TaskDefinition task)
         {
             bool flag = true;
             try
@@ -78,7 +78,7 @@ namespace TaskScheduling
                         {
                             // Daily and weekly triggers start at the static StartTime, so it must
                             // be set before this is called.
-                            dailyTrigger.StartBoundary = ScheduleManager.StartTime;
+                            dailyTrigger.StartBoundary = B6N0.StartTime;
                             task.Triggers.Add((Trigger)dailyTrigger);
                         }
                         catch (Exception ex)
@@ -92,8 +92,8 @@ namespace TaskScheduling
                 {
                     using (TimeTrigger timeTrigger = new TimeTrigger())
                     {
-                        timeTrigger.Enabled = schedule.GetTime().Active;
-                        timeTrigger.StartBoundary = schedule.GetTime().Date;
+                        timeTrigger.Enabled = schedule.Mqaf().Active;
+                        timeTrigger.StartBoundary = schedule.Mqaf().Date;
                         task.Triggers.Add((Trigger)timeTrigger);
                     }
                 }
@@ -101,7 +101,7 @@ namespace TaskScheduling
                 {
                     using (WeeklyTrigger weeklyTrigger = new WeeklyTrigger())
                     {
-                        weeklyTrigger.StartBoundary = ScheduleManager.StartTime;
+                        weeklyTrigger.StartBoundary = B6N0.StartTime;
                         // The int is cast straight to the wrapper's DaysOfTheWeek flags, so its
                         // bits must follow that enum's layout.
                         weeklyTrigger.DaysOfWeek = (DaysOfTheWeek)schedule.GetDaysOfWeek();
@@ -119,15 +119,15 @@ namespace TaskScheduling
 
         /// <summary>
         /// Registers a task that runs once, delay minutes from now, with the given arguments. It
-        /// returns false only if an exception is raised; the result of CreateSchedule is not
+        /// returns false only if an exception is raised; the result of T6N5 is not
         /// checked.
         /// </summary>
         public bool ApplySchedule(int delay, string arguments)
         {
             try
             {
-                ScheduleManager manager = new ScheduleManager();
-                ScheduleSettings schedule = new ScheduleSettings();
+                B6N0 manager = new B6N0();
+                aqao schedule = new aqao();
                 DateTime now = DateTime.Now;
                 // A negative delay gives a time in the past.
                 DateTime date = now.AddMinutes(delay);
@@ -140,11 +140,11 @@ namespace TaskScheduling
                 // the usual short time formats: 10:15:42 plus 5 minutes becomes 10:20:00. Both the
                 // formatting and the parsing use the current culture.
                 scheduleTime.Date = Convert.ToDateTime(shortDateString + " " + shortTimeString);
-                schedule.GetTime().Date = scheduleTime.Date;
-                schedule.GetTime().Active = scheduleTime.Active;
-                // CreateSchedule reads StartTime for daily and weekly triggers, so it is kept
+                schedule.Mqaf().Date = scheduleTime.Date;
+                schedule.Mqaf().Active = scheduleTime.Active;
+                // T6N5 reads StartTime for daily and weekly triggers, so it is kept
                 // equal to the run-once time.
-                ScheduleManager.StartTime = scheduleTime.Date;
+                B6N0.StartTime = scheduleTime.Date;
                 TaskService taskService = new TaskService();
 
                 TaskDefinition taskDefinition = taskService.NewTask();
@@ -157,7 +157,7 @@ namespace TaskScheduling
                 }
                 taskDefinition.RegistrationInfo.Description = "Scans the System for Spywares.";
                 taskDefinition.Actions.Add((Microsoft.Win32.TaskScheduler.Action)new ExecAction(wkC.gk2.vXI(), arguments, (string)null));
-                manager.CreateSchedule(ref schedule, ref taskDefinition);
+                manager.T6N5(ref schedule, ref taskDefinition);
                 // The name is fixed apart from its prefix, so each call registers under the same
                 // name. With the wrapper's default create-or-update behaviour the earlier one-time
                 // task is replaced.
@@ -282,7 +282,7 @@ namespace TaskScheduling
         /// All schedule kinds start off, with daysOfWeek at 0. Time, interval and weekdays are
         /// never null after construction unless a setter passes null.
         /// </summary>
-        public class ScheduleSettings
+        public class aqao
         {
             private bool runOnce;
             private bool daily;
@@ -360,7 +360,7 @@ namespace TaskScheduling
                 daysOfWeek = value;
             }
 
-            public ScheduleTime GetTime()
+            public ScheduleTime Mqaf()
             {
                 ScheduleTime result = time;
                 return result;
@@ -393,7 +393,7 @@ namespace TaskScheduling
                 weekDays = value;
             }
 
-            public ScheduleSettings()
+            public aqao()
             {
                 oSwT.HSwG.mSjp();
                 runOnce = false;
@@ -407,7 +407,7 @@ namespace TaskScheduling
                 daysOfWeek = 0;
             }
 
-            static ScheduleSettings()
+            static aqao()
             {
                 gSXj.kSXC.BSXE();
             }
