@@ -1,0 +1,43 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+
+namespace R6gY
+{
+    /// <summary>
+    /// Icons of the startup entries, and the closing of native handles.
+    /// </summary>
+    public class W6gI
+    {
+        private Icon icon;
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr handle);
+
+        /// <summary>Closes a native handle; false when it was none.</summary>
+        public static bool h648(IntPtr handle)
+        {
+            return CloseHandle(handle);
+        }
+
+        /// <summary>The icon the shell shows for a file; null when it has none or can't be read.</summary>
+        public Icon C646(string filePath)
+        {
+            try
+            {
+                icon = Icon.ExtractAssociatedIcon(filePath);
+            }
+            catch (Exception)
+            {
+                icon = null;
+            }
+            return icon;
+        }
+
+        /// <summary>Lets go of the last icon; the entry keeps its own reference.</summary>
+        public void D64D()
+        {
+            icon = null;
+        }
+    }
+}
