@@ -69,6 +69,25 @@ namespace wCA
                 File.WriteAllText(path, content, encoding);
         }
 
+        /// <summary>
+        /// Removes what a detection points at: the file, or the folder with all it holds; read-only
+        /// files are made writable first. A path that is neither is left.
+        /// </summary>
+        public void JjX(string path)
+        {
+            if (File.Exists(path))
+            {
+                File.SetAttributes(path, FileAttributes.Normal);
+                File.Delete(path);
+            }
+            else if (Directory.Exists(path))
+            {
+                foreach (string file in Directory.GetFiles(path, "*", SearchOption.AllDirectories))
+                    File.SetAttributes(file, FileAttributes.Normal);
+                Directory.Delete(path, true);
+            }
+        }
+
         /// <summary>The registry root a name stands for (HKEY_LOCAL_MACHINE or HKLM and so on); null for none.</summary>
         public RegistryKey rCh(string rootName)
         {
