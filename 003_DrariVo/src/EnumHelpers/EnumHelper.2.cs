@@ -7,7 +7,7 @@ namespace EnumHelpers {
     /// Each getter returns the text of the first matching attribute, or the member name when the
     /// member has none.
     /// </summary>
-    public class EnumHelper {
+    public partial class EnumHelper {
         public static string GetDisplayText(Enum value) {
             // value must be a single named member. For an undefined number or a flag combination,
             // ToString gives a number or a list, GetField returns null and the next line throws.

@@ -11,7 +11,7 @@ namespace EnumHelpers
 	/// Each lookup reads the attribute on the enum field and falls back to the value's name when
 	/// the field has none, so the result is never null for a defined member.
 	/// </summary>
-	public class EnumHelper
+	public partial class EnumHelper
 	{
 		public static string GetPrimaryText(Enum value)
 		{
@@ -36,25 +36,6 @@ namespace EnumHelpers
 		{
 			FieldInfo field = value.GetType().GetField(value.ToString());
 			aq4Q[] array = (aq4Q[])field.GetCustomAttributes(typeof(aq4Q), false);
-			bool flag = array.Length != 0;
-			string result;
-			if (flag)
-			{
-				result = array[0].Value;
-			}
-			else
-			{
-				result = value.ToString();
-			}
-			return result;
-		}
-
-		public static string GetAttributeText<TAttribute>(Enum value)
-		{
-			FieldInfo field = value.GetType().GetField(value.ToString());
-			// The cast is fixed to aq4Q, so TAttribute must be aq4Q or derive from it, or the cast
-			// throws.
-			aq4Q[] array = (aq4Q[])field.GetCustomAttributes(typeof(TAttribute), false);
 			bool flag = array.Length != 0;
 			string result;
 			if (flag)
