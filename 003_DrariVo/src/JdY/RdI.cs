@@ -3,9 +3,9 @@ using System.IO;
 using System.Diagnostics;
 using System.Text;
 
-namespace DrariVo.Logging
+namespace JdY
 {
-    public class Logger : IDisposable
+    public class RdI : IDisposable
     {
         private string logPath;
         private bool use;
@@ -121,15 +121,15 @@ namespace DrariVo.Logging
             }
         }
 
-        static Logger()
+        static RdI()
         {
             // Runs once, on first use of Logger. If AppSettings fails here, the type initializer
             // fails and every later use of Logger throws TypeInitializationException.
-            DefaultLogPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), AppSettings.Instance.GetProductFolder(), AppSettings.Instance.LogFolderName);
-            LogFileName = "APCLog.txt";
+            DefaultLogPath = bDP.yDo.LogFolder();
+            LogFileName = bDP.yDo.LogFileName;
         }
 
-        public Logger()
+        public RdI()
         {
             Initialized = true;
             try
@@ -144,7 +144,7 @@ namespace DrariVo.Logging
             }
         }
 
-        public Logger(string DirPath, string FileName, string Separator)
+        public RdI(string DirPath, string FileName, string Separator)
         {
             Initialized = true;
             try
@@ -174,7 +174,7 @@ namespace DrariVo.Logging
             }
         }
 
-        ~Logger()
+        ~RdI()
         {
             Dispose(fDisposing: false);
         }
@@ -183,7 +183,7 @@ namespace DrariVo.Logging
         {
             // The folder is under the all-users application data directory and is created when
             // missing. Creation can throw on an access failure, because this method has no catch.
-            string globalPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), AppSettings.Instance.GetProductFolder(), AppConstants.Instance.GlobalLogFolderName);
+            string globalPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), cqVA.pqVB.QqVP(), cqVA.pqVB.YqDi, bDP.yDo.LogFolderName);
 
             bool flag = !Directory.Exists(globalPath);
             if (flag)
@@ -199,7 +199,7 @@ namespace DrariVo.Logging
         /// Records methodName on this instance, so it stays attached to later Write(data) calls
         /// until it is replaced. Returns true when logging is off.
         /// </summary>
-        public bool Write(string methodName, string message)
+        public bool wV9(string methodName, string message)
         {
             bool flag = true;
             try
@@ -208,7 +208,7 @@ namespace DrariVo.Logging
                 if (flag2)
                 {
                     this.methodName = methodName;
-                    flag = Write(message);
+                    flag = cV6(message);
                 }
             }
             catch
@@ -218,7 +218,7 @@ namespace DrariVo.Logging
             return flag;
         }
 
-        public bool Write(string data)
+        public bool cV6(string data)
         {
             // Returns false only when the directory or file work throws. When Use is false it
             // returns true and writes nothing.
@@ -256,14 +256,14 @@ namespace DrariVo.Logging
             return flag;
         }
 
-        public bool Exception(string info, Exception ex)
+        public bool YVq(string info, Exception ex)
         {
             bool result;
             try
             {
                 // "\t" is a tab, so the output reads "Message:<info><tab>ext:<ex>". A null ex
                 // throws NullReferenceException here, which is caught and traced.
-                result = Write(string.Format("Exception: Message:{0}\text:{1}", info, ex.ToString()));
+                result = cV6(string.Format("Exception: Message:{0}\text:{1}", info, ex.ToString()));
             }
             catch (Exception ex2)
             {

@@ -1,0 +1,426 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows;
+using System.Windows.Interop;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+using Microsoft.Win32;
+
+namespace cqVA
+{
+    /// <summary>
+    /// The program's globals: its names and registry keys, the settings kept in the registry, the
+    /// licence state of this run (GSUt), the counters of the scans and cleans, and the flags that
+    /// the screens share.
+    /// </summary>
+    public class pqVB
+    {
+        #region Names and keys
+
+        /// <summary>The product name: the title of the program's windows and message boxes.</summary>
+        public static string YqDi = "DrariVo";
+
+        /// <summary>The argument a restarted program gets, to wait two seconds before starting.</summary>
+        public static string LqDs = "delay2Sec";
+
+        /// <summary>The company name, under which the program keeps its keys and folders.</summary>
+        public static string QqVP()
+        {
+            return "Drarotec";
+        }
+
+        /// <summary>The program's registry key, below a hive: Software\company\product.</summary>
+        public static string GqUe()
+        {
+            return "Software\\" + QqVP() + "\\" + YqDi;
+        }
+
+        /// <summary>The program's key of the current user, written out with its hive.</summary>
+        public static string xqU3()
+        {
+            return "HKEY_CURRENT_USER\\" + GqUe();
+        }
+
+        /// <summary>The prefix of the program's scheduled tasks.</summary>
+        public static string BqVH()
+        {
+            return YqDi + " ";
+        }
+
+        /// <summary>The first value of the program, the title its messages carry.</summary>
+        public static string aqVa()
+        {
+            return YqDi;
+        }
+
+        /// <summary>The copyright of the program's assembly.</summary>
+        public static string sqVE()
+        {
+            object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
+            return attributes.Length == 0 ? string.Empty : ((AssemblyCopyrightAttribute)attributes[0]).Copyright;
+        }
+
+        /// <summary>The version of the program's assembly.</summary>
+        public static string vqUh()
+        {
+            return Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        }
+
+        /// <summary>The folder that backups are written to, under the program's data folder.</summary>
+        public static string BackupPath
+        {
+            get { return Path.Combine(bDP.yDo.UD3(), "Backup"); }
+        }
+
+        /// <summary>Creates the program's folders at start: data, log and backup.</summary>
+        public static void qqVp()
+        {
+            Directory.CreateDirectory(bDP.yDo.LogFolder());
+            Directory.CreateDirectory(BackupPath);
+        }
+
+        /// <summary>The name of the user who runs the program.</summary>
+        public static string iqDm = Environment.UserName;
+
+        #endregion
+
+        #region Settings in the registry
+
+        /// <summary>Writes a setting under the program's key of the current user.</summary>
+        public static void rqV0(string name, object value, RegistryValueKind kind)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(GqUe()))
+            {
+                key.SetValue(name, value, kind);
+            }
+        }
+
+        /// <summary>Reads a setting under the program's key of the current user; defaultValue when it is missing.</summary>
+        public static object DqVn(string name, object defaultValue)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(GqUe()))
+            {
+                return key == null ? defaultValue : key.GetValue(name, defaultValue);
+            }
+        }
+
+        /// <summary>Reads a setting of the current user; null when it is missing.</summary>
+        public static object RqV3(string name)
+        {
+            return DqVn(name, null);
+        }
+
+        /// <summary>Writes a setting of the current user (the flags of the clean counters).</summary>
+        public static void rqVi(string name, object value, RegistryValueKind kind)
+        {
+            rqV0(name, value, kind);
+        }
+
+        /// <summary>Reads a setting of the current user written by rqVi.</summary>
+        public static object HqVe(string name, object defaultValue)
+        {
+            return DqVn(name, defaultValue);
+        }
+
+        /// <summary>Writes a setting under the program's key of the machine, shared by all users.</summary>
+        public static void EqVx(string name, object value, RegistryValueKind kind)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(GqUe()))
+            {
+                key.SetValue(name, value, kind);
+            }
+        }
+
+        /// <summary>Reads a setting under the program's key of the machine; defaultValue when it is missing.</summary>
+        public static object CqV5(string name, object defaultValue)
+        {
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(GqUe()))
+            {
+                return key == null ? defaultValue : key.GetValue(name, defaultValue);
+            }
+        }
+
+        /// <summary>
+        /// Reads a value the setup wrote under the program's key of the machine (campaign values,
+        /// registered, expired); an empty string when it is missing.
+        /// </summary>
+        public static string MqVj(string name)
+        {
+            return Convert.ToString(CqV5(name, string.Empty));
+        }
+
+        /// <summary>The setup type the setup stored as "regtyp".</summary>
+        public static wbp.NbF.eSetupType EqVz()
+        {
+            int value;
+            int.TryParse(MqVj("regtyp"), out value);
+            return (wbp.NbF.eSetupType)value;
+        }
+
+        #endregion
+
+        #region Licence state of this run
+
+        /// <summary>
+        /// The licence state of this run: registered, expired, days left and key, as VqdP.wqdo
+        /// read them at start and after each check.
+        /// </summary>
+        public static class GSUt
+        {
+            private static bool registered;
+            private static bool expired;
+            private static int days;
+
+            public static string Key { get; set; }
+
+            public static bool iSUW()
+            {
+                return registered;
+            }
+
+            public static void oSUk(bool value)
+            {
+                registered = value;
+            }
+
+            public static bool HSUT()
+            {
+                return expired;
+            }
+
+            public static void XSUB(bool value)
+            {
+                expired = value;
+            }
+
+            public static int JSUw()
+            {
+                return days;
+            }
+
+            public static void JSUw(int value)
+            {
+                days = value;
+            }
+        }
+
+        #endregion
+
+        #region Operating system
+
+        /// <summary>Windows 8 or 8.1 (6.2 and 6.3).</summary>
+        public static bool PqVh()
+        {
+            Version version = Environment.OSVersion.Version;
+            return version.Major == 6 && (version.Minor == 2 || version.Minor == 3);
+        }
+
+        /// <summary>Windows XP and older (5.x).</summary>
+        public static bool WqVf()
+        {
+            return Environment.OSVersion.Version.Major <= 5;
+        }
+
+        /// <summary>Windows 8 or later.</summary>
+        public static bool XqVM()
+        {
+            Version version = Environment.OSVersion.Version;
+            return version.Major > 6 || (version.Major == 6 && version.Minor >= 2);
+        }
+
+        /// <summary>Windows Vista or later.</summary>
+        public static bool lqVv()
+        {
+            return Environment.OSVersion.Version.Major >= 6;
+        }
+
+        #endregion
+
+        #region Helpers
+
+        /// <summary>Joins the parts of a path.</summary>
+        public static string LqVr(string[] parts)
+        {
+            return Path.Combine(parts);
+        }
+
+        /// <summary>The text before the first separator; the whole text when there is none.</summary>
+        public static string DqVO(string text, char separator)
+        {
+            int index = text.IndexOf(separator);
+            return index < 0 ? text : text.Substring(0, index);
+        }
+
+        /// <summary>A password as the vault shows it while hidden: one dot a character.</summary>
+        public static string IqVY(string password)
+        {
+            return new string('\u25CF', string.IsNullOrEmpty(password) ? 0 : password.Length);
+        }
+
+        /// <summary>A file's icon as an image for the lists.</summary>
+        public static ImageSource UqVQ(Icon icon)
+        {
+            if (icon == null)
+            {
+                return null;
+            }
+            return Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+        }
+
+        /// <summary>The buffer that sizes are formatted into.</summary>
+        public static StringBuilder YqW0 = new StringBuilder(32);
+
+        /// <summary>Records the time (ticks) a scan started.</summary>
+        public static void Vqsj(long ticks)
+        {
+            scanStartTicks = ticks;
+        }
+
+        private static long scanStartTicks;
+
+        #endregion
+
+        #region Counters of the scans and cleans
+
+        private static long junkSize;
+        private static long systemCleanerSize;
+
+        /// <summary>The size of the junk found.</summary>
+        public static long KqUA()
+        {
+            return junkSize;
+        }
+
+        public static void DqUb(long value)
+        {
+            junkSize = value;
+        }
+
+        /// <summary>The size the system cleaner found.</summary>
+        public static long cqUp()
+        {
+            return systemCleanerSize;
+        }
+
+        public static void XqU7(long value)
+        {
+            systemCleanerSize = value;
+        }
+
+        /// <summary>The categories of the system cleaner that are selected.</summary>
+        public static List<wbp.NbF.SystemCleanerType> zqDh = new List<wbp.NbF.SystemCleanerType>();
+
+        public static long BqW4;
+        public static int QqW7;
+        public static long nqWd;
+        public static long DqWT;
+        public static long vqWB;
+        public static long LqWw;
+        public static long cqWp;
+        public static long NqW9;
+        public static long pqWF;
+        public static long SqtX;
+        public static long hqtU;
+        public static long BqtI;
+        public static long lqt1;
+        public static long Xqtk;
+        public static long fqtt;
+        public static int jqta;
+        public static long Dqtb;
+        public static long QqtA;
+        public static long mqtj;
+        public static long vqtD;
+        public static long FqtW;
+        public static long TqtF;
+        public static long hqtR;
+        public static long gqtu;
+        public static long rqto;
+        public static long tqtP;
+        public static int hqtp;
+        public static long iqtn;
+        public static long pqDI;
+        public static long BqtT;
+        public static long oqtB;
+        public static long tqtG;
+        public static long Lqtx;
+
+        /// <summary>The spyware item or category chosen in the results, "" when none is.</summary>
+        public static string BqtC = string.Empty;
+
+        /// <summary>The search text of the identity scan.</summary>
+        public static string Rqtd = string.Empty;
+
+        /// <summary>The version of the program that an update offers.</summary>
+        public static string Wqth = string.Empty;
+
+        /// <summary>The version of the database.</summary>
+        public static string dqtv = string.Empty;
+
+        /// <summary>The registry hive the startup manager reads.</summary>
+        public static RegistryKey aqDl;
+
+        #endregion
+
+        #region Flags the screens share
+
+        public static bool bScheduleStarted;
+        public static bool AqDT;
+        public static bool AqDY;
+        public static bool AqDw;
+        public static bool AqtH;
+        public static bool DqWi;
+        public static bool FqWS;
+        public static bool GqDD;
+        public static bool HqD2;
+        public static bool HqDb;
+        public static bool Iqts;
+        public static bool KqW6;
+        public static bool LqD7;
+        public static bool NqDX;
+        public static bool NqDc;
+        public static bool Oqt5;
+        public static bool PqDg;
+        public static bool PqWo;
+        public static bool QqDA;
+        public static bool QqDp;
+        public static bool UqDR;
+        public static bool VqWm;
+        public static bool WqDW;
+        public static bool WqDk;
+        public static bool YqDt;
+        public static bool aqDF;
+        public static bool aqDU;
+        public static bool bqDN;
+        public static bool bqW5;
+        public static bool bqWO;
+        public static bool bqtw;
+        public static bool cqDV;
+        public static bool eqtQ;
+        public static bool eqtV;
+        public static bool hqD4;
+        public static bool hqWk;
+        public static bool hqWq;
+        public static bool iqDB;
+        public static bool iqDG;
+        public static bool iqti;
+        public static bool kqte;
+        public static bool kqtr;
+        public static bool qqWX;
+        public static bool sqDj;
+        public static bool sqWW;
+        public static bool tqDy;
+        public static bool uqDC;
+        public static bool uqWP;
+        public static bool uqWt;
+        public static bool wqDZ;
+        public static bool xqWJ;
+        public static bool zqW2;
+        public static bool zqWH;
+
+        #endregion
+    }
+}

@@ -1,0 +1,198 @@
+namespace pee
+{
+    /// <summary>
+    /// The shared enumerations of the program: scan areas and types, actions, operating systems,
+    /// update and download states, and the key actions of the licence check.
+    /// </summary>
+    public static class pex
+    {
+        /// <summary>Shell folder ids as SHGetFolderPath takes them.</summary>
+        public enum CSIDL
+        {
+            CSIDL_SYSTEM = 0x25,
+            CSIDL_PROGRAM_FILES = 0x26,
+            CSIDL_SYSTEMX86 = 0x29,
+            CSIDL_PROGRAM_FILESX86 = 0x2a
+        }
+
+        public enum Platform
+        {
+            X86,
+            X64
+        }
+
+        public enum PBInstalledState
+        {
+            NotInstalled,
+            Installed
+        }
+
+        public enum eActionToPerform
+        {
+            AddValue,
+            ChangeValue
+        }
+
+        public enum eActionType
+        {
+            NoActionTaken,
+            Quarantine,
+            Ignored,
+            Skipped
+        }
+
+        public enum eDbType
+        {
+            FilePaths,
+            Folders,
+            Registry,
+            Md5,
+            FileSignature,
+            AddonSafelist
+        }
+
+        public enum eDownloadStatus
+        {
+            DownloadError,
+            DownloadSucessFull
+        }
+
+        public enum eIgnoreListType
+        {
+            Spyware
+        }
+
+        public enum eKeyActionToTake
+        {
+            KEY_RESERVED,
+            KEY_BAD_EXPIRE_IT
+        }
+
+        public enum eLoadConfiguration
+        {
+            BEST_APPLICATION_PERFORMANCE
+        }
+
+        public enum eOS
+        {
+            other,
+            Windows_7,
+            Windows_8,
+            Windows_10,
+            Win10 = Windows_10
+        }
+
+        public enum eOSFullName
+        {
+            Unknown,
+            Windows_7,
+            Windows_8,
+            Windows_10
+        }
+
+        public enum ePackedType
+        {
+            CompressedZip
+        }
+
+        public enum eRestartType
+        {
+            None,
+            LogOff,
+            Restart
+        }
+
+        public enum eScanArea
+        {
+            FileSystem,
+            Memory,
+            Registry,
+            RegistryValueData,
+            Cookies,
+            WindowsSettings
+        }
+
+        public enum eScanType
+        {
+            None,
+            DeepScan
+        }
+
+        public enum eSetupType
+        {
+            NL_ONE_TIME_EMAIL_REGISTER = 1
+        }
+
+        public enum eShieldType
+        {
+        }
+
+        public enum SCHEDULE_OPTIONS
+        {
+        }
+
+        public enum eThreatLevel
+        {
+            None
+        }
+
+        public enum eUpdateStatus
+        {
+            None,
+            UptoDate,
+            NewUpdateAvailable,
+            NewAppUpdateAvailable,
+            NewAppUpDateOpenBrowser,
+            ConnectionError
+        }
+
+        public enum eUTM_BTN_TYPE
+        {
+            btnAbortCleaning,
+            btnExitFromTray,
+            btnJunkPrivacyViewDetails,
+            btnMalwareViewDetails,
+            btnNoMsgBoxSureToClean
+        }
+
+        public enum eVerificationTime
+        {
+            AppLaunch,
+            Register
+        }
+
+        public enum eWindowsSettingSection
+        {
+            Add_Remove_Program,
+            CMD_Prompt,
+            Control_Pannel,
+            File_Extensions_Check,
+            Folder_Option,
+            Hidden_Drives,
+            Hidden_File_Check,
+            Hidden_File_Folder_Missing,
+            IE_Address_Bar,
+            IE_Closing,
+            IE_Internet_Option,
+            Internet_Connection_Sharing,
+            Loggoff_Command,
+            No_Display,
+            No_Internet_Explorer,
+            No_Search,
+            No_Windows_Update,
+            Registry_Tools,
+            Restricted_Drives,
+            Run_Command,
+            Settings_Folder,
+            Show_All_Files_Check,
+            Show_Desktop_Icon,
+            Shut_Down_Command,
+            Start_Menu_Loggof,
+            System_Files_Check,
+            Task_Bar_Contex_Menu,
+            Task_Manager,
+            Window_Security_Center,
+            Window_Update
+        }
+    }
+}
