@@ -1,0 +1,80 @@
+using System;
+using Microsoft.Win32;
+
+namespace VqdP
+{
+    /// <summary>
+    /// The licence state: registered, expired, days left and key, read from what registration
+    /// stores under the program's key (Key, Registered, Expired, Days). It makes no key and lets
+    /// nothing pass: a key counts as registered only when registration stored it as such.
+    /// The online check of a key goes to the licence server, which is not part of the program:
+    /// its stand-in here always refuses, and a refusal changes nothing that is stored.
+    /// </summary>
+    public class wqdo
+    {
+        /// <summary>The status mqVK returns when the key was accepted.</summary>
+        public const int KeyAccepted = 0;
+
+        /// <summary>The status mqVK returns when the key was refused.</summary>
+        public const int KeyRefused = 1;
+
+        /// <summary>The stored key; empty when registration stored none.</summary>
+        public string iqVd()
+        {
+            return Convert.ToString(wkC.gk2.LkM("Key", string.Empty)).Trim();
+        }
+
+        /// <summary>Registered: registration stored a key and marked it registered.</summary>
+        public bool VqVN()
+        {
+            return iqVd().Length > 0 && ReadFlag("Registered");
+        }
+
+        /// <summary>Expired, as registration stored it.</summary>
+        public bool Expired()
+        {
+            return ReadFlag("Expired");
+        }
+
+        /// <summary>The days left of the licence, as registration stored them; 0 when none are stored.</summary>
+        public int dqVV()
+        {
+            int days;
+            return int.TryParse(Convert.ToString(wkC.gk2.LkM("Days", 0)), out days) ? days : 0;
+        }
+
+        /// <summary>
+        /// Checks a key with the licence server. The server is not part of the program; this
+        /// stand-in refuses every key: it returns KeyRefused with no action to take and nothing
+        /// allowed.
+        /// </summary>
+        public int mqVK(string key, IntPtr windowHandle, int productCode, pee.pex.eVerificationTime verificationTime, out pee.pex.eKeyActionToTake action, out int allowed, out int result)
+        {
+            action = pee.pex.eKeyActionToTake.KEY_RESERVED;
+            allowed = 0;
+            result = 0;
+            bDP.yDo.YDJ("wqdo|mqVK()|licence server not reachable: key refused");
+            return KeyRefused;
+        }
+
+        /// <summary>True when the check's action says the stored key must be taken back.</summary>
+        public bool bqVL(pee.pex.eKeyActionToTake action)
+        {
+            return action == pee.pex.eKeyActionToTake.KEY_BAD_EXPIRE_IT;
+        }
+
+        /// <summary>Takes the stored key back: the licence is no longer registered and counts as expired.</summary>
+        public void kqVD()
+        {
+            wkC.gk2.Fkv("Key", string.Empty, RegistryValueKind.String);
+            wkC.gk2.Fkv("Registered", 0, RegistryValueKind.DWord);
+            wkC.gk2.Fkv("Expired", 1, RegistryValueKind.DWord);
+        }
+
+        private static bool ReadFlag(string name)
+        {
+            int value;
+            return int.TryParse(Convert.ToString(wkC.gk2.LkM(name, 0)), out value) && value == 1;
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using Microsoft.Win32;
+
+namespace wkC
+{
+    /// <summary>
+    /// The program's second set of globals: its key and the two stores of its settings (the
+    /// current user's and the machine's), its names, and the launch arguments and switches that
+    /// the screens share.
+    /// </summary>
+    public static class gk2
+    {
+        /// <summary>The program's registry key, below a hive.</summary>
+        public static string ps8()
+        {
+            return cqVA.pqVB.GqUe();
+        }
+
+        /// <summary>Writes a value under the program's key of the current user.</summary>
+        public static void Fkv(string name, object value, RegistryValueKind kind)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ps8()))
+            {
+                key.SetValue(name, value, kind);
+            }
+        }
+
+        /// <summary>Reads a value under the program's key of the current user; null when it is missing.</summary>
+        public static object Mkh(string name)
+        {
+            return LkM(name, null);
+        }
+
+        /// <summary>Reads a value under the program's key of the current user; defaultValue when it is missing.</summary>
+        public static object LkM(string name, object defaultValue)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ps8()))
+            {
+                return key == null ? defaultValue : key.GetValue(name, defaultValue);
+            }
+        }
+
+        /// <summary>Writes a value under the program's key of the machine.</summary>
+        public static void pkQ(string name, object value, RegistryValueKind kind)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ps8()))
+            {
+                key.SetValue(name, value, kind);
+            }
+        }
+
+        /// <summary>Reads a value the setup wrote under the program's key of the machine; null when it is missing.</summary>
+        public static object ukf(string name)
+        {
+            return cqVA.pqVB.CqV5(name, null);
+        }
+
+        /// <summary>The company name.</summary>
+        public static string ckx()
+        {
+            return cqVA.pqVB.QqVP();
+        }
+
+        /// <summary>The program's version.</summary>
+        public static string Sk5()
+        {
+            return cqVA.pqVB.vqUh();
+        }
+
+        /// <summary>The path of the program's executable.</summary>
+        public static string vXI()
+        {
+            return Process.GetCurrentProcess().MainModule.FileName;
+        }
+
+        /// <summary>The name of the program's scheduled tasks.</summary>
+        public static string dk0()
+        {
+            return cqVA.pqVB.YqDi;
+        }
+
+        /// <summary>The folder of the program's log files.</summary>
+        public static string wXc()
+        {
+            return bDP.yDo.LogFolder();
+        }
+
+        /// <summary>The launch arguments, without slashes and quotes, in lower case.</summary>
+        public static List<string> qwr = new List<string>();
+
+        /// <summary>The item categories: key, then category and name.</summary>
+        public static Dictionary<string, KeyValuePair<string, string>> JGS = new Dictionary<string, KeyValuePair<string, string>>();
+
+        /// <summary>The registry hive the startup scan reads.</summary>
+        public static RegistryKey UGK;
+
+        /// <summary>The version of the database.</summary>
+        public static int EsQ;
+
+        public static pee.pex.eLoadConfiguration IwY;
+        public static pee.pex.eSetupType SsY;
+
+        public static bool KGZ;
+        public static bool WGN;
+        public static bool cGd;
+        public static bool Iwe;
+        public static bool dwf;
+        public static bool cw6;
+        public static bool Fwo;
+        public static bool NsO;
+        public static bool esz;
+    }
+}
