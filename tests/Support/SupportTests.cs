@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DrariVo.Tests.Support
+{
+    /// <summary>
+    /// The settings, licence, language and single-instance rules of the V6 support classes. Each
+    /// test works under a product key of its own, removed afterwards.
+    /// </summary>
+    public class SupportTests : IDisposable
+    {
+        private readonly string product = cqVA.pqVB.YqDi;
+
+        public SupportTests()
+        {
+            cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
+            cqVA.pqVB.YqDi = product;
+        }
+
+        [Fact]
+        public void SettingsAreKeptAndReadBack()
+        {
+            Assert.Equal("7", cqVA.pqVB.DqVn("Nagcount", "7"));
+            Assert.Null(wkC.gk2.Mkh("Email"));
+
+            cqVA.pqVB.rqV0("Nagcount", "3", RegistryValueKind.String);
+            wkC.gk2.Fkv("Email", "a@b.c", RegistryValueKind.String);
+            cqVA.pqVB.rqV0("CleaningDone", 5, RegistryValueKind.DWord);
+
+            Assert.Equal("3", cqVA.pqVB.RqV3("Nagcount"));
+            Assert.Equal("a@b.c", wkC.gk2.LkM("Email", ""));
+            Assert.Equal(5, Convert.ToInt32(cqVA.pqVB.DqVn("CleaningDone", 0)));
+            // Both stores of the current user are the one key of the program.
+            Assert.Equal("3", wkC.gk2.Mkh("Nagcount"));
+        }
+
+        [Fact]
+        public void LicenceStateIsReadFromWhatRegistrationStores()
+        {
+            VqdP.wqdo licence = new VqdP.wqdo();
+            Assert.False(licence.VqVN());
+            Assert.False(licence.Expired());
+            Assert.Equal(string.Empty, licence.iqVd());
+            Assert.Equal(0, licence.dqVV());
+
+            // Marked registered without a key: not registered.
+            wkC.gk2.Fkv("Registered", 1, RegistryValueKind.DWord);
+            Assert.False(licence.VqVN());
+
+            wkC.gk2.Fkv("Key", "ABCD-1234", RegistryValueKind.String);
+            wkC.gk2.Fkv("Expired", 1, RegistryValueKind.DWord);
+            wkC.gk2.Fkv("Days", 12, RegistryValueKind.DWord);
+            Assert.True(licence.VqVN());
+            Assert.True(licence.Expired());
+            Assert.Equal("ABCD-1234", licence.iqVd());
+            Assert.Equal(12, licence.dqVV());
+        }
+
+        [Fact]
+        public void LicenceServerRefusesAndTakingTheKeyBackUnregisters()
+        {
+            VqdP.wqdo licence = new VqdP.wqdo();
+            wkC.gk2.Fkv("Key", "ABCD-1234", RegistryValueKind.String);
+            wkC.gk2.Fkv("Registered", 1, RegistryValueKind.DWord);
+
+            pee.pex.eKeyActionToTake action;
+            int allowed, result;
+            int status = licence.mqVK("ABCD-1234", IntPtr.Zero, 33, pee.pex.eVerificationTime.AppLaunch, out action, out allowed, out result);
+            Assert.NotEqual(VqdP.wqdo.KeyAccepted, status);
+            Assert.Equal(0, allowed);
+            Assert.False(licence.bqVL(action));
+            // A refusal changes nothing that is stored.
+            Assert.True(licence.VqVN());
+
+            Assert.True(licence.bqVL(pee.pex.eKeyActionToTake.KEY_BAD_EXPIRE_IT));
+            licence.kqVD();
+            Assert.False(licence.VqVN());
+            Assert.True(licence.Expired());
+        }
+
+        [Fact]
+        public void LanguageLookupFallsBackToEnglishAndMarksAMissingKey()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DrariVoLang" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string oldFolder = vqdk.IqdW.Folder;
+            try
+            {
+                File.WriteAllLines(Path.Combine(folder, "apc_en.ini"), new[] { "[COMMON]", "IDS_OK=OK", "IDS_TWO_LINES=one\\r\\ntwo", "IDS_ONLY_EN=English" });
+                File.WriteAllLines(Path.Combine(folder, "apc_fr.ini"), new[] { "[COMMON]", "ids_ok=D'accord" });
+                vqdk.IqdW.Folder = folder;
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(wkC.gk2.ps8() + "\\lang"))
+                {
+                    key.SetValue("LangCode", "FR", RegistryValueKind.String);
+                }
+                gqNH.AqN5 language = new gqNH.AqN5();
+                language.bqNM();
+                Assert.Equal("fr", language.bqZC());
+
+                new vqdk.IqdW(language).SqdT();
+                Assert.Equal("D'accord", vqdk.IqdW.LoadString("IDS_OK"));
+                Assert.Equal("English", vqdk.IqdW.LoadString("ids_only_en"));
+                Assert.Equal("one" + Environment.NewLine + "two", vqdk.IqdW.LoadString("IDS_TWO_LINES"));
+                Assert.Equal("N/A", vqdk.IqdW.LoadString("IDS_NOT_THERE"));
+            }
+            finally
+            {
+                vqdk.IqdW.Folder = oldFolder;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private sealed class Instance : QqqC.Pqq2
+        {
+            public bool SignalExternalCommandLineArgs(IList<string> args)
+            {
+                return true;
+            }
+        }
+
+        [Fact]
+        public void OnlyTheFirstInstanceRunsUntilItCleansUp()
+        {
+            string name = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            Assert.True(Lqqo.Fqqj<Instance>.tqqP(name));
+            Assert.False(Lqqo.Fqqj<Instance>.tqqP(name));
+            Lqqo.Fqqj<Instance>.KqqJ();
+            Assert.True(Lqqo.Fqqj<Instance>.tqqP(name));
+            Lqqo.Fqqj<Instance>.KqqJ();
+        }
+    }
+}
