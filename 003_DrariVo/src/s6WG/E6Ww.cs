@@ -9,9 +9,9 @@ using System.Management;
 using System.Net;
 using System.Web;
 
-namespace DrariVo;
+namespace s6WG;
 
-public static class cProgramVariableMethods
+public static class E6Ww
 {
 	/// <summary>
 	/// Each member's lowercased name is compared against the processor and board maker strings in
@@ -843,4 +843,44 @@ public static class cProgramVariableMethods
 			isOtherOperationGoing = value;
 		}
 	}
+
+	#region The names the program's callers use
+
+	public static bool D6Wr { get { return StateFlag01; } set { StateFlag01 = value; } }
+	public static bool D6Wz { get { return StateFlag02; } set { StateFlag02 = value; } }
+	public static bool F6kU { get { return StateFlag03; } set { StateFlag03 = value; } }
+	public static bool P6WO { get { return StateFlag04; } set { StateFlag04 = value; } }
+	public static bool Q6WY { get { return StateFlag05; } set { StateFlag05 = value; } }
+	public static bool V6W1 { get { return StateFlag06; } set { StateFlag06 = value; } }
+	public static bool b6k6 { get { return StateFlag07; } set { StateFlag07 = value; } }
+	public static bool b6kV { get { return StateFlag08; } set { StateFlag08 = value; } }
+	public static bool d6k8 { get { return StateFlag09; } set { StateFlag09 = value; } }
+	public static bool e6kZ { get { return StateFlag10; } set { StateFlag10 = value; } }
+	public static bool g6kd { get { return StateFlag11; } set { StateFlag11 = value; } }
+	public static bool h6kc { get { return StateFlag12; } set { StateFlag12 = value; } }
+	public static bool o6WI { get { return StateFlag13; } set { StateFlag13 = value; } }
+	public static bool o6k9 { get { return StateFlag14; } set { StateFlag14 = value; } }
+	public static bool u6kk { get { return StateFlag15; } set { StateFlag15 = value; } }
+	public static bool v6kD { get { return StateFlag16; } set { StateFlag16 = value; } }
+	public static bool x6Wm { get { return StateFlag17; } set { StateFlag17 = value; } }
+	public static List<string> G6kN { get { return CommandLineArgs; } }
+	public static string W6k4 { get { return InitialAppValue; } }
+	public static string b6kg { get { return StateText; } }
+	public static void P6WT(string valueName, object value, RegistryValueKind valueKind) { SetRegistryValue(valueName, value, valueKind); }
+	public static object X6WA(string valueName, object defaultValue) { return GetRegistryValue(valueName, defaultValue); }
+	public static string S6WC(string valueName) { return GetSetupRegistryValue(valueName); }
+	public static string w6Wb(string url, string utmContent = null, string extraParam = null, string nagParent = null, bool BoolPram1 = false, bool blnFormPlatform = false, string SyncFileSource = "") { return CombineUrl(url, utmContent, extraParam, nagParent, BoolPram1, blnFormPlatform, SyncFileSource); }
+	public static string k6WF(string url, string utmContent = null, string nagParent = null, bool BoolPram1 = false, bool blnFormPlatform = false) { return CombineUrlForIPBuild(url, utmContent, nagParent, BoolPram1, blnFormPlatform); }
+	public static string V6Wp(string url, string utmContent = null, string nagParent = null, bool BoolPram1 = false, bool blnFormPlatform = false) { return CombineUrlForCMPBuild(url, utmContent, nagParent, BoolPram1, blnFormPlatform); }
+	public static string M6W7(string url, string utmContent = null, string extraParam = null, string nagParent = null) { return CombineUrl_Medium50Per(url, utmContent, extraParam, nagParent); }
+	public static string B6W2(string url, string langCode) { return RemoveDuplicatesAndReplaceLang(url, langCode); }
+	public static string q6WR() { return GetBasicParams(); }
+	public static void y6W5(int value) { DriverOutdatedCount = value; }
+	public static void d6WE(string value) { DeviceIconIDNDriverName = value; }
+	public static bool l6Wh() { return IsOperationGoing; }
+	public static void Y6Wv(bool value) { IsOperationGoing = value; }
+	public static bool W6Wy() { return IsOtherOperationGoing; }
+	public static void C6Wf(bool value) { IsOtherOperationGoing = value; }
+
+	#endregion
 }

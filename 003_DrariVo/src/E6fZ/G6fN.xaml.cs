@@ -3,11 +3,11 @@ using System;
 using System.Windows;
 using System.Windows.Media.Imaging;
 using bDP;
-namespace DrariVo.Forms
+namespace E6fZ
 {
-    public partial class SplashScreen : Window
+    public partial class G6fN : Window
     {
-        public SplashScreen()
+        public G6fN()
         {
             oSwT.HSwG.mSjp();
            
@@ -39,7 +39,7 @@ namespace DrariVo.Forms
             }
         }
 
-        static SplashScreen()
+        static G6fN()
         {
             gSXj.kSXC.BSXE();
         }

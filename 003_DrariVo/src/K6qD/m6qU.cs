@@ -10,7 +10,7 @@ namespace K6qD
 
     #endregion
 
-    public class RegistrySettings
+    public class m6qU
     {
         #region Variable Declaration
 
@@ -32,7 +32,7 @@ namespace K6qD
         #endregion
         #endregion
 
-        public RegistrySettings()
+        public m6qU()
         {
             // Every caught exception in this class is logged through this object, so it must exist
             // before any member is used.
@@ -1366,6 +1366,29 @@ namespace K6qD
                 cqVA.pqVB.EqVx("sclf", value, RegistryValueKind.DWord);
             }
         }
+
+        #endregion
+
+        #region The names the program's callers use
+
+        public static void r6q7(int value) { SetRegTypeToRegistry(value); }
+        public static long y6Sw() { return macid; }
+        public static string j6SF() { return utcinstalleddate; }
+        public static void o6SA(string value) { utcinstalleddate = value; }
+        public static void c6S7(string value) { AppInstallDate = value; }
+        public static int y6c5() { return SPCScanCount_DU; }
+        public static void p6cH(int value) { SPCScanCount_DU = value; }
+        public static int M6cv() { return SPCScanCount_Junk; }
+        public static void e6cM(int value) { SPCScanCount_Junk = value; }
+        public static void r6cl(int value) { SPCScanCount_Junk_Trial = value; }
+        public static int N6cf() { return SPCScanCount_Mal; }
+        public static void g6cQ(int value) { SPCScanCount_Mal = value; }
+        public static void M6c1(int value) { SPCScanCount_DefInfSpy = value; }
+        public static int f6cE() { return SPCScanCount_Opt; }
+        public static void U6cY(int value) { SPCScanCount_Opt = value; }
+        public static int k6cO() { return SPCScanCount_LF; }
+        public static void T6K6(int value) { SPCScanCount_LF = value; }
+        public string t6qB() { return getEmailFromRegistry(); }
 
         #endregion
     }
