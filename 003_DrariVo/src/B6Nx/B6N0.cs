@@ -1,0 +1,416 @@
+using Microsoft.Win32.TaskScheduler;
+using System;
+using System.ServiceProcess;
+
+namespace B6Nx
+{
+    public class B6N0
+    {
+        public static DateTime StartTime;
+
+        public B6N0()
+        {
+            oSwT.HSwG.mSjp();
+        }
+
+        static B6N0()
+        {
+            gSXj.kSXC.BSXE();
+        }
+
+        public static ServiceControllerStatus GetSchedulerStatus()
+        {
+            // If the service cannot be queried for any reason (not installed, access denied), the
+            // status reads as Stopped.
+            ServiceControllerStatus result = ServiceControllerStatus.Stopped;
+            try
+            {
+                // "schedule" is the service name of the Windows Task Scheduler.
+                ServiceController serviceController = new ServiceController("schedule");
+                result = serviceController.Status;
+            }
+            catch (Exception)
+            {
+            }
+            return result;
+        }
+
+        public bool G6Ni(string name)
+        {
+            // This is true even when no task by that name exists; it turns false only on an
+            // exception.
+            bool flag = true;
+            try
+            {
+                using (TaskService taskService = new TaskService())
+                {
+                    if (taskService.GetTask(name) != null)
+                    {
+                        taskService.RootFolder.DeleteTask(name);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                flag = false;
+                bDP.yDo.YDJ(string.Format("DeleteSchedule()|Error:{0}", (object)ex.Message));
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// The flags are checked in the order daily, run-once, weekly, so only the first set one
+        /// adds a trigger. Monthly and on-startup add no trigger and still return true.
+        /// </summary>
+        public bool T6N5(ref aqao schedule, ref TaskDefinition task)
+        {
+            bool flag = true;
+            try
+            {
+                // Parallel lets a new run start while an earlier instance of the task is still
+                // running.
+                task.Settings.MultipleInstances = TaskInstancesPolicy.Parallel;
+                if (schedule.IsDaily())
+                {
+                    using (DailyTrigger dailyTrigger = new DailyTrigger())
+                    {
+                        try
+                        {
+                            // Daily and weekly triggers start at the static StartTime, so it must
+                            // be set before this is called.
+                            dailyTrigger.StartBoundary = B6N0.StartTime;
+                            task.Triggers.Add((Trigger)dailyTrigger);
+                        }
+                        catch (Exception ex)
+                        {
+                            flag = false;
+                            bDP.yDo.YDJ(string.Format("CreateSchedule()|Daily|Error:{0}", (object)ex.Message));
+                        }
+                    }
+                }
+                else if (schedule.IsRunOnce())
+                {
+                    using (TimeTrigger timeTrigger = new TimeTrigger())
+                    {
+                        timeTrigger.Enabled = schedule.Mqaf().Active;
+                        timeTrigger.StartBoundary = schedule.Mqaf().Date;
+                        task.Triggers.Add((Trigger)timeTrigger);
+                    }
+                }
+                else if (schedule.IsWeekly())
+                {
+                    using (WeeklyTrigger weeklyTrigger = new WeeklyTrigger())
+                    {
+                        weeklyTrigger.StartBoundary = B6N0.StartTime;
+                        // The int is cast straight to the wrapper's DaysOfTheWeek flags, so its
+                        // bits must follow that enum's layout.
+                        weeklyTrigger.DaysOfWeek = (DaysOfTheWeek)schedule.GetDaysOfWeek();
+                        task.Triggers.Add((Trigger)weeklyTrigger);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ(string.Format("CreateSchedule()|Error:{0}", (object)ex.Message));
+                flag = false;
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Registers a task that runs once, delay minutes from now, with the given arguments. It
+        /// returns false only if an exception is raised; the result of T6N5 is not
+        /// checked.
+        /// </summary>
+        public bool ApplySchedule(int delay, string arguments)
+        {
+            try
+            {
+                B6N0 manager = new B6N0();
+                aqao schedule = new aqao();
+                DateTime now = DateTime.Now;
+                // A negative delay gives a time in the past.
+                DateTime date = now.AddMinutes(delay);
+                string shortDateString = date.ToShortDateString();
+                string shortTimeString = date.ToShortTimeString();
+                schedule.SetRunOnce(true);
+                ScheduleTime scheduleTime = new ScheduleTime();
+                scheduleTime.Active = true;
+                // The round trip through short date and short time strings drops the seconds under
+                // the usual short time formats: 10:15:42 plus 5 minutes becomes 10:20:00. Both the
+                // formatting and the parsing use the current culture.
+                scheduleTime.Date = Convert.ToDateTime(shortDateString + " " + shortTimeString);
+                schedule.Mqaf().Date = scheduleTime.Date;
+                schedule.Mqaf().Active = scheduleTime.Active;
+                // T6N5 reads StartTime for daily and weekly triggers, so it is kept
+                // equal to the run-once time.
+                B6N0.StartTime = scheduleTime.Date;
+                TaskService taskService = new TaskService();
+
+                TaskDefinition taskDefinition = taskService.NewTask();
+                taskDefinition.Principal.LogonType = TaskLogonType.InteractiveToken;
+                // Major version 6 and later support a run level. Earlier versions are left with
+                // the default.
+                if (Environment.OSVersion.Version.Major > 5)
+                {
+                    taskDefinition.Principal.RunLevel = TaskRunLevel.Highest;
+                }
+                taskDefinition.RegistrationInfo.Description = "Scans the System for Spywares.";
+                taskDefinition.Actions.Add((Microsoft.Win32.TaskScheduler.Action)new ExecAction(wkC.gk2.vXI(), arguments, (string)null));
+                manager.T6N5(ref schedule, ref taskDefinition);
+                // The name is fixed apart from its prefix, so each call registers under the same
+                // name. With the wrapper's default create-or-update behaviour the earlier one-time
+                // task is replaced.
+                taskService.RootFolder.RegisterTaskDefinition(wkC.gk2.dk0() + "_runonce", taskDefinition);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                // The placeholders are out of order on purpose of the arguments: {0} is this
+                // object, {2} the delay and {1} the message.
+                bDP.yDo.YDJ(string.Format("{0}|ApplySchedule({2}))|Error:{1}", (object)this, (object)ex.Message, (object)delay));
+                return false;
+            }
+        }
+
+        public bool IsSchedulerRunning()
+        {
+            ServiceControllerStatus serviceControllerStatus = GetSchedulerStatus();
+            bool result = serviceControllerStatus == ServiceControllerStatus.Running;
+            return result;
+        }
+
+        /// <summary>
+        /// Holds one flag per weekday in seven slots. SetDays keeps the array it is given, so later
+        /// changes by the caller show up here.
+        /// </summary>
+        public class WeekDays
+        {
+            private bool[] days;
+
+            public bool[] GetDays()
+            {
+                bool[] result = days;
+                return result;
+            }
+
+            public void SetDays(bool[] value)
+            {
+                days = value;
+            }
+
+            public WeekDays()
+            {
+                oSwT.HSwG.mSjp();
+                days = new bool[7];
+            }
+
+            static WeekDays()
+            {
+                gSXj.kSXC.BSXE();
+            }
+        }
+
+        public class ScheduleTime
+        {
+            private DateTime date;
+            private bool active;
+            public DateTime Date
+            {
+                get
+                {
+                    DateTime result = date;
+                    return result;
+                }
+                set
+                {
+                    date = value;
+                }
+            }
+
+            public bool Active
+            {
+                get
+                {
+                    bool result = active;
+                    return result;
+                }
+                set
+                {
+                    active = value;
+                }
+            }
+
+            public ScheduleTime()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ScheduleTime()
+            {
+                gSXj.kSXC.BSXE();
+            }
+        }
+
+        public class ScheduleInterval
+        {
+            private ushort interval;
+
+            public ushort GetValue()
+            {
+                ushort result = interval;
+                return result;
+            }
+
+            public void SetValue(ushort value)
+            {
+                interval = value;
+            }
+
+            public ScheduleInterval()
+            {
+                oSwT.HSwG.mSjp();
+            }
+
+            static ScheduleInterval()
+            {
+                gSXj.kSXC.BSXE();
+            }
+        }
+
+        /// <summary>
+        /// All schedule kinds start off, with daysOfWeek at 0. Time, interval and weekdays are
+        /// never null after construction unless a setter passes null.
+        /// </summary>
+        public class aqao
+        {
+            private bool runOnce;
+            private bool daily;
+            private bool monthly;
+            private bool onStartup;
+            private bool weekly;
+            private ScheduleTime time;
+            private ScheduleInterval interval;
+            private WeekDays weekDays;
+            private int daysOfWeek;
+
+            public bool IsRunOnce()
+            {
+                bool result = runOnce;
+                return result;
+            }
+
+            public void SetRunOnce(bool value)
+            {
+                runOnce = value;
+            }
+
+            public bool IsDaily()
+            {
+                bool result = daily;
+                return result;
+            }
+
+            public void SetDaily(bool value)
+            {
+                daily = value;
+            }
+
+            public bool IsWeekly()
+            {
+                bool result = weekly;
+                return result;
+            }
+
+            public void SetWeekly(bool value)
+            {
+                weekly = value;
+            }
+
+            public bool IsMonthly()
+            {
+                bool result = monthly;
+                return result;
+            }
+
+            public void SetMonthly(bool value)
+            {
+                monthly = value;
+            }
+
+            public bool IsOnStartup()
+            {
+                bool result = onStartup;
+                return result;
+            }
+
+            public void SetOnStartup(bool value)
+            {
+                onStartup = value;
+            }
+
+            public int GetDaysOfWeek()
+            {
+                int result = daysOfWeek;
+                return result;
+            }
+
+            public void SetDaysOfWeek(int value)
+            {
+                daysOfWeek = value;
+            }
+
+            public ScheduleTime Mqaf()
+            {
+                ScheduleTime result = time;
+                return result;
+            }
+
+            public void SetTime(ScheduleTime value)
+            {
+                time = value;
+            }
+
+            public ScheduleInterval GetInterval()
+            {
+                ScheduleInterval result = interval;
+                return result;
+            }
+
+            public void SetInterval(ScheduleInterval value)
+            {
+                interval = value;
+            }
+
+            public WeekDays GetWeekDays()
+            {
+                WeekDays result = weekDays;
+                return result;
+            }
+
+            public void SetWeekDays(WeekDays value)
+            {
+                weekDays = value;
+            }
+
+            public aqao()
+            {
+                oSwT.HSwG.mSjp();
+                runOnce = false;
+                daily = false;
+                monthly = false;
+                onStartup = false;
+                weekly = false;
+                time = new ScheduleTime();
+                interval = new ScheduleInterval();
+                weekDays = new WeekDays();
+                daysOfWeek = 0;
+            }
+
+            static aqao()
+            {
+                gSXj.kSXC.BSXE();
+            }
+        }
+    }
+}
