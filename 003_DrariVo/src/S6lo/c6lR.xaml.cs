@@ -27,11 +27,10 @@ namespace S6lo
         public c6lR()
         {
             InitializeComponent();
-            // Every label comes from the current profile's string loader, so
-            // QueryScanner.qsCurrentProfile must be set before this window is constructed.
-            txtHeader.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString("IDS_DRIVER_DOWNLOAD_HEADER");
-            txtSucess.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString("IDS_DRIVER_DOWNLOAD_SUCCESS");
-            btnCancel.Content = QueryScanner.qsCurrentProfile.StringLoader.LoadString("167");
+            // Every label comes from the program's language file.
+            txtHeader.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DOWNLOAD_HEADER");
+            txtSucess.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DOWNLOAD_SUCCESS");
+            btnCancel.Content = vqdk.IqdW.LoadString("167");
         }
         #endregion
 
@@ -54,19 +53,19 @@ namespace S6lo
         {
             try
             {
-                // The timer call happens only while an update is still running; after it finishes,
-                // Cancel just closes.
+                // The driver operation is cancelled only while an update is still running; after it
+                // finishes, Cancel just closes.
                 if(M6lu)
                 {
                     // This runs before CloseWindow, so a throw here is logged and the window stays
                     // open.
-                    QueryScanner.qsCurrentProfile.utmTimerControl.TimerControl(UtilityTimer.eTimerId.TIMER_DRIVER_UPDATE);
+                    i6kl.K6kv.h6CL.b67e.R6JJ();
                 }
                 CloseWindow();
             }
             catch (Exception ex)
             {
-                QueryScanner.qsCurrentProfile.LogManagerDebug.WriteException("DriverDownload"
+                i6kl.K6kv.h6CL.U62d.wV9("DriverDownload"
                     + " || BtnCancel_Click(): ", ex.Message);
             }
         }
@@ -77,13 +76,13 @@ namespace S6lo
         {
             try
             {
-                // Closing goes through ExecuteCheckInvokeRequired so that callers on any thread
+                // Closing goes through the window's dispatcher so that callers on any thread
                 // can use this public method.
-                QueryScanner.qsCurrentProfile.formFramework.ExecuteCheckInvokeRequired(InvokeCloseWindow);
+                Dispatcher.Invoke(new Action(InvokeCloseWindow));
             }
             catch (Exception ex)
             {
-                QueryScanner.qsCurrentProfile.LogManagerDebug.WriteException(
+                i6kl.K6kv.h6CL.U62d.wV9(
                     "DriverDownload || CloseWindow(): ", ex.Message);
             }
         }
@@ -92,9 +91,9 @@ namespace S6lo
         /// </summary>
         private void InvokeCloseWindow()
         {
-            // After closing, the shared cMDialog is hidden as well, so both disappear together.
+            // After closing, the main window's dimmed overlay is removed as well, so both disappear together.
             this.Close();
-            QueryScanner.qsCurrentProfile.cMDialog.Hide(QueryScanner.qsCurrentProfile.cMDialog);
+            i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
         }
 
         #endregion
