@@ -5,8 +5,8 @@ namespace d3T
     /// <summary>
     /// Stand-in for the updater of the program and its signature database, whose update server
     /// is not at hand here. It keeps the handlers the screens register and the stop request; it
-    /// is never busy, and installing ends at once with the finished handler, nothing installed.
-    /// The update check (C3A) waits for pee.pex.eUpdateStatus.
+    /// is never busy, the update check cannot reach the server, and installing ends at once with
+    /// the finished handler, nothing installed.
     /// </summary>
     public class u3G
     {
@@ -56,6 +56,15 @@ namespace d3T
         public bool znx()
         {
             return false;
+        }
+
+        /// <summary>
+        /// Asks the update server for a new signature database or program; the server is not at
+        /// hand, so the answer is always ConnectionError and nothing is installed.
+        /// </summary>
+        public pee.pex.eUpdateStatus C3A(bool showProgressBar)
+        {
+            return pee.pex.eUpdateStatus.ConnectionError;
         }
 
         /// <summary>Installs what the check found: here nothing, and the update ends.</summary>

@@ -40,6 +40,9 @@ namespace hEj
             FullPath = value;
         }
 
+        /// <summary>Where the item at work lies: file system, registry, memory and the like.</summary>
+        public pee.pex.eScanArea ScanArea { get; set; }
+
         /// <summary>Second line of the report.</summary>
         public string xE1 { get; set; }
 

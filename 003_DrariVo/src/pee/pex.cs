@@ -30,7 +30,8 @@ namespace pee
         public enum eActionToPerform
         {
             AddValue,
-            ChangeValue
+            ChangeValue,
+            None
         }
 
         public enum eActionType
@@ -48,7 +49,8 @@ namespace pee
             Registry,
             Md5,
             FileSignature,
-            AddonSafelist
+            AddonSafelist,
+            None
         }
 
         public enum eDownloadStatus
@@ -92,7 +94,8 @@ namespace pee
 
         public enum ePackedType
         {
-            CompressedZip
+            CompressedZip,
+            NotPacked
         }
 
         public enum eRestartType
@@ -192,7 +195,8 @@ namespace pee
             Task_Bar_Contex_Menu,
             Task_Manager,
             Window_Security_Center,
-            Window_Update
+            Window_Update,
+            None
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -32,6 +33,55 @@ namespace wCA
         public string Pj6()
         {
             return Hj9();
+        }
+
+        /// <summary>The folder of the signature databases: the data folder.</summary>
+        public string ajL()
+        {
+            return Hj9();
+        }
+
+        /// <summary>The program's version, as shown and sent with the web links.</summary>
+        public string GCf()
+        {
+            return cqVA.pqVB.vqUh();
+        }
+
+        /// <summary>
+        /// The version this one replaced, sent as oldappversion; the program keeps no record of it
+        /// (its setup would), so there is none and the callers send no such parameter.
+        /// </summary>
+        public string dC1()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>The name of this computer, written in the scan log's header.</summary>
+        public string PjM()
+        {
+            return Environment.MachineName;
+        }
+
+        /// <summary>
+        /// Ends the processes a memory detection points at (those run from its path), and waits for
+        /// them so that the file can be removed next. A process that can't be read or ended is left.
+        /// </summary>
+        public void Fjk(AiB.UiT item)
+        {
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    if (string.Equals(process.MainModule.FileName, item.lii, StringComparison.OrdinalIgnoreCase))
+                    {
+                        process.Kill();
+                        process.WaitForExit(5000);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
 
         /// <summary>The folder of the logs, scan logs included.</summary>

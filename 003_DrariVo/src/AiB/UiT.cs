@@ -1,15 +1,15 @@
-using p6u.m6y;
+using static pee.pex;
 using System;
 using System.Xml.Serialization;
 
-namespace ScanResults {
+namespace AiB {
     /// <summary>
     /// Saved as XML under these short element names, so renaming one stops older saved results from
-    /// loading. Identifier and IsMarked are XmlIgnore, and actionToPerform has only get/set
+    /// loading. JiF and GtT are XmlIgnore, and actionToPerform has only get/set
     /// methods, so none of them are saved.
     /// </summary>
     [XmlType(TypeName = "FI")]
-    public class FoundItem {
+    public class UiT {
         private string identifier;
 
         private short category;
@@ -47,10 +47,10 @@ namespace ScanResults {
         private bool isMarked;
 
         /// <summary>
-        /// After loading from XML this holds the constructor default AVo.gVH.J8y.
+        /// After loading from XML this holds the constructor default, an empty string.
         /// </summary>
         [XmlIgnore]
-        public string Identifier {
+        public string JiF {
             get {
                 var result = identifier;
                 return result;
@@ -83,7 +83,7 @@ namespace ScanResults {
         }
 
         [XmlElement("AP")]
-        public eActionType ActionTaken {
+        public eActionType Bio {
             get {
                 var result = actionTaken;
                 return result;
@@ -105,7 +105,7 @@ namespace ScanResults {
         }
 
         [XmlElement("FT")]
-        public eDbType DbType {
+        public eDbType Ui0 {
             get {
                 var result = dbType;
                 return result;
@@ -116,11 +116,11 @@ namespace ScanResults {
         }
 
         /// <summary>
-        /// Value1 to Value3 and DisplayValue are lowercased on set, and setting null throws. Value4
+        /// lii to rih and h5K are lowercased on set, and setting null throws. miy
         /// and Value5 keep their case.
         /// </summary>
         [XmlElement("V1")]
-        public string Value1 {
+        public string lii {
             get {
                 var result = value1;
                 return result;
@@ -131,7 +131,7 @@ namespace ScanResults {
         }
 
         [XmlElement("V2")]
-        public string Value2 {
+        public string Ria {
             get {
                 var result = value2;
                 return result;
@@ -142,7 +142,7 @@ namespace ScanResults {
         }
 
         [XmlElement("V3")]
-        public string Value3 {
+        public string rih {
             get {
                 var result = value3;
                 return result;
@@ -153,7 +153,7 @@ namespace ScanResults {
         }
 
         [XmlElement("V4")]
-        public string Value4 {
+        public string miy {
             get {
                 var result = value4;
                 return result;
@@ -186,7 +186,7 @@ namespace ScanResults {
         }
 
         [XmlElement("PID")]
-        public bool IsPresent {
+        public bool biz {
             get {
                 return isPresent;
             }
@@ -196,7 +196,7 @@ namespace ScanResults {
         }
 
         [XmlElement("CMP")]
-        public ePackedType PackedType {
+        public ePackedType z5q {
             get {
                 var result = packedType;
                 return result;
@@ -207,7 +207,7 @@ namespace ScanResults {
         }
 
         [XmlElement("DV")]
-        public string DisplayValue {
+        public string h5K {
             get {
                 var result = displayValue;
                 return result;
@@ -218,7 +218,7 @@ namespace ScanResults {
         }
 
         [XmlElement("FA")]
-        public eScanArea ScanArea {
+        public eScanArea V5g {
             get {
                 var result = scanArea;
                 return result;
@@ -240,7 +240,7 @@ namespace ScanResults {
         }
 
         [XmlIgnore]
-        public bool IsMarked {
+        public bool GtT {
             get {
                 return isMarked;
             }
@@ -262,8 +262,8 @@ namespace ScanResults {
         /// XmlSerializer needs this constructor. Defaults are threat level 3 and category 2,
         /// against 0 and 0 in the other constructor; value4 and value5 stay null.
         /// </summary>
-        public FoundItem() {
-            identifier = AVo.gVH.J8y;
+        public UiT() {
+            identifier = string.Empty;
             displayValue = value3 = value2 = value1 = string.Empty;
             threatLevel = 3;
             category = 2;
@@ -278,8 +278,8 @@ namespace ScanResults {
         /// Fields are set directly, so these values keep their case. scanArea stays at its zero
         /// value and actionToPerform at its default.
         /// </summary>
-        public FoundItem(string firstValue, string secondValue, string thirdValue, string shownValue, eDbType itemDbType, ePackedType itemPackedType) {
-            identifier = AVo.gVH.J8y;
+        public UiT(string firstValue, string secondValue, string thirdValue, string shownValue, eDbType itemDbType, ePackedType itemPackedType) {
+            identifier = string.Empty;
             value1 = firstValue;
             value2 = secondValue;
             value3 = thirdValue;
@@ -292,40 +292,40 @@ namespace ScanResults {
         }
 
         /// <summary>
-        /// The match rule depends on obj's scan area. Memory and cookie items match on Value1, file
-        /// items on Value1 or on DisplayValue for zip-packed ones, registry items on Value1 to
-        /// Value3, and all others on identifier.
+        /// The match rule depends on obj's scan area. Memory and cookie items match on lii, file
+        /// items on lii or on h5K for zip-packed ones, registry items on lii to
+        /// rih, and all others on identifier.
         /// </summary>
         public override bool Equals(object obj) {
             bool result;
-            if (!(obj is FoundItem)) {
+            if (!(obj is UiT)) {
                 result = false;
-            } else if (((FoundItem)obj).ScanArea == eScanArea.Memory || ((FoundItem)obj).ScanArea == eScanArea.Cookies) {
-                result = ((FoundItem)obj).Value1.Equals(value1);
-            } else if (((FoundItem)obj).ScanArea == eScanArea.FileSystem) {
+            } else if (((UiT)obj).V5g == eScanArea.Memory || ((UiT)obj).V5g == eScanArea.Cookies) {
+                result = ((UiT)obj).lii.Equals(value1);
+            } else if (((UiT)obj).V5g == eScanArea.FileSystem) {
                 bool fileMatch;
-                if (((FoundItem)obj).PackedType != ePackedType.CompressedZip)
-                    fileMatch = ((FoundItem)obj).Value1.Equals(value1);
+                if (((UiT)obj).z5q != ePackedType.CompressedZip)
+                    fileMatch = ((UiT)obj).lii.Equals(value1);
                 else
-                    fileMatch = ((FoundItem)obj).DisplayValue.Equals(displayValue);
+                    fileMatch = ((UiT)obj).h5K.Equals(displayValue);
                 result = fileMatch;
-            } else if (((FoundItem)obj).ScanArea == eScanArea.Registry) {
+            } else if (((UiT)obj).V5g == eScanArea.Registry) {
                 bool registryMatch;
-                if (((FoundItem)obj).Value1.Equals(value1) && ((FoundItem)obj).Value2.Equals(value2))
-                    registryMatch = ((FoundItem)obj).Value3.Equals(value3);
+                if (((UiT)obj).lii.Equals(value1) && ((UiT)obj).Ria.Equals(value2))
+                    registryMatch = ((UiT)obj).rih.Equals(value3);
                 else
                     registryMatch = false;
                 result = registryMatch;
             } else {
-                result = ((FoundItem)obj).identifier.Equals(identifier);
+                result = ((UiT)obj).identifier.Equals(identifier);
             }
             return result;
         }
 
         public override int GetHashCode() {
-            // Needs Value1 to Value3 non-null. XOR ignores order, so values "a","b","c" and
+            // Needs lii to rih non-null. XOR ignores order, so values "a","b","c" and
             // "b","a","c" hash the same.
-            int hash = Value1.GetHashCode() ^ Value2.GetHashCode() ^ Value3.GetHashCode();
+            int hash = lii.GetHashCode() ^ Ria.GetHashCode() ^ rih.GetHashCode();
             return hash;
         }
     }
