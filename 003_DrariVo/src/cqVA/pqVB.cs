@@ -320,6 +320,9 @@ namespace cqVA
         public static long DqWT;
         public static long vqWB;
         public static long LqWw;
+        /// <summary>The files and bytes the temporary-file scan found.</summary>
+        public static long EqWA;
+        public static long GqWb;
         public static long cqWp;
         public static long NqW9;
         public static long pqWF;

@@ -5,8 +5,8 @@ using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Win32;
 using mT7;
 using LongPathFile = mT7.fTp;
+using OBC = mT7.fTp;
 using obc;
-using rBj;
 using s6WG;
 using Shell32;
 using System;
@@ -28,7 +28,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using vqdk;
 using WqgP;
-using WSwb;
 using XVJ;
 
 namespace xGX
@@ -363,15 +362,15 @@ namespace xGX
 		/// Temporary files go into TempFileResults, not JunkFileResults, with the temp-specific
 		/// totals EqWA and GqWb.
 		/// </summary>
-		public void GetTemporaryFiles()
+		public void LGb()
 		{
 			try
 			{
 				OBC obc = new OBC();
 				string userTempPath = GetTempFolder();
-				XbS userTemp = obc.xAq(pqVB.EqWA, pqVB.GqWb, userTempPath, string.Empty, false, false, true, false, null);
-				string windowsTempPath = Path.Combine(OBC.QA4(OBC.CSIDL.CSIDL_WINDOWS), "temp");
-				XbS windowsTemp = obc.xAq(pqVB.EqWA, pqVB.GqWb, windowsTempPath, string.Empty, false, false, true, false, null);
+				XbS userTemp = obc.TTz(pqVB.EqWA, pqVB.GqWb, userTempPath, string.Empty, false, false, true, false, null);
+				string windowsTempPath = Path.Combine(OBC.hB8(OBC.CSIDL.CSIDL_WINDOWS), "temp");
+				XbS windowsTemp = obc.TTz(pqVB.EqWA, pqVB.GqWb, windowsTempPath, string.Empty, false, false, true, false, null);
 				if (TempFileResults.ContainsKey("Temporary Files"))
 				{
 					TempFileResults.Remove("Temporary Files");
@@ -392,7 +391,7 @@ namespace xGX
 			}
 		}
 
-		public void GetThumbnailCache()
+		public void IGp()
 		{
 			try
 			{
@@ -400,11 +399,11 @@ namespace xGX
 				string folderPath = Path.Combine(GetLocalAppdataFolder(), "Microsoft\\Windows\\Explorer");
 				// Only the thumbnail cache databases are taken from the Explorer folder; the
 				// filter is cleared before the ThumbCacheToDelete scan.
-				OBC.xAB = "*.db";
-				XbS thumbCache = obc.xAq(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
-				OBC.xAB = null;
+				OBC.VBG = "*.db";
+				XbS thumbCache = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
+				OBC.VBG = null;
 				folderPath = Path.Combine(folderPath, "ThumbCacheToDelete");
-				XbS thumbCacheToDelete = obc.xAq(pqVB.EqWA, pqVB.GqWb, folderPath, "*thm*.tmp", true, true, false, true, null);
+				XbS thumbCacheToDelete = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "*thm*.tmp", true, true, false, true, null);
 				if (TempFileResults.ContainsKey("Thumbnail Cache"))
 				{
 					TempFileResults.Remove("Thumbnail Cache");
@@ -425,16 +424,16 @@ namespace xGX
 			}
 		}
 
-		public void GetReportAndLogFiles()
+		public void xGF()
 		{
 			try
 			{
 				XbS wbemLogs = null;
 				OBC obc = new OBC();
 				string folderPath = Path.Combine(GetAppdataFolder(), "ACD Systems\\Catalogs");
-				XbS acdCatalogs = obc.xAq(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
+				XbS acdCatalogs = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
 				folderPath = Path.Combine(GetLocalAppdataFolder(), "Google\\Picasa2\\db2");
-				XbS picasaDatabase = obc.xAq(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
+				XbS picasaDatabase = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
 				// The WBEM logging folder comes from the registry; the double backslashes in the
 				// key path are passed to OpenSubKey as written.
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Microsoft\\\\WBEM\\\\CIMOM");
@@ -445,14 +444,14 @@ namespace xGX
 					{
 						// The existence check and scan run with redirection disabled, so a path
 						// under the system folder resolves natively.
-						bool redirectionDisabled = OBC.JAD();
+						bool redirectionDisabled = OBC.aBV();
 						if (Directory.Exists(loggingDirectory))
 						{
-							wbemLogs = obc.xAq(pqVB.EqWA, pqVB.GqWb, loggingDirectory, "", false, true, false, true, null);
+							wbemLogs = obc.TTz(pqVB.EqWA, pqVB.GqWb, loggingDirectory, "", false, true, false, true, null);
 						}
 						if (redirectionDisabled)
 						{
-							OBC.zAt();
+							OBC.uBU();
 						}
 					}
 					loggingDirectory = null;
@@ -480,33 +479,33 @@ namespace xGX
 		}
 
 		/// <summary>
-		/// Variant of GetReportAndLogFiles for older Windows layouts; it stores under the same
+		/// Variant of xGF for older Windows layouts; it stores under the same
 		/// category key, so whichever runs last wins.
 		/// </summary>
-		public void GetReportAndLogFilesXP()
+		public void mGC()
 		{
 			try
 			{
 				XbS wbemLogs = null;
 				OBC obc = new OBC();
 				string userWatsonPath = Path.Combine(GetAppdataFolder(), "Microsoft\\Dr Watson");
-				XbS userWatson = obc.xAq(pqVB.EqWA, pqVB.GqWb, userWatsonPath, "", false, true, false, true, null);
+				XbS userWatson = obc.TTz(pqVB.EqWA, pqVB.GqWb, userWatsonPath, "", false, true, false, true, null);
 				string commonWatsonPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Dr Watson");
-				XbS commonWatson = obc.xAq(pqVB.EqWA, pqVB.GqWb, commonWatsonPath, "", false, true, false, true, null);
+				XbS commonWatson = obc.TTz(pqVB.EqWA, pqVB.GqWb, commonWatsonPath, "", false, true, false, true, null);
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Microsoft\\\\WBEM\\\\CIMOM");
 				if (registryKey != null)
 				{
 					string loggingDirectory = Convert.ToString(registryKey.GetValue("Logging Directory"));
 					if (!string.IsNullOrEmpty(loggingDirectory))
 					{
-						bool redirectionDisabled = OBC.JAD();
+						bool redirectionDisabled = OBC.aBV();
 						if (Directory.Exists(loggingDirectory))
 						{
-							wbemLogs = obc.xAq(pqVB.EqWA, pqVB.GqWb, loggingDirectory, "", false, true, false, true, null);
+							wbemLogs = obc.TTz(pqVB.EqWA, pqVB.GqWb, loggingDirectory, "", false, true, false, true, null);
 						}
 						if (redirectionDisabled)
 						{
-							OBC.zAt();
+							OBC.uBU();
 						}
 					}
 					loggingDirectory = null;
@@ -549,21 +548,21 @@ namespace xGX
 			}
 		}
 
-		public void GetOldPrefetchData()
+		public void MG2()
 		{
 			try
 			{
 				OBC obc = new OBC();
-				string folderPath = Path.Combine(OBC.QA4(OBC.CSIDL.CSIDL_WINDOWS), "Prefetch");
+				string folderPath = Path.Combine(OBC.hB8(OBC.CSIDL.CSIDL_WINDOWS), "Prefetch");
 				// Only prefetch files whose modification date is older than seven days are
 				// selected. Example: on the 10th, a file last changed on the 2nd qualifies and one
 				// changed on the 5th does not.
-				OBC.xAB = "*.pf";
-				OBC.RAF = "MOD_SC";
+				OBC.VBG = "*.pf";
+				OBC.sBA = "MOD_SC";
 				DateTime now = DateTime.Now;
-				// KA7 is not cleared after the scan, unlike the filter and mode.
-				OBC.KA7 = now.AddDays(-7.0);
-				XbS result = obc.xAq(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
+				// UBF is not cleared after the scan, unlike the filter and mode.
+				OBC.UBF = now.AddDays(-7.0);
+				XbS result = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
 				if (TempFileResults.ContainsKey("Old Prefetch Data"))
 				{
 					TempFileResults.Remove("Old Prefetch Data");
@@ -572,8 +571,8 @@ namespace xGX
 				{
 					result
 				});
-				OBC.xAB = null;
-				OBC.RAF = null;
+				OBC.VBG = null;
+				OBC.sBA = null;
 				obc = null;
 				result = null;
 				folderPath = null;
@@ -2394,6 +2393,9 @@ namespace xGX
 
 		/// <summary>The temporary file results by category.</summary>
 		public static Dictionary<string, List<XbS>> HT4 { get { return TempFileResults; } set { TempFileResults = value; } }
+
+		/// <summary>The thumbnail cache scan on Windows before Vista: the same folders.</summary>
+		public void jG7() { IGp(); }
 
 		public static string NG1() { return GetAppdataFolder(); }
 
