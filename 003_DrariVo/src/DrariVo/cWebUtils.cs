@@ -21,7 +21,7 @@ namespace DrariVo
 
             try
             {
-                using (WebClientEx web = new WebClientEx())
+                using (WebClients.TimeoutWebClient web = new WebClients.TimeoutWebClient())
                 {
                     // A handler is added on every call and never removed, so the global callback
                     // list grows with each download.
