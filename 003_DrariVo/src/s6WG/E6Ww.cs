@@ -173,7 +173,7 @@ public static class E6Ww
 	{
 		try
 		{
-			Microsoft.Win32.Registry.SetValue(F6tU.h6tV.Y6tw(), valueName, value, valueKind);
+			Microsoft.Win32.Registry.SetValue("HKEY_LOCAL_MACHINE\\" + F6tU.h6tV.Y6tw(), valueName, value, valueKind);
 		}
 		catch (Exception ex)
 		{

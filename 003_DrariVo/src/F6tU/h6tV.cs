@@ -1,0 +1,124 @@
+using System.IO;
+
+namespace F6tU
+{
+    /// <summary>
+    /// The program's constants and shared state: its launch switches, its common key, its logger,
+    /// the files of the driver updater and the progress of a driver backup or restore.
+    /// </summary>
+    public static class h6tV
+    {
+        /// <summary>The argument that ends the program at once.</summary>
+        public static string t6tF = "/exit";
+
+        /// <summary>The argument "delay=N" that makes the program wait N seconds before starting.</summary>
+        public static string b6tp = "delay=";
+
+        /// <summary>The logger of the program's classes: it writes the program's log file.</summary>
+        public static JdY.RdI k6tA = new JdY.RdI();
+
+        /// <summary>The program's key shared by all users, below HKEY_LOCAL_MACHINE.</summary>
+        public static string Y6tw()
+        {
+            return cqVA.pqVB.GqUe();
+        }
+
+        /// <summary>A string of the interface.</summary>
+        public static string P6HP(string key)
+        {
+            return vqdk.IqdW.LoadString(key);
+        }
+
+        /// <summary>A size or count as shown: never below zero.</summary>
+        public static long k6ts(long value)
+        {
+            return value < 0 ? 0 : value;
+        }
+
+        #region Driver updater
+
+        /// <summary>The folder of the driver updater's files, under the program's data folder.</summary>
+        public static string o6tC
+        {
+            get { return Path.Combine(bDP.yDo.UD3(), "Drivers"); }
+        }
+
+        /// <summary>The drivers found by the last scan.</summary>
+        public static string P6t7
+        {
+            get { return Path.Combine(o6tC, "scanned.dat"); }
+        }
+
+        /// <summary>The drivers chosen for update, by position.</summary>
+        public static string z6to
+        {
+            get { return Path.Combine(o6tC, "selected.dat"); }
+        }
+
+        /// <summary>The drivers backed up.</summary>
+        public static string A6tR
+        {
+            get { return Path.Combine(o6tC, "backup.dat"); }
+        }
+
+        /// <summary>The device images of the drivers.</summary>
+        public static string q6tj
+        {
+            get { return Path.Combine(o6tC, "devices.xml"); }
+        }
+
+        /// <summary>The identifier the driver updater's SDK is called with: the program's name.</summary>
+        public static string o6tD()
+        {
+            return cqVA.pqVB.YqDi;
+        }
+
+        /// <summary>The positions of the driver being worked on.</summary>
+        public static int W6tn;
+        public static int Y6t0;
+        public static int k6tx;
+        public static int o6te;
+
+        public static bool F6tH;
+        public static bool I6th;
+        public static bool U6ti;
+        public static bool Y6t5;
+        public static bool c6tE;
+        public static bool m6tv;
+        public static bool u6tM;
+        public static bool u6ta;
+
+        /// <summary>The progress of a driver backup or restore: how many are done of how many.</summary>
+        public static xqhq q6tl = new xqhq();
+
+        public class xqhq
+        {
+            private int done;
+            private int total;
+
+            public int NqhL()
+            {
+                return done;
+            }
+
+            public void gqh8(int value)
+            {
+                done = value;
+            }
+
+            public int vqhS()
+            {
+                return total;
+            }
+
+            /// <summary>Starts a run of total drivers: none done yet.</summary>
+            public void dqhc(int value)
+            {
+                total = value;
+                done = 0;
+            }
+        }
+
+        #endregion
+    }
+}
