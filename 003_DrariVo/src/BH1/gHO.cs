@@ -4,7 +4,7 @@ using e0m;
 using Fuf;
 using hEj;
 using IiL;
-using pee.pex;
+using static pee.pex;
 using Rax;
 using System;
 using System.Collections.Generic;

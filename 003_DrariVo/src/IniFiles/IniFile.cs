@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
-using cqVA.pqVB;
+using static cqVA.pqVB;
 
 namespace IniFiles
 {

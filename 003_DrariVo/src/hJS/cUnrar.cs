@@ -1,5 +1,5 @@
 using System;
-using pee.pex;
+using static pee.pex;
 using hEj;
 using MoD;
 using wCA;

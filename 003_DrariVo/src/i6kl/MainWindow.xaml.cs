@@ -24,7 +24,7 @@ using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Windows.Media;
 using System.Windows.Threading;
-using wbp.NbF;
+using static wbp.NbF;
 using Xceed.Compression.Formats;
 using wbp.kY5;
 using wbp.dJj;

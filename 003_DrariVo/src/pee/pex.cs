@@ -48,7 +48,15 @@ namespace pee
             Registry,
             Md5,
             FileSignature,
-            AddonSafelist
+            AddonSafelist,
+            Cookies,
+            Spyware,
+            SafeFilePaths,
+            SafeFolders,
+            SafeReg,
+            SafeMd5,
+            SafeSign,
+            SafeCookies
         }
 
         public enum eDownloadStatus

@@ -50,7 +50,14 @@ namespace wbp
             FpRxY,
             FpRyY,
             FpRzY,
-            FpR0Y
+            FpR0Y,
+            SC_RUN_INSTALLER,
+            SC_WINDOWS_MEDIA_CACHE,
+            SC_DOWNLOADS,
+            SC_RECENT_PLACE,
+            SC_NOW_PLAYING,
+            SC_DELETE_WINDOWS_LOGS,
+            SC_RIGHTCLICK_MENU
         }
 
         public enum eASPScan
