@@ -299,7 +299,7 @@ namespace i6kl
                 W6XH((Action)delegate ()
                 {
 
-                    initRegisterControl();
+                    ShowScanningIndicators();
                 });
             }
             catch (System.Exception ex)
@@ -741,7 +741,7 @@ namespace i6kl
             }
         }
 
-        public void v6Fs(object a, System.Windows.RoutedEventArgs c)
+        public void BuyNow_Click(object a, System.Windows.RoutedEventArgs c)
         {
             try
             {
@@ -975,7 +975,7 @@ namespace i6kl
                 string catWise = (string)e.Argument;
                 cqVA.pqVB.mqtj = cqVA.pqVB.LqWw;
                 cqVA.pqVB.hqtR = cqVA.pqVB.cqUp();
-                V6FP(catWise);
+                DeleteAllItemsSystemCleanerTempCatWise(catWise);
 
                 System.Threading.Thread.Sleep(2000);
                 W6XH((Action)delegate ()
@@ -1058,8 +1058,8 @@ namespace i6kl
                 cqVA.pqVB.HqD2 = true;
                 System.ComponentModel.BackgroundWorker oBgCleanTemp_CatWise = new System.ComponentModel.BackgroundWorker();
                 oBgCleanTemp_CatWise.WorkerReportsProgress = true;
-                oBgCleanTemp_CatWise.DoWork += new System.ComponentModel.DoWorkEventHandler(E6FR);
-                oBgCleanTemp_CatWise.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(u6Fo);
+                oBgCleanTemp_CatWise.DoWork += new System.ComponentModel.DoWorkEventHandler(oBgCleanTemp_DoWork);
+                oBgCleanTemp_CatWise.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(oBgCleanTemp_RunWorkerCompleted);
                 oBgCleanTemp_CatWise.RunWorkerAsync(userInitiated);
             }
             catch (System.Exception ex)

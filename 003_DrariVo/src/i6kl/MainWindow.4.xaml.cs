@@ -198,7 +198,7 @@ namespace i6kl
         /// are set. The work is passed through W6XH with a state object that carries the window,
         /// the event, its text and the behaviour flag.
         /// </summary>
-        public void ShowEventsNag(eTrayNagEvents nagEvent, string eventText, bool defaultBehaviour = true)
+        public void showTrayNagAlert(eTrayNagEvents nagEvent, string eventText, bool defaultBehaviour = true)
         {
             YqIG nagState = new YqIG();
             nagState.oqIB = this;
@@ -315,7 +315,7 @@ namespace i6kl
                 P6jF.Stop();
                 if (!string.IsNullOrEmpty(u6jp))
                 {
-                    ShowEventsNag(eTrayNagEvents.StartupAlert, u6jp, false);
+                    showTrayNagAlert(eTrayNagEvents.StartupAlert, u6jp, false);
                     u6jp = string.Empty;
                 }
             }
@@ -398,7 +398,7 @@ namespace i6kl
         /// The scan flow starts only if the events pop-up is still open. Otherwise only I6sN and
         /// the form closing run.
         /// </summary>
-        private void BtnNagRunScan_Click(object sender, RoutedEventArgs e)
+        private void w6BA(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -419,7 +419,7 @@ namespace i6kl
             }
         }
 
-        private void BtnCloseTrayNagEvents_MouseDown(object sender, MouseButtonEventArgs e)
+        private void X6Bb(object sender, MouseButtonEventArgs e)
         {
             try
             {
@@ -436,7 +436,7 @@ namespace i6kl
             }
         }
 
-        private void BtnUpgrade_TrayNagEvents_Click(object sender, RoutedEventArgs e)
+        private void B6BF(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -484,7 +484,7 @@ namespace i6kl
         /// The dialog is modal. r6XI runs before it opens and D6Xz after it closes, so that pair
         /// always brackets the ShowDialog call. Q6C4 is set even when the user cancels.
         /// </summary>
-        public void LoadRegisterPage(bool option = false)
+        public void V6B7(bool option = false)
         {
             try
             {
@@ -493,7 +493,7 @@ namespace i6kl
                 registerPage.Activate();
                 registerPage.Owner = this;
                 c6Xy();
-                UpdateDialogScaling(registerPage.MainGrid);
+                g6BJ(registerPage.MainGrid);
                 r6XI(this);
                 registerPage.ShowDialog();
                 D6Xz(this);
@@ -518,7 +518,7 @@ namespace i6kl
                 registerPage.Activate();
                 registerPage.Owner = owner;
                 c6Xy();
-                UpdateDialogScaling(registerPage.MainGrid);
+                g6BJ(registerPage.MainGrid);
                 j6XY(owner);
                 registerPage.ShowDialog();
                 o6s9(owner);
@@ -585,7 +585,7 @@ namespace i6kl
                 }
                 Show();
                 WindowState = System.Windows.WindowState.Normal;
-                LoadRegisterPage(false);
+                V6B7(false);
                 H62x = Nags.Nag50PerTray.ToString();
             }
             catch (Exception ex)
@@ -663,7 +663,7 @@ namespace i6kl
                 // The handler is removed before it is added, so it is attached exactly once.
                 d62F.btnBacktoResults.MouseLeftButtonDown -= new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
                 d62F.btnBacktoResults.MouseLeftButtonDown += new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
-                UpdateDialogScaling(d62F.MainGrid);
+                g6BJ(d62F.MainGrid);
                 r6XI(this);
                 d62F.ShowDialog();
                 D6Xz(this);
@@ -703,7 +703,7 @@ namespace i6kl
         /// is left as it is. The window must already have a presentation source, or the call throws
         /// and is only logged.
         /// </summary>
-        public void UpdateDialogScaling(System.Windows.Controls.Grid dialogGrid)
+        public void g6BJ(System.Windows.Controls.Grid dialogGrid)
         {
             try
             {
@@ -731,7 +731,7 @@ namespace i6kl
         /// Closes at most one pop-up, checked in a fixed order, and leaves its field set; the click
         /// handlers clear the fields themselves.
         /// </summary>
-        public void CloseNagsFromTray()
+        public void d6Bu()
         {
             try
             {
@@ -907,10 +907,10 @@ namespace i6kl
                     WindowState = System.Windows.WindowState.Normal;
                 }
                 // Any return to Normal closes the open tray nag. Only the first non-null one in
-                // CloseNagsFromTray's order is closed.
+                // d6Bu's order is closed.
                 if (WindowState == System.Windows.WindowState.Normal)
                 {
-                    CloseNagsFromTray();
+                    d6Bu();
                 }
             }
             catch (Exception ex)

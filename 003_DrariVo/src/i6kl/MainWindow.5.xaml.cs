@@ -141,7 +141,7 @@ namespace i6kl
             }
         }
 
-        private void BtnNagCleanNow_Click1(object sender, RoutedEventArgs e)
+        private void g6As(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -507,7 +507,7 @@ namespace i6kl
             }
         }
 
-        public void collectDataAndScan_dispSC(bool shortcutScan = false)
+        public void M6AF(bool shortcutScan = false)
         {
             try
             {
@@ -559,12 +559,12 @@ namespace i6kl
 
                 g67l = ScanTypeArea.SC;
                 p6C1 = GetCurrentTime();
-                SetCurrentProgress(cqVA.pqVB.nqWd, false, "");
+                W6AI(cqVA.pqVB.nqWd, false, "");
 
                 BackgroundWorker bg_StartScan = new BackgroundWorker();
                 bg_StartScan.WorkerReportsProgress = true;
-                bg_StartScan.DoWork += Bg_StartScan_DoWork;
-                bg_StartScan.RunWorkerCompleted += BgWorker_RunWorkerCompleted;
+                bg_StartScan.DoWork += e6AQ;
+                bg_StartScan.RunWorkerCompleted += N6Ar;
                 // The argument 1000 is passed to Bg_StartScan_DoWork as e.Argument. Completion is
                 // handled in BgWorker_RunWorkerCompleted.
                 bg_StartScan.RunWorkerAsync(1000);
@@ -579,7 +579,7 @@ namespace i6kl
         /// Unlike the junk scan, this stores the scan time and starts the driver scan directly,
         /// without a background worker or a kill-switch check.
         /// </summary>
-        public void collectDataAndScan_ASP(bool shortcutScan = false)
+        public void N6Ap(bool shortcutScan = false)
         {
             try
             {
@@ -614,7 +614,7 @@ namespace i6kl
                     {
                         cqVA.pqVB.uqWP = true;
                         // b67e is used here without a null check. It is only created in
-                        // collectDataAndScan_ASP.
+                        // N6Ap.
                         b67e.K6uM = 0;
                         // Maximum is set to 100, then Value is set to Maximum, so the bar reads as
                         // full.
@@ -653,7 +653,7 @@ namespace i6kl
                     if (ti != null)
                     {
                         string tagName = ti.Name;
-                        ShowDashboardOnTag(tagName, false, true);
+                        T6AR(tagName, false, true);
                     }
                 }
             }

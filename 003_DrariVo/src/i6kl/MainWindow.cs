@@ -14,10 +14,11 @@ using Microsoft.Win32;
 using pee;
 using Shell32;
 using static wbp.NbF;
+using MainWindow = i6kl.K6kv;
 
 namespace i6kl
 {
-	public partial class MainWindow : Window, IComponentConnector, IStyleConnector
+	public partial class K6kv : Window, IComponentConnector, IStyleConnector
 	{
 		public bool ResetRecycleBinByProcess(string FolderName)
 		{
@@ -41,13 +42,13 @@ namespace i6kl
 					}
 					catch (Exception ex)
 					{
-						Logger.LogError("OpenRecycleBinItem() Inner: ", ex.Message);
+						U62d.wV9("OpenRecycleBinItem() Inner: ", ex.Message);
 					}
 				}
 			}
 			catch (Exception ex2)
 			{
-				Logger.LogError("OpenRecycleBinItem()", ex2.Message);
+				U62d.wV9("OpenRecycleBinItem()", ex2.Message);
 			}
 			return false;
 		}
@@ -84,28 +85,28 @@ namespace i6kl
 			}
 			catch (Exception ex)
 			{
-				Logger.LogError("CheckIfSCDetectedItemISRegistry() ", ex.Message);
+				U62d.wV9("CheckIfSCDetectedItemISRegistry() ", ex.Message);
 				return false;
 			}
 			return false;
 		}
 
-		public ListView FindDataGridInItemContainerRCP()
+		public ListView y6Fl()
 		{
 			try
 			{
-				bool flag = this.scDetail != null;
+				bool flag = this.X673 != null;
 				if (flag)
 				{
-					foreach (object obj in this.scDetail.itemMalwareCategory.Items)
+					foreach (object obj in this.X673.itemMalwareCategory.Items)
 					{
-						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.RegistryCleaner.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.scDetail.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.X673.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{
@@ -120,7 +121,7 @@ namespace i6kl
 						}
 						catch (Exception ex)
 						{
-							Logger.WriteLog("FindDataGridInItemContainerRCP() | Inner: " + ex.Message);
+							U62d.cV6("FindDataGridInItemContainerRCP() | Inner: " + ex.Message);
 						}
 					}
 				}
@@ -128,27 +129,27 @@ namespace i6kl
 			}
 			catch (Exception ex2)
 			{
-				Logger.WriteLog("FindDataGridInItemContainerJunk(): " + ex2.Message);
+				U62d.cV6("FindDataGridInItemContainerJunk(): " + ex2.Message);
 			}
 			return null;
 		}
 
-		public System.Windows.Controls.DataGrid FindDataGridInItemContainerJunk()
+		public System.Windows.Controls.DataGrid y6Fy()
 		{
 			try
 			{
-				bool flag = this.FreazeBrowserDetail != null;
+				bool flag = this.h67J != null;
 				if (flag)
 				{
-					foreach (object obj in this.FreazeBrowserDetail.itemJunkCategory.Items)
+					foreach (object obj in this.h67J.itemJunkCategory.Items)
 					{
-						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.JunkFilesCleaner.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.FreazeBrowserDetail.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.h67J.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{
@@ -163,7 +164,7 @@ namespace i6kl
 						}
 						catch (Exception ex)
 						{
-							Logger.WriteLog("FindDataGridInItemContainerJunk() | Inner: " + ex.Message);
+							U62d.cV6("FindDataGridInItemContainerJunk() | Inner: " + ex.Message);
 						}
 					}
 				}
@@ -171,27 +172,27 @@ namespace i6kl
 			}
 			catch (Exception ex2)
 			{
-				Logger.WriteLog("FindDataGridInItemContainerJunk(): " + ex2.Message);
+				U62d.cV6("FindDataGridInItemContainerJunk(): " + ex2.Message);
 			}
 			return null;
 		}
 
-		public System.Windows.Controls.DataGrid FindDataGridInItemContainerTemp()
+		public System.Windows.Controls.DataGrid T6Ff()
 		{
 			try
 			{
-				bool flag = this.MemoryCleanDetail != null;
+				bool flag = this.R67u != null;
 				if (flag)
 				{
-					foreach (object obj in this.MemoryCleanDetail.itemTempCategory.Items)
+					foreach (object obj in this.R67u.itemTempCategory.Items)
 					{
-						MainWindow.ScanAreaItem scanAreaItem = (MainWindow.ScanAreaItem)obj;
+						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.TempFilesCleaner.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.MemoryCleanDetail.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.R67u.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{
@@ -206,7 +207,7 @@ namespace i6kl
 						}
 						catch (Exception ex)
 						{
-							Logger.WriteLog("FindDataGridInItemContainerTemp() | Inner: " + ex.Message);
+							U62d.cV6("FindDataGridInItemContainerTemp() | Inner: " + ex.Message);
 						}
 					}
 				}
@@ -214,7 +215,7 @@ namespace i6kl
 			}
 			catch (Exception ex2)
 			{
-				Logger.WriteLog("FindDataGridInItemContainerTemp(): " + ex2.Message);
+				U62d.cV6("FindDataGridInItemContainerTemp(): " + ex2.Message);
 			}
 			return null;
 		}
@@ -277,6 +278,83 @@ namespace i6kl
 			return result2;
 		}
 
+		// The elements of mainwindow.xaml that Connect sets.
+		internal System.Windows.Controls.Viewbox DpiViewbox;
+		internal Grid MainContent;
+		internal Grid Grid;
+		internal Grid MainHeader;
+		internal Grid gridlefttop;
+		internal System.Windows.Controls.Button imgBtnActionCenter;
+		internal System.Windows.Controls.Button btnActionCenter;
+		internal System.Windows.Controls.Button TbResCenHead1;
+		internal System.Windows.Controls.Button TbResCenHead;
+		internal System.Windows.Controls.Button btnShowMenu;
+		internal System.Windows.Controls.Button menu;
+		internal System.Windows.Controls.Button btnSettings;
+		internal System.Windows.Controls.Button btnMininmize;
+		internal System.Windows.Controls.Button btnClose;
+		internal StackPanel spMainTabControl;
+		internal System.Windows.Controls.TabControl APCTabControl;
+		internal System.Windows.Controls.TabItem TbCCHead;
+		internal System.Windows.Controls.TabItem TbSystemStatus;
+		internal System.Windows.Controls.TabItem TbOneClickCare;
+		internal System.Windows.Controls.TabItem TbDriverUpdater;
+		internal System.Windows.Controls.TabItem TbMalwareProtection;
+		internal System.Windows.Controls.TabItem TbIdentityProtection;
+		internal System.Windows.Controls.TabItem TbJunkCleaner;
+		internal System.Windows.Controls.TabItem TbTempFiles;
+		internal System.Windows.Controls.TabItem TbRecycleBin;
+		internal System.Windows.Controls.TabItem TbInvalidRegistry;
+		internal System.Windows.Controls.TabItem TbManagerHead;
+		internal System.Windows.Controls.TabItem TbStartup;
+		internal System.Windows.Controls.TabItem TbUninstall;
+		internal System.Windows.Controls.TabItem TbSpaceManager;
+		internal System.Windows.Controls.TabItem TbAppManager;
+		internal System.Windows.Controls.TabItem TbOldDownloadedFiles;
+		internal System.Windows.Controls.TabItem TbDiskAnalyzer;
+		internal System.Windows.Controls.TabItem TbRescueCentre;
+		internal System.Windows.Controls.TabItem RegisteredFooterPanel;
+		internal Image TxtRegisteredIcon;
+		internal TextBlock TxtRegisteredVersion;
+		internal System.Windows.Controls.TabItem TbUnlockNow;
+		internal DockPanel dpFullScreen;
+		internal StackPanel pnlTitleHeader;
+		internal Image tbDrarotecLogo;
+		internal StackPanel pnlRegister;
+		internal StackPanel pnlNotRegister;
+		internal System.Windows.Controls.Button btnBuyNow;
+		internal TextBlock btnBuyNowText;
+		internal StackPanel pnlIsRegister;
+		internal StackPanel stkPanlReg;
+		internal TextBlock txtRegisterVer;
+		internal Image imgDrarotec;
+		internal StackPanel stkPanlTrial;
+		internal System.Windows.Controls.Button btnBuyNowText_New;
+		internal TextBlock btnBuyNowText1;
+		internal Image imgDrarotec1;
+		internal TextBlock txtTrialVer;
+		internal TextBlock chkforupdate;
+		internal Hyperlink CheckForUpdateLink;
+		internal TextBlock TxtUnlockNow2;
+		internal TextBlock txtalreadyKey;
+		internal Hyperlink AlreadyKeyLink;
+		internal StackPanel pnlRightMenu;
+		internal Grid myPopupGrid;
+		internal Grid propertiesPanel;
+		internal Image tbSettings;
+		internal System.Windows.Controls.Button btnSetting;
+		internal Image tbRegisterNow;
+		internal System.Windows.Controls.Button btnRegisternow;
+		internal Image tbCheckforupdate;
+		internal System.Windows.Controls.Button btnCheckforUpdate;
+		internal Image tbTechnialSupport;
+		internal System.Windows.Controls.Button btnTechnicalSupport;
+		internal System.Windows.Controls.Button btnWebsite;
+		internal Image tbAboutUs;
+		internal System.Windows.Controls.Button btnAboutUs;
+		internal Border Splash;
+		private bool _contentLoaded;
+
 		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
 		[DebuggerNonUserCode]
 		public void InitializeComponent()
@@ -306,17 +384,17 @@ namespace i6kl
 			switch (num)
 			{
 			case 1:
-				((MainWindow)target).KeyDown += this.MainWindow_KeyDown;
-				((MainWindow)target).PreviewMouseDown += this.Window_PreviewMouseDown;
-				((MainWindow)target).MouseDown += this.MainWindow_MouseDown;
-				((MainWindow)target).Loaded += this.MainWindow_Load;
+				((MainWindow)target).KeyDown += this.g6By;
+				((MainWindow)target).PreviewMouseDown += this.TextBlock_PreviewMouseDown;
+				((MainWindow)target).MouseDown += this.TextBlock_MouseDown;
+				((MainWindow)target).Loaded += this.q6X8;
 				((MainWindow)target).SourceInitialized += this.Window_OnSourceInitialized;
 				return;
 			case 2:
-				((System.Windows.Controls.MenuItem)target).Click += this.Aboutus_Click;
+				((System.Windows.Controls.MenuItem)target).Click += this.btnAboutUs_Click;
 				return;
 			case 3:
-				((System.Windows.Controls.MenuItem)target).Click += this.ExittoolRSC_Click;
+				((System.Windows.Controls.MenuItem)target).Click += this.MenuItem_Exit_Click;
 				return;
 			case 4:
 				this.DpiViewbox = (System.Windows.Controls.Viewbox)target;
@@ -359,7 +437,7 @@ namespace i6kl
 				return;
 			case 15:
 				this.btnSettings = (System.Windows.Controls.Button)target;
-				this.btnSettings.Click += this.btnSettings_Click;
+				this.btnSettings.Click += this.H6Td;
 				return;
 			case 16:
 				this.btnMininmize = (System.Windows.Controls.Button)target;
@@ -374,7 +452,7 @@ namespace i6kl
 				return;
 			case 19:
 				this.APCTabControl = (System.Windows.Controls.TabControl)target;
-				this.APCTabControl.PreviewMouseLeftButtonDown += this.Header_MouseDown;
+				this.APCTabControl.PreviewMouseLeftButtonDown += this.TabControl_PreviewMouseLeftButtonDown;
 				return;
 			case 20:
 				this.TbCCHead = (System.Windows.Controls.TabItem)target;
@@ -523,26 +601,26 @@ namespace i6kl
 				return;
 			case 67:
 				this.tbSettings = (Image)target;
-				this.tbSettings.MouseLeftButtonDown += this.tbSettings_MouseLeftButtonDown;
-				this.tbSettings.MouseLeftButtonUp += this.tbSettings_MouseLeftButtonUp;
+				this.tbSettings.MouseLeftButtonDown += this.TBActivate_MouseLeftButtonDown;
+				this.tbSettings.MouseLeftButtonUp += this.TextBlock_Activate_MouseLeftButtonDown;
 				return;
 			case 68:
 				this.btnSetting = (System.Windows.Controls.Button)target;
-				this.btnSetting.Click += this.btnSettings_Click;
+				this.btnSetting.Click += this.H6Td;
 				return;
 			case 69:
 				this.tbRegisterNow = (Image)target;
-				this.tbRegisterNow.MouseLeftButtonDown += this.tbRegisterNow_MouseLeftButtonDown;
-				this.tbRegisterNow.MouseLeftButtonUp += this.tbRegisterNow_MouseLeftButtonUp;
+				this.tbRegisterNow.MouseLeftButtonDown += this.TextBlock_BuyNow_MouseLeftButtonDown;
+				this.tbRegisterNow.MouseLeftButtonUp += this.TxtBox_BuyNow_MouseLeftButtonDown;
 				return;
 			case 70:
 				this.btnRegisternow = (System.Windows.Controls.Button)target;
-				this.btnRegisternow.Click += this.btnRegisternow_Click;
+				this.btnRegisternow.Click += this.btnRegisternow_Click_1;
 				return;
 			case 71:
 				this.tbCheckforupdate = (Image)target;
-				this.tbCheckforupdate.MouseLeftButtonDown += this.tbCheckforupdate_MouseLeftButtonDown;
-				this.tbCheckforupdate.MouseLeftButtonUp += this.tbCheckforupdate_MouseLeftButtonUp;
+				this.tbCheckforupdate.MouseLeftButtonDown += this.TBCheckForUpdate_MouseLeftButtonDown;
+				this.tbCheckforupdate.MouseLeftButtonUp += this.TextBlock_Check4UpdatesMouseLeftButtonDown;
 				return;
 			case 72:
 				this.btnCheckforUpdate = (System.Windows.Controls.Button)target;
@@ -550,8 +628,8 @@ namespace i6kl
 				return;
 			case 73:
 				this.tbTechnialSupport = (Image)target;
-				this.tbTechnialSupport.MouseLeftButtonDown += this.tbTechnialSupport_MouseLeftButtonDown;
-				this.tbTechnialSupport.MouseLeftButtonUp += this.tbTechnialSupport_MouseLeftButtonUp;
+				this.tbTechnialSupport.MouseLeftButtonDown += this.TBTechSupport_MouseLeftButtonDown;
+				this.tbTechnialSupport.MouseLeftButtonUp += this.TextBlock_TSupport_MouseLeftButtonDown;
 				return;
 			case 74:
 				this.btnTechnicalSupport = (System.Windows.Controls.Button)target;
@@ -563,8 +641,8 @@ namespace i6kl
 				return;
 			case 76:
 				this.tbAboutUs = (Image)target;
-				this.tbAboutUs.MouseLeftButtonDown += this.tbAboutUs_MouseLeftButtonDown;
-				this.tbAboutUs.MouseLeftButtonUp += this.tbAboutUs_MouseLeftButtonUp;
+				this.tbAboutUs.MouseLeftButtonDown += this.UKIEula_MouseLeftButtonDown;
+				this.tbAboutUs.MouseLeftButtonUp += this.TextBlock_AU_MouseLeftButtonDown;
 				return;
 			case 77:
 				this.btnAboutUs = (System.Windows.Controls.Button)target;
@@ -595,9 +673,9 @@ namespace i6kl
 			((Style)target).Setters.Add(eventSetter);
 		}
 
-		static MainWindow()
+		static K6kv()
 		{
-			MainWindow.spdevicecarebatt = new Ghf.zhy();
+			MainWindow.t67y = new Ghf.zhy();
 			MainWindow.fForceExit = false;
 			MainWindow.bfirstinstallCall = false;
 			MainWindow.fDurationInterval = false;
@@ -608,21 +686,21 @@ namespace i6kl
 			MainWindow.GscanID = string.Empty;
 			MainWindow.strlistofScan = string.Empty;
 			MainWindow.strtype = string.Empty;
-			MainWindow.eCurSCType = eASPScan.None;
+			MainWindow.E62i = eASPScan.None;
 			MainWindow.eCurPCSCType = MainWindow.eAIPScan.None;
 			MainWindow.sc_low = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#000000");
 			MainWindow.sc_high = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#FFAA22");
 			MainWindow.ucCardTabPanel = null;
 			MainWindow.ucCleanCleanPanel = null;
 			MainWindow.ucp2 = null;
-			MainWindow.ImagePathProperty = DependencyProperty.Register("Image", typeof(ImageSource), typeof(Window));
+			MainWindow.b6CZ = DependencyProperty.Register("Image", typeof(ImageSource), typeof(Window));
 			MainWindow.fIsFirstInstall = false;
 			MainWindow.stopwatch = new Stopwatch();
 			MainWindow.resultReturn = new List<string>();
-			MainWindow.eCleanType = wbp.NbF.eASPScanType.QuickScan;
+			MainWindow.k6Cp = wbp.NbF.eASPScanType.QuickScan;
 			MainWindow.AppInfo = null;
 			MainWindow.enable_startup_notification = false;
-			MainWindow.uou_scan = null;
+			MainWindow.M6CC = null;
 			MainWindow.nCleanModule = 0;
 			MainWindow.strautocmdline = string.Empty;
 			MainWindow.strAPCPath = string.Empty;
@@ -640,8 +718,8 @@ namespace i6kl
 			MainWindow.fShowResultOnly = false;
 			MainWindow.sflastOneClicktCleanResult720 = 0L;
 			MainWindow.items = new ObservableCollection<MainWindow.ScanResultItem>();
-			MainWindow.sctype = MainWindow.SCAction.Scan;
-			MainWindow.scActionsInCCResult = MainWindow.APCAction.None;
+			MainWindow.Y6Cz = MainWindow.SCAction.Scan;
+			MainWindow.T6j9 = MainWindow.APCAction.None;
 			MainWindow.strLaunchprobsname = new List<MainWindow.LaunchProblemItem>();
 			MainWindow.items3 = new ObservableCollection<MainWindow.ScanResultItem>();
 			MainWindow.fUninstallTimeEnd = 0L;
@@ -657,9 +735,9 @@ namespace i6kl
 		private void isFirstInstall()
 		{
 			bool flag2;
-			if (!App.EnableFeaturesFlags.Contains("autoscan"))
+			if (!wkC.gk2.qwr.Contains("autoscan"))
 			{
-				flag2 = App.EnableFeaturesFlags.Contains("sco");
+				flag2 = wkC.gk2.qwr.Contains("sco");
 			}
 			else
 			{
@@ -668,26 +746,26 @@ namespace i6kl
 			bool flag3 = flag2;
 			if (flag3)
 			{
-				t720.Enabled = false;
-				string text = Convert.ToString(App.reg.ReadReg("AutoScanLaunch", ""));
+				j62j.Enabled = false;
+				string text = Convert.ToString(s6WG.E6Ww.X6WA("AutoScanLaunch", ""));
 				bool flag4 = text == "1";
 				if (flag4)
 				{
 					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
-					bool flag5 = !App.EnableFeaturesFlags.Contains("firstinstall");
+					bool flag5 = !wkC.gk2.qwr.Contains("firstinstall");
 					if (flag5)
 					{
-						eUpdateStatus = uou_scan.CheckForUpgrades(false, true);
+						eUpdateStatus = M6CC.T3b(false, true);
 					}
 					if (eUpdateStatus != pex.eUpdateStatus.NewAppUpdateAvailable)
 					{
 						bfirstinstallCall = false;
 						fIsFirstInstall = true;
-						navigate_ur_pages("TbStartup", false, true);
-						navigate_ur_pages("TbUninstall", false, true);
-						navigate_ur_pages("TbSpaceManager", false, true);
-						navigate_ur_pages("TbDiskAnalyzer", false, true);
-						scan_pc(true);
+						T6AR("TbStartup", false, true);
+						T6AR("TbUninstall", false, true);
+						T6AR("TbSpaceManager", false, true);
+						T6AR("TbDiskAnalyzer", false, true);
+						U6XR(true);
 					}
 				}
 			}
@@ -695,8 +773,8 @@ namespace i6kl
 
 		private void ApplyRegisterStatus()
 		{
-			wbp.NbF.eSetupType eSetupType = App.GetInstalledAPCVersion();
-			this.txtTrialVer.Text = (App.loaderr.LoadString("IDS_ABOUT_US_Status_Trial") ?? "") + ": " + APCProducts.getShortDescription();
+			wbp.NbF.eSetupType eSetupType = cqVA.pqVB.EqVz();
+			this.txtTrialVer.Text = (vqdk.IqdW.LoadString("IDS_ABOUT_US_Status_Trial") ?? "") + ": " + w6C0.GCf();
 			this.stkPanlTrial.Visibility = Visibility.Visible;
 			this.stkPanlReg.Visibility = Visibility.Collapsed;
 			bool flag = eSetupType == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER;
@@ -735,7 +813,7 @@ namespace i6kl
 			this.TbIdentityProtection.Visibility = Visibility.Visible;
 			this.pnlNotRegister.Visibility = Visibility.Collapsed;
 			this.pnlIsRegister.Visibility = Visibility.Visible;
-			this.txtRegisterVer.Text = string.Format(App.loaderr.LoadString("IDS_MAIN_Status_Registered"), APCProducts.getShortDescription());
+			this.txtRegisterVer.Text = string.Format(vqdk.IqdW.LoadString("IDS_MAIN_Status_Registered"), w6C0.GCf());
 			this.TxtRegisteredVersion.Visibility = Visibility.Visible;
 			this.TxtRegisteredIcon.Visibility = Visibility.Visible;
 			this.imgDrarotec.Visibility = Visibility.Visible;
@@ -751,9 +829,9 @@ namespace i6kl
 		private void isFirstInstall720()
 		{
 			bool flag2;
-			if (!App.EnableFeaturesFlags.Contains("autoscan"))
+			if (!wkC.gk2.qwr.Contains("autoscan"))
 			{
-				flag2 = App.EnableFeaturesFlags.Contains("sco");
+				flag2 = wkC.gk2.qwr.Contains("sco");
 			}
 			else
 			{
@@ -762,22 +840,22 @@ namespace i6kl
 			bool flag3 = flag2;
 			if (flag3)
 			{
-				t720.Enabled = false;
-				string text = Convert.ToString(App.reg.ReadReg("AutoScanLaunch", ""));
+				j62j.Enabled = false;
+				string text = Convert.ToString(s6WG.E6Ww.X6WA("AutoScanLaunch", ""));
 				bool flag4 = text == "1";
 				if (flag4)
 				{
 					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
-					bool flag5 = !App.EnableFeaturesFlags.Contains("firstinstall");
+					bool flag5 = !wkC.gk2.qwr.Contains("firstinstall");
 					if (flag5)
 					{
-						eUpdateStatus = uou_scan.CheckForUpgrades(false, true);
+						eUpdateStatus = M6CC.T3b(false, true);
 					}
 					if (eUpdateStatus != pex.eUpdateStatus.NewAppUpdateAvailable)
 					{
 						bfirstinstallCall = false;
 						fIsFirstInstall = true;
-						scan_pc(true);
+						U6XR(true);
 					}
 				}
 			}
@@ -792,10 +870,10 @@ namespace i6kl
 			App.nTotalItemsToClean = 0L;
 			App.fStopScan = false;
 			App.fStopClean = false;
-			bool flag = MainWindow.spdevicecarebatt != null;
+			bool flag = MainWindow.t67y != null;
 			if (flag)
 			{
-				MainWindow.spdevicecarebatt.SetVisibility(false);
+				MainWindow.t67y.SetVisibility(false);
 			}
 			this.btnShowMenu.IsEnabled = false;
 			this.menu.IsEnabled = false;

@@ -649,8 +649,8 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			Q6w1(true, K6kv.eFixAllModule.Temp);
 			BackgroundWorker cleanWorker = new BackgroundWorker();
 			cleanWorker.WorkerReportsProgress = true;
-			cleanWorker.DoWork += a6F2;
-			cleanWorker.RunWorkerCompleted += r6FC;
+			cleanWorker.DoWork += oBgCleanTemp_CatWise_DoWork;
+			cleanWorker.RunWorkerCompleted += oBgCleanTemp_CatWise_RunWorkerCompleted;
 			cleanWorker.RunWorkerAsync(strCategory);
 		}
 		catch (Exception ex)
@@ -670,7 +670,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			// general delete with real-time deletion enabled.
 			if (cleanState.dqmk == "Recycle Bin")
 			{
-				L6FX();
+				RemoveRBJunk();
 			}
 			else
 			{
