@@ -1389,6 +1389,12 @@ namespace K6qD
         public static int k6cO() { return SPCScanCount_LF; }
         public static void T6K6(int value) { SPCScanCount_LF = value; }
         public string t6qB() { return getEmailFromRegistry(); }
+        public int e6qF() { return getBuildType(); }
+        public void I6qH(string value) { setAppInstallURLFireDateInReg(value); }
+        public long x6qe() { return GetSPCRestart(); }
+        public void z6qi(long value) { SetSPCRestart(value); }
+        public void P6St(long value) { MalwareItemsCleaned = value; }
+        public void W6SX(long value) { JunkItemsCleaned = value; }
 
         #endregion
     }
