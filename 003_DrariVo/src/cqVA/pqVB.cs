@@ -64,12 +64,6 @@ namespace cqVA
             return attributes.Length == 0 ? string.Empty : ((AssemblyCopyrightAttribute)attributes[0]).Copyright;
         }
 
-        /// <summary>The version of the program's assembly.</summary>
-        public static string vqUh()
-        {
-            return Assembly.GetExecutingAssembly().GetName().Version.ToString();
-        }
-
         /// <summary>The folder that backups are written to, under the program's data folder.</summary>
         public static string BackupPath
         {
@@ -347,6 +341,10 @@ namespace cqVA
         public static long oqtB;
         public static long tqtG;
         public static long Lqtx;
+
+        /// <summary>The totals of the temporary files found: count and size.</summary>
+        public static long EqWA;
+        public static long GqWb;
 
         /// <summary>The spyware item or category chosen in the results, "" when none is.</summary>
         public static string BqtC = string.Empty;

@@ -66,7 +66,7 @@ namespace wkC
         /// <summary>The program's version.</summary>
         public static string Sk5()
         {
-            return cqVA.pqVB.vqUh();
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         /// <summary>The path of the program's executable.</summary>
