@@ -1395,6 +1395,24 @@ namespace K6qD
         public void z6qi(long value) { SetSPCRestart(value); }
         public void P6St(long value) { MalwareItemsCleaned = value; }
         public void W6SX(long value) { JunkItemsCleaned = value; }
+        public int n6cK() { return ScanCompletedAllModules; }
+        public void y6cL(int value) { ScanCompletedAllModules = value; }
+        public int h6cg() { return CleanCompletedAllModules; }
+        public void N6c4(int value) { CleanCompletedAllModules = value; }
+        public int B6cs() { return ScanCleanCount_Temp; }
+        public void J6cw(int value) { ScanCleanCount_Temp = value; }
+        public int U6cW() { return ScanCleanCount_Junk; }
+        public void M6ck(int value) { ScanCleanCount_Junk = value; }
+        public int v6cT() { return ScanCleanCount_Mal; }
+        public void G6cB(int value) { ScanCleanCount_Mal = value; }
+        public int o6c3() { return ScanCleanCount_IP; }
+        public void V6cn(int value) { ScanCleanCount_IP = value; }
+        public int D6cb() { return ScanCleanCount_DU; }
+        public void G6cF(int value) { ScanCleanCount_DU = value; }
+        public string W6cx() { return APCFCD; }
+        public void i6ce(string value) { APCFCD = value; }
+        public void S6qy(string value) { PerCleanDone = value; }
+        public void z6qt() { SaveSettings(); }
 
         #endregion
     }

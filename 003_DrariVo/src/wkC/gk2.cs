@@ -57,6 +57,17 @@ namespace wkC
             return cqVA.pqVB.CqV5(name, null);
         }
 
+        /// <summary>The free clean done ("1"), as kept in the machine's store.</summary>
+        public static string dXO()
+        {
+            return Convert.ToString(ukf("apcfcd"));
+        }
+
+        public static void jX1(string value)
+        {
+            pkQ("apcfcd", value, RegistryValueKind.String);
+        }
+
         /// <summary>The company name.</summary>
         public static string ckx()
         {
