@@ -71,6 +71,20 @@ namespace VqdP
             wkC.gk2.Fkv("Expired", 1, RegistryValueKind.DWord);
         }
 
+        /// <summary>
+        /// The check with the licence server that the main window starts when it loads. The
+        /// server is not part of the program: this stand-in refuses, and a refusal changes nothing.
+        /// </summary>
+        public sealed class NqkI
+        {
+            public static readonly NqkI iqkm = new NqkI();
+
+            public void lqkY()
+            {
+                bDP.yDo.YDJ("wqdo|lqkY()|licence server not reachable: nothing changed");
+            }
+        }
+
         private static bool ReadFlag(string name)
         {
             int value;

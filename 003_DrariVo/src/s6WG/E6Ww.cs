@@ -882,5 +882,30 @@ public static class E6Ww
 	public static bool W6Wy() { return IsOtherOperationGoing; }
 	public static void C6Wf(bool value) { IsOtherOperationGoing = value; }
 
+	/// <summary>
+	/// The antivirus products Windows Security Center knows, by name ("Microsoft Defender
+	/// Antivirus"); empty when none is registered or the query fails.
+	/// </summary>
+	public static string n6Wo()
+	{
+		try
+		{
+			List<string> names = new List<string>();
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\SecurityCenter2", "SELECT displayName FROM AntiVirusProduct"))
+			{
+				foreach (ManagementBaseObject product in searcher.Get())
+				{
+					names.Add(Convert.ToString(product["displayName"]));
+				}
+			}
+			return string.Join(", ", names);
+		}
+		catch (Exception ex)
+		{
+			bDP.yDo.YDJ($"{ClassName}|n6Wo()|Exception :{ex.Message}");
+			return string.Empty;
+		}
+	}
+
 	#endregion
 }
