@@ -111,7 +111,14 @@ namespace Lqqo
                     }
                     if (name == pipeName)
                     {
-                        Deliver(args);
+                        try
+                        {
+                            Deliver(args);
+                        }
+                        catch (Exception ex)
+                        {
+                            bDP.yDo.YDJ("Fqqj|Deliver()|Exception :" + ex.Message);
+                        }
                     }
                 }
                 catch (Exception ex)
