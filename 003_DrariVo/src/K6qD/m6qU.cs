@@ -1413,6 +1413,12 @@ namespace K6qD
         public void i6ce(string value) { APCFCD = value; }
         public void S6qy(string value) { PerCleanDone = value; }
         public void z6qt() { SaveSettings(); }
+        public int M6cZ() { return CleaningDone; }
+        public void x6cd(int value) { CleaningDone = value; }
+        public bool o6SC() { return IsTelephoneNumberNotNeed; }
+        public string x6S0() { return GetTelephoneNumber; }
+        public bool P6So() { return IsNewSetupWithTelephoneNumber; }
+        public bool t6Su() { return IsNewSetupWithTelephoneNumber_Trial; }
 
         #endregion
     }
