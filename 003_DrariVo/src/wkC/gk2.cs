@@ -107,6 +107,9 @@ namespace wkC
         /// <summary>The registry hive the startup scan reads.</summary>
         public static RegistryKey UGK;
 
+        /// <summary>The folder of the scan databases, as the database loader set it.</summary>
+        public static string bso;
+
         /// <summary>The version of the database.</summary>
         public static int EsQ;
 
