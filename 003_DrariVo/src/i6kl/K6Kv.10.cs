@@ -929,7 +929,7 @@ namespace i6kl
                     this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
                     this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
                     this.wq1b.O67j.txtCleanCompletedNote.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE");
-                    this.wq1b.a6sU();
+                    this.wq1b.MakeLinkLabelInALine();
                     this.wq1b.O67j.tbCleanCaption2.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_HEADER_CAPTION");
                     this.wq1b.O67j.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE_RESTART");
                     // Handlers are removed before being added. This screen is set up repeatedly,

@@ -478,7 +478,7 @@ namespace i6kl
                 }
                 else
                 {
-                    V6TT("ActivateNow");
+                    Y6TB("ActivateNow");
                 }
             }
             catch (Exception ex)
@@ -545,12 +545,12 @@ namespace i6kl
 
         private void TextBlock_BuyNow_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            V6TT("LeftPanel");
+            Y6TB("LeftPanel");
         }
 
         private void TxtBox_BuyNow_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            V6TT("LeftPanel");
+            Y6TB("LeftPanel");
             E62n = "BTN_BuyNow_From_SettingsPanel";  // Buy now from setting panel
         }
 

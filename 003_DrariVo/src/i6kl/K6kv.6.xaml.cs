@@ -68,7 +68,7 @@ namespace i6kl
                 CountToDisp = X6bs();
 
                 // The recoverable total is recomputed here as two method results plus NqW9, before
-                // the header text and the RecoverableSpace label read SqtX. refreshScanPage
+                // the header text and the RecoverableSpace label read SqtX. i6Tc
                 // repeats the same sum, so any change to it must be made in both places.
                 cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
 
@@ -368,7 +368,7 @@ namespace i6kl
             {
                 e.Handled = true;
 
-                V6TT("ActivateNow");
+                Y6TB("ActivateNow");
             }
             catch (Exception objExp)
             {
@@ -389,7 +389,7 @@ namespace i6kl
                 U62d.wV9("ExportLog_Click() ", objExp.Message);
             }
         }
-        public void refreshScanPage()
+        public void i6Tc()
         {
             try
             {

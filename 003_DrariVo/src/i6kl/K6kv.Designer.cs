@@ -28,7 +28,7 @@ namespace i6kl
                     }
                     else
                     {
-                        e6Xx();
+                        c6Xy();
                     }
 
                     cqVA.pqVB.QqDp = true;
@@ -404,7 +404,7 @@ namespace i6kl
                 J67T.btnStopScan.Visibility = System.Windows.Visibility.Visible;
                 cqVA.pqVB.xqWJ = false;
                 X62q.N6c4(0);
-                e6Xx();
+                c6Xy();
 
                 M6Ax(false);
 
@@ -664,7 +664,7 @@ namespace i6kl
                         T6jqJunkScan.Visibility = System.Windows.Visibility.Visible;
 
                     });
-                    e6Xx();
+                    c6Xy();
 
                     if (!Y6GT(vqdk.IqdW.LoadString("STR_MSG_CLEANING_Junk")))
                         return;
@@ -1030,7 +1030,7 @@ namespace i6kl
                 cqVA.pqVB.mqtj = 0;
                 if (userInitiated)
                 {
-                    e6Xx();
+                    c6Xy();
 
                     if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All")))
                         return;

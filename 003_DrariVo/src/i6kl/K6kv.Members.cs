@@ -213,13 +213,23 @@ namespace i6kl
 
 		// The window's constructor: loads the view (mainwindow.xaml) through the connector, keeps the
 		// instance that the other classes reach through h6CL, then fills the texts (loadStringsFromINI)
-		// and the free or registered panels (setFreeAndRegisteredTabs).
+		// and the free or registered panels (setFreeAndRegisteredTabs). The timers get their handlers
+		// (the licence check hourly, the auto scan once enabled), the dim effect of the dialogs is set,
+		// and the notifier takes its first readings, after which its timer runs.
 		public K6kv()
 		{
 			InitializeComponent();
 			h6CL = this;
 			d6kQ();
 			i6km();
+			N6CD = new System.Windows.Media.Effects.BlurEffect();
+			G62o.Interval = 3600000d;
+			G62o.Elapsed += D6kz;
+			j62j.Elapsed += d6XZ;
+			System.ComponentModel.BackgroundWorker notifierEvents = new System.ComponentModel.BackgroundWorker();
+			notifierEvents.DoWork += BgNotifierEvents_DoWork;
+			notifierEvents.RunWorkerCompleted += BgNotifierEvents_RunWorkerCompleted;
+			notifierEvents.RunWorkerAsync();
 		}
 
 		[DllImport("user32", EntryPoint = "MonitorFromWindow")]
@@ -286,14 +296,14 @@ namespace i6kl
 			}
 		}
 
-		// Runs the update check of the window's load (V6B4 on j67Y) again; a click while it runs is ignored.
+		// Runs the update check of the window's load (V6B4 on j67Y) again, as one the user asked for; a click while it runs is ignored.
 		private void btnCheckforUpdate_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
 				if (!j67Y.IsBusy)
 				{
-					j67Y.RunWorkerAsync();
+					j67Y.RunWorkerAsync(true);
 				}
 			}
 			catch (Exception ex)

@@ -634,7 +634,7 @@ namespace i6kl
             }
         }
 
-        public void ShowNewUpgradeDialog(long itemCount, string upgradeSource = "")
+        public void G6Bo(long itemCount, string upgradeSource = "")
         {
             try
             {

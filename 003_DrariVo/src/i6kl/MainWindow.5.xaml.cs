@@ -558,7 +558,7 @@ namespace i6kl
                 S6Cm = 0;
 
                 g67l = ScanTypeArea.SC;
-                p6C1 = GetCurrentTime();
+                p6C1 = GetScanTypeValue();
                 W6AI(cqVA.pqVB.nqWd, false, "");
 
                 BackgroundWorker bg_StartScan = new BackgroundWorker();

@@ -369,7 +369,7 @@ namespace i6kl
                     {
                         if (confirm)
                         {
-                            e6Xx();
+                            c6Xy();
 
                             // When confirmation is requested, a declined prompt ends the method
                             // before any cleaning state is changed.
@@ -413,7 +413,7 @@ namespace i6kl
                     {
                         if (confirm)
                         {
-                            e6Xx();
+                            c6Xy();
 
                             if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All"))) return;
 
@@ -670,7 +670,7 @@ namespace i6kl
                 // An empty or null p6C1 skips the scan, leaving only the reset flag.
                 if (!string.IsNullOrEmpty(p6C1))
                 {
-                    Q6GW(p6C1);
+                    StartSystemCleanerScan(p6C1);
                     I67v.QqGT();
                 }
             }

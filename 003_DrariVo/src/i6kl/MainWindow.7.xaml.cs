@@ -374,7 +374,7 @@ namespace i6kl
                 E62n = "UpgradeNowFromHome";
                 
                 if (O6TZ(this))
-                    z6TN();
+                    I6XL();
                 Y6TB("LeftPanel");
             }
             catch (System.Exception ex)

@@ -99,7 +99,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 	/// Counters are reset first, so calling it again replaces the previous results and does not add
 	/// to them. When both result sets are empty, only eqtV is cleared and no rows are built.
 	/// </summary>
-	private void LoadSCResultData()
+	private void I6GX()
 	{
 		try
 		{

@@ -703,7 +703,7 @@ namespace i6kl
                 bool canUpgrade = O6TZ(this);
                 if (canUpgrade)
                 {
-                    z6TN();
+                    I6XL();
                 }
                 Y6TB("LeftPanel");
             }

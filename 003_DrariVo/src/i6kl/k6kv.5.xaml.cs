@@ -384,6 +384,10 @@ namespace i6kl
         {
             try
             {
+                S6jb.Interval = 9000;
+                S6jb.Elapsed -= EventsNotifierTimer_Elapsed;
+                S6jb.Elapsed += EventsNotifierTimer_Elapsed;
+                S6jb.Start();
             }
             catch (Exception ee)
             {

@@ -1,0 +1,608 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace i6kl
+{
+	// Methods of the main window that its handlers call and that stood nowhere in its pieces: written
+	// from their callers, the pieces they use (the update and nag bodies of K6kv.7.xaml.cs) and the
+	// same window of the program's other versions.
+	public partial class K6kv
+	{
+		// The log that Save_Logs_To_File wrote last, which O6Tz hands to the user.
+		private string savedLogPath;
+
+		#region Update
+
+		// oBgCheckForUpdate_DoWork (j67Y: the window's load and the "check for update" links). A new
+		// program is offered to the user (H6pC); a new database is installed at once (J6GI, G6GY). The
+		// "up to date" and "no internet" messages answer only a check the user asked for (argument true).
+		private void V6B4(object sender, DoWorkEventArgs e)
+		{
+			try
+			{
+				bool askedByUser = e.Argument != null && Convert.ToBoolean(e.Argument);
+				if (M6CC == null)
+				{
+					M6CC = new d3T.u3G();
+				}
+				M6CC.mnn(false);
+				switch (M6CC.T3b(false, true))
+				{
+					case pee.pex.eUpdateStatus.NewAppUpdateAvailable:
+					case pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser:
+						W6XH(new System.Action(H6pC));
+						break;
+					case pee.pex.eUpdateStatus.NewUpdateAvailable:
+						BackgroundWorker databaseUpdate = new BackgroundWorker();
+						databaseUpdate.DoWork += J6GI;
+						databaseUpdate.RunWorkerCompleted += G6GY;
+						databaseUpdate.RunWorkerAsync();
+						break;
+					case pee.pex.eUpdateStatus.UptoDate:
+						if (askedByUser)
+						{
+							W6XH(new System.Action(q6po));
+						}
+						break;
+					case pee.pex.eUpdateStatus.ConnectionError:
+						if (askedByUser)
+						{
+							W6XH(new System.Action(C6pR));
+						}
+						break;
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("oBgCheckForUpdate_DoWork()", ex.Message);
+			}
+		}
+
+		// oBgCheckForUpdate_RunworkerCompleted's last step: the footer is refreshed.
+		private void E6G1()
+		{
+			W6XH(new System.Action(p6pP));
+		}
+
+		// oBgUpdater_DoWork (A67z, once the user accepted the new program in H6pC): the download is
+		// recorded, and the updater installs what its check found.
+		private void V6BZ(object sender, DoWorkEventArgs e)
+		{
+			try
+			{
+				b6Bl(Nags.NagUpdateDownloading.ToString(), AppActions.Show.ToString(), true, true, "", "", "", "", "");
+				Thread.Sleep(1000);
+				M6CC.F3P();
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("oBgUpdater_DoWork()", ex.Message);
+			}
+		}
+
+		// oBgUpdater_RunWorkerCompleted: the update dialog closes and the window comes back (I6pb).
+		private void j6Bd(object sender, RunWorkerCompletedEventArgs e)
+		{
+			try
+			{
+				W6XH(new System.Action(I6pb));
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("oBgUpdater_RunWorkerCompleted()", ex.Message);
+			}
+		}
+
+		// The database update: its progress dialog (f6pB) is shown without blocking this worker, which
+		// then runs the update.
+		private void J6GI(object sender, DoWorkEventArgs e)
+		{
+			try
+			{
+				W6XH(new System.Action(f6pB));
+				Application.Current.Dispatcher.BeginInvoke(new System.Action(d6pA));
+				M6CC.F3P();
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("oBgDatabaseUpdate_DoWork()", ex.Message);
+			}
+		}
+
+		// The database update has ended: the dialog closes, and a scan that waited for it starts (I6pb).
+		private void G6GY(object sender, RunWorkerCompletedEventArgs e)
+		{
+			try
+			{
+				W6XH(new System.Action(I6pb));
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("oBgDatabaseUpdate_RunWorkerCompleted()", ex.Message);
+			}
+		}
+
+		// btnUpdateClose_MouseDown: the update is asked to stop before its dialog closes.
+		private void I6BN(object sender, MouseButtonEventArgs e)
+		{
+			try
+			{
+				M6CC.mnn(true);
+				if (A623 != null)
+				{
+					A623.Close();
+				}
+				D6Xz(this);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnUpdateClose_MouseDown() | ", ex.Message);
+			}
+		}
+
+		#endregion
+
+		#region Upgrade and nags
+
+		// createRegNagProcess: the buy page opens (R6sm), the click is recorded by its source, and the
+		// register page follows (V6B7), as the App does for "firebuynow".
+		public void Y6TB(string source)
+		{
+			try
+			{
+				c6Xy();
+				R6sm(E62n, H62x, false);
+				if (source == "LeftPanel")
+				{
+					b6Bl(Tabs.SettingsPanel.ToString(), AppActions.BTN_RegisterNow.ToString(), true, true, "", "", "", "", "");
+				}
+				else if (source == "ActivateNow")
+				{
+					b6Bl(Tabs.OneClickCare.ToString(), AppActions.BTN_ActivateNow.ToString(), true, true, "", "", "", "", "");
+				}
+				V6B7(false);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("showRegistrationNag()", ex.Message);
+			}
+		}
+
+		// True when the window is minimized or hidden in the tray, so it must come back (I6XL) before
+		// the register page opens over it.
+		private bool O6TZ(Window window)
+		{
+			return window.WindowState == WindowState.Minimized || !window.IsVisible;
+		}
+
+		// The driver purchase nag's "register now": the nags close and the register process starts.
+		private void O6Tw(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				if (b67e != null && b67e.E6ur != null)
+				{
+					b67e.E6ur.Close();
+				}
+				if (h6CL.u6j0 != null)
+				{
+					h6CL.u6j0.Close();
+				}
+				D6Xz(h6CL);
+				Y6TB("LeftPanel");
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnRegisternowNag_Click()", ex.Message);
+			}
+		}
+
+		// The driver purchase nag (shown before closing) "quit now": the program ends.
+		private void s6TG(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				if (h6CL.u6j0 != null)
+				{
+					h6CL.u6j0.Close();
+					D6Xz(h6CL);
+					System.Windows.Forms.Application.Exit();
+					Environment.Exit(0);
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnCancelregNag_Click()", ex.Message);
+			}
+		}
+
+		// "Restart later", and "Done" when no restart is needed, on the clean-completed view: back to
+		// the first tab (l6pL).
+		public void A6ss(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				W6XH(new System.Action(l6pL));
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnRestartLater_Click()", ex.Message);
+			}
+		}
+
+		// After a manual fix in a free copy: the manual-fix upgrade dialog for that module. An upgrade
+		// opens the activation; otherwise a module left with no items returns to One Click Care.
+		public void S6G3(eManualFixModule module)
+		{
+			try
+			{
+				if (D6XU())
+				{
+					return;
+				}
+				DrariVo.Forms.FrmManualFixUpgradeDialog.ManualFixModule = module;
+				DrariVo.Forms.FrmManualFixUpgradeDialog dialog = new DrariVo.Forms.FrmManualFixUpgradeDialog();
+				b6Bl(Nags.NagManualCleaningUpgradeDialog.ToString(), AppActions.Show.ToString(), true, true, "", "", v62e, "", "");
+				dialog.Activate();
+				dialog.Owner = this;
+				dialog.Topmost = true;
+				dialog.Topmost = false;
+				g6BJ(dialog.MainGrid);
+				r6XI(this);
+				dialog.ShowDialog();
+				D6Xz(this);
+				if (dialog.UpgradeRequested)
+				{
+					E62n = "UpgradeNowCenterNag";
+					H62x = Nags.NagCenterOnStrtup.ToString();
+					b6Bl(Nags.NagCenterOnStrtup.ToString(), AppActions.BTN_UpgradeNow.ToString(), true, true, "", "", v62e, "", "");
+					Show();
+					WindowState = WindowState.Normal;
+					Y6TB("ActivateNow");
+				}
+				else if ((module == eManualFixModule.Junk && cqVA.pqVB.nqWd == 0L) || (module == eManualFixModule.Temp && cqVA.pqVB.LqWw == 0L))
+				{
+					T6AR("TbOneClickCare", false, true);
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("ShowManualFixUpgradeDialog()", ex.Message);
+			}
+		}
+
+		// A command from a second start of the program begins on the plain window: the right menu and
+		// the events nag are closed.
+		public void s6BB()
+		{
+			try
+			{
+				c6Xy();
+				CloseEventsTrayNag();
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("s6BB()", ex.Message);
+			}
+		}
+
+		#endregion
+
+		#region Counts and tiles
+
+		// setJunkCountOnHeader: the junk view's heading and description and the junk tile show the count.
+		public void T6Tg(long count)
+		{
+			try
+			{
+				if (h67J == null)
+				{
+					return;
+				}
+				if (count <= 0L)
+				{
+					h67J.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), vqdk.IqdW.LoadString("IDS_BTN_NO"));
+				}
+				else if (count == 1L)
+				{
+					h67J.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junk"), count);
+				}
+				else
+				{
+					h67J.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junks"), count);
+				}
+				if (u67B != null)
+				{
+					u67B.ItemViewDetails.Text = count.ToString();
+				}
+				h67J.JunkDetails_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), mT7.fTp.ATr(cqVA.pqVB.KqUA()));
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("setJunkCountOnHeader()", ex.Message);
+			}
+		}
+
+		// setTempCountOnHeader: the same for the temporary files.
+		public void H6T8(long count)
+		{
+			try
+			{
+				if (count <= 0L)
+				{
+					R67u.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), vqdk.IqdW.LoadString("IDS_BTN_NO"));
+				}
+				else if (count == 1L)
+				{
+					R67u.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary"), count);
+				}
+				else
+				{
+					R67u.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporarys"), count);
+				}
+				if (O67b != null)
+				{
+					O67b.ItemViewDetails.Text = Convert.ToString(count);
+				}
+				R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("setTempCountOnHeader()", ex.Message);
+			}
+		}
+
+		// The One Click Care tiles show the counters, after the results are built or cleaned; then the
+		// care status follows (s6bH).
+		public void H6AC(bool cleaned = false)
+		{
+			try
+			{
+				if (Y67A != null)
+				{
+					Y67A.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
+				}
+				if (Y677 != null)
+				{
+					Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
+				}
+				if (H67p != null)
+				{
+					H67p.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.cqWp);
+				}
+				if (u67B != null)
+				{
+					u67B.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.nqWd);
+				}
+				if (O67b != null)
+				{
+					O67b.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.LqWw);
+				}
+				s6bH();
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("SetOCCTilesCount()", ex.Message);
+			}
+		}
+
+		// After a clean or a manual fix: the care status and the areas' states (D6pF).
+		private void G6bR()
+		{
+			W6XH(new System.Action(D6pF));
+		}
+
+		// setJunkResultGrid: the junk tile and view show the results (V6p7).
+		private void c6TL()
+		{
+			W6XH(new System.Action(V6p7));
+		}
+
+		// setTempResultGrid: the temporary-files tile and view show the results (U6p2).
+		private void D6T4()
+		{
+			W6XH(new System.Action(U6p2));
+		}
+
+		// loadTempResultData: the temporary-files list o6jS and its totals are built again from the
+		// scanner's results, leaving out the files a clean has removed.
+		private void r6G0()
+		{
+			try
+			{
+				o6jS.Clear();
+				cqVA.pqVB.LqWw = 0L;
+				cqVA.pqVB.XqU7(0L);
+				XVJ.OVP categories = new XVJ.OVP();
+				mT7.fTp fileHelper = new mT7.fTp();
+				foreach (KeyValuePair<string, List<obc.XbS>> entry in xGX.zGk.HT4)
+				{
+					string scanArea = categories.NVM(Convert.ToInt32(categories.aVa(entry.Key.Trim())));
+					foreach (obc.XbS result in entry.Value)
+					{
+						foreach (FileInfo file in fileHelper.iBg(result))
+						{
+							if (!file.Exists)
+							{
+								continue;
+							}
+							YqhF item = new YqhF();
+							item.DetectedItem = vqdk.IqdW.LoadString("string165");
+							item.ItemScanArea = scanArea;
+							item.ScanArea = file.Name;
+							item.FileSize = mT7.fTp.ATr(file.Length);
+							item.jqhn(file.Length);
+							item.DateModified = Convert.ToString(file.LastAccessTime);
+							item.Filepath = file.FullName;
+							item.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+							item.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+							o6jS.Add(item);
+							cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() + file.Length);
+						}
+					}
+				}
+				cqVA.pqVB.LqWw = o6jS.Count;
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("loadTempResultData()", ex.Message);
+			}
+		}
+
+		#endregion
+
+		#region Cleaner lists
+
+		// The temporary-file cleaner types, as "1;2;" for StartTempFileScan (z6bg), which keeps those
+		// it scans.
+		private string I6Gt()
+		{
+			string types = "";
+			try
+			{
+				SystemCleanerType[] tempTypes = { SystemCleanerType.SC_RUN_INSTALLER, SystemCleanerType.SC_WINDOWS_MEDIA_CACHE, SystemCleanerType.SC_DOWNLOADS, SystemCleanerType.SC_DELETE_WINDOWS_LOGS, SystemCleanerType.SC_NOW_PLAYING, SystemCleanerType.SC_RECENT_PLACE, SystemCleanerType.SC_RIGHTCLICK_MENU };
+				foreach (SystemCleanerType type in tempTypes)
+				{
+					types += Convert.ToInt32(type) + ";";
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("f_GetTempScanTypeValue()", ex.Message);
+			}
+			return types;
+		}
+
+		// The overview's startup figures when only the startup manager counts (i6gm): the live counts,
+		// without the saved scan file, in the seven fields of the other branch.
+		private void OnlyForStartupSettings(ref TabItem tab, bool a, ref int startupTotalCount, ref int startupEnabled, ref long startupEnableSize, ref int startupDisable, ref int startupSettings, ref int startupUninstallMgr)
+		{
+			if (a)
+			{
+				tab.Tag = string.Format("{0},{1},{2},{3},{4},{5},{6}", startupTotalCount, startupEnabled, mT7.fTp.ATr(startupEnableSize), startupDisable, startupSettings, DateTime.Now.ToShortDateString(), startupUninstallMgr);
+			}
+			else
+			{
+				tab.Tag = string.Format("0,0,{0},0,0,0,0", startupEnableSize);
+			}
+		}
+
+		// The same for the uninstall manager (E6YF), in the five fields of the other branch.
+		private void OnlyForUninstallSettings(ref TabItem tab, bool a, ref int uninstallEnabled, ref long uninstallEnableSize, ref int uninstallDisable, ref int uninstallSettings)
+		{
+			if (a)
+			{
+				tab.Tag = string.Format("{0},{1},{2},{3},{4}", uninstallEnabled, mT7.fTp.ATr(uninstallEnableSize), uninstallDisable, uninstallSettings, DateTime.Now.ToShortDateString());
+			}
+			else
+			{
+				tab.Tag = string.Format("0,{0},0,0,0", uninstallEnableSize);
+			}
+		}
+
+		// The space manager alone: its own total (old downloads and large files, 0 unless a) as both
+		// fields of the other branch.
+		private void OnlyForSpaceManager(TabItem tab, bool a, long totalSize, bool isClean)
+		{
+			tab.Tag = string.Format("{0},{1},{2}", totalSize, totalSize, 0);
+		}
+
+		// The app manager alone, the same way.
+		private void OnlyForAppManager(TabItem tab, bool a, long totalSize, bool isClean)
+		{
+			tab.Tag = string.Format("{0},{1},{2}", totalSize, totalSize, 0);
+		}
+
+		// The driver updater alone: its own count of drivers and the item index.
+		private void OnlyForDriverUpdater(ref TabItem tab, long itemIndex, bool isClean)
+		{
+			tab.Tag = string.Format("{0},{1}", cqVA.pqVB.QqW7, itemIndex);
+		}
+
+		#endregion
+
+		#region Export log
+
+		// The scan results (junk, temporary files, malware) are written as an HTML page into the logs
+		// folder.
+		private void Save_Logs_To_File()
+		{
+			StringBuilder html = new StringBuilder();
+			html.Append("<html><head><h3><center>" + vqdk.IqdW.LoadString("IDS_DU_APP_NAME") + "</center></h3>");
+			html.Append("<b>" + vqdk.IqdW.LoadString("IDS_DATE") + DateTime.Now + "</b></br></head><body>");
+			string[] fileColumns = { "#", vqdk.IqdW.LoadString("IDS_SCAN_AREA"), vqdk.IqdW.LoadString("IDS_SCAN_AREA_ITEMS_HEADER"), vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_PATH") };
+			List<string[]> fileRows = new List<string[]>();
+			foreach (YqhF item in G6CI)
+			{
+				fileRows.Add(new[] { item.ItemScanArea, item.ScanArea, item.Filepath });
+			}
+			foreach (YqhF item in o6jS)
+			{
+				fileRows.Add(new[] { item.ItemScanArea, item.ScanArea, item.Filepath });
+			}
+			AppendLogTable(html, fileColumns, fileRows);
+			List<string[]> malwareRows = new List<string[]>();
+			foreach (yqhI item in z6jq)
+			{
+				malwareRows.Add(new[] { item.ScanName, item.ScanArea, item.DetectedItem });
+			}
+			AppendLogTable(html, new[] { "#", vqdk.IqdW.LoadString("IDS_STR_ASP_ITEMDETAILS"), vqdk.IqdW.LoadString("IDS_SCAN_AREA"), vqdk.IqdW.LoadString("IDS_LOC") }, malwareRows);
+			html.Append("</body></html>");
+			string folder = w6C0.Pjc();
+			Directory.CreateDirectory(folder);
+			savedLogPath = Path.Combine(folder, "APCLog.html");
+			File.WriteAllText(savedLogPath, html.ToString());
+		}
+
+		// One table of the log: the header row, then the rows numbered from 1, their values encoded.
+		private static void AppendLogTable(StringBuilder html, string[] columns, List<string[]> rows)
+		{
+			html.Append("</br><table border='1px' cellpadding='3' cellspacing='0'><tr>");
+			foreach (string column in columns)
+			{
+				html.Append("<td bgcolor='#E1E1E1'>" + column + "</td>");
+			}
+			html.Append("</tr>");
+			for (int i = 0; i < rows.Count; i++)
+			{
+				html.Append("<tr><td>" + (i + 1) + "</td>");
+				foreach (string value in rows[i])
+				{
+					html.Append("<td>" + System.Net.WebUtility.HtmlEncode(value ?? "") + "</td>");
+				}
+				html.Append("</tr>");
+			}
+			html.Append("</table>");
+		}
+
+		// ExportToLog: the user picks where the saved log goes (the desktop first), and is told.
+		private void O6Tz()
+		{
+			try
+			{
+				System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+				saveFileDialog.FileName = "APCLog";
+				saveFileDialog.Filter = "HTML files |*.html";
+				saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+				if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				{
+					File.Copy(savedLogPath, saveFileDialog.FileName, true);
+					M6GB(this, vqdk.IqdW.LoadString("STR_MSG_LOG_EXPORTED_AT") + " " + saveFileDialog.FileName + " " + vqdk.IqdW.LoadString("STR_MSG_SUCESSFULLY"), false);
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("ExportToLog()", ex.Message);
+			}
+		}
+
+		#endregion
+	}
+}
