@@ -224,7 +224,7 @@ namespace i6kl
                 U62d.wV9("loadScanControl()", "Load Scan Control Function End-registered");
 
                 //* Update the Home Text
-                b6b0();
+                i6Tc();
             }
             catch (Exception objExp)
             {

@@ -149,6 +149,61 @@ namespace i6kl
 
 		#endregion
 
+		#region Scan state
+
+		// ExitAppOnScan: true while a scan or a clean of any area runs, when neither the exit nor a
+		// scheduled scan may go ahead.
+		private bool e6TA()
+		{
+			bool scanRunning = false;
+			try
+			{
+				if (Y6Cz == SCAction.Clean || Y6Cz == SCAction.Scan || T6j9 == APCAction.SCScan || T6j9 == APCAction.TempScan || T6j9 == APCAction.RCPScan || T6j9 == APCAction.ASPScan || T6j9 == APCAction.AIPScan || T6j9 == APCAction.DUScan || T6j9 == APCAction.LargeFilesScan || T6j9 == APCAction.OldDownloadsFilesScan || T6j9 == APCAction.UninstallManagerScan || T6j9 == APCAction.StartupManagerScan || T6j9 == APCAction.DAPScan)
+				{
+					scanRunning = true;
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("ExitAppOnScan", ex.Message);
+			}
+			return scanRunning;
+		}
+
+		// Each malware result is stamped with its group's name; a Windows-settings item gets no action
+		// (the same pass as the engine's loading of the last scan log).
+		private void M6fr(AiB.UiT item, string groupName)
+		{
+			item.JiF = groupName;
+			if (item.V5g == pee.pex.eScanArea.WindowsSettings)
+			{
+				item.Bio = pee.pex.eActionType.NoActionTaken;
+			}
+		}
+
+		// Runs the action on the UI thread without waiting for it.
+		private void UiThreadInvokerAsync(System.Action action)
+		{
+			Application.Current.Dispatcher.BeginInvoke(action);
+		}
+
+		// True when Windows shows its applications in the dark theme (AppsUseLightTheme is 0).
+		private bool CheckForDarkTheme()
+		{
+			try
+			{
+				object light = Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Themes\\Personalize", "AppsUseLightTheme", 1);
+				return light != null && Convert.ToInt32(light) == 0;
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("CheckForDarkTheme()", ex.Message);
+				return false;
+			}
+		}
+
+		#endregion
+
 		#region Upgrade and nags
 
 		// createRegNagProcess: the buy page opens (R6sm), the click is recorded by its source, and the

@@ -308,7 +308,7 @@ namespace i6kl
         /// Stops the timer first so it fires once. The pending text is cleared after use, so the
         /// startup alert is shown at most once per text.
         /// </summary>
-        private void EventsNotifierTimer_startupOverInstall_Elapsed(object sender, ElapsedEventArgs e)
+        private void R6BG(object sender, ElapsedEventArgs e)
         {
             try
             {
