@@ -100,7 +100,7 @@ namespace i6kl
                     TbTempFiles.Content = L6sD("Temp", cleanedSize);
                 }
                 X62q.N6c4(X62q.h6cg() + 1);
-                W6XH(Y67N);
+                W6XH(UpdateUnUsedAppHeaderFinal);
                 // Uses e.Result rather than e.Argument. If DoWork threw before setting it, the
                 // cast throws and the catch below stops the rest of this handler.
                 bool notCancelled = !(bool)e.Result;
@@ -142,7 +142,7 @@ namespace i6kl
             }
         }
         /// <summary>
-        /// Removes the files for a single scan area. g6Gh fills n6jd, and OVP.dVf processes that
+        /// Removes the files for a single scan area. DeleteAllItemsSystemCleanerTempCatWise fills n6jd, and OVP.dVf processes that
         /// list. Unlike the parameterless overload, it does not reset LqWw or o6jS.
         /// </summary>
         private void RemoveTempFiles(string area)
@@ -154,7 +154,7 @@ namespace i6kl
                 n6jd.Clear();
                 cqVA.pqVB.vqtD = 0L;
                 d6j6 = false;
-                g6Gh(area);
+                DeleteAllItemsSystemCleanerTempCatWise(area);
                 try
                 {
                     XVJ.OVP remover = new XVJ.OVP();
@@ -173,7 +173,7 @@ namespace i6kl
             }
         }
         /// <summary>
-        /// Removes the files for every temp area. x6GM fills n6jd, then the remover acts on it, and
+        /// Removes the files for every temp area. DeleteAllItemsSystemCleanerTemp fills n6jd, then the remover acts on it, and
         /// finally the temp totals and the result list o6jS are cleared. The completion handler
         /// reads o6jS.Count afterwards.
         /// </summary>
@@ -184,7 +184,7 @@ namespace i6kl
                 n6jd.Clear();
                 cqVA.pqVB.vqtD = 0L;
                 d6j6 = false;
-                x6GM();
+                DeleteAllItemsSystemCleanerTemp();
                 try
                 {
                     xGX.zGk.HT4.Clear();
