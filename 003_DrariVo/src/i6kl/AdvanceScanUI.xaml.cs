@@ -90,10 +90,10 @@ namespace i6kl
                                 {
                                     // File rows are built inline here rather than through k6G4.
                                     // They take their own text for type, manual fix and scan area.
-                                    i6kl.K6kv.qq1I enResultq = new i6kl.K6kv.qq1I();
-                                    enResultq.sq1z = new i6kl.K6kv.yqhI();
-                                    enResultq.sq1z.Uqhz(fileInfo.JiF.ToString());
-                                    enResultq.sq1z.aqvq(fileInfo.JiF.ToString());
+                                    i6kl.K6kv.BrowserHijackIconLoader enResultq = new i6kl.K6kv.BrowserHijackIconLoader();
+                                    enResultq.Item = new i6kl.K6kv.yqhI();
+                                    enResultq.Item.Uqhz(fileInfo.JiF.ToString());
+                                    enResultq.Item.aqvq(fileInfo.JiF.ToString());
                                     string detectedItem = string.Empty;
                                     // For a compressed zip, h5K is shown as the detected item
                                     // instead of lii, so the row names what was found inside the
@@ -110,15 +110,15 @@ namespace i6kl
                                     // The category name is looked up by the category's text. An
                                     // unknown category throws KeyNotFoundException, which aborts
                                     // the rebuild through the catch.
-                                    enResultq.sq1z.CategoryName = wkC.gk2.JGS[categoryy.ToString()].Key;
-                                    enResultq.sq1z.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                                    enResultq.sq1z.DetectedItem = detectedItem;
-                                    enResultq.sq1z.ScanArea = vqdk.IqdW.LoadString("STR_MSG_Setting_SystemFileSystemFolder");
-                                    // dq1Y runs through W6XH before the row is added to either
+                                    enResultq.Item.CategoryName = wkC.gk2.JGS[categoryy.ToString()].Key;
+                                    enResultq.Item.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                    enResultq.Item.DetectedItem = detectedItem;
+                                    enResultq.Item.ScanArea = vqdk.IqdW.LoadString("STR_MSG_Setting_SystemFileSystemFolder");
+                                    // LoadIcon runs through W6XH before the row is added to either
                                     // list.
-                                    W6XH(new System.Action(enResultq.dq1Y));
-                                    F6CY.Add(enResultq.sq1z);
-                                    i6kl.K6kv.z6jq.Add(enResultq.sq1z);
+                                    W6XH(new System.Action(enResultq.LoadIcon));
+                                    F6CY.Add(enResultq.Item);
+                                    i6kl.K6kv.z6jq.Add(enResultq.Item);
                                 }
                             }
                         }

@@ -196,16 +196,16 @@ namespace i6kl
 
         public void b6Bl(string scanParameters, string listParameters, bool trackXmlData, bool ios = true, string nagCounter = "", string source = "", string action = "", string name = "", string nlAllPara = "")
         {
-            XqIj eventData = new XqIj();
-            eventData.NqIo = ios;
-            eventData.kqIP = this;
-            eventData.CqIJ = nagCounter;
-            eventData.cqIu = scanParameters;
-            eventData.eqI3 = listParameters;
-            eventData.zqIn = source;
-            eventData.TqI0 = action;
-            eventData.PqIx = name;
-            eventData.OqIe = nlAllPara;
+            NagTrackingContext eventData = new NagTrackingContext();
+            eventData.ShouldTrack = ios;
+            eventData.Host = this;
+            eventData.Arg3 = nagCounter;
+            eventData.Arg1 = scanParameters;
+            eventData.Arg2 = listParameters;
+            eventData.Arg4 = source;
+            eventData.Arg5 = action;
+            eventData.Arg6 = name;
+            eventData.TrackingUrl = nlAllPara;
             try
             {
                 // The event is sent only when FqWS is set. It goes on a new thread so the UI does
@@ -213,7 +213,7 @@ namespace i6kl
                 // the thread does not read changing fields.
                 if (cqVA.pqVB.FqWS)
                 {
-                    new Thread(eventData.vqIR).Start();
+                    new Thread(eventData.SendTracking).Start();
                 }
             }
             catch (Exception ex)
@@ -243,16 +243,16 @@ namespace i6kl
 
         public void o6Bf(string currentURL, bool IsOnLoadWebPage = false)
         {
-            xqIi urlData = new xqIi();
-            urlData.BqIH = IsOnLoadWebPage;
-            urlData.RqIa = this;
-            urlData.GqIE = currentURL;
+            BrowserNavigationContext urlData = new BrowserNavigationContext();
+            urlData.ShouldReset = IsOnLoadWebPage;
+            urlData.Host = this;
+            urlData.Url = currentURL;
             try
             {
                 // This is queued on h6CL's dispatcher because the load has to run on that object's
-                // UI thread. BeginInvoke returns at once, so exceptions inside wqI5 are not caught
+                // UI thread. BeginInvoke returns at once, so exceptions inside Navigate are not caught
                 // here.
-                h6CL.Dispatcher.BeginInvoke(new System.Action(urlData.wqI5));
+                h6CL.Dispatcher.BeginInvoke(new System.Action(urlData.Navigate));
             }
             catch (Exception ex)
             {

@@ -241,9 +241,9 @@ namespace i6kl
             /// </summary>
             internal bool Eqfz(KeyValuePair<string, List<UiT>> x)
             {
-                var closure = new K6kv.Mqm9();
-                closure.zqmq = x;
-                closure.zqmq.Value.ForEach(new Action<UiT>(closure.xqm6));
+                var closure = new K6kv.ScanItemGroupTagger();
+                closure.Group = x;
+                closure.Group.Value.ForEach(new Action<UiT>(closure.Tag));
                 return true;
             }
 

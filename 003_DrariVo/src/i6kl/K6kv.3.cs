@@ -687,7 +687,7 @@ namespace i6kl
         {
             try
             {
-                K6kv.Pq1O resultHolder = new K6kv.Pq1O();
+                K6kv.RegistryIconLoader resultHolder = new K6kv.RegistryIconLoader();
                 string _full_name = item.JiF;
                 if ((scanArea == IqdW.LoadString("IDS_Internet_Cookies")))
                 {
@@ -698,18 +698,18 @@ namespace i6kl
                         _full_name = _full_name.Substring((_full_name.IndexOf(".") + 1));
                     }
                 }
-                resultHolder.bq1m = new yqhI();
-                resultHolder.bq1m.Uqhz(_full_name);
-                resultHolder.bq1m.aqvq(item.JiF);
-                resultHolder.bq1m.CategoryName = wkC.gk2.JGS[category].Key;
-                resultHolder.bq1m.ScanArea = scanArea;
-                resultHolder.bq1m.ManualFix = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                resultHolder.bq1m.DetectedItem = string.Format("{0}\\{1}\\{2}", item.lii, item.Ria, item.rih);
+                resultHolder.Item = new yqhI();
+                resultHolder.Item.Uqhz(_full_name);
+                resultHolder.Item.aqvq(item.JiF);
+                resultHolder.Item.CategoryName = wkC.gk2.JGS[category].Key;
+                resultHolder.Item.ScanArea = scanArea;
+                resultHolder.Item.ManualFix = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                resultHolder.Item.DetectedItem = string.Format("{0}\\{1}\\{2}", item.lii, item.Ria, item.rih);
                 // The UI update is queued through W6XH before the item is added to the instance
                 // and static lists.
-                this.W6XH(new System.Action(resultHolder.Oq11));
-                this.F6CY.Add(resultHolder.bq1m);
-                K6kv.z6jq.Add(resultHolder.bq1m);
+                this.W6XH(new System.Action(resultHolder.LoadIcon));
+                this.F6CY.Add(resultHolder.Item);
+                K6kv.z6jq.Add(resultHolder.Item);
                 _full_name = null;
             }
             catch (System.Exception ex)

@@ -150,19 +150,19 @@ namespace i6kl
                                     // One entry is created per file and queued through W6XH. The
                                     // DetectedItem, ViewDetails and ManualFix texts come from
                                     // string resources, not from the file.
-                                    K6kv.RqmS resultEntry = new K6kv.RqmS();
-                                    resultEntry.FqmK = new K6kv.YqhF();
-                                    resultEntry.FqmK.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                    resultEntry.FqmK.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim().ToString())));
-                                    resultEntry.FqmK.ScanArea = file.Name.ToString();
-                                    resultEntry.FqmK.FileSize = mT7.fTp.ATr(file.Length);
-                                    resultEntry.FqmK.jqhn(file.Length);
-                                    resultEntry.FqmK.DateModified = file.LastWriteTime.ToString();
-                                    resultEntry.FqmK.Filepath = file.FullName;
-                                    resultEntry.FqmK.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                                    resultEntry.FqmK.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                                    this.W6XH(new Action(resultEntry.oqmc));
-                                    resultEntry.FqmK = null;
+                                    K6kv.ListEntryAdderA resultEntry = new K6kv.ListEntryAdderA();
+                                    resultEntry.Entry = new K6kv.YqhF();
+                                    resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim().ToString())));
+                                    resultEntry.Entry.ScanArea = file.Name.ToString();
+                                    resultEntry.Entry.FileSize = mT7.fTp.ATr(file.Length);
+                                    resultEntry.Entry.jqhn(file.Length);
+                                    resultEntry.Entry.DateModified = file.LastWriteTime.ToString();
+                                    resultEntry.Entry.Filepath = file.FullName;
+                                    resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                    resultEntry.Entry.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                    this.W6XH(new Action(resultEntry.Add));
+                                    resultEntry.Entry = null;
                                 }
                                 catch (Exception ex2)
                                 {
@@ -280,19 +280,19 @@ namespace i6kl
                                 {
                                     try
                                     {
-                                        K6kv.zqmL resultEntry = new K6kv.zqmL();
-                                        resultEntry.mqmg = new K6kv.YqhF();
-                                        resultEntry.mqmg.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                        resultEntry.mqmg.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
-                                        resultEntry.mqmg.ScanArea = Convert.ToString(file.Name);
-                                        resultEntry.mqmg.FileSize = mT7.fTp.ATr(file.Length);
-                                        resultEntry.mqmg.jqhn(file.Length);
-                                        resultEntry.mqmg.Filepath = file.FullName.ToString();
-                                        resultEntry.mqmg.DateModified = file.LastWriteTime.ToString();
-                                        resultEntry.mqmg.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                                        resultEntry.mqmg.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                                        this.W6XH(new Action(resultEntry.sqm8));
-                                        resultEntry.mqmg = null;
+                                        K6kv.ListEntryAdderB resultEntry = new K6kv.ListEntryAdderB();
+                                        resultEntry.Entry = new K6kv.YqhF();
+                                        resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                        resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
+                                        resultEntry.Entry.ScanArea = Convert.ToString(file.Name);
+                                        resultEntry.Entry.FileSize = mT7.fTp.ATr(file.Length);
+                                        resultEntry.Entry.jqhn(file.Length);
+                                        resultEntry.Entry.Filepath = file.FullName.ToString();
+                                        resultEntry.Entry.DateModified = file.LastWriteTime.ToString();
+                                        resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                        resultEntry.Entry.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                        this.W6XH(new Action(resultEntry.Add));
+                                        resultEntry.Entry = null;
                                     }
                                     catch (Exception ex5)
                                     {
@@ -328,7 +328,7 @@ namespace i6kl
                             {
                                 try
                                 {
-                                    K6kv.iqm4 resultEntry = new K6kv.iqm4();
+                                    K6kv.ListEntryAdderC resultEntry = new K6kv.ListEntryAdderC();
                                     // Null scan-info items are skipped. The entry object is
                                     // created before this check, so a skipped item still allocates
                                     // one.
@@ -336,20 +336,20 @@ namespace i6kl
                                     {
                                         continue;
                                     }
-                                    resultEntry.YqmZ = new K6kv.YqhF();
-                                    resultEntry.YqmZ.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                    resultEntry.Entry = new K6kv.YqhF();
+                                    resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
                                     // For scan-info entries, the displayed name, size, date and
                                     // path come from the item itself, not from a FileInfo.
-                                    resultEntry.YqmZ.ScanArea = scanInfo.Name.ToString();
-                                    resultEntry.YqmZ.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
-                                    resultEntry.YqmZ.FileSize = mT7.fTp.ATr(scanInfo.Hqge());
-                                    resultEntry.YqmZ.jqhn(scanInfo.Hqge());
-                                    resultEntry.YqmZ.DateModified = scanInfo.KqgE().ToString();
-                                    resultEntry.YqmZ.Filepath = scanInfo.FullPath;
-                                    resultEntry.YqmZ.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                                    resultEntry.YqmZ.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                                    this.W6XH(new Action(resultEntry.TqmN));
-                                    resultEntry.YqmZ = null;
+                                    resultEntry.Entry.ScanArea = scanInfo.Name.ToString();
+                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
+                                    resultEntry.Entry.FileSize = mT7.fTp.ATr(scanInfo.Hqge());
+                                    resultEntry.Entry.jqhn(scanInfo.Hqge());
+                                    resultEntry.Entry.DateModified = scanInfo.KqgE().ToString();
+                                    resultEntry.Entry.Filepath = scanInfo.FullPath;
+                                    resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                    resultEntry.Entry.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                    this.W6XH(new Action(resultEntry.Add));
+                                    resultEntry.Entry = null;
                                 }
                                 catch (Exception ex7)
                                 {

@@ -311,6 +311,12 @@ namespace i6kl
             public String ManualFix { get; set; }
             public String ScanArea { get; set; }
             public BitmapImage icon { get; set; }
+            // The item's group key (its name) and its full name as the scanner reports it.
+            private string key, fullName;
+            public string GqhY() { return key; }
+            public void Uqhz(string value) { key = value; }
+            public string Sqv6() { return fullName; }
+            public void aqvq(string value) { fullName = value; }
         }
 
         /// <summary>
@@ -408,6 +414,11 @@ namespace i6kl
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             private bool _IsExpanded;
 
+            // The full name of the group's first item; the ignore menu keys on it.
+            private string fullName;
+            public string MqvF() { return fullName; }
+            public void uqvp(string value) { fullName = value; }
+
             public event PropertyChangedEventHandler PropertyChanged;
 
             public string CategorySize
@@ -467,6 +478,11 @@ namespace i6kl
             public String CategoryName { get; set; }
             public long CategorySize { get; set; }
             public int Count { get; set; }
+            private string fullName;
+            public string Xqvy() { return ItemScanArea; }
+            public void pqvf(string value) { ItemScanArea = value; }
+            public string Eqvr() { return fullName; }
+            public void VqvO(string value) { fullName = value; }
         }
         #endregion
         #endregion

@@ -894,7 +894,7 @@ namespace i6kl
                     d6j6 = false;
 
                     i6GH(catwiseCleaning);
-                    E6Gf(catwiseCleaning);
+                    DeleteAllItemsSystemCleanerWinCatWise(catwiseCleaning);
 
                     try
                     {
@@ -934,7 +934,7 @@ namespace i6kl
                     d6j6 = false;
 
                     S6Ga();
-                    C6Gy("");
+                    DeleteAllItemsSystemCleanerWinAll("");
 
                     try
                     {

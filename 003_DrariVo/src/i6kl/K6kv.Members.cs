@@ -187,7 +187,7 @@ namespace i6kl
 		internal bool v6CF;
 		internal string V6Ck;
 		internal bool v6Cv;
-		internal List<WqgP.tqgo> V6jN = new List<WqgP.tqgo>();
+		internal Dictionary<string, List<FileInfo>> V6jN = new Dictionary<string, List<FileInfo>>();
 		public static bool w62c;
 		internal string w62g;
 		internal w6fD.h6fU W62p;

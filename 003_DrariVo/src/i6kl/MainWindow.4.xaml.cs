@@ -200,18 +200,18 @@ namespace i6kl
         /// </summary>
         public void showTrayNagAlert(eTrayNagEvents nagEvent, string eventText, bool defaultBehaviour = true)
         {
-            YqIG nagState = new YqIG();
-            nagState.oqIB = this;
-            nagState.zqIA = nagEvent;
-            nagState.iqIb = defaultBehaviour;
-            nagState.XqIF = eventText;
+            TrayNagPresenter nagState = new TrayNagPresenter();
+            nagState.Owner = this;
+            nagState.NagEvent = nagEvent;
+            nagState.DelayIfShown = defaultBehaviour;
+            nagState.ItemName = eventText;
             try
             {
                 if (wkC.gk2.nwz.EventNags && cqVA.pqVB.uqWt)
                 {
                     if (cqVA.pqVB.sqWW)
                     {
-                        W6XH(new Action(nagState.DqIT));
+                        W6XH(new Action(nagState.Show));
                     }
                 }
             }
@@ -471,7 +471,7 @@ namespace i6kl
                 UqIp timerState = new UqIp();
                 timerState.OqIC = this;
                 timerState.aqI2 = TimeSpan.FromMinutes(59d).Add(TimeSpan.FromSeconds(59d));
-                g62P = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(timerState.BqI7), Application.Current.Dispatcher);
+                g62P = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(timerState.OnCountdownTick), Application.Current.Dispatcher);
                 g62P.Start();
             }
             catch (Exception ex)
@@ -926,7 +926,7 @@ namespace i6kl
                 // Copies the MINMAXINFO-shaped struct out of the message buffer; the fields are
                 // edited on this copy and must be written back below, or Windows never sees the
                 // changes.
-                bqlU minMaxInfo = (bqlU)Marshal.PtrToStructure(lParam, typeof(bqlU));
+                ItemGroup minMaxInfo = (ItemGroup)Marshal.PtrToStructure(lParam, typeof(ItemGroup));
                 IntPtr monitor = w6B5(hwnd, MONITOR_DEFAULTTONEAREST);
                 if (monitor != IntPtr.Zero)
                 {
@@ -937,13 +937,13 @@ namespace i6kl
                     // Maximized position is the work area's offset from the monitor origin, e.g. a
                     // taskbar 40 pixels tall on the left gives an X of 40, so the maximized window
                     // starts beside the taskbar instead of under it.
-                    minMaxInfo.WqlW.Kqld = Math.Abs(workArea.left - monitorArea.left);
-                    minMaxInfo.WqlW.uqlV = Math.Abs(workArea.top - monitorArea.top);
+                    minMaxInfo.Item3.Kqld = Math.Abs(workArea.left - monitorArea.left);
+                    minMaxInfo.Item3.uqlV = Math.Abs(workArea.top - monitorArea.top);
                     // Maximized size is the work-area width and height, derived from its
                     // right/bottom against its left/top, so a maximized window never covers the
                     // taskbar.
-                    minMaxInfo.Nqlt.Kqld = Math.Abs(workArea.yql2 - workArea.left);
-                    minMaxInfo.Nqlt.uqlV = Math.Abs(workArea.iqlC - workArea.top);
+                    minMaxInfo.Item2.Kqld = Math.Abs(workArea.yql2 - workArea.left);
+                    minMaxInfo.Item2.uqlV = Math.Abs(workArea.iqlC - workArea.top);
                 }
                 // Writes the struct back into the caller's buffer; without this the edits above
                 // are lost. When no monitor is found the struct is written back unchanged.

@@ -580,15 +580,15 @@ namespace i6kl
 
         public void l6Ah(bool isEnabled, int selectedIndex)
         {
-            FqYZ state = new FqYZ();
+            StartupRefreshContext state = new StartupRefreshContext();
             state.SelectedIndex = selectedIndex;
-            state.FqYV = isEnabled;
-            state.CqYU = this;
+            state.IsEnabled = isEnabled;
+            state.Host = this;
             try
             {
                 // Runs on the UI thread through W6XH, so this method can be called from background
                 // workers.
-                W6XH(state.xqYd);
+                W6XH(state.UpdateRefreshButtons);
             }
             catch (Exception ex)
             {
@@ -598,12 +598,12 @@ namespace i6kl
 
         public void p6Av(bool isEnabled)
         {
-            cqYD state = new cqYD();
-            state.EqYW = isEnabled;
-            state.pqYk = this;
+            FirstStartupRefreshContext state = new FirstStartupRefreshContext();
+            state.IsEnabled = isEnabled;
+            state.Host = this;
             try
             {
-                W6XH(state.EqYt);
+                W6XH(state.Apply);
             }
             catch (Exception ex)
             {
@@ -613,12 +613,12 @@ namespace i6kl
 
         public void r6Al(bool isEnabled)
         {
-            EqYX state = new EqYX();
-            state.qqYw = isEnabled;
-            state.BqYG = this;
+            SecondStartupRefreshContext state = new SecondStartupRefreshContext();
+            state.IsEnabled = isEnabled;
+            state.Host = this;
             try
             {
-                W6XH(state.wqYs);
+                W6XH(state.Apply);
             }
             catch (Exception ex)
             {
@@ -758,9 +758,9 @@ namespace i6kl
 
         public void z6Am(string path)
         {
-            hqYT state = new hqYT();
-            state.sqYA = this;
-            state.AqYb = path;
+            ScanningPathContext state = new ScanningPathContext();
+            state.Host = this;
+            state.Path = path;
             try
             {
                 // The counter keeps running across scans and is never reset here, so which call
@@ -769,9 +769,9 @@ namespace i6kl
                 // Only every ninth call updates the header, which keeps scan-path updates from
                 // flooding the UI dispatcher. For example, calls 9, 18 and 27 update it and the
                 // calls between are dropped. Empty paths are never shown, even on a ninth call.
-                if (t6jx % 9 == 0 && !string.IsNullOrEmpty(state.AqYb))
+                if (t6jx % 9 == 0 && !string.IsNullOrEmpty(state.Path))
                 {
-                    W6XH(state.eqYB);
+                    W6XH(state.ShowPath);
                 }
             }
             catch (Exception ex)
@@ -830,22 +830,22 @@ namespace i6kl
 
         public void T6AY(long count, bool isScanning = false, string path = "")
         {
-            bqYF state = new bqYF();
-            state.DqY7 = isScanning;
-            state.fqY2 = count;
-            state.QqYC = this;
-            state.iqYj = path;
+            TempScanResultContext state = new TempScanResultContext();
+            state.IsInProgress = isScanning;
+            state.ItemCount = count;
+            state.Host = this;
+            state.CurrentPath = path;
             try
             {
-                if (state.DqY7)
+                if (state.IsInProgress)
                 {
-                    z6Am(state.iqYj);
+                    z6Am(state.CurrentPath);
                 }
                 // When there is no temp view, only the header path is updated. The visibility
                 // logic runs through W6XH on the UI thread.
                 if (R67u == null)
                     return;
-                W6XH(state.TqYp);
+                W6XH(state.UpdateResultView);
             }
             catch (Exception ex)
             {

@@ -638,13 +638,13 @@ namespace i6kl
             }
         }       
         private void ItemFoundProgress(int iType, object[] results)
-        {   var zfs = new EqYn();
-            zfs.oqYx = this;
-            zfs.PqYe = iType;
+        {   var zfs = new SelectedCountContext();
+            zfs.Host = this;
+            zfs.Count = iType;
             // Calls from another thread are re-sent synchronously to the UI thread with the same
             // type and results. The scanning thread waits until the row has been added.
             if (!this.Dispatcher.CheckAccess())
-                this.Dispatcher.Invoke(new Mqyx(ItemFoundProgress), new object[] { zfs.PqYe, results });
+                this.Dispatcher.Invoke(new Action<int, object[]>(ItemFoundProgress), new object[] { zfs.Count, results });
             else
             {
                 try
@@ -653,7 +653,7 @@ namespace i6kl
                         l6j5 = new DataTable();
                     if (l6j5 != null)
                         l6j5.Rows.Add(results);
-                    this.W6XH(new System.Action(zfs.GqY0));
+                    this.W6XH(new System.Action(zfs.Apply));
                 }
                 catch (System.Exception ex)
                 {
@@ -798,23 +798,23 @@ namespace i6kl
                         {
                             try
                             {
-                                QqYR resultEntry = new QqYR();
-                                resultEntry.CqYP = new YqhF();
-                                resultEntry.CqYP.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                resultEntry.CqYP.ItemScanArea = fsc.NVM(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
-                                resultEntry.CqYP.ScanArea = fileInfo.Name.ToString();
-                                resultEntry.CqYP.FileSize = fTp.ATr(fileInfo.Length);
-                                resultEntry.CqYP.jqhn(fileInfo.Length);
+                                AddItemContext resultEntry = new AddItemContext();
+                                resultEntry.Item = new YqhF();
+                                resultEntry.Item.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                resultEntry.Item.ItemScanArea = fsc.NVM(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
+                                resultEntry.Item.ScanArea = fileInfo.Name.ToString();
+                                resultEntry.Item.FileSize = fTp.ATr(fileInfo.Length);
+                                resultEntry.Item.jqhn(fileInfo.Length);
                                 // DateModified is filled from LastAccessTime, not LastWriteTime.
-                                resultEntry.CqYP.DateModified = Convert.ToString(fileInfo.LastAccessTime);
-                                resultEntry.CqYP.Filepath = fileInfo.FullName.ToString();
-                                resultEntry.CqYP.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                                resultEntry.CqYP.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                resultEntry.Item.DateModified = Convert.ToString(fileInfo.LastAccessTime);
+                                resultEntry.Item.Filepath = fileInfo.FullName.ToString();
+                                resultEntry.Item.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                resultEntry.Item.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
 
                                 // Each entry is added through W6XH, which keeps the tree updates
                                 // on the dispatcher.
-                                W6XH(new Action(resultEntry.lqYo));
-                                resultEntry.CqYP = null;
+                                W6XH(new Action(resultEntry.AddItem));
+                                resultEntry.Item = null;
                             }
                             catch (System.Exception ex)
                             {
@@ -837,9 +837,9 @@ namespace i6kl
                 {
                     foreach (YqhF ay in S6je)
                     {
-                        PqYJ itemClosure = new PqYJ();
-                        itemClosure.dqY3 = ay;
-                        this.W6XH(new Action(itemClosure.aqYu));
+                        AddItemWithSizeContext itemClosure = new AddItemWithSizeContext();
+                        itemClosure.Item = ay;
+                        this.W6XH(new Action(itemClosure.AddItem));
                     }
                     XVJ.OVP hFu = new XVJ.OVP();
                     hFu.gVe();

@@ -419,7 +419,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 		try
 		{
 			h6Gs();
-			W6XH(new Action(tabSwitch.TqmV));
+			W6XH(new Action(tabSwitch.ShowScanResultDialog));
 		}
 		catch (Exception ex)
 		{
@@ -556,7 +556,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 				return;
 			}
 			FileInfo info = new FileInfo(parts[0]);
-			bool deleted = s6Gv(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), deleteOnlyFiles_: true, deleteReadOnlyFiles_: true);
+			bool deleted = DeleteFileSystemCleanTemp(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true, systemCleanerUpdate: true);
 			if (deleted)
 			{
 				// The result store entry is removed only after the file itself has been deleted.
@@ -663,22 +663,22 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 	{
 		try
 		{
-			dqmt cleanState = new dqmt();
-			cleanState.qqmX = this;
-			cleanState.dqmk = e.Argument as string;
+			PathAction cleanState = new PathAction();
+			cleanState.Owner = this;
+			cleanState.Path = e.Argument as string;
 			// "Recycle Bin" takes its own emptying path. Every other category goes through the
 			// general delete with real-time deletion enabled.
-			if (cleanState.dqmk == "Recycle Bin")
+			if (cleanState.Path == "Recycle Bin")
 			{
 				RemoveRBJunk();
 			}
 			else
 			{
-				U6Fp(deleteRealtime_: true, cleanState.dqmk);
+				DeleteCategoryItems(userInitiated: true, cleanState.Path);
 			}
 			// The fixed pause keeps the cleaning screen visible before the UI update is queued.
 			Thread.Sleep(2000);
-			W6XH(new Action(cleanState.oqmW));
+			W6XH(new Action(cleanState.Run));
 		}
 		catch (Exception ex)
 		{
@@ -731,7 +731,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			if (File.Exists(parts[0]))
 			{
 				FileInfo info = new FileInfo(parts[0]);
-				removed = e6GE(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), deleteOnlyFiles_: true);
+				removed = DeleteFileSystemCleanTemp(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true);
 				if (removed)
 				{
 					_ = new XVJ.OVP().IU6(parts[0]);
@@ -787,12 +787,12 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 					{
 						continue;
 					}
-					nqmB match = new nqmB();
+					CategoryItemFilter match = new CategoryItemFilter();
 					itemSize = item.rqh3();
 					G6CI.Remove(item);
 					// The lambda captures match, so the category used in the size filter below
 					// refers to this same object.
-					match.category = e6CX.FirstOrDefault((Eqvw vqw) => vqw.Name.Trim() == strOcc.Trim());
+					match.category = e6CX.FirstOrDefault((Eqvw vqw) => vqw.ItemScanArea.Trim() == strOcc.Trim());
 					if (match.category != null)
 					{
 						Eqvw category = match.category;
@@ -801,7 +801,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 						int remaining = category.ItemCount - 1;
 						category.ItemCount = remaining;
 						Eqvw sizedCategory = match.category;
-						long categorySize = G65D.h65U.t65W(G6CI.Where(match.YqmA).Sum((YqhF vqh) => vqh.rqh3()));
+						string categorySize = G65D.h65U.t65W(G6CI.Where(match.MatchesCategory).Sum((YqhF vqh) => vqh.rqh3()));
 						sizedCategory.CategorySize = categorySize;
 						if (match.category.ItemCount <= 0)
 						{

@@ -154,7 +154,7 @@ namespace i6kl
                 n6jd.Clear();
                 cqVA.pqVB.vqtD = 0L;
                 d6j6 = false;
-                g6Gh(area);
+                DeleteAllItemsSystemCleanerTempCatWise(area);
                 try
                 {
                     XVJ.OVP remover = new XVJ.OVP();
@@ -184,7 +184,7 @@ namespace i6kl
                 n6jd.Clear();
                 cqVA.pqVB.vqtD = 0L;
                 d6j6 = false;
-                x6GM();
+                DeleteAllItemsSystemCleanerTemp();
                 try
                 {
                     xGX.zGk.HT4.Clear();
@@ -254,7 +254,7 @@ namespace i6kl
                 bool hasSelection = !string.IsNullOrEmpty(cqVA.pqVB.BqtC);
                 if (hasSelection)
                 {
-                    kqYE categoryFilter = new kqYE();
+                    KeyMatch categoryFilter = new KeyMatch();
                     bool added = false;
                     bool noIgnoreList = t67y == null;
                     // The ignore list object is created on demand, so this works before any
@@ -266,14 +266,14 @@ namespace i6kl
                     t67y.Lv1(cqVA.pqVB.BqtC, pee.pex.eIgnoreListType.Spyware, true,  out added);
                     // The filter keys on the text before the first '|'. For "12|Adware" it matches
                     // "12". Split never returns an empty array, so [0] always exists.
-                    categoryFilter.FqYh =cqVA.pqVB.BqtC.Split('|')[0];
+                    categoryFilter.Key =cqVA.pqVB.BqtC.Split('|')[0];
                     bool hasResults;
                     try
                     {
                         hasResults = t67y != null && t67y.blT() != null;
                         if (hasResults)
                         {
-                            IEnumerable<KeyValuePair<string, List<AiB.UiT>>> matches = t67y.blT().Where(categoryFilter.XqYM);
+                            IEnumerable<KeyValuePair<string, List<AiB.UiT>>> matches = t67y.blT().Where(categoryFilter.Matches);
                             // First() throws if no group matches. The inner catch logs that case,
                             // and the view reset below still runs.
                             KeyValuePair<string, List<AiB.UiT>> firstMatch = matches.First();

@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Microsoft.Win32;
+using Shell32;
+
+namespace i6kl
+{
+	// The deletion helpers and result-list helpers that K6kv's cleaning code calls and no piece
+	// declares, written from their callers.
+	public partial class K6kv
+	{
+		/// <summary>
+		/// Whether a scanned temp file may be deleted. Every path is allowed, as in the other
+		/// versions' counterparts of this check.
+		/// </summary>
+		private bool D6G5(string path)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Whether a scanned Windows item may be deleted. Every path is allowed, as in the other
+		/// versions' counterparts of this check.
+		/// </summary>
+		private bool O6Gi(string path)
+		{
+			return true;
+		}
+
+		/// <summary>Deletes the scanned junk files of every category; what stays is kept in V6jN.</summary>
+		private void S6Ga()
+		{
+			DeleteJunkFiles(null);
+		}
+
+		/// <summary>Deletes the scanned junk files of one category; what stays is kept in V6jN.</summary>
+		private void i6GH(string cat)
+		{
+			DeleteJunkFiles(cat);
+		}
+
+		private void DeleteJunkFiles(string cat)
+		{
+			try
+			{
+				Dictionary<string, List<FileInfo>> categoryWiseScanFiles = new XVJ.OVP().GetJunkFilesFromBackup(cat == null);
+				// V6jN is a copy, so a category's entry can be replaced while the original is
+				// enumerated; categories not reached keep all their files.
+				V6jN = new Dictionary<string, List<FileInfo>>(categoryWiseScanFiles);
+				string winPath = mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM);
+				foreach (KeyValuePair<string, List<FileInfo>> categoryScans in categoryWiseScanFiles)
+				{
+					if (cqVA.pqVB.xqWJ) { break; }
+					if ((cat != null && categoryScans.Key != cat) || categoryScans.Value == null) { continue; }
+					// DeleteFileSystemCleanTemp adds each file it removed to S6jU.
+					S6jU = new List<FileInfo>();
+					foreach (FileInfo file in categoryScans.Value)
+					{
+						if (cqVA.pqVB.xqWJ) { break; }
+						if (file != null)
+						{
+							DeleteFileSystemCleanTemp(file, winPath);
+						}
+					}
+					V6jN[categoryScans.Key] = categoryScans.Value.Except(S6jU).ToList();
+				}
+				d6j6 = true;
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("deleteAllItemsSystemCleanerJunk()", ex.Message);
+			}
+		}
+
+		/// <summary>
+		/// Deletes the recycle-bin entry whose name (detail column 0) is name. True only when it
+		/// was found and deleted.
+		/// </summary>
+		private bool X6GJ(string name)
+		{
+			try
+			{
+				Shell32.Shell shell = (Shell32.Shell)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("13709620-C279-11CE-A49E-444553540000")));
+				Folder folder = shell.NameSpace(10);
+				FolderItems folderItems = folder.Items();
+				for (int i = 0; i < folderItems.Count; i++)
+				{
+					FolderItem folderItem = folderItems.Item(i);
+					if (folder.GetDetailsOf(folderItem, 0) == name)
+					{
+						if (folderItem.IsFolder)
+						{
+							Directory.Delete(folderItem.Path, true);
+						}
+						else
+						{
+							File.Delete(folderItem.Path);
+						}
+						return true;
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("deleteRecycleBinItem()", ex.Message);
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Deletes a junk item that is neither a file nor a recycle-bin entry: a registry value,
+		/// written "HIVE\key!value" as the Windows cleaner reads it, or a folder. The argument is
+		/// the list's "path|category".
+		/// </summary>
+		private void K6Gl(string item)
+		{
+			try
+			{
+				string path = item.Split('|')[0];
+				if (CheckIfSCDetectedItemISRegistry(path))
+				{
+					int hiveEnd = path.IndexOf('\\');
+					string hive = path.Substring(0, hiveEnd);
+					RegistryKey root = hive == "HKEY_LOCAL_MACHINE" ? Registry.LocalMachine : hive == "HKEY_USERS" ? Registry.Users : hive == "HKEY_CLASSES_ROOT" ? Registry.ClassesRoot : Registry.CurrentUser;
+					using (RegistryKey key = root.OpenSubKey(cqVA.pqVB.DqVO(path.Substring(hiveEnd + 1), '!'), true))
+					{
+						if (key != null && path.Contains("!"))
+						{
+							key.DeleteValue(path.Split('!')[1], false);
+						}
+					}
+				}
+				else if (Directory.Exists(path))
+				{
+					Directory.Delete(path, true);
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("JunkControlManualFix() | item: ", ex.Message);
+			}
+		}
+
+		/// <summary>
+		/// Removes the first temp result whose path is filePath, updates its category row and
+		/// lowers the temp totals by that item.
+		/// </summary>
+		private void u6Go(string filePath, string category)
+		{
+			try
+			{
+				YqhF item = o6jS.FirstOrDefault(x => x.Filepath == filePath);
+				if (item == null)
+				{
+					return;
+				}
+				o6jS.Remove(item);
+				CategoryAreaFilter area = new CategoryAreaFilter();
+				area.ScanArea = category;
+				SelectedCategoryItemFilter match = new SelectedCategoryItemFilter();
+				match.category = N6Cs.FirstOrDefault(area.IsInArea);
+				if (match.category != null)
+				{
+					match.category.ItemCount--;
+					match.category.CategorySize = G65D.h65U.t65W(o6jS.Where(match.MatchesCategory).Sum(x => x.rqh3()));
+					if (match.category.ItemCount <= 0)
+					{
+						N6Cs.Remove(match.category);
+						R67u.itemTempCategory.Items.Refresh();
+					}
+				}
+				cqVA.pqVB.LqWw = o6jS.Count;
+				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() - item.rqh3());
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("RemoveItemFromTempList(): ", ex.Message);
+			}
+		}
+
+		/// <summary>
+		/// Drops a cleaned junk category: its items leave the list, its row goes, and the junk
+		/// totals are lowered by what was removed.
+		/// </summary>
+		internal void r6GR(string category)
+		{
+			try
+			{
+				ScanAreaMatcher area = new ScanAreaMatcher();
+				area.ScanArea = category;
+				long removedSize = 0L;
+				foreach (YqhF item in G6CI.Where(area.MatchesItem).ToList())
+				{
+					removedSize += item.rqh3();
+					G6CI.Remove(item);
+				}
+				Eqvw row = e6CX.FirstOrDefault(area.MatchesCategory);
+				if (row != null)
+				{
+					e6CX.Remove(row);
+					h67J.itemJunkCategory.Items.Refresh();
+				}
+				cqVA.pqVB.nqWd = G6CI.Count;
+				cqVA.pqVB.DqUb(cqVA.pqVB.KqUA() - removedSize);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("RemoveItemFromJunkList_CatWise()", ex.Message);
+			}
+		}
+
+		/// <summary>The temp counterpart of r6GR, on o6jS and N6Cs.</summary>
+		internal void z6GP(string category)
+		{
+			try
+			{
+				ScanAreaComparer area = new ScanAreaComparer();
+				area.ScanArea = category;
+				long removedSize = 0L;
+				foreach (YqhF item in o6jS.Where(area.MatchesItem).ToList())
+				{
+					removedSize += item.rqh3();
+					o6jS.Remove(item);
+				}
+				Eqvw row = N6Cs.FirstOrDefault(area.MatchesCategory);
+				if (row != null)
+				{
+					N6Cs.Remove(row);
+					R67u.itemTempCategory.Items.Refresh();
+				}
+				cqVA.pqVB.LqWw = o6jS.Count;
+				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() - removedSize);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("RemoveItemFromTempList_CatWise()", ex.Message);
+			}
+		}
+
+		/// <summary>The name and time of the newest program crash in the Application event log.</summary>
+		public class aqyW
+		{
+			private string appName;
+			private DateTime time;
+			public string Qqyk() { return appName; }
+			public void XqyX(string value) { appName = value; }
+			public DateTime Dqyw() { return time; }
+			public void EqyG(DateTime value) { time = value; }
+		}
+	}
+}
