@@ -21,16 +21,22 @@ namespace cqVA
     {
         #region Names and keys
 
-        /// <summary>The product name: the title of the program's windows and message boxes.</summary>
-        public static string YqDi = "DrariVo";
+        /// <summary>The product name (the assembly's): the title of the program's windows and message boxes.</summary>
+        public static string YqDi = Attribute<AssemblyProductAttribute>(attribute => attribute.Product);
 
         /// <summary>The argument a restarted program gets, to wait two seconds before starting.</summary>
         public static string LqDs = "delay2Sec";
 
-        /// <summary>The company name, under which the program keeps its keys and folders.</summary>
+        /// <summary>The company name (the assembly's), under which the program keeps its keys and folders.</summary>
         public static string QqVP()
         {
-            return "Drarotec";
+            return Attribute<AssemblyCompanyAttribute>(attribute => attribute.Company);
+        }
+
+        private static string Attribute<T>(Func<T, string> value) where T : System.Attribute
+        {
+            object[] attributes = typeof(pqVB).Assembly.GetCustomAttributes(typeof(T), false);
+            return attributes.Length == 0 ? "DrariVo" : value((T)attributes[0]);
         }
 
         /// <summary>The program's registry key, below a hive: Software\company\product.</summary>
