@@ -497,7 +497,7 @@ namespace i6kl
                         break;
                 }
 
-                Owner.Y6Bw();
+                Owner.AdjustEventsNagForLanguage();
                 // Each handler is removed before it is added, so a handler is never attached twice
                 // to the same control.
                 Owner.W62p.BtnNagRunScan.Click -= Owner.w6BA;

@@ -758,8 +758,8 @@ namespace i6kl
                         case 1:
                             this.state = -1;
                             // State -1 is set before the recursive call and -3 only after it, so
-                            // Dispose skips the enumerator if J6X1 throws here.
-                            this.childEnumerator = this.az.J6X1<T>(this.child).GetEnumerator();
+                            // Dispose skips the enumerator if FindVisualChildren throws here.
+                            this.childEnumerator = this.az.FindVisualChildren<T>(this.child).GetEnumerator();
                             this.state = -3;
                             break;
                         // Resuming inside a nested walk. The state goes back to -3 so the loop
@@ -815,7 +815,7 @@ namespace i6kl
                         }
                         // Both branches recurse into the child, so every level of the visual tree
                         // is covered.
-                        this.childEnumerator = this.az.J6X1<T>(this.child).GetEnumerator();
+                        this.childEnumerator = this.az.FindVisualChildren<T>(this.child).GetEnumerator();
                         this.state = -3;
                     }
                 }

@@ -356,7 +356,7 @@ namespace i6kl
                         this.T6AR("TbOneClickCare", false, false);
                     }
 
-                    U6X0();
+                    DisableAllAppTabs();
 
 
                     r6sR(false, true);

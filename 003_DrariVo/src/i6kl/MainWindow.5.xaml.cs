@@ -679,7 +679,7 @@ namespace i6kl
             try
             {
                 cqVA.pqVB.KqW6 = false;
-                TbOneClickCare.Content = ButtonText_Title();
+                TbOneClickCare.Content = loadScanControl();
                 // Switches to the third tab (index 2) before an optional scan starts.
                 APCTabControl.SelectedIndex = 2;
 

@@ -92,7 +92,7 @@ namespace i6kl
                                 }
                                 A6bn();
                                 s6bH();
-                                TbOneClickCare.Content = L6bw();
+                                TbOneClickCare.Content = loadScanControl();
                                 APCTabControl.SelectedIndex = 2;
                                 H6AC();
                             }
