@@ -522,8 +522,8 @@ namespace i6kl
 			string types = "";
 			try
 			{
-				SystemCleanerType[] tempTypes = { SystemCleanerType.SC_RUN_INSTALLER, SystemCleanerType.SC_WINDOWS_MEDIA_CACHE, SystemCleanerType.SC_DOWNLOADS, SystemCleanerType.SC_DELETE_WINDOWS_LOGS, SystemCleanerType.SC_NOW_PLAYING, SystemCleanerType.SC_RECENT_PLACE, SystemCleanerType.SC_RIGHTCLICK_MENU };
-				foreach (SystemCleanerType type in tempTypes)
+				wbp.NbF.SystemCleanerType[] tempTypes = { wbp.NbF.SystemCleanerType.SC_RUN_INSTALLER, wbp.NbF.SystemCleanerType.SC_WINDOWS_MEDIA_CACHE, wbp.NbF.SystemCleanerType.SC_DOWNLOADS, wbp.NbF.SystemCleanerType.SC_DELETE_WINDOWS_LOGS, wbp.NbF.SystemCleanerType.SC_NOW_PLAYING, wbp.NbF.SystemCleanerType.SC_RECENT_PLACE, wbp.NbF.SystemCleanerType.SC_RIGHTCLICK_MENU };
+				foreach (wbp.NbF.SystemCleanerType type in tempTypes)
 				{
 					types += Convert.ToInt32(type) + ";";
 				}
