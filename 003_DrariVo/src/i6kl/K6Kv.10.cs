@@ -241,9 +241,9 @@ namespace i6kl
             /// </summary>
             internal bool Eqfz(KeyValuePair<string, List<UiT>> x)
             {
-                var closure = new K6kv.Mqm9();
-                closure.zqmq = x;
-                closure.zqmq.Value.ForEach(new Action<UiT>(closure.xqm6));
+                var closure = new K6kv.ScanItemGroupTagger();
+                closure.Group = x;
+                closure.Group.Value.ForEach(new Action<UiT>(closure.Tag));
                 return true;
             }
 
@@ -758,8 +758,8 @@ namespace i6kl
                         case 1:
                             this.state = -1;
                             // State -1 is set before the recursive call and -3 only after it, so
-                            // Dispose skips the enumerator if J6X1 throws here.
-                            this.childEnumerator = this.az.J6X1<T>(this.child).GetEnumerator();
+                            // Dispose skips the enumerator if FindVisualChildren throws here.
+                            this.childEnumerator = this.az.FindVisualChildren<T>(this.child).GetEnumerator();
                             this.state = -3;
                             break;
                         // Resuming inside a nested walk. The state goes back to -3 so the loop
@@ -815,7 +815,7 @@ namespace i6kl
                         }
                         // Both branches recurse into the child, so every level of the visual tree
                         // is covered.
-                        this.childEnumerator = this.az.J6X1<T>(this.child).GetEnumerator();
+                        this.childEnumerator = this.az.FindVisualChildren<T>(this.child).GetEnumerator();
                         this.state = -3;
                     }
                 }
@@ -929,7 +929,7 @@ namespace i6kl
                     this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
                     this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
                     this.wq1b.O67j.txtCleanCompletedNote.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE");
-                    this.wq1b.a6sU();
+                    this.wq1b.MakeLinkLabelInALine();
                     this.wq1b.O67j.tbCleanCaption2.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_HEADER_CAPTION");
                     this.wq1b.O67j.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE_RESTART");
                     // Handlers are removed before being added. This screen is set up repeatedly,

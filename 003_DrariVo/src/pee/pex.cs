@@ -50,6 +50,14 @@ namespace pee
             Md5,
             FileSignature,
             AddonSafelist,
+            Cookies,
+            Spyware,
+            SafeFilePaths,
+            SafeFolders,
+            SafeReg,
+            SafeMd5,
+            SafeSign,
+            SafeCookies,
             None
         }
 

@@ -44,7 +44,7 @@ namespace wCA
         /// <summary>The program's version, as shown and sent with the web links.</summary>
         public string GCf()
         {
-            return cqVA.pqVB.vqUh();
+            return wkC.gk2.Sk5();
         }
 
         /// <summary>

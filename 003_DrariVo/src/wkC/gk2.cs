@@ -57,6 +57,17 @@ namespace wkC
             return cqVA.pqVB.CqV5(name, null);
         }
 
+        /// <summary>The free clean done ("1"), as kept in the machine's store.</summary>
+        public static string dXO()
+        {
+            return Convert.ToString(ukf("apcfcd"));
+        }
+
+        public static void jX1(string value)
+        {
+            pkQ("apcfcd", value, RegistryValueKind.String);
+        }
+
         /// <summary>The company name.</summary>
         public static string ckx()
         {
@@ -66,7 +77,7 @@ namespace wkC
         /// <summary>The program's version.</summary>
         public static string Sk5()
         {
-            return cqVA.pqVB.vqUh();
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         /// <summary>The path of the program's executable.</summary>
@@ -95,6 +106,9 @@ namespace wkC
 
         /// <summary>The registry hive the startup scan reads.</summary>
         public static RegistryKey UGK;
+
+        /// <summary>The folder of the scan databases, as the database loader set it.</summary>
+        public static string bso;
 
         /// <summary>The version of the database.</summary>
         public static int EsQ;
