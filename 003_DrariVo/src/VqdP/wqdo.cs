@@ -36,6 +36,34 @@ namespace VqdP
             return ReadFlag("Expired");
         }
 
+        /// <summary>Registered, under the name the scan engines and settings use.</summary>
+        public bool nq2m()
+        {
+            return VqVN();
+        }
+
+        /// <summary>The stored key, under the name the scan engines use.</summary>
+        public string Key
+        {
+            get { return iqVd(); }
+        }
+
+        /// <summary>
+        /// An unregistered copy is held to the free clean: true once the free clean is done (as
+        /// kept in the machine's store), and cleaning then asks for registration.
+        /// </summary>
+        public bool hqCq()
+        {
+            return wkC.gk2.dXO() == "1";
+        }
+
+        /// <summary>The number of fixes the setup allows an unregistered copy ("MaxFixLimit"); 0 when none is stored.</summary>
+        public int PqC8()
+        {
+            int limit;
+            return int.TryParse(Convert.ToString(wkC.gk2.ukf("MaxFixLimit")), out limit) ? limit : 0;
+        }
+
         /// <summary>The days left of the licence, as registration stored them; 0 when none are stored.</summary>
         public int dqVV()
         {

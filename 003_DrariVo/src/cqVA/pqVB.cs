@@ -83,6 +83,9 @@ namespace cqVA
             Directory.CreateDirectory(BackupPath);
         }
 
+        /// <summary>The support address the About page shows.</summary>
+        public static string kqDK = "support@software-vendor.example";
+
         /// <summary>The name of the user who runs the program.</summary>
         public static string iqDm = Environment.UserName;
 
@@ -159,6 +162,59 @@ namespace cqVA
             int value;
             int.TryParse(MqVj("regtyp"), out value);
             return (wbp.NbF.eSetupType)value;
+        }
+
+        #endregion
+
+        #region Tracking values of the links
+
+        private static string cid = string.Empty;
+
+        /// <summary>The client id the setup stored ("utm_cid"), read until one is found: the links' x-cid.</summary>
+        public static string RqUa()
+        {
+            if (string.IsNullOrEmpty(cid))
+            {
+                cid = MqVj("utm_cid");
+            }
+            return cid;
+        }
+
+        /// <summary>
+        /// Whole days since the install (the UTC ticks stored as "utcinstalleddate"); empty when
+        /// no install date is stored, and 0 for one in the future.
+        /// </summary>
+        public static string vqUh()
+        {
+            long ticks;
+            if (!long.TryParse(Convert.ToString(DqVn("utcinstalleddate", string.Empty)), out ticks) || ticks <= 0)
+            {
+                return string.Empty;
+            }
+            int days = (DateTime.UtcNow.Date - new DateTime(ticks, DateTimeKind.Utc).Date).Days;
+            return Math.Max(days, 0).ToString();
+        }
+
+        /// <summary>The update value of the links ("utm_updt"): the machine's first, then the current user's.</summary>
+        public static string mqUr()
+        {
+            string value = MqVj("utm_updt");
+            return string.IsNullOrEmpty(value) ? Convert.ToString(DqVn("utm_updt", string.Empty)) : value;
+        }
+
+        /// <summary>The date of the last update, as stored for the links ("utm_updatedate").</summary>
+        public static string BqUy()
+        {
+            return Convert.ToString(DqVn("utm_updatedate", string.Empty));
+        }
+
+        /// <summary>The server code the links carry; empty when none is given.</summary>
+        public static string rqtl = string.Empty;
+
+        /// <summary>"1" on the launch that follows the install (the /firstinstall argument), else "0".</summary>
+        public static string tqty
+        {
+            get { return wkC.gk2.qwr.Contains("firstinstall") ? "1" : "0"; }
         }
 
         #endregion
@@ -282,6 +338,43 @@ namespace cqVA
 
         private static long scanStartTicks;
 
+        /// <summary>
+        /// Has the embedded browser of the tracking pages use the installed Internet Explorer's
+        /// own mode (FEATURE_BROWSER_EMULATION of the program's process), once a run; an entry
+        /// already there is kept.
+        /// </summary>
+        public static void mqVm()
+        {
+            if (browserEmulationSet)
+            {
+                return;
+            }
+            browserEmulationSet = true;
+            try
+            {
+                int major;
+                using (System.Windows.Forms.WebBrowser browser = new System.Windows.Forms.WebBrowser())
+                {
+                    major = browser.Version.Major;
+                }
+                int mode = major >= 11 ? 11001 : major == 10 ? 10001 : major == 9 ? 9999 : major == 8 ? 8888 : 7000;
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Internet Explorer\\Main\\FeatureControl\\FEATURE_BROWSER_EMULATION"))
+                {
+                    string name = System.Diagnostics.Process.GetCurrentProcess().ProcessName + ".exe";
+                    if (key.GetValue(name) == null)
+                    {
+                        key.SetValue(name, mode, RegistryValueKind.DWord);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("pqVB|mqVm()|Exception :" + ex.Message);
+            }
+        }
+
+        private static bool browserEmulationSet;
+
         #endregion
 
         #region Counters of the scans and cleans
@@ -310,6 +403,24 @@ namespace cqVA
         {
             systemCleanerSize = value;
         }
+
+        /// <summary>The malware and identity items the last scan found, as the overview counts them.</summary>
+        public static int MqVF()
+        {
+            return (int)BqW4;
+        }
+
+        public static int XqVb()
+        {
+            return (int)cqWp;
+        }
+
+        /// <summary>The scan area of the junk and temporary item whose context menu is open.</summary>
+        public static string Tqt7 = string.Empty;
+        public static string qqt2 = string.Empty;
+
+        /// <summary>The items of the free clean, reported to the server with the free key.</summary>
+        public static long aqt0;
 
         /// <summary>The categories of the system cleaner that are selected.</summary>
         public static List<wbp.NbF.SystemCleanerType> zqDh = new List<wbp.NbF.SystemCleanerType>();

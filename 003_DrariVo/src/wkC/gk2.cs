@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using Microsoft.Win32;
 
 namespace wkC
@@ -97,6 +98,69 @@ namespace wkC
         {
             return bDP.yDo.LogFolder();
         }
+
+        /// <summary>The campaign values the setup stored: source, campaign and medium of the tracking links.</summary>
+        public static string MXn()
+        {
+            return cqVA.pqVB.MqVj("utm_source");
+        }
+
+        public static string gXJ()
+        {
+            return cqVA.pqVB.MqVj("utm_campaign");
+        }
+
+        public static string mXR()
+        {
+            return cqVA.pqVB.MqVj("utm_medium");
+        }
+
+        /// <summary>The product name, as the scan reports and the saved shell commands carry it.</summary>
+        public static string QkH()
+        {
+            return cqVA.pqVB.YqDi;
+        }
+
+        /// <summary>The file type helper beside the program, which scans files of unknown type.</summary>
+        public static string TsS()
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "filetypehelper.exe");
+        }
+
+        /// <summary>The JSON log the malware scanner writes its results to, in the log folder.</summary>
+        public static string bkz()
+        {
+            return Path.Combine(wXc(), "ASPScanLog.json");
+        }
+
+        /// <summary>A custom scan path is valid when it names an existing folder or file.</summary>
+        public static bool YX9(string path)
+        {
+            return !string.IsNullOrEmpty(path) && (Directory.Exists(path) || File.Exists(path));
+        }
+
+        /// <summary>The licence state: registered, key and the free-clean limit.</summary>
+        public static VqdP.wqdo Sq21 = new VqdP.wqdo();
+
+        /// <summary>The options of the malware scan.</summary>
+        public static DrariVo.Module.ScanSettings nG9 = new DrariVo.Module.ScanSettings();
+
+        /// <summary>The process that takes the scan progress through aspcomm.dll: the ASP manager.</summary>
+        public static string bsw = "AspManager";
+
+        /// <summary>The folder under the data folder that boot-time deletes back up to.</summary>
+        public static string AsP = "Backup";
+
+        /// <summary>The key under HKLM\System where the boot-time helper reads its input and backup paths.</summary>
+        public static string Css = cqVA.pqVB.YqDi;
+
+        /// <summary>
+        /// The program's own startup entries: its run entry, its "_PM" scheduled task and its
+        /// run-once task. The startup alerts pass them by.
+        /// </summary>
+        public static string ssb = cqVA.pqVB.YqDi;
+        public static string xsF = cqVA.pqVB.BqVH() + "_PM";
+        public static string xsp = dk0() + "_runonce";
 
         /// <summary>The launch arguments, without slashes and quotes, in lower case.</summary>
         public static List<string> qwr = new List<string>();

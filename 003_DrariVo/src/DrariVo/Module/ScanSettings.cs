@@ -26,5 +26,11 @@ namespace DrariVo.Module
         public bool ScanMemory { get; set; }
         public bool ScanWindowsSettings { get; set; }
         public List<KeyValuePair<string, int>> Quarentined { get; set; }
+
+        /// <summary>The file scan switch (AIToggle), under the name the main window uses.</summary>
+        public bool B1C()
+        {
+            return AIToggle;
+        }
     }
 }
