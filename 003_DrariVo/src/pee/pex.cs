@@ -160,7 +160,14 @@ namespace pee
             btnExitFromTray,
             btnJunkPrivacyViewDetails,
             btnMalwareViewDetails,
-            btnNoMsgBoxSureToClean
+            btnNoMsgBoxSureToClean,
+            btnBackAboutUs,
+            BtnFixAllItemsFromScannerTabBottom,
+            BtnFixAllItemsFromScannerTabTop,
+            LinkEULAAboutUs,
+            LinkPrivacyPolicyAboutUs,
+            LinkRefundPolicyAboutUs,
+            LinkUnInstallInstructionAboutUs
         }
 
         public enum eVerificationTime
