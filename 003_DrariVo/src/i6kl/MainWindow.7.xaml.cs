@@ -10,7 +10,7 @@ using FqGG;
 using KqG2;
 using mT7;
 using obc;
-using wbp.NbF;
+using static wbp.NbF;
 using xGX;
 
 namespace i6kl

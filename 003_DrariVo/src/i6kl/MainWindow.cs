@@ -13,7 +13,7 @@ using System.Windows.Media;
 using Microsoft.Win32;
 using pee;
 using Shell32;
-using wbp.NbF;
+using static wbp.NbF;
 using MainWindow = i6kl.K6kv;
 
 namespace i6kl

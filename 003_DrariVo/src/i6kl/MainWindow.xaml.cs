@@ -1,7 +1,7 @@
 using FontAwesome.WPF;
-using GAC;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
+using Action = System.Action;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using ProcessPrivileges;
@@ -24,32 +24,11 @@ using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using System.Windows.Media;
 using System.Windows.Threading;
-using wbp.NbF;
+using static wbp.NbF;
 using Xceed.Compression.Formats;
-using wbp.kY5;
-using wbp.dJj;
-using wbp.a5s;
-using exe_win64;
-using winAPI9x;
 using pee;
-using wbp.nYT;
-using wc.yb;
-using wc.I2;
-using wc.HX;
-using wbp.WiY;
 using static VqdP.wqdo;
-using static wc.I2.NFI;
-using static wc.I2.WGJ;
-using wbp.HsY;
-using wbp.VZl;
-using tK.r2;
-using tK;
-using tK.YZz;
-using tK.HVl;
 using Microsoft.VisualBasic.ApplicationServices;
-using WelteRo.UI.Progress;
-using WelteRo.UI.ReviverShield;
-using wbp.s3k;
 
 namespace i6kl
 {

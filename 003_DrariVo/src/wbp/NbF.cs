@@ -50,7 +50,16 @@ namespace wbp
             FpRxY,
             FpRyY,
             FpRzY,
-            FpR0Y
+            FpR0Y,
+            // The temp-file scan's names: the four types the junk scan leaves to it, and the
+            // privacy traces it adds when asked.
+            SC_RUN_INSTALLER = FpQzY,
+            SC_WINDOWS_MEDIA_CACHE = FpQ0Y,
+            SC_DOWNLOADS = FpQ1Y,
+            SC_DELETE_WINDOWS_LOGS = FpQ2Y,
+            SC_NOW_PLAYING = FpR0Y + 1,
+            SC_RECENT_PLACE,
+            SC_RIGHTCLICK_MENU
         }
 
         public enum eASPScan
