@@ -103,7 +103,7 @@ namespace i6kl
 						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
-							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.RegistryCleaner.ToLower();
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.BqtC.ToLower();
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.X673.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
@@ -146,7 +146,7 @@ namespace i6kl
 						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
-							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.JunkFilesCleaner.ToLower();
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.Tqt7.ToLower();
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.h67J.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
@@ -189,7 +189,7 @@ namespace i6kl
 						Eqvw scanAreaItem = (Eqvw)obj;
 						try
 						{
-							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != App.TempFilesCleaner.ToLower();
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.qqt2.ToLower();
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.R67u.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
@@ -717,11 +717,8 @@ namespace i6kl
 			MainWindow.fRebootRequired = false;
 			MainWindow.fShowResultOnly = false;
 			MainWindow.sflastOneClicktCleanResult720 = 0L;
-			MainWindow.items = new ObservableCollection<MainWindow.ScanResultItem>();
 			MainWindow.Y6Cz = MainWindow.SCAction.Scan;
 			MainWindow.T6j9 = MainWindow.APCAction.None;
-			MainWindow.strLaunchprobsname = new List<MainWindow.LaunchProblemItem>();
-			MainWindow.items3 = new ObservableCollection<MainWindow.ScanResultItem>();
 			MainWindow.fUninstallTimeEnd = 0L;
 			MainWindow.fAlreadyScanDone = false;
 			MainWindow.gblInt = 0;
@@ -823,7 +820,6 @@ namespace i6kl
 			this.txtalreadyKey.Visibility = Visibility.Collapsed;
 			this.stkPanlTrial.Visibility = Visibility.Collapsed;
 			this.stkPanlReg.Visibility = Visibility.Visible;
-			GetProductUpgradeInfo();
 		}
 
 		private void isFirstInstall720()
@@ -859,26 +855,6 @@ namespace i6kl
 					}
 				}
 			}
-		}
-
-		private void btnStart_Click_Before_new480()
-		{
-			App.SaveToDBCleanIDCount = 0L;
-			App.nTotalSpaceToClean = 0L;
-			App.IDCount = 0L;
-			App.SetTotalCleanedSpace(0L);
-			App.nTotalItemsToClean = 0L;
-			App.fStopScan = false;
-			App.fStopClean = false;
-			bool flag = MainWindow.t67y != null;
-			if (flag)
-			{
-				MainWindow.t67y.SetVisibility(false);
-			}
-			this.btnShowMenu.IsEnabled = false;
-			this.menu.IsEnabled = false;
-			App.reg.WriteReg("ScanDateTime", DateTime.Now, RegistryValueKind.String);
-			App.reg.WriteReg("ALLScanStatus", "0", RegistryValueKind.String);
 		}
 	}
 }
