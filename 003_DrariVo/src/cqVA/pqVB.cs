@@ -21,16 +21,22 @@ namespace cqVA
     {
         #region Names and keys
 
-        /// <summary>The product name: the title of the program's windows and message boxes.</summary>
-        public static string YqDi = "DrariVo";
+        /// <summary>The product name (the assembly's): the title of the program's windows and message boxes.</summary>
+        public static string YqDi = Attribute<AssemblyProductAttribute>(attribute => attribute.Product);
 
         /// <summary>The argument a restarted program gets, to wait two seconds before starting.</summary>
         public static string LqDs = "delay2Sec";
 
-        /// <summary>The company name, under which the program keeps its keys and folders.</summary>
+        /// <summary>The company name (the assembly's), under which the program keeps its keys and folders.</summary>
         public static string QqVP()
         {
-            return "Drarotec";
+            return Attribute<AssemblyCompanyAttribute>(attribute => attribute.Company);
+        }
+
+        private static string Attribute<T>(Func<T, string> value) where T : System.Attribute
+        {
+            object[] attributes = typeof(pqVB).Assembly.GetCustomAttributes(typeof(T), false);
+            return attributes.Length == 0 ? "DrariVo" : value((T)attributes[0]);
         }
 
         /// <summary>The program's registry key, below a hive: Software\company\product.</summary>
@@ -62,12 +68,6 @@ namespace cqVA
         {
             object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
             return attributes.Length == 0 ? string.Empty : ((AssemblyCopyrightAttribute)attributes[0]).Copyright;
-        }
-
-        /// <summary>The version of the program's assembly.</summary>
-        public static string vqUh()
-        {
-            return Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         /// <summary>The folder that backups are written to, under the program's data folder.</summary>
@@ -347,6 +347,10 @@ namespace cqVA
         public static long oqtB;
         public static long tqtG;
         public static long Lqtx;
+
+        /// <summary>The totals of the temporary files found: count and size.</summary>
+        public static long EqWA;
+        public static long GqWb;
 
         /// <summary>The spyware item or category chosen in the results, "" when none is.</summary>
         public static string BqtC = string.Empty;

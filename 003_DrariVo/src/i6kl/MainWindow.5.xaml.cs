@@ -554,7 +554,7 @@ namespace i6kl
                 S6Cm = 0;
 
                 g67l = ScanTypeArea.SC;
-                p6C1 = GetCurrentTime();
+                p6C1 = GetScanTypeValue();
                 W6AI(cqVA.pqVB.nqWd, false, "");
 
                 BackgroundWorker bg_StartScan = new BackgroundWorker();
@@ -675,7 +675,7 @@ namespace i6kl
             try
             {
                 cqVA.pqVB.KqW6 = false;
-                TbOneClickCare.Content = ButtonText_Title();
+                TbOneClickCare.Content = loadScanControl();
                 // Switches to the third tab (index 2) before an optional scan starts.
                 APCTabControl.SelectedIndex = 2;
 

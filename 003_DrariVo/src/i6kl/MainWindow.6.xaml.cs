@@ -91,7 +91,7 @@ namespace i6kl
                                 }
                                 A6bn();
                                 s6bH();
-                                TbOneClickCare.Content = L6bw();
+                                TbOneClickCare.Content = loadScanControl();
                                 APCTabControl.SelectedIndex = 2;
                                 H6AC();
                             }
@@ -368,7 +368,7 @@ namespace i6kl
                     {
                         if (confirm)
                         {
-                            e6Xx();
+                            c6Xy();
 
                             // When confirmation is requested, a declined prompt ends the method
                             // before any cleaning state is changed.
@@ -412,7 +412,7 @@ namespace i6kl
                     {
                         if (confirm)
                         {
-                            e6Xx();
+                            c6Xy();
 
                             if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All"))) return;
 
@@ -669,7 +669,7 @@ namespace i6kl
                 // An empty or null p6C1 skips the scan, leaving only the reset flag.
                 if (!string.IsNullOrEmpty(p6C1))
                 {
-                    Q6GW(p6C1);
+                    StartSystemCleanerScan(p6C1);
                     I67v.QqGT();
                 }
             }
