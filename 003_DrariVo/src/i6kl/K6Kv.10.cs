@@ -431,7 +431,7 @@ namespace i6kl
             internal void kqOB()
             {
                 TabItem tab = this.cqOA.TbSystemStatus;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.cqOA.k6X2(cqVA.pqVB.hqtU, this.wqOb);
                 tabStatus.bGifShow = this.wqOb;
                 tab.Tag = tabStatus;
@@ -454,7 +454,7 @@ namespace i6kl
             internal void lqOC()
             {
                 TabItem tab = this.wqOR.MqOp.TbOneClickCare;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.PqOj;
                 tabStatus.bGifShow = this.wqOR.WqO7;
                 tab.Tag = tabStatus;
@@ -470,7 +470,7 @@ namespace i6kl
             internal void VqOP()
             {
                 TabItem tab = this.oqOJ.TbDriverUpdater;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.oqOJ.k6X2(cqVA.pqVB.QqW7, this.sqOu);
                 tabStatus.bGifShow = this.sqOu;
                 tab.Tag = tabStatus;
@@ -486,7 +486,7 @@ namespace i6kl
             internal void LqOn()
             {
                 TabItem tab = this.fqO0.TbJunkCleaner;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.fqO0.h6Xj(cqVA.pqVB.KqUA(), this.oqOx);
                 tabStatus.bGifShow = this.oqOx;
                 tab.Tag = tabStatus;
@@ -502,7 +502,7 @@ namespace i6kl
             internal void zqOi()
             {
                 TabItem tab = this.nqO5.TbTempFiles;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.nqO5.h6Xj(cqVA.pqVB.cqUp(), this.oqOH);
                 tabStatus.bGifShow = this.oqOH;
                 tab.Tag = tabStatus;
@@ -518,7 +518,7 @@ namespace i6kl
             internal void cqOE()
             {
                 TabItem tab = this.PqOM.TbMalwareProtection;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.PqOM.k6X2(cqVA.pqVB.BqW4, this.tqOh);
                 tabStatus.bGifShow = this.tqOh;
                 tab.Tag = tabStatus;
@@ -534,7 +534,7 @@ namespace i6kl
             internal void xqOl()
             {
                 TabItem tab = this.tqOy.TbIdentityProtection;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.tqOy.k6X2(cqVA.pqVB.cqWp, this.DqOf);
                 tabStatus.bGifShow = this.DqOf;
                 tab.Tag = tabStatus;
@@ -550,7 +550,7 @@ namespace i6kl
             internal void JqOr()
             {
                 TabItem tab = this.oqOO.TbStartup;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.oqOO.A6XC(cqVA.pqVB.fqtt, this.CqO1);
                 tabStatus.bGifShow = this.CqO1;
                 tab.Tag = tabStatus;
@@ -566,7 +566,7 @@ namespace i6kl
             internal void SqOI()
             {
                 TabItem tab = this.FqOY.TbUninstall;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.FqOY.A6XC(cqVA.pqVB.Xqtk, this.bqOz);
                 tabStatus.bGifShow = this.bqOz;
                 tab.Tag = tabStatus;
@@ -589,7 +589,7 @@ namespace i6kl
             internal void vq1c()
             {
                 TabItem tab = this.Hq1L.bq16.TbSpaceManager;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.Hq1L.bq16.k6X2(this.Kq1K, this.Hq1L.lq1q);
                 tabStatus.bGifShow = this.Hq1L.lq1q;
                 tab.Tag = tabStatus;
@@ -612,7 +612,7 @@ namespace i6kl
             internal void Cq1Z()
             {
                 TabItem tab = this.Pq1V.Rq1g.TbAppManager;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.Pq1V.Rq1g.k6X2(this.gq1d, this.Pq1V.sq14);
                 tabStatus.bGifShow = this.Pq1V.sq14;
                 tab.Tag = tabStatus;
@@ -630,7 +630,7 @@ namespace i6kl
             internal void Jq1D()
             {
                 TabItem tab = K6kv.h6CL.TbDiskAnalyzer;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.bq1t.h6Xj(this.bq1W, this.zq1k);
                 tabStatus.bGifShow = this.zq1k;
                 tab.Tag = tabStatus;

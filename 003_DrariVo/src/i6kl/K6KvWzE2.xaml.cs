@@ -398,8 +398,8 @@ namespace i6kl
 				// defaults are not restored either.
 				if (gqNH.AqN5.rqZp() != null)
 				{
-					((M6jf)FindResource("FontDetails_new")).fontSize = 15.0;
-					((M6jf)FindResource("FontDetails_Count")).fontSize = 13.0;
+					((FontSizeSource)FindResource("FontDetails_new")).fontSize = 15.0;
+					((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 13.0;
 					// The non-English sizes below all fall between 9.0 and 11.0, against 15 and 13
 					// for English.
 					if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
@@ -432,74 +432,74 @@ namespace i6kl
 																{
 																	if (language == "da")
 																	{
-																		((M6jf)FindResource("FontDetails_new")).fontSize = 10.8;
-																		((M6jf)FindResource("FontDetails_Count")).fontSize = 9.8;
+																		((FontSizeSource)FindResource("FontDetails_new")).fontSize = 10.8;
+																		((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.8;
 																	}
 																}
 																else
 																{
-																	((M6jf)FindResource("FontDetails_new")).fontSize = 10.8;
-																	((M6jf)FindResource("FontDetails_Count")).fontSize = 9.8;
+																	((FontSizeSource)FindResource("FontDetails_new")).fontSize = 10.8;
+																	((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.8;
 																}
 															}
 															else
 															{
-																((M6jf)FindResource("FontDetails_new")).fontSize = 10.8;
-																((M6jf)FindResource("FontDetails_Count")).fontSize = 9.8;
+																((FontSizeSource)FindResource("FontDetails_new")).fontSize = 10.8;
+																((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.8;
 															}
 														}
 														else
 														{
-															((M6jf)FindResource("FontDetails_new")).fontSize = 10.3;
-															((M6jf)FindResource("FontDetails_Count")).fontSize = 9.8;
+															((FontSizeSource)FindResource("FontDetails_new")).fontSize = 10.3;
+															((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.8;
 														}
 													}
 													else
 													{
-														((M6jf)FindResource("FontDetails_new")).fontSize = 10.3;
-														((M6jf)FindResource("FontDetails_Count")).fontSize = 9.8;
+														((FontSizeSource)FindResource("FontDetails_new")).fontSize = 10.3;
+														((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.8;
 													}
 												}
 												else
 												{
-													((M6jf)FindResource("FontDetails_new")).fontSize = 10.0;
-													((M6jf)FindResource("FontDetails_Count")).fontSize = 9.5;
+													((FontSizeSource)FindResource("FontDetails_new")).fontSize = 10.0;
+													((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.5;
 												}
 											}
 											else
 											{
-												((M6jf)FindResource("FontDetails_new")).fontSize = 10.0;
-												((M6jf)FindResource("FontDetails_Count")).fontSize = 9.0;
+												((FontSizeSource)FindResource("FontDetails_new")).fontSize = 10.0;
+												((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.0;
 											}
 										}
 										else
 										{
-											((M6jf)FindResource("FontDetails_new")).fontSize = 9.0;
-											((M6jf)FindResource("FontDetails_Count")).fontSize = 9.0;
+											((FontSizeSource)FindResource("FontDetails_new")).fontSize = 9.0;
+											((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.0;
 										}
 									}
 									else
 									{
-										((M6jf)FindResource("FontDetails_new")).fontSize = 9.5;
-										((M6jf)FindResource("FontDetails_Count")).fontSize = 9.0;
+										((FontSizeSource)FindResource("FontDetails_new")).fontSize = 9.5;
+										((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.0;
 									}
 								}
 								else
 								{
-									((M6jf)FindResource("FontDetails_new")).fontSize = 9.8;
-									((M6jf)FindResource("FontDetails_Count")).fontSize = 9.5;
+									((FontSizeSource)FindResource("FontDetails_new")).fontSize = 9.8;
+									((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.5;
 								}
 							}
 							else
 							{
-								((M6jf)FindResource("FontDetails_new")).fontSize = 11.0;
-								((M6jf)FindResource("FontDetails_Count")).fontSize = 9.5;
+								((FontSizeSource)FindResource("FontDetails_new")).fontSize = 11.0;
+								((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.5;
 							}
 						}
 						else
 						{
-							((M6jf)FindResource("FontDetails_new")).fontSize = 9.5;
-							((M6jf)FindResource("FontDetails_Count")).fontSize = 9.0;
+							((FontSizeSource)FindResource("FontDetails_new")).fontSize = 9.5;
+							((FontSizeSource)FindResource("FontDetails_Count")).fontSize = 9.0;
 						}
 					}
 				}

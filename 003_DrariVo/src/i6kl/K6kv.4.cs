@@ -241,10 +241,10 @@ namespace i6kl
 
                     try
                     {
-                        // The value of wq4J() decides between a direct FileInfo.Delete and passing
+                        // Windows XP or older (WqVf) decides between a direct FileInfo.Delete and passing
                         // the path to pSL; in both branches a file that does not throw is recorded
                         // as removed.
-                        if (Rq4R.Gq4j.wq4J() == 1)
+                        if (cqVA.pqVB.WqVf())
                         {
                             FileInfoObj.Delete();
                             if (!returnFileTup)
@@ -497,7 +497,7 @@ namespace i6kl
                                         {
                                             try
                                             {
-                                                if (Rq4R.Gq4j.wq4J() == 1)
+                                                if (cqVA.pqVB.WqVf())
                                                 {
                                                     File.Delete(FileInfoObj.FullPath);
                                                 }
@@ -520,7 +520,7 @@ namespace i6kl
                                         {
                                             try
                                             {
-                                                if (Rq4R.Gq4j.wq4J() == 1)
+                                                if (cqVA.pqVB.WqVf())
                                                 {
                                                     // Directory.Delete without the recursive flag throws
                                                     // on a non-empty folder; the empty catch leaves such
@@ -765,7 +765,7 @@ namespace i6kl
                                             {
                                                 try
                                                 {
-                                                    if (Rq4R.Gq4j.wq4J() == 1)
+                                                    if (cqVA.pqVB.WqVf())
                                                     {
                                                         File.Delete(FileInfoObj.FullPath);
                                                     }
@@ -785,7 +785,7 @@ namespace i6kl
                                             {
                                                 try
                                                 {
-                                                    if (Rq4R.Gq4j.wq4J() == 1)
+                                                    if (cqVA.pqVB.WqVf())
                                                     {
                                                         // This is not recursive, so a non-empty folder
                                                         // throws and stays listed.
@@ -1036,7 +1036,7 @@ namespace i6kl
                                             {
                                                 try
                                                 {
-                                                    if (Rq4R.Gq4j.wq4J() == 1)
+                                                    if (cqVA.pqVB.WqVf())
                                                     {
                                                         File.Delete(FileInfoObj.FullPath);
                                                     }
@@ -1056,7 +1056,7 @@ namespace i6kl
                                             {
                                                 try
                                                 {
-                                                    if (Rq4R.Gq4j.wq4J() == 1)
+                                                    if (cqVA.pqVB.WqVf())
                                                     {
                                                         // This is not recursive, so a non-empty folder
                                                         // throws and stays listed.

@@ -839,7 +839,7 @@ namespace i6kl
 							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
-								r6jv = ((p65b.j65A)h6CL.g67o.lstDownload.SelectedItem).FullPath;
+								r6jv = ((DrariVo.Model.DownloadItem)h6CL.g67o.lstDownload.SelectedItem).FullPath;
 							}
 						}
                     }
@@ -931,7 +931,7 @@ namespace i6kl
 							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
-								r6jv = ((p65b.j65A)h6CL.g67o.lstDownload.SelectedItem).FullPath;
+								r6jv = ((DrariVo.Model.DownloadItem)h6CL.g67o.lstDownload.SelectedItem).FullPath;
 							}
 						}
                     }

@@ -1,0 +1,24 @@
+using System.IO;
+
+namespace CSq
+{
+    /// <summary>
+    /// The cleaners' delete on Windows after XP (on XP they delete directly): a scanned file, or a
+    /// scanned folder that must be empty. A path that cannot be deleted throws, so the caller
+    /// keeps it among the items left.
+    /// </summary>
+    public static class RS6
+    {
+        public static void pSL(string path)
+        {
+            if (Directory.Exists(path))
+            {
+                Directory.Delete(path);
+                return;
+            }
+            // A read-only file would make File.Delete throw.
+            File.SetAttributes(path, FileAttributes.Normal);
+            File.Delete(path);
+        }
+    }
+}
