@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using Newtonsoft.Json.Linq;
+
+namespace KqG2
+{
+    public class YqBc
+    {
+        /// <summary>
+        /// The identity scan: finds the logins that the browsers keep saved for this user (the
+        /// Chromium browsers' "Login Data" databases and Firefox's logins.json). Each login found is
+        /// reported with the running count as { browser, site, user name, file }; the scan then
+        /// reports "Completed". Passwords are not read.
+        /// </summary>
+        public class pqBS
+        {
+            public delegate void WSt1(fqAi.hqAe progress);
+
+            public delegate void zStm(int count, object[] item);
+
+            private WSt1 progressHandler;
+            private zStm itemFoundHandler;
+            private int count;
+
+            public void PqAd(WSt1 handler)
+            {
+                progressHandler += handler;
+            }
+
+            public void gqAD(zStm handler)
+            {
+                itemFoundHandler += handler;
+            }
+
+            /// <summary>Runs the scan on the calling thread.</summary>
+            public void eqBw()
+            {
+                count = 0;
+                string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                string roaming = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                ScanChromium("Google Chrome", Path.Combine(local, @"Google\Chrome\User Data"));
+                ScanChromium("Microsoft Edge", Path.Combine(local, @"Microsoft\Edge\User Data"));
+                ScanChromium("Opera", Path.Combine(roaming, @"Opera Software"));
+                ScanFirefox(Path.Combine(roaming, @"Mozilla\Firefox\Profiles"));
+                progressHandler?.Invoke(new fqAi.hqAe("Completed"));
+            }
+
+            private void Found(string browser, string site, string userName, string file)
+            {
+                count++;
+                itemFoundHandler?.Invoke(count, new object[] { browser, site, userName, file });
+            }
+
+            // The files of that name below root; none when root cannot be read.
+            private static string[] FindFiles(string root, string name)
+            {
+                try
+                {
+                    return Directory.Exists(root) ? Directory.GetFiles(root, name, SearchOption.AllDirectories) : new string[0];
+                }
+                catch (Exception)
+                {
+                    return new string[0];
+                }
+            }
+
+            // Every profile folder below root that holds a "Login Data" file.
+            private void ScanChromium(string browser, string root)
+            {
+                foreach (string loginData in FindFiles(root, "Login Data"))
+                {
+                    // The browser keeps the database open, so a copy is read.
+                    string copy = Path.GetTempFileName();
+                    try
+                    {
+                        File.Copy(loginData, copy, true);
+                        List<string[]> logins = new List<string[]>();
+                        using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + copy + ";Read Only=True"))
+                        {
+                            connection.Open();
+                            using (SQLiteCommand command = new SQLiteCommand("SELECT origin_url, username_value FROM logins", connection))
+                            using (SQLiteDataReader reader = command.ExecuteReader())
+                            {
+                                while (reader.Read())
+                                {
+                                    logins.Add(new[] { Convert.ToString(reader[0]), Convert.ToString(reader[1]) });
+                                }
+                            }
+                        }
+                        foreach (string[] login in logins)
+                        {
+                            Found(browser, login[0], login[1], loginData);
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // A database that cannot be read (another schema, still locked) is passed over.
+                    }
+                    finally
+                    {
+                        File.Delete(copy);
+                    }
+                }
+            }
+
+            // Firefox keeps the user names encrypted; the site of each saved login is reported.
+            private void ScanFirefox(string profiles)
+            {
+                foreach (string loginsFile in FindFiles(profiles, "logins.json"))
+                {
+                    try
+                    {
+                        JToken logins = JObject.Parse(File.ReadAllText(loginsFile))["logins"];
+                        if (logins == null)
+                        {
+                            continue;
+                        }
+                        foreach (JToken login in logins)
+                        {
+                            Found("Mozilla Firefox", (string)login["hostname"], string.Empty, loginsFile);
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // An unreadable profile is passed over.
+                    }
+                }
+            }
+        }
+    }
+}
