@@ -12,7 +12,7 @@ namespace i6kl
             /// </summary>
             public string Text
             {
-                set { xql1 = value; }
+                set { _FileName = value; }
             }
         }
 
