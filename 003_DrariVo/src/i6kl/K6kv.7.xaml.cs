@@ -226,7 +226,7 @@ namespace i6kl
             {
                 Y67A.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
             }
-            d6Xk(a: false);
+            d6Xk(false);
             i6Tc();
         }
         private void F6pV()
@@ -261,7 +261,7 @@ namespace i6kl
                         X673.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware"), cqVA.pqVB.BqW4) + " "));
                     }
                 }
-                d6Xk(a: false);
+                d6Xk(false);
                 if ((object)Y677 != null)
                 {
                     Y677.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
@@ -270,7 +270,7 @@ namespace i6kl
             // n6XT runs only when neither Iqts nor q6CQ is set.
             if (!cqVA.pqVB.Iqts && !q6CQ)
             {
-                n6XT(a: false);
+                n6XT(false);
             }
             i6Tc();
             B6w2();
@@ -434,8 +434,8 @@ namespace i6kl
             u67B.ScanningGif.Visibility = Visibility.Hidden;
             if ((object)u67B != null)
             {
-                V6Xw(a: false);
-                h67J = z6s3(a: true);
+                V6Xw(false);
+                h67J = z6s3(true);
                 TbJunkCleaner.Content = h67J;
                 cqVA.pqVB.WqDk = true;
                 h67J.D6Ha();

@@ -501,7 +501,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 				new XVJ.OVP().IU9(parts[0]);
 				u6Go(parts[0], parts[1]);
 			}
-			M6XG(IsScan_: false);
+			M6XG(false);
 			G6bR();
 			H6T8(cqVA.pqVB.LqWw);
 			s6bH();
@@ -638,9 +638,9 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			G6bR();
 			s6bH();
 			T6Tg(cqVA.pqVB.nqWd);
-			V6Xw(IsScan_: false);
+			V6Xw(false);
 			W6AI(cqVA.pqVB.nqWd);
-			P6sP(IsPopup_: true);
+			P6sP(true);
 			S6G3(K6kv.eManualFixModule.Junk);
 			if (h67J != null)
 			{
@@ -700,9 +700,9 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			G6bR();
 			s6bH();
 			T6Tg(cqVA.pqVB.nqWd);
-			V6Xw(IsScan_: false);
+			V6Xw(false);
 			W6AI(cqVA.pqVB.nqWd);
-			P6sP(IsPopup_: true);
+			P6sP(true);
 			S6G3(K6kv.eManualFixModule.Junk);
 		}
 		catch (Exception ex)
