@@ -155,12 +155,12 @@ namespace wkC
         public static string Css = cqVA.pqVB.YqDi;
 
         /// <summary>
-        /// The program's own startup entries: its run entry, its "_PM" scheduled task and its
-        /// run-once task. The startup alerts pass them by.
+        /// The program's own scheduled tasks (the "_ST", "_PM" and "_ST_PM" tasks under the
+        /// program's task prefix). The startup alerts pass them by.
         /// </summary>
-        public static string ssb = cqVA.pqVB.YqDi;
+        public static string ssb = cqVA.pqVB.BqVH() + "_ST";
         public static string xsF = cqVA.pqVB.BqVH() + "_PM";
-        public static string xsp = dk0() + "_runonce";
+        public static string xsp = cqVA.pqVB.BqVH() + "_ST_PM";
 
         /// <summary>The launch arguments, without slashes and quotes, in lower case.</summary>
         public static List<string> qwr = new List<string>();
