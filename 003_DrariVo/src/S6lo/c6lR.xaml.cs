@@ -15,7 +15,7 @@ namespace S6lo
 
         /// <summary>
         /// Stays true until set false by the caller, and while true, cancelling also calls
-        /// TimerControl for the driver update timer before the window closes.
+        /// the driver updater's cancel (R6JJ) before the window closes.
         /// </summary>
         public bool M6lu = true;
         #endregion
