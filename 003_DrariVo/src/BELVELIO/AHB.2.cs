@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
-using static p6u.m6y;
+using static pee.pex;
 
-namespace BELVELIO
+namespace Ghf
 {
-    public partial class AHB
+    public partial class zhy
     {
         /// <summary>
         /// Lock-free subscribe: if another thread swaps the field between the read and the
@@ -45,27 +45,48 @@ namespace BELVELIO
             } while (current != previous);
         }
 
-        public void Otv(tEwu handler) { RemoveHandler(ref XAN, handler); }
-        public void wtm(IEwU handler) { AddHandler(ref mAX, handler); }
-        public void xtO(IEwU handler) { RemoveHandler(ref mAX, handler); }
-        public void QtJ(FEwT handler) { AddHandler(ref lA7, handler); }
-        public void gt3(FEwT handler) { RemoveHandler(ref lA7, handler); }
-        public void KtM(nEwI handler) { AddHandler(ref NAt, handler); }
-        public void ct0(nEwI handler) { RemoveHandler(ref NAt, handler); }
-        public void AtF(zEwr handler) { AddHandler(ref SAA, handler); }
-        public void Otp(zEwr handler) { RemoveHandler(ref SAA, handler); }
-        public void Xt9(IEwe handler) { AddHandler(ref eAG, handler); }
-        public void dtn(IEwe handler) { RemoveHandler(ref eAG, handler); }
-        public void qts(hEwC handler) { AddHandler(ref fAk, handler); }
-        public void wt4(hEwC handler) { RemoveHandler(ref fAk, handler); }
-        public void dtl(sEw2 handler) { AddHandler(ref iAf, handler); }
-        public void Lt6(sEw2 handler) { RemoveHandler(ref iAf, handler); }
-        public void ktL(dEwB handler) { AddHandler(ref MAi, handler); }
-        public void NtD(dEwB handler) { RemoveHandler(ref MAi, handler); }
-        public void dtZ(EEwV handler) { AddHandler(ref JAc, handler); }
-        public void ntd(EEwV handler) { RemoveHandler(ref JAc, handler); }
+        public void Otv(Oq3F handler) { RemoveHandler(ref XAN, handler); }
+        public void UQm(uq3p handler) { AddHandler(ref mAX, handler); }
+        public void xtO(uq3p handler) { RemoveHandler(ref mAX, handler); }
+        public void OQz(kq37 handler) { AddHandler(ref lA7, handler); }
+        public void gt3(kq37 handler) { RemoveHandler(ref lA7, handler); }
+        public void Trq(bq32 handler) { AddHandler(ref NAt, handler); }
+        public void ct0(bq32 handler) { RemoveHandler(ref NAt, handler); }
+        public void erK(eq3C handler) { AddHandler(ref SAA, handler); }
+        public void Otp(eq3C handler) { RemoveHandler(ref SAA, handler); }
+        public void krg(Lq3j handler) { AddHandler(ref eAG, handler); }
+        public void dtn(Lq3j handler) { RemoveHandler(ref eAG, handler); }
+        public void lrZ(eq3R handler) { AddHandler(ref fAk, handler); }
+        public void wt4(eq3R handler) { RemoveHandler(ref fAk, handler); }
+        public void CrU(Vq3o handler) { AddHandler(ref iAf, handler); }
+        public void Lt6(Vq3o handler) { RemoveHandler(ref iAf, handler); }
+        public void VrW(Dq3P handler) { AddHandler(ref MAi, handler); }
+        public void NtD(Dq3P handler) { RemoveHandler(ref MAi, handler); }
+        public void wrs(xq3J handler) { AddHandler(ref JAc, handler); }
+        public void ntd(xq3J handler) { RemoveHandler(ref JAc, handler); }
         public void Yto(rEwR handler) { AddHandler(ref OAQ, handler); }
         public void stN(rEwR handler) { RemoveHandler(ref OAQ, handler); }
+        // The public events are subscribed through these, under the names the main window calls.
+        public void sQc(Vq3N handler) { iAF += handler; }
+        public void xQ8(uq3Z handler) { tAp += handler; }
+        public void ef1(Cq38 handler) { KAM += handler; }
+        public void GQN(Vq3d handler) { oA9 += handler; }
+        public void IQV(hq3V handler) { LAn += handler; }
+        public void oQt(Kq3U handler) { bAd += handler; }
+        public void xfY(wq3g handler) { NAL += handler; }
+        public void jQ6(Dq34 handler) { SAK += handler; }
+        public void aQG(pq3t handler) { YAa += handler; }
+        public void yQX(fq3D handler) { TA4 += handler; }
+        public void cQA(Aq3W handler) { eAl += handler; }
+        public void KQa(fq3B handler) { CAs += handler; }
+        public void dQh(Cq3A handler) { yAH += handler; }
+        public void IQp(rq3k handler) { TA6 += handler; }
+        public void uQC(lq3X handler) { fAS += handler; }
+        public void HQo(sq3s handler) { OAZ += handler; }
+        public void hQu(dq3w handler) { MAD += handler; }
+        public void EQ0(Cq3G handler) { OAx += handler; }
+        public void IQi(Pq3T handler) { Event17 += handler; }
+        public void GQr(Oq3F handler) { XAN += handler; }
 
         public List<string> SNr() { var result = IGL; return result; }
         public void INe(List<string> value) { IGL = value; }
@@ -76,7 +97,7 @@ namespace BELVELIO
         public string[] dNv() { var result = oG6; return result; }
         public void uNq(string[] value) { oG6 = value; }
         public eScanType ScanType {
-            get { var result = rAz; return result; } set { rAz = value; }
+            get { var result = UOJ; return result; } set { UOJ = value; }
         }
         public bool MNJ() { return XGW; }
         public void PN3(bool value) { XGW = value; }
@@ -90,50 +111,50 @@ namespace BELVELIO
         public void NN4(bool value) { wG5 = value; }
         public bool eNl() { return rGy; }
         public void fN6(bool value) { rGy = value; }
-        public bool dNL() { return sGu; }
-        public void xND(bool value) { sGu = value; }
-        public bool sNZ() { return UGC; }
+        public bool MyW() { return sGu; }
+        public void Vyk(bool value) { sGu = value; }
+        public bool zys() { return UGC; }
         public void eNd(bool value) { UGC = value; }
-        public bool QNo() { return FG2; }
+        public bool oyT() { return FG2; }
         public void YNN(bool value) { FG2 = value; }
-        public bool kN7() { return eGB; }
+        public bool tyb() { return eGB; }
         public void JNt(bool value) { eGB = value; }
         public bool sNG() { return jGR; }
         public void UNk(bool value) { jGR = value; }
-        public string vNi() { var result = xGK; return result; }
+        public string xyj() { var result = xGK; return result; }
         public void ENc(string value) { xGK = value; }
         public string ANh() { var result = IGp; return result; }
         public void bNz(string value) { IGp = value; }
         public string MXP() { var result = QG0; return result; }
         public void DXE(string value) { QG0 = value; }
-        public string aX5() { var result = yGF; return result; }
+        public string Ayx() { var result = yGF; return result; }
         public void xXy(string value) { yGF = value; }
-        public bool tXU() { return XGV; }
+        public bool Ty5() { return XGV; }
         public void jXT(bool value) { XGV = value; }
-        public bool DXr() { return hG8; }
+        public bool TyE() { return hG8; }
         /// <summary>
-        /// Besides storing the flag, this passes it on to ith, Utk and ttG, so all of them see the
+        /// Besides storing the flag, this passes it on to ith and Utk, so both of them see the
         /// same value.
         /// </summary>
-        public void kXe(bool value) { ith.kPEl(value); hG8 = value; Utk.O9l(value); ttG.qFt(value); }
+        public void ryM(bool value) { ith.kPEl(value); hG8 = value; Utk.Abort = value; }
         /// <summary>
         /// This flag is not stored here; dtc holds it.
         /// </summary>
         public bool bX2() { return dtc.FdC(); }
         public void kXB(bool value) { dtc.Rd2(value); }
-        public bool dXR() { return Yti.elD(); }
-        public void AXw(bool value) { Yti.elx(value); }
+        public bool dXR() { return Yti.ueW(); }
+        public void AXw(bool value) { Yti.Gek(value); }
         public bool UXv() { return vGw; }
         public void dXq(bool value) { vGw = value; }
 
         /// <summary>
-        /// Lazy default: a null or empty value is filled from AVo.gVH.Pwc on the first read and
+        /// Lazy default: a null or empty value is filled from cqVA.pqVB.Rqtd on the first read and
         /// kept, so later reads return that value even if the shared setting changes.
         /// </summary>
-        public string EXO() { if( string.IsNullOrEmpty( UGT ) ) { UGT = AVo.gVH.Pwc; } var result = UGT; return result; }
+        public string EXO() { if( string.IsNullOrEmpty( UGT ) ) { UGT = cqVA.pqVB.Rqtd; } var result = UGT; return result; }
         public void RX1(string value) { UGT = value; }
-        public string vX3() { var result = AGU; return result; }
-        public void qXY(string value) { AGU = value; }
+        public string vf9() { var result = AGU; return result; }
+        public void wf6(string value) { AGU = value; }
         public bool rX0() { return UGI; }
         public void HXK(bool value) { UGI = value; }
         public bool CXp() { return eGr; }
@@ -146,7 +167,7 @@ namespace BELVELIO
         public void EXS(string value) { MGg = value; }
         public bool TXD() { return dGn; }
         public void YXx(bool value) { dGn = value; }
-        public bool bXd() { return MGj; }
+        public bool tfw() { return MGj; }
         public void xXH(bool value) { MGj = value; }
         public bool fXN() { return eGs; }
         public void xXX(bool value) { eGs = value; }
@@ -158,13 +179,13 @@ namespace BELVELIO
         /// <summary>
         /// Besides storing the flag, this passes it on to ith, dtc and Yti.
         /// </summary>
-        public void YXQ(bool value) { ith.qPEL(value); DGv = value; dtc.nZh(value); Yti.qlH(value); }
+        public void YXQ(bool value) { ith.qPEL(value); DGv = value; dtc.nZh(value); Yti.Yew(value); }
         /// <summary>
-        /// This reads and writes the shared AVo.gVH setting. The constructor picks the collection
+        /// This reads and writes the shared wkC.gk2 setting. The constructor picks the collection
         /// type from it, so a change only affects instances created afterwards.
         /// </summary>
-        public eLoadConfiguration nXz() { var result = AVo.gVH.Lv1; return result; }
-        public void K7W(eLoadConfiguration value) { AVo.gVH.Lv1 = value; }
+        public eLoadConfiguration gf2() { var result = wkC.gk2.IwY; return result; }
+        public void K7W(eLoadConfiguration value) { wkC.gk2.IwY = value; }
         public bool l7E() { return vGq; }
         public void J7b(bool value) { vGq = value; }
         public bool G7y() { return dGm; }
@@ -176,21 +197,21 @@ namespace BELVELIO
         public bool U7B() { return cGa; }
         public void R7V(bool value) { cGa = value; }
         public bool q7w() { return rGN; }
-        public void T78(bool value) { rGN = value; }
+        public void Lfr(bool value) { rGN = value; }
 
-        public AHB()
+        public zhy()
         {
             // The components are built outside the try, so ltt already exists for the error
             // logging in the catch.
             dt7 = new gDm.xDq();
             ltt = new O0X.M0N();
             KtA = new t1k.K1G();
-            ttG = new IF4.WFs();
-            Utk = new N9g.e9p();
+            ttG = new ExtractFiles.Extract();
+            Utk = new hJS.cUnrar();
             Atf = new pYx.cYD();
-            Yti = new el4.Cls();
+            Yti = new heZ.feN();
             dtc = new FZ0.SZM();
-            GtQ = new xa1.aaO();
+            GtQ = new e0m.W01();
             ith = new GPEg.yPEp();
 
             try 
@@ -198,7 +219,7 @@ namespace BELVELIO
                 // BEST_APPLICATION_PERFORMANCE selects HashSets, which drop duplicates and keep no
                 // order. Every other setting uses Lists, which keep insertion order and
                 // duplicates.
-                if( AVo.gVH.Lv1.Equals( eLoadConfiguration.BEST_APPLICATION_PERFORMANCE ) )
+                if( wkC.gk2.IwY.Equals( eLoadConfiguration.BEST_APPLICATION_PERFORMANCE ) )
                 {
                     Ktz = new HashSet<hxy.oxb<ulong>>();
                     nAW = new HashSet<hxy.oxb<ulong>>();
@@ -218,16 +239,16 @@ namespace BELVELIO
                 }
                 // The dtc callbacks are registered before the lists load, so they are in place
                 // even if a later step throws.
-                dtc.xdl( Vo6 );
-                dtc.WdV( Io9 );
-                dtc.od8( fog );
-                dtc.udm( Oos );
-                dtc.RdJ( Xoj );
-                dtc.edM( son );
-                dtc.hdF( Wol );
-                dtc.nd9( eoa );
-                dtc.ods( to4 );
-                dtc.FdL( UoS );
+                dtc.DialogRequired += Vo6;
+                dtc.QuarantineAddProgressChanged7 += Io9;
+                dtc.QuarantineAddFinished += fog;
+                dtc.QuarantineRestoreInitialized += Oos;
+                dtc.QuarantineDeleteProgressChanged += Xoj;
+                dtc.QuarantineRestoreFinished += son;
+                dtc.QuarantineDeleteFinished += Wol;
+                dtc.QuarantineRestoreProgressChanged += eoa;
+                dtc.RestartRequired += to4;
+                dtc.AskQuestionYesNo += UoS;
                 iAY = "asp123cmdscan";
                 ith.DPEH( MoD );
                 // The loaders fill these fields by reference. They are sorted only after all three
@@ -246,7 +267,7 @@ namespace BELVELIO
         /// Returns true only if every path passes xHw; the first failure returns false straight
         /// away. An empty array returns true, and a null array throws.
         /// </summary>
-        public bool mHR(string[] arrIncludePaths)
+        public bool phQ(string[] arrIncludePaths)
          {
              // These six flags are cleared before each check, including one that fails early.
              wG5 = false; XGW = false; MGj = false; sGP = false; UGb = false; OGE = false;

@@ -4,13 +4,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
-using BELVELIO;
-using gPkG;
+using Ghf;
+using cqVA;
 using pYx;
-using Njt;
-namespace BELVELIO
+namespace Ghf
 {
-	public partial class AHB
+	public partial class zhy
 	{
 		// params parsing from the command line
 		private bool xHw(string arg, List<string> args)
@@ -35,10 +34,10 @@ namespace BELVELIO
 					switch (value)
 					{
 						case "1":
-							AVo.gVH.Lv1 = p6u.m6y.eLoadConfiguration.BEST_SYSTEM_PERFORMANCE;
+							wkC.gk2.IwY = pee.pex.eLoadConfiguration.BEST_SYSTEM_PERFORMANCE;
 							return true;
 						case "2":
-							AVo.gVH.Lv1 = p6u.m6y.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE;
+							wkC.gk2.IwY = pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE;
 							return true;
 					}
 				}
@@ -48,7 +47,7 @@ namespace BELVELIO
 			// at the system drive, e.g. "C:\".
 			if (arg.Equals("/deepscan") || arg.Equals("/ds"))
 			{
-				rAz = p6u.m6y.eScanType.DeepScan;
+				UOJ = pee.pex.eScanType.DeepScan;
 				OGE = true;
 				UGb = true;
 				sGP = true;
@@ -58,52 +57,52 @@ namespace BELVELIO
 			}
 			if (arg.Equals("/u") || arg.Equals("/update"))
 			{
-				rAz = p6u.m6y.eScanType.None;
+				UOJ = pee.pex.eScanType.None;
 				MGj = true;
 				return true;
 			}
 			if (arg.Equals("/m") || arg.Equals("/memory"))
 			{
-				rAz = p6u.m6y.eScanType.CustomScan;
+				UOJ = pee.pex.eScanType.CustomScan;
 				OGE = true;
 				return true;
 			}
 			if (arg.Equals("/c") || arg.Equals("/cookies"))
 			{
-				rAz = p6u.m6y.eScanType.CustomScan;
+				UOJ = pee.pex.eScanType.CustomScan;
 				UGb = true;
 				return true;
 			}
 			if (arg.Equals("/r") || arg.Equals("/registry"))
 			{
-				rAz = p6u.m6y.eScanType.CustomScan;
+				UOJ = pee.pex.eScanType.CustomScan;
 				sGP = true;
 				return true;
 			}
 			if (arg.Equals("/ws") || arg.Equals("/windowssettings"))
 			{
-				rAz = p6u.m6y.eScanType.CustomScan;
+				UOJ = pee.pex.eScanType.CustomScan;
 				wG5 = true;
 				return true;
 			}
 			if (arg.Equals("/qs") || arg.Equals("/quickscan"))
 			{
 				// Unlike the other scan switches, quick scan also writes its choices into
-				// AVo.gVH.wv3.
-				AVo.gVH.wv3.ScanType = rAz = p6u.m6y.eScanType.QuickScan;
+				// wkC.gk2.nG9.
+				wkC.gk2.nG9.ScanType = UOJ = pee.pex.eScanType.QuickScan;
 				OGE = true;
 				UGb = true;
 				sGP = true;
 				XGW = true;
-				AVo.gVH.wv3.ScanWindowsSettings = true;
-				AVo.gVH.wv3.EGi(true);
-				AVo.gVH.wv3.ScanCookies = AVo.gVH.wv3.ScanMemory = AVo.gVH.wv3.ScanRegistry = true;
+				wkC.gk2.nG9.ScanWindowsSettings = true;
+				wkC.gk2.nG9.AIToggle = true;
+				wkC.gk2.nG9.ScanCookies = wkC.gk2.nG9.ScanMemory = wkC.gk2.nG9.ScanRegistry = true;
 				uNq(eNR().ToArray());
 				return true;
 			}
 			if (aH8(arg, "sf", "scanfile"))
 			{
-				rAz = p6u.m6y.eScanType.SingleFileScan;
+				UOJ = pee.pex.eScanType.SingleFileScan;
 				var index = arg.IndexOf("=");
 				dt7.PDL(true);
 				XGW = true;
@@ -120,7 +119,7 @@ namespace BELVELIO
 			}
 			if (aH8(arg, "fs", "files"))
 			{
-				rAz = p6u.m6y.eScanType.CustomScan;
+				UOJ = pee.pex.eScanType.CustomScan;
 				var index = arg.IndexOf("=");
 				dt7.PDL(true);
 				XGW = true;
@@ -141,11 +140,11 @@ namespace BELVELIO
 				{
 					// /ql is accepted only when no scan type is set yet or it is the only
 					// argument. It then clears the scan type, so no scan runs.
-					if (rAz != p6u.m6y.eScanType.None && args.Count > 1)
+					if (UOJ != pee.pex.eScanType.None && args.Count > 1)
 					{
 						return false;
 					}
-					rAz = p6u.m6y.eScanType.None;
+					UOJ = pee.pex.eScanType.None;
 					HXK(true);
 					return true;
 				}
@@ -166,11 +165,11 @@ namespace BELVELIO
 					}
 					else
 					{
-						if (rAz != p6u.m6y.eScanType.None && args.Count > 1)
+						if (UOJ != pee.pex.eScanType.None && args.Count > 1)
 						{
 							return false;
 						}
-						rAz = p6u.m6y.eScanType.None;
+						UOJ = pee.pex.eScanType.None;
 						eGr = true;
 						var index = arg.IndexOf("=");
 						if (index != -1)
@@ -197,11 +196,11 @@ namespace BELVELIO
 					{
 						return false;
 					}
-					else if (rAz != p6u.m6y.eScanType.None)
+					else if (UOJ != pee.pex.eScanType.None)
 					{
 						return false;
 					}
-					rAz = p6u.m6y.eScanType.None;
+					UOJ = pee.pex.eScanType.None;
 					eGs = true;
 					var index = arg.IndexOf("=");
 					if (index != -1)
@@ -224,8 +223,8 @@ namespace BELVELIO
 				if (q7w())
 				{
 					// /q needs a scan type set by an earlier switch, so it must come after the
-					// scan switch. Without "=" it falls back to AVo.gVH.Pwc.
-					if (rAz == p6u.m6y.eScanType.None)
+					// scan switch. Without "=" it falls back to cqVA.pqVB.Rqtd.
+					if (UOJ == pee.pex.eScanType.None)
 					{
 						return false;
 					}
@@ -238,7 +237,7 @@ namespace BELVELIO
 					}
 					else
 					{
-						UGT = AVo.gVH.Pwc;
+						UGT = cqVA.pqVB.Rqtd;
 						return true;
 					}
 				}
@@ -267,7 +266,7 @@ namespace BELVELIO
 				{
 					return false;
 				}
-				rAz = p6u.m6y.eScanType.None;
+				UOJ = pee.pex.eScanType.None;
 				var index = arg.IndexOf("=");
 				if (index != -1)
 				{
@@ -286,7 +285,7 @@ namespace BELVELIO
 				{
 					return false;
 				}
-				rAz = p6u.m6y.eScanType.None;
+				UOJ = pee.pex.eScanType.None;
 				var index = arg.IndexOf("=");
 				if (index != -1)
 				{
@@ -305,7 +304,7 @@ namespace BELVELIO
 				{
 					return false;
 				}
-				rAz = p6u.m6y.eScanType.None;
+				UOJ = pee.pex.eScanType.None;
 				sGJ = true;
 				return true;
 			}
@@ -315,7 +314,7 @@ namespace BELVELIO
 				{
 					return false;
 				}
-				rAz = p6u.m6y.eScanType.None;
+				UOJ = pee.pex.eScanType.None;
 				TG3 = true;
 				return true;
 			}
@@ -325,7 +324,7 @@ namespace BELVELIO
 				{
 					return false;
 				}
-				rAz = p6u.m6y.eScanType.None;
+				UOJ = pee.pex.eScanType.None;
 				var index = arg.IndexOf("=");
 				if (index != -1)
 				{
@@ -344,7 +343,7 @@ namespace BELVELIO
 				{
 					return false;
 				}
-				rAz = p6u.m6y.eScanType.None;
+				UOJ = pee.pex.eScanType.None;
 				var index = arg.IndexOf("=");
 				if (index != -1)
 				{
@@ -487,7 +486,7 @@ namespace BELVELIO
 			}
 			if (aH8(arg, "extexclude", "extexclude"))
 			{
-				if (rAz != p6u.m6y.eScanType.None && args.Count < 2) return false;
+				if (UOJ != pee.pex.eScanType.None && args.Count < 2) return false;
 				var index = arg.IndexOf("=");
 				if (index != -1)
 				{
@@ -502,7 +501,7 @@ namespace BELVELIO
 			if (aH8(arg, "ext", "ext"))
 			{
 				// /ext and /scancompress need a scan type set by an earlier switch.
-				if (rAz == p6u.m6y.eScanType.None)
+				if (UOJ == pee.pex.eScanType.None)
 				{
 					return false;
 				}
@@ -519,7 +518,7 @@ namespace BELVELIO
 			}
 			if (arg.Equals("/scancompress"))
 			{
-				if (rAz == p6u.m6y.eScanType.None)
+				if (UOJ == pee.pex.eScanType.None)
 				{
 					return false;
 				}
@@ -593,26 +592,26 @@ namespace BELVELIO
 		/// deleted only after C99 succeeds, so a failed install is tried again next run. With no
 		/// archive, nothing is installed and the result is true.
 		/// </summary>
-		public bool JHv()
+		public bool Ah1()
 		{
 			vGw = false;
 			string archivePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CompleteDatabase.zip");
 			string databaseFolder = ltt.pKp();
 			if (pAg == null)
-				pAg = new sxc.jxi();
+				pAg = new hEj.PEC();
 
-			pAg.eZb(hPGs.BPGj.LoadString("IDS_DB_CHECKING"));
-			pAg.xZe(true);
-			pAg.aZu(DateTime.Now);
+			pAg.PEn(vqdk.IqdW.LoadString("IDS_DB_CHECKING"));
+			pAg.mEE(true);
+			pAg.bEe(DateTime.Now);
 
 			if (System.IO.File.Exists(archivePath))
 			{
 				if (oA9 != null)
 				{
-					pAg.eZb(hPGs.BPGj.LoadString("IDS_DB_INSTALLING"));
+					pAg.PEn(vqdk.IqdW.LoadString("IDS_DB_INSTALLING"));
 					oA9(pAg);
 				}
-				if (Utk.C99(archivePath, databaseFolder, iAY))
+				if (Utk.ExtractArchive(archivePath, databaseFolder, iAY))
 				{
 					File.Delete(archivePath);
 					// vGw marks a freshly installed database. QH3 passes it on when loading
@@ -628,23 +627,23 @@ namespace BELVELIO
 		}
 
 		/// <summary>
-		/// Exceptions are swallowed so that progress reporting can never abort a scan. oPcc is
-		/// refreshed only while yAh is false.
+		/// Exceptions are swallowed so that progress reporting can never abort a scan. BqW4 is
+		/// refreshed only while COP is false.
 		/// </summary>
-		public void cHq(string status, bool isInfo, string itemPath, p6u.m6y.eScanArea scanArea, int count)
+		public void cHq(string status, bool isInfo, string itemPath, pee.pex.eScanArea scanArea, int count)
 		{
 			try
 			{
-				if (pAg == null) pAg = new sxc.jxi();
-				pAg.eZb(status);
-				pAg.xZe(isInfo);
-				pAg.jZW(itemPath);
-				pAg.tZw(count);
+				if (pAg == null) pAg = new hEj.PEC();
+				pAg.PEn(status);
+				pAg.mEE(isInfo);
+				pAg.REJ(itemPath);
+				pAg.aEf(count);
 				pAg.ScanArea = scanArea;
-				gPkG.GPkA.oPQb = ro7();
-				if (yAh == false)
+				cqVA.pqVB.oPQb = slb();
+				if (COP == false)
 				{
-					gPkG.GPkA.oPcc = ro7();
+					cqVA.pqVB.BqW4 = slb();
 				}
 				if (oA9 != null)
 					oA9(pAg);
@@ -657,27 +656,27 @@ namespace BELVELIO
 
 		public void YHm(string status, bool isInfo, string itemPath, int count)
 		{
-			cHq(status, isInfo, itemPath, p6u.m6y.eScanArea.None, count);
+			cHq(status, isInfo, itemPath, pee.pex.eScanArea.None, count);
 		}
 
 		/// <summary>
 		/// Returns false only when the wEWU check fails. Any exception is logged and still returns
 		/// true.
 		/// </summary>
-		public bool HHO()
+		public bool FhY()
 		{
 			try
 			{
 				// With no scan type, for example after /u or a quarantine or ignore-list switch,
 				// nH4 runs instead of loading ignore lists.
-				if (rAz == p6u.m6y.eScanType.None)
+				if (UOJ == pee.pex.eScanType.None)
 				{
 					nH4();
 					return true;
 				}
-				uGS = Moq(p6u.m6y.eIgnoreListType.Spyware);
-				IGL = Moq(p6u.m6y.eIgnoreListType.Files);
-				eGD = Moq(p6u.m6y.eIgnoreListType.Folder);
+				uGS = Moq(pee.pex.eIgnoreListType.Spyware);
+				IGL = Moq(pee.pex.eIgnoreListType.Files);
+				eGD = Moq(pee.pex.eIgnoreListType.Folder);
 
 				uGS.Sort();
 				IGL.Sort();
@@ -685,12 +684,12 @@ namespace BELVELIO
 
 				if (!QPzH.CPzd.wEWU())
 				{
-					this.YHm(string.Format(hPGs.BPGj.LoadString("IDS_DB_ERROR_CONFIG"), (AVo.gVH.Lv1.ToString()).Replace("_", " ")), true, string.Empty, 0);
-					this.YHm(hPGs.BPGj.LoadString("IDS_DB_LOWDISK"), true, string.Empty, 0);
+					this.YHm(string.Format(vqdk.IqdW.LoadString("IDS_DB_ERROR_CONFIG"), (wkC.gk2.IwY.ToString()).Replace("_", " ")), true, string.Empty, 0);
+					this.YHm(vqdk.IqdW.LoadString("IDS_DB_LOWDISK"), true, string.Empty, 0);
 					return false;
 				}
 
-				this.YHm(hPGs.BPGj.LoadString("IDS_DB_LOADING"), true, string.Empty, 0);
+				this.YHm(vqdk.IqdW.LoadString("IDS_DB_LOADING"), true, string.Empty, 0);
 			}
 			catch (Exception ex)
 			{
@@ -702,10 +701,10 @@ namespace BELVELIO
 
 		/// <summary>
 		/// hG8 is checked before each stage, so once it is set the remaining stages are skipped.
-		/// Memory and file stages also require dHK to succeed. An exception is logged and still
+		/// Memory and file stages also require SvK to succeed. An exception is logged and still
 		/// returns true.
 		/// </summary>
-		public bool IH1() // Scan Initialize Method
+		public bool thz() // Scan Initialize Method
 		{
 			try
 			{
@@ -718,10 +717,8 @@ namespace BELVELIO
 					return false;
 				}
 				LHs();
-				nGl = p6u.m6y.eCurrentAction.Scan_In_Progress;
-				Njt.Lj7 preparer = new Njt.Lj7();
-				preparer.Esr();
-				jHM();
+				nGl = pee.pex.eCurrentAction.Scan_In_Progress;
+				rvS();
 				if (UGb && !hG8)
 				{
 
@@ -737,12 +734,12 @@ namespace BELVELIO
 				if (OGE && !hG8)
 				{
 
-					if (!dHK())
+					if (!SvK())
 					{
 						return false;
 					}
 					BHg();
-					dHj();
+					MvZ();
 				}
 				if (sGP && !hG8)
 				{
@@ -750,7 +747,7 @@ namespace BELVELIO
 				}
 				if (XGW && !hG8)
 				{
-					if (!dHK())
+					if (!SvK())
 					{
 						return false;
 					}
@@ -760,7 +757,7 @@ namespace BELVELIO
 				{
 					pHJ();
 				}
-				dHj();
+				MvZ();
 				if (DAU != null)
 				{
 					DAU.Clear();
@@ -799,7 +796,7 @@ namespace BELVELIO
 				{
 					tAp(true);
 				}
-				nGl = p6u.m6y.eCurrentAction.Scan_Finished;
+				nGl = pee.pex.eCurrentAction.Scan_Finished;
 			}
 			catch (Exception ex)
 			{
@@ -843,12 +840,12 @@ namespace BELVELIO
 				}
 				// Definitions come from Atf first. If that fails, dt7 supplies them and they are
 				// stored back through eYN. If both fail, nothing is scanned.
-				if (!Atf.aYc<hxy.oxb<string>>(ref eAy, p6u.m6y.eDbType.FilePathFIX, vGw))
+				if (!Atf.aYc<hxy.oxb<string>>(ref eAy, pee.pex.eDbType.FilePathFIX, vGw))
 				{
-					if (dt7.TD1<string>(ref eAy, p6u.m6y.eDbType.FilePathFIX))
+					if (dt7.TD1<string>(ref eAy, pee.pex.eDbType.FilePathFIX))
 					{
 
-						Atf.eYN<hxy.oxb<string>>(ref eAy, p6u.m6y.eDbType.FilePathFIX);
+						Atf.eYN<hxy.oxb<string>>(ref eAy, pee.pex.eDbType.FilePathFIX);
 					}
 					else
 					{
@@ -917,13 +914,13 @@ namespace BELVELIO
 								scanAction(expandedPath, definition);
 								// On x64 the same entry is scanned a second time under
 								// ProgramW6432, so the 64-bit Program Files folder is covered too.
-								if (entry.IndexOf("%programfiles%") > -1 && QPzH.CPzd.jEW2() == p6u.m6y.Platform.X64)
+								if (entry.IndexOf("%programfiles%") > -1 && QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
 								{
 									EAq++;
 									var programFilesPath = entry.Replace("%programfiles%", Environment.GetEnvironmentVariable("ProgramW6432"));
 									scanAction(programFilesPath, definition);
 								}
-								if (entry.IndexOf("%windir%\\system32\\") > -1 && QPzH.CPzd.jEW2() == p6u.m6y.Platform.X64)
+								if (entry.IndexOf("%windir%\\system32\\") > -1 && QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
 								{
 									EAq++;
 									// The same expanded path is scanned a second time, between the
@@ -937,7 +934,7 @@ namespace BELVELIO
 								if (entry.IndexOf("%homepath%\\desktop") > -1)
 								{
 									EAq++;
-									var desktopPath = entry.Replace("%homepath%\\desktop", QPzH.CPzd.sEW5(p6u.m6y.CSIDL.CSIDL_COMMON_DESKTOPDIRECTORY));
+									var desktopPath = entry.Replace("%homepath%\\desktop", QPzH.CPzd.sEW5(pee.pex.CSIDL.CSIDL_COMMON_DESKTOPDIRECTORY));
 									scanAction(desktopPath, definition);
 								}
 							}

@@ -16,27 +16,27 @@ using System.Threading;
 using System.Windows.Interop;
 using System.Security.Cryptography;
 
-namespace BELVELIO
+namespace Ghf
 {
-    public partial class AHB
+    public partial class zhy
     {
         #region Public Functions
         /// <summary>
         /// Initializes the spyware db.
         /// </summary>
-        public void jHM()
+        public void rvS()
         {
             try
             {
                 // Existing collections are cleared in place rather than replaced, so anything
                 // holding a reference to them sees the new contents.
-                if (this.HGX == null)
+                if (this.g1A == null)
                 {
-                    this.HGX = new Dictionary<string, AHB.fEww>();
+                    this.g1A = new Dictionary<string, zhy.fEww>();
                 }
                 else
                 {
-                    this.HGX.Clear();
+                    this.g1A.Clear();
                 }
                 if (this.DAU == null)
                 {
@@ -46,8 +46,8 @@ namespace BELVELIO
                 {
                     this.DAU.Clear();
                 }
-                GtQ.MaJ(l6g.S6p.h6s(p6u.m6y.eDbType.Spyware), true, false);
-                DataSet dataSet = GtQ.qaa("select distinct I,N,C,L from spywaremaster");
+                GtQ.OpenDatabase(l6g.S6p.h6s(pee.pex.eDbType.Spyware), true, false);
+                DataSet dataSet = GtQ.SelectData("select distinct I,N,C,L from spywaremaster");
                 for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
                 {
                     VLE.tLP spyware = new VLE.tLP();
@@ -72,11 +72,11 @@ namespace BELVELIO
         {
             // If the first loader fails, the second is tried, and when it succeeds its result is
             // passed to Atf.eYN. If both fail, the cookie scan does not run and false is returned.
-            if (!Atf.aYc<hxy.oxb<string>>(ref this.WAb, p6u.m6y.eDbType.Cookies, this.vGw))
+            if (!Atf.aYc<hxy.oxb<string>>(ref this.WAb, pee.pex.eDbType.Cookies, this.vGw))
             {
-                if (dt7.TD1<string>(ref this.WAb, p6u.m6y.eDbType.Cookies))
+                if (dt7.TD1<string>(ref this.WAb, pee.pex.eDbType.Cookies))
                 {
-                    Atf.eYN<hxy.oxb<string>>(ref this.WAb, p6u.m6y.eDbType.Cookies);
+                    Atf.eYN<hxy.oxb<string>>(ref this.WAb, pee.pex.eDbType.Cookies);
                 }
                 else
                 {
@@ -93,48 +93,48 @@ namespace BELVELIO
         /// <summary>
         /// Initializes the file system scan for file content.
         /// </summary>
-        public bool dHK()
+        public bool SvK()
         {
             // All four databases must load, in this order. The first failure returns false and
-            // leaves the ones already loaded in their fields until dHj clears them.
-            if (!Atf.aYc<hxy.oxb<ulong>>(ref this.Ktz, p6u.m6y.eDbType.FilePaths, this.vGw))
+            // leaves the ones already loaded in their fields until MvZ clears them.
+            if (!Atf.aYc<hxy.oxb<ulong>>(ref this.Ktz, pee.pex.eDbType.FilePaths, this.vGw))
             {
-                if (dt7.TD1<ulong>(ref this.Ktz, p6u.m6y.eDbType.FilePaths))
+                if (dt7.TD1<ulong>(ref this.Ktz, pee.pex.eDbType.FilePaths))
                 {
-                    Atf.eYN<hxy.oxb<ulong>>(ref this.Ktz, p6u.m6y.eDbType.FilePaths);
+                    Atf.eYN<hxy.oxb<ulong>>(ref this.Ktz, pee.pex.eDbType.FilePaths);
                 }
                 else
                 {
                     return false;
                 }
             }
-            if (!Atf.aYc<hxy.oxb<ulong>>(ref this.KAE, p6u.m6y.eDbType.Folders, this.vGw))
+            if (!Atf.aYc<hxy.oxb<ulong>>(ref this.KAE, pee.pex.eDbType.Folders, this.vGw))
             {
-                if (dt7.TD1<ulong>(ref this.KAE, p6u.m6y.eDbType.Folders))
+                if (dt7.TD1<ulong>(ref this.KAE, pee.pex.eDbType.Folders))
                 {
-                    Atf.eYN<hxy.oxb<ulong>>(ref this.KAE, p6u.m6y.eDbType.Folders);
+                    Atf.eYN<hxy.oxb<ulong>>(ref this.KAE, pee.pex.eDbType.Folders);
                 }
                 else
                 {
                     return false;
                 }
             }
-            if (!Atf.aYc<hxy.oxb<ulong>>(ref this.nAW, p6u.m6y.eDbType.Md5, this.vGw))
+            if (!Atf.aYc<hxy.oxb<ulong>>(ref this.nAW, pee.pex.eDbType.Md5, this.vGw))
             {
-                if (dt7.TD1<ulong>(ref this.nAW, p6u.m6y.eDbType.Md5))
+                if (dt7.TD1<ulong>(ref this.nAW, pee.pex.eDbType.Md5))
                 {
-                    Atf.eYN<hxy.oxb<ulong>>(ref this.nAW, p6u.m6y.eDbType.Md5);
+                    Atf.eYN<hxy.oxb<ulong>>(ref this.nAW, pee.pex.eDbType.Md5);
                 }
                 else
                 {
                     return false;
                 }
             }
-            if (!Atf.aYc<hxy.oxb<ulong>>(ref this.FAP, p6u.m6y.eDbType.FileSignature, this.vGw))
+            if (!Atf.aYc<hxy.oxb<ulong>>(ref this.FAP, pee.pex.eDbType.FileSignature, this.vGw))
             {
-                if (dt7.TD1<ulong>(ref this.FAP, p6u.m6y.eDbType.FileSignature))
+                if (dt7.TD1<ulong>(ref this.FAP, pee.pex.eDbType.FileSignature))
                 {
-                    Atf.eYN<hxy.oxb<ulong>>(ref this.FAP, p6u.m6y.eDbType.FileSignature);
+                    Atf.eYN<hxy.oxb<ulong>>(ref this.FAP, pee.pex.eDbType.FileSignature);
                 }
                 else
                 {
@@ -143,15 +143,15 @@ namespace BELVELIO
             }
             // The results of these three loads are not checked, so a failure does not stop the
             // scan and the list keeps its previous value.
-            this.eHF<ulong>(p6u.m6y.eDbType.DigSign, ref this.hAT);
-            this.eHF<ulong>(p6u.m6y.eDbType.SetupSign, ref this.hAI);
-            this.eHF<string>(p6u.m6y.eDbType.StrSetupSign, ref this.bAr);
+            this.eHF<ulong>(pee.pex.eDbType.DigSign, ref this.hAT);
+            this.eHF<ulong>(pee.pex.eDbType.SetupSign, ref this.hAI);
+            this.eHF<string>(pee.pex.eDbType.StrSetupSign, ref this.bAr);
             // The scanner globals receive the same list instances as hAI and bAr, not copies, so
             // clearing either side clears both.
             ScanDll.cGlobal.lsSetupSignatures = this.hAI;
             ScanDll.cGlobal.lsSetupStrings = this.bAr;
-            ScanDll.cGlobal.nMaxFileSize = AVo.gVH.CvO;
-            ScanDll.cGlobal.LogPath = AVo.gVH.a8P;
+            ScanDll.cGlobal.nMaxFileSize = wkC.gk2.CvO;
+            ScanDll.cGlobal.LogPath = wkC.gk2.wXc();
             ScanDll.cGlobal.UnpackerExePath = Path.Combine(O0X.M0N.AK3(), "clamunpack\\clamscan.exe");
             ScanDll.cGlobal.ExtractionPath = ltt.NKM();
             // CreateDirectory also creates any missing parent folders.
@@ -168,7 +168,7 @@ namespace BELVELIO
         /// <typeparam name="T">The generic type.</typeparam>
         /// <param name="dbType">Type of the db.</param>
         /// <param name="lsData">The generic collection.</param>
-        public bool eHF<T>(p6u.m6y.eDbType dbType, ref List<T> lsData)
+        public bool eHF<T>(pee.pex.eDbType dbType, ref List<T> lsData)
         {
             bool result = false;
             try
@@ -226,13 +226,13 @@ namespace BELVELIO
                 {
                     return true;
                 }
-                this.cHq(hPGs.BPGj.LoadString("IDS_SCN_FILE"), true, string.Empty, p6u.m6y.eScanArea.FileSystem, 0);
+                this.cHq(vqdk.IqdW.LoadString("IDS_SCN_FILE"), true, string.Empty, pee.pex.eScanArea.FileSystem, 0);
                 // isSystem is set only for paths under the system folder and keeps its value for
                 // the paths that follow. While it is true, bEW6 runs after each scanned path.
                 bool isSystem = false;
                 for (int i = 0; i < this.oG6.Length; i++)
                 {
-                    string systemRoot = QPzH.CPzd.sEW5(p6u.m6y.CSIDL.CSIDL_SYSTEM).ToLower();
+                    string systemRoot = QPzH.CPzd.sEW5(pee.pex.CSIDL.CSIDL_SYSTEM).ToLower();
                     if (this.oG6[i].StartsWith(systemRoot))
                     {
                         isSystem = QPzH.CPzd.aEWl();
@@ -253,7 +253,7 @@ namespace BELVELIO
                         // SingleFileScan always treats the path as a file, and ContextMenuScan
                         // picks folder or file by ltt.rFU. Every other scan type treats the path
                         // as a folder.
-                        if (this.rAz == p6u.m6y.eScanType.CustomScan)
+                        if (this.UOJ == pee.pex.eScanType.CustomScan)
                         {
                             ltt.nKb(Convert.ToString(this.oG6[i]));
                             if (!this.vHi(this.oG6[i]))
@@ -268,11 +268,11 @@ namespace BELVELIO
                                 }
                             }
                         }
-                        else if (this.rAz == p6u.m6y.eScanType.SingleFileScan)
+                        else if (this.UOJ == pee.pex.eScanType.SingleFileScan)
                         {
                             this.ScanFile(new FileInfo(this.oG6[i]), string.Empty);
                         }
-                        else if (this.rAz == p6u.m6y.eScanType.ContextMenuScan)
+                        else if (this.UOJ == pee.pex.eScanType.ContextMenuScan)
                         {
                             if (ltt.rFU(this.oG6[i]))
                             {
@@ -296,7 +296,7 @@ namespace BELVELIO
                 }
                 if (!this.hG8)
                 {
-                    this.cHq(hPGs.BPGj.LoadString("IDS_SCN_FILE_COMPLETED"), false, string.Empty, p6u.m6y.eScanArea.FileSystem, 0);
+                    this.cHq(vqdk.IqdW.LoadString("IDS_SCN_FILE_COMPLETED"), false, string.Empty, pee.pex.eScanArea.FileSystem, 0);
                 }
             }
             catch (Exception ex)
@@ -315,12 +315,12 @@ namespace BELVELIO
             {
                 return true;
             }
-            this.cHq(hPGs.BPGj.LoadString("IDS_SCN_LOADREG"), true, string.Empty, p6u.m6y.eScanArea.Registry, 0);
-            if (!Atf.aYc<hxy.oxb<string>>(ref this.GA5, p6u.m6y.eDbType.Registry, this.vGw))
+            this.cHq(vqdk.IqdW.LoadString("IDS_SCN_LOADREG"), true, string.Empty, pee.pex.eScanArea.Registry, 0);
+            if (!Atf.aYc<hxy.oxb<string>>(ref this.GA5, pee.pex.eDbType.Registry, this.vGw))
             {
-                if (dt7.TD1<string>(ref this.GA5, p6u.m6y.eDbType.Registry))
+                if (dt7.TD1<string>(ref this.GA5, pee.pex.eDbType.Registry))
                 {
-                    Atf.eYN<hxy.oxb<string>>(ref this.GA5, p6u.m6y.eDbType.Registry);
+                    Atf.eYN<hxy.oxb<string>>(ref this.GA5, pee.pex.eDbType.Registry);
                 }
                 else
                 {
@@ -330,7 +330,7 @@ namespace BELVELIO
             this.WoP();
             if (!this.hG8)
             {
-                this.cHq(hPGs.BPGj.LoadString("IDS_SCN_REG_COMPLETED"), true, string.Empty, p6u.m6y.eScanArea.Registry, 0);
+                this.cHq(vqdk.IqdW.LoadString("IDS_SCN_REG_COMPLETED"), true, string.Empty, pee.pex.eScanArea.Registry, 0);
             }
             this.GA5.Clear();
             this.GA5 = null;
@@ -338,10 +338,10 @@ namespace BELVELIO
             return true;
         }
         /// <summary>
-        /// This releases every file-scan database and the shared scanner lists, so the next dHK
+        /// This releases every file-scan database and the shared scanner lists, so the next SvK
         /// call loads them again.
         /// </summary>
-        public void dHj()
+        public void MvZ()
         {
             if (this.Ktz != null)
             {
@@ -374,11 +374,11 @@ namespace BELVELIO
             }
             this.hAT = (this.hAI = null);
             this.bAr = null;
-            if (AVo.gVH.K8f != null)
+            if (wkC.gk2.K8f != null)
             {
-                AVo.gVH.K8f.Clear();
+                wkC.gk2.K8f.Clear();
             }
-            AVo.gVH.K8f = null;
+            wkC.gk2.K8f = null;
             if (ScanDll.cGlobal.lsSetupSignatures != null)
             {
                 ScanDll.cGlobal.lsSetupSignatures.Clear();
@@ -422,22 +422,22 @@ namespace BELVELIO
                 {
                     this.RAR.Clear();
                 }
-                if (this.Koo() != null)
+                if (this.blT() != null)
                 {
-                    this.Koo().Clear();
+                    this.blT().Clear();
                 }
-                if (this.gzg.pzp.izs != null)
+                if (gzg.pzp.izs != null)
                 {
-                    this.gzg.pzp.izs.Clear();
+                    gzg.pzp.izs.Clear();
                 }
-                if (this.gzg.pzp.yz4 != null)
+                if (gzg.pzp.yz4 != null)
                 {
-                    this.gzg.pzp.yz4.Clear();
+                    gzg.pzp.yz4.Clear();
                 }
                 this.pAe = (this.PAC = (this.hA2 = (this.AAB = null)));
                 this.NAV = (this.RAR = null);
-                this.RoN(null);
-                this.@not(0);
+                this.wlB(null);
+                TlF(0);
                 // Counters are zeroed along with the result lists so the next scan counts from
                 // zero.
                 this.EAq = (this.zAm = (this.tAO = (this.LA1 = (this.eAJ = (this.dA3 = 0)))));
@@ -462,13 +462,13 @@ namespace BELVELIO
                 // list, restore, delete, then the ignore-list additions, removals and listings.
                 if (this.MGj)
                 {
-                    this.nGl = p6u.m6y.eCurrentAction.Update_In_Progress;
+                    this.nGl = pee.pex.eCurrentAction.Update_In_Progress;
                     this.BHL();
-                    this.nGl = p6u.m6y.eCurrentAction.Update_Finished;
+                    this.nGl = pee.pex.eCurrentAction.Update_Finished;
                 }
                 else if (this.UGI)
                 {
-                    gPkG.GPkA.ePcr = dtc.bZX();
+                    cqVA.pqVB.ePcr = dtc.bZX();
                 }
                 else if (this.eGr)
                 {
@@ -493,7 +493,7 @@ namespace BELVELIO
                 {
                     if (this.eGs)
                     {
-                        this.nGl = p6u.m6y.eCurrentAction.QuarantineDelete_In_Progress;
+                        this.nGl = pee.pex.eCurrentAction.QuarantineDelete_In_Progress;
                         if (!string.IsNullOrEmpty(this.MG4))
                         {
                             List<string> list2 = new List<string>();
@@ -510,7 +510,7 @@ namespace BELVELIO
                         {
                             dtc.zZG(string.Empty);
                         }
-                        this.nGl = p6u.m6y.eCurrentAction.QuarantineDelete_In_Finished;
+                        this.nGl = pee.pex.eCurrentAction.QuarantineDelete_In_Finished;
                     }
                     else
                     {
@@ -518,26 +518,26 @@ namespace BELVELIO
                         {
                             bool flag = false;
                             // The out flag is not read.
-                            this.Yov(this.dGY, p6u.m6y.eIgnoreListType.Files, true, out flag);
+                            this.Lv1(this.dGY, pee.pex.eIgnoreListType.Files, true, out flag);
                         }
                         else
                         {
                             if (this.dGm)
                             {
                                 bool flag2 = false;
-                                this.Yov(this.pGM, p6u.m6y.eIgnoreListType.Folder, true, out flag2);
+                                this.Lv1(this.pGM, pee.pex.eIgnoreListType.Folder, true, out flag2);
                             }
                             else
                             {
                                 if (this.zG1)
                                 {
-                                    this.loO(this.sGZ, p6u.m6y.eIgnoreListType.Folder);
+                                    this.loO(this.sGZ, pee.pex.eIgnoreListType.Folder);
                                 }
                                 else
                                 {
                                     if (this.HGO)
                                     {
-                                        this.loO(this.MGx, p6u.m6y.eIgnoreListType.Files);
+                                        this.loO(this.MGx, pee.pex.eIgnoreListType.Files);
                                     }
                                     else
                                     {
@@ -546,7 +546,7 @@ namespace BELVELIO
                                             // The callback runs only when a handler is attached.
                                             if (!(null == this.MAi))
                                             {
-                                                this.MAi(this.Moq(p6u.m6y.eIgnoreListType.Files));
+                                                this.MAi(this.Moq(pee.pex.eIgnoreListType.Files));
                                             }
                                         }
                                         else
@@ -555,7 +555,7 @@ namespace BELVELIO
                                             {
                                                 if (!(null == this.JAc))
                                                 {
-                                                    this.JAc(this.Moq(p6u.m6y.eIgnoreListType.Folder));
+                                                    this.JAc(this.Moq(pee.pex.eIgnoreListType.Folder));
                                                 }
                                             }
                                         }
@@ -574,7 +574,7 @@ namespace BELVELIO
         public bool SHa(string items)
         {
             bool result = false;
-            this.nGl = p6u.m6y.eCurrentAction.QuarantineRestore_In_Progess;
+            this.nGl = pee.pex.eCurrentAction.QuarantineRestore_In_Progess;
             // A null or empty argument reuses the items already stored in KGe; a non-empty one
             // replaces them.
             if (!string.IsNullOrEmpty(items))
@@ -582,12 +582,12 @@ namespace BELVELIO
                 this.KGe = items;
             }
             result = dtc.tZ7(this.KGe);
-            this.nGl = p6u.m6y.eCurrentAction.QuarantineRestore_Finished;
+            this.nGl = pee.pex.eCurrentAction.QuarantineRestore_Finished;
             return result;
         }
         public void yHl(string items)
         {
-            this.nGl = p6u.m6y.eCurrentAction.QuarantineDelete_In_Progress;
+            this.nGl = pee.pex.eCurrentAction.QuarantineDelete_In_Progress;
             // A null or empty argument reuses the items already stored in MG4; a non-empty one
             // replaces them.
             if (!string.IsNullOrEmpty(items))
@@ -595,14 +595,14 @@ namespace BELVELIO
                 this.MG4 = items;
             }
             dtc.zZG(this.MG4);
-            this.nGl = p6u.m6y.eCurrentAction.QuarantineDelete_In_Finished;
+            this.nGl = pee.pex.eCurrentAction.QuarantineDelete_In_Finished;
         }
         /// <summary>
         /// Gets the quarantined items.
         /// </summary>
         public void GH6()
         {
-            List<U6X.x6N> enumerable = dtc.qZN();
+            List<AiB.UiT> enumerable = dtc.qZN();
             if (null != this.LAn)
             {
                 this.LAn(enumerable);
@@ -628,14 +628,14 @@ namespace BELVELIO
             bool result = false;
             try
             {
-                Njt.Lj7 updater = new Njt.Lj7();
-                updater.M4C(new Njt.Lj7.XEBi(this.yoL));
+                d3T.u3G updater = new d3T.u3G();
+                updater.LnE(new d3T.u3G.kqJt(this.yoL));
                 // Updates are applied only when the check reports a new update. True is returned
                 // even when nothing was applied. False comes only from an exception, which goes to
                 // standard error rather than the log.
-                if (updater.wjG(true) == p6u.m6y.eUpdateStatus.NewUpdateAvailable)
+                if (updater.C3A(true) == pee.pex.eUpdateStatus.NewUpdateAvailable)
                 {
-                    updater.VsP();
+                    updater.F3P();
                 }
                 result = true;
             }
@@ -760,15 +760,15 @@ namespace BELVELIO
         /// </summary>
         public void GHx()
         {
-            this.cHq(hPGs.BPGj.LoadString("IDS_SCN_MEM"), true, string.Empty, p6u.m6y.eScanArea.Memory, 0);
+            this.cHq(vqdk.IqdW.LoadString("IDS_SCN_MEM"), true, string.Empty, pee.pex.eScanArea.Memory, 0);
             // K8f is reused and emptied so paths from an earlier memory scan do not carry over.
-            if (AVo.gVH.K8f == null)
+            if (wkC.gk2.K8f == null)
             {
-                AVo.gVH.K8f = new List<string>();
+                wkC.gk2.K8f = new List<string>();
             }
             else
             {
-                AVo.gVH.K8f.Clear();
+                wkC.gk2.K8f.Clear();
             }
             List<string> list = null;
             try
@@ -776,9 +776,9 @@ namespace BELVELIO
                 list = this.pHd();
                 if (this.pAg == null)
                 {
-                    this.pAg = new sxc.jxi();
+                    this.pAg = new hEj.PEC();
                 }
-                this.pAg.dZB(0);
+                this.pAg.cEv(0);
                 foreach (string modulePath in list)
                 {
                     // This waits in 200 ms steps while lXc returns true, then checks hG8 before
@@ -803,24 +803,24 @@ namespace BELVELIO
                         // count added in pHd.
                         this.EAq++;
                         ulong threatId = 0uL;
-                        U6X.x6N threat = new U6X.x6N();
+                        AiB.UiT threat = new AiB.UiT();
                         hxy.oxb<ulong> oxb;
-                        p6u.m6y.eDbType dbType;
+                        pee.pex.eDbType dbType;
                         if (this.MoI(modulePath, ref threat, out threatId, out dbType, string.Empty, out oxb))
                         {
-                            this.jHt<ulong>(threat, threatId, dbType, p6u.m6y.eScanArea.Memory, oxb);
+                            this.jHt<ulong>(threat, threatId, dbType, pee.pex.eScanArea.Memory, oxb);
                         }
                         threat = null;
                     }
                 }
-                // Module folders feed the quick-scan list only when j8Q is set.
-                if (AVo.gVH.j8Q)
+                // Module folders feed the quick-scan list only when Fwo is set.
+                if (wkC.gk2.Fwo)
                 {
                     this.wHZ(list);
                 }
                 if (!this.hG8)
                 {
-                    this.YHm(hPGs.BPGj.LoadString("IDS_SCN_MEM_COMPLETED"), false, string.Empty, 0);
+                    this.YHm(vqdk.IqdW.LoadString("IDS_SCN_MEM_COMPLETED"), false, string.Empty, 0);
                 }
             }
             catch (Exception ex)
@@ -845,19 +845,19 @@ namespace BELVELIO
             // Only a QuickScan uses this. Folders whose lowercase path contains "windows",
             // "microsoft" or "nativeimages" anywhere are left out, so "c:\program files\microsoft
             // office" is skipped too. The rest are added lowercased, once each.
-            if (AVo.gVH.wv3.ScanType == p6u.m6y.eScanType.QuickScan)
+            if (wkC.gk2.nG9.ScanType == pee.pex.eScanType.QuickScan)
             {
                 foreach (string text in modulePaths)
                 {
                     string directoryName = Path.GetDirectoryName(text);
-                    if (!directoryName.ToLower().Contains("windows") && !directoryName.ToLower().Contains("microsoft") && !directoryName.ToLower().Contains("nativeimages") && !AVo.gVH.K8f.Contains(directoryName.ToLower()))
+                    if (!directoryName.ToLower().Contains("windows") && !directoryName.ToLower().Contains("microsoft") && !directoryName.ToLower().Contains("nativeimages") && !wkC.gk2.K8f.Contains(directoryName.ToLower()))
                     {
-                        AVo.gVH.K8f.Add(directoryName.ToLower());
+                        wkC.gk2.K8f.Add(directoryName.ToLower());
                     }
                 }
                 // dNv results are appended without the duplicate check used above.
-                AVo.gVH.K8f.AddRange(this.dNv());
-                this.uNq(AVo.gVH.K8f.ToArray());
+                wkC.gk2.K8f.AddRange(this.dNv());
+                this.uNq(wkC.gk2.K8f.ToArray());
             }
         }
         /// <summary>
@@ -948,7 +948,7 @@ namespace BELVELIO
                 // passed on covers only files directly in this folder, although the walk also
                 // descends into subfolders.
                 directoryInfo.Attributes = FileAttributes.Normal;
-                this.cHq(hPGs.BPGj.LoadString("IDS_SCN_COOKIE"), true, string.Empty, p6u.m6y.eScanArea.Cookies, directoryInfo.GetFiles().Length);
+                this.cHq(vqdk.IqdW.LoadString("IDS_SCN_COOKIE"), true, string.Empty, pee.pex.eScanArea.Cookies, directoryInfo.GetFiles().Length);
                 this.ScanCookiesRecursive(directoryInfo, text2);
                 // On version 6.2 and 6.3 the root folder is walked a second time together with its
                 // Low subfolder, now skipping container.dat instead of index.dat.
@@ -979,7 +979,7 @@ namespace BELVELIO
                 }
                 if (!this.hG8)
                 {
-                    this.cHq(hPGs.BPGj.LoadString("IDS_SCN_COOKIE_COMPLETED"), false, string.Empty, p6u.m6y.eScanArea.Cookies, 0);
+                    this.cHq(vqdk.IqdW.LoadString("IDS_SCN_COOKIE_COMPLETED"), false, string.Empty, pee.pex.eScanArea.Cookies, 0);
                 }
             }
             catch (Exception ex)
@@ -1031,11 +1031,11 @@ namespace BELVELIO
                         hxy.oxb<string> oxb = this.nHN<string>(cookie, ref this.WAb);
                         if (oxb != null)
                         {
-                            U6X.x6N threat = new U6X.x6N();
-                            threat.qS5 = p6u.m6y.eDbType.Cookies;
-                            threat.iSn = p6u.m6y.eScanArea.Cookies;
-                            threat.nSU = file.FullName;
-                            threat.ISr = ltt.M0f(file.FullName);
+                            AiB.UiT threat = new AiB.UiT();
+                            threat.Ui0 = pee.pex.eDbType.Cookies;
+                            threat.V5g = pee.pex.eScanArea.Cookies;
+                            threat.lii = file.FullName;
+                            threat.Ria = ltt.M0f(file.FullName);
 
                             // The name goes through ltt.BKs only after the lookup, so matching
                             // uses the raw name and reporting uses the converted one.
@@ -1045,7 +1045,7 @@ namespace BELVELIO
 
                             // Items whose action came out as Skipped are neither stored nor
                             // reported. dA3 counts only the items roV accepts.
-                            if (threat.x6h != p6u.m6y.eActionType.Skipped)
+                            if (threat.Bio != pee.pex.eActionType.Skipped)
                             {
                                 if (this.roV<string>(ref this.NAV, cookie, threat))
                                 {
@@ -1090,7 +1090,7 @@ namespace BELVELIO
         /// <param name="colList">The collection to search in.</param>
         public hxy.oxb<T> nHN<T>(T tValue, ref ICollection<hxy.oxb<T>> colList)
         {
-            AHB.ME85<T> matcher = new AHB.ME85<T>();
+            zhy.ME85<T> matcher = new zhy.ME85<T>();
             matcher.bE8U = tValue;
             hxy.oxb<T> result = null;
             try

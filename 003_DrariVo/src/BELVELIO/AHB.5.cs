@@ -7,32 +7,32 @@ using System.Security.Permissions;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
-namespace BELVELIO
+namespace Ghf
 {
-    public partial class AHB
+    public partial class zhy
     // Cls:hugeScanEngine  base ScannerEngine
     {
         #region functions
-        U6X.x6N jHt<TSignature>(U6X.x6N result, ulong signature, p6u.m6y.eDbType dbType, p6u.m6y.eScanArea scanArea, hxy.oxb<TSignature> signatureEntry)
+        AiB.UiT jHt<TSignature>(AiB.UiT result, ulong signature, pee.pex.eDbType dbType, pee.pex.eScanArea scanArea, hxy.oxb<TSignature> signatureEntry)
         {
             DE8T<TSignature> match = new DE8T<TSignature>();
             match.QE8e = result;
             bool found = false;
-            match.QE8e.iSn = scanArea;
-            U6X.x6N existing = null;
-            // A positive gSD on the result wins. Otherwise the level comes from the entry, so
-            // signatureEntry must not be null unless gSD is above zero.
-            int level = match.QE8e.gSD > 0 ? match.QE8e.gSD : signatureEntry.Vxu();
+            match.QE8e.V5g = scanArea;
+            AiB.UiT existing = null;
+            // A positive Id on the result wins. Otherwise the level comes from the entry, so
+            // signatureEntry must not be null unless Id is above zero.
+            int level = match.QE8e.Id > 0 ? match.QE8e.Id : signatureEntry.Vxu();
             // XoJ takes the field by ref and may replace the result object, so later steps read
             // match.QE8e rather than result.
             XoJ(level, ref match.QE8e);
 
-            if (match.QE8e.x6h == p6u.m6y.eActionType.Skipped) {
+            if (match.QE8e.Bio == pee.pex.eActionType.Skipped) {
                 return existing;
             }
-            if (AVo.gVH.R8t && null != EAw && EAw.Count(match.yE8r) > 0)
+            if (wkC.gk2.R8t && null != EAw && EAw.Count(match.yE8r) > 0)
             {
-                System.Diagnostics.Trace.Write(string.Format("returning as {0} file already added in dFilesFixFoundItems", match.QE8e.nSU));
+                System.Diagnostics.Trace.Write(string.Format("returning as {0} file already added in dFilesFixFoundItems", match.QE8e.lii));
                 return existing;
             }
             // hHk returns false when an equal item is already in the folder results, and that
@@ -40,19 +40,19 @@ namespace BELVELIO
             // null.
             if (!hHk(match.QE8e, signature, dbType, out existing))
             {
-                System.Diagnostics.Trace.Write(string.Format("returning as {0} file already added in folder scan", match.QE8e.nSU));
+                System.Diagnostics.Trace.Write(string.Format("returning as {0} file already added in folder scan", match.QE8e.lii));
                 return existing;
             }
-            if (dbType.Equals(p6u.m6y.eDbType.Md5)) {
+            if (dbType.Equals(pee.pex.eDbType.Md5)) {
                 found = roV<ulong>(ref pAe, signature, match.QE8e);
             }
-            else if ( dbType.Equals(p6u.m6y.eDbType.FilePaths)) {
+            else if ( dbType.Equals(pee.pex.eDbType.FilePaths)) {
                 found = roV<ulong>(ref PAC, signature, match.QE8e);
             }
-            else if ( dbType.Equals(p6u.m6y.eDbType.FileSignature)) {
+            else if ( dbType.Equals(pee.pex.eDbType.FileSignature)) {
                 found = roV<ulong>(ref hA2, signature, match.QE8e);
             }
-            else if ( dbType.Equals(p6u.m6y.eDbType.Folders)) {
+            else if ( dbType.Equals(pee.pex.eDbType.Folders)) {
                 // A folder match is kept only if KHG allows it after pruning the other result
                 // sets.
                 if (found = roV<ulong>(ref AAB, signature, match.QE8e)) {
@@ -61,7 +61,7 @@ namespace BELVELIO
                 }
             }
             if (found) {  // Incase we have a match lets update UI
-                if (scanArea == p6u.m6y.eScanArea.Memory) {
+                if (scanArea == pee.pex.eScanArea.Memory) {
                     // The counter is raised before the callback, so the first match reports 1.
                     LA1++;
                     if (SAA != null)
@@ -69,7 +69,7 @@ namespace BELVELIO
                         SAA.Invoke(LA1, ref match.QE8e, signature);
                     }
                 }
-                else if (scanArea == p6u.m6y.eScanArea.FileSystem) {
+                else if (scanArea == pee.pex.eScanArea.FileSystem) {
                     tAO++;
                     if (lA7 != null)
                     {                        
@@ -86,7 +86,7 @@ namespace BELVELIO
         /// <param name="result">OThreatResult : found item</param>
         /// <param name="signature">ulong : signature</param>
         /// <returns></returns>
-        public bool KHG(U6X.x6N result, ulong signature)
+        public bool KHG(AiB.UiT result, ulong signature)
         {
             HE8C duplicateCheck = new HE8C();
             duplicateCheck.vE8V = result;
@@ -123,7 +123,7 @@ namespace BELVELIO
             }            
             return duplicateCheck.SE8B;
         }
-        public bool hHk(U6X.x6N result, ulong signature, p6u.m6y.eDbType dbType, out U6X.x6N existing)
+        public bool hHk(AiB.UiT result, ulong signature, pee.pex.eDbType dbType, out AiB.UiT existing)
         {
             TE80 matcher = new TE80();
             matcher.KE8F = result;
@@ -133,9 +133,9 @@ namespace BELVELIO
             {
                 switch (dbType)
                 {
-                    case p6u.m6y.eDbType.Folders:
-                    case p6u.m6y.eDbType.Md5Path:
-                    case p6u.m6y.eDbType.Signature:
+                    case pee.pex.eDbType.Folders:
+                    case pee.pex.eDbType.Md5Path:
+                    case pee.pex.eDbType.Signature:
                         if (AAB != null)
                         {
                             // Only these three types are looked up in the folder results. For
@@ -144,9 +144,9 @@ namespace BELVELIO
                             isNew = existing == null;
                         }
                         break;
-                    case p6u.m6y.eDbType.Md5:
+                    case pee.pex.eDbType.Md5:
                         break;
-                    case p6u.m6y.eDbType.FilePaths:
+                    case pee.pex.eDbType.FilePaths:
                         break;
                     default:
                         break;
@@ -173,7 +173,7 @@ namespace BELVELIO
                     return;
                 try {
                     // check if the path is network path, skip such cases
-                    if (AVo.gVH.l8e.Length == 0 && QPzH.CPzd.aPzX(Path.Combine(sFile.DirectoryName, sFile.Name)))
+                    if (wkC.gk2.l8e.Length == 0 && QPzH.CPzd.aPzX(Path.Combine(sFile.DirectoryName, sFile.Name)))
                         return;
                 }
                 catch (Exception ex)
@@ -191,7 +191,7 @@ namespace BELVELIO
                 // The archive is extracted and its contents scanned, but the archive file itself
                 // is still scanned below. For a nested archive the outer archive path is passed
                 // on, so every result shows the outermost path.
-                if ((TXD() || AVo.gVH.wv3.ScanType == p6u.m6y.eScanType.ContextMenuScan) && Regex.IsMatch(sFile.Name, AVo.gVH.i8W, RegexOptions.IgnoreCase)) {                    
+                if ((TXD() || wkC.gk2.nG9.ScanType == pee.pex.eScanType.ContextMenuScan) && Regex.IsMatch(sFile.Name, wkC.gk2.i8W, RegexOptions.IgnoreCase)) {                    
                     if (string.IsNullOrEmpty(PathIfFileIsCompressed)) {
                         MHc(sFile.FullName, sFile.FullName);
                     }
@@ -202,13 +202,13 @@ namespace BELVELIO
 
                 EAq++;
                 ulong signatureValue = 0;
-                U6X.x6N oThreatResult = new U6X.x6N();
+                AiB.UiT oThreatResult = new AiB.UiT();
 
                 if (sFile.Exists) {
-                    p6u.m6y.eDbType dbType;
+                    pee.pex.eDbType dbType;
                     hxy.oxb<ulong> signature = null;
                     if (MoI(sFile.FullName, ref oThreatResult, out signatureValue, out dbType, PathIfFileIsCompressed, out signature)) {
-                        jHt<ulong>(oThreatResult, signatureValue, dbType, p6u.m6y.eScanArea.FileSystem, signature);
+                        jHt<ulong>(oThreatResult, signatureValue, dbType, pee.pex.eScanArea.FileSystem, signature);
                     }
                     else if (ltt.q0z(sFile.FullName)) {
                         string targetPath = ltt.GKW(sFile.FullName);
@@ -220,58 +220,58 @@ namespace BELVELIO
                             }
 
                             ulong targetSignatureValue = 0;
-                            U6X.x6N oThreatResult2 = new U6X.x6N();
+                            AiB.UiT oThreatResult2 = new AiB.UiT();
 
-                            p6u.m6y.eDbType targetDbType;
+                            pee.pex.eDbType targetDbType;
                             hxy.oxb<ulong> targetSignature = null;
                             if (MoI(targetPath, ref oThreatResult2, out targetSignatureValue, out targetDbType, PathIfFileIsCompressed, out targetSignature)) {
-                                U6X.x6N existingFile = null;
+                                AiB.UiT existingFile = null;
                                 // A non-null value means the target was already recorded. Its data
                                 // is copied onto a new result for the file's own path, which is
                                 // then recorded under its own key.
-                                existingFile = jHt<ulong>(oThreatResult2, targetSignatureValue, targetDbType, p6u.m6y.eScanArea.FileSystem, targetSignature);
+                                existingFile = jHt<ulong>(oThreatResult2, targetSignatureValue, targetDbType, pee.pex.eScanArea.FileSystem, targetSignature);
                                 if (existingFile != null) {
-                                    oThreatResult = new U6X.x6N(sFile.FullName, existingFile.ISr, existingFile.wS2, sFile.FullName, existingFile.qS5, p6u.m6y.ePackedType.NotPacked);
-                                    oThreatResult.hSR = existingFile.hSR;
-                                    oThreatResult.gSD = existingFile.gSD;
-                                    switch (oThreatResult.qS5) {
-                                        case p6u.m6y.eDbType.Folders:
+                                    oThreatResult = new AiB.UiT(sFile.FullName, existingFile.Ria, existingFile.rih, sFile.FullName, existingFile.Ui0, pee.pex.ePackedType.NotPacked);
+                                    oThreatResult.miy = existingFile.miy;
+                                    oThreatResult.Id = existingFile.Id;
+                                    switch (oThreatResult.Ui0) {
+                                        case pee.pex.eDbType.Folders:
                                             // This key must be built exactly as in vHi (lowercase,
                                             // KtA.g1Q, Encoding.Default bytes, GYa with seed 0),
                                             // or the same folder would get a different key.
                                             // Encoding.Default is the ANSI code page, so paths
                                             // with non-ASCII characters hash differently under
                                             // different code pages.
-                                            string lowerPath = oThreatResult.nSU.ToLower();
+                                            string lowerPath = oThreatResult.lii.ToLower();
                                             KtA.g1Q(ref lowerPath);                                            
                                             byte[] pathBytes = Encoding.Default.GetBytes(lowerPath);
-                                            targetSignatureValue = IY4.nYs.GYa(0, pathBytes);
+                                            targetSignatureValue = MachineIdentity.Hashing.Crc64.Compute(0, pathBytes);
                                             pathBytes = null; break;
-                                        case p6u.m6y.eDbType.Md5:
+                                        case pee.pex.eDbType.Md5:
                                               break;
-                                        case p6u.m6y.eDbType.FilePaths:
+                                        case pee.pex.eDbType.FilePaths:
                                               break;
-                                        case p6u.m6y.eDbType.Md5Path:
-                                            // Convert.ToUInt64 throws FormatException when ISr or
-                                            // wS2 is not a decimal number, and the outer handler
+                                        case pee.pex.eDbType.Md5Path:
+                                            // Convert.ToUInt64 throws FormatException when Ria or
+                                            // rih is not a decimal number, and the outer handler
                                             // only logs it.
-                                            targetSignatureValue = Convert.ToUInt64(existingFile.ISr);
+                                            targetSignatureValue = Convert.ToUInt64(existingFile.Ria);
                                             break;
-                                        case p6u.m6y.eDbType.Signature:
-                                            targetSignatureValue = Convert.ToUInt64(existingFile.wS2);
+                                        case pee.pex.eDbType.Signature:
+                                            targetSignatureValue = Convert.ToUInt64(existingFile.rih);
                                             break;
                                         default:
                                             break;
                                     }
-                                    jHt<ulong>(oThreatResult, targetSignatureValue, oThreatResult2.qS5, p6u.m6y.eScanArea.FileSystem, targetSignature);
+                                    jHt<ulong>(oThreatResult, targetSignatureValue, oThreatResult2.Ui0, pee.pex.eScanArea.FileSystem, targetSignature);
                                 }
                                 else {
                                     // The target was newly recorded by the call above, so the
                                     // file's own path is recorded as well, using the target's
                                     // value and type.
-                                    oThreatResult = new U6X.x6N(sFile.FullName, oThreatResult2.ISr, oThreatResult2.wS2, sFile.FullName, oThreatResult2.qS5, p6u.m6y.ePackedType.NotPacked);
-                                    oThreatResult.hSR = oThreatResult2.hSR;
-                                    jHt<ulong>(oThreatResult, targetSignatureValue, oThreatResult2.qS5, p6u.m6y.eScanArea.FileSystem, targetSignature);
+                                    oThreatResult = new AiB.UiT(sFile.FullName, oThreatResult2.Ria, oThreatResult2.rih, sFile.FullName, oThreatResult2.Ui0, pee.pex.ePackedType.NotPacked);
+                                    oThreatResult.miy = oThreatResult2.miy;
+                                    jHt<ulong>(oThreatResult, targetSignatureValue, oThreatResult2.Ui0, pee.pex.eScanArea.FileSystem, targetSignature);
                                 }
                             }
                         }
@@ -285,12 +285,12 @@ namespace BELVELIO
                     System.GC.Collect();
                 if (EAq % 108 == 0 && null != oA9) {
                     if (null == pAg)
-                        pAg = new sxc.jxi();
+                        pAg = new hEj.PEC();
 
-                    pAg.eZb(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
-                    pAg.xZe(false);
-                    pAg.jZW(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
-                    pAg.ScanArea = p6u.m6y.eScanArea.FileSystem;
+                    pAg.PEn(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
+                    pAg.mEE(false);
+                    pAg.REJ(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
+                    pAg.ScanArea = pee.pex.eScanArea.FileSystem;
                     oA9.Invoke(pAg);
                 }
                 oThreatResult = null;
@@ -305,13 +305,13 @@ namespace BELVELIO
                 if (File.GetAttributes(sFile.FullName) == FileAttributes.Normal)
                 {
                     ulong signatureValue = 0;
-                    U6X.x6N oThreatResult = new U6X.x6N();
+                    AiB.UiT oThreatResult = new AiB.UiT();
 
-                    p6u.m6y.eDbType dbType;
+                    pee.pex.eDbType dbType;
                     hxy.oxb<ulong> signature = null;
                     if (MoI(sFile.FullName, ref oThreatResult, out signatureValue, out dbType, PathIfFileIsCompressed, out signature))
                     {
-                        jHt<ulong>(oThreatResult, signatureValue, dbType, p6u.m6y.eScanArea.FileSystem, signature);
+                        jHt<ulong>(oThreatResult, signatureValue, dbType, pee.pex.eScanArea.FileSystem, signature);
                     }                    
                 }
             }
@@ -326,17 +326,17 @@ namespace BELVELIO
             try {
                 try {
                     if (directory.Exists) {
-                        int countBefore = ro7();
+                        int countBefore = slb();
                         FileInfo[] files = directory.GetFiles();
                         for (int i = 0; i < files.Length; i++)
                         {
                             FileInfo sFile = files[i];
                             ScanFile(sFile, compressedPath);
                         }
-                        // If any file in this folder produced a result (ro7 grew, say from 12 to
+                        // If any file in this folder produced a result (slb grew, say from 12 to
                         // 13), subfolders are scanned even when the caller passed scanSubFolders
                         // false.
-                        if (ro7() > countBefore)
+                        if (slb() > countBefore)
                             scanSubFolders = true;
                     }
                 }
@@ -379,8 +379,8 @@ namespace BELVELIO
                                 // then not below Program Files or the System folder. Otherwise
                                 // only the subfolder's own files are scanned, unless they produce
                                 // a result.
-                                if (gPkG.GPkA.NEDg.oED9()
-                                    && (!gPkG.GPkA.NEDg.rEDl())) {
+                                if (wkC.gk2.Sq21.VqVN()
+                                    && (!wkC.gk2.Sq21.Expired())) {
                                     if (folder.NE89.StartsWith(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles).ToLower()) ||
                                         directory.FullName.StartsWith(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles).Replace(" (x86)", "").ToLower()) ||
                                         folder.NE89.StartsWith(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System).ToLower())) {
@@ -413,12 +413,12 @@ namespace BELVELIO
         {
             if (hG8)
                 return false;
-            if (AVo.gVH.K8F) {
+            if (wkC.gk2.K8F) {
                 ulong pathHash = 0;
                 string lowerPath = certFilesPathForSearch.ToLower();
                 KtA.g1Q(ref lowerPath);
                 byte[] pathBytes = Encoding.Default.GetBytes(lowerPath);
-                pathHash = IY4.nYs.GYa(0, pathBytes);
+                pathHash = MachineIdentity.Hashing.Crc64.Compute(0, pathBytes);
                 pathBytes = null;
                 hxy.oxb<ulong> signature = null;
                 // Only folders whose path hash is in KAE count. The whitelist is checked after the
@@ -427,12 +427,12 @@ namespace BELVELIO
                 if (signature != null) {
                     if ((eGD.Count > 0 && eGD.BinarySearch(certFilesPathForSearch.ToLower()) > -1) || (zGH.Count > 0 && zGH.BinarySearch(certFilesPathForSearch.ToLower()) > -1)) // Directory name is in white list directories list so skip!
                         return false;
-                    U6X.x6N folderResult = new U6X.x6N();
-                    folderResult.nSU = certFilesPathForSearch;
-                    folderResult.qS5 = p6u.m6y.eDbType.Folders;
-                    folderResult.dSp = certFilesPathForSearch;
+                    AiB.UiT folderResult = new AiB.UiT();
+                    folderResult.lii = certFilesPathForSearch;
+                    folderResult.Ui0 = pee.pex.eDbType.Folders;
+                    folderResult.h5K = certFilesPathForSearch;
                     EAq++;
-                    jHt<ulong>(folderResult, pathHash, p6u.m6y.eDbType.Folders, p6u.m6y.eScanArea.FileSystem, signature);
+                    jHt<ulong>(folderResult, pathHash, pee.pex.eDbType.Folders, pee.pex.eScanArea.FileSystem, signature);
                     // After the folder is recorded, every file and subfolder under it is reported
                     // through DHz.
                     DHz<ulong>(certFilesPathForSearch, pathHash, signature);
@@ -445,8 +445,8 @@ namespace BELVELIO
             try {
                 string extractFolder = ltt.SKj(true);
                 if (filePath.ToLower().EndsWith(".rar")) {
-                    Utk.m9S(NHh);
-                    if (Utk.C99(filePath, extractFolder, string.Empty)) {
+                    Utk.BackupScan -= NHh; Utk.BackupScan += NHh;
+                    if (Utk.ExtractArchive(filePath, extractFolder, string.Empty)) {
                         PHf(new DirectoryInfo(extractFolder), displayPath, true);
                     }
                     // The extraction folder is removed whether or not extraction succeeded. A
@@ -454,8 +454,7 @@ namespace BELVELIO
                     System.IO.Directory.Delete(extractFolder, true);
                 }
                 else {
-                    ttG.KpI(vHQ);
-                    if (ttG.EFd(filePath, extractFolder, string.Empty, string.Empty)) {
+                    if (ttG.ExtractArchive(filePath, extractFolder, string.Empty, string.Empty)) {
                         // displayPath is passed on so that results found inside the archive point
                         // to the archive, not to the temporary folder.
                         PHf(new DirectoryInfo(extractFolder), displayPath, true);
@@ -468,13 +467,13 @@ namespace BELVELIO
                 ltt.nKb(string.Format("ScanCompressedFiles{0}|error:{1}", filePath, ex.Message));
             }            
         }
-        void vHQ(object sender, sxc.jxi e) {
+        void vHQ(object sender, hEj.PEC e) {
             if (oA9 != null)
             {
                 oA9.Invoke(e);
             }
         }
-        public void NHh(sxc.jxi e) {
+        public void NHh(hEj.PEC e) {
             if (oA9 != null)
             {
                 oA9.Invoke(e);
@@ -507,27 +506,27 @@ namespace BELVELIO
                         ScanDll.cScanFile cScanFile = new ScanDll.cScanFile();
                         cScanFile.FileName = sFile;
                         ScanDll.eScanResult sres = cScanFile.ScanFile();
-                        U6X.x6N oThreatResult = new U6X.x6N();
+                        AiB.UiT oThreatResult = new AiB.UiT();
                         ulong signatureValue = signature;
-                        oThreatResult.nSU = sFile;
-                        oThreatResult.dSp = sFile;
+                        oThreatResult.lii = sFile;
+                        oThreatResult.h5K = sFile;
                         // Files that ScanDll flags keep their own MD5 or signature value and type.
                         // All other files are reported as FilePaths under the folder's signature.
                         if ( sres == ScanDll.eScanResult.eBad) {
-                            oThreatResult.ISr = cScanFile.Md5Signature.ToString();
-                            oThreatResult.wS2 = cScanFile.Signature.ToString();
-                            oThreatResult.qS5 = (cScanFile.SignatureType == ScanDll.eSignatureType.eMd5Signature ? p6u.m6y.eDbType.Md5Path : p6u.m6y.eDbType.Signature);
+                            oThreatResult.Ria = cScanFile.Md5Signature.ToString();
+                            oThreatResult.rih = cScanFile.Signature.ToString();
+                            oThreatResult.Ui0 = (cScanFile.SignatureType == ScanDll.eSignatureType.eMd5Signature ? pee.pex.eDbType.Md5Path : pee.pex.eDbType.Signature);
                             signatureValue = cScanFile.SignatureType == ScanDll.eSignatureType.eMd5Signature ? cScanFile.Md5Signature : cScanFile.Signature;
                         }
                         else {
-                          oThreatResult.qS5 = p6u.m6y.eDbType.FilePaths;
+                          oThreatResult.Ui0 = pee.pex.eDbType.FilePaths;
                         }
-                        oThreatResult.hSR = ltt.M0f(sFile);
-                        oThreatResult.eS3 = false;
+                        oThreatResult.miy = ltt.M0f(sFile);
+                        oThreatResult.biz = false;
                         EAq++;
                         // Every item is recorded with dbType Folders, so it goes through the
                         // folder duplicate check and KHG.
-                        jHt<TSignature>(oThreatResult, signatureValue, p6u.m6y.eDbType.Folders, p6u.m6y.eScanArea.FileSystem, signatureEntry);
+                        jHt<TSignature>(oThreatResult, signatureValue, pee.pex.eDbType.Folders, pee.pex.eScanArea.FileSystem, signatureEntry);
                         oThreatResult = null;
                         cScanFile = null;
                     }
@@ -543,11 +542,11 @@ namespace BELVELIO
                     // subfolder is reported as a folder result and then scanned the same way.
                     if (eGD.BinarySearch(subDirectory.ToLower()) > -1 || zGH.BinarySearch(subDirectory.ToLower()) > -1)   // Directory name is in white list directories list so skip
                         continue;
-                    U6X.x6N folderResult = new U6X.x6N();
-                    folderResult.nSU = subDirectory;
-                    folderResult.qS5 = p6u.m6y.eDbType.Folders;
-                    folderResult.eS3 = false;
-                    jHt<TSignature>(folderResult, signature, p6u.m6y.eDbType.Folders, p6u.m6y.eScanArea.FileSystem, signatureEntry);
+                    AiB.UiT folderResult = new AiB.UiT();
+                    folderResult.lii = subDirectory;
+                    folderResult.Ui0 = pee.pex.eDbType.Folders;
+                    folderResult.biz = false;
+                    jHt<TSignature>(folderResult, signature, pee.pex.eDbType.Folders, pee.pex.eScanArea.FileSystem, signatureEntry);
                     folderResult = null;
                     DHz<TSignature>(subDirectory, signature, signatureEntry);
                 }
@@ -566,7 +565,7 @@ namespace BELVELIO
                 // SAu exists only for one registry scan. The finally block clears it even when the
                 // scan stops or throws.
                 if (SAu == null)
-                    SAu = new List<U6X.x6N>();
+                    SAu = new List<AiB.UiT>();
                 System.GC.Collect();
                 foreach (var registrySignature in GA5)
                 {

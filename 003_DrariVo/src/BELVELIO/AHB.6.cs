@@ -1,6 +1,6 @@
 using hxy;
 using Microsoft.Win32;
-using p6u.m6y;
+using static pee.pex;
 using ScanDll;
 using System;
 using System.Collections.Generic;
@@ -9,11 +9,11 @@ using System.Linq;
 using System.Security.AccessControl;
 using System.Text;
 using System.Text.RegularExpressions;
-using U6X;
+using AiB;
 
-namespace BELVELIO
+namespace Ghf
 {
-	public partial class AHB
+	public partial class zhy
 	{
 		private eDetectedRegistryType OoE<T>(string entry, oxb<T> record)
 		{
@@ -85,13 +85,13 @@ namespace BELVELIO
 						// the result at None, and only value and value-data matches set it.
 						if (string.IsNullOrEmpty(valueName))
 						{
-							x6N item = new x6N();
-							item.nSU = hive;
-							item.ISr = subKey;
-							item.wS2 = valueName;
-							item.qS5 = eDbType.Registry;
-							item.iSn = eScanArea.Registry;
-							item.eS3 = true;
+							UiT item = new UiT();
+							item.lii = hive;
+							item.Ria = subKey;
+							item.rih = valueName;
+							item.Ui0 = eDbType.Registry;
+							item.V5g = eScanArea.Registry;
+							item.biz = true;
 							// An item already in SAu returns at once, so a repeated entry never
 							// raises the callback twice.
 							if (this.SAu.Contains(item))
@@ -100,7 +100,7 @@ namespace BELVELIO
 							}
 							string name = ltt.BKs(entry);
 							this.XoJ(record.Vxu(), ref item);
-							if (item.x6h != eActionType.Skipped)
+							if (item.Bio != eActionType.Skipped)
 							{
 								// The counter, the callback and the addition to SAu happen only
 								// when roV returns true. The subtree walk below still runs when it
@@ -121,20 +121,20 @@ namespace BELVELIO
 						}
 						else if (key.GetValue(valueName) != null && !matchData)
 						{
-							x6N item = new x6N();
-							item.nSU = hive;
-							item.ISr = subKey;
-							item.wS2 = valueName;
-							item.qS5 = eDbType.Registry;
-							item.iSn = eScanArea.Registry;
-							item.eS3 = true;
+							UiT item = new UiT();
+							item.lii = hive;
+							item.Ria = subKey;
+							item.rih = valueName;
+							item.Ui0 = eDbType.Registry;
+							item.V5g = eScanArea.Registry;
+							item.biz = true;
 							string name = ltt.BKs(entry);
 							if (this.SAu.Contains(item))
 							{
 								return detected;
 							}
 							this.XoJ(record.Vxu(), ref item);
-							if (item.x6h != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
+							if (item.Bio != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
 							{
 								this.eAJ++;
 								if (this.NAt != null)
@@ -152,22 +152,22 @@ namespace BELVELIO
 							string data = Convert.ToString(key.GetValue(valueName, string.Empty)).ToLower();
 							if (data.Equals(valueData))
 							{
-								x6N item = new x6N();
-								item.nSU = hive;
-								item.ISr = subKey;
-								item.wS2 = valueName;
-								item.hSR = valueData;
-								item.aSv = valueInfo;
-								item.qS5 = eDbType.Registry;
-								item.iSn = eScanArea.RegistryValueData;
-								item.eS3 = true;
+								UiT item = new UiT();
+								item.lii = hive;
+								item.Ria = subKey;
+								item.rih = valueName;
+								item.miy = valueData;
+								item.Value5 = valueInfo;
+								item.Ui0 = eDbType.Registry;
+								item.V5g = eScanArea.RegistryValueData;
+								item.biz = true;
 								string name = ltt.BKs(entry);
 								if (this.SAu.Contains(item))
 								{
 									return detected;
 								}
 								this.XoJ(record.Vxu(), ref item);
-								if (item.x6h != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
+								if (item.Bio != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
 								{
 									this.eAJ++;
 									if (this.NAt != null)
@@ -265,20 +265,20 @@ namespace BELVELIO
 				{
 					if (string.IsNullOrEmpty(valueName))
 					{
-						x6N item = new x6N();
-						item.nSU = hive;
-						item.ISr = subKey;
-						item.wS2 = valueName;
-						item.qS5 = eDbType.Registry;
-						item.iSn = eScanArea.Registry;
-						item.eS3 = true;
+						UiT item = new UiT();
+						item.lii = hive;
+						item.Ria = subKey;
+						item.rih = valueName;
+						item.Ui0 = eDbType.Registry;
+						item.V5g = eScanArea.Registry;
+						item.biz = true;
 						if (this.SAu.Contains(item))
 						{
 							return detected;
 						}
 						string name = ltt.BKs(entry);
 						this.XoJ(record.Vxu(), ref item);
-						if (item.x6h != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
+						if (item.Bio != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
 						{
 							this.eAJ++;
 							if (this.NAt != null)
@@ -294,20 +294,20 @@ namespace BELVELIO
 						// Unlike OoE, a value whose data reads back empty counts as absent.
 						if (!string.IsNullOrEmpty(value) && !matchData)
 						{
-							x6N item = new x6N();
-							item.nSU = hive;
-							item.ISr = subKey;
-							item.wS2 = valueName;
-							item.qS5 = eDbType.Registry;
-							item.iSn = eScanArea.Registry;
-							item.eS3 = true;
+							UiT item = new UiT();
+							item.lii = hive;
+							item.Ria = subKey;
+							item.rih = valueName;
+							item.Ui0 = eDbType.Registry;
+							item.V5g = eScanArea.Registry;
+							item.biz = true;
 							string name = ltt.BKs(entry);
 							if (this.SAu.Contains(item))
 							{
 								return detected;
 							}
 							this.XoJ(record.Vxu(), ref item);
-							if (item.x6h != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
+							if (item.Bio != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
 							{
 								this.eAJ++;
 								if (this.NAt != null)
@@ -323,22 +323,22 @@ namespace BELVELIO
 							string data = value.ToLower();
 							if (data.Equals(valueData))
 							{
-								x6N item = new x6N();
-								item.nSU = hive;
-								item.ISr = subKey;
-								item.wS2 = valueName;
-								item.hSR = valueData;
-								item.aSv = valueInfo;
-								item.qS5 = eDbType.Registry;
-								item.iSn = eScanArea.RegistryValueData;
-								item.eS3 = true;
+								UiT item = new UiT();
+								item.lii = hive;
+								item.Ria = subKey;
+								item.rih = valueName;
+								item.miy = valueData;
+								item.Value5 = valueInfo;
+								item.Ui0 = eDbType.Registry;
+								item.V5g = eScanArea.RegistryValueData;
+								item.biz = true;
 								string name = ltt.BKs(entry);
 								if (this.SAu.Contains(item))
 								{
 									return detected;
 								}
 								this.XoJ(record.Vxu(), ref item);
-								if (item.x6h != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
+								if (item.Bio != eActionType.Skipped && this.roV<string>(ref this.RAR, name, item))
 								{
 									this.eAJ++;
 									if (this.NAt != null)
@@ -376,7 +376,7 @@ namespace BELVELIO
 		/// values, then recurses. Subkeys already in SAu are not descended into, which stops
 		/// repeated walks over the same branch.
 		/// </summary>
-		public void hoU(RegistryKey key, string name, ref x6N source)
+		public void hoU(RegistryKey key, string name, ref UiT source)
 		{
 			try
 			{
@@ -386,20 +386,20 @@ namespace BELVELIO
 				{
 					string text = subKeyNames[i];
 					string text2 = Path.Combine(key.Name, text);
-					x6N item = new x6N();
-					item.qS5 = eDbType.Registry;
-					item.iSn = eScanArea.Registry;
+					UiT item = new UiT();
+					item.Ui0 = eDbType.Registry;
+					item.V5g = eScanArea.Registry;
 					// The hive is the text before the first backslash. For example
-					// "HKEY_CURRENT_USER\Software\A" plus "B" gives nSU "HKEY_CURRENT_USER" and
-					// ISr "Software\A\B".
-					item.nSU = text2.Substring(0, text2.IndexOf("\\"));
-					item.ISr = text2.Substring(text2.IndexOf("\\") + 1);
-					item.wS2 = string.Empty;
-					// Walked items carry eS3 false and take the threat level, R6A and category
+					// "HKEY_CURRENT_USER\Software\A" plus "B" gives lii "HKEY_CURRENT_USER" and
+					// Ria "Software\A\B".
+					item.lii = text2.Substring(0, text2.IndexOf("\\"));
+					item.Ria = text2.Substring(text2.IndexOf("\\") + 1);
+					item.rih = string.Empty;
+					// Walked items carry biz false and take the threat level, JiF and category
 					// from the database match that started the walk.
-					item.eS3 = false;
+					item.biz = false;
 					item.ThreatLevel = source.ThreatLevel;
-					item.R6A = source.R6A;
+					item.JiF = source.JiF;
 					item.Category = source.Category;
 					if (!this.SAu.Contains(item))
 					{
@@ -431,7 +431,7 @@ namespace BELVELIO
 		/// <summary>
 		/// An empty subKeyName reads the values of key itself.
 		/// </summary>
-		public void voT(RegistryKey key, string subKeyName, string name, ref x6N source)
+		public void voT(RegistryKey key, string subKeyName, string name, ref UiT source)
 		{
 			try
 			{
@@ -449,15 +449,15 @@ namespace BELVELIO
 						if (!string.IsNullOrEmpty(text))
 						{
 							string text2 = key.Name.ToLower();
-							x6N item = new x6N();
-							item.qS5 = eDbType.Registry;
-							item.iSn = eScanArea.Registry;
-							item.nSU = text2.Substring(0, text2.IndexOf("\\"));
-							item.ISr = text2.Substring(text2.IndexOf("\\") + 1);
-							item.wS2 = text.ToLower();
-							item.eS3 = false;
+							UiT item = new UiT();
+							item.Ui0 = eDbType.Registry;
+							item.V5g = eScanArea.Registry;
+							item.lii = text2.Substring(0, text2.IndexOf("\\"));
+							item.Ria = text2.Substring(text2.IndexOf("\\") + 1);
+							item.rih = text.ToLower();
+							item.biz = false;
 							item.ThreatLevel = source.ThreatLevel;
-							item.R6A = source.R6A;
+							item.JiF = source.JiF;
 							item.Category = source.Category;
 							if (!this.SAu.Contains(item))
 							{
@@ -485,7 +485,7 @@ namespace BELVELIO
 		/// Returns true with hash, dbType and record set on the first database hit. Any false
 		/// return leaves record null or unused.
 		/// </summary>
-		private bool MoI(string filePath, ref x6N item, out ulong hash, out eDbType dbType, string archivePath, out oxb<ulong> record)
+		private bool MoI(string filePath, ref UiT item, out ulong hash, out eDbType dbType, string archivePath, out oxb<ulong> record)
 		{
 			record = null;
 			hash = 0UL;
@@ -510,7 +510,7 @@ namespace BELVELIO
 					// For example "c:\a\b.zip" with member "c:\t\x.exe" gives
 					// "c:\a\b.zip-Compressed File-(x.exe)".
 					displayName = string.Format("{0}-Compressed File-({1})", archivePath, filePath.Substring(filePath.LastIndexOf("\\") + 1));
-					item.pS0 = ePackedType.CompressedZip;
+					item.z5q = ePackedType.CompressedZip;
 				}
 				if (this.IGL.BinarySearch(filePath) > -1)
 				{
@@ -546,23 +546,23 @@ namespace BELVELIO
 								hash = scanFile.Signature;
 								// For archive members the archive path is recorded, not the member
 								// path.
-								item.nSU = (item.pS0 != ePackedType.CompressedZip) ? filePath : archivePath;
-								item.ISr = scanFile.Md5Signature.ToString();
-								item.wS2 = scanFile.Signature.ToString();
-								item.hSR = ltt.M0f(filePath);
-								item.aSv = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
-								item.dSp = displayName;
-								item.qS5 = eDbType.Md5;
+								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
+								item.Ria = scanFile.Md5Signature.ToString();
+								item.rih = scanFile.Signature.ToString();
+								item.miy = ltt.M0f(filePath);
+								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
+								item.h5K = displayName;
+								item.Ui0 = eDbType.Md5;
 								dbType = eDbType.Md5;
-								if (item.pS0 != ePackedType.CompressedZip)
+								if (item.z5q != ePackedType.CompressedZip)
 								{
 									if (scanFile.Packed)
 									{
-										item.pS0 = ePackedType.Packed;
+										item.z5q = ePackedType.Packed;
 									}
 									else if (scanFile.Setup)
 									{
-										item.pS0 = ePackedType.Setup;
+										item.z5q = ePackedType.Setup;
 									}
 								}
 								scanFile = null;
@@ -581,23 +581,23 @@ namespace BELVELIO
 									return false;
 								}
 								hash = scanFile.Signature;
-								item.nSU = (item.pS0 != ePackedType.CompressedZip) ? filePath : archivePath;
-								item.ISr = scanFile.Md5Signature.ToString();
-								item.wS2 = scanFile.Signature.ToString();
-								item.dSp = displayName;
-								item.qS5 = eDbType.FileSignature;
-								item.hSR = ltt.M0f(filePath);
-								item.aSv = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
+								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
+								item.Ria = scanFile.Md5Signature.ToString();
+								item.rih = scanFile.Signature.ToString();
+								item.h5K = displayName;
+								item.Ui0 = eDbType.FileSignature;
+								item.miy = ltt.M0f(filePath);
+								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
 								dbType = eDbType.FileSignature;
-								if (item.pS0 != ePackedType.CompressedZip)
+								if (item.z5q != ePackedType.CompressedZip)
 								{
 									if (scanFile.Packed)
 									{
-										item.pS0 = ePackedType.Packed;
+										item.z5q = ePackedType.Packed;
 									}
 									else if (scanFile.Setup)
 									{
-										item.pS0 = ePackedType.Setup;
+										item.z5q = ePackedType.Setup;
 									}
 								}
 								scanFile = null;
@@ -614,7 +614,7 @@ namespace BELVELIO
 						// The path hash covers the Encoding.Default bytes of the g1Q-normalized
 						// path with seed 0. Ktz keys must be built the same way to match.
 						byte[] bytes = Encoding.Default.GetBytes(normalizedPath);
-						ulong pathHash = IY4.nYs.GYa(0UL, bytes);
+						ulong pathHash = MachineIdentity.Hashing.Crc64.Compute(0UL, bytes);
 						if (!string.IsNullOrEmpty(normalizedPath))
 						{
 							record = this.nHN<ulong>(pathHash, ref this.Ktz);
@@ -627,13 +627,13 @@ namespace BELVELIO
 									return false;
 								}
 								hash = pathHash;
-								item.nSU = (item.pS0 != ePackedType.CompressedZip) ? filePath : archivePath;
-								item.ISr = scanFile.Md5Signature.ToString();
-								item.wS2 = scanFile.Signature.ToString();
-								item.hSR = ltt.M0f(filePath);
-								item.aSv = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
-								item.dSp = displayName;
-								item.qS5 = eDbType.FilePaths;
+								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
+								item.Ria = scanFile.Md5Signature.ToString();
+								item.rih = scanFile.Signature.ToString();
+								item.miy = ltt.M0f(filePath);
+								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
+								item.h5K = displayName;
+								item.Ui0 = eDbType.FilePaths;
 								dbType = eDbType.FilePaths;
 								// When q0z holds, the path from GKW is reported as a second
 								// detection under the same record and hash, if it exists and aPzX
@@ -643,12 +643,12 @@ namespace BELVELIO
 									string targetPath = ltt.GKW(filePath);
 									if (!string.IsNullOrEmpty(targetPath) && !QPzH.CPzd.aPzX(targetPath) && File.Exists(targetPath))
 									{
-										x6N target = new x6N();
-										target.nSU = targetPath;
-										target.ISr = ltt.M0f(targetPath);
-										target.wS2 = string.Empty;
-										target.dSp = targetPath;
-										target.qS5 = eDbType.FilePaths;
+										UiT target = new UiT();
+										target.lii = targetPath;
+										target.Ria = ltt.M0f(targetPath);
+										target.rih = string.Empty;
+										target.h5K = targetPath;
+										target.Ui0 = eDbType.FilePaths;
 										this.jHt<ulong>(target, pathHash, eDbType.FilePaths, eScanArea.FileSystem, record);
 									}
 								}
@@ -677,7 +677,7 @@ namespace BELVELIO
 		/// Checks MD5, then the PE signature, then the path, and stops at the first hit. Exclusions
 		/// are applied exactly as in MoI.
 		/// </summary>
-		private bool ror(string filePath, ref x6N item, out ulong hash, out eDbType dbType, string archivePath, out oxb<ulong> record)
+		private bool ror(string filePath, ref UiT item, out ulong hash, out eDbType dbType, string archivePath, out oxb<ulong> record)
 		{
 			record = null;
 			hash = 0UL;
@@ -698,7 +698,7 @@ namespace BELVELIO
 						return false;
 					}
 					displayName = string.Format("{0}-Compressed File-({1})", archivePath, filePath.Substring(filePath.LastIndexOf("\\") + 1));
-					item.pS0 = ePackedType.CompressedZip;
+					item.z5q = ePackedType.CompressedZip;
 				}
 				if (this.IGL.BinarySearch(filePath) > -1)
 				{
@@ -716,7 +716,7 @@ namespace BELVELIO
 				eFileType fileType = ltt.r0Q(filePath, out size);
 				// NONPE files and files at or above CvO bytes skip the hash lookups and go
 				// straight to the path check.
-				if (!fileType.Equals(eFileType.NONPE) && size < AVo.gVH.CvO)
+				if (!fileType.Equals(eFileType.NONPE) && size < wkC.gk2.CvO)
 				{
 					// When lEWL holds, the file is left out entirely, path check included.
 					if (QPzH.CPzd.lEWL(filePath))
@@ -731,11 +731,11 @@ namespace BELVELIO
 						if (record != null)
 						{
 							hash = md5Hash;
-							item.nSU = (item.pS0 != ePackedType.CompressedZip) ? filePath : archivePath;
-							item.ISr = md5;
-							item.wS2 = ltt.n0A(filePath);
-							item.dSp = displayName;
-							item.qS5 = eDbType.Md5;
+							item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
+							item.Ria = md5;
+							item.rih = ltt.n0A(filePath);
+							item.h5K = displayName;
+							item.Ui0 = eDbType.Md5;
 							dbType = eDbType.Md5;
 							return true;
 						}
@@ -751,11 +751,11 @@ namespace BELVELIO
 							if (record != null)
 							{
 								hash = signatureHash;
-								item.nSU = (item.pS0 != ePackedType.CompressedZip) ? filePath : archivePath;
-								item.ISr = md5;
-								item.wS2 = signature;
-								item.dSp = displayName;
-								item.qS5 = eDbType.FileSignature;
+								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
+								item.Ria = md5;
+								item.rih = signature;
+								item.h5K = displayName;
+								item.Ui0 = eDbType.FileSignature;
 								dbType = eDbType.FileSignature;
 								return true;
 							}
@@ -772,24 +772,24 @@ namespace BELVELIO
 					if (record != null)
 					{
 						hash = pathHash;
-						item.nSU = (item.pS0 != ePackedType.CompressedZip) ? filePath : archivePath;
+						item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 						// md5 and signature are empty here when the hash lookups were skipped.
-						item.ISr = md5;
-						item.wS2 = signature;
-						item.dSp = displayName;
-						item.qS5 = eDbType.FilePaths;
+						item.Ria = md5;
+						item.rih = signature;
+						item.h5K = displayName;
+						item.Ui0 = eDbType.FilePaths;
 						dbType = eDbType.FilePaths;
 						if (ltt.q0z(filePath))
 						{
 							string targetPath = ltt.GKW(filePath);
 							if (!string.IsNullOrEmpty(targetPath) && !QPzH.CPzd.aPzX(targetPath) && File.Exists(targetPath))
 							{
-								x6N target = new x6N();
-								target.nSU = targetPath;
-								target.ISr = ltt.M0f(targetPath);
-								target.wS2 = string.Empty;
-								target.dSp = targetPath;
-								target.qS5 = eDbType.FilePaths;
+								UiT target = new UiT();
+								target.lii = targetPath;
+								target.Ria = ltt.M0f(targetPath);
+								target.rih = string.Empty;
+								target.h5K = targetPath;
+								target.Ui0 = eDbType.FilePaths;
 								this.jHt<ulong>(target, pathHash, eDbType.FilePaths, eScanArea.FileSystem, record);
 							}
 						}

@@ -11,39 +11,39 @@ using System.IO;
 using System.Management;
 using Microsoft.Win32;
 
-namespace BELVELIO
+namespace Ghf
 {
-    public partial class AHB
+    public partial class zhy
     {
         private static int qAv = 0;
-        public static bool yAh = false;
+        public static bool COP = false;
         /// <summary>
         /// Runs only when a scan type is set. It loads each result database into its own
         /// collection, merges them all into lA8 and reports the total. Any exception is logged, and
         /// the scan is then not marked completed.
         /// </summary>
-        public void KoC() //LoadResults
+        public void cvv() //LoadResults
         {
             try
             {
-                if (rAz != p6u.m6y.eScanType.None)
+                if (UOJ != pee.pex.eScanType.None)
                 {
                     if (pAg == null)
-                        pAg = new sxc.jxi();
+                        pAg = new hEj.PEC();
                     if (oA9 != null)
                     {
-                        pAg.xZe(true);
-                        pAg.eZb(hPGs.BPGj.LoadString("IDS_LOADRES_IN_PROGRESS"));
+                        pAg.mEE(true);
+                        pAg.PEn(vqdk.IqdW.LoadString("IDS_LOADRES_IN_PROGRESS"));
                         oA9(pAg);
                     }
                     dt7.hDA(To0);
-                    dt7.jDj<string>(ref NAV, p6u.m6y.eDbType.Cookies);
-                    dt7.jDj<string>(ref EAw, p6u.m6y.eDbType.FilePathFIX);
-                    dt7.jDj<ulong>(ref pAe, p6u.m6y.eDbType.Md5);
-                    dt7.jDj<ulong>(ref PAC, p6u.m6y.eDbType.FilePaths);
-                    dt7.jDj<ulong>(ref AAB, p6u.m6y.eDbType.Folders);
-                    dt7.jDj<ulong>(ref hA2, p6u.m6y.eDbType.FileSignature);
-                    dt7.jDj<string>(ref RAR, p6u.m6y.eDbType.Registry);
+                    dt7.jDj<string>(ref NAV, pee.pex.eDbType.Cookies);
+                    dt7.jDj<string>(ref EAw, pee.pex.eDbType.FilePathFIX);
+                    dt7.jDj<ulong>(ref pAe, pee.pex.eDbType.Md5);
+                    dt7.jDj<ulong>(ref PAC, pee.pex.eDbType.FilePaths);
+                    dt7.jDj<ulong>(ref AAB, pee.pex.eDbType.Folders);
+                    dt7.jDj<ulong>(ref hA2, pee.pex.eDbType.FileSignature);
+                    dt7.jDj<string>(ref RAR, pee.pex.eDbType.Registry);
                     dt7.pD4<string>(NAV, ref lA8);
                     dt7.pD4<string>(EAw, ref lA8);
                     dt7.pD4<ulong>(pAe, ref lA8);
@@ -72,7 +72,7 @@ namespace BELVELIO
                             qAv, DateTime.Now.ToLongDateString(), DateTime.Now.ToLongTimeString()));
                     }
                     // The scan is marked completed only after the whole merge has succeeded.
-                    UP29.vP2g.PP1Z = H1A.M1t.eASPScan.ScanCompleted;
+                    i6kl.K6kv.E62i = wbp.NbF.eASPScan.ScanCompleted;
                 }
             }
             catch (Exception ex)
@@ -80,7 +80,7 @@ namespace BELVELIO
                 ltt.nKb(string.Format("cScanEngine|LoadResults()|error:{0}", ex.Message));
             }
         }
-        public bool uo2(ref Dictionary<string, List<U6X.x6N>> results)
+        public bool uo2(ref Dictionary<string, List<AiB.UiT>> results)
         {
             bool merged = false;
             try
@@ -89,27 +89,26 @@ namespace BELVELIO
                 {
                     // The list is sized to the settings count up front, since one item is built
                     // per setting.
-                    List<U6X.x6N> items = new List<U6X.x6N>(gzg.pzp.yz4.Count);
-                    foreach (ChC.che setting in gzg.pzp.yz4)
+                    List<AiB.UiT> items = new List<AiB.UiT>(gzg.pzp.yz4.Count);
+                    foreach (L69E.a69a setting in gzg.pzp.yz4)
                     {
-                        U6X.x6N item = new U6X.x6N();
-                        item.nSU = setting.Mhw();
-                        item.ISr = setting.Chq();
-                        item.wS2 = setting.Wh1();
-                        item.aSv = setting.BhY();
-                        item.qSO = setting.ThB();
-                        item.iSn = p6u.m6y.eScanArea.WindowsSettings;
-                        item.qS5 = p6u.m6y.eDbType.Registry;
-                        item.x6h = setting.Action;
-                        item.bSW(setting.Lhp());
+                        AiB.UiT item = new AiB.UiT();
+                        item.lii = setting.z69y();
+                        item.Ria = setting.u69r();
+                        item.rih = setting.M69m();
+                        item.Value5 = setting.A69z();
+                        item.SetActionToPerform(setting.ThB());
+                        item.V5g = pee.pex.eScanArea.WindowsSettings;
+                        item.Ui0 = pee.pex.eDbType.Registry;
+                        item.Bio = setting.Action;
                         // Threat level and category are the same fixed values for every settings
                         // entry.
                         item.ThreatLevel = 4;
-                        item.eS3 = true;
-                        item.yS4 = setting.zhn();
-                        item.US6 = setting.rh4();
+                        item.biz = true;
+                        item.WindowsSettingSection = setting.m668();
+                        item.RestartType = setting.d69h();
                         item.Category = 33;
-                        item.R6A = gzg.pzp.pzn;
+                        item.JiF = gzg.pzp.pzn;
                         items.Add(item);
                     }
                     // Dictionary.Add throws if pzn is already a key. That exception is caught
@@ -120,8 +119,8 @@ namespace BELVELIO
                     {
                         // The whole settings group raises the infection count by one, however many
                         // items it holds.
-                        not(ro7() + 1);
-                        ChC.che virus = null;
+                        TlF(slb() + 1);
+                        L69E.a69a virus = null;
                         eAG(1, ref virus);
                     }
                     merged = true;
@@ -144,8 +143,8 @@ namespace BELVELIO
                 {
                     if (eAG != null)
                     {
-                        not(ro7() + 1);
-                        ChC.che virus = null;
+                        TlF(slb() + 1);
+                        L69E.a69a virus = null;
                         eAG(1, ref virus);
                     }
                     merged = true;
@@ -163,15 +162,15 @@ namespace BELVELIO
         /// Convert.ChangeType throws if the key cannot be converted to TKey, and that is not caught
         /// here.
         /// </summary>
-        public bool roV<TKey>(ref Dictionary<TKey, List<U6X.x6N>> results, object key, U6X.x6N item)
+        public bool roV<TKey>(ref Dictionary<TKey, List<AiB.UiT>> results, object key, AiB.UiT item)
         {
             bool added = false;
             if (results == null)
-                results = new Dictionary<TKey, List<U6X.x6N>>();
+                results = new Dictionary<TKey, List<AiB.UiT>>();
             TKey typedKey = (TKey)Convert.ChangeType(key, typeof(TKey));
             if (!results.ContainsKey(typedKey))
             {
-                List<U6X.x6N> items = new List<U6X.x6N>();
+                List<AiB.UiT> items = new List<AiB.UiT>();
                 items.Add(item);
                 results.Add(typedKey, items);
                 added = true;
@@ -191,7 +190,7 @@ namespace BELVELIO
         /// neither is set, nothing happens and OG7 keeps its value. OG7 is false once an action has
         /// started and true when it was declined or there was nothing to do.
         /// </summary>
-        public void Gow(bool askConfirmation = true)
+        public void Qvr(bool askConfirmation = true)
         {
             if (sGu == true)
             {
@@ -211,21 +210,21 @@ namespace BELVELIO
                         
 
                         dtc.RdP(Path.Combine(ltt.vKY(), EXO()));
-                        nGl = p6u.m6y.eCurrentAction.Quarantine_In_Progress;
+                        nGl = pee.pex.eCurrentAction.Quarantine_In_Progress;
                         // Quarantine here takes all of lA8, including settings groups, and passes
                         // true, unlike go8.
-                        dtc.CZg<string>(ref lA8,ro7(),true);
+                        dtc.CZg<string>(ref lA8,slb(),true);
                         OG7 = false;
                     }
                     else
                     {
-                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_QR_ABORTED"));
+                        Console.WriteLine(vqdk.IqdW.LoadString("IDS_QR_ABORTED"));
                         OG7 = true;
                     }
                 }
                 else
                 {
-                    Console.WriteLine(hPGs.BPGj.LoadString("IDS_ALLUPTODATE_DRIVER"));
+                    Console.WriteLine(vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DRIVER"));
                     OG7 = true;
                 }
             }
@@ -237,13 +236,13 @@ namespace BELVELIO
                     if (eAl != null)
                     {
                         if (askConfirmation == true)
-                            confirmed = eAl(hPGs.BPGj.LoadString("IDS_DEL_CMD_QUES"));
+                            confirmed = eAl(vqdk.IqdW.LoadString("IDS_DEL_CMD_QUES"));
                         else
                             confirmed = true;
                     }
                     else
                     {
-                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_DEL_CMD_QUES"));
+                        Console.WriteLine(vqdk.IqdW.LoadString("IDS_DEL_CMD_QUES"));
                         string answer = Console.ReadLine();
                         // Only "y", in any case, counts as consent. "yes" or an empty answer
                         // aborts.
@@ -251,25 +250,24 @@ namespace BELVELIO
                     }
                     if (confirmed == true)
                     {
-                        if (Yti.elD() == true)
-                            Yti.elx(false);
+                        if (Yti.ueW() == true)
+                            Yti.Gek(false);
                         string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
-                        Yti.elk(Xop);
-                        Yti.rlN(HoF);
-                        Yti.llt(ooK);
-                        nGl = p6u.m6y.eCurrentAction.Delete_In_Progress;
-                        Yti.qll<string>(ref lA8, ro7());
+                        Yti.DeleteProgress -= HoF; Yti.DeleteProgress += HoF;
+                        Yti.DeleteCompleted -= ooK; Yti.DeleteCompleted += ooK;
+                        nGl = pee.pex.eCurrentAction.Delete_In_Progress;
+                        Yti.seV<string>(ref lA8, slb());
                         OG7 = false;
                     }
                     else
                     {
-                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_DELETE_ABORT"));
+                        Console.WriteLine(vqdk.IqdW.LoadString("IDS_DELETE_ABORT"));
                         OG7 = true;
                     }
                 }
                 else
                 {
-                    Console.WriteLine(hPGs.BPGj.LoadString("IDS_ALLUPTODATE_DRIVER"));
+                    Console.WriteLine(vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DRIVER"));
                     OG7 = true;
                 }
             }
@@ -285,7 +283,7 @@ namespace BELVELIO
                     {
                         // With no eAl handler, quarantine goes ahead without asking. The delete
                         // path instead falls back to asking on the console.
-                        confirmed = eAl(hPGs.BPGj.LoadString("IDS_QT_CMD_QUES"));
+                        confirmed = eAl(vqdk.IqdW.LoadString("IDS_QT_CMD_QUES"));
                     }
                     else
                     {
@@ -301,24 +299,24 @@ namespace BELVELIO
                         // ToDictionary builds a new dictionary, so the filtering below never
                         // removes keys from lA8. The lists themselves are the same objects as in
                         // lA8.
-                        Dictionary<string, List<U6X.x6N>> allResults = lA8.Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
+                        Dictionary<string, List<AiB.UiT>> allResults = lA8.Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
                         // Each group is classified by its first item, so every list in lA8 is
                         // expected to be non-empty. Windows and browser settings groups are left
                         // out of quarantine here.
-                        Dictionary<string, List<U6X.x6N>> filteredResults = allResults.Where(pair => pair.Value[0].iSn != p6u.m6y.eScanArea.WindowsSettings && pair.Value[0].iSn != p6u.m6y.eScanArea.BrowserSettings).Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
-                        nGl = p6u.m6y.eCurrentAction.Quarantine_In_Progress;
-                        dtc.CZg<string>(ref filteredResults, ro7(), false);
+                        Dictionary<string, List<AiB.UiT>> filteredResults = allResults.Where(pair => pair.Value[0].V5g != pee.pex.eScanArea.WindowsSettings && pair.Value[0].V5g != pee.pex.eScanArea.BrowserSettings).Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
+                        nGl = pee.pex.eCurrentAction.Quarantine_In_Progress;
+                        dtc.CZg<string>(ref filteredResults, slb(), false);
                         OG7 = false;
                     }
                     else
                     {
-                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_QR_ABORTED"));
+                        Console.WriteLine(vqdk.IqdW.LoadString("IDS_QR_ABORTED"));
                         OG7 = true;
                     }
                 }
                 else
                 {
-                    Console.WriteLine(hPGs.BPGj.LoadString("IDS_ALLUPTODATE_DRIVER"));
+                    Console.WriteLine(vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DRIVER"));
                     OG7 = true;
                 }
             }
@@ -329,73 +327,72 @@ namespace BELVELIO
                     bool confirmed = false;
                     if (eAl != null)
                     {
-                        confirmed = eAl(hPGs.BPGj.LoadString("IDS_DEL_CMD_QUES"));
+                        confirmed = eAl(vqdk.IqdW.LoadString("IDS_DEL_CMD_QUES"));
                     }
                     else
                     {
-                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_DEL_CMD_QUES"));
+                        Console.WriteLine(vqdk.IqdW.LoadString("IDS_DEL_CMD_QUES"));
                         string answer = Console.ReadLine();
                         confirmed = answer.ToLower().Equals("y");
                     }
                     if (confirmed == true)
                     {
-                        if (Yti.elD() == true)
-                            Yti.elx(false);
+                        if (Yti.ueW() == true)
+                            Yti.Gek(false);
                         string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
-                        Yti.elk(Xop);
-                        Yti.rlN(HoF);
-                        Yti.llt(ooK);
-                        nGl = p6u.m6y.eCurrentAction.Delete_In_Progress;
-                        Yti.qll<string>(ref lA8, ro7());
+                        Yti.DeleteProgress -= HoF; Yti.DeleteProgress += HoF;
+                        Yti.DeleteCompleted -= ooK; Yti.DeleteCompleted += ooK;
+                        nGl = pee.pex.eCurrentAction.Delete_In_Progress;
+                        Yti.seV<string>(ref lA8, slb());
                         OG7 = false;
                     }
                     else
                     {
-                        Console.WriteLine(hPGs.BPGj.LoadString("IDS_DELETE_ABORT"));
+                        Console.WriteLine(vqdk.IqdW.LoadString("IDS_DELETE_ABORT"));
                         OG7 = true;
                     }
                 }
                 else
                 {
-                    Console.WriteLine(hPGs.BPGj.LoadString("IDS_ALLUPTODATE_DRIVER"));
+                    Console.WriteLine(vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DRIVER"));
                     OG7 = true;
                 }
             }
         }
-        public bool Yov(string value, p6u.m6y.eIgnoreListType listType, bool checkExists, out bool alreadyExists)
+        public bool Lv1(string value, pee.pex.eIgnoreListType listType, bool checkExists, out bool alreadyExists)
         {
             alreadyExists = false;
             bool added = false;
             try
             {
-                GtQ.xa3(ltt.vKY(), "Settings.db", false, true);
+                GtQ.OpenDatabase(ltt.vKY(), "Settings.db", false, true);
                 // The table is created on demand, so the first add works on a fresh Settings.db.
-                GtQ.dat("CREATE TABLE IF NOT EXISTS [IgnoreList] ( [ILID] integer PRIMARY KEY ASC AUTOINCREMENT,[Value] varchar(255), [Type] int,OtherDetails varchar(255),spywareName varchar(255));");
+                GtQ.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [IgnoreList] ( [ILID] integer PRIMARY KEY ASC AUTOINCREMENT,[Value] varchar(255), [Type] int,OtherDetails varchar(255),spywareName varchar(255));");
                 string[] values = value.Split(';');
                 for (int index = 0; index < values.Length; index++)
                 {
                     string spywareName = string.Empty;
                     switch (listType)
                     {
-                        case p6u.m6y.eIgnoreListType.File:
+                        case pee.pex.eIgnoreListType.File:
                             if (checkExists && !File.Exists(values[index]))
                             {
                                 if (fAk != null)
-                                    fAk(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE_ERR1"), values[index]));
+                                    fAk(string.Format(vqdk.IqdW.LoadString("IDS_IGNORELIST_FILE_ERR1"), values[index]));
                                 // Returning here leaves the entries before this one already
                                 // inserted, so a partly failed call can still change the list.
                                 return false;
                             }
                             break;
-                        case p6u.m6y.eIgnoreListType.Folder:
+                        case pee.pex.eIgnoreListType.Folder:
                             if (checkExists && !Directory.Exists(values[index]))
                             {
                                 if (fAk != null)
-                                    fAk(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FOLDER_ERR"), values[index]));
+                                    fAk(string.Format(vqdk.IqdW.LoadString("IDS_IGNORELIST_FOLDER_ERR"), values[index]));
                                 return false;
                             }
                             break;
-                        case p6u.m6y.eIgnoreListType.Registry:
+                        case pee.pex.eIgnoreListType.Registry:
                             if (values[index].Contains("|"))
                             {
                                 // A registry entry splits at its first '|', or at its first '.' if
@@ -414,10 +411,10 @@ namespace BELVELIO
                     }
                     // Values are stored lowercased and passed through ltt.BKs. A duplicate means
                     // the same stored value with the same type.
-                    DataSet existing = GtQ.ta6("select value from IgnoreList", "Lower(value)=? and type=?", new string[] { "value", "type" }, new byte[] { 1, 2 }, new string[] { ltt.BKs(values[index].ToLower()), ((int)listType).ToString() });
+                    DataSet existing = GtQ.SelectData("select value from IgnoreList", "Lower(value)=? and type=?", new string[] { "value", "type" }, new byte[] { 1, 2 }, new string[] { ltt.BKs(values[index].ToLower()), ((int)listType).ToString() });
                     if (existing.Tables[0].Rows.Count == 0)
                     {
-                        GtQ.Gao("IgnoreList", new string[] { "value", "type", "OtherDetails" }, new byte[] { 1, 2, 1 }, new string[] { ltt.BKs(values[index].ToLower()), ((int)listType).ToString(), spywareName });
+                        GtQ.InsertData("IgnoreList", new string[] { "value", "type", "OtherDetails" }, new byte[] { 1, 2, 1 }, new string[] { ltt.BKs(values[index].ToLower()), ((int)listType).ToString(), spywareName });
                     }
                     else
                     {
@@ -428,14 +425,14 @@ namespace BELVELIO
                     existing.Dispose();
                 }
                 if (fAk != null)
-                    fAk(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE"), values.Length));
+                    fAk(string.Format(vqdk.IqdW.LoadString("IDS_IGNORELIST_FILE"), values.Length));
                 added = true;
             }
             catch (Exception ex)
             {
                
                 if (fAk != null)
-                    fAk(hPGs.BPGj.LoadString("IDS_IGNORELIST_ERROR"));
+                    fAk(vqdk.IqdW.LoadString("IDS_IGNORELIST_ERROR"));
                 ltt.nKb(string.Format("cLoadDatabase|AddToIgnoreList({0},{1})|error:{2}", value, listType.ToString(), ex.Message));
                 added = false;
             }
@@ -445,16 +442,16 @@ namespace BELVELIO
         /// Returns the stored values of one type, passed through BKs and lowercased. It is empty if
         /// the table is missing or on error.
         /// </summary>
-        public List<string> Moq(p6u.m6y.eIgnoreListType varType)
+        public List<string> Moq(pee.pex.eIgnoreListType varType)
         {
             List<string> values = new List<string>();
             string condition = " where type=" + (int)varType;
             try
             {
-                GtQ.xa3(ltt.vKY(), "Settings.db", false, true);
-                if (GtQ.FaN("IgnoreList"))
+                GtQ.OpenDatabase(ltt.vKY(), "Settings.db", false, true);
+                if (GtQ.doesTableExist("IgnoreList"))
                 {
-                    DataSet rows = GtQ.qaa("select value from [IgnoreList] " + condition);
+                    DataSet rows = GtQ.SelectData("select value from [IgnoreList] " + condition);
                     for (int index = 0; index < rows.Tables[0].Rows.Count; index++)
                     {
                         values.Add(ltt.BKs(rows.Tables[0].Rows[index]["value"].ToString()).ToLower());
@@ -473,16 +470,16 @@ namespace BELVELIO
         /// Converts column 0 through BKs in place and returns value with OtherDetails. It returns
         /// an empty DataSet if the table is missing or on error. The DataSet is not disposed here.
         /// </summary>
-        public DataSet lom(p6u.m6y.eIgnoreListType varType)
+        public DataSet lom(pee.pex.eIgnoreListType varType)
         {
             DataSet rows = new DataSet();
             string condition = " where type=" + (int)varType;
             try
             {
-                GtQ.xa3(ltt.vKY(), "Settings.db", false, true);
-                if (GtQ.FaN("IgnoreList"))
+                GtQ.OpenDatabase(ltt.vKY(), "Settings.db", false, true);
+                if (GtQ.doesTableExist("IgnoreList"))
                 {
-                    rows = GtQ.qaa("select value,OtherDetails from [IgnoreList] " + condition);
+                    rows = GtQ.SelectData("select value,OtherDetails from [IgnoreList] " + condition);
                     for (int index = 0; index < rows.Tables[0].Rows.Count; index++)
                     {
                         rows.Tables[0].Rows[index][0] = ltt.BKs(rows.Tables[0].Rows[index][0].ToString());
@@ -495,7 +492,7 @@ namespace BELVELIO
             }
             return rows;
         }
-        public bool loO(string[] invalues, p6u.m6y.eIgnoreListType varType)
+        public bool loO(string[] invalues, pee.pex.eIgnoreListType varType)
         {
             bool removed = false;
             uint removedCount = 0;
@@ -503,14 +500,14 @@ namespace BELVELIO
             StringBuilder valueList = new StringBuilder();
             try
             {
-                if (varType != p6u.m6y.eIgnoreListType.None)
+                if (varType != pee.pex.eIgnoreListType.None)
                 {
                     // With type None, no type filter is added and the delete applies to every
                     // type.
                     condition = " and type=" + (int)varType;
                 }
-                GtQ.xa3(ltt.vKY(), "Settings.db", false, false);
-                if (GtQ.FaN("IgnoreList"))
+                GtQ.OpenDatabase(ltt.vKY(), "Settings.db", false, false);
+                if (GtQ.doesTableExist("IgnoreList"))
                 {
                     if (invalues != null)
                     {
@@ -526,22 +523,22 @@ namespace BELVELIO
                         if (valueList.ToString().EndsWith(","))
                         {
                             valueList.Remove(valueList.Length - 1, 1);
-                            removedCount = GtQ.dat("delete from [IgnoreList]  where LOWER(value) in (" + valueList.ToString() + ")  " + condition);
+                            removedCount = GtQ.ExecuteNonQuery("delete from [IgnoreList]  where LOWER(value) in (" + valueList.ToString() + ")  " + condition);
                         }
                         if (iAf != null)
-                            iAf(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE_REMOVE"), removedCount));
+                            iAf(string.Format(vqdk.IqdW.LoadString("IDS_IGNORELIST_FILE_REMOVE"), removedCount));
                     }
-                    else if (eAl(hPGs.BPGj.LoadString("IDS_IGNORELIST_CMD_QUES")))
+                    else if (eAl(vqdk.IqdW.LoadString("IDS_IGNORELIST_CMD_QUES")))
                     {
                         // The filter changes from " and type=N" to " where type=N". With type
                         // None, condition is a single space, so every row is deleted.
-                        removedCount = GtQ.dat("delete from [IgnoreList] " + condition.Replace("and", "where"));
+                        removedCount = GtQ.ExecuteNonQuery("delete from [IgnoreList] " + condition.Replace("and", "where"));
                         if (iAf != null)
-                            iAf(string.Format(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE_REMOVE"), removedCount));
+                            iAf(string.Format(vqdk.IqdW.LoadString("IDS_IGNORELIST_FILE_REMOVE"), removedCount));
                     }
                     else if (iAf != null)
                     {
-                        iAf(hPGs.BPGj.LoadString("IDS_IGNORELIST_FILE_ABORTED"));
+                        iAf(vqdk.IqdW.LoadString("IDS_IGNORELIST_FILE_ABORTED"));
                     }
                 }
                 // True is returned even when the table is missing or the user declines. False is
@@ -555,20 +552,20 @@ namespace BELVELIO
             }
             return removed;
         }
-        public string No1(object dbValue, p6u.m6y.eDbType dbType)
+        public string No1(object dbValue, pee.pex.eDbType dbType)
         {
             string details = string.Empty;
-            GtQ.eaM(l6g.S6p.h6s(dbType));
+            GtQ.OpenDatabase(l6g.S6p.h6s(dbType));
             // Only a boxed long is compared as a number. A ulong or any other type goes through
             // the quoted string form. A null dbValue throws NullReferenceException here, and
             // nothing in this method catches it.
             if (dbValue.GetType() == typeof(long))
-                details = GtQ.Uax(string.Format("select s.N , s.L,s.C,D from  main.SpywareMaster s, main.[{0}] m where s.I= m.I and   m.D = {1}", dbType.ToString(), (long)dbValue));
+                details = GtQ.GetScalarString(string.Format("select s.N , s.L,s.C,D from  main.SpywareMaster s, main.[{0}] m where s.I= m.I and   m.D = {1}", dbType.ToString(), (long)dbValue));
             else
-                details = GtQ.Uax(string.Format("select s.N , s.L,s.C,D from  main.SpywareMaster s, main.[{0}] m where s.I= m.I and   m.D = '{1}'", dbType.ToString(), dbValue.ToString().Replace("'", "''")));
+                details = GtQ.GetScalarString(string.Format("select s.N , s.L,s.C,D from  main.SpywareMaster s, main.[{0}] m where s.I= m.I and   m.D = '{1}'", dbType.ToString(), dbValue.ToString().Replace("'", "''")));
             return ltt.BKs(details);
         }
-        public void XoJ(int spywareId, ref U6X.x6N item)
+        public void XoJ(int spywareId, ref AiB.UiT item)
         {
             IE8x lookup = new IE8x();
             lookup.RE8H = 0;
@@ -581,37 +578,37 @@ namespace BELVELIO
                     if (DAU.Count(lookup.OE8Z) > 0)
                     {
                         VLE.tLP spyware = DAU.Where(lookup.PE8d).First();
-                        item.R6A = spyware.wLb();
+                        item.JiF = spyware.wLb();
                         item.ThreatLevel = spyware.ThreatLevel;
                         item.Category = spyware.Category;
-                        item.gSD = spywareId;
+                        item.Id = spywareId;
                         // A name in uGS keeps its details but is marked Skipped so no action is
                         // taken on it.
-                        if (uGS.Contains(item.R6A))
+                        if (uGS.Contains(item.JiF))
                         {
-                            item.x6h = p6u.m6y.eActionType.Skipped;
+                            item.Bio = pee.pex.eActionType.Skipped;
                         }
-                        // HGX counts detections per spyware name. Only the first sighting of a
+                        // g1A counts detections per spyware name. Only the first sighting of a
                         // name raises the overall count, so that count is one per distinct name.
-                        if (!HGX.ContainsKey(spyware.wLb()))
+                        if (!g1A.ContainsKey(spyware.wLb()))
                         {
                             fEww counter = new fEww();
                             counter.wEwv(1);
-                            counter.SEwO(false);
-                            HGX.Add(spyware.wLb(), counter);
-                            not(ro7() + 1);
+                            counter.rq3i(false);
+                            g1A.Add(spyware.wLb(), counter);
+                            TlF(slb() + 1);
                         }
                         else
                         {
-                            fEww counter = HGX[spyware.wLb()];
-                            int count = counter.pEw8();
+                            fEww counter = g1A[spyware.wLb()];
+                            int count = counter.rq3n();
                             counter.wEwv(count + 1);
                         }
                         spyware = null;
                     }
                     else
                     {
-                        ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|inner unable to find spywarename for id:{0}|{1}", lookup.RE8H, item.nSU));
+                        ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|inner unable to find spywarename for id:{0}|{1}", lookup.RE8H, item.lii));
                     }
                 }
             }
@@ -620,37 +617,37 @@ namespace BELVELIO
                 ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|error:{0}", ex.Message));
             }
         }
-        public void Vo3(object dbValue, ref U6X.x6N item)
+        public void Vo3(object dbValue, ref AiB.UiT item)
         {
             WE8o lookup = new WE8o();
             lookup.dE87 = 0;
             try
             {
-                if (GtQ.lac() == null)
-                    GtQ.MaJ(l6g.S6p.h6s(item.qS5), true, false);
+                if (GtQ.GetDatabaseObject() == null)
+                    GtQ.OpenDatabase(l6g.S6p.h6s(item.Ui0), true, false);
                 if (dbValue.GetType() == typeof(ulong))
-                    lookup.dE87 = GtQ.TaD(string.Format("select I from  main.[{0}] m where  m.D = {1}", item.qS5.ToString(), (long)Convert.ToUInt64(dbValue)));
+                    lookup.dE87 = GtQ.GetScalar(string.Format("select I from  main.[{0}] m where  m.D = {1}", item.Ui0.ToString(), (long)Convert.ToUInt64(dbValue)));
                 else
-                    lookup.dE87 = GtQ.TaD(string.Format("select I from  main.[{0}] m where  lower(m.D) =  '{1}'", item.qS5.ToString(), dbValue.ToString().ToLower().Replace("'", "''")));
+                    lookup.dE87 = GtQ.GetScalar(string.Format("select I from  main.[{0}] m where  lower(m.D) =  '{1}'", item.Ui0.ToString(), dbValue.ToString().ToLower().Replace("'", "''")));
                 if (lookup.dE87 != 0)
                 {
                     if (DAU.Count(lookup.OE8N) > 0)
                     {
-                        // Unlike XoJ, this lookup fills details only and does not update HGX or
+                        // Unlike XoJ, this lookup fills details only and does not update g1A or
                         // the infection count.
                         VLE.tLP spyware = DAU.Where(lookup.VE8X).First();
-                        item.R6A = spyware.wLb();
+                        item.JiF = spyware.wLb();
                         item.ThreatLevel = spyware.ThreatLevel;
                         item.Category = spyware.Category;
                         spyware = null;
-                        if (uGS.Contains(item.R6A))
+                        if (uGS.Contains(item.JiF))
                         {
-                            item.x6h = p6u.m6y.eActionType.Skipped;
+                            item.Bio = pee.pex.eActionType.Skipped;
                         }
                     }
                     else
                     {
-                        ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|inner unable to find spywarename for id:{0}|{1}", lookup.dE87, item.nSU));
+                        ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|inner unable to find spywarename for id:{0}|{1}", lookup.dE87, item.lii));
                     }
                 }
             }
@@ -663,33 +660,33 @@ namespace BELVELIO
         /// Checks run in a fixed order: Memory, Registry, FileSystem, WindowsSettings. Memory is
         /// also the result when none match or an exception occurs.
         /// </summary>
-        public p6u.m6y.eScanArea LoY()
+        public pee.pex.eScanArea LoY()
         {
             try
             {
                 if (jNF() == true)
                 {
-                    return p6u.m6y.eScanArea.Memory;
+                    return pee.pex.eScanArea.Memory;
                 }
                 else
                 {
                     if (KNM() == true)
                     {
-                        return p6u.m6y.eScanArea.Registry;
+                        return pee.pex.eScanArea.Registry;
                     }
                     else
                     {
                         if (MNJ() == true)
                         {
-                            return p6u.m6y.eScanArea.FileSystem;
+                            return pee.pex.eScanArea.FileSystem;
                         }
                         else if (jNs() == true)
                         {
-                            return p6u.m6y.eScanArea.WindowsSettings;
+                            return pee.pex.eScanArea.WindowsSettings;
                         }
                         else
                         {
-                            return p6u.m6y.eScanArea.Memory;
+                            return pee.pex.eScanArea.Memory;
                         }
                     }
                 }
@@ -698,18 +695,18 @@ namespace BELVELIO
             {
                 ltt.nKb(string.Format("cLoadDatabase|Get_Scan_Area()|error:{0}", ex.Message));
             }
-            return p6u.m6y.eScanArea.Memory;
+            return pee.pex.eScanArea.Memory;
         }
         /// <summary>
         /// The private forwarders below pass the call on only when a handler is subscribed, so an
         /// unhandled event is ignored.
         /// </summary>
-        private void UoM(sxc.jxi status)
+        private void UoM(hEj.PEC status)
         {
             if (oA9 != null)
                 oA9(status);
         }
-        private void To0(U6X.x6N item)
+        private void To0(AiB.UiT item)
         {
             if (KAM!=null)
             KAM(item);
@@ -719,7 +716,7 @@ namespace BELVELIO
             if (yAH != null)
                 yAH(value);
         }
-        private void HoF(sxc.jxi status)
+        private void HoF(hEj.PEC status)
         {
             if (bAd != null)
                 bAd(status);
@@ -740,7 +737,7 @@ namespace BELVELIO
             if (YAa != null)
                 YAa(value);
         }
-        private void Io9(sxc.jxi status)
+        private void Io9(hEj.PEC status)
         {
             if (TA4 != null)
                 TA4(status);
@@ -750,7 +747,7 @@ namespace BELVELIO
             if (NAL != null)
                 NAL(message);
         }
-        private void Xoj(sxc.jxi status)
+        private void Xoj(hEj.PEC status)
         {
             if (fAS != null)
                 fAS(status);
@@ -765,7 +762,7 @@ namespace BELVELIO
             if (OAZ != null)
                 OAZ(message);
         }
-        private void eoa(sxc.jxi status)
+        private void eoa(hEj.PEC status)
         {
             if (OAx != null)
                 OAx(status);
@@ -794,12 +791,12 @@ namespace BELVELIO
                 return XAN(message);
             return false;
         }
-        private void yoL(sxc.jxi status)
+        private void yoL(hEj.PEC status)
         {
             if (CAs != null)
                 CAs(status);
         }
-        private void MoD(int progress, ref ChC.che virus)
+        private void MoD(int progress, ref L69E.a69a virus)
         {
             if (eAG != null)
                 eAG(progress, ref virus);

@@ -1,212 +1,203 @@
 using System.Collections.Generic;
 using System.Security.Permissions;
 
-namespace BELVELIO
+namespace Ghf
 {
     [PermissionSet(SecurityAction.LinkDemand, Name = "FullTrust"), 
     FileIOPermissionAttribute(SecurityAction.Demand, Unrestricted = true), 
     RegistryPermissionAttribute(SecurityAction.Demand, Unrestricted = true)]
-    public partial class AHB
+    public partial class zhy
     {
         /// <summary>
         /// None of these fields has an initializer here, so each component and collection stays
         /// null until something assigns it. Code that reads them must not assume they exist.
         /// </summary>
-        private gDm.xDq component1;
-        private O0X.M0N component2;
-        private t1k.K1G component3;
-        private IF4.WFs component4;
-        private N9g.e9p component5;
-        private pYx.cYD component6;
-        private el4.Cls component7;
-        private FZ0.SZM component8;
-        private xa1.aaO component9;
-        private GPEg.yPEp component10;
-        private ICollection<hxy.oxb<ulong>> idItems1;
-        private ICollection<hxy.oxb<ulong>> idItems2;
-        private ICollection<hxy.oxb<ulong>> idItems3;
-        private ICollection<hxy.oxb<ulong>> idItems4;
-        private ICollection<hxy.oxb<string>> nameItems1;
-        private ICollection<hxy.oxb<string>> nameItems2;
-        private ICollection<hxy.oxb<string>> nameItems3;
-        private List<U6X.x6N> entries;
-        private List<VLE.tLP> records;
-        private List<ulong> ids1;
-        private List<ulong> ids2;
-        private List<string> names;
-        private Dictionary<ulong, List<U6X.x6N>> entriesById1;
-        private Dictionary<ulong, List<U6X.x6N>> entriesById2;
-        private Dictionary<ulong, List<U6X.x6N>> entriesById3;
-        private Dictionary<ulong, List<U6X.x6N>> entriesById4;
-        private Dictionary<string, List<U6X.x6N>> entriesByName1;
-        private Dictionary<string, List<U6X.x6N>> entriesByName2;
-        private Dictionary<string, List<U6X.x6N>> entriesByName3;
-        private Dictionary<string, List<U6X.x6N>> entriesByName4;
-        private int count1;
-        private int count2;
-        private int count3;
-        private int count4;
-        private int count5;
-        private int count6;
-        private string currentText;
+        private gDm.xDq dt7;
+        private O0X.M0N ltt;
+        private t1k.K1G KtA;
+        private ExtractFiles.Extract ttG;
+        private hJS.cUnrar Utk;
+        private pYx.cYD Atf;
+        private heZ.feN Yti;
+        private FZ0.SZM dtc;
+        private e0m.W01 GtQ;
+        private GPEg.yPEp ith;
+        private ICollection<hxy.oxb<ulong>> Ktz;
+        private ICollection<hxy.oxb<ulong>> nAW;
+        private ICollection<hxy.oxb<ulong>> FAP;
+        private ICollection<hxy.oxb<ulong>> KAE;
+        private ICollection<hxy.oxb<string>> WAb;
+        private ICollection<hxy.oxb<string>> GA5;
+        private ICollection<hxy.oxb<string>> eAy;
+        private List<AiB.UiT> SAu;
+        private List<VLE.tLP> DAU;
+        private List<ulong> hAT;
+        private List<ulong> hAI;
+        private List<string> bAr;
+        private Dictionary<ulong, List<AiB.UiT>> pAe;
+        private Dictionary<ulong, List<AiB.UiT>> PAC;
+        private Dictionary<ulong, List<AiB.UiT>> AAB;
+        private Dictionary<ulong, List<AiB.UiT>> hA2;
+        private Dictionary<string, List<AiB.UiT>> NAV;
+        private Dictionary<string, List<AiB.UiT>> EAw;
+        private Dictionary<string, List<AiB.UiT>> RAR;
+        private Dictionary<string, List<AiB.UiT>> lA8;
+        private int EAq;
+        private int zAm;
+        private int tAO;
+        private int LA1;
+        private int eAJ;
+        private int dA3;
+        private string iAY;
         /// <summary>
         /// Outside this class, code can only subscribe to or unsubscribe from these events. Only
         /// the class itself can raise them, and with no subscribers an event is null, so it must be
         /// checked before invoking.
         /// </summary>
-        public event HERo Event1;
-        public event LERN Event2;
-        public event CERX Event3;
-        public event zER7 Event4;
-        public event bERt Event5;
-        private sxc.jxi worker1;
-        public event vERA Event6;
-        public event LERG Event7;
-        private sxc.jxi worker2;
-        public event FERk Event8;
-        public event FERf Event9;
-        public event iERi Event10;
-        public event iERc Event11;
-        public event NERQ Event12;
-        public event FERh Event13;
-        public event KERz Event14;
-        public event eEwW Event15;
-        public event aEwP Event16;
-        public event PEwE Event17;
-        public event SEwb Event18;
-        public event bEw5 Event19;
-        public event bEwy Event20;
-        public event tEwu Event21;
+        public event Cq38 KAM;
+        public event wq3g NAL;
+        public event Dq34 SAK;
+        public event Vq3N iAF;
+        public event uq3Z tAp;
+        private hEj.PEC pAg;
+        public event Vq3d oA9;
+        public event hq3V LAn;
+        private hEj.PEC worker2;
+        public event Kq3U bAd;
+        public event fq3D TA4;
+        public event pq3t YAa;
+        public event Aq3W eAl;
+        public event rq3k TA6;
+        public event lq3X fAS;
+        public event sq3s OAZ;
+        public event dq3w MAD;
+        public event Cq3G OAx;
+        public event Pq3T Event17;
+        public event fq3B CAs;
+        public event Cq3A yAH;
+        public event bEwy fAo;
+        public event Oq3F XAN;
         /// <summary>
         /// Unlike the events above, these are private delegate fields. They have no public add or
         /// remove, and the class can overwrite them outright.
         /// </summary>
-        private IEwU event22Handler;
-        private FEwT event23Handler;
-        private nEwI event24Handler;
-        private zEwr event25Handler;
-        private IEwe event26Handler;
-        private hEwC event27Handler;
-        private sEw2 event28Handler;
-        private dEwB event29Handler;
-        private EEwV event30Handler;
-        private rEwR event31Handler;
+        private uq3p mAX;
+        private kq37 lA7;
+        private bq32 NAt;
+        private eq3C SAA;
+        private Lq3j eAG;
+        private eq3R fAk;
+        private Vq3o iAf;
+        private Dq3P MAi;
+        private xq3J JAc;
+        private rEwR OAQ;
         /// <summary>
         /// This is a public field, so any code can change it at any time and nothing is notified.
+        /// ScanType reads and writes it too.
         /// </summary>
-        public p6u.m6y.eScanType ScanType;
-        private bool flag1;
-        private bool flag2;
-        private bool flag3;
-        private bool flag4;
-        private bool flag5;
-        private bool flag6;
-        private bool flag7;
-        private string text1;
-        private string text2;
-        private bool flag8;
-        private bool flag9;
-        private string text3;
-        private bool flag10;
-        private bool flag11;
-        private bool flag12;
-        private bool flag13;
-        private bool flag14;
-        private bool flag15;
-        private bool flag16;
-        private bool flag17;
-        private bool flag18;
-        private bool flag19;
-        private bool flag20;
-        private bool flag21;
-        private bool flag22;
-        private bool flag23;
-        private string text4;
-        private string text5;
-        private string text6;
-        private string text7;
-        private string text8;
-        private string text9;
-        private string text10;
-        private string text11;
-        private bool flag24;
-        private bool flag25;
-        private bool flag26;
-        private string text12;
-        private bool flag27;
-        private p6u.m6y.eCurrentAction currentAction;
-        private string[] textArray1;
-        private List<string> textList1;
-        private List<string> textList2;
-        private List<string> textList3;
-        private string[] textArray2;
-        private string[] textArray3;
-        private List<string> textList4;
-        private List<string> textList5;
-        private List<string> textList6;
-        private bool flag28;
+        public pee.pex.eScanType UOJ;
+        private bool XGW;
+        private bool sGP;
+        private bool OGE;
+        private bool UGb;
+        private bool wG5;
+        private bool rGy;
+        private bool sGu;
+        private string xGK;
+        private string IGp;
+        private bool UGC;
+        private bool FG2;
+        private string QG0;
+        private bool eGB;
+        private bool jGR;
+        private bool XGV;
+        private bool hG8;
+        private bool vGw;
+        private bool UGI;
+        private bool eGr;
+        private bool dGn;
+        private bool MGj;
+        private bool eGs;
+        private bool DGv;
+        private bool vGq;
+        private bool dGm;
+        private bool sGJ;
+        private string yGF;
+        private string UGT;
+        private string AGU;
+        private string KGe;
+        private string EG9;
+        private string MGg;
+        private string MG4;
+        private string dGY;
+        private bool TG3;
+        private bool cGa;
+        private bool rGN;
+        private string pGM;
+        private bool HGO;
+        private pee.pex.eCurrentAction nGl;
+        private string[] oG6;
+        private List<string> IGL;
+        private List<string> eGD;
+        private List<string> WGo;
+        private string[] MGx;
+        private string[] sGZ;
+        private List<string> uGS;
+        private List<string> zGH;
+        private List<string> PGd;
+        private bool zG1;
         /// <summary>
         /// Any caller can replace this dictionary or change its contents directly.
         /// </summary>
-        public Dictionary<string, fEww> ItemsByName;
-        public bool StateFlag;
+        public Dictionary<string, fEww> g1A;
+        public bool OG7;
 
         /// <summary>
         /// The setter swaps the whole dictionary reference and does not check for null. Anyone
         /// still holding the old dictionary keeps seeing its old contents.
         /// </summary>
-        public Dictionary<string, List<U6X.x6N>> EntriesByName1
+        public Dictionary<string, List<AiB.UiT>> EntriesByName1
         {
-            get { return entriesByName1; }
-            set { entriesByName1 = value; }
+            get { return NAV; }
+            set { NAV = value; }
         }
-        public Dictionary<string, List<U6X.x6N>> EntriesByName4
-        {
-            get { return entriesByName4; }
-            set { entriesByName4 = value; }
-        }
+        public Dictionary<string, List<AiB.UiT>> blT() { return lA8; }
+        public void wlB(Dictionary<string, List<AiB.UiT>> value) { lA8 = value; }
         /// <summary>
-        /// The value is static, so every AHB instance shares it. Setting it through one instance
+        /// The value is static, so every zhy instance shares it. Setting it through one instance
         /// changes it for all of them.
         /// </summary>
-        public static int SharedCount
-        {
-            get { return qAv; }
-            set { qAv = value; }
-        }
+        public static int slb() { return qAv; }
+        public static void TlF(int value) { qAv = value; }
         /// <summary>
         /// These counters pass values straight through with no range check, so negative values are
         /// stored as given.
         /// </summary>
-        public int Count1
-        {
-            get { return count1; }
-            set { count1 = value; }
-        }
+        public int Fl7() { return EAq; }
         public int Count2
         {
-            get { return count2; }
-            set { count2 = value; }
+            get { return zAm; }
+            set { zAm = value; }
         }
         public int Count3
         {
-            get { return count3; }
-            set { count3 = value; }
+            get { return tAO; }
+            set { tAO = value; }
         }
         public int Count4
         {
-            get { return count4; }
-            set { count4 = value; }
+            get { return LA1; }
+            set { LA1 = value; }
         }
         public int Count5
         {
-            get { return count5; }
-            set { count5 = value; }
+            get { return eAJ; }
+            set { eAJ = value; }
         }
         public int Count6
         {
-            get { return count6; }
-            set { count6 = value; }
+            get { return dA3; }
+            set { dA3 = value; }
         }
     }
 }

@@ -5,13 +5,13 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace BELVELIO
+namespace Ghf
 {
-	public partial class AHB
+	public partial class zhy
 	{
 		public class fEww
 		{
-			public int pEw8()
+			public int rq3n()
 			{
 				return number;
 			}
@@ -19,16 +19,143 @@ namespace BELVELIO
 			{
 				number = value;
 			}
-			public bool SEwm()
+			public bool oq3e()
 			{
 				return flag;
 			}
-			public void SEwO(bool value)
+			public void rq3i(bool value)
 			{
 				flag = value;
 			}
 			private int number;
 			private bool flag;
+		}
+		/// <summary>Finds the signature record that holds a value.</summary>
+		public class ME85<T>
+		{
+			public T bE8U;
+
+			public bool HE8u(hxy.oxb<T> record)
+			{
+				return record.YxI().Contains(bE8U);
+			}
+		}
+		/// <summary>The detection at work in jHt; yE8r finds its file among the fix-list results.</summary>
+		public class DE8T<T>
+		{
+			public AiB.UiT QE8e;
+
+			public bool yE8r(KeyValuePair<string, List<AiB.UiT>> pair)
+			{
+				return pair.Key == QE8e.lii;
+			}
+		}
+		/// <summary>A folder detection, and whether it may stay in the folder results.</summary>
+		public class HE8C
+		{
+			public AiB.UiT vE8V;
+			public bool SE8B;
+
+			public bool wE82(AiB.UiT item)
+			{
+				return item.Equals(vE8V);
+			}
+		}
+		/// <summary>Takes the folder detection out of the lists of the other result sets.</summary>
+		public class bE8R
+		{
+			public HE8C YE8J;
+			public Predicate<AiB.UiT> uE81;
+
+			public List<AiB.UiT> sE8w(KeyValuePair<ulong, List<AiB.UiT>> pair)
+			{
+				pair.Value.RemoveAll(uE81);
+				return pair.Value;
+			}
+
+			public List<AiB.UiT> nE8v(KeyValuePair<ulong, List<AiB.UiT>> pair)
+			{
+				return sE8w(pair);
+			}
+
+			public List<AiB.UiT> kE8m(KeyValuePair<ulong, List<AiB.UiT>> pair)
+			{
+				return sE8w(pair);
+			}
+		}
+		/// <summary>Finds a detection equal to KE8F.</summary>
+		public class TE80
+		{
+			public AiB.UiT KE8F;
+
+			public bool iE8K(AiB.UiT item)
+			{
+				return item.Equals(KE8F);
+			}
+		}
+		/// <summary>Finds the spyware of an id (XoJ).</summary>
+		public class IE8x
+		{
+			public uint RE8H;
+
+			public bool OE8Z(VLE.tLP spyware)
+			{
+				return spyware.Id == RE8H;
+			}
+
+			public bool PE8d(VLE.tLP spyware)
+			{
+				return OE8Z(spyware);
+			}
+		}
+		/// <summary>Finds the spyware of an id (Vo3).</summary>
+		public class WE8o
+		{
+			public uint dE87;
+
+			public bool OE8N(VLE.tLP spyware)
+			{
+				return spyware.Id == dE87;
+			}
+
+			public bool VE8X(VLE.tLP spyware)
+			{
+				return OE8N(spyware);
+			}
+		}
+		/// <summary>A subfolder of a folder scan; LE8g tells whether an excluded part lies in its path.</summary>
+		public class QE8p
+		{
+			public string NE89;
+
+			public bool LE8g(string excluded)
+			{
+				return NE89.Contains(excluded);
+			}
+		}
+		/// <summary>
+		/// Runs on its own thread once a scan is over: empties the folder archives were unpacked to
+		/// for the scan.
+		/// </summary>
+		public class cEwa
+		{
+			public zhy UEwS;
+			public string EEw6;
+
+			public void VEwl()
+			{
+				try
+				{
+					if (Directory.Exists(EEw6))
+					{
+						Directory.Delete(EEw6, true);
+					}
+				}
+				catch (Exception ex)
+				{
+					UEwS.ltt.nKb("cEwa|VEwl()|error:" + ex.Message);
+				}
+			}
 		}
 		public static class pEwY
 		{
@@ -66,7 +193,7 @@ namespace BELVELIO
 			/// </summary>
 			public static string PEwj(UIntPtr hive, string subKey, string valueName)
 			{
-				string result = KEwK.uEw4(hive, subKey, AHB.RegSAM.WOW64_64Key, valueName);
+				string result = KEwK.uEw4(hive, subKey, zhy.RegSAM.WOW64_64Key, valueName);
 				return result;
 			}
 
@@ -76,7 +203,7 @@ namespace BELVELIO
 			/// </summary>
 			public static string BEws(UIntPtr hive, string subKey, string valueName)
 			{
-				string result = KEwK.uEw4(hive, subKey, AHB.RegSAM.WOW64_32Key, valueName);
+				string result = KEwK.uEw4(hive, subKey, zhy.RegSAM.WOW64_32Key, valueName);
 				return result;
 			}
 
@@ -84,7 +211,7 @@ namespace BELVELIO
 			/// Returns null only when the key cannot be opened. A value that is missing or fails to
 			/// read comes back as an empty string, because the query result is not checked.
 			/// </summary>
-			public static string uEw4(UIntPtr hive, string subKey, AHB.RegSAM view, string valueName)
+			public static string uEw4(UIntPtr hive, string subKey, zhy.RegSAM view, string valueName)
 			{
 				int num = 0;
 				string empty;
@@ -137,67 +264,67 @@ namespace BELVELIO
 			WOW64_64Key = 256,
 			WOW64_Res = 768
 		}
-		public delegate void SEwb(sxc.jxi oProgressArgs);
+		public delegate void fq3B(hEj.PEC oProgressArgs);
 
-		public delegate void aEwP(sxc.jxi oProgressArgs);
+		public delegate void Cq3G(hEj.PEC oProgressArgs);
 
-		public delegate void hEwC(string sMessage);
+		public delegate void eq3R(string sMessage);
 
-		public delegate void NERQ(string sMessage);
+		public delegate void rq3k(string sMessage);
 
-		public delegate bool tEwu(string sQuestion);
+		public delegate bool Oq3F(string sQuestion);
 
-		public delegate void dEwB(List<string> olsFileIgnoreList);
+		public delegate void Dq3P(List<string> olsFileIgnoreList);
 
-		public delegate void EEwV(List<string> olsDirectoryIgnoreList);
+		public delegate void xq3J(List<string> olsDirectoryIgnoreList);
 
-		public delegate void CERX(string oMessage);
+		public delegate void Dq34(string oMessage);
 
-		public delegate void KERz(string sMessage);
+		public delegate void sq3s(string sMessage);
 
-		public delegate void PEwE(string sMessage);
+		public delegate void Pq3T(string sMessage);
 
-		public delegate void bERt(bool bStarted);
+		public delegate void uq3Z(bool bStarted);
 
-		public delegate void iERi(bool bFinished);
+		public delegate void pq3t(bool bFinished);
 
-		public delegate void eEwW(string sMessage);
+		public delegate void dq3w(string sMessage);
 
 		public delegate bool bEwy(string sQuestion);
 
-		public delegate void LERN(string oMessage);
+		public delegate void wq3g(string oMessage);
 
-		public delegate bool iERc(string sQuestion);
+		public delegate bool Aq3W(string sQuestion);
 
-		public delegate void nEwI(int nRegistryFound, ref U6X.x6N oFoundRegistry, string sKey);
+		public delegate void bq32(int nRegistryFound, ref AiB.UiT oFoundRegistry, string sKey);
 
-		public delegate void vERA(sxc.jxi oProgress);
+		public delegate void Vq3d(hEj.PEC oProgress);
 
-		public delegate void sEw2(string sMessage);
+		public delegate void Vq3o(string sMessage);
 
-		public delegate void rEwR(int nMemoryFound, ref U6X.x6N oFoundMemFile, ulong sKey);
+		public delegate void rEwR(int nMemoryFound, ref AiB.UiT oFoundMemFile, ulong sKey);
 
-		public delegate void FERf(sxc.jxi oQProgressArgs);
+		public delegate void fq3D(hEj.PEC oQProgressArgs);
 
-		public delegate void FEwT(int nFileFound, ref U6X.x6N oFoundFile, ulong sKey);
+		public delegate void kq37(int nFileFound, ref AiB.UiT oFoundFile, ulong sKey);
 
-		public delegate void IEwe(int nWinSettingsFound, ref ChC.che oRegistryFound);
+		public delegate void Lq3j(int nWinSettingsFound, ref L69E.a69a oRegistryFound);
 
-		public delegate void FERh(sxc.jxi oProgressArgs);
+		public delegate void lq3X(hEj.PEC oProgressArgs);
 
-		public delegate void bEw5(bool bFinished);
+		public delegate void Cq3A(bool bFinished);
 
-		public delegate void IEwU(int nCookieFound, ref U6X.x6N oFoundCookie, string sKey);
+		public delegate void uq3p(int nCookieFound, ref AiB.UiT oFoundCookie, string sKey);
 
-		public delegate void HERo(U6X.x6N oFoundItems);
+		public delegate void Cq38(AiB.UiT oFoundItems);
 
-		public delegate void LERG(List<U6X.x6N> oLsQItems);
+		public delegate void hq3V(List<AiB.UiT> oLsQItems);
 
-		public delegate void FERk(sxc.jxi oScanProgressClass);
+		public delegate void Kq3U(hEj.PEC oScanProgressClass);
 
-		public delegate void zER7(bool bStarted);
+		public delegate void Vq3N(bool bStarted);
 
-		public delegate void zEwr(int nMemoryFound, ref U6X.x6N oFoundMemFile, ulong sKey);
+		public delegate void eq3C(int nMemoryFound, ref AiB.UiT oFoundMemFile, ulong sKey);
 
 		private void Box(string filePath, hxy.oxb<string> entry)
 		{
@@ -210,20 +337,20 @@ namespace BELVELIO
 				// A file that no longer exists is skipped without a report.
 				if (File.Exists(filePath))
 				{
-					U6X.x6N oQItem_Params = new U6X.x6N
+					AiB.UiT oQItem_Params = new AiB.UiT
 					{
-						nSU = filePath,
-						ISr = "",
-						wS2 = "",
-						hSR = this.ltt.M0f(filePath),
-						qS5 = p6u.m6y.eDbType.FilePathFIX,
-						iSn = p6u.m6y.eScanArea.Memory
+						lii = filePath,
+						Ria = "",
+						rih = "",
+						miy = this.ltt.M0f(filePath),
+						Ui0 = pee.pex.eDbType.FilePathFIX,
+						V5g = pee.pex.eScanArea.Memory
 					};
 					string sKey = filePath;
 					// XoJ may mark the item Skipped. Such an item is neither counted nor reported,
 					// and neither is one that roV does not accept into EAw under its path.
 					this.XoJ(entry.Vxu(), ref oQItem_Params);
-					if (oQItem_Params.x6h != p6u.m6y.eActionType.Skipped && this.roV<string>(ref this.EAw, sKey, oQItem_Params))
+					if (oQItem_Params.Bio != pee.pex.eActionType.Skipped && this.roV<string>(ref this.EAw, sKey, oQItem_Params))
 					{
 						// tAO counts accepted finds and is passed to OAQ as the running total. The
 						// key argument here is always 0.

@@ -426,6 +426,10 @@ namespace cqVA
         public static List<wbp.NbF.SystemCleanerType> zqDh = new List<wbp.NbF.SystemCleanerType>();
 
         public static long BqW4;
+        /// <summary>Infections the scan engine has counted, a startup-items scan included.</summary>
+        public static long oPQb;
+        /// <summary>The quarantine list the scan engine's /ql switch read last.</summary>
+        public static System.Data.DataSet ePcr;
         public static int QqW7;
         public static long nqWd;
         public static long DqWT;

@@ -9,6 +9,7 @@ namespace pee
         /// <summary>Shell folder ids as SHGetFolderPath takes them.</summary>
         public enum CSIDL
         {
+            CSIDL_COMMON_DESKTOPDIRECTORY = 0x19,
             CSIDL_SYSTEM = 0x25,
             CSIDL_PROGRAM_FILES = 0x26,
             CSIDL_SYSTEMX86 = 0x29,
@@ -58,7 +59,43 @@ namespace pee
             SafeMd5,
             SafeSign,
             SafeCookies,
-            None
+            None,
+            FilePathFIX,
+            DigSign,
+            SetupSign,
+            StrSetupSign,
+            Md5Path,
+            Signature
+        }
+
+        /// <summary>What the scan engine is busy with.</summary>
+        public enum eCurrentAction
+        {
+            Scan_In_Progress,
+            Scan_Finished,
+            Quarantine_In_Progress,
+            Delete_In_Progress,
+            Update_In_Progress,
+            Update_Finished,
+            QuarantineRestore_In_Progess,
+            QuarantineRestore_Finished,
+            QuarantineDelete_In_Progress,
+            QuarantineDelete_In_Finished
+        }
+
+        /// <summary>What of a registry entry of the signature database was found.</summary>
+        public enum eDetectedRegistryType
+        {
+            None,
+            RegistryValue,
+            RegistryValueData
+        }
+
+        /// <summary>Whether a file is an executable image.</summary>
+        public enum eFileType
+        {
+            NONPE,
+            PE
         }
 
         public enum eDownloadStatus
@@ -67,9 +104,15 @@ namespace pee
             DownloadSucessFull
         }
 
+        /// <summary>Kept as a number in the IgnoreList table of Settings.db.</summary>
         public enum eIgnoreListType
         {
-            Spyware
+            Spyware,
+            Files,
+            Folder,
+            Registry,
+            None,
+            File = Files
         }
 
         public enum eKeyActionToTake
@@ -80,7 +123,8 @@ namespace pee
 
         public enum eLoadConfiguration
         {
-            BEST_APPLICATION_PERFORMANCE
+            BEST_APPLICATION_PERFORMANCE,
+            BEST_SYSTEM_PERFORMANCE
         }
 
         public enum eOS
@@ -103,7 +147,9 @@ namespace pee
         public enum ePackedType
         {
             CompressedZip,
-            NotPacked
+            NotPacked,
+            Packed,
+            Setup
         }
 
         public enum eRestartType
@@ -120,13 +166,19 @@ namespace pee
             Registry,
             RegistryValueData,
             Cookies,
-            WindowsSettings
+            WindowsSettings,
+            BrowserSettings,
+            None
         }
 
         public enum eScanType
         {
             None,
-            DeepScan
+            DeepScan,
+            QuickScan,
+            CustomScan,
+            SingleFileScan,
+            ContextMenuScan
         }
 
         public enum eSetupType

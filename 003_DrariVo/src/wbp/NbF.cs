@@ -63,7 +63,8 @@ namespace wbp
         public enum eASPScan
         {
             None,
-            ScanStarted
+            ScanStarted,
+            ScanCompleted
         }
 
         public enum eASPScanType

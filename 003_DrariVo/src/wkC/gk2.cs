@@ -187,6 +187,19 @@ namespace wkC
         public static bool dwf;
         public static bool cw6;
         public static bool Fwo;
+        /// <summary>
+        /// Scan engine options: the largest file it hashes, in bytes (no limit unless set); the
+        /// names of the archives it opens; whether a folder scan looks folders up by their path;
+        /// the network paths it scans (none: a file on a network path is skipped); whether a file
+        /// the fix list already holds is left out of the file results.
+        /// </summary>
+        public static long CvO = long.MaxValue;
+        public static string i8W = @"\.zip$";
+        public static bool K8F = true;
+        public static string l8e = string.Empty;
+        public static bool R8t;
+        /// <summary>The folders of the loaded modules that a quick scan adds to its paths.</summary>
+        public static List<string> K8f;
         public static bool NsO;
         public static bool esz;
     }

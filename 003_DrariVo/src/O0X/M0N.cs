@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using Microsoft.Win32;
+
+namespace O0X
+{
+    /// <summary>
+    /// The scan engine's helpers: its log, its folders, the paths and switches of its command line,
+    /// file hashes and types, shortcuts, and the folder lists it skips or scans first.
+    /// </summary>
+    public class M0N
+    {
+        /// <summary>The program's folder, where the tools it ships with lie.</summary>
+        public static string AK3()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        /// <summary>Writes a line to the program's log.</summary>
+        public void nKb(string message)
+        {
+            bDP.yDo.YDJ(message);
+        }
+
+        /// <summary>The folder of the signature database.</summary>
+        public string pKp()
+        {
+            return new wCA.pCB().ajL();
+        }
+
+        /// <summary>The folder of the program's data: Settings.db and the quarantine.</summary>
+        public string vKY()
+        {
+            return new wCA.pCB().Pj6();
+        }
+
+        /// <summary>The folder of the scan reports, and the name of a report.</summary>
+        public string qK2()
+        {
+            return wkC.gk2.wXc();
+        }
+
+        public string IKB()
+        {
+            return "report_" + DateTime.Now.ToString("MM-dd-yy-hhmmss") + ".log";
+        }
+
+        /// <summary>The folder archives are unpacked to for scanning.</summary>
+        public string NKM()
+        {
+            return Path.Combine(AK3(), "Temp");
+        }
+
+        /// <summary>A new folder under NKM for one archive, made when create is set.</summary>
+        public string SKj(bool create)
+        {
+            string folder = Path.Combine(NKM(), Guid.NewGuid().ToString("N"));
+            if (create)
+            {
+                Directory.CreateDirectory(folder);
+            }
+            return folder;
+        }
+
+        /// <summary>Names from the database and the ignore list are kept as they stand.</summary>
+        public string BKs(string text)
+        {
+            return text;
+        }
+
+        /// <summary>The ';'-separated folders and files of a /fs switch that exist; false when none does.</summary>
+        public bool RKZ(string paths, out string[] existing)
+        {
+            existing = Split(paths).Where(p => Directory.Exists(p) || File.Exists(p)).ToArray();
+            return existing.Length > 0;
+        }
+
+        /// <summary>The ';'-separated files of a /sf switch that exist; false when none does.</summary>
+        public bool HKd(string paths, out string[] existing)
+        {
+            existing = Split(paths).Where(File.Exists).ToArray();
+            return existing.Length > 0;
+        }
+
+        private static IEnumerable<string> Split(string paths)
+        {
+            return (paths ?? string.Empty).Split(';').Select(p => p.Trim().Trim('"')).Where(p => p.Length > 0);
+        }
+
+        /// <summary>
+        /// Whether a switch's value can be used: kind 0 is a name (of a quarantine folder), which
+        /// must hold no character a file name may not; kind 1 is a file to write, whose folder must
+        /// exist, or is made when create is set.
+        /// </summary>
+        public bool cKo(string value, bool create, int kind)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return false;
+            }
+            if (kind == 0)
+            {
+                return value.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+            }
+            try
+            {
+                string folder = Path.GetDirectoryName(Path.GetFullPath(value));
+                if (!Directory.Exists(folder) && create)
+                {
+                    Directory.CreateDirectory(folder);
+                }
+                return Directory.Exists(folder);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>The file names of a ','- or ';'-separated extension list, as a pattern: "exe,dll" gives "\.(exe|dll)$".</summary>
+        public string tKa(string extensions)
+        {
+            IEnumerable<string> names = extensions.Split(',', ';').Select(e => Regex.Escape(e.Trim().TrimStart('*').TrimStart('.'))).Where(e => e.Length > 0);
+            return @"\.(" + string.Join("|", names) + ")$";
+        }
+
+        /// <summary>The MD5 of a file as hex, empty when it cannot be read.</summary>
+        public string M0f(string filePath)
+        {
+            try
+            {
+                using (MD5 md5 = MD5.Create())
+                using (FileStream stream = File.OpenRead(filePath))
+                {
+                    return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", string.Empty).ToLower();
+                }
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>The 64-bit value a text is looked up by in the database.</summary>
+        public ulong i0k(string text)
+        {
+            return MachineIdentity.Hashing.Crc64.Compute(0UL, Encoding.Default.GetBytes(text));
+        }
+
+        /// <summary>The PE signature the scanner reads from a file, empty when it has none.</summary>
+        public string n0A(string filePath)
+        {
+            ScanDll.cScanFile scanFile = new ScanDll.cScanFile();
+            scanFile.FileName = filePath;
+            scanFile.ScanFile();
+            return scanFile.Signature == 0 ? string.Empty : scanFile.Signature.ToString();
+        }
+
+        /// <summary>Whether a file is an executable image (begins with "MZ"), and its size.</summary>
+        public pee.pex.eFileType r0Q(string filePath, out long size)
+        {
+            size = 0;
+            try
+            {
+                using (FileStream stream = File.OpenRead(filePath))
+                {
+                    size = stream.Length;
+                    return stream.ReadByte() == 'M' && stream.ReadByte() == 'Z' ? pee.pex.eFileType.PE : pee.pex.eFileType.NONPE;
+                }
+            }
+            catch (Exception)
+            {
+                return pee.pex.eFileType.NONPE;
+            }
+        }
+
+        public bool rFU(string path)
+        {
+            return Directory.Exists(path);
+        }
+
+        /// <summary>Whether a file is a shortcut, and the file it points to.</summary>
+        public bool q0z(string filePath)
+        {
+            return filePath.EndsWith(".lnk", StringComparison.OrdinalIgnoreCase);
+        }
+
+        public string GKW(string shortcutPath)
+        {
+            try
+            {
+                IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
+                return ((IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(shortcutPath)).TargetPath;
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>The registry hive a database entry names ("hkey_local_machine", "hkcu" ...).</summary>
+        public RegistryKey rKC(string hive)
+        {
+            switch (hive.ToLower())
+            {
+                case "hkey_local_machine":
+                case "hklm":
+                    return Registry.LocalMachine;
+                case "hkey_classes_root":
+                case "hkcr":
+                    return Registry.ClassesRoot;
+                case "hkey_users":
+                case "hku":
+                    return Registry.Users;
+                default:
+                    return Registry.CurrentUser;
+            }
+        }
+
+        /// <summary>The cookie folders of Internet Explorer and Edge on Windows 10.</summary>
+        public List<string> GFT()
+        {
+            string cookies = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Microsoft", "Windows", "INetCookies");
+            return new List<string> { cookies, Path.Combine(cookies, "Low") };
+        }
+
+        /// <summary>Folders a scan never enters: the program's own and its data folder.</summary>
+        public void yKX(ref List<string> folders)
+        {
+            folders = new List<string> { AK3().TrimEnd('\\').ToLower(), vKY().TrimEnd('\\').ToLower() };
+        }
+
+        /// <summary>Parts of a path that leave it out of a scan: the quarantine under the data folder.</summary>
+        public void zKN(ref List<string> parts)
+        {
+            parts = new List<string> { vKY().TrimEnd('\\').ToLower() + "\\" };
+        }
+
+        /// <summary>The folders a quick scan goes through: where programs put what runs at start and what they fetch.</summary>
+        public void UK7(ref List<string> folders)
+        {
+            folders = new List<string>
+            {
+                Environment.GetFolderPath(Environment.SpecialFolder.Startup),
+                Environment.GetFolderPath(Environment.SpecialFolder.CommonStartup),
+                Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+                Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
+                Path.GetTempPath()
+            }.Select(f => f.TrimEnd('\\').ToLower()).Distinct().ToList();
+        }
+    }
+}
