@@ -174,6 +174,18 @@ namespace Ghf
         /// stored as given.
         /// </summary>
         public int Fl7() { return EAq; }
+        /// <summary>
+        /// The counts the main window keeps of the last results: all items (Gle, Qlx), items of
+        /// risk 2 (XlH) and of risk 3 (flJ, WlP), and items to recompile (Pln, ul3).
+        /// </summary>
+        private int itemCount, riskTwoCount, riskThreeCount, recompileCount;
+        public void Gle(int value) { itemCount = value; }
+        public int Qlx() { return itemCount; }
+        public void XlH(int value) { riskTwoCount = value; }
+        public void flJ(int value) { riskThreeCount = value; }
+        public int WlP() { return riskThreeCount; }
+        public void Pln(int value) { recompileCount = value; }
+        public int ul3() { return recompileCount; }
         public int Count2
         {
             get { return zAm; }

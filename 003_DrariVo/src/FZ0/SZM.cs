@@ -1,6 +1,6 @@
-using AVo;
+using wkC;
 using ePEi;
-using hPGs;
+using vqdk;
 using IF4;
 using JxS;
 using JE5;
@@ -9,7 +9,7 @@ using Microsoft.Win32;
 using O0X;
 using QPzH;
 using qii;
-using sxc;
+using hEj;
 using Ycg;
 using System;
 using System.Collections.Generic;
@@ -21,19 +21,19 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using BELVELIO.AHB;
-using U6X;
-using xa1;
-using CSIDL = p6u.m6y.CSIDL;
-using eActionToPerform = p6u.m6y.eActionToPerform;
-using eActionType = p6u.m6y.eActionType;
-using eDbType = p6u.m6y.eDbType;
+using static Ghf.zhy;
+using AiB;
+using e0m;
+using CSIDL = pee.pex.CSIDL;
+using eActionToPerform = pee.pex.eActionToPerform;
+using eActionType = pee.pex.eActionType;
+using eDbType = pee.pex.eDbType;
 using eInheritenceFlags = Ycg.ecp.eInheritenceFlags;
-using ePackedType = p6u.m6y.ePackedType;
-using eRestartType = p6u.m6y.eRestartType;
-using eScanArea = p6u.m6y.eScanArea;
-using eWindowsSettingSection = p6u.m6y.eWindowsSettingSection;
-using Platform = p6u.m6y.Platform;
+using ePackedType = pee.pex.ePackedType;
+using eRestartType = pee.pex.eRestartType;
+using eScanArea = pee.pex.eScanArea;
+using eWindowsSettingSection = pee.pex.eWindowsSettingSection;
+using Platform = pee.pex.Platform;
 using ROOT_KEY = Ycg.ecp.ROOT_KEY;
 
 namespace FZ0
@@ -55,14 +55,14 @@ namespace FZ0
         private bool isProcessing;
         private List<string> processedItems;
         private List<KeyValuePair<string, string>> registryToDelete; //Registry list to delete
-        private List<x6N> registryToAdd;
-        private List<x6N> registryToReplace;
+        private List<UiT> registryToAdd;
+        private List<UiT> registryToReplace;
         private List<KeyValuePair<string, bool>> compressedAnswers;
         private Random random;
-        public jxi Hdc;
-        public delegate void VEV7(jxi oProgressArgs);
+        public PEC Hdc;
+        public delegate void VEV7(PEC oProgressArgs);
         public event VEV7 QuarantineAddProgressChanged7;
-        public delegate void wEVG(jxi oProgressArgs);
+        public delegate void wEVG(PEC oProgressArgs);
         public event wEVG QuarantineDeleteProgressChanged;
         public delegate void IEVt(bool bFinished);
         public event IEVt QuarantineAddFinished;
@@ -72,7 +72,7 @@ namespace FZ0
         public event cEVk QuarantineRestoreFinished;
         public delegate void gEVf(string sMessage);
         public event gEVf QuarantineDeleteFinished;
-        public delegate void mEVi(jxi oProgressArgs);
+        public delegate void mEVi(PEC oProgressArgs);
         public event mEVi QuarantineRestoreProgressChanged;
         public delegate void pEVc(string sMessage);
         public event pEVc RestartRequired;
@@ -83,10 +83,10 @@ namespace FZ0
         private Rx6 nativeCleaner;
         private M0N utils;
         private WFs archiver;
-        private aaO database;
+        private W01 database;
         private List<string> registryBackupSpywares;
         private Dictionary<string, int> spywareIds;
-        private List<x6N> foldersToDelete;
+        private List<UiT> foldersToDelete;
         public bool CZf()
         {
             return this.isProcessing;
@@ -104,14 +104,14 @@ namespace FZ0
             this.isPaused = value;
         }
         /// <summary>
-        /// The first read with no folder set falls back to gVH.Pwc. Setting an empty value through
+        /// The first read with no folder set falls back to gk2.Pwc. Setting an empty value through
         /// RdP makes the next read fall back again.
         /// </summary>
         public string kdW()
         {
             if (string.IsNullOrEmpty(this.quarantineFolder))
             {
-                this.quarantineFolder = gVH.Pwc;
+                this.quarantineFolder = gk2.Pwc;
             }
             string result = this.quarantineFolder;
             return result;
@@ -164,11 +164,11 @@ namespace FZ0
         {
             this.processedItems = null;
             this.registryToDelete = new List<KeyValuePair<string, string>>();
-            this.registryToAdd = new List<x6N>();
-            this.registryToReplace = new List<x6N>();
+            this.registryToAdd = new List<UiT>();
+            this.registryToReplace = new List<UiT>();
             this.compressedAnswers = new List<KeyValuePair<string, bool>>();
             // The fixed seed gives the same sequence on every run. Backup names are
-            // "<ISr>_<ddMMyyhhmmssfff>_<Next()>.dat", for example
+            // "<Ria>_<ddMMyyhhmmssfff>_<Next()>.dat", for example
             // "a.exe_050311093015123_1804289383.dat". "hh" is the 12-hour clock, so the random
             // part is what keeps two names from the same millisecond of the 12-hour clock apart.
             this.random = new Random(1000);
@@ -176,10 +176,10 @@ namespace FZ0
             this.nativeCleaner = new Rx6();
             this.utils = new M0N();
             this.archiver = new WFs();
-            this.database = new aaO();
+            this.database = new W01();
             this.registryBackupSpywares = null;
             this.spywareIds = null;
-            this.foldersToDelete = new List<x6N>();
+            this.foldersToDelete = new List<UiT>();
             try
             {
                 string dbPath = Path.Combine(this.utils.vKY(), "QDetail.db");
@@ -188,33 +188,33 @@ namespace FZ0
                 {
                     SQLiteConnection.CreateFile(dbPath);
                 }
-                this.database.eaM(dbPath);
-                if (this.database.lac().State == ConnectionState.Closed)
+                this.database.OpenDatabase(dbPath);
+                if (this.database.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.database.lac().Open();
+                    this.database.GetDatabaseObject().Open();
                 }
                 // GetSchema needs an open connection, so the state is checked before each call.
-                bool flag2 = this.database.lac().GetSchema("Tables").Select("Table_Name = 'QI_M'").Length == 0;
+                bool flag2 = this.database.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'QI_M'").Length == 0;
                 if (flag2)
                 {
                     // QI_M has one row per name. ItemFound defaults to 1, so the insert in LZ6
                     // already counts its first item.
-                    this.database.dat("CREATE TABLE IF NOT EXISTS [QI_M] ( [QMID] integer PRIMARY KEY ASC AUTOINCREMENT,[SN] varchar(255), [QTime] datetime,ItemFound int default 1 );");
+                    this.database.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [QI_M] ( [QMID] integer PRIMARY KEY ASC AUTOINCREMENT,[SN] varchar(255), [QTime] datetime,ItemFound int default 1 );");
                 }
-                if (this.database.lac().State == ConnectionState.Closed)
+                if (this.database.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.database.lac().Open();
+                    this.database.GetDatabaseObject().Open();
                 }
-                bool flag3 = this.database.lac().GetSchema("Tables").Select("Table_Name = 'QItems'").Length == 0;
+                bool flag3 = this.database.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'QItems'").Length == 0;
                 if (flag3)
                 {
                     // QItems has one row per item. QMID links to QI_M, QP is the archive path, QFN
                     // the entry name inside it, RP the original path, and QType the eDbType name.
-                    this.database.dat("CREATE TABLE IF NOT EXISTS [QItems] ( [QID] integer PRIMARY KEY ASC AUTOINCREMENT,[QMID] int ,[QP] varchar ,[QFN] varchar ,[RP] varchar ,[QTime] datetime ,[QType] varchar);");
+                    this.database.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [QItems] ( [QID] integer PRIMARY KEY ASC AUTOINCREMENT,[QMID] int ,[QP] varchar ,[QFN] varchar ,[RP] varchar ,[QTime] datetime ,[QType] varchar);");
                 }
-                if (this.database.lac().State == ConnectionState.Open)
+                if (this.database.GetDatabaseObject().State == ConnectionState.Open)
                 {
-                    this.database.lac().Close();
+                    this.database.GetDatabaseObject().Close();
                 }
                 this.database.WlV = new SQLiteConnection(this.database.dak());
             }
@@ -233,16 +233,16 @@ namespace FZ0
             bool flag = this.Hdc == null;
             if (flag)
             {
-                this.Hdc = new jxi();
+                this.Hdc = new PEC();
             }
             bool flag2 = this.QuarantineAddProgressChanged7 != null;
             if (flag2)
             {
-                this.Hdc.eZb(sQuarantinedItem);
-                this.Hdc.xZe(bIsPopupPessage);
-                this.Hdc.jZW(sItem);
-                this.Hdc.tZw(nTotal);
-                this.Hdc.dZB(nCurrent);
+                this.Hdc.PEn(sQuarantinedItem);
+                this.Hdc.mEE(bIsPopupPessage);
+                this.Hdc.REJ(sItem);
+                this.Hdc.aEf(nTotal);
+                this.Hdc.cEv(nCurrent);
                 this.QuarantineAddProgressChanged7(this.Hdc);
             }
         }
@@ -251,16 +251,16 @@ namespace FZ0
             bool flag = this.Hdc == null;
             if (flag)
             {
-                this.Hdc = new jxi();
+                this.Hdc = new PEC();
             }
             bool flag2 = this.QuarantineDeleteProgressChanged != null;
             if (flag2)
             {
-                this.Hdc.eZb(sQuarantinedItem);
-                this.Hdc.xZe(bIsPopupPessage);
-                this.Hdc.jZW(sItem);
-                this.Hdc.tZw(nTotal);
-                this.Hdc.dZB(nCurrent);
+                this.Hdc.PEn(sQuarantinedItem);
+                this.Hdc.mEE(bIsPopupPessage);
+                this.Hdc.REJ(sItem);
+                this.Hdc.aEf(nTotal);
+                this.Hdc.cEv(nCurrent);
                 this.QuarantineDeleteProgressChanged(this.Hdc);
             }
         }
@@ -269,16 +269,16 @@ namespace FZ0
             bool flag = this.Hdc == null;
             if (flag)
             {
-                this.Hdc = new jxi();
+                this.Hdc = new PEC();
             }
             bool flag2 = this.QuarantineRestoreProgressChanged != null;
             if (flag2)
             {
-                this.Hdc.eZb(sQuarantinedItem);
-                this.Hdc.xZe(bIsPopupPessage);
-                this.Hdc.jZW(sItem);
-                this.Hdc.tZw(nTotal);
-                this.Hdc.dZB(nCurrent);
+                this.Hdc.PEn(sQuarantinedItem);
+                this.Hdc.mEE(bIsPopupPessage);
+                this.Hdc.REJ(sItem);
+                this.Hdc.aEf(nTotal);
+                this.Hdc.cEv(nCurrent);
                 this.QuarantineRestoreProgressChanged(this.Hdc);
             }
         }
@@ -286,15 +286,15 @@ namespace FZ0
         /// This is the main quarantine pass over groups of threat items keyed by TKey. It resets
         /// the per-run registry queues and the compressed answers, but keeps foldersToDelete.
         /// </summary>
-        public void CZg<TKey>(ref Dictionary<TKey, List<x6N>> threats, int totalCount, bool checkFixedCount = true)
+        public void CZg<TKey>(ref Dictionary<TKey, List<UiT>> threats, int totalCount, bool checkFixedCount = true)
         {
             int num = 0;
             nif fixedInfo = new nif();
             int num2 = 0;
-            // gVH.gvj starts each run as false. It is set to true whenever an item is handed to
+            // gk2.gvj starts each run as false. It is set to true whenever an item is handed to
             // nativeCleaner or a setting asks for restart or log off, and it is never set back to
             // false here.
-            gVH.gvj = false;
+            gk2.gvj = false;
             try
             {
                 utils.nKb("TOTAL INFECTED FILE : " + Convert.ToString(threats.Count));
@@ -310,7 +310,7 @@ namespace FZ0
                 }
                 if (registryToReplace == null)
                 {
-                    registryToReplace = new List<x6N>();
+                    registryToReplace = new List<UiT>();
                 }
                 else
                 {
@@ -318,17 +318,17 @@ namespace FZ0
                 }
                 if (registryToAdd == null)
                 {
-                    registryToAdd = new List<x6N>();
+                    registryToAdd = new List<UiT>();
                 }
                 else
                 {
                     registryToAdd.Clear();
                 }
 
-                if (!gVH.QEIS.nEIL() & checkFixedCount)
+                if (!gk2.QEIS.nEIL() & checkFixedCount)
                 {
-                    fixedInfo = gVH.fvJ.Hkq();
-                    int num3 = gVH.QEIS.REIA() - fixedInfo.TotalFixedCount;
+                    fixedInfo = gk2.fvJ.Hkq();
+                    int num3 = gk2.QEIS.REIA() - fixedInfo.TotalFixedCount;
                 }
                 // This must run before the loop, because LZ6 looks up and adds names in
                 // spywareIds.
@@ -337,7 +337,7 @@ namespace FZ0
                 // the column layout with no items.
                 database.Fan("select QMID,QP,QFN,RP,QType from QItems where QID=0");
 
-                foreach (KeyValuePair<TKey, List<x6N>> infectedFile in threats)
+                foreach (KeyValuePair<TKey, List<UiT>> infectedFile in threats)
                 {
                     // Pause spins in 200 ms sleeps. Stop only breaks out of the loop, so the
                     // finishing steps below still run for the groups already handled.
@@ -353,13 +353,13 @@ namespace FZ0
                     // first item is neither Skipped nor Ignored. Inside the group, only
                     // Windows-setting items are skipped for their own Skipped or Ignored action.
                     // Any other item follows the first item's decision.
-                    if (infectedFile.Value[0].iSn == eScanArea.WindowsSettings || (infectedFile.Value[0].x6h != eActionType.Skipped && infectedFile.Value[0].x6h != eActionType.Ignored))
+                    if (infectedFile.Value[0].V5g == eScanArea.WindowsSettings || (infectedFile.Value[0].Bio != eActionType.Skipped && infectedFile.Value[0].Bio != eActionType.Ignored))
                     {
-                        foreach (x6N item in infectedFile.Value)
+                        foreach (UiT item in infectedFile.Value)
                         {
-                            if (item.iSn == eScanArea.WindowsSettings && (item.x6h == eActionType.Skipped || item.x6h == eActionType.Ignored))
+                            if (item.V5g == eScanArea.WindowsSettings && (item.Bio == eActionType.Skipped || item.Bio == eActionType.Ignored))
                             {
-                                utils.nKb("FILE SKIPPED : " + item.nSU);
+                                utils.nKb("FILE SKIPPED : " + item.lii);
                             }
                             else
                             {
@@ -367,36 +367,36 @@ namespace FZ0
                                 // progress. num2 counts items marked Quarantine and is published
                                 // at the end.
                                 num++;
-                                if (item.iSn.Equals(eScanArea.Cookies) || item.iSn.Equals(eScanArea.FileSystem))
+                                if (item.V5g.Equals(eScanArea.Cookies) || item.V5g.Equals(eScanArea.FileSystem))
                                 {
-                                    if (item.pS0 == ePackedType.CompressedZip)
+                                    if (item.z5q == ePackedType.CompressedZip)
                                     {
-                                        // The answer is asked once per nSU and cached in
+                                        // The answer is asked once per lii and cached in
                                         // compressedAnswers for the rest of the run. A yes marks
                                         // the item Quarantine and moves on without calling
                                         // QuarantineFileSystemItem. A no falls through to the
                                         // normal path. With no AskQuestionYesNo handler nothing is
                                         // cached and the item also falls through.
-                                        if (compressedAnswers.Where(x => x.Key == item.nSU).Count() == 0)
+                                        if (compressedAnswers.Where(x => x.Key == item.lii).Count() == 0)
                                         {
                                             if (AskQuestionYesNo != null)
                                             {
-                                                if (AskQuestionYesNo(string.Format(hPGs.BPGj.LoadString("IDS_CLEAN_COMPRESSED_MSG"), item.nSU)))
+                                                if (AskQuestionYesNo(string.Format(vqdk.IqdW.LoadString("IDS_CLEAN_COMPRESSED_MSG"), item.lii)))
                                                 {
-                                                    compressedAnswers.Add(new KeyValuePair<string, bool>(item.nSU, true));
-                                                    item.x6h = eActionType.Quarantine;
+                                                    compressedAnswers.Add(new KeyValuePair<string, bool>(item.lii, true));
+                                                    item.Bio = eActionType.Quarantine;
                                                     continue;
                                                 }
-                                                compressedAnswers.Add(new KeyValuePair<string, bool>(item.nSU, false));
+                                                compressedAnswers.Add(new KeyValuePair<string, bool>(item.lii, false));
                                             }
                                         }
                                         else
                                         {
-                                            KeyValuePair<string, bool> keyValuePair = compressedAnswers.Where(x => x.Key == item.nSU).First();
+                                            KeyValuePair<string, bool> keyValuePair = compressedAnswers.Where(x => x.Key == item.lii).First();
                                             if (keyValuePair.Value)
                                             {
                                                 num2++;
-                                                item.x6h = eActionType.Quarantine;
+                                                item.Bio = eActionType.Quarantine;
                                                 continue;
                                             }
                                         }
@@ -405,43 +405,43 @@ namespace FZ0
                                     if (QuarantineFileSystemItem(item))
                                     {
                                         num2++;
-                                        item.x6h = eActionType.Quarantine;
-                                        this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_FILE_SUCESS"), item.nSU, num, totalCount), false, item.nSU, num, totalCount);
+                                        item.Bio = eActionType.Quarantine;
+                                        this.xZK(string.Format(vqdk.IqdW.LoadString("IDS_Q_ADD_FILE_SUCESS"), item.lii, num, totalCount), false, item.lii, num, totalCount);
                                     }
                                     else
                                     {
-                                        item.x6h = eActionType.Quarantine_Failed;
-                                        this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_FILE_FAILED"), item.nSU, num, totalCount), false, item.nSU, num, totalCount);
+                                        item.Bio = eActionType.Quarantine_Failed;
+                                        this.xZK(string.Format(vqdk.IqdW.LoadString("IDS_Q_ADD_FILE_FAILED"), item.lii, num, totalCount), false, item.lii, num, totalCount);
                                     }
                                 }
-                                else if (item.iSn == eScanArea.Memory)
+                                else if (item.V5g == eScanArea.Memory)
                                 {
-                                    this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_MEMORY"), item.nSU + item.ISr, num, totalCount), false, item.nSU, num, totalCount);
+                                    this.xZK(string.Format(vqdk.IqdW.LoadString("IDS_Q_ADD_MEMORY"), item.lii + item.Ria, num, totalCount), false, item.lii, num, totalCount);
                                     utils.SKD(item);
                                     QuarantineFileSystemItem(item);
                                     num2++;
-                                    item.x6h = eActionType.Quarantine;
+                                    item.Bio = eActionType.Quarantine;
                                 }
-                                else if (item.iSn.Equals(eScanArea.Registry) || item.iSn.Equals(eScanArea.RegistryValueData))
+                                else if (item.V5g.Equals(eScanArea.Registry) || item.V5g.Equals(eScanArea.RegistryValueData))
                                 {
-                                    this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_REGISTRY"), item.nSU + item.ISr, num, totalCount), false, item.ISr, num, totalCount);
+                                    this.xZK(string.Format(vqdk.IqdW.LoadString("IDS_Q_ADD_REGISTRY"), item.lii + item.Ria, num, totalCount), false, item.Ria, num, totalCount);
                                     this.QuarantineRegistryItem(item);
                                     num2++;
-                                    item.x6h = eActionType.Quarantine;
+                                    item.Bio = eActionType.Quarantine;
                                 }
-                                else if (item.iSn == eScanArea.WindowsSettings)
+                                else if (item.V5g == eScanArea.WindowsSettings)
                                 {
-                                    this.xZK(string.Format(hPGs.BPGj.LoadString("IDS_Q_ADD_REGISTRY"), item.nSU + item.ISr, num, totalCount), false, item.ISr, num, totalCount);
+                                    this.xZK(string.Format(vqdk.IqdW.LoadString("IDS_Q_ADD_REGISTRY"), item.lii + item.Ria, num, totalCount), false, item.Ria, num, totalCount);
                                     this.QuarantineRegistryItem(item);
                                     num2++;
-                                    item.x6h = eActionType.Quarantine;
+                                    item.Bio = eActionType.Quarantine;
                                 }
                             }
                         }
                         // iZo applies NKS to this key's string and compresses
                         // quarantineFolder\<result>. The backups written for this group land in
-                        // the folder named from each item's R6A, so the archive covers them only
-                        // when the key's string and R6A come out the same after NKS. iZo reads the
+                        // the folder named from each item's JiF, so the archive covers them only
+                        // when the key's string and JiF come out the same after NKS. iZo reads the
                         // quarantineFolder field directly; that field is filled the first time kdW
                         // runs, which CreateBackupDir does.
                         TKey key = infectedFile.Key;
@@ -502,13 +502,13 @@ namespace FZ0
         {
             try
             {
-                foreach (x6N folder in foldersToDelete)
+                foreach (UiT folder in foldersToDelete)
                 {
                     try
                     {
-                        if (Directory.Exists(folder.nSU))
+                        if (Directory.Exists(folder.lii))
                         {
-                            List<String> files = Directory.GetFiles(folder.nSU, "*.*", SearchOption.AllDirectories).ToList<string>();
+                            List<String> files = Directory.GetFiles(folder.lii, "*.*", SearchOption.AllDirectories).ToList<string>();
                             if (files.Count > 0)
                             {
                                 foreach (string file in files)
@@ -537,10 +537,10 @@ namespace FZ0
                                         catch (Exception)
                                         {
                                             this.utils.nKb("QuarantineAllFolderItems()|file traces found before removing folders, delete file failed adding to native|error:" + deleteError.Message);
-                                            bool added = this.nativeCleaner.LxZ(folder.R6A, file, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
-                                            if (!gVH.gvj && added)
+                                            bool added = this.nativeCleaner.LxZ(folder.JiF, file, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                            if (!gk2.gvj && added)
                                             {
-                                                gVH.gvj = added;
+                                                gk2.gvj = added;
                                             }
                                         }
                                     }
@@ -553,20 +553,20 @@ namespace FZ0
                         this.utils.nKb("QuarantineFolderItem()|error tring to add files unknown error for native cleaning ..inner loop error:" + ex.Message);
                     }
                 }
-                JE5.dEb.aEe(foldersToDelete, x => x.nSU);
-                foreach (x6N folder in foldersToDelete)
+                JE5.dEb.aEe(foldersToDelete, x => x.lii);
+                foreach (UiT folder in foldersToDelete)
                 {
                     try
                     {
-                        Directory.Delete(folder.nSU, true);
+                        Directory.Delete(folder.lii, true);
                     }
                     catch (Exception ex)
                     {
                         this.utils.nKb("QuarantineFolderItem()|error tring to add for native cleaning ..inner loop error:" + ex.Message);
-                        bool added = this.nativeCleaner.LxZ(folder.R6A, folder.nSU, Rx6.eNativeDeleteType.NATIVE_ENTRY_FOLDER, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
-                        if (!gVH.gvj && added)
+                        bool added = this.nativeCleaner.LxZ(folder.JiF, folder.lii, Rx6.eNativeDeleteType.NATIVE_ENTRY_FOLDER, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                        if (!gk2.gvj && added)
                         {
-                            gVH.gvj = added;
+                            gk2.gvj = added;
                         }
                     }
                 }
@@ -581,11 +581,11 @@ namespace FZ0
         /// "C:\Windows\System32\drivers\x.sys" gives true, and "C:\Windows\SysWOW64\x.dll" gives
         /// false.
         /// </summary>
-        public bool hZs(x6N item)
+        public bool hZs(UiT item)
         {
             try
             {
-                string text = item.nSU.ToLower();
+                string text = item.lii.ToLower();
                 bool flag = text.IndexOf("windows\\system32\\") > -1;
                 if (flag)
                 {
@@ -602,12 +602,12 @@ namespace FZ0
         /// Returns true only when the item was recorded, or when the file was already gone. Every
         /// exception is logged and gives false.
         /// </summary>
-        private bool QuarantineFileSystemItem(x6N item)
+        private bool QuarantineFileSystemItem(UiT item)
         {
             bool flag = false;
             try
             {
-                string name = item.R6A;
+                string name = item.JiF;
                 flag = this.CreateBackupDir(ref name);
                 bool flag2 = !flag;
                 if (flag2)
@@ -619,25 +619,25 @@ namespace FZ0
                 // exists.
                 string text = string.Format("{0}_{1}_{2}{3}", new object[]
                 {
-                    item.ISr,
+                    item.Ria,
                     DateTime.Now.ToString("ddMMyyhhmmssfff"),
                     this.random.Next(),
                     ".dat"
                 });
                 string sourcePath = Path.Combine(this.backupDir, text);
-                // QP holds this folder-level path with gVH.h85 appended, and QFN holds the .dat
+                // QP holds this folder-level path with gk2.h85 appended, and QFN holds the .dat
                 // name. Restore needs both to find the entry.
-                string archivePath = this.backupDir + gVH.h85;
+                string archivePath = this.backupDir + gk2.h85;
                 // For folders, only existing ones are queued for deletion, which happens later in
                 // vZj. The row is recorded either way, with an empty file name.
-                bool flag4 = item.qS5 == eDbType.Folders;
+                bool flag4 = item.Ui0 == eDbType.Folders;
                 if (flag4)
                 {
-                    if (Directory.Exists(item.nSU))
+                    if (Directory.Exists(item.lii))
                     {
                         foldersToDelete.Add(item);
                     }
-                    flag = this.LZ6(name, archivePath, string.Empty, item.nSU, item.qS5);
+                    flag = this.LZ6(name, archivePath, string.Empty, item.lii, item.Ui0);
                 }
                 else
                 {
@@ -647,17 +647,17 @@ namespace FZ0
                         // The retry path is taken only when the file is not visible as seen and
                         // the path contains windows\system32\. The finally block below must stay
                         // paired with CPzd.aEWl, or the change would outlast this item.
-                        bool flag5 = !File.Exists(item.nSU) && hZs(item);
+                        bool flag5 = !File.Exists(item.lii) && hZs(item);
                         if (flag5)
                         {
                             CPzd.aEWl();
                             redirectionDisabled = true;
-                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|DisableWin64FsRedirection disabled for file :" + item.nSU);
+                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|DisableWin64FsRedirection disabled for file :" + item.lii);
                         }
-                        bool flag6 = File.Exists(item.nSU);
+                        bool flag6 = File.Exists(item.lii);
                         if (flag6)
                         {
-                            FileInfo fileInfo = new FileInfo(item.nSU);
+                            FileInfo fileInfo = new FileInfo(item.lii);
                             try
                             {
                                 fileInfo.CopyTo(sourcePath);
@@ -667,50 +667,50 @@ namespace FZ0
                                     // FileInfo.Delete throw on a read-only file. A failure here is
                                     // only logged and the delete is still tried.
                                     File.SetAttributes(sourcePath, FileAttributes.Normal);
-                                    File.SetAttributes(item.nSU, FileAttributes.Normal);
+                                    File.SetAttributes(item.lii, FileAttributes.Normal);
                                 }
                                 catch (Exception ex)
                                 {
-                                    this.utils.nKb(string.Format("{0}|QuarantineFileSystemItem({1})|unable to set arrtibutes|error:{2}", this, item.nSU, ex.Message));
+                                    this.utils.nKb(string.Format("{0}|QuarantineFileSystemItem({1})|unable to set arrtibutes|error:{2}", this, item.lii, ex.Message));
                                 }
                                 fileInfo.Delete();
                                 flag = true;
                             }
                             catch (Exception ex)
                             {
-                                flag = this.nativeCleaner.LxZ(item.R6A, item.nSU, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
-                                CPzd.lPzN(item.nSU);
+                                flag = this.nativeCleaner.LxZ(item.JiF, item.lii, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                CPzd.lPzN(item.lii);
                                 if (!flag)
                                 {
-                                    this.utils.nKb(string.Format("{0}|unable to add in AddFileToNativeDelete |QuarantineFileSystemItem({1})|error:{2}", this, item.nSU, ex.Message));
+                                    this.utils.nKb(string.Format("{0}|unable to add in AddFileToNativeDelete |QuarantineFileSystemItem({1})|error:{2}", this, item.lii, ex.Message));
                                 }
-                                if (!gVH.gvj && flag)
+                                if (!gk2.gvj && flag)
                                 {
-                                    gVH.gvj = flag;
+                                    gk2.gvj = flag;
                                 }
                             }
                             // The row is recorded only when the file was copied and deleted, or
                             // when it was accepted for native deletion.
                             if (flag)
                             {
-                                flag = this.LZ6(name, archivePath, text, item.nSU, item.qS5);
+                                flag = this.LZ6(name, archivePath, text, item.lii, item.Ui0);
                             }
                         }
-                        else if (item.pS0 == ePackedType.CompressedZip)
+                        else if (item.z5q == ePackedType.CompressedZip)
                         {
                             // A compressed entry reuses the QP of a row added earlier in this run
                             // whose RP matches. With no such row, the item fails and no row is
                             // written.
-                            DataRow[] array = this.database.klv.Tables[0].Select("RP='" + this.utils.BKs(item.nSU.ToLower()).Replace("'", "''") + "'");
+                            DataRow[] array = this.database.klv.Tables[0].Select("RP='" + this.utils.BKs(item.lii.ToLower()).Replace("'", "''") + "'");
                             bool flag7 = array.Length == 0;
                             if (flag7)
                             {
-                                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find compressed file to quarantine skipping :" + item.nSU);
+                                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find compressed file to quarantine skipping :" + item.lii);
                             }
                             else
                             {
                                 string sourcePath2 = this.utils.BKs(Convert.ToString(array[0]["QP"]));
-                                flag = this.LZ6(name, sourcePath2, text, item.nSU, item.qS5);
+                                flag = this.LZ6(name, sourcePath2, text, item.lii, item.Ui0);
                             }
                         }
                         else
@@ -718,14 +718,14 @@ namespace FZ0
                             // A file that no longer exists and is not compressed counts as
                             // quarantined, and no row is written for it.
                             flag = true;
-                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find file to quarantine skipping :" + item.nSU);
+                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find file to quarantine skipping :" + item.lii);
                         }
                     }
                     finally
                     {
                         if (redirectionDisabled)
                         {
-                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|DisableWin64FsRedirection enabled again in finally for file :" + item.nSU);
+                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|DisableWin64FsRedirection enabled again in finally for file :" + item.lii);
                             CPzd.bEW6();
                         }
                     }
@@ -742,58 +742,58 @@ namespace FZ0
         /// This variant moves the file instead of copying it. Folders are only queued and get no
         /// row. Return values are ignored and exceptions are only logged.
         /// </summary>
-        internal void iZa(x6N item)
+        internal void iZa(UiT item)
         {
             try
             {
-                string name = item.R6A;
+                string name = item.JiF;
                 this.CreateBackupDir(ref name);
                 string text = string.Format("{0}_{1}_{2}{3}", new object[]
                 {
-                    item.ISr,
+                    item.Ria,
                     DateTime.Now.ToString("ddMMyyhhmmssfff"),
                     this.random.Next(),
                     ".dat"
                 });
                 string text2 = Path.Combine(this.backupDir, text);
-                string text3 = this.backupDir + gVH.h85;
-                bool flag2 = item.qS5 == eDbType.Folders;
+                string text3 = this.backupDir + gk2.h85;
+                bool flag2 = item.Ui0 == eDbType.Folders;
                 if (flag2)
                 {
                     this.foldersToDelete.Add(item);
                 }
                 else
                 {
-                    bool flag3 = File.Exists(item.nSU);
+                    bool flag3 = File.Exists(item.lii);
                     if (flag3)
                     {
-                        FileInfo fileInfo = new FileInfo(item.nSU);
+                        FileInfo fileInfo = new FileInfo(item.lii);
                         // Attributes are cleared first so the move is not blocked by read-only or
                         // similar flags.
                         fileInfo.Attributes = FileAttributes.Normal;
                         fileInfo.MoveTo(text2);
-                        this.LZ6(name, text3, text, item.nSU, item.qS5);
+                        this.LZ6(name, text3, text, item.lii, item.Ui0);
                     }
                     else
                     {
-                        bool flag4 = item.pS0 == ePackedType.CompressedZip;
+                        bool flag4 = item.z5q == ePackedType.CompressedZip;
                         if (flag4)
                         {
-                            DataRow[] array = this.database.klv.Tables[0].Select("RP='" + item.nSU.ToLower().Replace("'", "''") + "'");
+                            DataRow[] array = this.database.klv.Tables[0].Select("RP='" + item.lii.ToLower().Replace("'", "''") + "'");
                             bool flag5 = array.Length == 0;
                             if (flag5)
                             {
-                                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find compressed file to quarantine :" + item.nSU);
+                                this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find compressed file to quarantine :" + item.lii);
                             }
                             else
                             {
                                 string sourcePath = Convert.ToString(array[0]["QP"]);
-                                this.LZ6(name, sourcePath, text, item.nSU, item.qS5);
+                                this.LZ6(name, sourcePath, text, item.lii, item.Ui0);
                             }
                         }
                         else
                         {
-                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find file to quarantine :" + item.nSU);
+                            this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|error : Unable to find file to quarantine :" + item.lii);
                         }
                     }
                 }
@@ -812,7 +812,7 @@ namespace FZ0
             try
             {
                 this.spywareIds = new Dictionary<string, int>();
-                DataSet dataSet = this.database.qaa("select SN,QMID from QI_M");
+                DataSet dataSet = this.database.SelectData("select SN,QMID from QI_M");
                 for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
                 {
                     this.spywareIds.Add(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()), Convert.ToInt32(dataSet.Tables[0].Rows[i]["QMID"]));
@@ -846,7 +846,7 @@ namespace FZ0
                 {
                     // The QTime text follows the current culture's date format.
                     // last_insert_rowid() returns the new QMID within the same command.
-                    num = Convert.ToInt32(this.database.TaD("insert into QI_M (SN,qtime) values ('" + this.utils.BKs(name).Replace("'", "''") + "','" + DateTime.Now + "'); SELECT last_insert_rowid();"));
+                    num = Convert.ToInt32(this.database.GetScalar("insert into QI_M (SN,qtime) values ('" + this.utils.BKs(name).Replace("'", "''") + "','" + DateTime.Now + "'); SELECT last_insert_rowid();"));
                     this.spywareIds.Add(name, num);
                 }
                 // Registry backups share one .reg file per folder. Once a row with that RP exists,
@@ -888,7 +888,7 @@ namespace FZ0
                 if (flag)
                 {
                     int num = this.spywareIds[name];
-                    this.database.dat(string.Concat(new object[]
+                    this.database.ExecuteNonQuery(string.Concat(new object[]
                     {
                         "update QI_M set ItemFound = ItemFound + ",
                         count,
@@ -907,28 +907,28 @@ namespace FZ0
         /// deletion, replacement or addition. The queues are applied only later, in qZx or CZD.
         /// Items are queued only when the backup call returned true.
         /// </summary>
-        private void QuarantineRegistryItem(x6N item)
+        private void QuarantineRegistryItem(UiT item)
         {
             try
             {
-                bool backupEnabled = item.eS3;
+                bool backupEnabled = item.biz;
                 if (backupEnabled)
                 {
                     if (this.registryBackupSpywares == null)
                     {
                         this.registryBackupSpywares = new List<string>();
                     }
-                    string text = item.R6A;
+                    string text = item.JiF;
                     this.CreateBackupDir(ref text);
                     // The leading backslash is stripped so the join below gives a single
                     // separator. For example, "HKEY_CURRENT_USER" with "\Software\X" gives
                     // "HKEY_CURRENT_USER\Software\X".
-                    if (item.ISr.StartsWith("\\"))
+                    if (item.Ria.StartsWith("\\"))
                     {
-                        item.ISr = item.ISr.Substring(1);
+                        item.Ria = item.Ria.Substring(1);
                     }
-                    string stUDEF = string.Format("{0}\\{1}", item.nSU, item.ISr);
-                    string stVALUE = Convert.ToString(item.wS2);
+                    string stUDEF = string.Format("{0}\\{1}", item.lii, item.Ria);
+                    string stVALUE = Convert.ToString(item.rih);
                     string text3;
                     // When a value name is present, only that value is written to RegQVal.reg.
                     // Without one, the whole key is exported to RegQ.reg.
@@ -944,7 +944,7 @@ namespace FZ0
                     string text4 = text3;
                     // AddValue settings back up the whole key, because restoring the key is what
                     // undoes the added value.
-                    bool isAddValue = item.S6z() == eActionToPerform.AddValue && item.iSn == eScanArea.WindowsSettings;
+                    bool isAddValue = item.S6z() == eActionToPerform.AddValue && item.V5g == eScanArea.WindowsSettings;
                     if (isAddValue)
                     {
                         stVALUE = string.Empty;
@@ -959,21 +959,21 @@ namespace FZ0
                         // still queued below.
                         if (File.Exists(text5))
                         {
-                            this.LZ6(text, this.backupDir + gVH.h85, text4, text5, item.qS5);
+                            this.LZ6(text, this.backupDir + gk2.h85, text4, text5, item.Ui0);
                             bool flag2 = !this.registryBackupSpywares.Contains(text);
                             if (flag2)
                             {
                                 this.registryBackupSpywares.Add(text);
                             }
                         }
-                        bool flag3 = item.iSn == eScanArea.Registry;
+                        bool flag3 = item.V5g == eScanArea.Registry;
                         if (flag3)
                         {
                             registryToDelete.Add(new KeyValuePair<string, string>(stUDEF, stVALUE));
                         }
                         else
                         {
-                            bool flag4 = item.iSn == eScanArea.WindowsSettings;
+                            bool flag4 = item.V5g == eScanArea.WindowsSettings;
                             if (flag4)
                             {
                                 eActionToPerform eActionToPerform = item.S6z();
@@ -1006,7 +1006,7 @@ namespace FZ0
             }
             catch (Exception ex)
             {
-                this.utils.nKb(string.Format("QuarantineRegistryItem({0})|error: {1}", item.ISr, ex.Message));
+                this.utils.nKb(string.Format("QuarantineRegistryItem({0})|error: {1}", item.Ria, ex.Message));
             }
         }
         /// <summary>
@@ -1056,9 +1056,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues unable to add to native : oRegToDelete:{0} |{2}|error: {1}", kvPair.Key, sEx.Message, kvPair.Value));
                         }
-                        else if (!gVH.gvj)
+                        else if (!gk2.gvj)
                         {
-                            gVH.gvj = true;
+                            gk2.gvj = true;
                         }
                     }
                     catch (Exception ex)
@@ -1068,9 +1068,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues main ex - unable to add to native : oRegToDelete:{0}|{2} | error: {1}", kvPair.Key, ex.Message, kvPair.Value));
                         }
-                        else if (!gVH.gvj)
+                        else if (!gk2.gvj)
                         {
-                            gVH.gvj = true;
+                            gk2.gvj = true;
                         }
                     }
                     #endregion
@@ -1115,9 +1115,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", key, sEx.Message));
                         }
-                        else if (!gVH.gvj)
+                        else if (!gk2.gvj)
                         {
-                            gVH.gvj = true;
+                            gk2.gvj = true;
                         }
                     }
                     catch (Exception ex)
@@ -1127,9 +1127,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", key, ex.Message));
                         }
-                        else if (!gVH.gvj)
+                        else if (!gk2.gvj)
                         {
-                            gVH.gvj = true;
+                            gk2.gvj = true;
                         }
                     }
                     #endregion
@@ -1138,47 +1138,47 @@ namespace FZ0
                 list.Clear();
                 lstRegWithValue.Clear();
                 registryToDelete.Clear();
-                foreach (x6N item in registryToReplace)
+                foreach (UiT item in registryToReplace)
                 {
                     try
                     {
-                        if (item.iSn == eScanArea.WindowsSettings)
+                        if (item.V5g == eScanArea.WindowsSettings)
                         {
                             // Data that parses as an int is written as DWord, and anything else as
                             // String. For example, "0" gives DWord 0 and "abc" gives String "abc".
                             RegistryValueKind kind = RegistryValueKind.DWord;
                             int num = 0;
-                            if (!int.TryParse(item.aSv, out num))
+                            if (!int.TryParse(item.Value5, out num))
                             {
                                 kind = RegistryValueKind.String;
                             }
                             // In the 64-bit view, only a value that already exists is overwritten,
                             // matching names without regard to case. Registry.SetValue on the
-                            // other path creates the key or value when missing. It needs nSU to be
+                            // other path creates the key or value when missing. It needs lii to be
                             // a full root name such as HKEY_LOCAL_MACHINE.
-                            if (item.US6 && CPzd.jEW2() == Platform.X64)
+                            if (item.RestartType && CPzd.jEW2() == Platform.X64)
                             {
-                                RegistryKey regValKey = JPbe.lPbm(this.utils.rKC(item.nSU), item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                RegistryKey regValKey = JPbe.lPbm(this.utils.rKC(item.lii), item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
                                 if (regValKey != null)
                                 {
                                     if ((from reg in regValKey.GetValueNames()
-                                         where reg.ToLower() == item.wS2.ToLower()
+                                         where reg.ToLower() == item.rih.ToLower()
                                          select reg).FirstOrDefault() != null)
                                     {
-                                        regValKey.SetValue(item.wS2, item.aSv, kind);
+                                        regValKey.SetValue(item.rih, item.Value5, kind);
                                     }
                                     regValKey.Close();
                                 }
                             }
                             else
                             {
-                                Registry.SetValue(string.Format("{0}\\{1}", item.nSU, item.ISr), item.wS2, item.aSv, kind);
+                                Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.rih, item.Value5, kind);
                             }
                             RegistryKey hkCmpUser = null;
                             // The same setting is mirrored into the other hive: HKCU when the item
                             // is under HKLM, and HKLM otherwise. The mirror is written only when
                             // the value already exists there.
-                            if (item.nSU.ToLower() == Registry.LocalMachine.Name.ToLower())
+                            if (item.lii.ToLower() == Registry.LocalMachine.Name.ToLower())
                             {
                                 hkCmpUser = Registry.CurrentUser;
                             }
@@ -1188,21 +1188,21 @@ namespace FZ0
                             }
                             if (hkCmpUser != null)
                             {
-                                if (item.US6 && CPzd.jEW2() == Platform.X64)
+                                if (item.RestartType && CPzd.jEW2() == Platform.X64)
                                 {
-                                    hkCmpUser = JPbe.lPbm(hkCmpUser, item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                    hkCmpUser = JPbe.lPbm(hkCmpUser, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
                                 }
                                 else
                                 {
-                                    hkCmpUser = hkCmpUser.OpenSubKey(item.ISr, true);
+                                    hkCmpUser = hkCmpUser.OpenSubKey(item.Ria, true);
                                 }
                                 if (hkCmpUser != null)
                                 {
                                     if ((from reg in hkCmpUser.GetValueNames()
-                                         where reg.ToLower() == item.wS2.ToLower()
+                                         where reg.ToLower() == item.rih.ToLower()
                                          select reg).FirstOrDefault() != null)
                                     {
-                                        hkCmpUser.SetValue(item.wS2, item.aSv, kind);
+                                        hkCmpUser.SetValue(item.rih, item.Value5, kind);
                                     }
                                     hkCmpUser.Close();
                                 }
@@ -1215,54 +1215,54 @@ namespace FZ0
                                 desktopIcons.NPb5(false);
                                 desktopIcons = null;
                             }
-                            // Settings that need a restart or a log off raise gVH.gvj.
-                            if (!gVH.gvj && item.yS4 == eRestartType.Restart)
+                            // Settings that need a restart or a log off raise gk2.gvj.
+                            if (!gk2.gvj && item.WindowsSettingSection == eRestartType.Restart)
                             {
-                                gVH.gvj = true;
+                                gk2.gvj = true;
                             }
-                            if (!gVH.gvj && !gVH.gvj && item.yS4 == eRestartType.LogOff)
+                            if (!gk2.gvj && !gk2.gvj && item.WindowsSettingSection == eRestartType.LogOff)
                             {
-                                gVH.gvj = true;
+                                gk2.gvj = true;
                             }
                         }
                         else
                         {
-                            Registry.SetValue(string.Format("{0}\\{1}", item.nSU, item.ISr), item.wS2, item.aSv, RegistryValueKind.String);
+                            Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.rih, item.Value5, RegistryValueKind.String);
                         }
                     }
                     catch (Exception ex)
                     {
-                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :WindowsSettings|oRegValueDataToReplace: {0}|error: {1}", item.ISr, ex.Message));
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :WindowsSettings|oRegValueDataToReplace: {0}|error: {1}", item.Ria, ex.Message));
                     }
                 }
                 this.registryToReplace.Clear();
-                foreach (x6N item in this.registryToAdd)
+                foreach (UiT item in this.registryToAdd)
                 {
                     try
                     {
-                        RegistryKey regkey = this.utils.rKC(item.nSU);
+                        RegistryKey regkey = this.utils.rKC(item.lii);
                         // On X64 an AddValue item is always opened in the 64-bit view. A missing
                         // key is created, and an empty value name leaves just the key.
                         if (item.S6z() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
                         {
-                            regkey = JPbe.lPbm(regkey, item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                            regkey = JPbe.lPbm(regkey, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
                         }
                         else
                         {
-                            regkey = regkey.OpenSubKey(item.ISr, true);
+                            regkey = regkey.OpenSubKey(item.Ria, true);
                         }
                         if (regkey == null)
                         {
-                            regkey = this.utils.rKC(item.nSU).CreateSubKey(item.ISr);
+                            regkey = this.utils.rKC(item.lii).CreateSubKey(item.Ria);
                         }
-                        if (!string.IsNullOrEmpty(item.wS2))
+                        if (!string.IsNullOrEmpty(item.rih))
                         {
-                            regkey.SetValue(item.wS2, item.aSv, RegistryValueKind.String);
+                            regkey.SetValue(item.rih, item.Value5, RegistryValueKind.String);
                         }
                     }
                     catch (Exception ex)
                     {
-                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :oRegToAdd: {0}|error: {1}", item.ISr, ex.Message));
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :oRegToAdd: {0}|error: {1}", item.Ria, ex.Message));
                     }
                 }
                 this.registryToAdd.Clear();
@@ -1400,9 +1400,9 @@ namespace FZ0
                             {
                                 utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, sEx.Message));
                             }
-                            else if (!gVH.gvj)
+                            else if (!gk2.gvj)
                             {
-                                gVH.gvj = true;
+                                gk2.gvj = true;
                             }
                         }
                     }
@@ -1413,48 +1413,48 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, ex.Message));
                         }
-                        else if (!gVH.gvj)
+                        else if (!gk2.gvj)
                         {
-                            gVH.gvj = true;
+                            gk2.gvj = true;
                         }
                     }
                     #endregion
                 }
                 this.registryToDelete.Clear();
                 // This loop and the add loop below match the ones in CZD; the same rules apply.
-                foreach (x6N item in this.registryToReplace)
+                foreach (UiT item in this.registryToReplace)
                 {
                     try
                     {
-                        if (item.iSn == eScanArea.WindowsSettings)
+                        if (item.V5g == eScanArea.WindowsSettings)
                         {
                             RegistryValueKind valueKind = RegistryValueKind.DWord;
                             int num = 0;
-                            bool flag3 = !int.TryParse(item.aSv, out num);
+                            bool flag3 = !int.TryParse(item.Value5, out num);
                             if (flag3)
                             {
                                 valueKind = RegistryValueKind.String;
                             }
-                            if (item.US6 && CPzd.jEW2() == Platform.X64)
+                            if (item.RestartType && CPzd.jEW2() == Platform.X64)
                             {
-                                RegistryKey settingKey = JPbe.lPbm(this.utils.rKC(item.nSU), item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                RegistryKey settingKey = JPbe.lPbm(this.utils.rKC(item.lii), item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
                                 if (settingKey != null)
                                 {
                                     if ((from reg in settingKey.GetValueNames()
-                                         where reg.ToLower() == item.wS2.ToLower()
+                                         where reg.ToLower() == item.rih.ToLower()
                                          select reg).FirstOrDefault() != null)
                                     {
-                                        settingKey.SetValue(item.wS2, item.aSv, valueKind);
+                                        settingKey.SetValue(item.rih, item.Value5, valueKind);
                                     }
                                     settingKey.Close();
                                 }
                             }
                             else
                             {
-                                Registry.SetValue(string.Format("{0}\\{1}", item.nSU, item.ISr), item.wS2, item.aSv, valueKind);
+                                Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.rih, item.Value5, valueKind);
                             }
                             RegistryKey hkCmpUser = null;
-                            if (item.nSU.ToLower() == Registry.LocalMachine.Name.ToLower())
+                            if (item.lii.ToLower() == Registry.LocalMachine.Name.ToLower())
                             {
                                 hkCmpUser = Registry.CurrentUser;
                             }
@@ -1464,21 +1464,21 @@ namespace FZ0
                             }
                             if (hkCmpUser != null)
                             {
-                                if (item.US6 && CPzd.jEW2() == Platform.X64)
+                                if (item.RestartType && CPzd.jEW2() == Platform.X64)
                                 {
-                                    hkCmpUser = JPbe.lPbm(hkCmpUser, item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                    hkCmpUser = JPbe.lPbm(hkCmpUser, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
                                 }
                                 else
                                 {
-                                    hkCmpUser = hkCmpUser.OpenSubKey(item.ISr, true);
+                                    hkCmpUser = hkCmpUser.OpenSubKey(item.Ria, true);
                                 }
                                 if (hkCmpUser != null)
                                 {
                                     if ((from reg in hkCmpUser.GetValueNames()
-                                         where reg.ToLower() == item.wS2.ToLower()
+                                         where reg.ToLower() == item.rih.ToLower()
                                          select reg).FirstOrDefault() != null)
                                     {
-                                        hkCmpUser.SetValue(item.wS2, item.aSv, valueKind);
+                                        hkCmpUser.SetValue(item.rih, item.Value5, valueKind);
                                     }
                                     hkCmpUser.Close();
                                 }
@@ -1489,51 +1489,51 @@ namespace FZ0
                                 desktopIcons.NPb5(false);
                                 desktopIcons = null;
                             }
-                            if (!gVH.gvj && item.yS4 == eRestartType.Restart)
+                            if (!gk2.gvj && item.WindowsSettingSection == eRestartType.Restart)
                             {
-                                gVH.gvj = true;
+                                gk2.gvj = true;
                             }
-                            if (!gVH.gvj && !gVH.gvj && item.yS4 == eRestartType.LogOff)
+                            if (!gk2.gvj && !gk2.gvj && item.WindowsSettingSection == eRestartType.LogOff)
                             {
-                                gVH.gvj = true;
+                                gk2.gvj = true;
                             }
                         }
                         else
                         {
-                            Registry.SetValue(string.Format("{0}\\{1}", item.nSU, item.ISr), item.wS2, item.aSv, RegistryValueKind.String);
+                            Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.rih, item.Value5, RegistryValueKind.String);
                         }
                     }
                     catch (Exception ex)
                     {
-                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :WindowsSettings|oRegValueDataToReplace: {0}|error: {1}", item.ISr, ex.Message));
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :WindowsSettings|oRegValueDataToReplace: {0}|error: {1}", item.Ria, ex.Message));
                     }
                 }
                 this.registryToReplace.Clear();
-                foreach (x6N item in this.registryToAdd)
+                foreach (UiT item in this.registryToAdd)
                 {
                     try
                     {
-                        RegistryKey regkey = this.utils.rKC(item.nSU);
+                        RegistryKey regkey = this.utils.rKC(item.lii);
                         if (item.S6z() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
                         {
-                            regkey = JPbe.lPbm(regkey, item.ISr, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                            regkey = JPbe.lPbm(regkey, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
                         }
                         else
                         {
-                            regkey = regkey.OpenSubKey(item.ISr, true);
+                            regkey = regkey.OpenSubKey(item.Ria, true);
                         }
                         if (regkey == null)
                         {
-                            regkey = this.utils.rKC(item.nSU).CreateSubKey(item.ISr);
+                            regkey = this.utils.rKC(item.lii).CreateSubKey(item.Ria);
                         }
-                        if (!string.IsNullOrEmpty(item.wS2))
+                        if (!string.IsNullOrEmpty(item.rih))
                         {
-                            regkey.SetValue(item.wS2, item.aSv, RegistryValueKind.String);
+                            regkey.SetValue(item.rih, item.Value5, RegistryValueKind.String);
                         }
                     }
                     catch (Exception ex)
                     {
-                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :oRegToAdd: {0}|error: {1}", item.ISr, ex.Message));
+                        this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop :oRegToAdd: {0}|error: {1}", item.Ria, ex.Message));
                     }
                 }
                 this.registryToAdd.Clear();
@@ -1751,7 +1751,7 @@ namespace FZ0
             for (int i = 0; i < directories.Length; i++)
             {
                 string directory = directories[i];
-                this.archiver.cFl(directory + gVH.h85, directory);
+                this.archiver.cFl(directory + gk2.h85, directory);
             }
             return true;
         }
@@ -1762,31 +1762,31 @@ namespace FZ0
             // The level is set again before each call, because the same archiver instance serves
             // every name.
             this.archiver.gp5(Xceed.Compression.CompressionLevel.Lowest);
-            return this.archiver.TF6(path + gVH.h85, path, true);
+            return this.archiver.TF6(path + gk2.h85, path, true);
         }
         /// <summary>
-        /// This builds the display list. dSp holds RP for file and folder rows, and the .reg text
+        /// This builds the display list. h5K holds RP for file and folder rows, and the .reg text
         /// for registry rows.
         /// </summary>
-        public List<x6N> qZN()
+        public List<UiT> qZN()
         {
-            List<x6N> quarantinedItems = new List<x6N>();
+            List<UiT> quarantinedItems = new List<UiT>();
             try
             {
-                DataSet items = database.qaa("select QI_M.SN,QFN,RP,QItems.QTime,QItems.QType from QItems, QI_M where QI_M.QMID = QItems.QMID and QItems.QType <> '" + utils.BKs(eDbType.Registry.ToString()) + "'");
+                DataSet items = database.SelectData("select QI_M.SN,QFN,RP,QItems.QTime,QItems.QType from QItems, QI_M where QI_M.QMID = QItems.QMID and QItems.QType <> '" + utils.BKs(eDbType.Registry.ToString()) + "'");
                 foreach (DataRow row in items.Tables[0].Rows)
                 {
-                    x6N item = new x6N
+                    UiT item = new UiT
                     {
-                        qS5 = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(row["QType"].ToString()))),
-                        dSp = utils.BKs(row["RP"].ToString()),
-                        R6A = utils.BKs(row["SN"].ToString())
+                        Ui0 = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(row["QType"].ToString()))),
+                        h5K = utils.BKs(row["RP"].ToString()),
+                        JiF = utils.BKs(row["SN"].ToString())
                     };
                     quarantinedItems.Add(item);
                 }
                 items.Dispose();
                 DataSet registryItems =
-                    database.qaa("select QI_M.SN,QFN,QP,RP,QItems.QTime,QItems.QType from QItems, QI_M where QI_M.QMID = QItems.QMID and QItems.QType = '" + utils.BKs(eDbType.Registry.ToString()) + "'");
+                    database.SelectData("select QI_M.SN,QFN,QP,RP,QItems.QTime,QItems.QType from QItems, QI_M where QI_M.QMID = QItems.QMID and QItems.QType = '" + utils.BKs(eDbType.Registry.ToString()) + "'");
                 for (int i = 0; i < registryItems.Tables[0].Rows.Count; i++)
                 {
                     string sourcePath = utils.BKs(registryItems.Tables[0].Rows[i]["QP"].ToString());
@@ -1801,11 +1801,11 @@ namespace FZ0
                         string text3 = utils.uKU(destFileName);
                         text3 = Regex.Replace(text3, "windows registry(.*?)\\n", string.Empty);
                         text3.TrimEnd(Array.Empty<char>());
-                        x6N item = new x6N()
+                        UiT item = new UiT()
                         {
-                            qS5 = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(registryItems.Tables[0].Rows[i]["QType"].ToString()))),
-                            dSp = text3,
-                            R6A = utils.BKs(registryItems.Tables[0].Rows[i]["SN"].ToString())
+                            Ui0 = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(registryItems.Tables[0].Rows[i]["QType"].ToString()))),
+                            h5K = text3,
+                            JiF = utils.BKs(registryItems.Tables[0].Rows[i]["SN"].ToString())
                         };
                         quarantinedItems.Add(item);
                     }
@@ -1824,7 +1824,7 @@ namespace FZ0
         /// </summary>
         public DataSet bZX()
         {
-            DataSet dataSet = database.qaa("select  sn, itemfound as ncount,Cast(QTime as varchar) as QTime from   qI_M ");
+            DataSet dataSet = database.SelectData("select  sn, itemfound as ncount,Cast(QTime as varchar) as QTime from   qI_M ");
             bool flag = dataSet.Tables.Count > 0;
             if (flag)
             {
@@ -1846,7 +1846,7 @@ namespace FZ0
             {
                 if (this.QuarantineRestoreInitialized != null)
                 {
-                    QuarantineRestoreInitialized(hPGs.BPGj.LoadString("IDS_QR_INITAILIZE"));
+                    QuarantineRestoreInitialized(vqdk.IqdW.LoadString("IDS_QR_INITAILIZE"));
                 }
                 if (this.processedItems == null)
                 {
@@ -1874,7 +1874,7 @@ namespace FZ0
                         sI = " and SN = '" + this.utils.BKs(spywareNames).Replace("'", "''") + "'";
                     }
                 }
-                DataSet dataSet = this.database.qaa("select QI_M.QMID,SN,QItems.* from QI_M,QItems where Qitems.QMID = QI_M.QMID " + sI);
+                DataSet dataSet = this.database.SelectData("select QI_M.QMID,SN,QItems.* from QI_M,QItems where Qitems.QMID = QI_M.QMID " + sI);
                 bool hasRows = dataSet.Tables[0].Rows.Count > 0;
                 if (hasRows)
                 {
@@ -1904,7 +1904,7 @@ namespace FZ0
                         bool flag5 = this.QuarantineRestoreFinished != null;
                         if (flag5)
                         {
-                            this.QuarantineRestoreFinished(hPGs.BPGj.LoadString("IDS_QR_COMPLETED_SUCESS"));
+                            this.QuarantineRestoreFinished(vqdk.IqdW.LoadString("IDS_QR_COMPLETED_SUCESS"));
                         }
                     }
                     else
@@ -1912,13 +1912,13 @@ namespace FZ0
                         bool flag6 = this.QuarantineRestoreFinished != null;
                         if (flag6)
                         {
-                            this.QuarantineRestoreFinished(hPGs.BPGj.LoadString("IDS_QR_COMPLETED_ERRORS"));
+                            this.QuarantineRestoreFinished(vqdk.IqdW.LoadString("IDS_QR_COMPLETED_ERRORS"));
                         }
                     }
                 }
                 else
                 {
-                    this.database.dat("delete from QI_M where " + sI.Replace("and", ""));
+                    this.database.ExecuteNonQuery("delete from QI_M where " + sI.Replace("and", ""));
                     bool flag7 = this.spywareIds != null;
                     if (flag7)
                     {
@@ -1932,7 +1932,7 @@ namespace FZ0
                     bool flag9 = this.QuarantineRestoreFinished != null;
                     if (flag9)
                     {
-                        this.QuarantineRestoreFinished(hPGs.BPGj.LoadString("IDS_QR_NOTFOUND"));
+                        this.QuarantineRestoreFinished(vqdk.IqdW.LoadString("IDS_QR_NOTFOUND"));
                     }
                 }
                 dataSet.Dispose();
@@ -1964,7 +1964,7 @@ namespace FZ0
             try
             {
                 int qmid = Convert.ToInt32(row["QMID"]);
-                string archivePath = Path.Combine(this.kdW(), name + gVH.h85);
+                string archivePath = Path.Combine(this.kdW(), name + gk2.h85);
                 archivePath.ToLower();
                 string text = this.utils.BKs(row["RP"].ToString());
                 string text2 = this.utils.BKs(row["QP"].ToString().ToLower());
@@ -1978,8 +1978,8 @@ namespace FZ0
                 bool flag2 = !CPzd.GEWI(Path.GetPathRoot(text));
                 if (flag2)
                 {
-                    this.utils.nKb(string.Format("QuarantineRestore({0})|error: {1}", name, hPGs.BPGj.LoadString("IDS_MINIMUM_DISK_SPACE_NOREBOOT")));
-                    zZF(hPGs.BPGj.LoadString("IDS_DB_LOWDISK"), true, name, index + 1, total);
+                    this.utils.nKb(string.Format("QuarantineRestore({0})|error: {1}", name, vqdk.IqdW.LoadString("IDS_MINIMUM_DISK_SPACE_NOREBOOT")));
+                    zZF(vqdk.IqdW.LoadString("IDS_DB_LOWDISK"), true, name, index + 1, total);
                     Thread.Sleep(100);
                     flag = false;
                 }
@@ -2000,8 +2000,8 @@ namespace FZ0
                             if (flag5)
                             {
                                 Directory.CreateDirectory(text);
-                                this.database.dat("delete from Qitems where QID = " + row["QID"]);
-                                this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_FOLDER_PRG_SUCESS"), name), true, name, index + 1, total);
+                                this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
+                                this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_FOLDER_PRG_SUCESS"), name), true, name, index + 1, total);
                             }
                         }
                         else
@@ -2023,27 +2023,27 @@ namespace FZ0
                                         {
                                             Directory.Delete(text4, true);
                                         }
-                                        this.database.dat("delete from Qitems where QID = " + row["QID"]);
-                                        this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_REGISTRY_PRG_SUCESS"), name), true, name, index + 1, total);
+                                        this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
+                                        this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_REGISTRY_PRG_SUCESS"), name), true, name, index + 1, total);
                                     }
                                     else
                                     {
-                                        this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_REGISTRY_PRG_FAILED"), name), true, name, index + 1, total);
+                                        this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_REGISTRY_PRG_FAILED"), name), true, name, index + 1, total);
                                         flag = false;
                                     }
                                 }
                                 else
                                 {
-                                    this.database.dat("delete from Qitems where QID = " + row["QID"]);
-                                    this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
+                                    this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
+                                    this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
                                 }
                             }
                             else
                             {
                                 // A failed extraction still deletes the row, so the item is not
                                 // offered again.
-                                this.database.dat("delete from Qitems where QID = " + row["QID"]);
-                                this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_SPY_PRG_FAILED"), dbType.ToString(), name), true, name, index + 1, total);
+                                this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
+                                this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_SPY_PRG_FAILED"), dbType.ToString(), name), true, name, index + 1, total);
                                 flag = false;
                             }
                             Trace.WriteLine("qr  finished " + DateTime.Now.ToString("hh:mm:ss:fff"));
@@ -2053,8 +2053,8 @@ namespace FZ0
                     }
                     else
                     {
-                        this.database.dat("delete from Qitems where QID = " + row["QID"]);
-                        this.zZF(string.Format(hPGs.BPGj.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
+                        this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
+                        this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
                         this.hZA(qmid, name);
                     }
                 }
@@ -2077,7 +2077,7 @@ namespace FZ0
                 bool flag = this.database.LaL("Qitems", "QID", "QMID=" + qmid) == 0u;
                 if (flag)
                 {
-                    this.database.dat("delete from QI_M where QMID = " + qmid);
+                    this.database.ExecuteNonQuery("delete from QI_M where QMID = " + qmid);
                     bool flag2 = this.spywareIds != null;
                     if (flag2)
                     {
@@ -2128,7 +2128,7 @@ namespace FZ0
                         sI = " and SN = '" + this.utils.BKs(spywareNames).Replace("'", "''") + "'";
                     }
                 }
-                DataSet dataSet = this.database.qaa("select QI_M.QMID,SN ,Qitems.QP from QI_M,QItems where Qitems.QMID = QI_M.QMID " + sI);
+                DataSet dataSet = this.database.SelectData("select QI_M.QMID,SN ,Qitems.QP from QI_M,QItems where Qitems.QMID = QI_M.QMID " + sI);
                 bool hasRows = dataSet.Tables[0].Rows.Count > 0;
                 if (hasRows)
                 {
@@ -2150,20 +2150,20 @@ namespace FZ0
                         if (flag)
                         {
                             this.processedItems.Add(text2);
-                            this.database.dat("delete from QItems where QMID =" + dataSet.Tables[0].Rows[i]["QMID"]);
+                            this.database.ExecuteNonQuery("delete from QItems where QMID =" + dataSet.Tables[0].Rows[i]["QMID"]);
                             this.hZA(Convert.ToInt32(dataSet.Tables[0].Rows[i]["QMID"]), text);
                         }
                         else
                         {
-                            this.database.dat("delete from QItems where QMID =" + dataSet.Tables[0].Rows[i]["QMID"]);
+                            this.database.ExecuteNonQuery("delete from QItems where QMID =" + dataSet.Tables[0].Rows[i]["QMID"]);
                             // Progress is raised only on this branch.
-                            this.DZp(string.Format(hPGs.BPGj.LoadString("IDS_QD_SPYWARE_SUCCESS"), text, i + 1, dataSet.Tables[0].Rows.Count), false, text, i, dataSet.Tables[0].Rows.Count);
+                            this.DZp(string.Format(vqdk.IqdW.LoadString("IDS_QD_SPYWARE_SUCCESS"), text, i + 1, dataSet.Tables[0].Rows.Count), false, text, i, dataSet.Tables[0].Rows.Count);
                         }
                     }
                 }
                 else
                 {
-                    this.database.dat("delete from QI_M where " + sI.Replace("and", ""));
+                    this.database.ExecuteNonQuery("delete from QI_M where " + sI.Replace("and", ""));
                     bool flag3 = this.spywareIds != null;
                     if (flag3)
                     {

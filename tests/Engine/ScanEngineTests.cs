@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
+using AiB;
+using Xunit;
+
+namespace DrariVo.Tests.Engine
+{
+    public class ScanEngineTests
+    {
+        private static UiT Detection(string spyware, string path)
+        {
+            return new UiT { JiF = spyware, lii = path, V5g = pee.pex.eScanArea.FileSystem };
+        }
+
+        [Fact]
+        public void Detections_of_every_type_merge_into_one_list_per_spyware()
+        {
+            var results = new gDm.xDq();
+            var found = new List<UiT>();
+            results.hDA(found.Add);
+            var byMd5 = new Dictionary<ulong, List<UiT>> { { 1UL, new List<UiT> { Detection("Trojan.A", @"c:\a.exe") } } };
+            var byPath = new Dictionary<ulong, List<UiT>> { { 2UL, new List<UiT> { Detection("Trojan.A", @"c:\a.exe"), Detection("Adware.B", @"c:\b.dll") } } };
+            Dictionary<string, List<UiT>> cookies = null;
+            Dictionary<string, List<UiT>> merged = null;
+
+            results.jDj(ref byMd5, pee.pex.eDbType.Md5);
+            results.jDj(ref cookies, pee.pex.eDbType.Cookies);
+            results.pD4(byMd5, ref merged);
+            results.pD4(byPath, ref merged);
+            results.pD4(cookies, ref merged);
+
+            Assert.Single(found);
+            Assert.Empty(cookies);
+            Assert.Equal(new[] { "Trojan.A", "Adware.B" }, merged.Keys);
+            Assert.Single(merged["Trojan.A"]);
+        }
+
+        [Fact]
+        public void Switch_values_become_file_filters_and_existing_paths()
+        {
+            var helper = new O0X.M0N();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "x.exe");
+            File.WriteAllText(file, "MZ");
+            string[] paths;
+
+            string pattern = helper.tKa("exe, .dll");
+
+            Assert.Matches(new Regex(pattern, RegexOptions.IgnoreCase), "SETUP.EXE");
+            Assert.DoesNotMatch(new Regex(pattern), "notes.exe.txt");
+            Assert.True(helper.RKZ(folder + ";" + Path.Combine(folder, "gone"), out paths));
+            Assert.Equal(new[] { folder }, paths);
+            Assert.False(helper.HKd(folder, out paths));
+            long size;
+            Assert.Equal(pee.pex.eFileType.PE, helper.r0Q(file, out size));
+            Assert.Equal(2, size);
+            Directory.Delete(folder, true);
+        }
+    }
+}
