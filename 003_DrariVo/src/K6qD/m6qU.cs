@@ -1001,10 +1001,10 @@ namespace K6qD
             }
             set
             {
-                // Caps the stored module count. When D6XU() is false and the setup type is
-                // NL_ONE_TIME_EMAIL_REGISTER, the cap is 5; in every other case it is 6. Only the
-                // upper bound is enforced, so negative values are written as given.
-                if (i6kl.K6kv.D6XU() == false)
+                // Caps the stored module count. When the copy is not registered or has expired and
+                // the setup type is NL_ONE_TIME_EMAIL_REGISTER, the cap is 5; in every other case it
+                // is 6. Only the upper bound is enforced, so negative values are written as given.
+                if ((cqVA.pqVB.GSUt.iSUW() && !cqVA.pqVB.GSUt.HSUT()) == false)
                 {
                     wbp.NbF.eSetupType setuptype = cqVA.pqVB.EqVz();
                     if (setuptype == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
@@ -1044,8 +1044,8 @@ namespace K6qD
             set
             {
                 // Same capping as ScanCompletedAllModules: 5 for NL_ONE_TIME_EMAIL_REGISTER when
-                // D6XU() is false, otherwise 6. There is no lower bound.
-                if (i6kl.K6kv.D6XU() == false)
+                // the copy is not registered or has expired, otherwise 6. There is no lower bound.
+                if ((cqVA.pqVB.GSUt.iSUW() && !cqVA.pqVB.GSUt.HSUT()) == false)
                 {
                     wbp.NbF.eSetupType setuptype = cqVA.pqVB.EqVz();
                     if (setuptype == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
@@ -1419,6 +1419,12 @@ namespace K6qD
         public string x6S0() { return GetTelephoneNumber; }
         public bool P6So() { return IsNewSetupWithTelephoneNumber; }
         public bool t6Su() { return IsNewSetupWithTelephoneNumber_Trial; }
+        public string G6Sz() { return getregisterdate(); }
+        public void d6ql(string value) { setregisterdate(value); }
+        public void q6SE(bool value) { IsScanComp = value; }
+        public bool l6Sm() { return IsMal25PerCleanDone; }
+        public bool j6Sr() { return IsJunk25PerCleanDone; }
+        public void d6qA(short value) { SetFreeAppRegEMailFromRegistry(value); }
 
         #endregion
     }

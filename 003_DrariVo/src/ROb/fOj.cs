@@ -19,13 +19,13 @@ namespace ROb
     /// </summary>
     public class fOj
     {
-        List<kTG.KTS> shieldActionList;
+        List<PCCleanupPlus.VirusScanLib.Module.ShieldEvent> shieldActionList;
         private bool useProxyServer;
         private bool autoDetectProxy;
         private bool proxyAuthentication;
         private string proxyAddress;
         private int port;
-        private List<UlmE.blmv> excludeList;
+        private List<DrariVo.Models.RegistryExclusion> excludeList;
         private string password;
         private string runKeyPath = string.Empty;
         private bool autoUpdate;
@@ -36,11 +36,11 @@ namespace ROb
         private bool isEnabled;
         private bool ieHomePageMonitor;
         private DateTime lsDate;
-        private e3V.q3O settingsDb;
+        private e0m.W01 settingsDb;
         private string startupTaskName, shellKeyPath;
         private string secondaryTaskName;
-        private v51.H5f helper;
-        private jamU.Hamw taskHelper;
+        private wCA.pCB helper;
+        private B6Nx.B6N0 taskHelper;
         public bool AutoScan
         {
             get;
@@ -148,12 +148,12 @@ namespace ROb
                 password = value;
             }
         }
-        public List<UlmE.blmv> ExcludeList
+        public List<DrariVo.Models.RegistryExclusion> ExcludeList
         {
             get { return excludeList; }
             set { excludeList = value; }
         }
-        public List<kTG.KTS> ShieldActionList
+        public List<PCCleanupPlus.VirusScanLib.Module.ShieldEvent> ShieldActionList
         {
             get { return shieldActionList; }
             set { shieldActionList = value; }
@@ -192,6 +192,19 @@ namespace ROb
             }
         }
         public bool AutoTrayNags { get; set; }
+        /// <summary>The language and the tray nags, under the names the main window sets them by.</summary>
+        public void AIj(string value)
+        {
+            LanguageName = value;
+        }
+        public void qIP(int value)
+        {
+            LanguageId = value;
+        }
+        public void mID(bool value)
+        {
+            AutoTrayNags = value;
+        }
         public bool IsEnabled
         {
             get
@@ -238,131 +251,131 @@ namespace ROb
         /// </summary>
         public fOj()
         {
-            this.excludeList = new List<UlmE.blmv>();
-            this.shieldActionList = new List<kTG.KTS>();
-            this.settingsDb = new e3V.q3O();
-            this.helper = new v51.H5f();
-            this.taskHelper = new jamU.Hamw();
+            this.excludeList = new List<DrariVo.Models.RegistryExclusion>();
+            this.shieldActionList = new List<PCCleanupPlus.VirusScanLib.Module.ShieldEvent>();
+            this.settingsDb = new e0m.W01();
+            this.helper = new wCA.pCB();
+            this.taskHelper = new B6Nx.B6N0();
             this.runKeyPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
             this.shellKeyPath = "*\\shell";
-            this.startupTaskName = Srg.Rr9.cBZ;
-            this.secondaryTaskName = Srg.Rr9.bBF;
+            this.startupTaskName = wkC.gk2.ssb;
+            this.secondaryTaskName = wkC.gk2.xsF;
             try
             {
-                // The database file sits in the folder returned by helper.hu6(). It is created
+                // The database file sits in the folder returned by helper.Pj6(). It is created
                 // empty on first run, and the tables are added after that.
-                String sPath = Path.Combine(this.helper.hu6(), "Settings.db");
+                String sPath = Path.Combine(this.helper.Pj6(), "Settings.db");
 
                 if (!System.IO.File.Exists(sPath))
                 {
                     SQLiteConnection.CreateFile(sPath);
                 }
-                this.settingsDb.Qw6(sPath);
+                this.settingsDb.OpenDatabase(sPath);
                 // The connection state is checked before every schema query because GetSchema
                 // needs an open connection.
-                if (this.settingsDb.bwu().State == ConnectionState.Closed)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.settingsDb.bwu().Open();
+                    this.settingsDb.GetDatabaseObject().Open();
                 }
                 // Each table is created only when GetSchema does not list it. Running the
                 // constructor again therefore never touches existing rows.
-                if (this.settingsDb.bwu().GetSchema("Tables").Select("Table_Name = 'LastScanLog'").Length == 0)
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'LastScanLog'").Length == 0)
                 {
 
-                    this.settingsDb.cwF("CREATE TABLE IF NOT EXISTS [LastScanLog] ( [ScanID] integer PRIMARY KEY ASC AUTOINCREMENT,[ScanDate] datetime , [TotalFixedCount] int default 0,TotalProblemFound int, logpath varchar(255) ,DbVersion int,ThreatLevel int default 0,ObjectScanned int default 0, TimeElapsed varchar(50)) ;");
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [LastScanLog] ( [ScanID] integer PRIMARY KEY ASC AUTOINCREMENT,[ScanDate] datetime , [TotalFixedCount] int default 0,TotalProblemFound int, logpath varchar(255) ,DbVersion int,ThreatLevel int default 0,ObjectScanned int default 0, TimeElapsed varchar(50)) ;");
                 }
 
-                if (this.settingsDb.bwu().State == ConnectionState.Closed)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.settingsDb.bwu().Open();
+                    this.settingsDb.GetDatabaseObject().Open();
                 }
 
-                if (this.settingsDb.bwu().GetSchema("Tables").Select("Table_Name = 'ScanSettings'").Length == 0)
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'ScanSettings'").Length == 0)
                 {
-                    this.settingsDb.cwF("CREATE TABLE IF NOT EXISTS [ScanSettings] ( [SettingID] integer PRIMARY KEY ASC AUTOINCREMENT,[ScanType] int , [ScanFile] int,[ScanRegistry] int,[ScanCookies] int,[ScanMemory] int ,[ScanWindowsSettings] int);");
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [ScanSettings] ( [SettingID] integer PRIMARY KEY ASC AUTOINCREMENT,[ScanType] int , [ScanFile] int,[ScanRegistry] int,[ScanCookies] int,[ScanMemory] int ,[ScanWindowsSettings] int);");
                 }
 
-                if (this.settingsDb.bwu().State == ConnectionState.Closed)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.settingsDb.bwu().Open();
+                    this.settingsDb.GetDatabaseObject().Open();
                 }
 
-                if (this.settingsDb.bwu().GetSchema("Tables").Select("Table_Name = 'CustomScanPaths'").Length == 0)
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'CustomScanPaths'").Length == 0)
                 {
-                    this.settingsDb.cwF("CREATE TABLE IF NOT EXISTS [CustomScanPaths] ( [CScanId] integer PRIMARY KEY ASC AUTOINCREMENT,[FilePath] varchar(255), [IsActive] int default 1);");
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [CustomScanPaths] ( [CScanId] integer PRIMARY KEY ASC AUTOINCREMENT,[FilePath] varchar(255), [IsActive] int default 1);");
                 }
 
-                if (this.settingsDb.bwu().State == ConnectionState.Closed)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.settingsDb.bwu().Open();
+                    this.settingsDb.GetDatabaseObject().Open();
                 }
 
-                if (this.settingsDb.bwu().GetSchema("Tables").Select("Table_Name = 'DeepScanPaths'").Length == 0)
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'DeepScanPaths'").Length == 0)
                 {
-                    this.settingsDb.cwF("CREATE TABLE IF NOT EXISTS [DeepScanPaths] ( [CScanId] integer PRIMARY KEY ASC AUTOINCREMENT,[FilePath] varchar(255), [IsActive] int default 1);");
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [DeepScanPaths] ( [CScanId] integer PRIMARY KEY ASC AUTOINCREMENT,[FilePath] varchar(255), [IsActive] int default 1);");
                 }
 
-                if (this.settingsDb.bwu().State == ConnectionState.Closed)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.settingsDb.bwu().Open();
+                    this.settingsDb.GetDatabaseObject().Open();
                 }
 
-                if (this.settingsDb.bwu().GetSchema("Tables").Select("Table_Name = 'OtherSettings'").Length == 0)
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'OtherSettings'").Length == 0)
                 {
                     // Seeds exactly one row with langPref 33. This matches the LanguagePref
                     // default set later in the constructor, so a new database and an unread one
                     // agree.
-                    this.settingsDb.cwF("CREATE TABLE IF NOT EXISTS [OtherSettings] ( [SettingId] integer PRIMARY KEY ASC AUTOINCREMENT,autoscan int default 0, autoupdate int default 1, autolaunch int default 1,ScanCompressedFile int default 0 , ExitOnClose int default 0, langPref int, autosendlogs int default 1, LSdate datetime default null, isLog int default 0,autoTrayNags int default 1,eventNags int default 1);insert into OtherSettings(langPref) values(33);");
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [OtherSettings] ( [SettingId] integer PRIMARY KEY ASC AUTOINCREMENT,autoscan int default 0, autoupdate int default 1, autolaunch int default 1,ScanCompressedFile int default 0 , ExitOnClose int default 0, langPref int, autosendlogs int default 1, LSdate datetime default null, isLog int default 0,autoTrayNags int default 1,eventNags int default 1);insert into OtherSettings(langPref) values(33);");
                 }
 
-                if (this.settingsDb.bwu().State == ConnectionState.Closed)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.settingsDb.bwu().Open();
+                    this.settingsDb.GetDatabaseObject().Open();
                 }
 
-                if (this.settingsDb.bwu().GetSchema("Tables").Select("Table_Name = 'proxyserversettings'").Length == 0)
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'proxyserversettings'").Length == 0)
                 {
-                    this.settingsDb.cwF("CREATE TABLE IF NOT EXISTS [proxyserversettings] ( [settingid] integer PRIMARY KEY ASC AUTOINCREMENT,useproxyserver int default 0, auto_detect_ie int default 1, ipaddress varchar(100) ,port varchar(100)  , proxy_authentication int default 0, username varchar(255),password varchar(255))");
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [proxyserversettings] ( [settingid] integer PRIMARY KEY ASC AUTOINCREMENT,useproxyserver int default 0, auto_detect_ie int default 1, ipaddress varchar(100) ,port varchar(100)  , proxy_authentication int default 0, username varchar(255),password varchar(255))");
                 }
-                if (this.settingsDb.bwu().State == ConnectionState.Closed)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.settingsDb.bwu().Open();
+                    this.settingsDb.GetDatabaseObject().Open();
                 }
-                if (this.settingsDb.bwu().GetSchema("Tables").Select("Table_Name = 'shieldevents'").Length == 0)
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'shieldevents'").Length == 0)
                 {
-                    this.settingsDb.cwF("CREATE TABLE IF NOT EXISTS [shieldevents] ( [eventid] integer PRIMARY KEY ASC AUTOINCREMENT,ShieldId int , EventType int, path varchar(255))");
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [shieldevents] ( [eventid] integer PRIMARY KEY ASC AUTOINCREMENT,ShieldId int , EventType int, path varchar(255))");
                 }
-                if (this.settingsDb.bwu().State == ConnectionState.Closed)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
                 {
-                    this.settingsDb.bwu().Open();
+                    this.settingsDb.GetDatabaseObject().Open();
                 }
-                if (this.settingsDb.bwu().GetSchema("Tables").Select("Table_Name = 'shieldmaster'").Length == 0)
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'shieldmaster'").Length == 0)
                 {
                     // Seeds two shield rows, ids 1 and 2, both enabled, named after the
-                    // eShieldType values. GetShieldConfiguration parses ShieldId back into that
+                    // eShieldType values. Dmp parses ShieldId back into that
                     // enum, so the ids must stay in step with it.
-                    this.settingsDb.cwF("CREATE TABLE IF NOT EXISTS [shieldmaster] ( [ShieldId] integer ,ShieldName varchar(255),isenabled int default 1); insert into shieldmaster values(1,'" + EUU.rUw.eShieldType.HostFileMonitor.ToString() + "',1); insert into shieldmaster values(2,'" + EUU.rUw.eShieldType.IEHomePageMonitor.ToString() + "',1);");
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [shieldmaster] ( [ShieldId] integer ,ShieldName varchar(255),isenabled int default 1); insert into shieldmaster values(1,'" + pee.pex.eShieldType.HostFileMonitor.ToString() + "',1); insert into shieldmaster values(2,'" + pee.pex.eShieldType.IEHomePageMonitor.ToString() + "',1);");
                 }
 
 
-                if (this.settingsDb.bwu().State == ConnectionState.Open)
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Open)
                 {
-                    this.settingsDb.bwu().Close();
+                    this.settingsDb.GetDatabaseObject().Close();
                 }
                 // After the schema pass the connection is closed and replaced with a new one built
                 // from the same connection string. Later calls start from this fresh, unopened
                 // connection.
-                this.settingsDb.Gwd = new SQLiteConnection(this.settingsDb.kw9());
+                this.settingsDb.SetDatabaseObject(new SQLiteConnection(this.settingsDb.GetConnectionString()));
                 this.AutoScan = false;
                 this.AutoUpdate = true;
                 this.AutoLaunch = false;
                 this.AutoTrayNags = true;
-                // Defaults apply before anything is read. GetSaveGeneralSettings is not called
+                // Defaults apply before anything is read. hm8 is not called
                 // here, so these stay in effect until a caller loads the stored row.
                 this.LanguagePref = 33;
                 this.isLog = false;
                 this.GetInternetSettings();
-                this.GetShieldConfiguration();
+                this.Dmp();
                 this.LoadShieldEventList();
             }
             catch (Exception)
@@ -381,19 +394,19 @@ namespace ROb
         /// Adds or updates one row per log file, keyed by its lowercase path, and then trims the
         /// history. All errors are logged and swallowed.
         /// </summary>
-        public void SaveLastScanLogDetails(string LogPath, int TotalProblemFound, int TotalFixFound, bool inclFixCount, int threatLevel, int objectScanned, string timeElapsed)
+        public void X1Q(string LogPath, int TotalProblemFound, int TotalFixFound, bool inclFixCount, int threatLevel, int objectScanned, string timeElapsed)
         {
-            e3V.q3O scanLogDb = null;
+            e0m.W01 scanLogDb = null;
             try
             {
-                scanLogDb = new e3V.q3O(settingsDb.kw9());
+                scanLogDb = new e0m.W01(settingsDb.GetConnectionString());
                 String logFile = LogPath;
-                // A bare file name with no backslash is placed under helper.iuR(), and ".xml" is
+                // A bare file name with no backslash is placed under helper.Pjc(), and ".xml" is
                 // added when there is no extension. For example, "scan1" becomes
                 // "<folder>\scan1.xml".
                 if (logFile.Contains("\\") == false)
                 {
-                    logFile = Path.Combine(helper.iuR(), logFile);
+                    logFile = Path.Combine(helper.Pjc(), logFile);
                 }
                 if (string.IsNullOrEmpty(Path.GetExtension(logFile)))
                 {
@@ -401,29 +414,29 @@ namespace ROb
                 }
                 // Paths are stored lowercase and compared lowercase, so the same file in different
                 // letter case maps to one row. A result of 0 is treated as "no row yet".
-                uint scanId = scanLogDb.twe(string.Format("select ScanID from LastScanLog where lower(LogPath) ='{0}'", EscapeSql(logFile.ToLower())));
+                uint scanId = scanLogDb.GetScalar(string.Format("select ScanID from LastScanLog where lower(LogPath) ='{0}'", EscapeSql(logFile.ToLower())));
                 if (scanId == 0)
                 {
                     // The byte array gives a type code for each column, in the same order as the
                     // column names and values. All three arrays must stay the same length and
                     // order.
-                    scanLogDb.kwy("LastScanLog", new String[] {"ScanDate","TotalProblemFound","TotalFixedCount",
-                    "LogPath","DbVersion","ThreatLevel","ObjectScanned","TimeElapsed" }, new byte[] { 1, 2, 2, 1, 2, 2, 2, 1 }, new String[] { DateTime.Now.ToString(), TotalProblemFound.ToString(), TotalFixFound.ToString(), logFile.ToLower(), Srg.Rr9.CBj.ToString(), threatLevel.ToString(), objectScanned.ToString(), timeElapsed });
+                    scanLogDb.InsertData("LastScanLog", new String[] {"ScanDate","TotalProblemFound","TotalFixedCount",
+                    "LogPath","DbVersion","ThreatLevel","ObjectScanned","TimeElapsed" }, new byte[] { 1, 2, 2, 1, 2, 2, 2, 1 }, new String[] { DateTime.Now.ToString(), TotalProblemFound.ToString(), TotalFixFound.ToString(), logFile.ToLower(), wkC.gk2.EsQ.ToString(), threatLevel.ToString(), objectScanned.ToString(), timeElapsed });
 
                 }
                 else
                 {
-                    helper.g5Q("update data");
+                    helper.PC0("update data");
                     // When inclFixCount is true, the new fixed count is added to the stored total,
                     // not written over it. For example, a stored 4 plus a TotalFixFound of 3 gives
                     // 7. The other columns are overwritten.
-                    scanLogDb.cwF(string.Format("update LastScanLog set TotalFixedCount= TotalFixedCount + {3} ,TotalProblemFound={0}, ScanDate='{1}', DbVersion={4},ThreatLevel={5},ObjectScanned={6},TimeElapsed='{7}'  where ScanID={2}", TotalProblemFound, DateTime.Now.ToString(), scanId, (!inclFixCount) ? "TotalFixedCount" : TotalFixFound.ToString(), Srg.Rr9.CBj, threatLevel, objectScanned, EscapeSql(timeElapsed)));
+                    scanLogDb.ExecuteNonQuery(string.Format("update LastScanLog set TotalFixedCount= TotalFixedCount + {3} ,TotalProblemFound={0}, ScanDate='{1}', DbVersion={4},ThreatLevel={5},ObjectScanned={6},TimeElapsed='{7}'  where ScanID={2}", TotalProblemFound, DateTime.Now.ToString(), scanId, (!inclFixCount) ? "TotalFixedCount" : TotalFixFound.ToString(), wkC.gk2.EsQ, threatLevel, objectScanned, EscapeSql(timeElapsed)));
                 }
-                helper.g5Q("update arm");
+                helper.PC0("update arm");
                 try
                 {
-                    helper.g5Q("delete last scan log");
-                    uint totalCountInLastScanLog = scanLogDb.bwi("LastScanLog", "ScanID");
+                    helper.PC0("delete last scan log");
+                    uint totalCountInLastScanLog = scanLogDb.GetCount("LastScanLog", "ScanID");
                     // History is kept to about 20 scans. The excess count is total minus 20, so 25
                     // rows give 5.
                     if (totalCountInLastScanLog > 20)
@@ -432,7 +445,7 @@ namespace ROb
                         List<int> itemsToDelte = new List<int>();
                         // In SQLite, "limit 1,N" means skip one row, then take N. Ordered by
                         // ScanID, with 25 rows this picks the 2nd to 6th oldest rows.
-                        DataSet result = scanLogDb.Owk("select scanid,LogPath from LastScanLog order by ScanID limit 1," + leftCount + " ");
+                        DataSet result = scanLogDb.SelectData("select scanid,LogPath from LastScanLog order by ScanID limit 1," + leftCount + " ");
                         for (int cnt = 0; cnt < result.Tables[0].Rows.Count; cnt++)
                         {
                             string filelocationnew = result.Tables[0].Rows[cnt]["LogPath"].ToString();
@@ -449,7 +462,7 @@ namespace ROb
                             // Rows are deleted in a single statement after the loop. A failed file
                             // delete throws into the inner catch, so none of the rows are removed
                             // in that case.
-                            scanLogDb.cwF("delete from LastScanLog where scanid in (" + String.Join(",", itemsToDelte.Select(x => x.ToString()).ToArray()) + ")");
+                            scanLogDb.ExecuteNonQuery("delete from LastScanLog where scanid in (" + String.Join(",", itemsToDelte.Select(x => x.ToString()).ToArray()) + ")");
                         }
                         itemsToDelte.Clear();
                         itemsToDelte = null;
@@ -457,13 +470,13 @@ namespace ROb
                 }
                 catch (Exception ex1)
                 {
-                    helper.g5Q(string.Format("{0}|unable to delete logs|SaveLastScanLogDetails(LogPath,TotalProblemFound,TotalFixedCount)|Error:{1}", this, ex1.Message));
+                    helper.PC0(string.Format("{0}|unable to delete logs|SaveLastScanLogDetails(LogPath,TotalProblemFound,TotalFixedCount)|Error:{1}", this, ex1.Message));
                 }
-                helper.g5Q("deleted last scan log");
+                helper.PC0("deleted last scan log");
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|SaveLastScanLogDetails(LogPath,TotalProblemFound,TotalFixedCount)|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SaveLastScanLogDetails(LogPath,TotalProblemFound,TotalFixedCount)|Error:{1}", this, ex.Message));
             }
             finally
             {
@@ -478,7 +491,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetTotalCleanItemsCountARM()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetTotalCleanItemsCountARM()|Error:{1}", this, ex.Message));
             }
             return count;
         }
@@ -489,15 +502,15 @@ namespace ROb
             {
                 // Sums TotalFixedCount across all rows. An empty table or an error leaves the
                 // result at 0.
-                count = settingsDb.twe("select sum(TotalFixedCount) as TotalFixedCount from LastScanLog");
+                count = settingsDb.GetScalar("select sum(TotalFixedCount) as TotalFixedCount from LastScanLog");
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetTotalCleanItemsCount()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetTotalCleanItemsCount()|Error:{1}", this, ex.Message));
             }
             return count;
         }
-        public PTg.dT9 ShowLastScanLogDetails()
+        public fY7.RYp j11()
         {
             return ShowLastScanLogDetails(string.Empty);
         }
@@ -506,15 +519,15 @@ namespace ROb
         /// empty logpath it uses the newest scan; otherwise it uses the row whose lowercase LogPath
         /// matches.
         /// </summary>
-        public PTg.dT9 ShowLastScanLogDetails(string logpath)
+        public fY7.RYp ShowLastScanLogDetails(string logpath)
         {
-            PTg.dT9 lastScan = null;
+            fY7.RYp lastScan = null;
             try
             {
-                lastScan = new PTg.dT9();
+                lastScan = new fY7.RYp();
                 lastScan.PT3(0);
                 lastScan.mTH(0);
-                lastScan.pTn(klkx.Hlkr.LoadString("IDS_NOTSCAN_YET"));
+                lastScan.pTn(vqdk.IqdW.LoadString("IDS_NOTSCAN_YET"));
                 lastScan.TotalFixedCount = 0;
                 lastScan.MTY(0);
                 lastScan.LogPath = string.Empty;
@@ -527,11 +540,11 @@ namespace ROb
                 {
                     whereClause = " where lower(LogPath)='" + EscapeSql(logpath.ToLower()) + "'";
                 }
-                // The query runs only when bwi reports a nonzero value for the table. Otherwise
+                // The query runs only when GetCount reports a nonzero value for the table. Otherwise
                 // the placeholder record is returned unchanged.
-                if (settingsDb.bwi("LastScanLog", "TotalProblemFound") != 0)
+                if (settingsDb.GetCount("LastScanLog", "TotalProblemFound") != 0)
                 {
-                    DataSet lastscanlog = settingsDb.Owk("select LogPath, Cast(ScanDate as VarChar) as ScanDate, sum(TotalFixedCount) as SumTotalFixedCount,TotalFixedCount , TotalProblemFound,DbVersion,ThreatLevel,objectscanned,timeelapsed  from LastScanLog " + whereClause);
+                    DataSet lastscanlog = settingsDb.SelectData("select LogPath, Cast(ScanDate as VarChar) as ScanDate, sum(TotalFixedCount) as SumTotalFixedCount,TotalFixedCount , TotalProblemFound,DbVersion,ThreatLevel,objectscanned,timeelapsed  from LastScanLog " + whereClause);
                     if (lastscanlog.Tables.Count > 0)
                     {
                         if (lastscanlog.Tables[0].Rows.Count > 0)
@@ -547,12 +560,12 @@ namespace ROb
                             lastScan.pTv(Convert.ToInt32(lastscanlog.Tables[0].Rows[0]["ThreatLevel"]));
                             lastScan.ObjectScanned = Convert.ToInt32(lastscanlog.Tables[0].Rows[0]["objectscanned"]);
                             lastScan.TimeElapsed = Convert.ToString(lastscanlog.Tables[0].Rows[0]["timeelapsed"]);
-                            // When ST2() is positive the status is set to 1. Otherwise the threat
+                            // When yYj() is positive the status is set to 1. Otherwise the threat
                             // level is cleared and the status is set to 2.
-                            if (lastScan.ST2() > 0)
+                            if (lastScan.yYj() > 0)
                             {
                                 lastScan.pTv(Convert.ToInt32(lastscanlog.Tables[0].Rows[0]["ThreatLevel"]));
-                                if (lastScan.ST2() > lastScan.RTC())
+                                if (lastScan.yYj() > lastScan.yYM())
                                 {
                                     lastScan.PT3(1);
                                 }
@@ -572,7 +585,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|ShowLastScanLogDetails()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|ShowLastScanLogDetails()|Error:{1}", this, ex.Message));
             }
             return lastScan;
         }
@@ -583,11 +596,11 @@ namespace ROb
             {
                 // The displayed TotalProblemFound is found plus fixed. For example, 5 open
                 // problems and 3 fixed are listed as 8. Newest scans come first.
-                scanLogs = settingsDb.Owk("select LogPath, Cast(ScanDate as VarChar) as ScanDate, TotalFixedCount , (TotalFixedCount + TotalProblemFound) as TotalProblemFound,DbVersion  from LastScanLog order by ScanID desc");
+                scanLogs = settingsDb.SelectData("select LogPath, Cast(ScanDate as VarChar) as ScanDate, TotalFixedCount , (TotalFixedCount + TotalProblemFound) as TotalProblemFound,DbVersion  from LastScanLog order by ScanID desc");
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|ShowLastScanLogDetails()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|ShowLastScanLogDetails()|Error:{1}", this, ex.Message));
             }
             return scanLogs;
         }
@@ -600,7 +613,7 @@ namespace ROb
             bool result = false;
             try
             {
-                settingsDb.cwF(string.Format("delete from LastScanLog where lower(logpath)='{0}'", EscapeSql(logPath.ToLower())));
+                settingsDb.ExecuteNonQuery(string.Format("delete from LastScanLog where lower(logpath)='{0}'", EscapeSql(logPath.ToLower())));
                 if (File.Exists(logPath))
                 {
                     File.Delete(logPath);
@@ -610,7 +623,7 @@ namespace ROb
             catch (Exception ex)
             {
                 result = false;
-                helper.g5Q(string.Format("{0}|DeleteLog({2})|Error:{1}", this, ex.Message, logPath));
+                helper.PC0(string.Format("{0}|DeleteLog({2})|Error:{1}", this, ex.Message, logPath));
             }
             return result;
         }
@@ -619,53 +632,53 @@ namespace ROb
         /// scan type. Column 1 is FilePath and column 2 is IsActive, matching the CREATE TABLE
         /// order.
         /// </summary>
-        public void GetPathList(EUU.rUw.eScanType ScanType)
+        public void GetPathList(pee.pex.eScanType ScanType)
         {
             try
             {
-                string tName = (ScanType == EUU.rUw.eScanType.CustomScan) ? "CustomScanPaths" : "DeepScanPaths";
-                DataSet DS = settingsDb.Owk("select * from " + tName);
+                string tName = (ScanType == pee.pex.eScanType.CustomScan) ? "CustomScanPaths" : "DeepScanPaths";
+                DataSet DS = settingsDb.SelectData("select * from " + tName);
                 if (DS.Tables.Count > 0)
                 {
                     // The list is replaced, not appended to, so repeated loads do not duplicate
                     // paths.
-                    Srg.Rr9.R4z.QOX(new List<KeyValuePair<string, int>>());
+                    wkC.gk2.nG9.Quarentined = new List<KeyValuePair<string, int>>();
                     for (int i = 0; i < DS.Tables[0].Rows.Count; i++)
                     {
-                        Srg.Rr9.R4z.MON().Add(new KeyValuePair<string, int>(DS.Tables[0].Rows[i][1].ToString(), Convert.ToInt32(DS.Tables[0].Rows[i][2])));
+                        wkC.gk2.nG9.Quarentined.Add(new KeyValuePair<string, int>(DS.Tables[0].Rows[i][1].ToString(), Convert.ToInt32(DS.Tables[0].Rows[i][2])));
                     }
                 }
                 DS.Dispose();
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetCustomScanPathList()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetCustomScanPathList()|Error:{1}", this, ex.Message));
             }
         }
         /// <summary>
         /// Copies the first ScanSettings row into the shared scan options. Folder lists are loaded
         /// only for custom and deep scans.
         /// </summary>
-        public void GetCustomScanSettings()
+        public void em9()
         {
             try
             {
-                if (settingsDb.Cwf("ScanSettings"))
+                if (settingsDb.doesTableExist("ScanSettings"))
                 {
-                    DataSet CusScanSets = settingsDb.Owk("select * from ScanSettings");
+                    DataSet CusScanSets = settingsDb.SelectData("select * from ScanSettings");
                     if (CusScanSets.Tables[0].Rows.Count > 0)
                     {
-                        Srg.Rr9.R4z.ScanCookies = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanCookies"]);
-                        Srg.Rr9.R4z.dO2(Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanFile"]));
-                        Srg.Rr9.R4z.ScanMemory = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanMemory"]);
-                        Srg.Rr9.R4z.ScanRegistry = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanRegistry"]);
-                        Srg.Rr9.R4z.ScanWindowsSettings = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanWindowsSettings"]);
+                        wkC.gk2.nG9.ScanCookies = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanCookies"]);
+                        wkC.gk2.nG9.AIToggle = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanFile"]);
+                        wkC.gk2.nG9.ScanMemory = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanMemory"]);
+                        wkC.gk2.nG9.ScanRegistry = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanRegistry"]);
+                        wkC.gk2.nG9.ScanWindowsSettings = Convert.ToBoolean(CusScanSets.Tables[0].Rows[0]["ScanWindowsSettings"]);
                         // ScanType is stored as its numeric enum value. SaveCustomScanSettings
                         // writes it as a byte, and Enum.Parse accepts that number as text.
-                        Srg.Rr9.R4z.ScanType = (EUU.rUw.eScanType)Enum.Parse(typeof(EUU.rUw.eScanType), CusScanSets.Tables[0].Rows[0]["ScanType"].ToString());
-                        if (Srg.Rr9.R4z.ScanType == EUU.rUw.eScanType.CustomScan || Srg.Rr9.R4z.ScanType == EUU.rUw.eScanType.DeepScan)
+                        wkC.gk2.nG9.ScanType = (pee.pex.eScanType)Enum.Parse(typeof(pee.pex.eScanType), CusScanSets.Tables[0].Rows[0]["ScanType"].ToString());
+                        if (wkC.gk2.nG9.ScanType == pee.pex.eScanType.CustomScan || wkC.gk2.nG9.ScanType == pee.pex.eScanType.DeepScan)
                         {
-                            GetPathList(Srg.Rr9.R4z.ScanType);
+                            GetPathList(wkC.gk2.nG9.ScanType);
                         }
                     }
                     CusScanSets.Dispose();
@@ -673,7 +686,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetCustomScanSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetCustomScanSettings()|Error:{1}", this, ex.Message));
             }
         }
         public bool SaveCustomScanSettings()
@@ -690,32 +703,32 @@ namespace ROb
             bool retVal = false;
             try
             {
-                uint SetID = settingsDb.bwi("ScanSettings", "SettingID");
+                uint SetID = settingsDb.GetCount("ScanSettings", "SettingID");
                 if (SetID != 0)
                 {
-                    uint rowidx = settingsDb.zwx("ScanSettings", "SettingID");
-                    settingsDb.Ew1("ScanSettings", new string[] { "ScanType", "ScanFile", "ScanRegistry", "ScanCookies", "ScanMemory", "ScanWindowsSettings" }, new byte[] { 2, 2, 2, 2, 2, 2 }, new string[] { ((byte)Srg.Rr9.R4z.ScanType).ToString(), Srg.Rr9.R4z.zOu().ToString(), Srg.Rr9.R4z.ScanRegistry.ToString(), Srg.Rr9.R4z.ScanCookies.ToString(), Srg.Rr9.R4z.ScanMemory.ToString(), Srg.Rr9.R4z.ScanWindowsSettings.ToString() }, "Settingid=@SettingId", new string[] { "SettingId" }, new byte[] { 2 }, new string[] { rowidx.ToString() });
+                    uint rowidx = settingsDb.GetMax("ScanSettings", "SettingID");
+                    settingsDb.UpdateRecord("ScanSettings", new string[] { "ScanType", "ScanFile", "ScanRegistry", "ScanCookies", "ScanMemory", "ScanWindowsSettings" }, new byte[] { 2, 2, 2, 2, 2, 2 }, new string[] { ((byte)wkC.gk2.nG9.ScanType).ToString(), wkC.gk2.nG9.B1C().ToString(), wkC.gk2.nG9.ScanRegistry.ToString(), wkC.gk2.nG9.ScanCookies.ToString(), wkC.gk2.nG9.ScanMemory.ToString(), wkC.gk2.nG9.ScanWindowsSettings.ToString() }, "Settingid=@SettingId", new string[] { "SettingId" }, new byte[] { 2 }, new string[] { rowidx.ToString() });
                 }
                 else
                 {
-                    settingsDb.kwy("ScanSettings", new string[] { "ScanType", "ScanFile", "ScanRegistry", "ScanCookies", "ScanMemory", "ScanWindowsSettings" }, new byte[] { 2, 2, 2, 2, 2, 2 }, new string[] { ((byte)Srg.Rr9.R4z.ScanType).ToString(), Srg.Rr9.R4z.zOu().ToString(), Srg.Rr9.R4z.ScanRegistry.ToString(), Srg.Rr9.R4z.ScanCookies.ToString(), Srg.Rr9.R4z.ScanMemory.ToString(), Srg.Rr9.R4z.ScanWindowsSettings.ToString() });
+                    settingsDb.InsertData("ScanSettings", new string[] { "ScanType", "ScanFile", "ScanRegistry", "ScanCookies", "ScanMemory", "ScanWindowsSettings" }, new byte[] { 2, 2, 2, 2, 2, 2 }, new string[] { ((byte)wkC.gk2.nG9.ScanType).ToString(), wkC.gk2.nG9.B1C().ToString(), wkC.gk2.nG9.ScanRegistry.ToString(), wkC.gk2.nG9.ScanCookies.ToString(), wkC.gk2.nG9.ScanMemory.ToString(), wkC.gk2.nG9.ScanWindowsSettings.ToString() });
                 }
                 if (saveFolders == true)
                 {
-                    if (Srg.Rr9.R4z.ScanType == EUU.rUw.eScanType.CustomScan)
+                    if (wkC.gk2.nG9.ScanType == pee.pex.eScanType.CustomScan)
                     {
-                        settingsDb.cwF("delete from CustomScanPaths");
-                        foreach (var pair in Srg.Rr9.R4z.MON())
+                        settingsDb.ExecuteNonQuery("delete from CustomScanPaths");
+                        foreach (var pair in wkC.gk2.nG9.Quarentined)
                         {
-                            settingsDb.kwy("CustomScanPaths", new String[] { "FilePath", "IsActive" }, new byte[] { 1, 2 }, new string[] { pair.Key, pair.Value.ToString() });
+                            settingsDb.InsertData("CustomScanPaths", new String[] { "FilePath", "IsActive" }, new byte[] { 1, 2 }, new string[] { pair.Key, pair.Value.ToString() });
                         }
                     }
-                    if (Srg.Rr9.R4z.ScanType == EUU.rUw.eScanType.DeepScan)
+                    if (wkC.gk2.nG9.ScanType == pee.pex.eScanType.DeepScan)
                     {
-                        settingsDb.cwF("delete from DeepScanPaths");
-                        foreach (var pair in Srg.Rr9.R4z.MON())
+                        settingsDb.ExecuteNonQuery("delete from DeepScanPaths");
+                        foreach (var pair in wkC.gk2.nG9.Quarentined)
                         {
-                            settingsDb.kwy("DeepScanPaths", new String[] { "FilePath", "IsActive" }, new byte[] { 1, 2 }, new string[] { pair.Key, pair.Value.ToString() });
+                            settingsDb.InsertData("DeepScanPaths", new String[] { "FilePath", "IsActive" }, new byte[] { 1, 2 }, new string[] { pair.Key, pair.Value.ToString() });
                         }
                     }
                 }
@@ -724,7 +737,7 @@ namespace ROb
             catch (Exception ex)
             {
                 retVal = false;
-                helper.g5Q(string.Format("{0}|SaveCustomScanSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SaveCustomScanSettings()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -737,14 +750,14 @@ namespace ROb
             DataSet retVal = null;
             try
             {
-                if (settingsDb.Cwf("OtherSettings"))
+                if (settingsDb.doesTableExist("OtherSettings"))
                 {
-                    retVal = settingsDb.Owk("select * from OtherSettings order by SettingId desc");
+                    retVal = settingsDb.SelectData("select * from OtherSettings order by SettingId desc");
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -763,7 +776,7 @@ namespace ROb
                 RegistryKey typeHKLM, typeHKCU;
                 try
                 {
-                    typeHKLM = Registry.LocalMachine.OpenSubKey(Srg.Rr9.UBp() + "\\lang", false);
+                    typeHKLM = Registry.LocalMachine.OpenSubKey(wkC.gk2.ps8() + "\\lang", false);
                     if (typeHKLM != null)
                     {
                         // The value name is matched case-insensitively because GetValueNames
@@ -777,7 +790,7 @@ namespace ROb
                     }
                 }
                 catch (Exception) { }
-                typeHKCU = Registry.CurrentUser.OpenSubKey(Srg.Rr9.UBp() + "\\lang", false);
+                typeHKCU = Registry.CurrentUser.OpenSubKey(wkC.gk2.ps8() + "\\lang", false);
                 if (typeHKCU != null)
                 {
                     if (!string.IsNullOrEmpty(typeHKCU.GetValueNames().FirstOrDefault(x => x.ToLower() == "pblangid")))
@@ -787,21 +800,21 @@ namespace ROb
                         retVal = true;
                     }
                 }
-                // When a value was found, calls ry6 with the two PB value names and copies the
-                // found code and id into the properties.
+                // When a value was found, deletes the two PB values (current user, then machine)
+                // and copies the found code and id into the properties.
                 if (retVal == true)
                 {
-                    Srg.Rr9.ry6.calB("lang", "PBLangCode");
-                    Srg.Rr9.ry6.calB("lang", "PBLangId");
-                    Srg.Rr9.ry6.xaly("lang", "PBLangCode");
-                    Srg.Rr9.ry6.xaly("lang", "PBLangId");
+                    wkC.gk2.oG6.DeleteUserAppdataRegistryValue("lang", "PBLangCode");
+                    wkC.gk2.oG6.DeleteUserAppdataRegistryValue("lang", "PBLangId");
+                    wkC.gk2.oG6.DeleteMachineRegistryValue("lang", "PBLangCode");
+                    wkC.gk2.oG6.DeleteMachineRegistryValue("lang", "PBLangId");
                     LanguageId = langId;
                     LanguageName = langCode;
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetLanguageFromPB()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetLanguageFromPB()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -821,7 +834,7 @@ namespace ROb
                     RegistryKey typeHKLM, typeHKCU;
                     try
                     {
-                        typeHKLM = Registry.LocalMachine.OpenSubKey(Srg.Rr9.UBp() + "\\lang", false);
+                        typeHKLM = Registry.LocalMachine.OpenSubKey(wkC.gk2.ps8() + "\\lang", false);
                         if (typeHKLM != null)
                         {
                             // HKLM values are read without checking that the names exist, so a key
@@ -831,7 +844,7 @@ namespace ROb
                         }
                     }
                     catch (Exception) { }
-                    typeHKCU = Registry.CurrentUser.OpenSubKey(Srg.Rr9.UBp() + "\\lang", false);
+                    typeHKCU = Registry.CurrentUser.OpenSubKey(wkC.gk2.ps8() + "\\lang", false);
                     if (typeHKCU != null)
                     {
                         if (!string.IsNullOrEmpty(typeHKCU.GetValueNames().FirstOrDefault(x => x.ToLower() == "langid")))
@@ -850,7 +863,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetLanguageFromRegistry()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetLanguageFromRegistry()|Error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -867,10 +880,10 @@ namespace ROb
                     {
                         LanguageName = "en";
                     }
-                    RegistryKey regLM = Registry.CurrentUser.OpenSubKey(Srg.Rr9.UBp() + "\\lang", true);
+                    RegistryKey regLM = Registry.CurrentUser.OpenSubKey(wkC.gk2.ps8() + "\\lang", true);
                     if (regLM == null)
                     {
-                        regLM = Registry.CurrentUser.CreateSubKey(Srg.Rr9.UBp() + "\\lang");
+                        regLM = Registry.CurrentUser.CreateSubKey(wkC.gk2.ps8() + "\\lang");
                     }
                     if (regLM != null)
                     {
@@ -879,10 +892,10 @@ namespace ROb
                     }
                     // Writing under HKLM usually needs elevated rights. Failures here are caught
                     // and logged by the block below without stopping the second write.
-                    RegistryKey regCU = Registry.LocalMachine.OpenSubKey(Srg.Rr9.UBp() + "\\lang", true);
+                    RegistryKey regCU = Registry.LocalMachine.OpenSubKey(wkC.gk2.ps8() + "\\lang", true);
                     if (regCU == null)
                     {
-                        regCU = Registry.LocalMachine.CreateSubKey(Srg.Rr9.UBp() + "\\lang");
+                        regCU = Registry.LocalMachine.CreateSubKey(wkC.gk2.ps8() + "\\lang");
                     }
                     if (regCU != null)
                     {
@@ -892,12 +905,12 @@ namespace ROb
                 }
                 catch (Exception ex)
                 {
-                    helper.g5Q(string.Format("{0}|SetLanguageFromRegistry()|LocalMachine|Error:{1}", this, ex.Message));
+                    helper.PC0(string.Format("{0}|SetLanguageFromRegistry()|LocalMachine|Error:{1}", this, ex.Message));
 
                 }
                 try
                 {
-                    RegistryKey typeHKCU = Registry.CurrentUser.OpenSubKey(Srg.Rr9.UBp() + "\\lang", true);
+                    RegistryKey typeHKCU = Registry.CurrentUser.OpenSubKey(wkC.gk2.ps8() + "\\lang", true);
                     if (typeHKCU != null)
                     {
                         // First throws when no LangId name exists. That lands in the catch below,
@@ -912,13 +925,13 @@ namespace ROb
                 }
                 catch (Exception ex)
                 {
-                    helper.g5Q(string.Format("{0}|SetLanguageFromRegistry()|CurrentUser|Error:{1}", this, ex.Message));
+                    helper.PC0(string.Format("{0}|SetLanguageFromRegistry()|CurrentUser|Error:{1}", this, ex.Message));
 
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|SetLanguageFromRegistry()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SetLanguageFromRegistry()|Error:{1}", this, ex.Message));
 
             }
         }
@@ -926,13 +939,13 @@ namespace ROb
         /// Loads the newest OtherSettings row into the properties. ExitOnClose, LSdate and isLog
         /// are selected but not applied here.
         /// </summary>
-        public void GetSaveGeneralSettings()
+        public void hm8()
         {
             try
             {
-                if (settingsDb.Cwf("OtherSettings"))
+                if (settingsDb.doesTableExist("OtherSettings"))
                 {
-                    DataSet OSets = settingsDb.Owk("select SettingId,autoscan,autoupdate,autolaunch,ScanCompressedFile,ExitOnClose,langPref,autosendlogs,Cast(LSdate as varchar) as LSdate,isLog,autoTrayNags,eventNags from OtherSettings order by Settingid desc");
+                    DataSet OSets = settingsDb.SelectData("select SettingId,autoscan,autoupdate,autolaunch,ScanCompressedFile,ExitOnClose,langPref,autosendlogs,Cast(LSdate as varchar) as LSdate,isLog,autoTrayNags,eventNags from OtherSettings order by Settingid desc");
                     if (OSets.Tables[0].Rows.Count > 0)
                     {
                         AutoScan = Convert.ToBoolean(OSets.Tables[0].Rows[0]["AutoScan"]);
@@ -948,7 +961,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
             }
         }
         public bool SaveGeneralSettings()
@@ -965,14 +978,14 @@ namespace ROb
             bool retVal = false;
             try
             {
-                if (settingsDb.Cwf("OtherSettings"))
+                if (settingsDb.doesTableExist("OtherSettings"))
                 {
-                    uint setID = settingsDb.zwx("OtherSettings", "SettingId");
+                    uint setID = settingsDb.GetMax("OtherSettings", "SettingId");
                     if (setID != 0)
                     {
                         // Booleans are stored as 0 or 1 integers so that Convert.ToBoolean reads
                         // them back.
-                        settingsDb.cwF(string.Format("update OtherSettings set AutoScan={0}, AutoUpdate={1},  AutoLaunch={2}, ScanCompressedFile={3}, langPref={4} , AutoSendLogs={5},autoTrayNags={6}, EventNags={7} where SettingId = {8}",
+                        settingsDb.ExecuteNonQuery(string.Format("update OtherSettings set AutoScan={0}, AutoUpdate={1},  AutoLaunch={2}, ScanCompressedFile={3}, langPref={4} , AutoSendLogs={5},autoTrayNags={6}, EventNags={7} where SettingId = {8}",
                             Convert.ToInt32(oAutoScan),
                             Convert.ToInt32(oAutoUpdate),
                             Convert.ToInt32(oAutoLaunch),
@@ -985,7 +998,7 @@ namespace ROb
                     }
                     else
                     {
-                        settingsDb.kwy("OtherSettings", new String[] { "AutoScan", "AutoUpdate", "AutoLaunch", "ScanCompressedFile", "langPref", "AutoSendLogs", "autoTrayNags", "EventNags" }, new byte[] { 2, 2, 2, 2, 2, 2, 2 }, new string[] { oAutoScan.ToString(), oAutoUpdate.ToString(), oAutoLaunch.ToString(), oScanCompressed.ToString(), olanguagePref.ToString(), AutoSendLogs.ToString(), oAutoTrayNags.ToString(), oEventNags.ToString() });
+                        settingsDb.InsertData("OtherSettings", new String[] { "AutoScan", "AutoUpdate", "AutoLaunch", "ScanCompressedFile", "langPref", "AutoSendLogs", "autoTrayNags", "EventNags" }, new byte[] { 2, 2, 2, 2, 2, 2, 2 }, new string[] { oAutoScan.ToString(), oAutoUpdate.ToString(), oAutoLaunch.ToString(), oScanCompressed.ToString(), olanguagePref.ToString(), AutoSendLogs.ToString(), oAutoTrayNags.ToString(), oEventNags.ToString() });
                     }
                     retVal = true;
                 }
@@ -994,7 +1007,7 @@ namespace ROb
             catch (Exception ex)
             {
                 retVal = false;
-                helper.g5Q(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -1003,17 +1016,17 @@ namespace ROb
         /// Changes only AutoScan and AutoLaunch. When the table has no row, nothing is written, but
         /// the method still returns true.
         /// </summary>
-        public bool SaveAutoSettingsModules(bool oAutoScan, bool oAutoLaunch)
+        public bool Cmg(bool oAutoScan, bool oAutoLaunch)
         {
             bool retVal = false;
             try
             {
-                if (settingsDb.Cwf("OtherSettings"))
+                if (settingsDb.doesTableExist("OtherSettings"))
                 {
-                    uint setID = settingsDb.zwx("OtherSettings", "SettingId");
+                    uint setID = settingsDb.GetMax("OtherSettings", "SettingId");
                     if (setID != 0)
                     {
-                        settingsDb.cwF(string.Format("update OtherSettings set AutoScan={0}, AutoLaunch={1} where SettingId = {2}",
+                        settingsDb.ExecuteNonQuery(string.Format("update OtherSettings set AutoScan={0}, AutoLaunch={1} where SettingId = {2}",
                             Convert.ToInt32(oAutoScan),
                             Convert.ToInt32(oAutoLaunch),
                             setID));
@@ -1024,7 +1037,7 @@ namespace ROb
             catch (Exception ex)
             {
                 retVal = false;
-                helper.g5Q(string.Format("{0}|SaveAutoLaunchSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SaveAutoLaunchSettings()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -1037,16 +1050,16 @@ namespace ROb
             bool retVal = false;
             try
             {
-                if (settingsDb.Cwf("OtherSettings"))
+                if (settingsDb.doesTableExist("OtherSettings"))
                 {
-                    uint setID = settingsDb.zwx("OtherSettings", "SettingId");
+                    uint setID = settingsDb.GetMax("OtherSettings", "SettingId");
                     if (setID != 0)
                     {
-                        settingsDb.cwF(string.Format("update OtherSettings set AutoUpdate={0} where SettingId = {1}", oAutoUpdate, setID));
+                        settingsDb.ExecuteNonQuery(string.Format("update OtherSettings set AutoUpdate={0} where SettingId = {1}", oAutoUpdate, setID));
                     }
                     else
                     {
-                        settingsDb.kwy("OtherSettings", new String[] { "AutoUpdate" }, new byte[] { 2 }, new string[] { oAutoUpdate.ToString() });
+                        settingsDb.InsertData("OtherSettings", new String[] { "AutoUpdate" }, new byte[] { 2 }, new string[] { oAutoUpdate.ToString() });
                     }
                     retVal = true;
                 }
@@ -1054,7 +1067,7 @@ namespace ROb
             catch (Exception ex)
             {
                 retVal = false;
-                helper.g5Q(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -1064,9 +1077,9 @@ namespace ROb
         /// values for registration override the file check: once the key exists, the result is
         /// Registered, Expired or UnRegistered.
         /// </summary>
-        public void GetADUDetails(out EUU.rUw.PBInstalledState aduInstallState, out int Expired)
+        public void GetADUDetails(out pee.pex.PBInstalledState aduInstallState, out int Expired)
         {
-            aduInstallState = EUU.rUw.PBInstalledState.NotInstalled;
+            aduInstallState = pee.pex.PBInstalledState.NotInstalled;
             Expired = 0;
             try
             {
@@ -1074,13 +1087,13 @@ namespace ROb
                 string filelocationold = string.Empty;
                 // On 64-bit the default folder is under the 32-bit Program Files, because this is
                 // where that product installs.
-                if ((flBk.UlB0.nlB3() == EUU.rUw.Platform.X64))
+                if ((AqsZ.LqsN.rqsn() == pee.pex.Platform.X64))
                 {
-                    filelocationold = Path.Combine(flBk.UlB0.clB5(EUU.rUw.CSIDL.CSIDL_PROGRAM_FILESX86) + @"\advanced driver updater", filename);
+                    filelocationold = Path.Combine(AqsZ.LqsN.wqs2(pee.pex.CSIDL.CSIDL_PROGRAM_FILESX86) + @"\advanced driver updater", filename);
                 }
                 else
                 {
-                    filelocationold = Path.Combine(flBk.UlB0.clB5(EUU.rUw.CSIDL.CSIDL_PROGRAM_FILES) + @"\advanced driver updater", filename);
+                    filelocationold = Path.Combine(AqsZ.LqsN.wqs2(pee.pex.CSIDL.CSIDL_PROGRAM_FILES) + @"\advanced driver updater", filename);
                 }
 
                 String configkeylocation = "software\\drarotec\\adu";
@@ -1089,7 +1102,7 @@ namespace ROb
                 string installedLoc = string.Empty;
                 if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(configkeylocation) != null)
                 {
-                    aduInstallState = EUU.rUw.PBInstalledState.Installed;
+                    aduInstallState = pee.pex.PBInstalledState.Installed;
                     if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(configkeylocation) != null)
                     {
                         installedLoc = Convert.ToString(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(configkeylocation).GetValue("installedpath", string.Empty));
@@ -1099,15 +1112,15 @@ namespace ROb
                             // default folder.
                             if (File.Exists(Path.Combine(installedLoc, filename)))
                             {
-                                aduInstallState = EUU.rUw.PBInstalledState.Installed;
+                                aduInstallState = pee.pex.PBInstalledState.Installed;
                             }
                             else if (File.Exists(filelocationold))
                             {
-                                aduInstallState = EUU.rUw.PBInstalledState.Installed;
+                                aduInstallState = pee.pex.PBInstalledState.Installed;
                             }
                             else
                             {
-                                aduInstallState = EUU.rUw.PBInstalledState.NotInstalled;
+                                aduInstallState = pee.pex.PBInstalledState.NotInstalled;
                             }
                         }
                         registeruser = Convert.ToString(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(configkeylocation).GetValue("IsRegisteredUser", string.Empty));
@@ -1116,23 +1129,23 @@ namespace ROb
                         {
                             if (intvar == 0)
                             {
-                                aduInstallState = EUU.rUw.PBInstalledState.Registered;
+                                aduInstallState = pee.pex.PBInstalledState.Registered;
                             }
                             else
                             {
-                                aduInstallState = EUU.rUw.PBInstalledState.Expired;
+                                aduInstallState = pee.pex.PBInstalledState.Expired;
                             }
                         }
                         else
                         {
-                            aduInstallState = EUU.rUw.PBInstalledState.UnRegistered;
+                            aduInstallState = pee.pex.PBInstalledState.UnRegistered;
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetADUDetails()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetADUDetails()|Error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -1146,13 +1159,13 @@ namespace ROb
             {
                 string filelocationold = string.Empty;
 
-                if (flBk.UlB0.nlB3() == EUU.rUw.Platform.X64)
+                if (AqsZ.LqsN.rqsn() == pee.pex.Platform.X64)
                 {
-                    filelocationold = Path.Combine(flBk.UlB0.clB5(EUU.rUw.CSIDL.CSIDL_PROGRAM_FILESX86), @"power bundle\powerbundle.exe");
+                    filelocationold = Path.Combine(AqsZ.LqsN.wqs2(pee.pex.CSIDL.CSIDL_PROGRAM_FILESX86), @"power bundle\powerbundle.exe");
                 }
                 else
                 {
-                    filelocationold = Path.Combine(flBk.UlB0.clB5(EUU.rUw.CSIDL.CSIDL_PROGRAM_FILES), @"power bundle\powerbundle.exe");
+                    filelocationold = Path.Combine(AqsZ.LqsN.wqs2(pee.pex.CSIDL.CSIDL_PROGRAM_FILES), @"power bundle\powerbundle.exe");
                 }
 
                 String configkeylocation = @"software\Drarotec\power bundle";
@@ -1176,7 +1189,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|IsPowerBundleInstalled()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|IsPowerBundleInstalled()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -1191,12 +1204,12 @@ namespace ROb
                 RegistryKey regShell = Registry.ClassesRoot.OpenSubKey(shellKeyPath, true);
                 if (regShell != null)
                 {
-                    RegistryKey regShieldOptimizer = regShell.CreateSubKey("Scan with " + Srg.Rr9.IrX());
-                    regShieldOptimizer.SetValue("icon", "\"" + Path.Combine(Application.StartupPath, Srg.Rr9.grU() + ".ico") + "\"");
+                    RegistryKey regShieldOptimizer = regShell.CreateSubKey("Scan with " + wkC.gk2.QkH());
+                    regShieldOptimizer.SetValue("icon", "\"" + Path.Combine(Application.StartupPath, wkC.gk2.QkH() + ".ico") + "\"");
                     regShieldOptimizer.Close();
                     regShell.Close();
                 }
-                RegistryKey regCmd = Registry.ClassesRoot.CreateSubKey(shellKeyPath + @"\Scan with " + Srg.Rr9.IrX() + @"\command");
+                RegistryKey regCmd = Registry.ClassesRoot.CreateSubKey(shellKeyPath + @"\Scan with " + wkC.gk2.QkH() + @"\command");
                 if (regCmd != null)
                 {
                     // Explorer replaces %1 with the selected file's path. It is quoted here so
@@ -1207,7 +1220,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|AddInWindowsContextMenu()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|AddInWindowsContextMenu()|error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -1220,13 +1233,13 @@ namespace ROb
                 RegistryKey regShell = Registry.ClassesRoot.OpenSubKey(shellKeyPath, true);
                 if (regShell != null)
                 {
-                    regShell.DeleteSubKeyTree("Scan with " + Srg.Rr9.IrX());
+                    regShell.DeleteSubKeyTree("Scan with " + wkC.gk2.QkH());
                     regShell.Close();
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|RemoveFromWindowsContextMenu()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|RemoveFromWindowsContextMenu()|error:{1}", this, ex.Message));
             }
         }
 
@@ -1262,19 +1275,19 @@ namespace ROb
                 {
                     td.Principal.RunLevel = Microsoft.Win32.TaskScheduler.TaskRunLevel.Highest;
                 }
-                jamU.Hamw.llEL taskOptions = new jamU.Hamw.llEL();
+                B6Nx.B6N0.aqao taskOptions = new B6Nx.B6N0.aqao();
                 td.Triggers.Add(Trigger.CreateTrigger(TaskTriggerType.Logon));
                 td.Actions.Add(new ExecAction(Application.ExecutablePath, CommandArgs, null));
-                // The return value comes from namv. The task is registered whether or not namv
+                // The return value comes from T6N5. The task is registered whether or not T6N5
                 // succeeds.
-                retVal = taskHelper.namv(ref taskOptions, ref td);
+                retVal = taskHelper.T6N5(ref taskOptions, ref td);
                 tF.RegisterTaskDefinition(startupTaskName, td);
                 MyTask.Dispose();
             }
             catch (Exception ex)
             {
                 retVal = false;
-                helper.g5Q(string.Format("{0}|CreateScheduleForStartup()|error:{1}", this, ex.ToString()));
+                helper.PC0(string.Format("{0}|CreateScheduleForStartup()|error:{1}", this, ex.ToString()));
             }
             return retVal;
         }
@@ -1301,17 +1314,17 @@ namespace ROb
                 {
                     td.Principal.RunLevel = Microsoft.Win32.TaskScheduler.TaskRunLevel.Highest;
                 }
-                jamU.Hamw.llEL taskOptions = new jamU.Hamw.llEL();
+                B6Nx.B6N0.aqao taskOptions = new B6Nx.B6N0.aqao();
                 td.Triggers.Add(Trigger.CreateTrigger(TaskTriggerType.Logon));
                 td.Actions.Add(new ExecAction(Application.ExecutablePath, CommandArgs, null));
-                retVal = taskHelper.namv(ref taskOptions, ref td);
+                retVal = taskHelper.T6N5(ref taskOptions, ref td);
                 tF.RegisterTaskDefinition(startupTaskName, td);
                 MyTask.Dispose();
             }
             catch (Exception ex)
             {
                 retVal = false;
-                helper.g5Q(string.Format("{0}|CreateScheduleForStartup()|error:{1}", this, ex.ToString()));
+                helper.PC0(string.Format("{0}|CreateScheduleForStartup()|error:{1}", this, ex.ToString()));
             }
             return retVal;
         }
@@ -1342,18 +1355,18 @@ namespace ROb
                 {
                     td.Principal.RunLevel = Microsoft.Win32.TaskScheduler.TaskRunLevel.Highest;
                 }
-                jamU.Hamw.llEL taskOptions = new jamU.Hamw.llEL();
+                B6Nx.B6N0.aqao taskOptions = new B6Nx.B6N0.aqao();
                 td.Triggers.Add(Trigger.CreateTrigger(TaskTriggerType.Logon));
                 td.Triggers[0].StartBoundary = DateTime.Now.AddDays(nowDelay);
                 td.Actions.Add(new ExecAction(Application.ExecutablePath, CommandArgs, null));
-                retVal = taskHelper.namv(ref taskOptions, ref td);
+                retVal = taskHelper.T6N5(ref taskOptions, ref td);
                 tF.RegisterTaskDefinition(startupTaskName, td);
                 MyTask.Dispose();
             }
             catch (Exception ex)
             {
                 retVal = false;
-                helper.g5Q(string.Format("{0}|CreateScheduleForStartup()|error:{1}", this, ex.ToString()));
+                helper.PC0(string.Format("{0}|CreateScheduleForStartup()|error:{1}", this, ex.ToString()));
             }
             return retVal;
         }
@@ -1371,21 +1384,21 @@ namespace ROb
         /// Registers startup with "/autoscan" when AutoScan is set, and "autolaunch" otherwise. The
         /// task scheduler is tried first, and the HKLM Run key is used as a fallback.
         /// </summary>
-        public void AddInStartupList()
+        public void Kmk()
         {
             try
             {
                 bool retVal = false;
-                startupTaskName = Srg.Rr9.cBZ;
+                startupTaskName = wkC.gk2.ssb;
                 string cmdArg = "autolaunch";
                 if (AutoScan)
                 {
                     cmdArg = "/autoscan";
                 }
 
-                // Falls back to the Run key when damo() is false, on versions 5.x and older, or
+                // Falls back to the Run key when the task scheduler is not running, on versions 5.x and older, or
                 // when creating the task returns false.
-                if (taskHelper.damo() && Environment.OSVersion.Version.Major > 5)
+                if (taskHelper.IsSchedulerRunning() && Environment.OSVersion.Version.Major > 5)
                 {
                     retVal = CreateScheduleForStartup(cmdArg);
                 }
@@ -1421,7 +1434,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|AddInStartupList()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|AddInStartupList()|error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -1436,19 +1449,19 @@ namespace ROb
                 bool retVal = false;
                 if (!string.IsNullOrEmpty(command) && command.Contains("autolaunch"))
                 {
-                    Srg.Rr9.e4T.RemoveFromStartupList(Srg.Rr9.cBZ);
-                    Srg.Rr9.e4T.RemoveFromStartupList();
-                    startupTaskName = Srg.Rr9.EBM;
-                    if (Srg.Rr9.e4T.AutoScan)
+                    wkC.gk2.nwz.RemoveFromStartupList(wkC.gk2.ssb);
+                    wkC.gk2.nwz.RemoveFromStartupList();
+                    startupTaskName = wkC.gk2.xsp;
+                    if (wkC.gk2.nwz.AutoScan)
                     {
                         command = command.Replace("autolaunch", "/autoscan");
                     }
                 }
                 else
                 {
-                    startupTaskName = Srg.Rr9.bBF;
+                    startupTaskName = wkC.gk2.xsF;
                 }
-                if (taskHelper.damo() && Environment.OSVersion.Version.Major > 5)
+                if (taskHelper.IsSchedulerRunning() && Environment.OSVersion.Version.Major > 5)
                 {
                     retVal = CreateScheduleForStartupWithException(command);
                 }
@@ -1482,7 +1495,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|AddInStartupList()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|AddInStartupList()|error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -1495,7 +1508,7 @@ namespace ROb
             {
                 bool retVal = false;
                 string cmdArg = "cleanreboot";
-                if (taskHelper.damo() && Environment.OSVersion.Version.Major > 5)
+                if (taskHelper.IsSchedulerRunning() && Environment.OSVersion.Version.Major > 5)
                 {
                     retVal = CreateScheduleForStartup(cmdArg);
                 }
@@ -1511,7 +1524,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|AddInStartupList()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|AddInStartupList()|error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -1524,7 +1537,7 @@ namespace ROb
             {
                 bool retVal = false;
                 string cmdArg = "autolaunch";
-                if (taskHelper.damo() && Environment.OSVersion.Version.Major > 5)
+                if (taskHelper.IsSchedulerRunning() && Environment.OSVersion.Version.Major > 5)
                 {
                     retVal = CreateScheduleForStartup(cmdArg, DelayDays);
                 }
@@ -1540,7 +1553,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|AddInStartupList()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|AddInStartupList()|error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -1553,7 +1566,7 @@ namespace ROb
             {
                 RegistryKey reg = null;
 
-                if (taskHelper.damo())
+                if (taskHelper.IsSchedulerRunning())
                 {
                     TaskService MyTask = new TaskService();
                     if (MyTask.RootFolder.Tasks.Count(x => x.Name.ToLower() == command.ToLower()) > 0)
@@ -1561,8 +1574,8 @@ namespace ROb
                         MyTask.RootFolder.DeleteTask(command);
                     }
                     TaskFolder tF = MyTask.RootFolder;
-                    // When wxD() is true, the cBZ entries are removed as well.
-                    if (Srg.Rr9.wxD())
+                    // When wxD() is true, the ssb entries are removed as well.
+                    if (wkC.gk2.wxD())
                     {
                         if (tF.Tasks.Count(x => x.Name.ToLower() == command.ToLower()) > 0)
                         {
@@ -1579,9 +1592,9 @@ namespace ROb
                     // The value names are checked first because DeleteValue throws when the name
                     // is missing.
                     if (lstKeys.Contains(startupTaskName)) reg.DeleteValue(startupTaskName);
-                    if (Srg.Rr9.wxD())
+                    if (wkC.gk2.wxD())
                     {
-                        if (lstKeys.Contains(Srg.Rr9.cBZ)) reg.DeleteValue(Srg.Rr9.cBZ);
+                        if (lstKeys.Contains(wkC.gk2.ssb)) reg.DeleteValue(wkC.gk2.ssb);
                     }
                     reg.Close();
                 }
@@ -1592,16 +1605,16 @@ namespace ROb
                     List<string> lstKeys = new List<string>(valueNames.Length);
                     lstKeys.AddRange(valueNames);
                     if (lstKeys.Contains(startupTaskName)) reg.DeleteValue(startupTaskName);
-                    if (Srg.Rr9.wxD())
+                    if (wkC.gk2.wxD())
                     {
-                        if (lstKeys.Contains(Srg.Rr9.cBZ)) reg.DeleteValue(Srg.Rr9.cBZ);
+                        if (lstKeys.Contains(wkC.gk2.ssb)) reg.DeleteValue(wkC.gk2.ssb);
                     }
                     reg.Close();
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|RemoveFromStartupList|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|RemoveFromStartupList|error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -1613,7 +1626,7 @@ namespace ROb
             {
                 RegistryKey reg = null;
 
-                if (taskHelper.damo())
+                if (taskHelper.IsSchedulerRunning())
                 {
                     TaskService MyTask = new TaskService();
                     if (MyTask.RootFolder.Tasks.Count(CheckIfUserAccessRightExistsForDRDLW) > 0)
@@ -1621,11 +1634,11 @@ namespace ROb
                         MyTask.RootFolder.DeleteTask(secondaryTaskName);
                     }
                     TaskFolder tF = MyTask.RootFolder;
-                    if (Srg.Rr9.wxD())
+                    if (wkC.gk2.wxD())
                     {
-                        if (tF.Tasks.Count(x => x.Name.ToLower() == Srg.Rr9.bBF.ToLower()) > 0)
+                        if (tF.Tasks.Count(x => x.Name.ToLower() == wkC.gk2.xsF.ToLower()) > 0)
                         {
-                            MyTask.RootFolder.DeleteTask(Srg.Rr9.bBF);
+                            MyTask.RootFolder.DeleteTask(wkC.gk2.xsF);
                         }
                     }
                 }
@@ -1636,9 +1649,9 @@ namespace ROb
                     List<string> lstKeys = new List<string>(valueNames.Length);
                     lstKeys.AddRange(valueNames);
                     if (lstKeys.Contains(secondaryTaskName)) reg.DeleteValue(secondaryTaskName);
-                    if (Srg.Rr9.wxD())
+                    if (wkC.gk2.wxD())
                     {
-                        if (lstKeys.Contains(Srg.Rr9.bBF)) reg.DeleteValue(Srg.Rr9.bBF);
+                        if (lstKeys.Contains(wkC.gk2.xsF)) reg.DeleteValue(wkC.gk2.xsF);
                     }
                     reg.Close();
                 }
@@ -1649,16 +1662,16 @@ namespace ROb
                     List<string> lstKeys = new List<string>(valueNames.Length);
                     lstKeys.AddRange(valueNames);
                     if (lstKeys.Contains(secondaryTaskName)) reg.DeleteValue(secondaryTaskName);
-                    if (Srg.Rr9.wxD())
+                    if (wkC.gk2.wxD())
                     {
-                        if (lstKeys.Contains(Srg.Rr9.bBF)) reg.DeleteValue(Srg.Rr9.bBF);
+                        if (lstKeys.Contains(wkC.gk2.xsF)) reg.DeleteValue(wkC.gk2.xsF);
                     }
                     reg.Close();
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|RemoveFromStartupList|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|RemoveFromStartupList|error:{1}", this, ex.Message));
             }
         }
         public void SetLanguage(string language)
@@ -1668,7 +1681,7 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|SetLanguage()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SetLanguage()|Error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -1684,7 +1697,7 @@ namespace ROb
                 DataSet IntSets;
                 ProxyAddress = UserName = Password = string.Empty;
                 Port = 0;
-                IntSets = settingsDb.Owk("select * from proxyserversettings");
+                IntSets = settingsDb.SelectData("select * from proxyserversettings");
                 if (IntSets.Tables.Count > 0)
                 {
                     if (IntSets.Tables[0].Rows.Count > 0)
@@ -1714,12 +1727,12 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetInternetSettings()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetInternetSettings()|error:{1}", this, ex.Message));
             }
         }
         /// <summary>
         /// Updates the newest proxy row or inserts the first one. The text fields are quoted in the
-        /// update, and the insert passes them through kwy as typed values.
+        /// update, and the insert passes them through InsertData as typed values.
         /// </summary>
         public bool SetInternetSettings(bool useProxy, bool useIEDetect, string strIpaddress, int intPort, bool useproxyAuth, string strUsername, string strPassword)
         {
@@ -1727,20 +1740,20 @@ namespace ROb
             try
             {
                 uint ID;
-                ID = settingsDb.zwx("proxyserversettings", "settingid");
+                ID = settingsDb.GetMax("proxyserversettings", "settingid");
                 if (ID != 0)
                 {
-                    settingsDb.cwF(string.Format("update proxyserversettings set useproxyserver={0} ,auto_detect_ie={1},ipaddress='{2}', port={3} , proxy_authentication={4},username='{5}',password='{6}' where settingid={7}", Convert.ToInt32(useProxy), Convert.ToInt32(useIEDetect), EscapeSql(strIpaddress), intPort, Convert.ToInt32(useproxyAuth), EscapeSql(strUsername), EscapeSql(strPassword), ID));
+                    settingsDb.ExecuteNonQuery(string.Format("update proxyserversettings set useproxyserver={0} ,auto_detect_ie={1},ipaddress='{2}', port={3} , proxy_authentication={4},username='{5}',password='{6}' where settingid={7}", Convert.ToInt32(useProxy), Convert.ToInt32(useIEDetect), EscapeSql(strIpaddress), intPort, Convert.ToInt32(useproxyAuth), EscapeSql(strUsername), EscapeSql(strPassword), ID));
                 }
                 else
                 {
-                    settingsDb.kwy("proxyserversettings", new String[] { "useproxyserver", "auto_detect_ie", "ipaddress", "port", "proxy_authentication", "username", "password" }, new byte[] { 2, 2, 1, 1, 2, 1, 1 }, new string[] { useProxy.ToString(), useIEDetect.ToString(), strIpaddress, intPort.ToString(), useproxyAuth.ToString(), strUsername, strPassword });
+                    settingsDb.InsertData("proxyserversettings", new String[] { "useproxyserver", "auto_detect_ie", "ipaddress", "port", "proxy_authentication", "username", "password" }, new byte[] { 2, 2, 1, 1, 2, 1, 1 }, new string[] { useProxy.ToString(), useIEDetect.ToString(), strIpaddress, intPort.ToString(), useproxyAuth.ToString(), strUsername, strPassword });
                 }
                 retVal = true;
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|SetInternetSettings()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SetInternetSettings()|error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -1779,38 +1792,38 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|LoadProxySettings()|error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|LoadProxySettings()|error:{1}", this, ex.Message));
             }
             return wp;
         }
         /// <summary>
-        /// Both shields are turned off when dlgt() is false or Kl5R() is true. Otherwise each
+        /// Both shields are turned off when the copy is not registered or has expired. Otherwise each
         /// ShieldMaster row sets the flag for its shield type.
         /// </summary>
-        public void GetShieldConfiguration()
+        public void Dmp()
         {
             try
             {
-                if (!Srg.Rr9.ulgV.dlgt() || Srg.Rr9.ulgV.Kl5R())
+                if (!cqVA.pqVB.GSUt.iSUW() || cqVA.pqVB.GSUt.HSUT())
                 {
                     IEHomePageMonitor = IsEnabled = false;
                 }
                 else
                 {
 
-                    if (settingsDb.Cwf("ShieldMaster"))
+                    if (settingsDb.doesTableExist("ShieldMaster"))
                     {
-                        DataSet ShieldSettings = settingsDb.Owk("select * from ShieldMaster");
+                        DataSet ShieldSettings = settingsDb.SelectData("select * from ShieldMaster");
                         for (int ind = 0; ind < ShieldSettings.Tables[0].Rows.Count; ind++)
                         {
-                            EUU.rUw.eShieldType shieldType = (EUU.rUw.eShieldType)Enum.Parse(typeof(EUU.rUw.eShieldType), ShieldSettings.Tables[0].Rows[ind]["ShieldID"].ToString());
+                            pee.pex.eShieldType shieldType = (pee.pex.eShieldType)Enum.Parse(typeof(pee.pex.eShieldType), ShieldSettings.Tables[0].Rows[ind]["ShieldID"].ToString());
 
                             switch (shieldType)
                             {
-                                case EUU.rUw.eShieldType.HostFileMonitor:
+                                case pee.pex.eShieldType.HostFileMonitor:
                                     IsEnabled = Convert.ToBoolean(ShieldSettings.Tables[0].Rows[ind]["isEnabled"]);
                                     break;
-                                case EUU.rUw.eShieldType.IEHomePageMonitor:
+                                case pee.pex.eShieldType.IEHomePageMonitor:
                                     IEHomePageMonitor = Convert.ToBoolean(ShieldSettings.Tables[0].Rows[ind]["isEnabled"]);
                                     break;
                                 default:
@@ -1831,51 +1844,51 @@ namespace ROb
         /// Updates the row for the shield, or inserts it, then reloads the flags so the properties
         /// match the database.
         /// </summary>
-        public bool SetShieldSettings(EUU.rUw.eShieldType eShield, bool settingValue)
+        public bool SetShieldSettings(pee.pex.eShieldType eShield, bool settingValue)
         {
             bool retVal = false;
             try
             {
-                if (settingsDb.Cwf("ShieldMaster"))
+                if (settingsDb.doesTableExist("ShieldMaster"))
                 {
 
-                    uint setID = settingsDb.owB("ShieldMaster", "ShieldID", "ShieldID = " + (int)eShield);
+                    uint setID = settingsDb.GetMax("ShieldMaster", "ShieldID", "ShieldID = " + (int)eShield);
                     if (setID != 0)
                     {
-                        settingsDb.cwF(string.Format("update ShieldMaster set IsEnabled={0} where ShieldID = {1}", Convert.ToInt32(settingValue), setID));
+                        settingsDb.ExecuteNonQuery(string.Format("update ShieldMaster set IsEnabled={0} where ShieldID = {1}", Convert.ToInt32(settingValue), setID));
                     }
                     else
                     {
-                        settingsDb.kwy("ShieldMaster", new String[] { "ShieldID", "ShieldName", "IsEnabled" }, new byte[] { 2, 2 }, new string[] { ((int)eShield).ToString(), eShield.ToString(), settingValue.ToString() });
+                        settingsDb.InsertData("ShieldMaster", new String[] { "ShieldID", "ShieldName", "IsEnabled" }, new byte[] { 2, 2 }, new string[] { ((int)eShield).ToString(), eShield.ToString(), settingValue.ToString() });
                     }
-                    GetShieldConfiguration();
+                    Dmp();
                     retVal = true;
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|SetShieldSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SetShieldSettings()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
 
 
-        public DataSet GetShieldEvents(EUU.rUw.eShieldType eShield)
+        public DataSet GetShieldEvents(pee.pex.eShieldType eShield)
         {
             DataSet retVal = new DataSet();
 
             try
             {
-                string allowText = klkx.Hlkr.LoadString("IDS_SHIELD_HOST_AL_ALLOW");
-                string blockText = klkx.Hlkr.LoadString("IDS_SHIELD_HOST_AL_BLOCK");
+                string allowText = vqdk.IqdW.LoadString("IDS_SHIELD_HOST_AL_ALLOW");
+                string blockText = vqdk.IqdW.LoadString("IDS_SHIELD_HOST_AL_BLOCK");
                 // EventType 1 is shown with the allow text and 0 with the block text. Any other
                 // value comes out as NULL.
-                retVal = settingsDb.Owk("select Path, case EventType when 1 then '" + EscapeSql(allowText) + "' when 0 then '" + EscapeSql(blockText) + "' end as EventType, eventid  from shieldEvents where shieldId = " + (int)eShield);
+                retVal = settingsDb.SelectData("select Path, case EventType when 1 then '" + EscapeSql(allowText) + "' when 0 then '" + EscapeSql(blockText) + "' end as EventType, eventid  from shieldEvents where shieldId = " + (int)eShield);
 
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetShieldEvents()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetShieldEvents()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -1889,17 +1902,17 @@ namespace ROb
         {
             try
             {
-                DataSet EventList = settingsDb.Owk("select * from shieldEvents");
+                DataSet EventList = settingsDb.SelectData("select * from shieldEvents");
                 for (int i = 0; i < EventList.Tables[0].Rows.Count; i++)
                 {
-                    EUU.rUw.eShieldType shieldType = (EUU.rUw.eShieldType)Enum.Parse(typeof(EUU.rUw.eShieldType), EventList.Tables[0].Rows[i]["ShieldID"].ToString());
-                    kTG.KTS shieldEvent = new kTG.KTS
+                    pee.pex.eShieldType shieldType = (pee.pex.eShieldType)Enum.Parse(typeof(pee.pex.eShieldType), EventList.Tables[0].Rows[i]["ShieldID"].ToString());
+                    PCCleanupPlus.VirusScanLib.Module.ShieldEvent shieldEvent = new PCCleanupPlus.VirusScanLib.Module.ShieldEvent
                     {
                         EventID = Convert.ToInt32(EventList.Tables[0].Rows[i]["EventID"]),
                         Path = Convert.ToString(EventList.Tables[0].Rows[i]["path"]).ToLower()
                     };
-                    shieldEvent.aTB(Convert.ToInt32(EventList.Tables[0].Rows[i]["EventType"]));
-                    shieldEvent.RTf(shieldType);
+                    shieldEvent.Risk = Convert.ToInt32(EventList.Tables[0].Rows[i]["EventType"]);
+                    shieldEvent.ShieldType = shieldType;
                     ShieldActionList.Add(shieldEvent);
                 }
                 EventList.Clear();
@@ -1907,10 +1920,10 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|LoadShieldEventList()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|LoadShieldEventList()|Error:{1}", this, ex.Message));
             }
         }
-        public bool InsertShieldEvent(EUU.rUw.eShieldType eShield, int eventType, string fPath)
+        public bool InsertShieldEvent(pee.pex.eShieldType eShield, int eventType, string fPath)
         {
             bool retVal = false;
             // The path is lowercased before storing so that both the in-memory match and the
@@ -1921,55 +1934,55 @@ namespace ROb
             {
                 // A database row is always inserted. The in-memory list gets a new entry only when
                 // the same path and shield are not already in it.
-                settingsDb.kwy("shieldevents", new String[] { "ShieldID", "EventType", "Path" }, new byte[] { 2, 2, 1 }, new string[] { ((int)eShield).ToString(), eventType.ToString(), fPath });
-                if (ShieldActionList.Count(x => x.Path == fPath && x.tTy() == eShield) == 0)
+                settingsDb.InsertData("shieldevents", new String[] { "ShieldID", "EventType", "Path" }, new byte[] { 2, 2, 1 }, new string[] { ((int)eShield).ToString(), eventType.ToString(), fPath });
+                if (ShieldActionList.Count(x => x.Path == fPath && x.ShieldType == eShield) == 0)
                 {
-                    kTG.KTS shieldEvent = new kTG.KTS
+                    PCCleanupPlus.VirusScanLib.Module.ShieldEvent shieldEvent = new PCCleanupPlus.VirusScanLib.Module.ShieldEvent
                     {
                         Path = fPath
                     };
-                    shieldEvent.aTB(eventType);
-                    shieldEvent.RTf(eShield);
+                    shieldEvent.Risk = eventType;
+                    shieldEvent.ShieldType = eShield;
                     ShieldActionList.Add(shieldEvent);
                 }
 
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|InsertShieldEvent()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|InsertShieldEvent()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
-        public bool RemoveShieldEvent(EUU.rUw.eShieldType eShield, string fPath)
+        public bool RemoveShieldEvent(pee.pex.eShieldType eShield, string fPath)
         {
             bool retVal = false;
             try
             {
-                settingsDb.cwF(string.Format("delete from shieldevents where lower(path)=lower('{0}') and Shieldid={1}", EscapeSql(fPath), (int)eShield));
+                settingsDb.ExecuteNonQuery(string.Format("delete from shieldevents where lower(path)=lower('{0}') and Shieldid={1}", EscapeSql(fPath), (int)eShield));
 
                 // The in-memory match is exact and case-sensitive, while the database delete
                 // ignores case. A mixed-case fPath therefore leaves list entries behind.
-                ShieldActionList = ShieldActionList.Where(x => !(x.Path == fPath && x.tTy() == eShield)).ToList();
+                ShieldActionList = ShieldActionList.Where(x => !(x.Path == fPath && x.ShieldType == eShield)).ToList();
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|InsertShieldEvent()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|InsertShieldEvent()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
-        public bool RemoveShieldEventUsingID(EUU.rUw.eShieldType eShield, int EventID)
+        public bool RemoveShieldEventUsingID(pee.pex.eShieldType eShield, int EventID)
         {
             bool retVal = false;
             try
             {
-                settingsDb.cwF(string.Format("delete from shieldevents where EventId={0} and Shieldid={1}", EventID, (int)eShield));
+                settingsDb.ExecuteNonQuery(string.Format("delete from shieldevents where EventId={0} and Shieldid={1}", EventID, (int)eShield));
                 // Removes by id from both the database and the list. Entries added by
                 // InsertShieldEvent have no EventID set.
-                ShieldActionList = ShieldActionList.Where(x => !(x.EventID == EventID && x.tTy() == eShield)).ToList();
+                ShieldActionList = ShieldActionList.Where(x => !(x.EventID == EventID && x.ShieldType == eShield)).ToList();
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|InsertShieldEvent()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|InsertShieldEvent()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -1986,17 +1999,17 @@ namespace ROb
             bool retVal = false;
             try
             {
-                if (settingsDb.Cwf("OtherSettings"))
+                if (settingsDb.doesTableExist("OtherSettings"))
                 {
-                    uint setID = settingsDb.zwx("OtherSettings", "SettingId");
+                    uint setID = settingsDb.GetMax("OtherSettings", "SettingId");
                     if (setID != 0)
                     {
-                        settingsDb.cwF(string.Format("update OtherSettings set LSDate='{0}', isLog={1} where SettingId = {2}",
+                        settingsDb.ExecuteNonQuery(string.Format("update OtherSettings set LSDate='{0}', isLog={1} where SettingId = {2}",
                             lSendDate.ToString(), Convert.ToInt32(IsLog), setID));
                     }
                     else
                     {
-                        settingsDb.kwy("OtherSettings", new String[] { "LSDate", "isLog" }, new byte[] { 1, 2, 2, 2, 2, 2, 2 }, new string[] { lSendDate.ToString(), IsLog.ToString() });
+                        settingsDb.InsertData("OtherSettings", new String[] { "LSDate", "isLog" }, new byte[] { 1, 2, 2, 2, 2, 2, 2 }, new string[] { lSendDate.ToString(), IsLog.ToString() });
                     }
                     retVal = true;
                 }
@@ -2005,7 +2018,7 @@ namespace ROb
             catch (Exception ex)
             {
                 retVal = false;
-                helper.g5Q(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|SaveGeneralSettings()|Error:{1}", this, ex.Message));
             }
             return retVal;
         }
@@ -2013,22 +2026,22 @@ namespace ROb
         {
             try
             {
-                if (settingsDb.Cwf("OtherSettings"))
+                if (settingsDb.doesTableExist("OtherSettings"))
                 {
-                    DataSet OSets = settingsDb.Owk("select Cast(LSdate as VarChar) as LSdate, isLog from OtherSettings");
+                    DataSet OSets = settingsDb.SelectData("select Cast(LSdate as VarChar) as LSdate, isLog from OtherSettings");
                     if (OSets.Tables[0].Rows.Count > 0)
                     {
                         // A NULL or empty LSdate makes Convert.ToDateTime throw. The error is
                         // logged and the shared values keep their previous contents.
-                        Srg.Rr9.e4T.LSDate = Convert.ToDateTime(OSets.Tables[0].Rows[0]["LSdate"]);
-                        Srg.Rr9.e4T.isLog = Convert.ToBoolean(OSets.Tables[0].Rows[0]["isLog"]);
+                        wkC.gk2.nwz.LSDate = Convert.ToDateTime(OSets.Tables[0].Rows[0]["LSdate"]);
+                        wkC.gk2.nwz.isLog = Convert.ToBoolean(OSets.Tables[0].Rows[0]["isLog"]);
                     }
                     OSets.Dispose();
                 }
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetLogSendDetails()|Error:{1}", this, ex.Message));
+                helper.PC0(string.Format("{0}|GetLogSendDetails()|Error:{1}", this, ex.Message));
             }
         }
         /// <summary>
@@ -2036,30 +2049,30 @@ namespace ROb
         /// The result is Installed if the file exists in either place. When the key or the value is
         /// missing, it stays NotInstalled.
         /// </summary>
-        public void GetProductDetails(out EUU.rUw.PBInstalledState pcCleanupInstallState, out int Expired, string registerKeyPath,
+        public void qm3(out pee.pex.PBInstalledState pcCleanupInstallState, out int Expired, string registerKeyPath,
             string dirDefaultNew, string filename, string valueName, out string pcCleanupFullPath)
         {
             pcCleanupFullPath = string.Empty;
-            pcCleanupInstallState = EUU.rUw.PBInstalledState.NotInstalled;
+            pcCleanupInstallState = pee.pex.PBInstalledState.NotInstalled;
             Expired = 0;
             try
             {
-                if ((flBk.UlB0.nlB3() == EUU.rUw.Platform.X64))
+                if ((AqsZ.LqsN.rqsn() == pee.pex.Platform.X64))
                 {
-                    pcCleanupFullPath = Path.Combine(flBk.UlB0.clB5(EUU.rUw.CSIDL.CSIDL_PROGRAM_FILESX86) + "\\" + dirDefaultNew, filename);
+                    pcCleanupFullPath = Path.Combine(AqsZ.LqsN.wqs2(pee.pex.CSIDL.CSIDL_PROGRAM_FILESX86) + "\\" + dirDefaultNew, filename);
                     // On 64-bit, the x86 Program Files folder is tried first. If the file is not
                     // there, "(x86)" is stripped to try the 64-bit Program Files folder.
                     if (File.Exists(pcCleanupFullPath) == false)
-                        pcCleanupFullPath = Path.Combine(flBk.UlB0.clB5(EUU.rUw.CSIDL.CSIDL_PROGRAM_FILES).Replace("(x86)", "").Trim() + "\\" + dirDefaultNew, filename);
+                        pcCleanupFullPath = Path.Combine(AqsZ.LqsN.wqs2(pee.pex.CSIDL.CSIDL_PROGRAM_FILES).Replace("(x86)", "").Trim() + "\\" + dirDefaultNew, filename);
                 }
                 else
                 {
-                    pcCleanupFullPath = Path.Combine(flBk.UlB0.clB5(EUU.rUw.CSIDL.CSIDL_PROGRAM_FILES) + "\\" + dirDefaultNew, filename);
+                    pcCleanupFullPath = Path.Combine(AqsZ.LqsN.wqs2(pee.pex.CSIDL.CSIDL_PROGRAM_FILES) + "\\" + dirDefaultNew, filename);
                 }
                 string installedLoc = string.Empty;
                 if ((Microsoft.Win32.Registry.CurrentUser.OpenSubKey(registerKeyPath) != null))
                 {
-                    pcCleanupInstallState = EUU.rUw.PBInstalledState.NotInstalled;
+                    pcCleanupInstallState = pee.pex.PBInstalledState.NotInstalled;
                     var regKeyVersion = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(registerKeyPath);
                     if (regKeyVersion != null)
                     {
@@ -2068,15 +2081,15 @@ namespace ROb
                         {
                             if (File.Exists(Path.Combine(installedLoc, filename)))
                             {
-                                pcCleanupInstallState = EUU.rUw.PBInstalledState.Installed;
+                                pcCleanupInstallState = pee.pex.PBInstalledState.Installed;
                             }
                             else if (File.Exists(pcCleanupFullPath))
                             {
-                                pcCleanupInstallState = EUU.rUw.PBInstalledState.Installed;
+                                pcCleanupInstallState = pee.pex.PBInstalledState.Installed;
                             }
                             else
                             {
-                                pcCleanupInstallState = EUU.rUw.PBInstalledState.NotInstalled;
+                                pcCleanupInstallState = pee.pex.PBInstalledState.NotInstalled;
                             }
                         }
                     }
@@ -2084,8 +2097,8 @@ namespace ROb
             }
             catch (Exception ex)
             {
-                helper.g5Q(string.Format("{0}|GetProductDetails()|Error:{1}", this, ex.Message));
-                pcCleanupInstallState = EUU.rUw.PBInstalledState.NotInstalled;
+                helper.PC0(string.Format("{0}|GetProductDetails()|Error:{1}", this, ex.Message));
+                pcCleanupInstallState = pee.pex.PBInstalledState.NotInstalled;
             }
         }
 

@@ -24,7 +24,10 @@ namespace pee
         public enum PBInstalledState
         {
             NotInstalled,
-            Installed
+            Installed,
+            Registered,
+            Expired,
+            UnRegistered
         }
 
         public enum eActionToPerform
@@ -126,7 +129,8 @@ namespace pee
         public enum eScanType
         {
             None,
-            DeepScan
+            DeepScan,
+            CustomScan
         }
 
         public enum eSetupType
@@ -134,8 +138,11 @@ namespace pee
             NL_ONE_TIME_EMAIL_REGISTER = 1
         }
 
+        /// <summary>The shields, by the ids the settings database keeps them under (ShieldMaster).</summary>
         public enum eShieldType
         {
+            HostFileMonitor = 1,
+            IEHomePageMonitor = 2
         }
 
         public enum SCHEDULE_OPTIONS

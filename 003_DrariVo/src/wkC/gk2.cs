@@ -189,5 +189,20 @@ namespace wkC
         public static bool Fwo;
         public static bool NsO;
         public static bool esz;
+
+        /// <summary>
+        /// Whether taking one of the program's startup entries away takes its main one (ssb) with
+        /// it. Nothing in this version asks for that, so the main entry stays.
+        /// </summary>
+        public static bool wxD()
+        {
+            return false;
+        }
+
+        /// <summary>The settings kept in the registry: registration, free clean, scan summaries.</summary>
+        public static K6qD.m6qU oG6 = new K6qD.m6qU();
+
+        /// <summary>The settings kept in Settings.db: the last scans, scan options, general, proxy and shield settings.</summary>
+        public static ROb.fOj nwz = new ROb.fOj();
     }
 }
