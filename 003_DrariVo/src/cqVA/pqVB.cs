@@ -536,6 +536,9 @@ namespace cqVA
         public static bool zqW2;
         public static bool zqWH;
 
+        /// <summary>The settings kept in the registry, as the free-clean report reads them.</summary>
+        public static K6qD.m6qU FqWc = new K6qD.m6qU();
+
         #endregion
     }
 }
