@@ -17,10 +17,10 @@ namespace DrariVo.Tests.Support
         public SettingsDatabaseTests()
         {
             string dataFolder = new wCA.pCB().Pj6();
-            Directory.CreateDirectory(dataFolder);
-            Directory.CreateDirectory(logs);
             // The folder the database loader sets before the settings are opened.
             wkC.gk2.bso = dataFolder;
+            Directory.CreateDirectory(dataFolder);
+            Directory.CreateDirectory(logs);
             database = Path.Combine(dataFolder, "Settings.db");
             kept = database + "." + Guid.NewGuid().ToString("N");
             if (File.Exists(database))
