@@ -369,22 +369,22 @@ namespace i6kl
             /// </summary>
             internal void OnEulaMouseDown(object sender, MouseButtonEventArgs e)
             {
-                Owner.d6Tj(sender, e, Product.Value.EULA.ToString());
+                Owner.UKIEula_MouseLeftButtonDown(sender, e, Product.Value.EULA.ToString());
             }
 
             internal void OnEulaTextMouseDown(object sender, MouseButtonEventArgs e)
             {
-                Owner.d6Tj(sender, e, Product.Value.EULA.ToString());
+                Owner.UKIEula_MouseLeftButtonDown(sender, e, Product.Value.EULA.ToString());
             }
 
             internal void OnPrivacyPolicyMouseDown(object sender, MouseButtonEventArgs e)
             {
-                Owner.d6Tj(sender, e, Product.Value.PrivacyPolicy.ToString());
+                Owner.UKIEula_MouseLeftButtonDown(sender, e, Product.Value.PrivacyPolicy.ToString());
             }
 
             internal void OnPrivacyPolicyTextMouseDown(object sender, MouseButtonEventArgs e)
             {
-                Owner.d6Tj(sender, e, Product.Value.PrivacyPolicy.ToString());
+                Owner.UKIEula_MouseLeftButtonDown(sender, e, Product.Value.PrivacyPolicy.ToString());
             }
         }
 
@@ -421,7 +421,7 @@ namespace i6kl
 
             private void RunAction(object sender, RoutedEventArgs e)
             {
-                Links.Owner.D6T7(sender, e, Links.Product.Value.l2T().ToString(), Links.Product.Value.ProductName.ToString(), Option, FirstValue, SecondValue);
+                Links.Owner.cBtnInstall_Click(sender, e, Links.Product.Value.l2T().ToString(), Links.Product.Value.ProductName.ToString(), Option, FirstValue, SecondValue);
             }
         }
 

@@ -32,7 +32,7 @@ namespace i6kl
 
             internal void Refresh()
             {
-                Owner.I6sN();
+                Owner.CloseMessageBox();
             }
             #endregion
 
@@ -176,7 +176,7 @@ namespace i6kl
                         Context.Owner.s6bH();
                         // The delegate is created once and cached on the context, so repeated
                         // updates pass the same Action instance to W6XH. The target is Refresh,
-                        // which calls I6sN.
+                        // which calls CloseMessageBox.
                         System.Action refreshAction = Context.RefreshAction;
                         if (refreshAction == null)
                         {

@@ -84,14 +84,14 @@ namespace i6kl
                         o62U.btnTryItNow.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
                         o62U.btnTryItNow.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
 
-                        o62U.btnStartScan.Click -= (sender, e) => cBtnStartScan_Click(this, e, dcProdInfo.Value.ProductName, isProductInstalled, strInstalledProductVersion);
-                        o62U.btnStartScan.Click += (sender, e) => cBtnStartScan_Click(this, e, dcProdInfo.Value.ProductName, isProductInstalled, strInstalledProductVersion);
+                        o62U.btnStartScan.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
+                        o62U.btnStartScan.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
 
                         o62U.productEula.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.A20());
                         o62U.productEula.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.A20());
 
-                        o62U.productPP.MouseLeftButtonDown -= (sender, e) => UKPPP_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
-                        o62U.productPP.MouseLeftButtonDown += (sender, e) => UKPPP_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
+                        o62U.productPP.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
+                        o62U.productPP.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
 
                         f675.UKStackPanelProducts.Children.Add(o62U);
                     }
@@ -212,7 +212,7 @@ namespace i6kl
         {
             try
             {
-                B6FH(null, null);
+                ActionCenter_Click(null, null);
             }
             catch (Exception ex)
             {
@@ -233,7 +233,7 @@ namespace i6kl
                 pee.pex.eDownloadStatus downloadFilestatus = DownloadFileWithResumeSupport(C6jT, tempfile, ref intDownLoadedSize);
                 if (downloadFilestatus == pee.pex.eDownloadStatus.DownloadError)
                 {
-                    this.Dispatcher.Invoke(() => ShowDownloadError());
+                    this.Dispatcher.Invoke(() => A6pJ());
                     return;
                 }
                 else if (downloadFilestatus == pee.pex.eDownloadStatus.DownloadSucessFull)

@@ -202,7 +202,7 @@ namespace i6kl
                 Y677.MouseDown += UCScanItemsUnRegMalware_MouseLeftButtonDown;
 
                 //* Get PC Performance and PC Security Status
-                GetPCPerformAndSecurityStatus();
+                SetSecurityStatusOnHome();
 
                 //* Add Scan Items to the StackPanel
 
@@ -435,7 +435,7 @@ namespace i6kl
                     // start-scan prompt and button text.
                     string startScan = IqdW.LoadString("IDS_SPC_STARTSCAN_DESC");
                     string startScanBTN = IqdW.LoadString("IDS_BTN_StartScanNow");
-                    setTextOnHome(startScan, startScanBTN, false);
+                    J6bJ(startScan, startScanBTN, false);
                 }
             }
             catch (Exception objExp)

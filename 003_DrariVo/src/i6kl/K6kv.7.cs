@@ -369,7 +369,7 @@ namespace i6kl
                 L67G.UcHomeFixNowLink.Click += new RoutedEventHandler(g6bM);
                 s6bH();
                 H6AC(false);
-                d6b3();
+                Home_Multilingual();
             }
             catch (Exception ex)
             {

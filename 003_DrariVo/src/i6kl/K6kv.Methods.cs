@@ -659,5 +659,187 @@ namespace i6kl
 		}
 
 		#endregion
+			#region Scan and clean steps
+
+		// The type of an installed program's entry, as the software watch compares it (Yqyb.type).
+		public enum prefType
+		{
+			PREF_APP
+		}
+
+		// setControlsIfScanAborted: a stopped malware scan puts the tray text back to the product
+		// name, as the stopped junk scan does.
+		private void A6Gr()
+		{
+			try
+			{
+				if (D6CW != null)
+				{
+					D6CW.Text = cqVA.pqVB.YqDi;
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("setControlsIfScanAborted()", ex.Message);
+			}
+		}
+
+		// setDBVersionOnOverviewTab, run once the database update dialog closes: the overview has
+		// no database version of its own to show.
+		private void h6GO()
+		{
+			try
+			{
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("setDBVersionOnOverviewTab()", ex.Message);
+			}
+		}
+
+		// InitializationControl, on the UI thread before a full scan: the found counts and the stop
+		// flags are cleared, the menu is locked while the scan runs, and the scan time and scan
+		// status are recorded.
+		private void I6FY()
+		{
+			cqVA.pqVB.hqtU = 0L;
+			cqVA.pqVB.BqW4 = 0L;
+			cqVA.pqVB.nqWd = 0L;
+			cqVA.pqVB.PqWo = false;
+			cqVA.pqVB.xqWJ = false;
+			if (t67y != null)
+			{
+				t67y.ryM(false);
+			}
+			btnShowMenu.IsEnabled = false;
+			menu.IsEnabled = false;
+			s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, Microsoft.Win32.RegistryValueKind.String);
+			s6WG.E6Ww.P6WT("RCPScanStatus", "0", Microsoft.Win32.RegistryValueKind.String);
+			s6WG.E6Ww.P6WT("ALLScanStatus", "0", Microsoft.Win32.RegistryValueKind.String);
+		}
+
+		// checkIfAnySoftwareIsInstalledOrUninstalled, on each tick of the events notifier: the
+		// installed programs are compared with the last list on a worker.
+		private void Q6AW()
+		{
+			try
+			{
+				BackgroundWorker bgCheckSoftware = new BackgroundWorker();
+				bgCheckSoftware.DoWork += bg_checkIfSWInstalled_DoWork;
+				bgCheckSoftware.RunWorkerAsync();
+			}
+			catch (Exception ex)
+			{
+				U62d.cV6("Exception | checkIfAnySoftwareIsInstalledOrUninstalled() | " + ex.Message);
+			}
+		}
+
+		// The identity rescan's thread (loadIdentityProctor): the identity scan itself.
+		private void z67S()
+		{
+			Y6bU(true);
+		}
+
+		// setRegistrySCLastStatusJunkItems, before the junk is cleaned: the system cleaner's totals
+		// under the program's machine key go back to zero.
+		private void n6Gx()
+		{
+			try
+			{
+				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(F6tU.h6tV.Y6tw() + "\\systemCleaner\\"))
+				{
+					if (key != null)
+					{
+						key.SetValue("TotalSystemTrace", 0, Microsoft.Win32.RegistryValueKind.DWord);
+						key.SetValue("TotalSystemSize", 0, Microsoft.Win32.RegistryValueKind.DWord);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("setRegistrySCLastStatusJunkItems()", ex.Message);
+			}
+		}
+
+		// setRegistryValue (updateScTotalSize), once the junk results are loaded: the system
+		// cleaner's count and size under the same key.
+		private void x6Ge(long count, long size)
+		{
+			try
+			{
+				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(F6tU.h6tV.Y6tw() + "\\systemCleaner\\"))
+				{
+					if (key != null)
+					{
+						key.SetValue("TotalSystemTrace", count.ToString(), Microsoft.Win32.RegistryValueKind.DWord);
+						key.SetValue("TotalSystemSize", size.ToString(), Microsoft.Win32.RegistryValueKind.DWord);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("setRegistryValue()", ex.Message);
+			}
+		}
+
+		// createRestorePointAndTakeRegistryBackup (oBgCreateBackUp, before One Click Care cleans): a
+		// system restore point, then the current user's registry exported to the backup folder.
+		private void X6TK()
+		{
+			try
+			{
+				W6XH(new System.Action(x6pp));
+				using (System.Management.ManagementClass restore = new System.Management.ManagementClass("\\\\.\\root\\default", "SystemRestore", null))
+				{
+					// Type 0 (application install) opens the point, event 100 (begin system change).
+					restore.InvokeMethod("CreateRestorePoint", new object[] { cqVA.pqVB.YqDi, 0, 100 });
+				}
+				Directory.CreateDirectory(cqVA.pqVB.BackupPath);
+				string backupFile = Path.Combine(cqVA.pqVB.BackupPath, "APCRegBackup_" + DateTime.Now.Ticks + ".reg");
+				System.Diagnostics.ProcessStartInfo export = new System.Diagnostics.ProcessStartInfo("reg.exe", "export HKCU \"" + backupFile + "\" /y");
+				export.CreateNoWindow = true;
+				export.UseShellExecute = false;
+				using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(export))
+				{
+					process.WaitForExit();
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("createRestorePointAndTakeRegistryBackup()", ex.Message);
+			}
+		}
+
+		// oBgUpdator_RunWorkerCompleted (InstallNowLink): the window is given back and the request
+		// of the partner product that was installed is cleared.
+		private void obgUpdator_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			try
+			{
+				D6Xz(this);
+				if (cqVA.pqVB.kqte)
+				{
+					cqVA.pqVB.kqte = false;
+				}
+				else if (cqVA.pqVB.iqti)
+				{
+					cqVA.pqVB.iqti = false;
+				}
+				else if (cqVA.pqVB.Oqt5)
+				{
+					cqVA.pqVB.Oqt5 = false;
+				}
+				else if (cqVA.pqVB.AqtH)
+				{
+					cqVA.pqVB.AqtH = false;
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("obgUpdator_RunWorkerCompleted()", ex.Message);
+			}
+		}
+
+		#endregion
 	}
 }

@@ -395,14 +395,14 @@ namespace i6kl
         }
 
         /// <summary>
-        /// The scan flow starts only if the events pop-up is still open. Otherwise only I6sN and
+        /// The scan flow starts only if the events pop-up is still open. Otherwise only CloseMessageBox and
         /// the form closing run.
         /// </summary>
         private void w6BA(object sender, RoutedEventArgs e)
         {
             try
             {
-                I6sN();
+                CloseMessageBox();
                 CloseAnyOpenedForm();
                 if (W62p != null)
                 {
@@ -440,7 +440,7 @@ namespace i6kl
         {
             try
             {
-                I6sN();
+                CloseMessageBox();
                 CloseAnyOpenedForm();
                 b6Bl(Nags.NagEvents.ToString(), AppActions.BTN_UpgradeNow.ToString(), true, true, "", "", v62e, "", "");
                 if (W62p != null)

@@ -534,7 +534,7 @@ namespace i6kl
                 // of the background worker.
                 if (KS_VF_CheckKillSwitch())
                 {
-                    UiThreadInvokerAsync(() => ks_btnScan2_ProcessStart());
+                    UiThreadInvokerAsync(() => x6px());
                     return;
                 }
                 if (cqVA.pqVB.PqWo)
@@ -544,7 +544,7 @@ namespace i6kl
                         D6CW.Text = cqVA.pqVB.YqDi;
                     }
 
-                    UiThreadInvokerAsync(() => ks_btnScan2_ProcessStart());
+                    UiThreadInvokerAsync(() => x6px());
                     return;
                 }
                 var _junkfilesobj = new XVJ.OVP();
@@ -607,28 +607,20 @@ namespace i6kl
                 // Nothing happens and false is returned while M6CC is null.
                 if (M6CC != null)
                 {
-                    // When Oqsf returns false, the driver scan is marked finished: the bar is
-                    // filled to 100 and the finished state is set. Otherwise the start button is
-                    // re-enabled.
+                    // When Oqsf returns false, the driver scan is marked aborted and the driver
+                    // view shows the update error. Otherwise the driver list is shown again.
                     if (!AqsZ.LqsN.Oqsf())
                     {
                         cqVA.pqVB.uqWP = true;
                         // b67e is used here without a null check. It is only created in
                         // N6Ap.
                         b67e.K6uM = 0;
-                        // Maximum is set to 100, then Value is set to Maximum, so the bar reads as
-                        // full.
-                        UiThreadInvokerAsync(() => { asp_H9.Maximum = asp_H9.Value = 100; });
-                        SetFinishedScanStateASP(false);
+                        UiThreadInvokerAsync(v6pe);
                         isProcessKilled = true;
                     }
                     else
                     {
-                        UiThreadInvokerAsync(() =>
-                        {
-                            btnStartScan_asp.Content = IvM0.B3Z(6219);
-                            btnStartScan_asp.IsEnabled = true;
-                        });
+                        UiThreadInvokerAsync(h6pi);
                         isProcessKilled = false;
                     }
                 }
@@ -686,7 +678,7 @@ namespace i6kl
                 setTagIfFreeTrialOver();
                 if (start)
                 {
-                    StartSCOnASP(false);
+                    U6XR(false);
                 }
             }
             catch (Exception ex)

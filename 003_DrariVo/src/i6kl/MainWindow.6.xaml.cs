@@ -67,7 +67,7 @@ namespace i6kl
 
                             if (lAvgUsage == 0)
                             {
-                                w6Aj(showDetails);
+                                StartScanIfCountZero(showDetails);
                             }
                             else
                             {
@@ -81,7 +81,7 @@ namespace i6kl
                             // which still builds the results view.
                             if (cqVA.pqVB.BqW4 + cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.cqWp + cqVA.pqVB.QqW7 == 0)
                             {
-                                w6Aj(showDetails);
+                                StartScanIfCountZero(showDetails);
                             }
                             else
                             {
@@ -89,7 +89,7 @@ namespace i6kl
                                 {
                                     k6XW();
                                 }
-                                A6bn();
+                                MainWindowNavigationMenu_Multilingual();
                                 s6bH();
                                 TbOneClickCare.Content = loadScanControl();
                                 APCTabControl.SelectedIndex = 2;
@@ -122,7 +122,7 @@ namespace i6kl
                         if (i67a != null)
                             TbAppManager.Content = i67a;
 
-                        t6Xp(true);
+                        t6Xp(true, false);
                         break;
 
                     case "TbSecurityHome":
@@ -161,7 +161,7 @@ namespace i6kl
                         if (TbStartup != null)
                             TbStartup.Content = U67i;
                         APCTabControl.SelectedIndex = 11;
-                        J6XA();
+                        J6XA(false);
                         break;
 
                     case "TbUninstall":
@@ -170,7 +170,7 @@ namespace i6kl
                         if (TbUninstall != null)
                             TbUninstall.Content = m67R;
                         APCTabControl.SelectedIndex = 12;
-                        q6Xb();
+                        q6Xb(false);
                         break;
 
                     case "TbJunkCleaner":
@@ -482,7 +482,7 @@ namespace i6kl
                     X673 = new o6HL.H6HK();
                 // Each rescan bumps the scan counter before the view is reset.
                 cqVA.pqVB.jqta = cqVA.pqVB.jqta + 1;
-                N6su();
+                N6su(false, false);
                 W6X3(4);
 
                 X673.txtNoItemfound.Visibility = Visibility.Hidden;

@@ -582,7 +582,7 @@ namespace i6kl
                                 ((WelteRo.Forms.Settings)obj).Close();
                             }
                         }
-                        I6sN();
+                        CloseMessageBox();
                         bool flag11 = Y6GT(vqdk.IqdW.LoadString("IDS_MSG_ConfirmSchedule"));
                         if (flag11)
                         {
@@ -744,7 +744,7 @@ namespace i6kl
                     bool flag9 = wkC.gk2.qwr.Contains("autoscan") || wkC.gk2.qwr.Contains("sco");
                     if (flag9)
                     {
-                        R6ky();
+                        isFirstInstall();
                     }
                 }
             }
@@ -910,7 +910,7 @@ namespace i6kl
                 bool flag6 = cqVA.pqVB.BqW4 == 0L && !q6CQ;
                 if (flag6)
                 {
-                    S6GU();
+                    LoadAspResultData();
                 }
                 bool flag7 = m67n == null;
                 if (flag7)

@@ -441,7 +441,7 @@ namespace i6kl
                                     dataGrid.ContextMenu = null;
                                     return;
                                 }
-                                bool excludedArea = p6Fv(junkItem.ScanArea);
+                                bool excludedArea = CheckIfSCDetectedItemISRegistry(junkItem.ScanArea);
                                 if (excludedArea)
                                 {
                                     dataGrid.ContextMenu = null;
@@ -513,7 +513,7 @@ namespace i6kl
                                         dataGrid.ContextMenu = null;
                                         return;
                                     }
-                                    bool excludedTempArea = p6Fv(tempItem.ScanArea);
+                                    bool excludedTempArea = CheckIfSCDetectedItemISRegistry(tempItem.ScanArea);
                                     if (excludedTempArea)
                                     {
                                         dataGrid.ContextMenu = null;
@@ -858,7 +858,7 @@ namespace i6kl
                     }
                     if (isRecycleBin)
                     {
-                        w6Fh(r6jv);
+                        ResetRecycleBinByProcess(r6jv);
                     }
                     else
                     {

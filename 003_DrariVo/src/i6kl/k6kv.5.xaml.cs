@@ -188,8 +188,8 @@ namespace i6kl
                 b6Bl(K6kv.Nags.NagUpgradeNow.ToString(), K6kv.AppActions.BTN_FixNowItems.ToString(), true, true, "", "", "", "", "");
                 D6Xz(this);
                 Y6Cz = K6kv.SCAction.Clean;
-                f6Xn();
-                C6X5();
+                InitializeCleanControls();
+                CleanAll();
             }
             catch (Exception ee)
             {
@@ -457,7 +457,7 @@ namespace i6kl
         {
            try
             {
-                r6Aw();
+                CheckIfAnyAppIsAddedToStartup();
             }
             catch (Exception ef)
             {
