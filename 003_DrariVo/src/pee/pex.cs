@@ -30,7 +30,8 @@ namespace pee
         public enum eActionToPerform
         {
             AddValue,
-            ChangeValue
+            ChangeValue,
+            None
         }
 
         public enum eActionType
@@ -56,7 +57,8 @@ namespace pee
             SafeReg,
             SafeMd5,
             SafeSign,
-            SafeCookies
+            SafeCookies,
+            None
         }
 
         public enum eDownloadStatus
@@ -100,7 +102,8 @@ namespace pee
 
         public enum ePackedType
         {
-            CompressedZip
+            CompressedZip,
+            NotPacked
         }
 
         public enum eRestartType
@@ -160,7 +163,14 @@ namespace pee
             btnExitFromTray,
             btnJunkPrivacyViewDetails,
             btnMalwareViewDetails,
-            btnNoMsgBoxSureToClean
+            btnNoMsgBoxSureToClean,
+            btnBackAboutUs,
+            BtnFixAllItemsFromScannerTabBottom,
+            BtnFixAllItemsFromScannerTabTop,
+            LinkEULAAboutUs,
+            LinkPrivacyPolicyAboutUs,
+            LinkRefundPolicyAboutUs,
+            LinkUnInstallInstructionAboutUs
         }
 
         public enum eVerificationTime
@@ -200,7 +210,8 @@ namespace pee
             Task_Bar_Contex_Menu,
             Task_Manager,
             Window_Security_Center,
-            Window_Update
+            Window_Update,
+            None
         }
     }
 }
