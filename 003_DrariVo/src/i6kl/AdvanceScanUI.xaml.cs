@@ -286,7 +286,7 @@ namespace i6kl
                                         // may run off it.
                                         W6XH(new Action(delegate()
                                         {
-                                            CL8.XIG.p8t9(CK7.LrN.Fpg, false, true);
+                                            a6GV(true);
 
                                         }));
                                     }

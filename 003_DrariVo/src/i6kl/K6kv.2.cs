@@ -193,7 +193,7 @@ namespace i6kl
 								bool shouldNotify = K6kv.q6CE;
 								if (shouldNotify)
 								{
-									this.W6XH(new Action(this.M6pD));
+									W6XH(new Action(this.M6pD));
 								}
 							}
 						}
@@ -261,7 +261,7 @@ namespace i6kl
 			try
 			{
 				this.X673.q6HN(false);
-				this.W6XH(new Action(this.x6pt));
+				W6XH(new Action(this.x6pt));
 				this.n6XT(false);
 				this.m62Q.Stop();
 				TimeSpan elapsed = this.m62Q.Elapsed;
@@ -292,8 +292,8 @@ namespace i6kl
 				}
 				else
 				{
-					fY7.RYp settings = wkC.gk2.nwz.j11();
-					this.C628 = settings.xYi();
+					ScanReports.ScanSummary settings = wkC.gk2.nwz.j11();
+					this.C628 = settings.GetIgnoredCount();
 				}
 				bool hasView = this.X673 != null;
 				if (hasView)
@@ -395,7 +395,7 @@ namespace i6kl
 					// also sleeps.
 					K6kv.p6Ca = true;
 				}
-				this.W6XH(delegate()
+				W6XH(delegate()
 				{
 				});
 				bool p6Ca = K6kv.p6Ca;
@@ -437,9 +437,7 @@ namespace i6kl
 					// The rescan and clean buttons stay disabled while cleaning. d6wI re-enables
 					// them only once K6wm() reports idle.
 					this.J67T.btnRescan.IsEnabled = (this.J67T.btnCleanNow.IsEnabled = false);
-					this.W6XH(delegate()
-					{
-					});
+					W6XH(new FixAllProgressShow { Module = module, Owner = this }.ShowProgress);
 				}
 				else
 				{
@@ -481,9 +479,7 @@ namespace i6kl
 				bool shouldNotify = notify;
 				if (shouldNotify)
 				{
-					this.W6XH(delegate()
-					{
-					});
+					W6XH(new FixAllProgressHide { Module = module, Owner = this }.HideProgress);
 				}
 			}
 			catch (Exception ex)

@@ -502,7 +502,7 @@ namespace i6kl
         {
             try
             {
-                this.W6XH(new Action(this.j6p4));
+                W6XH(new Action(this.j6p4));
                 this.M6wO(message);
             }
             catch (Exception)
@@ -825,7 +825,7 @@ namespace i6kl
         {
             try
             {
-                this.W6XH(new Action(this.t6pN));
+                W6XH(new Action(this.t6pN));
             }
             catch (Exception ee)
             {
@@ -841,7 +841,7 @@ namespace i6kl
         {
             try
             {
-                this.W6XH(new Action(this.t6pZ));
+                W6XH(new Action(this.t6pZ));
                 this.X62q.N6c4(this.X62q.h6cg() + 1);
                 this.r6sR(true, true);
                 this.X62q.G6cF(this.X62q.D6cb() + 1);
@@ -857,7 +857,7 @@ namespace i6kl
         {
             try
             {
-                this.W6XH(new Action(this.s6pd));
+                W6XH(new Action(this.s6pd));
             }
             catch (Exception ee)
             {
@@ -869,7 +869,7 @@ namespace i6kl
         {
             try
             {
-                this.W6XH(new Action(this.F6pV));
+                W6XH(new Action(this.F6pV));
             }
             catch (Exception ee)
             {
@@ -915,7 +915,7 @@ namespace i6kl
         {
             try
             {
-                this.W6XH(new Action(this.V6pU));
+                W6XH(new Action(this.V6pU));
             }
             catch (Exception ee)
             {

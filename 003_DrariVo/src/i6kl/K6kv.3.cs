@@ -14,7 +14,6 @@ namespace i6kl
     using uZm;
     using wbp;
     using xGX;
-    using YAO;
     using GzI;
     using vqdk;
     using wkC;
@@ -59,7 +58,7 @@ namespace i6kl
                     if (!cqVA.pqVB.PqWo)
                     {
                         X673.q6HN(true);
-                        this.W6XH(new Action(this.Y6pW));
+                        W6XH(new Action(this.Y6pW));
                         K6kv.q6CE = startFlag;
                         K6kv.p6Ca = false;
                         K6kv.c6Ce = false;
@@ -137,7 +136,7 @@ namespace i6kl
                     if (!cqVA.pqVB.PqWo)
                     {
                         X673.q6HN(true);
-                        this.W6XH(new Action(this.L6pk));
+                        W6XH(new Action(this.L6pk));
                         K6kv.q6CE = startFlag;
                         K6kv.p6Ca = false;
                         K6kv.c6Ce = false;
@@ -260,11 +259,11 @@ namespace i6kl
                                     // the whole scan.
                                     if ((wkC.gk2.YX9(path) == false))
                                     {
-                                        YAO.eAr eAr = new YAO.eAr();
-                                        eAr.sAm(false);
-                                        eAr.pAz(IqdW.LoadString("IDS_MSG_ASP_INVALID_PATH"));
+                                        ResultModels.OperationResult eAr = new ResultModels.OperationResult();
+                                        eAr.SetSuccess(false);
+                                        eAr.SetMessage(IqdW.LoadString("IDS_MSG_ASP_INVALID_PATH"));
                                         K6kv.Y6C2 = false;
-                                        System.Windows.MessageBox.Show(eAr.QAY(), cqVA.pqVB.YqDi, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
+                                        System.Windows.MessageBox.Show(eAr.GetMessage(), cqVA.pqVB.YqDi, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                                         eAr = null;
                                         this.v6CF = false;
                                         return;
@@ -300,7 +299,7 @@ namespace i6kl
                     return;
                 this.s6C9.Start();
                 this.m62Q.Start();
-                this.W6XH(new Action(this.b6pX));
+                W6XH(new Action(this.b6pX));
                 K6qD.m6qU.g6cQ(1);
                 cqVA.pqVB.BqW4 = 0;
                 zhy.TlF(0);
@@ -707,7 +706,7 @@ namespace i6kl
                 resultHolder.Item.DetectedItem = string.Format("{0}\\{1}\\{2}", item.lii, item.Ria, item.rih);
                 // The UI update is queued through W6XH before the item is added to the instance
                 // and static lists.
-                this.W6XH(new System.Action(resultHolder.LoadIcon));
+                W6XH(new System.Action(resultHolder.LoadIcon));
                 this.F6CY.Add(resultHolder.Item);
                 K6kv.z6jq.Add(resultHolder.Item);
                 _full_name = null;

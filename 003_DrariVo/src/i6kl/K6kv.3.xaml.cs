@@ -14,9 +14,9 @@ namespace i6kl
             {
                 var resultReader = new f7X.W7k();
                 var scanInfo = wkC.gk2.nwz.j11();
-                V62K = Convert.ToString(scanInfo.cYP().ToString());
+                V62K = Convert.ToString(scanInfo.GetScanDateTime().ToString());
 
-                var scanValue = scanInfo.yYj();
+                var scanValue = scanInfo.GetTotalFoundCount();
                 cqVA.pqVB.BqW4 = Convert.ToInt32(scanValue.ToString());
 
                 Ghf.zhy.TlF(Convert.ToInt32(cqVA.pqVB.BqW4));
@@ -29,7 +29,7 @@ namespace i6kl
                 }
                 else
                 {
-                    C628 = scanInfo.xYi();
+                    C628 = scanInfo.GetIgnoredCount();
                 }
                 if (!string.IsNullOrEmpty(scanInfo.LogPath) && status != -1)
                 {

@@ -28,14 +28,14 @@ namespace i6kl
                 // the (empty) results are still handed to HVv, just as in the non-empty branch.
                 if (scanDictionary.Count <= 0 && scanInfoDictionary.Count <= 0)
                 {
-                    this.W6XH(new Action(K6kv.bqyi.tqQR.JqQD));
+                    W6XH(new Action(K6kv.bqyi.tqQR.JqQD));
                     OVP resultWriter = new OVP();
                     resultWriter.HVv(scanDictionary, scanInfoDictionary);
                     resultWriter = null;
                 }
                 else
                 {
-                    this.W6XH(new Action(K6kv.bqyi.tqQR.mqQt));
+                    W6XH(new Action(K6kv.bqyi.tqQR.mqQt));
                     DataTable dataTable = new DataTable();
                     dataTable.Columns.Add("Date", typeof(string));
                     dataTable.Columns.Add("TotalFiles", typeof(long));
@@ -161,7 +161,7 @@ namespace i6kl
                                     resultEntry.Entry.Filepath = file.FullName;
                                     resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
                                     resultEntry.Entry.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                                    this.W6XH(new Action(resultEntry.Add));
+                                    W6XH(new Action(resultEntry.Add));
                                     resultEntry.Entry = null;
                                 }
                                 catch (Exception ex2)
@@ -291,7 +291,7 @@ namespace i6kl
                                         resultEntry.Entry.DateModified = file.LastWriteTime.ToString();
                                         resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
                                         resultEntry.Entry.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                                        this.W6XH(new Action(resultEntry.Add));
+                                        W6XH(new Action(resultEntry.Add));
                                         resultEntry.Entry = null;
                                     }
                                     catch (Exception ex5)
@@ -348,7 +348,7 @@ namespace i6kl
                                     resultEntry.Entry.Filepath = scanInfo.FullPath;
                                     resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
                                     resultEntry.Entry.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                                    this.W6XH(new Action(resultEntry.Add));
+                                    W6XH(new Action(resultEntry.Add));
                                     resultEntry.Entry = null;
                                 }
                                 catch (Exception ex7)
@@ -375,7 +375,7 @@ namespace i6kl
                 }
                 // This final action is queued in both the empty and non-empty branches. It is
                 // skipped only when an exception escapes to the outer handler.
-                this.W6XH(new Action(this.v6pw));
+                W6XH(new Action(this.v6pw));
             }
             catch (Exception ex9)
             {

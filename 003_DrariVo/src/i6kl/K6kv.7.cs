@@ -35,7 +35,7 @@ namespace i6kl
                 // hqtU is the count of removable items. It must be assigned before j6Fg and the
                 // branches below, which read it.
                 cqVA.pqVB.hqtU = X6bs();
-                j6Fg();
+                i6Tc();
                 string lastScanDate = Convert.ToString(s6WG.E6Ww.X6WA("ScanDateTime", ""));
                 L67G.UcHome_status.Content = vqdk.IqdW.LoadString("IDS_SCAN_STATUS");
                 // When no scan date is stored, the last-scan text keeps whatever an earlier call

@@ -128,7 +128,7 @@ namespace i6kl
 			string result = string.Empty;
 			try
 			{
-				bool isRegistered = this.D6XU();
+				bool isRegistered = D6XU();
 				if (isRegistered)
 				{
 					result = vqdk.IqdW.LoadString("IDS_STR_FOOTER_TEXT_IF_REG");
@@ -225,7 +225,7 @@ namespace i6kl
 		{
 			try
 			{
-				bool isRegistered = this.D6XU();
+				bool isRegistered = D6XU();
 				if (isRegistered)
 				{
 					cqVA.pqVB.xqWJ = false;
@@ -274,10 +274,10 @@ namespace i6kl
 				}
 				// Results are listed only when o6jS has items and iqDB is false. In every other
 				// case XqU7 is given zero.
-				bool showResults = this.o6jS.Count > 0 && !cqVA.pqVB.iqDB;
+				bool showResults = o6jS.Count > 0 && !cqVA.pqVB.iqDB;
 				if (showResults)
 				{
-					this.N6Cs = this.O6sn(this.o6jS);
+					this.N6Cs = this.O6sn(o6jS);
 					this.R67u.itemTempCategory.ItemsSource = this.N6Cs;
 					bool notScanned = !cqVA.pqVB.Iqts;
 					if (notScanned)
@@ -295,7 +295,7 @@ namespace i6kl
 					cqVA.pqVB.XqU7(0L);
 				}
 				this.q671 = K6kv.eScannerCategory.Temp;
-				this.H6T8(this.o6jS.Count);
+				this.H6T8(o6jS.Count);
 				// The header shows the cqUp() value formatted by ATr.
 				this.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
 				bool isTempScan = K6kv.T6j9 == K6kv.APCAction.TempScan;
@@ -433,7 +433,7 @@ namespace i6kl
 		{
 			try
 			{
-				bool isRegistered = this.D6XU();
+				bool isRegistered = D6XU();
 				if (isRegistered)
 				{
 					cqVA.pqVB.xqWJ = false;
@@ -457,7 +457,7 @@ namespace i6kl
 				this.q671 = K6kv.eScannerCategory.Malware;
 				this.P6GN();
 				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnMalwareViewDetails.ToString(), K6kv.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-				this.W6XH(new Action(this.M6p8));
+				W6XH(new Action(this.M6p8));
 				h6CL.s6bH();
 				// n6XT(false) is called only when q6CQ is false.
 				bool notLoaded = !K6kv.q6CQ;

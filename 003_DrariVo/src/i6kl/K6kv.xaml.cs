@@ -58,7 +58,7 @@ namespace i6kl
           this.MainHeader.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#323950"));
         }
 
-        bool flag = this.D6XU();
+        bool flag = D6XU();
 
         // Every branch here makes pnlIsRegister visible, so D6XU() and the setup type do not
         // change the result.
@@ -225,13 +225,13 @@ namespace i6kl
       try
       {
         eSetupType setupType = cGlobal.pqVB.EqVz();
-        this.W6XH(() =>
+        W6XH(() =>
         {
           try
           {
             // Both branches of the conditional give the same result, so setupType does not affect
             // the outcome.
-            bool flag3 = setupType != eSetupType.NL_ONE_TIME_EMAIL_REGISTER ? !this.D6XU() : !this.D6XU();
+            bool flag3 = setupType != eSetupType.NL_ONE_TIME_EMAIL_REGISTER ? !D6XU() : !D6XU();
             bool flag4 = flag3;
             if (flag4)
               flag4 = string.Compare(this.Q5Xr(), "SC_DU_BLK") == 0;
@@ -429,7 +429,7 @@ namespace i6kl
     {
       try
       {
-        this.W6XH(() =>
+        W6XH(() =>
         {
           bool flag2 = !flag;
           bool flag3 = flag2;
@@ -441,17 +441,17 @@ namespace i6kl
             // The current time is stored in ticks before the scan controls change.
             cGlobal.pqVB.Vqsj(DateTime.Now.Ticks);
             this.p5YI(false);
-            // k5Yd(true) runs when no process named "antimalwareengine" is running, or when kqYa
-            // equals r3en.p3eB. Otherwise k5Yd(false, false) runs.
-            bool flag4 = Process.GetProcessesByName("antimalwareengine").Length == 0 || cGlobal.pqVB.kqYa == r3en.p3eB;
+            // r6sR(true) runs when no process named "antimalwareengine" is running, or when no
+            // malware scan has started (E62i). Otherwise r6sR(false, false) runs.
+            bool flag4 = Process.GetProcessesByName("antimalwareengine").Length == 0 || K6kv.E62i == wbp.NbF.eASPScan.None;
             bool flag5 = flag4;
             if (flag5)
             {
-              this.k5Yd(true);
+              this.r6sR(true);
             }
             else
             {
-              this.k5Yd(false, false);
+              this.r6sR(false, false);
             }
           }
         });
@@ -522,7 +522,7 @@ namespace i6kl
         {
           this.V6Xw(false);
         }
-        this.W6AI(cGlobal.pqVB.nqWd, false, c5Xj.n5Xm);
+        this.W6AI(cGlobal.pqVB.nqWd, false, "");
         // No entries and a zero result from f6cE() together switch the view to its "no scan
         // performed yet" state. That state swaps Clean and Rescan for the Start Scan button and
         // hides the header panel.

@@ -64,7 +64,7 @@ namespace i6kl
                             long iItemsCount = 0, iItemsSize = 0;
                             bool IsValidFile = false;
                             DateTime Date = DateTime.Now;
-                            ScanType scantype = ScanType.Startup;
+                            ScanTypeArea scantype = ScanTypeArea.Startup;
                             // Reads the saved startup scan-file results. Its item count and size
                             // are added to the live counts only when a is true.
                             xGX.zGk.U7RO(eScanFile.ScanFile, this, out isValidRes, out iItemsCount, out iItemsSize, out IsValidFile, out Date, scantype, a);
@@ -123,7 +123,7 @@ namespace i6kl
                     long iItemsCount = 0, iItemsSize = 0;
                     bool IsValidFile = false;
                     DateTime Date = DateTime.Now;
-                    ScanType scanType = ScanType.Uninstall;
+                    ScanTypeArea scanType = ScanTypeArea.Uninstall;
                     xGX.zGk.U7RO(eScanFile.ScanFile, this, out isValidRes, out iItemsCount, out iItemsSize, out IsValidFile, out Date, scanType, a);
                     // The scan-file size is added before the branch, so both Tag formats include
                     // it.

@@ -56,7 +56,7 @@ namespace i6kl
                 U62d.wV9("REcycle Bin Scan: " , "DONE");
                 // W6XH takes the follow-up UI work as an Action, so o6pQ runs only after the
                 // recycle bin results are final.
-                this.W6XH(new System.Action(RunPostScanUpdate));
+                W6XH(new System.Action(RunPostScanUpdate));
             }
             catch (System.Exception e)
             {
@@ -216,7 +216,7 @@ namespace i6kl
 
                 R67u.g6Hp();
                 K6qD.m6qU.r6cl(1);
-                this.W6XH(new System.Action(n6pv));
+                W6XH(new System.Action(n6pv));
                 // If PqWo was set to true while g6Hp or n6pv ran, the scan stops before any worker
                 // starts. Only the status text is updated and d6pl runs.
                 if (cqVA.pqVB.PqWo == true)
@@ -326,7 +326,7 @@ namespace i6kl
                 X62q.y6cL(X62q.n6cK() + 1);
                 M6XG(false);
                 r6sR(true, false);
-                this.W6XH(new System.Action(UpdateRecommendationUIfromBGThread));
+                W6XH(new System.Action(UpdateRecommendationUIfromBGThread));
 
                 // The sender is the results worker that just finished, so it is disposed here. The
                 // scan worker is not disposed.
@@ -519,9 +519,9 @@ namespace i6kl
                 // p6p1 runs only when m67n exists and Iqts is false. N6pm always runs.
                 if (this.m67n != null && cqVA.pqVB.Iqts == false)
                 {
-                    this.W6XH(new System.Action(ShowIdentityRescanButton));
+                    W6XH(new System.Action(ShowIdentityRescanButton));
                 }
-                this.W6XH(new System.Action(UpdateIdentityProtectorHeader));
+                W6XH(new System.Action(UpdateIdentityProtectorHeader));
             }
             catch (System.Exception ex)
             {
@@ -653,7 +653,7 @@ namespace i6kl
                         l6j5 = new DataTable();
                     if (l6j5 != null)
                         l6j5.Rows.Add(results);
-                    this.W6XH(new System.Action(zfs.Apply));
+                    W6XH(new System.Action(zfs.Apply));
                 }
                 catch (System.Exception ex)
                 {
@@ -839,7 +839,7 @@ namespace i6kl
                     {
                         AddItemWithSizeContext itemClosure = new AddItemWithSizeContext();
                         itemClosure.Item = ay;
-                        this.W6XH(new Action(itemClosure.AddItem));
+                        W6XH(new Action(itemClosure.AddItem));
                     }
                     XVJ.OVP hFu = new XVJ.OVP();
                     hFu.gVe();

@@ -815,7 +815,7 @@ namespace i6kl
                 aqN.bqNM();
                 vqdk.IqdW iqdW = new vqdk.IqdW(gqNH.AqN5.rqZp());
                 wkC.gk2.nwz.AIj(aqN.bqZC());
-                (Application.Current as A6tz.X6tY).K6WZ(aqN.bqZC());
+                (Application.Current as DrariVo.App).LanguageCode = aqN.bqZC();
                 wkC.gk2.nwz.qIP(aqN.eqZo());
                 iqdW.SqdT();
                 iqdW.hqdb();

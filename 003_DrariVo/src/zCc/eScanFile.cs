@@ -1,0 +1,11 @@
+namespace zCc
+{
+    /// <summary>
+    /// Which saved results xGX.zGk.U7RO reads for the overview's startup and uninstall figures: the
+    /// scan file that the managers' last scan wrote.
+    /// </summary>
+    public enum eScanFile
+    {
+        ScanFile
+    }
+}
