@@ -188,7 +188,7 @@ namespace i6kl
 				// Two items match only when name, version and size are all equal.
 				if (el1.name == Item.name && el1.version == Item.version)
 				{
-					ulong size = el1.kqyC();
+					string size = el1.kqyC();
 					matches = (size == Item.kqyC());
 				}
 				else
@@ -208,7 +208,7 @@ namespace i6kl
 				bool matches;
 				if (el1.name == Item.name && el1.version == Item.version)
 				{
-					ulong size = el1.kqyC();
+					string size = el1.kqyC();
 					matches = (size == Item.kqyC());
 				}
 				else
@@ -769,6 +769,7 @@ namespace i6kl
 
 		public enum eTrayNagEvents
 		{
+			None,
 			RecycleBinAlert = 1,
 			CrashProgramAlert,
 			NewDeviceAlert,

@@ -110,7 +110,7 @@ namespace i6kl
 		internal B6xv.t6xh O67j;
 		internal Thread o6CO;
 		internal int O6j7;
-		public static List<YqhF> o6jS = new List<YqhF>();
+		public static ObservableCollection<YqhF> o6jS = new ObservableCollection<YqhF>();
 		internal Window P62s;
 		internal bool P62S;
 		internal string p6C1;

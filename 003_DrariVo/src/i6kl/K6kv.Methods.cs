@@ -840,6 +840,21 @@ namespace i6kl
 			}
 		}
 
+		// btnManage_Click, the utility kit's "manage startup" card (its install link and the
+		// installer cache cleaner's text): the startup manager's tab.
+		public void D6Tt(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				c6Xy();
+				T6AR("TbStartup", false, true);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnManage_Click()", ex.Message);
+			}
+		}
+
 		#endregion
 	}
 }

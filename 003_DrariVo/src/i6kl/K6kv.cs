@@ -157,7 +157,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.S6Xu(K6kv.eScannerCategory.Junk);
+				this.S6Xu((int)K6kv.eTab.TbJunk);
 			}
 			catch (Exception ex)
 			{
@@ -169,7 +169,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.I6XJ(K6kv.eScannerCategory.Junk);
+				this.I6XJ((int)K6kv.eTab.TbJunk);
 			}
 			catch (Exception ex)
 			{
@@ -190,7 +190,7 @@ namespace i6kl
 				// Bumps the shared jqta counter before the scan starts.
 				cqVA.pqVB.jqta++;
 				this.N6su(false, false);
-				this.W6X3(K6kv.eScannerCategory.Junk);
+				this.W6X3((int)K6kv.eTab.TbJunk);
 				this.h67J.JunkCleanBtn.Visibility = Visibility.Visible;
 				this.h67J.btnCleanNowUpper.Visibility = Visibility.Visible;
 				// Rescan is shown only when Iqts is set, and it stays disabled while the scan
@@ -365,7 +365,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.S6Xu(K6kv.eScannerCategory.Temp);
+				this.S6Xu((int)K6kv.eTab.TbTemp);
 			}
 			catch (Exception ex)
 			{
@@ -377,7 +377,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.I6XJ(K6kv.eScannerCategory.Temp);
+				this.I6XJ((int)K6kv.eTab.TbTemp);
 			}
 			catch (Exception ex)
 			{
@@ -396,7 +396,7 @@ namespace i6kl
 				}
 				cqVA.pqVB.jqta++;
 				this.N6su(false, false);
-				this.W6X3(K6kv.eScannerCategory.Temp);
+				this.W6X3((int)K6kv.eTab.TbTemp);
 				// Stop is always shown when a temp scan starts. Rescan is shown only when Iqts is
 				// set, and it stays disabled until the scan ends.
 				this.R67u.TempStopScanBtn.Visibility = Visibility.Visible;

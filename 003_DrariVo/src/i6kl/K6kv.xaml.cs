@@ -29,7 +29,6 @@ using Xceed.Zip;
 using DrariVo.Core;
 using System.Security.Cryptography;
 using Settings;
-using p5HB;
 using System.ServiceProcess;
 using ProcessPrivileges;
 using eUTM_BTN_TYPE = pee.pex.eUTM_BTN_TYPE;

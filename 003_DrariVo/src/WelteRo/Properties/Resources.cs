@@ -1,0 +1,17 @@
+namespace WelteRo.Properties
+{
+    /// <summary>
+    /// The program's resources that the main window reads: apc, the icon of the tray entry. No
+    /// icon file ships with the tree, so it is the icon of the program's own executable.
+    /// </summary>
+    internal static class Resources
+    {
+        internal static System.Drawing.Icon apc
+        {
+            get
+            {
+                return System.Drawing.Icon.ExtractAssociatedIcon(System.Reflection.Assembly.GetEntryAssembly().Location);
+            }
+        }
+    }
+}
