@@ -734,12 +734,6 @@ namespace i6kl
 			}
 		}
 
-		// The identity rescan's thread (loadIdentityProctor): the identity scan itself.
-		private void z67S()
-		{
-			Y6bU(true);
-		}
-
 		// setRegistrySCLastStatusJunkItems, before the junk is cleaned: the system cleaner's totals
 		// under the program's machine key go back to zero.
 		private void n6Gx()

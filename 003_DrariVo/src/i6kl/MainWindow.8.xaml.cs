@@ -595,7 +595,7 @@ namespace i6kl
 
         /// <summary>
         /// Restarts the identity protection scan. All shared state is reset on the UI thread before
-        /// the worker thread starts, so z67S never sees counts from the previous run.
+        /// the worker thread starts, so UpdateTrueSweepScanStart never sees counts from the previous run.
         /// </summary>
         private void S6by()
         {
@@ -624,7 +624,7 @@ namespace i6kl
                 // The scan runs on a separate thread so the UI stays responsive. The name makes
                 // the thread identifiable when debugging. The thread is started and not joined, so
                 // this method returns at once.
-                Thread thread = new Thread(z67S);
+                Thread thread = new Thread(UpdateTrueSweepScanStart);
                 thread.Name = "loadIdentityProctor";
                 thread.Start();
             }
