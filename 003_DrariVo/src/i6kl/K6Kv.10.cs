@@ -241,9 +241,9 @@ namespace i6kl
             /// </summary>
             internal bool Eqfz(KeyValuePair<string, List<UiT>> x)
             {
-                var closure = new K6kv.Mqm9();
-                closure.zqmq = x;
-                closure.zqmq.Value.ForEach(new Action<UiT>(closure.xqm6));
+                var closure = new K6kv.ScanItemGroupTagger();
+                closure.Group = x;
+                closure.Group.Value.ForEach(new Action<UiT>(closure.Tag));
                 return true;
             }
 
@@ -431,7 +431,7 @@ namespace i6kl
             internal void kqOB()
             {
                 TabItem tab = this.cqOA.TbSystemStatus;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.cqOA.k6X2(cqVA.pqVB.hqtU, this.wqOb);
                 tabStatus.bGifShow = this.wqOb;
                 tab.Tag = tabStatus;
@@ -454,7 +454,7 @@ namespace i6kl
             internal void lqOC()
             {
                 TabItem tab = this.wqOR.MqOp.TbOneClickCare;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.PqOj;
                 tabStatus.bGifShow = this.wqOR.WqO7;
                 tab.Tag = tabStatus;
@@ -470,7 +470,7 @@ namespace i6kl
             internal void VqOP()
             {
                 TabItem tab = this.oqOJ.TbDriverUpdater;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.oqOJ.k6X2(cqVA.pqVB.QqW7, this.sqOu);
                 tabStatus.bGifShow = this.sqOu;
                 tab.Tag = tabStatus;
@@ -486,7 +486,7 @@ namespace i6kl
             internal void LqOn()
             {
                 TabItem tab = this.fqO0.TbJunkCleaner;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.fqO0.h6Xj(cqVA.pqVB.KqUA(), this.oqOx);
                 tabStatus.bGifShow = this.oqOx;
                 tab.Tag = tabStatus;
@@ -502,7 +502,7 @@ namespace i6kl
             internal void zqOi()
             {
                 TabItem tab = this.nqO5.TbTempFiles;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.nqO5.h6Xj(cqVA.pqVB.cqUp(), this.oqOH);
                 tabStatus.bGifShow = this.oqOH;
                 tab.Tag = tabStatus;
@@ -518,7 +518,7 @@ namespace i6kl
             internal void cqOE()
             {
                 TabItem tab = this.PqOM.TbMalwareProtection;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.PqOM.k6X2(cqVA.pqVB.BqW4, this.tqOh);
                 tabStatus.bGifShow = this.tqOh;
                 tab.Tag = tabStatus;
@@ -534,7 +534,7 @@ namespace i6kl
             internal void xqOl()
             {
                 TabItem tab = this.tqOy.TbIdentityProtection;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.tqOy.k6X2(cqVA.pqVB.cqWp, this.DqOf);
                 tabStatus.bGifShow = this.DqOf;
                 tab.Tag = tabStatus;
@@ -550,7 +550,7 @@ namespace i6kl
             internal void JqOr()
             {
                 TabItem tab = this.oqOO.TbStartup;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.oqOO.A6XC(cqVA.pqVB.fqtt, this.CqO1);
                 tabStatus.bGifShow = this.CqO1;
                 tab.Tag = tabStatus;
@@ -566,7 +566,7 @@ namespace i6kl
             internal void SqOI()
             {
                 TabItem tab = this.FqOY.TbUninstall;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.FqOY.A6XC(cqVA.pqVB.Xqtk, this.bqOz);
                 tabStatus.bGifShow = this.bqOz;
                 tab.Tag = tabStatus;
@@ -589,7 +589,7 @@ namespace i6kl
             internal void vq1c()
             {
                 TabItem tab = this.Hq1L.bq16.TbSpaceManager;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.Hq1L.bq16.k6X2(this.Kq1K, this.Hq1L.lq1q);
                 tabStatus.bGifShow = this.Hq1L.lq1q;
                 tab.Tag = tabStatus;
@@ -612,7 +612,7 @@ namespace i6kl
             internal void Cq1Z()
             {
                 TabItem tab = this.Pq1V.Rq1g.TbAppManager;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.Pq1V.Rq1g.k6X2(this.gq1d, this.Pq1V.sq14);
                 tabStatus.bGifShow = this.Pq1V.sq14;
                 tab.Tag = tabStatus;
@@ -630,7 +630,7 @@ namespace i6kl
             internal void Jq1D()
             {
                 TabItem tab = K6kv.h6CL.TbDiskAnalyzer;
-                X6jY tabStatus = new X6jY();
+                ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.bq1t.h6Xj(this.bq1W, this.zq1k);
                 tabStatus.bGifShow = this.zq1k;
                 tab.Tag = tabStatus;
@@ -758,8 +758,8 @@ namespace i6kl
                         case 1:
                             this.state = -1;
                             // State -1 is set before the recursive call and -3 only after it, so
-                            // Dispose skips the enumerator if J6X1 throws here.
-                            this.childEnumerator = this.az.J6X1<T>(this.child).GetEnumerator();
+                            // Dispose skips the enumerator if FindVisualChildren throws here.
+                            this.childEnumerator = this.az.FindVisualChildren<T>(this.child).GetEnumerator();
                             this.state = -3;
                             break;
                         // Resuming inside a nested walk. The state goes back to -3 so the loop
@@ -815,7 +815,7 @@ namespace i6kl
                         }
                         // Both branches recurse into the child, so every level of the visual tree
                         // is covered.
-                        this.childEnumerator = this.az.J6X1<T>(this.child).GetEnumerator();
+                        this.childEnumerator = this.az.FindVisualChildren<T>(this.child).GetEnumerator();
                         this.state = -3;
                     }
                 }
@@ -929,7 +929,7 @@ namespace i6kl
                     this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
                     this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
                     this.wq1b.O67j.txtCleanCompletedNote.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE");
-                    this.wq1b.a6sU();
+                    this.wq1b.MakeLinkLabelInALine();
                     this.wq1b.O67j.tbCleanCaption2.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_HEADER_CAPTION");
                     this.wq1b.O67j.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE_RESTART");
                     // Handlers are removed before being added. This screen is set up repeatedly,

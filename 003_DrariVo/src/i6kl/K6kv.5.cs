@@ -457,7 +457,7 @@ namespace i6kl
                 dpFullScreen.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;//Set direction right, opens page with offset right-4
                 dpFullScreen.Margin = new Thickness(4, -5, 0, 0);// *** set margin  
                 MainHeader.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#323950"));
-                dpFullScreen.Children.Add(l6sG());
+                dpFullScreen.Children.Add(LoadAboutUsControl());
 
                 E62n = "BTN_BuyNow_From_AboutUs"; // Buy now from About Us 
             }
@@ -478,7 +478,7 @@ namespace i6kl
                 }
                 else
                 {
-                    V6TT("ActivateNow");
+                    Y6TB("ActivateNow");
                 }
             }
             catch (Exception ex)
@@ -545,12 +545,12 @@ namespace i6kl
 
         private void TextBlock_BuyNow_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            V6TT("LeftPanel");
+            Y6TB("LeftPanel");
         }
 
         private void TxtBox_BuyNow_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            V6TT("LeftPanel");
+            Y6TB("LeftPanel");
             E62n = "BTN_BuyNow_From_SettingsPanel";  // Buy now from setting panel
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 using System.Windows;
 using mT7;
-using vV0;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Controls;
@@ -11,23 +10,15 @@ using System.Windows.Media.Effects;
 using ScanDll;
 using vqdk;
 using System.Windows.Forms;
-using hWO;
-using Windows.UI.Xaml.Navigation;
 using System.Windows.Ink;
 using System.Windows.Interop;
 using System.Net.NetworkInformation;
 using System.Windows.Automation.Peers;
-using Bk0;
-using vPR;
-using yZI;
-using WindowsFormsApp1;
 using wbp;
-using WinFormsApp2;
 using System.Diagnostics.Eventing.Reader;
 using System.Dynamic;
 using Xceed.Compression;
 using System.Web;
-using XhR;
 using Newtonsoft.Json;
 using System.Windows.Media.Imaging;
 using FontAwesome.WPF;
@@ -68,7 +59,7 @@ namespace i6kl
                 CountToDisp = X6bs();
 
                 // The recoverable total is recomputed here as two method results plus NqW9, before
-                // the header text and the RecoverableSpace label read SqtX. refreshScanPage
+                // the header text and the RecoverableSpace label read SqtX. i6Tc
                 // repeats the same sum, so any change to it must be made in both places.
                 cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
 
@@ -182,14 +173,14 @@ namespace i6kl
 
                 //* Register Events
 
-                J67T.btnRescan.Click -= BtnRescanNow_Click;
-                J67T.btnRescan.Click += BtnRescanNow_Click;
+                J67T.btnRescan.Click -= k6bm;
+                J67T.btnRescan.Click += k6bm;
 
-                J67T.btnCleanNow.Click -= ScanItemsCleanBtn;
-                J67T.btnCleanNow.Click += ScanItemsCleanBtn;
+                J67T.btnCleanNow.Click -= btnCleanNow_Click;
+                J67T.btnCleanNow.Click += btnCleanNow_Click;
 
-                J67T.btnCleanNowUpper.Click -= ScanItemsCleanBtn;
-                J67T.btnCleanNowUpper.Click += ScanItemsCleanBtn;
+                J67T.btnCleanNowUpper.Click -= btnCleanNow_Click;
+                J67T.btnCleanNowUpper.Click += btnCleanNow_Click;
 
                 J67T.btnStopScan.Click -= BtnStopScan_Clicked;
                 J67T.btnStopScan.Click += BtnStopScan_Clicked;
@@ -224,7 +215,7 @@ namespace i6kl
                 U62d.wV9("loadScanControl()", "Load Scan Control Function End-registered");
 
                 //* Update the Home Text
-                b6b0();
+                i6Tc();
             }
             catch (Exception objExp)
             {
@@ -368,7 +359,7 @@ namespace i6kl
             {
                 e.Handled = true;
 
-                V6TT("ActivateNow");
+                Y6TB("ActivateNow");
             }
             catch (Exception objExp)
             {
@@ -389,7 +380,7 @@ namespace i6kl
                 U62d.wV9("ExportLog_Click() ", objExp.Message);
             }
         }
-        public void refreshScanPage()
+        public void i6Tc()
         {
             try
             {

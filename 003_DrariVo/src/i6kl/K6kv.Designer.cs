@@ -28,7 +28,7 @@ namespace i6kl
                     }
                     else
                     {
-                        e6Xx();
+                        c6Xy();
                     }
 
                     cqVA.pqVB.QqDp = true;
@@ -299,7 +299,7 @@ namespace i6kl
                 W6XH((Action)delegate ()
                 {
 
-                    initRegisterControl();
+                    ShowScanningIndicators();
                 });
             }
             catch (System.Exception ex)
@@ -356,7 +356,7 @@ namespace i6kl
                         this.T6AR("TbOneClickCare", false, false);
                     }
 
-                    U6X0();
+                    DisableAllAppTabs();
 
 
                     r6sR(false, true);
@@ -404,7 +404,7 @@ namespace i6kl
                 J67T.btnStopScan.Visibility = System.Windows.Visibility.Visible;
                 cqVA.pqVB.xqWJ = false;
                 X62q.N6c4(0);
-                e6Xx();
+                c6Xy();
 
                 M6Ax(false);
 
@@ -664,7 +664,7 @@ namespace i6kl
                         T6jqJunkScan.Visibility = System.Windows.Visibility.Visible;
 
                     });
-                    e6Xx();
+                    c6Xy();
 
                     if (!Y6GT(vqdk.IqdW.LoadString("STR_MSG_CLEANING_Junk")))
                         return;
@@ -741,7 +741,7 @@ namespace i6kl
             }
         }
 
-        public void v6Fs(object a, System.Windows.RoutedEventArgs c)
+        public void BuyNow_Click(object a, System.Windows.RoutedEventArgs c)
         {
             try
             {
@@ -894,7 +894,7 @@ namespace i6kl
                     d6j6 = false;
 
                     i6GH(catwiseCleaning);
-                    E6Gf(catwiseCleaning);
+                    DeleteAllItemsSystemCleanerWinCatWise(catwiseCleaning);
 
                     try
                     {
@@ -934,7 +934,7 @@ namespace i6kl
                     d6j6 = false;
 
                     S6Ga();
-                    C6Gy("");
+                    DeleteAllItemsSystemCleanerWinAll("");
 
                     try
                     {
@@ -975,7 +975,7 @@ namespace i6kl
                 string catWise = (string)e.Argument;
                 cqVA.pqVB.mqtj = cqVA.pqVB.LqWw;
                 cqVA.pqVB.hqtR = cqVA.pqVB.cqUp();
-                V6FP(catWise);
+                DeleteAllItemsSystemCleanerTempCatWise(catWise);
 
                 System.Threading.Thread.Sleep(2000);
                 W6XH((Action)delegate ()
@@ -1030,7 +1030,7 @@ namespace i6kl
                 cqVA.pqVB.mqtj = 0;
                 if (userInitiated)
                 {
-                    e6Xx();
+                    c6Xy();
 
                     if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All")))
                         return;
@@ -1058,8 +1058,8 @@ namespace i6kl
                 cqVA.pqVB.HqD2 = true;
                 System.ComponentModel.BackgroundWorker oBgCleanTemp_CatWise = new System.ComponentModel.BackgroundWorker();
                 oBgCleanTemp_CatWise.WorkerReportsProgress = true;
-                oBgCleanTemp_CatWise.DoWork += new System.ComponentModel.DoWorkEventHandler(E6FR);
-                oBgCleanTemp_CatWise.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(u6Fo);
+                oBgCleanTemp_CatWise.DoWork += new System.ComponentModel.DoWorkEventHandler(oBgCleanTemp_DoWork);
+                oBgCleanTemp_CatWise.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(oBgCleanTemp_RunWorkerCompleted);
                 oBgCleanTemp_CatWise.RunWorkerAsync(userInitiated);
             }
             catch (System.Exception ex)

@@ -1,13 +1,8 @@
 using G65D;
-using j6kl;
-using K6kf.u6DT;
-using l3lJ.n3lU;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using mT7;
-using P3yh;
 using pee;
-using pwrdwiz_download_script_nsis_dll;
 using s6WG;
 using System;
 using System.Collections.Generic;
@@ -23,51 +18,20 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using uliT.F35D;
-using uliT.J35I;
-using uliT.L35w;
-using uliT.l3oP;
-using uliT.t4jQ;
-using UnifiedLogModule;
-using UpdateManager.P4JY;
 using V6He;
-using v6wI;
-using w1ax;
-using x6lA;
 using y6kj;
 using WpfAnimatedGif;
-using wti.h1E7;
 using MessageBox = System.Windows.MessageBox;
 using vqdk;
-using wgt.Deployment;
-using wti;
-using UpdateManager;
 using Xceed.Compression;
 using Xceed.FileSystem;
 using Xceed.Zip;
-using h3ya;
-using m75V;
-using Win32;
 using DrariVo.Core;
-using World.Connector;
 using System.Security.Cryptography;
-using MachineID;
 using Settings;
 using p5HB;
 using System.ServiceProcess;
-using GlobalMouseApi;
-using PC_Cleaner.Main.Supporting;
 using ProcessPrivileges;
-using i6kl.wW4m;
-using DownloadManagerUpgradeModule;
-using RestoreModule.Manager;
-using DrariVo.m0Qg;
-using i6kl.XW4w;
-using i6kl.sW4D;
-using wbp.FKK9;
-using wbp.GKKG;
-using wbp.RKKX;
-using wbp.HKKj;
 using eUTM_BTN_TYPE = pee.pex.eUTM_BTN_TYPE;
 using eSetupType = wbp.NbF.eSetupType;
 
@@ -208,7 +172,7 @@ namespace i6kl
     }
 
     /// <summary>
-    /// c6Xy() runs before the click is logged, and U6Xe() runs after it. Any position other than
+    /// c6Xy() runs before the click is logged, and StartCleanPc() runs after it. Any position other than
     /// Bottom is logged as the top button.
     /// </summary>
     private void a6sC(K6kv.BtnFixAllItemPos position)
@@ -219,7 +183,7 @@ namespace i6kl
         bool flag = position != K6kv.BtnFixAllItemPos.Bottom;
         eUTM_BTN_TYPE eUTM_BTN_TYPE = flag ? eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabTop : eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabBottom;
         this.b6Bl(eUTM_BTN_TYPE.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-        this.U6Xe();
+        this.StartCleanPc();
       }
       catch (Exception ex)
       {
@@ -648,7 +612,7 @@ namespace i6kl
           {
             result.Add(new Eqvw()
             {
-              ItemSource = this.W6s0(tableItem3.CategoryName),
+              ItemSource = this.GetCategoryImage(tableItem3.CategoryName),
               ItemScanArea = tableItem3.CategoryName,
               CategorySize = h65U.t65W(tableItem3.CategorySize),
               ItemCount = tableItem3.Count,

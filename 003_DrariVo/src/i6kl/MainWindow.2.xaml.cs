@@ -1,33 +1,8 @@
 using System;
 using Ghf;
-using Lcd;
-using Okj;
-using hPq;
-using kNu;
-using oVq;
-using mTp;
-using QJT;
-using AMw;
-using wZe;
-using VGu;
-using JmB;
 using zCc;
-using iAw;
-using EYj;
-using OGv;
-using BMn;
-using lbR;
-using RSf;
-using cVi;
 using f7X;
-using fpN;
-using BPU;
-using DuU;
-using LEr;
-using UIQ;
-using YEo;
 using vqdk;
-using Nano;
 using AiB;
 using Microsoft.Win32;
 using System.Linq;
@@ -42,7 +17,6 @@ using System.IO.Compression;
 using System.IO.MemoryMappedFiles;
 using System.Collections.Generic;
 using wbp;
-using SM2.MemoryCleaner;
 using K6qD;
 using Stopwatch = System.Diagnostics.Stopwatch;
 
@@ -925,7 +899,7 @@ namespace i6kl
         /// Background worker body. It stores its own thread in o6CO, and the result passes the
         /// argument through unchanged.
         /// </summary>
-        private void BgCleaner_DoWork(object sender, DoWorkEventArgs e)
+        private void T6Xa(object sender, DoWorkEventArgs e)
         {
             try
             {

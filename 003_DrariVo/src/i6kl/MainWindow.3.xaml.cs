@@ -16,7 +16,7 @@ namespace i6kl
     /// </summary>
     public partial class K6kv
     {
-        void oBgCLeaner_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        void b6XM(object sender, RunWorkerCompletedEventArgs e)
         {
             try
             {
@@ -114,7 +114,7 @@ namespace i6kl
 
                         // Only automatic runs replace the malware tab with the completion panel. A
                         // manual fix keeps the current view.
-                        TbMalwareProtection.Content = LoadCleanCompletedControl("ASP", 0);
+                        TbMalwareProtection.Content = L6sD("ASP", 0);
 
                         tLastScan = 0;
                     }
@@ -211,7 +211,7 @@ namespace i6kl
                 U62d.wV9("StartScanBtn_Click()", ex.Message);
             }
         }
-        public void f_hideRightPanel()
+        public void c6Xy()
         {
             try
             {
@@ -241,7 +241,7 @@ namespace i6kl
                         // DragMove is valid only while the left button is down, which is why the
                         // button is checked first. Any exception it throws is logged by the catch.
                         this.DragMove();
-                        f_hideRightPanel();
+                        c6Xy();
                     }
                 }
             }
@@ -322,7 +322,7 @@ namespace i6kl
         /// a dialog. It is created only when none exists, so nested calls share one overlay. Each
         /// call must be paired with ClearEffect.
         /// </summary>
-        public void ApplyEffect(Window theElement)
+        public void r6XI(Window theElement)
         {
             try
             {
@@ -352,7 +352,7 @@ namespace i6kl
             }
 
         }
-        public void ApplyChildEffect(Window theElement)
+        public void j6XY(Window theElement)
         {
             try
             {
@@ -383,7 +383,7 @@ namespace i6kl
                 this.U62d.wV9("ApplyEffect()", ex.Message);
             }
         }
-        public void ClearEffect(Window theElement)
+        public void D6Xz(Window theElement)
         {
             try
             {
@@ -406,7 +406,7 @@ namespace i6kl
                 this.U62d.wV9("ClearEffect()", ex.Message);
             }
         }
-        public void ClearChildEffect(Window theElement)
+        public void o6s9(Window theElement)
         {
             try
             {
@@ -447,7 +447,7 @@ namespace i6kl
                 U62d.wV9("btnClose_Click()", ex.Message);
             }
         }
-        public void sendAppToTray(bool showMsg = true)
+        public void f6sq(bool showMsg = true)
         {
             try
             {
@@ -695,14 +695,14 @@ namespace i6kl
                 cqVA.pqVB.cqDV = true;
                 o.Activate();
                 o.Owner = this;
-                f_hideRightPanel();
+                c6Xy();
                 g6BJ(o.MainGrid);
                 // The dim overlay must be cleared after ShowDialog returns, whatever the result,
                 // or the main window stays covered.
-                this.ApplyEffect(this);
+                this.r6XI(this);
                 o.ShowDialog();
 
-                ClearEffect(this);
+                D6Xz(this);
 
                 // When Q6lS() is true, an upgrade from this nag is recorded and activation is
                 // opened.
@@ -797,7 +797,7 @@ namespace i6kl
                 bDP.yDo.YDJ("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
             }
         }
-        public B6xv.t6xh LoadCleanCompletedControl(string strScanCategory, long lSpaceOccupied)
+        public B6xv.t6xh L6sD(string strScanCategory, long lSpaceOccupied)
         {
             try
             {
@@ -895,7 +895,7 @@ namespace i6kl
                 // The restart nag is owned by h6CL and dims h6CL, not this window. Nothing here
                 // clears that effect afterwards.
                 restartNag.Owner = h6CL;
-                h6CL.ApplyEffect(h6CL);
+                h6CL.r6XI(h6CL);
                 restartNag.ShowDialog();
             }
             catch (Exception ex)
@@ -904,7 +904,7 @@ namespace i6kl
             }
         }
 
-        private void ReStartPCBtn_Click(object sender, RoutedEventArgs e)
+        private void l6sW(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -198,20 +198,20 @@ namespace i6kl
         /// are set. The work is passed through W6XH with a state object that carries the window,
         /// the event, its text and the behaviour flag.
         /// </summary>
-        public void ShowEventsNag(eTrayNagEvents nagEvent, string eventText, bool defaultBehaviour = true)
+        public void showTrayNagAlert(eTrayNagEvents nagEvent, string eventText, bool defaultBehaviour = true)
         {
-            YqIG nagState = new YqIG();
-            nagState.oqIB = this;
-            nagState.zqIA = nagEvent;
-            nagState.iqIb = defaultBehaviour;
-            nagState.XqIF = eventText;
+            TrayNagPresenter nagState = new TrayNagPresenter();
+            nagState.Owner = this;
+            nagState.NagEvent = nagEvent;
+            nagState.DelayIfShown = defaultBehaviour;
+            nagState.ItemName = eventText;
             try
             {
                 if (wkC.gk2.nwz.EventNags && cqVA.pqVB.uqWt)
                 {
                     if (cqVA.pqVB.sqWW)
                     {
-                        W6XH(new Action(nagState.DqIT));
+                        W6XH(new Action(nagState.Show));
                     }
                 }
             }
@@ -308,14 +308,14 @@ namespace i6kl
         /// Stops the timer first so it fires once. The pending text is cleared after use, so the
         /// startup alert is shown at most once per text.
         /// </summary>
-        private void EventsNotifierTimer_startupOverInstall_Elapsed(object sender, ElapsedEventArgs e)
+        private void R6BG(object sender, ElapsedEventArgs e)
         {
             try
             {
                 P6jF.Stop();
                 if (!string.IsNullOrEmpty(u6jp))
                 {
-                    ShowEventsNag(eTrayNagEvents.StartupAlert, u6jp, false);
+                    showTrayNagAlert(eTrayNagEvents.StartupAlert, u6jp, false);
                     u6jp = string.Empty;
                 }
             }
@@ -398,7 +398,7 @@ namespace i6kl
         /// The scan flow starts only if the events pop-up is still open. Otherwise only I6sN and
         /// the form closing run.
         /// </summary>
-        private void BtnNagRunScan_Click(object sender, RoutedEventArgs e)
+        private void w6BA(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -419,7 +419,7 @@ namespace i6kl
             }
         }
 
-        private void BtnCloseTrayNagEvents_MouseDown(object sender, MouseButtonEventArgs e)
+        private void X6Bb(object sender, MouseButtonEventArgs e)
         {
             try
             {
@@ -436,7 +436,7 @@ namespace i6kl
             }
         }
 
-        private void BtnUpgrade_TrayNagEvents_Click(object sender, RoutedEventArgs e)
+        private void B6BF(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -471,7 +471,7 @@ namespace i6kl
                 UqIp timerState = new UqIp();
                 timerState.OqIC = this;
                 timerState.aqI2 = TimeSpan.FromMinutes(59d).Add(TimeSpan.FromSeconds(59d));
-                g62P = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(timerState.BqI7), Application.Current.Dispatcher);
+                g62P = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(timerState.OnCountdownTick), Application.Current.Dispatcher);
                 g62P.Start();
             }
             catch (Exception ex)
@@ -484,7 +484,7 @@ namespace i6kl
         /// The dialog is modal. r6XI runs before it opens and D6Xz after it closes, so that pair
         /// always brackets the ShowDialog call. Q6C4 is set even when the user cancels.
         /// </summary>
-        public void LoadRegisterPage(bool option = false)
+        public void V6B7(bool option = false)
         {
             try
             {
@@ -493,7 +493,7 @@ namespace i6kl
                 registerPage.Activate();
                 registerPage.Owner = this;
                 c6Xy();
-                UpdateDialogScaling(registerPage.MainGrid);
+                g6BJ(registerPage.MainGrid);
                 r6XI(this);
                 registerPage.ShowDialog();
                 D6Xz(this);
@@ -518,7 +518,7 @@ namespace i6kl
                 registerPage.Activate();
                 registerPage.Owner = owner;
                 c6Xy();
-                UpdateDialogScaling(registerPage.MainGrid);
+                g6BJ(registerPage.MainGrid);
                 j6XY(owner);
                 registerPage.ShowDialog();
                 o6s9(owner);
@@ -585,7 +585,7 @@ namespace i6kl
                 }
                 Show();
                 WindowState = System.Windows.WindowState.Normal;
-                LoadRegisterPage(false);
+                V6B7(false);
                 H62x = Nags.Nag50PerTray.ToString();
             }
             catch (Exception ex)
@@ -634,7 +634,7 @@ namespace i6kl
             }
         }
 
-        public void ShowNewUpgradeDialog(long itemCount, string upgradeSource = "")
+        public void G6Bo(long itemCount, string upgradeSource = "")
         {
             try
             {
@@ -663,7 +663,7 @@ namespace i6kl
                 // The handler is removed before it is added, so it is attached exactly once.
                 d62F.btnBacktoResults.MouseLeftButtonDown -= new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
                 d62F.btnBacktoResults.MouseLeftButtonDown += new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
-                UpdateDialogScaling(d62F.MainGrid);
+                g6BJ(d62F.MainGrid);
                 r6XI(this);
                 d62F.ShowDialog();
                 D6Xz(this);
@@ -703,7 +703,7 @@ namespace i6kl
         /// is left as it is. The window must already have a presentation source, or the call throws
         /// and is only logged.
         /// </summary>
-        public void UpdateDialogScaling(System.Windows.Controls.Grid dialogGrid)
+        public void g6BJ(System.Windows.Controls.Grid dialogGrid)
         {
             try
             {
@@ -731,7 +731,7 @@ namespace i6kl
         /// Closes at most one pop-up, checked in a fixed order, and leaves its field set; the click
         /// handlers clear the fields themselves.
         /// </summary>
-        public void CloseNagsFromTray()
+        public void d6Bu()
         {
             try
             {
@@ -907,10 +907,10 @@ namespace i6kl
                     WindowState = System.Windows.WindowState.Normal;
                 }
                 // Any return to Normal closes the open tray nag. Only the first non-null one in
-                // CloseNagsFromTray's order is closed.
+                // d6Bu's order is closed.
                 if (WindowState == System.Windows.WindowState.Normal)
                 {
-                    CloseNagsFromTray();
+                    d6Bu();
                 }
             }
             catch (Exception ex)
@@ -926,7 +926,7 @@ namespace i6kl
                 // Copies the MINMAXINFO-shaped struct out of the message buffer; the fields are
                 // edited on this copy and must be written back below, or Windows never sees the
                 // changes.
-                bqlU minMaxInfo = (bqlU)Marshal.PtrToStructure(lParam, typeof(bqlU));
+                ItemGroup minMaxInfo = (ItemGroup)Marshal.PtrToStructure(lParam, typeof(ItemGroup));
                 IntPtr monitor = w6B5(hwnd, MONITOR_DEFAULTTONEAREST);
                 if (monitor != IntPtr.Zero)
                 {
@@ -937,13 +937,13 @@ namespace i6kl
                     // Maximized position is the work area's offset from the monitor origin, e.g. a
                     // taskbar 40 pixels tall on the left gives an X of 40, so the maximized window
                     // starts beside the taskbar instead of under it.
-                    minMaxInfo.WqlW.Kqld = Math.Abs(workArea.left - monitorArea.left);
-                    minMaxInfo.WqlW.uqlV = Math.Abs(workArea.top - monitorArea.top);
+                    minMaxInfo.Item3.Kqld = Math.Abs(workArea.left - monitorArea.left);
+                    minMaxInfo.Item3.uqlV = Math.Abs(workArea.top - monitorArea.top);
                     // Maximized size is the work-area width and height, derived from its
                     // right/bottom against its left/top, so a maximized window never covers the
                     // taskbar.
-                    minMaxInfo.Nqlt.Kqld = Math.Abs(workArea.yql2 - workArea.left);
-                    minMaxInfo.Nqlt.uqlV = Math.Abs(workArea.iqlC - workArea.top);
+                    minMaxInfo.Item2.Kqld = Math.Abs(workArea.yql2 - workArea.left);
+                    minMaxInfo.Item2.uqlV = Math.Abs(workArea.iqlC - workArea.top);
                 }
                 // Writes the struct back into the caller's buffer; without this the edits above
                 // are lost. When no monitor is found the struct is written back unchanged.

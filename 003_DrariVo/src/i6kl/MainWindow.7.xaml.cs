@@ -10,7 +10,7 @@ using FqGG;
 using KqG2;
 using mT7;
 using obc;
-using wbp.NbF;
+using static wbp.NbF;
 using xGX;
 
 namespace i6kl
@@ -56,7 +56,7 @@ namespace i6kl
                 U62d.wV9("REcycle Bin Scan: " , "DONE");
                 // W6XH takes the follow-up UI work as an Action, so o6pQ runs only after the
                 // recycle bin results are final.
-                this.W6XH(new System.Action(o6pQ));
+                this.W6XH(new System.Action(RunPostScanUpdate));
             }
             catch (System.Exception e)
             {
@@ -67,7 +67,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new System.Action(g6pr));
+                W6XH(new System.Action(UpdateRecycleBinTabSize));
             }
             catch (System.Exception e)
             {
@@ -326,7 +326,7 @@ namespace i6kl
                 X62q.y6cL(X62q.n6cK() + 1);
                 M6XG(false);
                 r6sR(true, false);
-                this.W6XH(new System.Action(y6py));
+                this.W6XH(new System.Action(UpdateRecommendationUIfromBGThread));
 
                 // The sender is the results worker that just finished, so it is disposed here. The
                 // scan worker is not disposed.
@@ -353,7 +353,7 @@ namespace i6kl
             }
         }
         
-        private void L6bL(object sender, RoutedEventArgs e)
+        private void CheckNow_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -374,7 +374,7 @@ namespace i6kl
                 E62n = "UpgradeNowFromHome";
                 
                 if (O6TZ(this))
-                    z6TN();
+                    I6XL();
                 Y6TB("LeftPanel");
             }
             catch (System.Exception ex)
@@ -490,7 +490,7 @@ namespace i6kl
                     m67n = new a6a4.b6ag(this);
                 s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, Microsoft.Win32.RegistryValueKind.String);
 
-                W6XH(new System.Action(n6pO));
+                W6XH(new System.Action(UpdatePrivacyTraceScanStart));
 
                 this.S6XB(true);
                 K6qD.m6qU.M6c1(1);
@@ -519,9 +519,9 @@ namespace i6kl
                 // p6p1 runs only when m67n exists and Iqts is false. N6pm always runs.
                 if (this.m67n != null && cqVA.pqVB.Iqts == false)
                 {
-                    this.W6XH(new System.Action(p6p1));
+                    this.W6XH(new System.Action(ShowIdentityRescanButton));
                 }
-                this.W6XH(new System.Action(N6pm));
+                this.W6XH(new System.Action(UpdateIdentityProtectorHeader));
             }
             catch (System.Exception ex)
             {
@@ -533,7 +533,7 @@ namespace i6kl
             try
             {
                 cqVA.pqVB.AqDT = true;
-                W6XH(new System.Action(q6pI));
+                W6XH(new System.Action(DisableIdentityCleanButtons));
 
                 eSetupType bypass = cqVA.pqVB.EqVz();
                 // Under the one-time email register setup type, the identity scan does nothing.
@@ -561,7 +561,7 @@ namespace i6kl
                             return;
                         }
                         cqVA.pqVB.cqWp = 0;
-                        W6XH(new System.Action(C6pY));
+                        W6XH(new System.Action(EnableProtected));
                         cqVA.pqVB.xqWJ = false;
                         T6j9 = APCAction.AIPScan;
                         YqBc.pqBS oChrome = new YqBc.pqBS();
@@ -572,7 +572,7 @@ namespace i6kl
                         oChrome.eqBw();
                         
                         t6wj();
-                        W6XH(new System.Action(z6pz));
+                        W6XH(new System.Action(DisableCleanNowButton));
                     }
                     else
                     {
@@ -582,7 +582,7 @@ namespace i6kl
                             return;
                         }
                         cqVA.pqVB.cqWp = 0;
-                        W6XH(new System.Action(b679));
+                        W6XH(new System.Action(OnPrivacyTraceBGWorkerRunWorkerCompleted));
 
                         cqVA.pqVB.xqWJ = false;
                         T6j9 = APCAction.AIPScan;
@@ -591,7 +591,7 @@ namespace i6kl
                         oChrome.gqAD(new YqBc.pqBS.zStm(ItemFoundProgress));
                         oChrome.eqBw();
                         t6wj();
-                        W6XH(new System.Action(R676));
+                        W6XH(new System.Action(EnableStopScanButton));
                     }
                 }
                
@@ -613,7 +613,7 @@ namespace i6kl
                     {
                         T6j9 = APCAction.AIPScanComplete;
                         h6bk(true);
-                        W6XH(new System.Action(s67q));
+                        W6XH(new System.Action(UpdatePrivacyTraceScanCompleted));
                     }
                 }
             }
@@ -638,13 +638,13 @@ namespace i6kl
             }
         }       
         private void ItemFoundProgress(int iType, object[] results)
-        {   var zfs = new EqYn();
-            zfs.oqYx = this;
-            zfs.PqYe = iType;
+        {   var zfs = new SelectedCountContext();
+            zfs.Host = this;
+            zfs.Count = iType;
             // Calls from another thread are re-sent synchronously to the UI thread with the same
             // type and results. The scanning thread waits until the row has been added.
             if (!this.Dispatcher.CheckAccess())
-                this.Dispatcher.Invoke(new Mqyx(ItemFoundProgress), new object[] { zfs.PqYe, results });
+                this.Dispatcher.Invoke(new Action<int, object[]>(ItemFoundProgress), new object[] { zfs.Count, results });
             else
             {
                 try
@@ -653,7 +653,7 @@ namespace i6kl
                         l6j5 = new DataTable();
                     if (l6j5 != null)
                         l6j5.Rows.Add(results);
-                    this.W6XH(new System.Action(zfs.GqY0));
+                    this.W6XH(new System.Action(zfs.Apply));
                 }
                 catch (System.Exception ex)
                 {
@@ -798,23 +798,23 @@ namespace i6kl
                         {
                             try
                             {
-                                QqYR resultEntry = new QqYR();
-                                resultEntry.CqYP = new YqhF();
-                                resultEntry.CqYP.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                resultEntry.CqYP.ItemScanArea = fsc.NVM(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
-                                resultEntry.CqYP.ScanArea = fileInfo.Name.ToString();
-                                resultEntry.CqYP.FileSize = fTp.ATr(fileInfo.Length);
-                                resultEntry.CqYP.jqhn(fileInfo.Length);
+                                AddItemContext resultEntry = new AddItemContext();
+                                resultEntry.Item = new YqhF();
+                                resultEntry.Item.DetectedItem = vqdk.IqdW.LoadString("string165");
+                                resultEntry.Item.ItemScanArea = fsc.NVM(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
+                                resultEntry.Item.ScanArea = fileInfo.Name.ToString();
+                                resultEntry.Item.FileSize = fTp.ATr(fileInfo.Length);
+                                resultEntry.Item.jqhn(fileInfo.Length);
                                 // DateModified is filled from LastAccessTime, not LastWriteTime.
-                                resultEntry.CqYP.DateModified = Convert.ToString(fileInfo.LastAccessTime);
-                                resultEntry.CqYP.Filepath = fileInfo.FullName.ToString();
-                                resultEntry.CqYP.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                                resultEntry.CqYP.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                                resultEntry.Item.DateModified = Convert.ToString(fileInfo.LastAccessTime);
+                                resultEntry.Item.Filepath = fileInfo.FullName.ToString();
+                                resultEntry.Item.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                                resultEntry.Item.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
 
                                 // Each entry is added through W6XH, which keeps the tree updates
                                 // on the dispatcher.
-                                W6XH(new Action(resultEntry.lqYo));
-                                resultEntry.CqYP = null;
+                                W6XH(new Action(resultEntry.AddItem));
+                                resultEntry.Item = null;
                             }
                             catch (System.Exception ex)
                             {
@@ -837,9 +837,9 @@ namespace i6kl
                 {
                     foreach (YqhF ay in S6je)
                     {
-                        PqYJ itemClosure = new PqYJ();
-                        itemClosure.dqY3 = ay;
-                        this.W6XH(new Action(itemClosure.aqYu));
+                        AddItemWithSizeContext itemClosure = new AddItemWithSizeContext();
+                        itemClosure.Item = ay;
+                        this.W6XH(new Action(itemClosure.AddItem));
                     }
                     XVJ.OVP hFu = new XVJ.OVP();
                     hFu.gVe();
@@ -866,7 +866,7 @@ namespace i6kl
                 {
                     fTp.uBU();
                 }
-                W6XH(new Action(I6pf));
+                W6XH(new Action(U6p2));
             }
             catch (System.Exception ex)
             {

@@ -18,77 +18,15 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Configuration.Internal;
 using System.Windows.Controls.DataVisualization.Charting;
-using InstalledAppsData;
-using GlobalCleaner;
-using AdvancedSystemCare;
-using Hardware;
 using System.Linq;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.Remoting.Contexts;
-using AscCore.UI;
-using AscCore.Modules.SmartCleaner.IntelligentCareList;
-using AscCore.Utility.Win7;
-using AscCore.Modules.SmartCleaner.TempCategories;
-using AscCore.Modules.SmartCleaner.JunkCategories;
-using AscCore.Modules.SmartCleaner.RegistryCategories;
-using AscCore.Modules.SmartCleaner;
-using AscCore.Modules.SmartCleaner.DiskSpaceUsage;
-using TelemetryManagerV2;
-using MskuMsgBox;
-using Update;
-using AscCore.Modules.RealTimeProtect.Realtimescannedfiles;
-using InitOperationscore;
-using AscCore.Utility.CategoryManagers;
-using AscCore;
-using AscCore.Modules.DiskDefragmenter;
-using AscCore.Modules.SmartCleaner.OCC;
-using AscCore.Actions;
-using Microsoft.Practices.Unity;
-using AscCore.UnityObjects;
-using ASC_INIT.UPT;
-using AscCore.Utility;
-using AscCore.Utility.Wql;
-using AscCore.Language;
-using AscTempAggregator.Data;
-using AscTempAggregator.Helper;
-using AscTempAggregator.Models.Config;
-using GlobalCleaner.Cleaners.Applications;
-using START_ASC_PLUS;
 using Visibility = System.Windows.Visibility;
-using MaxAccessLevelProvider = InitOperationscore.MaxAccessLevelProvider;
-using AscCore.Modules;
 using System.Linq.Expressions;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using AscCore.Utility.Navigation;
-using AscCore.Modules.Battery;
-using AscCore.Actions.Reports;
-using AscCore.RebootManager;
-using AscCore.UI.Animation;
-using AscCore.Modules.RealTimeProtect;
-using AscCore.UI.Behaviors;
-using AscCore.Modules.IntelliBoost;
-using AscCore.UI.UIAddons;
 using System.Collections.Concurrent;
-using ASC.Modules.DiskMaster.Model;
-using AscCore.Utility.Files;
-using AscCore.Actions.Disk;
-using AscCore.Modules.SSDMalwareRecovery;
-using DrariVo.Modules;
-using Cleaner.Scan;
-using AscCore.Modules.VirusRemover.Engine;
-using Device;
 using DrariVo;
-using GlobalCleaner.Cleaners.SmartCleaner;
-using GlobalCleaner.Cleaners.SmartCleaner.JunkCategories;
-using GlobalCleaner.Cleaners.Registry;
-using GlobalCleaner.Cleaners.SmartCleaner.TempCategories;
-using AscCore.Universal.Licensing.Core_Ext;
-using MontiCore_Ext;
-using Firewall_Ext;
-using Wifi_Ext;
-using Cloud_Ext;
-using AscCore.Utility.FilesandDirectories;
 
 namespace i6kl;
 
@@ -99,7 +37,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 	/// Counters are reset first, so calling it again replaces the previous results and does not add
 	/// to them. When both result sets are empty, only eqtV is cleared and no rows are built.
 	/// </summary>
-	private void LoadSCResultData()
+	private void I6GX()
 	{
 		try
 		{
@@ -419,7 +357,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 		try
 		{
 			h6Gs();
-			W6XH(new Action(tabSwitch.TqmV));
+			W6XH(new Action(tabSwitch.ShowScanResultDialog));
 		}
 		catch (Exception ex)
 		{
@@ -556,14 +494,14 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 				return;
 			}
 			FileInfo info = new FileInfo(parts[0]);
-			bool deleted = s6Gv(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), deleteOnlyFiles_: true, deleteReadOnlyFiles_: true);
+			bool deleted = DeleteFileSystemCleanTemp(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true, systemCleanerUpdate: true);
 			if (deleted)
 			{
 				// The result store entry is removed only after the file itself has been deleted.
 				new XVJ.OVP().IU9(parts[0]);
 				u6Go(parts[0], parts[1]);
 			}
-			M6XG(IsScan_: false);
+			M6XG(false);
 			G6bR();
 			H6T8(cqVA.pqVB.LqWw);
 			s6bH();
@@ -649,8 +587,8 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			Q6w1(true, K6kv.eFixAllModule.Temp);
 			BackgroundWorker cleanWorker = new BackgroundWorker();
 			cleanWorker.WorkerReportsProgress = true;
-			cleanWorker.DoWork += a6F2;
-			cleanWorker.RunWorkerCompleted += r6FC;
+			cleanWorker.DoWork += oBgCleanTemp_CatWise_DoWork;
+			cleanWorker.RunWorkerCompleted += oBgCleanTemp_CatWise_RunWorkerCompleted;
 			cleanWorker.RunWorkerAsync(strCategory);
 		}
 		catch (Exception ex)
@@ -663,22 +601,22 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 	{
 		try
 		{
-			dqmt cleanState = new dqmt();
-			cleanState.qqmX = this;
-			cleanState.dqmk = e.Argument as string;
+			PathAction cleanState = new PathAction();
+			cleanState.Owner = this;
+			cleanState.Path = e.Argument as string;
 			// "Recycle Bin" takes its own emptying path. Every other category goes through the
 			// general delete with real-time deletion enabled.
-			if (cleanState.dqmk == "Recycle Bin")
+			if (cleanState.Path == "Recycle Bin")
 			{
-				L6FX();
+				RemoveRBJunk();
 			}
 			else
 			{
-				U6Fp(deleteRealtime_: true, cleanState.dqmk);
+				DeleteCategoryItems(userInitiated: true, cleanState.Path);
 			}
 			// The fixed pause keeps the cleaning screen visible before the UI update is queued.
 			Thread.Sleep(2000);
-			W6XH(new Action(cleanState.oqmW));
+			W6XH(new Action(cleanState.Run));
 		}
 		catch (Exception ex)
 		{
@@ -700,9 +638,9 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			G6bR();
 			s6bH();
 			T6Tg(cqVA.pqVB.nqWd);
-			V6Xw(IsScan_: false);
+			V6Xw(false);
 			W6AI(cqVA.pqVB.nqWd);
-			P6sP(IsPopup_: true);
+			P6sP(true);
 			S6G3(K6kv.eManualFixModule.Junk);
 			if (h67J != null)
 			{
@@ -731,7 +669,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			if (File.Exists(parts[0]))
 			{
 				FileInfo info = new FileInfo(parts[0]);
-				removed = e6GE(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), deleteOnlyFiles_: true);
+				removed = DeleteFileSystemCleanTemp(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true);
 				if (removed)
 				{
 					_ = new XVJ.OVP().IU6(parts[0]);
@@ -762,9 +700,9 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			G6bR();
 			s6bH();
 			T6Tg(cqVA.pqVB.nqWd);
-			V6Xw(IsScan_: false);
+			V6Xw(false);
 			W6AI(cqVA.pqVB.nqWd);
-			P6sP(IsPopup_: true);
+			P6sP(true);
 			S6G3(K6kv.eManualFixModule.Junk);
 		}
 		catch (Exception ex)
@@ -787,12 +725,12 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 					{
 						continue;
 					}
-					nqmB match = new nqmB();
+					CategoryItemFilter match = new CategoryItemFilter();
 					itemSize = item.rqh3();
 					G6CI.Remove(item);
 					// The lambda captures match, so the category used in the size filter below
 					// refers to this same object.
-					match.category = e6CX.FirstOrDefault((Eqvw vqw) => vqw.Name.Trim() == strOcc.Trim());
+					match.category = e6CX.FirstOrDefault((Eqvw vqw) => vqw.ItemScanArea.Trim() == strOcc.Trim());
 					if (match.category != null)
 					{
 						Eqvw category = match.category;
@@ -801,7 +739,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 						int remaining = category.ItemCount - 1;
 						category.ItemCount = remaining;
 						Eqvw sizedCategory = match.category;
-						long categorySize = G65D.h65U.t65W(G6CI.Where(match.YqmA).Sum((YqhF vqh) => vqh.rqh3()));
+						string categorySize = G65D.h65U.t65W(G6CI.Where(match.MatchesCategory).Sum((YqhF vqh) => vqh.rqh3()));
 						sizedCategory.CategorySize = categorySize;
 						if (match.category.ItemCount <= 0)
 						{

@@ -100,7 +100,7 @@ namespace i6kl
                     TbTempFiles.Content = L6sD("Temp", cleanedSize);
                 }
                 X62q.N6c4(X62q.h6cg() + 1);
-                W6XH(Y67N);
+                W6XH(UpdateUnUsedAppHeaderFinal);
                 // Uses e.Result rather than e.Argument. If DoWork threw before setting it, the
                 // cast throws and the catch below stops the rest of this handler.
                 bool notCancelled = !(bool)e.Result;
@@ -142,7 +142,7 @@ namespace i6kl
             }
         }
         /// <summary>
-        /// Removes the files for a single scan area. g6Gh fills n6jd, and OVP.dVf processes that
+        /// Removes the files for a single scan area. DeleteAllItemsSystemCleanerTempCatWise fills n6jd, and OVP.dVf processes that
         /// list. Unlike the parameterless overload, it does not reset LqWw or o6jS.
         /// </summary>
         private void RemoveTempFiles(string area)
@@ -154,7 +154,7 @@ namespace i6kl
                 n6jd.Clear();
                 cqVA.pqVB.vqtD = 0L;
                 d6j6 = false;
-                g6Gh(area);
+                DeleteAllItemsSystemCleanerTempCatWise(area);
                 try
                 {
                     XVJ.OVP remover = new XVJ.OVP();
@@ -173,7 +173,7 @@ namespace i6kl
             }
         }
         /// <summary>
-        /// Removes the files for every temp area. x6GM fills n6jd, then the remover acts on it, and
+        /// Removes the files for every temp area. DeleteAllItemsSystemCleanerTemp fills n6jd, then the remover acts on it, and
         /// finally the temp totals and the result list o6jS are cleared. The completion handler
         /// reads o6jS.Count afterwards.
         /// </summary>
@@ -184,7 +184,7 @@ namespace i6kl
                 n6jd.Clear();
                 cqVA.pqVB.vqtD = 0L;
                 d6j6 = false;
-                x6GM();
+                DeleteAllItemsSystemCleanerTemp();
                 try
                 {
                     xGX.zGk.HT4.Clear();
@@ -254,7 +254,7 @@ namespace i6kl
                 bool hasSelection = !string.IsNullOrEmpty(cqVA.pqVB.BqtC);
                 if (hasSelection)
                 {
-                    kqYE categoryFilter = new kqYE();
+                    KeyMatch categoryFilter = new KeyMatch();
                     bool added = false;
                     bool noIgnoreList = t67y == null;
                     // The ignore list object is created on demand, so this works before any
@@ -266,14 +266,14 @@ namespace i6kl
                     t67y.Lv1(cqVA.pqVB.BqtC, pee.pex.eIgnoreListType.Spyware, true,  out added);
                     // The filter keys on the text before the first '|'. For "12|Adware" it matches
                     // "12". Split never returns an empty array, so [0] always exists.
-                    categoryFilter.FqYh =cqVA.pqVB.BqtC.Split('|')[0];
+                    categoryFilter.Key =cqVA.pqVB.BqtC.Split('|')[0];
                     bool hasResults;
                     try
                     {
                         hasResults = t67y != null && t67y.blT() != null;
                         if (hasResults)
                         {
-                            IEnumerable<KeyValuePair<string, List<AiB.UiT>>> matches = t67y.blT().Where(categoryFilter.XqYM);
+                            IEnumerable<KeyValuePair<string, List<AiB.UiT>>> matches = t67y.blT().Where(categoryFilter.Matches);
                             // First() throws if no group matches. The inner catch logs that case,
                             // and the view reset below still runs.
                             KeyValuePair<string, List<AiB.UiT>> firstMatch = matches.First();
@@ -703,7 +703,7 @@ namespace i6kl
                 bool canUpgrade = O6TZ(this);
                 if (canUpgrade)
                 {
-                    z6TN();
+                    I6XL();
                 }
                 Y6TB("LeftPanel");
             }
@@ -724,7 +724,7 @@ namespace i6kl
                 U62d.wV9("TbResCenHead_Click", er.Message);
             }
         }
-        private void btnActionCenter_Click(object sender, RoutedEventArgs e)
+        private void ActionCenter_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -839,7 +839,7 @@ namespace i6kl
 							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
-								r6jv = ((p65b.j65A)h6CL.g67o.lstDownload.SelectedItem).FullPath;
+								r6jv = ((DrariVo.Model.DownloadItem)h6CL.g67o.lstDownload.SelectedItem).FullPath;
 							}
 						}
                     }
@@ -931,7 +931,7 @@ namespace i6kl
 							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
-								r6jv = ((p65b.j65A)h6CL.g67o.lstDownload.SelectedItem).FullPath;
+								r6jv = ((DrariVo.Model.DownloadItem)h6CL.g67o.lstDownload.SelectedItem).FullPath;
 							}
 						}
                     }

@@ -1,0 +1,361 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Data;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Interop;
+using System.Windows.Media;
+using System.Windows.Threading;
+
+namespace i6kl
+{
+	// The members of K6kv that its pieces use and none of them declares: its fields, its constructor,
+	// and the methods written from their callers.
+	public partial class K6kv
+	{
+		internal f6Qh.E6QM A623;
+		internal System.ComponentModel.BackgroundWorker A67z = new System.ComponentModel.BackgroundWorker();
+		internal F6JV.t6Jd b67e;
+		public static DependencyProperty b6CZ;
+		internal int B6j2;
+		internal List<Yqyb> b6j3;
+		internal ArrayList b6ju;
+		internal bool bManualFix;
+		internal int C628;
+		internal z6Y7.N6Yp c62A;
+		internal System.ComponentModel.BackgroundWorker C62k;
+		public static bool c6Ce;
+		internal bool C6Ch;
+		internal Window C6Ct;
+		internal string C6jT;
+		internal o6Qp.W6QF d62F;
+		internal int d62I;
+		internal bool d67w;
+		internal DataTable d6C3;
+		internal System.ComponentModel.BackgroundWorker d6CJ;
+		internal Window d6CU;
+		internal System.Windows.Forms.NotifyIcon D6CW = new System.Windows.Forms.NotifyIcon();
+		internal bool d6j6;
+		internal bool d6j8;
+		internal long D6jc;
+		internal bool d6jg;
+		internal z6yz.w6yY D6jL;
+		public static wbp.NbF.eASPScan E62i;
+		internal System.Diagnostics.Stopwatch e62m = new System.Diagnostics.Stopwatch();
+		public static string E62n;
+		internal List<Eqvw> e6CX;
+		internal I6vb.v6vA f675;
+		internal System.ComponentModel.BackgroundWorker f67m;
+		internal bool f6Cf;
+		internal bool F6CM;
+		internal List<yqhI> F6CY = new List<yqhI>();
+		internal System.Timers.Timer G62o = new System.Timers.Timer();
+		internal DispatcherTimer g62P;
+		internal DrariVo.CleaningProcessPopUp G62T;
+		internal ScanTypeArea g67l;
+		internal object g67o;
+		internal bool g6C5;
+		public static ObservableCollection<YqhF> G6CI = new ObservableCollection<YqhF>();
+		internal System.ComponentModel.BackgroundWorker g6jP;
+		internal bool H624;
+		internal a6h3.E6hu h62G;
+		public static string H62x;
+		internal V6He.R6Hx h67J;
+		internal e6aS.a6aq H67p;
+		internal k6nq.n6n6 H67P;
+		public static K6kv h6CL;
+		internal string h6j4;
+		internal System.Text.StringBuilder h6jE;
+		internal N6en.M6e3 i67a;
+		internal System.ComponentModel.BackgroundWorker I67I = new System.ComponentModel.BackgroundWorker();
+		internal FqGG.oqGw I67v;
+		internal bool I6CP;
+		internal System.Timers.Timer j62j = new System.Timers.Timer();
+		internal S6HI.q6Hm J67T;
+		internal System.ComponentModel.BackgroundWorker j67Y;
+		internal int J6jh;
+		internal DateTime k626;
+		internal E6yj.B6yC k62C;
+		internal bool k6CH;
+		public static wbp.NbF.eASPScanType k6Cp;
+		internal string K6CT;
+		internal string k6jG;
+		internal DispatcherTimer L62J;
+		internal y6eg.U6e8 L67G;
+		internal DataTable l6j5;
+		internal bool L6jK;
+		internal z6YA.z6YB M62B;
+		internal System.Diagnostics.Stopwatch m62Q = new System.Diagnostics.Stopwatch();
+		internal R6iq.c6i6 m670;
+		internal a6a4.b6ag m67n;
+		internal e6M7.a6Mp m67R;
+		public static d3T.u3G M6CC;
+		internal System.Timers.Timer m6Cw;
+		internal System.ComponentModel.BackgroundWorker M6ja;
+		internal System.ComponentModel.BackgroundWorker N629 = new System.ComponentModel.BackgroundWorker();
+		internal F60r.P60Q N67h;
+		internal System.Windows.Media.Effects.Effect N6CD;
+		internal List<Eqvw> N6Cs;
+		internal Dictionary<string, List<FileInfo>> n6jd;
+		internal Dictionary<string, List<WqgP.tqgo>> N6jZ;
+		internal Brush o62E;
+		internal Brush O62M;
+		internal J6vj.g6vC o62U;
+		internal e6aS.a6aq O67b;
+		internal B6xv.t6xh O67j;
+		internal Thread o6CO;
+		internal int O6j7;
+		public static List<YqhF> o6jS = new List<YqhF>();
+		internal Window P62s;
+		internal bool P62S;
+		internal string p6C1;
+		public static string P6C7;
+		public static bool p6Ca;
+		internal System.Diagnostics.Stopwatch P6Cc = new System.Diagnostics.Stopwatch();
+		internal System.Diagnostics.Stopwatch P6CK = new System.Diagnostics.Stopwatch();
+		public static string P6Co;
+		internal System.Text.StringBuilder p6Cq;
+		internal uZm.BZ1 P6Cu;
+		internal System.Timers.Timer P6jF = new System.Timers.Timer();
+		internal aqyW P6jj;
+		internal string p6js;
+		internal eScannerCategory q671;
+		internal e6aS.a6aq q672;
+		internal J6xt.v6xD q67E;
+		internal bool Q6C4;
+		public static bool q6CE;
+		internal bool q6Ci;
+		public static bool q6CQ;
+		public static int R62r;
+		internal int R62z;
+		internal X6nm.S6n1 r67M;
+		internal l6Hb.v6HA R67u;
+		public static string r6CR;
+		internal DriveInfo[] r6jo;
+		internal string r6jv;
+		internal System.Diagnostics.Stopwatch s6C9 = new System.Diagnostics.Stopwatch();
+		public static long S6Cm;
+		internal Thread S6Cr;
+		internal System.Timers.Timer S6jb = new System.Timers.Timer();
+		internal List<YqhF> S6je = new List<YqhF>();
+		internal List<FileInfo> S6jU;
+		internal e6Yw.D6Ys T62b;
+		internal bool T62f;
+		internal Window T62w;
+		internal e6aS.a6aq t67C;
+		internal y6ed.g6eZ t67x;
+		public static Ghf.zhy t67y;
+		public static APCAction T6j9;
+		internal System.ComponentModel.BackgroundWorker T6jH;
+		internal bool t6jM;
+		internal FrameworkElement T6jp;
+		internal FrameworkElement T6jp1;
+		internal FrameworkElement T6jp_Scan;
+		internal FrameworkElement T6jq;
+		internal FrameworkElement T6jqJunkScan;
+		internal FrameworkElement T6jqScan;
+		internal int t6jx;
+		internal FrameworkElement T6tqDelete;
+		internal FrameworkElement T6tqScan;
+		internal FrameworkElement T6uu;
+		internal FrameworkElement T6uujunkFile;
+		internal FrameworkElement T6uuRegistry;
+		internal FrameworkElement T6uuScan;
+		internal FrameworkElement T6uutemp;
+		internal TextBlock txtAnalyzingIdentityProtection;
+		internal TextBlock txtAnalyzingJunkCleaner;
+		internal TextBlock txtAnalyzingMalwareProtection;
+		internal TextBlock txtAnalyzingOfTemp;
+		internal JdY.RdI U62d = new JdY.RdI();
+		internal e6aS.a6aq u67B;
+		internal j6h5.L6hi U67i;
+		internal string u6CG;
+		public static bool U6Cn;
+		internal f6ll.H6lv u6j0;
+		public static string u6jp;
+		internal string U6jw;
+		internal int V621;
+		internal string v62e;
+		internal string V62K;
+		internal Window V62X;
+		internal System.ComponentModel.BackgroundWorker V67f = new System.ComponentModel.BackgroundWorker();
+		internal bool v6CF;
+		internal string V6Ck;
+		internal bool v6Cv;
+		internal Dictionary<string, List<FileInfo>> V6jN = new Dictionary<string, List<FileInfo>>();
+		public static bool w62c;
+		internal string w62g;
+		internal w6fD.h6fU W62p;
+		internal wCA.pCB w6C0 = new wCA.pCB();
+		internal K6qD.m6qU X62q = new K6qD.m6qU();
+		internal o6HL.H6HK X673;
+		internal int X6C6;
+		public static System.Diagnostics.Stopwatch X6CA;
+		internal Dictionary<string, List<AiB.UiT>> x6Cx;
+		internal DriveInfo[] X6jR;
+		internal e6aS.a6aq Y677;
+		internal e6aS.a6aq Y67A;
+		public static bool Y6C2;
+		internal bool Y6CB;
+		public static SCAction Y6Cz;
+		internal aqyW Y6jC;
+		internal string y6jl;
+		internal bool z6jA;
+		internal ArrayList z6jJ;
+		internal List<Yqyb> z6jn;
+		public static List<yqhI> z6jq = new List<yqhI>();
+		internal FrameworkElement z6s6;
+
+		// The window's constructor: loads the view (mainwindow.xaml) through the connector, keeps the
+		// instance that the other classes reach through h6CL, then fills the texts (loadStringsFromINI)
+		// and the free or registered panels (setFreeAndRegisteredTabs). The timers get their handlers
+		// (the licence check hourly, the auto scan once enabled), the dim effect of the dialogs is set,
+		// and the notifier takes its first readings, after which its timer runs.
+		public K6kv()
+		{
+			InitializeComponent();
+			h6CL = this;
+			d6kQ();
+			i6km();
+			N6CD = new System.Windows.Media.Effects.BlurEffect();
+			G62o.Interval = 3600000d;
+			G62o.Elapsed += D6kz;
+			j62j.Elapsed += d6XZ;
+			System.ComponentModel.BackgroundWorker notifierEvents = new System.ComponentModel.BackgroundWorker();
+			notifierEvents.DoWork += BgNotifierEvents_DoWork;
+			notifierEvents.RunWorkerCompleted += BgNotifierEvents_RunWorkerCompleted;
+			notifierEvents.RunWorkerAsync();
+		}
+
+		[DllImport("user32", EntryPoint = "MonitorFromWindow")]
+		internal static extern IntPtr w6B5(IntPtr handle, int flags);
+
+		[DllImport("user32", EntryPoint = "GetMonitorInfo")]
+		internal static extern bool v6Bi(IntPtr monitor, Qqls monitorInfo);
+
+		[DllImport("shell32.dll", EntryPoint = "SHEmptyRecycleBin")]
+		private static extern int a6AP(IntPtr handle, string rootPath, RecycleFlag flags);
+
+		// Hooks WindowProc into the window's message loop once its handle exists.
+		private void Window_OnSourceInitialized(object sender, EventArgs e)
+		{
+			try
+			{
+				HwndSource.FromHwnd(new WindowInteropHelper(this).Handle).AddHook(WindowProc);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("Window_OnSourceInitialized()", ex.Message);
+			}
+		}
+
+		// The menu button opens the right menu and blurs the register panel, or closes it again.
+		private void ShowMenu_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				if (!d67w)
+				{
+					pnlRegister.Effect = new System.Windows.Media.Effects.BlurEffect();
+					g6TX(true);
+				}
+				else
+				{
+					g6TX(false);
+					pnlRegister.Effect = null;
+				}
+				// d67w records whether the menu is open.
+				d67w = !d67w;
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("ShowMenu_Click()", ex.Message);
+			}
+		}
+
+		// Shows or hides the right menu.
+		private void g6TX(bool show)
+		{
+			myPopupGrid.Visibility = show ? Visibility.Visible : Visibility.Collapsed;
+		}
+
+		private void btnMininmize_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				WindowState = WindowState.Minimized;
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnMininmize_Click()", ex.Message);
+			}
+		}
+
+		// Runs the update check of the window's load (V6B4 on j67Y) again, as one the user asked for; a click while it runs is ignored.
+		private void btnCheckforUpdate_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				if (!j67Y.IsBusy)
+				{
+					j67Y.RunWorkerAsync(true);
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnCheckforUpdate_Click()", ex.Message);
+			}
+		}
+
+		// Settings (the right menu, the events nag and the App's "settings" switch): the window
+		// WelteRo.Forms.Settings, modal over the dimmed main window, as K6kv's other dialogs.
+		public void H6Td(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				c6Xy();
+				WelteRo.Forms.Settings settings = new WelteRo.Forms.Settings();
+				settings.Owner = this;
+				r6XI(this);
+				settings.ShowDialog();
+				D6Xz(this);
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("btnSettings_Click()", ex.Message);
+			}
+		}
+
+		private void d6AB(object sender, System.ComponentModel.DoWorkEventArgs e)
+		{
+			checkIfAnyDriveIsAdded();
+		}
+
+		// The cached lambdas of the compiler's closure class for K6kv's static lambdas.
+		private sealed partial class bqyi
+		{
+			public static readonly bqyi tqQR = new bqyi();
+			public static Func<AiB.UiT, bool> RqrW;
+			public static Func<AiB.UiT, bool> oqra;
+			public static Func<KeyValuePair<string, List<AiB.UiT>>, string> dqOw;
+			public static Func<KeyValuePair<string, List<AiB.UiT>>, int> hqOG;
+		}
+
+		// Set by the static constructor in MainWindow.cs.
+		public static bool fForceExit, bfirstinstallCall, fDurationInterval, fProblemRelatedCompSelected, fAutoOpeningLaunch, fAutoLaunchFromTray, fIsFirstInstall, enable_startup_notification, IsAutoOpenApp, fIsMinFromSysTray, bTransientWindow, fFromUninstall, fProcessedFromCC, fStartSelectedItemClean, fScanInProgress, fCleanInProgress, fScanStopped, fCleanStopped, fRebootRequired, fShowResultOnly, fAlreadyScanDone, fscan720;
+		public static string strAutolaunchProb, GscanID, strlistofScan, strtype, strautocmdline, strAPCPath, ExpPath, strscandir, strregdir;
+		public static int nCleanModule, gblInt, FreeSpccOld;
+		public static long sflastOneClicktCleanResult720, fUninstallTimeEnd;
+		public static eAIPScan eCurPCSCType;
+		public static SolidColorBrush sc_low, sc_high;
+		public static UserControl ucCardTabPanel, ucCleanCleanPanel, ucp2;
+		public static object AppInfo;
+		public static System.Diagnostics.Stopwatch stopwatch;
+		public static List<string> resultReturn;
+	}
+}

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using Microsoft.Win32;
+
+namespace wkC
+{
+    /// <summary>
+    /// The program's second set of globals: its key and the two stores of its settings (the
+    /// current user's and the machine's), its names, and the launch arguments and switches that
+    /// the screens share.
+    /// </summary>
+    public static class gk2
+    {
+        /// <summary>The program's registry key, below a hive.</summary>
+        public static string ps8()
+        {
+            return cqVA.pqVB.GqUe();
+        }
+
+        /// <summary>Writes a value under the program's key of the current user.</summary>
+        public static void Fkv(string name, object value, RegistryValueKind kind)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ps8()))
+            {
+                key.SetValue(name, value, kind);
+            }
+        }
+
+        /// <summary>Reads a value under the program's key of the current user; null when it is missing.</summary>
+        public static object Mkh(string name)
+        {
+            return LkM(name, null);
+        }
+
+        /// <summary>Reads a value under the program's key of the current user; defaultValue when it is missing.</summary>
+        public static object LkM(string name, object defaultValue)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ps8()))
+            {
+                return key == null ? defaultValue : key.GetValue(name, defaultValue);
+            }
+        }
+
+        /// <summary>Writes a value under the program's key of the machine.</summary>
+        public static void pkQ(string name, object value, RegistryValueKind kind)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ps8()))
+            {
+                key.SetValue(name, value, kind);
+            }
+        }
+
+        /// <summary>Reads a value the setup wrote under the program's key of the machine; null when it is missing.</summary>
+        public static object ukf(string name)
+        {
+            return cqVA.pqVB.CqV5(name, null);
+        }
+
+        /// <summary>The free clean done ("1"), as kept in the machine's store.</summary>
+        public static string dXO()
+        {
+            return Convert.ToString(ukf("apcfcd"));
+        }
+
+        public static void jX1(string value)
+        {
+            pkQ("apcfcd", value, RegistryValueKind.String);
+        }
+
+        /// <summary>The company name.</summary>
+        public static string ckx()
+        {
+            return cqVA.pqVB.QqVP();
+        }
+
+        /// <summary>The program's version.</summary>
+        public static string Sk5()
+        {
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        }
+
+        /// <summary>The path of the program's executable.</summary>
+        public static string vXI()
+        {
+            return Process.GetCurrentProcess().MainModule.FileName;
+        }
+
+        /// <summary>The name of the program's scheduled tasks.</summary>
+        public static string dk0()
+        {
+            return cqVA.pqVB.YqDi;
+        }
+
+        /// <summary>The folder of the program's log files.</summary>
+        public static string wXc()
+        {
+            return bDP.yDo.LogFolder();
+        }
+
+        /// <summary>The campaign values the setup stored: source, campaign and medium of the tracking links.</summary>
+        public static string MXn()
+        {
+            return cqVA.pqVB.MqVj("utm_source");
+        }
+
+        public static string gXJ()
+        {
+            return cqVA.pqVB.MqVj("utm_campaign");
+        }
+
+        public static string mXR()
+        {
+            return cqVA.pqVB.MqVj("utm_medium");
+        }
+
+        /// <summary>The product name, as the scan reports and the saved shell commands carry it.</summary>
+        public static string QkH()
+        {
+            return cqVA.pqVB.YqDi;
+        }
+
+        /// <summary>The file type helper beside the program, which scans files of unknown type.</summary>
+        public static string TsS()
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "filetypehelper.exe");
+        }
+
+        /// <summary>The JSON log the malware scanner writes its results to, in the log folder.</summary>
+        public static string bkz()
+        {
+            return Path.Combine(wXc(), "ASPScanLog.json");
+        }
+
+        /// <summary>A custom scan path is valid when it names an existing folder or file.</summary>
+        public static bool YX9(string path)
+        {
+            return !string.IsNullOrEmpty(path) && (Directory.Exists(path) || File.Exists(path));
+        }
+
+        /// <summary>The licence state: registered, key and the free-clean limit.</summary>
+        public static VqdP.wqdo Sq21 = new VqdP.wqdo();
+
+        /// <summary>The options of the malware scan.</summary>
+        public static DrariVo.Module.ScanSettings nG9 = new DrariVo.Module.ScanSettings();
+
+        /// <summary>The process that takes the scan progress through aspcomm.dll: the ASP manager.</summary>
+        public static string bsw = "AspManager";
+
+        /// <summary>The folder under the data folder that boot-time deletes back up to.</summary>
+        public static string AsP = "Backup";
+
+        /// <summary>The key under HKLM\System where the boot-time helper reads its input and backup paths.</summary>
+        public static string Css = cqVA.pqVB.YqDi;
+
+        /// <summary>
+        /// The program's own scheduled tasks (the "_ST", "_PM" and "_ST_PM" tasks under the
+        /// program's task prefix). The startup alerts pass them by.
+        /// </summary>
+        public static string ssb = cqVA.pqVB.BqVH() + "_ST";
+        public static string xsF = cqVA.pqVB.BqVH() + "_PM";
+        public static string xsp = cqVA.pqVB.BqVH() + "_ST_PM";
+
+        /// <summary>The launch arguments, without slashes and quotes, in lower case.</summary>
+        public static List<string> qwr = new List<string>();
+
+        /// <summary>The item categories: key, then category and name.</summary>
+        public static Dictionary<string, KeyValuePair<string, string>> JGS = new Dictionary<string, KeyValuePair<string, string>>();
+
+        /// <summary>The registry hive the startup scan reads.</summary>
+        public static RegistryKey UGK;
+
+        /// <summary>The folder of the scan databases, as the database loader set it.</summary>
+        public static string bso;
+
+        /// <summary>The version of the database.</summary>
+        public static int EsQ;
+
+        public static pee.pex.eLoadConfiguration IwY;
+        public static pee.pex.eSetupType SsY;
+
+        public static bool KGZ;
+        public static bool WGN;
+        public static bool cGd;
+        public static bool Iwe;
+        public static bool dwf;
+        public static bool cw6;
+        public static bool Fwo;
+        public static bool NsO;
+        public static bool esz;
+    }
+}
