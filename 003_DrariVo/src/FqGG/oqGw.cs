@@ -87,6 +87,16 @@ namespace FqGG
                 return deletedAt;
             }
 
+            // Under the names the system cleaner's store (XVJ.OVP) calls them: it keeps the path as
+            // the item's name and reads the list back from its database.
+            public string _Name() { return originalPath; }
+            public long _FileSize() { return size; }
+            public DateTime FileModifiedDate() { return deletedAt; }
+            public void SetFileName(string value) { originalPath = value; }
+            public void SetFilePath(string value) { originalPath = value; }
+            public void SetFileSize(long value) { size = value; }
+            public void SetFileModifiedDate(DateTime value) { deletedAt = value; }
+
             /// <summary>
             /// Reads a "$I" record: version (1 or 2), size and deletion time as 64-bit values,
             /// then the path: 260 UTF-16 characters in version 1, a character count and the

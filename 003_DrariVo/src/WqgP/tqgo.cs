@@ -9,7 +9,7 @@ namespace WqgP
     public class tqgo
     {
         private long sizeInBytes;
-        private readonly DateTime foundAt = DateTime.Now;
+        private DateTime foundAt = DateTime.Now;
 
         public string Name { get; set; }
 
@@ -37,5 +37,9 @@ namespace WqgP
         {
             return foundAt;
         }
+
+        // Under the names the system cleaner's store (XVJ.OVP) calls them; it sets the date of a stored item.
+        public void SetFileSize(long value) { Wqgi(value); }
+        public void SetModifiedDate(DateTime value) { foundAt = value; }
     }
 }

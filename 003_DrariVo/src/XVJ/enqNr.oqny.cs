@@ -9,8 +9,16 @@ using System.Security.Principal;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using wbp;
+using static wbp.NbF;
 using XVJ.Putcleaner;
+using SQLiteHandler = e0m.W01;
+using clsUtility = wCA.pCB;
+using clsFileHandlingOperation = mT7.fTp;
+using JunkTrackerFiles = obc.XbS;
+using JunkItem = WqgP.tqgo;
+using RecyleBinFileInfo = FqGG.oqGw.EStk;
+using CommenVariable = cqVA.pqVB;
+using MessageLoader = vqdk.IqdW;
 
 namespace XVJ
 {
@@ -51,7 +59,7 @@ namespace XVJ
 				{
 					System.Data.SQLite.SQLiteConnection.CreateFile(text);
 				}
-				sqliteHandler.SetConnectionString(text);
+				sqliteHandler.CheckMyConnState(utility.GetBackupFilesPath(), databaseName, false, true);
 				if (sqliteHandler.GetConnection().State == ConnectionState.Closed)
 				{
 					sqliteHandler.GetConnection().Open();
@@ -82,7 +90,7 @@ namespace XVJ
 				}
 				if (sqliteHandler.GetConnection().GetSchema("Tables").Select("Table_Name = 'SystemCleaner_Setting'").Length == 0)
 				{
-					sqliteHandler.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [SystemCleaner_Setting] ( [ID] integer PRIMARY KEY ASC AUTOINCREMENT,[Category] int ,[CategoryType] varchar ,[TypeValue] int,[isChecked] int); insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Backup_Files_Of_Windows.ToString().Replace("_", " ") + "',1,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Downloaded_Program_Files.ToString().Replace("_", " ") + "',2,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Recently_Used_Programs.ToString().Replace("_", " ") + "',3,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Log_Files_and_Activity_Traces.ToString().Replace("_", " ") + "',4,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Unnecessary_Files_of_Dot_Net.ToString().Replace("_", " ") + "',5,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Unnecessary_Files_of_WPF_Font.ToString().Replace("_", " ") + "',6,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Temporary_Files.ToString().Replace("_", " ") + "',7,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Report_And_Log_Files.ToString().Replace("_", " ") + "',8,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(1,'" + SystemCleanerType.Thumbnail_Cache.ToString().Replace("_", " ") + "',9,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'" + SystemCleanerType.Old_Prefetch_Data.ToString().Replace("_", " ") + "',10,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Network_Passwords.ToString().Replace("_", " ") + "',11,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Other_Explorer_MRUs.ToString().Replace("_", " ") + "',12,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Search_Auto_Complete.ToString().Replace("_", " ") + "',13,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Taskbar_Jumplist.ToString().Replace("_", " ") + "',14,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Chkdsk_File_Fragments.ToString().Replace("_", " ") + "',15,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Clipboard.ToString().Replace("_", " ") + "',16,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Desktop_Shortcuts.ToString().Replace("_", " ") + "',17,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.DNS_Cache.ToString().Replace("_", " ") + "',18,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Memory_Dumps.ToString().Replace("_", " ") + "',19,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Start_Menu_Shortcuts.ToString().Replace("_", " ") + "',20,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'" + SystemCleanerType.Windows_Error_Reporting.ToString().Replace("_", " ") + "',21,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (2,'" + SystemCleanerType.Windows_Log_Files.ToString().Replace("_", " ") + "',22,1);");
+					sqliteHandler.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [SystemCleaner_Setting] ( [ID] integer PRIMARY KEY ASC AUTOINCREMENT,[Category] int ,[CategoryType] varchar ,[TypeValue] int,[isChecked] int); insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Backup Files Of Windows',1,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Downloaded Program Files',2,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Recently Used Programs',3,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Log Files and Activity Traces',4,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Unnecessary Files of Dot Net',5,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Unnecessary Files of WPF Font',6,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Temporary Files',7,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Report And Log Files',8,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(1,'Thumbnail Cache',9,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (1,'Old Prefetch Data',10,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Network Passwords',11,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Other Explorer MRUs',12,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Search Auto Complete',13,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Taskbar Jumplist',14,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Chkdsk File Fragments',15,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Clipboard',16,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Desktop Shortcuts',17,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'DNS Cache',18,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Memory Dumps',19,1);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Start Menu Shortcuts',20,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values(2,'Windows Error Reporting',21,0);insert into SystemCleaner_Setting (Category,CategoryType,TypeValue,isChecked) values (2,'Windows Log Files',22,1);");
 				}
 				if (sqliteHandler.GetConnection().State == ConnectionState.Closed)
 				{
@@ -100,7 +108,7 @@ namespace XVJ
 				{
 					sqliteHandler.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [IP_RescueCentre] ( [nid] integer PRIMARY KEY ASC AUTOINCREMENT,[Location] varchar ,[UserName] varchar ,[Password] varchar,[Browser] varchar, [SID] varchar); ");
 				}
-				sqliteHandler.MyConn2 = new System.Data.SQLite.SQLiteConnection(sqliteHandler.ConnectionString());
+				sqliteHandler.UpdateConnection = new System.Data.SQLite.SQLiteConnection(sqliteHandler.GetConnectionString());
 				DeletePreviousDBName();
 			}
 			catch (Exception ex)
@@ -207,7 +215,7 @@ namespace XVJ
 			}
 		}
 
-		public void InsertJunkSystemCleaner(List<RecyleBinFileInfo> _AllJunkFiles)
+		public void uV0(List<RecyleBinFileInfo> _AllJunkFiles)
 		{
 			try
 			{
@@ -297,6 +305,8 @@ namespace XVJ
 				utility.appendErrorLog("InsertTempFilesinDB()|Method()|excpetion:" + ex.Message);
 			}
 		}
+
+		public void gVe() { InsertBrowserTracesinDB(); }
 
 		public void InsertBrowserTracesinDB()
 		{
@@ -460,7 +470,7 @@ namespace XVJ
 							DataRow dataRow = sqliteHandler.dTset.Tables[0].NewRow();
 							dataRow["SCName"] = item.Name;
 							dataRow["SCDateTime"] = string.Format("{0:yyyy/MM/dd}", DateTime.Now).ToString();
-							dataRow["SCSize"] = item.GetFileSize();
+							dataRow["SCSize"] = item.Hqge();
 							dataRow["filePath"] = filePath;
 							dataRow["SCCategory"] = 2.ToString();
 							dataRow["SCType"] = catgoryTypeValue;
@@ -479,6 +489,8 @@ namespace XVJ
 				utility.appendErrorLog("InsertJunkSystemCleaner()|Method()|excpetion:" + ex.Message);
 			}
 		}
+
+		public string aVa(string categoryName) { return getCatgoryTypeValue(categoryName); }
 
 		public string getCatgoryTypeValue(string categoryName)
 		{
@@ -579,7 +591,7 @@ namespace XVJ
 			return result;
 		}
 
-		public string getCatgoryTypeString(int typeValue)
+		public string dVE(int typeValue)
 		{
 			string result = string.Empty;
 			try
@@ -670,7 +682,7 @@ namespace XVJ
 			return result;
 		}
 
-		public string getCatgoryTypeDisplayName(int typeValue)
+		public string NVM(int typeValue)
 		{
 			string result = string.Empty;
 			try
@@ -763,7 +775,7 @@ namespace XVJ
 
 		public SystemCleanerType getCatgoryTypeName(int typeValue)
 		{
-			SystemCleanerType result = SystemCleanerType.Temporary_Files;
+			SystemCleanerType result = SystemCleanerType.FpQzY;
 			try
 			{
 				result = (SystemCleanerType)typeValue;
@@ -775,7 +787,7 @@ namespace XVJ
 			return result;
 		}
 
-		public void InsertSystemCleaner(Dictionary<string, List<JunkTrackerFiles>> _keyValuePairstos, Dictionary<string, List<JunkItem>> _allBrowserHistory)
+		public void HVv(Dictionary<string, List<JunkTrackerFiles>> _keyValuePairstos, Dictionary<string, List<JunkItem>> _allBrowserHistory)
 		{
 			try
 			{
@@ -793,7 +805,7 @@ namespace XVJ
 			}
 		}
 
-		public void InsertSystemCleaner(Dictionary<string, List<JunkTrackerFiles>> _keyValuePairstos)
+		public void pVl(Dictionary<string, List<JunkTrackerFiles>> _keyValuePairstos)
 		{
 			try
 			{
@@ -810,7 +822,7 @@ namespace XVJ
 			}
 		}
 
-		public void UpdateSCDBAfterCleaning(Dictionary<string, List<FileInfo>> _keyValuePairstos, Dictionary<string, List<JunkItem>> _allBrowserHistory)
+		public void zVy(Dictionary<string, List<FileInfo>> _keyValuePairstos, Dictionary<string, List<JunkItem>> _allBrowserHistory)
 		{
 			try
 			{
@@ -829,7 +841,7 @@ namespace XVJ
 			}
 		}
 
-		public void UpdateSCDBAfterCleaning(Dictionary<string, List<FileInfo>> _keyValuePairstos)
+		public void dVf(Dictionary<string, List<FileInfo>> _keyValuePairstos)
 		{
 			try
 			{
@@ -859,6 +871,8 @@ namespace XVJ
 				utility.appendErrorLog("DeleteALLSystemCleaner()|Method()|excpetion:" + ex.Message);
 			}
 		}
+
+		public void FVr() { DeleteRBCleaner(); }
 
 		public void DeleteRBCleaner()
 		{
@@ -904,7 +918,7 @@ namespace XVJ
 			}
 		}
 
-		public Dictionary<string, List<JunkItem>> GetJunkFiles()
+		public Dictionary<string, List<JunkItem>> KVm()
 		{
 			Dictionary<string, List<JunkItem>> dictionary = new Dictionary<string, List<JunkItem>>();
 			try
@@ -949,7 +963,7 @@ namespace XVJ
 											utility.appendErrorLog("GetJunkFiles()|Foreach inner Loop()|excpetion:" + ex.ToString());
 										}
 									}
-									dictionary.Add(getCatgoryTypeName(Convert.ToInt32(text)).ToString().Replace("_", " "), list);
+									dictionary.Add(dVE(Convert.ToInt32(text)).Replace("_", " "), list);
 								}
 								dataTable2 = null;
 								list = null;
@@ -971,7 +985,7 @@ namespace XVJ
 			return dictionary;
 		}
 
-		public List<RecyleBinFileInfo> GetJunkRecyleBin()
+		public List<RecyleBinFileInfo> gVI()
 		{
 			List<RecyleBinFileInfo> list = new List<RecyleBinFileInfo>();
 			try
@@ -1045,7 +1059,7 @@ namespace XVJ
 									FileInfo item = new FileInfo(path);
 									list.Add(item);
 								}
-								dictionary.Add(getCatgoryTypeName(Convert.ToInt32(text)).ToString().Replace("_", " "), list);
+								dictionary.Add(dVE(Convert.ToInt32(text)).Replace("_", " "), list);
 							}
 							dataTable = null;
 							list = null;
@@ -1104,7 +1118,7 @@ namespace XVJ
 										utility.appendErrorLog("GetTempFiles()|Foreach Inner loop()|excpetion:" + ex2.ToString());
 									}
 								}
-								dictionary.Add(getCatgoryTypeName(Convert.ToInt32(text)).ToString().Replace("_", " "), list);
+								dictionary.Add(dVE(Convert.ToInt32(text)).Replace("_", " "), list);
 							}
 							dataTable = null;
 							list = null;
@@ -1123,7 +1137,7 @@ namespace XVJ
 			return dictionary;
 		}
 
-		public bool DeleteTempFile(string path)
+		public bool IU9(string path)
 		{
 			bool result = false;
 			try
@@ -1145,7 +1159,7 @@ namespace XVJ
 			return result;
 		}
 
-		public bool DeleteJunkFile(string path)
+		public bool IU6(string path)
 		{
 			bool result = false;
 			try
@@ -1167,7 +1181,7 @@ namespace XVJ
 			return result;
 		}
 
-		public bool DeleteRecyleBinFile(string name)
+		public bool IUq(string name)
 		{
 			bool result = false;
 			try
@@ -1189,7 +1203,7 @@ namespace XVJ
 			return result;
 		}
 
-		public Dictionary<string, List<FileInfo>> GetTempFilesforBackup(bool _NeedResetFileSize = true)
+		public Dictionary<string, List<FileInfo>> zUS(bool _NeedResetFileSize = true)
 		{
 			Dictionary<string, List<FileInfo>> dictionary = new Dictionary<string, List<FileInfo>>();
 			try
@@ -1223,7 +1237,7 @@ namespace XVJ
 									FileInfo item = new FileInfo(path);
 									list.Add(item);
 								}
-								dictionary.Add(getCatgoryTypeName(Convert.ToInt32(text)).ToString().Replace("_", " "), list);
+								dictionary.Add(dVE(Convert.ToInt32(text)).Replace("_", " "), list);
 							}
 							dataTable = null;
 							list = null;
@@ -1238,7 +1252,7 @@ namespace XVJ
 			return dictionary;
 		}
 
-		public Dictionary<string, List<JunkItem>> PopulateJunkItems()
+		public Dictionary<string, List<JunkItem>> CUc()
 		{
 			try
 			{
@@ -1326,7 +1340,7 @@ namespace XVJ
 										}
 									}
 								}
-								browserTraceItems.Add(getCatgoryTypeName(Convert.ToInt32(item)).ToString().Replace("_", " "), list);
+								browserTraceItems.Add(dVE(Convert.ToInt32(item)).Replace("_", " "), list);
 							}
 							dataTable2 = null;
 							dataSet2 = null;
@@ -1343,7 +1357,7 @@ namespace XVJ
 			return browserTraceItems;
 		}
 
-		public string GetSelectedSystemCleanerCategoryForCleaning()
+		public string FUK()
 		{
 			string text = string.Empty;
 			List<SystemCleanerType> list = new List<SystemCleanerType>();
@@ -1537,7 +1551,7 @@ namespace XVJ
 						if (isChecked)
 						{
 							BrowserTraceSettings.SetInternetExplorerTraces(1);
-							CommenVariable.SelectedSystemCleanerTypes.Add(SystemCleanerType.Internet_Explorer_Traces);
+							CommenVariable.SelectedSystemCleanerTypes.Add(SystemCleanerType.SC_RECENT_PLACE);
 						}
 						else
 						{
@@ -1549,7 +1563,7 @@ namespace XVJ
 						if (isChecked)
 						{
 							BrowserTraceSettings.SetFirefoxTraces(1);
-							CommenVariable.SelectedSystemCleanerTypes.Add(SystemCleanerType.Mozilla_Firefox_Traces);
+							CommenVariable.SelectedSystemCleanerTypes.Add(SystemCleanerType.SC_NOW_PLAYING);
 						}
 						else
 						{
@@ -1561,7 +1575,7 @@ namespace XVJ
 						if (isChecked)
 						{
 							BrowserTraceSettings.SetChromeTraces(1);
-							CommenVariable.SelectedSystemCleanerTypes.Add(SystemCleanerType.Google_Chrome_Traces);
+							CommenVariable.SelectedSystemCleanerTypes.Add(SystemCleanerType.SC_RIGHTCLICK_MENU);
 						}
 						else
 						{
@@ -1631,14 +1645,14 @@ namespace XVJ
 			return result;
 		}
 
-		public void removeEmptyTempSubFolders()
+		public void OUd()
 		{
 			try
 			{
 				string[] array = new string[2]
 				{
 					Path.GetTempPath(),
-					Path.Combine(clsFileHandlingOperation.GetKnownPath(clsFileHandlingOperation.CSIDL.CSIDL_WINDOWS), "temp")
+					Path.Combine(clsFileHandlingOperation.hB8(clsFileHandlingOperation.CSIDL.CSIDL_WINDOWS), "temp")
 				};
 				string[] array2 = array;
 				foreach (string path in array2)
@@ -1668,7 +1682,7 @@ namespace XVJ
 						{
 							if ((directoryInfo2.Attributes & FileAttributes.System) != FileAttributes.System && (directoryInfo2.Attributes & FileAttributes.ReadOnly) != FileAttributes.ReadOnly && Enumerable.Count(directoryInfo2.GetFiles()) <= 0 && Enumerable.Count(directoryInfo2.GetDirectories()) <= 0)
 							{
-								if (RuntimeInfo.IsXP() == 1)
+								if (CommenVariable.WqVf())
 								{
 									Directory.Delete(directoryInfo2.FullName);
 								}
@@ -1680,14 +1694,14 @@ namespace XVJ
 						}
 						catch (Exception ex)
 						{
-							DebugLog.WriteLine("Exception | removeEmptyTempSubFolders() : Code continued | " + ex.Message);
+							bDP.yDo.YDJ("Exception | removeEmptyTempSubFolders() : Code continued | " + ex.Message);
 						}
 					}
 				}
 			}
 			catch (Exception ex2)
 			{
-				DebugLog.WriteLine(" removeEmptyTempSubFolders() - Outer | ucSystemCleaner.cs | Exception |" + ex2.Message);
+				bDP.yDo.YDJ(" removeEmptyTempSubFolders() - Outer | ucSystemCleaner.cs | Exception |" + ex2.Message);
 			}
 		}
 	}

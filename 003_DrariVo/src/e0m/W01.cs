@@ -1112,5 +1112,19 @@ namespace e0m
         return Date;
       }
     }
+
+    #region Under the names the system cleaner's store (XVJ.OVP) calls them
+    public void CheckMyConnState(string startDirectory, string dataBaseName, bool compress, bool createNew) { OpenDatabase(startDirectory, dataBaseName, compress, createNew); }
+    public bool CheckValidTableName(string tableName) { return doesTableExist(tableName); }
+    // The store reads the schema through it, after queries that close the connection.
+    public SQLiteConnection GetConnection() { if (m_dbConnection.State == ConnectionState.Closed) m_dbConnection.Open(); return m_dbConnection; }
+    public void BeginTransaction(W01 target) { FillBlankSystemCleaner(target); }
+    public void BeginTransaction2(W01 target) { FillBlankRBCleaner(target); }
+    public void BeginTransaction3(W01 target) { FillBlankTempFile(target); }
+    public DataSet dTset { get { return UpdateDataSet; } }
+    public bool EndTransaction() { return UpdateViaDataSet(); }
+    public DataSet ReadDataSet(string selectStatement) { return SelectData(selectStatement); }
+    public uint InsertRecord(string tableName, string[] columnNames, byte[] fieldTypes, string[] fValues) { return InsertData(tableName, columnNames, fieldTypes, fValues); }
+    #endregion
   }
 }

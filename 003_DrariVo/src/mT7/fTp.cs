@@ -194,6 +194,10 @@ namespace mT7
             return result == null ? new List<FileInfo>() : new List<FileInfo>(result.Files);
         }
 
+        // ATr and iBg under the names the system cleaner's store (XVJ.OVP) calls them.
+        public static string GetSize(long size) { return ATr(size); }
+        public List<FileInfo> GetJunkFiles(XbS result) { return iBg(result); }
+
         private static bool Keeps(FileInfo file)
         {
             if (sBA == "MOD_SC" && file.LastWriteTime >= UBF)

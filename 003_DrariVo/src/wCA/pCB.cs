@@ -103,6 +103,10 @@ namespace wCA
             }
         }
 
+        // Pj6 and PC0 under the names the system cleaner's store (XVJ.OVP) calls them.
+        public string GetBackupFilesPath() { return Pj6(); }
+        public void appendErrorLog(string message) { PC0(message); }
+
         /// <summary>Writes text to a file: over what it held, or after it; with a line end when newLine.</summary>
         public void zCe(string text, string path, bool overwrite, bool newLine)
         {

@@ -26,10 +26,16 @@ namespace wbp
             ASP
         }
 
-        /// <summary>The system cleaner categories, in the order the scan handles them.</summary>
+        /// <summary>
+        /// The system cleaner categories, in the order the scan handles them, numbered from 1 as the
+        /// TypeValue of the store's SystemCleaner_Setting rows (1 backup copies of Windows ... 22
+        /// Windows log files). The temp scan takes 7 to 10 (temporary files, report and log files,
+        /// thumbnail cache, old prefetch data), which the junk scan leaves, and 23 to 25, the slots
+        /// the store's browser-trace settings add.
+        /// </summary>
         public enum SystemCleanerType
         {
-            FpR,
+            FpR = 1,
             FpQ,
             FpA,
             FpL,
@@ -51,13 +57,13 @@ namespace wbp
             FpRyY,
             FpRzY,
             FpR0Y,
-            SC_RUN_INSTALLER,
-            SC_WINDOWS_MEDIA_CACHE,
-            SC_DOWNLOADS,
             SC_RECENT_PLACE,
             SC_NOW_PLAYING,
-            SC_DELETE_WINDOWS_LOGS,
-            SC_RIGHTCLICK_MENU
+            SC_RIGHTCLICK_MENU,
+            SC_RUN_INSTALLER = FpQzY,
+            SC_DELETE_WINDOWS_LOGS = FpQ0Y,
+            SC_WINDOWS_MEDIA_CACHE = FpQ1Y,
+            SC_DOWNLOADS = FpQ2Y
         }
 
         public enum eASPScan

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace XVJ.Putcleaner
+{
+    /// <summary>The browser traces the last scan found, which the store (XVJ.OVP.gVe) keeps with the temp files.</summary>
+    public static class CommonCleaner
+    {
+        public static class BrowserHistoryHandler
+        {
+            public static List<BrowserHistoryTracker> BrowserHistoryList = new List<BrowserHistoryTracker>();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.IO;
+
+namespace XVJ.Putcleaner
+{
+    /// <summary>Folder removal the store uses from Windows Vista on.</summary>
+    public static class OttamDirectory
+    {
+        /// <summary>Removes an empty folder.</summary>
+        public static void DirectoryDelete(string path)
+        {
+            Directory.Delete(path);
+        }
+    }
+}

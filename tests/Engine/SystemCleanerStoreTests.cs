@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using cqVA;
+using obc;
+using wCA;
+using XVJ;
+using Xunit;
+using SystemCleanerType = wbp.NbF.SystemCleanerType;
+
+namespace DrariVo.Tests.Engine
+{
+    /// <summary>
+    /// The system cleaner's store, XVJ.OVP, on its database DrariVo.db in the program's data folder.
+    /// A database found there is put aside for the test and put back after it.
+    /// </summary>
+    public class SystemCleanerStoreTests : IDisposable
+    {
+        private readonly string database = Path.Combine(new pCB().Pj6(), "DrariVo.db");
+        private readonly string lowerCasePath;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public SystemCleanerStoreTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(database));
+            if (File.Exists(database))
+                File.Move(database, database + ".saved");
+            // e0m.W01 finds its file again by the lower-cased path, as Windows does; on a file system
+            // that tells case apart, that path is made too.
+            lowerCasePath = database.ToLower();
+            if (lowerCasePath != database)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(lowerCasePath));
+                File.WriteAllText(lowerCasePath, "");
+            }
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            File.Delete(database);
+            if (lowerCasePath != database)
+                File.Delete(lowerCasePath);
+            if (File.Exists(database + ".saved"))
+                File.Move(database + ".saved", database);
+            Directory.Delete(folder, true);
+        }
+
+        private FileInfo MakeFile(string name, int length)
+        {
+            string path = Path.Combine(folder, name);
+            File.WriteAllBytes(path, new byte[length]);
+            return new FileInfo(path);
+        }
+
+        [Fact]
+        public void Temp_files_found_are_stored_read_back_for_cleaning_and_what_a_clean_leaves_replaces_them()
+        {
+            var found = new XbS();
+            found.Files.AddRange(new[] { MakeFile("a.tmp", 100), MakeFile("b.tmp", 250), MakeFile("c.log", 50) });
+            new OVP().pVl(new Dictionary<string, List<XbS>> { { "Temporary Files", new List<XbS> { found } } });
+
+            pqVB.XqU7(0);
+            Dictionary<string, List<FileInfo>> stored = new OVP().zUS(true);
+            Assert.Equal(new[] { "Temporary Files" }, stored.Keys);
+            Assert.Equal(found.Files.Select(f => f.FullName).OrderBy(p => p), stored["Temporary Files"].Select(f => f.FullName).OrderBy(p => p));
+            Assert.Equal(400, pqVB.cqUp());
+
+            File.Delete(found.Files[0].FullName);
+            var left = new Dictionary<string, List<FileInfo>> { { "Temporary Files", stored["Temporary Files"].Where(f => File.Exists(f.FullName)).ToList() } };
+            new OVP().dVf(left);
+            Assert.Equal(2, new OVP().zUS(false)["Temporary Files"].Count);
+
+            Assert.True(new OVP().IU9(found.Files[1].FullName));
+            Assert.False(new OVP().IU9(found.Files[0].FullName));
+            Assert.Single(new OVP().zUS(false)["Temporary Files"]);
+        }
+
+        [Fact]
+        public void Categories_checked_in_the_settings_select_the_scans_of_the_same_number_and_names_give_their_number_back()
+        {
+            new OVP().FUK();
+            List<SystemCleanerType> selected = pqVB.zqDh;
+            // Checked by default: 4 log files and activity traces, 7 temporary files, 22 Windows log files.
+            Assert.Contains(SystemCleanerType.FpL, selected);
+            Assert.Contains(SystemCleanerType.SC_RUN_INSTALLER, selected);
+            Assert.Contains(SystemCleanerType.FpR0Y, selected);
+            // Not checked: 1 backup copies of Windows.
+            Assert.DoesNotContain(SystemCleanerType.FpR, selected);
+
+            var store = new OVP();
+            for (int type = 1; type <= 25; type++)
+                Assert.Equal(type.ToString(), store.aVa(store.dVE(type).Replace("_", " ")));
+            Assert.Equal("", store.aVa("no such category"));
+        }
+    }
+}
