@@ -19,6 +19,7 @@ namespace DrariVo.Tests.Engine
     {
         private readonly string database = Path.Combine(new pCB().Pj6(), "DrariVo.db");
         private readonly string lowerCasePath;
+        private readonly bool madeLowerCasePath;
         private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
         public SystemCleanerStoreTests()
@@ -29,7 +30,8 @@ namespace DrariVo.Tests.Engine
             // e0m.W01 finds its file again by the lower-cased path, as Windows does; on a file system
             // that tells case apart, that path is made too.
             lowerCasePath = database.ToLower();
-            if (lowerCasePath != database)
+            madeLowerCasePath = !File.Exists(lowerCasePath);
+            if (madeLowerCasePath)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(lowerCasePath));
                 File.WriteAllText(lowerCasePath, "");
@@ -40,7 +42,7 @@ namespace DrariVo.Tests.Engine
         public void Dispose()
         {
             File.Delete(database);
-            if (lowerCasePath != database)
+            if (madeLowerCasePath)
                 File.Delete(lowerCasePath);
             if (File.Exists(database + ".saved"))
                 File.Move(database + ".saved", database);
