@@ -404,6 +404,21 @@ namespace cqVA
             systemCleanerSize = value;
         }
 
+        // These counters and the selected categories (zqDh) under the names the system cleaner's store (XVJ.OVP) calls them.
+        public static long GetJunkFileSize() { return KqUA(); }
+        public static void SetJunkFileSize(long value) { DqUb(value); }
+        public static long GetTempFileSize() { return cqUp(); }
+        public static void SetTempFileSize(long value) { XqU7(value); }
+        public static List<wbp.NbF.SystemCleanerType> SelectedSystemCleanerTypes { get { return zqDh; } set { zqDh = value; } }
+        public static bool ClearBrowserTraces { get { return tqDy; } }
+
+        /// <summary>The browsers the identity protection covers, as the store reads them from its settings (IP_Setting).</summary>
+        public static bool RegistryCleaningSelected, ChromeSelected, FirefoxSelected, OperaSelected;
+        public static void SetRegistryCleaningSelected(bool value) { RegistryCleaningSelected = value; }
+        public static void SetChromeSelected(bool value) { ChromeSelected = value; }
+        public static void SetFirefoxSelected(bool value) { FirefoxSelected = value; }
+        public static void SetOperaSelected(bool value) { OperaSelected = value; }
+
         /// <summary>The malware and identity items the last scan found, as the overview counts them.</summary>
         public static int MqVF()
         {
@@ -424,21 +439,6 @@ namespace cqVA
 
         /// <summary>The categories of the system cleaner that are selected.</summary>
         public static List<wbp.NbF.SystemCleanerType> zqDh = new List<wbp.NbF.SystemCleanerType>();
-
-        // The counters and lists above under the names the system cleaner's store (XVJ.OVP) calls them.
-        public static long GetJunkFileSize() { return KqUA(); }
-        public static void SetJunkFileSize(long value) { DqUb(value); }
-        public static long GetTempFileSize() { return cqUp(); }
-        public static void SetTempFileSize(long value) { XqU7(value); }
-        public static List<wbp.NbF.SystemCleanerType> SelectedSystemCleanerTypes { get { return zqDh; } set { zqDh = value; } }
-        public static bool ClearBrowserTraces { get { return tqDy; } }
-
-        /// <summary>The browsers the identity protection covers, as the store reads them from its settings (IP_Setting).</summary>
-        public static bool RegistryCleaningSelected, ChromeSelected, FirefoxSelected, OperaSelected;
-        public static void SetRegistryCleaningSelected(bool value) { RegistryCleaningSelected = value; }
-        public static void SetChromeSelected(bool value) { ChromeSelected = value; }
-        public static void SetFirefoxSelected(bool value) { FirefoxSelected = value; }
-        public static void SetOperaSelected(bool value) { OperaSelected = value; }
 
         public static long BqW4;
         public static int QqW7;
