@@ -404,6 +404,21 @@ namespace cqVA
             systemCleanerSize = value;
         }
 
+        // These counters and the selected categories (zqDh) under the names the system cleaner's store (XVJ.OVP) calls them.
+        public static long GetJunkFileSize() { return KqUA(); }
+        public static void SetJunkFileSize(long value) { DqUb(value); }
+        public static long GetTempFileSize() { return cqUp(); }
+        public static void SetTempFileSize(long value) { XqU7(value); }
+        public static List<wbp.NbF.SystemCleanerType> SelectedSystemCleanerTypes { get { return zqDh; } set { zqDh = value; } }
+        public static bool ClearBrowserTraces { get { return tqDy; } }
+
+        /// <summary>The browsers the identity protection covers, as the store reads them from its settings (IP_Setting).</summary>
+        public static bool RegistryCleaningSelected, ChromeSelected, FirefoxSelected, OperaSelected;
+        public static void SetRegistryCleaningSelected(bool value) { RegistryCleaningSelected = value; }
+        public static void SetChromeSelected(bool value) { ChromeSelected = value; }
+        public static void SetFirefoxSelected(bool value) { FirefoxSelected = value; }
+        public static void SetOperaSelected(bool value) { OperaSelected = value; }
+
         /// <summary>The malware and identity items the last scan found, as the overview counts them.</summary>
         public static int MqVF()
         {
@@ -539,6 +554,9 @@ namespace cqVA
         public static bool xqWJ;
         public static bool zqW2;
         public static bool zqWH;
+
+        /// <summary>The settings kept in the registry, as the free-clean report reads them.</summary>
+        public static K6qD.m6qU FqWc = new K6qD.m6qU();
 
         #endregion
     }

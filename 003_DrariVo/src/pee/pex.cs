@@ -25,7 +25,10 @@ namespace pee
         public enum PBInstalledState
         {
             NotInstalled,
-            Installed
+            Installed,
+            Registered,
+            Expired,
+            UnRegistered
         }
 
         public enum eActionToPerform
@@ -175,8 +178,8 @@ namespace pee
         {
             None,
             DeepScan,
-            QuickScan,
             CustomScan,
+            QuickScan,
             SingleFileScan,
             ContextMenuScan
         }
@@ -186,8 +189,11 @@ namespace pee
             NL_ONE_TIME_EMAIL_REGISTER = 1
         }
 
+        /// <summary>The shields, by the ids the settings database keeps them under (ShieldMaster).</summary>
         public enum eShieldType
         {
+            HostFileMonitor = 1,
+            IEHomePageMonitor = 2
         }
 
         public enum SCHEDULE_OPTIONS
