@@ -46,7 +46,7 @@ namespace Ghf
                 {
                     this.DAU.Clear();
                 }
-                GtQ.OpenDatabase(l6g.S6p.h6s(pee.pex.eDbType.Spyware), true, false);
+                GtQ.OpenDatabase(l6g.S6p.h6s(pee.pex.eDbType.Spyware));
                 DataSet dataSet = GtQ.SelectData("select distinct I,N,C,L from spywaremaster");
                 for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
                 {

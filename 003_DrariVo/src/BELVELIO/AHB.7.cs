@@ -624,7 +624,7 @@ namespace Ghf
             try
             {
                 if (GtQ.GetDatabaseObject() == null)
-                    GtQ.OpenDatabase(l6g.S6p.h6s(item.Ui0), true, false);
+                    GtQ.OpenDatabase(l6g.S6p.h6s(item.Ui0));
                 if (dbValue.GetType() == typeof(ulong))
                     lookup.dE87 = GtQ.GetScalar(string.Format("select I from  main.[{0}] m where  m.D = {1}", item.Ui0.ToString(), (long)Convert.ToUInt64(dbValue)));
                 else
