@@ -98,7 +98,7 @@ namespace hJS
 
                                 scan.ScanArea = eScanArea.FileSystem;
                                 this.scan.FullPath = archive.CurrentFile.FileName;
-                                this.scan.StatusText = string.Format(Localization.LoadString("IDS_UNCOMPRESS"), FileName, PercentDone);
+                                this.scan.StatusText = string.Format(vqdk.IqdW.LoadString("IDS_UNCOMPRESS"), FileName, PercentDone);
                                 // Subscribers receive the same scan object every time, so they
                                 // should read its fields during the call and not keep it.
                                 if (this.BackupScan != null) this.BackupScan.Invoke(this.scan);
