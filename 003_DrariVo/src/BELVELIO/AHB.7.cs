@@ -97,15 +97,15 @@ namespace Ghf
                         item.Ria = setting.u69r();
                         item.rih = setting.M69m();
                         item.Value5 = setting.A69z();
-                        item.SetActionToPerform(setting.ThB());
+                        item.WindowsSettingSection = setting.m668();
                         item.V5g = pee.pex.eScanArea.WindowsSettings;
                         item.Ui0 = pee.pex.eDbType.Registry;
                         item.Bio = setting.Action;
+                        item.SetActionToPerform(setting.Lhp());
                         // Threat level and category are the same fixed values for every settings
                         // entry.
                         item.ThreatLevel = 4;
                         item.biz = true;
-                        item.WindowsSettingSection = setting.m668();
                         item.RestartType = setting.d69h();
                         item.Category = 33;
                         item.JiF = gzg.pzp.pzn;

@@ -944,7 +944,7 @@ namespace FZ0
                     string text4 = text3;
                     // AddValue settings back up the whole key, because restoring the key is what
                     // undoes the added value.
-                    bool isAddValue = item.S6z() == eActionToPerform.AddValue && item.V5g == eScanArea.WindowsSettings;
+                    bool isAddValue = item.GetActionToPerform() == eActionToPerform.AddValue && item.V5g == eScanArea.WindowsSettings;
                     if (isAddValue)
                     {
                         stVALUE = string.Empty;
@@ -976,7 +976,7 @@ namespace FZ0
                             bool flag4 = item.V5g == eScanArea.WindowsSettings;
                             if (flag4)
                             {
-                                eActionToPerform eActionToPerform = item.S6z();
+                                eActionToPerform eActionToPerform = item.GetActionToPerform();
                                 eActionToPerform eActionToPerform2 = eActionToPerform;
                                 // The mapping is Delete to replace, Edit to delete-by-value,
                                 // AddValue to add, and anything else to replace.
@@ -1209,18 +1209,18 @@ namespace FZ0
                             }
                             // This runs after the value is written so that it acts on the new
                             // setting.
-                            if (item.qSO == eWindowsSettingSection.Show_Desktop_Icon)
+                            if (item.WindowsSettingSection == eWindowsSettingSection.Show_Desktop_Icon)
                             {
                                 wPEf desktopIcons = new wPEf();
                                 desktopIcons.NPb5(false);
                                 desktopIcons = null;
                             }
                             // Settings that need a restart or a log off raise gk2.gvj.
-                            if (!gk2.gvj && item.WindowsSettingSection == eRestartType.Restart)
+                            if (!gk2.gvj && item.RestartType == eRestartType.Restart)
                             {
                                 gk2.gvj = true;
                             }
-                            if (!gk2.gvj && !gk2.gvj && item.WindowsSettingSection == eRestartType.LogOff)
+                            if (!gk2.gvj && !gk2.gvj && item.RestartType == eRestartType.LogOff)
                             {
                                 gk2.gvj = true;
                             }
@@ -1243,7 +1243,7 @@ namespace FZ0
                         RegistryKey regkey = this.utils.rKC(item.lii);
                         // On X64 an AddValue item is always opened in the 64-bit view. A missing
                         // key is created, and an empty value name leaves just the key.
-                        if (item.S6z() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
+                        if (item.GetActionToPerform() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
                         {
                             regkey = JPbe.lPbm(regkey, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
                         }
@@ -1483,17 +1483,17 @@ namespace FZ0
                                     hkCmpUser.Close();
                                 }
                             }
-                            if (item.qSO == eWindowsSettingSection.Show_Desktop_Icon)
+                            if (item.WindowsSettingSection == eWindowsSettingSection.Show_Desktop_Icon)
                             {
                                 wPEf desktopIcons = new wPEf();
                                 desktopIcons.NPb5(false);
                                 desktopIcons = null;
                             }
-                            if (!gk2.gvj && item.WindowsSettingSection == eRestartType.Restart)
+                            if (!gk2.gvj && item.RestartType == eRestartType.Restart)
                             {
                                 gk2.gvj = true;
                             }
-                            if (!gk2.gvj && !gk2.gvj && item.WindowsSettingSection == eRestartType.LogOff)
+                            if (!gk2.gvj && !gk2.gvj && item.RestartType == eRestartType.LogOff)
                             {
                                 gk2.gvj = true;
                             }
@@ -1514,7 +1514,7 @@ namespace FZ0
                     try
                     {
                         RegistryKey regkey = this.utils.rKC(item.lii);
-                        if (item.S6z() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
+                        if (item.GetActionToPerform() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
                         {
                             regkey = JPbe.lPbm(regkey, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
                         }

@@ -47,7 +47,7 @@ namespace L69E
         public void d69I(string value) { valueName = value; }
         public string A69z() { return value; }
         public void c669(string value) { this.value = value; }
-        public pex.eActionToPerform ThB() { return actionToPerform; }
+        public pex.eActionToPerform Lhp() { return actionToPerform; }
         public void I66K(pex.eActionToPerform value) { actionToPerform = value; }
         public pex.eRestartType d69h() { return restartType; }
         public void x69v(pex.eRestartType value) { restartType = value; }
