@@ -104,14 +104,14 @@ namespace FZ0
             this.isPaused = value;
         }
         /// <summary>
-        /// The first read with no folder set falls back to gk2.Pwc. Setting an empty value through
+        /// The first read with no folder set falls back to cqVA.pqVB.Rqtd. Setting an empty value through
         /// RdP makes the next read fall back again.
         /// </summary>
         public string kdW()
         {
             if (string.IsNullOrEmpty(this.quarantineFolder))
             {
-                this.quarantineFolder = gk2.Pwc;
+                this.quarantineFolder = cqVA.pqVB.Rqtd;
             }
             string result = this.quarantineFolder;
             return result;
@@ -216,7 +216,7 @@ namespace FZ0
                 {
                     this.database.GetDatabaseObject().Close();
                 }
-                this.database.WlV = new SQLiteConnection(this.database.dak());
+                this.database.UpdateConnection = new SQLiteConnection(this.database.GetConnectionString());
             }
             catch (Exception ex)
             {
@@ -291,10 +291,10 @@ namespace FZ0
             int num = 0;
             nif fixedInfo = new nif();
             int num2 = 0;
-            // gk2.gvj starts each run as false. It is set to true whenever an item is handed to
-            // nativeCleaner or a setting asks for restart or log off, and it is never set back to
-            // false here.
-            gk2.gvj = false;
+            // gk2.WGN (restart needed) starts each run as false. It is set to true whenever an item
+            // is handed to nativeCleaner or a setting asks for restart; a setting that asks for log
+            // off sets gk2.KGZ. Neither is set back to false here.
+            gk2.WGN = false;
             try
             {
                 utils.nKb("TOTAL INFECTED FILE : " + Convert.ToString(threats.Count));
@@ -325,17 +325,17 @@ namespace FZ0
                     registryToAdd.Clear();
                 }
 
-                if (!gk2.QEIS.nEIL() & checkFixedCount)
+                if (!gk2.Sq21.nq2m() & checkFixedCount)
                 {
                     fixedInfo = gk2.fvJ.Hkq();
-                    int num3 = gk2.QEIS.REIA() - fixedInfo.TotalFixedCount;
+                    int num3 = gk2.Sq21.PqC8() - fixedInfo.TotalFixedCount;
                 }
                 // This must run before the loop, because LZ6 looks up and adds names in
                 // spywareIds.
                 OZl();
                 // QItems ids are autoincrement and start at 1, so QID=0 matches no row. This loads
                 // the column layout with no items.
-                database.Fan("select QMID,QP,QFN,RP,QType from QItems where QID=0");
+                database.FillBlankDataSet("select QMID,QP,QFN,RP,QType from QItems where QID=0");
 
                 foreach (KeyValuePair<TKey, List<UiT>> infectedFile in threats)
                 {
@@ -453,7 +453,7 @@ namespace FZ0
                 // only after their backups were written. Pa4 runs after all LZ6 rows are in place.
                 vZj();
                 this.qZx();
-                this.database.Pa4();
+                this.database.UpdateViaDataSet();
                 // The count only reaches gPkG.GPkA.aPiQ when the whole pass finishes without an
                 // exception.
                 gPkG.GPkA.aPiQ = num2;
@@ -538,9 +538,9 @@ namespace FZ0
                                         {
                                             this.utils.nKb("QuarantineAllFolderItems()|file traces found before removing folders, delete file failed adding to native|error:" + deleteError.Message);
                                             bool added = this.nativeCleaner.LxZ(folder.JiF, file, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
-                                            if (!gk2.gvj && added)
+                                            if (!gk2.WGN && added)
                                             {
-                                                gk2.gvj = added;
+                                                gk2.WGN = added;
                                             }
                                         }
                                     }
@@ -564,9 +564,9 @@ namespace FZ0
                     {
                         this.utils.nKb("QuarantineFolderItem()|error tring to add for native cleaning ..inner loop error:" + ex.Message);
                         bool added = this.nativeCleaner.LxZ(folder.JiF, folder.lii, Rx6.eNativeDeleteType.NATIVE_ENTRY_FOLDER, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
-                        if (!gk2.gvj && added)
+                        if (!gk2.WGN && added)
                         {
-                            gk2.gvj = added;
+                            gk2.WGN = added;
                         }
                     }
                 }
@@ -684,9 +684,9 @@ namespace FZ0
                                 {
                                     this.utils.nKb(string.Format("{0}|unable to add in AddFileToNativeDelete |QuarantineFileSystemItem({1})|error:{2}", this, item.lii, ex.Message));
                                 }
-                                if (!gk2.gvj && flag)
+                                if (!gk2.WGN && flag)
                                 {
-                                    gk2.gvj = flag;
+                                    gk2.WGN = flag;
                                 }
                             }
                             // The row is recorded only when the file was copied and deleted, or
@@ -701,7 +701,7 @@ namespace FZ0
                             // A compressed entry reuses the QP of a row added earlier in this run
                             // whose RP matches. With no such row, the item fails and no row is
                             // written.
-                            DataRow[] array = this.database.klv.Tables[0].Select("RP='" + this.utils.BKs(item.lii.ToLower()).Replace("'", "''") + "'");
+                            DataRow[] array = this.database.UpdateDataSet.Tables[0].Select("RP='" + this.utils.BKs(item.lii.ToLower()).Replace("'", "''") + "'");
                             bool flag7 = array.Length == 0;
                             if (flag7)
                             {
@@ -779,7 +779,7 @@ namespace FZ0
                         bool flag4 = item.z5q == ePackedType.CompressedZip;
                         if (flag4)
                         {
-                            DataRow[] array = this.database.klv.Tables[0].Select("RP='" + item.lii.ToLower().Replace("'", "''") + "'");
+                            DataRow[] array = this.database.UpdateDataSet.Tables[0].Select("RP='" + item.lii.ToLower().Replace("'", "''") + "'");
                             bool flag5 = array.Length == 0;
                             if (flag5)
                             {
@@ -854,19 +854,19 @@ namespace FZ0
                 bool flag3 = dbType == eDbType.Registry;
                 if (flag3)
                 {
-                    bool flag4 = this.database.klv.Tables[0].Select("RP='" + this.utils.BKs(realPath).Replace("'", "''") + "'").Count<DataRow>() > 0;
+                    bool flag4 = this.database.UpdateDataSet.Tables[0].Select("RP='" + this.utils.BKs(realPath).Replace("'", "''") + "'").Count<DataRow>() > 0;
                     if (flag4)
                     {
                         return true;
                     }
                 }
-                DataRow dataRow = this.database.klv.Tables[0].NewRow();
+                DataRow dataRow = this.database.UpdateDataSet.Tables[0].NewRow();
                 dataRow["QMID"] = num;
                 dataRow["QP"] = this.utils.BKs(archivePath);
                 dataRow["QFN"] = this.utils.BKs(fileName);
                 dataRow["RP"] = this.utils.BKs(realPath);
                 dataRow["QType"] = this.utils.BKs(dbType.ToString());
-                this.database.klv.Tables[0].Rows.Add(dataRow);
+                this.database.UpdateDataSet.Tables[0].Rows.Add(dataRow);
                 flag = true;
             }
             catch (Exception ex)
@@ -1056,9 +1056,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues unable to add to native : oRegToDelete:{0} |{2}|error: {1}", kvPair.Key, sEx.Message, kvPair.Value));
                         }
-                        else if (!gk2.gvj)
+                        else if (!gk2.WGN)
                         {
-                            gk2.gvj = true;
+                            gk2.WGN = true;
                         }
                     }
                     catch (Exception ex)
@@ -1068,9 +1068,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues main ex - unable to add to native : oRegToDelete:{0}|{2} | error: {1}", kvPair.Key, ex.Message, kvPair.Value));
                         }
-                        else if (!gk2.gvj)
+                        else if (!gk2.WGN)
                         {
-                            gk2.gvj = true;
+                            gk2.WGN = true;
                         }
                     }
                     #endregion
@@ -1115,9 +1115,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", key, sEx.Message));
                         }
-                        else if (!gk2.gvj)
+                        else if (!gk2.WGN)
                         {
-                            gk2.gvj = true;
+                            gk2.WGN = true;
                         }
                     }
                     catch (Exception ex)
@@ -1127,9 +1127,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", key, ex.Message));
                         }
-                        else if (!gk2.gvj)
+                        else if (!gk2.WGN)
                         {
-                            gk2.gvj = true;
+                            gk2.WGN = true;
                         }
                     }
                     #endregion
@@ -1215,14 +1215,14 @@ namespace FZ0
                                 desktopIcons.NPb5(false);
                                 desktopIcons = null;
                             }
-                            // Settings that need a restart or a log off raise gk2.gvj.
-                            if (!gk2.gvj && item.RestartType == eRestartType.Restart)
+                            // Settings that need a restart or a log off raise gk2.WGN.
+                            if (!gk2.WGN && item.RestartType == eRestartType.Restart)
                             {
-                                gk2.gvj = true;
+                                gk2.WGN = true;
                             }
-                            if (!gk2.gvj && !gk2.gvj && item.RestartType == eRestartType.LogOff)
+                            if (!gk2.WGN && !gk2.KGZ && item.RestartType == eRestartType.LogOff)
                             {
-                                gk2.gvj = true;
+                                gk2.KGZ = true;
                             }
                         }
                         else
@@ -1400,9 +1400,9 @@ namespace FZ0
                             {
                                 utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, sEx.Message));
                             }
-                            else if (!gk2.gvj)
+                            else if (!gk2.WGN)
                             {
-                                gk2.gvj = true;
+                                gk2.WGN = true;
                             }
                         }
                     }
@@ -1413,9 +1413,9 @@ namespace FZ0
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, ex.Message));
                         }
-                        else if (!gk2.gvj)
+                        else if (!gk2.WGN)
                         {
-                            gk2.gvj = true;
+                            gk2.WGN = true;
                         }
                     }
                     #endregion
@@ -1489,13 +1489,13 @@ namespace FZ0
                                 desktopIcons.NPb5(false);
                                 desktopIcons = null;
                             }
-                            if (!gk2.gvj && item.RestartType == eRestartType.Restart)
+                            if (!gk2.WGN && item.RestartType == eRestartType.Restart)
                             {
-                                gk2.gvj = true;
+                                gk2.WGN = true;
                             }
-                            if (!gk2.gvj && !gk2.gvj && item.RestartType == eRestartType.LogOff)
+                            if (!gk2.WGN && !gk2.KGZ && item.RestartType == eRestartType.LogOff)
                             {
-                                gk2.gvj = true;
+                                gk2.KGZ = true;
                             }
                         }
                         else
@@ -2074,7 +2074,7 @@ namespace FZ0
         {
             try
             {
-                bool flag = this.database.LaL("Qitems", "QID", "QMID=" + qmid) == 0u;
+                bool flag = this.database.GetCount("Qitems", "QID", "QMID=" + qmid) == 0u;
                 if (flag)
                 {
                     this.database.ExecuteNonQuery("delete from QI_M where QMID = " + qmid);

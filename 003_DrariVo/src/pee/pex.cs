@@ -10,6 +10,7 @@ namespace pee
         public enum CSIDL
         {
             CSIDL_COMMON_DESKTOPDIRECTORY = 0x19,
+            CSIDL_WINDOWS = 0x24,
             CSIDL_SYSTEM = 0x25,
             CSIDL_PROGRAM_FILES = 0x26,
             CSIDL_SYSTEMX86 = 0x29,
@@ -35,7 +36,9 @@ namespace pee
         {
             AddValue,
             ChangeValue,
-            None
+            None,
+            Delete,
+            Edit
         }
 
         public enum eActionType
@@ -43,7 +46,8 @@ namespace pee
             NoActionTaken,
             Quarantine,
             Ignored,
-            Skipped
+            Skipped,
+            Quarantine_Failed
         }
 
         public enum eDbType
