@@ -239,6 +239,13 @@ namespace AiB {
             }
         }
 
+        /// <summary>
+        /// Set for a restricted Windows setting that is no policy flag (a folder option and the
+        /// like): its fix only overwrites a value that is there.
+        /// </summary>
+        [XmlElement("NP")]
+        public bool US6 { get; set; }
+
         [XmlIgnore]
         public bool GtT {
             get {

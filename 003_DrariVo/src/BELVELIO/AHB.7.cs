@@ -107,6 +107,7 @@ namespace Ghf
                         item.ThreatLevel = 4;
                         item.biz = true;
                         item.RestartType = setting.d69h();
+                        item.US6 = setting.rh4();
                         item.Category = 33;
                         item.JiF = gzg.pzp.pzn;
                         items.Add(item);

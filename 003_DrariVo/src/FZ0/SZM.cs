@@ -80,7 +80,7 @@ namespace FZ0
         public event fEVQ DialogRequired;
         public delegate bool OEVh(string sQuestion);
         public event OEVh AskQuestionYesNo;
-        private Rx6 nativeCleaner;
+        private sjX.Yjn nativeCleaner;
         private M0N utils;
         private WFs archiver;
         private W01 database;
@@ -173,7 +173,7 @@ namespace FZ0
             // part is what keeps two names from the same millisecond of the 12-hour clock apart.
             this.random = new Random(1000);
             this.Hdc = null;
-            this.nativeCleaner = new Rx6();
+            this.nativeCleaner = new sjX.Yjn();
             this.utils = new M0N();
             this.archiver = new WFs();
             this.database = new W01();
@@ -537,7 +537,7 @@ namespace FZ0
                                         catch (Exception)
                                         {
                                             this.utils.nKb("QuarantineAllFolderItems()|file traces found before removing folders, delete file failed adding to native|error:" + deleteError.Message);
-                                            bool added = this.nativeCleaner.LxZ(folder.JiF, file, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                            bool added = this.nativeCleaner.Mja(folder.JiF, file, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FILE, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                                             if (!gk2.WGN && added)
                                             {
                                                 gk2.WGN = added;
@@ -563,7 +563,7 @@ namespace FZ0
                     catch (Exception ex)
                     {
                         this.utils.nKb("QuarantineFolderItem()|error tring to add for native cleaning ..inner loop error:" + ex.Message);
-                        bool added = this.nativeCleaner.LxZ(folder.JiF, folder.lii, Rx6.eNativeDeleteType.NATIVE_ENTRY_FOLDER, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                        bool added = this.nativeCleaner.Mja(folder.JiF, folder.lii, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FOLDER, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                         if (!gk2.WGN && added)
                         {
                             gk2.WGN = added;
@@ -678,7 +678,7 @@ namespace FZ0
                             }
                             catch (Exception ex)
                             {
-                                flag = this.nativeCleaner.LxZ(item.JiF, item.lii, Rx6.eNativeDeleteType.NATIVE_ENTRY_FILE, Rx6.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                flag = this.nativeCleaner.Mja(item.JiF, item.lii, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FILE, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                                 CPzd.lPzN(item.lii);
                                 if (!flag)
                                 {
@@ -1052,7 +1052,7 @@ namespace FZ0
                     {
                         // The native entry has the form root^~^subpath^~^value. For a key the
                         // value part is empty.
-                        if (!this.nativeCleaner.fx7(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        if (!this.nativeCleaner.tjD(firstPart + "^~^" + secondPart + "^~^" + restPath))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues unable to add to native : oRegToDelete:{0} |{2}|error: {1}", kvPair.Key, sEx.Message, kvPair.Value));
                         }
@@ -1064,7 +1064,7 @@ namespace FZ0
                     catch (Exception ex)
                     {
                         this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : LsRegValues oRegToDelete:{0}|{2}|error: {1}", kvPair.Key, ex.Message, kvPair.Value));
-                        if (!this.nativeCleaner.fx7(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        if (!this.nativeCleaner.tjD(firstPart + "^~^" + secondPart + "^~^" + restPath))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues main ex - unable to add to native : oRegToDelete:{0}|{2} | error: {1}", kvPair.Key, ex.Message, kvPair.Value));
                         }
@@ -1111,7 +1111,7 @@ namespace FZ0
                     #region catch
                     catch (System.Security.SecurityException sEx)
                     {
-                        if (!this.nativeCleaner.fx7(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        if (!this.nativeCleaner.tjD(firstPart + "^~^" + secondPart + "^~^" + restPath))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", key, sEx.Message));
                         }
@@ -1123,7 +1123,7 @@ namespace FZ0
                     catch (Exception ex)
                     {
                         this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : oRegToDelete:{0}|error: {1}", key, ex.Message));
-                        if (!this.nativeCleaner.fx7(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        if (!this.nativeCleaner.tjD(firstPart + "^~^" + secondPart + "^~^" + restPath))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", key, ex.Message));
                         }
@@ -1156,9 +1156,9 @@ namespace FZ0
                             // matching names without regard to case. Registry.SetValue on the
                             // other path creates the key or value when missing. It needs lii to be
                             // a full root name such as HKEY_LOCAL_MACHINE.
-                            if (item.RestartType && CPzd.jEW2() == Platform.X64)
+                            if (item.US6 && CPzd.jEW2() == Platform.X64)
                             {
-                                RegistryKey regValKey = JPbe.lPbm(this.utils.rKC(item.lii), item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                RegistryKey regValKey = DrariVo.Helpers.RegistryHelper.OpenSubKey(this.utils.rKC(item.lii), item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 if (regValKey != null)
                                 {
                                     if ((from reg in regValKey.GetValueNames()
@@ -1188,9 +1188,9 @@ namespace FZ0
                             }
                             if (hkCmpUser != null)
                             {
-                                if (item.RestartType && CPzd.jEW2() == Platform.X64)
+                                if (item.US6 && CPzd.jEW2() == Platform.X64)
                                 {
-                                    hkCmpUser = JPbe.lPbm(hkCmpUser, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                    hkCmpUser = DrariVo.Helpers.RegistryHelper.OpenSubKey(hkCmpUser, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 }
                                 else
                                 {
@@ -1245,7 +1245,7 @@ namespace FZ0
                         // key is created, and an empty value name leaves just the key.
                         if (item.GetActionToPerform() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
                         {
-                            regkey = JPbe.lPbm(regkey, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                            regkey = DrariVo.Helpers.RegistryHelper.OpenSubKey(regkey, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                         }
                         else
                         {
@@ -1396,7 +1396,7 @@ namespace FZ0
                         }
                         catch (Exception)
                         {
-                            if (!this.nativeCleaner.fx7(text + "^~^" + text2 + "^~^" + text3))
+                            if (!this.nativeCleaner.tjD(text + "^~^" + text2 + "^~^" + text3))
                             {
                                 utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, sEx.Message));
                             }
@@ -1409,7 +1409,7 @@ namespace FZ0
                     catch (Exception ex)
                     {
                         this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : oRegToDelete:{0}|error: {1}", entry.Key, ex.Message));
-                        if (!this.nativeCleaner.fx7(text + "^~^" + text2 + "^~^" + text3))
+                        if (!this.nativeCleaner.tjD(text + "^~^" + text2 + "^~^" + text3))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, ex.Message));
                         }
@@ -1435,9 +1435,9 @@ namespace FZ0
                             {
                                 valueKind = RegistryValueKind.String;
                             }
-                            if (item.RestartType && CPzd.jEW2() == Platform.X64)
+                            if (item.US6 && CPzd.jEW2() == Platform.X64)
                             {
-                                RegistryKey settingKey = JPbe.lPbm(this.utils.rKC(item.lii), item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                RegistryKey settingKey = DrariVo.Helpers.RegistryHelper.OpenSubKey(this.utils.rKC(item.lii), item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 if (settingKey != null)
                                 {
                                     if ((from reg in settingKey.GetValueNames()
@@ -1464,9 +1464,9 @@ namespace FZ0
                             }
                             if (hkCmpUser != null)
                             {
-                                if (item.RestartType && CPzd.jEW2() == Platform.X64)
+                                if (item.US6 && CPzd.jEW2() == Platform.X64)
                                 {
-                                    hkCmpUser = JPbe.lPbm(hkCmpUser, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                                    hkCmpUser = DrariVo.Helpers.RegistryHelper.OpenSubKey(hkCmpUser, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 }
                                 else
                                 {
@@ -1516,7 +1516,7 @@ namespace FZ0
                         RegistryKey regkey = this.utils.rKC(item.lii);
                         if (item.GetActionToPerform() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
                         {
-                            regkey = JPbe.lPbm(regkey, item.Ria, true, JPbe.RegWow64Options.KEY_WOW64_64KEY);
+                            regkey = DrariVo.Helpers.RegistryHelper.OpenSubKey(regkey, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                         }
                         else
                         {

@@ -55,5 +55,6 @@ namespace L69E
         public void D66U(string value) { serviceName = value; }
         /// <summary>Set for a setting that is no policy flag (Explorer's folder options, Internet Explorer's commands).</summary>
         public void w66Z(bool value) { notPolicy = value; }
+        public bool rh4() { return notPolicy; }
     }
 }
