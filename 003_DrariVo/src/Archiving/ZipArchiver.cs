@@ -11,7 +11,7 @@ namespace Archiving
     /// </summary>
     public class ZipArchiver
     {
-        public delegate void ProgressEventHandler(object sender, sxc.jxi oProgressEventArg);
+        public delegate void ProgressEventHandler(object sender, hEj.PEC oProgressEventArg);
 
         private string zipFilePath = string.Empty; // full path to zip
 
@@ -218,15 +218,15 @@ namespace Archiving
             {
                 if (ProgressChanged != null)
                 {
-                    sxc.jxi oPEA = new sxc.jxi();
+                    hEj.PEC oPEA = new hEj.PEC();
 
-                    oPEA.tZw((int)e.AllFilesBytes.Total);
-                    oPEA.dZB((int)e.AllFilesBytes.Processed);
-                    oPEA.ScanArea = p6u.m6y.eScanArea.FileSystem;
-                    oPEA.jZW(e.CurrentItem.Name);
+                    oPEA.aEf((int)e.AllFilesBytes.Total);
+                    oPEA.cEv((int)e.AllFilesBytes.Processed);
+                    oPEA.ScanArea = pee.pex.eScanArea.FileSystem;
+                    oPEA.REJ(e.CurrentItem.Name);
                     // The format string gets the entry's full path as {0} and the overall percent
                     // as {1}.
-                    oPEA.eZb(string.Format(hPGs.BPGj.LoadString("IDS_UNCOMPRESS"), e.CurrentItem.HostedFullName, e.AllFilesBytes.Percent));
+                    oPEA.PEn(string.Format(vqdk.IqdW.LoadString("IDS_UNCOMPRESS"), e.CurrentItem.HostedFullName, e.AllFilesBytes.Percent));
 
                     ProgressChanged.Invoke(this, oPEA);
                 }

@@ -133,10 +133,10 @@ namespace Ghf
         public void jXT(bool value) { XGV = value; }
         public bool TyE() { return hG8; }
         /// <summary>
-        /// Besides storing the flag, this passes it on to ith and Utk, so both of them see the
+        /// Besides storing the flag, this passes it on to ith, Utk and ttG, so all of them see the
         /// same value.
         /// </summary>
-        public void ryM(bool value) { ith.kPEl(value); hG8 = value; Utk.Abort = value; }
+        public void ryM(bool value) { ith.kPEl(value); hG8 = value; Utk.Abort = value; ttG.Cancel = value; }
         /// <summary>
         /// This flag is not stored here; dtc holds it.
         /// </summary>
@@ -206,7 +206,7 @@ namespace Ghf
             dt7 = new gDm.xDq();
             ltt = new O0X.M0N();
             KtA = new t1k.K1G();
-            ttG = new ExtractFiles.Extract();
+            ttG = new Archiving.ZipArchiver();
             Utk = new hJS.cUnrar();
             Atf = new pYx.cYD();
             Yti = new heZ.feN();

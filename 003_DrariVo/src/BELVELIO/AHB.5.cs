@@ -454,6 +454,7 @@ namespace Ghf
                     System.IO.Directory.Delete(extractFolder, true);
                 }
                 else {
+                    ttG.ProgressChanged -= vHQ; ttG.ProgressChanged += vHQ;
                     if (ttG.ExtractArchive(filePath, extractFolder, string.Empty, string.Empty)) {
                         // displayPath is passed on so that results found inside the archive point
                         // to the archive, not to the temporary folder.

@@ -15,7 +15,7 @@ namespace Ghf
         private gDm.xDq dt7;
         private O0X.M0N ltt;
         private t1k.K1G KtA;
-        private ExtractFiles.Extract ttG;
+        private Archiving.ZipArchiver ttG;
         private hJS.cUnrar Utk;
         private pYx.cYD Atf;
         private heZ.feN Yti;

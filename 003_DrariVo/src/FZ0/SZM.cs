@@ -1,7 +1,6 @@
 using wkC;
 using ePEi;
 using vqdk;
-using IF4;
 using JxS;
 using JE5;
 using LPbC;
@@ -82,7 +81,7 @@ namespace FZ0
         public event OEVh AskQuestionYesNo;
         private sjX.Yjn nativeCleaner;
         private M0N utils;
-        private WFs archiver;
+        private Archiving.ZipArchiver archiver;
         private W01 database;
         private List<string> registryBackupSpywares;
         private Dictionary<string, int> spywareIds;
@@ -175,7 +174,7 @@ namespace FZ0
             this.Hdc = null;
             this.nativeCleaner = new sjX.Yjn();
             this.utils = new M0N();
-            this.archiver = new WFs();
+            this.archiver = new Archiving.ZipArchiver();
             this.database = new W01();
             this.registryBackupSpywares = null;
             this.spywareIds = null;
@@ -289,7 +288,7 @@ namespace FZ0
         public void CZg<TKey>(ref Dictionary<TKey, List<UiT>> threats, int totalCount, bool checkFixedCount = true)
         {
             int num = 0;
-            nif fixedInfo = new nif();
+            fY7.RYp fixedInfo = new fY7.RYp();
             int num2 = 0;
             // gk2.WGN (restart needed) starts each run as false. It is set to true whenever an item
             // is handed to nativeCleaner or a setting asks for restart; a setting that asks for log
@@ -327,7 +326,7 @@ namespace FZ0
 
                 if (!gk2.Sq21.nq2m() & checkFixedCount)
                 {
-                    fixedInfo = gk2.fvJ.Hkq();
+                    fixedInfo = gk2.nwz.ShowLastScanLogDetails(string.Empty);
                     int num3 = gk2.Sq21.PqC8() - fixedInfo.TotalFixedCount;
                 }
                 // This must run before the loop, because LZ6 looks up and adds names in
@@ -1751,7 +1750,7 @@ namespace FZ0
             for (int i = 0; i < directories.Length; i++)
             {
                 string directory = directories[i];
-                this.archiver.cFl(directory + gk2.h85, directory);
+                this.archiver.CreateArchive(directory + gk2.h85, directory);
             }
             return true;
         }
@@ -1761,8 +1760,8 @@ namespace FZ0
             string path = Path.Combine(this.quarantineFolder, name);
             // The level is set again before each call, because the same archiver instance serves
             // every name.
-            this.archiver.gp5(Xceed.Compression.CompressionLevel.Lowest);
-            return this.archiver.TF6(path + gk2.h85, path, true);
+            this.archiver.CompressionLevel = Xceed.Compression.CompressionLevel.Lowest;
+            return this.archiver.CreateArchive(path + gk2.h85, path, true);
         }
         /// <summary>
         /// This builds the display list. h5K holds RP for file and folder rows, and the .reg text
@@ -1795,7 +1794,7 @@ namespace FZ0
                     // then that folder is deleted.
                     string text2 = utils.SKj(true);
                     string destFileName = Path.Combine(text2, text);
-                    archiver.pFo(sourcePath, text2, text, text, string.Empty, false, false);
+                    archiver.ExtractArchiveFile(sourcePath, text2, text, text, string.Empty, false, false);
                     if (File.Exists(destFileName))
                     {
                         string text3 = utils.uKU(destFileName);
@@ -2008,7 +2007,7 @@ namespace FZ0
                         {
                             // This writes entry QFN from archive QP to RP. For registry rows, RP
                             // is the .reg file in the backup folder, which is then imported.
-                            bool flag6 = this.archiver.pFo(text2, text4, text5, text3, string.Empty, true, true);
+                            bool flag6 = this.archiver.ExtractArchiveFile(text2, text4, text5, text3, string.Empty, true, true);
                             if (flag6)
                             {
                                 Trace.WriteLine("qr started ext finished " + DateTime.Now.ToString("hh:mm:ss:fff"));

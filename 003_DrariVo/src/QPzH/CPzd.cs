@@ -90,6 +90,23 @@ namespace QPzH
             return SfcIsFileProtected(IntPtr.Zero, filePath);
         }
 
+        /// <summary>Deletes a file, read-only or hidden as it may be; true when it is gone.</summary>
+        public static bool lPzN(string filePath)
+        {
+            try
+            {
+                if (File.Exists(filePath))
+                {
+                    File.SetAttributes(filePath, FileAttributes.Normal);
+                    File.Delete(filePath);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return !File.Exists(filePath);
+        }
+
         /// <summary>Whether the system drive has room for the signature database loaded for a scan (100 MB).</summary>
         public static bool wEWU()
         {

@@ -200,6 +200,8 @@ namespace wkC
         public static bool R8t;
         /// <summary>The folders of the loaded modules that a quick scan adds to its paths.</summary>
         public static List<string> K8f;
+        /// <summary>The ending of the archives the quarantine keeps its items in.</summary>
+        public static string h85 = ".zip";
         public static bool NsO;
         public static bool esz;
 
