@@ -1,13 +1,10 @@
 using wkC;
 using ePEi;
 using vqdk;
-using JxS;
 using JE5;
-using LPbC;
 using Microsoft.Win32;
 using O0X;
 using QPzH;
-using qii;
 using hEj;
 using Ycg;
 using System;
@@ -400,7 +397,7 @@ namespace FZ0
                                             }
                                         }
                                     }
-                                    utils.SKD(item);
+                                    new wCA.pCB().Fjk(item);
                                     if (QuarantineFileSystemItem(item))
                                     {
                                         num2++;
@@ -416,7 +413,7 @@ namespace FZ0
                                 else if (item.V5g == eScanArea.Memory)
                                 {
                                     this.xZK(string.Format(vqdk.IqdW.LoadString("IDS_Q_ADD_MEMORY"), item.lii + item.Ria, num, totalCount), false, item.lii, num, totalCount);
-                                    utils.SKD(item);
+                                    new wCA.pCB().Fjk(item);
                                     QuarantineFileSystemItem(item);
                                     num2++;
                                     item.Bio = eActionType.Quarantine;
@@ -453,9 +450,9 @@ namespace FZ0
                 vZj();
                 this.qZx();
                 this.database.UpdateViaDataSet();
-                // The count only reaches gPkG.GPkA.aPiQ when the whole pass finishes without an
+                // The count only reaches cqVA.pqVB.aPiQ when the whole pass finishes without an
                 // exception.
-                gPkG.GPkA.aPiQ = num2;
+                cqVA.pqVB.aPiQ = num2;
                 if (this.QuarantineAddFinished != null)
                 {
                     this.QuarantineAddFinished(true);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -65,6 +66,76 @@ namespace O0X
                 Directory.CreateDirectory(folder);
             }
             return folder;
+        }
+
+        /// <summary>A spyware name as a folder name: characters a file name may not hold become '_'.</summary>
+        public string NKS(string name)
+        {
+            foreach (char invalid in Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(invalid, '_');
+            }
+            return name;
+        }
+
+        /// <summary>
+        /// Runs a program with its arguments, without a window unless showWindow is set, waits for
+        /// it when wait is set and returns its exit code; -1 when it could not run.
+        /// </summary>
+        public int PKe(string fileName, string arguments, bool showWindow, bool wait, bool hidden)
+        {
+            try
+            {
+                ProcessStartInfo startInfo = new ProcessStartInfo(fileName, arguments);
+                startInfo.UseShellExecute = false;
+                startInfo.CreateNoWindow = !showWindow;
+                startInfo.WindowStyle = hidden ? ProcessWindowStyle.Hidden : ProcessWindowStyle.Normal;
+                using (Process process = Process.Start(startInfo))
+                {
+                    if (!wait)
+                    {
+                        return 0;
+                    }
+                    process.WaitForExit();
+                    return process.ExitCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                nKb(string.Format("M0N|PKe({0})|error:{1}", fileName, ex.Message));
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// The bytes of a registry export (UTF-16, as regedit writes it); without its first line,
+        /// the "Windows Registry Editor" header, when it is to be added to another export.
+        /// </summary>
+        public byte[] CKT(string filePath, bool withoutHeader)
+        {
+            byte[] bytes = File.ReadAllBytes(filePath);
+            if (!withoutHeader)
+            {
+                return bytes;
+            }
+            string text = Encoding.Unicode.GetString(bytes).TrimStart('\uFEFF');
+            int lineEnd = text.IndexOf('\n');
+            return Encoding.Unicode.GetBytes(lineEnd < 0 ? string.Empty : text.Substring(lineEnd + 1));
+        }
+
+        /// <summary>Writes the bytes to a file, or adds them at its end.</summary>
+        public void RKI(byte[] bytes, string filePath, bool append)
+        {
+            using (FileStream stream = new FileStream(filePath, append ? FileMode.Append : FileMode.Create, FileAccess.Write))
+            {
+                stream.Write(bytes, 0, bytes.Length);
+            }
+        }
+
+        /// <summary>The text of a file, in the encoding its byte order mark names.</summary>
+        public string uKU(string filePath)
+        {
+            return File.ReadAllText(filePath);
         }
 
         /// <summary>Names from the database and the ignore list are kept as they stand.</summary>

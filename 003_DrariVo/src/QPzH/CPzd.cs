@@ -107,6 +107,12 @@ namespace QPzH
             return !File.Exists(filePath);
         }
 
+        /// <summary>Whether the drive of a root ("C:\") has room to restore what the quarantine holds (100 MB).</summary>
+        public static bool GEWI(string root)
+        {
+            return new DriveInfo(root).AvailableFreeSpace > 100L * 1024 * 1024;
+        }
+
         /// <summary>Whether the system drive has room for the signature database loaded for a scan (100 MB).</summary>
         public static bool wEWU()
         {

@@ -445,6 +445,8 @@ namespace cqVA
         public static long oPQb;
         /// <summary>The quarantine list the scan engine's /ql switch read last.</summary>
         public static System.Data.DataSet ePcr;
+        /// <summary>The items the quarantine's last pass moved.</summary>
+        public static long aPiQ;
         public static int QqW7;
         public static long nqWd;
         public static long DqWT;

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+namespace JE5
+{
+    /// <summary>List helpers.</summary>
+    public static class dEb
+    {
+        /// <summary>Leaves in the list only the first item of each key.</summary>
+        public static void aEe<T, TKey>(List<T> items, Func<T, TKey> key)
+        {
+            HashSet<TKey> seen = new HashSet<TKey>();
+            items.RemoveAll(item => !seen.Add(key(item)));
+        }
+    }
+}
