@@ -21,7 +21,7 @@ namespace sjX
         public Yjn()
         {
             // Initial values.
-            helper = new pXU.mXv();
+            helper = new wCA.pCB();
             nativeDllName = string.Empty;
             nativeTaskPath = string.Empty;
             nativeEntries = new System.Collections.Generic.Dictionary<string, Yjn.eNativeDeleteType>();
@@ -34,11 +34,11 @@ namespace sjX
             var exists = false;
             // tQzP and CQzN surround the system-folder lookup, and the existence check happens
             // between them.
-            LQxe.yQx7.tQzP();
-            var str = LQxe.yQx7.oQxS(qmW.GmM.CSIDL.CSIDL_SYSTEM);
+            QPzH.CPzd.aEWl();
+            var str = QPzH.CPzd.sEW5(pee.pex.CSIDL.CSIDL_SYSTEM);
             str = System.IO.Path.Combine(str, nativeDllName);
             exists = System.IO.File.Exists(str);
-            LQxe.yQx7.CQzN();
+            QPzH.CPzd.bEW6();
             return exists;
         }
 
@@ -57,7 +57,7 @@ namespace sjX
             catch (System.Exception ex)
             {
                 // An exception also counts as a failed check.
-                helper.APH($"{this} - rebootPendingCheck {ex.Message}");
+                helper.PC0($"{this} - rebootPendingCheck {ex.Message}");
                 return false;
             }
 
@@ -78,7 +78,7 @@ namespace sjX
 
                 // The DLL name must match the process platform, because pjP looks for exactly this
                 // file.
-                if (LQxe.yQx7.xQzd() == qmW.GmM.Platform.X64)
+                if (QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
                     nativeDllName = "NativeCleanup_x64.dll";
                 else
                     nativeDllName = "NativeCleanup.dll";
@@ -96,7 +96,7 @@ namespace sjX
 
             catch (System.Exception ex)
             {
-                helper.APH($"{this} - initializeNative {ex.Message}");
+                helper.PC0($"{this} - initializeNative {ex.Message}");
             }
 
             return initialized;
@@ -116,7 +116,7 @@ namespace sjX
 
             catch (System.Exception ex)
             {
-                helper.APH(ex.ToString());
+                helper.PC0(ex.ToString());
             }
 
             return added;
@@ -129,11 +129,11 @@ namespace sjX
             
             if (afterReboot)
             {
-                path = System.IO.Path.Combine(helper.HP3(), IOR.FOu.VAT);
+                path = System.IO.Path.Combine(helper.Pj6(), cqVA.pqVB.Rqtd);
             }
             else
             {
-                path = System.IO.Path.Combine(helper.HP3(), "Native");
+                path = System.IO.Path.Combine(helper.Pj6(), "Native");
             }
 
             // The directory is created before the executable name is appended, so only the folder
@@ -148,7 +148,7 @@ namespace sjX
 
             // On X64 the path is redirected by replacing a "\native\" segment. This Replace is
             // case-sensitive.
-            if (LQxe.yQx7.xQzd() == qmW.GmM.Platform.X64)
+            if (QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
                 path = path.Replace("\\native\\", "\\native64\\");
 
             return path;
@@ -162,7 +162,7 @@ namespace sjX
         {
             try
             {
-                var subkey = "SYSTEM\\CurrentControlSet\\Control\\Session Manager" + IOR.FOu.IAj;
+                var subkey = "SYSTEM\\CurrentControlSet\\Control\\Session Manager";
 
                 // CreateSubKey pwns Access Denied checks, only execute IF the Key does not exist.
                 Microsoft.Win32.RegistryKey subKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(subkey, true);
@@ -183,7 +183,7 @@ namespace sjX
                 }
                 else
                 {
-                    helper.APH($"{this} - Native_setupRebootTask - Cannot set registy.");
+                    helper.PC0($"{this} - Native_setupRebootTask - Cannot set registy.");
                     return;
                 }
 
@@ -222,7 +222,7 @@ namespace sjX
 
             catch (System.Exception ex)
             {
-                helper.APH($"{this} - setupRebootTask {ex.Message}");
+                helper.PC0($"{this} - setupRebootTask {ex.Message}");
             }
         }
 
@@ -290,7 +290,7 @@ namespace sjX
 
             catch (System.Exception ex)
             {
-                helper.APH($"{this} - taskAddElement {ex.Message}");
+                helper.PC0($"{this} - taskAddElement {ex.Message}");
             }
 
             return added;
@@ -306,13 +306,13 @@ namespace sjX
                 if (string.IsNullOrEmpty(nativeTaskPath))
                     nativeTaskPath = Xjr(false);
                 // The task file is written as UTF-16.
-                helper.WPY(task, nativeTaskPath, true, true, System.Text.Encoding.Unicode);
+                helper.kCi(task, nativeTaskPath, true, true, System.Text.Encoding.Unicode);
                 result = true;
             }
 
             catch (System.Exception ex)
             {
-                helper.APH($"{this} - writeTask {ex.Message}");
+                helper.PC0($"{this} - writeTask {ex.Message}");
             }
 
             return result;
@@ -325,7 +325,7 @@ namespace sjX
             try
             {
                 var name = entryName.ToString();
-                var location = System.IO.Path.Combine(helper.HP3(), IOR.FOu.VAT);
+                var location = System.IO.Path.Combine(helper.Pj6(), cqVA.pqVB.Rqtd);
                 location = System.IO.Path.Combine(location, name);
                 if (!remediate)
                     System.IO.Path.Combine(location, "Backup");
@@ -335,9 +335,9 @@ namespace sjX
                     System.IO.Directory.CreateDirectory(location);
                 var now = System.DateTime.Now;
                 // The timestamp pattern has 14 digits plus two colons. It is repeated inside
-                // uniqueId together with a value from helper.yNL.Next().
+                // uniqueId together with a value from helper.Vj1.Next().
                 var timestamp = now.ToString("yyyyMMddHH:mm:ss");
-                var uniqueId = $"{timestamp}{helper.yNL.Next()}";
+                var uniqueId = $"{timestamp}{helper.Vj1.Next()}";
                 // The file name looks like "backup_<timestamp>_<timestamp><number>", with
                 // "_remediateBackup" added when remediate is true.
                 name = string.Format("backup_{0}_{1}{2}", timestamp, uniqueId, remediate ? "_remediateBackup" : string.Empty);
@@ -350,7 +350,7 @@ namespace sjX
 
             catch (System.Exception ex)
             {
-                helper.APH($"{this} - nativeGetUniqueLocation {ex.Message}");
+                helper.PC0($"{this} - nativeGetUniqueLocation {ex.Message}");
             }
 
             return found;
@@ -427,7 +427,7 @@ namespace sjX
 
             catch (System.Exception ex)
             {
-                helper.APH($"{this} - NativeDeleteKeyOrValueAtNextBoot {ex.Message}");
+                helper.PC0($"{this} - NativeDeleteKeyOrValueAtNextBoot {ex.Message}");
             }
 
             return result;
@@ -463,13 +463,13 @@ namespace sjX
             catch (System.Exception ex)
             {
                 result = false;
-                helper.APH($"{this} - NativeConvertRegistryPath {ex.Message}");
+                helper.PC0($"{this} - NativeConvertRegistryPath {ex.Message}");
             }
 
             return result;
         }
 
-        pXU.mXv helper;
+        wCA.pCB helper;
         string nativeDllName;
         string nativeTaskPath;
         System.Collections.Generic.Dictionary<string, eNativeDeleteType> nativeEntries;
