@@ -3,14 +3,14 @@ using System;
 using System.Windows;
 using System.Windows.Media.Animation;
 
-namespace DrariVo.Forms
+namespace w6fD
 {
     /// <summary>
     /// Interaction logic for TrayNagEvents.xaml
     /// </summary>
-    public partial class TrayNagEvents : Window
+    public partial class h6fU : Window
     {
-        public TrayNagEvents()
+        public h6fU()
         {
             oSwT.HSwG.mSjp();
             try
@@ -65,7 +65,7 @@ namespace DrariVo.Forms
             }
         }
 
-        static TrayNagEvents()
+        static h6fU()
         {
             gSXj.kSXC.BSXE();
         }

@@ -3,14 +3,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-namespace AdvancedUAC.Forms
+namespace z6YA
 {
     /// <summary>
     /// Interaction logic for TrayNag2.xaml
     /// </summary>
-    public partial class TrayEventsNag : Window
+    public partial class z6YB : Window
     {
-        public TrayEventsNag()
+        public z6YB()
         {
             this.InitializeComponent();
         }

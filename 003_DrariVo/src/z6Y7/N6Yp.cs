@@ -1,4 +1,4 @@
-namespace TrayNag
+namespace z6Y7
 {
     using System;
     using System.Windows;
@@ -7,9 +7,9 @@ namespace TrayNag
     /// <summary>
     /// Interaction logic for TrayNagEvents.xaml
     /// </summary>
-    public partial class TrayNagEvents : Window
+    public partial class N6Yp : Window
     {
-        public TrayNagEvents()
+        public N6Yp()
         {
             this.InitializeComponent();
         }
@@ -43,7 +43,7 @@ namespace TrayNag
             catch (Exception ex)
             {
                 // Failures are logged, not rethrown.
-                KPeD.zPeL.BPeA.nef("TrayNagEvents - Window_Unloaded() | Exception | " + ex.Message);
+                F6tU.h6tV.k6tA.cV6("TrayNagEvents - Window_Unloaded() | Exception | " + ex.Message);
             }
         }
     }

@@ -1,11 +1,11 @@
 using System.Windows;
 using System.Windows.Media.Animation;
 
-namespace DrariVo.Forms
+namespace e6Yw
 {
-	public partial class TrayNag3 : Window
+	public partial class D6Ys : Window
 	{
-		public TrayNag3()
+		public D6Ys()
 		{
 			this.InitializeComponent();
 		}
