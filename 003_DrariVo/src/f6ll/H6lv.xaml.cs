@@ -9,17 +9,17 @@ using System.Windows.Threading;
 using System.Windows.Controls.DataVisualization.Charting;
 using FontAwesome.WPF;
 using System.Windows.Forms;
-namespace DrariVo
+namespace f6ll
 {
     /// <summary>
     /// Interaction logic for DriverUpdaterPurchaseNag.xaml
     /// </summary>
-    public partial class DriverUpdaterPurchaseNag : Window
+    public partial class H6lv : Window
     {
         /// <summary>
         /// DriverUpdaterPurchaseNag Constructor
         /// </summary>
-        public DriverUpdaterPurchaseNag()
+        public H6lv()
         {
             InitializeComponent();
             LoadIniStrings();
@@ -35,13 +35,13 @@ namespace DrariVo
         {
             try
             {
-                Temporary_Desc.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                Temporary_Desc.Text = vqdk.IqdW.LoadString(
                     "IDS_DU_PURCHASE_NAG_BORDER_DESC");
-                txtEaseToUse.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                txtEaseToUse.Text = vqdk.IqdW.LoadString(
                     "IDS_DU_PURCHASE_NAG_SUMMARY_ITEM1");
-                txtMostPC.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                txtMostPC.Text = vqdk.IqdW.LoadString(
                     "IDS_DU_PURCHASE_NAG_SUMMARY_ITEM2");
-                txtLongPer.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                txtLongPer.Text = vqdk.IqdW.LoadString(
                     "IDS_DU_PURCHASE_NAG_SUMMARY_ITEM3");
 
                 // Old inlines are cleared so that running this again does not add a second
@@ -49,11 +49,11 @@ namespace DrariVo
                 txtSummary.Inlines.Clear();
 
                 //Text before the hyperlink
-                txtSummary.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                txtSummary.Text = vqdk.IqdW.LoadString(
                     "IDS_DU_PURCHASE_NAG_SUMMARY") + " ";
 
                 //Add hyperlink
-                Hyperlink hlink = new Hyperlink(new Run(QueryScanner.qsCurrentProfile.StringLoader
+                Hyperlink hlink = new Hyperlink(new Run(vqdk.IqdW
                     .LoadString("IDS_DU_PURCHASE_NAG_VIEW_SUMMARY")));
 
                 // The link does not open anything itself; clicking it only closes the nag through
@@ -64,22 +64,22 @@ namespace DrariVo
 
                 txtSummary.Inlines.Add(hlink);
 
-                txtNoQuestionAsk.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                txtNoQuestionAsk.Text = vqdk.IqdW.LoadString(
                     "IDS_TRIAL_RESULT_NoQuestionsAsked_NEW");
 
-                txtMoneyBack.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                txtMoneyBack.Text = vqdk.IqdW.LoadString(
                     "IDS_Register_SixtyDaysMonoeyBack");
 
-                CleanNowTextUpper.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                CleanNowTextUpper.Text = vqdk.IqdW.LoadString(
                     "IDS_DU_PURCHASE_NAG_QUIT_BUTTON");
 
-                txtRegisterNow.Text = QueryScanner.qsCurrentProfile.StringLoader.LoadString(
+                txtRegisterNow.Text = vqdk.IqdW.LoadString(
                     "IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
 
             }
             catch (Exception ex)
             {
-                QueryScanner.qsCurrentProfile.LogManagerDebug.WriteException(
+                F6tU.h6tV.k6tA.wV9(
                     "DriverUpdaterPurchaseNag || LoadIniStrings: ", ex.Message);
             }
         }
@@ -95,13 +95,13 @@ namespace DrariVo
             try
             {
                 // If CultureMode is null, the XAML font sizes are kept as they are.
-                if (QueryScanner.qsCurrentProfile.CultureMode != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // Language codes are compared in lower case, so "FR" and "fr" match the same
                     // case.
-                    if (QueryScanner.qsCurrentProfile.CultureMode.ISO639().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        switch (QueryScanner.qsCurrentProfile.CultureMode.ISO639().ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
                             case "ru":
                                 txtSummary.FontSize = 13.5;
@@ -186,7 +186,7 @@ namespace DrariVo
             {
                 // A failure here only loses the tweaks; the window still builds with the XAML
                 // sizes.
-                QueryScanner.qsCurrentProfile.LogManagerDebug.WriteException(
+                F6tU.h6tV.k6tA.wV9(
                     "DriverUpdaterPurchaseNag | MultilingualChnages() | Exception - ", ex.Message);
             }
         }
@@ -222,11 +222,11 @@ namespace DrariVo
             {
                 // The close icon is the only path in the shown code that can exit the app, because
                 // the two buttons have no click handlers here.
-                QueryScanner.qsCurrentProfile.formFramework.ExecuteCheckInvokeRequired(InvokeCloseWindow);
+                i6kl.K6kv.W6XH(InvokeCloseWindow);
             }
             catch (Exception ex)
             {
-                QueryScanner.qsCurrentProfile.LogManagerDebug.WriteException(
+                F6tU.h6tV.k6tA.wV9(
                     "DriverUpdaterPurchaseNag || ImgClose_MouseLeftButtonDown: ", ex.Message);
             }
         }
@@ -240,11 +240,11 @@ namespace DrariVo
         {
             try
             {
-                QueryScanner.qsCurrentProfile.formFramework.ExecuteCheckInvokeRequired(InvokeLaunchSummarypage);
+                i6kl.K6kv.W6XH(InvokeLaunchSummarypage);
             }
             catch (Exception ex)
             {
-                QueryScanner.qsCurrentProfile.LogManagerDebug.WriteException(
+                F6tU.h6tV.k6tA.wV9(
                     "DriverUpdaterPurchaseNag || Hyperlink_Click: ", ex.Message);
             }
         }
@@ -256,11 +256,11 @@ namespace DrariVo
         {
             // This window hides the shared dialog before closing itself, the reverse of the order
             // used in the other dialogs.
-            QueryScanner.qsCurrentProfile.cMDialog.Hide(QueryScanner.qsCurrentProfile.cMDialog);
+            i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
             this.Close();
             // CurrentNag is compared to the enum name as a string, so the exit only happens when
             // the nag was shown for NagBeforeExit.
-            if (QueryScanner.CurrentNag == Enums.Nags.NagBeforeExit.ToString())
+            if (i6kl.K6kv.H62x == i6kl.K6kv.Nags.NagBeforeExit.ToString())
             {
                 // Application.Exit stops the Windows Forms message loops, and Environment.Exit(0)
                 // then ends the process with code 0 whatever else is still running.
@@ -275,7 +275,7 @@ namespace DrariVo
         private void InvokeLaunchSummarypage()
         {
             // Same order as closing, but it never exits, even for the exit nag.
-            QueryScanner.qsCurrentProfile.cMDialog.Hide(QueryScanner.qsCurrentProfile.cMDialog);
+            i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
             this.Close();
         }
     }

@@ -4,19 +4,19 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Input;
 
-namespace DrariVo.Forms
+namespace E6yj
 {
     /// <summary>
     ///   Interaction logic for NewUpgradeNag.xaml
     /// </summary>
-    public partial class NewUpgradeNag : Window
+    public partial class B6yC : Window
     {
         public RdI Logger;
 
         /// <summary>
         /// Builds the upgrade offer window. It has no taskbar entry and opens centred on its owner.
         /// </summary>
-        public NewUpgradeNag()
+        public B6yC()
         {
             oSwT.HSwG.mSjp();
             Logger = new RdI();
@@ -63,7 +63,7 @@ namespace DrariVo.Forms
             Close();
         }
 
-        static NewUpgradeNag()
+        static B6yC()
         {
             gSXj.kSXC.BSXE();
         }

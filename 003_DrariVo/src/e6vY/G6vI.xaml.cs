@@ -5,12 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace DrariVo.Forms
+namespace e6vY
 {
     /// <summary>
     /// Interaction logic for BeforeExitNag.xaml
     /// </summary>
-    public partial class BeforeExitNag : System.Windows.Window
+    public partial class G6vI : System.Windows.Window
     {
         /// <summary>
         /// Set to true only by the upgrade button. The close icon ends the whole process, so a
@@ -22,7 +22,9 @@ namespace DrariVo.Forms
             set;
         }
 
-        public BeforeExitNag()
+        public bool Q6lS() { return DialogResultOk; }
+
+        public G6vI()
         {
             // Must run first, because the named elements used by the next two calls exist only
             // after the XAML is loaded.
@@ -42,27 +44,27 @@ namespace DrariVo.Forms
             // XAML defaults, and the error is only logged.
             try
             {
-                this.NaglblNoQueAsk.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_Register_SatisfactionGurantee");
-                this.NaglblFullRefund.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_Register_SixtyDaysMonoeyBack");
-                this.txtBeforeExitHeader.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_DU_PURCHASE_NAG_BEFORE_CLOSING");
-                this.txtBeforeExitHeaderDesc.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_EXIT_NAG_HEADER_DESC");
-                this.txtFeature1.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_EXIT_NAG_FEATURE1");
-                this.txtFeature2.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_EXIT_NAG_FEATURE2");
+                this.NaglblNoQueAsk.Text = vqdk.IqdW.LoadString("IDS_Register_SatisfactionGurantee");
+                this.NaglblFullRefund.Text = vqdk.IqdW.LoadString("IDS_Register_SixtyDaysMonoeyBack");
+                this.txtBeforeExitHeader.Text = vqdk.IqdW.LoadString("IDS_DU_PURCHASE_NAG_BEFORE_CLOSING");
+                this.txtBeforeExitHeaderDesc.Text = vqdk.IqdW.LoadString("IDS_EXIT_NAG_HEADER_DESC");
+                this.txtFeature1.Text = vqdk.IqdW.LoadString("IDS_EXIT_NAG_FEATURE1");
+                this.txtFeature2.Text = vqdk.IqdW.LoadString("IDS_EXIT_NAG_FEATURE2");
                 // Features 3 to 5 reuse the startup nag keys in the order 1, 7, 2, so that list
                 // order sets the on-screen order.
-                this.txtFeature3.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_NAG_STARTUP_FEATURES1");
-                this.txtFeature4.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_NAG_STARTUP_FEATURES7");
-                this.txtFeature5.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_NAG_STARTUP_FEATURES2");
-                this.txtFeature6.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_EXIT_NAG_FEATURE6");
-                this.txtFeature7.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_EXIT_NAG_FEATURE7");
-                this.txtFeature8.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_EXIT_NAG_FEATURE8");
-                this.txtPremiumFeature.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_EXIT_NAG_PREMIUM_FEATURES");
-                this.btnNagUpgradeNow.Content = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
-                this.AppName.Text = CommonVariables.sharedLanguageResWinDU.LoadString("IDS_DU_APP_NAME");
+                this.txtFeature3.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES1");
+                this.txtFeature4.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES7");
+                this.txtFeature5.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES2");
+                this.txtFeature6.Text = vqdk.IqdW.LoadString("IDS_EXIT_NAG_FEATURE6");
+                this.txtFeature7.Text = vqdk.IqdW.LoadString("IDS_EXIT_NAG_FEATURE7");
+                this.txtFeature8.Text = vqdk.IqdW.LoadString("IDS_EXIT_NAG_FEATURE8");
+                this.txtPremiumFeature.Text = vqdk.IqdW.LoadString("IDS_EXIT_NAG_PREMIUM_FEATURES");
+                this.btnNagUpgradeNow.Content = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                this.AppName.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
             }
             catch (Exception ex)
             {
-                AppController.Current.Logger.WriteLog("BefreExitNag || LoadIniStrings: ", ex.Message);
+                F6tU.h6tV.k6tA.wV9("BefreExitNag || LoadIniStrings: ", ex.Message);
             }
         }
         public  void MultiLingMode()
@@ -70,18 +72,18 @@ namespace DrariVo.Forms
             try
             {
                  // A null selected language leaves every font size as declared in the XAML.
-                 bool l = LanguageManager.Current.GetSelectedLanguage() != null;
+                 bool l = gqNH.AqN5.rqZp() != null;
 
                 if (l)
                 {
 
                     // Codes are compared in lower case. English is filtered out here, so the "en"
                     // case below is never reached.
-                    bool l2 = LanguageManager.Current.GetSelectedLanguage().GetLanguageCode().ToLower() != "en";
+                    bool l2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
                     if (l2)
                     {
 
-                        string language = LanguageManager.Current.GetSelectedLanguage().GetLanguageCode().ToLower();
+                        string language = gqNH.AqN5.rqZp().YqNf().ToLower();
                         switch (language)
                         {
                             case "en":
@@ -152,7 +154,7 @@ namespace DrariVo.Forms
             }
             catch (Exception ex)
             {
-                AppController.Current.Logger.WriteLog("MultilingualChnages() | Exception - ", ex.Message);
+                F6tU.h6tV.k6tA.wV9("MultilingualChnages() | Exception - ", ex.Message);
             }
         }
 
@@ -166,12 +168,12 @@ namespace DrariVo.Forms
         {
             try
             {
-                AppController.InvokeOnUiThread(
+                i6kl.K6kv.W6XH(
                    delegate
                    {
                        // Resources are released before the window closes and the process exits,
                        // because nothing after the exit calls runs.
-                       AppController.Current.ReleaseResources(AppController.Current);
+                       i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
                        // Environment.Exit(0) ends the process with code 0 even if other windows
                        // are open. Code in the caller after ShowDialog is never reached on this
                        // path.
@@ -181,7 +183,7 @@ namespace DrariVo.Forms
             }
             catch (Exception ex)
             {
-                AppController.Current.Logger.WriteLog("BefreExitNag || CloseICon_MouseDown: ", ex.Message);
+                F6tU.h6tV.k6tA.wV9("BefreExitNag || CloseICon_MouseDown: ", ex.Message);
             }
         }
 
@@ -197,7 +199,7 @@ namespace DrariVo.Forms
             {
                 // Set before Close so the value is in place when ShowDialog returns to the caller.
                 DialogResultOk = true;
-                AppController.InvokeOnUiThread(
+                i6kl.K6kv.W6XH(
                    delegate
                    {
                        // Closing only hides this dialog and leaves the application running. Acting
@@ -207,7 +209,7 @@ namespace DrariVo.Forms
             }
             catch (Exception ex)
             {
-                AppController.Current.Logger.WriteLog("BefreExitNag || btnNagUpgradeNow_Click: ", ex.Message);
+                F6tU.h6tV.k6tA.wV9("BefreExitNag || btnNagUpgradeNow_Click: ", ex.Message);
             }
         }
     }
