@@ -7,24 +7,24 @@ using System.Windows.Input;
 
 #endregion NameSpaces
 
-namespace DrariVo.Forms.UpdatesDownload
+namespace f6Qh
 {
     /// <summary>
     /// Interaction logic for UpdatesDownloadProgress.xaml
     /// </summary>
 
-    public partial class UpdatesDownloadProgress : Window
+    public partial class E6QM : Window
     {
-        public JdY.WriteLogFile mWriteLogFile;
+        public JdY.RdI mWriteLogFile;
 
         /// <summary>
         /// The flag only changes the status text for English; other languages always get the
         /// general download caption.
         /// </summary>
-        public UpdatesDownloadProgress(bool flagIsForceSignatureUpdate = false)
+        public E6QM(bool flagIsForceSignatureUpdate = false)
         {
             // Created before InitializeComponent so the catch blocks can always log.
-            mWriteLogFile = new JdY.WriteLogFile();
+            mWriteLogFile = new JdY.RdI();
             InitializeComponent();
             LoadStringsFromINI(flagIsForceSignatureUpdate);
         }
@@ -33,34 +33,34 @@ namespace DrariVo.Forms.UpdatesDownload
         {
             try
             {
-                lblPleaseWait.Text = DrariVo.Properties.Resx.LoadString("STR_MSG_CLEANING_PLEASEWAIT");
+                lblPleaseWait.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_PLEASEWAIT");
 
                 // With no selected user the status label keeps its XAML text; only the please-wait
                 // line is set.
-                if (Common.objSelectedUser != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // Non-English languages share one caption because the English wording differs
                     // for signature versus application updates.
-                    if (Common.objSelectedUser.GetSelectedLanguage().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        lblDownloadingStatus.Text = DrariVo.Properties.Resx.LoadString("IDS_UPDATEDOWNLOAD_CAPTION");
+                        lblDownloadingStatus.Text = vqdk.IqdW.LoadString("IDS_UPDATEDOWNLOAD_CAPTION");
                     }
                     else
                     {
                         if (flagIsForceSignatureUpdate)
                         {
-                            lblDownloadingStatus.Text = DrariVo.Properties.Resx.LoadString("IDS_MSG_DOWNLOAD_AND_INSTALL_UPDATES_DB");
+                            lblDownloadingStatus.Text = vqdk.IqdW.LoadString("IDS_MSG_DOWNLOAD_AND_INSTALL_UPDATES_DB");
                         }
                         else
                         {
-                            lblDownloadingStatus.Text = DrariVo.Properties.Resx.LoadString("IDS_MSG_DOWNLOAD_AND_INSTALL_UPDATES");
+                            lblDownloadingStatus.Text = vqdk.IqdW.LoadString("IDS_MSG_DOWNLOAD_AND_INSTALL_UPDATES");
                         }
                     }
                 }
             }
             catch (Exception e)
             {
-                mWriteLogFile.WriteErrorLog("fSetText()", e.Message);
+                mWriteLogFile.wV9("fSetText()", e.Message);
             }
         }
 
@@ -78,7 +78,7 @@ namespace DrariVo.Forms.UpdatesDownload
             }
             catch (Exception ex)
             {
-                mWriteLogFile.WriteTextToFileWithDateTime("Exception | Window_KeyDown | " + ex.Message);
+                mWriteLogFile.cV6("Exception | Window_KeyDown | " + ex.Message);
             }
         }
     }

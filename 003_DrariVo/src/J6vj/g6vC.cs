@@ -7,12 +7,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-namespace DrariVo.UtilityKit
+namespace J6vj
 {
     /// <summary>
     /// Interaction logic for UcUtilityKitProduct.xaml
     /// </summary>
-    public partial class UcUtilityKitProduct : UserControl
+    public partial class g6vC : UserControl
     {
         #region new UK
 
@@ -20,7 +20,7 @@ namespace DrariVo.UtilityKit
         /// One product card; strings load before MultilingualChanges so the sizes apply to filled
         /// text.
         /// </summary>
-        public UcUtilityKitProduct()
+        public g6vC()
         {
             try
             {                

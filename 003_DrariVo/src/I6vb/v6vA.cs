@@ -7,9 +7,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-namespace DrariVo
+namespace I6vb
 {
-    public partial class UcUtilityKit : UserControl
+    public partial class v6vA : UserControl
     {
         public DllHelper objDll = new DllHelper();
 
@@ -17,7 +17,7 @@ namespace DrariVo
         /// Builds the utility-kit panel header; product cards are added by callers into the public
         /// UKStackPanelProducts.
         /// </summary>
-        public UcUtilityKit()
+        public v6vA()
         {
             try
             {                
