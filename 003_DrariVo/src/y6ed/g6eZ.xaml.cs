@@ -13,9 +13,9 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using FontAwesome.WPF;
 
-namespace DrariVo.UserControls
+namespace y6ed
 {
-    public class UCPersonalVault : UserControl, IComponentConnector, IStyleConnector
+    public class g6eZ : UserControl, IComponentConnector, IStyleConnector
     {
         private static readonly SolidColorBrush DefaultHighlightBrush = (SolidColorBrush)new BrushConverter().ConvertFrom("#0063d2");
 
@@ -59,7 +59,7 @@ namespace DrariVo.UserControls
 
         private bool _contentLoaded;
 
-        public UCPersonalVault(Window parentWindow)
+        public g6eZ(Window parentWindow)
         {
             this.Logger = new JdY.RdI();
             this.databaseLocation = new wCA.pCB();
@@ -529,7 +529,7 @@ namespace DrariVo.UserControls
             switch (connectionId)
             {
                 case 1:
-                    ((UCPersonalVault)target).Loaded += new RoutedEventHandler(this.AIPReload);
+                    ((g6eZ)target).Loaded += new RoutedEventHandler(this.AIPReload);
                     break;
                 case 2:
                     this.scanLoading = (ImageAwesome)target;

@@ -1,22 +1,15 @@
-using EkV;
-using haXM;
-using UlmE;
-using XaUS;
-using klkx;
-using VlSF;
-using iFM;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Text;
 using System.Collections.ObjectModel;
 
-namespace WaNR
+namespace R6iq
 {
     /// <summary>
     /// Interaction logic for UCRescueCentre.xaml
     /// </summary>
-    public partial class UCRescueCentre : UserControl
+    public partial class c6i6 : UserControl
     {
         /// <summary>
         /// Shared by all instances because the field is static. It is hidden from the debugger's
@@ -39,17 +32,17 @@ namespace WaNR
         public static StringBuilder TextBuffer;
         /*************************************************************************************************/
         public Window MainWindow;
-        public LogService logService;
-        public Vault vault;
-        static UCRescueCentre()
+        public JdY.RdI logService;
+        public y6ed.g6eZ vault;
+        static c6i6()
         {
             // 11 is only the starting capacity, and the builder grows as needed.
             TextBuffer = new StringBuilder(11);
         }
 
-        public UCRescueCentre(Window win)
+        public c6i6(Window win)
         {
-            logService = new LogService();
+            logService = new JdY.RdI();
             vault = null;
             try
             {
@@ -64,7 +57,7 @@ namespace WaNR
             {
                 // Constructor failures are only logged, so the control can still be created with
                 // parts of its setup skipped.
-                logService.DisplayLog("Exception | UCRescueCentre() | " + ex.Message);
+                logService.cV6("Exception | UCRescueCentre() | " + ex.Message);
             }
         }
         public static void RunInMainThread(Action action)
@@ -81,22 +74,22 @@ namespace WaNR
             try
             {
                 // A failed lookup is logged, and any texts after it keep their previous values.
-                TxtAppHeading.Text = LanguageResources.LoadString("IDS_STR_RESCUE_CENTRE_HEADING");
-                TxtAppHeading2.Text = LanguageResources.LoadString("IDS_STR_RESCUE_CENTRE");
-                TbPersonalVault .Header = LanguageResources.LoadString("IDS_STR_RESCUE_CENTRE_VAULT");
-                TbBackupRestore.Header = LanguageResources.LoadString("IDS_SETTINGS_BACKUP_TAB_TITLE");
+                TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_STR_RESCUE_CENTRE_HEADING");
+                TxtAppHeading2.Text = vqdk.IqdW.LoadString("IDS_STR_RESCUE_CENTRE");
+                TbPersonalVault .Header = vqdk.IqdW.LoadString("IDS_STR_RESCUE_CENTRE_VAULT");
+                TbBackupRestore.Header = vqdk.IqdW.LoadString("IDS_SETTINGS_BACKUP_TAB_TITLE");
             }
             catch (Exception ex)
             {
-                logService.DisplayLog("Exception | loadStrings() | " + ex.Message);
+                logService.cV6("Exception | loadStrings() | " + ex.Message);
             }
         }
-        public Vault LaunchVaultControl()
+        public y6ed.g6eZ LaunchVaultControl()
         {
-            vault = new Vault(MainWindow);
-            // InitVaultConfig runs before the control is returned and placed in the tab.
-            vault.InitVaultConfig();
-            Vault VaUtl = vault;
+            vault = new y6ed.g6eZ(MainWindow);
+            // LoadPersonalVault runs before the control is returned and placed in the tab.
+            vault.LoadPersonalVault();
+            y6ed.g6eZ VaUtl = vault;
             return VaUtl;
         }
         private void UCRescueCentre_Loaded(object sender, RoutedEventArgs e)
@@ -105,7 +98,7 @@ namespace WaNR
             {
                 // One-time e-mail registered setups never show the vault tab, so selection is
                 // routed by the backup tab's name instead of the vault tab's.
-                bool bCurrentReturn = (UserSetup.GetUserSetupType() == SetupInfo.eSetupType.NL_ONE_TIME_EMAIL_REGISTER);
+                bool bCurrentReturn = (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER);
                 if (bCurrentReturn)
                 {
                     TbPersonalVault.Visibility = Visibility.Collapsed;
@@ -118,7 +111,7 @@ namespace WaNR
             }
             catch (Exception ex)
             {
-                logService.DisplayLog("Exception | UserControl_Loaded() | " + ex.Message);
+                logService.cV6("Exception | UserControl_Loaded() | " + ex.Message);
             }
         }
         private void TCResueCentreSelectionChange(string Tabname)
@@ -146,7 +139,7 @@ namespace WaNR
             }
             catch (Exception ex)
             {
-                logService.DisplayLog("Exception | TCResueCentre_SelectionChanged() | " + ex.Message);
+                logService.cV6("Exception | TCResueCentre_SelectionChanged() | " + ex.Message);
             }
         }
         /// <summary>
@@ -172,7 +165,7 @@ namespace WaNR
             }
             catch (Exception ex)
             {
-                logService.LogException("TCResueCentre_PreviewMouseLeftButtonDown()", ex.Message);
+                logService.wV9("TCResueCentre_PreviewMouseLeftButtonDown()", ex.Message);
             }
         }
         /// <summary>
@@ -182,19 +175,19 @@ namespace WaNR
         {
             try
             {
-                if (AppSettings.CurrentSetting != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // Only non-English languages change sizes. With no current setting, the XAML
                     // defaults stay. Any exception here is logged and the remaining size changes
                     // are skipped.
-                    if (AppSettings.CurrentSetting.GetLanguage().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
                         // Every non-English language widens the backup tab to 280 and sets its
                         // font to 13. The cases below then adjust per language.
                         TbBackupRestore.Width = 280;
                         TbBackupRestore.FontSize = 13;
 						
-                        switch (AppSettings.CurrentSetting.GetLanguage().ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
                             case "ru":
                                 {
@@ -214,7 +207,7 @@ namespace WaNR
             }
             catch (Exception ex)
             {
-                logService.LogException(" |AllLanguageBasedUIChange()", ex.Message);
+                logService.wV9(" |AllLanguageBasedUIChange()", ex.Message);
             }
         }
     }
