@@ -3,15 +3,15 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace DrariVo.UserControls
+namespace y6eg
 {
     using Vyw3;
     using jeCs;
     using nAEu;
 
-    public partial class UCHome : UserControl
+    public partial class U6e8 : UserControl
     {
-        public UCHome()
+        public U6e8()
         {
             InitializeComponent();
         }

@@ -14,9 +14,9 @@ using System.Windows.Media.Imaging;
 using ufc;
 using yRxH;
 
-namespace Nawd
+namespace B6xv
 {
-	public class XawY : UserControl, IComponentConnector
+	public class t6xh : UserControl, IComponentConnector
 	{
 		public EkV.UkO Logger;
 
@@ -132,7 +132,7 @@ namespace Nawd
 
 		private bool _contentLoaded;
 
-		public XawY(long recoveredBytes, string module)
+		public t6xh(long recoveredBytes, string module)
 		{
 			QR4Z.xR41.mRug();
 			Logger = new EkV.UkO();
@@ -991,7 +991,7 @@ namespace Nawd
 			}
 		}
 
-		static XawY()
+		static t6xh()
 		{
 			pRx2.uRxC();
 			QR4Z.xR41.mRug();

@@ -1,12 +1,12 @@
-namespace DrariVo
+namespace S6HI
 {
-    public partial class ucScan : System.Windows.Controls.UserControl
+    public partial class q6Hm : System.Windows.Controls.UserControl
     {
         /// <summary>
         /// Builds the scan screen. Its list panel and footer text are public so other code can fill
         /// them with rows.
         /// </summary>
-        public ucScan()
+        public q6Hm()
         {
             // Named elements such as SPScanItems stay null until this call loads the markup.
             this.InitializeComponent();

@@ -4,11 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace DrariVo.Forms
+namespace z6yz
 {
-    public partial class ScanCompletedDialog : Window
+    public partial class w6yY : Window
     {
-        public ScanCompletedDialog()
+        public w6yY()
         {
             oSwT.HSwG.mSjp();
             this.InitializeComponent();
@@ -61,7 +61,7 @@ namespace DrariVo.Forms
             }
         }
 
-        static ScanCompletedDialog()
+        static w6yY()
         {
             gSXj.kSXC.BSXE();
         }

@@ -7,13 +7,13 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 
-namespace DrariVo.UserControls
+namespace e6aS
 {
 	/// <summary>
 	/// A user control containing UI elements to display and interact with scan item information.
 	/// </summary>
 	
-	public class ScanItems : UserControl, IComponentConnector
+	public class a6aq : UserControl, IComponentConnector
     {
         /// <summary>
         /// Represents the UI element to display images for a scan item.
@@ -49,12 +49,22 @@ namespace DrariVo.UserControls
 
         public TextBlock txtManualFix;
 
+        internal Image proIcon;
+
+        internal TextBlock TxtScanNotPer;
+
+        internal Border HighlyReccomBorder;
+
+        internal TextBlock LinkUnlockPro;
+
+        internal Image IconUnlockPro;
+
         private bool _contentLoaded;
 
         /// <summary>
         /// Initializes a new instance of the ScanItems class, setting up UI components and localization.
         /// </summary>
-        public ScanItems()
+        public a6aq()
         {
             this.InitializeComponent();
             this.MultilingualChnages();
@@ -67,13 +77,13 @@ namespace DrariVo.UserControls
         {
             try
             {
-                bool flag = LanguageSettings.Instance.GetCurrentLanguage() != null;
+                bool flag = gqNH.AqN5.rqZp() != null;
                 if (flag)
                 {
-                    bool flag2 = LanguageSettings.Instance.GetCurrentLanguage().GetLanguageCode().ToLower() != "en";
+                    bool flag2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
                     if (flag2)
                     {
-                        string text = LanguageSettings.Instance.GetCurrentLanguage().GetLanguageCode().ToLower();
+                        string text = gqNH.AqN5.rqZp().YqNf().ToLower();
                         if (text != null)
                         {
                             if (!(text == "ru"))
@@ -172,7 +182,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                Logging.LogManager.Instance.Logger.WriteError("MultilingualChnages() | Exception - ", ex.Message);
+                bDP.yDo.YDJ("MultilingualChnages() | Exception - " + ex.Message);
             }
         }
 
@@ -236,6 +246,21 @@ namespace DrariVo.UserControls
 			case 6:
 				this.txtManualFix = (TextBlock)target;
 				this.txtManualFix.PreviewMouseDown += txtViewDetails_MouseDown;
+				return;
+			case 7:
+				this.proIcon = (Image)target;
+				return;
+			case 8:
+				this.TxtScanNotPer = (TextBlock)target;
+				return;
+			case 9:
+				this.HighlyReccomBorder = (Border)target;
+				return;
+			case 10:
+				this.LinkUnlockPro = (TextBlock)target;
+				return;
+			case 11:
+				this.IconUnlockPro = (Image)target;
 				return;
 			default:
 				this._contentLoaded = true;
