@@ -1,7 +1,3 @@
-using EkV;
-using iFM;
-using PaXP;
-using QR4Z;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
@@ -11,14 +7,12 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
-using ufc;
-using yRxH;
 
 namespace B6xv
 {
 	public class t6xh : UserControl, IComponentConnector
 	{
-		public EkV.UkO Logger;
+		public JdY.RdI Logger;
 
 		public static string CleanModule;
 
@@ -134,8 +128,8 @@ namespace B6xv
 
 		public t6xh(long recoveredBytes, string module)
 		{
-			QR4Z.xR41.mRug();
-			Logger = new EkV.UkO();
+			oSwT.HSwG.mSjp();
+			Logger = new JdY.RdI();
 			successIcon = new BitmapImage(new Uri("..\\Resources\\Latest\\yellow-right-mark-success-screen.png", UriKind.Relative));
 			warningIcon = new BitmapImage(new Uri("..\\Resources\\Latest\\yellow-cross-mark-success-screen.png", UriKind.Relative));
 			successBrush = (SolidColorBrush)new BrushConverter().ConvertFrom("#DDAA25");
@@ -143,7 +137,7 @@ namespace B6xv
 			InitializeComponent();
 			CleanModule = module;
 			LoadResults(recoveredBytes);
-			if (VlSF.hlSZ.QlG6() == tFF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+			if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
 			{
 				identityRD.MinHeight = 0.0;
 				grdIdentity.Visibility = Visibility.Collapsed;
@@ -160,18 +154,18 @@ namespace B6xv
 			string result;
 			if (bytes == 0)
 			{
-				result = klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_ALL_RECOVER");
+				result = vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_ALL_RECOVER");
 			}
 			else
 			{
-				result = string.Format(klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), IaXi.oaXr(bytes));
+				result = string.Format(vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), mT7.fTp.ATr(bytes));
 			}
 			return result;
 		}
 
 		public string GetSpaceRecoveredText(long bytes)
 		{
-			return string.Format(klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_RECOVER"), IaXi.oaXr(bytes));
+			return string.Format(vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_RECOVER"), mT7.fTp.ATr(bytes));
 		}
 
 		public string GetItemsCleanedText(long count)
@@ -183,35 +177,35 @@ namespace B6xv
 			}
 			else
 			{
-				result = string.Format(klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_ITEMS"), count);
+				result = string.Format(vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_ITEMS"), count);
 			}
 			return result;
 		}
 
 		public string GetItemsRemainingText(long count)
 		{
-			return string.Format(klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_ITEMS_REMAIN"), count);
+			return string.Format(vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_ITEMS_REMAIN"), count);
 		}
 
 		public string GetAllItemsCleanedText()
 		{
-			return klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_ALL_ITEMS_CLEANED");
+			return vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_ALL_ITEMS_CLEANED");
 		}
 
 		public string GetDriversUpdatedText(long count)
 		{
 			string result;
-			if (VlSF.hlSZ.Wleg == 0)
+			if (cqVA.pqVB.QqW7 == 0)
 			{
-				result = klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_ALL_DRIVERS_UPDATED");
+				result = vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_ALL_DRIVERS_UPDATED");
 			}
 			else if (count == 1)
 			{
-				result = string.Format(klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_DRIVER_UPDATED"), count);
+				result = string.Format(vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_DRIVER_UPDATED"), count);
 			}
 			else
 			{
-				result = string.Format(klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_DRIVERS_UPDATED"), count);
+				result = string.Format(vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_DRIVERS_UPDATED"), count);
 			}
 			return result;
 		}
@@ -221,11 +215,11 @@ namespace B6xv
 			string result;
 			if (count == 1)
 			{
-				result = string.Format(klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_DRIVER_REMAINING"), count);
+				result = string.Format(vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_DRIVER_REMAINING"), count);
 			}
 			else
 			{
-				result = string.Format(klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_DRIVERS_REMAINING"), count);
+				result = string.Format(vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_DRIVERS_REMAINING"), count);
 			}
 			return result;
 		}
@@ -234,71 +228,71 @@ namespace B6xv
 		{
 			try
 			{
-				tbCleaningTitle.Text = klkx.Hlkr.LoadString("IDS_STR_CLEANUPCOMPLETE");
-				tbIPTitle.Text = klkx.Hlkr.LoadString("IDS_STR_AIP_HEADING");
-				long cleanedCount = VlSF.hlSZ.ulP2 + VlSF.hlSZ.FlPM + VlSF.hlSZ.GlP7 + VlSF.hlSZ.olPF + VlSF.hlSZ.KlPL + VlSF.hlSZ.vlP9 + VlSF.hlSZ.dlP3;
+				tbCleaningTitle.Text = vqdk.IqdW.LoadString("IDS_STR_CLEANUPCOMPLETE");
+				tbIPTitle.Text = vqdk.IqdW.LoadString("IDS_STR_AIP_HEADING");
+				long cleanedCount = cqVA.pqVB.mqtj + cqVA.pqVB.Dqtb + cqVA.pqVB.tqtP + cqVA.pqVB.QqtA + cqVA.pqVB.rqto + cqVA.pqVB.hqtp + cqVA.pqVB.iqtn;
 				ResetCleanAll(recoveredBytes);
 				switch (CleanModule)
 				{
 				case "OCC":
-					cleanedCount = VlSF.hlSZ.ulP2 + VlSF.hlSZ.FlPM + VlSF.hlSZ.GlP7 + VlSF.hlSZ.olPF + VlSF.hlSZ.KlPL + VlSF.hlSZ.vlP9;
-					if (VlSF.hlSZ.cleS == VlSF.hlSZ.FlPM)
+					cleanedCount = cqVA.pqVB.mqtj + cqVA.pqVB.Dqtb + cqVA.pqVB.tqtP + cqVA.pqVB.QqtA + cqVA.pqVB.rqto + cqVA.pqVB.hqtp;
+					if (cqVA.pqVB.nqWd == cqVA.pqVB.Dqtb)
 					{
-						txtJunkCount.Text = GetItemsCleanedText(VlSF.hlSZ.FlPM);
+						txtJunkCount.Text = GetItemsCleanedText(cqVA.pqVB.Dqtb);
 						txtJunkCount.Foreground = successBrush;
 						imgJunkScanStatus.Source = successIcon;
 					}
-					if (VlSF.hlSZ.mley == VlSF.hlSZ.ulP2)
+					if (cqVA.pqVB.LqWw == cqVA.pqVB.mqtj)
 					{
-						txtTempCount.Text = GetItemsCleanedText(VlSF.hlSZ.ulP2);
+						txtTempCount.Text = GetItemsCleanedText(cqVA.pqVB.mqtj);
 						txtTempCount.Foreground = successBrush;
 						imgTempScanStatus.Source = successIcon;
 					}
-					if (VlSF.hlSZ.rlem == VlSF.hlSZ.olPF)
+					if (cqVA.pqVB.BqW4 == cqVA.pqVB.QqtA)
 					{
-						txtSPCount.Text = GetItemsCleanedText(VlSF.hlSZ.olPF);
+						txtSPCount.Text = GetItemsCleanedText(cqVA.pqVB.QqtA);
 						txtSPCount.Foreground = successBrush;
 						imgMalStatus.Source = successIcon;
 					}
-					if (VlSF.hlSZ.Lle9 == VlSF.hlSZ.KlPL)
+					if (cqVA.pqVB.cqWp == cqVA.pqVB.rqto)
 					{
-						txtAIPCount.Text = GetItemsCleanedText(VlSF.hlSZ.KlPL);
+						txtAIPCount.Text = GetItemsCleanedText(cqVA.pqVB.rqto);
 						txtAIPCount.Foreground = successBrush;
 						imgAIPStatus.Source = successIcon;
 					}
-					if (VlSF.hlSZ.Wleg == VlSF.hlSZ.vlP9)
+					if (cqVA.pqVB.QqW7 == cqVA.pqVB.hqtp)
 					{
-						txtDriverCount.Text = GetDriversUpdatedText(VlSF.hlSZ.vlP9);
+						txtDriverCount.Text = GetDriversUpdatedText(cqVA.pqVB.hqtp);
 						txtDriverCount.Foreground = successBrush;
 						imgDUScanStatus.Source = successIcon;
 					}
 					break;
 				case "DU":
-					cleanedCount = VlSF.hlSZ.vlP9;
-					txtDriverCount.Text = GetDriversUpdatedText(VlSF.hlSZ.vlP9);
+					cleanedCount = cqVA.pqVB.hqtp;
+					txtDriverCount.Text = GetDriversUpdatedText(cqVA.pqVB.hqtp);
 					txtDriverCount.Foreground = successBrush;
 					imgDUScanStatus.Source = successIcon;
 					break;
 				case "ASP":
-					txtSPCount.Text = GetItemsCleanedText(VlSF.hlSZ.olPF);
+					txtSPCount.Text = GetItemsCleanedText(cqVA.pqVB.QqtA);
 					txtSPCount.Foreground = successBrush;
 					imgMalStatus.Source = successIcon;
 					break;
 				case "AIP":
-					cleanedCount = VlSF.hlSZ.KlPL;
-					txtAIPCount.Text = GetItemsCleanedText(VlSF.hlSZ.KlPL);
+					cleanedCount = cqVA.pqVB.rqto;
+					txtAIPCount.Text = GetItemsCleanedText(cqVA.pqVB.rqto);
 					txtAIPCount.Foreground = successBrush;
 					imgAIPStatus.Source = successIcon;
 					break;
 				case "SC":
-					cleanedCount = VlSF.hlSZ.FlPM;
-					if (recoveredBytes == 0 && VlSF.hlSZ.FlPM > 0)
+					cleanedCount = cqVA.pqVB.Dqtb;
+					if (recoveredBytes == 0 && cqVA.pqVB.Dqtb > 0)
 					{
-						txtJunkCount.Text = GetItemsCleanedText(VlSF.hlSZ.FlPM);
+						txtJunkCount.Text = GetItemsCleanedText(cqVA.pqVB.Dqtb);
 						txtJunkCount.Foreground = successBrush;
 						imgJunkScanStatus.Source = successIcon;
 					}
-					else if (recoveredBytes > 0 && VlSF.hlSZ.FlPM > 0)
+					else if (recoveredBytes > 0 && cqVA.pqVB.Dqtb > 0)
 					{
 						txtJunkCount.Text = GetSpaceRecoveredText(recoveredBytes);
 						txtJunkCount.Foreground = successBrush;
@@ -306,20 +300,20 @@ namespace B6xv
 					}
 					else
 					{
-						txtJunkCount.Text = string.Format(klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), JfM.Cfb(VlSF.hlSZ.IlGF()));
+						txtJunkCount.Text = string.Format(vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), mT7.fTp.ATr(cqVA.pqVB.KqUA()));
 						txtJunkCount.Foreground = warningBrush;
 						imgJunkScanStatus.Source = warningIcon;
 					}
 					break;
 				case "Temp":
-					cleanedCount = VlSF.hlSZ.ulP2;
-					if (recoveredBytes == 0 && VlSF.hlSZ.ulP2 > 0)
+					cleanedCount = cqVA.pqVB.mqtj;
+					if (recoveredBytes == 0 && cqVA.pqVB.mqtj > 0)
 					{
-						txtTempCount.Text = GetItemsCleanedText(VlSF.hlSZ.ulP2);
+						txtTempCount.Text = GetItemsCleanedText(cqVA.pqVB.mqtj);
 						txtTempCount.Foreground = successBrush;
 						imgTempScanStatus.Source = successIcon;
 					}
-					else if (recoveredBytes > 0 && VlSF.hlSZ.ulP2 > 0)
+					else if (recoveredBytes > 0 && cqVA.pqVB.mqtj > 0)
 					{
 						txtTempCount.Text = GetSpaceRecoveredText(recoveredBytes);
 						txtTempCount.Foreground = successBrush;
@@ -327,13 +321,13 @@ namespace B6xv
 					}
 					else
 					{
-						txtTempCount.Text = string.Format(klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), JfM.Cfb(VlSF.hlSZ.MlG9()));
+						txtTempCount.Text = string.Format(vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
 						txtTempCount.Foreground = warningBrush;
 						imgTempScanStatus.Source = warningIcon;
 					}
 					break;
 				case "SpaceManager":
-					txtSpaceCount.Text = GetSpaceRecoveredText(VlSF.hlSZ.OlPQ);
+					txtSpaceCount.Text = GetSpaceRecoveredText(recoveredBytes);
 					txtSpaceCount.Foreground = successBrush;
 					imgSpaceStatus.Source = successIcon;
 					break;
@@ -342,48 +336,48 @@ namespace B6xv
 				{
 					if (CleanModule == "DU")
 					{
-						tbCleanCaption.Text = klkx.Hlkr.LoadString("IDS_MSG_RESULT_DRIVER_UPDATED");
+						tbCleanCaption.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_DRIVER_UPDATED");
 					}
 					else
 					{
-						tbCleanCaption.Text = klkx.Hlkr.LoadString("IDS_MSG_RESULT_ITEMS_CLEANED_ONE");
+						tbCleanCaption.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_ITEMS_CLEANED_ONE");
 					}
 				}
 				else if (cleanedCount > 1)
 				{
 					if (CleanModule == "DU")
 					{
-						tbCleanCaption.Text = klkx.Hlkr.LoadString("IDS_MSG_RESULT_DRIVERS_UPDATED");
+						tbCleanCaption.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_DRIVERS_UPDATED");
 					}
 					else
 					{
-						tbCleanCaption.Text = klkx.Hlkr.LoadString("IDS_MSG_RESULT_ITEMS_CLEANED");
+						tbCleanCaption.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_ITEMS_CLEANED");
 					}
 				}
 				else if (cleanedCount == 0)
 				{
 					if (CleanModule == "DU")
 					{
-						tbCleanCaption.Text = klkx.Hlkr.LoadString("IDS_MSG_RESULT_DRIVER_UPDATED");
+						tbCleanCaption.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_DRIVER_UPDATED");
 					}
 					else
 					{
-						tbCleanCaption.Text = klkx.Hlkr.LoadString("IDS_STR_NO_ITEMS_CLEANED");
+						tbCleanCaption.Text = vqdk.IqdW.LoadString("IDS_STR_NO_ITEMS_CLEANED");
 					}
 				}
 				else if (CleanModule == "DU")
 				{
-					tbCleanCaption.Text = klkx.Hlkr.LoadString("IDS_MSG_RESULT_DRIVER_UPDATED");
+					tbCleanCaption.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_DRIVER_UPDATED");
 				}
 				else
 				{
-					tbCleanCaption.Text = klkx.Hlkr.LoadString("IDS_MSG_RESULT_ITEM_CLEANED");
+					tbCleanCaption.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_ITEM_CLEANED");
 				}
 				ApplyLanguageLayout();
 			}
 			catch (Exception ex)
 			{
-				Logger.xkT("UCCleanning_Completed|LoadStringInI()", ex.Message);
+				Logger.wV9("UCCleanning_Completed|LoadStringInI()", ex.Message);
 			}
 		}
 
@@ -391,11 +385,11 @@ namespace B6xv
 		{
 			try
 			{
-				Zenvobex.Lard.raxE(new Action(() => ShowResetCounts(recoveredBytes)));
+				i6kl.K6kv.W6XH(new Action(() => ShowResetCounts(recoveredBytes)));
 			}
 			catch (Exception ex)
 			{
-				Logger.xkT("UCCleanning_Completed|ResetCleanAll()", ex.Message);
+				Logger.wV9("UCCleanning_Completed|ResetCleanAll()", ex.Message);
 			}
 		}
 
@@ -403,15 +397,15 @@ namespace B6xv
 		{
 			try
 			{
-				if (VlSF.hlSZ.cleS > 0)
+				if (cqVA.pqVB.nqWd > 0)
 				{
-					if (recoveredBytes == 0 && VlSF.hlSZ.FlPM > 0)
+					if (recoveredBytes == 0 && cqVA.pqVB.Dqtb > 0)
 					{
-						txtJunkCount.Text = GetItemsCleanedText(VlSF.hlSZ.FlPM);
+						txtJunkCount.Text = GetItemsCleanedText(cqVA.pqVB.Dqtb);
 						txtJunkCount.Foreground = successBrush;
 						imgJunkScanStatus.Source = successIcon;
 					}
-					else if (recoveredBytes > 0 && VlSF.hlSZ.FlPM > 0)
+					else if (recoveredBytes > 0 && cqVA.pqVB.Dqtb > 0)
 					{
 						txtJunkCount.Text = GetSpaceRecoveredText(recoveredBytes);
 						txtJunkCount.Foreground = successBrush;
@@ -419,33 +413,33 @@ namespace B6xv
 					}
 					else
 					{
-						txtJunkCount.Text = string.Format(klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), JfM.Cfb(VlSF.hlSZ.IlGF()));
+						txtJunkCount.Text = string.Format(vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), mT7.fTp.ATr(cqVA.pqVB.KqUA()));
 						txtJunkCount.Foreground = warningBrush;
 						imgJunkScanStatus.Source = warningIcon;
 					}
 				}
 				else
 				{
-					txtJunkCount.Text = klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_ALL_RECOVER");
+					txtJunkCount.Text = vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_ALL_RECOVER");
 					txtJunkCount.Foreground = successBrush;
 					imgJunkScanStatus.Source = successIcon;
 				}
 			}
 			catch (Exception ex)
 			{
-				Logger.xkT("UCCleanning_Completed|ResetCleanAll() | Junk Count: ", ex.Message);
+				Logger.wV9("UCCleanning_Completed|ResetCleanAll() | Junk Count: ", ex.Message);
 			}
 			try
 			{
-				if (VlSF.hlSZ.mley > 0)
+				if (cqVA.pqVB.LqWw > 0)
 				{
-					if (recoveredBytes == 0 && VlSF.hlSZ.ulP2 > 0)
+					if (recoveredBytes == 0 && cqVA.pqVB.mqtj > 0)
 					{
-						txtTempCount.Text = GetItemsCleanedText(VlSF.hlSZ.ulP2);
+						txtTempCount.Text = GetItemsCleanedText(cqVA.pqVB.mqtj);
 						txtTempCount.Foreground = successBrush;
 						imgTempScanStatus.Source = successIcon;
 					}
-					else if (recoveredBytes > 0 && VlSF.hlSZ.ulP2 > 0)
+					else if (recoveredBytes > 0 && cqVA.pqVB.mqtj > 0)
 					{
 						txtTempCount.Text = GetSpaceRecoveredText(recoveredBytes);
 						txtTempCount.Foreground = successBrush;
@@ -453,25 +447,25 @@ namespace B6xv
 					}
 					else
 					{
-						txtTempCount.Text = string.Format(klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), JfM.Cfb(VlSF.hlSZ.MlG9()));
+						txtTempCount.Text = string.Format(vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_REMAINING"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
 						txtTempCount.Foreground = warningBrush;
 						imgTempScanStatus.Source = warningIcon;
 					}
 				}
 				else
 				{
-					txtTempCount.Text = klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_ALL_RECOVER");
+					txtTempCount.Text = vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_ALL_RECOVER");
 					txtTempCount.Foreground = successBrush;
 					imgTempScanStatus.Source = successIcon;
 				}
 			}
 			catch (Exception ex)
 			{
-				Logger.xkT("UCCleanning_Completed|ResetCleanAll() | Temp Count: ", ex.Message);
+				Logger.wV9("UCCleanning_Completed|ResetCleanAll() | Temp Count: ", ex.Message);
 			}
-			if (VlSF.hlSZ.rlem > 0)
+			if (cqVA.pqVB.BqW4 > 0)
 			{
-				txtSPCount.Text = GetItemsRemainingText(VlSF.hlSZ.rlem);
+				txtSPCount.Text = GetItemsRemainingText(cqVA.pqVB.BqW4);
 				txtSPCount.Foreground = warningBrush;
 				imgMalStatus.Source = warningIcon;
 			}
@@ -481,9 +475,9 @@ namespace B6xv
 				txtSPCount.Foreground = successBrush;
 				imgMalStatus.Source = successIcon;
 			}
-			if (VlSF.hlSZ.Lle9 > 0 && VlSF.hlSZ.KlPL == 0)
+			if (cqVA.pqVB.cqWp > 0 && cqVA.pqVB.rqto == 0)
 			{
-				txtAIPCount.Text = GetItemsRemainingText(VlSF.hlSZ.Lle9);
+				txtAIPCount.Text = GetItemsRemainingText(cqVA.pqVB.cqWp);
 				txtAIPCount.Foreground = warningBrush;
 				imgAIPStatus.Source = warningIcon;
 			}
@@ -493,27 +487,27 @@ namespace B6xv
 				txtAIPCount.Foreground = successBrush;
 				imgAIPStatus.Source = successIcon;
 			}
-			if (VlSF.hlSZ.Wleg > 0)
+			if (cqVA.pqVB.QqW7 > 0)
 			{
-				txtDriverCount.Text = GetDriversRemainingText(VlSF.hlSZ.Wleg);
+				txtDriverCount.Text = GetDriversRemainingText(cqVA.pqVB.QqW7);
 				txtDriverCount.Foreground = warningBrush;
 				imgDUScanStatus.Source = warningIcon;
 			}
 			else
 			{
-				txtDriverCount.Text = klkx.Hlkr.LoadString("IDS_STR_CLEAN_COMPLETED_ALL_DRIVERS_UPDATED");
+				txtDriverCount.Text = vqdk.IqdW.LoadString("IDS_STR_CLEAN_COMPLETED_ALL_DRIVERS_UPDATED");
 				txtDriverCount.Foreground = successBrush;
 				imgDUScanStatus.Source = successIcon;
 			}
-			if (VlSF.hlSZ.Ale6 > 0 || VlSF.hlSZ.ylPz > 0)
+			if (cqVA.pqVB.lqt1 > 0 || cqVA.pqVB.BqtI > 0)
 			{
-				txtSpaceCount.Text = GetSpaceRemainingText(VlSF.hlSZ.ylPz + VlSF.hlSZ.Ale6);
+				txtSpaceCount.Text = GetSpaceRemainingText(cqVA.pqVB.BqtI + cqVA.pqVB.lqt1);
 				txtSpaceCount.Foreground = warningBrush;
 				imgSpaceStatus.Source = warningIcon;
 			}
 			else
 			{
-				txtSpaceCount.Text = klkx.Hlkr.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_ALL_RECOVER");
+				txtSpaceCount.Text = vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_SPACE_MANAGER_ALL_RECOVER");
 				txtSpaceCount.Foreground = successBrush;
 				imgSpaceStatus.Source = successIcon;
 			}
@@ -523,11 +517,11 @@ namespace B6xv
 		{
 			try
 			{
-				tbCleaningTitle.Text = klkx.Hlkr.LoadString("IDS_STR_CLEANUPCOMPLETE");
-				tbIPTitle.Text = klkx.Hlkr.LoadString("IDS_STR_AIP_HEADING");
-				long remainingCount = VlSF.hlSZ.cleS + VlSF.hlSZ.mley + VlSF.hlSZ.Alec;
-				long cleanedCount = VlSF.hlSZ.ulP2 + VlSF.hlSZ.FlPM + VlSF.hlSZ.GlP7 + VlSF.hlSZ.olPF + VlSF.hlSZ.KlPL;
-				long junkCleanedCount = VlSF.hlSZ.ulP2 + VlSF.hlSZ.FlPM + VlSF.hlSZ.GlP7;
+				tbCleaningTitle.Text = vqdk.IqdW.LoadString("IDS_STR_CLEANUPCOMPLETE");
+				tbIPTitle.Text = vqdk.IqdW.LoadString("IDS_STR_AIP_HEADING");
+				long remainingCount = cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.pqWF;
+				long cleanedCount = cqVA.pqVB.mqtj + cqVA.pqVB.Dqtb + cqVA.pqVB.tqtP + cqVA.pqVB.QqtA + cqVA.pqVB.rqto;
+				long junkCleanedCount = cqVA.pqVB.mqtj + cqVA.pqVB.Dqtb + cqVA.pqVB.tqtP;
 				string module = CleanModule;
 				if (module != null)
 				{
@@ -539,26 +533,26 @@ namespace B6xv
 							{
 								if (module == "Temp")
 								{
-									junkCleanedCount = VlSF.hlSZ.ulP2;
-									cleanedCount = VlSF.hlSZ.ulP2;
+									junkCleanedCount = cqVA.pqVB.mqtj;
+									cleanedCount = cqVA.pqVB.mqtj;
 								}
 							}
 							else
 							{
-								junkCleanedCount = VlSF.hlSZ.FlPM;
-								cleanedCount = VlSF.hlSZ.FlPM;
+								junkCleanedCount = cqVA.pqVB.Dqtb;
+								cleanedCount = cqVA.pqVB.Dqtb;
 							}
 						}
 						else
 						{
-							junkCleanedCount = VlSF.hlSZ.GlP7;
-							cleanedCount = VlSF.hlSZ.GlP7;
+							junkCleanedCount = cqVA.pqVB.tqtP;
+							cleanedCount = cqVA.pqVB.tqtP;
 						}
 					}
 					else
 					{
-						junkCleanedCount = VlSF.hlSZ.ulP2 + VlSF.hlSZ.FlPM + VlSF.hlSZ.GlP7;
-						cleanedCount = VlSF.hlSZ.ulP2 + VlSF.hlSZ.FlPM + VlSF.hlSZ.GlP7 + VlSF.hlSZ.olPF + VlSF.hlSZ.KlPL;
+						junkCleanedCount = cqVA.pqVB.mqtj + cqVA.pqVB.Dqtb + cqVA.pqVB.tqtP;
+						cleanedCount = cqVA.pqVB.mqtj + cqVA.pqVB.Dqtb + cqVA.pqVB.tqtP + cqVA.pqVB.QqtA + cqVA.pqVB.rqto;
 					}
 				}
 				if (!string.IsNullOrEmpty(junkCaption))
@@ -568,48 +562,48 @@ namespace B6xv
 						if (remainingCount > 0)
 						{
 							Junkimgicon.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\warning-icon-2.png", UriKind.Relative));
-							junkCaption = ((remainingCount <= 1) ? string.Format(klkx.Hlkr.LoadString("IDS_TRIAL_RESULT_StillRemaining_one"), remainingCount) : string.Format(klkx.Hlkr.LoadString("IDS_TRIAL_RESULT_StillRemaining"), remainingCount));
+							junkCaption = ((remainingCount <= 1) ? string.Format(vqdk.IqdW.LoadString("IDS_TRIAL_RESULT_StillRemaining_one"), remainingCount) : string.Format(vqdk.IqdW.LoadString("IDS_TRIAL_RESULT_StillRemaining"), remainingCount));
 						}
 						else if (junkCleanedCount > 0)
 						{
 							Junkimgicon.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\green-tick2.png", UriKind.Relative));
-							junkCaption = ((junkCleanedCount <= 1) ? (junkCleanedCount + " " + klkx.Hlkr.LoadString("IDS_MSG_SUCCESS_CLEAN_RB_ONE")) : (cleanedCount + " " + klkx.Hlkr.LoadString("IDS_MSG_SUCCESS_CLEAN_RB")));
+							junkCaption = ((junkCleanedCount <= 1) ? (junkCleanedCount + " " + vqdk.IqdW.LoadString("IDS_MSG_SUCCESS_CLEAN_RB_ONE")) : (cleanedCount + " " + vqdk.IqdW.LoadString("IDS_MSG_SUCCESS_CLEAN_RB")));
 						}
 						else
 						{
 							Junkimgicon.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\green-tick2.png", UriKind.Relative));
-							junkCaption = klkx.Hlkr.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
+							junkCaption = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
 						}
 					}
 					else if (junkCleanedCount > 0)
 					{
 						Junkimgicon.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\green-tick2.png", UriKind.Relative));
-						junkCaption = junkCaption + " " + klkx.Hlkr.LoadString("IDS_STR_CLEAN_JUNK_REMOVED_CAPTION");
+						junkCaption = junkCaption + " " + vqdk.IqdW.LoadString("IDS_STR_CLEAN_JUNK_REMOVED_CAPTION");
 					}
 					else
 					{
 						Junkimgicon.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\warning-icon-2.png", UriKind.Relative));
-						junkCaption = junkCaption + " " + klkx.Hlkr.LoadString("IDS_STR_CLEAN_JUNK_REMAIN_CAPTION");
+						junkCaption = junkCaption + " " + vqdk.IqdW.LoadString("IDS_STR_CLEAN_JUNK_REMAIN_CAPTION");
 					}
 				}
 				tbJunkCaption.Text = junkCaption;
 				if (junkCleanedCount == 0)
 				{
-					tbJunkTitle.Text = klkx.Hlkr.LoadString("IDS_STR_SCAN_JUNK_DETAILS_ITEMS");
+					tbJunkTitle.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_JUNK_DETAILS_ITEMS");
 				}
 				else if (cleanedCount <= 1)
 				{
-					tbJunkTitle.Text = cleanedCount + " " + klkx.Hlkr.LoadString("IDS_STR_SCAN_JUNK_DETAILS_ITEMS_ONE");
+					tbJunkTitle.Text = cleanedCount + " " + vqdk.IqdW.LoadString("IDS_STR_SCAN_JUNK_DETAILS_ITEMS_ONE");
 				}
 				else
 				{
-					tbJunkTitle.Text = cleanedCount + " " + klkx.Hlkr.LoadString("IDS_STR_SCAN_JUNK_DETAILS_ITEMS");
+					tbJunkTitle.Text = cleanedCount + " " + vqdk.IqdW.LoadString("IDS_STR_SCAN_JUNK_DETAILS_ITEMS");
 				}
 				ApplyLanguageLayout();
 			}
 			catch (Exception ex)
 			{
-				Logger.xkT("UCCleanning_Completed|LoadStringInI()", ex.Message);
+				Logger.wV9("UCCleanning_Completed|LoadStringInI()", ex.Message);
 			}
 		}
 
@@ -617,15 +611,15 @@ namespace B6xv
 		{
 			try
 			{
-				if (UlmE.blmv.Xl09() == null)
+				if (gqNH.AqN5.rqZp() == null)
 				{
 					return;
 				}
-				if (!(UlmE.blmv.Xl09().klmb().ToLower() != "en"))
+				if (!(gqNH.AqN5.rqZp().YqNf().ToLower() != "en"))
 				{
 					return;
 				}
-				string language = UlmE.blmv.Xl09().klmb().ToLower();
+				string language = gqNH.AqN5.rqZp().YqNf().ToLower();
 				switch (language)
 				{
 				case "ptbr":
@@ -685,7 +679,7 @@ namespace B6xv
 					txtDone.FontSize = (txtRestartLater.FontSize = 16.0);
 					break;
 				case "sv":
-					bool isFreeSv = !Zenvobex.Lard.gaxi();
+					bool isFreeSv = !i6kl.K6kv.D6XU();
 					if (isFreeSv)
 					{
 						tbMPTitle.Width = 330.0;
@@ -757,7 +751,7 @@ namespace B6xv
 				case "no":
 					tbIPTitle.FontSize = 22.0;
 					tbMPTitle.FontSize = 20.0;
-					bool isFreeNo = !Zenvobex.Lard.gaxi();
+					bool isFreeNo = !i6kl.K6kv.D6XU();
 					if (isFreeNo)
 					{
 						tbMPTitle.FontSize = 20.0;
@@ -791,7 +785,7 @@ namespace B6xv
 				case "ja":
 					UcRescanNow.Margin = new Thickness(150.0, 0.0, 0.0, 0.0);
 					tbCleanCaption.FontSize = 22.0;
-					bool isFreeJa = !Zenvobex.Lard.gaxi();
+					bool isFreeJa = !i6kl.K6kv.D6XU();
 					if (isFreeJa)
 					{
 						mpProIcon.Margin = new Thickness(-50.0, 12.0, 0.0, 0.0);
@@ -993,8 +987,8 @@ namespace B6xv
 
 		static t6xh()
 		{
-			pRx2.uRxC();
-			QR4Z.xR41.mRug();
+			gSXj.kSXC.BSXE();
+			oSwT.HSwG.mSjp();
 			CleanModule = string.Empty;
 		}
 	}

@@ -368,10 +368,10 @@ namespace l6Hb
         }
 
         /// <summary>
-        /// Shows the scanning panel and hides the header with the clean button. ActivateWaitTabEx
-        /// does the reverse.
+        /// Shows the scanning panel and hides the header with the clean button. q6H7 does the
+        /// reverse.
         /// </summary>
-        public void ShowHideTempProgressPanel()
+        public void g6Hp()
         {
             K6kv.W6XH((Action)delegate
             {
@@ -380,9 +380,9 @@ namespace l6Hb
         }
 
         /// <summary>
-        /// Restores the header and hides the scanning panel, undoing ShowHideTempProgressPanel.
+        /// Restores the header and hides the scanning panel, undoing g6Hp.
         /// </summary>
-        public void ActivateWaitTabEx()
+        public void q6H7()
         {
             K6kv.W6XH((Action)delegate
             {
@@ -468,7 +468,7 @@ namespace l6Hb
                     // The grid is reached only through the expander's ContentPresenter. If any
                     // step of that lookup returns null, the grid keeps whatever source it had
                     // before.
-                    var cp = K6kv.h6CL.G6Xr<ContentPresenter>(expander);
+                    var cp = K6kv.FindVisualChild<ContentPresenter>(expander, null);
                     if (cp != null)
                     {
                         var dataTemplate = cp.ContentTemplate;
@@ -513,7 +513,7 @@ namespace l6Hb
         {
             try
             {
-                K6kv.h6CL.M6Fi(sender, e);
+                K6kv.h6CL.dg_MouseRightButtonUp(sender, e);
             }
             catch (Exception E)
             {
@@ -567,7 +567,7 @@ namespace l6Hb
                     // The TextBlock sits in the expander header, so the enclosing Expander is
                     // looked up from it. When none is found, the click is still marked handled and
                     // nothing toggles.
-                    var expander = K6kv.H6Fx<Expander>(txtBlock);
+                    var expander = K6kv.FindAncestor<Expander>(txtBlock);
                     if (expander != null)
                     {
                         if (expander.IsExpanded)

@@ -1,14 +1,9 @@
-using mmAL;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 
 namespace y6eg
 {
-    using Vyw3;
-    using jeCs;
-    using nAEu;
-
     public partial class U6e8 : UserControl
     {
         public U6e8()
