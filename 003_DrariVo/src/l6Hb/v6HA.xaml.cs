@@ -13,12 +13,12 @@ using bDP;
 using System.Collections.Concurrent;
 using gqNH;
 
-namespace DrariVo.UserControls
+namespace l6Hb
 {
     /// <summary>
     /// Interaction logic for ucResults_Temp.xaml
     /// </summary>
-    public partial class ucResults_Temp : System.Windows.Controls.UserControl
+    public partial class v6HA : System.Windows.Controls.UserControl
     {
         /// <summary>
         /// InitializeComponent has to run first, because the named elements used by the next two
@@ -26,7 +26,7 @@ namespace DrariVo.UserControls
         /// and wrap changes apply to controls that already hold their texts. If anything here
         /// throws, it is only logged, and the control may be left partly set up.
         /// </summary>
-        public ucResults_Temp()
+        public v6HA()
         {
             try
             {
@@ -368,10 +368,10 @@ namespace DrariVo.UserControls
         }
 
         /// <summary>
-        /// Shows the scanning panel and hides the header with the clean button. ActivateWaitTabEx
-        /// does the reverse.
+        /// Shows the scanning panel and hides the header with the clean button. q6H7 does the
+        /// reverse.
         /// </summary>
-        public void ShowHideTempProgressPanel()
+        public void g6Hp()
         {
             K6kv.W6XH((Action)delegate
             {
@@ -380,9 +380,9 @@ namespace DrariVo.UserControls
         }
 
         /// <summary>
-        /// Restores the header and hides the scanning panel, undoing ShowHideTempProgressPanel.
+        /// Restores the header and hides the scanning panel, undoing g6Hp.
         /// </summary>
-        public void ActivateWaitTabEx()
+        public void q6H7()
         {
             K6kv.W6XH((Action)delegate
             {
@@ -468,7 +468,7 @@ namespace DrariVo.UserControls
                     // The grid is reached only through the expander's ContentPresenter. If any
                     // step of that lookup returns null, the grid keeps whatever source it had
                     // before.
-                    var cp = K6kv.h6CL.G6Xr<ContentPresenter>(expander);
+                    var cp = K6kv.FindVisualChild<ContentPresenter>(expander, null);
                     if (cp != null)
                     {
                         var dataTemplate = cp.ContentTemplate;
@@ -513,7 +513,7 @@ namespace DrariVo.UserControls
         {
             try
             {
-                K6kv.h6CL.M6Fi(sender, e);
+                K6kv.h6CL.dg_MouseRightButtonUp(sender, e);
             }
             catch (Exception E)
             {
@@ -567,7 +567,7 @@ namespace DrariVo.UserControls
                     // The TextBlock sits in the expander header, so the enclosing Expander is
                     // looked up from it. When none is found, the click is still marked handled and
                     // nothing toggles.
-                    var expander = K6kv.H6Fx<Expander>(txtBlock);
+                    var expander = K6kv.FindAncestor<Expander>(txtBlock);
                     if (expander != null)
                     {
                         if (expander.IsExpanded)
