@@ -4,27 +4,25 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Text.RegularExpressions;
 using System.Windows.Media.Imaging;
-using Advanced_PC_Cleanup.Forms;
 using System.ComponentModel;
 using System.Diagnostics;
-using Advanced_PC_Cleanup.pex;
+using pee;
 
 
-namespace Advanced_PC_Cleanup.forms
+namespace z6ff
 {
     /// <summary>
     /// Interaction logic for win_Registration.xaml
     /// </summary>
-    public partial class win_Registration : Window
+    public partial class X6fy : Window
     {
-        ComInterface.FuncExporter ExportFuncObj = new ComInterface.FuncExporter();
-        public LogWriter Logger = new LogWriter();
+        public JdY.RdI Logger = new JdY.RdI();
         /// <summary>
         /// Static, so every instance shares it. Each constructor call overwrites it, so it holds
         /// the flag from the most recently built window.
         /// </summary>
         static Boolean SerialCorrect = false;
-        public win_Registration(Boolean fWantRegSerialFromUser)
+        public X6fy(Boolean fWantRegSerialFromUser)
         {
             try
             {
@@ -53,7 +51,7 @@ namespace Advanced_PC_Cleanup.forms
             {
                 // Failures are logged and swallowed, so the window can still open with partly
                 // applied settings.
-                Logger.LogMessage("win_Registration()", ex.Message);
+                Logger.wV9("win_Registration()", ex.Message);
             }
         }
 
@@ -62,11 +60,11 @@ namespace Advanced_PC_Cleanup.forms
             try
             {
                 // With no system object, nothing is adjusted and English defaults stay.
-                if (SharedData.GetSarchList.objSuppSystem != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
-                    if (SharedData.GetSarchList.objSuppSystem.GetOSLang().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        switch (SharedData.GetSarchList.objSuppSystem.GetOSLang().ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
                             case "ja":
                                 break;
@@ -108,7 +106,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registration |AllLanguageBasedUIChange()", ex.Message);
+                Logger.wV9("win_Registration |AllLanguageBasedUIChange()", ex.Message);
             }
         }
 
@@ -118,11 +116,11 @@ namespace Advanced_PC_Cleanup.forms
             {
                 // Without a system object, or for "en" or an unknown language, the badge keeps its
                 // XAML source, which is empty.
-                if (SharedData.GetSarchList.objSuppSystem != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
-                    if (SharedData.GetSarchList.objSuppSystem.GetOSLang().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        switch (SharedData.GetSarchList.objSuppSystem.GetOSLang().ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
                             case "ja":
                                 // Relative URIs resolve against the window's own location, so
@@ -171,7 +169,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.cLog("Exception | OtherLangChanges_Register | " + ex.Message);
+                Logger.cV6("Exception | OtherLangChanges_Register | " + ex.Message);
             }
         }
 
@@ -186,26 +184,26 @@ namespace Advanced_PC_Cleanup.forms
         {
             try
             {
-                SixtyDaysMoneyBack.Text = Localization.MsgStrings.LoadString("IDS_Register_SixtyDaysMonoeyBack");
-                SatisfactionGurantee.Text = Localization.MsgStrings.LoadString("IDS_Register_SatisfactionGurantee");
-                btnRegisterNow.Content = Localization.MsgStrings.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
-                btnActivateNow.Content = Localization.MsgStrings.LoadString("IDS_Register_ActivateNow");
-                txtCopyActivationKey.Text = Localization.MsgStrings.LoadString("IDS_Register_Paste");
-                txtAlreadyLicKey.Text = Localization.MsgStrings.LoadString("IDS_Register_AlreadyKey");
-                txtOCC.Text = Localization.MsgStrings.LoadString("IDS_STR_OCC_HEADING");
-                txtOCCDesc.Text = Localization.MsgStrings.LoadString("IDS_REGISTER_OCC_DESC");
-                txtJunkDesc.Text = Localization.MsgStrings.LoadString("IDS_DU_REGISTER_JUNK_DESC");
-                txtJunk.Text = Localization.MsgStrings.LoadString("IDS_STR_JC_HEADING");
-                txtMPDesc.Text = Localization.MsgStrings.LoadString("IDS_NAG_STARTUP_FEATURES1");
-                txtMP.Text = Localization.MsgStrings.LoadString("IDS_DU_REGISTER_MP_TITLE");
-                txtDUTitle.Text = Localization.MsgStrings.LoadString("IDS_DU_CONTROL_NAME");
-                txtDUdesc.Text = Localization.MsgStrings.LoadString("IDS_OUTDATED_DRIVER_All");
-                txtAPCDesc.Text = Localization.MsgStrings.LoadString("IDS_Register_Desc");
-                txtAPCTitle.Text = Localization.MsgStrings.LoadString("IDS_Register_ThankYou");
+                SixtyDaysMoneyBack.Text = vqdk.IqdW.LoadString("IDS_Register_SixtyDaysMonoeyBack");
+                SatisfactionGurantee.Text = vqdk.IqdW.LoadString("IDS_Register_SatisfactionGurantee");
+                btnRegisterNow.Content = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                btnActivateNow.Content = vqdk.IqdW.LoadString("IDS_Register_ActivateNow");
+                txtCopyActivationKey.Text = vqdk.IqdW.LoadString("IDS_Register_Paste");
+                txtAlreadyLicKey.Text = vqdk.IqdW.LoadString("IDS_Register_AlreadyKey");
+                txtOCC.Text = vqdk.IqdW.LoadString("IDS_STR_OCC_HEADING");
+                txtOCCDesc.Text = vqdk.IqdW.LoadString("IDS_REGISTER_OCC_DESC");
+                txtJunkDesc.Text = vqdk.IqdW.LoadString("IDS_DU_REGISTER_JUNK_DESC");
+                txtJunk.Text = vqdk.IqdW.LoadString("IDS_STR_JC_HEADING");
+                txtMPDesc.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES1");
+                txtMP.Text = vqdk.IqdW.LoadString("IDS_DU_REGISTER_MP_TITLE");
+                txtDUTitle.Text = vqdk.IqdW.LoadString("IDS_DU_CONTROL_NAME");
+                txtDUdesc.Text = vqdk.IqdW.LoadString("IDS_OUTDATED_DRIVER_All");
+                txtAPCDesc.Text = vqdk.IqdW.LoadString("IDS_Register_Desc");
+                txtAPCTitle.Text = vqdk.IqdW.LoadString("IDS_Register_ThankYou");
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registration|fSetText()", ex.Message);
+                Logger.wV9("win_Registration|fSetText()", ex.Message);
             }
 
         }
@@ -216,6 +214,19 @@ namespace Advanced_PC_Cleanup.forms
             + @"@"
             + @"((([\-\w]+\.)+[a-zA-Z]{2,4})|(([0-9]{1,3}\.){3}[0-9]{1,3}))$";
             return Regex.IsMatch(inputEmail, strRegex);
+        }
+
+        /// <summary>
+        /// Stores a key the licence server accepted where the licence state (VqdP.wqdo) reads it:
+        /// the key, registered as given and not expired, saved by the main window (E6Xq).
+        /// </summary>
+        bool WriteKeyInRegistries(string email, string key, bool registered, bool online)
+        {
+            cqVA.pqVB.GSUt.Key = key;
+            cqVA.pqVB.GSUt.oSUk(registered);
+            cqVA.pqVB.GSUt.XSUB(false);
+            i6kl.K6kv.h6CL.E6Xq();
+            return true;
         }
 
         /// <summary>
@@ -231,12 +242,12 @@ namespace Advanced_PC_Cleanup.forms
                 txtCopyActivationKey.IsEnabled = true;
                 imgMoneyBack.IsEnabled = true;
                 CloseICon.IsEnabled = true;
-                SharedData.Nag_Buy.KProductKeyNag.KCloseKeyNag();
+                i6kl.K6kv.h6CL.i6km();
                 AProcLaunchAsTI.CProcLauncher.ModifyRegForLessPrecedense(0);
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registration|oBgActivationChecker_RunWorkerCompleted()", ex.Message);
+                Logger.wV9("win_Registration|oBgActivationChecker_RunWorkerCompleted()", ex.Message);
             }
         }
         #endregion
@@ -261,12 +272,12 @@ namespace Advanced_PC_Cleanup.forms
                     // made.
                     if (string.IsNullOrEmpty(sSerial))
                     {
-                        SharedData.Nag_Buy.InvokeOnUI(() => SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, Localization.MsgStrings.LoadString("STR_MSG_ENTER_SERIAL_KEY"), false));
+                        i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("STR_MSG_ENTER_SERIAL_KEY"), false));
                         return;
                     }
-                    if (!ClassNetworkInfo.IsMachineConnectedToInternet())
+                    if (!i6kl.K6kv.h6CL.CheckForInternetConnection())
                     {
-                        SharedData.Nag_Buy.InvokeOnUI(() => SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, Localization.MsgStrings.LoadString("STR_MSG_INTERNET_REQUIRED_FOR_ACTIVATION"), false));
+                        i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("STR_MSG_INTERNET_REQUIRED_FOR_ACTIVATION"), false));
                         return;
                     }
                     try
@@ -275,45 +286,45 @@ namespace Advanced_PC_Cleanup.forms
                         int iDaysLeft = 0, iAllowedNumApp = 0;
                         // iKeyResult 1 and 0 are handled below. Any other value ends the work with
                         // no message.
-                        int iKeyResult = SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.DoCheckAndRegisterKey(sSerial, ptr_DataOut, 33, pex.eVerificationTime.Register, out ekeyAction, out iDaysLeft, out iAllowedNumApp);
-                        Logger.cLog("Key Status : " + Convert.ToString(ekeyAction));
+                        int iKeyResult = new VqdP.wqdo().mqVK(sSerial, ptr_DataOut, 33, pex.eVerificationTime.Register, out ekeyAction, out iDaysLeft, out iAllowedNumApp);
+                        Logger.cV6("Key Status : " + Convert.ToString(ekeyAction));
                         // Result 1: the key was checked. ekeyAction decides whether it counts as
                         // accepted.
                         if (iKeyResult == 1)
                         {
-                            if (SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.isKeyActionDuetoTrialExp(ekeyAction))
+                            if (new VqdP.wqdo().bqVL(ekeyAction))
                             {
                                 // The serial is written to POSERIAL only after
                                 // WriteKeyInRegistries succeeds.
-                                if (SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.WriteKeyInRegistries(string.Empty, sSerial, true, true))
+                                if (WriteKeyInRegistries(string.Empty, sSerial, true, true))
                                 {
-                                    WindowsRegistry.RegistryHandler.SetString(WindowsRegistry.SubKeys.POSERIAL, sSerial, Microsoft.Win32.RegistryValueKind.String);
-                                    SharedData.Nag_Buy.InvokeOnUI(() =>
+                                    wkC.gk2.Fkv("Key", sSerial, Microsoft.Win32.RegistryValueKind.String);
+                                    i6kl.K6kv.W6XH(() =>
                                     {
-                                        SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, string.Format(Localization.MsgStrings.LoadString("STR_MSG_REGISTERATION_SUCCESS"), WindowsRegistry.RegistryHandler.RegisteredUser), false);
+                                        i6kl.K6kv.h6CL.M6GB(this, string.Format(vqdk.IqdW.LoadString("STR_MSG_REGISTERATION_SUCCESS"), cqVA.pqVB.iqDm), false);
                                         // The window closes first, inside the same UI delegate.
                                         // The logging, tab switch and main-UI refresh that follow
                                         // run after it is gone.
                                         this.Close();
-                                        SharedData.Nag_Buy.KProductKeyNag.CheckandSendLog(SharedData.Nag_Buy.Nags.NagAfterRegister.ToString(), SharedData.Nag_Buy.AppActions.Show.ToString(), true, true, string.Empty, string.Empty,
+                                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagAfterRegister.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, string.Empty, string.Empty,
                                         string.Empty, string.Empty, string.Empty);
-                                        SharedData.Nag_Buy.KProductKeyNag.SelectTab("TbSystemStatus", false, true);
-                                        SharedData.Nag_Buy.KProductKeyNag.KCloseKeyNag();
-                                        SharedData.Nag_Buy.KProductKeyNag.RefreshMainUI();
+                                        i6kl.K6kv.h6CL.T6AR("TbSystemStatus", false, true);
+                                        i6kl.K6kv.h6CL.i6km();
+                                        i6kl.K6kv.h6CL.r6kY();
                                     });
                                 }
-                                else if (!SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.Expired())
+                                else if (!new VqdP.wqdo().Expired())
                                 {
                                     // If writing fails but the current licence has not expired,
                                     // the flag is set and the window closes without a success
                                     // message.
-                                    WindowsRegistry.RegistryHandler.SetValue("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
-                                    SharedData.Nag_Buy.KProductKeyNag.KCloseKeyNag();
-                                    SharedData.Nag_Buy.InvokeOnUI(() => this.Close());
+                                    s6WG.E6Ww.P6WT("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
+                                    i6kl.K6kv.h6CL.i6km();
+                                    i6kl.K6kv.W6XH(() => this.Close());
                                 }
                                 else
                                 {
-                                    SharedData.Nag_Buy.InvokeOnUI(() => SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, Localization.MsgStrings.LoadString("Maximum_AllowKey_Error"), false));
+                                    i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("Maximum_AllowKey_Error"), false));
                                 }
                             }
                             else
@@ -324,23 +335,23 @@ namespace Advanced_PC_Cleanup.forms
                                 // eKeyActionToTake. Enum.Parse accepts a numeric string even when
                                 // no member has that value.
                                 act_message_enm = (ACTIVATION_MESSAGES)Enum.Parse(typeof(ACTIVATION_MESSAGES), ((int)ekeyAction).ToString());
-                                string sErrorMessageToDisplay = SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.GetActivationMessageFromResultCode(act_message_enm);
+                                string sErrorMessageToDisplay = new VqdP.wqdo().GetActivationMessageFromResultCode(act_message_enm);
                                 if (ekeyAction == pex.eKeyActionToTake.KEY_BAD_EXPIRE_IT)
                                 {
                                     // An expired key in the new subscription format gets a
                                     // dedicated message in place of the generic one.
-                                    if (SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.isNewSubsKeyValidFormat() && SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.Expired())
+                                    if (new VqdP.wqdo().isNewSubsKeyValidFormat() && new VqdP.wqdo().Expired())
                                     {
-                                        SharedData.Nag_Buy.InvokeOnUI(() => SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, Localization.MsgStrings.LoadString("Subs_Exp_Error"), false));
+                                        i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("Subs_Exp_Error"), false));
                                     }
                                     else
                                     {
-                                        SharedData.Nag_Buy.InvokeOnUI(() => SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, sErrorMessageToDisplay, false));
+                                        i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, sErrorMessageToDisplay, false));
                                     }
                                 }
                                 else
                                 {
-                                    SharedData.Nag_Buy.InvokeOnUI(() => SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, sErrorMessageToDisplay, false));
+                                    i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, sErrorMessageToDisplay, false));
                                 }
                             }
                         }
@@ -349,26 +360,26 @@ namespace Advanced_PC_Cleanup.forms
 
                             // Result 0: the key is stored without a success dialog. The last
                             // argument here is false, while the result-1 path passes true.
-                            if (SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.WriteKeyInRegistries(string.Empty, sSerial, true, false))
+                            if (WriteKeyInRegistries(string.Empty, sSerial, true, false))
                             {
-                                WindowsRegistry.RegistryHandler.SetString(WindowsRegistry.SubKeys.POSERIAL, sSerial, Microsoft.Win32.RegistryValueKind.String);
-                                WindowsRegistry.RegistryHandler.SetValue("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
-                                SharedData.Nag_Buy.KProductKeyNag.KCloseKeyNag();
+                                wkC.gk2.Fkv("Key", sSerial, Microsoft.Win32.RegistryValueKind.String);
+                                s6WG.E6Ww.P6WT("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
+                                i6kl.K6kv.h6CL.i6km();
                             }
                             else
                             {
                                 // A fresh CPCActivationMessages instance decides expiry on this
                                 // path, not ActivationKeyObj.
-                                CPCActivationMessages cSerKeyObj = new CPCActivationMessages();
+                                VqdP.wqdo cSerKeyObj = new VqdP.wqdo();
                                 if (!cSerKeyObj.Expired())
                                 {
-                                    WindowsRegistry.RegistryHandler.SetValue("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
-                                    SharedData.Nag_Buy.KProductKeyNag.KCloseKeyNag();
+                                    s6WG.E6Ww.P6WT("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
+                                    i6kl.K6kv.h6CL.i6km();
 
                                 }
                                 else
                                 {
-                                    SharedData.Nag_Buy.InvokeOnUI(() => SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, Localization.MsgStrings.LoadString("Maximum_AllowKey_Error"), false));
+                                    i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("Maximum_AllowKey_Error"), false));
                                 }
                             }
                         }
@@ -378,13 +389,13 @@ namespace Advanced_PC_Cleanup.forms
                     {
                         // The inner catch logs key-check failures. The outer catch covers argument
                         // unpacking and construction of the native helper.
-                        Logger.LogMessage("win_Registration|oBgActivationChecker_DoWork(object sender, EventArgs e)", ex.Message);
+                        Logger.wV9("win_Registration|oBgActivationChecker_DoWork(object sender, EventArgs e)", ex.Message);
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registration|oBgActivationChecker_DoWork(object sender, EventArgs e)", ex.Message);
+                Logger.wV9("win_Registration|oBgActivationChecker_DoWork(object sender, EventArgs e)", ex.Message);
             }
 
         }
@@ -403,7 +414,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("TextBlock_MouseDown()", ex.Message);
+                Logger.wV9("TextBlock_MouseDown()", ex.Message);
             }
         }
 
@@ -420,7 +431,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.cLog("Exception | Window_KeyDown | " + ex.Message);
+                Logger.cV6("Exception | Window_KeyDown | " + ex.Message);
             }
         }
 
@@ -432,14 +443,14 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_registrion|win_Registration_Loaded()", ex.Message);
+                Logger.wV9("win_registrion|win_Registration_Loaded()", ex.Message);
             }
         }
 
         #region super_msg For All Control
         private void BtnClose(object sender, RoutedEventArgs e)
         {
-            SharedData.Nag_Buy.KProductKeyNag.CheckandSendLog(SharedData.Nag_Buy.Nags.NagRegistration.ToString(), SharedData.Nag_Buy.AppActions.BTN_Close.ToString(), true, true, string.Empty, string.Empty,
+            i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagRegistration.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, string.Empty, string.Empty,
             string.Empty, string.Empty, string.Empty);
             this.Close();
 
@@ -449,11 +460,11 @@ namespace Advanced_PC_Cleanup.forms
         {
             try
             {
-                Process.Start(SharedData.Nag_Buy.KProductKeyNag.FormatAndGetLink(SharedFunctions.LinkKeys.sLicLicenseAgreementLink, null, false, false));
+                Process.Start(i6kl.K6kv.h6CL.o6w9(y6kj.j6kC.m6kJ, null, false, false));
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("Image_MouseDown() - win_Registation", ex.Message);
+                Logger.wV9("Image_MouseDown() - win_Registation", ex.Message);
             }
 
         }
@@ -467,12 +478,12 @@ namespace Advanced_PC_Cleanup.forms
                 String sSerial = Convert.ToString(txtSerial.Text).Trim();
                 if (string.IsNullOrEmpty(txtSerial.Text.Trim()))
                 {
-                    SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, Localization.MsgStrings.LoadString("KEY_Valid_REG"), false);
+                    i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("KEY_Valid_REG"), false);
                 }
                 else
                 {
-                    SharedData.Nag_Buy.KProductKeyNag.CheckandSendLog(SharedData.Nag_Buy.Nags.NagRegistration.ToString(),
-                        SharedData.Nag_Buy.AppActions.BTN_ActivateNow.ToString(), true, true, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
+                    i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagRegistration.ToString(),
+                        i6kl.K6kv.AppActions.BTN_ActivateNow.ToString(), true, true, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
 
                     BackgroundWorker oBgActivationChecker = new BackgroundWorker();
                     oBgActivationChecker.DoWork += new DoWorkEventHandler(oBgActivationChecker_DoWork);
@@ -480,7 +491,7 @@ namespace Advanced_PC_Cleanup.forms
 
                     // The synchronous easy-key path runs only when the subscription check fails
                     // and SerialCorrect is true. Everything else goes to the background worker.
-                    if (!SharedData.Nag_Buy.KProductKeyNag.ActivationKeyObj.CheckIfSubsValid(string.Empty, txtSerial.Text.Trim(), false) && SerialCorrect)
+                    if (!new VqdP.wqdo().CheckIfSubsValid(string.Empty, txtSerial.Text.Trim(), false) && SerialCorrect)
                     {
                         string KResultMessage = string.Empty;
                         Boolean bIsActivated = false;
@@ -488,7 +499,7 @@ namespace Advanced_PC_Cleanup.forms
                         if (!string.IsNullOrEmpty(sSerial) && (CheckEmail(sEmailId)))
                             bIsActivated = easyversion_.Config.ActivateEasyKey(sEmailId, sSerial, out KResultMessage);
                         else
-                            SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, Localization.MsgStrings.LoadString("KEY_Valid_REG"), false);
+                            i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("KEY_Valid_REG"), false);
 
                         // A result dialog appears only when ActivateEasyKey returned a message. A
                         // success is still acted on below without one.
@@ -497,13 +508,13 @@ namespace Advanced_PC_Cleanup.forms
                             if (bIsActivated)
                             {
                                 WindowsRegistry.RegistryHandler.KIsNagClosed = true;
-                                SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, Localization.MsgStrings.LoadString("IDS_DO_FREE_CLEANUP_NOW_OK"), false);
+                                i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("IDS_DO_FREE_CLEANUP_NOW_OK"), false);
                             }
                             else
                             {
 
                                 WindowsRegistry.RegistryHandler.KIsNagClosed = false;
-                                SharedData.Nag_Buy.KProductKeyNag.ShowMessageBox(this, KResultMessage, false);
+                                i6kl.K6kv.h6CL.M6GB(this, KResultMessage, false);
                             }
                         }
                         if (bIsActivated)
@@ -529,7 +540,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|btnActivateNow_Click()", ex.Message);
+                Logger.wV9("win_Registaration|btnActivateNow_Click()", ex.Message);
             }
         }
 
@@ -537,14 +548,14 @@ namespace Advanced_PC_Cleanup.forms
         {
             try
             {
-                SharedData.Nag_Buy.KProductKeyNag.CheckandSendLog(SharedData.Nag_Buy.Nags.NagAfterRegister.ToString(), SharedData.Nag_Buy.AppActions.BTN_OkGotIt.ToString(), true, true, string.Empty, string.Empty,
+                i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagAfterRegister.ToString(), i6kl.K6kv.AppActions.BTN_OkGotIt.ToString(), true, true, string.Empty, string.Empty,
                 string.Empty, string.Empty, string.Empty);
 
                 this.Close();
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|BtnNagOkGotIt_Click()", ex.Message);
+                Logger.wV9("win_Registaration|BtnNagOkGotIt_Click()", ex.Message);
             }
         }
 
@@ -552,13 +563,13 @@ namespace Advanced_PC_Cleanup.forms
         {
             try
             {
-                SharedData.Nag_Buy.KProductKeyNag.CheckandSendLog(SharedData.Nag_Buy.Nags.NagAfterRegister.ToString(), SharedData.Nag_Buy.AppActions.BTN_Close.ToString(), true, true, string.Empty, string.Empty,
+                i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagAfterRegister.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, string.Empty, string.Empty,
                 string.Empty, string.Empty, string.Empty);
                 this.Close();
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|btnRegNagClose_MouseDown()", ex.Message);
+                Logger.wV9("win_Registaration|btnRegNagClose_MouseDown()", ex.Message);
             }
         }
 
@@ -567,17 +578,17 @@ namespace Advanced_PC_Cleanup.forms
             try
             {
                 // The selected plan is set before StartOCCProcess, which reads it as an argument.
-                SharedData.Nag_Buy.sPlanSelectedFromNag = SharedData.Nag_Buy.Nags.NagRegistration.ToString();
-                SharedData.Nag_Buy.KProductKeyNag.CheckandSendLog(SharedData.Nag_Buy.Nags.NagRegistration.ToString(), SharedData.Nag_Buy.AppActions.BTN_BuyNow.ToString(), true, true, string.Empty, string.Empty,
+                i6kl.K6kv.H62x = i6kl.K6kv.Nags.NagRegistration.ToString();
+                i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagRegistration.ToString(), i6kl.K6kv.AppActions.BTN_BuyNow.ToString(), true, true, string.Empty, string.Empty,
                 string.Empty, string.Empty, string.Empty);
-                SharedData.Nag_Buy.LogFromWhichNag = "BuyNowFromRegisterNag";
-                SharedData.Nag_Buy.KProductKeyNag.StartOCCProcess(SharedData.Nag_Buy.LogFromWhichNag, SharedData.Nag_Buy.sPlanSelectedFromNag, false);
+                i6kl.K6kv.E62n = "BuyNowFromRegisterNag";
+                i6kl.K6kv.h6CL.R6sm(i6kl.K6kv.E62n, i6kl.K6kv.H62x, false);
 
 
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|btnBuyNow_Click()", ex.Message);
+                Logger.wV9("win_Registaration|btnBuyNow_Click()", ex.Message);
             }
         }
 
@@ -589,14 +600,14 @@ namespace Advanced_PC_Cleanup.forms
         {
             try
             {
-                SharedData.Nag_Buy.LogFromWhichNag = "BuyNowFromRegisterNag";
-                SharedData.Nag_Buy.KProductKeyNag.CheckandSendLog(SharedData.Nag_Buy.Nags.NagRegistration.ToString(), SharedData.Nag_Buy.AppActions.BTN_BuyNow.ToString(), true, true, string.Empty, string.Empty,
+                i6kl.K6kv.E62n = "BuyNowFromRegisterNag";
+                i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagRegistration.ToString(), i6kl.K6kv.AppActions.BTN_BuyNow.ToString(), true, true, string.Empty, string.Empty,
                string.Empty, string.Empty, string.Empty);
-                SharedData.Nag_Buy.KProductKeyNag.StartOCCProcess(SharedData.Nag_Buy.LogFromWhichNag, SharedData.Nag_Buy.sPlanSelectedFromNag, false);
+                i6kl.K6kv.h6CL.R6sm(i6kl.K6kv.E62n, i6kl.K6kv.H62x, false);
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|btnBuyNow_Click_1()", ex.Message);
+                Logger.wV9("win_Registaration|btnBuyNow_Click_1()", ex.Message);
             }
         }
 
@@ -610,7 +621,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|TxtCopyActivationKey_MouseLeftButtonDown()", ex.Message);
+                Logger.wV9("win_Registaration|TxtCopyActivationKey_MouseLeftButtonDown()", ex.Message);
             }
         }
 
@@ -620,11 +631,11 @@ namespace Advanced_PC_Cleanup.forms
             {
                 // Closing goes through InvokeOnUI to match the other close paths that run off the
                 // worker.
-                SharedData.Nag_Buy.InvokeOnUI(() => this.Close());
+                i6kl.K6kv.W6XH(() => this.Close());
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|btnBuyNow_Click_1()", ex.Message);
+                Logger.wV9("win_Registaration|btnBuyNow_Click_1()", ex.Message);
             }
         }
         #endregion
@@ -633,7 +644,7 @@ namespace Advanced_PC_Cleanup.forms
         {
             try
             {
-                SharedData.Nag_Buy.InvokeOnUI(() =>
+                i6kl.K6kv.W6XH(() =>
                 {
                     // This clears the placeholder only when it is still the exact text, so a
                     // user-entered key is kept on focus.
@@ -645,7 +656,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|TxtSerial_GotFocus()", ex.Message);
+                Logger.wV9("win_Registaration|TxtSerial_GotFocus()", ex.Message);
             }
         }
 
@@ -653,7 +664,7 @@ namespace Advanced_PC_Cleanup.forms
         {
             try
             {
-                SharedData.Nag_Buy.InvokeOnUI(() =>
+                i6kl.K6kv.W6XH(() =>
                 {
                     // The placeholder comes back when the box is empty or only whitespace. The
                     // exact placeholder text must match the checks in GotFocus and TextChanged.
@@ -665,7 +676,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|TxtSerial_LostFocus()", ex.Message);
+                Logger.wV9("win_Registaration|TxtSerial_LostFocus()", ex.Message);
             }
         }
 
@@ -676,7 +687,7 @@ namespace Advanced_PC_Cleanup.forms
                 // The XAML Text value fires TextChanged during InitializeComponent, before
                 // btnActivateNow is created, so the button can still be null here.
                 if (btnActivateNow == null) { return; };
-                SharedData.Nag_Buy.InvokeOnUI(() =>
+                i6kl.K6kv.W6XH(() =>
                 {
                     // Activate stays disabled for blank input and for the unchanged placeholder.
                     if (!string.IsNullOrWhiteSpace(txtSerial.Text) && txtSerial.Text != "XXXXX-XXXXX-XXXXX-XXXXX")
@@ -691,7 +702,7 @@ namespace Advanced_PC_Cleanup.forms
             }
             catch (Exception ex)
             {
-                Logger.LogMessage("win_Registaration|TxtSerial_LostFocus()", ex.Message);
+                Logger.wV9("win_Registaration|TxtSerial_LostFocus()", ex.Message);
             }
         }
     }
