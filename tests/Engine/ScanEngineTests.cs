@@ -38,6 +38,38 @@ namespace DrariVo.Tests.Engine
         }
 
         [Fact]
+        public void A_path_is_looked_up_under_the_variable_of_the_deepest_known_folder()
+        {
+            string oldProfile = Environment.GetEnvironmentVariable("userprofile");
+            string oldAppData = Environment.GetEnvironmentVariable("appdata");
+            Environment.SetEnvironmentVariable("userprofile", @"C:\Users\Bob");
+            Environment.SetEnvironmentVariable("appdata", @"C:\Users\Bob\AppData\Roaming\");
+            try
+            {
+                var normalizer = new t1k.K1G();
+                string inAppData = @"C:\Users\Bob\AppData\Roaming\Evil\x.exe";
+                string inProfile = @"c:\users\bob\desktop\y.exe";
+                string elsewhere = @"d:\tools\z.exe";
+                string sibling = @"c:\users\bobby\z.exe";
+
+                normalizer.g1Q(ref inAppData);
+                normalizer.g1Q(ref inProfile);
+                normalizer.g1Q(ref elsewhere);
+                normalizer.g1Q(ref sibling);
+
+                Assert.Equal(@"%appdata%\evil\x.exe", inAppData);
+                Assert.Equal(@"%userprofile%\desktop\y.exe", inProfile);
+                Assert.Equal(@"d:\tools\z.exe", elsewhere);
+                Assert.Equal(@"c:\users\bobby\z.exe", sibling);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("userprofile", oldProfile);
+                Environment.SetEnvironmentVariable("appdata", oldAppData);
+            }
+        }
+
+        [Fact]
         public void Switch_values_become_file_filters_and_existing_paths()
         {
             var helper = new O0X.M0N();
