@@ -409,7 +409,7 @@ namespace V6He {
                         var item = obj as i6kl.K6kv.YqhF;
                         return item?.ItemScanArea == scanArea.ItemScanArea;
                     };
-              System.Windows.Controls.ContentPresenter container = i6kl.K6kv.h6CL.G6Xr<System.Windows.Controls.ContentPresenter>(expander);
+              System.Windows.Controls.ContentPresenter container = i6kl.K6kv.FindVisualChild<System.Windows.Controls.ContentPresenter>(expander, null);
                     if ((container != null)) {
                         System.Windows.DataTemplate dataTemplate = container.ContentTemplate;
                         if ((dataTemplate != null)) {
@@ -435,7 +435,7 @@ namespace V6He {
         
         private void JunkResultListView_MouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e) {
             try {
-              i6kl.K6kv.h6CL.M6Fi(sender, e);
+              i6kl.K6kv.h6CL.dg_MouseRightButtonUp(sender, e);
             }
             catch (System.Exception Exception) {
                 bDP.yDo.YDJ(("JunkResultListView_MouseRightButtonUp()|cResults_Junk()|exception: " 
@@ -489,7 +489,7 @@ namespace V6He {
             try {
                 var txtBlock = sender as System.Windows.Controls.TextBlock;
                 if ((txtBlock != null)) {
-                    var expander = i6kl.K6kv.H6Fx<System.Windows.Controls.Expander>(txtBlock);
+                    var expander = i6kl.K6kv.FindAncestor<System.Windows.Controls.Expander>(txtBlock);
                     if ((expander != null)) {
                         expander.IsExpanded = !expander.IsExpanded;
                     }

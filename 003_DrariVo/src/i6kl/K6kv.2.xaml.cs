@@ -338,11 +338,11 @@ namespace i6kl
                 e0m.W01 database = new e0m.W01();
                 int num = 0;
                 bool flag = false;
-                database.U0Y(settingsInfo.Pj6(), "Settings.db", false, true);
-                if (database.JxT("tblSchedule"))
+                database.OpenDatabase(settingsInfo.Pj6(), "Settings.db", false, true);
+                if (database.doesTableExist("tblSchedule"))
                 {
                     string query = "select * from tblSchedule";
-                    using (SQLiteDataReader sQLiteDataReader = database.AxV(query))
+                    using (SQLiteDataReader sQLiteDataReader = database.SelectDataReader(query))
                     {
                         while (sQLiteDataReader.Read())
                         {
@@ -377,16 +377,16 @@ namespace i6kl
                             WelteRo.Forms.Settings.B6mJ = false;
                             setting = null;
 
-                            if (database.JxT("tblSchedule"))
+                            if (database.doesTableExist("tblSchedule"))
                             {
-                                database.Bxb("delete from tblSchedule");
+                                database.ExecuteNonQuery("delete from tblSchedule");
                             }
                         }
                     }
                 }
                 // Reached only if nothing threw; after an exception the connection is left to the
                 // catch path.
-                database.Ixl.Close();
+                database.GetDatabaseObject().Close();
             }
             catch (Exception ee)
             {

@@ -336,6 +336,25 @@ namespace i6kl
 			checkIfAnyDriveIsAdded();
 		}
 
+		// The junk engine's progress (xGX.zGk): the count and size found so far and the area scanned.
+		public delegate void Mql4(long count, long size, string path);
+		public void L6T6(long count, long size, string path)
+		{
+			new JunkScanProgress { Count = count, Size = size, Owner = this, Path = path }.Update();
+		}
+
+		// The old-downloads scan's progress (DownloadDetails): every 50th folder's name is shown.
+		public delegate void Hql8(string path);
+		internal int B6jt;
+		public void G6Gz(string path)
+		{
+			B6jt++;
+			if (B6jt % 50 == 0)
+			{
+				new ScanningPathSetter { Owner = this, Path = path }.Apply();
+			}
+		}
+
 		// The cached lambdas of the compiler's closure class for K6kv's static lambdas.
 		private sealed partial class bqyi
 		{

@@ -162,10 +162,10 @@ namespace y6ed
             dataTable1.Columns.Add("EyeIcon2");
             dataTable1.Columns.Add("eyeshowpass");
             dataTable1.Columns.Add("Iseyeshowpass");
-            database.U0Y(this.databaseLocation.Pj6(), this.databaseName, false, true);
-            if (database.JxT("IP_RescueCentre"))
+            database.OpenDatabase(this.databaseLocation.Pj6(), this.databaseName, false, true);
+            if (database.doesTableExist("IP_RescueCentre"))
             {
-                DataSet dataSet = database.Gxd("select * from IP_RescueCentre");
+                DataSet dataSet = database.SelectData("select * from IP_RescueCentre");
                 foreach (DataRow row in dataSet.Tables[0].Rows)
                 {
                     DataRow dataRow = dataTable1.NewRow();
