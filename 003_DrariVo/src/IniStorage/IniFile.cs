@@ -137,7 +137,7 @@ namespace IniStorage
             catch (Exception er)
             {
                 // The exception is not rethrown, so the caller gets the empty array.
-                gPkG.GPkA.mPiZ.fei("IniReadSections" + sectionName, er);
+                bDP.yDo.YDJ("IniReadSections" + sectionName + "|" + er.Message);
             }
     
             var sections = stringArray;
@@ -175,7 +175,7 @@ namespace IniStorage
                 catch (Exception exc)
                 {
                     Marshal.FreeCoTaskMem(pReturnedString);
-                    gPkG.GPkA.mPiZ.fei("GetSectionValuesAsList-" + sectionName, exc);
+                    bDP.yDo.YDJ("GetSectionValuesAsList-" + sectionName + "|" + exc.Message);
                 }
     
                 listResult = new List<KeyValuePair<string, string>>(arrKeyValues.Length);
@@ -212,7 +212,7 @@ namespace IniStorage
             }
             catch (Exception ex)
             {
-                gPkG.GPkA.mPiZ.fei("GetSectionValuesAsList=" + sectionName, ex);
+                bDP.yDo.YDJ("GetSectionValuesAsList=" + sectionName + "|" + ex.Message);
             }
     
             return listResult;
@@ -281,7 +281,7 @@ namespace IniStorage
             }
             catch (Exception er)
             {
-                gPkG.GPkA.mPiZ.fei("GetSectionNames", er);
+                bDP.yDo.YDJ("GetSectionNames" + "|" + er.Message);
             }
             finally
             {

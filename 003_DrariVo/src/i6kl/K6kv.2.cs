@@ -17,11 +17,11 @@ namespace i6kl
 			try
 			{
 				f7X.W7k logWriter = new f7X.W7k();
-				// Groups are reordered by the OrderSort of their first item. A group with an empty
+				// Groups are reordered by the threat level of their first item. A group with an empty
 				// list gets the default key 0, so it sorts ahead of any group whose first
-				// OrderSort is positive.
+				// threat level is positive.
 				K6kv.t67y.wlB((from x in K6kv.t67y.blT()
-				orderby x.Value.Select((AiB.UiT r) => r.OrderSort).FirstOrDefault()
+				orderby x.Value.Select((AiB.UiT r) => r.ThreatLevel).FirstOrDefault()
 				select x).ToDictionary((KeyValuePair<string, List<AiB.UiT>> x) => x.Key, (KeyValuePair<string, List<AiB.UiT>> x) => x.Value));
 				string path = "log_";
 				DateTime now = DateTime.Now;
@@ -292,7 +292,7 @@ namespace i6kl
 				}
 				else
 				{
-					ScanReports.ScanSummary settings = wkC.gk2.nwz.j11();
+					fY7.RYp settings = wkC.gk2.nwz.j11();
 					this.C628 = settings.GetIgnoredCount();
 				}
 				bool hasView = this.X673 != null;
@@ -333,11 +333,11 @@ namespace i6kl
 				if (hasResults)
 				{
 					// Gle receives the item count across all groups. XlH and flJ receive the
-					// counts of items with Risk 2 and Risk 3, and Pln and TlF receive the
+					// counts of items of threat level 2 and 3, and Pln and TlF receive the
 					// recompile and reanalysis counts.
 					K6kv.t67y.Gle(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> p) => p.Value.Count));
-					K6kv.t67y.XlH(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> l) => l.Value.FindAll((AiB.UiT r) => r.Risk == 2).Count));
-					K6kv.t67y.flJ(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> m) => m.Value.FindAll((AiB.UiT r) => r.Risk == 3).Count));
+					K6kv.t67y.XlH(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> l) => l.Value.FindAll((AiB.UiT r) => r.ThreatLevel == 2).Count));
+					K6kv.t67y.flJ(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> m) => m.Value.FindAll((AiB.UiT r) => r.ThreatLevel == 3).Count));
 					K6kv.t67y.Pln(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> s) => s.Value.FindAll((AiB.UiT r) => r.IsRecompile).Count));
 					Ghf.zhy.TlF(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> u) => u.Value.FindAll((AiB.UiT r) => r.IsReanalysis).Count));
 					bool hasFirstGroup = K6kv.t67y.Qlx() > 0;

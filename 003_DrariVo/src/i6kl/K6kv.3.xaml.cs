@@ -14,9 +14,9 @@ namespace i6kl
             {
                 var resultReader = new f7X.W7k();
                 var scanInfo = wkC.gk2.nwz.j11();
-                V62K = Convert.ToString(scanInfo.GetScanDateTime().ToString());
+                V62K = Convert.ToString(scanInfo.cYP());
 
-                var scanValue = scanInfo.GetTotalFoundCount();
+                var scanValue = scanInfo.yYj();
                 cqVA.pqVB.BqW4 = Convert.ToInt32(scanValue.ToString());
 
                 Ghf.zhy.TlF(Convert.ToInt32(cqVA.pqVB.BqW4));
@@ -38,15 +38,13 @@ namespace i6kl
                     var results = new Dictionary<string, List<AiB.UiT>>();
                     resultReader.G7a<string, List<AiB.UiT>>(ref results, scanInfo.LogPath);
 
-                    // Keeps, per key, only the items whose WcpY.cgip() is true; keys with no such
-                    // items stay with an empty list.
-                    t67y.wlB(results.ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => item.WcpY.cgip()).ToList()));
-                    t67y.wlB(t67y.blT().Where(pair => pair.Value.Any(item => item.pvGM() != 0)).ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => !item.WcpY.cgip()).ToList()));
-                    t67y.blT().All(pair => pair.Value.RtmU().QtmG(Mdc.FAP1));
-                    // Orders keys by the pvGM() of each list's first item; FirstOrDefault gives
-                    // the default value for an empty list, so an empty list still sorts without
-                    // throwing.
-                    t67y.wlB(t67y.blT().OrderBy(pair => pair.Value.Select(item => item.pvGM()).FirstOrDefault()).ToDictionary(pair => pair.Key, pair => pair.Value));
+                    // Keeps, per key, the items neither quarantined nor ignored, then drops the
+                    // keys left empty; each item takes its key as its name.
+                    t67y.wlB(results.ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => item.Bio != pee.pex.eActionType.Quarantine && item.Bio != pee.pex.eActionType.Ignored).ToList()));
+                    t67y.wlB(t67y.blT().Where(pair => pair.Value.Count > 0).ToDictionary(pair => pair.Key, pair => pair.Value));
+                    t67y.blT().All(pair => { pair.Value.ForEach(item => { item.JiF = pair.Key; if (item.V5g == pee.pex.eScanArea.WindowsSettings) item.Bio = pee.pex.eActionType.NoActionTaken; }); return true; });
+                    // Orders keys by the threat level of each list's first item.
+                    t67y.wlB(t67y.blT().OrderBy(pair => pair.Value.Select(item => item.ThreatLevel).FirstOrDefault()).ToDictionary(pair => pair.Key, pair => pair.Value));
 
                     results.Clear();
                     results = null;

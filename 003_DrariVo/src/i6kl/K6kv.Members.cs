@@ -355,6 +355,33 @@ namespace i6kl
 			}
 		}
 
+		// The scan's kill switch: the value "KS_VF" among the program's registry settings; 1 hands the
+		// scan to x6px, anything else (or nothing stored) leaves it off.
+		private bool KS_VF_CheckKillSwitch()
+		{
+			try
+			{
+				return Convert.ToString(s6WG.E6Ww.GetRegistryValue("KS_VF", string.Empty)) == "1";
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("KS_VF_CheckKillSwitch()", ex.Message);
+				return false;
+			}
+		}
+
+		// Turns the window's controls on or off as a group (the body is ControlsEnabler).
+		public void p5YI(bool enable)
+		{
+			new ControlsEnabler { Enable = enable, Owner = this }.Apply();
+		}
+
+		// The campaign the setup stored ("SC_DU_BLK" blocks the other tabs).
+		public string Q5Xr()
+		{
+			return cqVA.pqVB.MqVj("utm_campaign");
+		}
+
 		// The cached lambdas of the compiler's closure class for K6kv's static lambdas.
 		private sealed partial class bqyi
 		{
