@@ -12,7 +12,8 @@ namespace ProcessPrivileges
     public enum Privilege
     {
         Backup,
-        Restore
+        Restore,
+        Shutdown
     }
 
     /// <summary>Access rights asked for when a process token is opened.</summary>

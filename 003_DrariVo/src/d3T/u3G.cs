@@ -67,6 +67,39 @@ namespace d3T
             return pee.pex.eUpdateStatus.ConnectionError;
         }
 
+        /// <summary>The check as the main window starts it (program and database alike).</summary>
+        public pee.pex.eUpdateStatus T3b(bool showProgressBar, bool checkProgram)
+        {
+            return C3A(showProgressBar);
+        }
+
+        /// <summary>The check the main window runs in the background at start; its answer is not kept.</summary>
+        public void Q3C()
+        {
+            C3A(false);
+        }
+
+        /// <summary>Fetches the offers of the utility kit from the server: none here.</summary>
+        public void dnc()
+        {
+        }
+
+        /// <summary>What the server last answered of the program's offer; none here.</summary>
+        public ServerOffer N0O
+        {
+            get { return null; }
+        }
+
+        public class ServerOffer
+        {
+            private int offerType;
+
+            public int BuP()
+            {
+                return offerType;
+            }
+        }
+
         /// <summary>Installs what the check found: here nothing, and the update ends.</summary>
         public void F3P()
         {

@@ -56,6 +56,41 @@ namespace wCA
             return string.Empty;
         }
 
+        private string storedVersion = string.Empty;
+
+        /// <summary>The version kept for the after-update page (read, then kept again).</summary>
+        public string dCr()
+        {
+            return storedVersion;
+        }
+
+        public void dCO(string value)
+        {
+            storedVersion = value;
+        }
+
+        /// <summary>The folder the utility kit's installers are downloaded to, under the data folder.</summary>
+        public string Yj8()
+        {
+            return Path.Combine(Hj9(), "Downloads");
+        }
+
+        /// <summary>The download links of the utility kit's products, from the program's settings like the others (*_TRY_IT_NOW).</summary>
+        public static DownloadLinks vjv = new DownloadLinks();
+
+        public class DownloadLinks
+        {
+            public string SRq()
+            {
+                return Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["AIP_TRY_IT_NOW"]);
+            }
+
+            public string Vjz()
+            {
+                return Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["ADU_TRY_IT_NOW"]);
+            }
+        }
+
         /// <summary>The name of this computer, written in the scan log's header.</summary>
         public string PjM()
         {
@@ -100,6 +135,32 @@ namespace wCA
             }
             catch (Exception)
             {
+            }
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
+        private static extern bool ExitWindowsEx(uint flags, uint reason);
+
+        /// <summary>
+        /// Ends the Windows session with ExitWindowsEx's flags (4 forces a log off, 6 a forced
+        /// restart), once the shutdown privilege is on; a failure is logged.
+        /// </summary>
+        public void Ujo(int flags)
+        {
+            try
+            {
+                using (ProcessPrivileges.AccessTokenHandle token = ProcessPrivileges.ProcessExtensions.GetAccessTokenHandle(Process.GetCurrentProcess(), ProcessPrivileges.TokenAccessRights.AdjustPrivileges | ProcessPrivileges.TokenAccessRights.Query))
+                {
+                    ProcessPrivileges.ProcessExtensions.EnablePrivilege(token, ProcessPrivileges.Privilege.Shutdown);
+                }
+                if (!ExitWindowsEx((uint)flags, 0))
+                {
+                    PC0("Ujo(" + flags + ") | ExitWindowsEx error " + System.Runtime.InteropServices.Marshal.GetLastWin32Error());
+                }
+            }
+            catch (Exception ex)
+            {
+                PC0("Ujo(" + flags + ") | " + ex.Message);
             }
         }
 
