@@ -57,6 +57,15 @@ namespace fY7
             fixedCount = value;
         }
 
+        /// <summary>
+        /// The items of that scan the user chose to ignore; LastScanLog keeps no such count, so it
+        /// is 0 (as ScanReports.ScanSummary's, which nothing sets either).
+        /// </summary>
+        public int GetIgnoredCount()
+        {
+            return 0;
+        }
+
         /// <summary>The threat level of the scan.</summary>
         public int xYi()
         {

@@ -38,11 +38,11 @@ namespace i6kl
                     taskDefinition.Principal.RunLevel = TaskRunLevel.Highest;
                 }
                 B6Nx.B6N0 taskScheduler = new B6Nx.B6N0();
-                B6Nx.B6N0.T6NE = nLScheduleDate;
+                B6Nx.B6N0.StartTime = nLScheduleDate;
                 B6Nx.B6N0.aqao taskRepeatOptions = new B6Nx.B6N0.aqao();
                 taskRepeatOptions.Mqaf().Active = true;
                 taskRepeatOptions.Mqaf().Date = nLScheduleDate;
-                taskRepeatOptions.UqaJ(true);
+                taskRepeatOptions.SetRunOnce(true);
 
                 // The action and registration happen only when T6N5 returns true. On false, no
                 // task is registered and nothing is reported.

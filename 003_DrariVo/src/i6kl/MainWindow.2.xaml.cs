@@ -928,7 +928,7 @@ namespace i6kl
                         // All stops at the first entry for which M6Fz returns false, so later
                         // entries are not visited.
                         t67y.blT().All(M6Fz);
-                        t67y.wlB(t67y.blT().OrderBy(p => p.Value.IquQ().iqQH).ToDictionary(p => p.Key, p => p.Value));
+                        t67y.wlB(t67y.blT().OrderBy(p => p.Value.First().ThreatLevel).ToDictionary(p => p.Key, p => p.Value));
                         RegistryListByType.Clear();
                         RegistryListByType = null;
                         m = null;
@@ -937,7 +937,7 @@ namespace i6kl
                     t67y.Qvr(false);
                     // The free clean is marked as done only if at least one result remains after
                     // filtering and only when D6XU() is false.
-                    int TotalResult = t67y.blT().Sum(o => o.Value.nqym());
+                    int TotalResult = t67y.blT().Sum(o => o.Value.Count);
                     if (TotalResult > 0)
                     {
                         if (!D6XU())

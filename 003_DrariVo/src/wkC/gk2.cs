@@ -13,6 +13,9 @@ namespace wkC
     /// </summary>
     public static class gk2
     {
+        /// <summary>The utility kit's products by their number, as the offers list gives them.</summary>
+        public static Dictionary<short, c2K.i2c> MsA = new Dictionary<short, c2K.i2c>();
+
         /// <summary>The program's registry key, below a hive.</summary>
         public static string ps8()
         {

@@ -1,0 +1,39 @@
+namespace c2K
+{
+    /// <summary>
+    /// One product of the utility kit as the offers list names it: its name, text and icon, how its
+    /// installation is found (registry key, default folder, program file, value name), where it
+    /// is installed from, and its licence and privacy pages. The offers come from the update
+    /// server (d3T.u3G.dnc), which is not at hand, so none is filled here.
+    /// </summary>
+    public class i2c
+    {
+        private string description, iconPath, productInstaller, registryKeyPath, defaultFolder, programFile, folderValueName, installUrl;
+
+        public string ProductName { get; set; }
+
+        public string EULA { get; set; }
+
+        public string PrivacyPolicy { get; set; }
+
+        public string q2g() { return description; }
+
+        public string M20() { return iconPath; }
+
+        public string yC9() { return productInstaller; }
+
+        public string V2v() { return registryKeyPath; }
+
+        public string X2f() { return defaultFolder; }
+
+        public string u2O() { return programFile; }
+
+        public string l2I() { return folderValueName; }
+
+        public string v2P() { return installUrl; }
+
+        public string A20() { return EULA; }
+
+        public string P20() { return PrivacyPolicy; }
+    }
+}
