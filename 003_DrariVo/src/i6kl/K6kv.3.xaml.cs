@@ -49,9 +49,7 @@ namespace i6kl
                     results.Clear();
                     results = null;
                     scanInfo = null;
-                    // Passes every entry except those of kind DyQ0; the DyQ0 entries are handled
-                    // separately below.
-                    f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => (AiB.lDG)item.MyNxKX != AiB.lDG.DyQ0).ToList()));
+                    f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value));
 
                     foreach (var pair in t67y.blT())
                     {
@@ -66,24 +64,22 @@ namespace i6kl
 
                     if (U6Cn)
                     {
-                        // Replaces the earlier set with only the DyQ0 entries, so the counts below
-                        // are taken over that subset.
-                        f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => (AiB.lDG)item.MyNxKX == AiB.lDG.DyQ0).ToList()));
+                        f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value));
                         if (I67t().Count > 0)
                         {
                             foreach (var pair in t67y.blT())
                             {
-                                // Adds one to the Qlx counter per matching entry. The BxS loop
-                                // below adds to the same counter, so an entry that matches both is
-                                // counted twice.
-                                foreach (var item in I67t()[pair.Key].Where(entry => entry.NYgo()).Select(entry => entry))
+                                // Adds one to the Qlx counter per matching entry (their paths are
+                                // kept in lower case). The next loop adds to the same counter, so
+                                // an entry that matches both is counted twice.
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\webtv\nsvhf")).Select(entry => entry))
                                 {
                                     t67y.Gle(t67y.Qlx() + 1);
                                 }
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => entry.WcpY && (entry.MyNxKX == AiB.lDG.BxS))
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"\software\classes\clsid\aniimpl datastore.object.autorun\autorun") && entry.lii.StartsWith(@"\software\classes\clsid\aniimpl datastore.object"))
                                         .Select(entry => entry))
                                 {
                                     t67y.Gle(t67y.Qlx() + 1);
@@ -91,7 +87,7 @@ namespace i6kl
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => (entry.WcpY && (entry.MyNxKX == AiB.lDG.BxQ)))
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\classes\scrolls\scrolls\defaulticon") && entry.lii.StartsWith(@"\software\classes\scrolls\scrolls"))
                                         .Select(entry => entry))
                                 {
                                     t67y.Pln(t67y.ul3() + 1);
@@ -99,7 +95,7 @@ namespace i6kl
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => (entry.WcpY && (entry.MyNxKX == Dar.oxZ)))
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\.netframework"))
                                         .Select(entry => entry))
                                 {
                                     t67y.flJ(t67y.WlP() + 1);
