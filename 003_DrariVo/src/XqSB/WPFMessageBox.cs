@@ -13,6 +13,7 @@ using System.Windows.Resources;
 using cqVA;
 using i6kl;
 using vqdk;
+using AppResource = vqdk.IqdW;
 using WPFMessageBox = XqSB.nqST;
 
 namespace XqSB
@@ -172,7 +173,7 @@ namespace XqSB
 		{
 			WPFMessageBox oWPFMsg = new WPFMessageBox();
 			oWPFMsg.txtMsg.Text = messageBoxText;
-			oWPFMsg.MessageTitle.Text = CommonUIHelper.Instance.MSA50;
+			oWPFMsg.MessageTitle.Text = pqVB.YqDi;
 			_WPFMessageBox = oWPFMsg;
 			_WPFMessageBox.Owner = Owner;
 			_WPFMessageBox.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
@@ -194,13 +195,13 @@ namespace XqSB
 
 		public static MessageBoxResult Show(string messageBoxText, MessageBoxType messageBoxType)
 		{
-			MessageBoxResult messageBoxResult = Show(messageBoxText, CommonUIHelper.Instance.MSA50, messageBoxType);
+			MessageBoxResult messageBoxResult = Show(messageBoxText, pqVB.YqDi, messageBoxType);
 			return messageBoxResult;
 		}
 
 		public static MessageBoxResult Show(string messageBoxText)
 		{
-			MessageBoxResult messageBoxResult = Show(messageBoxText, CommonUIHelper.Instance.MSA50, System.Windows.MessageBoxButton.OK, MessageBoxImage.None);
+			MessageBoxResult messageBoxResult = Show(messageBoxText, pqVB.YqDi, System.Windows.MessageBoxButton.OK, MessageBoxImage.None);
 			return messageBoxResult;
 		}
 
@@ -263,9 +264,9 @@ namespace XqSB
 			}
 		    // Blur and unblur bracket ShowDialog, which blocks until the dialog closes, so the
 		    // owner is unblurred only after the user chooses.
-		    DownloadHandler.HDL01.BlurWindow(Owner);
+		    Owner.Effect = new BlurEffect();
 			_WPFMessageBox.ShowDialog();
-		    DownloadHandler.HDL01.UnblurWindow(Owner);
+		    Owner.Effect = null;
 			// Any minimized or maximized owner is returned to Normal when the dialog closes.
 			Owner.WindowState = System.Windows.WindowState.Normal;
 			Owner.Focus();
@@ -291,9 +292,9 @@ namespace XqSB
 			{
 				_WPFMessageBox.btnOk.Content = AppResource.LoadString("IDS_Register_ActivateNow").ToUpper();
 			}
-		    DownloadHandler.HDL01.BlurWindow(Owner);
+		    Owner.Effect = new BlurEffect();
 			_WPFMessageBox.ShowDialog();
-		    DownloadHandler.HDL01.UnblurWindow(Owner);
+		    Owner.Effect = null;
 			Owner.Activate();
 			Owner.WindowState = System.Windows.WindowState.Normal;
 			Owner.Focus();
@@ -559,7 +560,7 @@ namespace XqSB
 			}
 			catch (Exception ex)
 			{
-				DownloadHandler.HDL01.Logger.Debug("WpfMessagebox | CloseICon_MouseDown Exception: ", ex.Message);
+				bDP.yDo.YDJ("WpfMessagebox | CloseICon_MouseDown Exception: " + ex.Message);
 			}
 		}
 	}
