@@ -14,7 +14,7 @@ namespace DrariVo
     {
         #region Member's Variables
 
-        public ieA.yet logWriter = new ieA.yet();       
+        public JdY.RdI logWriter = new JdY.RdI();       
 
         #endregion
 
@@ -34,25 +34,25 @@ namespace DrariVo
         {
             try
             {
-                if (IPAP.LPAW.iPAd() != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // Same rule as the update window: "en" in any case gets the abort texts, other
                     // values the stop and registry keys; a null result leaves both controls empty.
-                    if (IPAP.LPAW.iPAd().VPAI().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        btnAbortCleaning.Content = hPGs.BPGj.LoadString("IDS_STOP");
-                        lblCleaningInProgress.Text = hPGs.BPGj.LoadString("IDS_HEADING_CLEANING_REGISTRY");                        
+                        btnAbortCleaning.Content = vqdk.IqdW.LoadString("IDS_STOP");
+                        lblCleaningInProgress.Text = vqdk.IqdW.LoadString("IDS_HEADING_CLEANING_REGISTRY");                        
                     }
                     else
                     {
-                        btnAbortCleaning.Content = hPGs.BPGj.LoadString("IDS_ABORT_CLEANING");
-                        lblCleaningInProgress.Text = hPGs.BPGj.LoadString("IDS_HEADING_CLEANING_IN_PROGRESS");
+                        btnAbortCleaning.Content = vqdk.IqdW.LoadString("IDS_ABORT_CLEANING");
+                        lblCleaningInProgress.Text = vqdk.IqdW.LoadString("IDS_HEADING_CLEANING_IN_PROGRESS");
                     }
                 }
             }
             catch (Exception Ex)
             {
-                logWriter.nef("CleaningProcessPopUp| Exception | loadStringsFromINI | " + Ex.Message);
+                logWriter.cV6("CleaningProcessPopUp| Exception | loadStringsFromINI | " + Ex.Message);
             }
         }
         #endregion
@@ -70,7 +70,7 @@ namespace DrariVo
             }
             catch (Exception ex)
             {
-                logWriter.nef("Exception | Window_KeyDown | " + ex.Message);
+                logWriter.cV6("Exception | Window_KeyDown | " + ex.Message);
             }
         }
     }
