@@ -65,30 +65,30 @@ namespace DrariVo.Forms
                     case i6kl.K6kv.eManualFixModule.Junk:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_JUNK");
                         break;
-                    case i6kl.K6kv.eManualFixModule.ScanType:
+                    case i6kl.K6kv.eManualFixModule.Temp:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_All");
                         break;
-                    case i6kl.K6kv.eManualFixModule.Secure:
+                    case i6kl.K6kv.eManualFixModule.InvalidRegistry:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_All");
                         break;
-                    case i6kl.K6kv.eManualFixModule.DriverBooster:
+                    case i6kl.K6kv.eManualFixModule.Identity:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_One");
                         break;
-                    case i6kl.K6kv.eManualFixModule.Registry:
+                    case i6kl.K6kv.eManualFixModule.Malware:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_All");
                         break;
-                    case i6kl.K6kv.eManualFixModule.DiskUsage:
+                    case i6kl.K6kv.eManualFixModule.DU:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_DU");
                         break;
-                    case i6kl.K6kv.eManualFixModule.Driver:
+                    case i6kl.K6kv.eManualFixModule.OldDownloads:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_One");
                         break;
-                    case i6kl.K6kv.eManualFixModule.System:
+                    case i6kl.K6kv.eManualFixModule.LargeFiles:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_One");
                         break;
-                    case i6kl.K6kv.eManualFixModule.Startup:
+                    case i6kl.K6kv.eManualFixModule.StartupManager:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_STARTUP");
-                        // Startup, UninstallManager and DefenderAdvModule also replace the sub
+                        // StartupManager, UninstallManager and DAP also replace the sub
                         // heading that was set above. The other modules keep the generic sub
                         // heading.
                         txtUpgradeDesc.Text = vqdk.IqdW.LoadString("IDS_STR_WHY_UPGRADE_TEXT");
@@ -97,7 +97,7 @@ namespace DrariVo.Forms
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_UNINSTALL");
                         txtUpgradeDesc.Text = vqdk.IqdW.LoadString("IDS_STR_WHY_UPGRADE_TEXT");
                         break;
-                    case i6kl.K6kv.eManualFixModule.DefenderAdvModule:
+                    case i6kl.K6kv.eManualFixModule.DAP:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_DAP");
                         txtUpgradeDesc.Text = vqdk.IqdW.LoadString("IDS_STR_WHY_UPGRADE_TEXT");
                         break;
