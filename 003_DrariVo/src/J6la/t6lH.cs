@@ -1,6 +1,3 @@
-using Zenvobex;
-using iFM;
-using Jadw;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
@@ -10,12 +7,12 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 
-namespace Dado
+namespace J6la
 {
     /// <summary>
     /// Interaction logic for DriverRestartDialog.xaml
     /// </summary>
-    public class LadE : Window, IComponentConnector
+    public class t6lH : Window, IComponentConnector
     {
         internal System.Windows.Controls.Image CloseICon;
         internal System.Windows.Controls.Border ScanHeader;
@@ -31,37 +28,37 @@ namespace Dado
         internal System.Windows.Controls.TextBlock DriverCleanNowText;
         private bool _contentLoaded;
 
-        public LadE(tFF.eRestartNagType eType)
+        public t6lH(wbp.NbF.eRestartNagType eType)
         {
             InitializeComponent();
             LoadIniStrings(eType);
         }
 
-        private void LoadIniStrings(tFF.eRestartNagType eRestartNagTypeVal)
+        private void LoadIniStrings(wbp.NbF.eRestartNagType eRestartNagTypeVal)
         {
             try
             {
-                TxtAppHeading.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_HEADER");
-                Temporary_Desc.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_HEADER_DESC");
-                txtRestartlater.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
-                txtRestartlater.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
-                DriverCleanNowText.Text = klkx.Hlkr.LoadString("IDS_DRIVER_DETAILS_RESTART_NOW");
-                txtClickRestart.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_CLICK_RESTART_NOW_TEXT");
-                txtRestartLaterText.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_CLICK_RESTART_LATER_TEXT");
-                txtNote.Text = klkx.Hlkr.LoadString("IDS_DU_RESTART_DIALOG_CLICK_NOTE");
+                TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_DU_RESTART_DIALOG_HEADER");
+                Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_DU_RESTART_DIALOG_HEADER_DESC");
+                txtRestartlater.Text = vqdk.IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                txtRestartlater.Text = vqdk.IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                DriverCleanNowText.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_RESTART_NOW");
+                txtClickRestart.Text = vqdk.IqdW.LoadString("IDS_DU_RESTART_DIALOG_CLICK_RESTART_NOW_TEXT");
+                txtRestartLaterText.Text = vqdk.IqdW.LoadString("IDS_DU_RESTART_DIALOG_CLICK_RESTART_LATER_TEXT");
+                txtNote.Text = vqdk.IqdW.LoadString("IDS_DU_RESTART_DIALOG_CLICK_NOTE");
 
-                if (eRestartNagTypeVal == tFF.eRestartNagType.OCC)
+                if (eRestartNagTypeVal == wbp.NbF.eRestartNagType.OCC)
                 {
-                    txtNote.Text = klkx.Hlkr.LoadString("IDS_OCC_RESTART_NOTE");
+                    txtNote.Text = vqdk.IqdW.LoadString("IDS_OCC_RESTART_NOTE");
                 }
-                else if (eRestartNagTypeVal == tFF.eRestartNagType.ASP)
+                else if (eRestartNagTypeVal == wbp.NbF.eRestartNagType.ASP)
                 {
-                    txtNote.Text = klkx.Hlkr.LoadString("IDS_ASP_RESTART_NOTE");
+                    txtNote.Text = vqdk.IqdW.LoadString("IDS_ASP_RESTART_NOTE");
                 }
             }
             catch (Exception ex)
             {
-                Lard.za58.nagS.xkT("LoadIniStrings", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("LoadIniStrings", ex.Message);
             }
         }
 
@@ -69,15 +66,15 @@ namespace Dado
         {
             try
             {
-                Lard.raxE(delegate {
+                i6kl.K6kv.W6XH(delegate {
 
                     Close();
-                    Lard.za58.UaB6(Lard.za58);
+                    i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
                 });
             }
             catch (Exception ex)
             {
-                Lard.za58.nagS.xkT("CloseICon_MouseDown", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("CloseICon_MouseDown", ex.Message);
             }
         }
 
@@ -85,12 +82,12 @@ namespace Dado
         {
             try
             {
-                Lard.za58.nagS.Jkz("Driver Restart Dialog - Rebooting System");
-                Lard.za58.da5w.nu2(6);
+                i6kl.K6kv.h6CL.U62d.cV6("Driver Restart Dialog - Rebooting System");
+                i6kl.K6kv.h6CL.w6C0.Ujo(6);
             }
             catch (Exception ex)
             {
-                Lard.za58.nagS.xkT("BtnRestartNow_Click", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("BtnRestartNow_Click", ex.Message);
             }
         }
 
@@ -98,15 +95,15 @@ namespace Dado
         {
             try
             {
-                Lard.raxE(delegate
+                i6kl.K6kv.W6XH(delegate
                 {
                     Close();
-                    Lard.za58.UaB6(Lard.za58);
+                    i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
                 });
             }
             catch (Exception ex)
             {
-                Lard.za58.nagS.xkT("BtnRestartlater_Click", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("BtnRestartlater_Click", ex.Message);
             }
         }
         [DebuggerNonUserCode]
