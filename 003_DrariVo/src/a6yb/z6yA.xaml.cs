@@ -1,5 +1,4 @@
 using gqNH;
-using i6kl.K6kv.h6CL;
 using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
@@ -7,18 +6,21 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace DrariVo.Forms
+namespace a6yb
 {
   /// <summary>
   /// Interaction logic for MessageDialogBox.xaml
   /// </summary>
-  public partial class MessageDialogBox : Window
+  public partial class z6yA : Window
   {
+    // The main window's log (K6kv.U62d), the same file.
+    private JdY.RdI U62d = new JdY.RdI();
+
     /// <summary>
     /// bShowCancel controls whether a Cancel button is shown. A "|" in sMessage splits the text
     /// into a bold line and a description line.
     /// </summary>
-    public MessageDialogBox( string sMessage , bool bShowCancel )
+    public z6yA( string sMessage , bool bShowCancel )
     {
       try
       {

@@ -1,0 +1,14 @@
+namespace B6zE
+{
+    /// <summary>
+    /// The main window's message with a choice of buttons (K6kv.T6GA): closeButton adds Cancel
+    /// beside OK; a message the user is to accept (isAccept) asks for the answer the caller
+    /// branches on, so it offers Cancel too. OK sets cqVA.pqVB.hqWq.
+    /// </summary>
+    public class Q6za : a6yb.z6yA
+    {
+        public Q6za(string message, bool closeButton, bool isAccept) : base(message, closeButton || isAccept)
+        {
+        }
+    }
+}
