@@ -5,12 +5,12 @@ using System.Windows.Shapes;
 using System.Windows.Input;
 using System.Windows.Media;
 
-namespace UpgradeNag
+namespace o6Qp
 {
     /// <summary>
     /// Interaction logic for startup_nag.xaml
     /// </summary>
-    public partial class StartupNag : Window
+    public partial class W6QF : Window
     {
         #region Variables
 
@@ -18,6 +18,23 @@ namespace UpgradeNag
         /// Property to get or set the value of GoToPremium
         /// </summary>
         public bool GoToPremium { get; set; }
+
+        /// <summary>Whether the user chose to upgrade (GoToPremium), read by the main window once the dialog has closed.</summary>
+        public bool T6Qo()
+        {
+            return GoToPremium;
+        }
+
+        /// <summary>
+        /// Opened at startup there are no results to go back to, so the back-to-results link shows
+        /// only when the dialog is opened from the results (the main window passes false).
+        /// </summary>
+        public void J6QP(bool atStartup)
+        {
+            Visibility backLink = atStartup ? Visibility.Collapsed : Visibility.Visible;
+            imgBack.Visibility = backLink;
+            btnBacktoResults.Visibility = backLink;
+        }
 
         SolidColorBrush highlightBrush;
 
@@ -27,12 +44,12 @@ namespace UpgradeNag
         /// Runs once per type before the first instance is built, so whatever gSXj.kSXC.BSXE sets
         /// up is in place before any StartupNag exists.
         /// </summary>
-        static StartupNag()
+        static W6QF()
         {
             gSXj.kSXC.BSXE();
         }
 
-        public StartupNag()
+        public W6QF()
         {
             // Called before InitializeComponent and before the brush is built, so it runs ahead of
             // any XAML loading for this window.
@@ -48,7 +65,7 @@ namespace UpgradeNag
         /// CleanDataInMB is never read here; the heading total comes from the six cqVA.pqVB
         /// counters summed below.
         /// </summary>
-        public void SetText(long CleanDataInMB, long TimeinSec)
+        public void w6Q7(long CleanDataInMB, long TimeinSec)
         {
             try
             {
