@@ -3,15 +3,15 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace DrariVo.ActionPlan
+namespace p6yn
 { 
     /// <summary>
     /// Interaction logic for ScanImpact.xaml
     /// </summary> 
     
-    public partial class ScanImpact : Window
+    public partial class P6y3 : Window
     {
-        public ScanImpact()
+        public P6y3()
         {
             try
             {
