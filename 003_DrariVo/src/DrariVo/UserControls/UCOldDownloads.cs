@@ -15,9 +15,10 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using DrariVo;
-using DataProvider;
-using DataModel;
-using Localization;
+using DownloadProvider = DrariVo.Downloads.DownloadDetails;
+using DrariVo.Model;
+using LanguageResources = vqdk.IqdW;
+using MainWindow = i6kl.K6kv;
 using System.Collections.ObjectModel;
 
 namespace DrariVo.UserControls
@@ -30,7 +31,7 @@ namespace DrariVo.UserControls
         public static StringBuilder TextBuffer = new StringBuilder(11);
         public System.Windows.Window ParentWindow;
 
-        public Logging.LogWriter logger = new Logging.LogWriter();
+        public JdY.RdI logger = new JdY.RdI();
         private static SolidColorBrush accentBrush = (SolidColorBrush)new BrushConverter().ConvertFrom("#FF6B1C");
         Brush selectedBrush = accentBrush;
         bool isSortByName = false;
@@ -99,7 +100,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | Select() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | Select() | Exception - ", ex.Message);
             }
         }
 
@@ -125,7 +126,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteLog("Exception | loadStrings() | " + ex.Message);
+                logger.cV6("Exception | loadStrings() | " + ex.Message);
             }
         }
 
@@ -136,13 +137,13 @@ namespace DrariVo.UserControls
         {
             try
             {
-                if (LanguageConnector.GetConnector() != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // English keeps the font sizes set in XAML. Listed languages override sizes so
                     // longer translated captions fit, and any other code also keeps the XAML
                     // sizes.
-                    if (LanguageConnector.GetConnector().GetLanguageCode().ToLower() != "en")
-                        switch (LanguageConnector.GetConnector().GetLanguageCode().ToLower())
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
                             case "ru":
                                 {
@@ -255,7 +256,7 @@ namespace DrariVo.UserControls
             }
             catch (System.Exception ex)
             {
-                logger.WriteError("win_Registration |AllLanguageBasedUIChange()", ex.Message);
+                logger.wV9("win_Registration |AllLanguageBasedUIChange()", ex.Message);
             }
         }
 
@@ -275,7 +276,7 @@ namespace DrariVo.UserControls
                 });
 
                 long totalSize = 0;
-                MainWindow.Instance.ShowHide_CleanNowButton(false, true);
+                MainWindow.h6CL.ShowHide_CleanNowButton(false, true);
                 string daterange = Convert.ToString(ShowHide.ShowHide.ReadCutomizeSetting("DateRange", "2"));
                 string DateTimeSIZE = Convert.ToString(ShowHide.ShowHide.ReadCutomizeSetting("CboRange", "3"));
                 DateTime dtLimit = new DateTime();
@@ -312,7 +313,7 @@ namespace DrariVo.UserControls
                     {
                         // Only dates are compared, with the time of day dropped. An item modified
                         // at any time on the cutoff day is included.
-                        var dListFilter = FinalDownLoadList.Where(d => d.GetModifiedDate().Date <= dtLimit.Date).ToList();
+                        var dListFilter = FinalDownLoadList.Where(d => d.GetUpdatedDate().Date <= dtLimit.Date).ToList();
                         if (dListFilter != null && dListFilter.Count > 0)
                         {
                             // Items are added largest first. DefaultIfEmpty yields a single null
@@ -337,10 +338,10 @@ namespace DrariVo.UserControls
                                             item.ManualFix = LanguageResources.LoadString("IDS_OCC_MANUAL_FIX");
                                             item.ApproxSize = delegateVar.ApproxSize;
                                             item.CreatedDate = delegateVar.CreatedDate;
-                                            item.SetModifiedDate(delegateVar.GetModifiedDate());//To calculate time hours minut
+                                            item.SetUpdatedDate(delegateVar.GetUpdatedDate());//To calculate time hours minut
                                             // Uses a 12-hour clock with an AM/PM marker. This
                                             // string is the text shown in the date column.
-                                            item.sUpdatedDate = delegateVar.GetModifiedDate().ToString("dd-MM-yyyy hh:mm:ss tt");
+                                            item.sUpdatedDate = delegateVar.GetUpdatedDate().ToString("dd-MM-yyyy hh:mm:ss tt");
                                             item.FullPath = delegateVar.FullPath;
                                             item.Icon = delegateVar.Icon;
                                             item.SetSize(delegateVar.GetSize());
@@ -356,21 +357,21 @@ namespace DrariVo.UserControls
                                 }
                                 catch (Exception ins)
                                 {
-                                    logger.WriteError("UCOldDownloads | Lstcls_DownloadItem_Filtered() - Inner | Exception - ", ins.Message);
+                                    logger.wV9("UCOldDownloads | Lstcls_DownloadItem_Filtered() - Inner | Exception - ", ins.Message);
                                 }
                             });
                         }
                         else
-                            MainWindow.InvokeOnUIThread(() =>
+                            MainWindow.W6XH(() =>
                             {
-                                MainWindow.Instance.ToolsView.btnCleanNowUpperOD.IsEnabled = false;
-                                MainWindow.Instance.CleanerView.btnCleanNow.IsEnabled = false;
+                                MainWindow.h6CL.q67E.btnCleanNowUpperOD.IsEnabled = false;
+                                MainWindow.h6CL.CleanerView.btnCleanNow.IsEnabled = false;
                             });
                     }
                 }
                 catch (Exception ex)
                 {
-                    logger.WriteError("UCOldDownloads | GetDownloadList() - Inner | Exception - ", ex.Message);
+                    logger.wV9("UCOldDownloads | GetDownloadList() - Inner | Exception - ", ex.Message);
                 }
 
                 // Runs whether or not the provider returned items, so the list, footer, totals and
@@ -379,30 +380,30 @@ namespace DrariVo.UserControls
                 {
                     lstDownload.ItemsSource = DownloadItems;
                     ShowHideFooterText(true);
-                    GlobalSetting.AppSetting.TotalItems = DownloadItems.Count;
+                    cqVA.pqVB.lqt1 = DownloadItems.Count;
                     GlobalSetting.AppSetting.TotalFileSizeInByte = totalSize;
                     lstDownload.Items.Refresh();
                     // An empty result clears the tab badge and switches to the start-scan layout.
                     // A non-empty result shows the count on the tab.
-                    if (GlobalSetting.AppSetting.TotalItems == 0)
+                    if (cqVA.pqVB.lqt1 == 0)
                     {
-                        MainWindow.Instance.TbOldDownloadedFiles.Tag = null;
+                        MainWindow.h6CL.TbOldDownloadedFiles.Tag = null;
                         EnableDisableControl(false);
                         EnableDisableScanStopButton(true);
                     }
                     else
                     {
-                        MainWindow.Instance.TbOldDownloadedFiles.Tag = GlobalSetting.AppSetting.TotalItems;
+                        MainWindow.h6CL.TbOldDownloadedFiles.Tag = cqVA.pqVB.lqt1;
                         EnableDisableControl(true);
                     }
-                    MainWindow.Instance.ShowHide_CleanNowButton(true, false);
-                    MainWindow.Instance.ToolsView.ShowHide_DelPhaseCancelBtn();
+                    MainWindow.h6CL.ShowHide_CleanNowButton(true, false);
+                    MainWindow.h6CL.q67E.ShowHide_DelPhaseCancelBtn();
                 });
                 loadingLabelVisibility(false);
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | GetDownloadList() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | GetDownloadList() | Exception - ", ex.Message);
             }
         }
 
@@ -453,7 +454,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | GetDownloadList() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | GetDownloadList() | Exception - ", ex.Message);
             }
         }
 
@@ -471,7 +472,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | Change_Click() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | Change_Click() | Exception - ", ex.Message);
             }
         }
 
@@ -484,13 +485,13 @@ namespace DrariVo.UserControls
             try
             {
                 btnCleanNow.IsEnabled = isEnable;
-                if (MainWindow.Instance.ToolsView != null)
-                    MainWindow.Instance.ToolsView.btnCleanNowUpperOD.IsEnabled = isEnable;
+                if (MainWindow.h6CL.q67E != null)
+                    MainWindow.h6CL.q67E.btnCleanNowUpperOD.IsEnabled = isEnable;
                 tbFooter.Visibility = Visibility.Visible;
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | EnableDisableControl() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | EnableDisableControl() | Exception - ", ex.Message);
             }
         }
 
@@ -517,7 +518,7 @@ namespace DrariVo.UserControls
                     SizeTxtBox.IsEnabled = true;
                     // Covers a finished scan that found nothing. It shows the empty-state text and
                     // image and hides the scan buttons.
-                    if (ScanInfo.ScanTracker.GetScanCount() == 1 && GlobalSetting.AppSetting.TotalItems < 1)
+                    if (ScanInfo.ScanTracker.GetScanCount() == 1 && cqVA.pqVB.lqt1 < 1)
                     {
                         txtNoItemfound.Visibility = Visibility.Visible;
                         scanNoItemfound.Visibility = Visibility.Visible;
@@ -525,12 +526,12 @@ namespace DrariVo.UserControls
                         btnCleanNow.IsEnabled = true;
                         ScanBtn.Visibility = Visibility.Collapsed;
                         btnStopScan.Visibility = Visibility.Collapsed;
-                        MainWindow.Instance.ToolsView.ScanBtnOD.Visibility = Visibility.Collapsed;
-                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.Visibility = Visibility.Visible;
-                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.IsEnabled = true;
+                        MainWindow.h6CL.q67E.ScanBtnOD.Visibility = Visibility.Collapsed;
+                        MainWindow.h6CL.q67E.btnCleanNowUpperOD.Visibility = Visibility.Visible;
+                        MainWindow.h6CL.q67E.btnCleanNowUpperOD.IsEnabled = true;
                         // The upper clean button is enabled and then hidden, so it ends up
                         // collapsed in the empty state.
-                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.Visibility = Visibility.Collapsed;
+                        MainWindow.h6CL.q67E.btnCleanNowUpperOD.Visibility = Visibility.Collapsed;
                     }
                     else
                     {
@@ -540,9 +541,9 @@ namespace DrariVo.UserControls
                         btnCleanNow.Visibility = Visibility.Visible;
                         txtNoItemfound.Visibility = Visibility.Collapsed;
                         scanNoItemfound.Visibility = Visibility.Collapsed;
-                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.IsEnabled = true;
-                        MainWindow.Instance.ToolsView.ScanBtnOD.Visibility = Visibility.Collapsed;
-                        MainWindow.Instance.ToolsView.btnCleanNowUpperOD.Visibility = Visibility.Visible;
+                        MainWindow.h6CL.q67E.btnCleanNowUpperOD.IsEnabled = true;
+                        MainWindow.h6CL.q67E.ScanBtnOD.Visibility = Visibility.Collapsed;
+                        MainWindow.h6CL.q67E.btnCleanNowUpperOD.Visibility = Visibility.Visible;
                     }
                 }
                 else
@@ -556,13 +557,13 @@ namespace DrariVo.UserControls
                     txtScanningPath.Visibility = Visibility.Visible;
                     txtNoItemfound.Visibility = Visibility.Collapsed;
                     scanNoItemfound.Visibility = Visibility.Visible;
-                    MainWindow.Instance.ToolsView.ScanBtnOD.Visibility = Visibility.Collapsed;
-                    MainWindow.Instance.ToolsView.btnCleanNowUpperOD.Visibility = Visibility.Collapsed;
+                    MainWindow.h6CL.q67E.ScanBtnOD.Visibility = Visibility.Collapsed;
+                    MainWindow.h6CL.q67E.btnCleanNowUpperOD.Visibility = Visibility.Collapsed;
                 }
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | EnableDisableScanStopButtons() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | EnableDisableScanStopButtons() | Exception - ", ex.Message);
             }
         }
 
@@ -581,11 +582,11 @@ namespace DrariVo.UserControls
                 GlobalSetting.AppSetting.DeletedItems = 0;
                 // Deletion proceeds only when this check passes. Otherwise the user is notified
                 // with the current item count.
-                if (MainWindow.CheckIfProcessesAreRunning())
+                if (MainWindow.D6XU())
                 {
                     if (DownloadItems.Count > 0)
                     {
-                        if (MainWindow.Instance.IsCleanRecyleBin(LanguageResources.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
+                        if (MainWindow.h6CL.Y6GT(LanguageResources.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
                             // A failed delete throws out of this loop into the outer catch.
                             // Remaining items are then not deleted and the list is not cleared.
@@ -612,19 +613,19 @@ namespace DrariVo.UserControls
                             // to zero.
                             DownloadItems.Clear();
 
-                            GlobalSetting.AppSetting.TotalItems = DownloadItems.Count;
-                            MainWindow.Instance.ToolsView.windowClosingOD();
+                            cqVA.pqVB.lqt1 = DownloadItems.Count;
+                            MainWindow.h6CL.q67E.windowClosingOD();
                         }
                     }
                     else
-                        MainWindow.Instance.Popup(ParentWindow, LanguageResources.LoadString("STR_MSG_SelectItem"), false);
+                        MainWindow.h6CL.M6GB(ParentWindow, LanguageResources.LoadString("STR_MSG_SelectItem"), false);
                 }
                 else
-                    MainWindow.Instance.Notify10(DownloadItems.Count, "");
+                    MainWindow.h6CL.G6Bo(DownloadItems.Count, "");
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | btnCleanNow_Click() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | btnCleanNow_Click() | Exception - ", ex.Message);
             }
             finally
             {
@@ -641,7 +642,7 @@ namespace DrariVo.UserControls
             try
             {
                 txtNoItemfound.Visibility = Visibility.Collapsed;
-                MainWindow.Instance.DownloadLinkLabelVisibility();
+                MainWindow.h6CL.DownloadLinkLabelVisibility();
                 // The scan setup runs off the UI thread so the click returns at once. UI changes
                 // are marshalled inside OldDownloadItemLoaded.
                 System.Threading.Thread t = new System.Threading.Thread(() => OldDownloadItemLoaded());
@@ -650,7 +651,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | btnRefershNow_Click() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | btnRefershNow_Click() | Exception - ", ex.Message);
             }
         }
 
@@ -671,7 +672,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | SizeTxtBox_SelectionChanged() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | SizeTxtBox_SelectionChanged() | Exception - ", ex.Message);
             }
         }
 
@@ -693,7 +694,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("loadSizeInComboBox | Select() | Exception - ", ex.Message);
+                logger.wV9("loadSizeInComboBox | Select() | Exception - ", ex.Message);
             }
         }
 
@@ -704,7 +705,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | UserControl_Loaded() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | UserControl_Loaded() | Exception - ", ex.Message);
             }
         }
 
@@ -713,7 +714,7 @@ namespace DrariVo.UserControls
         /// </summary>
         public void IsStopScan()
         {
-            GlobalSetting.AppSetting.StopScan = true;
+            cqVA.pqVB.AqDw = true;
         }
 
         /// <summary>
@@ -748,16 +749,16 @@ namespace DrariVo.UserControls
 
                 // Resets any earlier stop request before starting. btnStopScan_Click sets it back
                 // to true.
-                GlobalSetting.AppSetting.StopScan = false;
+                cqVA.pqVB.AqDw = false;
                 GlobalSetting.AppSetting.IsOldDownloadScanRunning = true;
                 ScanInfo.ScanTracker.SetScanCount(1);
-                if (MainWindow.Instance.ToolsView != null)
+                if (MainWindow.h6CL.q67E != null)
                 {
-                    MainWindow.Instance.ToolsView.stpnlTbOldDownloads.Visibility = Visibility.Collapsed;
+                    MainWindow.h6CL.q67E.stpnlTbOldDownloads.Visibility = Visibility.Collapsed;
                 }
                 EnableDisableScanStopButton(false);
-                MainWindow.CurrentAction = MainWindow.APCAction.OldDownloadsFilesScan;
-                MainWindow.Instance.ToolsView.statusText(true, 3);
+                MainWindow.T6j9 = MainWindow.APCAction.OldDownloadsFilesScan;
+                MainWindow.h6CL.q67E.statusText(true, 3);
 
                 // A one-shot timer delays the scan by 1000 ms. With AutoReset false, Elapsed fires
                 // once and the handler disposes the timer itself.
@@ -782,7 +783,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | OldDownloadItemLoaded() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | OldDownloadItemLoaded() | Exception - ", ex.Message);
             }
         }
 
@@ -799,7 +800,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | bgOldDownload_DoWork() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | bgOldDownload_DoWork() | Exception - ", ex.Message);
             }
         }
 
@@ -815,19 +816,19 @@ namespace DrariVo.UserControls
                 // The running flag is cleared first so a new scan can start even if the UI updates
                 // below throw.
                 GlobalSetting.AppSetting.IsOldDownloadScanRunning = false;
-                MainWindow.CurrentAction = MainWindow.APCAction.OldDownloadsFilesScanCompleted;
+                MainWindow.T6j9 = MainWindow.APCAction.OldDownloadsFilesScanCompleted;
 
                 InvokeOnDispatcher(() =>
                 {
                     EnableDisableScanStopButton(true);
-                    MainWindow.Instance.ToolsView.statusText(false, 3);
+                    MainWindow.h6CL.q67E.statusText(false, 3);
                 });
 
-                DrariVo.MainWindow.Instance.ShowHide_CleanNowButton(true, false);
+                MainWindow.h6CL.ShowHide_CleanNowButton(true, false);
             }
             catch (Exception ex)
             {
-                logger.WriteError("bgOldDownload_RunWorkerCompleted()", ex.Message);
+                logger.wV9("bgOldDownload_RunWorkerCompleted()", ex.Message);
             }
         }
 
@@ -860,7 +861,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
             }
         }
 
@@ -870,11 +871,11 @@ namespace DrariVo.UserControls
             // page.
             if (GlobalSetting.AppSetting.IsStandardUser)
             {
-                MainWindow.Instance.ShowHide_Page("TbOneClickCare", false, true);
+                MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
             }
             else
             {
-                MainWindow.Instance.ShowHide_Page("TbSystemStatus", false, true);
+                MainWindow.h6CL.T6AR("TbSystemStatus", false, true);
             }
         }
 
@@ -882,7 +883,7 @@ namespace DrariVo.UserControls
         {
             try
             {
-                if (MainWindow.Instance.IsCleanRecyleBin(LanguageResources.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
+                if (MainWindow.h6CL.Y6GT(LanguageResources.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
                 {
                     // The Tag carries the item's FullPath from the row template. Only existing
                     // files are deleted, and the matching row is then removed by path.
@@ -893,17 +894,17 @@ namespace DrariVo.UserControls
                         // First throws if no row has this path. The file has already been deleted
                         // by then, and the exception is logged.
                         DownloadItems.Remove(DownloadItems.Where(m => m.FullPath == Path).First());
-                        GlobalSetting.AppSetting.TotalItems = DownloadItems.Count;
-                        MainWindow.Instance.ToolsView.ShowHide_DelPhaseCancelBtn();
-                        MainWindow.Instance.ShowHide_CleanNowButton(true, false);
-                        MainWindow.Instance.ManualFixLinkVisibility(MainWindow.eManualFixModule.OldDownloads);
+                        cqVA.pqVB.lqt1 = DownloadItems.Count;
+                        MainWindow.h6CL.q67E.ShowHide_DelPhaseCancelBtn();
+                        MainWindow.h6CL.ShowHide_CleanNowButton(true, false);
+                        MainWindow.h6CL.ManualFixLinkVisibility(MainWindow.eManualFixModule.OldDownloads);
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | TextBlock_MouseLeftButtonDown() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | TextBlock_MouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
 
@@ -918,7 +919,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | ScanBtn_Click() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | ScanBtn_Click() | Exception - ", ex.Message);
             }
         }
 
@@ -930,7 +931,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | btnStopScan_Click() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | btnStopScan_Click() | Exception - ", ex.Message);
             }
         }
 
@@ -943,11 +944,11 @@ namespace DrariVo.UserControls
         {
             try
             {
-                MainWindow.Instance.ManageRightClickMenu(sender, e);
+                MainWindow.h6CL.dg_MouseRightButtonUp(sender, e);
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | LstDownload_MouseRightButtonUp() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | LstDownload_MouseRightButtonUp() | Exception - ", ex.Message);
             }
         }
 
@@ -959,7 +960,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | txtODSize_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | txtODSize_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
 
@@ -971,7 +972,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | txtODDM_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | txtODDM_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
 
             }
         }
@@ -984,7 +985,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | txtODType_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | txtODType_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
 
@@ -996,7 +997,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                logger.WriteError("UCOldDownloads | txtODName_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | txtODName_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
     }
