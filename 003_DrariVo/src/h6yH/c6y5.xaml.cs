@@ -5,30 +5,29 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Input;
-using UP29;
 using System.Windows.Threading;
 using System.Windows.Forms;
 
-namespace DrariVo.Forms
+namespace h6yH
 {
     /// <summary>
     /// Interaction logic for frmFreeTrialExpiredNag.xaml
     /// </summary>
-    public partial class FreeTrialExpiredNag : Window
+    public partial class c6y5 : Window
     {
         /// <summary>
         /// Static, so every instance reads the same value. Set it before the window loads:
         /// LoadStrings and the show log read it in Window_Loaded, not in the constructor.
         /// </summary>
-        public static UP29.vP2g.eTrialNag NagType = UP29.vP2g.eTrialNag.FreeTrialOver;
+        public static i6kl.K6kv.eTrialNag NagType = i6kl.K6kv.eTrialNag.FreeTrialOver;
 
-        public ieA.yet Log;
+        public JdY.RdI Log;
 
         public bool UnlockProClicked;
 
-        public FreeTrialExpiredNag()
+        public c6y5()
         {
-            Log = new ieA.yet();
+            Log = new JdY.RdI();
             UnlockProClicked = false;
             try
             {
@@ -41,14 +40,14 @@ namespace DrariVo.Forms
             {
                 // If InitializeComponent fails, the error is only logged. The window can still be
                 // shown, without its content.
-                Log.gek("FreeTrialExpiredNag()", ex.Message);
+                Log.wV9("FreeTrialExpiredNag()", ex.Message);
             }
         }
 
         public void LoadStrings()
         {
             string headerMessage = "";
-            p6u.m6y.eOS osType = p6u.m6y.eOS.other;
+            pee.pex.eOS osType = pee.pex.eOS.other;
             try
             {
                 // The layout goes first because the UnlockProVersion case later calls
@@ -57,147 +56,147 @@ namespace DrariVo.Forms
                 ApplyLanguageLayout();
                 // This is the fallback headline: BeforeExit and the other types overwrite it
                 // below, and any type with no case keeps it.
-                headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER");
+                headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER");
                 switch (NagType)
                 {
-                    case UP29.vP2g.eTrialNag.FreeTrialOver:
+                    case i6kl.K6kv.eTrialNag.FreeTrialOver:
                         // The headline is rebuilt from scratch with two inlines: the plain trial
                         // text, then an orange "expired" run.
                         HeaderText.Inlines.Clear();
-                        // When uP2E is true, the _NL variant of each string key is used.
-                        if (gPCY.LPC3.uP2E == true)
+                        // With the one-time e-mail (NL) setup, the _NL variant of each string key is used.
+                        if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
-                            HeaderText.Inlines.Add(hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_NL"));
+                            HeaderText.Inlines.Add(vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_NL"));
                         }
                         else
                         {
-                            HeaderText.Inlines.Add(hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER"));
+                            HeaderText.Inlines.Add(vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER"));
                         }
                         // The leading space keeps the orange word apart from the text before it.
-                        HeaderText.Inlines.Add(new Run(" " + hPGs.BPGj.LoadString("IDS_STR_EXPIRED"))
+                        HeaderText.Inlines.Add(new Run(" " + vqdk.IqdW.LoadString("IDS_STR_EXPIRED"))
                         {
                             Foreground = (System.Windows.Media.Brush)new BrushConverter().ConvertFrom("#EE6400")
                         });
                         break;
-                    case UP29.vP2g.eTrialNag.BeforeExit:
-                        headerMessage = hPGs.BPGj.LoadString("IDS_MSG_HEADER_BEFORE_EXIT_NAG");
+                    case i6kl.K6kv.eTrialNag.BeforeExit:
+                        headerMessage = vqdk.IqdW.LoadString("IDS_MSG_HEADER_BEFORE_EXIT_NAG");
                         break;
-                    case UP29.vP2g.eTrialNag.UnlockProVersion:
-                        headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_VERSION");
+                    case i6kl.K6kv.eTrialNag.UnlockProVersion:
+                        headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_VERSION");
                         ApplyUnlockProLayout();
                         break;
-                    case UP29.vP2g.eTrialNag.FreeTrialOverJunk:
-                        if (gPCY.LPC3.uP2E == true)
+                    case i6kl.K6kv.eTrialNag.FreeTrialOverJunk:
+                        if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_JUNK_NL");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_JUNK_NL");
                         }
                         else
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_JUNK");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_JUNK");
                         }
                         break;
-                    case UP29.vP2g.eTrialNag.FreeTrialOverTemp:
-                        if (gPCY.LPC3.uP2E == true)
+                    case i6kl.K6kv.eTrialNag.FreeTrialOverTemp:
+                        if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_TEMP_NL");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_TEMP_NL");
                         }
                         else
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_TEMP");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_TEMP");
                         }
                         break;
-                    case UP29.vP2g.eTrialNag.FreeTrialOverRCP:
-                        if (gPCY.LPC3.uP2E == true)
+                    case i6kl.K6kv.eTrialNag.FreeTrialOverRCP:
+                        if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_RCP_NL");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_RCP_NL");
                         }
                         else
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_RCP");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_RCP");
                         }
                         break;
-                    case UP29.vP2g.eTrialNag.FreeTrialOverRB:
-                        if (gPCY.LPC3.uP2E == true)
+                    case i6kl.K6kv.eTrialNag.FreeTrialOverRB:
+                        if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_RB_NL");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_RB_NL");
                         }
                         else
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_RB");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_RB");
                         }
                         break;
-                    case UP29.vP2g.eTrialNag.FreeTrialOverMalware:
-                        if (gPCY.LPC3.uP2E == true)
+                    case i6kl.K6kv.eTrialNag.FreeTrialOverMalware:
+                        if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_MALWARE_NL");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_MALWARE_NL");
                         }
                         else
                         {
-                            headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_MALWARE");
+                            headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_MALWARE");
                         }
                         break;
-                    case UP29.vP2g.eTrialNag.FreeTrialOverIdentity:
-                        headerMessage = hPGs.BPGj.LoadString("IDS_STR_FREE_TRIAL_OVER_IDENTITY");
+                    case i6kl.K6kv.eTrialNag.FreeTrialOverIdentity:
+                        headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_IDENTITY");
                         break;
-                    case UP29.vP2g.eTrialNag.PlanExpired:
-                        headerMessage = hPGs.BPGj.LoadString("Subs_Exp_Error");
+                    case i6kl.K6kv.eTrialNag.PlanExpired:
+                        headerMessage = vqdk.IqdW.LoadString("Subs_Exp_Error");
                         break;
                     // Unlisted types keep the headline loaded before the switch.
                     default:
                         break;
                 }
-                Table_Header.Text = hPGs.BPGj.LoadString("IDS_STR_FREE_TRAIL_NAG_UNLOCK_TO_PRO");
+                Table_Header.Text = vqdk.IqdW.LoadString("IDS_STR_FREE_TRAIL_NAG_UNLOCK_TO_PRO");
                 // FreeTrialOver builds its headline from inlines above, and assigning Text would
                 // replace them, so that type skips this assignment and keeps the orange run.
-                if (NagType != UP29.vP2g.eTrialNag.FreeTrialOver)
+                if (NagType != i6kl.K6kv.eTrialNag.FreeTrialOver)
                 {
                     HeaderText.Text = headerMessage;
                 }
-                Header_Desc.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_HEADER");
-                Table1.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE1");
-                Table2.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE2");
-                Table3.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE3");
-                Table4.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE4");
-                Table5.Text = hPGs.BPGj.LoadString("STR_FREETRIAL_FEATURE5");
-                BtnUnlockPRO.Content = hPGs.BPGj.LoadString("IDS_STR_HOME_UNLOCK_TO_PRO");
-                SixtyDaysMoneyBack.Text = hPGs.BPGj.LoadString("IDS_Register_SixtyDaysMonoeyBack");
-                SatisfactionGurantee.Text = hPGs.BPGj.LoadString("IDS_Register_SatisfactionGurantee");
+                Header_Desc.Text = vqdk.IqdW.LoadString("STR_FREETRIAL_HEADER");
+                Table1.Text = vqdk.IqdW.LoadString("STR_FREETRIAL_FEATURE1");
+                Table2.Text = vqdk.IqdW.LoadString("STR_FREETRIAL_FEATURE2");
+                Table3.Text = vqdk.IqdW.LoadString("STR_FREETRIAL_FEATURE3");
+                Table4.Text = vqdk.IqdW.LoadString("STR_FREETRIAL_FEATURE4");
+                Table5.Text = vqdk.IqdW.LoadString("STR_FREETRIAL_FEATURE5");
+                BtnUnlockPRO.Content = vqdk.IqdW.LoadString("IDS_STR_HOME_UNLOCK_TO_PRO");
+                SixtyDaysMoneyBack.Text = vqdk.IqdW.LoadString("IDS_Register_SixtyDaysMonoeyBack");
+                SatisfactionGurantee.Text = vqdk.IqdW.LoadString("IDS_Register_SatisfactionGurantee");
                 // This runs after the headline is set, so when it returns true its texts replace
                 // the headline and button label for every nag type, the inline FreeTrialOver
                 // headline included.
-                if (gPkG.GPkA.NEDg.rEDl())
+                if (cqVA.pqVB.GSUt.HSUT())
                 {
-                    HeaderText.Text = hPGs.BPGj.LoadString("Subs_Exp_Error");
-                    BtnUnlockPRO.Content = hPGs.BPGj.LoadString("IDS_BTN_RENEW_NOW");
+                    HeaderText.Text = vqdk.IqdW.LoadString("Subs_Exp_Error");
+                    BtnUnlockPRO.Content = vqdk.IqdW.LoadString("IDS_BTN_RENEW_NOW");
                 }
                 // Only these four values are handled. Any other leaves the icon and label empty,
                 // as the XAML declares them.
-                osType = YBY.OB3.gB4();
+                osType = bDP.yDo.qDa();
                 switch (osType)
                 {
-                    case p6u.m6y.eOS.win7:
+                    case pee.pex.eOS.Windows_7:
                         imgWindowsIcon_Nag.Source = new BitmapImage(new Uri("../Resources/Latest/windows-7.png", UriKind.Relative));
                         // Underscores become spaces, so Windows_7 shows as "Windows 7".
-                        lblosName_Nag.Content = p6u.m6y.eOSFullName.Windows_7.ToString().Replace("_", " ");
+                        lblosName_Nag.Content = pee.pex.eOSFullName.Windows_7.ToString().Replace("_", " ");
                         break;
-                    case p6u.m6y.eOS.win8:
+                    case pee.pex.eOS.Windows_8:
                         imgWindowsIcon_Nag.Source = new BitmapImage(new Uri("../Resources/Latest/windows-8.png", UriKind.Relative));
-                        lblosName_Nag.Content = p6u.m6y.eOSFullName.Windows_8.ToString().Replace("_", " ");
+                        lblosName_Nag.Content = pee.pex.eOSFullName.Windows_8.ToString().Replace("_", " ");
                         break;
 
-                    case p6u.m6y.eOS.win10:
+                    case pee.pex.eOS.Windows_10:
                         imgWindowsIcon_Nag.Source = new BitmapImage(new Uri("../Resources/Latest/widnows-10.png", UriKind.Relative));
-                        lblosName_Nag.Content = p6u.m6y.eOSFullName.Windows_10.ToString().Replace("_", " ");
+                        lblosName_Nag.Content = pee.pex.eOSFullName.Windows_10.ToString().Replace("_", " ");
                         break;
-                    case p6u.m6y.eOS.other:
+                    case pee.pex.eOS.other:
                         imgWindowsIcon_Nag.Source = new BitmapImage(new Uri("../Resources/Latest/windows-7-2.png", UriKind.Relative));
-                        lblosName_Nag.Content = p6u.m6y.eOSFullName.Unknown.ToString().Replace("_", " ");
+                        lblosName_Nag.Content = pee.pex.eOSFullName.Unknown.ToString().Replace("_", " ");
                         break;
                 }
             }
             catch (Exception ex)
             {
-                Log.gek("FreeTrialExpiredNag|loadStrings()", ex.Message);
+                Log.wV9("FreeTrialExpiredNag|loadStrings()", ex.Message);
             }
         }
 
@@ -212,9 +211,9 @@ namespace DrariVo.Forms
             try
             {
                 // The code is lowercased before each comparison, so matching ignores case.
-                if ((IPAP.LPAW.iPAd() != null) && (IPAP.LPAW.iPAd().VPAI().ToLower() != "en"))
+                if ((gqNH.AqN5.rqZp() != null) && (gqNH.AqN5.rqZp().YqNf().ToLower() != "en"))
                 {
-                    string language = IPAP.LPAW.iPAd().VPAI().ToLower();
+                    string language = gqNH.AqN5.rqZp().YqNf().ToLower();
                     if (language != null)
                     {
                         switch (language)
@@ -223,7 +222,7 @@ namespace DrariVo.Forms
                             case "es":
                                 // es and ptbr share one layout but get separate money-back images
                                 // below.
-                                if (NagType == UP29.vP2g.eTrialNag.UnlockProVersion || NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.K6kv.eTrialNag.UnlockProVersion || NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 20.0;
                                     Header_Desc.FontSize = 13.0;
@@ -232,7 +231,7 @@ namespace DrariVo.Forms
                                 else
                                 {
                                     Header_Desc.FontSize = 13.0;
-                                    if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                    if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                                     {
                                         Header_Desc.Margin = new System.Windows.Thickness(10.0, 75.0, 0.0, 0.0);
                                     }
@@ -240,7 +239,7 @@ namespace DrariVo.Forms
                                 Table5.FontSize = 11.0;
                                 break;
                             case "it":
-                                if (NagType == UP29.vP2g.eTrialNag.UnlockProVersion || NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.K6kv.eTrialNag.UnlockProVersion || NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 20.0;
                                     Header_Desc.FontSize = 13.0;
@@ -251,7 +250,7 @@ namespace DrariVo.Forms
                                     HeaderText.FontSize = 22.0;
                                     Header_Desc.FontSize = 13.0;
                                     Header_Desc.Margin = new System.Windows.Thickness(10.0, 30.0, 0.0, 0.0);
-                                    if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                    if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                                     {
                                         HeaderText.FontSize = 18.0;
                                         Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
@@ -271,7 +270,7 @@ namespace DrariVo.Forms
                                 Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
                                 break;
                             case "fr":
-                                if (NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 20.0;
                                     Header_Desc.FontSize = 13.0;
@@ -290,7 +289,7 @@ namespace DrariVo.Forms
                                 break;
                             case "da":
                                 Header_Desc.FontSize = 13.0;
-                                if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                                 {
                                     Header_Desc.Margin = new System.Windows.Thickness(10.0, 65.0, 0.0, 0.0);
                                 }
@@ -298,7 +297,7 @@ namespace DrariVo.Forms
                             case "de":
                                 // The break inside this branch ends the case, so FreeTrialOver
                                 // never gets the sizes that follow.
-                                if (NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 18.0;
                                     Header_Desc.FontSize = 12.0;
@@ -309,7 +308,7 @@ namespace DrariVo.Forms
                                 HeaderText.FontSize = 20.0;
                                 Header_Desc.FontSize = 13.0;
                                 Table5.FontSize = 12.0;
-                                if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                                 {
                                     HeaderText.FontSize = 18.0;
                                     Header_Desc.FontSize = 12.0;
@@ -317,7 +316,7 @@ namespace DrariVo.Forms
                                 }
                                 break;
                             case "fi":
-                                if (NagType == UP29.vP2g.eTrialNag.UnlockProVersion || NagType == UP29.vP2g.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.K6kv.eTrialNag.UnlockProVersion || NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 20.0;
                                     Header_Desc.FontSize = 13.0;
@@ -328,7 +327,7 @@ namespace DrariVo.Forms
                                     HeaderText.FontSize = 21.0;
                                     Header_Desc.FontSize = 13.0;
                                     Header_Desc.Margin = new System.Windows.Thickness(10.0, 10.0, 0.0, 0.0);
-                                    if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                    if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                                     {
                                         HeaderText.FontSize = 18.0;
                                         Header_Desc.FontSize = 13.0;
@@ -336,7 +335,7 @@ namespace DrariVo.Forms
                                 }
                                 break;
                             case "no":
-                                if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                                 {
                                     HeaderText.FontSize = 18.0;
                                     Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
@@ -350,7 +349,7 @@ namespace DrariVo.Forms
                             case "nl":
                                 Header_Desc.FontSize = 13.0;
                                 Table5.FontSize = 12.0;
-                                if (gPkG.GPkA.uPf9() == H1A.M1t.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                                if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                                 {
                                     HeaderText.FontSize = 18.0;
                                     Header_Desc.FontSize = 13.0;
@@ -361,7 +360,7 @@ namespace DrariVo.Forms
                     }
                     // The image comes from a second switch over the same lowercased code, apart
                     // from the layout switch above.
-                    string imageLanguage = IPAP.LPAW.iPAd().VPAI().ToLower();
+                    string imageLanguage = gqNH.AqN5.rqZp().YqNf().ToLower();
                     if (imageLanguage != null)
                     {
                         switch (imageLanguage)
@@ -419,9 +418,9 @@ namespace DrariVo.Forms
         {
             try
             {
-                if ((IPAP.LPAW.iPAd() != null) && (IPAP.LPAW.iPAd().VPAI().ToLower() != "en"))
+                if ((gqNH.AqN5.rqZp() != null) && (gqNH.AqN5.rqZp().YqNf().ToLower() != "en"))
                 {
-                    string language = IPAP.LPAW.iPAd().VPAI().ToLower();
+                    string language = gqNH.AqN5.rqZp().YqNf().ToLower();
                     if (language != null)
                     {
                         // The condition is negated: "de" takes the else branch, and of the others
@@ -465,7 +464,7 @@ namespace DrariVo.Forms
             }
             catch (Exception ex)
             {
-                Log.nef("Exception | Window_KeyDown | " + ex.Message);
+                Log.cV6("Exception | Window_KeyDown | " + ex.Message);
             }
         }
 
@@ -480,25 +479,25 @@ namespace DrariVo.Forms
                 LoadStrings();
                 switch (NagType)
                 {
-                    case UP29.vP2g.eTrialNag.FreeTrialOver:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.FreeTrialOver:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case UP29.vP2g.eTrialNag.BeforeExit:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagBeforeExit.ToString(), UP29.vP2g.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.BeforeExit:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagBeforeExit.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case UP29.vP2g.eTrialNag.UnlockProVersion:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagUpgradeToPRO.ToString(), UP29.vP2g.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.UnlockProVersion:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagUpgradeToPRO.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
                         break;
                     // Junk, Temp, RCP, RB, Malware, Identity and PlanExpired are all logged under
                     // the NagFreeTrialOver name.
                     default:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
                         break;
                 }
             }
             catch (Exception ex)
             {
-                Log.gek("FreeTrialExpiredNag|win_Registration_Loaded()", ex.Message);
+                Log.wV9("FreeTrialExpiredNag|win_Registration_Loaded()", ex.Message);
             }
         }
 
@@ -509,24 +508,24 @@ namespace DrariVo.Forms
                 // The close is logged before the window closes.
                 switch (NagType)
                 {
-                    case UP29.vP2g.eTrialNag.FreeTrialOver:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.FreeTrialOver:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case UP29.vP2g.eTrialNag.BeforeExit:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagBeforeExit.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.BeforeExit:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagBeforeExit.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case UP29.vP2g.eTrialNag.UnlockProVersion:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagUpgradeToPRO.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.UnlockProVersion:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagUpgradeToPRO.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                         break;
                     default:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                         break;
                 }
                 // The window closes first in every case. Only BeforeExit then ends the app:
                 // Application.Exit stops the Windows Forms message loops, and Environment.Exit(0)
                 // ends the process with code 0, so no code after this call runs for that type.
                 Close();
-                if (NagType == UP29.vP2g.eTrialNag.BeforeExit)
+                if (NagType == i6kl.K6kv.eTrialNag.BeforeExit)
                 {
                     System.Windows.Forms.Application.Exit();
                     Environment.Exit(0);
@@ -534,7 +533,7 @@ namespace DrariVo.Forms
             }
             catch (Exception ex)
             {
-                Log.gek("FreeTrialExpiredNag - btnClose_Click()", ex.Message);
+                Log.wV9("FreeTrialExpiredNag - btnClose_Click()", ex.Message);
             }
         }
 
@@ -542,13 +541,13 @@ namespace DrariVo.Forms
         {
             try
             {
-                // The value of zP2q is handed to the shell to start. If that fails, the error is
+                // The refund-policy address is handed to the shell to start. If that fails, the error is
                 // logged and the dialog stays open.
-                System.Diagnostics.Process.Start(KP2B.BP22.zP2q);
+                System.Diagnostics.Process.Start(y6kj.j6kC.E6kn);
             }
             catch (Exception ex)
             {
-                Log.gek("Image_MouseDown() - FreeTrialExpiredNag", ex.Message);
+                Log.wV9("Image_MouseDown() - FreeTrialExpiredNag", ex.Message);
             }
         }
 
@@ -558,17 +557,17 @@ namespace DrariVo.Forms
             {
                 switch (NagType)
                 {
-                    case UP29.vP2g.eTrialNag.FreeTrialOver:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.FreeTrialOver:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case UP29.vP2g.eTrialNag.BeforeExit:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagBeforeExit.ToString(), UP29.vP2g.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.BeforeExit:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagBeforeExit.ToString(), i6kl.K6kv.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case UP29.vP2g.eTrialNag.UnlockProVersion:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagUpgradeToPRO.ToString(), UP29.vP2g.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.K6kv.eTrialNag.UnlockProVersion:
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagUpgradeToPRO.ToString(), i6kl.K6kv.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
                         break;
                     default:
-                        vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagFreeTrialOver.ToString(), UP29.vP2g.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
                         break;
                 }
                 // The flag is set before Close, so anything that runs on closing, or after the
@@ -579,7 +578,7 @@ namespace DrariVo.Forms
             }
             catch (Exception exc)
             {
-                Log.gek("BtnUnlockPRO_Click", exc.Message);
+                Log.wV9("BtnUnlockPRO_Click", exc.Message);
             }
         }
     }
