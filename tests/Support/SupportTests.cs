@@ -87,6 +87,19 @@ namespace DrariVo.Tests.Support
         }
 
         [Fact]
+        public void SubscriptionKeyFormatIsFourGroupsOfFive()
+        {
+            VqdP.wqdo licence = new VqdP.wqdo();
+            Assert.False(licence.isNewSubsKeyValidFormat());
+            wkC.gk2.Fkv("Key", "AB12C-DE34F-GH56I-JK78L", RegistryValueKind.String);
+            Assert.True(licence.isNewSubsKeyValidFormat());
+            wkC.gk2.Fkv("Key", "AB12C-DE34F-GH56I", RegistryValueKind.String);
+            Assert.False(licence.isNewSubsKeyValidFormat());
+            wkC.gk2.Fkv("Key", "ab12c-de34f-gh56i-jk78l", RegistryValueKind.String);
+            Assert.False(licence.isNewSubsKeyValidFormat());
+        }
+
+        [Fact]
         public void LanguageLookupFallsBackToEnglishAndMarksAMissingKey()
         {
             string folder = Path.Combine(Path.GetTempPath(), "DrariVoLang" + Guid.NewGuid().ToString("N"));

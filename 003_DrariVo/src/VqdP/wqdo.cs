@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
 namespace VqdP
@@ -89,6 +90,32 @@ namespace VqdP
         public bool bqVL(pee.pex.eKeyActionToTake action)
         {
             return action == pee.pex.eKeyActionToTake.KEY_BAD_EXPIRE_IT;
+        }
+
+        /// <summary>
+        /// Checks a subscription key with the licensing library before the register page sends it
+        /// to the licence server. The library is not part of the program; this stand-in finds no
+        /// key valid.
+        /// </summary>
+        public bool CheckIfSubsValid(string productName, string key, bool online)
+        {
+            bDP.yDo.YDJ("wqdo|CheckIfSubsValid()|licensing library not present: key not valid");
+            return false;
+        }
+
+        /// <summary>
+        /// True when the stored key has the format of a subscription key as the register page asks
+        /// for it (XXXXX-XXXXX-XXXXX-XXXXX: four groups of five capital letters or digits).
+        /// </summary>
+        public bool isNewSubsKeyValidFormat()
+        {
+            return Regex.IsMatch(iqVd(), "^[A-Z0-9]{5}(-[A-Z0-9]{5}){3}$");
+        }
+
+        /// <summary>The text to show for the licence server's answer; empty when it has none.</summary>
+        public string GetActivationMessageFromResultCode(pee.ACTIVATION_MESSAGES message)
+        {
+            return message == pee.ACTIVATION_MESSAGES.STATUS_MSG_KEY_EXPIRED ? vqdk.IqdW.LoadString("IDS_MSG_KEY_EXPIRED") : string.Empty;
         }
 
         /// <summary>Takes the stored key back: the licence is no longer registered and counts as expired.</summary>

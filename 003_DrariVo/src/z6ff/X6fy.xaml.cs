@@ -264,9 +264,9 @@ namespace z6ff
                 string[] args = (string[])e.Argument;
                 string sSerial = args[0];
                 IntPtr ptr_DataOut = IntPtr.Zero;
-                // The using block disposes the native helper on every return path, including the
+                // The using block turns the wait cursor off on every return path, including the
                 // early returns below.
-                using (SharedData.Nag_Buy.ProtectPCNative native = new SharedData.Nag_Buy.ProtectPCNative(ref ptr_DataOut))
+                using (i6kl.K6kv.aqlj native = new i6kl.K6kv.aqlj(ref ptr_DataOut))
                 {
                     // An empty serial or no internet connection stops here before any key check is
                     // made.
@@ -388,7 +388,7 @@ namespace z6ff
                     catch (Exception ex)
                     {
                         // The inner catch logs key-check failures. The outer catch covers argument
-                        // unpacking and construction of the native helper.
+                        // unpacking and construction of the wait cursor.
                         Logger.wV9("win_Registration|oBgActivationChecker_DoWork(object sender, EventArgs e)", ex.Message);
                     }
                 }
@@ -521,7 +521,7 @@ namespace z6ff
                         {
                             // After a successful easy-key activation the application is restarted
                             // before the window closes.
-                            WindowsRegistry.SubKeys.RegRemoveHelper.RestartApplication(1);
+                            DrariVo.App.HandleAppCrash();
                             this.Close();
                         }
                     }
