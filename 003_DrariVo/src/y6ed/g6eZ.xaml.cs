@@ -407,7 +407,7 @@ namespace y6ed
                     bool included = Convert.ToBoolean(row["IsChecked"]);
                     if (included == true)
                     {
-                        vaultStore.OU4(Convert.ToString(row["nid"]));
+                        vaultStore.DeleteIPPasswordsFromVault(Convert.ToString(row["nid"]));
                     }
                 }
                 dtblSelectedNotes = (DataTable)null;

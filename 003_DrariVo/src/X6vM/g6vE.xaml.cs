@@ -5,18 +5,18 @@ using System.Windows;
 using System.Windows.Input;
 using DrariVo.Settings;
 
-namespace DrariVo.Forms
+namespace X6vM
 {
     /// <summary>
     /// Interaction logic for AlertOnShowPass.xaml
     /// </summary>
-    public partial class AlertOnShowPass : Window
+    public partial class g6vE : Window
     {
         /// <summary>
         /// Confirmation shown before saved passwords are revealed; callers read isOK after the
         /// window closes.
         /// </summary>
-        public AlertOnShowPass()
+        public g6vE()
         {
             InitializeComponent();
             MultilingualChanges();
@@ -26,6 +26,12 @@ namespace DrariVo.Forms
         /// Stays false unless Yes is pressed; No, the X mark and any other close leave it false.
         /// </summary>
         public bool isOK { get; set; }
+
+        /// <summary>Sets isOK; the personal vault clears it before it shows the window.</summary>
+        public void j6vr(bool value) { isOK = value; }
+
+        /// <summary>isOK, as the personal vault reads it once the window is closed.</summary>
+        public bool o6vQ() { return isOK; }
 
         private void OkButton_Click(object sender, RoutedEventArgs e)
         {
