@@ -113,6 +113,13 @@ namespace QPzH
             return new DriveInfo(root).AvailableFreeSpace > 100L * 1024 * 1024;
         }
 
+        /// <summary>Whether the system drive has room for a registry backup (600 MB).</summary>
+        public static bool rEWT()
+        {
+            DriveInfo drive = new DriveInfo(Path.GetPathRoot(Environment.SystemDirectory));
+            return drive.AvailableFreeSpace > 600L * 1024 * 1024;
+        }
+
         /// <summary>Whether the system drive has room for the signature database loaded for a scan (100 MB).</summary>
         public static bool wEWU()
         {

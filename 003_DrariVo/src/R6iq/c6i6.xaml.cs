@@ -129,6 +129,13 @@ namespace R6iq
                             TbPersonalVault.Content = LaunchVaultControl();
                             break;
                         }
+                    case "TbBackupRestore":
+                        {
+                            // Index 1 is the registry backups tab, the second TabItem in the XAML.
+                            TCResueCentre.SelectedIndex = 1;
+                            TbBackupRestore.Content = new WRC.UC.ucBackupRestore(MainWindow);
+                            break;
+                        }
                     default:
                         {
                             TCResueCentre.SelectedIndex = 0;

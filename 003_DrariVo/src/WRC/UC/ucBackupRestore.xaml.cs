@@ -13,8 +13,6 @@ using System.Collections;
 using Microsoft.Win32;
 using bPLq;
 using WRC;
-using KPeD;
-using LPH3;
 using wPYI;
 
 namespace WRC.UC
@@ -24,7 +22,7 @@ namespace WRC.UC
     /// </summary>
     public partial class ucBackupRestore : System.Windows.Controls.UserControl
     {
-        public ieA.yet Logger = new ieA.yet();
+        public JdY.RdI Logger = new JdY.RdI();
         public Window ParentWindow;
         private string className = "ucBackupRestore.cs";
         private ObservableCollection<aPLv> backupList;
@@ -51,24 +49,24 @@ namespace WRC.UC
 
             try
             {
-                string txtLocation = KPeD.zPeL.lPex() + "\\\\" + path;
+                string txtLocation = cqVA.pqVB.BackupPath + "\\\\" + path;
                 kPYT objBackup = new kPYT();
                 objBackup.xPYV(txtLocation);
 
 
                 ucBackupRestore.InvokeOnDispatcher(() =>
                 {
-                    LPH3.EPHJ.aPHa(ParentWindow, hPGs.BPGj.LoadString("IDS_MSG_BACKUP_RESTORE_SUCCESSFULLY"), gPkG.GPkA.hPiD, MessageBoxButton.OK, LPH3.EPHJ.MessageBoxImage.Asterisk, false);
+                    i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_RESTORE_SUCCESSFULLY"), false);
                 });
 
                 RefreshBackupLogs();
-                gPCY.LPC3.YPCM("BackupRestore_Status", "0", RegistryValueKind.String);
+                s6WG.E6Ww.P6WT("BackupRestore_Status", "0", RegistryValueKind.String);
 
                 objBackup = null;
             }
             catch (Exception ex)
             {
-                Logger.gek("ucBackupRestore | RestoreRegistryBackup() | Exception = ", ex.Message);
+                Logger.wV9("ucBackupRestore | RestoreRegistryBackup() | Exception = ", ex.Message);
             }
             finally
             {
@@ -138,17 +136,17 @@ namespace WRC.UC
                     });
                     // The tick count in the name is what ScanFiles parses back into the displayed
                     // date.
-                    objBackup.LPYB(KPeD.zPeL.lPex(), "APCRegBackup_" + DateTime.Now.Ticks + ".reg", null, true);
+                    objBackup.LPYB(cqVA.pqVB.BackupPath, "APCRegBackup_" + DateTime.Now.Ticks + ".reg", null, true);
 
                     // The spinner is hidden before the success message appears.
                     hBackupUI();
 
                     ucBackupRestore.InvokeOnDispatcher(() =>
                     {
-                        LPH3.EPHJ.aPHa(ParentWindow, hPGs.BPGj.LoadString("IDS_MSG_BACKUP_BACKUP_SUCCESSFULLY"), gPkG.GPkA.hPiD, MessageBoxButton.OK, LPH3.EPHJ.MessageBoxImage.Asterisk, false);
+                        i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_BACKUP_SUCCESSFULLY"), false);
                     });
 
-                    gPCY.LPC3.YPCM("BackupRestore_Status", "0", RegistryValueKind.String);
+                    s6WG.E6Ww.P6WT("BackupRestore_Status", "0", RegistryValueKind.String);
                     // The rescan runs after the status reset, so the new file shows up at the top
                     // of the list.
                     RefreshBackupLogs();
@@ -158,7 +156,7 @@ namespace WRC.UC
 
                     ucBackupRestore.InvokeOnDispatcher(() =>
                     {
-                        LPH3.EPHJ.aPHa(ParentWindow, hPGs.BPGj.LoadString("IDS_MSG_REGISTRY_BACKUP_DISABLED"), gPkG.GPkA.hPiD, MessageBoxButton.OK, LPH3.EPHJ.MessageBoxImage.Asterisk, false);
+                        i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_REGISTRY_BACKUP_DISABLED"), false);
                     });
 
 
@@ -169,7 +167,7 @@ namespace WRC.UC
             }
             catch (Exception ex)
             {
-                Logger.gek("ucBackupRestore |createRestorePointAndTakeRegistryBackup() | Exception = ", ex.Message);
+                Logger.wV9("ucBackupRestore |createRestorePointAndTakeRegistryBackup() | Exception = ", ex.Message);
             }
             finally
             {
@@ -190,13 +188,13 @@ namespace WRC.UC
             // Get all the backup logs in the logs folder
             try
             {
-                ScanFiles(KPeD.zPeL.lPex());
+                ScanFiles(cqVA.pqVB.BackupPath);
 
                 InvokeOnDispatcher(fSelectFirstItemBackupRestoreList);
             }
             catch (Exception ex)
             {
-                Logger.gek(this.className + " |f_FillBackupLogDetails() |", ex.Message);
+                Logger.wV9(this.className + " |f_FillBackupLogDetails() |", ex.Message);
 
             }
 
@@ -229,7 +227,7 @@ namespace WRC.UC
             }
             catch (Exception ex)
             {
-                Logger.nef(this.className + " |SelectFirstItemBackupRestoreList()|Method()|excpetion:" + ex.Message);
+                Logger.cV6(this.className + " |SelectFirstItemBackupRestoreList()|Method()|excpetion:" + ex.Message);
             }
 
 
@@ -325,7 +323,7 @@ namespace WRC.UC
             }
             catch (Exception ex)
             {
-                Logger.nef(this.className + " |ScanFiles()|Method()|excpetion:" + ex.Message);
+                Logger.cV6(this.className + " |ScanFiles()|Method()|excpetion:" + ex.Message);
                 ret = false;
             }
             return ret;
@@ -393,16 +391,14 @@ namespace WRC.UC
             {
                 if (dgBackupLog.SelectedCells.Count > 0)
                 {
-                    MessageBoxResult result = LPH3.EPHJ.aPHa(ParentWindow, hPGs.BPGj.LoadString("IDS_MSG_BACKUP_CONFIRMATION"), gPkG.GPkA.hPiD, MessageBoxButton.YesNo, LPH3.EPHJ.MessageBoxImage.Asterisk, false);
-
-                    if (result == MessageBoxResult.Yes)
+                    if (i6kl.K6kv.h6CL.Y6GT(vqdk.IqdW.LoadString("IDS_MSG_BACKUP_CONFIRMATION")))
                     {
 
                         try
                         {
                             // Only the first selected cell is used. Single selection mode allows
                             // one row.
-                            String path = KPeD.zPeL.lPex() + @"\" + ((aPLv)dgBackupLog.SelectedCells[0].Item).ExclusionID;
+                            String path = cqVA.pqVB.BackupPath + @"\" + ((aPLv)dgBackupLog.SelectedCells[0].Item).ExclusionID;
 
                             // A file that is already gone is not treated as an error; the list is
                             // simply rescanned.
@@ -420,8 +416,8 @@ namespace WRC.UC
 
                         catch (Exception ex)
                         {
-                            Logger.gek("btnBackupRemove_Click() |Inner Exception", ex.Message);
-                            LPH3.EPHJ.aPHa(ParentWindow, hPGs.BPGj.LoadString("IDS_STR_FILE_ACCESS_DENIED"), gPkG.GPkA.hPiD, MessageBoxButton.OK, LPH3.EPHJ.MessageBoxImage.Hand, false);
+                            Logger.wV9("btnBackupRemove_Click() |Inner Exception", ex.Message);
+                            i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_STR_FILE_ACCESS_DENIED"), false);
                             // Returns without rescanning, so the list still shows the entry whose
                             // file could not be deleted.
                             return;
@@ -445,12 +441,12 @@ namespace WRC.UC
 
                 else
                 {
-                    LPH3.EPHJ.aPHa(ParentWindow, hPGs.BPGj.LoadString("STR_MSG_SelectItem"), gPkG.GPkA.hPiD, MessageBoxButton.OK, LPH3.EPHJ.MessageBoxImage.Hand, false);
+                    i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
                 }
             }
             catch (Exception ex)
             {
-                Logger.gek(this.className + " |btnBackupRemove_Click()", ex.Message);
+                Logger.wV9(this.className + " |btnBackupRemove_Click()", ex.Message);
             }
         }
 
@@ -470,7 +466,7 @@ namespace WRC.UC
 
                     // Set to "1" before the worker starts and reset to "0" only after a successful
                     // restore or backup. If the worker throws, the value stays "1".
-                    gPCY.LPC3.YPCM("BackupRestore_Status", "1", RegistryValueKind.String);
+                    s6WG.E6Ww.P6WT("BackupRestore_Status", "1", RegistryValueKind.String);
 
                     // The selection is read here on the UI thread, so the worker only receives the
                     // file name and never touches the grid.
@@ -485,12 +481,12 @@ namespace WRC.UC
                 }
                 else
                 {
-                    LPH3.EPHJ.aPHa(ParentWindow, hPGs.BPGj.LoadString("IDS_MSG_BACKUP_RESTORE_SELECTEDITEM"), gPkG.GPkA.hPiD, MessageBoxButton.OK, LPH3.EPHJ.MessageBoxImage.Hand, false);
+                    i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_RESTORE_SELECTEDITEM"), false);
                 }
             }
             catch (Exception ex)
             {
-                Logger.gek(this.className + " |btnRestoreBackUp_Click()", ex.Message);
+                Logger.wV9(this.className + " |btnRestoreBackUp_Click()", ex.Message);
             }
         }
 
@@ -504,7 +500,7 @@ namespace WRC.UC
                 // fails.
                 if (!QPzH.CPzd.rEWT())
                 {
-                    LPH3.EPHJ.aPHa(ParentWindow, hPGs.BPGj.LoadString("IDS_MSG_BACKUP_ABORTED_LOW_DISK_600_MB"), gPkG.GPkA.hPiD, MessageBoxButton.OK, LPH3.EPHJ.MessageBoxImage.Hand, false);
+                    i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_ABORTED_LOW_DISK_600_MB"), false);
                     return;
                 }
 
@@ -515,7 +511,7 @@ namespace WRC.UC
                     btnBackupRemove.IsEnabled = false;
                 });
 
-                gPCY.LPC3.YPCM("BackupRestore_Status", "1", RegistryValueKind.String);
+                s6WG.E6Ww.P6WT("BackupRestore_Status", "1", RegistryValueKind.String);
                 var t = new Thread(() =>
                 {
 
@@ -528,7 +524,7 @@ namespace WRC.UC
             }
             catch (Exception ex)
             {
-                Logger.gek(this.className + " |btnTakeBackup_Click()", ex.Message);
+                Logger.wV9(this.className + " |btnTakeBackup_Click()", ex.Message);
             }
 
         }
@@ -550,16 +546,16 @@ namespace WRC.UC
 
             try
             {
-                tbBackupLogsCaption.Text = hPGs.BPGj.LoadString("IDS_SETTINGS_BACKUP_TAB_DESC");
+                tbBackupLogsCaption.Text = vqdk.IqdW.LoadString("IDS_SETTINGS_BACKUP_TAB_DESC");
                 // Assigning Content replaces the button's inner StackPanel and TextBlock. The
                 // take-backup button keeps its panel, and only its TextBlock text is set.
-                btnBackupRemove.Content = hPGs.BPGj.LoadString("STR_MSG_Exclude_Remove"); ;
-                btnRestoreBackUp.Content = hPGs.BPGj.LoadString("IDS_SETTINGS_RESTORE_BTN"); ;
-                btnTakeBackupText.Text = hPGs.BPGj.LoadString("IDS_SETTINGS_NEWBACKUP_BTN");
+                btnBackupRemove.Content = vqdk.IqdW.LoadString("STR_MSG_Exclude_Remove"); ;
+                btnRestoreBackUp.Content = vqdk.IqdW.LoadString("IDS_SETTINGS_RESTORE_BTN"); ;
+                btnTakeBackupText.Text = vqdk.IqdW.LoadString("IDS_SETTINGS_NEWBACKUP_BTN");
             }
             catch (Exception ex)
             {
-                Logger.gek(this.className + " |f_SetTextControl() |", ex.Message);
+                Logger.wV9(this.className + " |f_SetTextControl() |", ex.Message);
             }
         }
 
@@ -572,7 +568,7 @@ namespace WRC.UC
             try
             {
                 // Application.Current.Windows must be read on the UI thread. Only windows of type
-                // LPH3.EPHJ are closed.
+                // a6yb.z6yA (the message box) are closed.
                 ucBackupRestore.InvokeOnDispatcher(() =>
                 {
                     // Close opened message box windows.
@@ -580,16 +576,16 @@ namespace WRC.UC
                     while (ie.MoveNext())
                     {
                         object obj = ie.Current;
-                        if (obj is LPH3.EPHJ)
+                        if (obj is a6yb.z6yA)
                         {
-                            ((LPH3.EPHJ)obj).Close();
+                            ((a6yb.z6yA)obj).Close();
                         }
                     }
                 });
             }
             catch (Exception ex)
             {
-                Logger.gek(this.className + " |f_CurrentApplicationClosedWPFMessageBox()", ex.Message);
+                Logger.wV9(this.className + " |f_CurrentApplicationClosedWPFMessageBox()", ex.Message);
             }
         }
 
@@ -597,15 +593,15 @@ namespace WRC.UC
         {
             try
             {
-                if (IPAP.LPAW.iPAd() != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // English keeps the XAML font sizes. Every other language first gets 15 for
                     // the button text and 12 for the caption.
-                    if (IPAP.LPAW.iPAd().VPAI().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
                         btnTakeBackupText.FontSize = 15;
                         tbBackupLogsCaption.FontSize = 12;
-                        switch (IPAP.LPAW.iPAd().VPAI().ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
 
                             // Russian shrinks the button text to 14 and also sets the button's own
@@ -630,7 +626,7 @@ namespace WRC.UC
             }
             catch (Exception ex)
             {
-                Logger.gek(" |AllLanguageBasedUIChange()", ex.Message);
+                Logger.wV9(" |AllLanguageBasedUIChange()", ex.Message);
 
             }
 
