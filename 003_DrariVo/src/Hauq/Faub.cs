@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Markup;
+using System.Windows.Media;
+
+namespace Hauq
+{
+    public class Faub : DependencyObject
+    {
+        public static readonly DependencyProperty TauV;
+        public double fontSize
+        {
+            get
+            {
+                double num = (double)base.GetValue(TauV);
+                return num;
+            }
+            set
+            {
+                base.SetValue(TauV, value);
+            }
+        }
+        static Faub()
+        {
+            TauV = DependencyProperty.Register("fontSize", typeof(double), typeof(Faub));
+        }
+    }
+}
