@@ -36,7 +36,7 @@ namespace DrariVo
         /// <summary>
         /// Evaluated once at type load.
         /// </summary>
-        public static ePlatform Platform = DrariVo.Common.IsX64();
+        public static ePlatform Platform = Environment.Is64BitOperatingSystem ? ePlatform.X64 : ePlatform.X86;
         public static int Unknown = 0;
 
         /// <summary>
