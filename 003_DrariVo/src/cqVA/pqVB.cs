@@ -375,6 +375,11 @@ namespace cqVA
 
         private static bool browserEmulationSet;
 
+        /// <summary>The log writer of the shared helpers (the ini files), made on first use.</summary>
+        public static JdY.RdI IqDH { get { return iqDH ?? (iqDH = new JdY.RdI()); } }
+
+        private static JdY.RdI iqDH;
+
         #endregion
 
         #region Counters of the scans and cleans
