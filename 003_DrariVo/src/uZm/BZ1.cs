@@ -509,7 +509,7 @@ namespace uZm
 						// "istrial" is the inverse of nq2m, the registration check.
 						writer.WriteElementString("istrial", (!wkC.gk2.Sq21.nq2m()).ToString());
 						writer.WriteElementString("system", text);
-						writer.WriteElementString("os", $"{AqWY.BqWI.Name} {((AqsZ.LqsN.rqsn() != pex.Platform.X64) ? "32" : "64")} Bit, Version : {Environment.OSVersion.VersionString}");
+						writer.WriteElementString("os", $"{s6WG.E6Ww.GetOSName()} {((AqsZ.LqsN.rqsn() != pex.Platform.X64) ? "32" : "64")} Bit, Version : {Environment.OSVersion.VersionString}");
 						writer.WriteElementString("dbversion", wkC.gk2.EsQ.ToString());
 						writer.WriteElementString("scantype", wkC.gk2.nG9.ScanType.ToString());
 						writer.WriteElementString("time", scanInfo.TimeElapsed);
@@ -571,7 +571,7 @@ namespace uZm
 				header.date = Tdm.ToString("yyyy-MM-dd HH:mm:ss");
 				header.istrial = (!wkC.gk2.Sq21.nq2m()).ToString();
 				header.system = text;
-				header.os = $"{AqWY.BqWI.Name} {((AqsZ.LqsN.rqsn() != pex.Platform.X64) ? "32" : "64")} Bit, Version : {Environment.OSVersion.VersionString}";
+				header.os = $"{s6WG.E6Ww.GetOSName()} {((AqsZ.LqsN.rqsn() != pex.Platform.X64) ? "32" : "64")} Bit, Version : {Environment.OSVersion.VersionString}";
 				header.dbversion = wkC.gk2.EsQ.ToString();
 				header.scantype = wkC.gk2.nG9.ScanType.ToString();
 				header.time = scanInfo.TimeElapsed;
@@ -603,12 +603,12 @@ namespace uZm
 		{
 			try
 			{
-				tqNW.YqNt iniFile = new tqNW.YqNt(Path.Combine(Application.StartupPath, "categories.ini"));
+				IniFiles.IniFile iniFile = new IniFiles.IniFile(Path.Combine(Application.StartupPath, "categories.ini"));
 				string[] sectionNames = iniFile.GetSectionNames();
 				for (int i = 0; i < sectionNames.Length; i++)
 				{
 					string text = sectionNames[i];
-					List<KeyValuePair<string, string>> entries = iniFile.UqNb(text);
+					List<KeyValuePair<string, string>> entries = iniFile.GetSectionValuesAsList(text);
 					entries.ForEach(delegate(KeyValuePair<string, string> x)
 					{
 						if (x.Value.IndexOf("|") != -1)
