@@ -1126,5 +1126,18 @@ namespace e0m
     public DataSet ReadDataSet(string selectStatement) { return SelectData(selectStatement); }
     public uint InsertRecord(string tableName, string[] columnNames, byte[] fieldTypes, string[] fValues) { return InsertData(tableName, columnNames, fieldTypes, fValues); }
     #endregion
+
+    #region Under the names the signature database loader (Fuf.Cuy) calls them
+    public DataSet Ax5 { get { return TabletData; } set { TabletData = value; } }
+    public DataSet Gxd(string selectStatement) { return SelectData(selectStatement); }
+    public SQLiteConnection Ixl { get { return UpdateConnection; } set { UpdateConnection = value; } }
+    public string ixj() { return GetConnectionString(); }
+    public void bx8(string selectStatement) { FillBlankDataSet(selectStatement); }
+    public DataSet Bxr { get { return UpdateDataSet; } }
+    public bool exZ() { return UpdateViaDataSet(); }
+    public uint Bxb(string queryStatement) { return ExecuteNonQuery(queryStatement); }
+    public bool JxT(string tableName) { return doesTableExist(tableName); }
+    public uint txD(string tableName, string columnName) { return GetCount(tableName, columnName); }
+    #endregion
   }
 }

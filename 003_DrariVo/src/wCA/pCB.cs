@@ -107,6 +107,12 @@ namespace wCA
         public string GetBackupFilesPath() { return Pj6(); }
         public void appendErrorLog(string message) { PC0(message); }
 
+        /// <summary>Values of the signature database are kept as they stand, on write and on read (as O0X.M0N.BKs keeps names).</summary>
+        public string WjZ(string text)
+        {
+            return text;
+        }
+
         /// <summary>Writes text to a file: over what it held, or after it; with a line end when newLine.</summary>
         public void zCe(string text, string path, bool overwrite, bool newLine)
         {
