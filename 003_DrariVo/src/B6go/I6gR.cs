@@ -319,6 +319,18 @@ namespace B6go {
             public void tq5U( bool value ) {
                 this.isSelected = value;
             }
+            // Under the names the startup screen calls: tq5V reads the flag tq5U sets (the
+            // entry's file is missing), sqih sets the scan status and Pqiy the description (the
+            // detection found in the file).
+            public bool tq5V() {
+                return this.isSelected;
+            }
+            public void sqih( eScanStatus value ) {
+                this.scanStatus = value;
+            }
+            public void Pqiy( string value ) {
+                this.description = value;
+            }
             public System.Drawing.Icon Icon {
                 get {
                     return this.icon;

@@ -34,6 +34,16 @@ namespace R6gY
             return icon;
         }
 
+        /// <summary>
+        /// The icon of the file a program's name stands for. It throws when there is none, so that
+        /// the uninstall list goes on to look in the program's install folder.
+        /// </summary>
+        public Icon e64q(string name)
+        {
+            icon = Icon.ExtractAssociatedIcon(name);
+            return icon;
+        }
+
         /// <summary>Lets go of the last icon; the entry keeps its own reference.</summary>
         public void D64D()
         {

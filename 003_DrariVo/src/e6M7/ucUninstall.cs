@@ -442,7 +442,7 @@ namespace e6M7
                                                         // Without a usable InstallDate the value comes from
                                                         // w6hX.i6hB for the key and is set to noon of that
                                                         // day.
-                                                        newItem.InstallDate = (w6hX.i6hB(key.ToString()).Date).AddHours(12);
+                                                        newItem.InstallDate = (H6hs.RegKeyTime.GetLastWriteTime(key.ToString()).Date).AddHours(12);
 
                                                         // A date whose text contains "1601" is treated as no
                                                         // date; 1601 is the FILETIME epoch, the year a zero

@@ -458,7 +458,7 @@ namespace j6h5
                 cqVA.pqVB.aqDl = xGX.zGk.rTS(null);
                 V64f StartupManagerObj = new V64f();
                 startupItems = new List<Iqi3>(StartupManagerObj.y6N9());
-                vSN.aS4.PSU<Iqi3, string>(startupItems, x => x.Item);
+                jOY.CommonExtensions.SortBy<Iqi3, string>(startupItems, x => x.Item);
                 Ghf.zhy.COP = true;
                 // Ghf.zhy.COP is raised only while r6hY scans the list and is lowered right after
                 // it. An exception inside r6hY is caught there, so the flag is still reset here.
@@ -521,7 +521,7 @@ namespace j6h5
                 cqVA.pqVB.aqDl = xGX.zGk.rTS(null);
                 g68U.d68V StartupManagerObj = new g68U.d68V();
                 List<Iqi3> StartupItemsList = new List<Iqi3>(StartupManagerObj.V68G());
-                vSN.aS4.PSU<Iqi3, string>(StartupItemsList, x => x.Item);
+                jOY.CommonExtensions.SortBy<Iqi3, string>(StartupItemsList, x => x.Item);
                 StartupManagerObj.Dispose();
                 StartupManagerObj = null;
                 foreach (Iqi3 startupItem in StartupItemsList)
