@@ -14,9 +14,9 @@ namespace i6kl
             {
                 var resultReader = new f7X.W7k();
                 var scanInfo = wkC.gk2.nwz.j11();
-                V62K = Convert.ToString(scanInfo.GetScanDateTime().ToString());
+                V62K = Convert.ToString(scanInfo.cYP());
 
-                var scanValue = scanInfo.GetTotalFoundCount();
+                var scanValue = scanInfo.yYj();
                 cqVA.pqVB.BqW4 = Convert.ToInt32(scanValue.ToString());
 
                 Ghf.zhy.TlF(Convert.ToInt32(cqVA.pqVB.BqW4));
@@ -38,22 +38,18 @@ namespace i6kl
                     var results = new Dictionary<string, List<AiB.UiT>>();
                     resultReader.G7a<string, List<AiB.UiT>>(ref results, scanInfo.LogPath);
 
-                    // Keeps, per key, only the items whose WcpY.cgip() is true; keys with no such
-                    // items stay with an empty list.
-                    t67y.wlB(results.ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => item.WcpY.cgip()).ToList()));
-                    t67y.wlB(t67y.blT().Where(pair => pair.Value.Any(item => item.pvGM() != 0)).ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => !item.WcpY.cgip()).ToList()));
-                    t67y.blT().All(pair => pair.Value.RtmU().QtmG(Mdc.FAP1));
-                    // Orders keys by the pvGM() of each list's first item; FirstOrDefault gives
-                    // the default value for an empty list, so an empty list still sorts without
-                    // throwing.
-                    t67y.wlB(t67y.blT().OrderBy(pair => pair.Value.Select(item => item.pvGM()).FirstOrDefault()).ToDictionary(pair => pair.Key, pair => pair.Value));
+                    // Keeps, per key, the items neither quarantined nor ignored, then drops the
+                    // keys left empty; each item takes its key as its name.
+                    t67y.wlB(results.ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => item.Bio != pee.pex.eActionType.Quarantine && item.Bio != pee.pex.eActionType.Ignored).ToList()));
+                    t67y.wlB(t67y.blT().Where(pair => pair.Value.Count > 0).ToDictionary(pair => pair.Key, pair => pair.Value));
+                    t67y.blT().All(pair => { pair.Value.ForEach(item => { item.JiF = pair.Key; if (item.V5g == pee.pex.eScanArea.WindowsSettings) item.Bio = pee.pex.eActionType.NoActionTaken; }); return true; });
+                    // Orders keys by the threat level of each list's first item.
+                    t67y.wlB(t67y.blT().OrderBy(pair => pair.Value.Select(item => item.ThreatLevel).FirstOrDefault()).ToDictionary(pair => pair.Key, pair => pair.Value));
 
                     results.Clear();
                     results = null;
                     scanInfo = null;
-                    // Passes every entry except those of kind DyQ0; the DyQ0 entries are handled
-                    // separately below.
-                    f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => (AiB.lDG)item.MyNxKX != AiB.lDG.DyQ0).ToList()));
+                    f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value));
 
                     foreach (var pair in t67y.blT())
                     {
@@ -68,24 +64,22 @@ namespace i6kl
 
                     if (U6Cn)
                     {
-                        // Replaces the earlier set with only the DyQ0 entries, so the counts below
-                        // are taken over that subset.
-                        f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => (AiB.lDG)item.MyNxKX == AiB.lDG.DyQ0).ToList()));
+                        f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value));
                         if (I67t().Count > 0)
                         {
                             foreach (var pair in t67y.blT())
                             {
-                                // Adds one to the Qlx counter per matching entry. The BxS loop
-                                // below adds to the same counter, so an entry that matches both is
-                                // counted twice.
-                                foreach (var item in I67t()[pair.Key].Where(entry => entry.NYgo()).Select(entry => entry))
+                                // Adds one to the Qlx counter per matching entry (their paths are
+                                // kept in lower case). The next loop adds to the same counter, so
+                                // an entry that matches both is counted twice.
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\webtv\nsvhf")).Select(entry => entry))
                                 {
                                     t67y.Gle(t67y.Qlx() + 1);
                                 }
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => entry.WcpY && (entry.MyNxKX == AiB.lDG.BxS))
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"\software\classes\clsid\aniimpl datastore.object.autorun\autorun") && entry.lii.StartsWith(@"\software\classes\clsid\aniimpl datastore.object"))
                                         .Select(entry => entry))
                                 {
                                     t67y.Gle(t67y.Qlx() + 1);
@@ -93,7 +87,7 @@ namespace i6kl
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => (entry.WcpY && (entry.MyNxKX == AiB.lDG.BxQ)))
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\classes\scrolls\scrolls\defaulticon") && entry.lii.StartsWith(@"\software\classes\scrolls\scrolls"))
                                         .Select(entry => entry))
                                 {
                                     t67y.Pln(t67y.ul3() + 1);
@@ -101,7 +95,7 @@ namespace i6kl
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => (entry.WcpY && (entry.MyNxKX == Dar.oxZ)))
+                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\.netframework"))
                                         .Select(entry => entry))
                                 {
                                     t67y.flJ(t67y.WlP() + 1);

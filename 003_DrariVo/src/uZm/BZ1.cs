@@ -603,7 +603,7 @@ namespace uZm
 		{
 			try
 			{
-				IniFiles.IniFile iniFile = new IniFiles.IniFile(Path.Combine(Application.StartupPath, "categories.ini"));
+				IniStorage.IniFile iniFile = new IniStorage.IniFile(Path.Combine(Application.StartupPath, "categories.ini"));
 				string[] sectionNames = iniFile.GetSectionNames();
 				for (int i = 0; i < sectionNames.Length; i++)
 				{

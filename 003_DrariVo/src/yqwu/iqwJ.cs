@@ -5,33 +5,53 @@ using System.Management;
 namespace yqwu
 {
     /// <summary>
-    /// The antivirus products Windows Security Center knows, for the header of the scan report.
+    /// The antivirus products Windows Security Center knows of, for the scan log's header.
     /// </summary>
     public class iqwJ
     {
-        /// <summary>One product: its name and its Security Center state, as the report writes them.</summary>
+        public enum eAVState
+        {
+            Off,
+            On
+        }
+
+        /// <summary>One product: its name and whether its real-time protection is on.</summary>
         public class ASt6
         {
             public string name { get; set; }
 
-            public int state { get; set; }
+            public eAVState state { get; set; }
 
-            public string vStq() { return name; }
+            public string vStq()
+            {
+                return name;
+            }
 
-            public int xStK() { return state; }
+            public eAVState xStK()
+            {
+                return state;
+            }
         }
 
-        /// <summary>The registered products; empty when none is registered or the query fails.</summary>
+        /// <summary>
+        /// Reads root\SecurityCenter2; the second byte of productState is 0x10 while the product
+        /// protects. The list is empty where Security Center cannot be read.
+        /// </summary>
         public List<ASt6> Aqw3()
         {
-            List<ASt6> products = new List<ASt6>();
+            List<ASt6> list = new List<ASt6>();
             try
             {
                 using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\SecurityCenter2", "SELECT displayName, productState FROM AntiVirusProduct"))
                 {
                     foreach (ManagementBaseObject product in searcher.Get())
                     {
-                        products.Add(new ASt6 { name = Convert.ToString(product["displayName"]), state = Convert.ToInt32(product["productState"]) });
+                        int productState = Convert.ToInt32(product["productState"]);
+                        list.Add(new ASt6
+                        {
+                            name = Convert.ToString(product["displayName"]),
+                            state = ((productState >> 8) & 0xF0) == 0x10 ? eAVState.On : eAVState.Off
+                        });
                     }
                 }
             }
@@ -39,7 +59,7 @@ namespace yqwu
             {
                 bDP.yDo.YDJ("iqwJ|Aqw3()|Exception :" + ex.Message);
             }
-            return products;
+            return list;
         }
     }
 }
