@@ -1,0 +1,33 @@
+namespace CT
+{
+    /// <summary>
+    /// A driver of the backup tree: its name, its key and the id of its category's icon. Two are
+    /// equal when all three parts are, so a list of them can be cut to its distinct drivers.
+    /// </summary>
+    public class mX<TName, TKey, TId>
+    {
+        public mX(TName name, TKey driverKey, TId catId)
+        {
+            Name = name;
+            this.driverKey = driverKey;
+            CatId = catId;
+        }
+
+        public TName Name { get; }
+
+        public TKey driverKey { get; }
+
+        public TId CatId { get; }
+
+        public override bool Equals(object obj)
+        {
+            mX<TName, TKey, TId> other = obj as mX<TName, TKey, TId>;
+            return other != null && Equals(Name, other.Name) && Equals(driverKey, other.driverKey) && Equals(CatId, other.CatId);
+        }
+
+        public override int GetHashCode()
+        {
+            return ((Name == null ? 0 : Name.GetHashCode()) * 31 + (driverKey == null ? 0 : driverKey.GetHashCode())) * 31 + (CatId == null ? 0 : CatId.GetHashCode());
+        }
+    }
+}

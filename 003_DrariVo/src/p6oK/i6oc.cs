@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace p6oK
+{
+    /// <summary>
+    /// The drivers of the backup lists downloaded for restore, which the backup tree groups by
+    /// location and category; k6oG is set when there were none and the tree shows its placeholder.
+    /// </summary>
+    public static class i6oc
+    {
+        public static List<f6Ri.x6Re> v6os = new List<f6Ri.x6Re>();
+
+        public static bool k6oG;
+    }
+}
