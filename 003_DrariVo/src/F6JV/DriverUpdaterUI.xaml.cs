@@ -14,7 +14,7 @@ using vqdk;
 using X63Z;
 namespace F6JV
 {
-	public partial class DriverUpdaterUI : UserControl, IComponentConnector, IStyleConnector
+	public partial class t6Jd : UserControl, IComponentConnector, IStyleConnector
 	{
 		private sealed partial class eSqy
 		{
@@ -399,7 +399,7 @@ namespace F6JV
 
 		private sealed class DriverDetailsView
 		{
-			public DriverUpdaterUI owner;
+			public t6Jd owner;
 			public string driverName;
 			public bool isUpdated;
 			public aS9q item;
@@ -459,7 +459,7 @@ namespace F6JV
 						if (scanned.driverName == driverName)
 						{
 							// wS9B() indexes K6ux, so it must be a valid index there.
-							owner.U6uI.txtDateValue.Text = owner.B6JO(owner.K6ux[scanned.wS9B()].SWY);
+							owner.U6uI.txtDateValue.Text = owner.getDateFromFileTime(owner.K6ux[scanned.wS9B()].SWY);
 							owner.U6uI.txtVersionValue.Text = scanned.vS9k();
 							break;
 						}
@@ -501,7 +501,7 @@ namespace F6JV
 
 		private sealed class UpgradeDetailsView
 		{
-			public DriverUpdaterUI owner;
+			public t6Jd owner;
 			public string driverName;
 			public aWw.IWs[] availableDrivers;
 
@@ -541,8 +541,8 @@ namespace F6JV
 				ContextMenu menu = sender as ContextMenu;
 				if (menu != null)
 				{
-					MousePoint cursor;
-					d6u4(out cursor);
+					CursorPoint cursor;
+					GetCursorPos(out cursor);
 					// This must run before PlacementTarget is replaced below, because the cursor
 					// is converted into the coordinates of the original target. The cursor arrives
 					// in screen pixels.

@@ -327,7 +327,7 @@ namespace F6JV
 		/// <summary>
 		/// Deletes the directory tree if it exists. Failures are logged, not thrown.
 		/// </summary>
-		private static void B6JG(string path)
+		private void B6JG(string path)
 		{
 			try
 			{

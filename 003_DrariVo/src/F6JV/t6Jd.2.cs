@@ -172,17 +172,17 @@ namespace F6JV
 
                 cqVA.pqVB.HqDb = false;
 
-                if (K6kv.v6Cv)
+                if (K6kv.h6CL.v6Cv)
                 {
                     
                     K6kv.h6CL.N6su(true);
                 }
 
-                ReportDriverUpdates();
+                T6JH();
 
                 // The flag is cleared only after it has been read just above, so the N6su call
                 // applies to this scan only.
-                K6kv.v6Cv = false;
+                K6kv.h6CL.v6Cv = false;
                 
                 f6uY = false;
                 Y639 = false;
@@ -195,12 +195,12 @@ namespace F6JV
             }
         }
 
-        private void ReportDriverUpdates()
+        private void T6JH()
         {
             string driverUpdatesString = string.Empty;
             try
             {                
-                foreach (t6Jd.aS9q driver in cqVA.pqVB.pqWC.Where(i => i.IsDriverUpdate == true).ToList())
+                foreach (t6Jd.aS9q driver in cqVA.pqVB.pqWC.Where(i => i.bManualFix == true).ToList())
                 {
                     // Each update adds two fields, each followed by ';', for example "a;b;c;d;"
                     // for two drivers. If no driver has an update, an empty string is passed on.
@@ -261,7 +261,7 @@ namespace F6JV
                 aWw.IWs[] NewFoundDrivers = new aWw.IWs[ArraySize];
                 aWw.IWs[] driversToUpdate = new aWw.IWs[ArraySize];
 
-                l6u9(szDriverName, ref NewFoundDrivers, ref driversToUpdate);
+                GetDriverDetails(szDriverName, ref NewFoundDrivers, ref driversToUpdate);
 
                 int iDriverIndex = -1;
                 aS9q driver = null;
@@ -776,7 +776,7 @@ namespace F6JV
 
         #endregion
         #region Backup
-        public static StringBuilder C6uB()
+        public StringBuilder C6uB()
         {
             // Each call builds a fresh backup folder path under G6u3 with a new random number as
             // its name, so two calls never share a StringBuilder and normally never share a

@@ -529,6 +529,22 @@ namespace F6JV
         }
 
         /// <summary>
+        /// Shows the manual update dialog for the driver and its available update.
+        /// </summary>
+        private void U1oF(string driverName, aWw.IWs[] driverInfoWithoutUpdate)
+        {
+            new UpgradeDetailsView { owner = this, driverName = driverName, availableDrivers = driverInfoWithoutUpdate }.ShowUpgradeDetails();
+        }
+
+        /// <summary>
+        /// True when the device stands in the exclusion list (by name or hardware id).
+        /// </summary>
+        private bool k6Je(X63Z.f63N device)
+        {
+            return System.Linq.Enumerable.Any(E6uF.device, new ASqC { NSqR = device }.cSqj);
+        }
+
+        /// <summary>
         /// Matches list rows by driver name and stops at the first match. Its position from wS9B is
         /// the key into p6ue, and K6ux holds the scan record at that same key.
         /// </summary>
@@ -583,7 +599,7 @@ namespace F6JV
             return driverWindow;
         }
 
-        private void btnRegNow_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void F6u6(object sender, System.Windows.RoutedEventArgs e)
         {
             try
             { 
@@ -606,7 +622,7 @@ namespace F6JV
             }
         }
 
-        private void btnUpdateNow_Click_1(object sender, System.Windows.RoutedEventArgs e)
+        private void u6uq(object sender, System.Windows.RoutedEventArgs e)
         {
             try
             {

@@ -117,6 +117,21 @@ namespace F6JV
 					this.SS6c = value;
 				}
 			}
+
+			// The names the scan's progress callback fills a row under: the installed version,
+			// the version shown, the category number, the date of the update and the row's file.
+			public string currentVersion { get { return this.vS9k(); } set { this.oS9X(value); } }
+
+			public string availableVersion { get { return this.LS9w(); } set { this.DS9G(value); } }
+
+			public long recommendedUpdatedDate { get { return this.aS9R(); } set { this.yS9o((int)value); } }
+
+			public string dtDownload { get { return this.pS9V(); } set { this.US9U(value); } }
+
+			public string file { get; set; }
+
+			/// <summary>The device instance the update of this row is for.</summary>
+			public string DeviceInstanceId { get; set; }
 		}
 		#endregion Public Classes 
 
@@ -352,7 +367,7 @@ namespace F6JV
 					// xkb.Fkp receives I6uv by ref; the same array is then walked after a
 					// successful restore.
 					IntPtr driverBuffer = xkb.Fkp<IWs>(ref this.cS6y.I6uv);
-					int result = HWK.sWU(new HWK.xq2Q(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.o6tC), new StringBuilder(pqVB.BackupPath), t6Jd.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
+					int result = HWK.sWU(new HWK.xq2Q(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.o6tC), new StringBuilder(pqVB.BackupPath), this.cS6y.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
 					// Only a result of 1 marks each driver as restored. W6JB(false) runs whatever
 					// the result.
 					bool restored = result == 1;
@@ -953,7 +968,7 @@ namespace F6JV
 				bool onDriverTab;
 				// The tab switch happens only when drivers remain, Iqts is false, v6Cv is set and
 				// tab index 3 is already selected.
-				if (pqVB.QqW7 > 0 && !pqVB.Iqts && K6kv.v6Cv)
+				if (pqVB.QqW7 > 0 && !pqVB.Iqts && K6kv.h6CL.v6Cv)
 				{
 					onDriverTab = (K6kv.h6CL.APCTabControl.SelectedIndex == 3);
 				}

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Markup;
 using aWw;
 using b6l0;
 using ckX;
@@ -38,7 +39,7 @@ public partial class t6Jd : UserControl
 		public int Y;
 	}
 
-	private K63K driverHelper;
+	private K63K E6uF;
 
 	public Window o6up;
 
@@ -48,69 +49,70 @@ public partial class t6Jd : UserControl
 
 	public string H6uR;
 
-	private StringBuilder sdkLicenseKey;
+	private StringBuilder e6uo;
 
-	private StringBuilder sdkIdentifier;
+	private StringBuilder G6uP;
 
-	private StringBuilder sdkRegistryKey;
+	private StringBuilder j6uJ;
 
-	private StringBuilder sdkName;
+	private StringBuilder F6uu;
 
-	public static string G6u3;
+	// The SDK's temporary folder (the other version's copy of this screen names it the same way).
+	public static string G6u3 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "apcdusdk_demo");
 
 	public static StringBuilder a6un;
 
-	private static Random random;
+	private static Random x6u0 = new Random();
 
-	private IWs[] scannedItems;
+	private IWs[] K6ux;
 
 	public Dictionary<int, IWs> p6ue;
 
 	public static IWs[] M6ui;
 
-	private List<int> firstIndexList;
+	private List<int> z6u5;
 
-	private List<int> secondIndexList;
+	private List<int> k6uH;
 
-	private int firstCount;
+	private int v6ua;
 
-	private int secondCount;
+	private int l6uE;
 
 	public int K6uM;
 
-	private Pkd[] packageItems;
+	private Pkd[] z6uh;
 
-	private IWs[] filteredItems;
+	private IWs[] I6uv;
 
 	private IWs[] remainingItems;
 
-	private string selectedValue;
+	private string o6uy;
 
-	private pkk[] resultItems;
+	private pkk[] u6uf;
 
-	private pkk[] previousResultItems;
+	private pkk[] t6uQ;
 
 	public c6lR E6ur;
 
 	public x6ln T6uO;
 
-	private L6lU listHelper;
+	internal L6lU P6u1;
 
-	private I6lp processHelper;
+	private I6lp t6um;
 
-	private j6lY updateHelper;
+	internal j6lY U6uI;
 
 	public bool f6uY;
 
-	private bool pendingFlag;
+	private bool T6uz;
 
-	private bool busyFlag;
+	private bool Y639;
 
 	public IntPtr g636;
 
 	public bool D63q;
 
-	private string statusMessage;
+	private string e63S;
 
 	internal Border ScanHeader;
 
@@ -129,6 +131,10 @@ public partial class t6Jd : UserControl
 	internal TextBlock ScanProgressDesc;
 
 	internal TextBlock label3;
+
+	internal TextBlock lblMessage;
+
+	internal TextBlock lblOverallProgress;
 
 	internal TextBlock txtNoItemfound;
 
@@ -187,39 +193,39 @@ public partial class t6Jd : UserControl
 	public t6Jd()
 	{
 		HSwG.mSjp();
-		driverHelper = new K63K();
+		E6uF = new K63K();
 		j6u7 = null;
 		O6uj = string.Empty;
 		H6uR = string.Empty;
-		sdkLicenseKey = new StringBuilder().Append("XXXXX-XXXXX-XXXXX-XXXXX");
+		e6uo = new StringBuilder().Append("XXXXX-XXXXX-XXXXX-XXXXX");
 		// Unlike the other SDK values, this one is computed at construction time by h6tV.o6tD().
-		sdkIdentifier = new StringBuilder().Append(h6tV.o6tD());
-		sdkRegistryKey = new StringBuilder().Append("software\\apcdusdk");
-		sdkName = new StringBuilder().Append("apcdusdk");
-		scannedItems = null;
+		G6uP = new StringBuilder().Append(h6tV.o6tD());
+		j6uJ = new StringBuilder().Append("software\\apcdusdk");
+		F6uu = new StringBuilder().Append("apcdusdk");
+		K6ux = null;
 		p6ue = null;
-		firstIndexList = new List<int>();
-		secondIndexList = new List<int>();
-		firstCount = 0;
-		secondCount = 0;
+		z6u5 = new List<int>();
+		k6uH = new List<int>();
+		v6ua = 0;
+		l6uE = 0;
 		K6uM = 0;
-		packageItems = null;
-		filteredItems = null;
+		z6uh = null;
+		I6uv = null;
 		remainingItems = null;
-		selectedValue = null;
-		resultItems = null;
-		previousResultItems = null;
+		o6uy = null;
+		u6uf = null;
+		t6uQ = null;
 		E6ur = null;
 		T6uO = null;
-		listHelper = null;
-		processHelper = null;
-		updateHelper = null;
+		P6u1 = null;
+		t6um = null;
+		U6uI = null;
 		f6uY = false;
-		pendingFlag = false;
-		busyFlag = false;
+		T6uz = false;
+		Y639 = false;
 		g636 = IntPtr.Zero;
 		D63q = false;
-		statusMessage = string.Empty;
+		e63S = string.Empty;
 		// InitializeComponent must run before the language and layout steps, because both write to
 		// named XAML elements that are null until then.
 		try
@@ -506,7 +512,7 @@ public partial class t6Jd : UserControl
 			BackText.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
 			DUStopScanText.Text = IqdW.LoadString("IDS_MSG_Cancel_Scan");
 			DriverStartScan.Text = IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
-			ShowHideScanNotStartedControls();
+			U6Jt();
 		}
 		catch (Exception ex)
 		{
@@ -519,7 +525,7 @@ public partial class t6Jd : UserControl
 	/// branch is also skipped, so an empty list with m6qU.y6c5() == 1 falls through to the
 	/// populated-list layout instead of the not-started one.
 	/// </summary>
-	private void ShowHideScanNotStartedControls(bool a = false)
+	private void U6Jt(bool a = false)
 	{
 		try
 		{
@@ -634,6 +640,177 @@ public partial class t6Jd : UserControl
 	/// </summary>
 	[DllImport("user32.dll", EntryPoint = "GetCursorPos")]
 	private static extern bool GetCursorPos(out CursorPoint p0);
+
+	private bool _contentLoaded;
+
+	/// <summary>
+	/// Loads the view (usercontrols/ucdriverupdater.xaml); its elements and handlers are joined in
+	/// Connect, in the order of their connection ids.
+	/// </summary>
+	public void InitializeComponent()
+	{
+		if (!_contentLoaded)
+		{
+			_contentLoaded = true;
+			Uri resourceLocator = new Uri("/DrariVo;component/usercontrols/ucdriverupdater.xaml", UriKind.Relative);
+			Application.LoadComponent(this, resourceLocator);
+		}
+	}
+
+	void IComponentConnector.Connect(int connectionId, object target)
+	{
+		switch (connectionId)
+		{
+		case 1:
+			((ContextMenu)target).Opened += ContextMenu_Opened;
+			break;
+		case 2:
+			((MenuItem)target).Click += MenuItem_Click;
+			break;
+		case 3:
+			ScanHeader = (Border)target;
+			break;
+		case 4:
+			TxtAppHeading = (TextBlock)target;
+			break;
+		case 5:
+			TxtAppHeadingDesc = (TextBlock)target;
+			break;
+		case 6:
+			btnCleanNowUpper = (Button)target;
+			btnCleanNowUpper.Click += btnUpdateAll_Click;
+			break;
+		case 7:
+			CleanNowTextUpper = (TextBlock)target;
+			break;
+		case 8:
+			ScanningPanel = (StackPanel)target;
+			break;
+		case 9:
+			AnalyzingPC = (TextBlock)target;
+			break;
+		case 10:
+			ScanProgressDesc = (TextBlock)target;
+			break;
+		case 11:
+			label3 = (TextBlock)target;
+			break;
+		case 12:
+			lblMessage = (TextBlock)target;
+			break;
+		case 13:
+			lblOverallProgress = (TextBlock)target;
+			break;
+		case 14:
+			txtNoItemfound = (TextBlock)target;
+			break;
+		case 15:
+			scanNoItemfound = (Image)target;
+			break;
+		case 16:
+			txtScanningPath = (TextBlock)target;
+			break;
+		case 17:
+			scanLoading = (ImageAwesome)target;
+			break;
+		case 18:
+			stkPnlDUHeader = (StackPanel)target;
+			break;
+		case 19:
+			txtStartupItem = (TextBlock)target;
+			break;
+		case 20:
+			txtCompany = (TextBlock)target;
+			break;
+		case 21:
+			txtAction = (TextBlock)target;
+			break;
+		case 22:
+			lstDriversScanned = (DataGrid)target;
+			break;
+		case 27:
+			cdFooter = (ColumnDefinition)target;
+			break;
+		case 28:
+			clmDefBack = (ColumnDefinition)target;
+			break;
+		case 29:
+			clmDefRescan = (ColumnDefinition)target;
+			break;
+		case 30:
+			stkTxtFooter = (StackPanel)target;
+			break;
+		case 31:
+			txtJunkEntries = (TextBlock)target;
+			break;
+		case 32:
+			btnBack = (Button)target;
+			btnBack.Click += BuyNow;
+			break;
+		case 33:
+			spStartupBack = (StackPanel)target;
+			break;
+		case 34:
+			BackIcon = (Image)target;
+			break;
+		case 35:
+			BackText = (TextBlock)target;
+			break;
+		case 36:
+			DURescanBtn = (Button)target;
+			DURescanBtn.Click += RegisterNow;
+			break;
+		case 37:
+			spStartupRefresh = (StackPanel)target;
+			break;
+		case 38:
+			JunkRescanNowText = (TextBlock)target;
+			break;
+		case 39:
+			DUStopScanBtn = (Button)target;
+			DUStopScanBtn.Click += DUStopScanBtn_Click;
+			break;
+		case 40:
+			DUStopScanText = (TextBlock)target;
+			break;
+		case 41:
+			btnStartScan = (Button)target;
+			btnStartScan.Click += RegisterNow;
+			break;
+		case 42:
+			DriverStartScan = (TextBlock)target;
+			break;
+		case 43:
+			CleanNow = (Button)target;
+			CleanNow.Click += btnUpdateAll_Click;
+			break;
+		case 44:
+			DriverCleanNowText = (TextBlock)target;
+			break;
+		default:
+			_contentLoaded = true;
+			break;
+		}
+	}
+
+	void IStyleConnector.Connect(int connectionId, object target)
+	{
+		switch (connectionId)
+		{
+		case 23:
+			((TextBlock)target).PreviewMouseDown += txtOutDated_Click;
+			break;
+		case 24:
+			((TextBlock)target).MouseLeftButtonDown += txtOutDated_PreviewMouseLeftButtonDown;
+			break;
+		case 25:
+			((TextBlock)target).PreviewMouseDown += txtOutDated_Click;
+			break;
+		case 26:
+			((TextBlock)target).PreviewMouseDown += tbManUpdate_MouseLeftButtonDown;
+			break;
+		}
+	}
 
 	private bool FirstState { get; set; }
 

@@ -293,16 +293,17 @@ namespace F6JV
 			// The flag is set before the native update starts, so other code can see an update is
 			// under way.
 			cqVA.pqVB.aqDF = true;
-			IntPtr ptr = t6Jd.u6Jx(array, array2, -1, NWL.HWK.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
+			int result = this.u6Jx(array, array2, -1, NWL.HWK.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
 			try
 			{
-				// Exceptions from m61H are caught and logged inside the delegate, so they never
-				// reach the outer catch.
+				// The result is shown through jSqW (the list, the header and the update flag); its
+				// exceptions are caught and logged inside the delegate, so they never reach the
+				// outer catch.
 				i6kl.K6kv.W6XH(delegate
 				{
 					try
 					{
-						NWL.HWK.m61H(ptr);
+						new jSqW { eSqX = result, RSqs = this }.KSqk();
 					}
 					catch (Exception ex)
 					{

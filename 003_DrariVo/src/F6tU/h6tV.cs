@@ -73,6 +73,16 @@ namespace F6tU
             return cqVA.pqVB.YqDi;
         }
 
+        /// <summary>
+        /// The marks the driver-updater SDK puts in a driver's status text (IWs.BWF) for the four
+        /// kinds of driver the updater tracks apart. The SDK defines them; its stand-in reports
+        /// no drivers, so they stay unset here.
+        /// </summary>
+        public static string P6tP;
+        public static string x6tJ;
+        public static string x6tu;
+        public static string L6t3;
+
         /// <summary>The positions of the driver being worked on.</summary>
         public static int W6tn;
         public static int Y6t0;

@@ -105,7 +105,7 @@ namespace NWL
         }
 
         /// <summary>Downloads and installs the drivers in the native arrays.</summary>
-        public static int CWN(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, Lq2O singleProgress, IntPtr driversToUpdate, IntPtr newDrivers, int driverCount, IntPtr driversUpdatedOrInstalled, IntPtr driversNotUpdated, int installedCount, UPDATE_FLAGS flags, int optionalCount)
+        public static int CWN(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, Lq2O singleProgress, IntPtr driversToUpdate, IntPtr newDrivers, int driverCount, IntPtr driversUpdatedOrInstalled, IntPtr driversNotUpdated, int installedCount, StringBuilder sdkName, int optionalCount)
         {
             return Fail;
         }
@@ -164,11 +164,6 @@ namespace NWL
         public static bool TWX(int operation)
         {
             return false;
-        }
-
-        /// <summary>Frees what the SDK handed out; the stand-in hands out nothing.</summary>
-        public static void m61H(IntPtr data)
-        {
         }
     }
 }

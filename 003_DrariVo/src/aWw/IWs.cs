@@ -33,5 +33,8 @@ namespace aWw
         public int TWH;
         public int tW5;
         public int RkS;
+        /// <summary>Kind of the driver record (13: not listed for update) and whether it is hidden (1).</summary>
+        public uint wWE;
+        public int eWa;
     }
 }

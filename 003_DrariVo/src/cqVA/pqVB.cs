@@ -448,6 +448,8 @@ namespace cqVA
         /// <summary>The items the quarantine's last pass moved.</summary>
         public static long aPiQ;
         public static int QqW7;
+        /// <summary>The names of the drivers in the driver updater's exclusion list, as the SDK lists them.</summary>
+        public static List<string> pqWj = new List<string>();
         public static long nqWd;
         public static long DqWT;
         public static long vqWB;

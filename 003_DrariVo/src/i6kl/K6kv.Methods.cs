@@ -238,7 +238,7 @@ namespace i6kl
 		}
 
 		// The driver purchase nag's "register now": the nags close and the register process starts.
-		private void O6Tw(object sender, RoutedEventArgs e)
+		internal void O6Tw(object sender, RoutedEventArgs e)
 		{
 			try
 			{

@@ -3,46 +3,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using static K6lz.i6kl.K6kv;
-using static K6lz.i6kl.K6kv.h6CL;
-using static K6lz.i6kl.K6kv.V6Qw;
-using static K6lz.j6lY.P6ku;
-using System.Security.Cryptography;
-using static K6lz.j6lY.U6yC;
-using static K6lz.i6kl.K6kv.U62d;
-using static K6lz.i6kl.K6kv.R6HG;
-using Microsoft.Win32;
-using K6lz.i6kl;
-using TweakSupport;
-using static K6lz.j6lY.R6x8;
-using static K6lz.j6lY.f6GB;
-using static K6lz.j6lY.g6Ho;
-using os6ow;
-using static os6ow.i6rQ;
-using static K6lz.j6lY.u6pA;
-using static K6lz.j6lY.F6SQ;
-using static K6lz.j6lY.o6mC;
-using static TweakSupport.g6sR;
-using static K6lz.j6lY.X6hD;
-using static K6lz.j6lY.l6mR;
-using static K6lz.j6lY.i6jZ;
-using static K6lz.j6lY;
-using static K6lz.j6lY.J6y9;
-using static K6lz.j6lY.K6ku;
-using K6lz.v6wH;
 
 namespace K6lz
 {
     /// <summary>
-    /// Interaction logic for DriverViewDetails.xaml
+    /// Interaction logic for DriverViewDetails.xaml (the driver updater's details dialog)
     /// </summary>
-    public partial class DriverViewDetails : Window
+    public partial class j6lY : Window
     {
         /// <summary>
         /// Dialog showing one driver's details. grdOutdated and grdUpdated hold parallel field sets
         /// for outdated and current drivers.
         /// </summary>
-        public DriverViewDetails()
+        public j6lY()
         {
             InitializeComponent();
             // Runs after InitializeComponent because it writes to named controls, which are null
@@ -61,16 +34,16 @@ namespace K6lz
             {
 
                 // With no language settings loaded, the default layout is kept.
-                if (_multiLingProp != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
 
-                    if (_multiLingProp.GetLanguage().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
 
                         // Language codes are compared in lower case, so the switch labels must
                         // stay lower case. Brazilian Portuguese is matched as "ptbr" with no
                         // separator.
-                        switch (_multiLingProp.GetLanguage().ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
 
 
@@ -174,17 +147,18 @@ namespace K6lz
             {
                 // Layout tweaks are cosmetic, so any failure is logged and the dialog still opens
                 // with its default layout.
-                _logger.wV9("MultilingualChnages() | Exception - ", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
             }
         }
 
         private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            W6XH(() =>
+            i6kl.K6kv.W6XH(() =>
             {
                 Close();
-                // Clearing _drvViewDetail after Close drops the stored reference to this window.
-                _drvViewDetail = null;
+                // Clearing the driver updater's U6uI after Close drops the stored reference to this
+                // window.
+                i6kl.K6kv.h6CL.b67e.U6uI = null;
             });
         }
     }

@@ -1,5 +1,3 @@
-using Zenvobex;
-using iFM;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
@@ -11,12 +9,12 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 
-namespace Jadw
+namespace D6lD
 {
     /// <summary>
     /// Interaction logic for DriverDownloadSuccess.xaml
     /// </summary>
-    public class Bad3 : Window, IComponentConnector
+    public class x6ln : Window, IComponentConnector
     {
         internal System.Windows.Controls.Grid MainGrid;
         internal System.Windows.Controls.RowDefinition RDFooter;
@@ -39,7 +37,7 @@ namespace Jadw
         /// <summary>
         /// Constructor for nag
         /// </summary>
-        public Bad3()
+        public x6ln()
         {
             InitializeComponent();
             LoadIniStrings();
@@ -52,14 +50,14 @@ namespace Jadw
         {
             try
             {
-                btnCancel.Content = klkx.Hlkr.LoadString("IDS_MSG_RESULT_OFFER_FINISH");
-                btnUpgradeNow.Content = klkx.Hlkr.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
-                txtfeature1.Text = klkx.Hlkr.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_1");
-                txtfeature2.Text = klkx.Hlkr.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_2");
-                txtfeature3.Text = klkx.Hlkr.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_3");
-                txtfeature4.Text = klkx.Hlkr.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_4");
-                txtfeature5.Text = klkx.Hlkr.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_5");
-                txtWhyUpgradeNow.Text = klkx.Hlkr.LoadString("STR_WHY_UPGRADE");
+                btnCancel.Content = vqdk.IqdW.LoadString("IDS_MSG_RESULT_OFFER_FINISH");
+                btnUpgradeNow.Content = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                txtfeature1.Text = vqdk.IqdW.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_1");
+                txtfeature2.Text = vqdk.IqdW.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_2");
+                txtfeature3.Text = vqdk.IqdW.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_3");
+                txtfeature4.Text = vqdk.IqdW.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_4");
+                txtfeature5.Text = vqdk.IqdW.LoadString("IDS_DU_SUCCESS_NEW_FEATURE_5");
+                txtWhyUpgradeNow.Text = vqdk.IqdW.LoadString("STR_WHY_UPGRADE");
 
                 txtUpgradeNow.Inlines.Clear();
                 txtUpgradeNow.Foreground = (SolidColorBrush)new BrushConverter().ConvertFromString("#ffffff");
@@ -72,18 +70,18 @@ namespace Jadw
                 prop.Setters.Add(new Setter(TextElement.ForegroundProperty, Brushes.White));
                 style.Triggers.Add(prop);
 
-                Hyperlink hypLink = new Hyperlink(new Run(klkx.Hlkr.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW")))
+                Hyperlink hypLink = new Hyperlink(new Run(vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW")))
                 {
                     Style = style,
                     Cursor = Cursors.Hand
                 };
                 hypLink.Click += new RoutedEventHandler(ShowUpgradeNow);
                 txtUpgradeNow.Inlines.Add(hypLink);
-                txtUpgradeNow.Inlines.Add(" " + klkx.Hlkr.LoadString("IDS_DU_SUCCESS_NEW_DESC_2"));
+                txtUpgradeNow.Inlines.Add(" " + vqdk.IqdW.LoadString("IDS_DU_SUCCESS_NEW_DESC_2"));
             }
             catch (Exception ex)
             {
-                Lard.za58.nagS.xkT("LoadIniStrings() | Exception - ", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("LoadIniStrings() | Exception - ", ex.Message);
             }
         }
 
@@ -96,17 +94,17 @@ namespace Jadw
         {
             try
             {
-                Lard.raxE(delegate
+                i6kl.K6kv.W6XH(delegate
                 {
                     this.Close();
-                    Lard.za58.UaB6(Lard.za58);
-                    Lard.uag3 = "DUSuccessNag";
-                    Lard.za58.aaM4(sender, e);
+                    i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                    i6kl.K6kv.E62n = "DUSuccessNag";
+                    i6kl.K6kv.h6CL.O6Tw(sender, e);
                 });
             }
             catch (Exception ex)
             {
-                Lard.za58.nagS.xkT("ShowUpgradeNow() | Exception - ", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("ShowUpgradeNow() | Exception - ", ex.Message);
             }
         }
 
@@ -117,10 +115,10 @@ namespace Jadw
         /// <param name="e"></param>
         private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            Lard.raxE(delegate
+            i6kl.K6kv.W6XH(delegate
             {
                 Close();
-                Lard.za58.UaB6(Lard.za58);
+                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
             });
         }
 
@@ -131,10 +129,10 @@ namespace Jadw
         /// <param name="e"></param>
         private void BtnCancel_Click(object sender, RoutedEventArgs e)
         {
-            Lard.raxE(delegate
+            i6kl.K6kv.W6XH(delegate
             {
                 this.Close();
-                Lard.za58.UaB6(Lard.za58);
+                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
             });
         }
 

@@ -4,28 +4,27 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Input;
-using DrariVo;
 
-namespace DrariVo
+namespace b6l0
 {
     /// <summary>
     /// Interaction logic for DriverBackupProgress.xaml
     /// </summary>
-    public partial class DriverBackupProgress : System.Windows.Window
+    public partial class L6lU : System.Windows.Window
     {
         #region REGIONS
         /// <summary>
-        /// A WinForms timer raises Tick on the thread that started it, so TimerRestart must run on
+        /// A WinForms timer raises Tick on the thread that started it, so t6lk must run on
         /// the UI thread for PrintTimer to touch controls without marshalling.
         /// </summary>
         private System.Windows.Forms.Timer timer;
         /// <summary>
         /// Seconds left before the automatic reboot. It is never reset, so a second call to
-        /// TimerRestart on the same window resumes from where the countdown stopped.
+        /// t6lk on the same window resumes from where the countdown stopped.
         /// </summary>
         int totalSeconds = 59;
 
-        public DriverBackupProgress()
+        public L6lU()
         {
             InitializeComponent();
             MultilingualChnages();
@@ -39,12 +38,12 @@ namespace DrariVo
         {
             try
             {
-                if (Variables.g_RegProduct != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
-                    if (Variables.g_RegProduct.get_AppLocale().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
                         // The locale is lowercased, so the case labels must stay lowercase.
-                        string locale = Variables.g_RegProduct.get_AppLocale().ToLower();
+                        string locale = gqNH.AqN5.rqZp().YqNf().ToLower();
                         switch (locale)
                         {
                             case "ru":
@@ -87,7 +86,7 @@ namespace DrariVo
             {
                 // A layout failure is only logged, so the window still opens with default font
                 // sizes.
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("MultilingualChnages() | Exception - ", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
             }
         }
 
@@ -97,18 +96,18 @@ namespace DrariVo
         /// </summary>
         private void CloseWindowAndStopTimer()
         {
-            Global.GlobalVariables.UiThreadDispatcher(() =>
+            i6kl.K6kv.W6XH(() =>
             {
                 try
                 {
                     StopTimer();
-                    // The shared reference in Variables is released before this window closes.
-                    Variables.objAppWin.CloseWindowUsingRef(Variables.objBackupRestoreProgress);
+                    // The main window is undimmed before this window closes.
+                    i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
                     this.Close();
                 }
                 catch (Exception Ex)
                 {
-                    Variables.objPCA_D_Logger.WriteExceptionInDebugLog("CloseWindowAndStopTimer", Ex.Message);
+                    i6kl.K6kv.h6CL.U62d.wV9("CloseWindowAndStopTimer", Ex.Message);
                 }
             });
         }
@@ -122,16 +121,16 @@ namespace DrariVo
         {
             try
             {
-                Global.GlobalVariables.UiThreadDispatcher(() =>
+                i6kl.K6kv.W6XH(() =>
                {
                    StopTimer();
-                   Variables.objAppWin.CloseWindowUsingRef(Variables.objBackupRestoreProgress);
+                   i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
                    this.Close();
                });
             }
             catch (Exception Ex)
             {
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("CloseICon_MouseDown", Ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("CloseICon_MouseDown", Ex.Message);
             }
         }
 
@@ -141,39 +140,39 @@ namespace DrariVo
         {
             try
             {
-                // Nothing is asked or cancelled unless both the dialog and this progress window
-                // are still registered.
-                if (Variables.objAppWin.objBackupRestoreDialog != null && Variables.objBackupRestoreProgress != null)
+                // Nothing is asked or cancelled unless the driver updater and its progress window
+                // are still there.
+                if (i6kl.K6kv.h6CL.b67e != null && i6kl.K6kv.h6CL.b67e.P6u1 != null)
                 {
                     // Stays false when neither a backup nor a restore is running, so clicking
                     // Cancel then does nothing.
                     bool isCancel = false;
-                    if (Global.GlobalVariables.IsBackupInProgress())
+                    if (s6WG.E6Ww.l6Wh())
                     {
-                        Global.GlobalVariables.UiThreadDispatcher(() =>
+                        i6kl.K6kv.W6XH(() =>
                             {
                                 // The same confirmation text is used for both backup and restore.
-                                isCancel = Variables.objAppWin.ShowForceClosingWindow(this, Resource.DU.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
+                                isCancel = i6kl.K6kv.h6CL.T6GA(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
                             });
                     }
-                    else if (Global.GlobalVariables.IsRestoreInProgress())
+                    else if (s6WG.E6Ww.W6Wy())
                     {
-                        Global.GlobalVariables.UiThreadDispatcher(() =>
+                        i6kl.K6kv.W6XH(() =>
                         {
-                            isCancel = Variables.objAppWin.ShowForceClosingWindow(this, Resource.DU.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
+                            isCancel = i6kl.K6kv.h6CL.T6GA(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
                         });
                     }
                     if (isCancel)
                     {
                         // Cancelling runs only after the user confirms in the force-closing
                         // prompt.
-                        Variables.objAppWin.objBackupRestoreDialog.CancelBackupRestore();
+                        i6kl.K6kv.h6CL.b67e.R6JJ();
                     }
                 }
             }
             catch (Exception Ex)
             {
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("BtnCancel_Click" , Ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("BtnCancel_Click" , Ex.Message);
             }
         }
 
@@ -182,32 +181,31 @@ namespace DrariVo
         {
             try
             {
-                    IDriverMgmt drv = new IDriverMgmt();
-
                 // While a backup or restore is running, the upgrade offer opens over this window
                 // and the window stays open so the operation keeps reporting progress.
-                if ((Global.GlobalVariables.IsBackupInProgress()) || (Global.GlobalVariables.IsRestoreInProgress()))
+                if ((s6WG.E6Ww.l6Wh()) || (s6WG.E6Ww.W6Wy()))
                 {
-                    Global.GlobalVariables.UiThreadDispatcher(() =>
+                    i6kl.K6kv.W6XH(() =>
                     {
-                        drv.ShowUpdaterInfo("UpgradeNowDriverUpdaterNag");
+                        i6kl.K6kv.E62n = "UpgradeNowDriverUpdaterNag";
+                        i6kl.K6kv.h6CL.O6Tw(sender, e);
                 });
                 }
                 else
                 {
-                    // Once the work is finished, this window and the driver updater window are
-                    // both dismissed, leaving only the upgrade offer in view.
+                    // Once the work is finished, this window is dismissed, leaving only the upgrade
+                    // offer in view.
                     CloseWindowAndStopTimer();
-                    Global.GlobalVariables.UiThreadDispatcher(() =>
+                    i6kl.K6kv.W6XH(() =>
                     {
-                        drv.ShowUpdaterInfo("UpgradeNowDriverUpdaterNag");
-                        Variables.objHomeMenuWin.HideChildWindow(Variables.objDUWin);
+                        i6kl.K6kv.E62n = "UpgradeNowDriverUpdaterNag";
+                        i6kl.K6kv.h6CL.O6Tw(sender, e);
                     });
                 }
             }
             catch (Exception Ex)
             {
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("BtnFinishRegisterNow_Click ", Ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("BtnFinishRegisterNow_Click ", Ex.Message);
             }
         }
         /// <summary>
@@ -223,19 +221,19 @@ namespace DrariVo
                 // further tick can ask for a second reboot.
                 CloseWindowAndStopTimer();
 
-                Variables.objPCA_D_Logger.WriteDriverUpdaterLog("Rescue Center: Driver Restore Dialog - Rebooting System");
-                Variables.objClsShutdownManager.ExecuteShutdown(RebootParam.Reboot);
+                i6kl.K6kv.h6CL.U62d.cV6("Rescue Center: Driver Restore Dialog - Rebooting System");
+                i6kl.K6kv.h6CL.w6C0.Ujo(6);
 
             }
             catch (Exception Ex)
             {
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("BtnRestart_Click", Ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("BtnRestart_Click", Ex.Message);
             }
         }
         /// <summary>
         /// Starts the countdown timer before rebooting the system.
         /// </summary>
-        public void TimerRestart()
+        public void t6lk()
         {
             // Each call creates a new timer without stopping an earlier one, so this should run
             // only once per window.
@@ -243,7 +241,7 @@ namespace DrariVo
             timer.Tick += new EventHandler(PrintTimer);
             timer.Interval = 1000;
             timer.Start();
-            Global.GlobalVariables.UiThreadDispatcher(() => { 
+            i6kl.K6kv.W6XH(() => { 
             // The first text is shown at once so the user sees the full count (00:59) before the
             // first tick.
             txtSaveWork.Text = GetCustomText(totalSeconds);
@@ -259,7 +257,7 @@ namespace DrariVo
             try
             {
                 // The count goes down before it is checked. After 59 ticks it reaches 0 and the
-                // system reboots, about 59 seconds after TimerRestart.
+                // system reboots, about 59 seconds after t6lk.
                 totalSeconds = totalSeconds - 1;
                 if (totalSeconds == 0)
                 {
@@ -270,7 +268,7 @@ namespace DrariVo
                 }
                 else
                 {
-                    Global.GlobalVariables.UiThreadDispatcher(() =>
+                    i6kl.K6kv.W6XH(() =>
                     {
                         txtSaveWork.Text = GetCustomText(totalSeconds);
                     });
@@ -278,7 +276,7 @@ namespace DrariVo
             }
             catch (Exception Ex)
             {
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("PrintTimer", Ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("PrintTimer", Ex.Message);
             }
         }
 
@@ -292,9 +290,9 @@ namespace DrariVo
             // The seconds are padded by hand to two digits, so 7 shows as "(00:07)" and 42 as
             // "(00:42)". Values over 59 would still show as "00:" followed by the seconds.
             if (s > 9)
-                return string.Format(Resource.DU.LoadString("IDS_DU_RESTORE_RESTART_TIMER_STRING"), string.Format("(00:{0})", s));
+                return string.Format(vqdk.IqdW.LoadString("IDS_DU_RESTORE_RESTART_TIMER_STRING"), string.Format("(00:{0})", s));
             else
-                return string.Format(Resource.DU.LoadString("IDS_DU_RESTORE_RESTART_TIMER_STRING"), string.Format("(00:0{0})", s));
+                return string.Format(vqdk.IqdW.LoadString("IDS_DU_RESTORE_RESTART_TIMER_STRING"), string.Format("(00:0{0})", s));
 
         }
         /// <summary>
@@ -310,11 +308,11 @@ namespace DrariVo
             }
             catch (Exception Ex)
             {
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("BtnRestartlater_Click ", Ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("BtnRestartlater_Click ", Ex.Message);
             }
         }
         /// <summary>
-        /// Safe to call before TimerRestart, because the timer is still null then.
+        /// Safe to call before t6lk, because the timer is still null then.
         /// </summary>
         private void StopTimer()
         {
@@ -325,7 +323,7 @@ namespace DrariVo
             }
             catch (Exception Ex)
             {
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("StopTimer() ", Ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("StopTimer() ", Ex.Message);
             }
 
         }

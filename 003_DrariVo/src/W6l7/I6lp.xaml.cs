@@ -5,22 +5,22 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Threading;
 
-namespace DrariVo
+namespace W6l7
 {
-    public partial class DriverDetails : System.Windows.Window
+    public partial class I6lp : System.Windows.Window
     {
         /// <summary>
         /// The strings must be loaded before MultilingualChnages runs, because the per-locale sizes
         /// are chosen to fit that text.
         /// </summary>
-        public DriverDetails()
+        public I6lp()
         {
             InitializeComponent();
             LoadIniStrings();
             MultilingualChnages();
             // The upgrade panel is hidden only for a registered product. Unregistered users always
             // see the offer.
-            bool blnIsReg = Variables.objCommonBase.IsProductRegistered();
+            bool blnIsReg = i6kl.K6kv.D6XU();
             if (blnIsReg == true)
                 stkPnlRegisterNow.Visibility = Visibility.Collapsed;
           
@@ -32,30 +32,30 @@ namespace DrariVo
         {
             try
             {
-                txtTitle.Text = Resource.DU.LoadString("IDS_DU_APP_NAME");            
-                txtVersion.Text = Resource.DU.LoadString("IDS_VERSION");
-                txtDate.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_DATE");
-                txtTitle.Text = Resource.DU.LoadString("IDS_DU_APP_NAME");
-                txtAvailable.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_AVAILABLE");
+                txtTitle.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");            
+                txtVersion.Text = vqdk.IqdW.LoadString("IDS_VERSION");
+                txtDate.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_DATE");
+                txtTitle.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
+                txtAvailable.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_AVAILABLE");
                 // The "outdated" badge is shown in upper case whatever the casing of the resource
                 // string.
-                txtOutdated.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_OUTDATED").ToUpper();
-                txtDriverStatus.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_DRIVER_STATUS");
-                txtRegister.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_REG_NOW_HEADER");
-                txtFeature1.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_FEATURE1");
-                txtFeature2.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_FEATURE2");
-                txtFeature3.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_FEATURE3");
-                txtSaveTime.Text = Resource.DU.LoadString("IDS_DRIVER_DETAILS_SAVETIME");
-                lblBtnUperText1.Content = Resource.DU.LoadString("IDS_DRIVER_DETAILS_ONEBYONE");
-                lblBtnUperText2.Content =Resource.DU.LoadString("IDS_MSG_UPGRADE_NOW_NAG_RECOMMENDED");
-                btnUpdate.Content =  Resource.DU.LoadString("IDS_DRIVER_DETAILS_UPDATE");
-                btnRegisterNow.Content = Resource.DU.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                txtOutdated.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_OUTDATED").ToUpper();
+                txtDriverStatus.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_STATUS");
+                txtRegister.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_REG_NOW_HEADER");
+                txtFeature1.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_FEATURE1");
+                txtFeature2.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_FEATURE2");
+                txtFeature3.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_FEATURE3");
+                txtSaveTime.Text = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_SAVETIME");
+                lblBtnUperText1.Content = vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_ONEBYONE");
+                lblBtnUperText2.Content =vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_RECOMMENDED");
+                btnUpdate.Content =  vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_UPDATE");
+                btnRegisterNow.Content = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
 
 
             }
             catch (Exception ex)
             {
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("LoadIniStrings() | Exception - ", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("LoadIniStrings() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -67,11 +67,11 @@ namespace DrariVo
         {
             try
             {
-                if (Variables.g_RegProduct != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
-                    if (Variables.g_RegProduct.get_AppLocale().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        string locale = Variables.g_RegProduct.get_AppLocale().ToLower();
+                        string locale = gqNH.AqN5.rqZp().YqNf().ToLower();
                         switch (locale)
                         {
                             case "ru":
@@ -123,19 +123,17 @@ namespace DrariVo
             catch (Exception ex)
             {
                 // Failures are only logged, so the window falls back to the XAML layout.
-                Variables.objPCA_D_Logger.WriteExceptionInDebugLog("MultilingualChnages() | Exception - ", ex.Message);
+                i6kl.K6kv.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
             }
         }
 
         private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            Global.GlobalVariables.UiThreadDispatcher(() =>
+            i6kl.K6kv.W6XH(() =>
             {
-                // The window closes first, and then the driver management object is told that the
-                // details dialog has closed.
+                // The window closes first, and then the main window is undimmed.
                 Close();
-                IDriverMgmt IDrvmgnmt = new IDriverMgmt();
-                IDrvmgnmt.CloseDriverDetailsDialog();
+                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
             });
         }
     }

@@ -1,0 +1,19 @@
+namespace RC
+{
+    /// <summary>
+    /// A driver with its position in the scanned list (the driver updater pairs them to filter by
+    /// position).
+    /// </summary>
+    public sealed class xF<T1, T2>
+    {
+        public xF(T1 i, T2 position)
+        {
+            this.i = i;
+            this.position = position;
+        }
+
+        public T1 i { get; }
+
+        public T2 position { get; }
+    }
+}
