@@ -15,6 +15,11 @@ namespace g68U
 {
     public partial class d68V : IDisposable
     {
+        /// <summary>Asks whether the running program holding a startup file may be closed.</summary>
+        public delegate void QqiF(object sender, string ProcessName, ref bool Close);
+        /// <summary>Shows a startup item in the log.</summary>
+        public delegate void Jqip(object sender, B6go.I6gR.Iqi3 StartUpProgram);
+
         private string platform;
         private List<B6go.I6gR.Iqi3> startupList;
         private List<Task> taskList;
