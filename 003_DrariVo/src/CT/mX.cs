@@ -1,36 +1,33 @@
-using System.Collections.Generic;
-
 namespace CT
 {
     /// <summary>
-    /// A driver of the backup tree: its name, its position in the scanned list and its category
-    /// number. Two with the same three values are equal, so the tree lists each driver once.
+    /// A driver of the backup tree: its name, its key and the id of its category's icon. Two are
+    /// equal when all three parts are, so a list of them can be cut to its distinct drivers.
     /// </summary>
-    public sealed class mX<T1, T2, T3>
+    public class mX<TName, TKey, TId>
     {
-        public mX(T1 name, T2 driverKey, T3 catId)
+        public mX(TName name, TKey driverKey, TId catId)
         {
             Name = name;
             this.driverKey = driverKey;
             CatId = catId;
         }
 
-        public T1 Name { get; }
+        public TName Name { get; }
 
-        public T2 driverKey { get; }
+        public TKey driverKey { get; }
 
-        public T3 CatId { get; }
+        public TId CatId { get; }
 
         public override bool Equals(object obj)
         {
-            return obj is mX<T1, T2, T3> other && EqualityComparer<T1>.Default.Equals(Name, other.Name)
-                && EqualityComparer<T2>.Default.Equals(driverKey, other.driverKey) && EqualityComparer<T3>.Default.Equals(CatId, other.CatId);
+            mX<TName, TKey, TId> other = obj as mX<TName, TKey, TId>;
+            return other != null && Equals(Name, other.Name) && Equals(driverKey, other.driverKey) && Equals(CatId, other.CatId);
         }
 
         public override int GetHashCode()
         {
-            return (EqualityComparer<T1>.Default.GetHashCode(Name) * 31 + EqualityComparer<T2>.Default.GetHashCode(driverKey)) * 31
-                + EqualityComparer<T3>.Default.GetHashCode(CatId);
+            return ((Name == null ? 0 : Name.GetHashCode()) * 31 + (driverKey == null ? 0 : driverKey.GetHashCode())) * 31 + (CatId == null ? 0 : CatId.GetHashCode());
         }
     }
 }

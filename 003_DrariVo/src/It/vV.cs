@@ -1,31 +1,30 @@
-using System.Collections.Generic;
-
 namespace It
 {
     /// <summary>
-    /// A driver category: its name and its number. Two with the same name and number are equal,
-    /// so the driver trees list each category once.
+    /// A driver category of the backup tree: its name and the id of its icon. Two are equal when
+    /// both parts are, so a list of them can be cut to its distinct categories.
     /// </summary>
-    public sealed class vV<T1, T2>
+    public class vV<TName, TId>
     {
-        public vV(T1 catName, T2 catId)
+        public vV(TName catName, TId catId)
         {
             CatName = catName;
             CatId = catId;
         }
 
-        public T1 CatName { get; }
+        public TName CatName { get; }
 
-        public T2 CatId { get; }
+        public TId CatId { get; }
 
         public override bool Equals(object obj)
         {
-            return obj is vV<T1, T2> other && EqualityComparer<T1>.Default.Equals(CatName, other.CatName) && EqualityComparer<T2>.Default.Equals(CatId, other.CatId);
+            vV<TName, TId> other = obj as vV<TName, TId>;
+            return other != null && Equals(CatName, other.CatName) && Equals(CatId, other.CatId);
         }
 
         public override int GetHashCode()
         {
-            return EqualityComparer<T1>.Default.GetHashCode(CatName) * 31 + EqualityComparer<T2>.Default.GetHashCode(CatId);
+            return (CatName == null ? 0 : CatName.GetHashCode()) * 31 + (CatId == null ? 0 : CatId.GetHashCode());
         }
     }
 }

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 namespace p6oK
 {
     /// <summary>
-    /// The drivers in the backup archives that the driver updater has listed, for the restore
-    /// tree.
+    /// The drivers of the backup lists downloaded for restore, which the backup tree groups by
+    /// location and category; k6oG is set when there were none and the tree shows its placeholder.
     /// </summary>
     public static class i6oc
     {
         public static List<f6Ri.x6Re> v6os = new List<f6Ri.x6Re>();
 
-        /// <summary>True when there is nothing to restore, and the tree shows its placeholder.</summary>
         public static bool k6oG;
     }
 }
