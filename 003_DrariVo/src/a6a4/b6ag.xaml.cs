@@ -17,12 +17,12 @@ using System.Windows.Media.Imaging;
 using WelteRo.Forms;
 using Windows.Security.Credentials.UI;
 
-namespace WelteRo.UserControls
+namespace a6a4
 {
     /// <summary>
     /// Interaction logic for ucIdentityProtector.xaml
     /// </summary>
-    public partial class UcIdentityProtector : UserControl
+    public partial class b6ag : UserControl
     {
         public Log Logger = new Log();
 
@@ -151,7 +151,7 @@ namespace WelteRo.UserControls
         /// <summary>
         ///  Initializes a new instance of the UcIdentityProtector class.
         /// </summary>
-        public UcIdentityProtector(Window _window)
+        public b6ag(Window _window)
         {
             try
             {

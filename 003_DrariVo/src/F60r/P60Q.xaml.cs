@@ -13,14 +13,14 @@ using System.Windows.Input;
 using WelteRo;
 using ScanDll;
 
-namespace AdvancedCleaner.UserControls
+namespace F60r
 {
     /// <summary>
     /// Interaction logic for ucSecurity.xaml
     /// </summary>
-    public partial class ucSecurity : UserControl
+    public partial class P60Q : UserControl
     {
-        public ucSecurity()
+        public P60Q()
         {
             InitializeComponent();
         }

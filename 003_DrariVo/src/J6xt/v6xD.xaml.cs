@@ -15,9 +15,9 @@ using DrariVo.Popups;
 using DrariVo.Scanning;
 using DrariVo.Settings;
 
-namespace DrariVo.Usercontrols
+namespace J6xt
 {
-  public partial class UCSpaceManager : UserControl, IComponentConnector
+  public partial class v6xD : UserControl, IComponentConnector
   {
     public static StringBuilder StatusBuilder = new StringBuilder(11);
     public Window ParentWindow;
@@ -30,7 +30,7 @@ namespace DrariVo.Usercontrols
     /// LoadStrings has to run before ApplyLanguageLayout so the layout is sized for the translated
     /// captions. Any exception is logged and leaves the control only partly set up.
     /// </summary>
-    public UCSpaceManager(Window parentWindow)
+    public v6xD(Window parentWindow)
     {
       try
       {

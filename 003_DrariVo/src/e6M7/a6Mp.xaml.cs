@@ -29,7 +29,7 @@ namespace e6M7
     /// <summary>
     /// Interaction logic for UCUninstall.xaml
     /// </summary>
-    public partial class ucUninstall : UserControl
+    public partial class a6Mp : UserControl
     {
         /// <summary>
         /// Logger used by this page.
@@ -122,9 +122,9 @@ namespace e6M7
         #region Constructor
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="ucUninstall"/> class.
+        /// Initializes a new instance of the <see cref="a6Mp"/> class.
         /// </summary>
-        public ucUninstall(Window win)
+        public a6Mp(Window win)
         {
             try
             {

@@ -1,6 +1,6 @@
-namespace DrariVo.Usercontrols
+namespace k6nq
 {
-    public partial class UcLargeFiles : System.Windows.Controls.UserControl
+    public partial class n6n6 : System.Windows.Controls.UserControl
     {
         private Scanning.LargeFileScanner fileScanner;
         public Logging.ErrorLogger logger;
@@ -21,7 +21,7 @@ namespace DrariVo.Usercontrols
         /// </summary>
         public static System.Collections.ObjectModel.ObservableCollection<Models.LargeFileItem> LargeFiles { get; set; }
 
-        static UcLargeFiles()
+        static n6n6()
         {
             // Built once for all instances.
             DefaultTabBrush = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#0063d2");
@@ -32,7 +32,7 @@ namespace DrariVo.Usercontrols
         /// 10 MB") and starts a scan at once. Any failure is only logged, so the control may be
         /// shown half-initialized.
         /// </summary>
-        public UcLargeFiles(System.Windows.Window a)
+        public n6n6(System.Windows.Window a)
         {
             fileScanner = new Scanning.LargeFileScanner();
             logger = new Logging.ErrorLogger();

@@ -17,9 +17,9 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using static DrariVo.DiskAnalyzer;
 
-namespace DrariVo
+namespace X6nm
 {
-    public partial class UcDiskAnalyzer : UserControl
+    public partial class S6n1 : UserControl
     {
         /// <summary>
         /// DiskAnalyzer class: for disk analyzer
@@ -49,7 +49,7 @@ namespace DrariVo
         /// <summary>
         /// Constructor of Class
         /// </summary>
-        public UcDiskAnalyzer()//Constructor
+        public S6n1()//Constructor
         {
             InitializeComponent();
 

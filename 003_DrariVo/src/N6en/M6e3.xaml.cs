@@ -20,7 +20,7 @@ namespace N6en
     /// <summary>
     /// Interaction logic for UCAppManager.xaml
     /// </summary>
-    public partial class UCAppManager : UserControl
+    public partial class M6e3 : UserControl
     {
         public static ObservableCollection<j65A> DeleteItemsCollection { get; set; }
 
@@ -40,7 +40,7 @@ namespace N6en
         /// exist from then on. The startup tab is opened at the end, so the control starts on the
         /// startup view. Any failure is logged and the control is left as far as it got.
         /// </summary>
-        public UCAppManager(Window m_parentWindow)
+        public M6e3(Window m_parentWindow)
         {
             objRegMethods = new RegistryMethods();
             objHDDDetail = null;

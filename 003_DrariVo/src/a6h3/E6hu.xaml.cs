@@ -9,11 +9,11 @@ namespace a6h3
     /// <summary>
     /// Interaction logic for UCAboutUs.xaml
     /// </summary>
-    public partial class UCAboutUs : UserControl
+    public partial class E6hu : UserControl
     {
         public wCA.pCB dbManagement;
         public JdY.RdI logger;
-        public UCAboutUs()
+        public E6hu()
         {
             InitializeComponent();
 
