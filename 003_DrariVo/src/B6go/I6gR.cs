@@ -346,6 +346,9 @@ namespace B6go {
                 return num;
             }
             public bool Aq5o = false;
+            /// <summary>The detection that marked the item infected.</summary>
+            public string ThreatName;
+            public void Pqiy( string value ) { this.ThreatName = value; }
         }
         public enum eCurrentStatus {
             Disabled = 0,

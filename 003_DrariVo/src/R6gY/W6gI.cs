@@ -34,6 +34,20 @@ namespace R6gY
             return icon;
         }
 
+        /// <summary>The icon of an installed product found by its name under HKCR\Installer\Products; null when none.</summary>
+        public Icon e64q(string productName)
+        {
+            using (var products = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"Installer\Products"))
+            {
+                if (products == null) return null;
+                foreach (string name in products.GetSubKeyNames())
+                    using (var product = products.OpenSubKey(name))
+                        if (product != null && productName == Convert.ToString(product.GetValue("ProductName")) && product.GetValue("ProductIcon") != null)
+                            return C646(product.GetValue("ProductIcon").ToString());
+            }
+            return null;
+        }
+
         /// <summary>Lets go of the last icon; the entry keeps its own reference.</summary>
         public void D64D()
         {

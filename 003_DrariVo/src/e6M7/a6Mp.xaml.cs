@@ -170,6 +170,8 @@ namespace e6M7
         /// Starts the uninstall manager scan when the list is empty or a rescan is requested.
         /// </summary>
         /// <param name="isRescan">Forces the scan even when the list has items.</param>
+        public void z6M2(bool isRescan = false) { getRunningUninstallSoftware(isRescan); }
+
         public void getRunningUninstallSoftware(bool isRescan = false)
         {
             try
@@ -315,7 +317,7 @@ namespace e6M7
         /// Loads the list of installed apps.
         /// </summary>
         /// <param name="viewType">true to read the installed software again.</param>
-        public void LoadUnistallList(bool viewType = true)
+        public void P6MP(bool viewType = true)
         {
             try
             {
@@ -418,7 +420,7 @@ namespace e6M7
                                     {
                                         using (RegistryKey key = rk.OpenSubKey(skeyName))
                                         {
-                                            bool result = K6kv.m6AT(key);
+                                            bool result = K6kv.IsProgramVisible(key);
                                             if (result)
                                             {
                                                 object objDisplayname = key.GetValue("DisplayName");
@@ -442,7 +444,7 @@ namespace e6M7
                                                         // Without a usable InstallDate the value comes from
                                                         // w6hX.i6hB for the key and is set to noon of that
                                                         // day.
-                                                        newItem.InstallDate = (w6hX.i6hB(key.ToString()).Date).AddHours(12);
+                                                        newItem.InstallDate = (RegKeyTime.GetLastWriteTime(key.ToString()).Date).AddHours(12);
 
                                                         // A date whose text contains "1601" is treated as no
                                                         // date; 1601 is the FILETIME epoch, the year a zero

@@ -403,7 +403,7 @@ namespace j6h5
                 {
                     // The startup tab is handed to e6Gw only after a full (non-manual) load that
                     // found items, when Iqts is false and tab index 11 is selected.
-                    if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.K6kv.h6CL.DALDARATabControl.SelectedIndex == 11)
+                    if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.K6kv.h6CL.APCTabControl.SelectedIndex == 11)
                     {
                         i6kl.K6kv.h6CL.e6Gw(i6kl.K6kv.eTab.TbStartup);
                     }
@@ -458,7 +458,7 @@ namespace j6h5
                 cqVA.pqVB.aqDl = xGX.zGk.rTS(null);
                 V64f StartupManagerObj = new V64f();
                 startupItems = new List<Iqi3>(StartupManagerObj.y6N9());
-                vSN.aS4.PSU<Iqi3, string>(startupItems, x => x.Item);
+                jOY.CommonExtensions.SortBy<Iqi3, string>(startupItems, x => x.Item);
                 Ghf.zhy.COP = true;
                 // Ghf.zhy.COP is raised only while r6hY scans the list and is lowered right after
                 // it. An exception inside r6hY is caught there, so the flag is still reset here.
@@ -521,7 +521,7 @@ namespace j6h5
                 cqVA.pqVB.aqDl = xGX.zGk.rTS(null);
                 g68U.d68V StartupManagerObj = new g68U.d68V();
                 List<Iqi3> StartupItemsList = new List<Iqi3>(StartupManagerObj.V68G());
-                vSN.aS4.PSU<Iqi3, string>(StartupItemsList, x => x.Item);
+                jOY.CommonExtensions.SortBy<Iqi3, string>(StartupItemsList, x => x.Item);
                 StartupManagerObj.Dispose();
                 StartupManagerObj = null;
                 foreach (Iqi3 startupItem in StartupItemsList)
@@ -793,9 +793,9 @@ namespace j6h5
 
                     for (int d = 0; d < items.Count; d++)
                     {
-                        if (!items[d].tq5V())
+                        if (!items[d].GetIsSelected())
                         {
-                            items[d].sqih(B6go.I6gR.eScanStatus.Clean);
+                            items[d].SetScanStatus(B6go.I6gR.eScanStatus.Clean);
                             svm.ScanFile(new System.IO.FileInfo(items[d].FilePath), String.Empty);
                         }
                     }
@@ -819,7 +819,7 @@ namespace j6h5
                                                                 && x.kq59() == updateValue.kq59() && x.yq5S() == updateValue.yq5S());
                                 if (infected > -1)
                                 {
-                                    items[infected].sqih(B6go.I6gR.eScanStatus.Infected);
+                                    items[infected].SetScanStatus(B6go.I6gR.eScanStatus.Infected);
                                     // The detection key from blT() is stored on the item together
                                     // with the Infected status.
                                     items[infected].Pqiy(detections.Key);
@@ -1053,7 +1053,7 @@ namespace j6h5
                 // early from here.
                 if (StartupListView.Items.Count == 0 | bRefreshScan)
                 {
-                    i6kl.K6kv.T6j9 = i6kl.K6kv.DALDARAAction.StartupManagerScan;
+                    i6kl.K6kv.T6j9 = i6kl.K6kv.APCAction.StartupManagerScan;
                     BackgroundWorker bwStartupLauncherProcesses = new BackgroundWorker();
                     // Removing the handlers before adding them keeps each one attached only once.
                     // The worker is created just above, so there is nothing to remove here, and
