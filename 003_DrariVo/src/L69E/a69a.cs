@@ -47,6 +47,7 @@ namespace L69E
         public void d69I(string value) { valueName = value; }
         public string A69z() { return value; }
         public void c669(string value) { this.value = value; }
+        public pex.eActionToPerform Lhp() { return actionToPerform; }
         public void I66K(pex.eActionToPerform value) { actionToPerform = value; }
         public pex.eRestartType d69h() { return restartType; }
         public void x69v(pex.eRestartType value) { restartType = value; }
@@ -54,5 +55,6 @@ namespace L69E
         public void D66U(string value) { serviceName = value; }
         /// <summary>Set for a setting that is no policy flag (Explorer's folder options, Internet Explorer's commands).</summary>
         public void w66Z(bool value) { notPolicy = value; }
+        public bool rh4() { return notPolicy; }
     }
 }

@@ -1,0 +1,15 @@
+namespace S6HI
+{
+    public partial class q6Hm : System.Windows.Controls.UserControl
+    {
+        /// <summary>
+        /// Builds the scan screen. Its list panel and footer text are public so other code can fill
+        /// them with rows.
+        /// </summary>
+        public q6Hm()
+        {
+            // Named elements such as SPScanItems stay null until this call loads the markup.
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using cqVA;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace z6yz
+{
+    public partial class w6yY : Window
+    {
+        public w6yY()
+        {
+            oSwT.HSwG.mSjp();
+            this.InitializeComponent();
+            LoadIniStrings();
+        }
+
+        /// <summary>
+        /// Fills the title text. If loading fails, the error is logged and the title stays empty
+        /// rather than stopping the dialog.
+        /// </summary>
+        private void LoadIniStrings()
+        {
+            try
+            {
+                this.title.Text = pqVB.YqDi;
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.wV9("ScanCompletedDialog | LoadIniStrings | Exception: ", ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Closes the dialog first and then makes the follow-up call on the same shared object. The
+        /// close button below does the same, so both exits behave alike.
+        /// </summary>
+        private void BtnOK_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                this.Close();
+                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.wV9("ScanCompletedDialog | BtnOK_Click | Exception: ", ex.Message);
+            }
+        }
+
+        private void ImgClose_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                this.Close();
+                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+            }
+            catch (Exception ex)
+            {
+                i6kl.K6kv.h6CL.U62d.wV9("ScanCompletedDialog | ImgClose_MouseDown | Exception: ", ex.Message);
+            }
+        }
+
+        static w6yY()
+        {
+            gSXj.kSXC.BSXE();
+        }
+    }
+}
