@@ -8,7 +8,6 @@ using System.Windows.Media.Imaging;
 using j6h5;
 using JdY;
 using System.Windows.Threading;
-using p65b;
 using e6M7;
 using i6kl;
 using y6ed;
@@ -22,7 +21,6 @@ namespace N6en
     /// </summary>
     public partial class M6e3 : UserControl
     {
-        public static ObservableCollection<j65A> DeleteItemsCollection { get; set; }
 
         /// <summary>
         /// This is a static builder shared by every instance. 11 is only its starting capacity, not
@@ -30,8 +28,7 @@ namespace N6en
         /// </summary>
         public static System.Text.StringBuilder sbLogStarupMgr = new System.Text.StringBuilder(11);
         public System.Windows.Window parentWindow;
-        public RegistryMethods objRegMethods;
-        public ucScanProgressBar objHDDDetail;
+        public RdI objRegMethods;
         private bool isStartupTab;
 
 
@@ -42,8 +39,7 @@ namespace N6en
         /// </summary>
         public M6e3(Window m_parentWindow)
         {
-            objRegMethods = new RegistryMethods();
-            objHDDDetail = null;
+            objRegMethods = new RdI();
             isStartupTab = false;
             try
             {
@@ -56,7 +52,7 @@ namespace N6en
             }
             catch (Exception ex)
             {
-                objRegMethods.LogError("Exception | UCRescueCentre() | " + ex.Message);
+                objRegMethods.cV6("Exception | UCRescueCentre() | " + ex.Message);
             }
         }
 
@@ -70,11 +66,11 @@ namespace N6en
         {
             try
             {
-                if (clsCommon.GetLocaleInfo() != null)
+                if (AqN5.rqZp() != null)
                 {
-                    if (clsCommon.GetLocaleInfo().GetShortLocaleName().ToLower() != "en")
+                    if (AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        switch (clsCommon.GetLocaleInfo().GetShortLocaleName().ToLower())
+                        switch (AqN5.rqZp().YqNf().ToLower())
                         {
                             case "ru":
                                 {
@@ -197,7 +193,7 @@ namespace N6en
             }
             catch (Exception exception)
             {
-                objRegMethods.LogError("Recycle_Multilingual() ", exception.Message);
+                objRegMethods.wV9("Recycle_Multilingual() ", exception.Message);
             }
         }
 
@@ -228,26 +224,14 @@ namespace N6en
         {
             try
             {
-                TbStartupManager.Header = (object)WPFMUI.XMessageBox.LoadString("IDS_StartupManager");
-                TbUninstallManager.Header = (object)WPFMUI.XMessageBox.LoadString("IDS_APP_MANGER_TAB_UNINSTALL");
-                RefreshNowText.Text = WPFMUI.XMessageBox.LoadString("IDS_BTN_RescanNow");
-                txtSearch.Header = WPFMUI.XMessageBox.LoadString("IDS_STR_SEARCH_HEADER");
+                TbStartupManager.Header = (object)vqdk.IqdW.LoadString("IDS_StartupManager");
+                TbUninstallManager.Header = (object)vqdk.IqdW.LoadString("IDS_APP_MANGER_TAB_UNINSTALL");
+                RefreshNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
+                txtSearch.Header = vqdk.IqdW.LoadString("IDS_STR_SEARCH_HEADER");
             }
-            catch (Exception ex) { objRegMethods.LogError("Exception | loadStrings() | " + ex.Message); }
+            catch (Exception ex) { objRegMethods.cV6("Exception | loadStrings() | " + ex.Message); }
         }
 
-
-        /// <summary>
-        /// A new progress bar is created and shown on every call. The field keeps only the latest
-        /// one.
-        /// </summary>
-        public ucScanProgressBar progBar()
-        {
-            objHDDDetail = new ucScanProgressBar(parentWindow);
-            objHDDDetail.ShowProgressBar();
-
-            return objHDDDetail;
-        }
 
         /// <summary>
         /// Switches the visible list by tab name. Any name other than "TbUninstallManager" falls
@@ -272,19 +256,19 @@ namespace N6en
                             // The uninstall view is created lazily on the shared scanner instance
                             // and kept there, so later switches reuse the same control and its
                             // list.
-                            if (UCAllScenarioScanner.objUCAllScenarioScanner.objUCUninstall == null)
+                            if (K6kv.h6CL.m67R == null)
                             {
-                                UCAllScenarioScanner.objUCAllScenarioScanner.objUCUninstall = new UCUninstall(UCAllScenarioScanner.objUCAllScenarioScanner);
+                                K6kv.h6CL.m67R = new a6Mp(K6kv.h6CL);
                             }
-                            TbUninstallManager.Content = UCAllScenarioScanner.objUCAllScenarioScanner.objUCUninstall;
+                            TbUninstallManager.Content = K6kv.h6CL.m67R;
                             ShowUninstallManagerCount();
                             // The search target is reset to null before being reassigned. If the
                             // list view does not exist yet, the search box is then left unbound
                             // rather than still pointing at the other tab's list.
                             txtSearch.TargetControl = null;
-                            if (UCAllScenarioScanner.objUCAllScenarioScanner.objUCUninstall.UninstallListView != null)
+                            if (K6kv.h6CL.m67R.UninstallListView != null)
                             {
-                                txtSearch.TargetControl = UCAllScenarioScanner.objUCAllScenarioScanner.objUCUninstall.UninstallListView;
+                                txtSearch.TargetControl = K6kv.h6CL.m67R.UninstallListView;
                             }
 
                             // The active and inactive badge and tab images are swapped together
@@ -298,12 +282,12 @@ namespace N6en
                             // While a scan for this tab is running, both this rescan button and
                             // the scanner's refresh button are disabled, so a second scan cannot
                             // be started from either one.
-                            if (clsGlobalVariables.isUninstallScanning == true)
+                            if (pqVB.wqDZ == true)
                             {
-                                UCAllScenarioScanner.objUCAllScenarioScanner.SetRefreshBtnVisibility(false, TCAppManager.SelectedIndex);
+                                K6kv.h6CL.l6Ah(false, TCAppManager.SelectedIndex);
                                 StartupRefreshBtn.IsEnabled = false;
                             }
-                            else { UCAllScenarioScanner.objUCAllScenarioScanner.SetRefreshBtnVisibility(true, TCAppManager.SelectedIndex); StartupRefreshBtn.IsEnabled = true; }
+                            else { K6kv.h6CL.l6Ah(true, TCAppManager.SelectedIndex); StartupRefreshBtn.IsEnabled = true; }
                             break;
                         }
                     case "TbStartupManager":
@@ -311,47 +295,47 @@ namespace N6en
                         {
                             isStartupTab = true;
                             TCAppManager.SelectedIndex = 1;
-                            if (UCAllScenarioScanner.objUCAllScenarioScanner.objUCStartupManager == null)
+                            if (K6kv.h6CL.U67i == null)
                             {
-                                UCAllScenarioScanner.objUCAllScenarioScanner.objUCStartupManager = new UCStartupManager(UCAllScenarioScanner.objUCAllScenarioScanner);
+                                K6kv.h6CL.U67i = new L6hi(K6kv.h6CL);
                             }
 
                             // A count of zero leaves the tab's Tag null instead of 0.
-                            if (clsGlobalVariables.startupbtn == 0L)
+                            if (pqVB.fqtt == 0L)
                             {
                                 TbStartupManager.Tag = null;
                             }
                             else
                             {
-                                TbStartupManager.Tag = clsGlobalVariables.startupbtn;
+                                TbStartupManager.Tag = pqVB.fqtt;
                             }
 
-                            TbStartupManager.Content = UCAllScenarioScanner.objUCAllScenarioScanner.objUCStartupManager;
+                            TbStartupManager.Content = K6kv.h6CL.U67i;
                             ShowStartupManagerCount();
                             txtSearch.TargetControl = null;
-                            if (UCAllScenarioScanner.objUCAllScenarioScanner.objUCStartupManager.StartupListView != null)
+                            if (K6kv.h6CL.U67i.StartupListView != null)
                             {
-                                txtSearch.TargetControl = UCAllScenarioScanner.objUCAllScenarioScanner.objUCStartupManager.StartupListView;
+                                txtSearch.TargetControl = K6kv.h6CL.U67i.StartupListView;
                             }
                             imgCountStartupManagerFiles.Source = new BitmapImage(new Uri(@"..\Resources\Latest\counts-bg-active.png", UriKind.Relative));
                             imgCountLargeFiles.Source = new BitmapImage(new Uri(@"..\Resources\Latest\counts-bg-in-active.png", UriKind.Relative));
                             imgStartupManager.Source = new BitmapImage(new Uri(@"..\Resources\Latest\startup-items-active.png", UriKind.Relative));
                             imgUninstallManager.Source = new BitmapImage(new Uri(@"..\Resources\Latest\uninstall-manager-disable.png", UriKind.Relative));
-                            if (clsGlobalVariables.isStartupScanning == true)
+                            if (pqVB.bqDN == true)
                             {
-                                UCAllScenarioScanner.objUCAllScenarioScanner.SetRefreshBtnVisibility(false, TCAppManager.SelectedIndex);
+                                K6kv.h6CL.l6Ah(false, TCAppManager.SelectedIndex);
                                 StartupRefreshBtn.IsEnabled = false;
                             }
                             else
                             {
-                                UCAllScenarioScanner.objUCAllScenarioScanner.SetRefreshBtnVisibility(true, TCAppManager.SelectedIndex);
+                                K6kv.h6CL.l6Ah(true, TCAppManager.SelectedIndex);
                                 StartupRefreshBtn.IsEnabled = true;
                             }
                             break;
                         }
                 }
             }
-            catch (Exception ex) { objRegMethods.LogError("Exception | TCResueCentre_SelectionChanged() | " + ex.Message); }
+            catch (Exception ex) { objRegMethods.cV6("Exception | TCResueCentre_SelectionChanged() | " + ex.Message); }
         }
 
         /// <summary>
@@ -362,18 +346,18 @@ namespace N6en
         {
             try
             {
-                UCAllScenarioScanner.RunOnDispatcher(new Action(FuncUpdateTbSMStartup));
+                K6kv.W6XH(new Action(FuncUpdateTbSMStartup));
             }
-            catch (Exception ex) { objRegMethods.LogError("ShowStartupManagerCount()", ex.Message); }
+            catch (Exception ex) { objRegMethods.wV9("ShowStartupManagerCount()", ex.Message); }
         }
 
         public void ShowUninstallManagerCount()
         {
             try
             {
-                UCAllScenarioScanner.RunOnDispatcher(new Action(FuncUpdateTbUMUninstall));
+                K6kv.W6XH(new Action(FuncUpdateTbUMUninstall));
             }
-            catch (Exception ex) { objRegMethods.LogError("ShowUninstallManagerCount()", ex.Message); }
+            catch (Exception ex) { objRegMethods.wV9("ShowUninstallManagerCount()", ex.Message); }
         }
 
         /// <summary>
@@ -396,7 +380,7 @@ namespace N6en
                     }
                 }
             }
-            catch (Exception ex) { objRegMethods.LogError("TCResueCentre_PreviewMouseLeftButtonDown()", ex.Message); }
+            catch (Exception ex) { objRegMethods.wV9("TCResueCentre_PreviewMouseLeftButtonDown()", ex.Message); }
         }
 
         /// <summary>
@@ -407,14 +391,14 @@ namespace N6en
         {
             try
             {
-                if (isStartupTab) { UCAllScenarioScanner.objUCAllScenarioScanner.objUCStartupManager.RefreshStartupManager(null, null); }
-                else { UCAllScenarioScanner.objUCAllScenarioScanner.objUCUninstall.btnRefreshUninstallManager_Click(null, null); }
+                if (isStartupTab) { K6kv.h6CL.U67i.C6hz(null, null); }
+                else { K6kv.h6CL.m67R.StartupRefreshBtn_Click(null, null); }
             }
-            catch (Exception ex) { objRegMethods.LogError("StartupRefreshBtn_Click()", ex.Message); }
+            catch (Exception ex) { objRegMethods.wV9("StartupRefreshBtn_Click()", ex.Message); }
         }
 
         /// <summary>
-        /// Refreshes the startup heading and badge from clsGlobalVariables.startupbtn. The heading
+        /// Refreshes the startup heading and badge from pqVB.fqtt. The heading
         /// text is written only while the startup tab (index 1) is selected, so it never overwrites
         /// the uninstall heading. The badge is updated whatever tab is active.
         /// </summary>
@@ -427,24 +411,24 @@ namespace N6en
                 // The singular string is picked only for exactly one item. Zero and every other
                 // count use the plural string, and the zero case is then replaced by the no-items
                 // text below.
-                if (clsGlobalVariables.startupbtn == 1) { StrItem = WPFMUI.XMessageBox.LoadString("IDS_MSG_ItemFound"); } else { StrItem = WPFMUI.XMessageBox.LoadString("IDS_MSG_ItemsFound"); }
-                if (clsGlobalVariables.startupbtn == 0)
+                if (pqVB.fqtt == 1) { StrItem = vqdk.IqdW.LoadString("IDS_MSG_ItemFound"); } else { StrItem = vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"); }
+                if (pqVB.fqtt == 0)
                 {
-                    TxtAppHeading.Text = String.Format(WPFMUI.XMessageBox.LoadString("IDS_StartupManager_Colon"), WPFMUI.XMessageBox.LoadString("IDS_STR_NO_ITEMS_FOUND"));
+                    TxtAppHeading.Text = String.Format(vqdk.IqdW.LoadString("IDS_StartupManager_Colon"), vqdk.IqdW.LoadString("IDS_STR_NO_ITEMS_FOUND"));
                 }
                 else
                 {
-                    TxtAppHeading.Text = String.Format(WPFMUI.XMessageBox.LoadString("IDS_StartupManager_Colon"), String.Format(StrItem, clsGlobalVariables.startupbtn));
+                    TxtAppHeading.Text = String.Format(vqdk.IqdW.LoadString("IDS_StartupManager_Colon"), String.Format(StrItem, pqVB.fqtt));
                 }
-                Temporary_Desc.Text = WPFMUI.XMessageBox.LoadString("IDS_STARTUP_DESC");
+                Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_STARTUP_DESC");
             }
-            if (clsGlobalVariables.startupbtn > 0)
+            if (pqVB.fqtt > 0)
             {
                 stpnlTbStartupManager.Visibility = Visibility.Visible;
                 // The count is checked by its digit count, so any value of 1000 or more shows
                 // "999+". For example, 1250 has four digits and gives "999+", while 999 is shown
                 // as is. The full number stays available in the tooltip.
-                if (clsGlobalVariables.startupbtn.ToString().Length > 3)
+                if (pqVB.fqtt.ToString().Length > 3)
                 {
                     lblCountTbStartupManager.Content = "999+";
                     // The "999+" margin is set here, but the plain-number branch never puts it
@@ -454,9 +438,9 @@ namespace N6en
                 }
                 else
                 {
-                    lblCountTbStartupManager.Content = clsGlobalVariables.startupbtn;
+                    lblCountTbStartupManager.Content = pqVB.fqtt;
                 }
-                lblCountTbStartupManager.ToolTip = clsGlobalVariables.startupbtn;
+                lblCountTbStartupManager.ToolTip = pqVB.fqtt;
             }
             else
             {
@@ -473,32 +457,32 @@ namespace N6en
             string StrItem = string.Empty;
             if (TCAppManager.SelectedIndex == 3)
             {
-                if (clsGlobalVariables.uninstallbtn == 1) { StrItem = WPFMUI.XMessageBox.LoadString("IDS_MSG_ItemFound"); } else { StrItem = WPFMUI.XMessageBox.LoadString("IDS_MSG_ItemsFound"); }
-                if (clsGlobalVariables.uninstallbtn == 0)
+                if (pqVB.Xqtk == 1) { StrItem = vqdk.IqdW.LoadString("IDS_MSG_ItemFound"); } else { StrItem = vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"); }
+                if (pqVB.Xqtk == 0)
                 {
-                    TxtAppHeading.Text = WPFMUI.XMessageBox.LoadString("IDS_STR_UNINSTALL_HEADING") + ": " + WPFMUI.XMessageBox.LoadString("IDS_STR_NO_ITEMS_FOUND");
+                    TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_STR_UNINSTALL_HEADING") + ": " + vqdk.IqdW.LoadString("IDS_STR_NO_ITEMS_FOUND");
                 }
                 else
                 {
-                    TxtAppHeading.Text = WPFMUI.XMessageBox.LoadString("IDS_STR_UNINSTALL_HEADING") + ": " + String.Format(StrItem, clsGlobalVariables.uninstallbtn);
+                    TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_STR_UNINSTALL_HEADING") + ": " + String.Format(StrItem, pqVB.Xqtk);
                 }
-                Temporary_Desc.Text = WPFMUI.XMessageBox.LoadString("IDS_STR_UNINSTALL_HEADING_2");
+                Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_STR_UNINSTALL_HEADING_2");
             }
-            if (clsGlobalVariables.uninstallbtn > 0)
+            if (pqVB.Xqtk > 0)
             {
                 stpnlTbUninstallManager.Visibility = Visibility.Visible;
                 // Same four-digit rule as the startup badge: 1000 or more shows "999+", and the
                 // margin is not restored for smaller counts.
-                if (clsGlobalVariables.uninstallbtn.ToString().Length > 3)
+                if (pqVB.Xqtk.ToString().Length > 3)
                 {
                     lblCountTbUninstallManager.Text = "999+";
                     lblCountTbUninstallManager.Margin = new Thickness(18, 10, 0, 0);
                 }
                 else
                 {
-                    lblCountTbUninstallManager.Text = clsGlobalVariables.uninstallbtn.ToString();
+                    lblCountTbUninstallManager.Text = pqVB.Xqtk.ToString();
                 }
-                lblCountTbUninstallManager.ToolTip = clsGlobalVariables.uninstallbtn.ToString();
+                lblCountTbUninstallManager.ToolTip = pqVB.Xqtk.ToString();
 
             }
             else

@@ -4,7 +4,7 @@ using IPAP;
 using lPF5;
 using LPH3;
 using nPKi;
-using OPLG;
+using U6Y5;
 using ScanDll;
 using System;
 using System.Collections.Generic;
