@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using AdvancedCleaner.Classes;
+using i6kl;
 using System.Diagnostics;
 using System.IO;
 using Microsoft.Win32.TaskScheduler;
@@ -29,13 +29,13 @@ namespace F60r
         {
             try
             {
-                if (LanguageManager.GetInstance() != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // English is the layout the XAML is designed for, so it is left untouched; any
                     // code not listed below also keeps the default layout.
-                    if (LanguageManager.GetInstance().GetLanguageCode().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        switch (LanguageManager.GetInstance().GetLanguageCode().ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
                             // Each case pulls the update button left by a fixed amount to sit
                             // beside the localized label, and shrinks fonts where translated text
@@ -108,45 +108,45 @@ namespace F60r
         {
             try
             {
-                btnBuyNowText.Text = LanguageXMLParser.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
-                lblSystemStatus.Content = LanguageXMLParser.LoadString("IDS_SECURITY_STATUS");
-                tbSystemStatusDesc.Text = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_DESC");
-                lblWindowDefender.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_WINDOWS_DEFENDER");
-                BtnDefenderStatus.Text = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_WINDOWS_DEFENDER_VIEW_BUTTON");
-                lblWindowsFirewall.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_WINDOWS_FIREWALL");
-                BtnFirewallStatus.Text = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_WINDOWS_FIREWALL_VIEW_BUTTON");
-                lblWindowsUpdate.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_WINDOWS_UPDATE");
-                BtnUpdateStatus.Text = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_WINDOWS_UPDATE_VIEW_BUTTON");
-                lblRecommended.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR");
-                lblOfferTitle.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_TITLE");
-                lblOfferDesc.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_DESC");
-                lblOfferDesc.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_DESC");
-                lblOfferStr2.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR2");
-                lblOfferStr3.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR3");
-                lblOfferStr4.Content = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR4");
+                btnBuyNowText.Text = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                lblSystemStatus.Content = vqdk.IqdW.LoadString("IDS_SECURITY_STATUS");
+                tbSystemStatusDesc.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_DESC");
+                lblWindowDefender.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_WINDOWS_DEFENDER");
+                BtnDefenderStatus.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_WINDOWS_DEFENDER_VIEW_BUTTON");
+                lblWindowsFirewall.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_WINDOWS_FIREWALL");
+                BtnFirewallStatus.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_WINDOWS_FIREWALL_VIEW_BUTTON");
+                lblWindowsUpdate.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_WINDOWS_UPDATE");
+                BtnUpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_WINDOWS_UPDATE_VIEW_BUTTON");
+                lblRecommended.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR");
+                lblOfferTitle.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_TITLE");
+                lblOfferDesc.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_DESC");
+                lblOfferDesc.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_DESC");
+                lblOfferStr2.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR2");
+                lblOfferStr3.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR3");
+                lblOfferStr4.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR4");
                 // Cleared first because the inlines below are appended, not replaced.
                 lblOfferStr5.Inlines.Clear();
-                Hyperlink lblEulaText = new Hyperlink(new Run(LanguageXMLParser.LoadString("IDS_ABOUT_US_Eula")));
+                Hyperlink lblEulaText = new Hyperlink(new Run(vqdk.IqdW.LoadString("IDS_ABOUT_US_Eula")));
                 lblEulaText.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#3c87e7");
                 lblEulaText.Click += new RoutedEventHandler(LinkEula_Click);
-                Hyperlink lblPPText = new Hyperlink(new Run(LanguageXMLParser.LoadString("IDS_ABOUT_US_PP")));
+                Hyperlink lblPPText = new Hyperlink(new Run(vqdk.IqdW.LoadString("IDS_ABOUT_US_PP")));
                 lblPPText.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#3c87e7");
                 lblPPText.Click += new RoutedEventHandler(PP_Click);
                 // Sentence assembled as: STR5, EULA link, STR6, privacy link, with spaces added
                 // around the middle text.
-                lblOfferStr5.Inlines.Add(new Run(LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR5") + " "));
+                lblOfferStr5.Inlines.Add(new Run(vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR5") + " "));
                 lblOfferStr5.Inlines.Add(lblEulaText);
-                lblOfferStr5.Inlines.Add(new Run(" " + LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR6") + " "));
+                lblOfferStr5.Inlines.Add(new Run(" " + vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR6") + " "));
                 lblOfferStr5.Inlines.Add(lblPPText);
-                btnInstallOffer.Content = LanguageXMLParser.LoadString("IDS_UK_INSTALL_NOW");
-                HomeFeature1.Content = LanguageXMLParser.LoadString("IDS_STR_HOME_FEATURE1");
+                btnInstallOffer.Content = vqdk.IqdW.LoadString("IDS_UK_INSTALL_NOW");
+                HomeFeature1.Content = vqdk.IqdW.LoadString("IDS_STR_HOME_FEATURE1");
                 // Labels 2 and 3 take feature strings 4 and 2 in that order.
-                HomeFeature2.Content = LanguageXMLParser.LoadString("IDS_STR_HOME_FEATURE4");
-                HomeFeature3.Content = LanguageXMLParser.LoadString("IDS_STR_HOME_FEATURE2");
+                HomeFeature2.Content = vqdk.IqdW.LoadString("IDS_STR_HOME_FEATURE4");
+                HomeFeature3.Content = vqdk.IqdW.LoadString("IDS_STR_HOME_FEATURE2");
 
                 // Runs last, inside the same try, so an exception from any earlier string load
                 // skips the license status refresh.
-                WelcomeScan.Instance.UpdateLicenseStatus();
+                K6kv.h6CL.UpdateLicenseStatus(K6kv.D6XU());
             }
             catch (Exception)
             {
@@ -161,10 +161,10 @@ namespace F60r
                 string uEulaEnd = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["AFR_EULA"]);
                 // The language code is appended as a query parameter; "showlic=1" is sent with
                 // every request.
-                string UWebURL = string.Format("?showlic=1&lang={0}", LanguageManager.GetInstance().GetLanguageCode().ToString());
+                string UWebURL = string.Format("?showlic=1&lang={0}", gqNH.AqN5.rqZp().YqNf().ToString());
                 // The base URL comes from app settings and is joined directly with the query
                 // string, so the setting must not already contain a "?".
-                Process.Start(WelcomeScan.Instance.GetUrlWithParams(string.Format("{0}{1}", uEulaEnd, UWebURL), null, false, false));
+                Process.Start(K6kv.h6CL.o6w9(string.Format("{0}{1}", uEulaEnd, UWebURL), null, false, false));
             }
             catch (Exception)
             {
@@ -178,7 +178,7 @@ namespace F60r
             {
                 string Eula_url = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["AFR_PP"]);
                 // Unlike the EULA, no language parameter is added here.
-                Process.Start(WelcomeScan.Instance.GetUrlWithParams(Eula_url, null, false, false));
+                Process.Start(K6kv.h6CL.o6w9(Eula_url, null, false, false));
             }
             catch (Exception)
             {
@@ -200,9 +200,9 @@ namespace F60r
         /// Returns NotInstalled when the registry lookup throws, because that is the initial value
         /// and any exception is swallowed.
         /// </summary>
-        public DaldeVo.Common.PBInstalledState GetFileRecoveryInstalledState()
+        public pee.pex.PBInstalledState GetFileRecoveryInstalledState()
         {
-            DaldeVo.Common.PBInstalledState isInstalled = DaldeVo.Common.PBInstalledState.NotInstalled;
+            pee.pex.PBInstalledState isInstalled = pee.pex.PBInstalledState.NotInstalled;
             try
             {
                 // Verbatim string, so each "\\" stays as two backslashes in the path passed to
@@ -214,7 +214,7 @@ namespace F60r
                 string exeName = "";
                 int AppInstalledVersion = 0;
                 string AppInstalledPath = "";
-                RegistrySoftwareManager.RegistrySoftwareManager.Instance.CheckInstalled(out isInstalled, out AppInstalledVersion, AppPath, AppDisplayName, AppSoftwareName, AppRegistryValueName, out AppInstalledPath);
+                wkC.gk2.nwz.qm3(out isInstalled, out AppInstalledVersion, AppPath, AppDisplayName, AppSoftwareName, AppRegistryValueName, out AppInstalledPath);
             }
             catch (Exception)
             {
@@ -229,18 +229,17 @@ namespace F60r
             {
                 // Windows 7 and 8 open the classic Control Panel; 10 and 11 open the Settings
                 // page. Any other OS value does nothing.
-                switch (OSVersionInfo.GetCurrentOS())
+                switch (bDP.yDo.qDa())
                 {
-                    case DaldeVo.Common.eOS.Win7:
-                    case DaldeVo.Common.eOS.Win8:
+                    case pee.pex.eOS.Windows_7:
+                    case pee.pex.eOS.Windows_8:
                         {
                             // The Defender button opens the system page and the about page rather
                             // than a Defender-specific screen.
                             Process.Start("control", "system");
                             break;
                         }
-                    case DaldeVo.Common.eOS.Win10:
-                    case DaldeVo.Common.eOS.Win11:
+                    case pee.pex.eOS.Windows_10:
                         {
                             Process.Start("ms-settings:about");
                             break;
@@ -252,7 +251,7 @@ namespace F60r
             catch (Exception ex)
             {
 
-                WelcomeScan.Instance.Logger.WriteLog("UcSecurity | BtnDefenderStatus_Click() ", ex.Message);
+                K6kv.h6CL.U62d.wV9("UcSecurity | BtnDefenderStatus_Click() ", ex.Message);
             }
         }
 
@@ -260,16 +259,15 @@ namespace F60r
         {
             try
             {
-                switch (OSVersionInfo.GetCurrentOS())
+                switch (bDP.yDo.qDa())
                 {
-                    case DaldeVo.Common.eOS.Win7:
-                    case DaldeVo.Common.eOS.Win8:
+                    case pee.pex.eOS.Windows_7:
+                    case pee.pex.eOS.Windows_8:
                         {
                             Process.Start("control", "firewall.cpl");
                             break;
                         }
-                    case DaldeVo.Common.eOS.Win10:
-                    case DaldeVo.Common.eOS.Win11:
+                    case pee.pex.eOS.Windows_10:
                         {
                             // The windowsdefender: URI scheme opens the firewall and network
                             // section of Windows Security on 10 and 11.
@@ -283,7 +281,7 @@ namespace F60r
             catch (Exception ex)
             {
 
-                WelcomeScan.Instance.Logger.WriteLog("UcSecurity | BtnFirewallStatus_Click() ", ex.Message);
+                K6kv.h6CL.U62d.wV9("UcSecurity | BtnFirewallStatus_Click() ", ex.Message);
             }
         }
 
@@ -291,25 +289,20 @@ namespace F60r
         {
             try
             {
-                switch (OSVersionInfo.GetCurrentOS())
+                switch (bDP.yDo.qDa())
                 {
-                    case DaldeVo.Common.eOS.Win7:
+                    case pee.pex.eOS.Windows_7:
                         {
                             Process.Start("wuapp.exe");
                             break;
                         }
-                    case DaldeVo.Common.eOS.Win8:
+                    case pee.pex.eOS.Windows_8:
                         {
                             Process.Start("control.exe", "/name Microsoft.WindowsUpdate");
                             break;
                         }
                     // Windows 8.1 is recognized but opens nothing.
-                    case DaldeVo.Common.eOS.Win81:
-                        {
-                            break;
-                        }
-                    case DaldeVo.Common.eOS.Win10:
-                    case DaldeVo.Common.eOS.Win11:
+                    case pee.pex.eOS.Windows_10:
                         {
                             Process.Start("ms-settings:windowsupdate");
                             break;
@@ -320,7 +313,7 @@ namespace F60r
             }
             catch (Exception ex)
             {
-                WelcomeScan.Instance.Logger.WriteLog("UcSecurity | BtnUpdateStatus_Click() ", ex.Message);
+                K6kv.h6CL.U62d.wV9("UcSecurity | BtnUpdateStatus_Click() ", ex.Message);
             }
         }
 
@@ -330,19 +323,19 @@ namespace F60r
             {
                 // Navigation happens on MouseDown; MouseUp on the same image only sets the
                 // tooltip.
-                WelcomeScan.Instance.SelectTab("TbSystemStatus", false, true);
+                K6kv.h6CL.T6AR("TbSystemStatus", false, true);
             }
             catch (Exception ex)
             {
 
-                WelcomeScan.Instance.Logger.WriteLog("UcSecurity | Image_MouseDown() ", ex.Message);
+                K6kv.h6CL.U62d.wV9("UcSecurity | Image_MouseDown() ", ex.Message);
             }
         }
 
         private void imgBack_MouseUp(object sender, MouseButtonEventArgs e)
         {
             // The tooltip is first set on a mouse-up, so it does not show before the first click.
-            imgBack.ToolTip = LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
+            imgBack.ToolTip = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
@@ -365,15 +358,15 @@ namespace F60r
             {
                 // The offer title is inserted into the confirmation text through the {0}
                 // placeholder; the install starts only on explicit confirmation.
-                bool uIsStartInstall = WelcomeScan.Instance.ShowConfirmation(string.Format(LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_MSG_SURE_TO_INSTALL"), LanguageXMLParser.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_TITLE")));
+                bool uIsStartInstall = K6kv.h6CL.M6GB(K6kv.h6CL, string.Format(vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_MSG_SURE_TO_INSTALL"), vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_TITLE")));
                 if (uIsStartInstall == true)
                 {
-                    WelcomeScan.Instance.InstallRecommendedOffer();
+                    K6kv.h6CL.e6bI();
                 }
             }
             catch (Exception ex)
             {
-                WelcomeScan.Instance.Logger.WriteLog("UcSecurity | BtnInstallOffer_Click() ", ex.Message);
+                K6kv.h6CL.U62d.wV9("UcSecurity | BtnInstallOffer_Click() ", ex.Message);
             }
 
         }
@@ -382,14 +375,14 @@ namespace F60r
         {
             // Delegates to the shared buy handler; null sender and args are passed, so that
             // handler must not rely on them.
-            WelcomeScan.Instance.BuyNow_Click(null, null);
+            K6kv.h6CL.BtnBuyNow_Click(null, null);
         }
 
         private void ScrlUpdateStatusDesc_MouseEnter(object sender, MouseEventArgs e)
         {
             try
             {
-                WelcomeScan.RunOnUIThread(() =>
+                K6kv.W6XH(() =>
                 {
                     // The scrollbar appears on hover only when the text is over 410 characters,
                     // used as a rough length at which the text overflows the box. Shorter text
@@ -403,7 +396,7 @@ namespace F60r
             catch (Exception ex)
             {
 
-                WelcomeScan.Instance.Logger.WriteLog("UcSecurity | ScrlUpdateStatusDesc_MouseEnter() ", ex.Message);
+                K6kv.h6CL.U62d.wV9("UcSecurity | ScrlUpdateStatusDesc_MouseEnter() ", ex.Message);
             }
         }
 
@@ -411,7 +404,7 @@ namespace F60r
         {
             try
             {
-                WelcomeScan.RunOnUIThread(() =>
+                K6kv.W6XH(() =>
                 {
                     // Hidden again on leave unless the text is empty, in which case the scrollbar
                     // is left in whatever state it was in.
@@ -423,7 +416,7 @@ namespace F60r
             catch (Exception ex)
             {
 
-                WelcomeScan.Instance.Logger.WriteLog("UcSecurity | ScrlUpdateStatusDesc_MouseLeave() ", ex.Message);
+                K6kv.h6CL.U62d.wV9("UcSecurity | ScrlUpdateStatusDesc_MouseLeave() ", ex.Message);
             }
         }
     }

@@ -467,7 +467,7 @@ namespace i6kl
             }
         }
 
-        private void BtnBuyNow_Click(object sender, RoutedEventArgs e)
+        internal void BtnBuyNow_Click(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -203,7 +203,7 @@ namespace i6kl
             }
         }
 
-        private void UpdateLicenseStatus(bool registered)
+        internal void UpdateLicenseStatus(bool registered)
         {
             N67h.LicenseStatus.Inlines.Clear();
             if (!registered)
