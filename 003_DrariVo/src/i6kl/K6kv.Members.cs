@@ -58,7 +58,7 @@ namespace i6kl
 		internal DispatcherTimer g62P;
 		internal DrariVo.CleaningProcessPopUp G62T;
 		internal ScanTypeArea g67l;
-		internal object g67o;
+		internal DrariVo.UserControls.UCOldDownloads g67o;
 		internal bool g6C5;
 		public static ObservableCollection<YqhF> G6CI = new ObservableCollection<YqhF>();
 		internal System.ComponentModel.BackgroundWorker g6jP;

@@ -1,9 +1,9 @@
 using ExtractFiles;
-using GPFV;
+using DrariVo.Model;
 using IPAP;
-using lPF5;
+using DrariVo.Downloads;
 using LPH3;
-using nPKi;
+using i6kl;
 using U6Y5;
 using ScanDll;
 using System;
@@ -32,13 +32,13 @@ namespace DrariVo.UserControls
     public partial class UCOldDownloads : UserControl
     {
         #region Global Variable...
-        public ieA.yet uiles = new ieA.yet();
+        public JdY.RdI uiles = new JdY.RdI();
         /// <summary>
         /// Shared by every instance through DownloadList and stays null until UserControl_Loaded
         /// assigns a new collection. Only ResetList checks for null; the other methods that read it
         /// expect it to be assigned.
         /// </summary>
-        private static ObservableCollection<PPFB> downloadItems  = null;
+        private static ObservableCollection<DownloadItem> downloadItems  = null;
         private Brush countBrush = defaultCountBrush;
 
         public Window ParentWindow = null;
@@ -71,7 +71,7 @@ namespace DrariVo.UserControls
             AllLanguageBasedUIChange();
         }
 
-        public static ObservableCollection<PPFB> DownloadList
+        public static ObservableCollection<DownloadItem> DownloadList
         {
             get { return downloadItems; }
             set { downloadItems = value; }
@@ -88,11 +88,11 @@ namespace DrariVo.UserControls
         {
             try
             {
-                if ((LPAW.iPAd() != null))
+                if ((gqNH.AqN5.rqZp() != null))
                 {
-                    if (LPAW.iPAd().VPAI().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        switch (LPAW.iPAd().VPAI().ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
                             case "es":
                                 RefreshNowText.Margin = new Thickness(5, 0, 0, 0);
@@ -197,7 +197,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("win_Registration |AllLanguageBasedUIChange()", ex.Message);
+                uiles.wV9("win_Registration |AllLanguageBasedUIChange()", ex.Message);
             }
         }
 
@@ -251,7 +251,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | Select() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | Select() | Exception - ", ex.Message);
             }
         }
 
@@ -274,7 +274,7 @@ namespace DrariVo.UserControls
         {
             try
             {
-                vP2g.rPB5(RefreshSelectionState);
+                K6kv.W6XH(RefreshSelectionState);
             }
             catch
             {
@@ -351,19 +351,19 @@ namespace DrariVo.UserControls
         {
             try
             {
-                TxtAppHeading.Text = hPGs.BPGj.LoadString("IDS_STR_OD_HEADING");
-                TxtAppHeading2.Text = hPGs.BPGj.LoadString("IDS_STR_OD_HEADING_2");
-                RefreshNowText.Text = hPGs.BPGj.LoadString("IDS_STR_SCAN_RESCAN");
-                CleanNowText.Text = hPGs.BPGj.LoadString("IDS_MSG_Clean_Now");
-                txtODName.Text = hPGs.BPGj.LoadString("IDS_NAME");
-                txtODDM.Text = hPGs.BPGj.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
-                txtODType.Text = hPGs.BPGj.LoadString("IDS_GRID_HEADER_TYPE");
-                txtODSize.Text = hPGs.BPGj.LoadString("IDS_UNINSTALL_COL_SIZE");
-                txtSearch.Header = hPGs.BPGj.LoadString("IDS_STR_MSG_TYPE_HERE_TO_SEARCH");
+                TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_STR_OD_HEADING");
+                TxtAppHeading2.Text = vqdk.IqdW.LoadString("IDS_STR_OD_HEADING_2");
+                RefreshNowText.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_RESCAN");
+                CleanNowText.Text = vqdk.IqdW.LoadString("IDS_MSG_Clean_Now");
+                txtODName.Text = vqdk.IqdW.LoadString("IDS_NAME");
+                txtODDM.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
+                txtODType.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_TYPE");
+                txtODSize.Text = vqdk.IqdW.LoadString("IDS_UNINSTALL_COL_SIZE");
+                txtSearch.Header = vqdk.IqdW.LoadString("IDS_STR_MSG_TYPE_HERE_TO_SEARCH");
             }
             catch (Exception ex)
             {
-                uiles.nef("Exception | loadStrings() | " + ex.Message);
+                uiles.cV6("Exception | loadStrings() | " + ex.Message);
             }
         }
 
@@ -385,8 +385,8 @@ namespace DrariVo.UserControls
                 // Age settings with defaults "2" and "3" give 2 × 30 = 60 days. A value that is
                 // not numeric makes Convert.ToInt32 throw, and the outer catch handles it before
                 // any scan starts.
-                dateChange = Convert.ToString(gPCY.LPC3.EPCK("DateRange", "2"));
-                string rangeType = Convert.ToString(gPCY.LPC3.EPCK("CboRange", "3"));
+                dateChange = Convert.ToString(cqVA.pqVB.DqVn("DateRange", "2"));
+                string rangeType = Convert.ToString(cqVA.pqVB.DqVn("CboRange", "3"));
                 DateTime toDate = default(DateTime);
                 var RangeChage = Convert.ToInt32(dateChange);
                 toDate = DateTime.Now;
@@ -425,17 +425,17 @@ namespace DrariVo.UserControls
 
                 try
                 {
-                    var getList = RPFb.nPFe();
+                    var getList = DownloadDetails.GetDownloadList();
                     if (getList != null && getList.Count > 0)
                     {
                         // Only calendar dates are compared, so an item modified at any time on the
                         // cutoff day is included.
-                        List<PPFB> filter = getList.Where(d => (d.UpdatedDate.Date <= toDate.Date)).ToList();
+                        List<DownloadItem> filter = getList.Where(d => (d.GetUpdatedDate().Date <= toDate.Date)).ToList();
                         if (filter != null && filter.Count > 0)
                         {
                             // Newest items come first. The null check covers the default element
                             // DefaultIfEmpty can add.
-                            foreach (var item in filter.Distinct().DefaultIfEmpty().OrderByDescending(d => d.UpdatedDate))
+                            foreach (var item in filter.Distinct().DefaultIfEmpty().OrderByDescending(d => d.GetUpdatedDate()))
                             {
                                 #region Loop
                                 if (item != null)
@@ -445,16 +445,16 @@ namespace DrariVo.UserControls
                                     // copy is added on the dispatcher.
                                     RunOnUIThread(() =>
                                     {
-                                        PPFB download = new PPFB();
+                                        DownloadItem download = new DownloadItem();
                                         download.Title = item.Title;
                                         download.IsChecked = item.IsChecked;
                                         download.Type = item.Type;
                                         download.ApproxSize = item.ApproxSize;
                                         download.CreatedDate = item.CreatedDate;
-                                        download.UpdatedDate = item.UpdatedDate;
+                                        download.SetUpdatedDate(item.GetUpdatedDate());
                                         download.FullPath = item.FullPath;
                                         download.Icon = item.Icon;
-                                        length += (long)item.mPF0();
+                                        length += (long)item.GetSize();
                                         downloadItems.Add(download);
                                     });
                                 }
@@ -465,7 +465,7 @@ namespace DrariVo.UserControls
                 }
                 catch (Exception ex)
                 {
-                    uiles.gek("UCOldDownloads | GetDownloadList() - Inner | Exception - ", ex.Message);
+                    uiles.wV9("UCOldDownloads | GetDownloadList() - Inner | Exception - ", ex.Message);
 
                 }
                 // The summary runs after every add has completed, so the count, the size and the
@@ -482,30 +482,30 @@ namespace DrariVo.UserControls
                     tbTotalDownloadCount.Inlines.Add(new Run(downloadItems.Count + " ") { Foreground = countBrush });
                     // Zero and one both use the singular label.
                     if (downloadItems.Count <= 1)
-                        tbTotalDownloadCount.Inlines.Add(new Run(hPGs.BPGj.LoadString("IDS_STR_Item")));
+                        tbTotalDownloadCount.Inlines.Add(new Run(vqdk.IqdW.LoadString("IDS_STR_Item")));
                     else
-                        tbTotalDownloadCount.Inlines.Add(new Run(hPGs.BPGj.LoadString("string22")));
+                        tbTotalDownloadCount.Inlines.Add(new Run(vqdk.IqdW.LoadString("string22")));
                     // The shared count drives the Tag on TbOldDownloadedFiles: null when nothing
                     // was found, the count otherwise.
-                    gPkG.GPkA.CPco = downloadItems.Count;
-                    tbRecoverspace.Text = (hPGs.BPGj.LoadString("IDS_STR_RECOVERABLE_SPACE")) + " : ";
-                    tbDownloadTotalSize.Text = RPFb.hPFu(length);
+                    cqVA.pqVB.lqt1 = downloadItems.Count;
+                    tbRecoverspace.Text = (vqdk.IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE")) + " : ";
+                    tbDownloadTotalSize.Text = DownloadDetails.FormatSize(length);
 
                     lstDownload.Items.Refresh();
-                    if (gPkG.GPkA.CPco == 0)
+                    if (cqVA.pqVB.lqt1 == 0)
                     {
-                        vP2g.tPJb.TbOldDownloadedFiles.Tag = null;
+                        K6kv.h6CL.TbOldDownloadedFiles.Tag = null;
                     }
                     else
                     {
-                        vP2g.tPJb.TbOldDownloadedFiles.Tag = gPkG.GPkA.CPco;
+                        K6kv.h6CL.TbOldDownloadedFiles.Tag = cqVA.pqVB.lqt1;
                     }
                 });
                 HideScanLoading();
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | GetDownloadList() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | GetDownloadList() | Exception - ", ex.Message);
             }
         }
         #endregion Public Function...
@@ -515,11 +515,11 @@ namespace DrariVo.UserControls
         {
             try
             {
-                vP2g.rPB5(CheckAll);
+                K6kv.W6XH(CheckAll);
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | chkSelectAll_Checked() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | chkSelectAll_Checked() | Exception - ", ex.Message);
 
             }
         }
@@ -528,11 +528,11 @@ namespace DrariVo.UserControls
         {
             try
             {
-                vP2g.rPB5(UncheckAll);
+                K6kv.W6XH(UncheckAll);
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | chkSelectAll_Unchecked() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | chkSelectAll_Unchecked() | Exception - ", ex.Message);
 
             }
         }
@@ -545,7 +545,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | ProdCheckBox_Checked() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | ProdCheckBox_Checked() | Exception - ", ex.Message);
             }
         }
 
@@ -554,11 +554,11 @@ namespace DrariVo.UserControls
             try
             {
                 
-                vP2g.rPB5(RefreshUncheckedState);
+                K6kv.W6XH(RefreshUncheckedState);
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | ProdCheckBox_Unchecked() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | ProdCheckBox_Unchecked() | Exception - ", ex.Message);
                
             }
         }
@@ -571,7 +571,7 @@ namespace DrariVo.UserControls
                 // to select an item.
                 if (downloadItems.Where(d => (d.IsChecked)).ToList().Count() > 0)
                 {
-                    var result = LPH3.EPHJ.RPHs(ParentWindow, hPGs.BPGj.LoadString("IDS_MSG_SURE_TO_CLEAN_RB"), gPCY.LPC3.dPCc, System.Windows.MessageBoxButton.YesNo);
+                    var result = LPH3.EPHJ.RPHs(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB"), cqVA.pqVB.YqDi, System.Windows.MessageBoxButton.YesNo);
                     if (result == MessageBoxResult.Yes)
                     {
                         // ToList is required because items are removed from downloadItems inside
@@ -583,11 +583,11 @@ namespace DrariVo.UserControls
                             // deleted only if they still exist, and a missing file stays in the
                             // list until the rescan. An exception from any delete ends the loop,
                             // so later items are left untouched and no rescan happens.
-                            if (item.Type == RPFb.DownloadType.Folder.ToString())
+                            if (item.Type == DownloadDetails.DownloadType.Folder.ToString())
                             {
                                 Directory.Delete(item.FullPath, true);
                                 downloadItems.Remove(item);
-                                gPkG.GPkA.CPco = downloadItems.Count;
+                                cqVA.pqVB.lqt1 = downloadItems.Count;
                             }
                             else
                             {
@@ -595,7 +595,7 @@ namespace DrariVo.UserControls
                                 {
                                     File.Delete(item.FullPath);
                                     downloadItems.Remove(item);
-                                    gPkG.GPkA.CPco = downloadItems.Count;
+                                    cqVA.pqVB.lqt1 = downloadItems.Count;
                                 }
                             }
 
@@ -607,13 +607,13 @@ namespace DrariVo.UserControls
                 }
                 else
                 {
-                    LPH3.EPHJ.RPHs(ParentWindow, hPGs.BPGj.LoadString("STR_MSG_SelectItem"), gPCY.LPC3.dPCc, System.Windows.MessageBoxButton.OK);
+                    LPH3.EPHJ.RPHs(ParentWindow, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), cqVA.pqVB.YqDi, System.Windows.MessageBoxButton.OK);
                 }
 
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | btnCleanNow_Click() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | btnCleanNow_Click() | Exception - ", ex.Message);
             }
 
         }
@@ -628,7 +628,7 @@ namespace DrariVo.UserControls
             try
             {
                 txtNoItemfound.Visibility = Visibility.Collapsed;
-                vP2g.tPJb.rPBr();
+                K6kv.h6CL.c6Xy();
                 // The extra thread only starts the BackgroundWorker; the scan runs on the worker's
                 // own thread.
                 Thread thread = new Thread(LoadOldDownloadItems);
@@ -637,7 +637,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | btnRefershNow_Click() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | btnRefershNow_Click() | Exception - ", ex.Message);
             }
 
         }
@@ -657,7 +657,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | chkSelectAll_new_Checked() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | chkSelectAll_new_Checked() | Exception - ", ex.Message);
 
             }
         }
@@ -680,11 +680,11 @@ namespace DrariVo.UserControls
             try
             {
 
-                vP2g.rPB5(UnselectAllFromPartial);
+                K6kv.W6XH(UnselectAllFromPartial);
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | chkSelectAll_new_Unchecked() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | chkSelectAll_new_Unchecked() | Exception - ", ex.Message);
 
             }
 
@@ -704,7 +704,7 @@ namespace DrariVo.UserControls
                 // the list is empty, and it starts with a fresh collection.
                 if (lstDownload.Items.Count == 0)
                 {
-                    DownloadList = new ObservableCollection<PPFB>();
+                    DownloadList = new ObservableCollection<DownloadItem>();
                     OldDownloadItemLoaded();
                     // IsChecked is a bool?, so a null state does not count as checked.
                     if (chkSelectAll.IsChecked == i)
@@ -715,7 +715,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | UserControl_Loaded() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | UserControl_Loaded() | Exception - ", ex.Message);
             }
         }
 
@@ -727,7 +727,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | bgOldDownload_DoWork() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | bgOldDownload_DoWork() | Exception - ", ex.Message);
             }
         }
 
@@ -735,17 +735,17 @@ namespace DrariVo.UserControls
         {
             // Runs after the worker finishes and sets the Tag from the same count as
             // GetDownloadList. The "no item found" text appears only when the count is below 1.
-            if (gPkG.GPkA.CPco == 0)
+            if (cqVA.pqVB.lqt1 == 0)
             {
-                vP2g.tPJb.TbOldDownloadedFiles.Tag = null;
+                K6kv.h6CL.TbOldDownloadedFiles.Tag = null;
             }
             else
             {
-                vP2g.tPJb.TbOldDownloadedFiles.Tag = gPkG.GPkA.CPco;
+                K6kv.h6CL.TbOldDownloadedFiles.Tag = cqVA.pqVB.lqt1;
             }
-            if (gPkG.GPkA.CPco < 1)
+            if (cqVA.pqVB.lqt1 < 1)
             {
-                txtNoItemfound.Text = hPGs.BPGj.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
+                txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
                 txtNoItemfound.Visibility = Visibility.Visible;
             }
         }
@@ -758,7 +758,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("bgOldDownload_RunWorkerCompleted()", ex.Message);
+                uiles.wV9("bgOldDownload_RunWorkerCompleted()", ex.Message);
             }
         }
 
@@ -782,7 +782,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | OldDownloadItemLoaded() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | OldDownloadItemLoaded() | Exception - ", ex.Message);
             }
         }
 
@@ -812,7 +812,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
             }
         }
 
@@ -824,7 +824,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | txtODName_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | txtODName_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
 
@@ -836,7 +836,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | txtODSize_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | txtODSize_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
 
@@ -848,7 +848,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | txtODDM_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | txtODDM_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
 
@@ -860,7 +860,7 @@ namespace DrariVo.UserControls
             }
             catch (Exception ex)
             {
-                uiles.gek("UCOldDownloads | txtODType_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
+                uiles.wV9("UCOldDownloads | txtODType_PreviewMouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
         #endregion Event Handler...
