@@ -8,11 +8,9 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using DrariVo.Helpers;
-using DrariVo.Localization;
+using i6kl;
 using DrariVo.Logging;
 using DrariVo.Models;
-using DrariVo.Popups;
-using DrariVo.Scanning;
 using DrariVo.Settings;
 
 namespace J6xt
@@ -21,10 +19,14 @@ namespace J6xt
   {
     public static StringBuilder StatusBuilder = new StringBuilder(11);
     public Window ParentWindow;
-    public Logger Log = new Logger();
-    public PopupWindow Popup = null;
 
-    public static ObservableCollection<RescueCentre> RescueCentreItems { get; set; }
+    /// <summary>The scan state of the two lists, which V6 keeps nowhere else; the large-files list sets it.</summary>
+    public static class ScanStatus
+    {
+      public static bool IsOldDownloadsScanning, IsLargeFilesScanning;
+      public static long OldDownloadsSize, LargeFilesSize;
+    }
+    public JdY.RdI Log = new JdY.RdI();
 
     /// <summary>
     /// LoadStrings has to run before ApplyLanguageLayout so the layout is sized for the translated
@@ -41,7 +43,7 @@ namespace J6xt
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | UCRescueCentre() | " + ex.Message);
+        this.Log.cV6("Exception | UCRescueCentre() | " + ex.Message);
       }
     }
 
@@ -58,16 +60,16 @@ namespace J6xt
     {
       try
       {
-        this.TbOldDownloads.Header = (string) LanguageResources.LoadString("IDS_STR_OD_Caption");
-        this.TbLargeFiles.Header = (string) LanguageResources.LoadString("IDS_APPMANAGER_LARGEFILE");
-        this.CleanNowTextUpper.Text = this.CleanNowTextUpperLarge.Text = LanguageResources.LoadString("IDS_BTN_RescanNow");
-        this.ScanProgressDesc.Text = LanguageResources.LoadString("IDS_HEADER_SCANNING");
-        this.AnalyzingPC.Text = LanguageResources.LoadString("STR_MSG_Scanning_HEADER");
-        this.txtSearch.Header = (object) LanguageResources.LoadString("IDS_STR_SEARCH_HEADER");
+        this.TbOldDownloads.Header = (string) vqdk.IqdW.LoadString("IDS_STR_OD_Caption");
+        this.TbLargeFiles.Header = (string) vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE");
+        this.CleanNowTextUpper.Text = this.CleanNowTextUpperLarge.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
+        this.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
+        this.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
+        this.txtSearch.Header = (object) vqdk.IqdW.LoadString("IDS_STR_SEARCH_HEADER");
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | loadStrings() | " + ex.Message);
+        this.Log.cV6("Exception | loadStrings() | " + ex.Message);
       }
     }
 
@@ -77,11 +79,11 @@ namespace J6xt
       {
         // English and an unset language keep the XAML layout; the double negation reads "return
         // when the code equals en".
-        if (LanguageSettings.GetSelectedLanguage() == null || !(LanguageSettings.GetSelectedLanguage().GetLanguageCode().ToLower() != "en"))
+        if (gqNH.AqN5.rqZp() == null || !(gqNH.AqN5.rqZp().YqNf().ToLower() != "en"))
           return;
         // Codes with no case here, including unlisted languages, also keep the XAML sizes and
         // margins.
-        switch (LanguageSettings.GetSelectedLanguage().GetLanguageCode().ToLower())
+        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
         {
           case "ru":
             this.CleanNowTextUpper.FontSize = this.CleanNowTextUpperLarge.FontSize = 14.0;
@@ -184,18 +186,8 @@ namespace J6xt
       }
       catch (Exception ex)
       {
-        this.Log.WriteError("Recycle_Multilingual() ", ex.Message);
+        this.Log.wV9("Recycle_Multilingual() ", ex.Message);
       }
-    }
-
-    /// <summary>
-    /// Each call opens a new popup and replaces the stored reference.
-    /// </summary>
-    public PopupWindow GetPopup()
-    {
-      this.Popup = new PopupWindow(this.ParentWindow);
-      this.Popup.OpenPopup();
-      return this.Popup;
     }
 
     /// <summary>
@@ -203,12 +195,12 @@ namespace J6xt
     /// </summary>
     public void RefreshOldDownloads()
     {
-      MainWindow.RunOnUIThread(new Action(this.UpdateOldDownloadsUI));
+      K6kv.W6XH(new Action(this.UpdateOldDownloadsUI));
     }
 
     public void RefreshLargeFiles()
     {
-      MainWindow.RunOnUIThread(new Action(this.UpdateLargeFilesUI));
+      K6kv.W6XH(new Action(this.UpdateLargeFilesUI));
     }
 
     /// <summary>
@@ -225,12 +217,12 @@ namespace J6xt
           // so the two visible tabs are always 3 and 1.
           this.TCSpaceManager.SelectedIndex = 3;
           this.searchOldDownload.Visibility = Visibility.Visible;
-          MainWindow.Instance.CurrentScannerCategory = MainWindow.eScannerCategory.OldDownloads;
+          K6kv.h6CL.q671 = K6kv.eScannerCategory.OldDownloads;
           // The child control is created once and shared through MainWindow, so the tab content
           // and the scan/stop buttons all act on the same instance.
-          if (MainWindow.Instance.OldDownloadsControl == null)
-            MainWindow.Instance.OldDownloadsControl = new UCOldDownloads(MainWindow.Instance);
-          this.TbOldDownloads.Content = (object) MainWindow.Instance.OldDownloadsControl;
+          if (K6kv.h6CL.g67o == null)
+            K6kv.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(K6kv.h6CL);
+          this.TbOldDownloads.Content = (object) K6kv.h6CL.g67o;
           // The scan header is set before the list refresh below; UpdateOldDownloadsUI then sets
           // it again for the non-scanning case.
           if (ScanStatus.IsOldDownloadsScanning)
@@ -239,8 +231,8 @@ namespace J6xt
             this.ShowHideScanHeader(false, this.TCSpaceManager.SelectedIndex);
           // The search box is only rebound when the list exists; otherwise it keeps whatever
           // target it had.
-          if (MainWindow.Instance.OldDownloadsControl.lstDownload != null)
-            this.txtSearch.TargetControl = MainWindow.Instance.OldDownloadsControl.lstDownload;
+          if (K6kv.h6CL.g67o.lstDownload != null)
+            this.txtSearch.TargetControl = K6kv.h6CL.g67o.lstDownload;
           this.imgCountOldDownloadFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-active.png", UriKind.Relative));
           this.imgCountLargeFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-in-active.png", UriKind.Relative));
           this.imgOldDownload.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\old-download-enable.png", UriKind.Relative));
@@ -252,16 +244,16 @@ namespace J6xt
           this.searchOldDownload.Visibility = Visibility.Collapsed;
           // Index 1 is TbLargeFiles in the XAML.
           this.TCSpaceManager.SelectedIndex = 1;
-          MainWindow.Instance.CurrentScannerCategory = MainWindow.eScannerCategory.LargeFiles;
+          K6kv.h6CL.q671 = K6kv.eScannerCategory.LargeFiles;
           // This must run before RefreshLargeFiles, because UpdateLargeFilesUI dereferences
           // LargeFilesControl.btnCleanNow with no null check.
-          if (MainWindow.Instance.LargeFilesControl == null)
-            MainWindow.Instance.LargeFilesControl = new UCLargeFiles(MainWindow.Instance);
+          if (K6kv.h6CL.H67P == null)
+            K6kv.h6CL.H67P = new k6nq.n6n6(K6kv.h6CL);
           if (ScanStatus.IsLargeFilesScanning)
             this.ShowHideScanHeader(true, this.TCSpaceManager.SelectedIndex);
           else
             this.ShowHideScanHeader(false, this.TCSpaceManager.SelectedIndex);
-          this.TbLargeFiles.Content = (object) MainWindow.Instance.LargeFilesControl;
+          this.TbLargeFiles.Content = (object) K6kv.h6CL.H67P;
           this.RefreshLargeFiles();
           this.imgCountLargeFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-active.png", UriKind.Relative));
           this.imgCountOldDownloadFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-in-active.png", UriKind.Relative));
@@ -271,7 +263,7 @@ namespace J6xt
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | TCResueCentre_SelectionChanged() | " + ex.Message);
+        this.Log.cV6("Exception | TCResueCentre_SelectionChanged() | " + ex.Message);
       }
     }
 
@@ -307,7 +299,7 @@ namespace J6xt
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | ShowHideScanHeader() | " + ex.Message);
+        this.Log.cV6("Exception | ShowHideScanHeader() | " + ex.Message);
       }
     }
 
@@ -330,7 +322,7 @@ namespace J6xt
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | ShowScanningHeader() | " + ex.Message);
+        this.Log.cV6("Exception | ShowScanningHeader() | " + ex.Message);
       }
     }
 
@@ -356,7 +348,7 @@ namespace J6xt
       }
       catch (Exception ex)
       {
-        this.Log.WriteError("TCResueCentre_PreviewMouseLeftButtonDown()", ex.Message);
+        this.Log.wV9("TCResueCentre_PreviewMouseLeftButtonDown()", ex.Message);
       }
     }
 
@@ -368,15 +360,15 @@ namespace J6xt
     {
       try
       {
-        MainWindow.RunOnUIThread(new Action(this.DisableCleanNowOD));
-        MainWindow.Instance.OldDownloadsControl.BtnCleanNow_Click((object) null, (RoutedEventArgs) null);
+        K6kv.W6XH(new Action(this.DisableCleanNowOD));
+        K6kv.h6CL.g67o.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
         // The success screen is shown only when MainWindow.CanShowSuccessScreen allows it;
         // otherwise the current tab stays visible.
         this.ShowSuccessScreenAfterCleaning();
       }
       catch (Exception ex)
       {
-        this.Log.WriteError("BtnCleanNowUpperOD_Click()", ex.Message);
+        this.Log.wV9("BtnCleanNowUpperOD_Click()", ex.Message);
       }
     }
 
@@ -384,12 +376,12 @@ namespace J6xt
     {
       try
       {
-        MainWindow.RunOnUIThread(new Action(this.DisableCleanNowLarge));
-        MainWindow.Instance.LargeFilesControl.BtnCleanNow_Click((object) null, (RoutedEventArgs) null);
+        K6kv.W6XH(new Action(this.DisableCleanNowLarge));
+        K6kv.h6CL.H67P.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
-        this.Log.WriteError("BtnCleanNowUpperLarge_Click()", ex.Message);
+        this.Log.wV9("BtnCleanNowUpperLarge_Click()", ex.Message);
       }
     }
 
@@ -403,11 +395,11 @@ namespace J6xt
       {
         if (!MainWindow.CanShowSuccessScreen())
           return;
-        MainWindow.Instance.TbSpaceManager.Content = (object) MainWindow.Instance.GetSuccessScreen("SpaceManager", 0L);
+        K6kv.h6CL.TbSpaceManager.Content = (object) K6kv.h6CL.L6sD("SpaceManager", 0L);
       }
       catch (Exception ex)
       {
-        this.Log.WriteError("UCOldDownloads | showSuccessScreenAfterCleaning() | Exception - ", ex.Message);
+        this.Log.wV9("UCOldDownloads | showSuccessScreenAfterCleaning() | Exception - ", ex.Message);
       }
     }
 
@@ -420,20 +412,20 @@ namespace J6xt
       {
         // With nothing found in either list, the old-downloads control is still created so its
         // scan and stop buttons have a target, but the large-files tab is shown.
-        if (ScanStatus.LargeFilesCount == 0L && ScanStatus.OldDownloadsCount == 0L)
+        if (cqVA.pqVB.BqtI == 0L && cqVA.pqVB.lqt1 == 0L)
         {
-          if (MainWindow.Instance.OldDownloadsControl == null)
-            MainWindow.Instance.OldDownloadsControl = new UCOldDownloads(MainWindow.Instance);
+          if (K6kv.h6CL.g67o == null)
+            K6kv.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(K6kv.h6CL);
           this.SelectTab("TbLargeFiles");
         }
-        else if (ScanStatus.LargeFilesCount > ScanStatus.OldDownloadsCount)
+        else if (cqVA.pqVB.BqtI > cqVA.pqVB.lqt1)
           this.SelectTab("TbLargeFiles");
         else
           this.SelectTab("TbOldDownloads");
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | UserControl_Loaded() | " + ex.Message);
+        this.Log.cV6("Exception | UserControl_Loaded() | " + ex.Message);
       }
     }
 
@@ -445,13 +437,13 @@ namespace J6xt
     {
       try
       {
-        if (MainWindow.Instance.LargeFilesControl == null)
+        if (K6kv.h6CL.H67P == null)
           return;
-        MainWindow.Instance.LargeFilesControl.BtnScan_Click((object) null, (RoutedEventArgs) null);
+        K6kv.h6CL.H67P.ScanBtn_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | ScanBtnLarge_Click() | " + ex.Message);
+        this.Log.cV6("Exception | ScanBtnLarge_Click() | " + ex.Message);
       }
     }
 
@@ -459,13 +451,13 @@ namespace J6xt
     {
       try
       {
-        if (MainWindow.Instance.OldDownloadsControl == null)
+        if (K6kv.h6CL.g67o == null)
           return;
-        MainWindow.Instance.OldDownloadsControl.BtnScan_Click((object) null, (RoutedEventArgs) null);
+        K6kv.h6CL.g67o.btnRefershNow_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | ScanBtnOD_Click() | " + ex.Message);
+        this.Log.cV6("Exception | ScanBtnOD_Click() | " + ex.Message);
       }
     }
 
@@ -473,13 +465,12 @@ namespace J6xt
     {
       try
       {
-        if (MainWindow.Instance.OldDownloadsControl == null)
+        if (K6kv.h6CL.g67o == null)
           return;
-        MainWindow.Instance.OldDownloadsControl.BtnStop_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | BtnStopOD_Click() | " + ex.Message);
+        this.Log.cV6("Exception | BtnStopOD_Click() | " + ex.Message);
       }
     }
 
@@ -487,13 +478,13 @@ namespace J6xt
     {
       try
       {
-        if (MainWindow.Instance.LargeFilesControl == null)
+        if (K6kv.h6CL.H67P == null)
           return;
-        MainWindow.Instance.LargeFilesControl.BtnStop_Click((object) null, (RoutedEventArgs) null);
+        K6kv.h6CL.H67P.btnStopScan_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
-        this.Log.WriteLog("Exception | BtnStopLarge_Click() | " + ex.Message);
+        this.Log.cV6("Exception | BtnStopLarge_Click() | " + ex.Message);
       }
     }
 
@@ -516,13 +507,13 @@ namespace J6xt
     {
       // Zero, one and more each use a different string, so singular and plural can be translated
       // separately; for example 1 uses IDS_MSG_ItemFound and 2 uses IDS_MSG_ItemsFound.
-      if (ScanStatus.OldDownloadsCount == 0)
-        this.TxtAppHeading.Text = LanguageResources.LoadString("IDS_STR_OD_Caption") + ": " + LanguageResources.LoadString("IDS_STR_NO_ITEMS_FOUND");
-      else if (ScanStatus.OldDownloadsCount == 1)
-        this.TxtAppHeading.Text = LanguageResources.LoadString("IDS_STR_OD_Caption") + ": " + string.Format(LanguageResources.LoadString("IDS_MSG_ItemFound"), ScanStatus.OldDownloadsCount);
+      if (cqVA.pqVB.lqt1 == 0)
+        this.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_STR_OD_Caption") + ": " + vqdk.IqdW.LoadString("IDS_STR_NO_ITEMS_FOUND");
+      else if (cqVA.pqVB.lqt1 == 1)
+        this.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_STR_OD_Caption") + ": " + string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemFound"), cqVA.pqVB.lqt1);
       else
-        this.TxtAppHeading.Text = LanguageResources.LoadString("IDS_STR_OD_Caption") + ": " + string.Format(LanguageResources.LoadString("IDS_MSG_ItemsFound"), ScanStatus.OldDownloadsCount);
-      this.Temporary_Desc.Text = LanguageResources.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER_RECOVERABLE") + " " + FileSizeHelper.FormatSize(ScanStatus.OldDownloadsSize);
+        this.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_STR_OD_Caption") + ": " + string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), cqVA.pqVB.lqt1);
+      this.Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER_RECOVERABLE") + " " + mT7.fTp.ATr(ScanStatus.OldDownloadsSize);
       // Buttons for the large-files tab are hidden only while old downloads is selected, so a
       // refresh on the hidden tab leaves the visible tab's buttons alone.
       if (this.TCSpaceManager.SelectedIndex == 3)
@@ -530,7 +521,7 @@ namespace J6xt
         this.ScanBtnLarge.Visibility = Visibility.Collapsed;
         this.btnCleanNowUpperLarge.Visibility = Visibility.Collapsed;
       }
-      if (ScanStatus.OldDownloadsCount > 0)
+      if (cqVA.pqVB.lqt1 > 0)
       {
         if (this.TCSpaceManager.SelectedIndex == 3)
         {
@@ -540,16 +531,16 @@ namespace J6xt
         this.stpnlTbOldDownloads.Visibility = Visibility.Visible;
         // Counts above 99999 are shown as "99999+" in a smaller font so the text fits the badge;
         // for example 123456 shows as "99999+".
-        if (ScanStatus.OldDownloadsCount > 99999)
+        if (cqVA.pqVB.lqt1 > 99999)
         {
           this.lblCountTbOldDownloads.Text = "99999+";
           this.lblCountTbOldDownloads.FontSize = 11.0;
           this.lblCountTbOldDownloads.Margin = new Thickness(5.0, 0.0, 0.0, 2.0);
         }
         else
-          this.lblCountTbOldDownloads.Text = ScanStatus.OldDownloadsCount.ToString();
+          this.lblCountTbOldDownloads.Text = cqVA.pqVB.lqt1.ToString();
         // The tooltip always holds the exact count, including when the badge is capped.
-        this.lblCountTbOldDownloads.ToolTip = (object) ScanStatus.OldDownloadsCount;
+        this.lblCountTbOldDownloads.ToolTip = (object) cqVA.pqVB.lqt1;
       }
       else
       {
@@ -567,19 +558,19 @@ namespace J6xt
     /// </summary>
     private void UpdateLargeFilesUI()
     {
-      if (ScanStatus.LargeFilesCount == 0)
-        this.TxtAppHeadingLarge.Text = LanguageResources.LoadString("IDS_APPMANAGER_LARGEFILE") + ": " + LanguageResources.LoadString("IDS_STR_NO_ITEMS_FOUND");
-      else if (ScanStatus.LargeFilesCount == 1)
-        this.TxtAppHeadingLarge.Text = LanguageResources.LoadString("IDS_APPMANAGER_LARGEFILE") + ": " + string.Format(LanguageResources.LoadString("IDS_MSG_ItemFound"), ScanStatus.LargeFilesCount);
+      if (cqVA.pqVB.BqtI == 0)
+        this.TxtAppHeadingLarge.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE") + ": " + vqdk.IqdW.LoadString("IDS_STR_NO_ITEMS_FOUND");
+      else if (cqVA.pqVB.BqtI == 1)
+        this.TxtAppHeadingLarge.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE") + ": " + string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemFound"), cqVA.pqVB.BqtI);
       else
-        this.TxtAppHeadingLarge.Text = LanguageResources.LoadString("IDS_APPMANAGER_LARGEFILE") + ": " + string.Format(LanguageResources.LoadString("IDS_MSG_ItemsFound"), ScanStatus.LargeFilesCount);
-      this.Temporary_DescLarge.Text = LanguageResources.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER_RECOVERABLE") + " " + FileSizeHelper.FormatSize(ScanStatus.LargeFilesSize);
+        this.TxtAppHeadingLarge.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE") + ": " + string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), cqVA.pqVB.BqtI);
+      this.Temporary_DescLarge.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER_RECOVERABLE") + " " + mT7.fTp.ATr(ScanStatus.LargeFilesSize);
       if (this.TCSpaceManager.SelectedIndex == 1)
       {
         this.ScanBtnOD.Visibility = Visibility.Collapsed;
         this.btnCleanNowUpperOD.Visibility = Visibility.Collapsed;
       }
-      if (ScanStatus.LargeFilesCount > 0)
+      if (cqVA.pqVB.BqtI > 0)
       {
         if (this.TCSpaceManager.SelectedIndex == 1)
         {
@@ -590,26 +581,26 @@ namespace J6xt
         // Both the header button and the child control's own button are enabled again once results
         // are shown.
         this.btnCleanNowUpperLarge.IsEnabled = true;
-        MainWindow.Instance.LargeFilesControl.btnCleanNow.IsEnabled = true;
-        if (ScanStatus.LargeFilesCount > 99999)
+        K6kv.h6CL.H67P.btnCleanNow.IsEnabled = true;
+        if (cqVA.pqVB.BqtI > 99999)
         {
           this.lblCountTbLargeFiles.Text = "99999+";
           this.lblCountTbLargeFiles.FontSize = 11.0;
           this.lblCountTbLargeFiles.Margin = new Thickness(5.0, 0.0, 0.0, 2.0);
         }
         else
-          this.lblCountTbLargeFiles.Text = ScanStatus.LargeFilesCount.ToString();
-        this.lblCountTbLargeFiles.ToolTip = (object) ScanStatus.LargeFilesCount.ToString();
+          this.lblCountTbLargeFiles.Text = cqVA.pqVB.BqtI.ToString();
+        this.lblCountTbLargeFiles.ToolTip = (object) cqVA.pqVB.BqtI.ToString();
       }
       else
       {
         this.stpnlTbLargeFiles.Visibility = Visibility.Collapsed;
         // The scan button comes back only when no scan of any kind is running.
-        if (ScanHelper.GetActiveScanCount() == 0)
+        if (cqVA.pqVB.jqta == 0)
           this.ScanBtnLarge.Visibility = Visibility.Visible;
         this.btnCleanNowUpperLarge.Visibility = Visibility.Collapsed;
         this.btnCleanNowUpperLarge.IsEnabled = true;
-        MainWindow.Instance.LargeFilesControl.btnCleanNow.IsEnabled = true;
+        K6kv.h6CL.H67P.btnCleanNow.IsEnabled = true;
       }
       // Index 1 is passed directly; ShowHideScanHeader ignores it unless the large-files tab is
       // selected.

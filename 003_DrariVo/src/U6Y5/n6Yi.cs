@@ -19,9 +19,9 @@ namespace U6Y5
         }
 
         /// <summary>The hint shown for the box.</summary>
-        public string Header
+        public object Header
         {
-            get { return ToolTip as string; }
+            get { return ToolTip; }
             set { ToolTip = value; }
         }
 

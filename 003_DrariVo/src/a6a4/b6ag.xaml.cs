@@ -51,6 +51,7 @@ namespace a6a4
         bool edgeClicked = false;
 
         public bool isvisibilityrequired = false;
+        public bool P6EB { get { return isvisibilityrequired; } set { isvisibilityrequired = value; } }
 
         #region object
 
@@ -383,7 +384,7 @@ namespace a6a4
         /// the screen to its "no scan yet" layout, with the Start Scan button in place of Clean and
         /// Rescan.
         /// </summary>
-        public void loadIdentity()
+        public void l6ad()
         {
             try
             {
@@ -565,6 +566,11 @@ namespace a6a4
         /// disabled. Once both end, Rescan is enabled, and Clean is enabled again when the count is
         /// above 0, whatever bEnable was.
         /// </summary>
+        public void q6aV(bool bEnable) { EnableDisableControlAIP(bEnable); }
+        public void C6aU(long count) { setAIPHeaderCount((int)count); }
+        public void c6av(bool bIsEnable) { EnableDisableHeaderWhileCleaning(bIsEnable); }
+        public void s6ax(bool bIsCleanAll) { CleanAIP(bIsCleanAll); }
+
         public void EnableDisableControlAIP(bool bEnable)
         {
             try
@@ -723,7 +729,7 @@ namespace a6a4
             Application.Current.Dispatcher.Invoke(action);
         }
 
-        public void BeginInvokeVoidDispatcher()
+        public void b6ak()
         {
             VoidDispatcher(() =>
             {
@@ -733,7 +739,7 @@ namespace a6a4
             });
         }
 
-        public void BeginInvokeVoidDispatcherNoItemFound()
+        public void r6aX()
         {
             VoidDispatcher(() =>
             {

@@ -563,7 +563,7 @@ namespace DrariVo.UserControls
             }
         }
 
-        private void btnCleanNow_Click(object sender, RoutedEventArgs e)
+        public void btnCleanNow_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -623,7 +623,7 @@ namespace DrariVo.UserControls
             OldDownloadItemLoaded();
         }
 
-        private void btnRefershNow_Click(object sender, RoutedEventArgs e)
+        public void btnRefershNow_Click(object sender, RoutedEventArgs e)
         {
             try
             {
