@@ -1,9 +1,10 @@
 namespace k6nq
 {
+    using i6kl;
     public partial class n6n6 : System.Windows.Controls.UserControl
     {
         private Scanning.LargeFileScanner fileScanner;
-        public Logging.ErrorLogger logger;
+        public JdY.RdI logger;
 
         public System.Windows.Window ParentWindow;
         private string selectedPath;
@@ -35,7 +36,7 @@ namespace k6nq
         public n6n6(System.Windows.Window a)
         {
             fileScanner = new Scanning.LargeFileScanner();
-            logger = new Logging.ErrorLogger();
+            logger = new JdY.RdI();
             selectedPath = string.Empty;
             selectedSizeIndex = 0;
             tabBrush = DefaultTabBrush;
@@ -54,7 +55,7 @@ namespace k6nq
             }
             catch (System.Exception c)
             {
-                logger.WriteLog("UcLargeFiles() | Exception - ", c.Message);
+                logger.wV9("UcLargeFiles() | Exception - ", c.Message);
             }
         }
 
@@ -67,11 +68,11 @@ namespace k6nq
         {
             try
             {
-                if ((Localization.LanguageSettings.GetCurrent() != null))
+                if ((gqNH.AqN5.rqZp() != null))
                 {
-                    if (Localization.LanguageSettings.GetCurrent().GetLanguageCode().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        string d = Localization.LanguageSettings.GetCurrent().GetLanguageCode().ToLower();
+                        string d = gqNH.AqN5.rqZp().YqNf().ToLower();
                         switch (d)
                         {
                             case "ru":
@@ -206,30 +207,30 @@ namespace k6nq
             }
             catch (System.Exception i)
             {
-                this.logger.WriteLog("MultilingualChnages() | Exception - ", i.Message);
+                this.logger.wV9("MultilingualChnages() | Exception - ", i.Message);
             }
         }
         public void LoadStrings()
         {
             try
             {
-                this.lblEnterPath.Content = Localization.StringResources.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER_PATH");
-                this.lblEnterSize.Content = Localization.StringResources.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER");
-                this.txtScan.Text = Localization.StringResources.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
-                this.CleanNowText.Text = Localization.StringResources.LoadString("IDS_BTN_RescanNow");
+                this.lblEnterPath.Content = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER_PATH");
+                this.lblEnterSize.Content = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER");
+                this.txtScan.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
+                this.CleanNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
                 this.PathTxtBox.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
-                this.txtNoItemfound.Text = Localization.StringResources.LoadString("IDS_APPMANAGER_LARGEFILE_NO_ITEM_FOUND");
-                this.txtStopScan.Text = Localization.StringResources.LoadString("IDS_MSG_Cancel_Scan");
-                this.txtODName.Text = Localization.StringResources.LoadString("IDS_FILE_NAME");
-                this.txtODDM.Text = Localization.StringResources.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
-                this.txtODSize.Text = Localization.StringResources.LoadString("IDS_UNINSTALL_COL_SIZE");
-                this.txtAction.Text = Localization.StringResources.LoadString("IDS_STR_RECOMMNDED_ACTION");
-                this.RefreshNowText.Text = Localization.StringResources.LoadString("IDS_BTN_RescanNow");
-                this.BackText.Text = Localization.StringResources.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
+                this.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_NO_ITEM_FOUND");
+                this.txtStopScan.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                this.txtODName.Text = vqdk.IqdW.LoadString("IDS_FILE_NAME");
+                this.txtODDM.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
+                this.txtODSize.Text = vqdk.IqdW.LoadString("IDS_UNINSTALL_COL_SIZE");
+                this.txtAction.Text = vqdk.IqdW.LoadString("IDS_STR_RECOMMNDED_ACTION");
+                this.RefreshNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
+                this.BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
             }
             catch (System.Exception a)
             {
-                this.logger.WriteLog("loadStrings() | Exception - ", a.Message);
+                this.logger.wV9("loadStrings() | Exception - ", a.Message);
             }
         }
         /// <summary>
@@ -242,7 +243,7 @@ namespace k6nq
             {
                 // This shared flag is the only guard against starting two workers. It is cleared
                 // only in bgScan_RunWorkerCompleted.
-                if (Common.AppState.IsLargeFilesScanRunning)
+                if (J6xt.v6xD.ScanStatus.IsLargeFilesScanning)
                 {
                     return;
                 }
@@ -250,19 +251,19 @@ namespace k6nq
                 {
                     LargeFiles = new System.Collections.ObjectModel.ObservableCollection<Models.LargeFileItem>();
                 }
-                Common.AppGlobals.CurrentAction = Common.AppGlobals.APCAction.LargeFilesScan;
-                Common.AppState.IsScanStopped = false;
-                Common.AppState.IsLargeFilesScanRunning = true;
-                Common.AppState.LargeFilesCount = 0;
-                Common.AppState.LargeFilesSize = 0;
+                K6kv.T6j9 = K6kv.APCAction.LargeFilesScan;
+                cqVA.pqVB.Iqts = false;
+                J6xt.v6xD.ScanStatus.IsLargeFilesScanning = true;
+                cqVA.pqVB.BqtI = 0;
+                J6xt.v6xD.ScanStatus.LargeFilesSize = 0;
                 // Status 1 is tested again in EnableDisableScanStopButtons to decide whether to
                 // show the empty-result view.
                 Common.ScanStatus.SetStatus(1);
                 this.EnableDisableScanStopButtons(false);
                 if (Common.AppGlobals.MainWindow.SpaceManager != null)
                 {
-                    Common.AppGlobals.MainWindow.SpaceManager.SetScanningState(true, 1);
-                    Common.AppGlobals.MainWindow.SpaceManager.stpnlTbLargeFiles.Visibility = System.Windows.Visibility.Hidden;
+                    K6kv.h6CL.q67E.ShowScanningHeader(true, 1);
+                    K6kv.h6CL.q67E.stpnlTbLargeFiles.Visibility = System.Windows.Visibility.Hidden;
                 }
                 // A new worker is created for every scan and handlers are attached only to it, so
                 // a finished worker's events are never subscribed twice.
@@ -274,7 +275,7 @@ namespace k6nq
             }
             catch (System.Exception i)
             {
-                this.logger.WriteLog("ScanBtn_Click() | Exception - ", i.Message);
+                this.logger.wV9("ScanBtn_Click() | Exception - ", i.Message);
             }
         }
         /// <summary>
@@ -297,7 +298,7 @@ namespace k6nq
                     // With status 1 and no files, the no-items message is shown. This branch hides
                     // btnCleanNowUpperLarge again right after the tab check may have shown it, so
                     // it always ends hidden.
-                    if ((((Common.ScanStatus.GetStatus() == 1) && (Common.AppState.LargeFilesCount < 1))))
+                    if ((((Common.ScanStatus.GetStatus() == 1) && (cqVA.pqVB.BqtI < 1))))
                     {
                         this.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
                         this.scanNoItemfound.Visibility = System.Windows.Visibility.Visible;
@@ -308,14 +309,14 @@ namespace k6nq
                         // Unlike ScanBtn_Click, this dereferences SpaceManager without a null
                         // check; if it is null, the catch below logs the exception and the
                         // remaining updates are skipped.
-                        Common.AppGlobals.MainWindow.SpaceManager.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                        if ((Common.AppGlobals.MainWindow.SpaceManager.TCSpaceManager.SelectedIndex == 1))
+                        K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                        if ((K6kv.h6CL.q67E.TCSpaceManager.SelectedIndex == 1))
                         {
-                            Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
+                            K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
                         }
 
-                        Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.IsEnabled = true;
-                        Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
+                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = true;
+                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
                     }
                     else
                     {
@@ -325,11 +326,11 @@ namespace k6nq
                         this.btnCleanNow.Visibility = System.Windows.Visibility.Visible;
                         this.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
                         this.scanNoItemfound.Visibility = System.Windows.Visibility.Hidden;
-                        Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.IsEnabled = true;
-                        Common.AppGlobals.MainWindow.SpaceManager.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                        if ((Common.AppGlobals.MainWindow.SpaceManager.TCSpaceManager.SelectedIndex == 1))
+                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = true;
+                        K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                        if ((K6kv.h6CL.q67E.TCSpaceManager.SelectedIndex == 1))
                         {
-                            Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
+                            K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
                         }
                     }
                 }
@@ -341,13 +342,13 @@ namespace k6nq
                     this.txtScanningPath.Visibility = System.Windows.Visibility.Visible;
                     this.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
                     this.scanNoItemfound.Visibility = System.Windows.Visibility.Visible;
-                    Common.AppGlobals.MainWindow.SpaceManager.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                    Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
+                    K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                    K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
                 }
             }
             catch (System.Exception ex)
             {
-                this.logger.WriteLog("EnableDisableScanStopButtons() | UCLargeFiles | Exception - ", ex.Message);
+                this.logger.wV9("EnableDisableScanStopButtons() | UCLargeFiles | Exception - ", ex.Message);
             }
         }
         private void bgScan_DoWork(object a, System.ComponentModel.DoWorkEventArgs c)
@@ -358,7 +359,7 @@ namespace k6nq
             }
             catch (System.Exception d)
             {
-                this.logger.WriteLog("bgScan_DoWork() | Exception - ", d.Message);
+                this.logger.wV9("bgScan_DoWork() | Exception - ", d.Message);
             }
         }
         /// <summary>
@@ -384,22 +385,22 @@ namespace k6nq
         {
             try
             {
-                Common.AppState.IsLargeFilesScanRunning = false;
-                Common.AppState.IsScanStopped = false;
-                Common.AppGlobals.CurrentAction = Common.AppGlobals.APCAction.LargeFilesScanCompleted;
+                J6xt.v6xD.ScanStatus.IsLargeFilesScanning = false;
+                cqVA.pqVB.Iqts = false;
+                K6kv.T6j9 = K6kv.APCAction.LargeFilesScanCompleted;
                 // UI layout changes are marshalled to the UI thread; the menus are re-enabled
                 // after that call is queued.
-                Common.AppGlobals.InvokeOnUI(new System.Action(this.OnScanCompleted));
+                K6kv.W6XH(new System.Action(this.OnScanCompleted));
                 Common.AppGlobals.MainWindow.EnableDisableMenus(isEnable: true, isToCheckLowSpace: false);
             }
             catch (System.Exception d)
             {
-                this.logger.WriteLog("bgScan_RunWorkerCompleted() | Exception - ", d.Message);
+                this.logger.wV9("bgScan_RunWorkerCompleted() | Exception - ", d.Message);
             }
         }
         private void StartLoadingAnimation()
         {
-            Common.AppGlobals.InvokeOnUI(new System.Action(this.StartStopWaittab_General));
+            K6kv.W6XH(new System.Action(this.StartStopWaittab_General));
         }
         private void LoadSizeInComboBox()
         {
@@ -417,7 +418,7 @@ namespace k6nq
             }
             catch (System.Exception a)
             {
-                this.logger.WriteLog("loadSizeInComboBox | Select() | Exception - ", a.Message);
+                this.logger.wV9("loadSizeInComboBox | Select() | Exception - ", a.Message);
             }
         }
         /// <summary>
@@ -448,7 +449,7 @@ namespace k6nq
             }
             catch (System.Exception b)
             {
-                logger.WriteLog("loadSizeInComboBox | Select() | Exception - ", b.Message);
+                logger.wV9("loadSizeInComboBox | Select() | Exception - ", b.Message);
             }
             return a;
         }
@@ -469,7 +470,7 @@ namespace k6nq
                 // The path and size are read from UI controls, so they must be captured on the UI
                 // thread before the worker uses them. If InvokeOnUI does not run synchronously,
                 // scanPath and minSize are still empty when the next lines read them.
-                Common.AppGlobals.InvokeOnUI(new System.Action(() =>
+                K6kv.W6XH(new System.Action(() =>
                 {
                     this.lstLargeFiles.ItemsSource = null;
                     this.EnableDisableControls(false, true);
@@ -506,32 +507,32 @@ namespace k6nq
                             // reads "date modified". The hh:mm:ss tt pattern gives a 12-hour clock
                             // with an AM/PM marker.
                             item.DateTime = e.CreationTime.ToString("dd-MM-yyyy hh:mm:ss tt");
-                            item.Action = Localization.StringResources.LoadString("IDS_OCC_MANUAL_FIX");
+                            item.Action = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                             item.IsChecked = true;
                             item.FullPath = e.DirectoryName;
                             item.FullFilePath = System.IO.Path.Combine(e.DirectoryName, e.Name);
-                            item.ApproxSize = Helpers.SizeFormatter.FormatSize(e.Length);
+                            item.ApproxSize = mT7.fTp.ATr(e.Length);
                             item.SetSize(e.Length);
                             totalSize = totalSize + e.Length;
                             // Each item is added through InvokeOnUI because LargeFiles feeds the
                             // ListView, and an ObservableCollection bound to WPF must be changed
                             // on the UI thread.
-                            Common.AppGlobals.InvokeOnUI(new System.Action(() => LargeFiles.Add(item)));
+                            K6kv.W6XH(new System.Action(() => LargeFiles.Add(item)));
                         }
                         catch (System.Exception ex)
                         {
-                            this.logger.WriteLog("loadSizeInComboBox | GetLargeFiles() | Inner | Exception - ", ex.Message);
+                            this.logger.wV9("loadSizeInComboBox | GetLargeFiles() | Inner | Exception - ", ex.Message);
                         }
                     }
 
-                    Common.AppGlobals.InvokeOnUI(new System.Action(() =>
+                    K6kv.W6XH(new System.Action(() =>
                     {
                         this.lstLargeFiles.ItemsSource = LargeFiles;
                         // The count is taken from files.Count, not LargeFiles.Count, so it
                         // includes items whose construction threw in the inner catch and were
                         // never added.
-                        Common.AppState.LargeFilesCount = files.Count;
-                        Common.AppState.LargeFilesSize = totalSize;
+                        cqVA.pqVB.BqtI = files.Count;
+                        J6xt.v6xD.ScanStatus.LargeFilesSize = totalSize;
                         this.EnableDisableControls(true, false);
                     }));
                 }
@@ -539,11 +540,11 @@ namespace k6nq
                 {
                     // Only the count is reset on an empty result. LargeFilesSize keeps the 0 set
                     // when the scan started.
-                    Common.AppState.LargeFilesCount = 0;
-                    Common.AppGlobals.InvokeOnUI(new System.Action(this.ShowEmptyResult));
+                    cqVA.pqVB.BqtI = 0;
+                    K6kv.W6XH(new System.Action(this.ShowEmptyResult));
                 }
 
-                Common.AppGlobals.MainWindow.SpaceManager.UpdateLargeFilesCount();
+                K6kv.h6CL.q67E.RefreshLargeFiles();
                 this.UpdateFooter(true);
                 // The loading image is only ever hidden here; no path in this control calls
                 // StartLoadingAnimation.
@@ -551,7 +552,7 @@ namespace k6nq
             }
             catch (System.Exception ex2)
             {
-                this.logger.WriteLog("loadSizeInComboBox | GetLargeFiles() | Exception - ", ex2.Message);
+                this.logger.wV9("loadSizeInComboBox | GetLargeFiles() | Exception - ", ex2.Message);
             }
         }
         /// <summary>
@@ -563,7 +564,7 @@ namespace k6nq
         {
             try
             {
-                Common.AppGlobals.InvokeOnUI(new System.Action(UpdateFooterText));
+                K6kv.W6XH(new System.Action(UpdateFooterText));
                 void UpdateFooterText()
                 {
                     try
@@ -576,9 +577,9 @@ namespace k6nq
                         // This strips the ">" so the footer reads like "50 MB". It throws when
                         // nothing is selected, and the inner catch logs that case.
                         string size = SizeTxtBox.SelectedItem.ToString().Replace(">", "").Trim();
-                        string change = Localization.StringResources.LoadString("IDS_STR_CHANGE");
+                        string change = vqdk.IqdW.LoadString("IDS_STR_CHANGE");
                         string shortenPath = ShortenPath(this.PathTxtBox.Text);
-                        string text = string.Format(Localization.StringResources.LoadString("IDS_STR_FOOTER_LARGE_FILES"), size, shortenPath, change);
+                        string text = string.Format(vqdk.IqdW.LoadString("IDS_STR_FOOTER_LARGE_FILES"), size, shortenPath, change);
                         this.tbFooter.Inlines.Clear();
                         // The localized footer format must contain the change word exactly once.
                         // If it is missing, IndexOf returns -1, Substring throws, and the footer
@@ -610,13 +611,13 @@ namespace k6nq
                     }
                     catch (System.Exception ex)
                     {
-                        logger.WriteLog("UCLargeFiles | GetDownloadList() | Exception - ", ex.Message);
+                        logger.wV9("UCLargeFiles | GetDownloadList() | Exception - ", ex.Message);
                     }
                 }
             }
             catch (System.Exception ex2)
             {
-                this.logger.WriteLog("UCLargeFiles | GetDownloadList() | Exception - ", ex2.Message);
+                this.logger.wV9("UCLargeFiles | GetDownloadList() | Exception - ", ex2.Message);
             }
         }
         /// <summary>
@@ -657,7 +658,7 @@ namespace k6nq
             }
             catch (System.Exception d)
             {
-                this.logger.WriteLog("UCLargeFiles | ChangeSize_Click() | Exception - ", d.Message);
+                this.logger.wV9("UCLargeFiles | ChangeSize_Click() | Exception - ", d.Message);
             }
         }
         private void ChangePath_Click(object a, System.Windows.RoutedEventArgs c)
@@ -668,7 +669,7 @@ namespace k6nq
             }
             catch (System.Exception d)
             {
-                logger.WriteLog("UCLargeFiles | ChangePath_Click() | Exception - ", d.Message);
+                logger.wV9("UCLargeFiles | ChangePath_Click() | Exception - ", d.Message);
             }
         }
         /// <summary>
@@ -676,7 +677,7 @@ namespace k6nq
         /// </summary>
         public void StopScan()
         {
-            Common.AppState.IsScanStopped = true;
+            cqVA.pqVB.Iqts = true;
         }
         /// <summary>
         /// a enables the clean buttons. When c is false, the path, size and scan inputs are forced
@@ -687,7 +688,7 @@ namespace k6nq
             try
             {
                 btnCleanNow.IsEnabled = a;
-                Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.IsEnabled = a;
+                K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = a;
                 if ((c == false))
                 {
                     a = true;
@@ -699,12 +700,12 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                this.logger.WriteLog("EnableDisableControls | GetLargeFiles() | Exception - ", ex.Message);
+                this.logger.wV9("EnableDisableControls | GetLargeFiles() | Exception - ", ex.Message);
             }
         }
         private void StopLoadingAnimation()
         {
-            Common.AppGlobals.InvokeOnUI(new System.Action(StartStopWaittab_General_Stop));
+            K6kv.W6XH(new System.Action(StartStopWaittab_General_Stop));
         }
         private void RescanNow_Click(object a, System.Windows.RoutedEventArgs c)
         {
@@ -715,7 +716,7 @@ namespace k6nq
             }
             catch (System.Exception d)
             {
-                logger.WriteLog("bgScan_RunWorkerCompleted() | Exception - ", d.Message);
+                logger.wV9("bgScan_RunWorkerCompleted() | Exception - ", d.Message);
             }
         }
         /// <summary>
@@ -736,7 +737,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| Select() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| Select() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -751,11 +752,11 @@ namespace k6nq
                 Common.AppState.CleanedCount = 0L;
                 // Unregistered users see the register prompt, which is given the number of listed
                 // items instead of any deletion.
-                if (Common.AppGlobals.IsRegistered())
+                if (K6kv.D6XU())
                 {
                     if (LargeFiles.Count > 0)
                     {
-                        if (Common.AppGlobals.MainWindow.ShowConfirmation(Localization.StringResources.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
+                        if (K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
                             foreach (Models.LargeFileItem item in LargeFiles)
                             {
@@ -772,13 +773,13 @@ namespace k6nq
                             }
 
                             LargeFiles.Clear();
-                            Common.AppState.LargeFilesCount = LargeFiles.Count;
-                            Common.AppGlobals.MainWindow.SpaceManager.ShowCleanSummary();
+                            cqVA.pqVB.BqtI = LargeFiles.Count;
+                            K6kv.h6CL.q67E.ShowSuccessScreenAfterCleaning();
                         }
                     }
                     else
                     {
-                        Common.AppGlobals.MainWindow.ShowMessage(ParentWindow, Localization.StringResources.LoadString("STR_MSG_SelectItem"), isIsError: false);
+                        K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("STR_MSG_SelectItem"));
                     }
                 }
                 else
@@ -788,7 +789,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| btnCleanNow_Click() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| btnCleanNow_Click() | Exception - ", ex.Message);
             }
         }
         private void lstLargeFiles_SelectionChanged(object a, System.Windows.Controls.SelectionChangedEventArgs c)
@@ -809,7 +810,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| UserControl_Loaded_1() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| UserControl_Loaded_1() | Exception - ", ex.Message);
             }
         }
         private void BrowseBtn_Click(object a, System.Windows.RoutedEventArgs c)
@@ -827,7 +828,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| BrowseBtn_Click() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| BrowseBtn_Click() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -844,13 +845,13 @@ namespace k6nq
                 optionsWindow.Owner = Common.AppGlobals.MainWindow;
                 optionsWindow.Topmost = true;
                 optionsWindow.Topmost = false;
-                Common.AppGlobals.MainWindow.ShowOverlay(Common.AppGlobals.MainWindow);
+                K6kv.h6CL.j6XY(K6kv.h6CL);
                 optionsWindow.ShowDialog();
-                Common.AppGlobals.MainWindow.HideOverlay(Common.AppGlobals.MainWindow);
+                K6kv.h6CL.o6s9(K6kv.h6CL);
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| ShowDialogAndRescan() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| ShowDialogAndRescan() | Exception - ", ex.Message);
             }
         }
         private void BtnBack_Click(object a, System.Windows.RoutedEventArgs c)
@@ -859,16 +860,16 @@ namespace k6nq
             {
                 if (Common.AppState.IsOneClickCare)
                 {
-                    Common.AppGlobals.MainWindow.NavigateToTab("TbOneClickCare", false, true);
+                    K6kv.h6CL.T6AR("TbOneClickCare", false, true);
                 }
                 else
                 {
-                    Common.AppGlobals.MainWindow.NavigateToTab("TbSystemStatus", false, true);
+                    K6kv.h6CL.T6AR("TbSystemStatus", false, true);
                 }
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| BtnBack_Click() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| BtnBack_Click() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -879,7 +880,7 @@ namespace k6nq
         {
             try
             {
-                if (Common.AppGlobals.MainWindow.ShowConfirmation(Localization.StringResources.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
+                if (K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
                 {
                     string filePath = ((System.Windows.FrameworkElement)a).Tag.ToString();
                     if (System.IO.File.Exists(filePath))
@@ -888,16 +889,16 @@ namespace k6nq
                         // First throws if no item has the path. The path came from the same item's
                         // binding, so normally exactly one matches.
                         LargeFiles.Remove(System.Linq.Enumerable.First(System.Linq.Enumerable.Where(LargeFiles, (Models.LargeFileItem m) => m.FullFilePath == filePath)));
-                        Common.AppState.LargeFilesCount = LargeFiles.Count;
-                        Common.AppGlobals.MainWindow.SpaceManager.UpdateLargeFilesCount();
+                        cqVA.pqVB.BqtI = LargeFiles.Count;
+                        K6kv.h6CL.q67E.RefreshLargeFiles();
                         Common.AppGlobals.MainWindow.EnableDisableMenus(true, false);
-                        Common.AppGlobals.MainWindow.RefreshManualFix(Common.AppGlobals.eManualFixModule.LargeFiles);
+                        K6kv.h6CL.S6G3(K6kv.eManualFixModule.LargeFiles);
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| TextBlock_MouseLeftButtonDown() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| TextBlock_MouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
         public void btnStopScan_Click(object a, System.Windows.RoutedEventArgs c)
@@ -908,18 +909,18 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| btnStopScan_Click() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| btnStopScan_Click() | Exception - ", ex.Message);
             }
         }
         private void LstLargeFiles_MouseRightButtonUp(object a, System.Windows.Input.MouseButtonEventArgs c)
         {
             try
             {
-                Common.AppGlobals.MainWindow.ShowContextMenu(a, c);
+                K6kv.h6CL.dg_MouseRightButtonUp(a, c);
             }
             catch (System.Exception d)
             {
-                this.logger.WriteLog("UCLargeFiles| LstLargeFiles_MouseRightButtonUp() | Exception - ", d.Message);
+                this.logger.wV9("UCLargeFiles| LstLargeFiles_MouseRightButtonUp() | Exception - ", d.Message);
             }
         }
         private void SizeTxtBox_SelectionChanged(object a, System.Windows.Controls.SelectionChangedEventArgs c)
@@ -930,7 +931,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| SizeTxtBox_SelectionChanged() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| SizeTxtBox_SelectionChanged() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -958,7 +959,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
             }
         }
         private void TxtODName_PreviewMouseLeftButtonDown(object a, System.Windows.Input.MouseButtonEventArgs c)
@@ -970,7 +971,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("Exception | TxtODName_PreviewMouseLeftButtonDown() |", ex.Message);
+                logger.wV9("Exception | TxtODName_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
         private void TxtODDM_PreviewMouseLeftButtonDown(object a, System.Windows.Input.MouseButtonEventArgs c)
@@ -981,7 +982,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("Exception | TxtODDM_PreviewMouseLeftButtonDown() |", ex.Message);
+                logger.wV9("Exception | TxtODDM_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
         private void TxtODSize_PreviewMouseLeftButtonDown(object a, System.Windows.Input.MouseButtonEventArgs c)
@@ -994,7 +995,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("Exception | TxtODSize_PreviewMouseLeftButtonDown() |", ex.Message);
+                logger.wV9("Exception | TxtODSize_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
         private void OnScanCompleted()
@@ -1002,7 +1003,7 @@ namespace k6nq
             EnableDisableScanStopButtons(true);
             if (Common.AppGlobals.MainWindow.SpaceManager != null)
             {
-                Common.AppGlobals.MainWindow.SpaceManager.SetScanningState(false, 1);
+                K6kv.h6CL.q67E.ShowScanningHeader(false, 1);
             }
         }
         private void StartStopWaittab_General()
@@ -1014,7 +1015,7 @@ namespace k6nq
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("StartStopWaittab_General() | Exception - ", ex.Message);
+                logger.wV9("StartStopWaittab_General() | Exception - ", ex.Message);
             }
         }
         private void ShowEmptyResult()
@@ -1028,7 +1029,7 @@ namespace k6nq
             {
                 scanLoading.Visibility = System.Windows.Visibility.Hidden;
             }
-            catch (System.Exception a) { logger.WriteLog("StartStopWaittab_General_Stop() | Exception - ", a.Message); }
+            catch (System.Exception a) { logger.wV9("StartStopWaittab_General_Stop() | Exception - ", a.Message); }
         }
     }
 }
