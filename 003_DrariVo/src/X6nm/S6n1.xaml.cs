@@ -74,28 +74,28 @@ namespace X6nm
         {
             try
             {
-                lblDAPTitle.Text = LocalizationHelper.LoadString("IDS_DAP_TITLE");
-                lblDAPTitleDesc.Text = LocalizationHelper.LoadString("IDS_DAP_TITLE_DESC");
-                lblSelectDrive.Content = LocalizationHelper.LoadString("IDS_DAP_SELECT_DRIVE");
-                txtType.Text = LocalizationHelper.LoadString("IDS_GRID_HEADER_TYPE");
-                txtSize.Text = LocalizationHelper.LoadString("IDS_UNINSTALL_COL_SIZE");
-                txtCount.Text = LocalizationHelper.LoadString("IDS_DAP_COUNT");
-                txtCompany1.Text = LocalizationHelper.LoadString("IDS_DAP_PERCENT");
-                txtStartupItem.Text = LocalizationHelper.LoadString("IDS_APPMANAGER_LARGEFILE_FILENAME") + LocalizationHelper.LoadString("IDS_DAP_FILENAME_INFO");
-                txtArea.Text = LocalizationHelper.LoadString("IDS_DAP_TOP_SIZE");
+                lblDAPTitle.Text = vqdk.IqdW.LoadString("IDS_DAP_TITLE");
+                lblDAPTitleDesc.Text = vqdk.IqdW.LoadString("IDS_DAP_TITLE_DESC");
+                lblSelectDrive.Content = vqdk.IqdW.LoadString("IDS_DAP_SELECT_DRIVE");
+                txtType.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_TYPE");
+                txtSize.Text = vqdk.IqdW.LoadString("IDS_UNINSTALL_COL_SIZE");
+                txtCount.Text = vqdk.IqdW.LoadString("IDS_DAP_COUNT");
+                txtCompany1.Text = vqdk.IqdW.LoadString("IDS_DAP_PERCENT");
+                txtStartupItem.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_FILENAME") + vqdk.IqdW.LoadString("IDS_DAP_FILENAME_INFO");
+                txtArea.Text = vqdk.IqdW.LoadString("IDS_DAP_TOP_SIZE");
                
-                txtCompany.Text = LocalizationHelper.LoadString("IDS_DAP_PERCENT");
-                tbRecoverspace.Text = LocalizationHelper.LoadString("IDS_DAP_NOTE");
-                txtStopScan.Text = LocalizationHelper.LoadString("IDS_MSG_Cancel_Scan");
-                txtStopScanHeader.Text =LocalizationHelper.LoadString("IDS_MSG_Cancel_Scan");
-                CleanNowText.Text = LocalizationHelper.LoadString("IDS_MSG_Clean_Now");
+                txtCompany.Text = vqdk.IqdW.LoadString("IDS_DAP_PERCENT");
+                tbRecoverspace.Text = vqdk.IqdW.LoadString("IDS_DAP_NOTE");
+                txtStopScan.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                txtStopScanHeader.Text =vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                CleanNowText.Text = vqdk.IqdW.LoadString("IDS_MSG_Clean_Now");
 
-                txtAction.Text = LocalizationHelper.LoadString("IDS_STR_RECOMMNDED_ACTION");
-                BackText.Text = LocalizationHelper.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
+                txtAction.Text = vqdk.IqdW.LoadString("IDS_STR_RECOMMNDED_ACTION");
+                BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|loadStrings()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|loadStrings()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -106,16 +106,16 @@ namespace X6nm
         {
             try
             {
-                bool IsSpecificLanguageSelected = LanguageManager.GetInstance() != null;
+                bool IsSpecificLanguageSelected = gqNH.AqN5.rqZp() != null;
                 if (IsSpecificLanguageSelected)
                 {
                     // English, and any language not listed below, keep the sizes and margins set
                     // in XAML.
-                    bool langNotEnglish = (LanguageManager.GetInstance().GetLanguageCode().ToLower() != "en");
+                    bool langNotEnglish = (gqNH.AqN5.rqZp().YqNf().ToLower() != "en");
                     if (langNotEnglish)
                     {
                         string lang = "";
-                        lang = (LanguageManager.GetInstance().GetLanguageCode().ToLower());
+                        lang = (gqNH.AqN5.rqZp().YqNf().ToLower());
                         switch (lang)
                         {
                             case "ru":
@@ -289,7 +289,7 @@ namespace X6nm
                 DiskAnalyzer.IsStopScan = false;
                 FillPieChart(false, true);
 
-                MainWindow.CurrentAction = MainWindow.APCAction.DAPScan;
+                i6kl.K6kv.T6j9 = i6kl.K6kv.APCAction.DAPScan;
                 MainWindow.Instance.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
 
                 // Each handler is removed before it is added, so clicking again never attaches it
@@ -307,7 +307,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|ScanBtn_Click()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|ScanBtn_Click()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -322,8 +322,8 @@ namespace X6nm
             {
                 // Completion runs on the UI thread, and it always switches to the results layout,
                 // whether the scan finished or was stopped.
-                MainWindow.CurrentAction = MainWindow.APCAction.DAPScanCompleted;
-                UpdateButoonText(LocalizationHelper.LoadString("IDS_BTN_RescanNow"));
+                i6kl.K6kv.T6j9 = i6kl.K6kv.APCAction.DAPScanCompleted;
+                UpdateButoonText(vqdk.IqdW.LoadString("IDS_BTN_RescanNow"));
 
                 FillPieChart(true, false);
                 StartupVariables.IsScanRunning = false;
@@ -335,7 +335,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|bgDapScan_RunWorkerCompleted()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|bgDapScan_RunWorkerCompleted()|Exception: " + ex.StackTrace);
             }
         }
         /// <summary>
@@ -350,7 +350,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|UpdateButoonText()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|UpdateButoonText()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -366,9 +366,9 @@ namespace X6nm
                 string strSelectedDrive = string.Empty;
                 // The combo box may only be read on the UI thread, so the worker marshals this
                 // read and writes the result into the captured local.
-                MainWindow.InvokeOnUI(new Action(() =>
+                i6kl.K6kv.W6XH(new Action(() =>
                 {
-                    bool iSJapaneseLang = LanguageManager.GetInstance().GetLanguageCode().ToLower() == "ja";
+                    bool iSJapaneseLang = gqNH.AqN5.rqZp().YqNf().ToLower() == "ja";
                     if (iSJapaneseLang)
                     {
                         // Japanese combo entries put a full-width parenthesis straight after the
@@ -391,7 +391,7 @@ namespace X6nm
                 objDiskAnalyzer.GetCachedObjecTDriveWise(info.name, info);
                 #endregion
                 
-                MainWindow.InvokeOnUI(new Action(() =>
+                i6kl.K6kv.W6XH(new Action(() =>
                 {
                     Populateoverview(selectedDrive, info.size);
                     populateOverviewLowerDT(selectedDrive);
@@ -416,7 +416,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|bgDapScan_DoWork()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|bgDapScan_DoWork()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -445,7 +445,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|DelAlreadyExistsDriverinRescan()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|DelAlreadyExistsDriverinRescan()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -474,7 +474,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|GetTotalFreeSpace()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|GetTotalFreeSpace()|Exception: " + ex.StackTrace);
                 foundDrive = null;
             }
             return foundDrive;
@@ -492,13 +492,13 @@ namespace X6nm
                     DataRow dr = dtDrives.Rows[row];
                     // Each entry is built from the localized format string, so the drive-name
                     // parsing elsewhere depends on how that string lays out the drive part.
-                    PathComboBox.Items.Add(string.Format(LocalizationHelper.LoadString("IDS_DAP_TOTAL_SPACE"), dr[0].ToString(), dr[1].ToString()));
+                    PathComboBox.Items.Add(string.Format(vqdk.IqdW.LoadString("IDS_DAP_TOTAL_SPACE"), dr[0].ToString(), dr[1].ToString()));
                 }
                 setDefaultDriveSelection();
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|loadDrivesList()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|loadDrivesList()|Exception: " + ex.StackTrace);
             }
             return dtDrives;
         }
@@ -522,7 +522,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|setDefaultDriveSelection()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|setDefaultDriveSelection()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -534,7 +534,7 @@ namespace X6nm
         {
             try
             {
-                MainWindow.InvokeOnUI(new Action(() =>
+                i6kl.K6kv.W6XH(new Action(() =>
                 {
                     // True switches to the results layout, with a 225/215 row split and a chart
                     // shown; false returns to the full-height 440 scanning view and disables Clean
@@ -579,7 +579,7 @@ namespace X6nm
                         // the scan buttons come back.
                         if (IsReScan)
                         {
-                            lblDAPScannningStatus.Text = LocalizationHelper.LoadString("IDS_DAP_SCANNING_IN_PROGRESS");
+                            lblDAPScannningStatus.Text = vqdk.IqdW.LoadString("IDS_DAP_SCANNING_IN_PROGRESS");
                             btnStopScan.Visibility = Visibility.Visible;
                             ScanBtn.Visibility = Visibility.Hidden;
                             PathComboBox.IsEnabled = false;
@@ -603,7 +603,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|FillPieChart()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|FillPieChart()|Exception: " + ex.StackTrace);
             }
         }
         
@@ -743,7 +743,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|populateOverviewDT()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|populateOverviewDT()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -809,7 +809,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|populateOverviewLowerDT()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|populateOverviewLowerDT()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -828,7 +828,7 @@ namespace X6nm
             DataRowView row = (DataRowView)DAPListView.SelectedItem;
             if (row != null)
             {
-                if (MainWindow.Instance.ShowConfirmation(LocalizationHelper.LoadString("IDS_MESSAGE_SURE_TO_DELETE")))
+                if (i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_SURE_TO_DELETE")))
                 {
                     try
                     {
@@ -846,17 +846,17 @@ namespace X6nm
                         DeleteFileInfoObjects(completePath);
                         // The manual-fix status is updated only after the delete and cache rebuild
                         // finish without an exception.
-                        MainWindow.Instance.UpdateManualFixStatus(MainWindow.eManualFixModule.DAP);             
+                        i6kl.K6kv.h6CL.S6G3(i6kl.K6kv.eManualFixModule.DAP);             
                     }
                     catch (System.IO.PathTooLongException ex)
                     {
-                        MainWindow.Instance.ShowMessage(MainWindow.Instance, LocalizationHelper.LoadString("IDS_PATH_TOO_LONG_EXCEPTION"), false);
-                        Logger.WriteLog("PathTooLongException | toolStripButton3_Click (Delete button) | FileViewerForm | " + ex.Message);
+                        i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_PATH_TOO_LONG_EXCEPTION"), false);
+                        bDP.yDo.YDJ("PathTooLongException | toolStripButton3_Click (Delete button) | FileViewerForm | " + ex.Message);
                     }
                     catch (Exception delete)
                     {
-                        MainWindow.Instance.ShowMessage(MainWindow.Instance, delete.Message, false);
-                        Logger.WriteLog("Exception in function toolStripButton3_Click (Delete button) in FileViewerForm | " + delete.Message);
+                        i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, delete.Message, false);
+                        bDP.yDo.YDJ("Exception in function toolStripButton3_Click (Delete button) in FileViewerForm | " + delete.Message);
                     }
                 }
             }
@@ -882,7 +882,7 @@ namespace X6nm
                 }
 
                 string tmpPath = string.Empty;
-                MainWindow.InvokeOnUI(new Action(() =>
+                i6kl.K6kv.W6XH(new Action(() =>
                 {
                     // Unlike the scan worker, this always splits on a space, so the "[" is kept
                     // and a Japanese entry is not cut at its full-width parenthesis.
@@ -896,7 +896,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("Exception | deleteFileInfoObjects | FileViewerForm.cs | " + ex.Message);
+                bDP.yDo.YDJ("Exception | deleteFileInfoObjects | FileViewerForm.cs | " + ex.Message);
             }
         }
 
@@ -919,7 +919,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|CommonUpdateResults()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|CommonUpdateResults()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -932,7 +932,7 @@ namespace X6nm
         {
             try
             {
-                if (MainWindow.Instance.ShowConfirmation(LocalizationHelper.LoadString("IDS_DAP_STOP_SCAN")))
+                if (i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_DAP_STOP_SCAN")))
                 {
                     // This only sets the flag; the running scan finishes on its own, and its
                     // completion handler then shows the results.
@@ -941,7 +941,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|BtnStopScan_Click()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|BtnStopScan_Click()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -985,15 +985,15 @@ namespace X6nm
                 }
                 bdrUsdMemory.Width = UsedTimeRemaining;
                 bdrFreeMemory.Width = UsedBarWidth;
-                lblUsed.Content = LocalizationHelper.LoadString("IDS_DAP_USED") + " " + strFreeSpace;
-                lblFree.Content = LocalizationHelper.LoadString("IDS_DAP_FREE") + " " + strFreeSpaceInBit;
+                lblUsed.Content = vqdk.IqdW.LoadString("IDS_DAP_USED") + " " + strFreeSpace;
+                lblFree.Content = vqdk.IqdW.LoadString("IDS_DAP_FREE") + " " + strFreeSpaceInBit;
 
                 List<string> cacheTempDrivenames = DiskAnalyzer.addGridTner.Select(x => x.DateFolder).ToList();
                 // A drive already cached shows its stored results with a rescan button; an
                 // unscanned drive shows the idle screen with a start-scan link.
                 if (cacheTempDrivenames.Contains(strSelectedDrive))
                 {
-                    UpdateButoonText(LocalizationHelper.LoadString("IDS_BTN_RescanNow"));
+                    UpdateButoonText(vqdk.IqdW.LoadString("IDS_BTN_RescanNow"));
                     // IsReScan keeps its default of false, which is harmless here because
                     // resetPicChart is true and that branch ignores it.
                     FillPieChart(true);
@@ -1001,15 +1001,15 @@ namespace X6nm
                 }
                 else
                 {
-                    UpdateButoonText(LocalizationHelper.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN"));
+                    UpdateButoonText(vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN"));
                     FillPieChart(false);
-                    lblDAPScannningStatus.Text = LocalizationHelper.LoadString("IDS_MSG_OVERVIEW_LASTSCANPERFORMED");
+                    lblDAPScannningStatus.Text = vqdk.IqdW.LoadString("IDS_MSG_OVERVIEW_LASTSCANPERFORMED");
                     MakeLinkLabelInALine();
                 }
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|PathComboBox_SelectionChanged()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|PathComboBox_SelectionChanged()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -1023,8 +1023,8 @@ namespace X6nm
                 // Clear all items in textblock
                 lblDAPScannningFilesPath.Inlines.Clear();
 
-                string st1 = LocalizationHelper.LoadString("IDS_DAP_SCAN_NOT_PERFORMED_YET");
-                string link1 = LocalizationHelper.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
+                string st1 = vqdk.IqdW.LoadString("IDS_DAP_SCAN_NOT_PERFORMED_YET");
+                string link1 = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
 
                 // A translation whose sentence does not contain the link text gives -1 here, and
                 // Substring then throws into the catch, leaving the label empty.
@@ -1056,7 +1056,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -1074,7 +1074,7 @@ namespace X6nm
         {
             try
             {
-                MainWindow.InvokeOnUI(new Action(() =>
+                i6kl.K6kv.W6XH(new Action(() =>
                 {
                     // Any click on the file grid turns Clean Now on, and the delete handler then
                     // checks for a selected row itself.
@@ -1085,7 +1085,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|DAPListView_Selected()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|DAPListView_Selected()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -1097,7 +1097,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|RemoveDAPItem_Click()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|RemoveDAPItem_Click()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -1129,7 +1129,7 @@ namespace X6nm
                         case "Top Files":
                         default:
                             //Top Files view
-                            bool langJapanese = (LanguageManager.GetInstance().GetLanguageCode().ToLower() == "ja");
+                            bool langJapanese = (gqNH.AqN5.rqZp().YqNf().ToLower() == "ja");
                             if (langJapanese)
                             {
                                 tmpPath = PathComboBox.SelectedItem.ToString().Split('（')[0].Trim();
@@ -1181,7 +1181,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer|DAPListViewPieChart_MouseDoubleClick()|Exception: " + ex.StackTrace);
+                bDP.yDo.YDJ("UcDiskAnalyzer|DAPListViewPieChart_MouseDoubleClick()|Exception: " + ex.StackTrace);
             }
         }
 
@@ -1192,9 +1192,9 @@ namespace X6nm
             // status tab otherwise.
             bool reviewSmart = StartupVariables.reviewSmart;
             if (reviewSmart)
-                MainWindow.Instance.NavigateToTab("TbOneClickCare", false, true);
+                i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
             else
-                MainWindow.Instance.NavigateToTab("TbSystemStatus", false, true);
+                i6kl.K6kv.h6CL.T6AR("TbSystemStatus", false, true);
         }
 
         #region Sort
@@ -1228,7 +1228,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("UcDiskAnalyzer | SortingListView() | Exception - " + ex.Message);
+                bDP.yDo.YDJ("UcDiskAnalyzer | SortingListView() | Exception - " + ex.Message);
             }
         }
 
@@ -1241,7 +1241,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("Exception | TxtArea_PreviewMouseLeftButtonDown() |" + ex.Message);
+                bDP.yDo.YDJ("Exception | TxtArea_PreviewMouseLeftButtonDown() |" + ex.Message);
             }
         }
 
@@ -1261,7 +1261,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("Exception | ImgFilesbySize_PreviewMouseLeftButtonDown() |" + ex.Message);
+                bDP.yDo.YDJ("Exception | ImgFilesbySize_PreviewMouseLeftButtonDown() |" + ex.Message);
             }
         }
         private bool ascCompanySort = false;
@@ -1273,7 +1273,7 @@ namespace X6nm
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("Exception | TxtCompany_PreviewMouseLeftButtonDown() |" + ex.Message);
+                bDP.yDo.YDJ("Exception | TxtCompany_PreviewMouseLeftButtonDown() |" + ex.Message);
             }
         }
         #endregion
