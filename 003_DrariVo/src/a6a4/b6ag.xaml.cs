@@ -13,6 +13,7 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using WelteRo.Forms;
 using Windows.Security.Credentials.UI;
@@ -24,7 +25,7 @@ namespace a6a4
     /// </summary>
     public partial class b6ag : UserControl
     {
-        public Log Logger = new Log();
+        public JdY.RdI Logger = new JdY.RdI();
 
         public Window _Owner;
 
@@ -163,7 +164,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-                Logger.WriteException("UCIdentityProtector()", ex.Message);
+                Logger.wV9("UCIdentityProtector()", ex.Message);
             }
         }
 
@@ -173,29 +174,29 @@ namespace a6a4
             {
                 setAIPHeaderCount(0);
 
-                AIPRescanNowText.Text = MultilingualWPF.ResourceManager.LoadString("IDS_BTN_RescanNow");
+                AIPRescanNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
 
-                AIPCleanNowText.Text = MultilingualWPF.ResourceManager.LoadString("IDS_MSG_Fix_All_Items");
-                CleanNowTextUpper.Text = MultilingualWPF.ResourceManager.LoadString("IDS_MSG_Fix_All_Items");
-                AIPStopScanText.Text = MultilingualWPF.ResourceManager.LoadString("IDS_MSG_Cancel_Scan");
-                BackText.Text = MultilingualWPF.ResourceManager.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
+                AIPCleanNowText.Text = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                CleanNowTextUpper.Text = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                AIPStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
 
                 txtTotalTracesMarked.Text = MainWindow.Instance.CtTotalMarkedFoundCountFooter(false);
 
-                txtBrowser.Text = MultilingualWPF.ResourceManager.LoadString("IDS_IDENTITY_PROTECTOR_COL_BROWSER");
-                txtUserName.Text = MultilingualWPF.ResourceManager.LoadString("IDS_IDENTITY_PROTECTOR_COL_USERNAME");
-                txtPassword.Text = MultilingualWPF.ResourceManager.LoadString("IDS_IDENTITY_PROTECTOR_COL_PASSWORDS");
-                txtSeverity.Text = MultilingualWPF.ResourceManager.LoadString("IDS_IDENTITY_PROTECTOR_COL_SEVERITY");
-                txtAIPStartScan.Text = MultilingualWPF.ResourceManager.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
-                txtAction.Text = MultilingualWPF.ResourceManager.LoadString("IDS_STR_RECOMMNDED_ACTION");
+                txtBrowser.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_BROWSER");
+                txtUserName.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_USERNAME");
+                txtPassword.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_PASSWORDS");
+                txtSeverity.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_SEVERITY");
+                txtAIPStartScan.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
+                txtAction.Text = vqdk.IqdW.LoadString("IDS_STR_RECOMMNDED_ACTION");
 
-                ScanProgressDesc.Text = MultilingualWPF.ResourceManager.LoadString("IDS_HEADER_SCANNING");
+                ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
 
-                AnalyzingPC.Text = MultilingualWPF.ResourceManager.LoadString("STR_MSG_Scanning_HEADER");
+                AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
             }
             catch (Exception ex)
             {
-               Logger.WriteException("setText()", ex.Message);
+               Logger.wV9("setText()", ex.Message);
             }
         }
 
@@ -207,11 +208,11 @@ namespace a6a4
         {
             try
             {
-                if (LanguageManager.LanguageSelected != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
-                    if (LanguageManager.LanguageSelected.culture.ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        switch (LanguageManager.LanguageSelected.culture.ToLower())
+                        switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
                             case "ru":
                                 AIPCleanNowText.FontSize = CleanNowTextUpper.FontSize = 14;
@@ -375,7 +376,7 @@ namespace a6a4
 
             catch (Exception ex)
             {
-               Logger.WriteException("AIP_Multilingual() ", ex.Message);
+               Logger.wV9("AIP_Multilingual() ", ex.Message);
             }
         }
 
@@ -411,13 +412,13 @@ namespace a6a4
                         setTableBinding(dbbackup);
                     });
 
-                    GlobalVariables.CtTotalMarkedFoundCount = GlAIPIdendityList.Count;
+                    cqVA.pqVB.cqWp = GlAIPIdendityList.Count;
                     GlobalVariables.CtIsScanning = false;
 
                     VoidDispatcher(() =>
                     {
                         setAIPHeaderCount(GlAIPIdendityList.Count);
-                        EnableDisableControlAIP(GlobalVariables.CtTotalMarkedFoundCount > 0 && !GlobalVariables.CtIsCleaning);
+                        EnableDisableControlAIP(cqVA.pqVB.cqWp > 0 && !GlobalVariables.CtIsCleaning);
                     });
 
                     MainWindow.Instance.UpdateIdentityState();
@@ -428,7 +429,7 @@ namespace a6a4
                 {
                     GlobalVariables.CtIsScanning = false;
 
-                    GlobalVariables.CtTotalMarkedFoundCount = 0;
+                    cqVA.pqVB.cqWp = 0;
 
                     MainWindow.Instance.UpdateIdentityState();
 
@@ -438,11 +439,11 @@ namespace a6a4
 
                     if (IdentityScanHistory.GetScanState() == 0)
                     {
-                        TxtAppHeading.Text = MultilingualWPF.ResourceManager.LoadString("IDS_SCAN_STATUS") + ": " + MultilingualWPF.ResourceManager.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
+                        TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
                         TxtAppHeading2.Inlines.Clear();
-                        TxtAppHeading2.Inlines.Add(MultilingualWPF.ResourceManager.LoadString("IDS_NO_SCAN_PERFORMED_YET_IDENITITY"));
-                        txtNoItemfound.Text = MultilingualWPF.ResourceManager.LoadString("IDS_NO_SCAN_PERFORMED_YET_IDENITITY");
-                        txtTotalTracesMarked.Text = MultilingualWPF.ResourceManager.LoadString("IDS_DU_SCAN_PERFORMED_YET_IDENITITY_FOOTER");
+                        TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_IDENITITY"));
+                        txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_IDENITITY");
+                        txtTotalTracesMarked.Text = vqdk.IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_IDENITITY_FOOTER");
 
                         TxtAppHeading2.FontWeight = System.Windows.FontWeights.SemiBold;
                         stkPnlIdentityHeader.Visibility = Visibility.Collapsed;
@@ -456,7 +457,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-               Logger.WriteException("LoadLastScannedPasswords()", ex.Message);
+               Logger.wV9("LoadLastScannedPasswords()", ex.Message);
             }
 
         }
@@ -528,15 +529,15 @@ namespace a6a4
                 if (string.IsNullOrEmpty(item.Password))
                 {
                     item.Password = item.eyeshowpass = "-";
-                    item.PasswordTT = MultilingualWPF.ResourceManager.LoadString("IDS_IP_UNABLE_TO_READ");
-                    item.severity = MultilingualWPF.ResourceManager.LoadString("IDS_IP_UNABLE_TO_READ");
-                    item.showPassword = MultilingualWPF.ResourceManager.LoadString("IDS_IP_UNABLE_TO_READ");
+                    item.PasswordTT = vqdk.IqdW.LoadString("IDS_IP_UNABLE_TO_READ");
+                    item.severity = vqdk.IqdW.LoadString("IDS_IP_UNABLE_TO_READ");
+                    item.showPassword = vqdk.IqdW.LoadString("IDS_IP_UNABLE_TO_READ");
                     item.Iseyeshowpass = true;
                 }
                 else
                 {
-                    item.severity = MultilingualWPF.ResourceManager.LoadString("IDS_AIP_HIDEPASSWORD");
-                    item.showPassword = MultilingualWPF.ResourceManager.LoadString("IDS_AIP_SHOWPASSWORD");
+                    item.severity = vqdk.IqdW.LoadString("IDS_AIP_HIDEPASSWORD");
+                    item.showPassword = vqdk.IqdW.LoadString("IDS_AIP_SHOWPASSWORD");
                     item.eyeshowpass = row["eyeshowpass"].ToString();
                     item.Iseyeshowpass = false;
                 }
@@ -544,7 +545,7 @@ namespace a6a4
                 item.SetSID(row["SID"].ToString());
                 item.EyeIcon = new BitmapImage(new Uri(@"..\Resources\Latest\eye_pass.png", UriKind.Relative));
                 item.EyeIcon2 = new BitmapImage(new Uri(@"..\Resources\Latest\eye_pass_2.png", UriKind.Relative));
-                item.ManualFix = MultilingualWPF.ResourceManager.LoadString("IDS_OCC_MANUAL_FIX");
+                item.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                 // Alternates the row status by nid parity; for example nid 4 gives true and nid 5
                 // gives false.
                 item.IsStatus = item.nid % 2 == 0;
@@ -567,7 +568,7 @@ namespace a6a4
         /// above 0, whatever bEnable was.
         /// </summary>
         public void q6aV(bool bEnable) { EnableDisableControlAIP(bEnable); }
-        public void C6aU(long count) { setAIPHeaderCount((int)count); }
+        public void C6aU(long count) { setAIPHeaderCount(count); }
         public void c6av(bool bIsEnable) { EnableDisableHeaderWhileCleaning(bIsEnable); }
         public void s6ax(bool bIsCleanAll) { CleanAIP(bIsCleanAll); }
 
@@ -613,18 +614,18 @@ namespace a6a4
                 else
                 {
                     this.AIPRescanBtn.IsEnabled = true;
-                    if (GlobalVariables.CtTotalMarkedFoundCount > 0)
+                    if (cqVA.pqVB.cqWp > 0)
                     {
                         this.AIPCleanBtn.IsEnabled = this.btnCleanNowUpper.IsEnabled = true;
                     }
                 }
 
-                MainWindow.Instance.UpdateMarksCount(GlobalVariables.CtTotalMarkedFoundCount, false, "");
+                MainWindow.Instance.UpdateMarksCount(cqVA.pqVB.cqWp, false, "");
 
             }
             catch (Exception ex)
             {
-               Logger.WriteException("EnableDisableControlAIP()", ex.Message);
+               Logger.wV9("EnableDisableControlAIP()", ex.Message);
             }
         }
 
@@ -632,24 +633,24 @@ namespace a6a4
         /// A count of 0 formats the summary with the "No" text. Any other count only selects the
         /// other header, which shows the global marked count, not the argument.
         /// </summary>
-        public void setAIPHeaderCount(int count)
+        public void setAIPHeaderCount(long count)
         {
             try
             {
                 if (count == 0)
                 {
-                    TxtAppHeading.Text = System.String.Format(MultilingualWPF.ResourceManager.LoadString("IDS_STR_SCAN_IDENTITY_TRACES_SUMMARY"), MultilingualWPF.ResourceManager.LoadString("IDS_BTN_NO"));
+                    TxtAppHeading.Text = System.String.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES_SUMMARY"), vqdk.IqdW.LoadString("IDS_BTN_NO"));
                 }
                 else
                 {
-                    TxtAppHeading.Text = System.String.Format(MultilingualWPF.ResourceManager.LoadString("IDS_HEADER_NEW_Identity"), GlobalVariables.CtTotalMarkedFoundCount);
+                    TxtAppHeading.Text = System.String.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Identity"), cqVA.pqVB.cqWp);
                 }
 
                 MainWindow.Instance.CtTotalMarkedFoundCountHeader();
             }
             catch (Exception ex)
             {
-               Logger.WriteException("setAIPHeaderCount()", ex.Message);
+               Logger.wV9("setAIPHeaderCount()", ex.Message);
             }
         }
 
@@ -694,7 +695,7 @@ namespace a6a4
                 }
                 catch (Exception ex)
                 {
-                    Logger.WriteException("LoadScanResultTable()", ex.Message);
+                    Logger.wV9("LoadScanResultTable()", ex.Message);
                 }
             }
             finally
@@ -762,7 +763,7 @@ namespace a6a4
         {
             try
             {
-                MainWindow.StaticTryAction(() => ShowPasswordOnClick(sender, e));
+                i6kl.K6kv.W6XH(() => ShowPasswordOnClick(sender, e));
             }
             catch
             {
@@ -786,7 +787,7 @@ namespace a6a4
                 }
                 catch (Exception ex)
                 {
-                    Logger.WriteException("ListViewItem_PreviewMouseLeftButtonDown() | Inner - ", ex.Message);
+                    Logger.wV9("ListViewItem_PreviewMouseLeftButtonDown() | Inner - ", ex.Message);
                 }
             }
 
@@ -798,7 +799,7 @@ namespace a6a4
                 }
                 catch (Exception ex)
                 {
-                    Logger.WriteException("ListViewItem_PreviewMouseLeftButtonDown() | Outer - ", ex.Message);
+                    Logger.wV9("ListViewItem_PreviewMouseLeftButtonDown() | Outer - ", ex.Message);
                 }
             }
         }
@@ -821,7 +822,7 @@ namespace a6a4
                 // Rows whose password could not be read are marked through showPassword in
                 // setTableBinding. For those rows there is nothing to reveal, so false is
                 // returned.
-                if (((IdentityItem)o).showPassword == MultilingualWPF.ResourceManager.LoadString("IDS_IP_UNABLE_TO_READ"))
+                if (((IdentityItem)o).showPassword == vqdk.IqdW.LoadString("IDS_IP_UNABLE_TO_READ"))
                 {
                     return false;
                 }
@@ -846,9 +847,9 @@ namespace a6a4
                     {
                         // The main window is disabled while the credential prompt runs
                         // synchronously on this thread, so it takes no other clicks.
-                        MainWindow.Instance.IsEnabled = false;
+                        i6kl.K6kv.h6CL.IsEnabled = false;
                         paVerified = IsOpenByUnTrusted();
-                        MainWindow.Instance.IsEnabled = true;
+                        i6kl.K6kv.h6CL.IsEnabled = true;
                     }
 
                     // A verified user still has to pass winUpdatePasswordAIP. The password is
@@ -895,7 +896,7 @@ namespace a6a4
                 // when no window with that title exists.
                 hWnd = FindWindow(null, "Windows Security");
 
-                Logger.WriteInformation("hWnd: " + hWnd.ToString());
+                Logger.cV6("hWnd: " + hWnd.ToString());
             }
             catch (Exception)
             {
@@ -928,7 +929,7 @@ namespace a6a4
                     // The main window stays disabled until the result comes back. Both result
                     // branches enable it again. If the call throws, only the catch runs and the
                     // window is left disabled.
-                    MainWindow.Instance.IsEnabled = false;
+                    i6kl.K6kv.h6CL.IsEnabled = false;
 
                     // A timer left from an earlier request is stopped first, so two timers never
                     // work on the same prompt.
@@ -943,9 +944,9 @@ namespace a6a4
                     _aTimer.Interval = 500;
                     _aTimer.Enabled = true;
 
-                    var result = await UserConsentVerifier.RequestVerificationAsync(MultilingualWPF.ResourceManager.LoadString("IDS_WINDOW_AUTHENTICATION_APP_NAME_DESC"));
+                    var result = await UserConsentVerifier.RequestVerificationAsync(vqdk.IqdW.LoadString("IDS_WINDOW_AUTHENTICATION_APP_NAME_DESC"));
 
-                    Logger.WriteInformation("result: " + result);
+                    Logger.cV6("result: " + result);
 
                     // Every result other than Verified, including canceled, device busy and
                     // retries exhausted, counts as not verified.
@@ -953,13 +954,13 @@ namespace a6a4
                     {
                         isVerified = true;
                         isVerificationRunning = false;
-                        Logger.WriteInformation("Authentication Successful!");
-                        MainWindow.Instance.IsEnabled = true;
+                        Logger.cV6("Authentication Successful!");
+                        i6kl.K6kv.h6CL.IsEnabled = true;
                     }
                     else
                     {
-                        Logger.WriteInformation("Authentication Canceled!");
-                        MainWindow.Instance.IsEnabled = true;
+                        Logger.cV6("Authentication Canceled!");
+                        i6kl.K6kv.h6CL.IsEnabled = true;
                         isVerified = false;
                         isVerificationRunning = false;
                     }
@@ -967,7 +968,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-                Logger.WriteException("OnTimedEvent: ", ex.ToString());
+                Logger.wV9("OnTimedEvent: ", ex.ToString());
             }
 
             return isVerified;
@@ -978,7 +979,7 @@ namespace a6a4
             IntPtr hWnd = IntPtr.Zero;
             try
             {
-                Logger.WriteInformation("OnTimedEvent() | Called - ");
+                Logger.cV6("OnTimedEvent() | Called - ");
 
                 // This wait is added to the 500 ms interval, so the prompt is first looked for
                 // about one second after the timer starts, giving it time to be created.
@@ -991,7 +992,7 @@ namespace a6a4
                 // nothing.
                 if (cWindowHwnd == IntPtr.Zero || cWindowHwnd != hWnd)
                 {
-                    Logger.WriteInformation("OnTimedEvent() | Handle Change ");
+                    Logger.cV6("OnTimedEvent() | Handle Change ");
                     cWindowHwnd = hWnd;
                     SetInvisibleWindowStart(hWnd);
                     // After the style change the prompt is brought back with SW_RESTORE (9) and
@@ -1016,7 +1017,7 @@ namespace a6a4
                 // failed.
                 SetForegroundWindow(hWnd);
 
-                Logger.WriteException("OnTimedEvent: ", ex.ToString());
+                Logger.wV9("OnTimedEvent: ", ex.ToString());
             }
         }
 
@@ -1026,7 +1027,7 @@ namespace a6a4
             {
                 var result = await UserConsentVerifier.CheckAvailabilityAsync();
 
-                Logger.WriteInformation("availability: " + result);
+                Logger.cV6("availability: " + result);
 
                 return result == UserConsentVerifierAvailability.Available;
             }
@@ -1082,8 +1083,8 @@ namespace a6a4
             CREDUI_INFO credUi = new CREDUI_INFO();
             credUi.cbSize = Marshal.SizeOf(typeof(CREDUI_INFO));
             credUi.hwndParent = hwndParent;
-            credUi.pszCaptionText = MultilingualWPF.ResourceManager.LoadString("IDS_DU_APP_NAME");
-            credUi.pszMessageText = MultilingualWPF.ResourceManager.LoadString("IDS_WINDOW_AUTHENTICATION_APP_NAME_DESC");
+            credUi.pszCaptionText = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
+            credUi.pszMessageText = vqdk.IqdW.LoadString("IDS_WINDOW_AUTHENTICATION_APP_NAME_DESC");
 
             uint authPackage = 0;
             IntPtr outCredBuffer;
@@ -1174,14 +1175,14 @@ namespace a6a4
                         bool isConfirmed = false;
                         VoidDispatcher(() =>
                         {
-                            isConfirmed = MainWindow.Instance.ShowConfirmation(MultilingualWPF.ResourceManager.LoadString("IDS_MSG_SURE_TO_CLEAN_RB"));
+                            isConfirmed = i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB"));
                         });
 
                         // If the user declines, the cleaned count is set back to 0 so callers see
                         // that nothing was cleaned.
                         if (!isConfirmed)
                         {
-                            GlobalVariables.CtTotalCleanedCount = 0;
+                            cqVA.pqVB.rqto = 0;
                             return;
                         }
 
@@ -1200,7 +1201,7 @@ namespace a6a4
                         AIPRescanBtn.IsEnabled = false;
                     });
 
-                    GlobalVariables.CtTotalCleanedCount = 0;
+                    cqVA.pqVB.rqto = 0;
 
                     DataTable dtTemp = CleanBrowserItems(GlAIPIdendityList.ToList(), false);
 
@@ -1215,14 +1216,14 @@ namespace a6a4
                 {
                     VoidDispatcher(() =>
                     {
-                        GlobalVariables.CtTotalCleanedCount = 0;
-                        MainWindow.Instance.ShowMessage(_Owner, MultilingualWPF.ResourceManager.LoadString("STR_MSG_SelectItem"), false);
+                        cqVA.pqVB.rqto = 0;
+                        i6kl.K6kv.h6CL.M6GB(_Owner, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
                     });
                 }
             }
             catch (Exception ex)
             {
-               Logger.WriteException("CleanAIP()", ex.Message);
+               Logger.wV9("CleanAIP()", ex.Message);
             }
         }
 
@@ -1262,7 +1263,7 @@ namespace a6a4
                     {
                         if (IsProcessRunning("chrome"))
                         {
-                            if (AskToCloseBrowser(MultilingualWPF.ResourceManager.LoadString("Scanner_lblCloseGoogle"), useTryAction))
+                            if (AskToCloseBrowser(vqdk.IqdW.LoadString("Scanner_lblCloseGoogle"), useTryAction))
                             {
                                 // If the kill fails (no process killed), the decision flags keep
                                 // their values from earlier runs, so whether this item is cleaned
@@ -1303,7 +1304,7 @@ namespace a6a4
                     {
                         if (IsProcessRunning("opera"))
                         {
-                            if (AskToCloseBrowser(MultilingualWPF.ResourceManager.LoadString("SCANNER_LBLCLOSEOPERA"), useTryAction))
+                            if (AskToCloseBrowser(vqdk.IqdW.LoadString("SCANNER_LBLCLOSEOPERA"), useTryAction))
                             {
                                 if (KillProcesses("opera"))
                                 {
@@ -1338,7 +1339,7 @@ namespace a6a4
                     {
                         if (IsProcessRunning("firefox"))
                         {
-                            if (AskToCloseBrowser(MultilingualWPF.ResourceManager.LoadString("SCANNER_LBLCLOSEFIREFOX"), useTryAction))
+                            if (AskToCloseBrowser(vqdk.IqdW.LoadString("SCANNER_LBLCLOSEFIREFOX"), useTryAction))
                             {
                                 if (KillProcesses("firefox"))
                                 {
@@ -1372,7 +1373,7 @@ namespace a6a4
                     {
                         if (IsProcessRunning("iexplore"))
                         {
-                            if (AskToCloseBrowser(MultilingualWPF.ResourceManager.LoadString("Scanner_lblCloseInternetExplorer"), useTryAction))
+                            if (AskToCloseBrowser(vqdk.IqdW.LoadString("Scanner_lblCloseInternetExplorer"), useTryAction))
                             {
                                 if (KillProcesses("iexplore"))
                                 {
@@ -1405,7 +1406,7 @@ namespace a6a4
                     {
                         if (IsProcessRunning("msedge"))
                         {
-                            if (AskToCloseBrowser(MultilingualWPF.ResourceManager.LoadString("Scanner_lblCloseInternetExplorer_Edge"), useTryAction))
+                            if (AskToCloseBrowser(vqdk.IqdW.LoadString("Scanner_lblCloseInternetExplorer_Edge"), useTryAction))
                             {
                                 if (KillProcesses("msedge"))
                                 {
@@ -1445,12 +1446,12 @@ namespace a6a4
             bool isClose = false;
             Action askAction = () =>
             {
-                isClose = MainWindow.Instance.ShowConfirmation(message);
+                isClose = i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, message);
             };
 
             if (useTryAction)
             {
-                MainWindow.StaticTryAction(askAction);
+                i6kl.K6kv.W6XH(askAction);
             }
             else
             {
@@ -1525,7 +1526,7 @@ namespace a6a4
 
             // The cleaned count is set last, after the stored results are updated, and equals the
             // number of rows removed.
-            GlobalVariables.CtTotalCleanedCount = dtTemp.Rows.Count;
+            cqVA.pqVB.rqto = dtTemp.Rows.Count;
         }
 
         #endregion Clean
@@ -1545,7 +1546,7 @@ namespace a6a4
             }
             catch (Exception e1)
             {
-                Logger.WriteException("IsProcessRunning", e1.Message);
+                Logger.wV9("IsProcessRunning", e1.Message);
             }
             return lblnReturn;
 
@@ -1560,7 +1561,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-                Logger.WriteException("cleanGoogleChrome()", ex.Message);
+                Logger.wV9("cleanGoogleChrome()", ex.Message);
             }
         }
 
@@ -1573,7 +1574,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-                Logger.WriteException("CleanOpera()", ex.Message);
+                Logger.wV9("CleanOpera()", ex.Message);
             }
         }
 
@@ -1586,7 +1587,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-                Logger.WriteException("CleanFirefox()", ex.Message);
+                Logger.wV9("CleanFirefox()", ex.Message);
             }
         }
 
@@ -1608,7 +1609,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-                Logger.WriteException("CleanInternetExplorer()", ex.Message);
+                Logger.wV9("CleanInternetExplorer()", ex.Message);
             }
         }
 
@@ -1621,7 +1622,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-                Logger.WriteException("CleanEdge()", ex.Message);
+                Logger.wV9("CleanEdge()", ex.Message);
             }
         }
 
@@ -1654,17 +1655,17 @@ namespace a6a4
                     bool isCleaned = await ManualFixIdentity(strTagItem.First(), strTagItem[1], strTagItem[2], Convert.ToBoolean(strTagItem[3]), true);
                     if (isCleaned)
                     {
-                        MainWindow.StaticTryAction(setDataItemSource);
+                        i6kl.K6kv.W6XH(setDataItemSource);
                     }
                     else
                     {
-                        MainWindow.StaticTryAction(ResetAfterManualFix);
+                        i6kl.K6kv.W6XH(ResetAfterManualFix);
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.WriteException("Manualfix_MouseLeftButtonDown() || UCidentityProtector", ex.Message);
+                Logger.wV9("Manualfix_MouseLeftButtonDown() || UCidentityProtector", ex.Message);
             }
         }
 
@@ -1681,19 +1682,19 @@ namespace a6a4
                 {
                     if (isShowMsg)
                     {
-                        if (!MainWindow.Instance.ShowConfirmation(MultilingualWPF.ResourceManager.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
+                        if (!i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
-                            GlobalVariables.CtTotalCleanedCount = 0;
+                            cqVA.pqVB.rqto = 0;
                             isCleaned = false;
                         }
                         else
                         {
-                            MainWindow.StaticTryAction(() =>
+                            i6kl.K6kv.W6XH(() =>
                             {
                                 EnableDisableControlAIP(false);
                                 EnableDisableHeaderWhileCleaning(true);
                                 AIPRescanBtn.IsEnabled = false;
-                                GlobalVariables.CtTotalCleanedCount = 0;
+                                cqVA.pqVB.rqto = 0;
                             });
 
                             // Cleaning runs off the UI thread. The UI work inside (confirmations,
@@ -1710,7 +1711,7 @@ namespace a6a4
                                 // isCleaned is set inside the UI-thread call, before the outer
                                 // await returns, so the value returned reflects whether rows were
                                 // saved.
-                                MainWindow.StaticTryAction(() =>
+                                i6kl.K6kv.W6XH(() =>
                                 {
                                     if (dtMain.Rows.Count > 0)
                                     {
@@ -1726,15 +1727,15 @@ namespace a6a4
                 {
                     VoidDispatcher(() =>
                     {
-                        GlobalVariables.CtTotalCleanedCount = 0;
-                        MainWindow.Instance.ShowMessage(_Owner, MultilingualWPF.ResourceManager.LoadString("STR_MSG_SelectItem"), false);
+                        cqVA.pqVB.rqto = 0;
+                        i6kl.K6kv.h6CL.M6GB(_Owner, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
                     });
                     isCleaned = false;
                 }
             }
             catch (Exception ex)
             {
-                Logger.WriteException("CleanAIP()", ex.Message);
+                Logger.wV9("CleanAIP()", ex.Message);
                 isCleaned = false;
             }
             return isCleaned;
@@ -1749,11 +1750,11 @@ namespace a6a4
         {
             dgIdentyProtectorList.ItemsSource = GlAIPIdendityList;
             dgIdentyProtectorList.Items.Refresh();
-            GlobalVariables.CtTotalMarkedFoundCount = GlAIPIdendityList.Count;
+            cqVA.pqVB.cqWp = GlAIPIdendityList.Count;
             isvisibilityrequired = false;
-            setAIPHeaderCount(GlobalVariables.CtTotalMarkedFoundCount);
+            setAIPHeaderCount(cqVA.pqVB.cqWp);
 
-            if (GlobalVariables.CtTotalMarkedFoundCount > 0 && !GlobalVariables.CtIsCleaning)
+            if (cqVA.pqVB.cqWp > 0 && !GlobalVariables.CtIsCleaning)
             {
                 EnableDisableControlAIP(true);
             }
@@ -1766,7 +1767,7 @@ namespace a6a4
             MainWindow.Instance.UpdateIdentityState();
             MainWindow.Instance.CtSetBackingData();
             MainWindow.Instance.DisplayScanningStatus(false);
-            MainWindow.Instance.UpdateMarksCount(GlobalVariables.CtTotalMarkedFoundCount, false, "");
+            MainWindow.Instance.UpdateMarksCount(cqVA.pqVB.cqWp, false, "");
             MainWindow.Instance.CtManualFixSelection(MainWindow.eManualFixModule.Identity);
             MainWindow.Instance.CtPastHistory(true, MainWindow.eFixAllModule.Identity);
         }
@@ -1780,7 +1781,7 @@ namespace a6a4
             isvisibilityrequired = false;
             EnableDisableHeaderWhileCleaning(false);
 
-            if (GlobalVariables.CtTotalMarkedFoundCount > 0 && !GlobalVariables.CtIsCleaning)
+            if (cqVA.pqVB.cqWp > 0 && !GlobalVariables.CtIsCleaning)
             {
                 EnableDisableControlAIP(true);
             }
@@ -1804,7 +1805,7 @@ namespace a6a4
             }
             catch (Exception ex)
             {
-                Logger.WriteException("BtnIdentityCategoryScanned_Click()", ex.Message);
+                Logger.wV9("BtnIdentityCategoryScanned_Click()", ex.Message);
             }
         }
 
@@ -1822,9 +1823,9 @@ namespace a6a4
                     ScanningPanel.Visibility = Visibility.Visible;
                     ScanHeader.Visibility = Visibility.Collapsed;
 
-                    ScanProgressDesc.Text = MultilingualWPF.ResourceManager.LoadString("IDS_HEADER_CLEANING");
+                    ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
 
-                    AnalyzingPC.Text = MultilingualWPF.ResourceManager.LoadString("IDS_OCC_CLEANING_TITILE");
+                    AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
 
                 }
                 else
@@ -1833,21 +1834,21 @@ namespace a6a4
                     ScanningPanel.Visibility = Visibility.Collapsed;
                     ScanHeader.Visibility = Visibility.Visible;
 
-                    ScanProgressDesc.Text = MultilingualWPF.ResourceManager.LoadString("IDS_HEADER_SCANNING");
+                    ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
 
-                    AnalyzingPC.Text = MultilingualWPF.ResourceManager.LoadString("STR_MSG_Scanning_HEADER");
+                    AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
 
                 }
             }
             catch (Exception ex)
             {
-               Logger.WriteException("EnableDisableHeaderWhileCleaning()", ex.Message);
+               Logger.wV9("EnableDisableHeaderWhileCleaning()", ex.Message);
             }
         }
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            MainWindow.Instance.NavigateToTab("TbOneClickCare", false, true);
+            i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
         }
     }
 }
