@@ -366,7 +366,7 @@ namespace k6nq
         /// Sets only the path and size index. No scan starts here; the selection change refreshes
         /// the footer only.
         /// </summary>
-        public void ScanLargeFilesFromCli(string a, int c)
+        public void d6ng(string a, int c)
         {
             try
             {
@@ -707,7 +707,7 @@ namespace k6nq
         {
             K6kv.W6XH(new System.Action(StartStopWaittab_General_Stop));
         }
-        private void RescanNow_Click(object a, System.Windows.RoutedEventArgs c)
+        public void x6nK(object a, System.Windows.RoutedEventArgs c)
         {
             try
             {
@@ -840,9 +840,9 @@ namespace k6nq
         {
             try
             {
-                Dialogs.LargeFilesOptionsWindow optionsWindow = new Dialogs.LargeFilesOptionsWindow(PathTxtBox.Text, SizeTxtBox.SelectedIndex);
+                DrariVo.Forms.LargeFilesScanningDialog optionsWindow = new DrariVo.Forms.LargeFilesScanningDialog(PathTxtBox.Text, SizeTxtBox.SelectedIndex);
                 optionsWindow.Activate();
-                optionsWindow.Owner = Common.AppGlobals.MainWindow;
+                optionsWindow.Owner = K6kv.h6CL;
                 optionsWindow.Topmost = true;
                 optionsWindow.Topmost = false;
                 K6kv.h6CL.j6XY(K6kv.h6CL);
