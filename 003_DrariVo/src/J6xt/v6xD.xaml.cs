@@ -25,6 +25,10 @@ namespace J6xt
     {
       public static bool IsOldDownloadsScanning, IsLargeFilesScanning;
       public static long OldDownloadsSize, LargeFilesSize;
+      /// <summary>1 once a large-files scan has started.</summary>
+      public static int Status;
+      /// <summary>What the last large-files clean removed.</summary>
+      public static long CleanedCount, CleanedSize;
     }
     public JdY.RdI Log = new JdY.RdI();
 

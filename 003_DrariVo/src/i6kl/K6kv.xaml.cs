@@ -194,7 +194,7 @@ namespace i6kl
     /// Toggles every scanner tab together with the menu button and menu, so navigation is blocked
     /// as a whole and not per tab.
     /// </summary>
-    private void r6sj(bool flag)
+    internal void r6sj(bool flag)
     {
       try
       {

@@ -3,7 +3,7 @@ namespace k6nq
     using i6kl;
     public partial class n6n6 : System.Windows.Controls.UserControl
     {
-        private Scanning.LargeFileScanner fileScanner;
+        private DrariVo.Scanning.LargeFileScanner fileScanner;
         public JdY.RdI logger;
 
         public System.Windows.Window ParentWindow;
@@ -20,7 +20,7 @@ namespace k6nq
         /// <summary>
         /// This collection is static, so every instance of the control shares the same list.
         /// </summary>
-        public static System.Collections.ObjectModel.ObservableCollection<Models.LargeFileItem> LargeFiles { get; set; }
+        public static System.Collections.ObjectModel.ObservableCollection<EY.aI> LargeFiles { get; set; }
 
         static n6n6()
         {
@@ -35,7 +35,7 @@ namespace k6nq
         /// </summary>
         public n6n6(System.Windows.Window a)
         {
-            fileScanner = new Scanning.LargeFileScanner();
+            fileScanner = new DrariVo.Scanning.LargeFileScanner();
             logger = new JdY.RdI();
             selectedPath = string.Empty;
             selectedSizeIndex = 0;
@@ -249,7 +249,7 @@ namespace k6nq
                 }
                 if (((LargeFiles) == null))
                 {
-                    LargeFiles = new System.Collections.ObjectModel.ObservableCollection<Models.LargeFileItem>();
+                    LargeFiles = new System.Collections.ObjectModel.ObservableCollection<EY.aI>();
                 }
                 K6kv.T6j9 = K6kv.APCAction.LargeFilesScan;
                 cqVA.pqVB.Iqts = false;
@@ -258,9 +258,9 @@ namespace k6nq
                 J6xt.v6xD.ScanStatus.LargeFilesSize = 0;
                 // Status 1 is tested again in EnableDisableScanStopButtons to decide whether to
                 // show the empty-result view.
-                Common.ScanStatus.SetStatus(1);
+                J6xt.v6xD.ScanStatus.Status = 1;
                 this.EnableDisableScanStopButtons(false);
-                if (Common.AppGlobals.MainWindow.SpaceManager != null)
+                if (K6kv.h6CL.q67E != null)
                 {
                     K6kv.h6CL.q67E.ShowScanningHeader(true, 1);
                     K6kv.h6CL.q67E.stpnlTbLargeFiles.Visibility = System.Windows.Visibility.Hidden;
@@ -298,7 +298,7 @@ namespace k6nq
                     // With status 1 and no files, the no-items message is shown. This branch hides
                     // btnCleanNowUpperLarge again right after the tab check may have shown it, so
                     // it always ends hidden.
-                    if ((((Common.ScanStatus.GetStatus() == 1) && (cqVA.pqVB.BqtI < 1))))
+                    if ((((J6xt.v6xD.ScanStatus.Status == 1) && (cqVA.pqVB.BqtI < 1))))
                     {
                         this.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
                         this.scanNoItemfound.Visibility = System.Windows.Visibility.Visible;
@@ -391,7 +391,7 @@ namespace k6nq
                 // UI layout changes are marshalled to the UI thread; the menus are re-enabled
                 // after that call is queued.
                 K6kv.W6XH(new System.Action(this.OnScanCompleted));
-                Common.AppGlobals.MainWindow.EnableDisableMenus(isEnable: true, isToCheckLowSpace: false);
+                K6kv.h6CL.r6sj(true);
             }
             catch (System.Exception d)
             {
@@ -465,7 +465,6 @@ namespace k6nq
                 string minSize = string.Empty;
                 System.Collections.Generic.List<System.IO.FileInfo> files = null;
                 long totalSize = 0L;
-                Common.AppGlobals.MainWindow.ProgressValue = 0;
                 this.UpdateFooter(false);
                 // The path and size are read from UI controls, so they must be captured on the UI
                 // thread before the worker uses them. If InvokeOnUI does not run synchronously,
@@ -481,14 +480,14 @@ namespace k6nq
                     scanPath = this.PathTxtBox.Text;
                     minSize = this.GetSelectedSizeInMb();
                 }));
-                Common.AppGlobals.MainWindow.EnableDisableMenus(isEnable: false, isToCheckLowSpace: true);
+                K6kv.h6CL.r6sj(false);
                 System.IO.DirectoryInfo c = new System.IO.DirectoryInfo(scanPath);
                 // minSize is empty when no size entry is selected or its text does not parse;
                 // Convert.ToInt64 then throws and the outer catch ends the scan without resetting
                 // the footer or the loading image. Example: "> 50 MB" gives 50 * 1048576 =
                 // 52428800 bytes.
                 long num = System.Convert.ToInt64(minSize) * 1048576;
-                Scanning.DirectoryEntry d = fileScanner.GetDirectoryInfo(scanPath);
+                DrariVo.Scanning.DirectoryEntry d = fileScanner.GetDirectoryInfo(scanPath);
                 fileScanner.ScanDirectory(d.name, d);
                 files = fileScanner.GetFilesLargerThan(num);
                 totalSize = 0L;
@@ -501,7 +500,7 @@ namespace k6nq
                     {
                         try
                         {
-                            Models.LargeFileItem item = new Models.LargeFileItem();
+                            EY.aI item = new EY.aI();
                             item.Title = e.Name;
                             // CreationTime is shown, not LastWriteTime, although the column header
                             // reads "date modified". The hh:mm:ss tt pattern gives a 12-hour clock
@@ -728,8 +727,8 @@ namespace k6nq
         {
             try
             {
-                System.Collections.Generic.List<Models.LargeFileItem> b = System.Linq.Enumerable.ToList(LargeFiles);
-                b.ForEach(delegate (Models.LargeFileItem s)
+                System.Collections.Generic.List<EY.aI> b = System.Linq.Enumerable.ToList(LargeFiles);
+                b.ForEach(delegate (EY.aI s)
                 {
                     s.IsChecked = a;
                 });
@@ -748,8 +747,8 @@ namespace k6nq
         {
             try
             {
-                Common.AppState.CleanedSize = 0L;
-                Common.AppState.CleanedCount = 0L;
+                J6xt.v6xD.ScanStatus.CleanedSize = 0L;
+                J6xt.v6xD.ScanStatus.CleanedCount = 0L;
                 // Unregistered users see the register prompt, which is given the number of listed
                 // items instead of any deletion.
                 if (K6kv.D6XU())
@@ -758,7 +757,7 @@ namespace k6nq
                     {
                         if (K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
-                            foreach (Models.LargeFileItem item in LargeFiles)
+                            foreach (EY.aI item in LargeFiles)
                             {
                                 string text = item.FullFilePath;
                                 if (System.IO.File.Exists(text))
@@ -767,8 +766,8 @@ namespace k6nq
                                     // before it are gone, but the list is not cleared and no
                                     // summary is shown.
                                     System.IO.File.Delete(text);
-                                    Common.AppState.CleanedCount = Common.AppState.CleanedCount + 1;
-                                    Common.AppState.CleanedSize = Common.AppState.CleanedSize + item.GetSize();
+                                    J6xt.v6xD.ScanStatus.CleanedCount = J6xt.v6xD.ScanStatus.CleanedCount + 1;
+                                    J6xt.v6xD.ScanStatus.CleanedSize = J6xt.v6xD.ScanStatus.CleanedSize + item.GetSize();
                                 }
                             }
 
@@ -784,7 +783,7 @@ namespace k6nq
                 }
                 else
                 {
-                    Common.AppGlobals.MainWindow.ShowRegisterPrompt(lstLargeFiles.Items.Count, "");
+                    K6kv.h6CL.G6Bo(lstLargeFiles.Items.Count, "");
                 }
             }
             catch (System.Exception ex)
@@ -805,7 +804,7 @@ namespace k6nq
                 this.MultilingualChanges();
                 if (((LargeFiles) == null))
                 {
-                    LargeFiles = new System.Collections.ObjectModel.ObservableCollection<Models.LargeFileItem>();
+                    LargeFiles = new System.Collections.ObjectModel.ObservableCollection<EY.aI>();
                 }
             }
             catch (System.Exception ex)
@@ -858,7 +857,7 @@ namespace k6nq
         {
             try
             {
-                if (Common.AppState.IsOneClickCare)
+                if (cqVA.pqVB.aqDU)
                 {
                     K6kv.h6CL.T6AR("TbOneClickCare", false, true);
                 }
@@ -888,10 +887,10 @@ namespace k6nq
                         System.IO.File.Delete(filePath);
                         // First throws if no item has the path. The path came from the same item's
                         // binding, so normally exactly one matches.
-                        LargeFiles.Remove(System.Linq.Enumerable.First(System.Linq.Enumerable.Where(LargeFiles, (Models.LargeFileItem m) => m.FullFilePath == filePath)));
+                        LargeFiles.Remove(System.Linq.Enumerable.First(System.Linq.Enumerable.Where(LargeFiles, (EY.aI m) => m.FullFilePath == filePath)));
                         cqVA.pqVB.BqtI = LargeFiles.Count;
                         K6kv.h6CL.q67E.RefreshLargeFiles();
-                        Common.AppGlobals.MainWindow.EnableDisableMenus(true, false);
+                        K6kv.h6CL.r6sj(true);
                         K6kv.h6CL.S6G3(K6kv.eManualFixModule.LargeFiles);
                     }
                 }
@@ -1001,7 +1000,7 @@ namespace k6nq
         private void OnScanCompleted()
         {
             EnableDisableScanStopButtons(true);
-            if (Common.AppGlobals.MainWindow.SpaceManager != null)
+            if (K6kv.h6CL.q67E != null)
             {
                 K6kv.h6CL.q67E.ShowScanningHeader(false, 1);
             }

@@ -1,0 +1,31 @@
+namespace EY
+{
+    /// <summary>
+    /// One row of the large-files list (k6nq.n6n6): the file, its date and size as shown, and
+    /// whether it is marked for cleaning. The main window reads FullPath of the selected row.
+    /// </summary>
+    public class aI
+    {
+        private long size;
+
+        public bool IsChecked { get; set; }
+        public string Title { get; set; }
+        public string DateTime { get; set; }
+        public string ApproxSize { get; set; }
+        /// <summary>The text of the row's manual-fix link.</summary>
+        public string Action { get; set; }
+        /// <summary>The folder that holds the file.</summary>
+        public string FullPath { get; set; }
+        public string FullFilePath { get; set; }
+
+        public long GetSize()
+        {
+            return size;
+        }
+
+        public void SetSize(long value)
+        {
+            size = value;
+        }
+    }
+}
