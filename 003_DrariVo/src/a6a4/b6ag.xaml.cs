@@ -859,16 +859,16 @@ namespace a6a4
                     {
                         winLockOptions = new winUpdatePasswordAIP();
                         winLockOptions.setControl(false);
-                        winLockOptions.Owner = MainWindow.Instance;
+                        winLockOptions.Owner = i6kl.K6kv.h6CL;
                         winLockOptions.Activate();
 
                         // The owner is set before ShowDialog and removed after it returns, so
                         // MainWindow stays the owner only for as long as the modal dialog is open.
-                        MainWindow.Instance.WindowSetOwner(MainWindow.Instance);
+                        i6kl.K6kv.h6CL.j6XY(i6kl.K6kv.h6CL);
 
                         winLockOptions.ShowDialog();
 
-                        MainWindow.Instance.WindowRemoveOwner(MainWindow.Instance);
+                        i6kl.K6kv.h6CL.o6s9(i6kl.K6kv.h6CL);
 
                         if (winLockOptions.IsVerified())
                         {
@@ -1768,7 +1768,7 @@ namespace a6a4
             MainWindow.Instance.CtSetBackingData();
             MainWindow.Instance.DisplayScanningStatus(false);
             MainWindow.Instance.UpdateMarksCount(cqVA.pqVB.cqWp, false, "");
-            MainWindow.Instance.CtManualFixSelection(MainWindow.eManualFixModule.Identity);
+            MainWindow.Instance.CtManualFixSelection(i6kl.K6kv.eManualFixModule.Identity);
             MainWindow.Instance.CtPastHistory(true, MainWindow.eFixAllModule.Identity);
         }
 
