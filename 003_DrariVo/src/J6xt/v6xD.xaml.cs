@@ -457,7 +457,7 @@ namespace J6xt
       {
         if (K6kv.h6CL.g67o == null)
           return;
-        K6kv.h6CL.g67o.btnRefershNow_Click((object) null, (RoutedEventArgs) null);
+        K6kv.h6CL.g67o.ScanBtn_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -471,6 +471,7 @@ namespace J6xt
       {
         if (K6kv.h6CL.g67o == null)
           return;
+        K6kv.h6CL.g67o.btnStopScan_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {

@@ -336,6 +336,52 @@ namespace i6kl
 			checkIfAnyDriveIsAdded();
 		}
 
+		// The junk engine's progress (xGX.zGk): the count and size found so far and the area scanned.
+		public delegate void Mql4(long count, long size, string path);
+		public void L6T6(long count, long size, string path)
+		{
+			new JunkScanProgress { Count = count, Size = size, Owner = this, Path = path }.Update();
+		}
+
+		// The old-downloads scan's progress (DownloadDetails): every 50th folder's name is shown.
+		public delegate void Hql8(string path);
+		internal int B6jt;
+		public void G6Gz(string path)
+		{
+			B6jt++;
+			if (B6jt % 50 == 0)
+			{
+				new ScanningPathSetter { Owner = this, Path = path }.Apply();
+			}
+		}
+
+		// The scan's kill switch: the value "KS_VF" among the program's registry settings; 1 hands the
+		// scan to x6px, anything else (or nothing stored) leaves it off.
+		private bool KS_VF_CheckKillSwitch()
+		{
+			try
+			{
+				return Convert.ToString(s6WG.E6Ww.GetRegistryValue("KS_VF", string.Empty)) == "1";
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("KS_VF_CheckKillSwitch()", ex.Message);
+				return false;
+			}
+		}
+
+		// Turns the window's controls on or off as a group (the body is ControlsEnabler).
+		public void p5YI(bool enable)
+		{
+			new ControlsEnabler { Enable = enable, Owner = this }.Apply();
+		}
+
+		// The campaign the setup stored ("SC_DU_BLK" blocks the other tabs).
+		public string Q5Xr()
+		{
+			return cqVA.pqVB.MqVj("utm_campaign");
+		}
+
 		// The cached lambdas of the compiler's closure class for K6kv's static lambdas.
 		private sealed partial class bqyi
 		{
