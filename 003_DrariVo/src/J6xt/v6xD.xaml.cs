@@ -194,6 +194,10 @@ namespace J6xt
       }
     }
 
+    public void windowClosingOD() { RefreshOldDownloads(); }
+
+    public void statusText(bool isScanning, int tabIndex) { ShowScanningHeader(isScanning, tabIndex); }
+
     /// <summary>
     /// Marshals through MainWindow.RunOnUIThread so scan code on worker threads can call this.
     /// </summary>
