@@ -69,7 +69,7 @@ namespace J6xt
         this.CleanNowTextUpper.Text = this.CleanNowTextUpperLarge.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
         this.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
         this.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
-        this.txtSearch.Header = (object) vqdk.IqdW.LoadString("IDS_STR_SEARCH_HEADER");
+        this.txtSearch.Header = vqdk.IqdW.LoadString("IDS_STR_SEARCH_HEADER");
       }
       catch (Exception ex)
       {

@@ -34,18 +34,14 @@ namespace R6gY
             return icon;
         }
 
-        /// <summary>The icon of an installed product found by its name under HKCR\Installer\Products; null when none.</summary>
-        public Icon e64q(string productName)
+        /// <summary>
+        /// The icon of the file a program's name stands for. It throws when there is none, so that
+        /// the uninstall list goes on to look in the program's install folder.
+        /// </summary>
+        public Icon e64q(string name)
         {
-            using (var products = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"Installer\Products"))
-            {
-                if (products == null) return null;
-                foreach (string name in products.GetSubKeyNames())
-                    using (var product = products.OpenSubKey(name))
-                        if (product != null && productName == Convert.ToString(product.GetValue("ProductName")) && product.GetValue("ProductIcon") != null)
-                            return C646(product.GetValue("ProductIcon").ToString());
-            }
-            return null;
+            icon = Icon.ExtractAssociatedIcon(name);
+            return icon;
         }
 
         /// <summary>Lets go of the last icon; the entry keeps its own reference.</summary>

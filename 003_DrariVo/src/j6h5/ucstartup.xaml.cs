@@ -793,9 +793,9 @@ namespace j6h5
 
                     for (int d = 0; d < items.Count; d++)
                     {
-                        if (!items[d].GetIsSelected())
+                        if (!items[d].tq5V())
                         {
-                            items[d].SetScanStatus(B6go.I6gR.eScanStatus.Clean);
+                            items[d].sqih(B6go.I6gR.eScanStatus.Clean);
                             svm.ScanFile(new System.IO.FileInfo(items[d].FilePath), String.Empty);
                         }
                     }
@@ -819,7 +819,7 @@ namespace j6h5
                                                                 && x.kq59() == updateValue.kq59() && x.yq5S() == updateValue.yq5S());
                                 if (infected > -1)
                                 {
-                                    items[infected].SetScanStatus(B6go.I6gR.eScanStatus.Infected);
+                                    items[infected].sqih(B6go.I6gR.eScanStatus.Infected);
                                     // The detection key from blT() is stored on the item together
                                     // with the Infected status.
                                     items[infected].Pqiy(detections.Key);
