@@ -403,7 +403,7 @@ namespace j6h5
                 {
                     // The startup tab is handed to e6Gw only after a full (non-manual) load that
                     // found items, when Iqts is false and tab index 11 is selected.
-                    if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.K6kv.h6CL.DALDARATabControl.SelectedIndex == 11)
+                    if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.K6kv.h6CL.APCTabControl.SelectedIndex == 11)
                     {
                         i6kl.K6kv.h6CL.e6Gw(i6kl.K6kv.eTab.TbStartup);
                     }
@@ -1053,7 +1053,7 @@ namespace j6h5
                 // early from here.
                 if (StartupListView.Items.Count == 0 | bRefreshScan)
                 {
-                    i6kl.K6kv.T6j9 = i6kl.K6kv.DALDARAAction.StartupManagerScan;
+                    i6kl.K6kv.T6j9 = i6kl.K6kv.APCAction.StartupManagerScan;
                     BackgroundWorker bwStartupLauncherProcesses = new BackgroundWorker();
                     // Removing the handlers before adding them keeps each one attached only once.
                     // The worker is created just above, so there is nothing to remove here, and

@@ -29,7 +29,7 @@ namespace e6M7
     /// <summary>
     /// Interaction logic for UCUninstall.xaml
     /// </summary>
-    public partial class ucUninstall : UserControl
+    public partial class a6Mp : UserControl
     {
         /// <summary>
         /// Logger used by this page.
@@ -122,9 +122,9 @@ namespace e6M7
         #region Constructor
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="ucUninstall"/> class.
+        /// Initializes a new instance of the <see cref="a6Mp"/> class.
         /// </summary>
-        public ucUninstall(Window win)
+        public a6Mp(Window win)
         {
             try
             {
@@ -170,6 +170,8 @@ namespace e6M7
         /// Starts the uninstall manager scan when the list is empty or a rescan is requested.
         /// </summary>
         /// <param name="isRescan">Forces the scan even when the list has items.</param>
+        public void z6M2(bool isRescan = false) { getRunningUninstallSoftware(isRescan); }
+
         public void getRunningUninstallSoftware(bool isRescan = false)
         {
             try
@@ -315,7 +317,7 @@ namespace e6M7
         /// Loads the list of installed apps.
         /// </summary>
         /// <param name="viewType">true to read the installed software again.</param>
-        public void LoadUnistallList(bool viewType = true)
+        public void P6MP(bool viewType = true)
         {
             try
             {
@@ -418,7 +420,7 @@ namespace e6M7
                                     {
                                         using (RegistryKey key = rk.OpenSubKey(skeyName))
                                         {
-                                            bool result = K6kv.m6AT(key);
+                                            bool result = K6kv.IsProgramVisible(key);
                                             if (result)
                                             {
                                                 object objDisplayname = key.GetValue("DisplayName");

@@ -1,9 +1,10 @@
-namespace DrariVo.Usercontrols
+namespace k6nq
 {
-    public partial class UcLargeFiles : System.Windows.Controls.UserControl
+    using i6kl;
+    public partial class n6n6 : System.Windows.Controls.UserControl
     {
-        private Scanning.LargeFileScanner fileScanner;
-        public Logging.ErrorLogger logger;
+        private DrariVo.Scanning.LargeFileScanner fileScanner;
+        public JdY.RdI logger;
 
         public System.Windows.Window ParentWindow;
         private string selectedPath;
@@ -19,9 +20,9 @@ namespace DrariVo.Usercontrols
         /// <summary>
         /// This collection is static, so every instance of the control shares the same list.
         /// </summary>
-        public static System.Collections.ObjectModel.ObservableCollection<Models.LargeFileItem> LargeFiles { get; set; }
+        public static System.Collections.ObjectModel.ObservableCollection<EY.aI> LargeFiles { get; set; }
 
-        static UcLargeFiles()
+        static n6n6()
         {
             // Built once for all instances.
             DefaultTabBrush = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#0063d2");
@@ -32,10 +33,10 @@ namespace DrariVo.Usercontrols
         /// 10 MB") and starts a scan at once. Any failure is only logged, so the control may be
         /// shown half-initialized.
         /// </summary>
-        public UcLargeFiles(System.Windows.Window a)
+        public n6n6(System.Windows.Window a)
         {
-            fileScanner = new Scanning.LargeFileScanner();
-            logger = new Logging.ErrorLogger();
+            fileScanner = new DrariVo.Scanning.LargeFileScanner();
+            logger = new JdY.RdI();
             selectedPath = string.Empty;
             selectedSizeIndex = 0;
             tabBrush = DefaultTabBrush;
@@ -54,7 +55,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception c)
             {
-                logger.WriteLog("UcLargeFiles() | Exception - ", c.Message);
+                logger.wV9("UcLargeFiles() | Exception - ", c.Message);
             }
         }
 
@@ -67,11 +68,11 @@ namespace DrariVo.Usercontrols
         {
             try
             {
-                if ((Localization.LanguageSettings.GetCurrent() != null))
+                if ((gqNH.AqN5.rqZp() != null))
                 {
-                    if (Localization.LanguageSettings.GetCurrent().GetLanguageCode().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        string d = Localization.LanguageSettings.GetCurrent().GetLanguageCode().ToLower();
+                        string d = gqNH.AqN5.rqZp().YqNf().ToLower();
                         switch (d)
                         {
                             case "ru":
@@ -206,30 +207,30 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception i)
             {
-                this.logger.WriteLog("MultilingualChnages() | Exception - ", i.Message);
+                this.logger.wV9("MultilingualChnages() | Exception - ", i.Message);
             }
         }
         public void LoadStrings()
         {
             try
             {
-                this.lblEnterPath.Content = Localization.StringResources.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER_PATH");
-                this.lblEnterSize.Content = Localization.StringResources.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER");
-                this.txtScan.Text = Localization.StringResources.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
-                this.CleanNowText.Text = Localization.StringResources.LoadString("IDS_BTN_RescanNow");
+                this.lblEnterPath.Content = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER_PATH");
+                this.lblEnterSize.Content = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_ENTER");
+                this.txtScan.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
+                this.CleanNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
                 this.PathTxtBox.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
-                this.txtNoItemfound.Text = Localization.StringResources.LoadString("IDS_APPMANAGER_LARGEFILE_NO_ITEM_FOUND");
-                this.txtStopScan.Text = Localization.StringResources.LoadString("IDS_MSG_Cancel_Scan");
-                this.txtODName.Text = Localization.StringResources.LoadString("IDS_FILE_NAME");
-                this.txtODDM.Text = Localization.StringResources.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
-                this.txtODSize.Text = Localization.StringResources.LoadString("IDS_UNINSTALL_COL_SIZE");
-                this.txtAction.Text = Localization.StringResources.LoadString("IDS_STR_RECOMMNDED_ACTION");
-                this.RefreshNowText.Text = Localization.StringResources.LoadString("IDS_BTN_RescanNow");
-                this.BackText.Text = Localization.StringResources.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
+                this.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_NO_ITEM_FOUND");
+                this.txtStopScan.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                this.txtODName.Text = vqdk.IqdW.LoadString("IDS_FILE_NAME");
+                this.txtODDM.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
+                this.txtODSize.Text = vqdk.IqdW.LoadString("IDS_UNINSTALL_COL_SIZE");
+                this.txtAction.Text = vqdk.IqdW.LoadString("IDS_STR_RECOMMNDED_ACTION");
+                this.RefreshNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
+                this.BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
             }
             catch (System.Exception a)
             {
-                this.logger.WriteLog("loadStrings() | Exception - ", a.Message);
+                this.logger.wV9("loadStrings() | Exception - ", a.Message);
             }
         }
         /// <summary>
@@ -242,27 +243,27 @@ namespace DrariVo.Usercontrols
             {
                 // This shared flag is the only guard against starting two workers. It is cleared
                 // only in bgScan_RunWorkerCompleted.
-                if (Common.AppState.IsLargeFilesScanRunning)
+                if (J6xt.v6xD.ScanStatus.IsLargeFilesScanning)
                 {
                     return;
                 }
                 if (((LargeFiles) == null))
                 {
-                    LargeFiles = new System.Collections.ObjectModel.ObservableCollection<Models.LargeFileItem>();
+                    LargeFiles = new System.Collections.ObjectModel.ObservableCollection<EY.aI>();
                 }
-                Common.AppGlobals.CurrentAction = Common.AppGlobals.APCAction.LargeFilesScan;
-                Common.AppState.IsScanStopped = false;
-                Common.AppState.IsLargeFilesScanRunning = true;
-                Common.AppState.LargeFilesCount = 0;
-                Common.AppState.LargeFilesSize = 0;
+                K6kv.T6j9 = K6kv.APCAction.LargeFilesScan;
+                cqVA.pqVB.Iqts = false;
+                J6xt.v6xD.ScanStatus.IsLargeFilesScanning = true;
+                cqVA.pqVB.BqtI = 0;
+                J6xt.v6xD.ScanStatus.LargeFilesSize = 0;
                 // Status 1 is tested again in EnableDisableScanStopButtons to decide whether to
                 // show the empty-result view.
-                Common.ScanStatus.SetStatus(1);
+                J6xt.v6xD.ScanStatus.Status = 1;
                 this.EnableDisableScanStopButtons(false);
-                if (Common.AppGlobals.MainWindow.SpaceManager != null)
+                if (K6kv.h6CL.q67E != null)
                 {
-                    Common.AppGlobals.MainWindow.SpaceManager.SetScanningState(true, 1);
-                    Common.AppGlobals.MainWindow.SpaceManager.stpnlTbLargeFiles.Visibility = System.Windows.Visibility.Hidden;
+                    K6kv.h6CL.q67E.ShowScanningHeader(true, 1);
+                    K6kv.h6CL.q67E.stpnlTbLargeFiles.Visibility = System.Windows.Visibility.Hidden;
                 }
                 // A new worker is created for every scan and handlers are attached only to it, so
                 // a finished worker's events are never subscribed twice.
@@ -274,7 +275,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception i)
             {
-                this.logger.WriteLog("ScanBtn_Click() | Exception - ", i.Message);
+                this.logger.wV9("ScanBtn_Click() | Exception - ", i.Message);
             }
         }
         /// <summary>
@@ -297,7 +298,7 @@ namespace DrariVo.Usercontrols
                     // With status 1 and no files, the no-items message is shown. This branch hides
                     // btnCleanNowUpperLarge again right after the tab check may have shown it, so
                     // it always ends hidden.
-                    if ((((Common.ScanStatus.GetStatus() == 1) && (Common.AppState.LargeFilesCount < 1))))
+                    if ((((J6xt.v6xD.ScanStatus.Status == 1) && (cqVA.pqVB.BqtI < 1))))
                     {
                         this.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
                         this.scanNoItemfound.Visibility = System.Windows.Visibility.Visible;
@@ -308,14 +309,14 @@ namespace DrariVo.Usercontrols
                         // Unlike ScanBtn_Click, this dereferences SpaceManager without a null
                         // check; if it is null, the catch below logs the exception and the
                         // remaining updates are skipped.
-                        Common.AppGlobals.MainWindow.SpaceManager.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                        if ((Common.AppGlobals.MainWindow.SpaceManager.TCSpaceManager.SelectedIndex == 1))
+                        K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                        if ((K6kv.h6CL.q67E.TCSpaceManager.SelectedIndex == 1))
                         {
-                            Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
+                            K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
                         }
 
-                        Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.IsEnabled = true;
-                        Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
+                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = true;
+                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
                     }
                     else
                     {
@@ -325,11 +326,11 @@ namespace DrariVo.Usercontrols
                         this.btnCleanNow.Visibility = System.Windows.Visibility.Visible;
                         this.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
                         this.scanNoItemfound.Visibility = System.Windows.Visibility.Hidden;
-                        Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.IsEnabled = true;
-                        Common.AppGlobals.MainWindow.SpaceManager.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                        if ((Common.AppGlobals.MainWindow.SpaceManager.TCSpaceManager.SelectedIndex == 1))
+                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = true;
+                        K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                        if ((K6kv.h6CL.q67E.TCSpaceManager.SelectedIndex == 1))
                         {
-                            Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
+                            K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
                         }
                     }
                 }
@@ -341,13 +342,13 @@ namespace DrariVo.Usercontrols
                     this.txtScanningPath.Visibility = System.Windows.Visibility.Visible;
                     this.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
                     this.scanNoItemfound.Visibility = System.Windows.Visibility.Visible;
-                    Common.AppGlobals.MainWindow.SpaceManager.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                    Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
+                    K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                    K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
                 }
             }
             catch (System.Exception ex)
             {
-                this.logger.WriteLog("EnableDisableScanStopButtons() | UCLargeFiles | Exception - ", ex.Message);
+                this.logger.wV9("EnableDisableScanStopButtons() | UCLargeFiles | Exception - ", ex.Message);
             }
         }
         private void bgScan_DoWork(object a, System.ComponentModel.DoWorkEventArgs c)
@@ -358,14 +359,14 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception d)
             {
-                this.logger.WriteLog("bgScan_DoWork() | Exception - ", d.Message);
+                this.logger.wV9("bgScan_DoWork() | Exception - ", d.Message);
             }
         }
         /// <summary>
         /// Sets only the path and size index. No scan starts here; the selection change refreshes
         /// the footer only.
         /// </summary>
-        public void ScanLargeFilesFromCli(string a, int c)
+        public void d6ng(string a, int c)
         {
             try
             {
@@ -384,22 +385,22 @@ namespace DrariVo.Usercontrols
         {
             try
             {
-                Common.AppState.IsLargeFilesScanRunning = false;
-                Common.AppState.IsScanStopped = false;
-                Common.AppGlobals.CurrentAction = Common.AppGlobals.APCAction.LargeFilesScanCompleted;
+                J6xt.v6xD.ScanStatus.IsLargeFilesScanning = false;
+                cqVA.pqVB.Iqts = false;
+                K6kv.T6j9 = K6kv.APCAction.LargeFilesScanCompleted;
                 // UI layout changes are marshalled to the UI thread; the menus are re-enabled
                 // after that call is queued.
-                Common.AppGlobals.InvokeOnUI(new System.Action(this.OnScanCompleted));
-                Common.AppGlobals.MainWindow.EnableDisableMenus(isEnable: true, isToCheckLowSpace: false);
+                K6kv.W6XH(new System.Action(this.OnScanCompleted));
+                K6kv.h6CL.r6sj(true);
             }
             catch (System.Exception d)
             {
-                this.logger.WriteLog("bgScan_RunWorkerCompleted() | Exception - ", d.Message);
+                this.logger.wV9("bgScan_RunWorkerCompleted() | Exception - ", d.Message);
             }
         }
         private void StartLoadingAnimation()
         {
-            Common.AppGlobals.InvokeOnUI(new System.Action(this.StartStopWaittab_General));
+            K6kv.W6XH(new System.Action(this.StartStopWaittab_General));
         }
         private void LoadSizeInComboBox()
         {
@@ -417,7 +418,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception a)
             {
-                this.logger.WriteLog("loadSizeInComboBox | Select() | Exception - ", a.Message);
+                this.logger.wV9("loadSizeInComboBox | Select() | Exception - ", a.Message);
             }
         }
         /// <summary>
@@ -448,7 +449,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception b)
             {
-                logger.WriteLog("loadSizeInComboBox | Select() | Exception - ", b.Message);
+                logger.wV9("loadSizeInComboBox | Select() | Exception - ", b.Message);
             }
             return a;
         }
@@ -464,12 +465,11 @@ namespace DrariVo.Usercontrols
                 string minSize = string.Empty;
                 System.Collections.Generic.List<System.IO.FileInfo> files = null;
                 long totalSize = 0L;
-                Common.AppGlobals.MainWindow.ProgressValue = 0;
                 this.UpdateFooter(false);
                 // The path and size are read from UI controls, so they must be captured on the UI
                 // thread before the worker uses them. If InvokeOnUI does not run synchronously,
                 // scanPath and minSize are still empty when the next lines read them.
-                Common.AppGlobals.InvokeOnUI(new System.Action(() =>
+                K6kv.W6XH(new System.Action(() =>
                 {
                     this.lstLargeFiles.ItemsSource = null;
                     this.EnableDisableControls(false, true);
@@ -480,14 +480,14 @@ namespace DrariVo.Usercontrols
                     scanPath = this.PathTxtBox.Text;
                     minSize = this.GetSelectedSizeInMb();
                 }));
-                Common.AppGlobals.MainWindow.EnableDisableMenus(isEnable: false, isToCheckLowSpace: true);
+                K6kv.h6CL.r6sj(false);
                 System.IO.DirectoryInfo c = new System.IO.DirectoryInfo(scanPath);
                 // minSize is empty when no size entry is selected or its text does not parse;
                 // Convert.ToInt64 then throws and the outer catch ends the scan without resetting
                 // the footer or the loading image. Example: "> 50 MB" gives 50 * 1048576 =
                 // 52428800 bytes.
                 long num = System.Convert.ToInt64(minSize) * 1048576;
-                Scanning.DirectoryEntry d = fileScanner.GetDirectoryInfo(scanPath);
+                DrariVo.Scanning.DirectoryEntry d = fileScanner.GetDirectoryInfo(scanPath);
                 fileScanner.ScanDirectory(d.name, d);
                 files = fileScanner.GetFilesLargerThan(num);
                 totalSize = 0L;
@@ -500,38 +500,38 @@ namespace DrariVo.Usercontrols
                     {
                         try
                         {
-                            Models.LargeFileItem item = new Models.LargeFileItem();
+                            EY.aI item = new EY.aI();
                             item.Title = e.Name;
                             // CreationTime is shown, not LastWriteTime, although the column header
                             // reads "date modified". The hh:mm:ss tt pattern gives a 12-hour clock
                             // with an AM/PM marker.
                             item.DateTime = e.CreationTime.ToString("dd-MM-yyyy hh:mm:ss tt");
-                            item.Action = Localization.StringResources.LoadString("IDS_OCC_MANUAL_FIX");
+                            item.Action = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                             item.IsChecked = true;
                             item.FullPath = e.DirectoryName;
                             item.FullFilePath = System.IO.Path.Combine(e.DirectoryName, e.Name);
-                            item.ApproxSize = Helpers.SizeFormatter.FormatSize(e.Length);
+                            item.ApproxSize = mT7.fTp.ATr(e.Length);
                             item.SetSize(e.Length);
                             totalSize = totalSize + e.Length;
                             // Each item is added through InvokeOnUI because LargeFiles feeds the
                             // ListView, and an ObservableCollection bound to WPF must be changed
                             // on the UI thread.
-                            Common.AppGlobals.InvokeOnUI(new System.Action(() => LargeFiles.Add(item)));
+                            K6kv.W6XH(new System.Action(() => LargeFiles.Add(item)));
                         }
                         catch (System.Exception ex)
                         {
-                            this.logger.WriteLog("loadSizeInComboBox | GetLargeFiles() | Inner | Exception - ", ex.Message);
+                            this.logger.wV9("loadSizeInComboBox | GetLargeFiles() | Inner | Exception - ", ex.Message);
                         }
                     }
 
-                    Common.AppGlobals.InvokeOnUI(new System.Action(() =>
+                    K6kv.W6XH(new System.Action(() =>
                     {
                         this.lstLargeFiles.ItemsSource = LargeFiles;
                         // The count is taken from files.Count, not LargeFiles.Count, so it
                         // includes items whose construction threw in the inner catch and were
                         // never added.
-                        Common.AppState.LargeFilesCount = files.Count;
-                        Common.AppState.LargeFilesSize = totalSize;
+                        cqVA.pqVB.BqtI = files.Count;
+                        J6xt.v6xD.ScanStatus.LargeFilesSize = totalSize;
                         this.EnableDisableControls(true, false);
                     }));
                 }
@@ -539,11 +539,11 @@ namespace DrariVo.Usercontrols
                 {
                     // Only the count is reset on an empty result. LargeFilesSize keeps the 0 set
                     // when the scan started.
-                    Common.AppState.LargeFilesCount = 0;
-                    Common.AppGlobals.InvokeOnUI(new System.Action(this.ShowEmptyResult));
+                    cqVA.pqVB.BqtI = 0;
+                    K6kv.W6XH(new System.Action(this.ShowEmptyResult));
                 }
 
-                Common.AppGlobals.MainWindow.SpaceManager.UpdateLargeFilesCount();
+                K6kv.h6CL.q67E.RefreshLargeFiles();
                 this.UpdateFooter(true);
                 // The loading image is only ever hidden here; no path in this control calls
                 // StartLoadingAnimation.
@@ -551,7 +551,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex2)
             {
-                this.logger.WriteLog("loadSizeInComboBox | GetLargeFiles() | Exception - ", ex2.Message);
+                this.logger.wV9("loadSizeInComboBox | GetLargeFiles() | Exception - ", ex2.Message);
             }
         }
         /// <summary>
@@ -563,7 +563,7 @@ namespace DrariVo.Usercontrols
         {
             try
             {
-                Common.AppGlobals.InvokeOnUI(new System.Action(UpdateFooterText));
+                K6kv.W6XH(new System.Action(UpdateFooterText));
                 void UpdateFooterText()
                 {
                     try
@@ -576,9 +576,9 @@ namespace DrariVo.Usercontrols
                         // This strips the ">" so the footer reads like "50 MB". It throws when
                         // nothing is selected, and the inner catch logs that case.
                         string size = SizeTxtBox.SelectedItem.ToString().Replace(">", "").Trim();
-                        string change = Localization.StringResources.LoadString("IDS_STR_CHANGE");
+                        string change = vqdk.IqdW.LoadString("IDS_STR_CHANGE");
                         string shortenPath = ShortenPath(this.PathTxtBox.Text);
-                        string text = string.Format(Localization.StringResources.LoadString("IDS_STR_FOOTER_LARGE_FILES"), size, shortenPath, change);
+                        string text = string.Format(vqdk.IqdW.LoadString("IDS_STR_FOOTER_LARGE_FILES"), size, shortenPath, change);
                         this.tbFooter.Inlines.Clear();
                         // The localized footer format must contain the change word exactly once.
                         // If it is missing, IndexOf returns -1, Substring throws, and the footer
@@ -610,13 +610,13 @@ namespace DrariVo.Usercontrols
                     }
                     catch (System.Exception ex)
                     {
-                        logger.WriteLog("UCLargeFiles | GetDownloadList() | Exception - ", ex.Message);
+                        logger.wV9("UCLargeFiles | GetDownloadList() | Exception - ", ex.Message);
                     }
                 }
             }
             catch (System.Exception ex2)
             {
-                this.logger.WriteLog("UCLargeFiles | GetDownloadList() | Exception - ", ex2.Message);
+                this.logger.wV9("UCLargeFiles | GetDownloadList() | Exception - ", ex2.Message);
             }
         }
         /// <summary>
@@ -657,7 +657,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception d)
             {
-                this.logger.WriteLog("UCLargeFiles | ChangeSize_Click() | Exception - ", d.Message);
+                this.logger.wV9("UCLargeFiles | ChangeSize_Click() | Exception - ", d.Message);
             }
         }
         private void ChangePath_Click(object a, System.Windows.RoutedEventArgs c)
@@ -668,7 +668,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception d)
             {
-                logger.WriteLog("UCLargeFiles | ChangePath_Click() | Exception - ", d.Message);
+                logger.wV9("UCLargeFiles | ChangePath_Click() | Exception - ", d.Message);
             }
         }
         /// <summary>
@@ -676,7 +676,7 @@ namespace DrariVo.Usercontrols
         /// </summary>
         public void StopScan()
         {
-            Common.AppState.IsScanStopped = true;
+            cqVA.pqVB.Iqts = true;
         }
         /// <summary>
         /// a enables the clean buttons. When c is false, the path, size and scan inputs are forced
@@ -687,7 +687,7 @@ namespace DrariVo.Usercontrols
             try
             {
                 btnCleanNow.IsEnabled = a;
-                Common.AppGlobals.MainWindow.SpaceManager.btnCleanNowUpperLarge.IsEnabled = a;
+                K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = a;
                 if ((c == false))
                 {
                     a = true;
@@ -699,14 +699,14 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                this.logger.WriteLog("EnableDisableControls | GetLargeFiles() | Exception - ", ex.Message);
+                this.logger.wV9("EnableDisableControls | GetLargeFiles() | Exception - ", ex.Message);
             }
         }
         private void StopLoadingAnimation()
         {
-            Common.AppGlobals.InvokeOnUI(new System.Action(StartStopWaittab_General_Stop));
+            K6kv.W6XH(new System.Action(StartStopWaittab_General_Stop));
         }
-        private void RescanNow_Click(object a, System.Windows.RoutedEventArgs c)
+        public void x6nK(object a, System.Windows.RoutedEventArgs c)
         {
             try
             {
@@ -715,7 +715,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception d)
             {
-                logger.WriteLog("bgScan_RunWorkerCompleted() | Exception - ", d.Message);
+                logger.wV9("bgScan_RunWorkerCompleted() | Exception - ", d.Message);
             }
         }
         /// <summary>
@@ -727,8 +727,8 @@ namespace DrariVo.Usercontrols
         {
             try
             {
-                System.Collections.Generic.List<Models.LargeFileItem> b = System.Linq.Enumerable.ToList(LargeFiles);
-                b.ForEach(delegate (Models.LargeFileItem s)
+                System.Collections.Generic.List<EY.aI> b = System.Linq.Enumerable.ToList(LargeFiles);
+                b.ForEach(delegate (EY.aI s)
                 {
                     s.IsChecked = a;
                 });
@@ -736,7 +736,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| Select() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| Select() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -747,17 +747,17 @@ namespace DrariVo.Usercontrols
         {
             try
             {
-                Common.AppState.CleanedSize = 0L;
-                Common.AppState.CleanedCount = 0L;
+                J6xt.v6xD.ScanStatus.CleanedSize = 0L;
+                J6xt.v6xD.ScanStatus.CleanedCount = 0L;
                 // Unregistered users see the register prompt, which is given the number of listed
                 // items instead of any deletion.
-                if (Common.AppGlobals.IsRegistered())
+                if (K6kv.D6XU())
                 {
                     if (LargeFiles.Count > 0)
                     {
-                        if (Common.AppGlobals.MainWindow.ShowConfirmation(Localization.StringResources.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
+                        if (K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
-                            foreach (Models.LargeFileItem item in LargeFiles)
+                            foreach (EY.aI item in LargeFiles)
                             {
                                 string text = item.FullFilePath;
                                 if (System.IO.File.Exists(text))
@@ -766,29 +766,29 @@ namespace DrariVo.Usercontrols
                                     // before it are gone, but the list is not cleared and no
                                     // summary is shown.
                                     System.IO.File.Delete(text);
-                                    Common.AppState.CleanedCount = Common.AppState.CleanedCount + 1;
-                                    Common.AppState.CleanedSize = Common.AppState.CleanedSize + item.GetSize();
+                                    J6xt.v6xD.ScanStatus.CleanedCount = J6xt.v6xD.ScanStatus.CleanedCount + 1;
+                                    J6xt.v6xD.ScanStatus.CleanedSize = J6xt.v6xD.ScanStatus.CleanedSize + item.GetSize();
                                 }
                             }
 
                             LargeFiles.Clear();
-                            Common.AppState.LargeFilesCount = LargeFiles.Count;
-                            Common.AppGlobals.MainWindow.SpaceManager.ShowCleanSummary();
+                            cqVA.pqVB.BqtI = LargeFiles.Count;
+                            K6kv.h6CL.q67E.ShowSuccessScreenAfterCleaning();
                         }
                     }
                     else
                     {
-                        Common.AppGlobals.MainWindow.ShowMessage(ParentWindow, Localization.StringResources.LoadString("STR_MSG_SelectItem"), isIsError: false);
+                        K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("STR_MSG_SelectItem"));
                     }
                 }
                 else
                 {
-                    Common.AppGlobals.MainWindow.ShowRegisterPrompt(lstLargeFiles.Items.Count, "");
+                    K6kv.h6CL.G6Bo(lstLargeFiles.Items.Count, "");
                 }
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| btnCleanNow_Click() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| btnCleanNow_Click() | Exception - ", ex.Message);
             }
         }
         private void lstLargeFiles_SelectionChanged(object a, System.Windows.Controls.SelectionChangedEventArgs c)
@@ -804,12 +804,12 @@ namespace DrariVo.Usercontrols
                 this.MultilingualChanges();
                 if (((LargeFiles) == null))
                 {
-                    LargeFiles = new System.Collections.ObjectModel.ObservableCollection<Models.LargeFileItem>();
+                    LargeFiles = new System.Collections.ObjectModel.ObservableCollection<EY.aI>();
                 }
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| UserControl_Loaded_1() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| UserControl_Loaded_1() | Exception - ", ex.Message);
             }
         }
         private void BrowseBtn_Click(object a, System.Windows.RoutedEventArgs c)
@@ -827,7 +827,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| BrowseBtn_Click() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| BrowseBtn_Click() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -839,36 +839,36 @@ namespace DrariVo.Usercontrols
         {
             try
             {
-                Dialogs.LargeFilesOptionsWindow optionsWindow = new Dialogs.LargeFilesOptionsWindow(PathTxtBox.Text, SizeTxtBox.SelectedIndex);
+                DrariVo.Forms.LargeFilesScanningDialog optionsWindow = new DrariVo.Forms.LargeFilesScanningDialog(PathTxtBox.Text, SizeTxtBox.SelectedIndex);
                 optionsWindow.Activate();
-                optionsWindow.Owner = Common.AppGlobals.MainWindow;
+                optionsWindow.Owner = K6kv.h6CL;
                 optionsWindow.Topmost = true;
                 optionsWindow.Topmost = false;
-                Common.AppGlobals.MainWindow.ShowOverlay(Common.AppGlobals.MainWindow);
+                K6kv.h6CL.j6XY(K6kv.h6CL);
                 optionsWindow.ShowDialog();
-                Common.AppGlobals.MainWindow.HideOverlay(Common.AppGlobals.MainWindow);
+                K6kv.h6CL.o6s9(K6kv.h6CL);
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| ShowDialogAndRescan() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| ShowDialogAndRescan() | Exception - ", ex.Message);
             }
         }
         private void BtnBack_Click(object a, System.Windows.RoutedEventArgs c)
         {
             try
             {
-                if (Common.AppState.IsOneClickCare)
+                if (cqVA.pqVB.aqDU)
                 {
-                    Common.AppGlobals.MainWindow.NavigateToTab("TbOneClickCare", false, true);
+                    K6kv.h6CL.T6AR("TbOneClickCare", false, true);
                 }
                 else
                 {
-                    Common.AppGlobals.MainWindow.NavigateToTab("TbSystemStatus", false, true);
+                    K6kv.h6CL.T6AR("TbSystemStatus", false, true);
                 }
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| BtnBack_Click() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| BtnBack_Click() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -879,7 +879,7 @@ namespace DrariVo.Usercontrols
         {
             try
             {
-                if (Common.AppGlobals.MainWindow.ShowConfirmation(Localization.StringResources.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
+                if (K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
                 {
                     string filePath = ((System.Windows.FrameworkElement)a).Tag.ToString();
                     if (System.IO.File.Exists(filePath))
@@ -887,17 +887,17 @@ namespace DrariVo.Usercontrols
                         System.IO.File.Delete(filePath);
                         // First throws if no item has the path. The path came from the same item's
                         // binding, so normally exactly one matches.
-                        LargeFiles.Remove(System.Linq.Enumerable.First(System.Linq.Enumerable.Where(LargeFiles, (Models.LargeFileItem m) => m.FullFilePath == filePath)));
-                        Common.AppState.LargeFilesCount = LargeFiles.Count;
-                        Common.AppGlobals.MainWindow.SpaceManager.UpdateLargeFilesCount();
-                        Common.AppGlobals.MainWindow.EnableDisableMenus(true, false);
-                        Common.AppGlobals.MainWindow.RefreshManualFix(Common.AppGlobals.eManualFixModule.LargeFiles);
+                        LargeFiles.Remove(System.Linq.Enumerable.First(System.Linq.Enumerable.Where(LargeFiles, (EY.aI m) => m.FullFilePath == filePath)));
+                        cqVA.pqVB.BqtI = LargeFiles.Count;
+                        K6kv.h6CL.q67E.RefreshLargeFiles();
+                        K6kv.h6CL.r6sj(true);
+                        K6kv.h6CL.S6G3(K6kv.eManualFixModule.LargeFiles);
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| TextBlock_MouseLeftButtonDown() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| TextBlock_MouseLeftButtonDown() | Exception - ", ex.Message);
             }
         }
         public void btnStopScan_Click(object a, System.Windows.RoutedEventArgs c)
@@ -908,18 +908,18 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| btnStopScan_Click() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| btnStopScan_Click() | Exception - ", ex.Message);
             }
         }
         private void LstLargeFiles_MouseRightButtonUp(object a, System.Windows.Input.MouseButtonEventArgs c)
         {
             try
             {
-                Common.AppGlobals.MainWindow.ShowContextMenu(a, c);
+                K6kv.h6CL.dg_MouseRightButtonUp(a, c);
             }
             catch (System.Exception d)
             {
-                this.logger.WriteLog("UCLargeFiles| LstLargeFiles_MouseRightButtonUp() | Exception - ", d.Message);
+                this.logger.wV9("UCLargeFiles| LstLargeFiles_MouseRightButtonUp() | Exception - ", d.Message);
             }
         }
         private void SizeTxtBox_SelectionChanged(object a, System.Windows.Controls.SelectionChangedEventArgs c)
@@ -930,7 +930,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCLargeFiles| SizeTxtBox_SelectionChanged() | Exception - ", ex.Message);
+                logger.wV9("UCLargeFiles| SizeTxtBox_SelectionChanged() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -958,7 +958,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
+                logger.wV9("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
             }
         }
         private void TxtODName_PreviewMouseLeftButtonDown(object a, System.Windows.Input.MouseButtonEventArgs c)
@@ -970,7 +970,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("Exception | TxtODName_PreviewMouseLeftButtonDown() |", ex.Message);
+                logger.wV9("Exception | TxtODName_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
         private void TxtODDM_PreviewMouseLeftButtonDown(object a, System.Windows.Input.MouseButtonEventArgs c)
@@ -981,7 +981,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("Exception | TxtODDM_PreviewMouseLeftButtonDown() |", ex.Message);
+                logger.wV9("Exception | TxtODDM_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
         private void TxtODSize_PreviewMouseLeftButtonDown(object a, System.Windows.Input.MouseButtonEventArgs c)
@@ -994,15 +994,15 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("Exception | TxtODSize_PreviewMouseLeftButtonDown() |", ex.Message);
+                logger.wV9("Exception | TxtODSize_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
         private void OnScanCompleted()
         {
             EnableDisableScanStopButtons(true);
-            if (Common.AppGlobals.MainWindow.SpaceManager != null)
+            if (K6kv.h6CL.q67E != null)
             {
-                Common.AppGlobals.MainWindow.SpaceManager.SetScanningState(false, 1);
+                K6kv.h6CL.q67E.ShowScanningHeader(false, 1);
             }
         }
         private void StartStopWaittab_General()
@@ -1014,7 +1014,7 @@ namespace DrariVo.Usercontrols
             }
             catch (System.Exception ex)
             {
-                logger.WriteLog("StartStopWaittab_General() | Exception - ", ex.Message);
+                logger.wV9("StartStopWaittab_General() | Exception - ", ex.Message);
             }
         }
         private void ShowEmptyResult()
@@ -1028,7 +1028,7 @@ namespace DrariVo.Usercontrols
             {
                 scanLoading.Visibility = System.Windows.Visibility.Hidden;
             }
-            catch (System.Exception a) { logger.WriteLog("StartStopWaittab_General_Stop() | Exception - ", a.Message); }
+            catch (System.Exception a) { logger.wV9("StartStopWaittab_General_Stop() | Exception - ", a.Message); }
         }
     }
 }
