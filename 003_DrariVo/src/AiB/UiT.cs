@@ -246,6 +246,16 @@ namespace AiB {
         [XmlElement("NP")]
         public bool US6 { get; set; }
 
+        /// <summary>
+        /// Marks an item whose fix needs a recompile, or a second analysis; the main window's
+        /// result summary counts both (K6kv.b6wr). Not saved.
+        /// </summary>
+        [XmlIgnore]
+        public bool IsRecompile { get; set; }
+
+        [XmlIgnore]
+        public bool IsReanalysis { get; set; }
+
         [XmlIgnore]
         public bool GtT {
             get {

@@ -1,8 +1,6 @@
 using AiB;
 using Microsoft.Win32;
-using n6Rv;
 using p6yn;
-using STT;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

@@ -10,14 +10,10 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Microsoft.Win32;
-using qmW7;
-using erJe;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
 using Binding = System.Windows.Data.Binding;
 using Cursors = System.Windows.Input.Cursors;
-using iuR3;
-using FnKx;
 
 namespace i6kl
 {
