@@ -25,8 +25,8 @@ namespace J6xt
     {
       public static bool IsOldDownloadsScanning, IsLargeFilesScanning;
       public static long OldDownloadsSize, LargeFilesSize;
-      /// <summary>1 once a large-files scan has started.</summary>
-      public static int Status;
+      /// <summary>1 once a large-files scan has started; OldDownloadsStatus the same for old downloads.</summary>
+      public static int Status, OldDownloadsStatus;
       /// <summary>What the last large-files clean removed.</summary>
       public static long CleanedCount, CleanedSize;
     }

@@ -276,9 +276,9 @@ namespace DrariVo.UserControls
                 });
 
                 long totalSize = 0;
-                MainWindow.h6CL.ShowHide_CleanNowButton(false, true);
-                string daterange = Convert.ToString(ShowHide.ShowHide.ReadCutomizeSetting("DateRange", "2"));
-                string DateTimeSIZE = Convert.ToString(ShowHide.ShowHide.ReadCutomizeSetting("CboRange", "3"));
+                MainWindow.h6CL.r6sj(false);
+                string daterange = Convert.ToString(cqVA.pqVB.DqVn("DateRange", "2"));
+                string DateTimeSIZE = Convert.ToString(cqVA.pqVB.DqVn("CboRange", "3"));
                 DateTime dtLimit = new DateTime();
                 int i = Convert.ToInt32(daterange);
                 dtLimit = DateTime.Now;
@@ -365,7 +365,7 @@ namespace DrariVo.UserControls
                             MainWindow.W6XH(() =>
                             {
                                 MainWindow.h6CL.q67E.btnCleanNowUpperOD.IsEnabled = false;
-                                MainWindow.h6CL.CleanerView.btnCleanNow.IsEnabled = false;
+                                MainWindow.h6CL.g67o.btnCleanNow.IsEnabled = false;
                             });
                     }
                 }
@@ -381,7 +381,7 @@ namespace DrariVo.UserControls
                     lstDownload.ItemsSource = DownloadItems;
                     ShowHideFooterText(true);
                     cqVA.pqVB.lqt1 = DownloadItems.Count;
-                    GlobalSetting.AppSetting.TotalFileSizeInByte = totalSize;
+                    J6xt.v6xD.ScanStatus.OldDownloadsSize = totalSize;
                     lstDownload.Items.Refresh();
                     // An empty result clears the tab badge and switches to the start-scan layout.
                     // A non-empty result shows the count on the tab.
@@ -396,8 +396,8 @@ namespace DrariVo.UserControls
                         MainWindow.h6CL.TbOldDownloadedFiles.Tag = cqVA.pqVB.lqt1;
                         EnableDisableControl(true);
                     }
-                    MainWindow.h6CL.ShowHide_CleanNowButton(true, false);
-                    MainWindow.h6CL.q67E.ShowHide_DelPhaseCancelBtn();
+                    MainWindow.h6CL.r6sj(true);
+                    MainWindow.h6CL.q67E.RefreshOldDownloads();
                 });
                 loadingLabelVisibility(false);
             }
@@ -518,7 +518,7 @@ namespace DrariVo.UserControls
                     SizeTxtBox.IsEnabled = true;
                     // Covers a finished scan that found nothing. It shows the empty-state text and
                     // image and hides the scan buttons.
-                    if (ScanInfo.ScanTracker.GetScanCount() == 1 && cqVA.pqVB.lqt1 < 1)
+                    if (J6xt.v6xD.ScanStatus.OldDownloadsStatus == 1 && cqVA.pqVB.lqt1 < 1)
                     {
                         txtNoItemfound.Visibility = Visibility.Visible;
                         scanNoItemfound.Visibility = Visibility.Visible;
@@ -578,8 +578,8 @@ namespace DrariVo.UserControls
             {
                 // Deletion counters start from zero for every clean run. They accumulate only for
                 // items that were actually deleted.
-                GlobalSetting.AppSetting.DeletedFileSizeInByte = 0;
-                GlobalSetting.AppSetting.DeletedItems = 0;
+                J6xt.v6xD.ScanStatus.CleanedSize = 0;
+                J6xt.v6xD.ScanStatus.CleanedCount = 0;
                 // Deletion proceeds only when this check passes. Otherwise the user is notified
                 // with the current item count.
                 if (MainWindow.D6XU())
@@ -598,14 +598,14 @@ namespace DrariVo.UserControls
                                 if (item.Type == DownloadProvider.DownloadType.Folder.ToString())
                                 {
                                     Directory.Delete(item.FullPath);
-                                    GlobalSetting.AppSetting.DeletedFileSizeInByte += item.GetSize();
-                                    GlobalSetting.AppSetting.DeletedItems += 1;
+                                    J6xt.v6xD.ScanStatus.CleanedSize += item.GetSize();
+                                    J6xt.v6xD.ScanStatus.CleanedCount += 1;
                                 }
                                 else if (File.Exists(item.FullPath))
                                 {
                                     File.Delete(item.FullPath);
-                                    GlobalSetting.AppSetting.DeletedFileSizeInByte += item.GetSize();
-                                    GlobalSetting.AppSetting.DeletedItems += 1;
+                                    J6xt.v6xD.ScanStatus.CleanedSize += item.GetSize();
+                                    J6xt.v6xD.ScanStatus.CleanedCount += 1;
                                 }
                             }
 
@@ -733,7 +733,7 @@ namespace DrariVo.UserControls
                 // Guards against overlapping scans. The flag is set below and cleared only in
                 // bgOldDownload_RunWorkerCompleted, so a second request while a scan runs does
                 // nothing.
-                if (GlobalSetting.AppSetting.IsOldDownloadScanRunning)
+                if (J6xt.v6xD.ScanStatus.IsOldDownloadsScanning)
                     return;
 
                 // The old results are detached and cleared on the UI thread before the new scan
@@ -750,8 +750,8 @@ namespace DrariVo.UserControls
                 // Resets any earlier stop request before starting. btnStopScan_Click sets it back
                 // to true.
                 cqVA.pqVB.AqDw = false;
-                GlobalSetting.AppSetting.IsOldDownloadScanRunning = true;
-                ScanInfo.ScanTracker.SetScanCount(1);
+                J6xt.v6xD.ScanStatus.IsOldDownloadsScanning = true;
+                J6xt.v6xD.ScanStatus.OldDownloadsStatus = 1;
                 if (MainWindow.h6CL.q67E != null)
                 {
                     MainWindow.h6CL.q67E.stpnlTbOldDownloads.Visibility = Visibility.Collapsed;
@@ -815,7 +815,7 @@ namespace DrariVo.UserControls
             {
                 // The running flag is cleared first so a new scan can start even if the UI updates
                 // below throw.
-                GlobalSetting.AppSetting.IsOldDownloadScanRunning = false;
+                J6xt.v6xD.ScanStatus.IsOldDownloadsScanning = false;
                 MainWindow.T6j9 = MainWindow.APCAction.OldDownloadsFilesScanCompleted;
 
                 InvokeOnDispatcher(() =>
@@ -824,7 +824,7 @@ namespace DrariVo.UserControls
                     MainWindow.h6CL.q67E.statusText(false, 3);
                 });
 
-                MainWindow.h6CL.ShowHide_CleanNowButton(true, false);
+                MainWindow.h6CL.r6sj(true);
             }
             catch (Exception ex)
             {
@@ -867,9 +867,9 @@ namespace DrariVo.UserControls
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            // Standard users go back to the one-click care page, and others to the system status
-            // page.
-            if (GlobalSetting.AppSetting.IsStandardUser)
+            // Back to the one-click care page when it was the last one opened (aqDU), else to the
+            // system status page.
+            if (cqVA.pqVB.aqDU)
             {
                 MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
             }
@@ -895,9 +895,9 @@ namespace DrariVo.UserControls
                         // by then, and the exception is logged.
                         DownloadItems.Remove(DownloadItems.Where(m => m.FullPath == Path).First());
                         cqVA.pqVB.lqt1 = DownloadItems.Count;
-                        MainWindow.h6CL.q67E.ShowHide_DelPhaseCancelBtn();
-                        MainWindow.h6CL.ShowHide_CleanNowButton(true, false);
-                        MainWindow.h6CL.ManualFixLinkVisibility(MainWindow.eManualFixModule.OldDownloads);
+                        MainWindow.h6CL.q67E.RefreshOldDownloads();
+                        MainWindow.h6CL.r6sj(true);
+                        MainWindow.h6CL.S6G3(MainWindow.eManualFixModule.OldDownloads);
                     }
                 }
 
