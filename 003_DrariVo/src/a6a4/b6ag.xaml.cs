@@ -17,6 +17,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using WelteRo.Forms;
 using Windows.Security.Credentials.UI;
+using IdentityItem = DrariVo.Models.ScanResultItem;
 
 namespace a6a4
 {
@@ -29,7 +30,7 @@ namespace a6a4
 
         public Window _Owner;
 
-        winUpdatePasswordAIP winLockOptions = null;
+        X6vM.g6vE winLockOptions = null;
         System.Timers.Timer _aTimer = null;
 
         /// <summary>
@@ -181,7 +182,7 @@ namespace a6a4
                 AIPStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
                 BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
 
-                txtTotalTracesMarked.Text = MainWindow.Instance.CtTotalMarkedFoundCountFooter(false);
+                txtTotalTracesMarked.Text = i6kl.K6kv.h6CL.o6sx(false);
 
                 txtBrowser.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_BROWSER");
                 txtUserName.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_USERNAME");
@@ -389,8 +390,8 @@ namespace a6a4
         {
             try
             {
-                ODBCSqlLite objODBCSqliteOperations = new ODBCSqlLite();
-                objODBCSqliteOperations.GetIdentityScanResult();
+                XVJ.OVP objODBCSqliteOperations = new XVJ.OVP();
+                objODBCSqliteOperations.GetAutoCleanerSetting();
                 objODBCSqliteOperations = null;
                 if (GlAIPIdendityList != null)
                 {
@@ -402,7 +403,7 @@ namespace a6a4
                 var dbbackup = new DataTable();
                 dbbackup = loadprevItem();
 
-                if (dbbackup.Rows.Count > 0 && IdentityScanHistory.GetScanState() == 1)
+                if (dbbackup.Rows.Count > 0 && K6qD.m6qU.SPCScanCount_DefInfSpy == 1)
                 {
                     // A new collection is created before binding, so the ListView is bound to the
                     // current rows only.
@@ -413,31 +414,31 @@ namespace a6a4
                     });
 
                     cqVA.pqVB.cqWp = GlAIPIdendityList.Count;
-                    GlobalVariables.CtIsScanning = false;
+                    cqVA.pqVB.AqDT = false;
 
                     VoidDispatcher(() =>
                     {
                         setAIPHeaderCount(GlAIPIdendityList.Count);
-                        EnableDisableControlAIP(cqVA.pqVB.cqWp > 0 && !GlobalVariables.CtIsCleaning);
+                        EnableDisableControlAIP(cqVA.pqVB.cqWp > 0 && !cqVA.pqVB.QqDp);
                     });
 
-                    MainWindow.Instance.UpdateIdentityState();
+                    i6kl.K6kv.h6CL.t6wj();
 
-                    txtTotalTracesMarked.Text = MainWindow.Instance.CtTotalMarkedFoundCountFooter(false);
+                    txtTotalTracesMarked.Text = i6kl.K6kv.h6CL.o6sx(false);
                 }
                 else
                 {
-                    GlobalVariables.CtIsScanning = false;
+                    cqVA.pqVB.AqDT = false;
 
                     cqVA.pqVB.cqWp = 0;
 
-                    MainWindow.Instance.UpdateIdentityState();
+                    i6kl.K6kv.h6CL.t6wj();
 
                     EnableDisableControlAIP(false);
 
-                    txtTotalTracesMarked.Text = MainWindow.Instance.CtTotalMarkedFoundCountFooter(false);
+                    txtTotalTracesMarked.Text = i6kl.K6kv.h6CL.o6sx(false);
 
-                    if (IdentityScanHistory.GetScanState() == 0)
+                    if (K6qD.m6qU.SPCScanCount_DefInfSpy == 0)
                     {
                         TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
                         TxtAppHeading2.Inlines.Clear();
@@ -478,23 +479,23 @@ namespace a6a4
                 {
                     case "Google Chrome":
                         item.Icon = new BitmapImage(new Uri(@"..\Resources\Latest\chrome.png", UriKind.Relative));
-                        if (GlobalVariables.IsChromeSelected()) isBrowserSelected = true;
+                        if (cqVA.pqVB.ChromeSelected) isBrowserSelected = true;
                         break;
                     case "Opera":
                         item.Icon = new BitmapImage(new Uri(@"..\Resources\Latest\opera.png", UriKind.Relative));
-                        if (GlobalVariables.IsOperaSelected()) isBrowserSelected = true;
+                        if (cqVA.pqVB.OperaSelected) isBrowserSelected = true;
                         break;
                     case "Firefox":
                         item.Icon = new BitmapImage(new Uri(@"..\Resources\Latest\mozila.png", UriKind.Relative));
-                        if (GlobalVariables.IsFirefoxSelected()) isBrowserSelected = true;
+                        if (cqVA.pqVB.FirefoxSelected) isBrowserSelected = true;
                         break;
                     case "InternetExplorer":
                         item.Icon = new BitmapImage(new Uri(@"..\Resources\Latest\ie.png", UriKind.Relative));
-                        if (GlobalVariables.IsInternetExplorerSelected()) isBrowserSelected = true;
+                        if (cqVA.pqVB.RegistryCleaningSelected) isBrowserSelected = true;
                         break;
                     case "Edge":
                         item.Icon = new BitmapImage(new Uri(@"..\Resources\Latest\edge_new.png", UriKind.Relative));
-                        if (GlobalVariables.IsInternetExplorerSelected()) isBrowserSelected = true;
+                        if (cqVA.pqVB.RegistryCleaningSelected) isBrowserSelected = true;
                         break;
                 }
 
@@ -581,8 +582,8 @@ namespace a6a4
                 if (this.isvisibilityrequired)
                     return;
 
-                bool isCleaning = GlobalVariables.CtIsCleaning;
-                bool isScanning = GlobalVariables.CtIsScanning;
+                bool isCleaning = cqVA.pqVB.QqDp;
+                bool isScanning = cqVA.pqVB.AqDT;
 
                 this.AIPCleanBtn.Visibility = Visibility.Visible;
                 this.btnAIPStartScan.Visibility = Visibility.Collapsed;
@@ -620,7 +621,7 @@ namespace a6a4
                     }
                 }
 
-                MainWindow.Instance.UpdateMarksCount(cqVA.pqVB.cqWp, false, "");
+                i6kl.K6kv.h6CL.N6Az(cqVA.pqVB.cqWp, false, "");
 
             }
             catch (Exception ex)
@@ -646,7 +647,7 @@ namespace a6a4
                     TxtAppHeading.Text = System.String.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Identity"), cqVA.pqVB.cqWp);
                 }
 
-                MainWindow.Instance.CtTotalMarkedFoundCountHeader();
+                i6kl.K6kv.h6CL.i6Tc();
             }
             catch (Exception ex)
             {
@@ -682,10 +683,6 @@ namespace a6a4
                                     System.IO.MemoryStream s = MemoryStreamManager(dr);
 
                                     ExCleanAimService objExCleanService = new ExCleanAimService();
-                                    // The stored data set is decrypted with the global key when it
-                                    // is deserialized.
-                                    objExCleanService.Password = GlobalVariables.CtDecryptionValue;
-
                                     dtTemp = objExCleanService.DeserializeDataSetFromMemory(s);
                                     objExCleanService = null;
                                 }
@@ -725,6 +722,12 @@ namespace a6a4
         /// Runs synchronously on the UI thread. From the UI thread it runs inline; from a
         /// background thread it blocks until done.
         /// </summary>
+        /// <summary>The stored data set of the current row (its SerializedData blob).</summary>
+        private static System.IO.MemoryStream MemoryStreamManager(SQLiteDataReader dr)
+        {
+            return new System.IO.MemoryStream((byte[])dr["SerializedData"]);
+        }
+
         public static void VoidDispatcher(Action action)
         {
             Application.Current.Dispatcher.Invoke(action);
@@ -736,7 +739,7 @@ namespace a6a4
             {
                 ScanningPanel.Visibility = Visibility.Visible;
                 ScanHeader.Visibility = Visibility.Collapsed;
-                MainWindow.Instance.UpdateMarksCount(0, false, "");
+                i6kl.K6kv.h6CL.N6Az(0, false, "");
             });
         }
 
@@ -831,7 +834,7 @@ namespace a6a4
                 {
                     bool paVerified = false;
                     bool CheckHello = false;
-                    if (!GlobalVariables.IsLegacyOS())
+                    if (cqVA.pqVB.XqVM())
                     {
                         // Windows Hello availability is only queried on non-legacy systems.
                         // Everywhere else, and whenever Hello reports anything other than
@@ -852,25 +855,25 @@ namespace a6a4
                         i6kl.K6kv.h6CL.IsEnabled = true;
                     }
 
-                    // A verified user still has to pass winUpdatePasswordAIP. The password is
+                    // A verified user still has to pass X6vM.g6vE. The password is
                     // shown only if that dialog reports IsVerified. The null check keeps a second
                     // dialog from opening while one is shown.
                     if (paVerified == true && winLockOptions == null)
                     {
-                        winLockOptions = new winUpdatePasswordAIP();
-                        winLockOptions.setControl(false);
+                        winLockOptions = new X6vM.g6vE();
+                        winLockOptions.j6vr(false);
                         winLockOptions.Owner = i6kl.K6kv.h6CL;
                         winLockOptions.Activate();
 
                         // The owner is set before ShowDialog and removed after it returns, so
-                        // MainWindow stays the owner only for as long as the modal dialog is open.
+                        // K6kv stays the owner only for as long as the modal dialog is open.
                         i6kl.K6kv.h6CL.j6XY(i6kl.K6kv.h6CL);
 
                         winLockOptions.ShowDialog();
 
                         i6kl.K6kv.h6CL.o6s9(i6kl.K6kv.h6CL);
 
-                        if (winLockOptions.IsVerified())
+                        if (winLockOptions.o6vQ())
                         {
                             ((IdentityItem)o).Iseyeshowpass = true;
                         }
@@ -1186,7 +1189,7 @@ namespace a6a4
                             return;
                         }
 
-                        MainWindow.Instance.CtFixAllStarted(true, MainWindow.eFixAllModule.Identity);
+                        i6kl.K6kv.h6CL.Q6w1(true, i6kl.K6kv.eFixAllModule.Identity);
                     }
 
                     // isvisibilityrequired makes EnableDisableControlAIP return early and blocks
@@ -1437,7 +1440,7 @@ namespace a6a4
         }
 
         /// <summary>
-        /// The question is shown on the UI thread. useTryAction chooses MainWindow.StaticTryAction,
+        /// The question is shown on the UI thread. useTryAction chooses K6kv.W6XH,
         /// used by the Manual Fix path running in Task.Run, instead of Dispatcher.Invoke. In both
         /// cases the answer is read after the call returns.
         /// </summary>
@@ -1504,13 +1507,13 @@ namespace a6a4
 
         private void SaveCleanedRows(DataTable dtTemp)
         {
-            ODBCSqlLite objODBCSqliteOperations = new ODBCSqlLite();
+            XVJ.OVP objODBCSqliteOperations = new XVJ.OVP();
 
             foreach (DataRow dr in dtTemp.Rows)
             {
                 // Columns 1 to 5 are Location, UserName, Password, browser and SID, in the order
                 // AddCleanedRow writes them. Column 0 (nid) is not passed.
-                objODBCSqliteOperations.SmSecurityCheckup(Convert.ToString(dr[1]), Convert.ToString(dr[2]), Convert.ToString(dr[3]), Convert.ToString(dr[4]), Convert.ToString(dr[5]));
+                objODBCSqliteOperations.SaveIPPasswordsToVault(Convert.ToString(dr[1]), Convert.ToString(dr[2]), Convert.ToString(dr[3]), Convert.ToString(dr[4]), Convert.ToString(dr[5]));
             }
             objODBCSqliteOperations = null;
 
@@ -1598,7 +1601,7 @@ namespace a6a4
                 IdentityCleaner identityCleaner = new IdentityCleaner();
                 // On Windows 8 and later, IE logins are deleted by SID, user name and location.
                 // Older systems use the location alone.
-                if (identityCleaner.IsWindows8OrLater()) // windows 8 to 10
+                if (cqVA.pqVB.XqVM()) // windows 8 to 10
                 {
                     identityCleaner.DeleteRegistryKeyIE(sidvalue, username, location);
                 }
@@ -1754,7 +1757,7 @@ namespace a6a4
             isvisibilityrequired = false;
             setAIPHeaderCount(cqVA.pqVB.cqWp);
 
-            if (cqVA.pqVB.cqWp > 0 && !GlobalVariables.CtIsCleaning)
+            if (cqVA.pqVB.cqWp > 0 && !cqVA.pqVB.QqDp)
             {
                 EnableDisableControlAIP(true);
             }
@@ -1764,12 +1767,12 @@ namespace a6a4
             }
 
             EnableDisableHeaderWhileCleaning(false);
-            MainWindow.Instance.UpdateIdentityState();
-            MainWindow.Instance.CtSetBackingData();
-            MainWindow.Instance.DisplayScanningStatus(false);
-            MainWindow.Instance.UpdateMarksCount(cqVA.pqVB.cqWp, false, "");
-            MainWindow.Instance.CtManualFixSelection(i6kl.K6kv.eManualFixModule.Identity);
-            MainWindow.Instance.CtPastHistory(true, MainWindow.eFixAllModule.Identity);
+            i6kl.K6kv.h6CL.t6wj();
+            i6kl.K6kv.h6CL.U6so();
+            i6kl.K6kv.h6CL.S6XB(false);
+            i6kl.K6kv.h6CL.N6Az(cqVA.pqVB.cqWp, false, "");
+            i6kl.K6kv.h6CL.S6G3(i6kl.K6kv.eManualFixModule.Identity);
+            i6kl.K6kv.h6CL.d6wI(true, i6kl.K6kv.eFixAllModule.Identity);
         }
 
         /// <summary>
@@ -1781,7 +1784,7 @@ namespace a6a4
             isvisibilityrequired = false;
             EnableDisableHeaderWhileCleaning(false);
 
-            if (cqVA.pqVB.cqWp > 0 && !GlobalVariables.CtIsCleaning)
+            if (cqVA.pqVB.cqWp > 0 && !cqVA.pqVB.QqDp)
             {
                 EnableDisableControlAIP(true);
             }
@@ -1800,8 +1803,8 @@ namespace a6a4
         {
             try
             {
-                Forms.Settings.SelectedCategory = Forms.Settings.eSelectCat.AIP;
-                MainWindow.Instance.Windows10CheckSettings(sender, null);
+                WelteRo.Forms.Settings.f6mf = WelteRo.Forms.Settings.eSelectCat.AIP;
+                i6kl.K6kv.h6CL.H6Td(sender, null);
             }
             catch (Exception ex)
             {

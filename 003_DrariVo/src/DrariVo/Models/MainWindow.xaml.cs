@@ -246,6 +246,11 @@ namespace DrariVo.Models
             }
         }
 
+        // The Windows user (SID) a saved login belongs to; the identity screen passes it on when it cleans the login.
+        string _sid;
+        public void SetSID(string value) { _sid = value; }
+        public string GetSID() { return _sid; }
+
         /// <summary>
         /// Implement IDisposable.
         /// Do not make this method virtual.
