@@ -15,6 +15,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using DrariVo;
 using static DrariVo.DiskAnalyzer;
 
 namespace X6nm
@@ -27,6 +28,26 @@ namespace X6nm
         DiskAnalyzer objDiskAnalyzer = new DiskAnalyzer();
         public DataTable dtOverview = new DataTable();
         public static string selectedDrive = string.Empty;
+
+        /// <summary>
+        /// The scan state the screen keeps; the back button's flag is the program's own
+        /// (cqVA.pqVB.aqDU, which the other screens' back buttons read).
+        /// </summary>
+        static class StartupVariables
+        {
+            public static bool IsScanRunning;
+            public static long DAPSizeInBytes;
+            public static bool reviewSmart { get { return cqVA.pqVB.aqDU; } }
+        }
+
+        /// <summary>
+        /// The host's part of a finished scan: the window reads the state from T6j9, set just
+        /// before, and the tab's size text leaves its busy state.
+        /// </summary>
+        private void OnScanCompleted()
+        {
+            i6kl.K6kv.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, false);
+        }
 
         #region Variables Defination
         BackgroundWorker bgDapScan = new BackgroundWorker();
@@ -290,7 +311,7 @@ namespace X6nm
                 FillPieChart(false, true);
 
                 i6kl.K6kv.T6j9 = i6kl.K6kv.APCAction.DAPScan;
-                MainWindow.Instance.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
+                i6kl.K6kv.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
 
                 // Each handler is removed before it is added, so clicking again never attaches it
                 // twice and never runs the scan or its completion more than once.
@@ -331,7 +352,7 @@ namespace X6nm
                 // into the next scan.
                 DiskAnalyzer.IsStopScan = false;
                 
-                MainWindow.Instance.OnScanCompleted();
+                OnScanCompleted();
             }
             catch (Exception ex)
             {
@@ -406,11 +427,11 @@ namespace X6nm
                 // uses; any other total is passed on as a non-reset update.
                 if (DiskAnalyzer.SizeInByte == 0)
                 {
-                    MainWindow.Instance.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
+                    i6kl.K6kv.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
                 }
                 else
                 {
-                    MainWindow.Instance.UpdateScanSize(DiskAnalyzer.SizeInByte, false);
+                    i6kl.K6kv.h6CL.UpdateScanSize(DiskAnalyzer.SizeInByte, false);
                 }
                 
             }
@@ -530,7 +551,7 @@ namespace X6nm
         /// Method to fill the pie chart
         /// </summary>
         /// <param name="resetPicChart">bool value </param>
-        private void FillPieChart(bool resetPicChart, bool IsReScan = false)
+        private void FillPieChart(bool resetPicChart = true, bool IsReScan = false)
         {
             try
             {
@@ -915,7 +936,7 @@ namespace X6nm
                 FillPieChart();
                 string freeSpace = objDiskAnalyzer.FormatBytes(DiskAnalyzer.SizeInByte, null);
                 lblPieUsedSize.Content = freeSpace;
-                MainWindow.Instance.UpdateScanSize(DiskAnalyzer.SizeInByte, false);
+                i6kl.K6kv.h6CL.UpdateScanSize(DiskAnalyzer.SizeInByte, false);
             }
             catch (Exception ex)
             {

@@ -619,6 +619,8 @@ namespace i6kl
             }
         }
 
+        public void UpdateScanSize(long size, bool isScanning) { W6XH(new fq1U { bq1t = this, bq1W = size, zq1k = isScanning }.Jq1D); }
+
         private sealed class fq1U
         {
             public K6kv bq1t;
