@@ -614,7 +614,7 @@ namespace F6JV
                     U6uI.Close();
                 }
 
-                i6kl.K6kv.h6CL.v6Fs(null, null);
+                i6kl.K6kv.h6CL.BuyNow_Click(null, null);
             }
             catch (Exception ex)
             {

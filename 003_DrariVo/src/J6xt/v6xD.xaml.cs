@@ -9,6 +9,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using DrariVo.Helpers;
 using i6kl;
+using MainWindow = i6kl.K6kv;
 using DrariVo.Logging;
 using DrariVo.Models;
 using DrariVo.Settings;

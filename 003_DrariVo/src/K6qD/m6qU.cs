@@ -1426,6 +1426,29 @@ namespace K6qD
         public bool j6Sr() { return IsJunk25PerCleanDone; }
         public void d6qA(short value) { SetFreeAppRegEMailFromRegistry(value); }
 
+        // The overview's startup and uninstall figures (K6kv.J6XA, q6Xb). What the program kept in
+        // them is not in these files: no manager scan runs from here (s6gO, g6S7 false, A6S6 does
+        // nothing), the overview is not one manager's alone (i6gm, E6YF false), and the counts are 0,
+        // so the figures come from the managers' last scans (xGX.zGk.U7RO).
+        public bool s6gO() { return false; }
+        public bool g6S7() { return false; }
+        public void A6S6(i6kl.K6kv.ScanTypeArea area, out bool canceled) { canceled = false; }
+        public bool i6gm() { return false; }
+        public bool E6YF() { return false; }
+        public long p6SN() { return 0; }
+        public long y6Sm() { return 0; }
+        public long o6SB() { return 0; }
+        public long F6gK() { return 0; }
+        public long w6gL() { return 0; }
+        public long d6gX() { return 0; }
+        public long u6gQ() { return 0; }
+        public long l6gq() { return 0; }
+
+        // Two counters that a finished free clean sets back to 0; which values they are is not in
+        // these files, so nothing is reset (every free-clean limit stays as it is).
+        public void B6SV(int value) { }
+        public void y6SL(int value) { }
+
         #endregion
     }
 }

@@ -125,6 +125,27 @@ namespace a6a4
         }
 
         /// <summary>
+        /// On Windows 8 and later the same IntelliForms value, in the hive of the user whose SID the
+        /// row holds.
+        /// </summary>
+        public void DeleteRegistryKeyIE(string sid, string username, string location)
+        {
+            using (RegistryKey storage = Registry.Users.OpenSubKey(sid + @"\Software\Microsoft\Internet Explorer\IntelliForms\Storage2", true))
+            {
+                if (storage != null)
+                {
+                    storage.DeleteValue(location, false);
+                }
+            }
+        }
+
+        /// <summary>Microsoft Edge keeps its logins as the other Chromium browsers do (the scan's "Microsoft Edge").</summary>
+        public void DeleteRegistryKeyEdge(string location, string username)
+        {
+            DeleteChromiumLogins(Path.Combine(LocalFolder(), @"Microsoft\Edge\User Data"), "Login Data", location, username);
+        }
+
+        /// <summary>
         /// Takes the cleaned rows (by nid) out of the stored scan result, so the screen does not load
         /// them again.
         /// </summary>

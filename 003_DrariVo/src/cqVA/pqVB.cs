@@ -567,6 +567,20 @@ namespace cqVA
         /// <summary>The settings kept in the registry, as the free-clean report reads them.</summary>
         public static K6qD.m6qU FqWc = new K6qD.m6qU();
 
+        /// <summary>
+        /// The drivers the driver scan found (the driver updater's list and tree). Kept as an object,
+        /// so that pqVB's fields name no type of a WPF screen and the class loads where WPF does not.
+        /// </summary>
+        public static List<F6JV.t6Jd.aS9q> pqWC
+        {
+            get { return (List<F6JV.t6Jd.aS9q>)foundDrivers; }
+            set { foundDrivers = value; }
+        }
+        private static object foundDrivers;
+
+        /// <summary>The kind of downloads the downloads list shows.</summary>
+        public static DrariVo.Downloads.DownloadDetails.DownloadType PqD8 = DrariVo.Downloads.DownloadDetails.DownloadType.File;
+
         #endregion
     }
 }

@@ -319,11 +319,12 @@ namespace i6kl
 			try
 			{
 				c6Xy();
-				WelteRo.Forms.Settings settings = new WelteRo.Forms.Settings();
+				WelteRo.Forms.Settings settings = X67H = new WelteRo.Forms.Settings();
 				settings.Owner = this;
 				r6XI(this);
 				settings.ShowDialog();
 				D6Xz(this);
+				X67H = null;
 			}
 			catch (Exception ex)
 			{

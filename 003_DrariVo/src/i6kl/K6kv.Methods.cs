@@ -850,5 +850,90 @@ namespace i6kl
 		}
 
 		#endregion
+
+		#region Driver updater
+
+		// The driver updater's hooks into the main window (F6JV.t6Jd and its dialogs).
+
+		// The driver scan's time, from StartScanForDrivers to its wrap-up.
+		internal System.Diagnostics.Stopwatch P6CS = new System.Diagnostics.Stopwatch();
+
+		// The settings window while it is open (H6Td), which owns the driver backup and restore
+		// dialogs opened from it; null otherwise.
+		internal WelteRo.Forms.Settings X67H;
+
+		// The exclusion chosen in the list of excluded drivers, which h6Jo takes out of the list.
+		internal string i62H;
+
+		// A driver scan is already running (HqDb, set while StartScanForDrivers scans), so another
+		// does not start.
+		public bool W6A7()
+		{
+			return cqVA.pqVB.HqDb;
+		}
+
+		// The drivers found so far, on the overview's outdated-driver card.
+		public void H1xh(int count)
+		{
+			try
+			{
+				if (Y67A != null)
+				{
+					Y67A.ItemViewDetails.Text = count.ToString();
+				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("H1xh()", ex.Message);
+			}
+		}
+
+		// The text of a label by its key, from the language strings.
+		public string ojXc(string key)
+		{
+			return vqdk.IqdW.LoadString(key);
+		}
+
+		// The driver updater's summary of an install: the message in the tray notification.
+		public static void ShowMainSummaryNotify_Debugging(string message)
+		{
+			h6CL.ShowNotification(3, vqdk.IqdW.LoadString("IDS_DU_APP_NAME"), message);
+		}
+
+		#endregion
+
+		#region Purchase options
+
+		// The purchase page with its first (t6TW) or second (z6Tk) option chosen.
+		public void t6TW(object sender, RoutedEventArgs e)
+		{
+			OpenPurchaseOption(true, false);
+		}
+
+		public void z6Tk(object sender, RoutedEventArgs e)
+		{
+			OpenPurchaseOption(false, true);
+		}
+
+		private void OpenPurchaseOption(bool firstOption, bool secondOption)
+		{
+			try
+			{
+				System.Diagnostics.Process.Start(o6w9(cqVA.pqVB.GSUt.HSUT() ? y6kj.j6kC.u6kP : y6kj.j6kC.l6kR, null, firstOption, secondOption));
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("OpenPurchaseOption()", ex.Message);
+			}
+		}
+
+		#endregion
+
+		// The space manager's success screen replaces its tab only while neither of its lists is
+		// being scanned.
+		public static bool CanShowSuccessScreen()
+		{
+			return !J6xt.v6xD.ScanStatus.IsOldDownloadsScanning && !J6xt.v6xD.ScanStatus.IsLargeFilesScanning;
+		}
 	}
 }

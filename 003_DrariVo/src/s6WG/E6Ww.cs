@@ -490,10 +490,7 @@ public static class E6Ww
 						.Trim()).ToList();
 					if (wkC.gk2.qwr.Contains("firstinstall"))
 					{
-						// The main window (K6kv.h6CL) opens the after-install page (y6w6). The window is
-						// not in the build yet, so it is reached by name; once it is, this is the plain
-						// call i6kl.K6kv.h6CL.y6w6(null).
-						((dynamic)typeof(i6kl.K6kv).GetField("h6CL").GetValue(null)).y6w6((string)null);
+						i6kl.K6kv.h6CL.y6w6(null);
 						// On a first install, these five counters are zeroed unless an automatic
 						// scan was requested.
 						if (!wkC.gk2.qwr.Contains("autoscan"))

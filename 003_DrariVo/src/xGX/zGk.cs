@@ -2406,5 +2406,18 @@ namespace xGX
 		public static RegistryKey rTS(string userSid) { return GetCurrentUserRegKey(userSid); }
 
 		public static List<KeyValuePair<string, List<FileInfo>>> FileGroups = new List<KeyValuePair<string, List<FileInfo>>>();
+
+		/// <summary>
+		/// The overview's figures of the startup or uninstall manager's last scan (K6kv.J6XA, q6Xb):
+		/// the items its list holds (pqVB.fqtt, Xqtk); the managers keep no size, and their scan is
+		/// dated now. There are none before the manager has scanned.
+		/// </summary>
+		public static void U7RO(zCc.eScanFile file, i6kl.K6kv owner, out bool isValidRes, out long count, out long size, out bool isValidFile, out DateTime date, i6kl.K6kv.ScanTypeArea area, bool add)
+		{
+			count = area == i6kl.K6kv.ScanTypeArea.Startup ? cqVA.pqVB.fqtt : area == i6kl.K6kv.ScanTypeArea.Uninstall ? cqVA.pqVB.Xqtk : 0;
+			size = 0;
+			date = DateTime.Now;
+			isValidRes = isValidFile = count > 0;
+		}
 	}
 }

@@ -642,7 +642,7 @@ namespace DrariVo.UserControls
             try
             {
                 txtNoItemfound.Visibility = Visibility.Collapsed;
-                MainWindow.h6CL.DownloadLinkLabelVisibility();
+                MainWindow.h6CL.c6Xy();
                 // The scan setup runs off the UI thread so the click returns at once. UI changes
                 // are marshalled inside OldDownloadItemLoaded.
                 System.Threading.Thread t = new System.Threading.Thread(() => OldDownloadItemLoaded());
