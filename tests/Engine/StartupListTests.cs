@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Linq;
+using B6go;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DrariVo.Tests.Engine
+{
+    public class StartupListTests
+    {
+        [Fact]
+        public void A_run_value_of_the_current_user_is_listed_enabled_with_its_program_path()
+        {
+            const string runKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+            string name = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            string tool = Path.Combine(Path.GetTempPath(), name.ToLowerInvariant() + ".exe");
+            File.WriteAllText(tool, "MZ");
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(runKey))
+            {
+                key.SetValue(name, "\"" + tool + "\" -quiet");
+            }
+            try
+            {
+                var items = new s64Q.V64f().y6N9();
+
+                I6gR.Iqi3 item = Assert.Single(items, i => i.Item == name);
+                Assert.Equal(I6gR.eCurrentStatus.Enabled, item.Status);
+                Assert.Equal(I6gR.eScheduleLocation.Registry, item.kq59());
+                Assert.Equal(tool, item.FilePath);
+                Assert.Equal("\"" + tool + "\" -quiet", item.JqiI());
+            }
+            finally
+            {
+                File.Delete(tool);
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(runKey, true))
+                {
+                    key.DeleteValue(name, false);
+                }
+            }
+        }
+    }
+}
