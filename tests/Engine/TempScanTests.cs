@@ -6,7 +6,6 @@ using Xunit;
 
 namespace DrariVo.Tests.Engine
 {
-    [Collection("User folders")]
     public class TempScanTests
     {
         [Fact]

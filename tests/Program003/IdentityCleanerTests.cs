@@ -10,7 +10,6 @@ namespace DrariVo.Tests.Program003
     /// user's local and roaming folders follow XDG_DATA_HOME and XDG_CONFIG_HOME, which each test
     /// points at a folder of its own and puts back after.
     /// </summary>
-    [Collection("User folders")]
     public class IdentityCleanerTests : IDisposable
     {
         private readonly string root = Path.Combine(Path.GetTempPath(), "drarivoid" + Guid.NewGuid().ToString("N"));
