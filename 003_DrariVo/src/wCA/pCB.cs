@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using Microsoft.Win32;
 
@@ -20,13 +19,8 @@ namespace wCA
         /// <summary>The program's data folder (Settings.db, Update.ini and the rest).</summary>
         public static string Hj9()
         {
-            Assembly assembly = typeof(pCB).Assembly;
-            var company = (AssemblyCompanyAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyCompanyAttribute));
-            var product = (AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute));
-            string name = assembly.GetName().Name;
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                company != null && company.Company.Length > 0 ? company.Company : name,
-                product != null && product.Product.Length > 0 ? product.Product : name);
+                cqVA.pqVB.QqVP(), cqVA.pqVB.YqDi);
         }
 
         /// <summary>The program's data folder.</summary>

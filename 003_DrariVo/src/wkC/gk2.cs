@@ -25,10 +25,7 @@ namespace wkC
         /// <summary>Writes a value under the program's key of the current user.</summary>
         public static void Fkv(string name, object value, RegistryValueKind kind)
         {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ps8()))
-            {
-                key.SetValue(name, value, kind);
-            }
+            cqVA.pqVB.rqV0(name, value, kind);
         }
 
         /// <summary>Reads a value under the program's key of the current user; null when it is missing.</summary>
@@ -40,19 +37,13 @@ namespace wkC
         /// <summary>Reads a value under the program's key of the current user; defaultValue when it is missing.</summary>
         public static object LkM(string name, object defaultValue)
         {
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ps8()))
-            {
-                return key == null ? defaultValue : key.GetValue(name, defaultValue);
-            }
+            return cqVA.pqVB.DqVn(name, defaultValue);
         }
 
         /// <summary>Writes a value under the program's key of the machine.</summary>
         public static void pkQ(string name, object value, RegistryValueKind kind)
         {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ps8()))
-            {
-                key.SetValue(name, value, kind);
-            }
+            cqVA.pqVB.EqVx(name, value, kind);
         }
 
         /// <summary>Reads a value the setup wrote under the program's key of the machine; null when it is missing.</summary>
