@@ -214,6 +214,25 @@ namespace DrariVo
                 cqVA.pqVB.GSUt.Key = licenseUtil.iqVd();
                 licenseUtil = null;
 
+                // A nag switch shows only its nag, over a main window that is made and not shown.
+                if (s6WG.E6Ww.e6kZ || s6WG.E6Ww.g6kd || s6WG.E6Ww.b6kV)
+                {
+                    mainWindow = new i6kl.K6kv();
+                    if (s6WG.E6Ww.e6kZ)
+                    {
+                        mainWindow.ShowTrayCountNag();
+                    }
+                    else if (s6WG.E6Ww.g6kd)
+                    {
+                        mainWindow.ShowSegregatedCountNag();
+                    }
+                    else
+                    {
+                        mainWindow.Show50PerTrayNag();
+                    }
+                    return;
+                }
+
                 bool isHideSplash = false;
                 bool flag6 = s6WG.E6Ww.V6W1 && !i6kl.K6kv.D6XU();
                 if (flag6)

@@ -6,7 +6,8 @@ namespace gqNH
     /// <summary>
     /// The interface language: its code and id as the program keeps them under its key's "lang"
     /// subkey (LangCode, LangId), and the language file that holds its strings. The current
-    /// language is shared: the splash sets it (DqZ7) and loads it (bqNM).
+    /// language is shared: the splash sets it (DqZ7) and loads it (bqNM); before that, and in a
+    /// start without the splash, it is the stored one.
     /// </summary>
     public class AqN5
     {
@@ -15,9 +16,15 @@ namespace gqNH
         private string langCode = "en";
         private int langId;
 
-        /// <summary>The current language; null until one is set.</summary>
+        /// <summary>The current language; the stored one until one is set.</summary>
         public static AqN5 rqZp()
         {
+            if (current == null)
+            {
+                AqN5 stored = new AqN5();
+                stored.bqNM();
+                current = stored;
+            }
             return current;
         }
 

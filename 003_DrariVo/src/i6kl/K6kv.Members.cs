@@ -213,9 +213,14 @@ namespace i6kl
 
 		// The window's constructor: loads the view (mainwindow.xaml) through the connector, keeps the
 		// instance that the other classes reach through h6CL, then fills the texts (loadStringsFromINI)
-		// and the free or registered panels (setFreeAndRegisteredTabs). The timers get their handlers
-		// (the licence check hourly, the auto scan once enabled), the dim effect of the dialogs is set,
-		// and the notifier takes its first readings, after which its timer runs.
+		// and the free or registered panels (setFreeAndRegisteredTabs). It makes the workers the window
+		// reads before it starts them, the scan engine with its handlers and the updater (s_InitASP),
+		// takes the launch arguments, reloads the previous results (unless a first install or an auto
+		// scan starts afresh), shows the home, reads the settings, shows the tray icon, acts on the
+		// arguments (f_CheckAutoScanAndLaunch) and sets the 25% scan of a free copy, in the other
+		// versions' order. The timers get their handlers (the licence check hourly, the auto scan once
+		// enabled), the dim effect of the dialogs is set, and the notifier takes its first readings,
+		// after which its timer runs.
 		public K6kv()
 		{
 			InitializeComponent();
@@ -223,9 +228,24 @@ namespace i6kl
 			d6kQ();
 			i6km();
 			N6CD = new System.Windows.Media.Effects.BlurEffect();
+			d6CJ = new System.ComponentModel.BackgroundWorker();
+			M6ja = new System.ComponentModel.BackgroundWorker();
+			T6jH = new System.ComponentModel.BackgroundWorker();
+			f67m = new System.ComponentModel.BackgroundWorker();
+			Q6w4();
+			s6WG.E6Ww.PopulateItems(true);
+			if (!wkC.gk2.qwr.Contains("firstinstall") && !wkC.gk2.qwr.Contains("autoscan"))
+			{
+				k6XW();
+			}
+			TbSystemStatus.Content = F6bo();
+			y6XS();
 			G62o.Interval = 3600000d;
 			G62o.Elapsed += D6kz;
 			j62j.Elapsed += d6XZ;
+			ShowNotifyIcon_FirstTime();
+			h6Xc();
+			v6k1();
 			System.ComponentModel.BackgroundWorker notifierEvents = new System.ComponentModel.BackgroundWorker();
 			notifierEvents.DoWork += BgNotifierEvents_DoWork;
 			notifierEvents.RunWorkerCompleted += BgNotifierEvents_RunWorkerCompleted;

@@ -194,8 +194,8 @@ namespace i6kl
         }
 
         /// <summary>
-        /// The pop-up is shown only when event nags are enabled and both the uqWt and sqWW flags
-        /// are set. The work is passed through W6XH with a state object that carries the window,
+        /// The pop-up is shown only when event nags and tray nags are enabled and the sqWW flag is
+        /// set. The work is passed through W6XH with a state object that carries the window,
         /// the event, its text and the behaviour flag.
         /// </summary>
         public void showTrayNagAlert(eTrayNagEvents nagEvent, string eventText, bool defaultBehaviour = true)
@@ -207,7 +207,7 @@ namespace i6kl
             nagState.ItemName = eventText;
             try
             {
-                if (wkC.gk2.nwz.EventNags && cqVA.pqVB.uqWt)
+                if (wkC.gk2.nwz.EventNags && wkC.gk2.nwz.AutoTrayNags)
                 {
                     if (cqVA.pqVB.sqWW)
                     {
@@ -613,6 +613,134 @@ namespace i6kl
             catch (Exception ex)
             {
                 U62d.wV9("btn50PerNagClose_MouseDown()", ex.Message);
+            }
+        }
+
+        // The tray nags a launch switch shows (/countnag, /segrattedcountnag, /50pernag): each only
+        // while the notifier does not show them itself (PqDg), tray nags are on, the copy scans 25%
+        // (sqWW) and the last scan found items. Their buttons are the handlers above; the count is
+        // coloured as on the home.
+        private bool CanShowTrayNag()
+        {
+            return !cqVA.pqVB.PqDg && wkC.gk2.nwz.AutoTrayNags && cqVA.pqVB.sqWW && cqVA.pqVB.hqtU > 0;
+        }
+
+        private System.Windows.Documents.Run TrayNagCount(long count)
+        {
+            return new System.Windows.Documents.Run(count + " ") { Foreground = o62E };
+        }
+
+        public void ShowTrayCountNag()
+        {
+            try
+            {
+                if (!CanShowTrayNag())
+                {
+                    return;
+                }
+                c62A = new z6Y7.N6Yp();
+                c62A.lblAttention.Text = vqdk.IqdW.LoadString("IDS_ATTENTION");
+                c62A.NagHeaderCount.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
+                c62A.NagHeaderCount.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One"));
+                c62A.NagHeaderCountDesc.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_DESC");
+                c62A.NagHeader2.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS2") + ":";
+                c62A.NagJunkCount.Text = (cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.pqWF) + " (" + mT7.fTp.ATr(cqVA.pqVB.SqtX) + ")";
+                c62A.NagJunkFound.Text = vqdk.IqdW.LoadString("STR_MSG_JUNK_FOUND");
+                c62A.NagMalwareCount.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                c62A.NagMalwareHead.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_MALWARE_INFECTIONS");
+                c62A.NagIdentityCount.Text = Convert.ToString(cqVA.pqVB.cqWp);
+                c62A.NagIdentityHead.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
+                c62A.NagRecommended.Text = vqdk.IqdW.LoadString("IDS_UK_PRD_DESC");
+                c62A.BtnNagUpgradeNow.Content = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                OtherLangChanges_CountNag();
+                c62A.BtnNagUpgradeNow.Click += BtnCountNagUpgradeNow_Click;
+                c62A.CloseICon.MouseDown += BtnCountNagClose_MouseDown;
+                c62A.BtnSettings.MouseDown += BtnCountNagSettings_MouseDown;
+                b6Bl(Nags.NagCountTray.ToString(), AppActions.Show.ToString(), true, true, "", "", v62e, "", "");
+                c62A.Activate();
+                c62A.Topmost = true;
+                c62A.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("ShowTrayCountNag()", ex.Message);
+            }
+        }
+
+        public void ShowSegregatedCountNag()
+        {
+            try
+            {
+                if (!CanShowTrayNag())
+                {
+                    return;
+                }
+                M62B = new z6YA.z6YB();
+                M62B.lblSegCountNagAttention.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
+                M62B.lblUnwantedItemsFound.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
+                M62B.lblUnwantedItemsFound.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One"));
+                string lastScan = Convert.ToString(s6WG.E6Ww.X6WA("ScanDateTime", ""));
+                if (!string.IsNullOrEmpty(lastScan))
+                {
+                    M62B.lblNagStatusDesc.Text = string.Format("{0} {1}", vqdk.IqdW.LoadString("IDS_NAG_TRAYNAG2_LASTCHECKED"), lastScan);
+                }
+                M62B.lnkCleanAll.Text = vqdk.IqdW.LoadString("IDS_NAG_TRAYNAG2_CLEANALL");
+                M62B.lblItemsFound.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_ITEMSFOUND") + " (" + cqVA.pqVB.hqtU + ")";
+                M62B.lblJunkItemFound.Inlines.Add(TrayNagCount(cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.pqWF));
+                M62B.lblJunkItemFound.Inlines.Add("(" + mT7.fTp.ATr(cqVA.pqVB.SqtX) + ") " + vqdk.IqdW.LoadString("STR_MSG_JUNK_FOUND"));
+                M62B.lblMalwareHeading.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_MALWARE_INFECTIONS");
+                M62B.lblMalwareDesc.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                M62B.lblIdentityHeading.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
+                M62B.lblIdentityDesc.Text = Convert.ToString(cqVA.pqVB.cqWp);
+                M62B.BtnNagFixAllItems.Content = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                OtherLangChanges_SegeratedCountNag();
+                M62B.BtnNagFixAllItems.Click += BtnSegregatedNagCleanNow_Click;
+                M62B.CloseICon.MouseDown += BtnSegregatedNagClose_MouseDown;
+                M62B.BtnSettings.MouseDown += BtnSegregatedNagSettings_MouseDown;
+                b6Bl(Nags.NagSegratedCountTray.ToString(), AppActions.Show.ToString(), true, true, "", "", v62e, "", "");
+                M62B.Activate();
+                M62B.Topmost = true;
+                M62B.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("ShowSegregatedCountNag()", ex.Message);
+            }
+        }
+
+        // The 50% offer counts down (ShowTimer) while it is open: the timer starts before the
+        // modal window, which closes itself at zero.
+        public void Show50PerTrayNag()
+        {
+            try
+            {
+                if (!CanShowTrayNag())
+                {
+                    return;
+                }
+                T62b = new e6Yw.D6Ys();
+                T62b.lblLimitedOffer.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_LimitedOffer");
+                T62b.lblTimeLeft.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_TIMELEFT");
+                T62b.lbl50Per.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_50PerText");
+                T62b.lblAditionalDiscount.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_AdditionalDiscount");
+                T62b.lblNagDesc.Inlines.Add(vqdk.IqdW.LoadString("IDS_STR_NAG_CLEAN") + " ");
+                T62b.lblNagDesc.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
+                T62b.lblNagDesc.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One") + " ");
+                T62b.lblNagDesc.Inlines.Add(vqdk.IqdW.LoadString("IDS_STR_NAG_ACTINENOW_NDGET"));
+                T62b.BtnFixNowItems.Content = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                OtherLangChanges_50PerDiscountNag();
+                T62b.BtnFixNowItems.Click += Btn50PerNagFixNow_Click;
+                T62b.CloseICon.MouseDown += Btn50PerNagClose_MouseDown;
+                T62b.BtnSettings.MouseDown += Btn50PerNagSettings_MouseDown;
+                b6Bl(Nags.Nag50PerTray.ToString(), AppActions.Show.ToString(), true, true, "", "", v62e, "", "");
+                T62b.Activate();
+                T62b.Topmost = true;
+                ShowTimer();
+                T62b.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                U62d.wV9("Show50PerTrayNag()", ex.Message);
             }
         }
 

@@ -429,16 +429,15 @@ namespace i6kl
             }
         }
         /// <summary>
-        /// Handles the launch arguments. Argument names are lowercased into qwr first, so later
-        /// checks are case-insensitive. Auto-scan is considered only when the licence is valid, or
-        /// when it is not and G6Sz() is null or empty.
+        /// Handles the launch arguments. They go into qwr first as PopulateItems puts them ("/SCO"
+        /// is "sco"), so later checks are case-insensitive. Auto-scan is considered only when the
+        /// licence is valid, or when it is not and G6Sz() is null or empty.
         /// </summary>
         private void h6Xc()
         {
             try
             {
-                List<string> g6kN = s6WG.E6Ww.G6kN;
-                wkC.gk2.qwr = (from tInfo in g6kN select tInfo.ToLower()).ToList();
+                wkC.gk2.qwr = s6WG.E6Ww.GetLaunchArguments();
                 bool flag = true;
                 bool flag2 = !D6XU();
                 if (flag2)

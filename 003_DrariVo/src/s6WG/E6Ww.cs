@@ -465,6 +465,16 @@ public static class E6Ww
 	}
 
 	/// <summary>
+	/// The launch arguments as the window tests them (wkC.gk2.qwr): "/FirstInstall" becomes
+	/// "firstinstall". Quotes are removed, then the text is lowercased and trimmed.
+	/// </summary>
+	public static List<string> GetLaunchArguments()
+	{
+		return CommandLineArgs.Select((string rStr) => rStr.Replace("/", "").Replace("\"", "").ToLower()
+			.Trim()).ToList();
+	}
+
+	/// <summary>
 	/// Runs its body once per process. isPopulated is set before argument handling, so a failure
 	/// there is not retried.
 	/// </summary>
@@ -484,10 +494,7 @@ public static class E6Ww
 				isPopulated = true;
 				if (CommandLineArgs != null && CommandLineArgs.Count > 0)
 				{
-					// Normalises arguments, for example "/FirstInstall" becomes "firstinstall".
-					// Quotes are removed, then the text is lowercased and trimmed.
-					wkC.gk2.qwr = CommandLineArgs.Select((string rStr) => rStr.Replace("/", "").Replace("\"", "").ToLower()
-						.Trim()).ToList();
+					wkC.gk2.qwr = GetLaunchArguments();
 					if (wkC.gk2.qwr.Contains("firstinstall"))
 					{
 						i6kl.K6kv.h6CL.y6w6(null);
