@@ -1395,6 +1395,26 @@ namespace K6qD
         public void z6qi(long value) { SetSPCRestart(value); }
         public void P6St(long value) { MalwareItemsCleaned = value; }
         public void W6SX(long value) { JunkItemsCleaned = value; }
+        // The areas of the one-click scan (K6kv.U6XR) and of its Fix All that each report their end
+        // once (n6cK, h6cg): drivers, junk, temporary files, malware and identity, which the
+        // NL_ONE_TIME_EMAIL_REGISTER setup does not scan (K6kv.bgwScanAIP_DoWork).
+        public int OneClickAreas()
+        {
+            return cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER ? 4 : 5;
+        }
+        // The one-click scan's row of the scan history (LastScanLog, which the home reads back): at
+        // the end of the scan what its areas found, at the end of its Fix All what was fixed, added
+        // to the row. The row is the scan's log (K6kv.r6CR, which the malware area writes); a scan
+        // without one gets a new name, which is returned.
+        public string SaveScanHistory(string logName, long found, long fixedCount, bool cleaning, int objectsScanned, string timeElapsed)
+        {
+            if (string.IsNullOrEmpty(logName))
+            {
+                logName = "log_" + DateTime.Now.ToString("dd-MM-yy_hh-mm-ss");
+            }
+            wkC.gk2.nwz.X1Q(logName, (int)found, (int)fixedCount, cleaning, found > 0 ? 3 : 0, objectsScanned, timeElapsed);
+            return logName;
+        }
         public int n6cK() { return ScanCompletedAllModules; }
         public void y6cL(int value) { ScanCompletedAllModules = value; }
         public int h6cg() { return CleanCompletedAllModules; }

@@ -185,6 +185,11 @@ namespace i6kl
                         }
                         K6kv.W6XH(refreshAction);
                         Context.Owner.U6so();
+                        if (!Context.Cleaning)
+                        {
+                            // The scan's row of the history, with what the areas found.
+                            K6kv.r6CR = Context.Owner.X62q.SaveScanHistory(K6kv.r6CR, num, 0L, false, K6kv.t67y.Fl7(), K6kv.P6Co);
+                        }
 
                         Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Visible;
                         Context.Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Collapsed;
@@ -252,6 +257,9 @@ namespace i6kl
                             {
                                 Context.Owner.TbOneClickCare.Content = Context.Owner.L6sD("OCC", l);
                             }
+                            // What Fix All fixed goes to the scan's row; the malware area's
+                            // quarantine adds its own (o6wA).
+                            K6kv.r6CR = Context.Owner.X62q.SaveScanHistory(K6kv.r6CR, num, m - cqVA.pqVB.QqtA, true, K6kv.t67y.Fl7(), K6kv.P6Co);
                         }
                         // With nothing found after a scan on tab 1 or 2, the view switches to
                         // TbSystemStatus.

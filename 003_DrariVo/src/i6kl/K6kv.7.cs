@@ -36,7 +36,8 @@ namespace i6kl
                 // branches below, which read it.
                 cqVA.pqVB.hqtU = X6bs();
                 i6Tc();
-                string lastScanDate = Convert.ToString(s6WG.E6Ww.X6WA("ScanDateTime", ""));
+                // The last scan of the history (the one-click scans and their Fix All).
+                string lastScanDate = wkC.gk2.nwz.j11().cYP();
                 L67G.UcHome_status.Content = vqdk.IqdW.LoadString("IDS_SCAN_STATUS");
                 // When no scan date is stored, the last-scan text keeps whatever an earlier call
                 // left there, unless the not-scanned branch further down overwrites it.
@@ -253,6 +254,7 @@ namespace i6kl
                 L67G.lblWindowsDefenderTitle.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_WINDOWS_DEFENDER");
                 L67G.lblWindowsFirewall.Content = vqdk.IqdW.LoadString("IDS_HOME_SYSTEM_WINDOWS_FIREWALL");
                 L67G.lblWindowsUpdate.Content = vqdk.IqdW.LoadString("IDS_HOME_SYSTEM_WINDOWS_UPDATE");
+                SetSecurityStatusOnHome();
                 L67G.lblViewDetails.Inlines.Clear();
                 L67G.lblViewDetails.Inlines.Add(vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS"));
                 L67G.lblViewDetailsDesc.Content = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS_DESC");

@@ -167,10 +167,6 @@ namespace i6kl
 		internal FrameworkElement T6uuRegistry;
 		internal FrameworkElement T6uuScan;
 		internal FrameworkElement T6uutemp;
-		internal TextBlock txtAnalyzingIdentityProtection;
-		internal TextBlock txtAnalyzingJunkCleaner;
-		internal TextBlock txtAnalyzingMalwareProtection;
-		internal TextBlock txtAnalyzingOfTemp;
 		internal JdY.RdI U62d = new JdY.RdI();
 		internal e6aS.a6aq u67B;
 		internal j6h5.L6hi U67i;
@@ -209,7 +205,6 @@ namespace i6kl
 		internal ArrayList z6jJ;
 		internal List<Yqyb> z6jn;
 		public static List<yqhI> z6jq = new List<yqhI>();
-		internal FrameworkElement z6s6;
 
 		// The window's constructor: loads the view (mainwindow.xaml) through the connector, keeps the
 		// instance that the other classes reach through h6CL, then fills the texts (loadStringsFromINI)

@@ -214,14 +214,21 @@ namespace i6kl
     }
 
     /// <summary>
-    /// Neither parameter is read. Tabs are disabled only when D6XU() is false and Q5Xr() equals
-    /// "SC_DU_BLK" exactly, in an ordinal comparison. The work runs through W6XH.
+    /// A scan or clean starts (flag2 false) or one of its areas has ended (flag2 true; the area
+    /// has counted itself first, in n6cK or h6cg); flag tells a clean. Tabs are disabled only when
+    /// D6XU() is false and Q5Xr() equals "SC_DU_BLK" exactly, in an ordinal comparison. Then the
+    /// state update (ScanStateUpdate) runs, which goes on to the end of the one-click scan or of
+    /// its Fix All once every area counted has reported (X62q.OneClickAreas()). The work runs
+    /// through W6XH.
     /// </summary>
     public void r6sR(bool flag2, bool flag = false)
     {
       try
       {
         eSetupType setupType = cGlobal.pqVB.EqVz();
+        ScanStateUpdate update = new ScanStateUpdate();
+        update.Context = new ScanStateContext { Finished = flag2, Cleaning = flag, Owner = this };
+        update.TargetCount = this.X62q.OneClickAreas();
         W6XH(() =>
         {
           try
@@ -247,6 +254,7 @@ namespace i6kl
             this.U62d.wV9("enableDisableTabs() ", ex.Message);
           }
         });
+        W6XH(new Action(update.Apply));
       }
       catch (Exception ex)
       {

@@ -406,6 +406,8 @@ namespace i6kl
                 // Must run before ResetValues and before the scan action is set back to Scan.
                 ClearResultsBeforeStartingScan();
                 w62g = string.Empty;
+                // A new scan gets a new row in the scan history.
+                r6CR = string.Empty;
                 Y6Cz = SCAction.Scan;
                 H624 = true;
                 g67l = ScanTypeArea.OCC;

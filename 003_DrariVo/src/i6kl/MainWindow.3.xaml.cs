@@ -728,9 +728,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(() =>
-                {
-                });
+                W6XH(new Action(new Nq1T { Bq1A = hideButtons, wq1b = this }.Uq1B));
             }
             catch (Exception ex)
             {
@@ -867,14 +865,13 @@ namespace i6kl
 
             try
             {
-                // A two-minute countdown value is computed, but the tick body is empty and the
-                // value is not used.
+                // A two-minute countdown, shown and ended with a restart by the tick (hq12.Yq1C)
+                // for a "Repair".
                 TimeSpan remainingTime = TimeSpan.FromMinutes(2).Add(TimeSpan.FromSeconds(0));
+                hq12 countdown = new hq12 { eq1j = remainingTime, Jq1R = new Sq1F { Dq1p = innerHTML, Iq17 = this } };
                 // The timer is stored in L62J so that close and cancel can stop it. A second call
                 // replaces the reference without stopping the earlier timer.
-                L62J = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, delegate (object sender, EventArgs e)
-                {
-                }, Application.Current.Dispatcher);
+                L62J = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(countdown.Yq1C), Application.Current.Dispatcher);
                 L62J.Start();
             }
             catch (Exception ex)

@@ -959,9 +959,7 @@ namespace i6kl
             try
             {
                 cqVA.pqVB.hqtU = X6bs();
-                W6XH(new Action(delegate ()
-                {
-                }));
+                W6XH(new Action(new RqOT { cqOA = this, wqOb = type }.kqOB));
             }
             catch (Exception ex)
             {
@@ -986,9 +984,7 @@ namespace i6kl
                     value2 = h6Xj(value, type);
                 }
 
-                W6XH(new Action(delegate ()
-                {
-                }));
+                W6XH(new Action(new fqO2 { PqOj = value2, wqOR = new iqOF { MqOp = this, WqO7 = type } }.lqOC));
             }
             catch (Exception ex)
             {
@@ -1005,9 +1001,7 @@ namespace i6kl
                 {
                     cqVA.pqVB.QqW7 = 0;
                 }
-                W6XH(new Action(delegate ()
-                {
-                }));
+                W6XH(new Action(new SqOo { oqOJ = this, sqOu = type }.VqOP));
             }
             catch (Exception ex)
             {
@@ -1018,11 +1012,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(delegate ()
-                {
-                    this.z6s6.Visibility = Visibility.Visible;
-                    txtAnalyzingJunkCleaner.Text = vqdk.IqdW.LoadString("Main_lblAnalyzeDiskInProgress") + "...";
-                }));
+                W6XH(new Action(new UqO3 { fqO0 = this, oqOx = type }.LqOn));
             }
             catch (Exception ex)
             {
@@ -1033,11 +1023,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(delegate ()
-                {
-                    this.z6s6.Visibility = Visibility.Visible;
-                    txtAnalyzingOfTemp.Text = vqdk.IqdW.LoadString("Main_lblAnalyzeDiskInProgress") + "...";
-                }));
+                W6XH(new Action(new gqOe { nqO5 = this, oqOH = type }.zqOi));
             }
             catch (Exception ex)
             {
@@ -1048,11 +1034,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(delegate ()
-                {
-                    this.z6s6.Visibility = Visibility.Visible;
-                    txtAnalyzingMalwareProtection.Text = vqdk.IqdW.LoadString("Main_lblAnalyzeDiskInProgress") + "...";
-                }));
+                W6XH(new Action(new SqOa { PqOM = this, tqOh = type }.cqOE));
             }
             catch (Exception ex)
             {
@@ -1063,11 +1045,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(delegate ()
-                {
-                    this.z6s6.Visibility = Visibility.Visible;
-                    txtAnalyzingIdentityProtection.Text = vqdk.IqdW.LoadString("Main_lblAnalyzeDiskInProgress") + "...";
-                }));
+                W6XH(new Action(new FqOv { tqOy = this, DqOf = type }.xqOl));
             }
             catch (Exception ex)
             {
