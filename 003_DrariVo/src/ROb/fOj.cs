@@ -356,6 +356,16 @@ namespace ROb
                     // enum, so the ids must stay in step with it.
                     this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [shieldmaster] ( [ShieldId] integer ,ShieldName varchar(255),isenabled int default 1); insert into shieldmaster values(1,'" + pee.pex.eShieldType.HostFileMonitor.ToString() + "',1); insert into shieldmaster values(2,'" + pee.pex.eShieldType.IEHomePageMonitor.ToString() + "',1);");
                 }
+                if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Closed)
+                {
+                    this.settingsDb.GetDatabaseObject().Open();
+                }
+                // The scheduled scan of the settings window: its kind in the second column, which
+                // DeleteRepeatSchedule reads (1, a scan that runs once), and when it runs.
+                if (this.settingsDb.GetDatabaseObject().GetSchema("Tables").Select("Table_Name = 'tblSchedule'").Length == 0)
+                {
+                    this.settingsDb.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [tblSchedule] ( [ScheduleId] integer PRIMARY KEY ASC AUTOINCREMENT, ScheduleType int, ScheduleDate varchar(50))");
+                }
 
 
                 if (this.settingsDb.GetDatabaseObject().State == ConnectionState.Open)
@@ -1040,6 +1050,111 @@ namespace ROb
                 helper.PC0(string.Format("{0}|SaveAutoLaunchSettings()|Error:{1}", this, ex.Message));
             }
             return retVal;
+        }
+
+        /// <summary>
+        /// Keeps the one scheduled scan of the settings window in place of any earlier one: its kind
+        /// (1, a scan that runs once) and when it runs.
+        /// </summary>
+        public bool SaveSchedule(int scheduleType, DateTime runAt)
+        {
+            bool retVal = false;
+            try
+            {
+                if (settingsDb.doesTableExist("tblSchedule"))
+                {
+                    settingsDb.ExecuteNonQuery("delete from tblSchedule");
+                    retVal = settingsDb.InsertData("tblSchedule", new String[] { "ScheduleType", "ScheduleDate" }, new byte[] { 2, 1 }, new string[] { scheduleType.ToString(), runAt.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) }) == 1;
+                }
+            }
+            catch (Exception ex)
+            {
+                helper.PC0(string.Format("{0}|SaveSchedule()|Error:{1}", this, ex.Message));
+            }
+            return retVal;
+        }
+
+        /// <summary>When the stored scheduled scan runs (yyyy-MM-dd HH:mm); null when none is stored.</summary>
+        public string GetSchedule()
+        {
+            try
+            {
+                if (settingsDb.doesTableExist("tblSchedule"))
+                {
+                    DataSet schedule = settingsDb.SelectData("select ScheduleDate from tblSchedule order by ScheduleId desc");
+                    if (schedule != null && schedule.Tables[0].Rows.Count > 0)
+                    {
+                        return Convert.ToString(schedule.Tables[0].Rows[0]["ScheduleDate"]);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                helper.PC0(string.Format("{0}|GetSchedule()|Error:{1}", this, ex.Message));
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Clears one-off schedules (the main window's E6wg). If any tblSchedule row has type 1 in
+        /// column 1, the program's schedule task is deleted and every row in the table is deleted,
+        /// not just the type-1 rows; returns whether it did.
+        /// </summary>
+        public bool DeleteRepeatSchedule()
+        {
+            wCA.pCB settingsInfo = new wCA.pCB();
+            e0m.W01 database = new e0m.W01();
+            int num = 0;
+            bool flag = false;
+            database.OpenDatabase(settingsInfo.Pj6(), "Settings.db", false, true);
+            if (database.doesTableExist("tblSchedule"))
+            {
+                string query = "select * from tblSchedule";
+                using (SQLiteDataReader sQLiteDataReader = database.SelectDataReader(query))
+                {
+                    while (sQLiteDataReader.Read())
+                    {
+
+                        // Only type 1 changes anything here; types 0, 2, 3 and 4 and any other
+                        // values are read and ignored.
+                        if (sQLiteDataReader[1] != null)
+                        {
+                            num = Convert.ToInt32(sQLiteDataReader[1]);
+                            switch (num)
+                            {
+                                case 0:
+                                    break;
+                                case 1:
+                                    flag = true;
+                                    break;
+                                case 2:
+                                    break;
+                                case 3:
+                                    break;
+                                case 4:
+                                    break;
+                            }
+                        }
+                    }
+                    // The reader is closed before the delete runs on the same database.
+                    sQLiteDataReader.Close();
+                    if (flag)
+                    {
+                        B6Nx.B6N0 setting = new B6Nx.B6N0();
+                        setting.G6Ni(cqVA.pqVB.BqVH());
+                        setting = null;
+
+                        if (database.doesTableExist("tblSchedule"))
+                        {
+                            database.ExecuteNonQuery("delete from tblSchedule");
+                        }
+                    }
+                }
+            }
+            // Reached only if nothing threw; after an exception the connection is left to the
+            // caller's catch.
+            database.GetDatabaseObject().Close();
+            return flag;
         }
 
         /// <summary>

@@ -327,66 +327,17 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Clears one-off schedules. If any tblSchedule row has type 1 in column 1, the schedule
-        /// setting is reset and every row in the table is deleted, not just the type-1 rows.
+        /// Clears one-off schedules through the settings store (DeleteRepeatSchedule), and with
+        /// them the settings window's scheduled-scan flag.
         /// </summary>
         public void E6wg()
         {
             try
             {
-                wCA.pCB settingsInfo = new wCA.pCB();
-                e0m.W01 database = new e0m.W01();
-                int num = 0;
-                bool flag = false;
-                database.OpenDatabase(settingsInfo.Pj6(), "Settings.db", false, true);
-                if (database.doesTableExist("tblSchedule"))
+                if (wkC.gk2.nwz.DeleteRepeatSchedule())
                 {
-                    string query = "select * from tblSchedule";
-                    using (SQLiteDataReader sQLiteDataReader = database.SelectDataReader(query))
-                    {
-                        while (sQLiteDataReader.Read())
-                        {
-
-                            // Only type 1 changes anything here; types 0, 2, 3 and 4 and any other
-                            // values are read and ignored.
-                            if (sQLiteDataReader[1] != null)
-                            {
-                                num = Convert.ToInt32(sQLiteDataReader[1]);
-                                switch (num)
-                                {
-                                    case 0:
-                                        break;
-                                    case 1:
-                                        flag = true;
-                                        break;
-                                    case 2:
-                                        break;
-                                    case 3:
-                                        break;
-                                    case 4:
-                                        break;
-                                }
-                            }
-                        }
-                        // The reader is closed before the delete runs on the same database.
-                        sQLiteDataReader.Close();
-                        if (flag)
-                        {
-                            B6Nx.B6N0 setting = new B6Nx.B6N0();
-                            setting.G6Ni(cqVA.pqVB.BqVH());
-                            WelteRo.Forms.Settings.B6mJ = false;
-                            setting = null;
-
-                            if (database.doesTableExist("tblSchedule"))
-                            {
-                                database.ExecuteNonQuery("delete from tblSchedule");
-                            }
-                        }
-                    }
+                    WelteRo.Forms.Settings.B6mJ = false;
                 }
-                // Reached only if nothing threw; after an exception the connection is left to the
-                // catch path.
-                database.GetDatabaseObject().Close();
             }
             catch (Exception ee)
             {

@@ -81,10 +81,10 @@ namespace wkC
             return Process.GetCurrentProcess().MainModule.FileName;
         }
 
-        /// <summary>The name of the program's scheduled tasks.</summary>
+        /// <summary>The prefix of the program's scheduled tasks, as its other tasks take it (BqVH).</summary>
         public static string dk0()
         {
-            return cqVA.pqVB.YqDi;
+            return cqVA.pqVB.BqVH();
         }
 
         /// <summary>The folder of the program's log files.</summary>
