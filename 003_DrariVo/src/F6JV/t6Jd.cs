@@ -80,7 +80,7 @@ public partial class t6Jd : UserControl
 
 	public int K6uM;
 
-	private Pkd[] z6uh;
+	internal Pkd[] z6uh;
 
 	private IWs[] I6uv;
 

@@ -12,7 +12,7 @@ namespace I6ob
     /// <summary>
     /// This class provides the individual items for the UCDriverRestore and UCDriverBackupRestore tree view 
     /// </summary>
-    public class DriverTreeNode
+    public class DriverTreeNode : INotifyPropertyChanged
     {
         public static DriverTreeNode RootNode;
         public static DriverTreeNode BackupRootNode;

@@ -1,19 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
+using I6ob;
+using LanguageIdentifier = Definitions.Enumerations.LanguageIdentifier;
 
 namespace WelteRo.Forms
 {
     /// <summary>
     /// The settings window of the main window (K6kv.H6Td, from the right menu, the events nag and
-    /// the App's "settings" switch). Its categories are tabs; it opens on the category f6mf names,
-    /// which a caller sets first (the rescue-centre header chooses RescueCentre, the identity
-    /// screen AIP).
+    /// the App's "settings" switch), which keeps it in K6kv.X67H while it is open. Its categories
+    /// are tabs, each saved through the store the program reads it from: the general options
+    /// (ROb.fOj, read back at the start by y6XS), the scheduled scan (a task that runs the program
+    /// with /sco, and its row in Settings.db), the browsers of the identity scan (XVJ.OVP), the
+    /// rescue centre's registry backups, the driver backups, restores and exclusions (the driver
+    /// screen's handlers, whose dialogs this window owns) and the registry exclusions. It opens on
+    /// the category f6mf names, which a caller sets first (the rescue-centre header chooses
+    /// RescueCentre, the identity screen AIP), else on the general options.
     /// </summary>
     public partial class Settings : Window
     {
-        /// <summary>The categories, in the order of the tabs.</summary>
+        /// <summary>The categories that callers open the window on.</summary>
         public enum eSelectCat
         {
-            AIP,
+            AIP = 1,
             RescueCentre
         }
 
@@ -23,13 +35,408 @@ namespace WelteRo.Forms
         /// <summary>Whether a scheduled scan is set; the main window clears it when it deletes the schedule.</summary>
         public static bool B6mJ;
 
+        /// <summary>
+        /// The interface languages the program names, with the ids its settings keep for them
+        /// (langPref, where 33 is English). A language whose apc_xx.ini is not shipped shows the
+        /// English strings.
+        /// </summary>
+        private static readonly string[] LanguageCodes = { "en", "da", "nl", "fr", "de", "it", "ja", "no", "ptbr", "es", "sv", "fi", "ru" };
+        private static readonly string[] LanguageNames = { "English", "Dansk (Danish)", "Nederlands (Dutch)", "Français (French)", "Deutsch (German)", "Italiano (Italian)", "日本語 (Japanese)", "Norsk (Norwegian)", "Português Brasileiro (Portuguese)", "Español (Spanish)", "Svenska (Swedish)", "Suomi (Finnish)", "Русский (Russian)" };
+        private static readonly LanguageIdentifier[] LanguageIds = { LanguageIdentifier.Lang_English, LanguageIdentifier.Lang_Danish, LanguageIdentifier.Lang_Dutch__Standard_, LanguageIdentifier.Lang_French__Standard_, LanguageIdentifier.Lang_German__Standard_, LanguageIdentifier.Lang_Italian__Standard_, LanguageIdentifier.Lang_Japanese, LanguageIdentifier.Lang_Norwegian__Nynorsk_, LanguageIdentifier.Lang_Portuguese__Brazil_, LanguageIdentifier.Lang_Spanish__Spain_, LanguageIdentifier.Lang_Swedish, LanguageIdentifier.Lang_Finnish, LanguageIdentifier.Lang_Russian };
+
+        /// <summary>Holds the driver trees: the scanned drivers to back up, the backups to restore.</summary>
+        private readonly DriverTreeNode driverTrees = new DriverTreeNode(string.Empty, null, string.Empty, 0, 0, false, false);
+
         public Settings()
         {
             InitializeComponent();
             txtTitle.Text = cqVA.pqVB.YqDi;
-            tabAIP.Header = vqdk.IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
-            tabRescueCentre.Header = vqdk.IqdW.LoadString("IDS_STR_RESCUE_CENTRE_HEADING");
-            tabCategories.SelectedIndex = (int)f6mf;
+            LoadStrings();
+            LoadGeneral();
+            dpScheduleDate.SelectedDate = DateTime.Today.AddDays(1);
+            txtScheduleTime.Text = "12:00";
+            LoadSchedule();
+            LoadIdentityBrowsers();
+            try
+            {
+                tabRescueCentre.Content = new WRC.UC.ucBackupRestore(this);
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("Settings|ucBackupRestore|" + ex.Message);
+            }
+            switch (f6mf)
+            {
+                case eSelectCat.AIP:
+                    tabCategories.SelectedItem = tabAIP;
+                    break;
+                case eSelectCat.RescueCentre:
+                    tabCategories.SelectedItem = tabRescueCentre;
+                    break;
+            }
+            // Opened again without a category named, the window starts on the general options.
+            f6mf = default(eSelectCat);
+            tabCategories.SelectionChanged += tabCategories_SelectionChanged;
+        }
+
+        private static string S(string key)
+        {
+            return vqdk.IqdW.LoadString(key);
+        }
+
+        private void Notify(string key)
+        {
+            i6kl.K6kv.h6CL.M6GB(this, S(key), false);
+        }
+
+        private void LoadStrings()
+        {
+            tabGeneral.Header = S("IDS_SETTINGS_GENERAL");
+            chkAutoLaunch.Content = S("IDS_SETTINGS_AUTO_LAUNCH");
+            chkAutoScan.Content = S("IDS_SETTINGS_AUTO_SCAN");
+            chkAutoUpdate.Content = S("IDS_SETTINGS_AUTO_UPDATE");
+            chkScanCompressed.Content = S("IDS_SETTINGS_SCAN_COMPRESSED");
+            chkTrayNags.Content = S("IDS_SETTINGS_TRAY_NAGS");
+            chkEventNags.Content = S("IDS_SETTINGS_EVENT_NAGS");
+            txtLanguage.Text = S("IDS_SETTINGS_LANGUAGE");
+            btnSaveGeneral.Content = btnSaveIP.Content = S("IDS_SETTINGS_SAVE");
+            tabSchedule.Header = S("IDS_SETTINGS_SCHEDULE");
+            txtScheduleAt.Text = S("IDS_SETTINGS_SCHEDULE_AT");
+            btnScheduleCreate.Content = S("IDS_SETTINGS_SCHEDULE_CREATE");
+            btnScheduleDelete.Content = S("IDS_SETTINGS_SCHEDULE_DELETE");
+            tabAIP.Header = S("IDS_STR_SCAN_IDENTITY_TRACES");
+            txtIPDesc.Text = S("IDS_SETTINGS_IP_DESC");
+            chkIPInternetExplorer.Content = S("IDS_SETTINGS_IP_IE");
+            chkIPChrome.Content = S("IDS_SETTINGS_IP_CHROME");
+            chkIPFirefox.Content = S("IDS_SETTINGS_IP_FIREFOX");
+            chkIPOpera.Content = S("IDS_SETTINGS_IP_OPERA");
+            tabRescueCentre.Header = S("IDS_STR_RESCUE_CENTRE_HEADING");
+            tabDrivers.Header = S("IDS_SETTINGS_DRIVERS");
+            tabDriverBackup.Header = S("IDS_SETTINGS_DRIVER_BACKUP");
+            txtDriverBackupHeader.Text = S("IDS_RESCUE_CENTER_DRIVER_BACKUP_HEADER");
+            btnDriverBackupSelected.Content = S("IDS_SETTINGS_DRIVER_BACKUP_SELECTED");
+            btnDriverBackupAll.Content = S("IDS_SETTINGS_DRIVER_BACKUP_ALL");
+            tabDriverRestore.Header = btnDriverRestore.Content = S("IDS_SETTINGS_RESTORE_BTN");
+            txtDriverRestoreHeader.Text = S("IDS_RESCUE_CENTER_DRIVER_RESTORE_HEADER");
+            btnDriverListBackups.Content = S("IDS_SETTINGS_DRIVER_LIST_BACKUPS");
+            tabDriverExclusions.Header = S("IDS_SETTINGS_DRIVER_EXCLUSIONS");
+            btnDriverExclusionRemove.Content = S("STR_MSG_Exclude_Remove");
+            btnDriverExclusionRemoveAll.Content = S("IDS_SETTINGS_REMOVE_ALL");
+            tabExclusions.Header = S("IDS_SETTINGS_EXCLUSIONS");
+            btnAddExclusion.Content = S("STR_MSG_Exclusion_Add_To_Exclusion");
+        }
+
+        #region General
+
+        /// <summary>The general options as the start reads them (hm8), and the language chosen.</summary>
+        private void LoadGeneral()
+        {
+            try
+            {
+                ROb.fOj store = wkC.gk2.nwz;
+                store.hm8();
+                chkAutoLaunch.IsChecked = store.AutoLaunch;
+                chkAutoScan.IsChecked = store.AutoScan;
+                chkAutoUpdate.IsChecked = store.AutoUpdate;
+                chkScanCompressed.IsChecked = store.ScanCompressedFile;
+                chkTrayNags.IsChecked = store.AutoTrayNags;
+                chkEventNags.IsChecked = store.EventNags;
+                cboLanguage.ItemsSource = LanguageCodes.Select((code, index) => new KeyValuePair<string, string>(code, LanguageNames[index])).ToList();
+                string language = store.LanguageName ?? (gqNH.AqN5.rqZp() == null ? "en" : gqNH.AqN5.rqZp().bqZC());
+                cboLanguage.SelectedValue = language.ToLower();
+                if (cboLanguage.SelectedIndex < 0)
+                {
+                    cboLanguage.SelectedIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("Settings|LoadGeneral()|" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Saves the general options (SaveGeneralSettings, which also writes the language that the
+        /// next start loads the strings of) and makes or takes away the program's startup entry,
+        /// as the start (y6XS) makes it again when auto-launch is on.
+        /// </summary>
+        private void btnSaveGeneral_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ROb.fOj store = wkC.gk2.nwz;
+                store.AutoLaunch = chkAutoLaunch.IsChecked == true;
+                store.AutoScan = chkAutoScan.IsChecked == true;
+                store.AutoUpdate = chkAutoUpdate.IsChecked == true;
+                store.ScanCompressedFile = chkScanCompressed.IsChecked == true;
+                store.AutoTrayNags = chkTrayNags.IsChecked == true;
+                store.EventNags = chkEventNags.IsChecked == true;
+                int language = Math.Max(cboLanguage.SelectedIndex, 0);
+                store.LanguageName = LanguageCodes[language];
+                store.LanguageId = store.LanguagePref = (int)LanguageIds[language];
+                if (store.AutoLaunch)
+                {
+                    store.Kmk();
+                }
+                else
+                {
+                    store.RemoveFromStartupList(wkC.gk2.ssb);
+                }
+                Notify(store.SaveGeneralSettings() ? "IDS_SETTINGS_SAVED" : "IDS_SETTINGS_NOT_SAVED");
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("Settings|btnSaveGeneral_Click()|" + ex.Message);
+            }
+        }
+
+        #endregion
+
+        #region Scheduled scan
+
+        /// <summary>The stored scheduled scan, which B6mJ tells the program of.</summary>
+        private void LoadSchedule()
+        {
+            string runAt = wkC.gk2.nwz.GetSchedule();
+            B6mJ = !string.IsNullOrEmpty(runAt);
+            txtScheduleState.Text = B6mJ ? string.Format(S("IDS_SETTINGS_SCHEDULE_SET"), runAt) : S("IDS_SETTINGS_SCHEDULE_NONE");
+            btnScheduleDelete.IsEnabled = B6mJ;
+        }
+
+        /// <summary>
+        /// Registers the task that runs the program once with /sco at the date and time chosen
+        /// (ApplySchedule takes the minutes from now and drops the seconds), and stores its row.
+        /// </summary>
+        private void btnScheduleCreate_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                DateTime time;
+                DateTime? day = dpScheduleDate.SelectedDate;
+                if (day == null || !DateTime.TryParseExact(txtScheduleTime.Text.Trim(), "H:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out time) || day.Value.Date + time.TimeOfDay <= DateTime.Now)
+                {
+                    Notify("IDS_SETTINGS_SCHEDULE_INVALID");
+                    return;
+                }
+                DateTime runAt = day.Value.Date + time.TimeOfDay;
+                int delay = (int)Math.Ceiling((runAt - DateTime.Now).TotalMinutes);
+                if (!new B6Nx.B6N0().ApplySchedule(delay, "/sco") || !wkC.gk2.nwz.SaveSchedule(1, runAt))
+                {
+                    Notify("IDS_SETTINGS_SCHEDULE_FAILED");
+                }
+                LoadSchedule();
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("Settings|btnScheduleCreate_Click()|" + ex.Message);
+            }
+        }
+
+        /// <summary>Deletes the task and, through the main window's E6wg, its row.</summary>
+        private void btnScheduleDelete_Click(object sender, RoutedEventArgs e)
+        {
+            i6kl.K6kv.h6CL.DeleteScheduleTask("_runonce");
+            i6kl.K6kv.h6CL.E6wg();
+            LoadSchedule();
+        }
+
+        #endregion
+
+        #region Identity protection
+
+        /// <summary>The browsers whose logins the identity screen shows, as it reads them.</summary>
+        private void LoadIdentityBrowsers()
+        {
+            try
+            {
+                new XVJ.OVP().GetAutoCleanerSetting();
+                chkIPInternetExplorer.IsChecked = cqVA.pqVB.RegistryCleaningSelected;
+                chkIPChrome.IsChecked = cqVA.pqVB.ChromeSelected;
+                chkIPFirefox.IsChecked = cqVA.pqVB.FirefoxSelected;
+                chkIPOpera.IsChecked = cqVA.pqVB.OperaSelected;
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("Settings|LoadIdentityBrowsers()|" + ex.Message);
+            }
+        }
+
+        /// <summary>Saves the browsers and has the identity screen read them again.</summary>
+        private void btnSaveIP_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                XVJ.OVP store = new XVJ.OVP();
+                bool saved = store.SaveIPSettingsToVault(chkIPInternetExplorer.IsChecked == true, chkIPChrome.IsChecked == true, chkIPFirefox.IsChecked == true, chkIPOpera.IsChecked == true);
+                if (i6kl.K6kv.h6CL.m67n != null)
+                {
+                    i6kl.K6kv.h6CL.m67n.l6ad();
+                }
+                else
+                {
+                    store.GetAutoCleanerSetting();
+                }
+                Notify(saved ? "IDS_SETTINGS_SAVED" : "IDS_SETTINGS_NOT_SAVED");
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("Settings|btnSaveIP_Click()|" + ex.Message);
+            }
+        }
+
+        #endregion
+
+        #region Drivers
+
+        /// <summary>The driver screen, whose backup, restore and exclusion handlers this part runs.</summary>
+        private static F6JV.t6Jd DriverUpdater()
+        {
+            if (i6kl.K6kv.h6CL.b67e == null)
+            {
+                i6kl.K6kv.h6CL.b67e = new F6JV.t6Jd();
+            }
+            return i6kl.K6kv.h6CL.b67e;
+        }
+
+        /// <summary>Shows the driver part chosen when the drivers category or one of its parts is opened.</summary>
+        private void tabCategories_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (e.OriginalSource is TabControl && tabCategories.SelectedItem == tabDrivers)
+            {
+                ShowDriverPart();
+            }
+        }
+
+        private void ShowDriverPart()
+        {
+            try
+            {
+                object part = tabDriverParts.SelectedItem ?? tabDriverBackup;
+                // The trees fill a category when it is opened: from the scanned drivers in the
+                // backup part (bqWO), from the backups found in the restore part.
+                cqVA.pqVB.bqWO = part == tabDriverBackup;
+                if (part == tabDriverBackup)
+                {
+                    driverTrees.SetTreeDriverBackup();
+                    treeDriverBackup.ItemsSource = driverTrees.BackupTreeNodes;
+                }
+                else if (part == tabDriverRestore)
+                {
+                    driverTrees.SetTree();
+                    treeDriverRestore.ItemsSource = driverTrees.TreeNodes;
+                }
+                else
+                {
+                    ListDriverExclusions();
+                }
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("Settings|ShowDriverPart()|" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// A restore takes one backup whole (e6J2 restores the backup O6uj names): ticking a row of
+        /// the restore tree picks its backup and clears the others.
+        /// </summary>
+        private void DriverNode_Click(object sender, RoutedEventArgs e)
+        {
+            DriverTreeNode node = ((FrameworkElement)sender).DataContext as DriverTreeNode;
+            if (node == null || driverTrees.TreeNodes == null || !treeDriverRestore.IsAncestorOf((DependencyObject)sender))
+            {
+                return;
+            }
+            bool picked = node.IsChecked == true;
+            foreach (DriverTreeNode backup in driverTrees.TreeNodes)
+            {
+                backup.IsChecked = picked && backup.Location == node.Location;
+            }
+            F6JV.t6Jd updater = DriverUpdater();
+            NkV.Pkd chosen = picked && updater.z6uh != null ? updater.z6uh.FirstOrDefault(backup => backup.NkD == node.Location) : default(NkV.Pkd);
+            if (chosen.NkD != null)
+            {
+                updater.O6uj = chosen.akU;
+                updater.H6uR = chosen.NkD;
+            }
+        }
+
+        /// <summary>Backs up the drivers ticked in the tree (k6uZ takes those whose ES9i is set).</summary>
+        private void btnDriverBackupSelected_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (cqVA.pqVB.pqWC != null && driverTrees.BackupTreeNodes != null)
+                {
+                    foreach (DriverTreeNode category in driverTrees.BackupTreeNodes.Where(category => category.Children.Count == 0))
+                    {
+                        category.FillChildDriverBackup(category, 0).Wait();
+                    }
+                    foreach (F6JV.t6Jd.aS9q driver in cqVA.pqVB.pqWC)
+                    {
+                        driver.hS95(driverTrees.BackupTreeNodes.Where(category => string.Equals(category.Name.Split('{').First().Trim(), driver.category, StringComparison.OrdinalIgnoreCase))
+                            .SelectMany(category => category.Children).Any(row => row.IsChecked == true && row.Name == driver.driverName && row.GetVerlay() == driver.wS9B()));
+                    }
+                }
+                DriverUpdater().I6Jw(sender, e);
+            }
+            catch (Exception ex)
+            {
+                bDP.yDo.YDJ("Settings|btnDriverBackupSelected_Click()|" + ex.Message);
+            }
+        }
+
+        private void btnDriverBackupAll_Click(object sender, RoutedEventArgs e)
+        {
+            DriverUpdater().F6JT(sender, e);
+        }
+
+        /// <summary>Lists the backups found (M6Jp; each one's drivers reach p6oK.i6oc.v6os) in the restore tree.</summary>
+        private void btnDriverListBackups_Click(object sender, RoutedEventArgs e)
+        {
+            p6oK.i6oc.v6os.Clear();
+            DriverUpdater().M6Jp(sender, e);
+            ShowDriverPart();
+        }
+
+        private void btnDriverRestore_Click(object sender, RoutedEventArgs e)
+        {
+            DriverUpdater().e6J2(sender, e);
+        }
+
+        /// <summary>The drivers excluded from updates (k6Jj; their names reach cqVA.pqVB.pqWj).</summary>
+        private void ListDriverExclusions()
+        {
+            cqVA.pqVB.pqWj.Clear();
+            DriverUpdater().k6Jj(this, EventArgs.Empty);
+            lstDriverExclusions.ItemsSource = cqVA.pqVB.pqWj.ToList();
+            i6kl.K6kv.h6CL.i62H = null;
+        }
+
+        /// <summary>The exclusion chosen is the one h6Jo takes out of the list.</summary>
+        private void lstDriverExclusions_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            i6kl.K6kv.h6CL.i62H = lstDriverExclusions.SelectedItem as string;
+        }
+
+        private void btnDriverExclusionRemove_Click(object sender, RoutedEventArgs e)
+        {
+            DriverUpdater().h6Jo(sender, e);
+            ListDriverExclusions();
+        }
+
+        private void btnDriverExclusionRemoveAll_Click(object sender, RoutedEventArgs e)
+        {
+            DriverUpdater().g6JP(sender, e);
+            ListDriverExclusions();
+        }
+
+        #endregion
+
+        /// <summary>The registry exclusion dialog (its Add closes it, as it always has).</summary>
+        private void btnAddExclusion_Click(object sender, RoutedEventArgs e)
+        {
+            new Exclusions.AddExclusion { Owner = this }.ShowDialog();
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
