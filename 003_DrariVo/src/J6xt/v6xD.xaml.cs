@@ -231,6 +231,9 @@ namespace J6xt
           // and the scan/stop buttons all act on the same instance.
           if (K6kv.h6CL.g67o == null)
             K6kv.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(K6kv.h6CL);
+          // The main window's old-downloads tab shows the same view; a view has one parent at a time.
+          if (K6kv.h6CL.TbOldDownloadedFiles.Content == K6kv.h6CL.g67o)
+            K6kv.h6CL.TbOldDownloadedFiles.Content = null;
           this.TbOldDownloads.Content = (object) K6kv.h6CL.g67o;
           // The scan header is set before the list refresh below; UpdateOldDownloadsUI then sets
           // it again for the non-scanning case.

@@ -265,6 +265,19 @@ namespace i6kl
                         TbRescueCentre.Content = n6bv();
                         APCTabControl.SelectedIndex = 18;
                         break;
+
+                    case "TbOldDownloadedFiles":
+                        if (g67o == null) g67o = new DrariVo.UserControls.UCOldDownloads(this);
+                        // The space manager shows the same view; a view has one parent at a time.
+                        if (q67E != null && q67E.TbOldDownloads.Content == g67o) q67E.TbOldDownloads.Content = null;
+                        // bgOldDownload: its completion (H6AH) puts the list in the tab and its count
+                        // on the tab's Tag.
+                        System.ComponentModel.BackgroundWorker bgOldDownload = new System.ComponentModel.BackgroundWorker();
+                        bgOldDownload.DoWork += new System.ComponentModel.DoWorkEventHandler(W6Aa);
+                        bgOldDownload.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(H6AH);
+                        bgOldDownload.RunWorkerAsync();
+                        APCTabControl.SelectedIndex = 15;
+                        break;
                 }
             }
             catch (Exception ex)
