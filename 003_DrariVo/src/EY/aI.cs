@@ -14,7 +14,7 @@ namespace EY
         public string ApproxSize { get; set; }
         /// <summary>The text of the row's manual-fix link.</summary>
         public string Action { get; set; }
-        /// <summary>The folder that holds the file.</summary>
+        /// <summary>The file's path, which the main window's right-click menu opens.</summary>
         public string FullPath { get; set; }
         public string FullFilePath { get; set; }
 

@@ -356,6 +356,18 @@ namespace i6kl
 			}
 		}
 
+		// The large-files scan's progress (LargeFileScanner, on its worker): every 630th folder's
+		// name is shown.
+		internal int X6jW;
+		public void setLargeFilesProgress(string path)
+		{
+			X6jW++;
+			if (X6jW % 630 == 0)
+			{
+				W6XH(new SecondaryScanningPathSetter { Owner = this, Path = path }.Apply);
+			}
+		}
+
 		// The scan's kill switch: the value "KS_VF" among the program's registry settings; 1 hands the
 		// scan to x6px, anything else (or nothing stored) leaves it off.
 		private bool KS_VF_CheckKillSwitch()

@@ -36,6 +36,7 @@ namespace k6nq
         public n6n6(System.Windows.Window a)
         {
             fileScanner = new DrariVo.Scanning.LargeFileScanner();
+            fileScanner.FolderWalked = path => K6kv.h6CL.setLargeFilesProgress(path);
             logger = new JdY.RdI();
             selectedPath = string.Empty;
             selectedSizeIndex = 0;
@@ -508,7 +509,7 @@ namespace k6nq
                             item.DateTime = e.CreationTime.ToString("dd-MM-yyyy hh:mm:ss tt");
                             item.Action = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                             item.IsChecked = true;
-                            item.FullPath = e.DirectoryName;
+                            item.FullPath = e.FullName;
                             item.FullFilePath = System.IO.Path.Combine(e.DirectoryName, e.Name);
                             item.ApproxSize = mT7.fTp.ATr(e.Length);
                             item.SetSize(e.Length);

@@ -18,6 +18,9 @@ namespace DrariVo.Scanning
     {
         private readonly List<FileInfo> files = new List<FileInfo>();
 
+        /// <summary>Told each folder the walk reads, for the screen's scanning path.</summary>
+        public System.Action<string> FolderWalked;
+
         public DirectoryEntry GetDirectoryInfo(string path)
         {
             return new DirectoryEntry { name = path };
@@ -31,6 +34,8 @@ namespace DrariVo.Scanning
             while (folders.Count > 0 && !cqVA.pqVB.Iqts)
             {
                 DirectoryInfo folder = new DirectoryInfo(folders.Pop());
+                if (FolderWalked != null)
+                    FolderWalked(folder.FullName);
                 try
                 {
                     files.AddRange(folder.GetFiles());
