@@ -777,7 +777,8 @@ namespace i6kl
 		}
 
 		// createRestorePointAndTakeRegistryBackup (oBgCreateBackUp, before One Click Care cleans): a
-		// system restore point, then the current user's registry exported to the backup folder.
+		// system restore point, then the current user's registry exported to the backup folder. Each
+		// step is tried on its own, so a restore point that fails still leaves the export to run.
 		private void X6TK()
 		{
 			try
@@ -788,6 +789,13 @@ namespace i6kl
 					// Type 0 (application install) opens the point, event 100 (begin system change).
 					restore.InvokeMethod("CreateRestorePoint", new object[] { cqVA.pqVB.YqDi, 0, 100 });
 				}
+			}
+			catch (Exception ex)
+			{
+				U62d.wV9("createRestorePointAndTakeRegistryBackup()", ex.Message);
+			}
+			try
+			{
 				Directory.CreateDirectory(cqVA.pqVB.BackupPath);
 				string backupFile = Path.Combine(cqVA.pqVB.BackupPath, "APCRegBackup_" + DateTime.Now.Ticks + ".reg");
 				System.Diagnostics.ProcessStartInfo export = new System.Diagnostics.ProcessStartInfo("reg.exe", "export HKCU \"" + backupFile + "\" /y");
