@@ -108,6 +108,17 @@ namespace XVJ
 				{
 					sqliteHandler.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [IP_RescueCentre] ( [nid] integer PRIMARY KEY ASC AUTOINCREMENT,[Location] varchar ,[UserName] varchar ,[Password] varchar,[Browser] varchar, [SID] varchar); ");
 				}
+				if (sqliteHandler.GetConnection().GetSchema("Tables").Select("Table_Name = 'tbl_RegistryScanArea'").Length == 0)
+				{
+					sqliteHandler.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [tbl_RegistryScanArea] ( [RID] integer PRIMARY KEY ASC AUTOINCREMENT,[Category] int,[RName] varchar, [RDateTime] varchar,[TypeValue] INT,[isChecked] int);");
+					// The registry engine's categories, ActiveX through the current user's deep scan, all
+					// checked but ActiveX and the local machine's deep scan.
+					for (int bit = 0; bit < (int)RQpb.lQpf.RCP_CATEGORIES_COUNT.RC_CategoryCount; bit++)
+					{
+						RQpb.lQpf.RCP_CATEGORIES area = (RQpb.lQpf.RCP_CATEGORIES)(1 << bit);
+						SaveCustomRegistrySettings(0, area.ToString(), (int)area, area != RQpb.lQpf.RCP_CATEGORIES.rcp_CategoryActiveX && area != RQpb.lQpf.RCP_CATEGORIES.rcp_CategoryDEEPSCAN_LM, 0, true);
+					}
+				}
 				sqliteHandler.UpdateConnection = new System.Data.SQLite.SQLiteConnection(sqliteHandler.GetConnectionString());
 				DeletePreviousDBName();
 			}
@@ -1386,6 +1397,34 @@ namespace XVJ
 			{
 				utility.appendErrorLog("GetJunkFiles()|Method()|excpetion:" + ex.Message);
 			}
+			return text;
+		}
+
+		// GetCustomeSettingRegisterScanArea: the registry engine's categories checked in the settings,
+		// into cqVA.pqVB.SelectedRegistryScanAreas; returns their numbers, each followed by ';'.
+		public string GetCustomeSettingRegisterScanArea()
+		{
+			string text = string.Empty;
+			List<RQpb.lQpf.RCP_CATEGORIES> list = new List<RQpb.lQpf.RCP_CATEGORIES>();
+			try
+			{
+				sqliteHandler.CheckMyConnState(utility.GetBackupFilesPath(), databaseName, false, true);
+				if (sqliteHandler.CheckValidTableName("tbl_RegistryScanArea"))
+				{
+					DataSet dataSet = sqliteHandler.ReadDataSet("select RID,Category,RName,TypeValue,isChecked  from tbl_RegistryScanArea where isChecked=1");
+					foreach (DataRow row in dataSet.Tables[0].Rows)
+					{
+						list.Add((RQpb.lQpf.RCP_CATEGORIES)Convert.ToInt32(row["TypeValue"].ToString()));
+						text = text + Convert.ToInt32(row["TypeValue"].ToString()) + ";";
+					}
+					dataSet.Dispose();
+				}
+			}
+			catch (Exception ex)
+			{
+				utility.appendErrorLog("GetCustomeSettingRegisterScanArea()|Method()|excpetion:" + ex.Message);
+			}
+			CommenVariable.SelectedRegistryScanAreas = list;
 			return text;
 		}
 
