@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 using System.Windows.Threading;
 using System.Timers;
-using HQb2;
-using JQ1c;
 
 namespace EQoG
 {
@@ -40,14 +38,14 @@ namespace EQoG
             {
                 // An exception in any lookup skips the later labels and the button visibility
                 // setup below, because both share this try block.
-                TxtAppHeading.Text = Globals.globalResourceManagerfe.LoadString(ResourceStrings.localStringList[222]);
-                TxtAppHeading2.Text = Globals.globalResourceManagerfe.LoadString(ResourceStrings.localStringList[229]);
-                txtName.Text = Globals.globalResourceManagerfe.LoadString(ResourceStrings.localStringList[68]);
-                txtRegistryKey.Text = Globals.globalResourceManagerfe.LoadString(ResourceStrings.localStringList[231]);
-                txtValueData.Text = Globals.globalResourceManagerfe.LoadString(ResourceStrings.localStringList[473]);
-                RCPRescanNowText.Text = Globals.globalResourceManagerfe.LoadString(ResourceStrings.localStringList[149]);
-                RCPCleanNowText.Text = Globals.globalResourceManagerfe.LoadString(ResourceStrings.localStringList[157]);
-                RCPStopText.Text = Globals.globalResourceManagerfe.LoadString(ResourceStrings.localStringList[152]);
+                TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_INVALID_REGISTRY");
+                TxtAppHeading2.Text = vqdk.IqdW.LoadString("IDS_HEADER_NEW_REGISTRY_DESC");
+                txtName.Text = vqdk.IqdW.LoadString("IDS_STR_VALUE_NAME");
+                txtRegistryKey.Text = vqdk.IqdW.LoadString("IDS_STR_KEY");
+                txtValueData.Text = vqdk.IqdW.LoadString("IDS_STR_VALUE_DATA");
+                RCPRescanNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
+                RCPCleanNowText.Text = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                RCPStopText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
                 // Starts in the finished state, Rescan shown and Stop hidden, whereas the malware
                 // page sets these only through BtnEnable.
                 RCPStopBtn.Visibility = Visibility.Collapsed;

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -13,6 +14,18 @@ namespace QQpZ
         /// so it records which kind of native call ran last.
         /// </summary>
         public static bool HQpD;
+
+        /// <summary>
+        /// The engine's progress while it scans or cleans: the action (RQpb.lQpf.CURRENT_ACTION_GOING_ON),
+        /// a count and a text such as the file or key it works on. The return value is not read.
+        /// </summary>
+        public delegate int jEKO(int callbackType, int count, IntPtr fileNamePtr, int reserved);
+
+        /// <summary>
+        /// One record the scan found, handed over as a pointer to the engine's own structure, with the
+        /// counts so far.
+        /// </summary>
+        public delegate int fEKF(int iScannedItemsTillNow, int iCurrentUpdateIndex, int iTotalUpdatesFoundTillNow, IntPtr ptr);
 
         /// <summary>
         /// Starts the RCP scan with the specified parameters.
