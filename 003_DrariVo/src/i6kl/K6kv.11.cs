@@ -499,8 +499,8 @@ namespace i6kl
             }
 
             /// <summary>
-            /// Shows the progress animation for one bulk-fix module if its panel exists.
-            /// InvalidRegistry has no panel here and does nothing.
+            /// Shows the progress animation for one bulk-fix module if its panel exists; for
+            /// InvalidRegistry, the registry screen's.
             /// </summary>
             internal void ShowProgress()
             {
@@ -521,6 +521,10 @@ namespace i6kl
                         break;
 
                     case K6kv.eFixAllModule.InvalidRegistry:
+                        if (Owner.ucInvalidRegistry != null)
+                        {
+                            Owner.ucInvalidRegistry.ScanLoadingVisibility();
+                        }
                         break;
 
                     case K6kv.eFixAllModule.Identity:
@@ -568,7 +572,7 @@ namespace i6kl
 
             /// <summary>
             /// The counterpart to ShowProgress with the same mapping from module to panel. It
-            /// collapses the animation and also skips InvalidRegistry.
+            /// collapses the animation.
             /// </summary>
             internal void HideProgress()
             {
@@ -589,6 +593,10 @@ namespace i6kl
                         break;
 
                     case K6kv.eFixAllModule.InvalidRegistry:
+                        if (Owner.ucInvalidRegistry != null)
+                        {
+                            Owner.ucInvalidRegistry.ScanLoadingVisibilityClose();
+                        }
                         break;
 
                     case K6kv.eFixAllModule.Identity:

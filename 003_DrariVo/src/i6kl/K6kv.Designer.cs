@@ -413,6 +413,8 @@ namespace i6kl
 
                 CleanTempFile(false);
 
+                StartRCPClean(false, true);
+
                 F6Ae(false);
 
                 CleanAIP(false);

@@ -498,7 +498,7 @@ namespace i6kl
 
         /// <summary>
         /// Rescans one module. If zqWH is set and D6XU() is false, the whole PC is rescanned
-        /// instead and moduleType is ignored. Values outside 3 to 7 do nothing beyond Q6w1.
+        /// instead and moduleType is ignored. Values outside 3 to 8 do nothing beyond Q6w1.
         /// </summary>
         public void I6XJ(int moduleType)
         {
@@ -529,6 +529,9 @@ namespace i6kl
                             break;
                         case 7:
                             N6sv();
+                            break;
+                        case 8:
+                            StartRCPScan();
                             break;
                     }
                 }
@@ -577,6 +580,10 @@ namespace i6kl
                             case 6:
                             case 7:
                                 cqVA.pqVB.PqWo = true;
+                                break;
+                            case 8:
+                                // The registry engine is asked to stop at its next progress report.
+                                RCPStopRequested = true;
                                 break;
                         }
                     }

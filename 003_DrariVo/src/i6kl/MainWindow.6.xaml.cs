@@ -266,6 +266,11 @@ namespace i6kl
                         APCTabControl.SelectedIndex = 18;
                         break;
 
+                    case "TbInvalidRegistry":
+                        TbInvalidRegistry.Content = LoadInvalidRegistryView();
+                        APCTabControl.SelectedIndex = 9;
+                        break;
+
                     case "TbOldDownloadedFiles":
                         if (g67o == null) g67o = new DrariVo.UserControls.UCOldDownloads(this);
                         // The space manager shows the same view; a view has one parent at a time.
