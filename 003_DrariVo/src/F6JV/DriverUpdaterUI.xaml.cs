@@ -160,6 +160,7 @@ namespace F6JV
 			public string driverInfo;
 			public string displayVersion;
 			public string updateInfo;
+			public string deviceInstanceId;
 			public eSqy scanState;
 
 			internal void AddUpdatedDriver()
@@ -182,6 +183,7 @@ namespace F6JV
 					item.ViewDetails = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 					item.ManualFix = null;
 					item.dS9u(driverInfo);
+					item.DeviceInstanceId = deviceInstanceId;
 					item.bManualFix = false;
 					// Both the visible list and pqWC receive the item. ShowDriverDetails later
 					// searches pqWC by name, so the two must stay in step.
@@ -213,6 +215,7 @@ namespace F6JV
 					item.dS9u(driverInfo);
 					item.ViewDetails = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 					item.ManualFix = IqdW.LoadString("IDS_OUTDATED_DRIVER_MANUAL_UPDATE");
+					item.DeviceInstanceId = deviceInstanceId;
 					item.sExlusion = IqdW.LoadString("IDS_DU_STR_CONTEXT_MENU");
 					item.bManualFix = true;
 					// Outdated drivers go to the top of the list, while updated ones are appended

@@ -17,52 +17,55 @@ namespace F6JV
         {            
             try
             {                 
-                int installedDriverIndex = 0;              
+                // The state of this event that the screen's updates read: the record's position, the
+                // total of the list and the progress; entry carries it to the per-driver statuses.
+                eSqy scan = new eSqy { HSSK = this, fSSL = currentItemPos, BSS8 = nTotalDriversToScan, zSSg = progress };
+                DriverEntry entry = new DriverEntry { scanState = scan };
                 PROGRESS_TYPE _PROGRESS_TYPE =  progressType;
 
                 switch (_PROGRESS_TYPE)
                 {
                     case PROGRESS_TYPE.PROGRESS_ON_PLUGGING_IN_USB_SUCCESS:
                         {
-                            i6kl.K6kv.W6XH(() => {});
+                            i6kl.K6kv.W6XH(scan.ShowRemoveTempFilesStatus);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_SPLIT_COMMAD_LINE_LIST_DEVICE:
                         {
-                            i6kl.K6kv.W6XH(() => {});
+                            i6kl.K6kv.W6XH(scan.ShowInternetError);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_FILE_COPY_TO_USER_LOCATION_COMPLETE:
                         {
-                            i6kl.K6kv.W6XH(() => {});
+                            i6kl.K6kv.W6XH(scan.ShowBackupCompleted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_DOWNLOAD_STARTED_FOR_SINGLE:
                         {
                             aWw.IWs? downloadStarted = ReadDriverInfo(data, currentItemPos);
                             if (downloadStarted.HasValue)
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(new DownloadStartedStatus { driver = downloadStarted, entry = entry }.ShowDownloadStarted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_DOWNLOAD_END_FOR_SINGLE:
                         {
                             aWw.IWs? downloadEnd = ReadDriverInfo(data, currentItemPos);
                             if (downloadEnd.HasValue)
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(new DownloadCompletedStatus { driver = downloadEnd, entry = entry }.ShowDownloadCompleted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_DOWNLOAD_FAILED_FOR_SINGLE:
                         {
                             aWw.IWs? downloadFailed = ReadDriverInfo(data, currentItemPos);
                             if (downloadFailed.HasValue)
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(new UpdateFailedStatus { driver = downloadFailed, entry = entry }.ShowUpdateFailed);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_INSTALL_STARTED_FOR_SINGLE:
                         {
                             aWw.IWs? installStarted = ReadDriverInfo(data, currentItemPos);
                             if (installStarted.HasValue)
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(new UpdateStartedStatus { driver = installStarted, entry = entry }.ShowUpdatingDriver);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_INSTALL_SUCCESS_FOR_SINGLE:
@@ -71,7 +74,7 @@ namespace F6JV
                             if (installSuccess.HasValue)
                             {
                                 cqVA.pqVB.hqtp++;
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(new UpdateCompletedStatus { driver = installSuccess, entry = entry }.ShowUpdateCompleted);
                             }
                             break;
                         }
@@ -79,36 +82,36 @@ namespace F6JV
                         {
                             aWw.IWs? installFailed = ReadDriverInfo(data, currentItemPos);
                             if (installFailed.HasValue)
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(new UpdateFailedStatus { driver = installFailed, entry = entry }.ShowUpdateFailed);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_INSTALL_END_FOR_SINGLE:
                         {
                             aWw.IWs? installEnd = ReadDriverInfo(data, currentItemPos);
                             if (installEnd.HasValue)
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(new UpdateFinishedStatus { driver = installEnd, entry = entry }.ShowUpdateFinished);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_STATUS:
                         {
                             aWw.IWs? itemStatus = ReadDriverInfo(data, currentItemPos);
                             if (itemStatus.HasValue)
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(new RestoreProgressStatus { driver = itemStatus, entry = entry }.ShowRestoreProgress);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_STATUS_SUCCESS:
                         {
-                            i6kl.K6kv.W6XH(() => {});
+                            i6kl.K6kv.W6XH(scan.ShowBackupCompletedStatus);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_CONTACT_SUCCESS:
                         {
-                            i6kl.K6kv.W6XH(() => {});
+                            i6kl.K6kv.W6XH(scan.ShowMigrationListStarted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_FAILED:
                         {                           
-                            i6kl.K6kv.W6XH(() => { });
+                            i6kl.K6kv.W6XH(scan.ShowMigrationListFailed);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_SUCCESS:
@@ -131,6 +134,7 @@ namespace F6JV
                     case PROGRESS_TYPE.PROGRESS_LIST_ITEM:
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM:
                         {                           
+                            i6kl.K6kv.W6XH(scan.jSqf);
                             i6kl.K6kv.W6XH(() => { lblMessage.Text = "Performing Scan... " + (currentItemPos + 1) + "/" + v6ua + " Devices Scanned"; });
                             if (data != System.IntPtr.Zero)
                             {                               
@@ -164,9 +168,9 @@ namespace F6JV
                                     K6ux[currentItemPos].SWY = T6Jf(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
                                 }
                                 long n2j = K6ux[currentItemPos].SWY;                                
-                                i6kl.K6kv.W6XH(() => {
-                                    lstDriversScanned.Items.Add(new t6Jd.aS9q() { file = null, driverName = driverName, category = category, recommendedUpdatedDate = YW4d, currentVersion = NWF, availableVersion = wW8, dtInstalled = getDateFromFileTime(n2j) });
-                                });
+                                // The row (icon, status, details) enters the list and pqVB.pqWC.
+                                DriverEntry listed = new DriverEntry { driverName = driverName, category = category, categoryIndex = (int)YW4d, version = NWF, dtInstalled = getDateFromFileTime(n2j), driverInfo = wW8, deviceInstanceId = K6ux[currentItemPos].DeviceInstanceId, scanState = scan };
+                                i6kl.K6kv.W6XH(listed.AddUpdatedDriver);
                             }
                             
                             break;
@@ -174,7 +178,7 @@ namespace F6JV
                     case PROGRESS_TYPE.PROGRESS_LIST_ITEM_UPDATE:
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE:
                         {
-                            i6kl.K6kv.W6XH(() => { });
+                            i6kl.K6kv.W6XH(scan.fSqQ);
 
                             if (data != System.IntPtr.Zero)
                             {                               
@@ -212,7 +216,7 @@ namespace F6JV
                                 long YW4d = K6ux[currentItemPos].YWe;
                                 string NWF = K6ux[currentItemPos].NWG;
                                 // The available version shown is the update record's NWG, not the
-                                // wWB field read from the scan record. wW8U is read but not shown.
+                                // wWB field read from the scan record; wW8U is the update's provider.
                                 string wW8 = p6ue[currentItemPos].NWG;
                                 string wW8U = p6ue[currentItemPos].wWB;
 
@@ -233,18 +237,16 @@ namespace F6JV
                                     DBwv = T6Jf(p6ue[currentItemPos].lWI, p6ue[currentItemPos].NWm); 
                                 }
                                 
-                                i6kl.K6kv.W6XH(() => {
-                                    lstDriversScanned.Items.Add(new t6Jd.aS9q() { file = null, driverName = driverName, category = category, recommendedUpdatedDate = YW4d, currentVersion = NWF, availableVersion = wW8, dtInstalled = getDateFromFileTime(n2j), dtDownload = getDateFromFileTime(DBwv) });
-                                    // This assignment runs inside the dispatched lambda and only
-                                    // changes a local. The value is not read after the switch.
-                                    installedDriverIndex = p6ue.Count - 1;
-                                });
+                                // The outdated row (update's version and date, provider wW8U) goes
+                                // to the top of the list and into pqVB.pqWC.
+                                DriverEntry outdated = new DriverEntry { driverName = driverName, category = category, categoryIndex = (int)YW4d, version = NWF, displayVersion = wW8, dtInstalled = getDateFromFileTime(n2j), updateInfo = getDateFromFileTime(DBwv), driverInfo = wW8U, deviceInstanceId = K6ux[currentItemPos].DeviceInstanceId, scanState = scan };
+                                i6kl.K6kv.W6XH(outdated.AddOutdatedDriver);
                             }                          
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_UPDATE_COMPLETE:
                         {
-                            i6kl.K6kv.W6XH(() => {});
+                            i6kl.K6kv.W6XH(scan.qSqr);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP_COMPLETE:
@@ -254,7 +256,7 @@ namespace F6JV
                             // The backup array is reallocated to the new total. Backup items
                             // arriving before this event would index a null or stale array.
                             z6uh = new NkV.Pkd[nTotalDriversToScan];
-                            i6kl.K6kv.W6XH(() => { });
+                            i6kl.K6kv.W6XH(scan.ShowScanResultHeader);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP:                       
@@ -295,7 +297,7 @@ namespace F6JV
                                 // Each item is written at currentItemPos, which must be below
                                 // nTotalDriversToScan.
                                 I6uv = new aWw.IWs[nTotalDriversToScan];
-                                i6kl.K6kv.W6XH(() => {});
+                                i6kl.K6kv.W6XH(scan.ShowBackupCount);
                             }
                             break;
                         }
@@ -327,7 +329,7 @@ namespace F6JV
                             // The manifest array is sized by this event's total. Manifest items
                             // then fill it by position.
                             u6uf = new ckX.pkk[nTotalDriversToScan];                            
-                            i6kl.K6kv.W6XH(() => { });                          
+                            i6kl.K6kv.W6XH(scan.ShowExclusionCount);                          
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_ITEM:
@@ -338,7 +340,7 @@ namespace F6JV
                                 oXw = (ckX.pkk)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(ckX.pkk))),
                                                                       typeof(ckX.pkk));
                                 u6uf[currentItemPos] = oXw.Value;                                
-                                i6kl.K6kv.W6XH(() => { });                               
+                                i6kl.K6kv.W6XH(scan.AddScannedDriverId);                               
                             }                           
                             break;
                         }                   
@@ -360,6 +362,7 @@ namespace F6JV
                         /// 2) Drivers Scanned Screen.
                         i6kl.K6kv.h6CL.H1xh(K6uM);
                     });
+                    i6kl.K6kv.W6XH(scan.UpdateScanProgress);
                 }
             }
             catch (Exception e)
@@ -504,6 +507,8 @@ namespace F6JV
                 i6kl.K6kv.W6XH(() => {
                     if (!displayManualUPdateNag)
                         this.ShowManualUpDateNag(driverName, driverInfoWithoutUpdate);
+                    else
+                        new DriverDetailsView { owner = this, driverName = driverName, isUpdated = true, item = obj }.ShowDriverDetails();
                 });
             }
             catch (Exception ex)

@@ -118,17 +118,8 @@ namespace F6JV
 				}
 			}
 
-			// The names the scan's progress callback fills a row under: the installed version,
-			// the version shown, the category number, the date of the update and the row's file.
-			public string currentVersion { get { return this.vS9k(); } set { this.oS9X(value); } }
-
+			// The version shown, under the name the row's view binds.
 			public string availableVersion { get { return this.LS9w(); } set { this.DS9G(value); } }
-
-			public long recommendedUpdatedDate { get { return this.aS9R(); } set { this.yS9o((int)value); } }
-
-			public string dtDownload { get { return this.pS9V(); } set { this.US9U(value); } }
-
-			public string file { get; set; }
 
 			/// <summary>The device instance the update of this row is for.</summary>
 			public string DeviceInstanceId { get; set; }
@@ -580,9 +571,11 @@ namespace F6JV
 			{
 				YSqV completion = new YSqV();
 				completion.lSqt = this;
-				// This runs the update for all drivers in USq8 and oSqg before any UI work. TSqU
-				// is then marshalled through K6kv.W6XH with the result code.
-				completion.dSqD = this.gSqd.u6Jx(this.USq8, this.oSqg, -1, HWK.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
+				// This runs the update of the driver in USq8 and oSqg (the one device instance of the
+				// row BSqN) before any UI work. TSqU is then marshalled through K6kv.W6XH with the
+				// result code. If no list item matched the driver's name, BSqN is null and the
+				// thread throws on DeviceInstanceId.
+				completion.dSqD = this.gSqd.u6Jx(this.USq8, this.oSqg, 1, HWK.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.BSqN.DeviceInstanceId);
 				try
 				{
 					K6kv.W6XH(new System.Action(completion.TSqU));

@@ -14,7 +14,7 @@ namespace aWw
         public int YWe;
         /// <summary>Installed version.</summary>
         public string NWG;
-        /// <summary>Available version.</summary>
+        /// <summary>Provider of the driver.</summary>
         public string wWB;
         /// <summary>Install date as shown.</summary>
         public string RWp;
@@ -36,5 +36,7 @@ namespace aWw
         /// <summary>Kind of the driver record (13: not listed for update) and whether it is hidden (1).</summary>
         public uint wWE;
         public int eWa;
+        /// <summary>The device instance the driver is installed for.</summary>
+        public string DeviceInstanceId;
     }
 }
