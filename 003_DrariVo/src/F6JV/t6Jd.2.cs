@@ -151,11 +151,7 @@ namespace F6JV
                     Li.Fe.bM<int, aWw.IWs>(p6ue, h6tV.z6to);
                 }
 
-                K6kv.W6XH(() =>
-                {
-                    ue68.n62K.i61a(false);
-                    E6uW();
-                });
+                K6kv.W6XH(new VSqx { jSqi = bScanRunning, kSq5 = this }.PSqe);
 
                 // The stopwatch was started in StartScanForDrivers, so the logged time also covers
                 // the thread start.
@@ -287,21 +283,17 @@ namespace F6JV
                     }
                 }
 
+                CSqc update = new CSqc { USq8 = driversToUpdate, oSqg = NewFoundDrivers, XSq4 = iDriverIndex, BSqN = driver, PSqZ = szDriverName, gSqd = this };
                 Thread processPresetDU = new Thread(new ThreadStart(delegate ()
                 {
                     //Statusbar Start
                     K6kv.h6CL.Q6w1(true, K6kv.eFixAllModule.DU);
-                    // The driver variable is captured from the loop. If no list item matched
-                    // szDriverName, it is still null here and the thread throws on
-                    // DeviceInstanceId outside the surrounding try.
-                    int iResult = u6Jx(driversToUpdate, NewFoundDrivers, 1, UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, driver.DeviceInstanceId);
+                    // GSqK installs the driver and applies the result to the list (YSqV.TSqU).
+                    update.GSqK();
                 }));
 
                 processPresetDU.Start();
-                K6kv.W6XH(() =>
-                {
-                    ue68.n62K.i61a(true);
-                });
+                K6kv.W6XH(update.rSqL);
                 
                 
             }
@@ -340,19 +332,17 @@ namespace F6JV
                     {
                         //Statusbar Start
                         K6kv.h6CL.Q6w1(true, K6kv.eFixAllModule.DU);
-                        Thread processUpdates = new Thread(new ThreadStart(delegate ()
-                        {
-                            int iResult = u6Jx(null, null, 0, UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, "");
-                        }));
+                        Thread processUpdates = new Thread(new ThreadStart(W6uD));
                         processUpdates.Start(); 
-                        // The manual-search notice is shown only for real UI clicks, not when this
-                        // is called with a null sender.
+                        // The manual-search notice and the progress dialog are shown only for real
+                        // UI clicks, not when this is called with a null sender.
                         if (sender != null)
                         {
                             K6kv.W6XH(() =>
                             {
                                 K6kv.ShowMainSummaryNotify_Debugging(vqdk.IqdW.LoadString("IDS_DU_PROMPT_MANUAL_SERCH_DESC"));
                             });
+                            K6kv.W6XH(h6ut);
                         }
                     }
                 }
@@ -468,14 +458,14 @@ namespace F6JV
 
 
                     // Return code 1 is treated as success, 18 as no drivers to install and 2 as
-                    // not supported. Every other value is shown as a failure.
+                    // not supported. Every other value is shown as a failure. The update dialog
+                    // shows the result through BSqw (and ASqF for an error code).
+                    BSqw installResult = new BSqw { tSqA = this, tSqb = drvs };
                     if (iInstallResult == 1)
                     {
                         cqVA.pqVB.VqWm = true;
                         K6kv.W6XH(() =>
                         {
-                            // using try catch to ignore if driver update summary notification pop up closed
-                            bool driverSummaryNotificationShown = k6wl.ff6z.QF6M;
                             try
                             {
                                 K6kv.ShowMainSummaryNotify_Debugging(vqdk.IqdW.LoadString("IDS_INSTALL_DRIVER_FINISH_2"));
@@ -483,17 +473,7 @@ namespace F6JV
                             catch { }
                             // Posted as a separate dispatcher action so it runs after the summary
                             // notification has been shown.
-                            K6kv.W6XH(() =>
-                            {
-                                try
-                                {
-                                    if (driverSummaryNotificationShown)
-                                    {
-                                        if (k6wl.ff6z.Pb5z != null) k6wl.ff6z.Pb5z.jb56(K6kv.h6CL.U62d);
-                                    }
-                                }
-                                catch { }
-                            });
+                            K6kv.W6XH(installResult.bSqG);
                         });
 
                     }
@@ -508,6 +488,7 @@ namespace F6JV
                             {
                                 K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_NODRIVERS"));
                             });
+                            K6kv.W6XH(installResult.kSqT);
                         }
                         else if (iInstallResult == 2)//iUS_NO_SUPPORTED
                         {
@@ -516,6 +497,7 @@ namespace F6JV
                             {
                                 K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_CHECKPC"));
                             });
+                            K6kv.W6XH(installResult.BSqB);
                         }
                         else
                         {
@@ -524,24 +506,12 @@ namespace F6JV
 
                             K6kv.W6XH(() =>
                             {
-                                // using try catch to ignore if driver update summary notification pop up closed
-                                bool driverSummaryNotificationShown = k6wl.ff6z.QF6M;
                                 try
                                 {
                                     K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_SUMMARY_DRIVER_UPDATE_FAILED_"));
                                 }
                                 catch { }
-                                K6kv.W6XH(() =>
-                                {
-                                    try
-                                    {
-                                        if (driverSummaryNotificationShown)
-                                        {
-                                            if (k6wl.ff6z.Pb5z != null) k6wl.ff6z.Pb5z.M6zA();
-                                        }
-                                    }
-                                    catch { }
-                                });
+                                K6kv.W6XH(new ASqF { RSq7 = error, lSq2 = installResult }.eSqp);
                             });
                         }
                     }
@@ -621,10 +591,7 @@ namespace F6JV
 
                 // The progress callback runs on the install thread, so the status text is sent to
                 // the UI through W6XH.
-                K6kv.W6XH(() =>
-                {
-                    ue68.n62K.y6uT(strMessage, nFileIndex);
-                });
+                K6kv.W6XH(new nSqM { ESqv = strMessage, WSql = new PSqH { SSqa = this, SSqE = nFileIndex } }.kSqh);
             }
 
             return true;

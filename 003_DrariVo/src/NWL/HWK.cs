@@ -165,45 +165,5 @@ namespace NWL
         {
             return false;
         }
-
-        /// <summary>The SDK's own status indicator over the driver list while drivers install.</summary>
-        public static class ue68
-        {
-            public static class n62K
-            {
-                /// <summary>Shows (true) or hides the indicator; the stand-in shows none.</summary>
-                public static void i61a(bool show)
-                {
-                }
-
-                /// <summary>The download progress of the file at fileIndex; the stand-in shows none.</summary>
-                public static void y6uT(string message, int fileIndex)
-                {
-                }
-            }
-        }
-
-        /// <summary>The SDK's summary notification of a driver update.</summary>
-        public static class k6wl
-        {
-            public class ff6z
-            {
-                /// <summary>True while the notification is shown; the stand-in shows none.</summary>
-                public static bool QF6M;
-
-                /// <summary>The notification shown, or null.</summary>
-                public static ff6z Pb5z;
-
-                /// <summary>Marks the update done in the shown notification, logging to log.</summary>
-                public void jb56(JdY.RdI log)
-                {
-                }
-
-                /// <summary>Marks the update failed in the shown notification.</summary>
-                public void M6zA()
-                {
-                }
-            }
-        }
     }
 }
