@@ -61,7 +61,7 @@ namespace F6tU
             get { return Path.Combine(o6tC, "backup.dat"); }
         }
 
-        /// <summary>The device images of the drivers.</summary>
+        /// <summary>The exclusion list of the driver updater: the devices whose updates are not listed.</summary>
         public static string q6tj
         {
             get { return Path.Combine(o6tC, "devices.xml"); }
@@ -75,8 +75,8 @@ namespace F6tU
 
         /// <summary>
         /// The marks the driver-updater SDK puts in a driver's status text (IWs.BWF) for the four
-        /// kinds of driver the updater tracks apart. The SDK defines them; its stand-in reports
-        /// no drivers, so they stay unset here.
+        /// kinds of driver the updater tracks apart. The SDK defines them; its stand-in gives
+        /// no status text, so they stay unset here.
         /// </summary>
         public static string P6tP;
         public static string x6tJ;

@@ -1,13 +1,23 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Management;
+using System.Runtime.InteropServices;
 using System.Text;
+using System.Xml.Linq;
+using aWw;
+using ckX;
 
 namespace NWL
 {
     /// <summary>
     /// Stand-in for the driver-updater SDK (a native library from an outside maker that is not
-    /// shipped here). It holds the calls, callbacks and codes the driver updater screen uses;
-    /// every call answers FAIL at once, without progress callbacks, so the screen runs and shows
-    /// that the scan, update, backup or restore could not be done.
+    /// shipped here). It holds the calls, callbacks, records and codes the driver updater screen
+    /// uses, and does the part of the work that needs no vendor: its scan lists this machine's
+    /// installed drivers (WMI Win32_PnPSignedDriver; none off Windows) through the progress events
+    /// and knows no newer driver; it keeps the exclusion list (devices.xml in the data folder).
+    /// Updates and the web calls need the vendor's server and answer that it could not be
+    /// reached; backup and restore answer FAIL.
     /// </summary>
     public static class HWK
     {
@@ -26,7 +36,9 @@ namespace NWL
 
         public enum DUSDK_ERROR_CODES
         {
-            FAIL
+            FAIL = 0,
+            SUCCESS = 1,
+            SERVER_NOT_REACHABLE = 3
         }
 
         [Flags]
@@ -92,22 +104,137 @@ namespace NWL
 
         private const int Fail = (int)DUSDK_ERROR_CODES.FAIL;
 
-        /// <summary>Scan with driver updates (the web requests go through webCall).</summary>
+        private const int Success = (int)DUSDK_ERROR_CODES.SUCCESS;
+
+        private const int NotReachable = (int)DUSDK_ERROR_CODES.SERVER_NOT_REACHABLE;
+
+        /// <summary>Set by TWX while a scan lists the drivers; the scan stops at the next one.</summary>
+        private static volatile bool stopRequested;
+
+        private static volatile bool scanning;
+
+        /// <summary>
+        /// Scan with driver updates: lists the installed drivers as rW8 does; the newer drivers
+        /// are known only to the vendor's server, which cannot be reached, so none is reported.
+        /// </summary>
         public static int kWg(xq2Q progress, eq2r webCall, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, uint hideProgressWnd)
         {
-            return Fail;
+            ListDrivers(progress);
+            return NotReachable;
         }
 
         /// <summary>Scan of the installed drivers only.</summary>
         public static int rW8(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, uint hideProgressWnd)
         {
-            return Fail;
+            ListDrivers(progress);
+            return Success;
         }
 
-        /// <summary>Downloads and installs the drivers in the native arrays.</summary>
+        /// <summary>
+        /// Reports the installed drivers: the total (PROGRESS_OSMT_RST_LIST_COMPLETE), each record
+        /// (PROGRESS_LIST_ITEM: data is the array, currentItemPos the record's position) and the
+        /// end of the list (PROGRESS_OSMT_RST_LIST_UPDATE_COMPLETE).
+        /// </summary>
+        private static void ListDrivers(xq2Q progress)
+        {
+            stopRequested = false;
+            scanning = true;
+            try
+            {
+                IWs[] drivers = InstalledDrivers();
+                progress(PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_COMPLETE, IntPtr.Zero, 0, drivers.Length, 0);
+                Report(drivers, delegate (IntPtr data)
+                {
+                    for (int i = 0; i < drivers.Length && !stopRequested; i++)
+                    {
+                        progress(PROGRESS_TYPE.PROGRESS_LIST_ITEM, data, i, drivers.Length, (i + 1) * 100 / drivers.Length);
+                    }
+                });
+                progress(PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_UPDATE_COMPLETE, IntPtr.Zero, 0, drivers.Length, 100);
+            }
+            finally
+            {
+                scanning = false;
+            }
+        }
+
+        /// <summary>The signed drivers of this machine's devices, as WMI lists them; none off Windows.</summary>
+        private static IWs[] InstalledDrivers()
+        {
+            List<IWs> drivers = new List<IWs>();
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return drivers.ToArray();
+            }
+            try
+            {
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT DeviceName, DeviceClass, DriverVersion, DriverDate, DriverProviderName, HardWareID, DeviceID FROM Win32_PnPSignedDriver"))
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementBaseObject driver in results)
+                    {
+                        string name = driver["DeviceName"] as string;
+                        if (string.IsNullOrEmpty(name) || stopRequested)
+                        {
+                            continue;
+                        }
+                        IWs record = new IWs();
+                        record.driverName = name;
+                        record.LWj = name;
+                        record.category = driver["DeviceClass"] as string;
+                        record.NWG = driver["DriverVersion"] as string;
+                        record.wWB = driver["DriverProviderName"] as string;
+                        record.YWb = driver["HardWareID"] as string;
+                        record.DeviceInstanceId = driver["DeviceID"] as string;
+                        record.GWz = drivers.Count;
+                        string date = driver["DriverDate"] as string;
+                        if (!string.IsNullOrEmpty(date))
+                        {
+                            DateTime driverDate = ManagementDateTimeConverter.ToDateTime(date);
+                            record.SWY = driverDate.ToFileTimeUtc();
+                            record.lWI = (uint)(record.SWY >> 32);
+                            record.NWm = (uint)record.SWY;
+                            record.RWp = driverDate.ToString("s");
+                        }
+                        drivers.Add(record);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                F6tU.h6tV.k6tA.wV9("Driver list (WMI): ", ex.Message);
+            }
+            return drivers.ToArray();
+        }
+
+        /// <summary>Hands the records to report as one native array, freed afterwards.</summary>
+        private static void Report<T>(T[] records, Action<IntPtr> report)
+        {
+            IntPtr data = XkF.xkb.Fkp(ref records);
+            try
+            {
+                report(data);
+            }
+            finally
+            {
+                int size = Marshal.SizeOf(typeof(T));
+                for (int i = 0; i < records.Length; i++)
+                {
+                    Marshal.DestroyStructure(new IntPtr(data.ToInt64() + i * size), typeof(T));
+                }
+                Marshal.FreeHGlobal(data);
+            }
+        }
+
+        private static T Read<T>(IntPtr data, int position)
+        {
+            return (T)Marshal.PtrToStructure(new IntPtr(data.ToInt64() + position * Marshal.SizeOf(typeof(T))), typeof(T));
+        }
+
+        /// <summary>Downloads and installs the drivers in the native arrays: the driver files come from the vendor's server.</summary>
         public static int CWN(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, Lq2O singleProgress, IntPtr driversToUpdate, IntPtr newDrivers, int driverCount, IntPtr driversUpdatedOrInstalled, IntPtr driversNotUpdated, int installedCount, StringBuilder sdkName, int optionalCount)
         {
-            return Fail;
+            return NotReachable;
         }
 
         /// <summary>Lists the driver backups.</summary>
@@ -122,29 +249,104 @@ namespace NWL
             return Fail;
         }
 
-        /// <summary>Reads the exclusion list; count gets the number of entries.</summary>
+        /// <summary>
+        /// Reports the exclusion list: its size (PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_COMPLETE) and
+        /// each entry (PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_ITEM, a pkk record); count gets the size.
+        /// </summary>
         public static int qWt(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, out int count)
         {
-            count = 0;
-            return Fail;
+            List<pkk> entries = new List<pkk>();
+            foreach (XElement device in Exclusions(dataFolder).Root.Elements("device"))
+            {
+                entries.Add(new pkk { Dkw = (string)device.Element("E63G") });
+            }
+            pkk[] list = entries.ToArray();
+            count = list.Length;
+            progress(PROGRESS_TYPE.PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_COMPLETE, IntPtr.Zero, 0, list.Length, 0);
+            Report(list, delegate (IntPtr data)
+            {
+                for (int i = 0; i < list.Length; i++)
+                {
+                    progress(PROGRESS_TYPE.PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_ITEM, data, i, list.Length, 0);
+                }
+            });
+            return Success;
         }
 
-        /// <summary>Adds a scanned driver to the exclusion list.</summary>
+        /// <summary>
+        /// Adds a scanned driver to the exclusion list: the installed driver at key, with the
+        /// version of the update at index.
+        /// </summary>
         public static int MWD(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, IntPtr installedDrivers, int installedCount, IntPtr updateDrivers, int updateCount, int key, int index)
         {
-            return Fail;
+            if (key < 0 || key >= installedCount || index < 0 || index >= updateCount)
+            {
+                return Fail;
+            }
+            IWs installed = Read<IWs>(installedDrivers, key);
+            IWs update = Read<IWs>(updateDrivers, index);
+            XDocument list = Exclusions(dataFolder);
+            list.Root.Add(new XElement("device",
+                new XElement("E63G", installed.LWj ?? installed.driverName),
+                new XElement("HardwareIdentifier", installed.YWb),
+                new XElement("installedVersion", installed.NWG),
+                new XElement("latestAvailableVersion", update.NWG)));
+            return SaveExclusions(dataFolder, list);
         }
 
-        /// <summary>Removes entries from the exclusion list.</summary>
+        /// <summary>Removes the entries (pkk records, by device name) from the exclusion list.</summary>
         public static int tWW(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, IntPtr entries, int count, int index)
         {
-            return Fail;
+            XDocument list = Exclusions(dataFolder);
+            for (int i = 0; i < count; i++)
+            {
+                string name = Read<pkk>(entries, i).Dkw;
+                foreach (XElement device in new List<XElement>(list.Root.Elements("device")))
+                {
+                    if ((string)device.Element("E63G") == name)
+                    {
+                        device.Remove();
+                    }
+                }
+            }
+            return SaveExclusions(dataFolder, list);
         }
 
-        /// <summary>Reads the restore points of the driver updates.</summary>
+        /// <summary>Empties the exclusion list.</summary>
         public static int NWk(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath)
         {
-            return Fail;
+            return SaveExclusions(dataFolder, new XDocument(new XElement("newdataset")));
+        }
+
+        /// <summary>The exclusion list of the data folder, as the program reads it (j63L.K63K).</summary>
+        private static XDocument Exclusions(StringBuilder dataFolder)
+        {
+            string path = Path.Combine(dataFolder.ToString(), "devices.xml");
+            return File.Exists(path) ? XDocument.Load(path) : new XDocument(new XElement("newdataset"));
+        }
+
+        /// <summary>Saves the exclusion list; an empty list leaves no file, as the program then excludes nothing.</summary>
+        private static int SaveExclusions(StringBuilder dataFolder, XDocument list)
+        {
+            try
+            {
+                string path = Path.Combine(dataFolder.ToString(), "devices.xml");
+                if (list.Root.HasElements)
+                {
+                    Directory.CreateDirectory(dataFolder.ToString());
+                    list.Save(path);
+                }
+                else if (File.Exists(path))
+                {
+                    File.Delete(path);
+                }
+                return Success;
+            }
+            catch (Exception ex)
+            {
+                F6tU.h6tV.k6tA.wV9("Exclusion list: ", ex.Message);
+                return Fail;
+            }
         }
 
         /// <summary>Restores the drivers in the native array from an archive.</summary>
@@ -160,10 +362,11 @@ namespace NWL
             return Fail;
         }
 
-        /// <summary>Asks the running operation to stop; true when it was stopped.</summary>
+        /// <summary>Asks the running operation to stop; true when a scan was listing the drivers.</summary>
         public static bool TWX(int operation)
         {
-            return false;
+            stopRequested = true;
+            return scanning;
         }
     }
 }
