@@ -522,13 +522,12 @@ namespace F6JV
 			try
 			{
 				XDocument xdocument = XDocument.Load(F6tU.h6tV.q6tj);
-				// A null driver gives a null id. The lambda's null-conditional then matches any
-				// HardwareId element whose value is null, so missing elements are handled without
-				// throwing.
+				// A null driver gives a null id, which matches a device without a HardwareIdentifier
+				// element (GS6f).
 				string hardwareId = (driver == null) ? null : driver.Value.YWb;
-				// Only the first device with a matching HardwareId is removed, and the file is
-				// saved only when something was removed.
-				XElement xelement = xdocument.Descendants("device").FirstOrDefault(deviceElement => deviceElement.Descendants("HardwareId").FirstOrDefault(hardwareIdElement => hardwareIdElement?.Value == hardwareId) != null);
+				// Only the first device with a matching HardwareIdentifier is removed, and the file
+				// is saved only when something was removed.
+				XElement xelement = xdocument.Descendants("device").FirstOrDefault(new GS6f { aS6r = hardwareId }.CS6Q);
 				if (xelement != null)
 				{
 					xelement.Remove();
