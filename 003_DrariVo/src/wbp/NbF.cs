@@ -84,7 +84,7 @@ namespace wbp
         public enum eASPAction
         {
             Scan,
-            FullScanNavigate,
+            FullScanNavigate = Scan,
             FullScanWithoutNavigate,
             OnlyCleanMalware
         }
