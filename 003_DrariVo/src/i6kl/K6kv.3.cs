@@ -212,7 +212,7 @@ namespace i6kl
                 string jsonlog_path = wkC.gk2.bkz();
                 if ((this.P6Cu == null))
                 {
-                    this.P6Cu = new uZm.BZ1();
+                    this.P6Cu = new uZm.BZ1(t67y, M6CC, this.w6C0);
                 }
                 string[] argv = new string[] { "NA" };
                 switch (k6Cp)
@@ -371,7 +371,7 @@ namespace i6kl
             {
                 if ((this.P6Cu == null))
                 {
-                    this.P6Cu = new uZm.BZ1();
+                    this.P6Cu = new uZm.BZ1(t67y, M6CC, this.w6C0);
                 }
                 string jsonlog_path = wkC.gk2.bkz();
                 string[] argv = new string[] { "/q=" + cqVA.pqVB.Rqtd };
@@ -509,7 +509,7 @@ namespace i6kl
         {
             try
             {
-                this.P6Cu = new uZm.BZ1();
+                this.P6Cu = new uZm.BZ1(t67y, M6CC, this.w6C0);
                 string[] argv = new string[] { "/ql" };
                 this.P6Cu.MZI(argv);
             }

@@ -55,6 +55,17 @@ namespace uZm
 		/// </summary>
 		public static DateTime Tdm = DateTime.Now;
 
+		/// <summary>
+		/// The main window makes one for each scan, quarantine or quarantine list with its scan
+		/// engine, updater and log helper, which the statics then hold until a Dispose.
+		/// </summary>
+		public BZ1(zhy engine, u3G updater, pCB helper)
+		{
+			RdM = engine;
+			ldh = updater;
+			Mdv = helper;
+		}
+
 		public class Iq7V
 		{
 			public string date { get; set; }
