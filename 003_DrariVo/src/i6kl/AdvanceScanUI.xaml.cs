@@ -54,7 +54,7 @@ namespace i6kl
                                 // Each item type is read in its own pass, so rows come out grouped
                                 // in the fixed order cookies, registry, startup, startup folder,
                                 // files within each key.
-                                var outcookies = this.I67t()[enResult_DecT.Key].Where(o => o.JiF == eMalwareCategory.COOKIE).Select(i => i).ToArray();
+                                var outcookies = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.COOKIE).Select(i => i).ToArray();
                                 foreach (var b5o in outcookies)
                                 {
                                     k6G4(b5o, vqdk.IqdW.LoadString("IDS_Internet_Cookies"), categoryy.ToString());
@@ -62,7 +62,7 @@ namespace i6kl
                                 #endregion
 
                                 #region Registry
-                                var registry = this.I67t()[enResult_DecT.Key].Where(o => o.JiF == eMalwareCategory.REG).Select(i => i).ToArray();
+                                var registry = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG).Select(i => i).ToArray();
                                 foreach (var reg in registry)
                                 {
                                     // Registry entries are labelled with the Windows settings scan
@@ -71,7 +71,7 @@ namespace i6kl
                                 }
                                 #endregion
 
-                                var outStartup = this.I67t()[enResult_DecT.Key].Where(o => o.JiF == eMalwareCategory.REG_RUN).Select(i => i).ToArray();
+                                var outStartup = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG_RUN).Select(i => i).ToArray();
                                 foreach (var startup in outStartup)
                                 {
                                     k6G4(startup, vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"), categoryy.ToString());
@@ -79,13 +79,13 @@ namespace i6kl
 
                                 // REG_RUN_SF items get the same registry startup label as REG_RUN,
                                 // so both kinds show the same scan area.
-                                var outStartup1 = this.I67t()[enResult_DecT.Key].Where(o => o.JiF == eMalwareCategory.REG_RUN_SF).Select(i => i).ToArray();
+                                var outStartup1 = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG_RUN_SF).Select(i => i).ToArray();
                                 foreach (var startup in outStartup1)
                                 {
                                     k6G4(startup, vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"), categoryy.ToString());
                                 }
 
-                                var file = this.I67t()[enResult_DecT.Key].Where(o => o.JiF == eMalwareCategory.FILE).Select(i => i).ToArray();
+                                var file = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.FILE).Select(i => i).ToArray();
                                 foreach (var fileInfo in file)
                                 {
                                     // File rows are built inline here rather than through k6G4.
