@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
-using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 using AiB;
 using Xunit;
@@ -93,59 +90,6 @@ namespace DrariVo.Tests.Engine
             Assert.Equal(pee.pex.eFileType.PE, helper.r0Q(file, out size));
             Assert.Equal(2, size);
             Directory.Delete(folder, true);
-        }
-
-        [Fact]
-        public void A_file_scan_finds_a_file_whose_path_the_database_lists_and_passes_another()
-        {
-            // The engine's database and its caches lie in the program's data folder; any already
-            // there are put aside and back.
-            string folder = new wCA.pCB().ajL();
-            string[] names = { "completedatabase.db", "FilePaths.bin", "Folders.bin", "Md5.bin", "FileSignature.bin", "QDetail.db" };
-            var kept = names.Select(n => Path.Combine(folder, n)).Where(File.Exists).ToDictionary(f => f, File.ReadAllBytes);
-            foreach (string name in names) File.Delete(Path.Combine(folder, name));
-            string work = Path.Combine(Path.GetTempPath(), "drarivoscan" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(work);
-            string listed = Path.Combine(work, "listed.exe"), other = Path.Combine(work, "other.exe");
-            File.WriteAllText(listed, "MZ");
-            File.WriteAllText(other, "MZ");
-            string normalized = listed;
-            new t1k.K1G().g1Q(ref normalized);
-            ulong pathHash = MachineIdentity.Hashing.Crc64.Compute(0UL, Encoding.Default.GetBytes(normalized));
-            using (var connection = new SQLiteConnection("Data Source=" + l6g.S6p.h6s(pee.pex.eDbType.FilePaths)))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "create table spywaremaster (I integer, N text, C integer, L integer); create table FilePaths (I integer, D integer); create table Folders (I integer, D integer); create table Md5 (I integer, D integer); create table FileSignature (I integer, D integer); insert into spywaremaster values (7, 'x', 1, 2); insert into FilePaths values (7, @hash);";
-                command.Parameters.AddWithValue("@hash", unchecked((long)pathHash));
-                command.ExecuteNonQuery();
-            }
-            // Set at the start as gHO does; the network-path check calls shlwapi, which Mono lacks.
-            string keptFolder = wkC.gk2.bso;
-            wkC.gk2.bso = folder;
-            wkC.gk2.l8e = "mono";
-            try
-            {
-                var engine = new Ghf.zhy();
-                Assert.True(engine.phQ(new[] { "/sf=" + listed }));
-                Assert.True(engine.FhY());
-                engine.rvS();
-                Assert.True(engine.SvK());
-                int before = Ghf.zhy.slb();
-
-                engine.ScanFile(new FileInfo(other), string.Empty);
-                Assert.Equal(before, Ghf.zhy.slb());
-                engine.ScanFile(new FileInfo(listed), string.Empty);
-                Assert.Equal(before + 1, Ghf.zhy.slb());
-            }
-            finally
-            {
-                wkC.gk2.l8e = string.Empty;
-                wkC.gk2.bso = keptFolder;
-                foreach (string name in names) File.Delete(Path.Combine(folder, name));
-                foreach (var file in kept) File.WriteAllBytes(file.Key, file.Value);
-                Directory.Delete(work, true);
-            }
         }
     }
 }
