@@ -494,8 +494,11 @@ namespace cqVA
         /// <summary>The spyware item or category chosen in the results, "" when none is.</summary>
         public static string BqtC = string.Empty;
 
-        /// <summary>The search text of the identity scan.</summary>
-        public static string Rqtd = string.Empty;
+        /// <summary>
+        /// The quarantine folder's name under the data folder (the engine's /q= folder; the other
+        /// versions' globals hold it as QuarantineFolder).
+        /// </summary>
+        public static string Rqtd = "Quarantine";
 
         /// <summary>The version of the program that an update offers.</summary>
         public static string Wqth = string.Empty;
