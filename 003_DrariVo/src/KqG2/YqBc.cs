@@ -10,9 +10,12 @@ namespace KqG2
     {
         /// <summary>
         /// The identity scan: finds the logins that the browsers keep saved for this user (the
-        /// Chromium browsers' "Login Data" databases and Firefox's logins.json). Each login found is
-        /// reported with the running count as { browser, site, user name, file }; the scan then
-        /// reports "Completed". Passwords are not read.
+        /// Chromium browsers' "Login Data" databases, Chrome's "Login Data For Account" too, and
+        /// Firefox's logins.json). Each login found is reported with the running count as a row of
+        /// the identity screen's result (a6a4.ExCleanAimService.NewScanResultTable): nid, site
+        /// (Location), user name, encrypted user name, password, browser (the screen's and the
+        /// cleaner's names), whether it is Chrome's account file, shown password and SID. The scan
+        /// then reports "Completed". Passwords are not read.
         /// </summary>
         public class pqBS
         {
@@ -40,17 +43,18 @@ namespace KqG2
                 count = 0;
                 string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
                 string roaming = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                ScanChromium("Google Chrome", Path.Combine(local, @"Google\Chrome\User Data"));
-                ScanChromium("Microsoft Edge", Path.Combine(local, @"Microsoft\Edge\User Data"));
-                ScanChromium("Opera", Path.Combine(roaming, @"Opera Software"));
+                ScanChromium("Google Chrome", Path.Combine(local, @"Google\Chrome\User Data"), "Login Data");
+                ScanChromium("Google Chrome", Path.Combine(local, @"Google\Chrome\User Data"), "Login Data For Account");
+                ScanChromium("Edge", Path.Combine(local, @"Microsoft\Edge\User Data"), "Login Data");
+                ScanChromium("Opera", Path.Combine(roaming, @"Opera Software"), "Login Data");
                 ScanFirefox(Path.Combine(roaming, @"Mozilla\Firefox\Profiles"));
                 progressHandler?.Invoke(new fqAi.hqAe("Completed"));
             }
 
-            private void Found(string browser, string site, string userName, string file)
+            private void Found(string browser, string site, string userName, string userNameEncrypted, bool loginDataForAccount)
             {
                 count++;
-                itemFoundHandler?.Invoke(count, new object[] { browser, site, userName, file });
+                itemFoundHandler?.Invoke(count, new object[] { count, site, userName, userNameEncrypted, string.Empty, browser, loginDataForAccount, string.Empty, string.Empty });
             }
 
             // The files of that name below root; none when root cannot be read.
@@ -66,10 +70,10 @@ namespace KqG2
                 }
             }
 
-            // Every profile folder below root that holds a "Login Data" file.
-            private void ScanChromium(string browser, string root)
+            // Every profile folder below root that holds a login database of that name.
+            private void ScanChromium(string browser, string root, string fileName)
             {
-                foreach (string loginData in FindFiles(root, "Login Data"))
+                foreach (string loginData in FindFiles(root, fileName))
                 {
                     // The browser keeps the database open, so a copy is read.
                     string copy = Path.GetTempFileName();
@@ -91,7 +95,7 @@ namespace KqG2
                         }
                         foreach (string[] login in logins)
                         {
-                            Found(browser, login[0], login[1], loginData);
+                            Found(browser, login[0], login[1], string.Empty, fileName == "Login Data For Account");
                         }
                     }
                     catch (Exception)
@@ -105,7 +109,9 @@ namespace KqG2
                 }
             }
 
-            // Firefox keeps the user names encrypted; the site of each saved login is reported.
+            // Firefox keeps the user names encrypted with the profile's key, which the scan does not
+            // read; each login is reported by its site and encrypted user name, as the cleaner
+            // finds it.
             private void ScanFirefox(string profiles)
             {
                 foreach (string loginsFile in FindFiles(profiles, "logins.json"))
@@ -119,7 +125,7 @@ namespace KqG2
                         }
                         foreach (JToken login in logins)
                         {
-                            Found("Mozilla Firefox", (string)login["hostname"], string.Empty, loginsFile);
+                            Found("Firefox", (string)login["hostname"], string.Empty, (string)login["encryptedUsername"], false);
                         }
                     }
                     catch (Exception)
