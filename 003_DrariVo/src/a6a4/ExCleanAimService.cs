@@ -10,6 +10,25 @@ namespace a6a4
     /// </summary>
     public class ExCleanAimService
     {
+        /// <summary>
+        /// A new scan result, in a data set so that it can be stored: the columns the identity
+        /// screen binds, in the order the identity scan (KqG2.YqBc.pqBS) reports a login.
+        /// </summary>
+        public static DataTable NewScanResultTable()
+        {
+            DataTable table = new DataSet("IdentityScan").Tables.Add("Logins");
+            table.Columns.Add("nid", typeof(int));
+            table.Columns.Add("Location");
+            table.Columns.Add("UserName");
+            table.Columns.Add("UserNameEncrypted");
+            table.Columns.Add("Password");
+            table.Columns.Add("TempPassword");
+            table.Columns.Add("IsLoginDataForAccount", typeof(bool));
+            table.Columns.Add("eyeshowpass");
+            table.Columns.Add("SID");
+            return table;
+        }
+
         /// <summary>The first table of the stored data set; an empty table when it holds none.</summary>
         public DataTable DeserializeDataSetFromMemory(MemoryStream stream)
         {

@@ -31,9 +31,26 @@ namespace a6a4
             return ConnectionMarks != null && ConnectionMarks.State == ConnectionState.Open;
         }
 
+        /// <summary>
+        /// Asked on the store's own connection, which its reader goes on using (the wrapper's
+        /// doesTableExist closes it).
+        /// </summary>
         public bool IsTableExistForMarks(string tableName)
         {
-            return doesTableExist(tableName);
+            using (SQLiteCommand command = new SQLiteCommand("select count(*) from sqlite_master where type = 'table' and lower(name) = lower(@name)", GetConnection()))
+            {
+                command.Parameters.AddWithValue("@name", tableName);
+                return Convert.ToInt32(command.ExecuteScalar()) > 0;
+            }
+        }
+
+        /// <summary>Replaces the stored scan result with this one.</summary>
+        public void SaveSerializedDataForMarks(DataTable result)
+        {
+            DBConnectionForMarks();
+            CommandMarkQuery.CommandText = "create table if not exists tabSerializedData (SerializedData blob); delete from tabSerializedData; insert into tabSerializedData (SerializedData) values (@data)";
+            CommandMarkQuery.Parameters.AddWithValue("@data", new ExCleanAimService().SerializeDataSetToMemory(result).ToArray());
+            CommandMarkQuery.ExecuteNonQuery();
         }
 
         public void Dispose()

@@ -611,6 +611,11 @@ namespace i6kl
                     // Completion is recognised only by this exact, case-sensitive status text.
                     if (a.rqAl() == "Completed")
                     {
+                        // The logins found are stored for the screen (l6ad), and the next scan
+                        // starts a new table.
+                        using (a6a4.MarksDatabase store = new a6a4.MarksDatabase())
+                            store.SaveSerializedDataForMarks(l6j5 ?? a6a4.ExCleanAimService.NewScanResultTable());
+                        l6j5 = null;
                         T6j9 = APCAction.AIPScanComplete;
                         h6bk(true);
                         W6XH(new System.Action(UpdatePrivacyTraceScanCompleted));
@@ -649,8 +654,8 @@ namespace i6kl
             {
                 try
                 {                    
-                    if (l6j5 != null)
-                        l6j5 = new DataTable();
+                    if (l6j5 == null)
+                        l6j5 = a6a4.ExCleanAimService.NewScanResultTable();
                     if (l6j5 != null)
                         l6j5.Rows.Add(results);
                     W6XH(new System.Action(zfs.Apply));
