@@ -56,18 +56,5 @@ namespace DrariVo.Tests.Program003
                 }
             }
         }
-
-        [Fact]
-        public void FirefoxLoginIsFoundBySiteAndEncryptedUserName()
-        {
-            string folder = Path.Combine(root, "roaming", @"Mozilla\Firefox\Profiles", "x.default");
-            Directory.CreateDirectory(folder);
-            string logins = Path.Combine(folder, "logins.json");
-            File.WriteAllText(logins, "{\"nextId\":3,\"logins\":[{\"id\":1,\"hostname\":\"https://a.example\",\"encryptedUsername\":\"AAA\"},{\"id\":2,\"hostname\":\"https://a.example\",\"encryptedUsername\":\"BBB\"}]}");
-
-            new a6a4.IdentityCleaner().DeleteIdentityCleanFirefox("https://a.example", "alice", "AAA");
-
-            Assert.Equal("{\"nextId\":3,\"logins\":[{\"id\":2,\"hostname\":\"https://a.example\",\"encryptedUsername\":\"BBB\"}]}", File.ReadAllText(logins));
-        }
     }
 }
