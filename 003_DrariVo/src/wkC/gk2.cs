@@ -87,10 +87,13 @@ namespace wkC
             return cqVA.pqVB.YqDi;
         }
 
-        /// <summary>The folder of the program's log files.</summary>
+        /// <summary>
+        /// The folder of the scan logs: the engine's log folder (wCA.pCB.Pjc), where the result
+        /// writer W7k and the scan history (ROb.fOj.X1Q) put and look for them.
+        /// </summary>
         public static string wXc()
         {
-            return bDP.yDo.LogFolder();
+            return new wCA.pCB().Pjc();
         }
 
         /// <summary>The campaign values the setup stored: source, campaign and medium of the tracking links.</summary>
