@@ -67,7 +67,7 @@ namespace DrariVo.Tests.Program003
 
                 // The scan starts from no area done (U6XR); drivers, junk, temp, malware and identity report.
                 counts.y6cL(0);
-                int areas = counts.OneClickAreas();
+                int areas = counts.OneClickAreas(false);
                 Assert.Equal(5, areas);
                 for (int area = 1; area <= areas; area++)
                 {
@@ -86,7 +86,15 @@ namespace DrariVo.Tests.Program003
                 Assert.Equal(40, row.ObjectScanned);
                 Assert.Equal(DateTime.Now.ToLongDateString(), row.cYP());
 
-                // The end of its Fix All: the same row, with what was fixed.
+                // The end of its Fix All: the same row, with what was fixed. The five areas and the
+                // registry clean.
+                counts.N6c4(0);
+                for (int area = 1; area <= 6; area++)
+                {
+                    Assert.True(counts.h6cg() < counts.OneClickAreas(true));
+                    counts.N6c4(counts.h6cg() + 1);
+                }
+                Assert.Equal(counts.OneClickAreas(true), counts.h6cg());
                 Assert.Equal(log, counts.SaveScanHistory(log, 0L, found, true, 40, "00:00:05"));
                 row = new ROb.fOj().j11();
                 Assert.EndsWith(log + ".xml", row.LogPath);
@@ -96,6 +104,7 @@ namespace DrariVo.Tests.Program003
             finally
             {
                 counts.y6cL(0);
+                counts.N6c4(0);
                 pqVB.iqDm = oldUser;
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldData);
                 Directory.Delete(localAppData, true);

@@ -1395,12 +1395,19 @@ namespace K6qD
         public void z6qi(long value) { SetSPCRestart(value); }
         public void P6St(long value) { MalwareItemsCleaned = value; }
         public void W6SX(long value) { JunkItemsCleaned = value; }
-        // The areas of the one-click scan (K6kv.U6XR) and of its Fix All that each report their end
-        // once (n6cK, h6cg): drivers, junk, temporary files, malware and identity, which the
-        // NL_ONE_TIME_EMAIL_REGISTER setup does not scan (K6kv.bgwScanAIP_DoWork).
-        public int OneClickAreas()
+        // The areas of the one-click scan (K6kv.U6XR) that each report their end once (n6cK):
+        // drivers, junk, temporary files, malware and identity, which the NL_ONE_TIME_EMAIL_REGISTER
+        // setup does not scan (K6kv.bgwScanAIP_DoWork). Its Fix All (cleaning, h6cg) cleans these
+        // five and the registry, as far as CleanCompletedAllModules counts (5 in that setup unless
+        // registered).
+        public int OneClickAreas(bool cleaning)
         {
-            return cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER ? 4 : 5;
+            bool emailSetup = cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER;
+            if (!cleaning)
+            {
+                return emailSetup ? 4 : 5;
+            }
+            return emailSetup && !(cqVA.pqVB.GSUt.iSUW() && !cqVA.pqVB.GSUt.HSUT()) ? 5 : 6;
         }
         // The one-click scan's row of the scan history (LastScanLog, which the home reads back): at
         // the end of the scan what its areas found, at the end of its Fix All what was fixed, added
