@@ -1,8 +1,8 @@
 namespace WelteRo.Properties
 {
     /// <summary>
-    /// The program's resources that the main window reads: apc, the icon of the tray entry. No
-    /// icon file ships with the tree, so it is the icon of the program's own executable.
+    /// The program's resources that the main window reads: apc, the icon of the tray entry, which
+    /// is the program's icon (DrariVo.ico, built into its executable).
     /// </summary>
     internal static class Resources
     {
