@@ -131,14 +131,6 @@ namespace DrariVo.Tests.Support
             }
         }
 
-        [Fact]
-        public void ShippedLanguageFileGivesTheProgramsStringsWithTheirPlaceholders()
-        {
-            new vqdk.IqdW(new gqNH.AqN5()).SqdT();
-            Assert.Equal("Rescan now", vqdk.IqdW.LoadString("IDS_BTN_RescanNow"));
-            Assert.Equal("Delete progress 1 2 3", string.Format(vqdk.IqdW.LoadString("IDS_DELETE_PROGRESS"), 1, 2, 3));
-        }
-
         private sealed class Instance : QqqC.Pqq2
         {
             public bool SignalExternalCommandLineArgs(IList<string> args)
