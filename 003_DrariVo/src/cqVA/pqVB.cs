@@ -445,6 +445,9 @@ namespace cqVA
         /// <summary>The categories of the system cleaner that are selected.</summary>
         public static List<wbp.NbF.SystemCleanerType> zqDh = new List<wbp.NbF.SystemCleanerType>();
 
+        /// <summary>The registry engine's categories checked in the settings, which a registry scan covers.</summary>
+        public static List<RQpb.lQpf.RCP_CATEGORIES> SelectedRegistryScanAreas = new List<RQpb.lQpf.RCP_CATEGORIES>();
+
         public static long BqW4;
         /// <summary>Infections the scan engine has counted, a startup-items scan included.</summary>
         public static long oPQb;
@@ -494,8 +497,11 @@ namespace cqVA
         /// <summary>The spyware item or category chosen in the results, "" when none is.</summary>
         public static string BqtC = string.Empty;
 
-        /// <summary>The search text of the identity scan.</summary>
-        public static string Rqtd = string.Empty;
+        /// <summary>
+        /// The quarantine folder's name under the data folder (the engine's /q= folder; the other
+        /// versions' globals hold it as QuarantineFolder).
+        /// </summary>
+        public static string Rqtd = "Quarantine";
 
         /// <summary>The version of the program that an update offers.</summary>
         public static string Wqth = string.Empty;

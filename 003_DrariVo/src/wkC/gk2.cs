@@ -81,16 +81,19 @@ namespace wkC
             return Process.GetCurrentProcess().MainModule.FileName;
         }
 
-        /// <summary>The name of the program's scheduled tasks.</summary>
+        /// <summary>The prefix of the program's scheduled tasks, as its other tasks take it (BqVH).</summary>
         public static string dk0()
         {
-            return cqVA.pqVB.YqDi;
+            return cqVA.pqVB.BqVH();
         }
 
-        /// <summary>The folder of the program's log files.</summary>
+        /// <summary>
+        /// The folder of the scan logs: the engine's log folder (wCA.pCB.Pjc), where the result
+        /// writer W7k and the scan history (ROb.fOj.X1Q) put and look for them.
+        /// </summary>
         public static string wXc()
         {
-            return bDP.yDo.LogFolder();
+            return new wCA.pCB().Pjc();
         }
 
         /// <summary>The campaign values the setup stored: source, campaign and medium of the tracking links.</summary>
