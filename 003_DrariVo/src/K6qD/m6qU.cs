@@ -1378,13 +1378,15 @@ namespace K6qD
         public static void c6S7(string value) { AppInstallDate = value; }
         public static int y6c5() { return SPCScanCount_DU; }
         public static void p6cH(int value) { SPCScanCount_DU = value; }
-        public static int M6cv() { return SPCScanCount_Junk; }
+        // The junk view reads f6cE and the junk scan sets e6cM ("scdj"); the temp view reads M6cv
+        // and the temp scan sets r6cl ("scdt").
+        public static int M6cv() { return SPCScanCount_Junk_Trial; }
         public static void e6cM(int value) { SPCScanCount_Junk = value; }
         public static void r6cl(int value) { SPCScanCount_Junk_Trial = value; }
         public static int N6cf() { return SPCScanCount_Mal; }
         public static void g6cQ(int value) { SPCScanCount_Mal = value; }
         public static void M6c1(int value) { SPCScanCount_DefInfSpy = value; }
-        public static int f6cE() { return SPCScanCount_Opt; }
+        public static int f6cE() { return SPCScanCount_Junk; }
         public static void U6cY(int value) { SPCScanCount_Opt = value; }
         public static int k6cO() { return SPCScanCount_LF; }
         public static void T6K6(int value) { SPCScanCount_LF = value; }

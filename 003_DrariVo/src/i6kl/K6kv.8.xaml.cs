@@ -452,6 +452,9 @@ namespace i6kl
                 }
             }
 
+            // What the category's manual-fix link hands to the clean by category: its name and count.
+            public Tuple<string, int> ManualFixTag { get { return Tuple.Create(ItemScanArea, ItemCount); } }
+
             /// <summary>
             /// Copying the delegate to a local first avoids a race where the last handler
             /// unsubscribes between the null check and the call.

@@ -81,7 +81,9 @@ namespace i6kl
 		internal int J6jh;
 		internal DateTime k626;
 		internal E6yj.B6yC k62C;
-		internal bool k6CH;
+		// Whether the one-click scan has finished (true also before the first one): the scan keeps
+		// it as cqVA.pqVB.Iqts, set while it runs and cleared when it ends.
+		internal bool k6CH { get { return !cqVA.pqVB.Iqts; } set { cqVA.pqVB.Iqts = !value; } }
 		public static wbp.NbF.eASPScanType k6Cp;
 		internal string K6CT;
 		internal string k6jG;
