@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace FqGG
@@ -22,14 +23,32 @@ namespace FqGG
             {
                 return;
             }
-            List<EStk> items = new List<EStk>();
+            List<string> bins = new List<string>();
             foreach (DriveInfo drive in DriveInfo.GetDrives())
             {
                 try
                 {
-                    if (drive.DriveType != DriveType.Fixed)
-                        continue;
-                    string bin = Path.Combine(drive.RootDirectory.FullName, "$Recycle.Bin");
+                    if (drive.DriveType == DriveType.Fixed)
+                        bins.Add(Path.Combine(drive.RootDirectory.FullName, "$Recycle.Bin"));
+                }
+                catch (Exception)
+                {
+                }
+            }
+            pqGb(bins);
+        }
+
+        /// <summary>
+        /// Lists the items of the given "$Recycle.Bin" folders (one folder per user in each), and
+        /// keeps the bin's size and count where the program reads them: cqVA.pqVB.NqW9 and pqWF.
+        /// </summary>
+        public void pqGb(IEnumerable<string> bins)
+        {
+            List<EStk> items = new List<EStk>();
+            foreach (string bin in bins)
+            {
+                try
+                {
                     if (!Directory.Exists(bin))
                         continue;
                     foreach (string userFolder in Directory.GetDirectories(bin))
@@ -54,6 +73,8 @@ namespace FqGG
                 }
             }
             iqGp = items;
+            cqVA.pqVB.NqW9 = items.Sum(item => item.xStp());
+            cqVA.pqVB.pqWF = items.Count;
         }
 
         /// <summary>Scans the recycle bin again.</summary>
@@ -68,6 +89,7 @@ namespace FqGG
             private string originalPath;
             private long size;
             private DateTime deletedAt;
+            private bool isFolder;
 
             /// <summary>Where the item was before it was deleted.</summary>
             public string PStX()
@@ -85,6 +107,12 @@ namespace FqGG
             public DateTime IStA()
             {
                 return deletedAt;
+            }
+
+            /// <summary>Whether it was a folder: its "$R" counterpart in the bin is one.</summary>
+            public bool IsFolder()
+            {
+                return isFolder;
             }
 
             // Under the names the system cleaner's store (XVJ.OVP) calls them: it keeps the path as
@@ -126,7 +154,8 @@ namespace FqGG
                 {
                     originalPath = path.TrimEnd('\0').Split('\0')[0],
                     size = BitConverter.ToInt64(data, 8),
-                    deletedAt = DateTime.FromFileTime(BitConverter.ToInt64(data, 16))
+                    deletedAt = DateTime.FromFileTime(BitConverter.ToInt64(data, 16)),
+                    isFolder = Directory.Exists(Path.Combine(Path.GetDirectoryName(infoFile), "$R" + Path.GetFileName(infoFile).Substring(2)))
                 };
             }
         }
