@@ -1,7 +1,6 @@
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using Microsoft.Windows.Controls;
-using OqG;
 using Shell32;
 using System;
 using System.CodeDom.Compiler;
@@ -50,8 +49,6 @@ namespace VPFX
         [DllImport("shell32.dll", EntryPoint = "SHEmptyRecycleBin")]
         private static extern int EmptyRecycleBin(IntPtr hwnd, string rootPath, RecycleFlag flags);
 
-        public ieA.yet lPp5 = new ieA.yet();
-
         private System.Windows.Media.Brush countBrush = HighlightBrush;
 
         public List<zE4V> uPpT = null;
@@ -61,13 +58,12 @@ namespace VPFX
             try
             {
                 InitializeComponent();
-                gPkG.GPkA.HPcX = 0L;
                 wPF7();
                 fPpy = a;
             }
             catch (Exception ex)
             {
-                lPp5.nef("Exception | UCRecycleBin() | " + ex.Message);
+                bDP.yDo.YDJ("Exception | UCRecycleBin() | " + ex.Message);
             }
         }
 
@@ -75,18 +71,18 @@ namespace VPFX
         {
             try
             {
-                TxtAppHeading.Text = hPGs.BPGj.LoadString("IDS_RB_ITEMS");
-                TxtAppHeading2.Text = hPGs.BPGj.LoadString("IDS_RB_HEADING_2");
-                RCPRescanNowText.Text = hPGs.BPGj.LoadString("IDS_STR_SCAN_RESCAN");
-                RCPCleanNowText.Text = hPGs.BPGj.LoadString("IDS_MSG_Clean_Now");
-                txtName.Text = hPGs.BPGj.LoadString("IDS_NAME");
-                txtDateModified.Text = hPGs.BPGj.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
-                txtSize.Text = hPGs.BPGj.LoadString("IDS_UNINSTALL_COL_SIZE");
+                TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_RB_ITEMS");
+                TxtAppHeading2.Text = vqdk.IqdW.LoadString("IDS_RB_HEADING_2");
+                RCPRescanNowText.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_RESCAN");
+                RCPCleanNowText.Text = vqdk.IqdW.LoadString("IDS_MSG_Clean_Now");
+                txtName.Text = vqdk.IqdW.LoadString("IDS_NAME");
+                txtDateModified.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
+                txtSize.Text = vqdk.IqdW.LoadString("IDS_UNINSTALL_COL_SIZE");
                 hPFt();
             }
             catch (Exception ex)
             {
-                lPp5.nef("Exception | loadStrings() | " + ex.Message);
+                bDP.yDo.YDJ("Exception | loadStrings() | " + ex.Message);
             }
         }
 
@@ -94,12 +90,12 @@ namespace VPFX
         {
             try
             {
-                if (IPAP.LPAW.iPAd() == null || !(IPAP.LPAW.iPAd().VPAI().ToLower() != "en"))
+                if (gqNH.AqN5.rqZp() == null || !(gqNH.AqN5.rqZp().YqNf().ToLower() != "en"))
                 {
                     return;
                 }
                 string text;
-                switch (text = IPAP.LPAW.iPAd().VPAI().ToLower())
+                switch (text = gqNH.AqN5.rqZp().YqNf().ToLower())
                 {
                     case "fr":
                         RCPRescanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
@@ -187,7 +183,7 @@ namespace VPFX
             }
             catch (Exception ex)
             {
-                lPp5.gek("Recycle_Multilingual() ", ex.Message);
+                bDP.yDo.YDJ("Recycle_Multilingual() " + ex.Message);
             }
         }
 
@@ -195,24 +191,22 @@ namespace VPFX
         {
             try
             {
-                gPkG.GPkA.SPQC = 0;
-                gPkG.GPkA.HPcX = 0L;
                 uPpT = new List<zE4V>();
-                Shell32.Folder folder = NPFk(10);
-                FolderItems items = folder.Items();
-                _ = items.Count;
-                foreach (FolderItem2 fItem in items)
+                // The bin is listed by the main window's recycle-bin scan, from the "$I" record of
+                // each deleted item; the scan keeps the bin's count and size (pqWF, NqW9).
+                i6kl.K6kv mainWindow = fPpy as i6kl.K6kv;
+                FqGG.oqGw bin = (mainWindow != null) ? (mainWindow.I67v ?? (mainWindow.I67v = new FqGG.oqGw())) : new FqGG.oqGw();
+                bin.pqGb(true);
+                foreach (FqGG.oqGw.EStk fItem in bin.iqGp)
                 {
-                    ulong num = (ulong)fItem.ExtendedProperty("Size");
-                    gPkG.GPkA.SPQC++;
                     zE4V item = new zE4V
                     {
-                        sFName = fItem.Name,
-                        sFSize = PqA.rm8(Convert.ToInt64(num)),
-                        sFTime = fItem.ModifyDate
+                        sFName = Path.GetFileName(fItem.PStX()),
+                        sFSize = mT7.fTp.ATr(fItem.xStp()),
+                        sFTime = fItem.IStA()
                     };
-                    item.XE43(fItem.IsFolder);
-                    if (fItem.IsFolder)
+                    item.XE43(fItem.IsFolder());
+                    if (fItem.IsFolder())
                     {
                         item.icon = ConvertBitmapToImageSource(WelteRo.Properties.Resources.folder);
                     }
@@ -221,32 +215,22 @@ namespace VPFX
                         item.icon = ConvertBitmapToImageSource(WelteRo.Properties.Resources.temp_file);
                     }
                     uPpT.Add(item);
-                    gPkG.GPkA.HPcX += Convert.ToInt64(num);
-                    if (a && gPkG.GPkA.SPQC % 5 == 0 && fPpy != null)
+                    if (a && uPpT.Count % 5 == 0 && mainWindow != null)
                     {
-                        UP29.vP2g mainWindow = (UP29.vP2g)fPpy;
-                        mainWindow.pPvZ();
-                        mainWindow.KPRa();
+                        mainWindow.p6bd();
+                        i6kl.K6kv.W6XH(mainWindow.i6Tc);
                     }
                 }
-                if (a && fPpy != null)
+                if (a && mainWindow != null)
                 {
-                    UP29.vP2g mainWindow = (UP29.vP2g)fPpy;
-                    mainWindow.pPvZ();
+                    mainWindow.p6bd();
                 }
-                if (uPpT != null)
-                {
-                    gPCY.LPC3.YPCM("RecycleCount", uPpT.Count, RegistryValueKind.String);
-                }
-                else
-                {
-                    gPCY.LPC3.YPCM("RecycleCount", 0, RegistryValueKind.String);
-                }
-                gPCY.LPC3.YPCM("RecycleSize", gPkG.GPkA.HPcX, RegistryValueKind.String);
+                s6WG.E6Ww.P6WT("RecycleCount", uPpT.Count, RegistryValueKind.String);
+                s6WG.E6Ww.P6WT("RecycleSize", cqVA.pqVB.NqW9, RegistryValueKind.String);
             }
             catch (Exception ex)
             {
-                lPp5.nef("Exception | GetRecycleBinFiles() | " + ex.Message);
+                bDP.yDo.YDJ("Exception | GetRecycleBinFiles() | " + ex.Message);
             }
         }
 
@@ -259,13 +243,16 @@ namespace VPFX
                 {
                     MemoryStream memoryStream = new MemoryStream();
                     a.Save(memoryStream, ImageFormat.Png);
-                    result = BitmapFrame.Create(memoryStream);
+                    // The list is made on a worker and shown by the window's thread, so the image is
+                    // read at once and frozen.
+                    result = BitmapFrame.Create(memoryStream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
+                    result.Freeze();
                     memoryStream = null;
                 }
             }
             catch (Exception ex)
             {
-                lPp5.gek("ucRecycleBin|convertIcoToImageSource()|error:", ex.Message);
+                bDP.yDo.YDJ("ucRecycleBin|convertIcoToImageSource()|error:" + ex.Message);
             }
             return result;
         }
@@ -299,13 +286,13 @@ namespace VPFX
                 BeginLoading();
                 gPFA(a);
                 KPFi(BindItems);
-                gPkG.GPkA.SPQC = uPpT.Count;
+                cqVA.pqVB.pqWF = uPpT.Count;
                 KPFi(UpdateSummary);
                 EndLoading();
             }
             catch (Exception ex)
             {
-                lPp5.gek("UCRecycleBin | loadRecycleBinItemsList() | Exception - ", ex.Message);
+                bDP.yDo.YDJ("UCRecycleBin | loadRecycleBinItemsList() | Exception - " + ex.Message);
             }
         }
 
@@ -319,7 +306,7 @@ namespace VPFX
                     RBCleanBtn.IsEnabled = a;
                     if (a)
                     {
-                        if (gPkG.GPkA.SPQC > 0)
+                        if (cqVA.pqVB.pqWF > 0)
                         {
                             RBCleanBtn.IsEnabled = true;
                         }
@@ -332,7 +319,7 @@ namespace VPFX
             }
             catch (Exception ex)
             {
-                lPp5.gek("UCRecycleBin | RBRescanBtn_Click() | Exception - ", ex.Message);
+                bDP.yDo.YDJ("UCRecycleBin | RBRescanBtn_Click() | Exception - " + ex.Message);
             }
         }
 
@@ -427,18 +414,18 @@ namespace VPFX
         private void UpdateSummary()
         {
             txtRBItems.Inlines.Clear();
-            Run countRun = new Run(gPkG.GPkA.SPQC + " ");
+            Run countRun = new Run(cqVA.pqVB.pqWF + " ");
             countRun.Foreground = countBrush;
             txtRBItems.Inlines.Add(countRun);
-            if (gPkG.GPkA.SPQC > 1)
+            if (cqVA.pqVB.pqWF > 1)
             {
-                txtRBItems.Inlines.Add(new Run(hPGs.BPGj.LoadString("string22")));
+                txtRBItems.Inlines.Add(new Run(vqdk.IqdW.LoadString("string22")));
             }
             else
             {
-                txtRBItems.Inlines.Add(new Run(hPGs.BPGj.LoadString("IDS_STR_Item")));
+                txtRBItems.Inlines.Add(new Run(vqdk.IqdW.LoadString("IDS_STR_Item")));
             }
-            if (gPkG.GPkA.SPQC > 0)
+            if (cqVA.pqVB.pqWF > 0)
             {
                 RBCleanBtn.IsEnabled = true;
             }
@@ -446,8 +433,8 @@ namespace VPFX
             {
                 RBCleanBtn.IsEnabled = false;
             }
-            tbRecoverspace.Text = hPGs.BPGj.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : ";
-            tbRBTotalSize.Text = PqA.rm8(gPkG.GPkA.HPcX);
+            tbRecoverspace.Text = vqdk.IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : ";
+            tbRBTotalSize.Text = mT7.fTp.ATr(cqVA.pqVB.NqW9);
             if (uPpT.Count > 10)
             {
                 RecycleBinListView.Columns[2].MinWidth = 222.0;

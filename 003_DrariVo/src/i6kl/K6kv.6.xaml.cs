@@ -48,6 +48,7 @@ namespace i6kl
                 if (Y67A == null) Y67A = new a6aq();
                 if (H67p == null) H67p = new a6aq();
                 if (Y677 == null) Y677 = new a6aq();
+                if (R67b == null) R67b = new a6aq();
 
                 // The panel is cleared before the cards are added again at the end. Without this,
                 // a second call would add the same card instances twice, and WPF throws when an
@@ -170,6 +171,15 @@ namespace i6kl
                 O67b.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
                 O67b.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
 
+                //**Recycle Bin**
+                R67b.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\recycle-bin-large.png", UriKind.Relative));
+                R67b.ItemImage.Width = 38; R67b.ItemImage.Height = 38;
+                R67b.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
+                R67b.ItemNameDetails.Text = IqdW.LoadString("IDS_RB_HEADING_2");
+                R67b.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.pqWF);
+                R67b.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                R67b.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+
 
                 //* Register Events
 
@@ -201,6 +211,9 @@ namespace i6kl
                 Y677.MouseDown -= UCScanItemsUnRegMalware_MouseLeftButtonDown;
                 Y677.MouseDown += UCScanItemsUnRegMalware_MouseLeftButtonDown;
 
+                R67b.MouseDown -= UCScanItemsRecycleBin_MouseLeftButtonDown;
+                R67b.MouseDown += UCScanItemsRecycleBin_MouseLeftButtonDown;
+
                 //* Get PC Performance and PC Security Status
                 SetSecurityStatusOnHome();
 
@@ -211,6 +224,7 @@ namespace i6kl
                 J67T.SPScanItems.Children.Add(H67p);
                 J67T.SPScanItems.Children.Add(u67B);
                 J67T.SPScanItems.Children.Add(O67b);               
+                J67T.SPScanItems.Children.Add(R67b);
 
                 U62d.wV9("loadScanControl()", "Load Scan Control Function End-registered");
 

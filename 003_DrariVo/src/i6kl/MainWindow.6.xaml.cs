@@ -225,6 +225,19 @@ namespace i6kl
                         }
                         break;
 
+                    case "TbRecycleBin":
+                        if (jPOD == null) jPOD = new VPFX.FPFN(this);
+                        TbRecycleBin.Content = jPOD;
+                        p6bd();
+                        jPOD.RBRescanBtn.Click -= RBRescanBtn_Click;
+                        jPOD.RBRescanBtn.Click += RBRescanBtn_Click;
+                        jPOD.RBCleanBtn.Click -= RBCleanBtn_Click;
+                        jPOD.RBCleanBtn.Click += RBCleanBtn_Click;
+                        // The bin is listed on a worker the first time only; later visits keep the list.
+                        if (jPOD.RecycleBinListView.ItemsSource == null) s6bN();
+                        APCTabControl.SelectedIndex = 8;
+                        break;
+
                     case "TbMalwareProtection":
                         q671 = eScannerCategory.Malware;
 

@@ -79,8 +79,12 @@ namespace i6kl
             try
             {
                 // Exceptions are caught and logged here, so RunWorkerCompleted always sees a
-                // successful run. Its handler does not check e.Error.
-                I67v.pqGb(true);
+                // successful run. Its handler does not check e.Error. The recycle-bin screen, once
+                // shown, lists what this scan finds.
+                if (jPOD != null)
+                    jPOD.KPFh(true);
+                else
+                    I67v.pqGb(true);
             }
             catch (System.Exception e)
             {

@@ -13,5 +13,16 @@ namespace WelteRo.Properties
                 return System.Drawing.Icon.ExtractAssociatedIcon(System.Reflection.Assembly.GetEntryAssembly().Location);
             }
         }
+
+        // The recycle-bin list's icons of a deleted folder and file: no art ships, so blank ones.
+        internal static System.Drawing.Bitmap folder
+        {
+            get { return new System.Drawing.Bitmap(16, 16); }
+        }
+
+        internal static System.Drawing.Bitmap temp_file
+        {
+            get { return new System.Drawing.Bitmap(16, 16); }
+        }
     }
 }
