@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using obc;
+using wCA;
+using WqgP;
+using XVJ;
+using Xunit;
+
+namespace DrariVo.Tests.Engine
+{
+    /// <summary>
+    /// The junk clean of one category (K6kv.V6GF, then DeleteJunkFiles): the junk view names each
+    /// category by its label (XVJ.OVP.NVM of the category's number, as the scan's results do), and
+    /// the clean takes the files the store keeps under that name. The store's database is put aside
+    /// for the test and put back after it.
+    /// </summary>
+    public class JunkCategoryCleanTests : IDisposable
+    {
+        private readonly string database = Path.Combine(new pCB().Pj6(), "DrariVo.db");
+        private readonly string lowerCasePath;
+        private readonly bool madeLowerCasePath;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public JunkCategoryCleanTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(database));
+            if (File.Exists(database))
+                File.Move(database, database + ".saved");
+            lowerCasePath = database.ToLower();
+            madeLowerCasePath = !File.Exists(lowerCasePath);
+            if (madeLowerCasePath)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(lowerCasePath));
+                File.WriteAllText(lowerCasePath, "");
+            }
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            File.Delete(database);
+            if (madeLowerCasePath)
+                File.Delete(lowerCasePath);
+            if (File.Exists(database + ".saved"))
+                File.Move(database + ".saved", database);
+            Directory.Delete(folder, true);
+        }
+
+        private XbS Found(params string[] names)
+        {
+            var found = new XbS();
+            foreach (string name in names)
+            {
+                string path = Path.Combine(folder, name);
+                File.WriteAllBytes(path, new byte[10]);
+                found.Files.Add(new FileInfo(path));
+            }
+            return found;
+        }
+
+        [Fact]
+        public void A_category_cleaned_by_the_label_the_junk_view_shows_takes_that_categorys_files_only()
+        {
+            XbS logs = Found("a.log", "b.log");
+            XbS thumbnails = Found("thumbcache_1.db");
+            new OVP().HVv(new Dictionary<string, List<XbS>>
+            {
+                { "Log Files and activity traces", new List<XbS> { logs } },
+                { "Thumbnail Cache", new List<XbS> { thumbnails } },
+            }, new Dictionary<string, List<tqgo>>());
+
+            var store = new OVP();
+            Dictionary<string, List<FileInfo>> byCategory = store.GetJunkFilesFromBackup(false);
+            foreach (var category in new[] { new { Name = "Log Files and activity traces", Files = logs }, new { Name = "Thumbnail Cache", Files = thumbnails } })
+            {
+                string label = store.NVM(Convert.ToInt32(store.aVa(category.Name)));
+                Assert.Contains(label, byCategory.Keys);
+                Assert.Equal(category.Files.Files.Select(f => f.FullName).OrderBy(p => p), byCategory[label].Select(f => f.FullName).OrderBy(p => p));
+            }
+        }
+    }
+}
