@@ -1,60 +1,259 @@
-using pee;
+using System;
+using System.Windows;
+using static pee.pex;
+using Microsoft.Win32;
 
-namespace L69E
-{
-    /// <summary>
-    /// One Windows setting that policies can restrict: the registry value that holds it, the
-    /// value that lifts the restriction, and what fixing it takes. The scan engine reports each
-    /// one it finds.
-    /// </summary>
-    public class a69a
-    {
-        private pex.eWindowsSettingSection section;
-        private string root;
-        private string keyPath;
+namespace L69E{
+    public class a69a{
+        #region Properties
+
+        /// <summary>
+        /// Public field that also has m668 and L66g. Equals compares only this field.
+        /// </summary>
+        public eWindowsSettingSection Section;
+        private string keyName;
         private string valueName;
-        private string value;
-        private pex.eActionToPerform actionToPerform;
-        private pex.eRestartType restartType;
-        private string serviceName;
-        private bool notPolicy;
+        /// <summary>
+        /// The data to write when the setting is applied.
+        /// </summary>
+        private string valueData;
+        /// <summary>
+        /// The data the value held before, kept apart from valueData.
+        /// </summary>
+        private string oldValueData;
+        private eActionType action;
+        private eActionToPerform actionToPerform;
+        private eRestartType restartType;
+        private bool isSelected;
+        private string description;
 
+        public eWindowsSettingSection m668()
+  {
+    eWindowsSettingSection local = this.Section;
+    return local;
+  }
+
+        public void L66g(eWindowsSettingSection Value)
+  {
+    this.Section = Value;
+  }
+
+        public string z69y()
+  {
+    string local = this.keyName;
+    return local;
+  }
+
+        public void w69f(string Value)
+  {
+    this.keyName = Value;
+  }
+
+        public string u69r()
+  {
+    string local = this.valueName;
+    return local;
+  }
+
+        public void c69O(string Value)
+  {
+    this.valueName = Value;
+  }
+
+        public string M69m()
+  {
+    string local = this.valueData;
+    return local;
+  }
+
+        public void d69I(string Value)
+  {
+    this.valueData = Value;
+  }
+
+        public string A69z()
+  {
+    string local = this.oldValueData;
+    return local;
+  }
+
+        public void c669(string Value)
+  {
+    this.oldValueData = Value;
+  }
+
+        public eActionType Action
+        {
+            get
+            {
+                eActionType value = this.action;
+                return value;
+            }
+            set
+            {
+                this.action = value;
+            }
+        }
+
+        public eActionToPerform Lhp()
+  {
+    eActionToPerform local = this.actionToPerform;
+    return local;
+  }
+
+        public void I66K(eActionToPerform Value)
+  {
+    this.actionToPerform = Value;
+  }
+
+        public eRestartType d69h()
+  {
+    eRestartType local = this.restartType;
+    return local;
+  }
+
+        public void x69v(eRestartType Value)
+  {
+    this.restartType = Value;
+  }
+
+        public bool rh4()
+  {
+    bool local = this.isSelected;
+    return local;
+  }
+
+        public void w66Z(bool Value)
+  {
+    this.isSelected = Value;
+  }
+
+        public string GetDescription()
+  {
+    string local = this.description;
+    return local;
+  }
+
+        public void D66U(string Value)
+  {
+    this.description = Value;
+  }
+
+        public override bool Equals(object obj)
+  {
+    // Only another a69a can be equal. Any other type, or null, returns false.
+    bool flag = !(obj is a69a);
+    bool result;
+    if (flag)
+    {
+       result = false;
+    }
+    else
+    {
+       // Equality looks at Section alone. Two entries with different key names, data or actions
+       // still count as equal if their sections match.
+       eWindowsSettingSection local = ((a69a)obj).m668();
+       result = local.Equals(this.Section);
+    }
+
+    return result;
+  }
+
+        public override int GetHashCode()
+  {
+    int result = base.GetHashCode();
+    return result;
+  }
+
+
+     #endregion
+
+     #region Constructors
+
+        /// <summary>
+        /// Leaves every string null, every enum at its default and isSelected false, so each value
+        /// must be set before use.
+        /// </summary>
         public a69a()
-        {
+  {
         }
 
-        public a69a(pex.eWindowsSettingSection section, string root, string keyPath, string valueName, string value, pex.eActionType action, pex.eActionToPerform actionToPerform, pex.eRestartType restartType)
+        /// <summary>
+        /// isSelected (rh4) and description are not taken here and keep their defaults until set.
+        /// </summary>
+        public a69a(eWindowsSettingSection oSetting, string sKeyName, string sValueName, string sValueData, string sOldValueData, eActionType eAction, eActionToPerform eActionsToPerform, eRestartType eRestartType)
+  {
+    // The setters only assign, so setting fields directly or through them gives the same result.
+    this.Section = oSetting;
+    this.w69f(sKeyName);
+    this.c69O(sValueName);
+    this.d69I(sValueData);
+    this.oldValueData = sOldValueData;
+    this.action = eAction;
+    this.actionToPerform = eActionsToPerform;
+    this.restartType = eRestartType;
+  }
+
+     #endregion
+
+        // Получение раздела реестра по заданному пути
+        public RegistryKey GetRootKey(string Fg_RegistryPath)
+  {
+    // A new logger is made on every call, whether or not anything goes wrong.
+    JdY.RdI logger = new JdY.RdI();
+    RegistryKey local = null;
+    try
+    {
+      // The whole argument, upper-cased, must equal one hive name exactly. A path that carries a
+      // subkey after the hive therefore matches nothing and yields null.
+      bool flag = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(unchecked(-207905666 + 494406522) ^ 286376110));
+      if (flag)
+      {
+        local = Registry.ClassesRoot;
+      }
+      else
+      {
+        bool flag2 = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(unchecked(-1278293086 + -708055610) ^ -1986470160));
+        if (flag2)
         {
-            this.section = section;
-            this.root = root;
-            this.keyPath = keyPath;
-            this.valueName = valueName;
-            this.value = value;
-            Action = action;
-            this.actionToPerform = actionToPerform;
-            this.restartType = restartType;
+          local = Registry.CurrentUser;
         }
-
-        public pex.eActionType Action { get; set; }
-
-        public pex.eWindowsSettingSection m668() { return section; }
-        public void L66g(pex.eWindowsSettingSection value) { section = value; }
-        public string z69y() { return root; }
-        public void w69f(string value) { root = value; }
-        public string u69r() { return keyPath; }
-        public void c69O(string value) { keyPath = value; }
-        public string M69m() { return valueName; }
-        public void d69I(string value) { valueName = value; }
-        public string A69z() { return value; }
-        public void c669(string value) { this.value = value; }
-        public pex.eActionToPerform Lhp() { return actionToPerform; }
-        public void I66K(pex.eActionToPerform value) { actionToPerform = value; }
-        public pex.eRestartType d69h() { return restartType; }
-        public void x69v(pex.eRestartType value) { restartType = value; }
-        /// <summary>The display name of the service, for a setting that is a service's start type.</summary>
-        public void D66U(string value) { serviceName = value; }
-        /// <summary>Set for a setting that is no policy flag (Explorer's folder options, Internet Explorer's commands).</summary>
-        public void w66Z(bool value) { notPolicy = value; }
-        public bool rh4() { return notPolicy; }
+        else
+        {
+          bool flag3 = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(-1478573388 ^ -1478602564));
+          if (flag3)
+          {
+            local = Registry.LocalMachine;
+          }
+          else
+          {
+            bool flag4 = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(-764505011 << 4 ^ 652862358));
+            if (flag4)
+            {
+              local = Registry.Users;
+            }
+            else
+            {
+              bool flag5 = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(1029432289 ^ 1029278489));
+              if (flag5)
+              {
+                local = Registry.CurrentConfig;
+              }
+            }
+          }
+        }
+      }
+    }
+    catch (System.Exception ex)
+    {
+      // Any exception, including a null argument failing at ToUpper, is logged here and not
+      // rethrown, so callers get null just as for an unknown name.
+      logger.cV6(string.Format(hECL.BECh.EECs(-253297773 << 2 ^ -1013348498), this, ex.Message));
+    }
+    // Null means either no hive matched or the lookup threw. Callers must check for it before
+    // opening subkeys.
+    RegistryKey result = local;
+    return result;
+  }
     }
 }
