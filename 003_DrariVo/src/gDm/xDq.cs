@@ -69,7 +69,10 @@ namespace gDm
                 }
                 foreach (KeyValuePair<int, List<T>> record in values)
                 {
-                    collection.Add(new hxy.oxb<T>(record.Key, record.Value));
+                    hxy.oxb<T> signature = new hxy.oxb<T>();
+                    signature.lxU(record.Key);
+                    signature.mxr(record.Value);
+                    collection.Add(signature);
                 }
                 rows.Dispose();
                 return true;

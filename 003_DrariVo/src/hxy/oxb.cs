@@ -1,35 +1,61 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace hxy
 {
     /// <summary>
-    /// One record of the signature database: the spyware a signature belongs to and the values
-    /// that identify it (path hashes, MD5 or PE signatures, cookie names, registry entries).
-    /// Kept in the scan engine's cache files, hence serializable.
+    /// Holds one signature id and its value list. Custom serialization writes them under the fixed
+    /// names "m_Id" and "m_Spyware", so renaming the fields does not break existing serialized
+    /// data.
     /// </summary>
     [Serializable]
-    public class oxb<T>
+    public class oxb<T> : ISerializable
     {
-        private readonly int spywareId;
-        private readonly List<T> values;
+        private int id;
 
-        public oxb(int spywareId, IEnumerable<T> values)
-        {
-            this.spywareId = spywareId;
-            this.values = new List<T>(values);
-        }
+        private List<T> spyware;
 
-        /// <summary>The id of the spyware in the database's SpywareMaster table.</summary>
         public int Vxu()
         {
-            return spywareId;
+            return this.id;
         }
 
-        /// <summary>The signature values of the record.</summary>
+        public void lxU(int value)
+        {
+            this.id = value;
+        }
+
         public List<T> YxI()
         {
-            return values;
+            return this.spyware;
+        }
+
+        public void mxr(List<T> value)
+        {
+            this.spyware = value;
+        }
+
+        /// <summary>
+        /// The list starts empty rather than null, so YxI callers can iterate and sort it
+        /// without checks.
+        /// </summary>
+        public oxb()
+        {
+            this.id = 0;
+            this.spyware = new List<T>();
+        }
+
+        public oxb(SerializationInfo info, StreamingContext context)
+        {
+            this.id = info.GetInt32("m_Id");
+            this.spyware = (List<T>)info.GetValue("m_Spyware", typeof(List<T>));
+        }
+
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("m_Id", this.id);
+            info.AddValue("m_Spyware", this.spyware, typeof(List<T>));
         }
     }
 }
