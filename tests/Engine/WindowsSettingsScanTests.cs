@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DrariVo.Tests.Engine
+{
+    /// <summary>The malware scan's Windows settings: a policy that restricts one is found and listed.</summary>
+    public class WindowsSettingsScanTests
+    {
+        [Fact]
+        public void A_restricted_setting_becomes_a_result_item_of_its_hive_key_and_value()
+        {
+            const string path = @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer";
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+            {
+                key.SetValue("NoRun", 1);
+            }
+            gzg.pzp.Lz9();
+            try
+            {
+                int reported = 0;
+                var scanner = new GPEg.yPEp();
+                scanner.DPEH((int count, ref L69E.a69a setting) => reported = count);
+                scanner.ScanRegistry();
+                var results = new Dictionary<string, List<AiB.UiT>>();
+
+                Assert.True(new Ghf.zhy().uo2(ref results));
+                // The result item keeps its root, key and value name in lower case.
+                AiB.UiT item = results[gzg.pzp.pzn].Single(i => i.rih == "norun");
+                Assert.Equal(gzg.pzp.yz4.Count, reported);
+                Assert.Equal(Registry.CurrentUser.Name, item.lii, true);
+                Assert.Equal(path, item.Ria, true);
+                Assert.Equal("0", item.Value5);
+                Assert.Equal(pee.pex.eWindowsSettingSection.Run_Command, item.WindowsSettingSection);
+                Assert.Equal(pee.pex.eActionToPerform.ChangeValue, item.GetActionToPerform());
+            }
+            finally
+            {
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true))
+                {
+                    key.DeleteValue("NoRun", false);
+                }
+                gzg.pzp.Lz9();
+            }
+        }
+    }
+}
