@@ -1378,13 +1378,15 @@ namespace K6qD
         public static void c6S7(string value) { AppInstallDate = value; }
         public static int y6c5() { return SPCScanCount_DU; }
         public static void p6cH(int value) { SPCScanCount_DU = value; }
-        public static int M6cv() { return SPCScanCount_Junk; }
+        // The junk view reads f6cE and the junk scan sets e6cM ("scdj"); the temp view reads M6cv
+        // and the temp scan sets r6cl ("scdt").
+        public static int M6cv() { return SPCScanCount_Junk_Trial; }
         public static void e6cM(int value) { SPCScanCount_Junk = value; }
         public static void r6cl(int value) { SPCScanCount_Junk_Trial = value; }
         public static int N6cf() { return SPCScanCount_Mal; }
         public static void g6cQ(int value) { SPCScanCount_Mal = value; }
         public static void M6c1(int value) { SPCScanCount_DefInfSpy = value; }
-        public static int f6cE() { return SPCScanCount_Opt; }
+        public static int f6cE() { return SPCScanCount_Junk; }
         public static void U6cY(int value) { SPCScanCount_Opt = value; }
         public static int k6cO() { return SPCScanCount_LF; }
         public static void T6K6(int value) { SPCScanCount_LF = value; }
@@ -1395,6 +1397,33 @@ namespace K6qD
         public void z6qi(long value) { SetSPCRestart(value); }
         public void P6St(long value) { MalwareItemsCleaned = value; }
         public void W6SX(long value) { JunkItemsCleaned = value; }
+        // The areas of the one-click scan (K6kv.U6XR) that each report their end once (n6cK):
+        // drivers, junk, temporary files, malware and identity, which the NL_ONE_TIME_EMAIL_REGISTER
+        // setup does not scan (K6kv.bgwScanAIP_DoWork). Its Fix All (cleaning, h6cg) cleans these
+        // five and the registry, as far as CleanCompletedAllModules counts (5 in that setup unless
+        // registered).
+        public int OneClickAreas(bool cleaning)
+        {
+            bool emailSetup = cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER;
+            if (!cleaning)
+            {
+                return emailSetup ? 4 : 5;
+            }
+            return emailSetup && !(cqVA.pqVB.GSUt.iSUW() && !cqVA.pqVB.GSUt.HSUT()) ? 5 : 6;
+        }
+        // The one-click scan's row of the scan history (LastScanLog, which the home reads back): at
+        // the end of the scan what its areas found, at the end of its Fix All what was fixed, added
+        // to the row. The row is the scan's log (K6kv.r6CR, which the malware area writes); a scan
+        // without one gets a new name, which is returned.
+        public string SaveScanHistory(string logName, long found, long fixedCount, bool cleaning, int objectsScanned, string timeElapsed)
+        {
+            if (string.IsNullOrEmpty(logName))
+            {
+                logName = "log_" + DateTime.Now.ToString("dd-MM-yy_hh-mm-ss");
+            }
+            wkC.gk2.nwz.X1Q(logName, (int)found, (int)fixedCount, cleaning, found > 0 ? 3 : 0, objectsScanned, timeElapsed);
+            return logName;
+        }
         public int n6cK() { return ScanCompletedAllModules; }
         public void y6cL(int value) { ScanCompletedAllModules = value; }
         public int h6cg() { return CleanCompletedAllModules; }
