@@ -236,6 +236,7 @@ namespace i6kl
 				k6XW();
 			}
 			TbSystemStatus.Content = F6bo();
+			g6XV();
 			y6XS();
 			G62o.Interval = 3600000d;
 			G62o.Elapsed += D6kz;
