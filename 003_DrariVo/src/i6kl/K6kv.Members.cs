@@ -105,8 +105,10 @@ namespace i6kl
 		internal List<Eqvw> N6Cs;
 		internal Dictionary<string, List<FileInfo>> n6jd;
 		internal Dictionary<string, List<WqgP.tqgo>> N6jZ;
-		internal Brush o62E;
-		internal Brush O62M;
+		// The counts' colours on the home and the tray nags (several items, one item or a message), as
+		// the other version's window holds them (UP29 MainWindow.6: sP1N, DP1H); a null brush draws nothing.
+		internal Brush o62E = (Brush)new BrushConverter().ConvertFrom("#FFAA22");
+		internal Brush O62M = (Brush)new BrushConverter().ConvertFrom("#000000");
 		internal J6vj.g6vC o62U;
 		internal e6aS.a6aq O67b;
 		internal B6xv.t6xh O67j;
