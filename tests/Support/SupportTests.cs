@@ -127,6 +127,7 @@ namespace DrariVo.Tests.Support
             finally
             {
                 vqdk.IqdW.Folder = oldFolder;
+                new vqdk.IqdW(null).SqdT();
                 Directory.Delete(folder, true);
             }
         }
