@@ -517,6 +517,7 @@ namespace DrariVo
                 s6WG.E6Ww.Q6WY = false;
                 s6WG.E6Ww.o6k9 = false;
                 s6WG.E6Ww.D6Wz = false;
+                s6WG.E6Ww.e6kZ = s6WG.E6Ww.g6kd = s6WG.E6Ww.b6kV = false;
                 s6WG.E6Ww.G6kN.Clear();
                 mainWindow.s6BB();
                 for (int i = 0; i < arg.Count; i++)
@@ -589,6 +590,23 @@ namespace DrariVo
                         s6WG.E6Ww.D6Wz = true;
                     }
                     s6WG.E6Ww.G6kN.Add(arg[i].ToString().ToLower());
+                }
+                // A nag switch shows only its nag, as at the first launch (the nag task runs the program again).
+                if (s6WG.E6Ww.e6kZ || s6WG.E6Ww.g6kd || s6WG.E6Ww.b6kV)
+                {
+                    if (s6WG.E6Ww.e6kZ)
+                    {
+                        mainWindow.ShowTrayCountNag();
+                    }
+                    else if (s6WG.E6Ww.g6kd)
+                    {
+                        mainWindow.ShowSegregatedCountNag();
+                    }
+                    else
+                    {
+                        mainWindow.Show50PerTrayNag();
+                    }
+                    return true;
                 }
                 bool isDriverUpdaterResultOn = s6WG.E6Ww.Q6WY;
                 if (isDriverUpdaterResultOn)
