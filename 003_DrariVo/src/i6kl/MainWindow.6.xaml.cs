@@ -103,6 +103,8 @@ namespace i6kl
 
                     case "TbAppManager":
                         if (i67a == null) i67a = new N6en.M6e3(this);
+                        // Its list is shown again, as the Startup or Uninstall tab may have taken it since.
+                        else i67a.TCAppManager_SelectionChanged(i67a.TCAppManager.SelectedIndex == 3 ? "TbUninstallManager" : "TbStartupManager");
                         if (h6CL.m67R == null) h6CL.m67R = new e6M7.a6Mp(h6CL);
                         h6CL.m67R.z6M2(false);
                         if (h6CL.U67i == null) h6CL.U67i = new j6h5.L6hi(h6CL);
@@ -158,6 +160,8 @@ namespace i6kl
                     case "TbStartup":
                         if (U67i == null) U67i = new j6h5.L6hi(this);
                         h6CL.U67i.getRunningonStartupList(false);
+                        // The app manager shows the same view; a view has one parent at a time.
+                        if (i67a != null && i67a.TbStartupManager.Content == U67i) i67a.TbStartupManager.Content = null;
                         if (TbStartup != null)
                             TbStartup.Content = U67i;
                         APCTabControl.SelectedIndex = 11;
@@ -167,6 +171,7 @@ namespace i6kl
                     case "TbUninstall":
                         if (m67R == null) m67R = new e6M7.a6Mp(this);
                         h6CL.m67R.z6M2(false);
+                        if (i67a != null && i67a.TbUninstallManager.Content == m67R) i67a.TbUninstallManager.Content = null;
                         if (TbUninstall != null)
                             TbUninstall.Content = m67R;
                         APCTabControl.SelectedIndex = 12;
