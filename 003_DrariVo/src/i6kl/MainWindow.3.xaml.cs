@@ -132,12 +132,12 @@ namespace i6kl
 
                 // e.Result is unboxed as bool. If it is null or of another type, this throws into
                 // the outer catch, and the steps after it are skipped.
-                if ((bool)e.Result)
+                if (!(bool)e.Result)
                 {
                     if (!bManualFix)
                     {
-                        // The restart-related refresh happens only when the worker reported true
-                        // and the run was not a manual fix.
+                        // e.Result is F6Ae's confirm: Fix All's clean (no confirm) reports its end,
+                        // as the junk, temp and identity cleans do; the tab's own clean does not.
                         r6sR(true, true);
                     }
                 }
