@@ -22,6 +22,9 @@ namespace i6kl
 
 		private bool rcpEnableDisable;
 
+		// Set when Fix All runs the clean (no message), whose end reports to the scan state.
+		private bool rcpFixAll;
+
 		// Kept in fields while the engine may call them, so that the collector leaves them alone.
 		private QQpZ.DQpG.jEKO rcpScanUpdate;
 		private QQpZ.DQpG.fEKF rcpScanResult;
@@ -179,6 +182,7 @@ namespace i6kl
 					ucInvalidRegistry.RCPCleanBtn.IsEnabled = false;
 				}
 				rcpEnableDisable = bEnableDisable;
+				rcpFixAll = !bShowMsg;
 				if (bEnableDisable)
 				{
 					r6sj(false);
@@ -282,6 +286,10 @@ namespace i6kl
 					RCPFoundCount = 0;
 				}
 				X62q.N6c4(X62q.h6cg() + 1);
+				if (rcpFixAll)
+				{
+					r6sR(true, true);
+				}
 				ShowRCPResult();
 				d6wI(true, eFixAllModule.InvalidRegistry);
 				if (rcpEnableDisable)
