@@ -1412,7 +1412,8 @@ namespace K6qD
             return emailSetup && !(cqVA.pqVB.GSUt.iSUW() && !cqVA.pqVB.GSUt.HSUT()) ? 5 : 6;
         }
         // The one-click scan's row of the scan history (LastScanLog, which the home reads back): at
-        // the end of the scan what its areas found, at the end of its Fix All what was fixed, added
+        // the end of the scan what the malware area found (the count the row keeps for the engine's
+        // log, read back at the next start), at the end of its Fix All what was fixed, added
         // to the row. The row is the scan's log (K6kv.r6CR, which the malware area writes); a scan
         // without one gets a new name, which is returned.
         public string SaveScanHistory(string logName, long found, long fixedCount, bool cleaning, int objectsScanned, string timeElapsed)

@@ -187,8 +187,10 @@ namespace i6kl
                         Context.Owner.U6so();
                         if (!Context.Cleaning)
                         {
-                            // The scan's row of the history, with what the areas found.
-                            K6kv.r6CR = Context.Owner.X62q.SaveScanHistory(K6kv.r6CR, num, 0L, false, K6kv.t67y.Fl7(), K6kv.P6Co);
+                            // The scan's row of the history. Its found count is the malware
+                            // area's, as D6wl wrote it: the next start reads it back as BqW4
+                            // (LoadAspResultData).
+                            K6kv.r6CR = Context.Owner.X62q.SaveScanHistory(K6kv.r6CR, cqVA.pqVB.BqW4, 0L, false, K6kv.t67y.Fl7(), K6kv.P6Co);
                         }
 
                         Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Visible;
@@ -259,7 +261,7 @@ namespace i6kl
                             }
                             // What Fix All fixed goes to the scan's row; the malware area's
                             // quarantine adds its own (o6wA).
-                            K6kv.r6CR = Context.Owner.X62q.SaveScanHistory(K6kv.r6CR, num, m - cqVA.pqVB.QqtA, true, K6kv.t67y.Fl7(), K6kv.P6Co);
+                            K6kv.r6CR = Context.Owner.X62q.SaveScanHistory(K6kv.r6CR, cqVA.pqVB.BqW4, m - cqVA.pqVB.QqtA, true, K6kv.t67y.Fl7(), K6kv.P6Co);
                         }
                         // With nothing found after a scan on tab 1 or 2, the view switches to
                         // TbSystemStatus.
