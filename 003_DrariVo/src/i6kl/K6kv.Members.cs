@@ -105,8 +105,9 @@ namespace i6kl
 		internal List<Eqvw> N6Cs;
 		internal Dictionary<string, List<FileInfo>> n6jd;
 		internal Dictionary<string, List<WqgP.tqgo>> N6jZ;
-		internal Brush o62E;
-		internal Brush O62M;
+		// The home's colours for counts and sizes (high) and for the status text and a single item (low).
+		internal Brush o62E = sc_high;
+		internal Brush O62M = sc_low;
 		internal J6vj.g6vC o62U;
 		internal e6aS.a6aq O67b;
 		internal B6xv.t6xh O67j;
