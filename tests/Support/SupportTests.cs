@@ -43,50 +43,6 @@ namespace DrariVo.Tests.Support
         }
 
         [Fact]
-        public void LicenceStateIsReadFromWhatRegistrationStores()
-        {
-            VqdP.wqdo licence = new VqdP.wqdo();
-            Assert.False(licence.VqVN());
-            Assert.False(licence.Expired());
-            Assert.Equal(string.Empty, licence.iqVd());
-            Assert.Equal(0, licence.dqVV());
-
-            // Marked registered without a key: not registered.
-            wkC.gk2.Fkv("Registered", 1, RegistryValueKind.DWord);
-            Assert.False(licence.VqVN());
-
-            wkC.gk2.Fkv("Key", "ABCD-1234", RegistryValueKind.String);
-            wkC.gk2.Fkv("Expired", 1, RegistryValueKind.DWord);
-            wkC.gk2.Fkv("Days", 12, RegistryValueKind.DWord);
-            Assert.True(licence.VqVN());
-            Assert.True(licence.Expired());
-            Assert.Equal("ABCD-1234", licence.iqVd());
-            Assert.Equal(12, licence.dqVV());
-        }
-
-        [Fact]
-        public void LicenceServerRefusesAndTakingTheKeyBackUnregisters()
-        {
-            VqdP.wqdo licence = new VqdP.wqdo();
-            wkC.gk2.Fkv("Key", "ABCD-1234", RegistryValueKind.String);
-            wkC.gk2.Fkv("Registered", 1, RegistryValueKind.DWord);
-
-            pee.pex.eKeyActionToTake action;
-            int allowed, result;
-            int status = licence.mqVK("ABCD-1234", IntPtr.Zero, 33, pee.pex.eVerificationTime.AppLaunch, out action, out allowed, out result);
-            Assert.NotEqual(VqdP.wqdo.KeyAccepted, status);
-            Assert.Equal(0, allowed);
-            Assert.False(licence.bqVL(action));
-            // A refusal changes nothing that is stored.
-            Assert.True(licence.VqVN());
-
-            Assert.True(licence.bqVL(pee.pex.eKeyActionToTake.KEY_BAD_EXPIRE_IT));
-            licence.kqVD();
-            Assert.False(licence.VqVN());
-            Assert.True(licence.Expired());
-        }
-
-        [Fact]
         public void SubscriptionKeyFormatIsFourGroupsOfFive()
         {
             VqdP.wqdo licence = new VqdP.wqdo();

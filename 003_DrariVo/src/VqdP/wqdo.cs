@@ -5,19 +5,20 @@ using Microsoft.Win32;
 namespace VqdP
 {
     /// <summary>
-    /// The licence state: registered, expired, days left and key, read from what registration
-    /// stores under the program's key (Key, Registered, Expired, Days). It makes no key and lets
-    /// nothing pass: a key counts as registered only when registration stored it as such.
-    /// The online check of a key goes to the licence server, which is not part of the program:
-    /// its stand-in here always refuses, and a refusal changes nothing that is stored.
+    /// Stand-in for the outside licensing library (the native apcsys.dll that Dlk7/jlkL.cs calls,
+    /// which is not part of the program): the licence state, registered, expired, days left and
+    /// key. Only the library can say that a key is registered, once the licence server confirmed
+    /// it; the server is not reached here and its stand-in refuses every key, so the program is
+    /// never registered, whatever values are stored under its key. Expired, days left and the key
+    /// are read from what registration stores (Expired, Days, Key).
     /// </summary>
     public class wqdo
     {
-        /// <summary>The status mqVK returns when the key was accepted.</summary>
-        public const int KeyAccepted = 0;
+        /// <summary>The status mqVK returns when the library answered (its action says what the answer is).</summary>
+        public const int Answered = 1;
 
-        /// <summary>The status mqVK returns when the key was refused.</summary>
-        public const int KeyRefused = 1;
+        /// <summary>The status mqVK returns when the check failed or the machine is offline.</summary>
+        public const int Failed = 0;
 
         /// <summary>The stored key; empty when registration stored none.</summary>
         public string iqVd()
@@ -25,10 +26,13 @@ namespace VqdP
             return Convert.ToString(wkC.gk2.LkM("Key", string.Empty)).Trim();
         }
 
-        /// <summary>Registered: registration stored a key and marked it registered.</summary>
+        /// <summary>
+        /// Registered: only a key the licence server confirmed makes the program registered. The
+        /// server's stand-in confirms none, so no stored value (Key, Registered) counts.
+        /// </summary>
         public bool VqVN()
         {
-            return iqVd().Length > 0 && ReadFlag("Registered");
+            return false;
         }
 
         /// <summary>Expired, as registration stored it.</summary>
@@ -74,16 +78,17 @@ namespace VqdP
 
         /// <summary>
         /// Checks a key with the licence server. The server is not part of the program; this
-        /// stand-in refuses every key: it returns KeyRefused with no action to take and nothing
-        /// allowed.
+        /// stand-in refuses every key: it answers (Answered) that the key is false
+        /// (KEY_FALSE_ACTIVATION), with nothing allowed. Failed would make the register page keep
+        /// the key as if the machine were offline, and the launch check go on trusting it.
         /// </summary>
         public int mqVK(string key, IntPtr windowHandle, int productCode, pee.pex.eVerificationTime verificationTime, out pee.pex.eKeyActionToTake action, out int allowed, out int result)
         {
-            action = pee.pex.eKeyActionToTake.KEY_RESERVED;
+            action = pee.pex.eKeyActionToTake.KEY_FALSE_ACTIVATION;
             allowed = 0;
             result = 0;
             bDP.yDo.YDJ("wqdo|mqVK()|licence server not reachable: key refused");
-            return KeyRefused;
+            return Answered;
         }
 
         /// <summary>True when the check's action says the stored key must be taken back.</summary>
@@ -115,7 +120,15 @@ namespace VqdP
         /// <summary>The text to show for the licence server's answer; empty when it has none.</summary>
         public string GetActivationMessageFromResultCode(pee.ACTIVATION_MESSAGES message)
         {
-            return message == pee.ACTIVATION_MESSAGES.STATUS_MSG_KEY_EXPIRED ? vqdk.IqdW.LoadString("IDS_MSG_KEY_EXPIRED") : string.Empty;
+            switch (message)
+            {
+                case pee.ACTIVATION_MESSAGES.STATUS_MSG_KEY_EXPIRED:
+                    return vqdk.IqdW.LoadString("IDS_MSG_KEY_EXPIRED");
+                case pee.ACTIVATION_MESSAGES.STATUS_MSG_KEY_FALSE:
+                    return vqdk.IqdW.LoadString("IDS_MSG_KEY_FALSE");
+                default:
+                    return string.Empty;
+            }
         }
 
         /// <summary>Takes the stored key back: the licence is no longer registered and counts as expired.</summary>

@@ -8,6 +8,7 @@ namespace pee
     public enum ACTIVATION_MESSAGES
     {
         STATUS_MSG_CONNECTING = (int)pex.eKeyActionToTake.KEY_RESERVED,
-        STATUS_MSG_KEY_EXPIRED = (int)pex.eKeyActionToTake.KEY_BAD_EXPIRE_IT
+        STATUS_MSG_KEY_EXPIRED = (int)pex.eKeyActionToTake.KEY_BAD_EXPIRE_IT,
+        STATUS_MSG_KEY_FALSE = (int)pex.eKeyActionToTake.KEY_FALSE_ACTIVATION
     }
 }

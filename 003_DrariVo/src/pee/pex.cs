@@ -125,7 +125,8 @@ namespace pee
         public enum eKeyActionToTake
         {
             KEY_RESERVED,
-            KEY_BAD_EXPIRE_IT
+            KEY_BAD_EXPIRE_IT,
+            KEY_FALSE_ACTIVATION
         }
 
         public enum eLoadConfiguration
