@@ -23,9 +23,6 @@ namespace AqsZ
         [DllImport("kernel32.dll", SetLastError = true)]
         private static extern bool Wow64RevertWow64FsRedirection(IntPtr oldValue);
 
-        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
-        private static extern int GetPrivateProfileString(string section, string key, string defaultValue, StringBuilder value, int size, string filePath);
-
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern bool MoveFileEx(string existingFileName, string newFileName, int flags);
 
@@ -89,12 +86,31 @@ namespace AqsZ
             }
         }
 
-        /// <summary>A value of an ini file; empty when it is missing.</summary>
+        /// <summary>
+        /// A value of an ini file, read as Windows reads one: section and key in any case, the value
+        /// without the spaces around it; empty when the file, section or key is missing.
+        /// </summary>
         public static string QqsG(string section, string key, string iniPath)
         {
-            StringBuilder value = new StringBuilder(1024);
-            GetPrivateProfileString(section, key, string.Empty, value, value.Capacity, iniPath);
-            return value.ToString();
+            if (!File.Exists(iniPath))
+            {
+                return string.Empty;
+            }
+            bool inSection = false;
+            foreach (string text in File.ReadAllLines(iniPath))
+            {
+                string line = text.Trim();
+                int equals = line.IndexOf('=');
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    inSection = string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
+                }
+                else if (inSection && equals > 0 && string.Equals(line.Substring(0, equals).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                {
+                    return line.Substring(equals + 1).Trim();
+                }
+            }
+            return string.Empty;
         }
 
         /// <summary>Deletes a file, read-only or not.</summary>

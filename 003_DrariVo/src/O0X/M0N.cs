@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -325,5 +326,88 @@ namespace O0X
                 Path.GetTempPath()
             }.Select(f => f.TrimEnd('\\').ToLower()).Distinct().ToList();
         }
+    
+
+        #region The updater's (d3T.u3G): its server, the query it sends, its download folder
+
+        /// <summary>The product id the program's server addresses carry (13093, as its links send it).</summary>
+        public string tKR()
+        {
+            return "13093";
+        }
+
+        /// <summary>The product name.</summary>
+        public string HKV()
+        {
+            return cqVA.pqVB.YqDi;
+        }
+
+        /// <summary>The first update server (App.config UPDATE_URL1).</summary>
+        public string qKw()
+        {
+            return Convert.ToString(ConfigurationManager.AppSettings["UPDATE_URL1"]);
+        }
+
+        /// <summary>
+        /// The update servers to ask (App.config): all UPDATE_URL_COUNT of UPDATE_URL1, UPDATE_URL2...,
+        /// or the one a retry turns to.
+        /// </summary>
+        public List<string> UKm(pee.pex.eCheckForUpdateType checkType)
+        {
+            List<string> servers = new List<string>();
+            switch (checkType)
+            {
+                case pee.pex.eCheckForUpdateType.Check_All_Servers:
+                    int count;
+                    int.TryParse(Convert.ToString(ConfigurationManager.AppSettings["UPDATE_URL_COUNT"]), out count);
+                    for (int i = 1; i <= count; i++)
+                    {
+                        servers.Add(Convert.ToString(ConfigurationManager.AppSettings["UPDATE_URL" + i]));
+                    }
+                    break;
+                case pee.pex.eCheckForUpdateType.Check_Primary_Server:
+                    servers.Add(Convert.ToString(ConfigurationManager.AppSettings["UPDATE_URL1"]));
+                    break;
+                case pee.pex.eCheckForUpdateType.Check_Alternate_Server_1:
+                    servers.Add(Convert.ToString(ConfigurationManager.AppSettings["UPDATE_URL2"]));
+                    break;
+            }
+            return servers;
+        }
+
+        /// <summary>Which server an address is: the first of UKm is the primary one, any other an alternate.</summary>
+        public pee.pex.eCheckForUpdateType mKO(string serverUrl)
+        {
+            return UKm(pee.pex.eCheckForUpdateType.Check_All_Servers).FindIndex(url => string.Equals(url, serverUrl, StringComparison.OrdinalIgnoreCase)) == 0
+                ? pee.pex.eCheckForUpdateType.Check_Primary_Server
+                : pee.pex.eCheckForUpdateType.Check_Alternate_Server_1;
+        }
+
+        /// <summary>
+        /// What the check appends to a server's address: App.config ClientInfoFormat with the product
+        /// id ({0}), name ({1}) and installed database version ({2}); empty when there is none.
+        /// </summary>
+        public string lK1(string productCode, string productName, uint databaseVersion)
+        {
+            return string.Format(Convert.ToString(ConfigurationManager.AppSettings["ClientInfoFormat"]), productCode, Uri.EscapeDataString(productName), databaseVersion);
+        }
+
+        /// <summary>The folder updates are downloaded to, under the data folder.</summary>
+        public string gKg()
+        {
+            return Path.Combine(vKY(), "Updates");
+        }
+
+        /// <summary>The SHA-1 hash of a file in lower-case hex, as the version file gives it.</summary>
+        public string d0i(string filePath)
+        {
+            using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (SHA1 sha1 = SHA1.Create())
+            {
+                return BitConverter.ToString(sha1.ComputeHash(stream)).Replace("-", string.Empty).ToLower();
+            }
+        }
+
+        #endregion
     }
 }

@@ -120,6 +120,13 @@ namespace QPzH
             return drive.AvailableFreeSpace > 600L * 1024 * 1024;
         }
 
+        /// <summary>Whether the drive of the signature database has room for the given megabytes (the caches of an installed update).</summary>
+        public static bool NEWr(int megabytes)
+        {
+            DriveInfo drive = new DriveInfo(Path.GetPathRoot(new wCA.pCB().ajL()));
+            return drive.AvailableFreeSpace > (long)megabytes * 1024 * 1024;
+        }
+
         /// <summary>Whether the system drive has room for the signature database loaded for a scan (100 MB).</summary>
         public static bool wEWU()
         {

@@ -3,8 +3,8 @@ namespace c2K
     /// <summary>
     /// One product of the utility kit as the offers list names it: its name, text and icon, how its
     /// installation is found (registry key, default folder, program file, value name), where it
-    /// is installed from, and its licence and privacy pages. The offers come from the update
-    /// server (d3T.u3G.dnc), which is not at hand, so none is filled here.
+    /// is installed from, and its licence and privacy pages. The updater fills them from the
+    /// [productN] sections of Utility_kit.ini (d3T.u3G.Check_Utility_kit).
     /// </summary>
     public class i2c
     {
@@ -35,5 +35,19 @@ namespace c2K
         public string A20() { return EULA; }
 
         public string P20() { return PrivacyPolicy; }
+
+        public void yMn(string value) { description = value; }
+
+        public void Y05(string value) { iconPath = value; }
+
+        public void x0B(string value) { registryKeyPath = value; }
+
+        public void c0w(string value) { defaultFolder = value; }
+
+        public void h0q(string value) { programFile = value; }
+
+        public void o01(string value) { folderValueName = value; }
+
+        public void oMN(string value) { installUrl = value; }
     }
 }

@@ -523,7 +523,11 @@ namespace cqVA
         public static bool Iqts;
         public static bool KqW6;
         public static bool LqD7;
-        public static bool NqDX;
+        /// <summary>
+        /// The action centre (the utility kit) is shown: at start as the setup's showutk setting
+        /// says, then as the updater's reading of Utility_kit.ini finds (d3T.u3G.dnc).
+        /// </summary>
+        public static bool NqDX = Convert.ToString(DqVn("showutk", 0)) == "1";
         public static bool NqDc;
         public static bool Oqt5;
         public static bool PqDg;

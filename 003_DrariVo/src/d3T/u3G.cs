@@ -1,112 +1,2802 @@
-using hEj;
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Diagnostics;
+using DbType = pee.pex.eDbType;
+using System.Threading;
+using File = System.IO.File;
+using Trace = System.Diagnostics.Trace;
+using p9X;
+
 
 namespace d3T
 {
     /// <summary>
-    /// Stand-in for the updater of the program and its signature database, whose update server
-    /// is not at hand here. It keeps the handlers the screens register and the stop request; it
-    /// is never busy, the update check cannot reach the server, and installing ends at once with
-    /// the finished handler, nothing installed.
+    /// The program's updater: it asks the update servers (App.config UPDATE_URL1...) for the
+    /// version file, compares the program's and the signature database's versions with it,
+    /// downloads what is newer, checks each download's SHA-1 hash and installs it; it also reads
+    /// the utility kit's products (App.config UTILITY_KIT_URL) for the action centre.
     /// </summary>
     public class u3G
     {
-        public delegate void oqJX(string message, bool showProgress, bool success);
-        public delegate void QqJD(string message, bool showProgress);
-        public delegate void kqJt(PEC progress);
-        public delegate void sqJW(PEC progress, bool completed);
-        public delegate void wqJk(PEC status);
-        public delegate void cqJs(string message, bool showProgress);
+        private delegate void SetTextCallback(string text);
 
-        private oqJX finished;
-        private QqJD initialized;
-        private kqJt progress;
-        private sqJW downloadProgress;
-        private wqJk downloadStatus;
-        private cqJs install;
-        private bool stopRequested;
+        public delegate void wqJk(hEj.PEC oProgress);
 
-        /// <summary>State of the update at work; cleared when it is over.</summary>
-        public object u0E { get; set; }
+        public delegate void DownloadStatusHandler(int nNumber, pee.pex.eDownloadStatus enumStatus);
 
-        public void TnO(oqJX handler) { finished = handler; }
+        private delegate void SimpleCallback();
 
-        public void rn5(QqJD handler) { initialized = handler; }
+        public delegate void kqJt(hEj.PEC oProgress);
 
-        public void LnE(kqJt handler) { progress = handler; }
+        public delegate void QqJD(string sMessage, bool PrintInNewLine);
 
-        public void anv(sqJW handler) { downloadProgress = handler; }
+        public delegate void cqJs(string sMessage, bool PrintInNewLine);
 
-        public void hnf(wqJk handler) { downloadStatus = handler; }
+        public delegate void sqJW(hEj.PEC oProgress, bool PrintInNewLine);
 
-        public void jnI(cqJs handler) { install = handler; }
+        private delegate void FileProgressCallback(int filesRead, int totalFiles);
 
-        /// <summary>Asks an update at work to stop (true), or clears that request (false).</summary>
-        public void mnn(bool stop)
+        public delegate void oqJX(string sMessage, bool PrintInNewLine, bool bSuccess);
+
+        #region Events
+
+        public event QqJD AppendTextUpdate;
+
+        public event kqJt UpdateProgress;
+
+        public event sqJW SleepLock;
+
+        public event wqJk DownloadProgress;
+
+        public event oqJX UpdateFinished;
+
+        public event cqJs CompleteProgress;
+
+        // The handlers the screens attach, one event each.
+        public void TnO(oqJX handler) { UpdateFinished += handler; }
+
+        public void rn5(QqJD handler) { AppendTextUpdate += handler; }
+
+        public void LnE(kqJt handler) { UpdateProgress += handler; }
+
+        public void anv(sqJW handler) { SleepLock += handler; }
+
+        public void hnf(wqJk handler) { DownloadProgress += handler; }
+
+        public void jnI(cqJs handler) { CompleteProgress += handler; }
+
+        #endregion
+
+        #region SetGet
+
+        public string DatabaseDate
         {
-            stopRequested = stop;
+            get { return _sDatabaseDate; }
+            set { _sDatabaseDate = value; }
         }
 
-        /// <summary>True when the last update was stopped, so its end message is not shown.</summary>
+        public string DownloadFolder
+        {
+            get { return _sDownloadDir; }
+            set { _sDownloadDir = value; }
+        }
+
+        public string ServerUrl
+        {
+            get { return _sServerUrl; }
+            set { _sServerUrl = value; }
+        }
+
+        public string UpdateQuery
+        {
+            get { return _sUpdateQuery; }
+            set { _sUpdateQuery = value; }
+        }
+
+        public uint DatabaseVersion
+        {
+            get { return _uDatabaseVersion; }
+            set { _uDatabaseVersion = value; }
+        }
+
+        public string ProductName
+        {
+            get
+            {
+                return _ProductName;
+            }
+            set
+            {
+                _ProductName = value;
+            }
+        }
+
+        public string ProductCode
+        {
+            get { return _sProductCode; }
+            set { _sProductCode = value; }
+        }
+
+        public string Tag
+        {
+            get { return _sTag; }
+            set { _sTag = value; }
+        }
+
+        public int Level
+        {
+            get { return _iLevel; }
+            set { _iLevel = value; }
+        }
+
+        public string Note
+        {
+            get { return _sNote; }
+            set { _sNote = value; }
+        }
+
+        /// <summary>Asks the update at work to stop (true), or clears that request (false).</summary>
+        public void mnn(bool value)
+        {
+            _bStop = value;
+        }
+
+        /// <summary>True when the update was asked to stop.</summary>
         public bool Bn3()
         {
-            return stopRequested;
+            return _bStop;
         }
 
-        /// <summary>True while an update runs.</summary>
+        /// <summary>True while the download is paused.</summary>
         public bool znx()
         {
-            return false;
+            return _bPaused;
         }
 
-        /// <summary>
-        /// Asks the update server for a new signature database or program; the server is not at
-        /// hand, so the answer is always ConnectionError and nothing is installed.
-        /// </summary>
-        public pee.pex.eUpdateStatus C3A(bool showProgressBar)
+        #endregion
+
+        #region Private_Members
+        private string _sServerUrl;
+        private string _sUpdateQuery;
+        private uint _uDatabaseVersion;
+        private string _ProductName;
+        private string _sProductCode;
+        private string _sTag;
+        private int _iLevel;
+        private string _sNote;
+        private bool _bStop;
+        private bool _bPaused;
+        private string _sDownloadDir;
+        private string _sDatabaseDate;
+        #endregion
+
+        // How often the servers are asked and the downloads tried, the pause between tries (ms), how
+        // long a fetched version file is used again (minutes), how many incremental database updates
+        // are installed one by one before the merged one ([mdatabase]) replaces them, and the
+        // download addresses tried since the last download that succeeded.
+        private const int CheckRounds = 3;
+        private const int RetryWait = 2000;
+        private const int CheckCacheMinutes = 5;
+        private const int UpdateRetries = 2;
+        private const int DownloadRetries = 3;
+        private const int MaxIncrementalUpdates = 5;
+        private List<string> triedUrls = new List<string>();
+
+        private long m_iBytes = 0; //downloaded bytes
+        private long m_lFailedBytes = 0;
+        private string _sOfflineDir = string.Empty;
+        private Thread _threadScan = null;
+        private int m_iprogreese = 0;
+
+        public List<h9N> COffer = new List<h9N>();
+
+        public O0X.M0N Communicator = new O0X.M0N();
+
+        public e0m.W01 m_DBSqlite = new e0m.W01();
+
+        public pYx.cYD m_DBHandler = new pYx.cYD();
+
+        public gDm.xDq Securebin = new gDm.xDq();
+
+        public ExtractFiles.Extract objeScan = new ExtractFiles.Extract();
+
+        public Fuf.Cuy CoreFunction = new Fuf.Cuy();
+
+        #region Structures
+        private Dictionary<int, List<ulong>> dictMD5 = null;
+
+        private Dictionary<int, List<ulong>> dictSignature = null;
+
+        private Dictionary<int, List<ulong>> dictFilePath = null;
+
+        private Dictionary<int, List<ulong>> dictFolder = null;
+
+        private Dictionary<int, List<string>> dictCookies = null;
+
+        private Dictionary<int, List<string>> dictRegistry = null;
+
+        private Dictionary<int, List<ulong>> dictDigitalSign = null;
+
+        private Dictionary<int, List<ulong>> dictSetupSign = null;
+
+        private Dictionary<int, List<string>> dictStrSetup = null;
+
+        #endregion
+
+        #region Optional_Structure
+
+        private Dictionary<int, List<ulong>> dictOptMD5 = null;
+
+        private Dictionary<int, List<ulong>> dictOptFileSignature = null;
+
+        private Dictionary<int, List<ulong>> dictOptFolder = null;
+
+        private Dictionary<int, List<ulong>> dictOptFilePath = null;
+
+        private Dictionary<int, List<string>> dictOptRegistry = null;
+
+        private Dictionary<int, List<string>> dictOptCookies = null;
+
+        private Dictionary<int, List<ulong>> dictOptDigitalSign = null;
+
+        private Dictionary<int, List<ulong>> dictOptSetupSign = null;
+
+        private Dictionary<int, List<string>> dictOptStrSetup = null;
+
+        private Dictionary<int, List<string>> dictOptSFilePath = null;
+
+        private Dictionary<int, List<string>> dictSOptFilePath = null;
+
+        #endregion
+
+        public hEj.PEC u0E = null;
+
+        public bool ShowProgress = true;
+
+        public List<UpdateCheckInfo> LastUpdated = new List<UpdateCheckInfo>();
+
+        public bno.gnH N0O = null;
+
+        public u3G()
         {
-            return pee.pex.eUpdateStatus.ConnectionError;
+            #region Initialize structures
+            dictMD5 = new Dictionary<int, List<ulong>>();
+            dictSignature = new Dictionary<int, List<ulong>>();
+            dictFilePath = new Dictionary<int, List<ulong>>();
+            dictFolder = new Dictionary<int, List<ulong>>();
+            dictCookies = new Dictionary<int, List<string>>();
+            dictRegistry = new Dictionary<int, List<string>>();
+            dictDigitalSign = new Dictionary<int, List<ulong>>();
+            dictSetupSign = new Dictionary<int, List<ulong>>();
+            dictStrSetup = new Dictionary<int, List<string>>();
+            dictOptMD5 = new Dictionary<int, List<ulong>>();
+            dictOptFileSignature = new Dictionary<int, List<ulong>>();
+            dictOptFolder = new Dictionary<int, List<ulong>>();
+            dictOptFilePath = new Dictionary<int, List<ulong>>();
+            dictOptRegistry = new Dictionary<int, List<string>>();
+            dictOptCookies = new Dictionary<int, List<string>>();
+            dictOptDigitalSign = new Dictionary<int, List<ulong>>();
+            dictOptSetupSign = new Dictionary<int, List<ulong>>();
+            dictOptStrSetup = new Dictionary<int, List<string>>();
+            dictOptSFilePath = new Dictionary<int, List<string>>();
+            #endregion
+
+            m_DBSqlite.OpenDatabase(Path.GetDirectoryName(l6g.S6p.h6s(DbType.Spyware)), Path.GetFileName(l6g.S6p.h6s(DbType.Spyware)), true, false);
+
+            _sProductCode = Communicator.tKR();
+            _ProductName = Communicator.HKV();
+            _sServerUrl = Communicator.qKw();
+            GetDatabaseVersionDetails(out _uDatabaseVersion, out _sDatabaseDate);
+            wkC.gk2.EsQ = (int)_uDatabaseVersion;
+            _sUpdateQuery = Communicator.lK1(_sProductCode, _ProductName, _uDatabaseVersion);
+            _sDownloadDir = Communicator.gKg();
+            _sOfflineDir = "ARCHIVE_PASSWORD_PLACEHOLDER";
+
+            _bPaused = false;
+            _bStop = false;
+            LastUpdated.Clear();
         }
 
-        /// <summary>The check as the main window starts it (program and database alike).</summary>
-        public pee.pex.eUpdateStatus T3b(bool showProgressBar, bool checkProgram)
+        public bool GetDatabaseVersionDetails(out uint iInstalledDatabaseVersion, out string strDate)
         {
-            return C3A(showProgressBar);
+            var bDatabaseVersionExists = false;
+            iInstalledDatabaseVersion = 0;
+            strDate = vqdk.IqdW.LoadString("IDS_SE_NODB");
+            try
+            {
+                if (m_DBSqlite.doesTableExist("databasedetails"))
+                {
+                    iInstalledDatabaseVersion = m_DBSqlite.GetMax("databasedetails", "version");
+                    if (iInstalledDatabaseVersion != 0)
+                    {
+                        var objDataSet = m_DBSqlite.SelectData("select  cast(Max(databaseDate) as varchar) as  databasedate from databasedetails where version = " + _uDatabaseVersion);
+                        if (objDataSet.Tables.Count > 0 && objDataSet.Tables[0].Rows.Count > 0)
+                        {
+                            strDate = objDataSet.Tables[0].Rows[0]["databasedate"].ToString();
+                        }
+                        objDataSet.Dispose();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb(string.Format("{0}|GetDatabaseVersionDetails()|Error:{1}",
+                    this, ex.Message));
+            }
+            return bDatabaseVersionExists;
+        }
+
+        public pee.pex.eUpdateStatus C3A(bool process = true)
+        {
+            ShowProgress = true;
+            var updatestatus = T3b(ShowProgress, process);
+            return updatestatus;
         }
 
         /// <summary>The check the main window runs in the background at start; its answer is not kept.</summary>
         public void Q3C()
         {
-            C3A(false);
+            C3A();
         }
 
-        /// <summary>Fetches the offers of the utility kit from the server: none here.</summary>
+        public pee.pex.eUpdateStatus T3b(bool prompt, bool process = true)
+        {
+            var updatestatus = CheckForUpdate4(prompt, pee.pex.eCheckForUpdateType.Check_All_Servers, process);
+            return updatestatus;
+        }
+
+        public pee.pex.eUpdateStatus CheckForUpdate5(bool prompt)
+        {
+            try
+            {
+                if (AppendTextUpdate != null && prompt)
+                {
+                    AppendTextUpdate(vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE"),
+                        true);
+                }
+                COffer.Clear();
+                GetDatabaseVersionDetails(out _uDatabaseVersion, out _sDatabaseDate);
+                _sUpdateQuery = Communicator.lK1(_sProductCode, _ProductName, _uDatabaseVersion);
+                var strUpdateContents = string.Empty;
+                var bStatus = DownloadWebPage(_sServerUrl + _sUpdateQuery, out strUpdateContents);
+                if (!bStatus)
+                {
+                    if (UpdateFinished != null && prompt)
+                    {
+                        UpdateFinished(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"),
+                            true, false);
+                    }
+                    return pee.pex.eUpdateStatus.ConnectionError;
+                }
+                var strUpdatepath = Path.Combine(Communicator.vKY(),
+                    "Update.ini");
+
+                var fs = new FileStream(strUpdatepath,
+                    FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                var sw = new StreamWriter(fs);
+                sw.Write(strUpdateContents.ToLower());
+                sw.Close();
+                fs.Close();
+
+                var strVersion = string.Empty;
+                strVersion = AqsZ.LqsN.QqsG("application", "program_version",
+                    strUpdatepath);
+                if (!string.IsNullOrEmpty(strVersion))
+                {
+                    var objoDetails = new h9N();
+                    objoDetails.J9k(
+                        AqsZ.LqsN.QqsG("application", "program_url", strUpdatepath));
+                    objoDetails.TotalSize = Convert.ToInt32(
+                        AqsZ.LqsN.QqsG("application", "program_size", strUpdatepath));
+                    objoDetails.in2(Convert.ToString(AqsZ.LqsN.QqsG("application", "hash", strUpdatepath)));
+                    objoDetails.Wnr(Convert.ToInt32(
+                        AqsZ.LqsN.QqsG("application", "open_browser", strUpdatepath)));
+                    objoDetails.knU((int)pee.pex.eUpdateType.Application);
+                    objoDetails.tn5(1);
+
+                    var strFileName = objoDetails.S9G().Substring(objoDetails.S9G().LastIndexOf("/") + 1);
+                    if (!Directory.Exists(_sDownloadDir))
+                    {
+                        Directory.CreateDirectory(_sDownloadDir);
+                    }
+                    objoDetails.x9c(Path.Combine(_sDownloadDir,
+                        strFileName));
+                    objoDetails.J9t(strFileName);
+
+                    COffer.Add(objoDetails);
+                    objoDetails = null;
+
+                }
+                else
+                {
+
+                    var iCount = 0;
+                    int.TryParse(
+                        AqsZ.LqsN.QqsG("database", "updatecount",
+                            strUpdatepath), out iCount);
+
+                    if (iCount > 0)
+                    {
+                        for (var i = 0; i < iCount; i++)
+                        {
+                            var I = (i + 1);
+                            var objoDetails = new h9N();
+                            objoDetails.J9k(
+                                AqsZ.LqsN.QqsG("database", I + "",
+                                    strUpdatepath));
+                            objoDetails.TotalSize = Convert.ToInt32(
+                                AqsZ.LqsN.QqsG("database", "size" + I,
+                                    strUpdatepath));
+                            objoDetails.knU(
+                                Convert.ToInt32(
+                                    AqsZ.LqsN.QqsG("database",
+                                        "completedatabase" + I,
+                                        strUpdatepath)));
+                            objoDetails.in2(Convert.ToString(
+                                AqsZ.LqsN.QqsG("database", "hash" + I,
+                                    strUpdatepath)));
+                            objoDetails.tn5(I);
+                            var strFileName = string.Empty;
+                            strFileName = objoDetails.S9G().Substring(objoDetails.S9G().LastIndexOf("/") + 1);
+                            if (!Directory.Exists(_sDownloadDir))
+                            {
+                                Directory.CreateDirectory(_sDownloadDir);
+                            }
+                            objoDetails.x9c(Path.Combine(_sDownloadDir,
+                                strFileName));
+                            objoDetails.J9t(strFileName);
+                            COffer.Add(objoDetails);
+                            objoDetails = null;
+                        }
+                    }
+                }
+
+                if (COffer.Count > 0)
+                {
+                    if (COffer[0].cnu() == (int)pee.pex.eUpdateType.Application)
+                    {
+                        if (COffer[0].qnI() == 1)
+                        {
+                            return pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser;
+                        }
+                        return pee.pex.eUpdateStatus.NewAppUpdateAvailable;
+                    }
+                    return pee.pex.eUpdateStatus.NewUpdateAvailable;
+                }
+                else
+                {
+                    if (UpdateFinished != null && prompt)
+                    {
+                        UpdateFinished(vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DEFINITION"),
+                            true, true);
+                    }
+                    return pee.pex.eUpdateStatus.UptoDate;
+                }
+            }
+            catch (Exception e)
+            {
+                Communicator.nKb("CheckForUpdate()|" + e.Message);
+                return pee.pex.eUpdateStatus.ConnectionError;
+            }
+        }
+
+        public bool GetLastModifiedIniTime(out string content)
+        {
+            content = string.Empty;
+            var retstatus = false;
+            try
+            {
+                if (LastUpdated.Count > 0)
+                {
+                    DateTime dateTimeNow = DateTime.Now;
+                    TimeSpan timeDiffrence = dateTimeNow.Subtract(LastUpdated[0].CheckedTime);
+                    if (timeDiffrence.TotalMinutes < CheckCacheMinutes)
+                    {
+                        content = LastUpdated[0].Content;
+                        retstatus = true;
+                    }
+                    else
+                    {
+                        LastUpdated.Clear();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("GetLastModifiedIniTime()|" + ex.Message);
+            }
+            return retstatus;
+        }
+
+        public WebResponse DownloadFromWebWithZeroCache(Uri address, int nTimeout)
+        {
+            WebRequest request = WebRequest.Create(address);
+
+            request.Proxy = WebRequest.DefaultWebProxy;
+
+            if (nTimeout > 0)
+                request.Timeout = nTimeout;
+
+            System.Net.Cache.HttpRequestCachePolicy noCachePolicy = new System.Net.Cache.HttpRequestCachePolicy(System.Net.Cache.HttpRequestCacheLevel.NoCacheNoStore);
+            request.CachePolicy = noCachePolicy;
+
+            WebResponse response = request.GetResponse();
+            Console.WriteLine("IsFromCache? {0}", response.IsFromCache);
+            return response;
+        }
+
+        public pee.pex.eUpdateStatus CheckForUpdate4(bool prompt, pee.pex.eCheckForUpdateType eCheckUpdateType, bool process = true)
+        {
+            try
+            {
+                if (AppendTextUpdate != null && prompt)
+                {
+                    AppendTextUpdate(vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE"),
+                        true);
+                }
+                COffer.Clear();
+                GetDatabaseVersionDetails(out _uDatabaseVersion, out _sDatabaseDate);
+                _sUpdateQuery = Communicator.lK1(_sProductCode, _ProductName, _uDatabaseVersion);
+                var strUpdateContents = string.Empty;
+                var lstSrvURL = Communicator.UKm(eCheckUpdateType);
+                bool updStatus = GetLastModifiedIniTime(out strUpdateContents);
+                if (!updStatus)
+                {
+                    for (int iOuter = 0; iOuter < CheckRounds; iOuter++)
+                    {
+                        foreach (string sServer in lstSrvURL)
+                        {
+                            if (DownloadWebPage(sServer + _sUpdateQuery, out strUpdateContents))
+                            {
+                                LastUpdated.Clear();
+                                LastUpdated.Add(new UpdateCheckInfo() { IsSuccess = true, ServerUrl = sServer, Content = strUpdateContents, CheckedTime = DateTime.Now });
+                                updStatus = true;
+                                break;
+                            }
+                        }
+                        if (updStatus)
+                        {
+                            break;
+                        }
+                        Thread.Sleep(RetryWait);
+                    }
+                }
+                if (!updStatus)
+                {
+                    if (UpdateFinished != null && prompt)
+                    {
+                        UpdateFinished(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"),
+                            true, false);
+                    }
+                    return pee.pex.eUpdateStatus.ConnectionError;
+                }
+                var strUpdatepath = Path.Combine(Communicator.vKY(),
+                    "Update.ini");
+
+                var fs = new FileStream(strUpdatepath,
+                    FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                var sw = new StreamWriter(fs);
+                sw.Write(strUpdateContents.ToLower());
+                sw.Close();
+                fs.Close();
+
+                int _IsLegacy = 0;
+                if (int.TryParse(AqsZ.LqsN.QqsG("updatetype", "checkwitholdversion",
+                    strUpdatepath), out _IsLegacy) && _IsLegacy == 1)
+                {
+                    return CheckForUpdate5(prompt);
+                }
+
+
+                var strVersion = string.Empty;
+                strVersion = AqsZ.LqsN.QqsG("application", "program_version",
+                    strUpdatepath);
+                var Isnosystemupdate = new Version(wkC.gk2.Sk5());
+                var NewAppversionExists = new Version(string.IsNullOrEmpty(strVersion) ? "1.0.0.0" : strVersion);
+                cqVA.pqVB.Wqth = Convert.ToString(NewAppversionExists);
+                var NGAppfrmtx = AqsZ.LqsN.QqsG("application", "ngfrmntfr", strUpdatepath);
+                if (!string.IsNullOrEmpty(NGAppfrmtx))
+                {
+                    cqVA.pqVB.PqDg = NGAppfrmtx == "1";
+                }
+                N0O = ReadPhoneSection(strUpdatepath);
+
+                if ((NewAppversionExists > Isnosystemupdate) && process)
+                {
+                    var objoDetails = new h9N();
+                    objoDetails.J9k(
+                        AqsZ.LqsN.QqsG("application", "program_url", strUpdatepath));
+                    objoDetails.TotalSize = Convert.ToInt32(
+                        AqsZ.LqsN.QqsG("application", "program_size", strUpdatepath));
+                    objoDetails.in2(Convert.ToString(AqsZ.LqsN.QqsG("application", "hash", strUpdatepath)));
+                    objoDetails.Wnr(Convert.ToInt32(
+                        AqsZ.LqsN.QqsG("application", "open_browser", strUpdatepath)));
+                    var isMandatory = 0;
+                    int.TryParse(AqsZ.LqsN.QqsG("application", "is_mandatory", strUpdatepath), out isMandatory);
+                    objoDetails.mnv(isMandatory);
+                    objoDetails.knU((int)pee.pex.eUpdateType.Application);
+                    objoDetails.tn5(1);
+
+                    var strFileName = objoDetails.S9G().Substring(objoDetails.S9G().LastIndexOf("/") + 1);
+                    if (!Directory.Exists(_sDownloadDir))
+                    {
+                        Directory.CreateDirectory(_sDownloadDir);
+                    }
+                    objoDetails.x9c(Path.Combine(_sDownloadDir,
+                        strFileName));
+                    objoDetails.J9t(strFileName);
+                    COffer.Add(objoDetails);
+                    objoDetails = null;
+
+                }
+                else
+                {
+                    var iCount = 0;
+                    int.TryParse(
+                        AqsZ.LqsN.QqsG("cdatabase", "updatecount",
+                            strUpdatepath), out iCount);
+                    if (iCount > 0)
+                    {
+                        var iOfflineDBVer = Convert.ToInt32(AqsZ.LqsN.QqsG("cdatabase", "version",
+                                    strUpdatepath));
+                        cqVA.pqVB.dqtv = iOfflineDBVer.ToString();
+                        if (iOfflineDBVer > wkC.gk2.EsQ)
+                        {
+                            var objoDetails = GetDetailsFromIni("cdatabase", strUpdatepath,
+                                                    pee.pex.eUpdateType.CompleteDatabase, 0, 1);
+                            COffer.Add(objoDetails);
+                        }
+                    }
+
+
+                    try
+                    {
+                        int iOptiCount = 0;
+                        int.TryParse(
+                            AqsZ.LqsN.QqsG("odatabase", "updatecount",
+                            strUpdatepath), out iOptiCount);
+                        if (iOptiCount > 0)
+                        {
+                            var iOptiOfflineDBVer = Convert.ToInt32(AqsZ.LqsN.QqsG("odatabase", "version",
+                                        strUpdatepath));
+                            var objoDetails = GetDetailsFromIni("odatabase", strUpdatepath,
+                                                pee.pex.eUpdateType.OptionalUpdate, 0, 1);
+                            if (!CheckDownloadedUpdate(objoDetails))
+                            {
+                                try
+                                {
+                                    if (File.Exists(objoDetails.Q9i()))
+                                    {
+                                        File.Delete(objoDetails.Q9i());
+                                    }
+                                }
+                                catch (Exception ex)
+                                {
+                                    Communicator.nKb("CheckForUpdate()|unable to delete optional update file error : " + ex);
+                                }
+                                COffer.Add(objoDetails);
+                            }
+                        }
+                    }
+                    catch(Exception ex)
+                    {
+                        Communicator.nKb("CheckForUpdate()|optional update check failed " + ex);
+                    }
+
+
+                    int iCount1 = 0;
+                    int.TryParse(
+                        AqsZ.LqsN.QqsG("database", "updatecount",
+                            strUpdatepath), out iCount1);
+                    if (iCount1 > 0)
+                    {
+
+                        for (int i = 0; i < iCount1; i++)
+                        {
+                            var I = (i + 1);
+                            h9N objoDetails = GetDetailsFromIni("database", strUpdatepath,
+                                                    pee.pex.eUpdateType.Inc_Merged_Database, I, COffer.Count + 1);
+                            COffer.Add(objoDetails);
+
+                            if (objoDetails != null)
+                            {
+                                int iIncDBVer = objoDetails.wnV();
+                                cqVA.pqVB.dqtv = iIncDBVer.ToString();
+                            }
+                            objoDetails = null;
+                        }
+                        COffer.RemoveAll(x => x.wnV() <= wkC.gk2.EsQ && x.cnu() != (int)pee.pex.eUpdateType.OptionalUpdate);
+
+                        if (COffer.Count == 0)
+                        {
+                            if (UpdateFinished != null && prompt)
+                            {
+                                UpdateFinished(vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DEFINITION"),
+                               true, true);
+                            }
+                            return pee.pex.eUpdateStatus.UptoDate;
+                        }
+
+                        if (COffer.Count(x => x.cnu() == (int)pee.pex.eUpdateType.Inc_Merged_Database) > MaxIncrementalUpdates)
+                        {
+
+                            var intCmplteDBVer = 0;
+                            int.TryParse(
+                           AqsZ.LqsN.QqsG("mdatabase", "updatecount",
+                               strUpdatepath), out intCmplteDBVer);
+                            if (intCmplteDBVer > 0)
+                            {
+                                intCmplteDBVer = Convert.ToInt32(AqsZ.LqsN.QqsG("mdatabase", "version",
+                                               strUpdatepath));
+
+                                var i = COffer.FindIndex(x => x.wnV() == intCmplteDBVer);
+                                if (i > -1)
+                                {
+                                    COffer[i] = GetDetailsFromIni("mdatabase", strUpdatepath,
+                                                        pee.pex.eUpdateType.Inc_Merged_Database, 0, 2);
+                                    COffer.RemoveAll(x => (x.wnV() < intCmplteDBVer && x.cnu() == (int)pee.pex.eUpdateType.Inc_Merged_Database));
+                                }
+                                else
+                                {
+                                    COffer.RemoveAll(x => (x.wnV() < intCmplteDBVer && x.cnu() == (int)pee.pex.eUpdateType.Inc_Merged_Database));
+                                    COffer.Add(GetDetailsFromIni("mdatabase", strUpdatepath,
+                                                        pee.pex.eUpdateType.Inc_Merged_Database, 0, COffer.Count + 1));
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        if (COffer.Count == 0)
+                        {
+                            if (UpdateFinished != null && prompt)
+                            {
+                                UpdateFinished(vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DEFINITION"),
+                               true, true);
+                            }
+                            return pee.pex.eUpdateStatus.UptoDate;
+                        }
+                    }
+                }
+
+                if (COffer.Count > 0)
+                {
+                    if (COffer[0].cnu() == (int)pee.pex.eUpdateType.Application)
+                    {
+                        if (COffer[0].qnI() == 1)
+                        {
+                            return (COffer[0].Vn8() == 1) ? pee.pex.eUpdateStatus.IsRunningNewAppUpDateOpenBrowser : pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser;
+                        }
+                        return (COffer[0].Vn8() == 1) ? pee.pex.eUpdateStatus.IsRunningNewAppUpdateAvailable : pee.pex.eUpdateStatus.NewAppUpdateAvailable;
+                    }
+                    return pee.pex.eUpdateStatus.NewUpdateAvailable;
+                }
+            }
+            catch (Exception e)
+            {
+                Communicator.nKb("CheckForUpdate()|" + e.Message);
+                return pee.pex.eUpdateStatus.ConnectionError;
+            }
+            return pee.pex.eUpdateStatus.ConnectionError;
+        }
+
+        public bno.gnH ReadPhoneSection(string getInifilePath)
+        {
+            bno.gnH objOfferInItem = null;
+
+            try
+            {
+                objOfferInItem = new bno.gnH();
+                IniStorage.IniFile objIni = new IniStorage.IniFile(getInifilePath);
+                objOfferInItem.FnX(Convert.ToString(objIni.IniReadValue("telno", "telno")));
+                var arrnosplit = objIni.GetSectionValuesAsList("telnolist").Select(x => x.Value).ToList();
+                if (arrnosplit.Count > 0)
+                {
+                    objOfferInItem.dnA(new Dictionary<string, string>());
+
+                    arrnosplit.ForEach(delegate(string strrecord)
+                    {
+                        if (strrecord.IndexOf(":") > -1)
+                        {
+                            string[] strTelno = strrecord.Split(new char[] {':'});
+                            if (!objOfferInItem.Bnt().ContainsKey(strTelno[0]))
+                            {
+                                objOfferInItem.Bnt().Add(strTelno[0], strTelno[1]);
+                            }
+                        }
+                    });
+                }
+
+                var strTelnumber = Convert.ToString(objIni.IniReadValue("source", wkC.gk2.MXn()));
+                if (!string.IsNullOrEmpty(strTelnumber))
+                {
+                    objOfferInItem.FnX((strTelnumber));
+                }
+
+                var iIsShowTelNum = 0;
+                if (int.TryParse(objIni.IniReadValue("application", "istelnoneeded"), out iIsShowTelNum))
+                {
+                    objOfferInItem.vnf(iIsShowTelNum);
+                }
+                var iNumbershow = 0;
+                if (int.TryParse(objIni.IniReadValue("application", "isshownumberinregver"), out iNumbershow))
+                {
+                    objOfferInItem.qnQ(iNumbershow);
+                }
+                var iTrialshow = 0;
+                if (int.TryParse(objIni.IniReadValue("application", "isshownumberintrialver"), out iTrialshow))
+                {
+                    objOfferInItem.XjW(iTrialshow);
+                }
+                var tbmoviebehav = 0;
+                if (int.TryParse(objIni.IniReadValue("application", "tbmovtoregtbatactnow"), out tbmoviebehav))
+                {
+                    objOfferInItem.hjb(tbmoviebehav);
+                }
+                var RandomURLList = 0;
+                if (int.TryParse(objIni.IniReadValue("application", "rndng"), out RandomURLList))
+                {
+                    objOfferInItem.iju(RandomURLList);
+                }
+                int iOfferNotify = 0;
+                if (int.TryParse(objIni.IniReadValue("application", "isnprc"), out iOfferNotify))
+                {
+                    objOfferInItem.qjI(iOfferNotify);
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("ReadPhoneSection()|" + ex.Message);
+            }
+            return objOfferInItem;
+        }
+
+        public bool UpdateTelephoneNo(bno.gnH objOfferInItem)
+        {
+            bool retstatus = false;
+            try
+            {
+                #region Check language en, return false otherwise
+
+                if (gqNH.AqN5.rqZp().bqZC() != "en")
+                {
+                    return false;
+                }
+
+                if (objOfferInItem == null)
+                {
+                    return false;
+                }
+                #endregion
+
+                string strTelnumber = string.Empty;
+                var TelnumberFromRegistry = Convert.ToString(wkC.gk2.LkM("TELNO", string.Empty));
+
+                if (string.IsNullOrEmpty(TelnumberFromRegistry))
+                {
+                    strTelnumber = objOfferInItem.DnN();
+                }
+                else
+                {
+                    strTelnumber = objOfferInItem.DnN();
+
+                    if (objOfferInItem.Bnt() != null && objOfferInItem.Bnt().Count > 0 && objOfferInItem.Bnt().ContainsKey(TelnumberFromRegistry))
+                    {
+                        strTelnumber = objOfferInItem.Bnt()[TelnumberFromRegistry];
+                    }
+
+                }
+
+                if (!string.IsNullOrEmpty(strTelnumber) && TelnumberFromRegistry != strTelnumber)
+                {
+                    retstatus = true;
+                    wkC.gk2.Fkv("TELNO", strTelnumber, Microsoft.Win32.RegistryValueKind.String);
+                    wkC.gk2.pkQ("TELNO", strTelnumber, Microsoft.Win32.RegistryValueKind.String);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("UpdateTelephoneNo()|" + ex.Message);
+            }
+            return retstatus;
+        }
+
+        public h9N GetDetailsFromIni(string strSectionName, string iniPath, pee.pex.eUpdateType eUpdateType, int vercount, int level)
+        {
+            var objoDetails = new h9N();
+            try
+            {
+                objoDetails.fnR(Convert.ToInt32(
+                                    AqsZ.LqsN.QqsG(strSectionName,
+                                                    "version" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath)));
+                objoDetails.J9k (AqsZ.LqsN.QqsG(strSectionName,
+                                                    "url" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath));
+                objoDetails.TotalSize = Convert.ToInt32(AqsZ.LqsN.QqsG(strSectionName,
+                                                    "size" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath));
+                objoDetails.knU((int)eUpdateType);
+
+                objoDetails.in2(Convert.ToString(AqsZ.LqsN.QqsG(strSectionName,
+                                                    "hash" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath)));
+
+                objoDetails.tn5(level);
+                var strFileName = string.Empty;
+                strFileName = objoDetails.S9G().Substring(objoDetails.S9G().LastIndexOf("/") + 1);
+                if (!Directory.Exists(_sDownloadDir))
+                {
+                    Directory.CreateDirectory(_sDownloadDir);
+                }
+                objoDetails.x9c(Path.Combine(_sDownloadDir,
+                    strFileName));
+                objoDetails.J9t(strFileName);
+
+                if (!string.IsNullOrEmpty(AqsZ.LqsN.QqsG(strSectionName, "randomurl", iniPath)))
+                {
+                    objoDetails.NnO(AqsZ.LqsN.QqsG(strSectionName,
+                                                    "url1", iniPath));
+                    objoDetails.xn3(AqsZ.LqsN.QqsG(strSectionName,
+                                                    "url2", iniPath));
+                    objoDetails.On0(AqsZ.LqsN.QqsG(strSectionName,
+                                                    "url3", iniPath));
+                    objoDetails.RandomURL = Convert.ToInt16(AqsZ.LqsN.QqsG(strSectionName,
+                                                    "RandomURL", iniPath));
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("GetDetailsFromINI()|" + ex.Message);
+            }
+            return objoDetails;
+        }
+
+        public bool F3P()
+        {
+            bool bStatus = false;
+            try
+            {
+                if (u0E == null)
+                {
+                    u0E = new hEj.PEC();
+                }
+
+                pee.pex.eDownloadStatus downloadStatus;
+                pee.pex.eCheckForUpdateType eCheckUpdateType = (LastUpdated.Count <= 0) ? pee.pex.eCheckForUpdateType.Check_All_Servers : Communicator.mKO(LastUpdated[0].ServerUrl);
+                if (COffer.Count > 0)
+                {
+                    if (COffer[0].qnI() == 1)
+                    {
+                        Process.Start(COffer[0].S9G());
+                        bStatus = true;
+                    }
+                    else
+                    {
+                        bool retryForUpdate = false;
+                        for (int updRetryCont = 1; updRetryCont <= UpdateRetries; updRetryCont++)
+                        {
+                            for (int iRetryCont = 0; iRetryCont < DownloadRetries; iRetryCont++)
+                            {
+                                if (COffer.Count == 0)
+                                {
+                                    bStatus = false;
+                                    retryForUpdate = true;
+                                    break;
+                                }
+                                downloadStatus = DownloadUpdates2();
+                                if (u0E == null)
+                                {
+                                    u0E = new hEj.PEC();
+                                }
+                                switch (downloadStatus)
+                                {
+                                    case pee.pex.eDownloadStatus.DownloadSucessFull:
+                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
+                                        bStatus = true;
+                                        retryForUpdate = false;
+                                        break;
+                                    case pee.pex.eDownloadStatus.DownloadAborted:
+                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
+                                        retryForUpdate = false;
+                                        bStatus = false;
+                                        break;
+                                    case pee.pex.eDownloadStatus.DownloadError:
+                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
+                                        retryForUpdate = true;
+                                        bStatus = false;
+                                        break;
+                                    case pee.pex.eDownloadStatus.PartialDownload:
+                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
+                                        retryForUpdate = true;
+                                        bStatus = false;
+                                        break;
+                                    case pee.pex.eDownloadStatus.InstallError:
+                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
+                                        retryForUpdate = false;
+                                        bStatus = false;
+                                        break;
+                                    case pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace:
+                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
+                                        Communicator.nKb("StartDownloadUpdates()|DownloadFailed_LowDiskSpace :" + u0E.gE3());
+                                        retryForUpdate = false;
+                                        break;
+                                }
+                                u0E.mEE(true);
+                                if (retryForUpdate)
+                                {
+                                    Communicator.nKb("StartDownloadUpdates()|retrying download update retry no :" + iRetryCont);
+                                    Thread.Sleep(RetryWait);
+                                    continue;
+                                }
+                                break;
+                            }
+                            triedUrls = new List<string>();
+                            if (retryForUpdate == true && bStatus == false)
+                            {
+                                if (updRetryCont < UpdateRetries)
+                                {
+                                    Communicator.nKb("StartDownloadUpdates()|retrying check for update from alternate url : " + ((updRetryCont % 2 != 0) ? pee.pex.eCheckForUpdateType.Check_Alternate_Server_1 : pee.pex.eCheckForUpdateType.Check_Primary_Server));
+                                    try
+                                    {
+                                        eCheckUpdateType = UpdateAppTypeForNextLoop(eCheckUpdateType);
+                                        if (LastUpdated.Count > 0)
+                                        {
+                                            DateTime dateTimeNow = DateTime.Now;
+                                            TimeSpan timeDiffrence = dateTimeNow.Subtract(LastUpdated[0].CheckedTime);
+                                            if (timeDiffrence.TotalMinutes < CheckCacheMinutes)
+                                            {
+                                                eCheckUpdateType = UpdateAppTypeForNextLoop(Communicator.mKO(LastUpdated[0].ServerUrl));
+                                            }
+                                            LastUpdated.Clear();
+                                        }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        Communicator.nKb("StartDownloadUpdates()|checking LsLastUpdateCheckedStatus |error: " + ex.Message);
+                                    }
+
+
+                                    CheckForUpdate4(false, eCheckUpdateType);
+                                    continue;
+                                }
+                                else
+                                {
+                                    break;
+                                }
+                            }
+                            else
+                            {
+                                break;
+                            }
+                        }
+                    }
+                }
+
+                if (UpdateFinished != null && ShowProgress)
+                {
+                    UpdateFinished(u0E.gE3(),
+                        u0E.iZr(), bStatus);
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("StartDownloadUpdates()|" + ex.Message);
+            }
+            return bStatus;
+        }
+
+        public pee.pex.eCheckForUpdateType UpdateAppTypeForNextLoop(pee.pex.eCheckForUpdateType eCheckUpdateType)
+        {
+            pee.pex.eCheckForUpdateType updatedType = pee.pex.eCheckForUpdateType.Check_Alternate_Server_2;
+            try
+            {
+                switch (eCheckUpdateType)
+                {
+                    case pee.pex.eCheckForUpdateType.Check_All_Servers:
+                        updatedType = pee.pex.eCheckForUpdateType.Check_Primary_Server;
+                        break;
+                    case pee.pex.eCheckForUpdateType.Check_Primary_Server:
+                        updatedType = pee.pex.eCheckForUpdateType.Check_Alternate_Server_1;
+                        break;
+                    case pee.pex.eCheckForUpdateType.Check_Alternate_Server_1:
+                        updatedType = pee.pex.eCheckForUpdateType.Check_Alternate_Server_2;
+                        break;
+                    case pee.pex.eCheckForUpdateType.Check_Alternate_Server_2:
+                        updatedType = pee.pex.eCheckForUpdateType.Check_Primary_Server;
+                        break;
+                    default:
+                        updatedType = pee.pex.eCheckForUpdateType.Check_All_Servers;
+                        break;
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return updatedType;
+        }
+
+        private pee.pex.eDownloadStatus DownloadUpdates2()
+        {
+            var retDownloadStatus = pee.pex.eDownloadStatus.DownloadSucessFull;
+            pee.pex.eDownloadStatus eResult;
+            try
+            {
+                if (_bStop)
+                {
+                    if (UpdateFinished != null)
+                    {
+                        UpdateFinished(u0E.gE3(), true, true);
+                    }
+                    return pee.pex.eDownloadStatus.DownloadAborted;
+                }
+                if (COffer.Count == 0)
+                {
+                    return pee.pex.eDownloadStatus.DownloadError;
+                }
+                if (!QPzH.CPzd.GEWI(Directory.GetDirectoryRoot(Communicator.vKY())))
+                {
+                    return pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace;
+                }
+
+                NotifyDownloadStart(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), 1, COffer.Count), COffer[0].c97(), 100, 2, true);
+
+                m_iprogreese = 0;
+                for (var iCount = 0; iCount < COffer.Count; iCount++)
+                {
+                    if (this._bStop)
+                    {
+                        if (UpdateFinished != null)
+                        {
+                            UpdateFinished(u0E.gE3(), true, true);
+                        }
+                        return pee.pex.eDownloadStatus.DownloadAborted;
+                    }
+                    m_iprogreese++;
+                    var offlineUpd = this;
+                    m_lFailedBytes = 0L;
+                    offlineUpd.m_iBytes = 0;
+
+                    eResult = pee.pex.eDownloadStatus.DownloadError;
+                    if (COffer.Count > 1 && iCount > 0)
+                    {
+                        eResult = pee.pex.eDownloadStatus.PartialDownload;
+                    }
+
+                    var strOfferURL = string.Empty;
+                    if (COffer[iCount].RandomURL > 0)
+                    {
+                        var lstUrls = new List<string>() { COffer[iCount].ynm(), COffer[iCount].unJ(), COffer[iCount].PnM() };
+                        if (triedUrls.Count > 0)
+                        {
+                            lstUrls = lstUrls.Except(triedUrls).ToList();
+                        }
+                        strOfferURL = lstUrls.OrderBy(x => Guid.NewGuid()).FirstOrDefault();
+                        triedUrls.Add(strOfferURL);
+                        if (string.IsNullOrEmpty(strOfferURL))
+                        {
+                            strOfferURL = COffer[iCount].S9G();
+                        }
+                    }
+                    else
+                    {
+                        strOfferURL = COffer[iCount].S9G();
+                    }
+
+                    var iMainDownloadedSize = 0;
+                    if (!CheckDownloadedUpdate(COffer[iCount]))
+                    {
+                        try
+                        {
+                            var dirInfo = new DirectoryInfo(Path.GetDirectoryName(COffer[iCount].Q9i()));
+                            if (dirInfo.Exists)
+                            {
+                                foreach (var file in dirInfo.GetFiles())
+                                {
+                                    if (file.Exists && file.Name.StartsWith("apcupdate"))
+                                    {
+                                        file.Delete();
+                                    }
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            Communicator.nKb("Exception | DownloadUpdates - Deleting old updates | cUpdator | " + ex.Message);
+                        }
+                        eResult = DownloadFileWithResumeSupport(strOfferURL,
+                            COffer[iCount].Q9i(), ref iMainDownloadedSize, COffer[iCount].c97(), COffer[iCount]);
+                    }
+                    else
+                    {
+                        iMainDownloadedSize = COffer[iCount].TotalSize;
+                        eResult = pee.pex.eDownloadStatus.DownloadSucessFull;
+                    }
+
+                    if (eResult == pee.pex.eDownloadStatus.DownloadSucessFull)
+                    {
+                        triedUrls = new List<string>();
+                    }
+
+                    if (eResult != pee.pex.eDownloadStatus.DownloadError)
+                    {
+                        NotifyDownloadProgress(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), m_iprogreese, COffer.Count), COffer[iCount].c97(), COffer.Count, m_iprogreese, true);
+                    }
+
+                    if (!eResult.Equals(pee.pex.eDownloadStatus.DownloadSucessFull))
+                    {
+                        return eResult;
+                    }
+                    if (COffer[iCount].cnu() != (int)pee.pex.eUpdateType.Spyware)
+                    {
+                        if (!CheckDownloadedUpdate(COffer[iCount]))
+                        {
+                            retDownloadStatus = pee.pex.eDownloadStatus.PartialDownload;
+                            break;
+                        }
+                        COffer[iCount].qnP(iMainDownloadedSize);
+                    }
+                    else
+                    {
+                        COffer[iCount].qnP(COffer[iCount].TotalSize);
+                    }
+                }
+
+                if (InstallAllDownloadUpdates2() == false)
+                {
+                    return pee.pex.eDownloadStatus.InstallError;
+                }
+            }
+            catch (Exception e)
+            {
+                Communicator.nKb("DownloadUpdates()|" + e.Message);
+                return pee.pex.eDownloadStatus.DownloadError;
+            }
+            return retDownloadStatus;
+        }
+
+        public bool CheckDownloadedUpdate(h9N h9N)
+        {
+            var r = false;
+            try
+            {
+                if (File.Exists(h9N.Q9i()) && Communicator.d0i(h9N.Q9i()).ToLower() == h9N.CnC().ToLower())
+                {
+                    r = true;
+                }
+            }
+            catch (Exception e)
+            {
+                Communicator.nKb("CheckDownloadedUpdate()|" + e.Message);
+            }
+            return r;
+        }
+
+        /// <summary>
+        /// Downloads the file.
+        /// </summary>
+        /// <param name="strDownloadedFullPath">download url.</param>
+        /// <param name="strDownloadedPath">Path where to download.</param>
+        /// <param name="Progress">param used to show the progress.</param>
+        /// <param name="strUpdateName">update name.</param>
+        /// <param name="oDetails">details of the update being downloaded.</param>
+        /// <returns>status of download.</returns>
+
+        private pee.pex.eDownloadStatus DonwloadFile(string strDownloadedFullPath, string strDownloadedPath, ref int Progress, string strUpdateName, h9N oDetails)
+        {
+            while (znx())
+            {
+                Thread.Sleep(200);
+            }
+            Stream sPartnerHttpWebResponse = null;
+            Stream botFile = null;
+            HttpWebResponse sResponse = null;
+            if (_bStop)
+            {
+                return pee.pex.eDownloadStatus.DownloadAborted;
+            }
+            using (WebClient webClient = new WebClient())
+            {
+                try
+                {
+                    sResponse = (HttpWebResponse)DownloadFromWebWithZeroCache(new Uri(strDownloadedFullPath), 20000);
+                    long totalBytes = sResponse.ContentLength;
+
+                    webClient.Proxy = WebRequest.DefaultWebProxy;
+
+                    sPartnerHttpWebResponse = webClient.OpenRead(strDownloadedFullPath);
+                    botFile = new FileStream(strDownloadedPath, FileMode.Create, FileAccess.Write, FileShare.None);
+
+                    int Bytesread;
+                    double TotalBytesRead = 0;
+                    double per = 0.0;
+                    byte[] buffer = new byte[16384];
+                    while ((Bytesread = sPartnerHttpWebResponse.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        while (znx())
+                        {
+                            Thread.Sleep(200);
+                        }
+                        if (this._bStop)
+                        {
+                            return pee.pex.eDownloadStatus.DownloadAborted;
+                        }
+                        if (TotalBytesRead > 0)
+                        {
+                            per = Math.Round((Progress * (100.0 / totalBytes)), 1);
+                        }
+                        if (UpdateProgress != null)
+                        {
+                            AppendTextToUpdateWindow_Thread(string.Format(vqdk.IqdW.LoadString(((oDetails.cnu() == (int)pee.pex.eUpdateType.Application) ? "IDS_SE_UPDATE_DOWNLOAD_PROG" : "IDS_SE_UPDATE_DOWNLOAD_APP_PROG")),
+                                                    Math.Round((TotalBytesRead / 1024), 1),
+                                                    Math.Round((totalBytes / 1024.0), 1)
+                                                    , per),
+                                                       strDownloadedFullPath, Convert.ToInt32(Math.Round((totalBytes / 1024.0), 1)),
+                                                       Convert.ToInt32(Math.Round((TotalBytesRead / 1024), 1)), false);
+                        }
+                        botFile.Write(buffer, 0, Bytesread);
+                        TotalBytesRead += Bytesread;
+                        Progress += Bytesread;
+                    }
+                    if (UpdateProgress != null)
+                    {
+                        per = Math.Round((Progress * (100.0 / totalBytes)), 1);
+                        AppendTextToUpdateWindow_Thread(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOAD_PROG"),
+                                           Math.Round((TotalBytesRead / 1024), 1), Math.Round((totalBytes / 1024.0), 1), per),
+                                           strDownloadedFullPath, Convert.ToInt32(Math.Round((totalBytes / 1024.0), 1)), Convert.ToInt32(Math.Round((TotalBytesRead / 1024), 1)), false);
+
+                    }
+                }
+                catch (Exception e)
+                {
+                    Communicator.nKb(string.Format("{0}|DonwloadFile()|error:{1}",
+                        this, e.ToString()));
+                    return pee.pex.eDownloadStatus.DownloadError;
+                }
+                finally
+                {
+                    if (sResponse != null)
+                    {
+                        sResponse.Close();
+                    }
+                    if (sPartnerHttpWebResponse != null)
+                    {
+                        sPartnerHttpWebResponse.Close();
+                    }
+                    if (botFile != null)
+                    {
+                        botFile.Close();
+                    }
+                }
+            }
+
+            return pee.pex.eDownloadStatus.DownloadSucessFull;
+        }
+
+        private pee.pex.eDownloadStatus DownloadFileWithResumeSupport(string downloadFileName, string localFileName, ref int DownloadedSize, string UpdateName, h9N oDetails)
+        {
+            bool retry = false;
+            while (znx())
+            {
+                Thread.Sleep(200);
+            }
+            if (_bStop)
+            {
+                return pee.pex.eDownloadStatus.DownloadAborted;
+            }
+            Stream sPartnerHttpWebResponse = null;
+            Stream botFile = null;
+            HttpWebRequest webRequest = null;
+            HttpWebResponse sResponse = null;
+            try
+            {
+                long existLen = 0;
+
+                if (File.Exists(localFileName))
+                {
+                    var fInfo1 = new FileInfo(localFileName);
+                    existLen = fInfo1.Length;
+                    fInfo1 = null;
+                }
+                if (existLen > 0)
+                {
+                    botFile = new FileStream(localFileName, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                }
+                else
+                {
+                    botFile = new FileStream(localFileName, FileMode.Create, FileAccess.Write, FileShare.None);
+                }
+
+                webRequest = (HttpWebRequest)WebRequest.Create(downloadFileName);
+
+                if (existLen > 0)
+                {
+                    webRequest.AddRange((int)existLen);
+                }
+
+                sResponse = (HttpWebResponse)webRequest.GetResponse();
+                sPartnerHttpWebResponse = sResponse.GetResponseStream();
+                long totalBytes = sResponse.ContentLength;
+
+                int Bytesread;
+                double TotalBytesRead = 0;
+                double per = 0.0;
+                byte[] buffer = new byte[16384];
+                while ((Bytesread = sPartnerHttpWebResponse.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    while (znx())
+                    {
+                        Thread.Sleep(200);
+                    }
+                    if (this._bStop)
+                    {
+                        return pee.pex.eDownloadStatus.DownloadAborted;
+                    }
+                    if (TotalBytesRead > 0)
+                    {
+                        per = Math.Round((DownloadedSize * (100.0 / totalBytes)), 1);
+                    }
+                    if (UpdateProgress != null)
+                    {
+                        AppendTextToUpdateWindow_Thread(string.Format(vqdk.IqdW.LoadString(((oDetails.cnu() == (int)pee.pex.eUpdateType.Application) ? "IDS_SE_UPDATE_DOWNLOAD_PROG" : "IDS_SE_UPDATE_DOWNLOAD_APP_PROG")),
+                                                                            Math.Round((TotalBytesRead / 1024), 1),
+                                                                            Math.Round((totalBytes / 1024.0), 1), per),
+                                                                               downloadFileName, Convert.ToInt32(Math.Round((totalBytes / 1024.0), 1)),
+                                                                               Convert.ToInt32(Math.Round((TotalBytesRead / 1024), 1)), false);
+                    }
+
+                    botFile.Write(buffer, 0, Bytesread);
+                    TotalBytesRead += Bytesread;
+                    DownloadedSize = DownloadedSize + Bytesread;
+                }
+                if (UpdateProgress != null)
+                {
+                    per = Math.Round((DownloadedSize * (100.0 / totalBytes)), 1);
+                    AppendTextToUpdateWindow_Thread(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOAD_PROG"),
+                                                                              Math.Round((TotalBytesRead / 1024), 1),
+                                                                              Math.Round((totalBytes / 1024.0), 1) , per),
+                                                                                 downloadFileName, Convert.ToInt32(Math.Round((totalBytes / 1024.0), 1)),
+                                                                                 Convert.ToInt32(Math.Round((TotalBytesRead / 1024), 1)), false);
+
+                }
+            }
+            catch (WebException webEx)
+            {
+                if (webEx.Status == WebExceptionStatus.ProtocolError)
+                {
+                    retry = true;
+                }
+                Communicator.nKb(string.Format("{0}|DonwloadFile()|WebException:{1}",
+                    this, webEx.ToString()));
+                return pee.pex.eDownloadStatus.DownloadError;
+            }
+            catch (Exception e)
+            {
+                Communicator.nKb(string.Format("{0}|DonwloadFile()|error:{1}",
+                    this, e.ToString()));
+                return pee.pex.eDownloadStatus.DownloadError;
+            }
+            finally
+            {
+                if (sResponse != null)
+                {
+                    sResponse.Close();
+                }
+                if (sPartnerHttpWebResponse != null)
+                {
+                    sPartnerHttpWebResponse.Close();
+                }
+                if (botFile != null)
+                {
+                    botFile.Close();
+                }
+                //a rejected range request leaves an unusable partial file,
+                //so it is removed and the next attempt starts from the beginning
+                if (retry && File.Exists(localFileName))
+                {
+                    File.Delete(localFileName);
+                }
+            }
+            return pee.pex.eDownloadStatus.DownloadSucessFull;
+        }
+
+        public void DownLoadFile(string strDownloadedFullPath, string strDownloadedPath)
+        {
+            int iTotalSize = 1024;
+            iTotalSize = 1024000;
+            long existLen = 0;
+
+            if (File.Exists(strDownloadedPath))
+            {
+                var fInfo1 = new FileInfo(strDownloadedPath);
+                existLen = fInfo1.Length;
+            }
+            FileStream flStream;
+            if (existLen > 0)
+            {
+                flStream = new FileStream(strDownloadedPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+            }
+            else
+            {
+                flStream = new FileStream(strDownloadedPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+            }
+
+            HttpWebRequest webRequest10 = (HttpWebRequest)WebRequest.Create(strDownloadedFullPath);
+            webRequest10.AddRange((int)existLen);
+            var sResponse = (HttpWebResponse)webRequest10.GetResponse();
+            Stream sPartnerHttpWebResponse = sResponse.GetResponseStream();
+            long totalBytes = sResponse.ContentLength;
+            int iBytesread;
+            byte[] buffer = new byte[iTotalSize];
+            while ((iBytesread = sPartnerHttpWebResponse.Read(buffer, 0, buffer.Length)) > 0)
+            {
+                flStream.Write(buffer, 0, iBytesread);
+            }
+
+            flStream.Close();
+        }
+
+        public bool DownloadWebPage(string UpdateIfoFile, out string strFileContent, bool bcalcHash = false)
+        {
+
+            strFileContent = string.Empty;
+            try
+            {
+                var objResponse = DownloadFromWebWithZeroCache(new Uri(UpdateIfoFile), 0);
+                var objStream = objResponse.GetResponseStream();
+                StreamReader objrdr = null;
+
+                objrdr = new StreamReader(objStream);
+                strFileContent = objrdr.ReadToEnd();
+                objrdr.Close();
+                objStream.Close();
+                objResponse.Close();
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                strFileContent = ex.ToString();
+                Communicator.nKb("DownloadWebPage()| Url: " + UpdateIfoFile + "\n" + strFileContent);
+                return false;
+            }
+        }
+
+        internal bool InstallAllDownloadUpdates2()
+        {
+            try
+            {
+                bool bSafeListLoaded = false;
+                bool retstatus = false;
+                foreach (var item in COffer)
+                {
+                    if (item.cnu() == (int)pee.pex.eUpdateType.Spyware)
+                    {
+                        if (item.TotalSize != item.QnW())
+                        {
+                            Communicator.nKb("InstallDatabaseUpdates()|error : update file size mismatch : " + item.c97());
+                            break;
+                        }
+                    }
+                    else
+                    {
+                        if (!CheckDownloadedUpdate(item))
+                        {
+                            Communicator.nKb("InstallDatabaseUpdates()|error : update file size mismatch : " + item.c97());
+                            break;
+                        }
+                    }
+
+                    if (CompleteProgress != null && ShowProgress)
+                    {
+                        CompleteProgress(vqdk.IqdW.LoadString("IDS_UPDATE_STEP3"),
+                            true);
+                    }
+                    if (item.cnu() == (int)pee.pex.eUpdateType.Application || item.cnu() == (int)pee.pex.eUpdateType.Spyware)
+                    {
+                        if (item.cnu() == (int)pee.pex.eUpdateType.Application)
+                        {
+                            var thread = new Thread(installapp10);
+                            thread.Start(item);
+                            System.Windows.Forms.Application.Exit();
+                        }
+                        else
+                        {
+                            InstallApplicationUpdate(item, true);
+                        }
+                        return true;
+                    }
+                    else if (item.cnu() == (int)pee.pex.eUpdateType.CompleteDatabase)
+                    {
+                        retstatus = InstallCompleteDatabase(item);
+                    }
+                    else if (item.cnu() == (int)pee.pex.eUpdateType.OptionalUpdate)
+                    {
+                        retstatus = InstallOptionalDatabase(item);
+                    }
+                    else
+                    {
+                        string strExtractTo = item.Q9i().Substring(0,item.Q9i().LastIndexOf("."));
+                        string strExtractdbName = Path.GetFileNameWithoutExtension(item.c97()) + ".db";
+                        if (File.Exists(Path.Combine(strExtractTo, strExtractdbName)))
+                        {
+                            File.Delete(Path.Combine(strExtractTo, strExtractdbName));
+                        }
+                        if (objeScan.ExtractArchive(item.Q9i(), strExtractTo, "*.*", _sOfflineDir) == false)
+                        {
+                            return false;
+                        }
+                        var strstatus = string.Empty;
+                        CoreFunction.rur(Path.Combine(strExtractTo, strExtractdbName),
+                            Path.Combine(Communicator.pKp(), l6g.S6p.h6s(DbType.Spyware)));
+
+                        if (bSafeListLoaded == false)
+                        {
+                            CoreFunction.i3S(DbType.SafeCookies, ref dictCookies);
+                            CoreFunction.i3S(DbType.SafeReg, ref dictRegistry);
+                            CoreFunction.f39(DbType.SafeMd5, ref dictMD5);
+                            CoreFunction.f39(DbType.SafeSign, ref dictSignature);
+                            CoreFunction.f39(DbType.SafeFilePaths, ref dictFilePath);
+                            CoreFunction.f39(DbType.SafeFolders, ref dictFolder);
+                            CoreFunction.f39(DbType.SafeDigSign, ref dictDigitalSign);
+                            CoreFunction.f39(DbType.SafeSetupSign, ref dictSetupSign);
+                            CoreFunction.i3S(DbType.SafeStrSetupSign, ref dictStrSetup);
+                            bSafeListLoaded = true;
+                        }
+                        CoreFunction.w3c(DbType.SpywareMaster, out strstatus);
+                        CoreFunction.ru1(DbType.Md5, out strstatus, ref dictOptMD5, ref dictMD5);
+                        CoreFunction.ru1(DbType.FilePaths, out strstatus, ref dictOptFilePath, ref dictFilePath);
+                        CoreFunction.ru1(DbType.FileSignature, out strstatus, ref dictOptFileSignature, ref dictSignature);
+                        CoreFunction.ru1(DbType.Folders, out strstatus, ref dictOptFolder, ref dictFolder);
+                        CoreFunction.Muz(DbType.Registry, out strstatus, ref dictOptRegistry, ref dictRegistry);
+                        CoreFunction.Muz(DbType.Cookies, out strstatus, ref dictOptCookies, ref dictCookies);
+                        CoreFunction.ru1(DbType.DigSign, out strstatus, ref dictOptDigitalSign, ref dictDigitalSign);
+                        CoreFunction.ru1(DbType.SetupSign, out strstatus, ref dictOptSetupSign, ref dictSetupSign);
+                        CoreFunction.Muz(DbType.StrSetupSign, out strstatus, ref dictOptStrSetup, ref dictStrSetup);
+
+                        CoreFunction.LuO(DbType.SafeMd5, out strstatus, ref dictMD5);
+                        CoreFunction.LuO(DbType.SafeFilePaths, out strstatus, ref dictFilePath);
+                        CoreFunction.LuO(DbType.SafeSign, out strstatus, ref dictSignature);
+                        CoreFunction.LuO(DbType.SafeFolders, out strstatus, ref dictFolder);
+                        CoreFunction.KuY(DbType.SafeReg, out strstatus, ref dictRegistry);
+                        CoreFunction.KuY(DbType.SafeCookies, out strstatus, ref dictCookies);
+                        CoreFunction.LuO(DbType.SafeDigSign, out strstatus, ref dictDigitalSign);
+                        CoreFunction.LuO(DbType.SafeSetupSign, out strstatus, ref dictSetupSign);
+                        CoreFunction.KuY(DbType.SafeStrSetupSign, out strstatus, ref dictStrSetup);
+
+                        CoreFunction.e3K(out strstatus);
+                        if (Directory.Exists(strExtractTo))
+                        {
+                            Directory.Delete(strExtractTo, true);
+                        }
+                        retstatus = true;
+                    }
+                }
+
+                if (COffer.Count(x => x.cnu() == (int)pee.pex.eUpdateType.Inc_Merged_Database) > 0)
+                {
+                    CoreFunction.Aum(DbType.Md5, ref dictOptMD5);
+                    CoreFunction.Aum(DbType.Folders, ref dictOptFolder);
+                    CoreFunction.Aum(DbType.FileSignature, ref dictOptFileSignature);
+                    CoreFunction.Aum(DbType.FilePaths, ref dictOptFilePath);
+                    CoreFunction.GuI(DbType.Cookies, ref dictOptCookies);
+                    CoreFunction.GuI(DbType.Registry, ref dictOptRegistry);
+                    CoreFunction.Aum(DbType.DigSign, ref dictOptDigitalSign);
+                    CoreFunction.Aum(DbType.SetupSign, ref dictOptSetupSign);
+                    CoreFunction.GuI(DbType.StrSetupSign, ref dictOptStrSetup);
+
+                    CoreFunction.Aum(DbType.SafeMd5, ref dictMD5);
+                    CoreFunction.Aum(DbType.SafeFilePaths, ref dictFilePath);
+                    CoreFunction.Aum(DbType.SafeSign, ref dictSignature);
+                    CoreFunction.Aum(DbType.SafeFolders, ref dictFolder);
+
+                    CoreFunction.GuI(DbType.SafeCookies, ref dictCookies);
+                    CoreFunction.GuI(DbType.SafeReg, ref dictRegistry);
+                    CoreFunction.Aum(DbType.SafeDigSign, ref dictDigitalSign);
+                    CoreFunction.Aum(DbType.SafeSetupSign, ref dictSetupSign);
+                    CoreFunction.GuI(DbType.SafeStrSetupSign, ref dictStrSetup);
+                }
+                buildIndex();
+
+
+                if (retstatus == true)
+                {
+                    GetDatabaseVersionDetails(out _uDatabaseVersion, out _sDatabaseDate);
+                    wkC.gk2.EsQ = (int)_uDatabaseVersion;
+                    return CreateBinFile();
+                }
+                else
+                {
+                    return retstatus;
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("InstallDatabaseUpdates()|" + ex.Message);
+                return false;
+            }
+            finally
+            {
+                Trace.WriteLine("update install end time:" + DateTime.Now.ToString("dd-MM-yy hh:mm:ss:fff"));
+            }
+        }
+
+
+
+        public void buildIndex()
+        {
+            try
+            {
+                StringBuilder n = new StringBuilder();
+                n.Append("Begin Transaction ; ");
+                n.Append("drop index if exists  idxSpywareMaster; create index idxSpywareMaster On SpywareMaster (I);");
+                n.Append("drop index if exists  idxCookies;  create index idxCookies On Cookies (I);");
+                n.Append("drop index if exists  idxFilePaths;  create index idxFilePaths On FilePaths (I);");
+                n.Append("drop index if exists  idxFileSignature;  create index idxFileSignature On FileSignature (I);");
+                n.Append("drop index if exists  idxFolders;  create index idxFolders On Folders (I);");
+                n.Append("drop index if exists  idxmd5;  create index idxmd5 On md5 (I);");
+                n.Append("drop index if exists  idxRegistry;  create index idxRegistry On Registry (I);");
+                n.Append("drop index if exists  idxDigSign;  create index idxDigSign On DigSign (I);");
+                n.Append("drop index if exists  idxSetupSign;  create index idxSetupSign On SetupSign (I);");
+                n.Append("drop index if exists  idxStrSetupsign;  create index idxStrSetupsign On StrSetupsign (I);");
+                n.Append("Commit Transaction;");
+
+                m_DBSqlite.ExecuteNonQuery(n.ToString());
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("buildIndex()|" + ex.Message);
+            }
+
+        }
+
+        public void readAllindex()
+        {
+            try
+            {
+                StringBuilder n = new StringBuilder();
+                n.Append("Begin Transaction ; ");
+                n.Append("create index if not exists idxSpywareMaster On SpywareMaster (I);");
+                n.Append(" create index if not exists idxCookies On Cookies (I);");
+                n.Append(" create index if not exists idxFilePaths On FilePaths (I);");
+                n.Append(" create index if not exists idxFileSignature On FileSignature (I);");
+                n.Append(" create index if not exists idxFolders On Folders (I);");
+                n.Append(" create index if not exists idxmd5 On md5 (I);");
+                n.Append(" create index if not exists idxRegistry On Registry (I);");
+                n.Append("Commit Transaction;");
+                m_DBSqlite.ExecuteNonQuery(n.ToString());
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("buildIndex()|" + ex.Message);
+            }
+
+        }
+
+        public void InstallApplicationUpdate(object objDetails, bool waitForExit)
+        {
+            h9N objdetails = null;
+            bool bwaitForExit = false;
+            string path = string.Empty;
+            string startargument = string.Empty;
+            try
+            {
+                objdetails = (h9N)objDetails;
+                bwaitForExit = waitForExit;
+                path = string.Empty;
+                startargument = string.Empty;
+                path = objdetails.Q9i();
+                startargument = "/verysilent";
+                Process proc = new Process();
+                proc.StartInfo.FileName = path;
+                proc.StartInfo.Arguments = startargument;
+                if (Environment.OSVersion.Version.Major > 5)
+                {
+                    proc.StartInfo.Verb = "runas";
+                }
+                proc.Start();
+                if (bwaitForExit)
+                {
+                    proc.WaitForExit();
+                    proc.Dispose();
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb(String.Format("{0}|InstallApplicationUpdate()|Error:{1}",
+                    this, ex.Message));
+            }
+        }
+
+        public void installapp10(object strPath)
+        {
+            h9N objdetails = null;
+            bool bwaitForExit = false;
+            string path = string.Empty;
+            string startargument = string.Empty;
+            try
+            {
+                objdetails = (h9N)strPath;
+                bwaitForExit = false;
+                path = string.Empty;
+                startargument = string.Empty;
+                path = objdetails.Q9i(); // application setup file path
+                startargument = "/verysilent";
+                Process proc = new Process
+                {
+                    StartInfo =
+               {
+                   FileName = path,
+                Arguments = startargument
+               }
+                };
+                if (Environment.OSVersion.Version.Major > 5)
+                {
+                    proc.StartInfo.Verb = "runas";
+                }
+                proc.Start();
+                if (bwaitForExit)
+                {
+                    proc.WaitForExit();
+                    proc.Dispose();
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb(String.Format("{0}|InstallApplicationUpdate()|Error:{1}",
+                    this, ex.Message));
+            }
+        }
+
+        public bool InstallCompleteDatabase(h9N objDetails)
+        {
+            string path = string.Empty;
+            string strDatabaseDir = string.Empty;
+            try
+            {
+                path = objDetails.Q9i(); //complete database archive path
+                strDatabaseDir = Communicator.pKp();
+                if (File.Exists(path))
+                {
+                    if (objeScan.ExtractArchive(path, strDatabaseDir, "*.*", _sOfflineDir) == true)
+                    {
+                        var lstdatabase = Directory.GetFiles(strDatabaseDir, "*.bin");
+                        for (int CountForDatabase = 0; CountForDatabase <= lstdatabase.Length - 1; CountForDatabase++)
+                        {
+                            File.Delete(lstdatabase[CountForDatabase]);
+                        }
+                        var lstdatabase1 = Directory.GetFiles(strDatabaseDir, "*completedatabase*");
+                        for (int CountDb = 0; CountDb <= lstdatabase1.Length - 1; CountDb++)
+                        {
+                            try
+                            {
+                                var strFileCompDb = Path.GetFileNameWithoutExtension(lstdatabase1[CountDb]);
+                                if (!strFileCompDb.StartsWith("completedatabase"))
+                                {
+                                    var db1 = Path.Combine(strDatabaseDir, "completedatabase.db");
+
+                                    if (File.Exists(db1))
+                                    {
+                                        File.Delete(db1);
+                                    }
+                                    File.Move(lstdatabase1[CountDb], db1);
+                                }
+                            }
+                            catch (Exception exr)
+                            {
+                                Communicator.nKb(string.Format(
+                                    "InstallCompleteDatabase()|inner loop|{0}",
+                                    exr.Message));
+                            }
+                        }
+                        return true;
+                    }
+                    else
+                    {
+                        return false;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb(String.Format("InstallCompleteDatabase()|{0}", ex.Message));
+                return false;
+            }
+            return true;
+        }
+
+        internal bool InstallOptionalDatabase(h9N objDetails)
+        {
+            var retstatus = false;
+            try
+            {
+                string strExtractTo = objDetails.Q9i().Substring(0, objDetails.Q9i().LastIndexOf("."));
+                string strExtractdbName = Path.GetFileNameWithoutExtension(objDetails.c97()) + ".db";
+                if (File.Exists(Path.Combine(strExtractTo, strExtractdbName)))
+                {
+                    File.Delete(Path.Combine(strExtractTo, strExtractdbName));
+                }
+                if (!objeScan.ExtractArchive(objDetails.Q9i(), strExtractTo, "*.*", _sOfflineDir))
+                {
+                    return false;
+                }
+
+                var strstatus = string.Empty;
+
+                CoreFunction.rur(Path.Combine(strExtractTo, strExtractdbName),
+                    Path.Combine(Communicator.pKp(), l6g.S6p.h6s(DbType.Spyware)));
+
+                //for filepath fix
+
+                CoreFunction.I3V<string>(DbType.FilePathFIX);
+
+                if (dictOptSFilePath != null)
+                {
+                    dictOptSFilePath.Clear();
+                }
+                CoreFunction.Muz(DbType.FilePathFIX, out strstatus, ref dictOptSFilePath, ref dictSOptFilePath);
+
+                CoreFunction.GuI(DbType.FilePathFIX, ref dictOptSFilePath);
+
+                if (Directory.Exists(strExtractTo))
+                {
+                    Directory.Delete(strExtractTo, true);
+                }
+                retstatus = true;
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb(String.Format("InstallOptionalDatabase()|{0}", ex.Message));
+            }
+            return retstatus;
+        }
+
+        internal bool ReCreateBinFile<Items>(DbType _dbType, ref ICollection<Items> colInsert, ref ICollection<Items> colRemove, bool writeNow)
+        {
+            bool RetStatus = false;
+            try
+            {
+                if (colInsert.Count > 0 || colRemove.Count > 0)
+                {
+
+                    ICollection<Items> hsDBHex = null;
+                    if (wkC.gk2.IwY.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
+                    {
+                        hsDBHex = new HashSet<Items>();
+                    }
+                    else
+                    {
+                        hsDBHex = new List<Items>();
+                    }
+
+                    if (m_DBHandler.aYc<Items>(ref hsDBHex, _dbType, false) == true)
+                    {
+
+                        if (colInsert.Count > 0)
+                        {
+                            if (wkC.gk2.IwY.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
+                            {
+                                ((HashSet<Items>)hsDBHex).ExceptWith(colInsert);
+                            }
+                            else
+                            {
+                                var hsList = (List<Items>)hsDBHex;
+                                hsList.Sort();
+                                var colDbHex = (List<Items>)colInsert;
+                                foreach (var item in colDbHex)
+                                {
+                                    var aa = hsList.BinarySearch(item);
+                                    if (aa > -1)
+                                    {
+                                        hsList.RemoveAt(aa);
+                                    }
+                                }
+                            }
+                        }
+
+
+                        if (colRemove.Count > 0)
+                        {
+                            if (wkC.gk2.IwY.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
+                            {
+                                ((HashSet<Items>)hsDBHex).UnionWith(colRemove);
+                            }
+                            else
+                            {
+                                ((List<Items>)hsDBHex).AddRange(colRemove);
+                                hsDBHex = RemoveDuplicates((List<Items>)hsDBHex);
+                            }
+                        }
+
+                        m_DBHandler.eYN(ref hsDBHex, _dbType);
+
+                        hsDBHex.Clear();
+                        hsDBHex = null;
+                        GC.Collect(2, GCCollectionMode.Forced);
+
+                        RetStatus = true;
+                    }
+                }
+                else
+                {
+                    RetStatus = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb(string.Format("ReCreateBinFile()|{0}", ex.Message));
+                RetStatus = false;
+            }
+            return RetStatus;
+        }
+
+        internal List<TSource> RemoveDuplicates<TSource>(List<TSource> source)
+        {
+            var list = new List<TSource>(source.Count);
+            var seenKeys = new Dictionary<TSource, object>();
+            foreach (TSource element in source)
+            {
+                if (!seenKeys.ContainsKey(element))
+                {
+                    list.Add(element);
+                    seenKeys.Add(element, null);
+                }
+            }
+            return list;
+        }
+
+        internal void AppendTextToUpdateWindow_Thread(string sMessage, bool PrintInNewLine)
+        {
+            AppendTextToUpdateWindow_Thread(sMessage, String.Empty, 0, 0, PrintInNewLine);
+        }
+
+        internal void AppendTextToUpdateWindow_Thread(string sMessage, string filename, int totalFiles, int readFiles, bool PrintInNewLine)
+        {
+            if (UpdateProgress != null && ShowProgress)
+            {
+                if (u0E == null)
+                {
+                    u0E = new hEj.PEC();
+                }
+                u0E.PEn(sMessage);
+                u0E.mEE(PrintInNewLine);
+                u0E.aEf(totalFiles);
+                u0E.cEv(readFiles);
+                u0E.REJ(filename);
+                u0E.bEe(DateTime.Now);
+                UpdateProgress(u0E);
+            }
+        }
+
+        internal void NotifyDownloadStart(string sMessage, string filename, int totalFiles, int readFiles, bool PrintInNewLine)
+        {
+            if (SleepLock != null && ShowProgress)
+            {
+                if (u0E == null)
+                {
+                    u0E = new hEj.PEC();
+                }
+                u0E.PEn(sMessage);
+                u0E.mEE(PrintInNewLine);
+                u0E.aEf(totalFiles);
+                u0E.cEv(readFiles);
+                u0E.REJ(filename);
+                u0E.bEe(DateTime.Now);
+                if (DownloadProgress != null)
+                {
+                    DownloadProgress(u0E);
+                }
+            }
+        }
+
+        internal void NotifyDownloadProgress(string sMessage, string filename, int totalFiles, int readFiles, bool PrintInNewLine)
+        {
+            if (DownloadProgress != null && ShowProgress)
+            {
+                if (u0E == null)
+                {
+                    u0E = new hEj.PEC();
+                }
+                u0E.PEn(sMessage);
+                u0E.mEE(PrintInNewLine);
+                u0E.aEf(totalFiles);
+                u0E.cEv(readFiles);
+                u0E.REJ(filename);
+                u0E.bEe(DateTime.Now);
+                DownloadProgress(u0E);
+            }
+        }
+
+        internal bool CreateBinFile()
+        {
+            try
+            {
+                if (!QPzH.CPzd.NEWr(200))
+                {
+                    if (UpdateFinished != null)
+                    {
+                        UpdateFinished(vqdk.IqdW.LoadString("IDS_SE_GENDEF_ERR_LOWDISK"),
+                            true, false);
+                    }
+                    return false;
+                }
+                var sOfflinePath = Communicator.pKp();
+
+                var dir = new DirectoryInfo(sOfflinePath);
+                var iDatabaseCount = dir.GetFiles("*.bin").Length;
+                if (iDatabaseCount > 0)
+                {
+                    foreach (var file in dir.GetFiles("*.bin"))
+                    {
+                        try
+                        {
+                            file.Delete();
+
+
+                        }
+                        catch (Exception e)
+                        {
+                            Communicator.nKb(String.Format("UpdateBinFiles()|{0}", e.Message));
+                        }
+                    }
+                }
+
+                if (CompleteProgress != null)
+                {
+                    CompleteProgress(String.Format(
+                        vqdk.IqdW.LoadString("IDS_UPDATE_STEP3")),
+                                                        false);
+                }
+
+
+                // The scan engine (Ghf.zhy) makes each .bin cache again from the database when it
+                // finds none, so none is written here.
+
+                if (CompleteProgress != null)
+                {
+                    CompleteProgress(String.Format(
+                        vqdk.IqdW.LoadString("IDS_UPDATE_STEP3")),
+                                                        false);
+                }
+
+                Trace.WriteLine("end install time : " + DateTime.Now.ToString("hh:mm:ss:fff"));
+                if (dictOptCookies != null)
+                {
+                    dictOptCookies.Clear();
+                }
+                if (dictOptFileSignature != null)
+                {
+                    dictOptFileSignature.Clear();
+                }
+                if (dictOptFolder != null)
+                {
+                    dictOptFolder.Clear();
+                }
+                if (dictOptRegistry != null)
+                {
+                    dictOptRegistry.Clear();
+                }
+                if (dictOptFilePath != null)
+                {
+                    dictOptFilePath.Clear();
+                }
+                if (dictOptMD5 != null)
+                {
+                    dictOptMD5.Clear();
+                }
+                if (dictOptDigitalSign != null)
+                {
+                    dictOptDigitalSign.Clear();
+                }
+                if (dictOptSetupSign != null)
+                {
+                    dictOptSetupSign.Clear();
+                }
+                if (dictOptStrSetup != null)
+                {
+                    dictOptStrSetup.Clear();
+                }
+                if (dictCookies != null)
+                {
+                    dictCookies.Clear();
+                }
+                if (dictSignature != null)
+                {
+                    dictSignature.Clear();
+                }
+                if (dictFolder != null)
+                {
+                    dictFolder.Clear();
+                }
+                if (dictRegistry != null)
+                {
+                    dictRegistry.Clear();
+                }
+                if (dictFilePath != null)
+                {
+                    dictFilePath.Clear();
+                }
+                if (dictMD5 != null)
+                {
+                    dictMD5.Clear();
+                }
+                if (dictDigitalSign != null)
+                {
+                    dictDigitalSign.Clear();
+                }
+                if (dictSetupSign != null)
+                {
+                    dictSetupSign.Clear();
+                }
+                if (dictStrSetup != null)
+                {
+                    dictStrSetup.Clear();
+                }
+                dictOptCookies = dictOptRegistry = dictOptStrSetup = null;
+                dictOptFileSignature = dictOptFolder = dictOptMD5 = dictOptFilePath = null;
+                dictOptDigitalSign = dictOptSetupSign = null;
+                dictCookies = dictRegistry = dictStrSetup = null;
+                dictSignature = dictMD5 = dictFilePath = dictFolder = null;
+                dictDigitalSign = dictSetupSign = null;
+                GC.Collect();
+            }
+            catch (Exception e)
+            {
+                Communicator.nKb("UpdateBinFiles()|" + e.Message);
+                return false;
+            }
+            return true;
+        }
+
+        internal void CopyUpdate(string strQuery, string strTable, string strName1, string _FilePathForScanSql,
+            string usOfflineDatabaseName)
+        {
+            e0m.W01 oUpdateDb = new e0m.W01();
+            oUpdateDb.OpenDatabase(_FilePathForScanSql, usOfflineDatabaseName, false, false);
+            DataSet objDataSet = null;
+            SQLiteConnection objSQlcon = new SQLiteConnection(oUpdateDb.BuildConnectionString(strName1, false, false));
+            objSQlcon.Open();
+            SQLiteTransaction objSQLiteTran = objSQlcon.BeginTransaction();
+            try
+            {
+                SQLiteCommand sqlCommand2 = new SQLiteCommand("select L,C,I,N,A from " + strTable + " where I=0", objSQlcon);
+                SQLiteDataAdapter sqlAdaptor2 = new SQLiteDataAdapter(sqlCommand2);
+                SQLiteCommandBuilder cmdBuilder2 = new SQLiteCommandBuilder(sqlAdaptor2);
+                objDataSet = new DataSet();
+                sqlAdaptor2.Fill(objDataSet);
+                DataSet objDataSet1 = oUpdateDb.SelectData(strQuery);
+
+                for (int CountRow = 0; CountRow < objDataSet1.Tables[0].Rows.Count; CountRow++)
+                {
+                    try
+                    {
+                        DataRow objrow = objDataSet.Tables[0].NewRow();
+                        for (int CountColmn = 0; CountColmn < objDataSet.Tables[0].Columns.Count; CountColmn++)
+                        {
+                            objrow[CountColmn] = objDataSet1.Tables[0].Rows[CountRow][CountColmn];
+                        }
+                        objDataSet.Tables[0].Rows.Add(objrow);
+                    }
+                    catch (Exception strException)
+                    {
+                        Communicator.nKb("InsertSpywareList()|" + strException.Message);
+                        objSQLiteTran.Rollback();
+                    }
+                }
+
+                sqlAdaptor2.Update(objDataSet.Tables[0]);
+                objSQLiteTran.Commit();
+                objDataSet1.Clear();
+                objDataSet1.Dispose();
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("InsertSpywareList()|" + ex.Message);
+                objSQLiteTran.Rollback();
+            }
+            finally
+            {
+                objSQlcon.Close();
+                objDataSet.Clear();
+                objDataSet.Dispose();
+                if (objSQLiteTran != null)
+                {
+                    objSQLiteTran.Dispose();
+                }
+            }
+        }
+
+        internal bool IsExtraFileTableExists(DbType dbType)
+        {
+            string extraDbName = Path.Combine(Communicator.pKp(), (dbType.ToString() + ".bin"));
+            return File.Exists(extraDbName);
+        }
+
+        internal void CopyUpdate_Data<Items>(string strQuery, DbType tableName, string _FilePathForScanSql, string usOfflineDatabaseName, ref ICollection<Items> collectionList)
+        {
+            bool balancingColFound = IsExtraFileTableExists(tableName);
+
+            e0m.W01 oUpdateDb = new e0m.W01();
+            oUpdateDb.OpenDatabase(_FilePathForScanSql, usOfflineDatabaseName, false, false);
+            DataSet objDataSet1 = oUpdateDb.SelectData(strQuery);
+            if (objDataSet1.Tables[0].Rows.Count > 0)
+            {
+                SQLiteConnection objSQlcon = new SQLiteConnection(oUpdateDb.BuildConnectionString(l6g.S6p.h6s(tableName), false, false));
+                objSQlcon.Open();
+                var objSQLiteTran = objSQlcon.BeginTransaction();
+                try
+                {
+
+                    DataSet objDataSet = null;
+                    SQLiteCommand sqlCommand2 = new SQLiteCommand("select * from " + tableName + " where I=0", objSQlcon);
+                    SQLiteDataAdapter sqlAdaptor2 = new SQLiteDataAdapter(sqlCommand2);
+                    SQLiteCommandBuilder cmdBuilder2 = new SQLiteCommandBuilder(sqlAdaptor2);
+                    objDataSet = new DataSet();
+                    sqlAdaptor2.Fill(objDataSet);
+
+                    if (collectionList == null)
+                    {
+                        if (wkC.gk2.IwY.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
+                        {
+                            collectionList = new HashSet<Items>();
+                        }
+                        else
+                        {
+                            collectionList = new List<Items>(objDataSet1.Tables[0].Rows.Count);
+                        }
+
+                    }
+                    for (int CountRow = 0; CountRow < objDataSet1.Tables[0].Rows.Count; CountRow++)
+                    {
+                        try
+                        {
+                            DataRow objrow = objDataSet.Tables[0].NewRow();
+                            objrow[0] = objDataSet1.Tables[0].Rows[CountRow][0];
+                            objrow[1] = objDataSet1.Tables[0].Rows[CountRow][1];
+                            objDataSet.Tables[0].Rows.Add(objrow);
+                            if (balancingColFound)
+                            {
+                                if (typeof(Items) != typeof(System.UInt64))
+                                {
+                                    collectionList.Add((Items)Convert.ChangeType(Communicator.BKs(objDataSet1.Tables[0].Rows[CountRow][1].ToString()), typeof(Items)));
+                                }
+                                else
+                                {
+                                    collectionList.Add((Items)Convert.ChangeType(unchecked((ulong)Convert.ToInt64(objDataSet1.Tables[0].Rows[CountRow][1])), typeof(Items)));
+                                }
+                            }
+                        }
+                        catch (Exception strException)
+                        {
+                            Communicator.nKb("InsertSpywareSignature()|" + strException.Message);
+                            objSQLiteTran.Rollback();
+                            break;
+                        }
+                    }
+                    sqlAdaptor2.Update(objDataSet.Tables[0]);
+                    objSQLiteTran.Commit();
+                    sqlAdaptor2.Dispose();
+                    sqlCommand2.Dispose();
+                    cmdBuilder2.Dispose();
+                    objDataSet.Clear();
+                    objDataSet.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    Communicator.nKb("InsertSpywareSignature()|" + ex.Message);
+                    objSQLiteTran.Rollback();
+                }
+                finally
+                {
+                    objSQlcon.Close();
+                    objDataSet1.Clear();
+                    objDataSet1.Dispose();
+                    if (objSQLiteTran != null)
+                    {
+                        objSQLiteTran.Dispose();
+                    }
+                }
+            }
+        }
+        internal void RemoveUpdate(string aSQL, string strTable, string strwhereUpdate, string strDBPath, string _FilePathForScanSql, string usOfflineDatabaseName)
+        {
+
+            try
+            {
+                e0m.W01 oUpdateDb = new e0m.W01();
+                oUpdateDb.OpenDatabase(_FilePathForScanSql, usOfflineDatabaseName, false, false);
+
+                e0m.W01 oTargetDb = new e0m.W01();
+                oTargetDb.OpenDatabase(Path.GetDirectoryName(strDBPath), Path.GetFileName(strDBPath), false, false);
+
+                oTargetDb.ExecuteNonQuery("attach database '" + Path.Combine(_FilePathForScanSql, usOfflineDatabaseName).Replace("'", "''") + "' as [Update]; delete from " + strTable + " where " + strwhereUpdate + " in (select " + strwhereUpdate + " from [Update]." + strTable + " where " + aSQL + ")");
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("RemoveSpywareList()|" + ex.Message);
+            }
+        }
+
+        internal void RemoveUpdate_Data<Items>(string aSQL, DbType tableName, string strwhereUpdate, string _FilePathForScanSql, string usOfflineDatabaseName, ref ICollection<Items> colTempRemove)
+        {
+
+
+            try
+            {
+                var balancingColFound = IsExtraFileTableExists(tableName);
+                e0m.W01 oUpdateDb = new e0m.W01();
+                oUpdateDb.OpenDatabase(_FilePathForScanSql, usOfflineDatabaseName, false, false);
+                SQLiteDataReader sqlReader = oUpdateDb.SelectDataReader(aSQL);
+
+                if (sqlReader.HasRows)
+                {
+                    if (balancingColFound)
+                    {
+                        while (sqlReader.Read())
+                        {
+                            if (typeof(Items) != typeof(System.UInt64))
+                            {
+                                colTempRemove.Add((Items)Convert.ChangeType(Communicator.BKs(sqlReader.GetString(0)), typeof(Items)));
+                            }
+                            else
+                            {
+                                colTempRemove.Add((Items)Convert.ChangeType(unchecked((ulong)sqlReader.GetInt64(0)), typeof(Items)));
+                            }
+                        }
+                    }
+                    oUpdateDb.GetDatabaseObject().Close();
+
+                    e0m.W01 oTargetDb = new e0m.W01();
+                    oTargetDb.OpenDatabase(Path.GetDirectoryName(l6g.S6p.h6s(tableName)), Path.GetFileName(l6g.S6p.h6s(tableName)), false, false);
+                    oTargetDb.ExecuteNonQuery("attach database '" + Path.Combine(_FilePathForScanSql, usOfflineDatabaseName).Replace("'", "''") + "' as [Update]; delete from " + tableName + " where " + strwhereUpdate + " in (select " + strwhereUpdate + " from [Update]." + tableName + " where T=0)");
+                }
+                else
+                {
+                    oUpdateDb.GetDatabaseObject().Close();
+                }
+
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("RemoveSpywareDetails|" + ex.Message);
+            }
+
+        }
+
+
         public void dnc()
         {
-        }
-
-        /// <summary>What the server last answered of the program's offer; none here.</summary>
-        public ServerOffer N0O
-        {
-            get { return null; }
-        }
-
-        public class ServerOffer
-        {
-            private int offerType;
-
-            public int BuP()
+            try
             {
-                return offerType;
+                wkC.gk2.MsA = new Dictionary<short, c2K.i2c>();
+
+                string sUtilityUtilityKitContent = string.Empty;
+                string strUtilityKitURL = Convert.ToString(ConfigurationManager.AppSettings["UTILITY_KIT_URL"]);
+                DownloadWebPage(strUtilityKitURL, out sUtilityUtilityKitContent, true);
+                var sUtilityKitUpdatepath = Path.Combine(Communicator.vKY(), "Utility_kit.ini");
+
+                var fs = new FileStream(sUtilityKitUpdatepath,
+                                                FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                var sw = new StreamWriter(fs);
+                sw.Write(sUtilityUtilityKitContent);
+                sw.Close();
+                fs.Close();
+
+                Int16 iProductCount = 0;
+                iProductCount = Convert.ToInt16(AqsZ.LqsN.QqsG("utilitykit", "total_product", sUtilityKitUpdatepath));
+                string sInstalled = vqdk.IqdW.LoadString("IDS_SET_SAVE_START_SCAN");
+                string sNotInstalled = vqdk.IqdW.LoadString("IDC_BC_TRYITNOW");
+                if (iProductCount > 0)
+                {
+
+                    cqVA.pqVB.NqDX = (Convert.ToInt32(wkC.gk2.LkM("showutk", 0)) == 1) ? true : false;
+                    pee.pex.PBInstalledState _eBrowserExtensionStatus = pee.pex.PBInstalledState.NotInstalled;
+                    for (Int16 iIndex = 1; iIndex <= iProductCount; iIndex++)
+                    {
+                        int iVersion = 0;
+                        string strInstalledVersion = string.Empty;
+                        var strLanguage = gqNH.AqN5.rqZp().bqZC();
+
+                        var objUtiltyKitProductDetails = new c2K.i2c();
+                        objUtiltyKitProductDetails.ProductName = AqsZ.LqsN.QqsG("product" + iIndex, "product_name", sUtilityKitUpdatepath);
+                        objUtiltyKitProductDetails.Y05(AqsZ.LqsN.QqsG("product" + iIndex, "image_url", sUtilityKitUpdatepath));
+                        var strproKey = AqsZ.LqsN.QqsG("product" + iIndex, "product_key", sUtilityKitUpdatepath);
+                        var strProFN = AqsZ.LqsN.QqsG("product" + iIndex, "product_fname", sUtilityKitUpdatepath);
+                        var strproExe = AqsZ.LqsN.QqsG("product" + iIndex, "product_exe", sUtilityKitUpdatepath);
+                        string strproKeyvalue = AqsZ.LqsN.QqsG("product" + iIndex, "product_key_value", sUtilityKitUpdatepath);
+                        wkC.gk2.nwz.qm3(out _eBrowserExtensionStatus, out iVersion, strproKey,
+                               strProFN, strproExe, strproKeyvalue, out strInstalledVersion);
+                        objUtiltyKitProductDetails.oMN(AqsZ.LqsN.QqsG("product" + iIndex, "installurl", sUtilityKitUpdatepath));
+                        objUtiltyKitProductDetails.EULA = AqsZ.LqsN.QqsG("product" + iIndex, "EULA", sUtilityKitUpdatepath);
+                        objUtiltyKitProductDetails.PrivacyPolicy = AqsZ.LqsN.QqsG("product" + iIndex, "PrivacyPolicy", sUtilityKitUpdatepath);
+                        objUtiltyKitProductDetails.x0B(strproKey);
+                        objUtiltyKitProductDetails.c0w(strProFN);
+                        objUtiltyKitProductDetails.h0q(strproExe);
+                        objUtiltyKitProductDetails.o01(strproKeyvalue);
+                        //Product title start
+                        string strTitle = AqsZ.LqsN.QqsG("product" + iIndex, "product_title_" + strLanguage, sUtilityKitUpdatepath);
+                        if (string.IsNullOrEmpty(strTitle))
+                        {
+                            strTitle = AqsZ.LqsN.QqsG("product" + iIndex, "product_title_en", sUtilityKitUpdatepath);
+                        }
+                        objUtiltyKitProductDetails.yMn(strTitle);
+                        //Product title end
+                        wkC.gk2.MsA.Add(Convert.ToInt16(iIndex), objUtiltyKitProductDetails);
+                        objUtiltyKitProductDetails = null;
+                    }
+                }
+                else
+                {
+                    cqVA.pqVB.NqDX = false;
+                }
             }
+            catch (Exception ex)
+            {
+                Communicator.nKb("dnc()|" + ex.Message);
+                cqVA.pqVB.NqDX = false;
+            }
+
+        }
+        public pee.pex.eDownloadStatus Download_Install_Offer()
+        {
+            pee.pex.eDownloadStatus DownloadStatus = pee.pex.eDownloadStatus.DownloadSucessFull;
+            bool retStatus = false;
+            try
+            {
+                retStatus = false;
+                if (u0E == null)
+                {
+                    u0E = new hEj.PEC();
+                }
+
+                if (COffer.Count > 0)
+                {
+                    bool retryForUpdate = false;
+                    for (int iRetryCont = 0; iRetryCont < DownloadRetries; iRetryCont++)
+                    {
+
+                        DownloadStatus = Download_Install_OfferNow();
+                        if (u0E == null)
+                        {
+                            u0E = new hEj.PEC();
+                        }
+
+                        switch (DownloadStatus)
+                        {
+                            case pee.pex.eDownloadStatus.DownloadSucessFull:
+                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
+                                retStatus = true;
+                                retryForUpdate = false;
+                                break;
+                            case pee.pex.eDownloadStatus.DownloadAborted:
+                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
+                                retryForUpdate = false;
+                                retStatus = false;
+                                break;
+                            case pee.pex.eDownloadStatus.DownloadError:
+                                u0E.PEn(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
+                                retryForUpdate = true;
+                                retStatus = false;
+                                break;
+                            case pee.pex.eDownloadStatus.PartialDownload:
+                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
+                                retryForUpdate = true;
+                                retStatus = false;
+                                break;
+                            case pee.pex.eDownloadStatus.InstallError:
+                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
+                                retryForUpdate = false;
+                                retStatus = false;
+                                break;
+                            case pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace:
+                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
+                                retryForUpdate = false;
+                                break;
+                        }
+                        u0E.mEE(true);
+                        if (retryForUpdate)
+                        {
+                            Communicator.nKb("Download_Install_Offer()|retrying download update retry no :" + iRetryCont);
+                            Thread.Sleep(RetryWait);
+                            continue;
+                        }
+                        break;
+                    }
+                }
+
+                if (UpdateFinished != null && ShowProgress)
+                {
+                    UpdateFinished(u0E.gE3(), u0E.iZr(), retStatus);
+                }
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("StartDownloadUpdates()|" + ex.Message);
+            }
+            return DownloadStatus;
         }
 
-        /// <summary>Installs what the check found: here nothing, and the update ends.</summary>
-        public void F3P()
+        private pee.pex.eDownloadStatus Download_Install_OfferNow()
         {
-            if (finished != null)
+            var retDownloadStatus = pee.pex.eDownloadStatus.DownloadSucessFull;
+            pee.pex.eDownloadStatus eResult;
+            try
             {
-                finished(string.Empty, false, false);
+                if (_bStop)
+                {
+                    if (UpdateFinished != null)
+                    {
+                        UpdateFinished(u0E.gE3(), true, true);
+                    }
+                    return pee.pex.eDownloadStatus.DownloadAborted;
+                }
+                if (COffer.Count == 0)
+                {
+                    return pee.pex.eDownloadStatus.DownloadError;
+                }
+                if (!QPzH.CPzd.GEWI(Directory.GetDirectoryRoot(Communicator.vKY())))
+                {
+                    return pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace;
+                }
+
+                NotifyDownloadStart(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), 1, COffer.Count), COffer[0].c97(), 100, 2, true);
+
+                m_iprogreese = 0;
+                for (var iCount = 0; iCount < COffer.Count; iCount++)
+                {
+                    if (this._bStop)
+                    {
+                        if (UpdateFinished != null)
+                        {
+                            UpdateFinished(u0E.gE3(), true, true);
+                        }
+                        return pee.pex.eDownloadStatus.DownloadAborted;
+                    }
+                    m_iprogreese++;
+                    var offlineUpd = this;
+                    m_lFailedBytes = 0L;
+                    offlineUpd.m_iBytes = 0;
+
+                    eResult = pee.pex.eDownloadStatus.DownloadError;
+                    if (COffer.Count > 1 && iCount > 0)
+                    {
+                        eResult = pee.pex.eDownloadStatus.PartialDownload;
+                    }
+
+                    var strOfferURL = string.Empty;
+                    if (COffer[iCount].RandomURL > 0)
+                    {
+                        var lstUrls = new List<string>() { COffer[iCount].ynm(), COffer[iCount].unJ(), COffer[iCount].PnM() };
+                        if (triedUrls.Count > 0)
+                        {
+                            lstUrls = lstUrls.Except(triedUrls).ToList();
+                        }
+                        strOfferURL = lstUrls.OrderBy(x => Guid.NewGuid()).FirstOrDefault();
+                        triedUrls.Add(strOfferURL);
+                        if (string.IsNullOrEmpty(strOfferURL))
+                        {
+                            strOfferURL = COffer[iCount].S9G();
+                        }
+                    }
+                    else
+                    {
+                        strOfferURL = COffer[iCount].S9G();
+                    }
+
+                    var iMainDownloadedSize = 0;
+
+
+                    if (!CheckDownloadedUpdate(COffer[iCount]))
+                    {
+                        eResult = DownloadFileWithResumeSupport(strOfferURL,
+                            COffer[iCount].Q9i(), ref iMainDownloadedSize, COffer[iCount].c97(), COffer[iCount]);
+                    }
+                    else
+                    {
+                        iMainDownloadedSize = COffer[iCount].TotalSize;
+                        eResult = pee.pex.eDownloadStatus.DownloadSucessFull;
+                    }
+
+                    if (eResult != pee.pex.eDownloadStatus.DownloadError)
+                    {
+                        NotifyDownloadProgress(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), m_iprogreese, COffer.Count), COffer[iCount].c97(), COffer.Count, m_iprogreese, true);
+                    }
+
+                    if (!eResult.Equals(pee.pex.eDownloadStatus.DownloadSucessFull))
+                    {
+                        return eResult;
+                    }
+                    if (COffer[iCount].cnu() != (int)pee.pex.eUpdateType.Spyware && !CheckDownloadedUpdate(COffer[iCount]))
+                    {
+                        Communicator.nKb("Download_Install_OfferNow()|error : hash mismatch : " + COffer[iCount].c97());
+                        return pee.pex.eDownloadStatus.PartialDownload;
+                    }
+                    COffer[iCount].qnP(iMainDownloadedSize);
+                }
+
+
+                if (Installupdate() == false)
+                {
+                    return pee.pex.eDownloadStatus.InstallError;
+                }
             }
+            catch (Exception e)
+            {
+                Communicator.nKb("DownloadUpdates()|" + e.Message);
+                return pee.pex.eDownloadStatus.DownloadError;
+            }
+            return retDownloadStatus;
+        }
+
+        internal bool Installupdate()
+        {
+            var retstatus = false;
+            try
+            {
+                if (COffer.Count > 0)
+                {
+                    var strpath = COffer[0].Q9i();
+                    if (File.Exists(strpath))
+                    {
+                        var objstartInfo = new ProcessStartInfo();
+                        objstartInfo.CreateNoWindow = false;
+                        objstartInfo.UseShellExecute = false;
+                        objstartInfo.FileName = strpath;
+                        objstartInfo.Arguments = "/verysilent";
+                        try
+                        {
+                            if (CompleteProgress != null && ShowProgress)
+                            {
+                                CompleteProgress(vqdk.IqdW.LoadString("IDS_UPDATE_STEP3"),
+                                    true);
+                            }
+                            using (var pro = Process.Start(objstartInfo))
+                            {
+                                pro.WaitForExit();
+                            }
+                            retstatus = true;
+
+                        }
+                        catch (Exception ex)
+                        {
+                            Communicator.nKb(String.Format(
+                                  "{0}|InstallOffer()|Inner Error:{1}",
+                                  this, ex.Message));
+                            retstatus = false;
+                        }
+                        try
+                        {
+                            File.Delete(strpath);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                Communicator.nKb("InstallOffer()|" + ex.Message);
+                retstatus = false;
+            }
+            return retstatus;
+        }
+
+        public class UpdateCheckInfo
+        {
+            public bool IsSuccess { get; set; }
+
+            public string ServerUrl { get; set; }
+
+            public string Content { get; set; }
+
+            public DateTime CheckedTime { get; set; }
         }
     }
+
 }

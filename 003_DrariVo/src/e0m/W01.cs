@@ -839,13 +839,13 @@ namespace e0m
 
       try
       {
-        // The file path is taken from the lowercased connection string, up to the next ';'. "Data
-        // Source=C:\x.db;Version=3" gives "c:\x.db". When the key is missing, the file check is
-        // skipped.
-        string connStr = m_dbConnection.ConnectionString.ToLower();
-        if (connStr.IndexOf("data source=") != -1)
+        // The file path is taken from the connection string (its key found in any case), up to
+        // the next ';'. "Data Source=C:\x.db;Version=3" gives "C:\x.db". When the key is
+        // missing, the file check is skipped.
+        string connStr = m_dbConnection.ConnectionString;
+        if (connStr.ToLower().IndexOf("data source=") != -1)
         {
-          connStr = connStr.Substring(connStr.IndexOf("data source=") + "data source=".Length);
+          connStr = connStr.Substring(connStr.ToLower().IndexOf("data source=") + "data source=".Length);
           // IndexOf returns -1 when no ';' follows the path, so Substring throws and the method
           // logs the error and returns false.
           connStr = connStr.Substring(0, connStr.IndexOf(";"));

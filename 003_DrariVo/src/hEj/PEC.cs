@@ -52,6 +52,11 @@ namespace hEj
             showProgress = value;
         }
 
+        public bool iZr()
+        {
+            return showProgress;
+        }
+
         /// <summary>When the work began.</summary>
         public void bEe(DateTime value)
         {

@@ -72,7 +72,11 @@ namespace pee
             SetupSign,
             StrSetupSign,
             Md5Path,
-            Signature
+            Signature,
+            SpywareMaster,
+            SafeDigSign,
+            SafeSetupSign,
+            SafeStrSetupSign
         }
 
         /// <summary>What the scan engine is busy with.</summary>
@@ -108,7 +112,30 @@ namespace pee
         public enum eDownloadStatus
         {
             DownloadError,
-            DownloadSucessFull
+            DownloadSucessFull,
+            DownloadAborted,
+            PartialDownload,
+            InstallError,
+            DownloadFailed_LowDiskSpace
+        }
+
+        /// <summary>The update servers a check asks (App.config UPDATE_URL1, UPDATE_URL2...).</summary>
+        public enum eCheckForUpdateType
+        {
+            Check_All_Servers,
+            Check_Primary_Server,
+            Check_Alternate_Server_1,
+            Check_Alternate_Server_2
+        }
+
+        /// <summary>What an update holds; the version file gives it as a number (completedatabaseN).</summary>
+        public enum eUpdateType
+        {
+            Inc_Merged_Database,
+            CompleteDatabase,
+            Application,
+            Spyware,
+            OptionalUpdate
         }
 
         /// <summary>Kept as a number in the IgnoreList table of Settings.db.</summary>
@@ -217,7 +244,9 @@ namespace pee
             NewUpdateAvailable,
             NewAppUpdateAvailable,
             NewAppUpDateOpenBrowser,
-            ConnectionError
+            ConnectionError,
+            IsRunningNewAppUpdateAvailable,
+            IsRunningNewAppUpDateOpenBrowser
         }
 
         public enum eUTM_BTN_TYPE
