@@ -1,21 +1,15 @@
 namespace InstallNow
 {
-    using KPeD.zPeL;
-    using WelteRo.Common;
     using System.ComponentModel;
     using System.Media;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
     using WelteRo.CustomizedControl;
-    using WelteRo.Common.Classes;
-    using WelteRo.Models;
     using System.Windows.Controls.Primitives;
-    using WelteRo.Common.App1;
     using FilterEvents;
     using SliderEvents;
     using System.Windows.Media.Effects;
-    using VPBk;
 
     /// <summary>
     /// Interaction logic for uk_installnowform.xaml

@@ -207,8 +207,47 @@ namespace i6kl
                 //* Add Scan Items to the StackPanel
 
                 J67T.SPScanItems.Children.Add(Y67A);
-                J67T.SPScanItems.Children.Add(Y677);
-                J67T.SPScanItems.Children.Add(H67p);
+                // The malware and identity cards show their counts to a registered copy and, the
+                // identity card aside, to the one-time email registration; any other copy gets the
+                // locked cards, whose unlock link and body lead to buying.
+                if (D6XU())
+                {
+                    J67T.SPScanItems.Children.Add(Y677);
+                    J67T.SPScanItems.Children.Add(H67p);
+                }
+                else if (bjSetupType == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                {
+                    J67T.SPScanItems.Children.Add(Y677);
+                }
+                else
+                {
+                    if (q672 == null)
+                    {
+                        q672 = new a6aq();
+                        q672.LinkUnlockPro.MouseDown += LinkUnlockPro_Click;
+                        q672.MouseLeftButtonDown += (sender, e) => { e.Handled = true; J6An(eTrialNag.UnlockProVersion); };
+                    }
+                    if (t67C == null)
+                    {
+                        t67C = new a6aq();
+                        t67C.LinkUnlockPro.MouseDown += LinkUnlockPro_Click;
+                        t67C.MouseLeftButtonDown += (sender, e) => { e.Handled = true; J6An(eTrialNag.UnlockProVersion); };
+                    }
+                    q672.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\malware-protection-large.png", UriKind.Relative));
+                    q672.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_PROTECTION");
+                    q672.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_PROTECTION_DESC");
+                    q672.TxtScanNotPer.Text = IqdW.LoadString("IDS_MSG_OVERVIEW_SCANPERFORMED");
+                    q672.LinkUnlockPro.Text = IqdW.LoadString("IDS_STR_SCAN_UNLOCK_PRO");
+                    t67C.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\identity-protection-large.png", UriKind.Relative));
+                    t67C.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
+                    t67C.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES_DESC");
+                    t67C.TxtScanNotPer.Text = IqdW.LoadString("IDS_MSG_OVERVIEW_SCANPERFORMED");
+                    t67C.LinkUnlockPro.Text = IqdW.LoadString("IDS_STR_SCAN_UNLOCK_PRO");
+                    q672.proIcon.Margin = new Thickness(93, 0, 10, 17);
+                    t67C.proIcon.Margin = new Thickness(13, 0, 10, 17);
+                    J67T.SPScanItems.Children.Add(q672);
+                    J67T.SPScanItems.Children.Add(t67C);
+                }
                 J67T.SPScanItems.Children.Add(u67B);
                 J67T.SPScanItems.Children.Add(O67b);               
 

@@ -111,7 +111,7 @@ namespace i6kl
 		internal Thread o6CO;
 		internal int O6j7;
 		public static ObservableCollection<YqhF> o6jS = new ObservableCollection<YqhF>();
-		internal Window P62s;
+		internal InstallNow.UkInstallNowForm P62s;
 		internal bool P62S;
 		internal string p6C1;
 		public static string P6C7;
@@ -146,7 +146,7 @@ namespace i6kl
 		internal List<FileInfo> S6jU;
 		internal e6Yw.D6Ys T62b;
 		internal bool T62f;
-		internal Window T62w;
+		internal InstallNow.UkInstallNowForm T62w;
 		internal e6aS.a6aq t67C;
 		internal y6ed.g6eZ t67x;
 		public static Ghf.zhy t67y;
@@ -182,7 +182,7 @@ namespace i6kl
 		internal int V621;
 		internal string v62e;
 		internal string V62K;
-		internal Window V62X;
+		internal InstallNow.UkInstallNowForm V62X;
 		internal System.ComponentModel.BackgroundWorker V67f = new System.ComponentModel.BackgroundWorker();
 		internal bool v6CF;
 		internal string V6Ck;

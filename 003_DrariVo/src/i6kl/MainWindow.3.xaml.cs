@@ -807,6 +807,7 @@ namespace i6kl
 
                 V6Ck = strScanCategory;
                 O67j = new B6xv.t6xh(lSpaceOccupied, strScanCategory);
+                O67j.btnUnlockPro.Click += btnUnlockPro_Click;
 
                 CleaningCompletedShowHide(false);
 
