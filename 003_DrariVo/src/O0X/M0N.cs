@@ -389,7 +389,7 @@ namespace O0X
         /// </summary>
         public string lK1(string productCode, string productName, uint databaseVersion)
         {
-            return string.Format(Convert.ToString(ConfigurationManager.AppSettings["ClientInfoFormat"]), productCode, Uri.EscapeDataString(productName), databaseVersion);
+            return string.Format(ConfigurationManager.AppSettings["ClientInfoFormat"] ?? string.Empty, productCode, Uri.EscapeDataString(productName), databaseVersion);
         }
 
         /// <summary>The folder updates are downloaded to, under the data folder.</summary>
