@@ -181,8 +181,8 @@ namespace d3T
         // long a fetched version file is used again (minutes), how many incremental database updates
         // are installed one by one before the merged one ([mdatabase]) replaces them, and the
         // download addresses tried since the last download that succeeded.
-        private const int CheckRounds = 3;
-        private const int RetryWait = 2000;
+        private const int CheckRounds = 2;
+        private const int RetryWait = 1000;
         private const int CheckCacheMinutes = 5;
         private const int UpdateRetries = 2;
         private const int DownloadRetries = 3;
