@@ -36,7 +36,7 @@ namespace AddRemove
             }
             catch (Exception E)
             {
-               YBY.OB3.cBM(string.Format("{0}|GetInstalledProducts()|error:{1}", this, E.Message));
+               bDP.yDo.YDJ(string.Format("{0}|GetInstalledProducts()|error:{1}", this, E.Message));
             }
 
             // GetInstalledAppsFromReg32 logs its own errors, so a partly filled list can be
@@ -65,9 +65,9 @@ namespace AddRemove
                 // On 64-bit Windows the 64-bit view is read first, then the default view. Since
                 // the first entry with a given name wins, a 64-bit entry is kept over a same-named
                 // one from the other view.
-                if (QPzH.CPzd.jEW2() == p6u.m6y.Platform.X64)
+                if (QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
                 {
-                    UninstallTestPoints.Add(LPbC.JPbe.lPbm(Microsoft.Win32.Registry.LocalMachine, registeryKeyPathUninstall, false, LPbC.JPbe.RegWow64Options.KEY_WOW64_64KEY));
+                    UninstallTestPoints.Add(DrariVo.Helpers.RegistryHelper.OpenSubKey(Microsoft.Win32.Registry.LocalMachine, registeryKeyPathUninstall, false, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY));
                     UninstallTestPoints.Add(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registeryKeyPathUninstall));
                 }
                 else
@@ -132,7 +132,7 @@ namespace AddRemove
             }
             catch (Exception E)
             {
-                YBY.OB3.cBM(string.Format("{0}|GetInstalledAppsFromReg32()|error:{1}", this, E.Message));
+                bDP.yDo.YDJ(string.Format("{0}|GetInstalledAppsFromReg32()|error:{1}", this, E.Message));
             }
         }
 
@@ -190,7 +190,7 @@ namespace AddRemove
 
             catch (Exception E)
             {
-               YBY.OB3.cBM("cInstalledAppDetails|GenerateAddRemoveLogXML()|error:" + E.Message);
+               bDP.yDo.YDJ("cInstalledAppDetails|GenerateAddRemoveLogXML()|error:" + E.Message);
             }
             foundSoftwareItems = null;
             return sAddRemoveXML;

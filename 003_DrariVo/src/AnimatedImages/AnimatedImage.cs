@@ -1,6 +1,5 @@
 namespace AnimatedImages
 {
-    using EPDi.Extensions;
     using System;
     using System.Drawing;
     using System.Drawing.Imaging;

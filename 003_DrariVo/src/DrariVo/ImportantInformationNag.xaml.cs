@@ -2,10 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 
-using FNag = hPGs;
-using FLangRes = IPAP;
-using VCObject = ieA;
-
 namespace DrariVo
 {
     /// <summary>
@@ -14,7 +10,7 @@ namespace DrariVo
     public partial class ImportantInformationNag : Window
     {
         #region Member's Variables
-        public VCObject.yet logWriter = new VCObject.yet();
+        public JdY.RdI logWriter = new JdY.RdI();
         /// <summary>
         /// OK from the button, Cancel from the X, None if the window closes any other way; the
         /// window's own ShowDialog result is never set here.
@@ -45,7 +41,7 @@ namespace DrariVo
             }
             catch (Exception Ex)
             {
-                logWriter.gek("ImportantInformationNag: BtnNagCleanNow_Click()", Ex.Message);
+                logWriter.wV9("ImportantInformationNag: BtnNagCleanNow_Click()", Ex.Message);
             }
         }
 
@@ -58,7 +54,7 @@ namespace DrariVo
             }
             catch (Exception Ex)
             {
-                logWriter.gek("ImportantInformationNag: btnNagCloseImpInfo_MouseDown()", Ex.Message);
+                logWriter.wV9("ImportantInformationNag: btnNagCloseImpInfo_MouseDown()", Ex.Message);
             }
         }
         #endregion
@@ -68,14 +64,14 @@ namespace DrariVo
         {
             try
             {                
-                lblImpInfo.Text = FNag.BPGj.LoadString("IDS_MSG_IMPINFO_NAG_IMPORTANT_INFO");
-                lblPleaseRead.Text = FNag.BPGj.LoadString("IDS_MSG_IMPINFO_NAG_PLEASE_READ");
-                lblImpInfo1.Text = FNag.BPGj.LoadString("IDS_MSG_IMPINFO_NAG_SYSTEM_REBOOT");               
-                BtnNagCleanNow.Content = FNag.BPGj.LoadString("IDS_MSG_REG_NAG_OK_I_UNDERSTAND");
+                lblImpInfo.Text = vqdk.IqdW.LoadString("IDS_MSG_IMPINFO_NAG_IMPORTANT_INFO");
+                lblPleaseRead.Text = vqdk.IqdW.LoadString("IDS_MSG_IMPINFO_NAG_PLEASE_READ");
+                lblImpInfo1.Text = vqdk.IqdW.LoadString("IDS_MSG_IMPINFO_NAG_SYSTEM_REBOOT");               
+                BtnNagCleanNow.Content = vqdk.IqdW.LoadString("IDS_MSG_REG_NAG_OK_I_UNDERSTAND");
             }
             catch (Exception Ex)
             {
-                logWriter.gek("ImportantInformationNag: fSetText()", Ex.Message);
+                logWriter.wV9("ImportantInformationNag: fSetText()", Ex.Message);
             }
         }
 
@@ -83,13 +79,13 @@ namespace DrariVo
         {
             try
             {            
-                if (FLangRes.LPAW.iPAd() != null)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // Only "da" and the four codes below change font sizes; "en" and every other
                     // value keep the XAML sizes.
-                    if (FLangRes.LPAW.iPAd().VPAI().ToLower() != "en")
+                    if (gqNH.AqN5.rqZp().bqZC().ToLower() != "en")
                     {
-                        switch (FLangRes.LPAW.iPAd().VPAI().ToLower())
+                        switch (gqNH.AqN5.rqZp().bqZC().ToLower())
                         {
                             case "da":
                                 BtnNagCleanNow.FontSize = 15;
@@ -106,7 +102,7 @@ namespace DrariVo
             }
             catch (Exception Ex)
             {
-                logWriter.gek("ImportantInformationNag: AllLanguageBasedUIChange()", Ex.Message);
+                logWriter.wV9("ImportantInformationNag: AllLanguageBasedUIChange()", Ex.Message);
             }
         }
 

@@ -39,22 +39,22 @@ namespace DrariVo
         {
             try
             {
-                AppName.Text = hPGs.BPGj.LoadString("IDS_DU_APP_NAME");
-                lblNagHeading.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_HEADING");
-                lblNagHeadingDesc.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_HEADING_DESC");
-                lblGetProHeading.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_GETPRO");
-                lblFeature1.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_FEATURES1");
-                lblFeature2.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_FEATURES2");
-                lblFeature3.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_FEATURES3");
-                lblFeature4.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_FEATURES4");
-                lblFeature5.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_FEATURES5");
-                lblFeature6.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_FEATURES6");
-                lblFeature7.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_FEATURES7");
-                lblFeature8.Text = hPGs.BPGj.LoadString("IDS_NAG_STARTUP_FEATURES8");
+                AppName.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
+                lblNagHeading.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_HEADING");
+                lblNagHeadingDesc.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_HEADING_DESC");
+                lblGetProHeading.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_GETPRO");
+                lblFeature1.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES1");
+                lblFeature2.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES2");
+                lblFeature3.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES3");
+                lblFeature4.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES4");
+                lblFeature5.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES5");
+                lblFeature6.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES6");
+                lblFeature7.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES7");
+                lblFeature8.Text = vqdk.IqdW.LoadString("IDS_NAG_STARTUP_FEATURES8");
 
-                btnNagUpgradeNow.Content = hPGs.BPGj.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
-                NaglblNoQueAsk.Text = hPGs.BPGj.LoadString("IDS_Register_SixtyDaysMonoeyBack");
-                NaglblFullRefund.Text = hPGs.BPGj.LoadString("IDS_Register_SatisfactionGurantee");
+                btnNagUpgradeNow.Content = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                NaglblNoQueAsk.Text = vqdk.IqdW.LoadString("IDS_Register_SixtyDaysMonoeyBack");
+                NaglblFullRefund.Text = vqdk.IqdW.LoadString("IDS_Register_SatisfactionGurantee");
                 
             }
             catch (Exception) { }
@@ -65,7 +65,7 @@ namespace DrariVo
         private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
         {
             
-            UP29.vP2g.tPJb.zP8O(UP29.vP2g.Nags.NagCenterOnStrtup.ToString(), UP29.vP2g.AppActions.BTN_Close.ToString(),true, true, "", "", "", "", "");
+            i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagCenterOnStrtup.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(),true, true, "", "", "", "", "");
             this.Close();
         }
 

@@ -28,13 +28,13 @@ namespace DrariVo
         }
 
         string culture;
-        public IPAP.LPAW.LanguageIdentifier LanguageId
+        public Definitions.Enumerations.LanguageIdentifier LanguageId
         {
             get { return languageId; }
             set { languageId = value; }
         }
 
-        IPAP.LPAW.LanguageIdentifier languageId;
+        Definitions.Enumerations.LanguageIdentifier languageId;
         /// <summary>
         /// The getter hands out the list itself, not a copy, so callers that add to or clear it
         /// change this object's list.
@@ -78,7 +78,7 @@ namespace DrariVo
         public cLanguageSettings(BitmapImage flagImage,
             string flagImageName,
             string cultureName,
-            IPAP.LPAW.LanguageIdentifier language)
+            Definitions.Enumerations.LanguageIdentifier language)
         {
             Image = flagImage;
             ImageName = flagImageName;
@@ -96,23 +96,23 @@ namespace DrariVo
         {
             try
             {
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\english_flag.bmp", UriKind.Relative)), @"english_flag.bmp", "English", IPAP.LPAW.LanguageIdentifier.Lang_English));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\danish_flag.bmp", UriKind.Relative)), @"danish_flag.bmp", "Danske (Danish)", IPAP.LPAW.LanguageIdentifier.Lang_Danish));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\dutch_flag.bmp", UriKind.Relative)), @"dutch_flag.bmp", "Nederlands (Dutch)", IPAP.LPAW.LanguageIdentifier.Lang_Dutch__Standard_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\french_flag.bmp", UriKind.Relative)), @"french_flag.bmp", "Français (French)", IPAP.LPAW.LanguageIdentifier.Lang_French__Standard_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\german_flag.bmp", UriKind.Relative)), @"german_flag.bmp", "Deutsch (German)", IPAP.LPAW.LanguageIdentifier.Lang_German__Standard_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\italian_flag.bmp", UriKind.Relative)), @"italian_flag.bmp", "Italiano (Italian)", IPAP.LPAW.LanguageIdentifier.Lang_Italian__Standard_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\japanese_flag.bmp", UriKind.Relative)), @"japanese_flag.bmp", "日本語 (Japanese)", IPAP.LPAW.LanguageIdentifier.Lang_Japanese));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\norwegian_flag.bmp", UriKind.Relative)), @"norwegian_flag.bmp", "Norsk (Norwegian)", IPAP.LPAW.LanguageIdentifier.Lang_Norwegian__Nynorsk_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\portuguese_flag.bmp", UriKind.Relative)), @"portuguese_flag.bmp", "Português Brasileiro (Portuguese)", IPAP.LPAW.LanguageIdentifier.Lang_Portuguese__Brazil_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\spanish_flag.bmp", UriKind.Relative)), @"spanish_flag.bmp", "Español (Spanish)", IPAP.LPAW.LanguageIdentifier.Lang_Spanish__Spain_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\swedish_flag.bmp", UriKind.Relative)), @"swedish_flag.bmp", "Svenska (Swedish)", IPAP.LPAW.LanguageIdentifier.Lang_Swedish));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\finnish_flag.bmp", UriKind.Relative)), @"finnish_flag.bmp", "Suomi (Finnish)", IPAP.LPAW.LanguageIdentifier.Lang_Finnish));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\russian_flag.bmp", UriKind.Relative)), @"russian_flag.bmp", "Русский (Russian)", IPAP.LPAW.LanguageIdentifier.Lang_Russian));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\english_flag.bmp", UriKind.Relative)), @"english_flag.bmp", "English", Definitions.Enumerations.LanguageIdentifier.Lang_English));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\danish_flag.bmp", UriKind.Relative)), @"danish_flag.bmp", "Danske (Danish)", Definitions.Enumerations.LanguageIdentifier.Lang_Danish));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\dutch_flag.bmp", UriKind.Relative)), @"dutch_flag.bmp", "Nederlands (Dutch)", Definitions.Enumerations.LanguageIdentifier.Lang_Dutch__Standard_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\french_flag.bmp", UriKind.Relative)), @"french_flag.bmp", "Français (French)", Definitions.Enumerations.LanguageIdentifier.Lang_French__Standard_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\german_flag.bmp", UriKind.Relative)), @"german_flag.bmp", "Deutsch (German)", Definitions.Enumerations.LanguageIdentifier.Lang_German__Standard_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\italian_flag.bmp", UriKind.Relative)), @"italian_flag.bmp", "Italiano (Italian)", Definitions.Enumerations.LanguageIdentifier.Lang_Italian__Standard_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\japanese_flag.bmp", UriKind.Relative)), @"japanese_flag.bmp", "日本語 (Japanese)", Definitions.Enumerations.LanguageIdentifier.Lang_Japanese));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\norwegian_flag.bmp", UriKind.Relative)), @"norwegian_flag.bmp", "Norsk (Norwegian)", Definitions.Enumerations.LanguageIdentifier.Lang_Norwegian__Nynorsk_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\portuguese_flag.bmp", UriKind.Relative)), @"portuguese_flag.bmp", "Português Brasileiro (Portuguese)", Definitions.Enumerations.LanguageIdentifier.Lang_Portuguese__Brazil_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\spanish_flag.bmp", UriKind.Relative)), @"spanish_flag.bmp", "Español (Spanish)", Definitions.Enumerations.LanguageIdentifier.Lang_Spanish__Spain_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\swedish_flag.bmp", UriKind.Relative)), @"swedish_flag.bmp", "Svenska (Swedish)", Definitions.Enumerations.LanguageIdentifier.Lang_Swedish));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\finnish_flag.bmp", UriKind.Relative)), @"finnish_flag.bmp", "Suomi (Finnish)", Definitions.Enumerations.LanguageIdentifier.Lang_Finnish));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\russian_flag.bmp", UriKind.Relative)), @"russian_flag.bmp", "Русский (Russian)", Definitions.Enumerations.LanguageIdentifier.Lang_Russian));
             }
             catch (Exception ex)
             {
-                YBY.OB3.cBM(string.Format("{0}|f_LoadLanguageDetails()|Error:{1}", "cLanguageSettings", ex.Message));
+                bDP.yDo.YDJ(string.Format("{0}|f_LoadLanguageDetails()|Error:{1}", "cLanguageSettings", ex.Message));
             }
         }
 
@@ -124,14 +124,14 @@ namespace DrariVo
         {
             try
             {
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\english_flag.bmp", UriKind.Relative)), @"english_flag.bmp", "English", IPAP.LPAW.LanguageIdentifier.Lang_English));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\french_flag.bmp", UriKind.Relative)), @"french_flag.bmp", "Français (French)", IPAP.LPAW.LanguageIdentifier.Lang_French__Standard_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\german_flag.bmp", UriKind.Relative)), @"german_flag.bmp", "Deutsch (German)", IPAP.LPAW.LanguageIdentifier.Lang_German__Standard_));
-                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\japanese_flag.bmp", UriKind.Relative)), @"japanese_flag.bmp", "日本語 (Japanese)", IPAP.LPAW.LanguageIdentifier.Lang_Japanese));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\english_flag.bmp", UriKind.Relative)), @"english_flag.bmp", "English", Definitions.Enumerations.LanguageIdentifier.Lang_English));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\french_flag.bmp", UriKind.Relative)), @"french_flag.bmp", "Français (French)", Definitions.Enumerations.LanguageIdentifier.Lang_French__Standard_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\german_flag.bmp", UriKind.Relative)), @"german_flag.bmp", "Deutsch (German)", Definitions.Enumerations.LanguageIdentifier.Lang_German__Standard_));
+                LanguageList.Add(new cLanguageSettings(new BitmapImage(new Uri(@"..\..\Images\japanese_flag.bmp", UriKind.Relative)), @"japanese_flag.bmp", "日本語 (Japanese)", Definitions.Enumerations.LanguageIdentifier.Lang_Japanese));
             }
             catch (Exception ex)
             {
-                YBY.OB3.cBM(string.Format("{0}|f_LoadLanguageDetails()|Error:{1}", "cLanguageSettings", ex.Message));
+                bDP.yDo.YDJ(string.Format("{0}|f_LoadLanguageDetails()|Error:{1}", "cLanguageSettings", ex.Message));
             }
         }
     }

@@ -1,6 +1,4 @@
 using System ;
-using ieA;
-using gPkG;
 
 namespace Encryption
 {
@@ -19,7 +17,7 @@ namespace Encryption
 		private void InitLog()
 		{
 			//--------------------------------------------------
-			oLog.LCC("cEncrypt");
+			oLog.ClassName = "cEncrypt";
 		}
 
 		#region INSTANCE PROPERTIES.
@@ -37,7 +35,7 @@ namespace Encryption
 
 		#endregion
 		//--------
-		yet oLog = new yet();
+		JdY.RdI oLog = new JdY.RdI();
 
 		public cEncrypt()
 		{
@@ -60,7 +58,7 @@ namespace Encryption
 			catch(Exception oError)
 			{
 				//--------------------------
-				oLog.gek("Encrypt()",oError.Message);	
+				oLog.wV9("Encrypt()",oError.Message);	
 				//--------------------------
 				sResult=System.String.Empty;
 			}
@@ -83,7 +81,7 @@ namespace Encryption
 			catch(Exception oError)
 			{
 				//--------------------------
-				oLog.gek("Encrypt(string sData)",oError.Message);	
+				oLog.wV9("Encrypt(string sData)",oError.Message);	
 				//--------------------------
 				sResult=System.String.Empty;
 			}
@@ -130,7 +128,7 @@ namespace Encryption
 			catch(Exception oError)
 			{
 				//---------------------------
-				oLog.gek("Encrypt(string sData ,string sPassword)",oError.Message);
+				oLog.wV9("Encrypt(string sData ,string sPassword)",oError.Message);
 			}
 			//----------
 			return sResult;
@@ -166,7 +164,7 @@ namespace Encryption
 			catch(Exception oError)
 			{
 				//---------------------------
-				oLog.gek("StartEncrypt()",oError.Message);
+				oLog.wV9("StartEncrypt()",oError.Message);
 			}
 		}
 
@@ -198,7 +196,7 @@ namespace Encryption
 			catch(Exception oError)
 			{
 				//---------------------------
-				oLog.gek("EncryptString()",oError.Message);
+				oLog.wV9("EncryptString()",oError.Message);
 				//--------------------------
 				sResult=System.String.Empty;
 			}
@@ -227,7 +225,7 @@ namespace Encryption
 			catch(Exception oError)
 			{
 				//---------------------------
-				oLog.gek("StopEncrypt()",oError.Message);
+				oLog.wV9("StopEncrypt()",oError.Message);
 			}
 		}
 

@@ -46,7 +46,7 @@ namespace Logging
         /// <summary>
         /// Disposed together with this writer.
         /// </summary>
-        private ieA.yet helper = new ieA.yet();
+        private JdY.RdI helper = new JdY.RdI();
 
         private XmlDocument xmlDocument = null;
 

@@ -33,7 +33,7 @@ namespace MachineIdentity
                 // A cached value wins, so hardware is queried only when the cache holds -1.
                 // Storing the value later in this method is what lets later calls skip the WMI and
                 // device work.
-                cachedId = izp.rz3.XQVi();
+                cachedId = K6qD.m6qU.macid;
                 if (cachedId != -1)
                 {
                     CurrentId = cachedId;
@@ -68,7 +68,7 @@ namespace MachineIdentity
                 // The value is stored before the diagnostic text is built. A failure in the block
                 // below cannot lose it, and that block's own catch keeps it from reaching the
                 // outer catch.
-                izp.rz3.jQV7(CurrentId);
+                K6qD.m6qU.macid = CurrentId;
                 try
                 {
                     StringBuilder details = new StringBuilder();

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Management;
 using System.Security.Principal;
 using ScanDll;
-using i6kl.K6kv;
+using static i6kl.K6kv;
 
 namespace ManualCleaner
 {
@@ -35,8 +35,8 @@ namespace ManualCleaner
                         item.ScanArea = file.FullName;
                         // The size is stored twice: once as display text and once as a raw byte
                         // count.
-                        item.FileSize = mT7.fTp.ATr((ulong)file.Length);
-                        item.jqhn((ulong)file.Length);
+                        item.FileSize = mT7.fTp.ATr(file.Length);
+                        item.jqhn(file.Length);
                         item.DateModified = (file.LastWriteTime).ToString();
                         item.Filepath = file.FullName;
                         item.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");

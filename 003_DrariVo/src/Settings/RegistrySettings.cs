@@ -1,8 +1,5 @@
 using System;
 using Microsoft.Win32;
-using ieA;
-using gPkG;
-using jPX7 ;
 
 namespace Settings
 {
@@ -22,7 +19,7 @@ namespace Settings
 			set
 			{
 				//------------------
-				hPXX.eRegistryKeys key = hPXX.eRegistryKeys.DeletePermanently;
+				Definitions.Enumerations.eRegistryKeys key = Definitions.Enumerations.eRegistryKeys.DeletePermanently;
 				//------------------
 				WriteValue(key.ToString(),value, RegistryValueKind.DWord);
 			}
@@ -37,14 +34,14 @@ namespace Settings
 			get
 			{
 				//---------------------------------
-				hPXX.eRegistryKeys key = hPXX.eRegistryKeys.ExcludedFiles;
+				Definitions.Enumerations.eRegistryKeys key = Definitions.Enumerations.eRegistryKeys.ExcludedFiles;
 				//---------------------------------
 				return ReadValue(key.ToString(),null, Microsoft.Win32.RegistryValueKind.String);
 			}
 			set
 			{
 				//------------------
-				hPXX.eRegistryKeys key = hPXX.eRegistryKeys.ExcludedFiles;
+				Definitions.Enumerations.eRegistryKeys key = Definitions.Enumerations.eRegistryKeys.ExcludedFiles;
 				//------------------
 				WriteValue(key.ToString(),value, Microsoft.Win32.RegistryValueKind.String);
 			}
@@ -59,14 +56,14 @@ namespace Settings
 			get
 			{
 				//---------------------------------
-				hPXX.eRegistryKeys key = hPXX.eRegistryKeys.ExcludedFolders;
+				Definitions.Enumerations.eRegistryKeys key = Definitions.Enumerations.eRegistryKeys.ExcludedFolders;
 				//---------------------------------
 				return ReadValue(key.ToString(),null, Microsoft.Win32.RegistryValueKind.String);
 			}
 			set
 			{
 				//------------------
-				hPXX.eRegistryKeys key = hPXX.eRegistryKeys.ExcludedFolders;
+				Definitions.Enumerations.eRegistryKeys key = Definitions.Enumerations.eRegistryKeys.ExcludedFolders;
 				//------------------
 				WriteValue(key.ToString(),value, Microsoft.Win32.RegistryValueKind.String);
 			}
@@ -83,7 +80,7 @@ namespace Settings
 				//---------
 				System.String SoftwareFolder = "Software\\";
 				//---------
-				System.String RegistryPath = SoftwareFolder + gPkG.GPkA.fPfE()+"\\"+gPkG.GPkA.hPiD;
+				System.String RegistryPath = SoftwareFolder + cqVA.pqVB.QqVP()+"\\"+cqVA.pqVB.YqDi;
 				//---------
 				return RegistryPath;
 			}
@@ -134,14 +131,14 @@ namespace Settings
 				} 
 				catch (Exception ex) 
 				{
-				    gPkG.GPkA.mPiZ.fei("RegistryTool- Read:: OpenSubKey : keyName : " + keyName + " Value :" + Convert.ToString(value), ex);
+				    cqVA.pqVB.IqDH.YVq("RegistryTool- Read:: OpenSubKey : keyName : " + keyName + " Value :" + Convert.ToString(value), ex);
 				    keyValue = null;
 				}
 			}
 			catch(Exception oError)
 			{
 				//--------
-				gPkG.GPkA.mPiZ.fei("RegistryTool:: OpenSubKey : ", oError); 
+				cqVA.pqVB.IqDH.YVq("RegistryTool:: OpenSubKey : ", oError); 
 				//--------
 			}
 			//----------------------
@@ -177,7 +174,7 @@ namespace Settings
 			catch(Exception oError)
 			{
 				//--------
-				gPkG.GPkA.mPiZ.fei("RegistryTool:: Write() : keyName : " + keyName + " Value :" + Convert.ToString(value), oError); 
+				cqVA.pqVB.IqDH.YVq("RegistryTool:: Write() : keyName : " + keyName + " Value :" + Convert.ToString(value), oError); 
 				//--------
 				return false;
 			}

@@ -1,4 +1,3 @@
-using ieA;
 using System;
 using System.Web;
 using System.Windows;
@@ -9,7 +8,7 @@ namespace DrariVo.Forms
 {
     public partial class OfferDownloadProgress : Window
     {
-        public yet log = new yet();
+        public JdY.RdI log = new JdY.RdI();
         public OfferDownloadProgress()
         {
             InitializeComponent();
@@ -29,7 +28,7 @@ namespace DrariVo.Forms
             }
             catch(Exception ex)
             {
-                log.nef("Exception | Window_KeyDown | "+ex.Message);
+                log.cV6("Exception | Window_KeyDown | "+ex.Message);
             }
         }
     }
