@@ -127,8 +127,9 @@ namespace VqdP
         }
 
         /// <summary>
-        /// The check with the licence server that the main window starts when it loads. The
-        /// server is not part of the program: this stand-in refuses, and a refusal changes nothing.
+        /// What the main window runs when it loads, after starting the licence check: the
+        /// machine's identifier, computed once and kept as macid (K6qD.m6qU), which the server
+        /// parameters send (the other versions' windows call ePh9.uPhg.PPhn at the same place).
         /// </summary>
         public sealed class NqkI
         {
@@ -136,7 +137,7 @@ namespace VqdP
 
             public void lqkY()
             {
-                bDP.yDo.YDJ("wqdo|lqkY()|licence server not reachable: nothing changed");
+                MachineIdentity.MachineId.GetMachineId();
             }
         }
 
