@@ -406,6 +406,8 @@ namespace i6kl
                 // Must run before ResetValues and before the scan action is set back to Scan.
                 ClearResultsBeforeStartingScan();
                 w62g = string.Empty;
+                // A new scan gets a new row in the scan history.
+                r6CR = string.Empty;
                 Y6Cz = SCAction.Scan;
                 H624 = true;
                 g67l = ScanTypeArea.OCC;
@@ -498,7 +500,7 @@ namespace i6kl
 
         /// <summary>
         /// Rescans one module. If zqWH is set and D6XU() is false, the whole PC is rescanned
-        /// instead and moduleType is ignored. Values outside 3 to 7 do nothing beyond Q6w1.
+        /// instead and moduleType is ignored. Values outside 3 to 8 do nothing beyond Q6w1.
         /// </summary>
         public void I6XJ(int moduleType)
         {
@@ -529,6 +531,9 @@ namespace i6kl
                             break;
                         case 7:
                             N6sv();
+                            break;
+                        case 8:
+                            StartRCPScan();
                             break;
                     }
                 }
@@ -577,6 +582,10 @@ namespace i6kl
                             case 6:
                             case 7:
                                 cqVA.pqVB.PqWo = true;
+                                break;
+                            case 8:
+                                // The registry engine is asked to stop at its next progress report.
+                                RCPStopRequested = true;
                                 break;
                         }
                     }

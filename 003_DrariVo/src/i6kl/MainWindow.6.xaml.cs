@@ -225,6 +225,19 @@ namespace i6kl
                         }
                         break;
 
+                    case "TbRecycleBin":
+                        if (jPOD == null) jPOD = new VPFX.FPFN(this);
+                        TbRecycleBin.Content = jPOD;
+                        p6bd();
+                        jPOD.RBRescanBtn.Click -= RBRescanBtn_Click;
+                        jPOD.RBRescanBtn.Click += RBRescanBtn_Click;
+                        jPOD.RBCleanBtn.Click -= RBCleanBtn_Click;
+                        jPOD.RBCleanBtn.Click += RBCleanBtn_Click;
+                        // The bin is listed on a worker the first time only; later visits keep the list.
+                        if (jPOD.RecycleBinListView.ItemsSource == null) s6bN();
+                        APCTabControl.SelectedIndex = 8;
+                        break;
+
                     case "TbMalwareProtection":
                         q671 = eScannerCategory.Malware;
 
@@ -264,6 +277,24 @@ namespace i6kl
                     case "TbRescueCentre":
                         TbRescueCentre.Content = n6bv();
                         APCTabControl.SelectedIndex = 18;
+                        break;
+
+                    case "TbInvalidRegistry":
+                        TbInvalidRegistry.Content = LoadInvalidRegistryView();
+                        APCTabControl.SelectedIndex = 9;
+                        break;
+
+                    case "TbOldDownloadedFiles":
+                        if (g67o == null) g67o = new DrariVo.UserControls.UCOldDownloads(this);
+                        // The space manager shows the same view; a view has one parent at a time.
+                        if (q67E != null && q67E.TbOldDownloads.Content == g67o) q67E.TbOldDownloads.Content = null;
+                        // bgOldDownload: its completion (H6AH) puts the list in the tab and its count
+                        // on the tab's Tag.
+                        System.ComponentModel.BackgroundWorker bgOldDownload = new System.ComponentModel.BackgroundWorker();
+                        bgOldDownload.DoWork += new System.ComponentModel.DoWorkEventHandler(W6Aa);
+                        bgOldDownload.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(H6AH);
+                        bgOldDownload.RunWorkerAsync();
+                        APCTabControl.SelectedIndex = 15;
                         break;
                 }
             }
