@@ -84,6 +84,8 @@ namespace DrariVo.Tests.Support
             {
                 vqdk.IqdW.Folder = oldFolder;
                 Directory.Delete(folder, true);
+                // The shipped strings again, for the tests that run after this one.
+                new vqdk.IqdW(new gqNH.AqN5()).SqdT();
             }
         }
 
