@@ -68,7 +68,8 @@ namespace DrariVo.Tests.Resources
             {
                 string code = File.ReadAllText(file);
                 keys.UnionWith(Regex.Matches(code, Loader).Cast<Match>().Select(m => m.Groups[1].Value));
-                keys.UnionWith(Regex.Matches(code, @"""((?:IDS|STR)_\w+)""").Cast<Match>().Select(m => m.Groups[1].Value));
+                // A literal ending in "_" is the start of a composed key, not a key.
+                keys.UnionWith(Regex.Matches(code, @"""((?:IDS|STR)_\w*[A-Za-z0-9])""").Cast<Match>().Select(m => m.Groups[1].Value));
                 foreach (Match call in Regex.Matches(code, @"\b[sS]tring\.Format\(\s*(?:vqdk\.)?" + Loader))
                 {
                     if (!formats.ContainsKey(call.Groups[1].Value)) formats[call.Groups[1].Value] = new HashSet<int>();
