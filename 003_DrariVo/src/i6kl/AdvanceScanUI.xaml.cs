@@ -307,6 +307,15 @@ namespace i6kl
                         Console.WriteLine("Error Loading Complete database Aborting...");
                         i6kl.K6kv.t67y.ryM(true);
                     }
+                    else if (i6kl.K6kv.t67y.UXv() && M6CC != null)
+                    {
+                        // The database this scan has just installed: the updater read the version
+                        // at the start, before it was there.
+                        uint installedVersion;
+                        string installedDate;
+                        M6CC.GetDatabaseVersionDetails(out installedVersion, out installedDate);
+                        wkC.gk2.EsQ = (int)installedVersion;
+                    }
                 }
                 if ((byte)i6kl.K6kv.t67y.ScanType != 0)
                 {
