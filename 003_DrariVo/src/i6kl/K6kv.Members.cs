@@ -105,17 +105,16 @@ namespace i6kl
 		internal List<Eqvw> N6Cs;
 		internal Dictionary<string, List<FileInfo>> n6jd;
 		internal Dictionary<string, List<WqgP.tqgo>> N6jZ;
-		// The counts' colours on the home and the tray nags (several items, one item or a message), as
-		// the other version's window holds them (UP29 MainWindow.6: sP1N, DP1H); a null brush draws nothing.
-		internal Brush o62E = (Brush)new BrushConverter().ConvertFrom("#FFAA22");
-		internal Brush O62M = (Brush)new BrushConverter().ConvertFrom("#000000");
+		// The home's colours for counts and sizes (high) and for the status text and a single item (low).
+		internal Brush o62E = sc_high;
+		internal Brush O62M = sc_low;
 		internal J6vj.g6vC o62U;
 		internal e6aS.a6aq O67b;
 		internal B6xv.t6xh O67j;
 		internal Thread o6CO;
 		internal int O6j7;
 		public static ObservableCollection<YqhF> o6jS = new ObservableCollection<YqhF>();
-		internal Window P62s;
+		internal InstallNow.UkInstallNowForm P62s;
 		internal bool P62S;
 		internal string p6C1;
 		public static string P6C7;
@@ -150,7 +149,7 @@ namespace i6kl
 		internal List<FileInfo> S6jU;
 		internal e6Yw.D6Ys T62b;
 		internal bool T62f;
-		internal Window T62w;
+		internal InstallNow.UkInstallNowForm T62w;
 		internal e6aS.a6aq t67C;
 		internal y6ed.g6eZ t67x;
 		public static Ghf.zhy t67y;
@@ -182,7 +181,7 @@ namespace i6kl
 		internal int V621;
 		internal string v62e;
 		internal string V62K;
-		internal Window V62X;
+		internal InstallNow.UkInstallNowForm V62X;
 		internal System.ComponentModel.BackgroundWorker V67f = new System.ComponentModel.BackgroundWorker();
 		internal bool v6CF;
 		internal string V6Ck;
