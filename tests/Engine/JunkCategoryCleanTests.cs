@@ -16,38 +16,8 @@ namespace DrariVo.Tests.Engine
     /// the clean takes the files the store keeps under that name. The store's database is put aside
     /// for the test and put back after it.
     /// </summary>
-    public class JunkCategoryCleanTests : IDisposable
+    public class JunkCategoryCleanTests : CleanerStoreTest
     {
-        private readonly string database = Path.Combine(new pCB().Pj6(), "DrariVo.db");
-        private readonly string lowerCasePath;
-        private readonly bool madeLowerCasePath;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-
-        public JunkCategoryCleanTests()
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(database));
-            if (File.Exists(database))
-                File.Move(database, database + ".saved");
-            lowerCasePath = database.ToLower();
-            madeLowerCasePath = !File.Exists(lowerCasePath);
-            if (madeLowerCasePath)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(lowerCasePath));
-                File.WriteAllText(lowerCasePath, "");
-            }
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            File.Delete(database);
-            if (madeLowerCasePath)
-                File.Delete(lowerCasePath);
-            if (File.Exists(database + ".saved"))
-                File.Move(database + ".saved", database);
-            Directory.Delete(folder, true);
-        }
-
         private XbS Found(params string[] names)
         {
             var found = new XbS();

@@ -14,36 +14,8 @@ namespace DrariVo.Tests.Engine
     /// the program's data folder), which the registry scan reads before it hands them to the engine.
     /// A database found there is put aside for the test and put back after it.
     /// </summary>
-    public class RegistryScanAreaStoreTests : IDisposable
+    public class RegistryScanAreaStoreTests : CleanerStoreTest
     {
-        private readonly string database = Path.Combine(new pCB().Pj6(), "DrariVo.db");
-        private readonly string lowerCasePath;
-        private readonly bool madeLowerCasePath;
-
-        public RegistryScanAreaStoreTests()
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(database));
-            if (File.Exists(database))
-                File.Move(database, database + ".saved");
-            // e0m.W01 finds its file again by the lower-cased path, as Windows does.
-            lowerCasePath = database.ToLower();
-            madeLowerCasePath = !File.Exists(lowerCasePath);
-            if (madeLowerCasePath)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(lowerCasePath));
-                File.WriteAllText(lowerCasePath, "");
-            }
-        }
-
-        public void Dispose()
-        {
-            File.Delete(database);
-            if (madeLowerCasePath)
-                File.Delete(lowerCasePath);
-            if (File.Exists(database + ".saved"))
-                File.Move(database + ".saved", database);
-        }
-
         [Fact]
         public void A_new_store_checks_every_category_but_ActiveX_and_the_machine_deep_scan()
         {

@@ -15,40 +15,8 @@ namespace DrariVo.Tests.Engine
     /// The system cleaner's store, XVJ.OVP, on its database DrariVo.db in the program's data folder.
     /// A database found there is put aside for the test and put back after it.
     /// </summary>
-    public class SystemCleanerStoreTests : IDisposable
+    public class SystemCleanerStoreTests : CleanerStoreTest
     {
-        private readonly string database = Path.Combine(new pCB().Pj6(), "DrariVo.db");
-        private readonly string lowerCasePath;
-        private readonly bool madeLowerCasePath;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-
-        public SystemCleanerStoreTests()
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(database));
-            if (File.Exists(database))
-                File.Move(database, database + ".saved");
-            // e0m.W01 finds its file again by the lower-cased path, as Windows does; on a file system
-            // that tells case apart, that path is made too.
-            lowerCasePath = database.ToLower();
-            madeLowerCasePath = !File.Exists(lowerCasePath);
-            if (madeLowerCasePath)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(lowerCasePath));
-                File.WriteAllText(lowerCasePath, "");
-            }
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            File.Delete(database);
-            if (madeLowerCasePath)
-                File.Delete(lowerCasePath);
-            if (File.Exists(database + ".saved"))
-                File.Move(database + ".saved", database);
-            Directory.Delete(folder, true);
-        }
-
         private FileInfo MakeFile(string name, int length)
         {
             string path = Path.Combine(folder, name);

@@ -14,7 +14,6 @@ namespace DrariVo.Tests.Support
     {
         private readonly string dataFolder = new wCA.pCB().Pj6();
         private readonly string[] databases;
-        private readonly bool[] madeLowerCasePaths = new bool[2];
         private readonly string kept = "." + Guid.NewGuid().ToString("N");
         private readonly string languageKey = wkC.gk2.ps8() + "\\lang";
         private readonly object[,] languageValues = new object[2, 2];
@@ -32,15 +31,6 @@ namespace DrariVo.Tests.Support
                 if (File.Exists(databases[database]))
                 {
                     File.Move(databases[database], databases[database] + kept);
-                }
-                // e0m.W01 finds its file again by the lower-cased path, as Windows does; on a file
-                // system that tells case apart, that path is made too.
-                string lowerCasePath = databases[database].ToLower();
-                madeLowerCasePaths[database] = !File.Exists(lowerCasePath);
-                if (madeLowerCasePaths[database])
-                {
-                    Directory.CreateDirectory(Path.GetDirectoryName(lowerCasePath));
-                    File.WriteAllText(lowerCasePath, "");
                 }
             }
             RegistryKey[] hives = { Registry.CurrentUser, Registry.LocalMachine };
@@ -62,10 +52,6 @@ namespace DrariVo.Tests.Support
             for (int database = 0; database < 2; database++)
             {
                 File.Delete(databases[database]);
-                if (madeLowerCasePaths[database])
-                {
-                    File.Delete(databases[database].ToLower());
-                }
                 if (File.Exists(databases[database] + kept))
                 {
                     File.Move(databases[database] + kept, databases[database]);
