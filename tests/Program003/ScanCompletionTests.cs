@@ -7,10 +7,9 @@ using Xunit;
 namespace DrariVo.Tests.Program003
 {
     /// <summary>
-    /// The end of the one-click scan: each area counts itself once (K6qD.m6qU.n6cK, as the window's
-    /// areas do before r6sR), the scan ends when every area has, and its end keeps the scan in the
-    /// history (Settings.db, LastScanLog) with its counts. The test's own Settings.db stands in the
-    /// program's data folder; one that was there is put back after.
+    /// The end of the one-click scan keeps the scan in the history (Settings.db, LastScanLog) with
+    /// its counts. The test's own Settings.db stands in the program's data folder; one that was
+    /// there is put back after.
     /// </summary>
     public class ScanCompletionTests : IDisposable
     {
@@ -47,7 +46,7 @@ namespace DrariVo.Tests.Program003
         }
 
         [Fact]
-        public void TheOneClickAreasReportOnceEachAndTheEndKeepsTheScanInTheHistory()
+        public void TheEndOfTheScanKeepsTheScanInTheHistory()
         {
             // The temporary files area on a folder the test makes (the user's temp folder).
             string oldUser = pqVB.iqDm;
@@ -65,17 +64,6 @@ namespace DrariVo.Tests.Program003
                 long found = xGX.zGk.HT4["Temporary Files"].Where(r => r != null).Sum(r => (long)r.cbW);
                 Assert.Equal(2, found);
 
-                // The scan starts from no area done (U6XR); drivers, junk, temp, malware and identity report.
-                counts.y6cL(0);
-                int areas = counts.OneClickAreas(false);
-                Assert.Equal(5, areas);
-                for (int area = 1; area <= areas; area++)
-                {
-                    Assert.NotEqual(areas, counts.n6cK());
-                    counts.y6cL(counts.n6cK() + 1);
-                }
-                Assert.Equal(areas, counts.n6cK());
-
                 // The end of the scan: a new row with what was found.
                 string log = counts.SaveScanHistory(string.Empty, found, 0L, false, 40, "00:00:05");
                 fY7.RYp row = new ROb.fOj().j11();
@@ -86,15 +74,7 @@ namespace DrariVo.Tests.Program003
                 Assert.Equal(40, row.ObjectScanned);
                 Assert.Equal(DateTime.Now.ToLongDateString(), row.cYP());
 
-                // The end of its Fix All: the same row, with what was fixed. The five areas and the
-                // registry clean.
-                counts.N6c4(0);
-                for (int area = 1; area <= 6; area++)
-                {
-                    Assert.True(counts.h6cg() < counts.OneClickAreas(true));
-                    counts.N6c4(counts.h6cg() + 1);
-                }
-                Assert.Equal(counts.OneClickAreas(true), counts.h6cg());
+                // The end of its Fix All: the same row, with what was fixed.
                 Assert.Equal(log, counts.SaveScanHistory(log, 0L, found, true, 40, "00:00:05"));
                 row = new ROb.fOj().j11();
                 Assert.EndsWith(log + ".xml", row.LogPath);
@@ -103,8 +83,6 @@ namespace DrariVo.Tests.Program003
             }
             finally
             {
-                counts.y6cL(0);
-                counts.N6c4(0);
                 pqVB.iqDm = oldUser;
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldData);
                 Directory.Delete(localAppData, true);

@@ -151,6 +151,12 @@ namespace F6JV
                     Li.Fe.bM<int, aWw.IWs>(p6ue, h6tV.z6to);
                 }
 
+                // Raises the stored scan count by one each time a scan finishes, before PSqe reports
+                // the area's end (r6sR), which reads both.
+                K6kv.h6CL.X62q.y6cL(K6kv.h6CL.X62q.n6cK() + 1);
+
+                cqVA.pqVB.HqDb = false;
+
                 K6kv.W6XH(new VSqx { jSqi = bScanRunning, kSq5 = this }.PSqe);
 
                 // The stopwatch was started in StartScanForDrivers, so the logged time also covers
@@ -162,11 +168,6 @@ namespace F6JV
                 // The elapsed time is trimmed at the first '.', which drops fractional seconds,
                 // for example "00:01:23.4567" becomes "00:01:23".
                 K6kv.h6CL.U62d.wV9("DU Scan: Done", string.Format("Total Time Taken : {0}, Total Files: {1}", String.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0]), cqVA.pqVB.QqW7));
-
-                // Raises the stored scan count by one each time a scan finishes.
-                K6kv.h6CL.X62q.y6cL(K6kv.h6CL.X62q.n6cK() + 1);
-
-                cqVA.pqVB.HqDb = false;
 
                 if (K6kv.h6CL.v6Cv)
                 {

@@ -726,7 +726,6 @@ namespace i6kl
                 e62m.Stop();
                 TimeSpan ts = e62m.Elapsed;
                 d62I = Convert.ToInt32(ts.TotalSeconds);
-                X62q.y6cL(X62q.n6cK() + 1);
 
                 // Drops the fractional seconds from the TimeSpan text before logging.
                 U62d.wV9("Junk Scan: Done", string.Format("Total Time Taken : {0}", string.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0])));
@@ -759,6 +758,8 @@ namespace i6kl
 
                 cqVA.pqVB.QqDA = false;
 
+                // The area counts where it reports, after its second worker.
+                X62q.y6cL(X62q.n6cK() + 1);
                 r6sR(true, false);
 
                 U62d.wV9("Junk Scan: Done", string.Format("Total Files: {0}", cqVA.pqVB.nqWd));

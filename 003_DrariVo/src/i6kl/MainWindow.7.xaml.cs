@@ -47,12 +47,8 @@ namespace i6kl
         {
             try
             {
-                // The scan counter goes up by one for each completed scan area. Temp, recycle bin
-                // and identity each add one here, in bgTempResults_RunWorkerCompleted and in h6bk.
-                X62q.y6cL(X62q.n6cK() + 1);
-
-                r6sR(true, false);
-
+                // The bin is listed from its tab only (s6bN): the listing is no area of the one-click
+                // scan, so it neither counts nor reports an end.
                 U62d.wV9("REcycle Bin Scan: " , "DONE");
                 // W6XH takes the follow-up UI work as an Action, so o6pQ runs only after the
                 // recycle bin results are final.
@@ -544,6 +540,7 @@ namespace i6kl
                 // h6bk is not called either, so the counter and timer are not updated.
                 if (bypass == eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                 {
+                    cqVA.pqVB.AqDT = false;
                     return;
                 }
                 else
@@ -636,6 +633,7 @@ namespace i6kl
             try
             {                 
                 X62q.y6cL(X62q.n6cK() + 1);
+                cqVA.pqVB.AqDT = false;
                 r6sR(true, false);
                 P6CK.Stop();
                 TimeSpan ts = P6CK.Elapsed;
