@@ -12,16 +12,13 @@ namespace i6kl
     {
         #region TypeKeyValue
         /// <summary>
-        /// Runs M6fr on every item in the pair's list, passing the pair's key along with each item;
+        /// Runs qq1X.vq1s on every item in the pair's list, passing the pair's key along with each item;
         /// always returns true, so the result is only useful as a predicate that never filters.
         /// </summary>
         private bool M6Fz(KeyValuePair<string, List<AiB.UiT>> a)
         {
             List<AiB.UiT> items = a.Value;
-            items.ForEach(delegate (AiB.UiT item)
-            {
-                M6fr(item, a.Key);
-            });
+            items.ForEach(new qq1X { Dq1w = a, Nq1G = this }.vq1s);
             return true;
         }
 

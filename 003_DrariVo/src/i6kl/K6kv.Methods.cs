@@ -170,17 +170,6 @@ namespace i6kl
 			return scanRunning;
 		}
 
-		// Each malware result is stamped with its group's name; a Windows-settings item gets no action
-		// (the same pass as the engine's loading of the last scan log).
-		private void M6fr(AiB.UiT item, string groupName)
-		{
-			item.JiF = groupName;
-			if (item.V5g == pee.pex.eScanArea.WindowsSettings)
-			{
-				item.Bio = pee.pex.eActionType.NoActionTaken;
-			}
-		}
-
 		// Runs the action on the UI thread without waiting for it.
 		private void UiThreadInvokerAsync(System.Action action)
 		{
