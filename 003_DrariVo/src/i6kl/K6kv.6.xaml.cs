@@ -222,7 +222,7 @@ namespace i6kl
                 J67T.SPScanItems.Children.Add(Y67A);
                 // The malware and identity cards show their counts to a registered copy and, the
                 // identity card aside, to the one-time email registration; any other copy gets the
-                // locked cards, whose unlock link and body lead to buying.
+                // locked cards, whose unlock link leads to buying and whose body to the unlock-pro nag.
                 if (D6XU())
                 {
                     J67T.SPScanItems.Children.Add(Y677);
@@ -238,13 +238,13 @@ namespace i6kl
                     {
                         q672 = new a6aq();
                         q672.LinkUnlockPro.MouseDown += LinkUnlockPro_Click;
-                        q672.MouseLeftButtonDown += (sender, e) => { e.Handled = true; J6An(eTrialNag.UnlockProVersion); };
+                        q672.MouseLeftButtonDown += UCScanItemsLocked_MouseLeftButtonDown;
                     }
                     if (t67C == null)
                     {
                         t67C = new a6aq();
                         t67C.LinkUnlockPro.MouseDown += LinkUnlockPro_Click;
-                        t67C.MouseLeftButtonDown += (sender, e) => { e.Handled = true; J6An(eTrialNag.UnlockProVersion); };
+                        t67C.MouseLeftButtonDown += UCScanItemsLocked_MouseLeftButtonDown;
                     }
                     q672.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\malware-protection-large.png", UriKind.Relative));
                     q672.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_PROTECTION");
@@ -404,6 +404,36 @@ namespace i6kl
             catch (Exception objExp)
             {
                 U62d.wV9("BtnStopScan_Click()", objExp.Message);
+            }
+        }
+        // A locked card's body, as the other version's: the trial nag as the unlock-pro one (the
+        // plan-expired one once the plan has expired); its Unlock PRO opens the buy page and the
+        // register page, the nag's name and kind going with them.
+        private void UCScanItemsLocked_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+                h6yH.c6y5.NagType = cqVA.pqVB.GSUt.HSUT() ? eTrialNag.PlanExpired : eTrialNag.UnlockProVersion;
+                h6yH.c6y5 nag = new h6yH.c6y5();
+                nag.Owner = this;
+                c6Xy();
+                r6XI(this);
+                nag.ShowDialog();
+                D6Xz(this);
+                if (nag.UnlockProClicked)
+                {
+                    bool unlockPro = h6yH.c6y5.NagType == eTrialNag.UnlockProVersion;
+                    H62x = (unlockPro ? Nags.NagUpgradeToPRO : Nags.NagFreeTrialOver).ToString();
+                    E62n = unlockPro ? "UpgradeToPRONag" : "FreeTrialExpireNag";
+                    R6sm(E62n, H62x, false);
+                    b6Bl(Nags.NagRegistration.ToString(), AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                    V6B7(false);
+                }
+            }
+            catch (Exception objExp)
+            {
+                U62d.wV9("UCScanItemsLocked_MouseLeftButtonDown() ", objExp.Message);
             }
         }
         private void LinkUnlockPro_Click(object sender, RoutedEventArgs e)
