@@ -651,6 +651,45 @@ namespace i6kl
 			case 78:
 				this.Splash = (Border)target;
 				return;
+			case 79:
+				this.T6uu = (Image)target;
+				return;
+			case 80:
+				this.T6uuRegistry = (Image)target;
+				return;
+			case 81:
+				this.T6uujunkFile = (Image)target;
+				return;
+			case 82:
+				this.T6uutemp = (Image)target;
+				return;
+			case 83:
+				this.T6uuScan = (Image)target;
+				return;
+			case 84:
+				this.T6jp = (Image)target;
+				return;
+			case 85:
+				this.T6jp1 = (Image)target;
+				return;
+			case 86:
+				this.T6jp_Scan = (Image)target;
+				return;
+			case 87:
+				this.T6jq = (Image)target;
+				return;
+			case 88:
+				this.T6jqScan = (Image)target;
+				return;
+			case 89:
+				this.T6jqJunkScan = (Image)target;
+				return;
+			case 90:
+				this.T6tqScan = (Image)target;
+				return;
+			case 91:
+				this.T6tqDelete = (Image)target;
+				return;
 			default:
 				this._contentLoaded = true;
 				return;
