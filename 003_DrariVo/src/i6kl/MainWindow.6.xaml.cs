@@ -291,6 +291,8 @@ namespace i6kl
 
                     case "TbOldDownloadedFiles":
                         if (g67o == null) g67o = new DrariVo.UserControls.UCOldDownloads(this);
+                        if (q67E == null) q67E = new J6xt.v6xD(this);
+                        q671 = eScannerCategory.OldDownloads;
                         // The space manager shows the same view; a view has one parent at a time.
                         if (q67E != null && q67E.TbOldDownloads.Content == g67o) q67E.TbOldDownloads.Content = null;
                         // bgOldDownload: its completion (H6AH) puts the list in the tab and its count
