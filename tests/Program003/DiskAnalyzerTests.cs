@@ -31,6 +31,7 @@ namespace DrariVo.Tests.Program003
                 Assert.Equal(50, analyzer.RetriveFolderSize(sub).size);
                 DiskAnalyzer.DrivePathCounter info = analyzer.RetriveFolderSize(root);
                 Assert.Equal(200, info.size);
+                Assert.Equal(200, DiskAnalyzer.SizeInByte);
                 Assert.Equal(5, analyzer.fileInfoList.Count);
 
                 DataTable overview = analyzer.GetFileExtensionswithSize(root, info.size);

@@ -84,11 +84,13 @@ namespace DrariVo
             return drives;
         }
 
-        /// <summary>Walks the drive or folder: its files go to fileInfoList; the size is the sum of its subfolders' sizes and its own files.</summary>
+        /// <summary>Walks the drive or folder: its files go to fileInfoList and their bytes to SizeInByte; the size is the sum of its subfolders' sizes and its own files.</summary>
         public DrivePathCounter RetriveFolderSize(string path)
         {
             fileInfoList = new List<FileInfo>();
-            return Walk(new DirectoryInfo(path));
+            DrivePathCounter counter = Walk(new DirectoryInfo(path));
+            SizeInByte = counter.size;
+            return counter;
         }
 
         private DrivePathCounter Walk(DirectoryInfo folder)
