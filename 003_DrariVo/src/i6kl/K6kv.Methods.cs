@@ -37,6 +37,8 @@ namespace i6kl
 				{
 					case pee.pex.eUpdateStatus.NewAppUpdateAvailable:
 					case pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser:
+					case pee.pex.eUpdateStatus.IsRunningNewAppUpdateAvailable:
+					case pee.pex.eUpdateStatus.IsRunningNewAppUpDateOpenBrowser:
 						W6XH(new System.Action(H6pC));
 						break;
 					case pee.pex.eUpdateStatus.NewUpdateAvailable:
