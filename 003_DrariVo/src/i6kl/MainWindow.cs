@@ -762,6 +762,7 @@ namespace i6kl
 						T6AR("TbUninstall", false, true);
 						T6AR("TbSpaceManager", false, true);
 						T6AR("TbDiskAnalyzer", false, true);
+						if (cqVA.pqVB.bScheduleStarted) E6wg();
 						U6XR(true);
 					}
 				}
