@@ -280,6 +280,7 @@ namespace i6kl
                         break;
                 }
                 t67y.Vyk(false);
+                t67y.YXx(wkC.gk2.nwz.ScanCompressedFile);
                 if ((this.C6Gd(argv) == false))
                 {
                     return;

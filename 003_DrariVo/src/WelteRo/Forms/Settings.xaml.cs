@@ -94,7 +94,6 @@ namespace WelteRo.Forms
             tabGeneral.Header = S("IDS_SETTINGS_GENERAL");
             chkAutoLaunch.Content = S("IDS_SETTINGS_AUTO_LAUNCH");
             chkAutoScan.Content = S("IDS_SETTINGS_AUTO_SCAN");
-            chkAutoUpdate.Content = S("IDS_SETTINGS_AUTO_UPDATE");
             chkScanCompressed.Content = S("IDS_SETTINGS_SCAN_COMPRESSED");
             chkTrayNags.Content = S("IDS_SETTINGS_TRAY_NAGS");
             chkEventNags.Content = S("IDS_SETTINGS_EVENT_NAGS");
@@ -137,7 +136,6 @@ namespace WelteRo.Forms
                 store.hm8();
                 chkAutoLaunch.IsChecked = store.AutoLaunch;
                 chkAutoScan.IsChecked = store.AutoScan;
-                chkAutoUpdate.IsChecked = store.AutoUpdate;
                 chkScanCompressed.IsChecked = store.ScanCompressedFile;
                 chkTrayNags.IsChecked = store.AutoTrayNags;
                 chkEventNags.IsChecked = store.EventNags;
@@ -167,7 +165,6 @@ namespace WelteRo.Forms
                 ROb.fOj store = wkC.gk2.nwz;
                 store.AutoLaunch = chkAutoLaunch.IsChecked == true;
                 store.AutoScan = chkAutoScan.IsChecked == true;
-                store.AutoUpdate = chkAutoUpdate.IsChecked == true;
                 store.ScanCompressedFile = chkScanCompressed.IsChecked == true;
                 store.AutoTrayNags = chkTrayNags.IsChecked == true;
                 store.EventNags = chkEventNags.IsChecked == true;
