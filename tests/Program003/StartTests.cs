@@ -1,10 +1,11 @@
 using System;
+using System.IO;
 using Microsoft.Win32;
 using Xunit;
 
 namespace DrariVo.Tests.Program003
 {
-    /// <summary>The start: the launch arguments and the current language, before any window.</summary>
+    /// <summary>The start: the launch arguments, the current language and the first start's settings, before any window.</summary>
     public class StartTests
     {
         [Fact]
@@ -43,6 +44,39 @@ namespace DrariVo.Tests.Program003
             {
                 Registry.CurrentUser.DeleteSubKeyTree(path, false);
                 gqNH.AqN5.DqZ7(null);
+            }
+        }
+
+        [Fact]
+        public void TheFirstStartStoresItsSettings()
+        {
+            // A product of its own: its data folder is not there yet, as on a machine where the program never ran.
+            string product = cqVA.pqVB.YqDi;
+            cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            // The folder the database loader sets before the settings are opened.
+            wkC.gk2.bso = wCA.pCB.Hj9();
+            try
+            {
+                cqVA.pqVB.qqVp();
+                ROb.fOj settings = new ROb.fOj();
+                settings.hm8();
+                Assert.True(settings.AutoTrayNags);
+                Assert.True(settings.EventNags);
+                settings.AutoTrayNags = false;
+                Assert.True(settings.SaveGeneralSettings());
+                ROb.fOj again = new ROb.fOj();
+                again.hm8();
+                Assert.False(again.AutoTrayNags);
+            }
+            finally
+            {
+                System.Data.SQLite.SQLiteConnection.ClearAllPools();
+                Registry.CurrentUser.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
+                Registry.LocalMachine.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
+                Directory.Delete(bDP.yDo.UD3(), true);
+                string data = wCA.pCB.Hj9();
+                cqVA.pqVB.YqDi = product;
+                Directory.Delete(data, true);
             }
         }
     }

@@ -79,6 +79,7 @@ namespace cqVA
         /// <summary>Creates the program's folders at start: data, log and backup.</summary>
         public static void qqVp()
         {
+            Directory.CreateDirectory(wCA.pCB.Hj9());
             Directory.CreateDirectory(bDP.yDo.LogFolder());
             Directory.CreateDirectory(BackupPath);
         }
