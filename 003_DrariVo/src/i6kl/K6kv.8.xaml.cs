@@ -296,6 +296,8 @@ namespace i6kl
             public String ViewDetails { get; set; }
             public String ManualFix { get; set; }
             public String Filepath { get; set; }
+            // What a file's manual-fix link hands to the junk and temp clean: "path|category".
+            public String ManualFixTag { get { return Filepath + "|" + ItemScanArea; } }
             // The raw byte count beside the formatted FileSize.
             private long size;
             public long rqh3() { return size; }

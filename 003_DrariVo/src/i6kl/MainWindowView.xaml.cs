@@ -485,9 +485,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			{
 				return;
 			}
-			// The argument is expected in the form "path|category". If there is no '|', reading
-			// parts[1] throws after the file has already been deleted, and the views are not
-			// refreshed.
+			// The argument is "path|category", as the file's manual-fix link hands it (YqhF.ManualFixTag).
 			string[] parts = strFilepath.Split('|');
 			if (!File.Exists(parts[0]))
 			{
