@@ -291,7 +291,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Stops every running scan. The ALLScanStatus flag and the two shared stop flags are set
+        /// Stops every running scan. The ALLScanStatus flag and the three shared stop flags are set
         /// first, so they are already visible while each engine is told to stop.
         /// </summary>
         private void W6w8()
@@ -302,6 +302,7 @@ namespace i6kl
 
                 cqVA.pqVB.PqWo = true;
                 cqVA.pqVB.DqWi = true;
+                RCPStopRequested = true;
                 // Each engine may not have been created yet, so each one is stopped only when it
                 // is non-null.
                 if (t67y != null)
