@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using Microsoft.Win32;
 using QQpZ;
 using System.Windows;
@@ -33,10 +34,10 @@ namespace DrariVo.UI
         {
             try
             {
-                lblRegistryLocation.Content = AppResourceString.LoadString("BTN_Text_StaticLabelRegistryLocation");
-                lblRegistryPath.Content = AppResourceString.LoadString("BTN_Text_RegistryPath");
-                btnExclusionAdd.Content = AppResourceString.LoadString("BTN_Text_AddExclusion");
-                tbAddExclusion.Text = AppResourceString.LoadString("BTN_Text_AddExclusion");
+                lblRegistryLocation.Content = vqdk.IqdW.LoadString("STR_Msg_Exclude_RegistryLocation");
+                lblRegistryPath.Content = vqdk.IqdW.LoadString("STR_MSG_Exclude_RegistryPath");
+                btnExclusionAdd.Content = vqdk.IqdW.LoadString("STR_MSG_Exclude_Add");
+                tbAddExclusion.Text = vqdk.IqdW.LoadString("STR_MSG_Exclusion_Add_To_Exclusion");
             }
             catch (Exception)
             {
@@ -70,7 +71,7 @@ namespace DrariVo.UI
                 // writing anything.
                 if (string.IsNullOrEmpty(tbRegistryPath.Text.Trim()))
                 {
-                    lblErrorMsg.Content = AppResourceString.LoadString("BTN_Text_RegExclusionBlankField");
+                    lblErrorMsg.Content = vqdk.IqdW.LoadString("STR_MSG_Err_ExcludeRegistryPath");
                     lblErrorMsg.Visibility = Visibility.Visible;
                     return;
                 }
@@ -92,7 +93,7 @@ namespace DrariVo.UI
 
                 string[] registryKeyValues = null;
 
-                DQpG.TQpp(hQcn.QQc2.vQcw, hQcn.QQc2.eQcs, out registryKeyValues);
+                DQpG.TQpp(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), out registryKeyValues);
 
                 if (registryKeyValues != null)
                 {
@@ -103,7 +104,7 @@ namespace DrariVo.UI
 
                     if (NewRegistryKeys.Count() > 0)
                     {
-                        lblErrorMsg.Content = AppResourceString.LoadString("BTN_Text_RegExclusionDuplicate");
+                        lblErrorMsg.Content = vqdk.IqdW.LoadString("STR_MSG_Exclusion_Duplicate");
                         lblErrorMsg.Visibility = Visibility.Visible;
                         return;
                     }
@@ -113,7 +114,7 @@ namespace DrariVo.UI
                 // Forward slashes are turned into backslashes only in the stored path.
                 regPath = regPath.Replace("/", @"\");
 
-                DQpG.XQpo(hQcn.QQc2.vQcw, hQcn.QQc2.eQcs, new string[] { regPath }, 1);
+                DQpG.XQpo(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), new string[] { regPath }, 1);
 
                 // The window closes only after a successful write; on an error the exception is
                 // swallowed and the window stays open with no message.

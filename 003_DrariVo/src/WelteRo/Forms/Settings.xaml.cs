@@ -433,10 +433,10 @@ namespace WelteRo.Forms
 
         #endregion
 
-        /// <summary>The registry exclusion dialog (its Add closes it, as it always has).</summary>
+        /// <summary>The registry exclusion dialog: its Add hands a new path to the registry engine's exclusions.</summary>
         private void btnAddExclusion_Click(object sender, RoutedEventArgs e)
         {
-            new Exclusions.AddExclusion { Owner = this }.ShowDialog();
+            new DrariVo.UI.OptDontClean { Owner = this }.ShowDialog();
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
