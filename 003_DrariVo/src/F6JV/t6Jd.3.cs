@@ -116,6 +116,9 @@ namespace F6JV
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_SUCCESS:
                         {                           
+                            aWw.IWs? backupItem = ReadDriverInfo(data, currentItemPos);
+                            if (backupItem.HasValue)
+                                i6kl.K6kv.W6XH(new BackupProgressStatus { driver = backupItem, entry = entry }.ShowBackupProgress);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_COMPLETE:
