@@ -290,8 +290,8 @@ namespace i6kl
                         break;
 
                     case "TbOldDownloadedFiles":
-                        if (g67o == null) g67o = new DrariVo.UserControls.UCOldDownloads(this);
                         if (q67E == null) q67E = new J6xt.v6xD(this);
+                        if (g67o == null) g67o = new DrariVo.UserControls.UCOldDownloads(this);
                         q671 = eScannerCategory.OldDownloads;
                         // The space manager shows the same view; a view has one parent at a time.
                         if (q67E != null && q67E.TbOldDownloads.Content == g67o) q67E.TbOldDownloads.Content = null;
