@@ -59,7 +59,7 @@ namespace F6JV
 					while (j < array3.Length)
 					{
 						aWw.IWs driverRecord = array3[j];
-						bool flag3 = list.Contains(driverRecord.driverName);
+						bool flag3 = list[i] == driverRecord.driverName;
 						if (flag3)
 						{
 							array2[i] = driverRecord;
@@ -108,6 +108,7 @@ namespace F6JV
 				StringBuilder stringBuilder2 = new StringBuilder("");
 				aWw.IWs[] array = null;
 				bool flag = Li.Fe.Fl<aWw.IWs[]>(ref array, F6tU.h6tV.P6t7);
+				F6tU.h6tV.q6tl.dqhc(array.Length);
 				IntPtr ptr = XkF.xkb.Fkp<aWw.IWs>(ref array);
 				// array.Length throws if the load left array null. The catch then logs the error
 				// and the finally still runs.
