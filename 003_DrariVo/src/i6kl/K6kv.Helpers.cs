@@ -75,8 +75,8 @@ namespace i6kl
 		}
 
 		/// <summary>
-		/// Deletes the recycle-bin entry whose name (detail column 0) is name. True only when it
-		/// was found and deleted.
+		/// Deletes the recycle-bin entry whose original location and name (detail columns 1 and 0)
+		/// make the path name, as the bin's "$I" record gives it. True only when it was found and deleted.
 		/// </summary>
 		private bool X6GJ(string name)
 		{
@@ -88,7 +88,7 @@ namespace i6kl
 				for (int i = 0; i < folderItems.Count; i++)
 				{
 					FolderItem folderItem = folderItems.Item(i);
-					if (folder.GetDetailsOf(folderItem, 0) == name)
+					if (Path.Combine(folder.GetDetailsOf(folderItem, 1), folder.GetDetailsOf(folderItem, 0)) == name)
 					{
 						if (folderItem.IsFolder)
 						{
