@@ -76,7 +76,9 @@ namespace i6kl
 
 		/// <summary>
 		/// Deletes the recycle-bin entry whose original location and name (detail columns 1 and 0)
-		/// make the path name, as the bin's "$I" record gives it. True only when it was found and deleted.
+		/// make the path name, as the bin's "$I" record gives it; where the shell hides a known
+		/// extension, the name plus the extension of the entry's own file must make it.
+		/// True only when it was found and deleted.
 		/// </summary>
 		private bool X6GJ(string name)
 		{
@@ -88,7 +90,8 @@ namespace i6kl
 				for (int i = 0; i < folderItems.Count; i++)
 				{
 					FolderItem folderItem = folderItems.Item(i);
-					if (Path.Combine(folder.GetDetailsOf(folderItem, 1), folder.GetDetailsOf(folderItem, 0)) == name)
+					string text = Path.Combine(folder.GetDetailsOf(folderItem, 1), folder.GetDetailsOf(folderItem, 0));
+					if (text == name || text + Path.GetExtension(folderItem.Path) == name)
 					{
 						if (folderItem.IsFolder)
 						{
