@@ -14,7 +14,10 @@ public static class dQkA{
 /// <param name="dtDate">The dt date.</param>
 public static int HQkZ(this System.DateTime dtDate){
 try{
-// Hours 13–23 map to 1–11, for example 15 gives 3. Hour 0 stays 0 rather than 12, and 12 stays 12.
+// Hours 13–23 map to 1–11, for example 15 gives 3. Hour 0 becomes 12, and 12 stays 12.
+if (dtDate.Hour == 0){
+return 12;
+}
 if (dtDate.Hour > 12){
 return dtDate.Hour - 12;
 }
