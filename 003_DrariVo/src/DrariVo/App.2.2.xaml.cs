@@ -421,6 +421,12 @@ namespace DrariVo
             catch (System.Exception ex)
             {
                 u1n.l12.b1X(hECL.BECh.EECs(-2101895058 ^ -2102065000) + ex.Message);
+                // Without a main window nothing is left on screen, so the program says why and ends.
+                if (mainWindow == null)
+                {
+                    System.Windows.MessageBox.Show(ex.Message);
+                    Shutdown();
+                }
             }
         }
 
@@ -496,6 +502,7 @@ namespace DrariVo
             try
             {
                 hQMj.gQMs.bScheduleStarted = false;
+                FQB5.PQBl.yQBJ = false;
                 // Unlike startup parsing, stored arguments keep their original case here, so the
                 // Contains checks below are case-sensitive.
                 for (int i = 0; i != args.Count; ++i)
@@ -542,14 +549,10 @@ namespace DrariVo
                         FQB5.PQBl.NQBq = true;
                     }
 
-                    // yQBJ is reassigned for every argument, so only the last argument decides it.
+                    // yQBJ is cleared before the loop, so any matching argument sets it.
                     if (args[i].ToLower() == hECL.BECh.EECs(-1182414675 ^ -1182306445))
                     {
                         FQB5.PQBl.yQBJ = true;
-                    }
-                    else
-                    {
-                        FQB5.PQBl.yQBJ = false;
                     }
 
                     FQB5.PQBl.AQBs.Add(args[i].ToString());
