@@ -74,11 +74,11 @@ namespace DrariVo.TreeHelpers
 				{
 					s6I5<object> parentItem = element.GetValue(TreeCheckHelper.ParentProperty) as s6I5<object>;
 					DependencyObject parentObject = element.GetValue(TreeCheckHelper.ParentProperty) as DependencyObject;
-					// Indeterminate siblings count as neither: all-null siblings make the parent
-					// false, and checked plus null make it true.
+					// Any indeterminate sibling makes the parent indeterminate.
 					int checkedCount = parentItem?.CST7()?.Where(x => TreeCheckHelper.GetIsChecked(x as DependencyObject) == true).Count() ?? 0;
 					int uncheckedCount = parentItem?.CST7()?.Where(x => TreeCheckHelper.GetIsChecked(x as DependencyObject) == false).Count() ?? 0;
-					if (uncheckedCount > 0 && checkedCount > 0)
+					int indeterminateCount = parentItem?.CST7()?.Where(x => x is DependencyObject && TreeCheckHelper.GetIsChecked(x as DependencyObject) == null).Count() ?? 0;
+					if (indeterminateCount > 0 || (uncheckedCount > 0 && checkedCount > 0))
 					{
 						TreeCheckHelper.SetIsChecked(parentObject, null);
 					}
