@@ -108,6 +108,7 @@ namespace Encryption
 				sPassword  = sPassword.PadRight(32, '*');
 				//---------------------------
 				WvPwdBuf = System.Text.Encoding.UTF8.GetBytes(sPassword.Substring(0, 32));
+				System.Array.Resize(ref WvPwdBuf, 32);
 				cTextBuf = System.Text.Encoding.UTF8.GetBytes(sData);
 				//---------------------------
 				System.Security.Cryptography.RijndaelManaged aesObj = new System.Security.Cryptography.RijndaelManaged();
@@ -154,6 +155,7 @@ namespace Encryption
 				m_sPassword  = m_sPassword.PadRight(32, '*');
 				//---------------------------
 				m_bKey = System.Text.Encoding.UTF8.GetBytes(m_sPassword.Substring(0, 32));
+				System.Array.Resize(ref m_bKey, 32);
 				//---------------------------
 				m_oAes = new System.Security.Cryptography.RijndaelManaged();
 				m_oAes.BlockSize = 256;
