@@ -161,7 +161,7 @@ namespace L69E{
 
         public override int GetHashCode()
   {
-    int result = base.GetHashCode();
+    int result = this.Section.GetHashCode();
     return result;
   }
 
