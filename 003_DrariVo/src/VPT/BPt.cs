@@ -44,7 +44,7 @@ namespace VPT
             List<T> list = new List<T>(values.Length);
             foreach (object value in values)
             {
-                int number = (int)value;
+                object number = Convert.ChangeType(value, Enum.GetUnderlyingType(type));
                 list.Add((T)Enum.Parse(type, number.ToString()));
             }
             return list;
