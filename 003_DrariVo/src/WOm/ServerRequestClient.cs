@@ -18,8 +18,9 @@ namespace WOm
             {
                 using (var wc =  new yOs.TimeoutWebClient())
                 {
-                    // The handler is added to the process-wide ServicePointManager on every call,
-                    // so handlers build up and affect all HTTPS requests in the process.
+                    // The handler is registered once on the process-wide ServicePointManager,
+                    // so it affects all HTTPS requests in the process.
+                    ServicePointManager.ServerCertificateValidationCallback -= ValidateServerCertificate;
                     ServicePointManager.ServerCertificateValidationCallback += ValidateServerCertificate;
                     // NoCacheNoStore makes each call reach the server and keeps replies out of the
                     // cache.
