@@ -517,6 +517,8 @@ namespace aQ6A
 							cgNumber,
 							niNumber,
 							hQMj.gQMs.YQgf,
+							productId,
+							osBits,
 							num,
 							num2,
 							num3,
