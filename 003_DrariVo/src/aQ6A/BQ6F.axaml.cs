@@ -106,7 +106,7 @@ namespace aQ6A
 		}
 
 		/// <summary>
-		/// Raises a new-device alert when the drive count has grown since the stored snapshot cQ3T.
+		/// Raises a new-device alert for a drive whose name is not in the stored snapshot cQ3T.
 		/// </summary>
 		private void UQGm()
 		{
@@ -116,10 +116,13 @@ namespace aQ6A
 				bool flag = cQ3T != null && YQ3x != null;
 				if (flag)
 				{
-					// Only an increase in count is examined. If a drive is removed and another
-					// added between polls, the count is unchanged and no alert fires. Drives that
-					// disappear are never recorded here.
-					bool flag2 = YQ3x.Count() > cQ3T.Count();
+					// A drop in count refreshes the snapshot. Otherwise the drives are compared
+					// against it by name. Drives that disappear produce no alert.
+					if (YQ3x.Count() < cQ3T.Count())
+					{
+						cQ3T = YQ3x;
+					}
+					bool flag2 = YQ3x.Count() >= cQ3T.Count();
 					if (flag2)
 					{
 						// The loop stops at num > 0, so the drive at index 0 is never checked. It
@@ -309,20 +312,20 @@ namespace aQ6A
 							bool flag5 = !flag3;
 							if (flag5)
 							{
-								// These return from the whole method, not just skip the entry.
+								// These skip only this entry and go on to the next one.
 								// JQpV is left unchanged, so the same diff is re-evaluated on the
 								// next poll.
 								bool flag6 = entry.name == IOR.FOu.xAv || entry.name == IOR.FOu.tAU || entry.name == IOR.FOu.MAf;
 								if (flag6)
 								{
-									return;
+									continue;
 								}
 								// Entries whose company EQGJ matches are excluded the same way, by
-								// returning early without updating the baseline.
+								// skipping the entry without updating the baseline.
 								bool flag7 = EQGJ(entry.company);
 								if (flag7)
 								{
-									return;
+									continue;
 								}
 								dQAI(eTrayNagEvents.StartupAlert, entry.name, true);
 								JQpV = uQpQ;
