@@ -39,10 +39,8 @@ namespace aQ6A
                         long totalSize = this.sEab;
                         if (hQMj.gQMs.lQgS && hQMj.gQMs.sQgg)
                         {
-                            // Convert.ToInt32 throws OverflowException for values above
-                            // Int32.MaxValue, so a size over about 2 GB in bytes fails here.
-                            itemCount = hQcn.QQc2.kQca(Convert.ToInt32(itemCount));
-                            totalSize = hQcn.QQc2.kQca(Convert.ToInt32(totalSize));
+                            itemCount = hQcn.QQc2.kQca(itemCount);
+                            totalSize = hQcn.QQc2.kQca(totalSize);
                         }
                         bool hasResultItem = this.JEaM.WQ4O != null;
                         if (hasResultItem)
@@ -142,12 +140,10 @@ namespace aQ6A
                         long itemCount = this.ItemCount;
                         long totalSize = this.TotalSize;
                         // When both flags are set, the shown numbers pass through kQca.
-                        // Convert.ToInt32 throws OverflowException for values above
-                        // Int32.MaxValue, so a size over about 2 GB in bytes fails here.
                         if (hQMj.gQMs.lQgS && hQMj.gQMs.sQgg)
                         {
-                            itemCount = hQcn.QQc2.kQca(Convert.ToInt32(itemCount));
-                            totalSize = hQcn.QQc2.kQca(Convert.ToInt32(totalSize));
+                            itemCount = hQcn.QQc2.kQca(itemCount);
+                            totalSize = hQcn.QQc2.kQca(totalSize);
                         }
                         bool hasResultItem = this.Owner.uQ4F != null;
                         if (hasResultItem)
