@@ -383,6 +383,12 @@ namespace DrariVo
             catch (Exception ex)
             {
                 bDP.yDo.YDJ("App|Application_Startup()|Exception :" + ex.Message);
+                // Without a main window nothing is left on screen, so the program says why and ends.
+                if (mainWindow == null)
+                {
+                    System.Windows.MessageBox.Show(ex.Message);
+                    Shutdown();
+                }
             }
         }
 
