@@ -8,7 +8,11 @@ namespace DrariVo.Extensions
         {
             try
             {
-                // Hours 13–23 become 1–11; hours 0–12 are returned unchanged, so midnight gives 0.
+                // Hours 13–23 become 1–11 and midnight gives 12; hours 1–12 are returned unchanged.
+                if (dateTime.Hour == 0)
+                {
+                    return 12;
+                }
                 if (dateTime.Hour > 12)
                 {
                     return dateTime.Hour - 12;
