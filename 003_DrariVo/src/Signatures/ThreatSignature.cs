@@ -52,7 +52,7 @@ namespace Signatures {
         }
 
         public override int GetHashCode() {
-            int hash = base.GetHashCode();
+            int hash = GetName()?.GetHashCode() ?? 0;
             return hash;
         }
     }
