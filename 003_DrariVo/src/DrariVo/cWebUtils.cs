@@ -23,8 +23,8 @@ namespace DrariVo
             {
                 using (WebClients.TimeoutWebClient web = new WebClients.TimeoutWebClient())
                 {
-                    // A handler is added on every call and never removed, so the global callback
-                    // list grows with each download.
+                    // The handler is registered once on the process-wide ServicePointManager.
+                    System.Net.ServicePointManager.ServerCertificateValidationCallback -= new System.Net.Security.RemoteCertificateValidationCallback(ValidateServerCertificate);
                     System.Net.ServicePointManager.ServerCertificateValidationCallback += new System.Net.Security.RemoteCertificateValidationCallback(ValidateServerCertificate);
                     // NoCacheNoStore forces a fresh fetch every time and stores nothing.
                     System.Net.Cache.HttpRequestCachePolicy noCachePolicy = new System.Net.Cache.HttpRequestCachePolicy(System.Net.Cache.HttpRequestCacheLevel.NoCacheNoStore);
