@@ -31,11 +31,11 @@ namespace i6kl
                 r6jo = DriveInfo.GetDrives();
                 if (X6jR != null && r6jo != null)
                 {
-                    // Runs only when the drive count has grown since the last snapshot. A removal
-                    // or an unchanged count leaves the snapshot as it is, so a later addition is
-                    // measured against the older list.
-                    if (System.Linq.Enumerable.Count(r6jo) != System.Linq.Enumerable.Count(X6jR) &&
-                        System.Linq.Enumerable.Count(r6jo) >= System.Linq.Enumerable.Count(X6jR))
+                    // A drop in count refreshes the snapshot. Otherwise the drives are compared
+                    // against it by name, so a drive swapped for another is reported too.
+                    if (System.Linq.Enumerable.Count(r6jo) < System.Linq.Enumerable.Count(X6jR))
+                        X6jR = r6jo;
+                    if (System.Linq.Enumerable.Count(r6jo) >= System.Linq.Enumerable.Count(X6jR))
                         for (int i = System.Linq.Enumerable.Count(r6jo) - 1; i > 0; i--)
                         {
                             // Walks from the end of the current list, so the last-listed drive
@@ -192,19 +192,19 @@ namespace i6kl
 
                         if (!isInList)
                         {
-                            // Entries whose names match these three values stop the scan without
+                            // Entries whose names match these three values are skipped without
                             // an alert. The snapshot is not updated either, so the same entry is
                             // seen again on the next call.
                             if (tsi.name == wkC.gk2.ssb ||
                                 tsi.name == wkC.gk2.xsF ||
                                 tsi.name == wkC.gk2.xsp)
-                                break;
+                                continue;
 
                             bool isSTProduct = CheckIfDrarotecProduct(tsi.company);
 
-                            // Entries from the vendor's own companies end the scan silently, again
+                            // Entries from the vendor's own companies are skipped silently, again
                             // without updating the snapshot.
-                            if (isSTProduct) break;
+                            if (isSTProduct) continue;
 
                             showTrayNagAlert(eTrayNagEvents.StartupAlert, tsi.name, true);
                             // The snapshot advances only after an alert, so one alert is raised
