@@ -540,10 +540,13 @@ namespace UP29
             try
             {
                 this.MP3B = DriveInfo.GetDrives();
-                // Drives are only compared when the count has grown. The baseline is replaced only
-                // when an alert fires, so after a drive is removed and re-attached, the count
-                // matches the old baseline again and nothing is reported.
-                if (this.vP32 != null && this.MP3B != null && this.MP3B.Count<DriveInfo>() == this.vP32.Count<DriveInfo>() == false && this.MP3B.Count<DriveInfo>() >= this.vP32.Count<DriveInfo>())
+                // A drop in count refreshes the baseline. Otherwise the drives are compared with
+                // it by name, so a drive swapped for another is reported too.
+                if (this.vP32 != null && this.MP3B != null && this.MP3B.Count<DriveInfo>() < this.vP32.Count<DriveInfo>())
+                {
+                    this.vP32 = this.MP3B;
+                }
+                if (this.vP32 != null && this.MP3B != null && this.MP3B.Count<DriveInfo>() >= this.vP32.Count<DriveInfo>())
                 {
                     int num = this.MP3B.Count<DriveInfo>() - 1;
                     while (num > 0)
@@ -659,9 +662,9 @@ namespace UP29
                             flag = false;
                             oldItem = null;
                         }
-                        // The scan stops at the first name missing from the baseline, whether or
-                        // not it alerts. A filtered entry leaves the baseline unchanged, so the
-                        // same entry is met and skipped again on every tick.
+                        // The scan stops at the first name missing from the baseline that alerts.
+                        // A filtered entry leaves the baseline unchanged, so the same entry is
+                        // met and skipped again on every tick.
                         if (!flag)
                         {
                             // New entries whose names match the three gVH values, or whose company
@@ -673,8 +676,8 @@ namespace UP29
                                 // 4 to 5 entries with one new name shows that name and makes the
                                 // 5-entry list the baseline.
                                 this.aP3R = this.hP3w;
+                                break;
                             }
-                            break;
                         }
                         newItem = null;
                     }
