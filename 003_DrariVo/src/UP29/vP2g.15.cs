@@ -296,11 +296,8 @@ namespace UP29
 
                         if (flag2)
                         {
-                            // Convert.ToInt32 throws OverflowException when a value is above
-                            // 2147483647. With both flags set, a count or size beyond int range
-                            // therefore aborts this update.
-                            itemCount = KPeD.zPeL.XPeo(Convert.ToInt32(itemCount));
-                            num = KPeD.zPeL.XPeo(Convert.ToInt32(num));
+                            itemCount = KPeD.zPeL.XPeo(itemCount);
+                            num = KPeD.zPeL.XPeo(num);
                         }
 
                         if (this.aEnU.pPOg != null)
