@@ -11,7 +11,7 @@ using Xunit;
 namespace DrariVo.Tests.Engine
 {
     /// <summary>
-    /// The junk clean of one category (K6kv.V6GF, then DeleteJunkFiles): the junk view names each
+    /// The junk clean of one category (MainWindow.V6GF, then DeleteJunkFiles): the junk view names each
     /// category by its label (XVJ.OVP.NVM of the category's number, as the scan's results do), and
     /// the clean takes the files the store keeps under that name. The store's database is put aside
     /// for the test and put back after it.

@@ -5,7 +5,7 @@ using Xunit;
 namespace DrariVo.Tests.Program003
 {
     /// <summary>
-    /// The buy page a notifier's firebuynow opens (K6kv.R6sm, then o6sY in a normal build): the price
+    /// The buy page a notifier's firebuynow opens (MainWindow.R6sm, then o6sY in a normal build): the price
     /// page with the nag's tag, the program's basic parameters as App.config's PARAMS_BASIC lays them
     /// out, and the current language. The program's settings come from its own DrariVo.exe.config,
     /// in an application domain the test makes, under a product key of its own (nothing is stored).

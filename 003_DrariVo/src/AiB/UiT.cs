@@ -248,7 +248,7 @@ namespace AiB {
 
         /// <summary>
         /// Marks an item whose fix needs a recompile, or a second analysis; the main window's
-        /// result summary counts both (K6kv.b6wr). Not saved.
+        /// result summary counts both (MainWindow.b6wr). Not saved.
         /// </summary>
         [XmlIgnore]
         public bool IsRecompile { get; set; }

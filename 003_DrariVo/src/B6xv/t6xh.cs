@@ -385,7 +385,7 @@ namespace B6xv
 		{
 			try
 			{
-				i6kl.K6kv.W6XH(new Action(() => ShowResetCounts(recoveredBytes)));
+				i6kl.MainWindow.W6XH(new Action(() => ShowResetCounts(recoveredBytes)));
 			}
 			catch (Exception ex)
 			{
@@ -679,7 +679,7 @@ namespace B6xv
 					txtDone.FontSize = (txtRestartLater.FontSize = 16.0);
 					break;
 				case "sv":
-					bool isFreeSv = !i6kl.K6kv.D6XU();
+					bool isFreeSv = !i6kl.MainWindow.D6XU();
 					if (isFreeSv)
 					{
 						tbMPTitle.Width = 330.0;
@@ -751,7 +751,7 @@ namespace B6xv
 				case "no":
 					tbIPTitle.FontSize = 22.0;
 					tbMPTitle.FontSize = 20.0;
-					bool isFreeNo = !i6kl.K6kv.D6XU();
+					bool isFreeNo = !i6kl.MainWindow.D6XU();
 					if (isFreeNo)
 					{
 						tbMPTitle.FontSize = 20.0;
@@ -785,7 +785,7 @@ namespace B6xv
 				case "ja":
 					UcRescanNow.Margin = new Thickness(150.0, 0.0, 0.0, 0.0);
 					tbCleanCaption.FontSize = 22.0;
-					bool isFreeJa = !i6kl.K6kv.D6XU();
+					bool isFreeJa = !i6kl.MainWindow.D6XU();
 					if (isFreeJa)
 					{
 						mpProIcon.Margin = new Thickness(-50.0, 12.0, 0.0, 0.0);

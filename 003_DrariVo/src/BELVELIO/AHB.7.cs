@@ -72,7 +72,7 @@ namespace Ghf
                             qAv, DateTime.Now.ToLongDateString(), DateTime.Now.ToLongTimeString()));
                     }
                     // The scan is marked completed only after the whole merge has succeeded.
-                    i6kl.K6kv.E62i = wbp.NbF.eASPScan.ScanCompleted;
+                    i6kl.MainWindow.E62i = wbp.NbF.eASPScan.ScanCompleted;
                 }
             }
             catch (Exception ex)

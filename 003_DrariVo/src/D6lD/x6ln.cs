@@ -81,7 +81,7 @@ namespace D6lD
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("LoadIniStrings() | Exception - ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("LoadIniStrings() | Exception - ", ex.Message);
             }
         }
 
@@ -94,17 +94,17 @@ namespace D6lD
         {
             try
             {
-                i6kl.K6kv.W6XH(delegate
+                i6kl.MainWindow.W6XH(delegate
                 {
                     this.Close();
-                    i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
-                    i6kl.K6kv.E62n = "DUSuccessNag";
-                    i6kl.K6kv.h6CL.O6Tw(sender, e);
+                    i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
+                    i6kl.MainWindow.E62n = "DUSuccessNag";
+                    i6kl.MainWindow.h6CL.O6Tw(sender, e);
                 });
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("ShowUpgradeNow() | Exception - ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("ShowUpgradeNow() | Exception - ", ex.Message);
             }
         }
 
@@ -115,10 +115,10 @@ namespace D6lD
         /// <param name="e"></param>
         private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            i6kl.K6kv.W6XH(delegate
+            i6kl.MainWindow.W6XH(delegate
             {
                 Close();
-                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
             });
         }
 
@@ -129,10 +129,10 @@ namespace D6lD
         /// <param name="e"></param>
         private void BtnCancel_Click(object sender, RoutedEventArgs e)
         {
-            i6kl.K6kv.W6XH(delegate
+            i6kl.MainWindow.W6XH(delegate
             {
                 this.Close();
-                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
             });
         }
 

@@ -16,7 +16,7 @@ namespace DrariVo
 
         private bool _contentLoaded;
 
-        private i6kl.K6kv mainWindow;
+        private i6kl.MainWindow mainWindow;
 
         private readonly System.Threading.Mutex singleInstanceMutex = new System.Threading.Mutex(true, "50CBC81E-75B7-4D0B-B092-364476CA1B11");
 
@@ -217,7 +217,7 @@ namespace DrariVo
                 // A nag switch shows only its nag, over a main window that is made and not shown.
                 if (s6WG.E6Ww.e6kZ || s6WG.E6Ww.g6kd || s6WG.E6Ww.b6kV)
                 {
-                    mainWindow = new i6kl.K6kv();
+                    mainWindow = new i6kl.MainWindow();
                     if (s6WG.E6Ww.e6kZ)
                     {
                         mainWindow.ShowTrayCountNag();
@@ -234,7 +234,7 @@ namespace DrariVo
                 }
 
                 bool isHideSplash = false;
-                bool flag6 = s6WG.E6Ww.V6W1 && !i6kl.K6kv.D6XU();
+                bool flag6 = s6WG.E6Ww.V6W1 && !i6kl.MainWindow.D6XU();
                 if (flag6)
                 {
                     isHideSplash = true;
@@ -252,7 +252,7 @@ namespace DrariVo
                     splashForm.Show();
                     stopwatch.Start();
                 }
-                mainWindow = new i6kl.K6kv();
+                mainWindow = new i6kl.MainWindow();
                 stopwatch.Stop();
                 int num2 = 1500 - (int)stopwatch.ElapsedMilliseconds;
                 bool flag9 = num2 > 0;

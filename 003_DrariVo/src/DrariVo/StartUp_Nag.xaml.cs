@@ -65,7 +65,7 @@ namespace DrariVo
         private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
         {
             
-            i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagCenterOnStrtup.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(),true, true, "", "", "", "", "");
+            i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagCenterOnStrtup.ToString(), i6kl.MainWindow.AppActions.BTN_Close.ToString(),true, true, "", "", "", "", "");
             this.Close();
         }
 

@@ -146,7 +146,7 @@ namespace F60r
 
                 // Runs last, inside the same try, so an exception from any earlier string load
                 // skips the license status refresh.
-                K6kv.h6CL.UpdateLicenseStatus(K6kv.D6XU());
+                MainWindow.h6CL.UpdateLicenseStatus(MainWindow.D6XU());
             }
             catch (Exception)
             {
@@ -164,7 +164,7 @@ namespace F60r
                 string UWebURL = string.Format("?showlic=1&lang={0}", gqNH.AqN5.rqZp().YqNf().ToString());
                 // The base URL comes from app settings and is joined directly with the query
                 // string, so the setting must not already contain a "?".
-                Process.Start(K6kv.h6CL.o6w9(string.Format("{0}{1}", uEulaEnd, UWebURL), null, false, false));
+                Process.Start(MainWindow.h6CL.o6w9(string.Format("{0}{1}", uEulaEnd, UWebURL), null, false, false));
             }
             catch (Exception)
             {
@@ -178,7 +178,7 @@ namespace F60r
             {
                 string Eula_url = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["AFR_PP"]);
                 // Unlike the EULA, no language parameter is added here.
-                Process.Start(K6kv.h6CL.o6w9(Eula_url, null, false, false));
+                Process.Start(MainWindow.h6CL.o6w9(Eula_url, null, false, false));
             }
             catch (Exception)
             {
@@ -251,7 +251,7 @@ namespace F60r
             catch (Exception ex)
             {
 
-                K6kv.h6CL.U62d.wV9("UcSecurity | BtnDefenderStatus_Click() ", ex.Message);
+                MainWindow.h6CL.U62d.wV9("UcSecurity | BtnDefenderStatus_Click() ", ex.Message);
             }
         }
 
@@ -281,7 +281,7 @@ namespace F60r
             catch (Exception ex)
             {
 
-                K6kv.h6CL.U62d.wV9("UcSecurity | BtnFirewallStatus_Click() ", ex.Message);
+                MainWindow.h6CL.U62d.wV9("UcSecurity | BtnFirewallStatus_Click() ", ex.Message);
             }
         }
 
@@ -313,7 +313,7 @@ namespace F60r
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.wV9("UcSecurity | BtnUpdateStatus_Click() ", ex.Message);
+                MainWindow.h6CL.U62d.wV9("UcSecurity | BtnUpdateStatus_Click() ", ex.Message);
             }
         }
 
@@ -323,12 +323,12 @@ namespace F60r
             {
                 // Navigation happens on MouseDown; MouseUp on the same image only sets the
                 // tooltip.
-                K6kv.h6CL.T6AR("TbSystemStatus", false, true);
+                MainWindow.h6CL.T6AR("TbSystemStatus", false, true);
             }
             catch (Exception ex)
             {
 
-                K6kv.h6CL.U62d.wV9("UcSecurity | Image_MouseDown() ", ex.Message);
+                MainWindow.h6CL.U62d.wV9("UcSecurity | Image_MouseDown() ", ex.Message);
             }
         }
 
@@ -358,15 +358,15 @@ namespace F60r
             {
                 // The offer title is inserted into the confirmation text through the {0}
                 // placeholder; the install starts only on explicit confirmation.
-                bool uIsStartInstall = K6kv.h6CL.M6GB(K6kv.h6CL, string.Format(vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_MSG_SURE_TO_INSTALL"), vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_TITLE")));
+                bool uIsStartInstall = MainWindow.h6CL.M6GB(MainWindow.h6CL, string.Format(vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_MSG_SURE_TO_INSTALL"), vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_TITLE")));
                 if (uIsStartInstall == true)
                 {
-                    K6kv.h6CL.e6bI();
+                    MainWindow.h6CL.e6bI();
                 }
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.wV9("UcSecurity | BtnInstallOffer_Click() ", ex.Message);
+                MainWindow.h6CL.U62d.wV9("UcSecurity | BtnInstallOffer_Click() ", ex.Message);
             }
 
         }
@@ -375,14 +375,14 @@ namespace F60r
         {
             // Delegates to the shared buy handler; null sender and args are passed, so that
             // handler must not rely on them.
-            K6kv.h6CL.BtnBuyNow_Click(null, null);
+            MainWindow.h6CL.BtnBuyNow_Click(null, null);
         }
 
         private void ScrlUpdateStatusDesc_MouseEnter(object sender, MouseEventArgs e)
         {
             try
             {
-                K6kv.W6XH(() =>
+                MainWindow.W6XH(() =>
                 {
                     // The scrollbar appears on hover only when the text is over 410 characters,
                     // used as a rough length at which the text overflows the box. Shorter text
@@ -396,7 +396,7 @@ namespace F60r
             catch (Exception ex)
             {
 
-                K6kv.h6CL.U62d.wV9("UcSecurity | ScrlUpdateStatusDesc_MouseEnter() ", ex.Message);
+                MainWindow.h6CL.U62d.wV9("UcSecurity | ScrlUpdateStatusDesc_MouseEnter() ", ex.Message);
             }
         }
 
@@ -404,7 +404,7 @@ namespace F60r
         {
             try
             {
-                K6kv.W6XH(() =>
+                MainWindow.W6XH(() =>
                 {
                     // Hidden again on leave unless the text is empty, in which case the scrollbar
                     // is left in whatever state it was in.
@@ -416,7 +416,7 @@ namespace F60r
             catch (Exception ex)
             {
 
-                K6kv.h6CL.U62d.wV9("UcSecurity | ScrlUpdateStatusDesc_MouseLeave() ", ex.Message);
+                MainWindow.h6CL.U62d.wV9("UcSecurity | ScrlUpdateStatusDesc_MouseLeave() ", ex.Message);
             }
         }
     }

@@ -14,7 +14,7 @@ using vqdk;
 using X63Z;
 namespace F6JV
 {
-	public partial class t6Jd : UserControl, IComponentConnector, IStyleConnector
+	public partial class ucDriverUpdater : UserControl, IComponentConnector, IStyleConnector
 	{
 		private sealed partial class eSqy
 		{
@@ -30,9 +30,9 @@ namespace F6JV
 				}
 				// The main window's progress text changes only when J67T exists and Iqts is false.
 				// The dialogs are updated on their own null checks.
-				if (K6kv.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
-					K6kv.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_TOTAL_DRIVER_COMPLETED_BACKUP");
+					MainWindow.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_TOTAL_DRIVER_COMPLETED_BACKUP");
 				}
 			}
 
@@ -46,9 +46,9 @@ namespace F6JV
 				{
 					HSSK.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
 				}
-				if (K6kv.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
-					K6kv.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
+					MainWindow.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
 				}
 			}
 
@@ -78,9 +78,9 @@ namespace F6JV
 				{
 					HSSK.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_BACKUP_COMPLETED");
 				}
-				if (K6kv.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
-					K6kv.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_BACKUP_COMPLETED");
+					MainWindow.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_BACKUP_COMPLETED");
 				}
 			}
 
@@ -105,7 +105,7 @@ namespace F6JV
 				}
 				// The count is stored before s6wp() so that call works from the current number.
 				cqVA.pqVB.QqW7 = HSSK.K6uM;
-				K6kv.h6CL.s6wp();
+				MainWindow.h6CL.s6wp();
 				// BSS8 supplies the backup count shown after the scan header is set.
 				HSSK.label3.Text = string.Format("Total {0} driver backup data found", BSS8);
 			}
@@ -133,10 +133,10 @@ namespace F6JV
 				// Copies the count before refreshing, and C6Xs(false) runs only when at least one
 				// driver is found. A zero count leaves that state untouched.
 				cqVA.pqVB.QqW7 = HSSK.K6uM;
-				K6kv.h6CL.s6wp();
+				MainWindow.h6CL.s6wp();
 				if (cqVA.pqVB.QqW7 > 0)
 				{
-					K6kv.h6CL.C6Xs(false);
+					MainWindow.h6CL.C6Xs(false);
 				}
 				if (HSSK.E6ur != null)
 				{
@@ -243,9 +243,9 @@ namespace F6JV
 				{
 					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (K6kv.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
-					K6kv.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -263,9 +263,9 @@ namespace F6JV
 				{
 					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (K6kv.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
-					K6kv.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -283,9 +283,9 @@ namespace F6JV
 				{
 					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (K6kv.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
-					K6kv.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -320,9 +320,9 @@ namespace F6JV
 				{
 					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (K6kv.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
-					K6kv.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -342,9 +342,9 @@ namespace F6JV
 				{
 					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (K6kv.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
-					K6kv.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -402,7 +402,7 @@ namespace F6JV
 
 		private sealed class DriverDetailsView
 		{
-			public t6Jd owner;
+			public ucDriverUpdater owner;
 			public string driverName;
 			public bool isUpdated;
 			public aS9q item;
@@ -482,7 +482,7 @@ namespace F6JV
 				owner.U6uI.btnRegisterNow.Click += owner.F6u6;
 				// This overrides the Visible set earlier. The upgrade button is hidden only when
 				// D6XU() returns true.
-				if (!K6kv.D6XU())
+				if (!MainWindow.D6XU())
 				{
 					owner.U6uI.btnRegisterNow.Visibility = Visibility.Visible;
 				}
@@ -492,11 +492,11 @@ namespace F6JV
 				}
 				// Set before the dialog opens, so the upgrade handler can tell which nag the click
 				// came from.
-				K6kv.E62n = "UpgradeNowDriverUpdaterNag";
+				MainWindow.E62n = "UpgradeNowDriverUpdaterNag";
 				owner.U6uI.Activate();
-				owner.U6uI.Owner = K6kv.h6CL;
-				K6kv.h6CL.g6BJ(owner.U6uI.MainGrid);
-				K6kv.h6CL.r6XI(K6kv.h6CL);
+				owner.U6uI.Owner = MainWindow.h6CL;
+				MainWindow.h6CL.g6BJ(owner.U6uI.MainGrid);
+				MainWindow.h6CL.r6XI(MainWindow.h6CL);
 				// ShowDialog blocks until the user closes the details window.
 				owner.U6uI.ShowDialog();
 			}
@@ -504,7 +504,7 @@ namespace F6JV
 
 		private sealed class UpgradeDetailsView
 		{
-			public t6Jd owner;
+			public ucDriverUpdater owner;
 			public string driverName;
 			public aWw.IWs[] availableDrivers;
 
@@ -527,10 +527,10 @@ namespace F6JV
 				owner.t6um.btnUpdate.Click += owner.u6uq;
 				owner.t6um.btnRegisterNow.Click -= owner.F6u6;
 				owner.t6um.btnRegisterNow.Click += owner.F6u6;
-				owner.t6um.Owner = K6kv.h6CL;
-				K6kv.E62n = "UpgradeNowDriverUpdaterNag";
-				K6kv.h6CL.g6BJ(owner.t6um.MainGrid);
-				K6kv.h6CL.r6XI(K6kv.h6CL);
+				owner.t6um.Owner = MainWindow.h6CL;
+				MainWindow.E62n = "UpgradeNowDriverUpdaterNag";
+				MainWindow.h6CL.g6BJ(owner.t6um.MainGrid);
+				MainWindow.h6CL.r6XI(MainWindow.h6CL);
 				owner.t6um.ShowDialog();
 			}
 		}

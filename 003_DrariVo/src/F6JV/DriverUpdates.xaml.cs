@@ -15,7 +15,7 @@ using ckX;
 
 namespace F6JV
 {
-	public partial class t6Jd : UserControl, IComponentConnector, IStyleConnector
+	public partial class ucDriverUpdater : UserControl, IComponentConnector, IStyleConnector
 	{
 		/// <summary>
 		/// Rebuilds the driver list from the saved scan files, then refreshes the header and the
@@ -257,7 +257,7 @@ namespace F6JV
 				// is null, the header and buttons keep whatever state they had before.
 				this.K6uM = this.p6ue.Count;
 				cqVA.pqVB.QqW7 = this.p6ue.Count;
-				i6kl.K6kv.h6CL.s6wp();
+				i6kl.MainWindow.h6CL.s6wp();
 				if (this.K6uM > 0)
 				{
 					// Picks the singular or plural header text. For example, a count of 3 uses the
@@ -283,7 +283,7 @@ namespace F6JV
 				}
 			}
 			this.T6JH();
-			i6kl.K6kv.h6CL.C6Xs(false);
+			i6kl.MainWindow.h6CL.C6Xs(false);
 			this.U6Jt(false);
 		}
 
@@ -304,7 +304,7 @@ namespace F6JV
 				// A backup needs at least one listed driver. An empty list only shows a message.
 				if (this.lstDriversScanned.Items == null || this.lstDriversScanned.Items.Count <= 0)
 				{
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_PLEASE_SELECT_DRIVERS"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_PLEASE_SELECT_DRIVERS"), false);
 				}
 				else
 				{
@@ -320,7 +320,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnBackupSelected_Click - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnBackupSelected_Click - " + ex.Message);
 			}
 		}
 
@@ -338,7 +338,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("ClearTempDirectory - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("ClearTempDirectory - " + ex.Message);
 			}
 		}
 
@@ -348,7 +348,7 @@ namespace F6JV
 			{
 				if (this.lstDriversScanned.Items == null || this.lstDriversScanned.Items.Count <= 0)
 				{
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_PERFORAM_DRIVER_SCAN_FIRST"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_PERFORAM_DRIVER_SCAN_FIRST"), false);
 				}
 				else
 				{
@@ -364,7 +364,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnBackupSelected_Click - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnBackupSelected_Click - " + ex.Message);
 			}
 		}
 
@@ -373,7 +373,7 @@ namespace F6JV
 			try
 			{
 				// Runs the completion handler through W6XH. The flag argument is never used.
-				i6kl.K6kv.W6XH(new Action(this.m6uV));
+				i6kl.MainWindow.W6XH(new Action(this.m6uV));
 			}
 			catch (Exception ex)
 			{
@@ -421,7 +421,7 @@ namespace F6JV
 			{
 				// Progress display goes through W6XH with a small state object that carries this
 				// control and the flag.
-				i6kl.K6kv.W6XH(new Action(progressState.SS6e));
+				i6kl.MainWindow.W6XH(new Action(progressState.SS6e));
 			}
 			catch (Exception ex)
 			{
@@ -437,7 +437,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnListBackupArchives_Click - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnListBackupArchives_Click - " + ex.Message);
 			}
 		}
 
@@ -448,7 +448,7 @@ namespace F6JV
 				qS6H backupFilter = new qS6H();
 				if (this.z6uh == null || this.z6uh.Length == 0)
 				{
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_NO_BACKUP_ARCHIVES_FOUND"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_NO_BACKUP_ARCHIVES_FOUND"), false);
 				}
 				else
 				{
@@ -457,14 +457,14 @@ namespace F6JV
 					backupFilter.SS6E = this.O6uj;
 					if (string.IsNullOrEmpty(backupFilter.SS6E))
 					{
-						i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
+						i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
 					}
 					else
 					{
 						IEnumerable<Pkd> source = this.z6uh.Where(new Func<Pkd, bool>(backupFilter.OS6a));
 						if (source == null || source.Count<Pkd>() <= 0)
 						{
-							i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
+							i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
 						}
 						else
 						{
@@ -481,7 +481,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnLoadBackupToRestore_Click - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnLoadBackupToRestore_Click - " + ex.Message);
 			}
 		}
 
@@ -492,7 +492,7 @@ namespace F6JV
 				gS6M restoreState = new gS6M();
 				restoreState.cS6y = this;
 				// The restore goes ahead only if the user confirms the incomplete-restore warning.
-				if (i6kl.K6kv.h6CL.T6GA(i6kl.K6kv.h6CL.X67H, vqdk.IqdW.LoadString("IDS_INCOMPLETE_RESTORE_WARNING"), false, true))
+				if (i6kl.MainWindow.h6CL.T6GA(i6kl.MainWindow.h6CL.X67H, vqdk.IqdW.LoadString("IDS_INCOMPLETE_RESTORE_WARNING"), false, true))
 				{
 					// Loads the matching backup first, so that o6uy points at the archive before
 					// it is copied into the restore state.
@@ -513,7 +513,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnRestoreSelected_Click - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnRestoreSelected_Click - " + ex.Message);
 			}
 		}
 
@@ -532,16 +532,16 @@ namespace F6JV
 				{
 					xelement.Remove();
 					xdocument.Save(F6tU.h6tV.q6tj);
-					i6kl.K6kv.h6CL.U62d.cV6("removeDriverAfterRestore - Device removed successfully.");
+					i6kl.MainWindow.h6CL.U62d.cV6("removeDriverAfterRestore - Device removed successfully.");
 				}
 				else
 				{
-					i6kl.K6kv.h6CL.U62d.cV6("removeDriverAfterRestore - Device not found.");
+					i6kl.MainWindow.h6CL.U62d.cV6("removeDriverAfterRestore - Device not found.");
 				}
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("removeDriverAfterRestore - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("removeDriverAfterRestore - " + ex.Message);
 			}
 		}
 
@@ -555,7 +555,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnExclusionList_Click - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnExclusionList_Click - " + ex.Message);
 			}
 		}
 
@@ -567,15 +567,15 @@ namespace F6JV
 				exclusionState.vS6I = this;
 				if (this.K6ux == null || this.K6ux.Length == 0)
 				{
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_FOUND"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_FOUND"), false);
 				}
 				else if (this.p6ue == null || this.p6ue.Count <= 0)
 				{
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_UPDATES_NOT_FOUND"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_UPDATES_NOT_FOUND"), false);
 				}
 				else if (this.lstDriversScanned.Items.Count <= 0)
 				{
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_EXCLUDE"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_EXCLUDE"), false);
 				}
 				else
 				{
@@ -615,25 +615,25 @@ namespace F6JV
 					IWs[] array = this.p6ue.Values.ToArray<IWs>();
 					IntPtr intPtr2 = XkF.xkb.Fkp<IWs>(ref array);
 					int num4 = NWL.HWK.MWD(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.K6ux.Length, intPtr2, this.p6ue.Count, this.p6ue.ElementAt(num3).Key, num3);
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ADDED_EXCLUDE_LIST"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ADDED_EXCLUDE_LIST"), false);
 					try
 					{
 						// The update is removed from memory only after the exclusion call has run,
 						// and the count then follows the new dictionary size.
 						this.p6ue.Remove(num);
 						this.K6uM = this.p6ue.Count;
-						i6kl.K6kv.W6XH(new Action(exclusionState.NS61));
+						i6kl.MainWindow.W6XH(new Action(exclusionState.NS61));
 						this.g6Jn();
 					}
 					catch (Exception ex)
 					{
-						i6kl.K6kv.h6CL.U62d.cV6("UserUpdates.Remove | " + ex.Message);
+						i6kl.MainWindow.h6CL.U62d.cV6("UserUpdates.Remove | " + ex.Message);
 					}
 				}
 			}
 			catch (Exception ex2)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnAddToExclusionList_Click - " + ex2.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnAddToExclusionList_Click - " + ex2.Message);
 			}
 		}
 
@@ -644,13 +644,13 @@ namespace F6JV
 				int num = 0;
 				if (this.u6uf == null || this.u6uf.Length == 0)
 				{
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_ITEM_TO_REMOVE_EXCLUSION_LIST"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_ITEM_TO_REMOVE_EXCLUSION_LIST"), false);
 				}
-				else if (i6kl.K6kv.h6CL.i62H == null)
+				else if (i6kl.MainWindow.h6CL.i62H == null)
 				{
-					i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ITEM_FROM_LIST"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ITEM_FROM_LIST"), false);
 				}
-				else if (i6kl.K6kv.h6CL.T6GA(this.o6up, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE"), true, false))
+				else if (i6kl.MainWindow.h6CL.T6GA(this.o6up, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE"), true, false))
 				{
 					// Only one selected exclusion is sent, so the array always has length one. If
 					// no match is found, its single slot keeps the default value.
@@ -658,7 +658,7 @@ namespace F6JV
 					int num2 = 0;
 					while (num2 < this.u6uf.Count<pkk>())
 					{
-						bool flag = this.u6uf[num2].Dkw == i6kl.K6kv.h6CL.i62H;
+						bool flag = this.u6uf[num2].Dkw == i6kl.MainWindow.h6CL.i62H;
 						if (flag)
 						{
 							this.t6uQ[0] = this.u6uf[num2];
@@ -677,13 +677,13 @@ namespace F6JV
 					}
 					else
 					{
-						i6kl.K6kv.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_ITEM_FOUND_TO_REMOVE"), false);
+						i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_ITEM_FOUND_TO_REMOVE"), false);
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnRemoveFromExclusion_Click - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnRemoveFromExclusion_Click - " + ex.Message);
 			}
 		}
 
@@ -691,16 +691,16 @@ namespace F6JV
 		{
 			try
 			{
-				if (i6kl.K6kv.h6CL.T6GA(this.o6up, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE_ALL"), true, false))
+				if (i6kl.MainWindow.h6CL.T6GA(this.o6up, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE_ALL"), true, false))
 				{
 					int num = NWL.HWK.NWk(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
 					// Shows the confirmation dialog with h6CL as its owner and ignores the answer.
-					i6kl.K6kv.h6CL.T6GA(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_ALL_EXCLUDE"), false, false);
+					i6kl.MainWindow.h6CL.T6GA(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_ALL_EXCLUDE"), false, false);
 				}
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnRemoveAllFromExclusion_Click - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnRemoveAllFromExclusion_Click - " + ex.Message);
 			}
 		}
 
@@ -720,7 +720,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("CancelOperation- " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("CancelOperation- " + ex.Message);
 			}
 			return cancelState.WSqS;
 		}

@@ -15,11 +15,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using static NWL.HWK;
-using static i6kl.K6kv;
+using static i6kl.MainWindow;
 
 namespace F6JV
 {
-    public partial class t6Jd : UserControl
+    public partial class ucDriverUpdater : UserControl
     {
         #region Start Scan
 
@@ -27,9 +27,9 @@ namespace F6JV
         {
             try
             {
-                K6kv.h6CL.P6CS.Start();
-                K6kv.T6j9 = APCAction.DUScan;
-                K6kv.h6CL.g67l = ScanTypeArea.DriverUpdater;
+                MainWindow.h6CL.P6CS.Start();
+                MainWindow.T6j9 = APCAction.DUScan;
+                MainWindow.h6CL.g67l = ScanTypeArea.DriverUpdater;
 
 
                 // A value of 1 is passed through to the native scan call as its
@@ -49,7 +49,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("StartScanForDrivers | " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("StartScanForDrivers | " + ex.Message);
             }
         }
 
@@ -72,7 +72,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("ClearResultsDU | " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("ClearResultsDU | " + ex.Message);
             }
         }
 
@@ -83,7 +83,7 @@ namespace F6JV
             {
                 bool bScanRunning = false;
 
-                bScanRunning = K6kv.h6CL.W6A7();
+                bScanRunning = MainWindow.h6CL.W6A7();
 
                 // When W6A7 reports a scan already running, the reset and the native scan are
                 // skipped, but the wrap-up below still runs and stops the timer.
@@ -102,9 +102,9 @@ namespace F6JV
                     K6qD.m6qU.p6cH(1);
                     cqVA.pqVB.pqWC = new List<aS9q>();
 
-                    K6kv.h6CL.s6wp();
-                    K6kv.h6CL.C6Xs(true);
-                    K6kv.W6XH(() =>
+                    MainWindow.h6CL.s6wp();
+                    MainWindow.h6CL.C6Xs(true);
+                    MainWindow.W6XH(() =>
                     {
                         E6uW();
                     });
@@ -153,42 +153,42 @@ namespace F6JV
 
                 // Raises the stored scan count by one each time a scan finishes, before PSqe reports
                 // the area's end (r6sR), which reads both.
-                K6kv.h6CL.X62q.y6cL(K6kv.h6CL.X62q.n6cK() + 1);
+                MainWindow.h6CL.X62q.y6cL(MainWindow.h6CL.X62q.n6cK() + 1);
 
                 cqVA.pqVB.HqDb = false;
 
-                K6kv.W6XH(new VSqx { jSqi = bScanRunning, kSq5 = this }.PSqe);
+                MainWindow.W6XH(new VSqx { jSqi = bScanRunning, kSq5 = this }.PSqe);
 
                 // The stopwatch was started in StartScanForDrivers, so the logged time also covers
                 // the thread start.
-                K6kv.h6CL.P6CS.Stop();
+                MainWindow.h6CL.P6CS.Stop();
 
-                TimeSpan ts = K6kv.h6CL.P6CS.Elapsed;
+                TimeSpan ts = MainWindow.h6CL.P6CS.Elapsed;
 
                 // The elapsed time is trimmed at the first '.', which drops fractional seconds,
                 // for example "00:01:23.4567" becomes "00:01:23".
-                K6kv.h6CL.U62d.wV9("DU Scan: Done", string.Format("Total Time Taken : {0}, Total Files: {1}", String.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0]), cqVA.pqVB.QqW7));
+                MainWindow.h6CL.U62d.wV9("DU Scan: Done", string.Format("Total Time Taken : {0}, Total Files: {1}", String.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0]), cqVA.pqVB.QqW7));
 
-                if (K6kv.h6CL.v6Cv)
+                if (MainWindow.h6CL.v6Cv)
                 {
                     
-                    K6kv.h6CL.N6su(true);
+                    MainWindow.h6CL.N6su(true);
                 }
 
                 T6JH();
 
                 // The flag is cleared only after it has been read just above, so the N6su call
                 // applies to this scan only.
-                K6kv.h6CL.v6Cv = false;
+                MainWindow.h6CL.v6Cv = false;
                 
                 f6uY = false;
                 Y639 = false;
 
-                K6kv.h6CL.U6so();
+                MainWindow.h6CL.U6so();
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("StartScan | " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("StartScan | " + ex.Message);
             }
         }
 
@@ -197,7 +197,7 @@ namespace F6JV
             string driverUpdatesString = string.Empty;
             try
             {                
-                foreach (t6Jd.aS9q driver in cqVA.pqVB.pqWC.Where(i => i.bManualFix == true).ToList())
+                foreach (ucDriverUpdater.aS9q driver in cqVA.pqVB.pqWC.Where(i => i.bManualFix == true).ToList())
                 {
                     // Each update adds two fields, each followed by ';', for example "a;b;c;d;"
                     // for two drivers. If no driver has an update, an empty string is passed on.
@@ -207,7 +207,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("StartScan | " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("StartScan | " + ex.Message);
             }
         }
 
@@ -227,7 +227,7 @@ namespace F6JV
 
                 if (!bConnected) //not internet connection
                 {
-                    K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"), false);
+                    MainWindow.h6CL.M6GB(MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"), false);
                     return;
                 }
 
@@ -247,7 +247,7 @@ namespace F6JV
                 // data is available.
                 if (lstDriversScanned.Items.Count <= 0)
                 {
-                    i6kl.K6kv.h6CL.M6GB(o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_DATA_AVAILABLE"), false);
+                    i6kl.MainWindow.h6CL.M6GB(o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_DATA_AVAILABLE"), false);
                     return;
                 }
 
@@ -264,7 +264,7 @@ namespace F6JV
                 aS9q driver = null;
                 for (int i = 0; i < lstDriversScanned.Items.Count; i++)
                 {
-                    t6Jd.aS9q item = (t6Jd.aS9q)lstDriversScanned.Items[i];
+                    ucDriverUpdater.aS9q item = (ucDriverUpdater.aS9q)lstDriversScanned.Items[i];
 
                     if (item.driverName == szDriverName)
                     {
@@ -288,19 +288,19 @@ namespace F6JV
                 Thread processPresetDU = new Thread(new ThreadStart(delegate ()
                 {
                     //Statusbar Start
-                    K6kv.h6CL.Q6w1(true, K6kv.eFixAllModule.DU);
+                    MainWindow.h6CL.Q6w1(true, MainWindow.eFixAllModule.DU);
                     // GSqK installs the driver and applies the result to the list (YSqV.TSqU).
                     update.GSqK();
                 }));
 
                 processPresetDU.Start();
-                K6kv.W6XH(update.rSqL);
+                MainWindow.W6XH(update.rSqL);
                 
                 
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("btnUpdateSelectedDrivers_Click- " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("btnUpdateSelectedDrivers_Click- " + ex.Message);
             }
         }
         public void i6J3(object sender, EventArgs e)
@@ -308,9 +308,9 @@ namespace F6JV
             try
             {
                 // If this check fails, only a6uU runs on the dispatcher and no update is started.
-                if (!K6kv.D6XU())
+                if (!MainWindow.D6XU())
                 {
-                    K6kv.W6XH(a6uU);
+                    MainWindow.W6XH(a6uU);
                 }
                 else
                 {
@@ -318,7 +318,7 @@ namespace F6JV
 
                     if (!bConnected) //not internet connection
                     {
-                        K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"), false);
+                        MainWindow.h6CL.M6GB(MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"), false);
                         return;
                     }
 
@@ -326,31 +326,31 @@ namespace F6JV
                     // never started.
                     if (p6ue.Count == 0)
                     {
-                        K6kv.h6CL.Y6wF();
+                        MainWindow.h6CL.Y6wF();
                         cqVA.pqVB.VqWm = false;
                     }
                     else
                     {
                         //Statusbar Start
-                        K6kv.h6CL.Q6w1(true, K6kv.eFixAllModule.DU);
+                        MainWindow.h6CL.Q6w1(true, MainWindow.eFixAllModule.DU);
                         Thread processUpdates = new Thread(new ThreadStart(W6uD));
                         processUpdates.Start(); 
                         // The manual-search notice and the progress dialog are shown only for real
                         // UI clicks, not when this is called with a null sender.
                         if (sender != null)
                         {
-                            K6kv.W6XH(() =>
+                            MainWindow.W6XH(() =>
                             {
-                                K6kv.ShowMainSummaryNotify_Debugging(vqdk.IqdW.LoadString("IDS_DU_PROMPT_MANUAL_SERCH_DESC"));
+                                MainWindow.ShowMainSummaryNotify_Debugging(vqdk.IqdW.LoadString("IDS_DU_PROMPT_MANUAL_SERCH_DESC"));
                             });
-                            K6kv.W6XH(h6ut);
+                            MainWindow.W6XH(h6ut);
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("btnUpdateSelectedDrivers_Click- " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("btnUpdateSelectedDrivers_Click- " + ex.Message);
             }
         }
 
@@ -361,7 +361,7 @@ namespace F6JV
         {
             try
             {
-                K6kv.h6CL.U62d.cV6(String.Format("UserUpdates count : {0}", p6ue.Count));
+                MainWindow.h6CL.U62d.cV6(String.Format("UserUpdates count : {0}", p6ue.Count));
 
                 // Both the pending-update map and the driver array are saved and reloaded together
                 // so indexes between them stay aligned.
@@ -370,7 +370,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("UpdatedbAfterUpdate- " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("UpdatedbAfterUpdate- " + ex.Message);
             }
         }
 
@@ -379,12 +379,12 @@ namespace F6JV
         {
             try
             {
-                K6kv.h6CL.A6ss(null, null);
+                MainWindow.h6CL.A6ss(null, null);
                 
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("btnRegisterNow_Click- " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("btnRegisterNow_Click- " + ex.Message);
             }
         }
 
@@ -465,16 +465,16 @@ namespace F6JV
                     if (iInstallResult == 1)
                     {
                         cqVA.pqVB.VqWm = true;
-                        K6kv.W6XH(() =>
+                        MainWindow.W6XH(() =>
                         {
                             try
                             {
-                                K6kv.ShowMainSummaryNotify_Debugging(vqdk.IqdW.LoadString("IDS_INSTALL_DRIVER_FINISH_2"));
+                                MainWindow.ShowMainSummaryNotify_Debugging(vqdk.IqdW.LoadString("IDS_INSTALL_DRIVER_FINISH_2"));
                             }
                             catch { }
                             // Posted as a separate dispatcher action so it runs after the summary
                             // notification has been shown.
-                            K6kv.W6XH(installResult.bSqG);
+                            MainWindow.W6XH(installResult.bSqG);
                         });
 
                     }
@@ -485,41 +485,41 @@ namespace F6JV
                         {
                             cqVA.pqVB.VqWm = false;
 
-                            K6kv.W6XH(() =>
+                            MainWindow.W6XH(() =>
                             {
-                                K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_NODRIVERS"));
+                                MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_NODRIVERS"));
                             });
-                            K6kv.W6XH(installResult.kSqT);
+                            MainWindow.W6XH(installResult.kSqT);
                         }
                         else if (iInstallResult == 2)//iUS_NO_SUPPORTED
                         {
                             cqVA.pqVB.VqWm = false;
-                            K6kv.W6XH(() =>
+                            MainWindow.W6XH(() =>
                             {
-                                K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_CHECKPC"));
+                                MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_CHECKPC"));
                             });
-                            K6kv.W6XH(installResult.BSqB);
+                            MainWindow.W6XH(installResult.BSqB);
                         }
                         else
                         {
                             cqVA.pqVB.VqWm = false;
                             DUSDK_ERROR_CODES error = (DUSDK_ERROR_CODES)iInstallResult;
 
-                            K6kv.W6XH(() =>
+                            MainWindow.W6XH(() =>
                             {
                                 try
                                 {
-                                    K6kv.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_SUMMARY_DRIVER_UPDATE_FAILED_"));
+                                    MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_SUMMARY_DRIVER_UPDATE_FAILED_"));
                                 }
                                 catch { }
-                                K6kv.W6XH(new ASqF { RSq7 = error, lSq2 = installResult }.eSqp);
+                                MainWindow.W6XH(new ASqF { RSq7 = error, lSq2 = installResult }.eSqp);
                             });
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    K6kv.h6CL.U62d.cV6("UpdateDrivers | " + ex.Message);
+                    MainWindow.h6CL.U62d.cV6("UpdateDrivers | " + ex.Message);
                 }
                 finally
                 {
@@ -541,7 +541,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("UpdateDrivers | " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("UpdateDrivers | " + ex.Message);
             }
             return iInstallResult;
         }
@@ -559,7 +559,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("IsItemAutoExcluded | " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("IsItemAutoExcluded | " + ex.Message);
             }
             return false;
 
@@ -588,11 +588,11 @@ namespace F6JV
 
                 string strMessage = string.Format("Downloaded {0} of {1}", szDownload, szTotal);
 
-                K6kv.h6CL.U62d.cV6(strMessage);
+                MainWindow.h6CL.U62d.cV6(strMessage);
 
                 // The progress callback runs on the install thread, so the status text is sent to
                 // the UI through W6XH.
-                K6kv.W6XH(new nSqM { ESqv = strMessage, WSql = new PSqH { SSqa = this, SSqE = nFileIndex } }.kSqh);
+                MainWindow.W6XH(new nSqM { ESqv = strMessage, WSql = new PSqH { SSqa = this, SSqE = nFileIndex } }.kSqh);
             }
 
             return true;
@@ -687,7 +687,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("UCDriverUpdater | EnableDisableControls " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("UCDriverUpdater | EnableDisableControls " + ex.Message);
             }
         }
         public void g6JE(bool bScanCompleted)
@@ -711,7 +711,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("UCDriverUpdater | ShowHideScanningInProgressControls " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("UCDriverUpdater | ShowHideScanningInProgressControls " + ex.Message);
             }
         }
 
@@ -738,7 +738,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("UpdateHeaderText | UCDriverUpdater" + ex.Message);
+                MainWindow.h6CL.U62d.cV6("UpdateHeaderText | UCDriverUpdater" + ex.Message);
             }
         }
 
@@ -777,7 +777,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.cV6("GenerateRandomNumber - " + ex.Message);
+                MainWindow.h6CL.U62d.cV6("GenerateRandomNumber - " + ex.Message);
             }
             return randomNumber;
         }

@@ -10,7 +10,7 @@ using static NWL.HWK;
 
 namespace F6JV
 {
-    public partial class t6Jd : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class ucDriverUpdater : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         public bool progressCallback(NWL.HWK.PROGRESS_TYPE progressType, IntPtr data, int currentItemPos,
                                    int nTotalDriversToScan, int progress)
@@ -27,45 +27,45 @@ namespace F6JV
                 {
                     case PROGRESS_TYPE.PROGRESS_ON_PLUGGING_IN_USB_SUCCESS:
                         {
-                            i6kl.K6kv.W6XH(scan.ShowRemoveTempFilesStatus);
+                            i6kl.MainWindow.W6XH(scan.ShowRemoveTempFilesStatus);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_SPLIT_COMMAD_LINE_LIST_DEVICE:
                         {
-                            i6kl.K6kv.W6XH(scan.ShowInternetError);
+                            i6kl.MainWindow.W6XH(scan.ShowInternetError);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_FILE_COPY_TO_USER_LOCATION_COMPLETE:
                         {
-                            i6kl.K6kv.W6XH(scan.ShowBackupCompleted);
+                            i6kl.MainWindow.W6XH(scan.ShowBackupCompleted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_DOWNLOAD_STARTED_FOR_SINGLE:
                         {
                             aWw.IWs? downloadStarted = ReadDriverInfo(data, currentItemPos);
                             if (downloadStarted.HasValue)
-                                i6kl.K6kv.W6XH(new DownloadStartedStatus { driver = downloadStarted, entry = entry }.ShowDownloadStarted);
+                                i6kl.MainWindow.W6XH(new DownloadStartedStatus { driver = downloadStarted, entry = entry }.ShowDownloadStarted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_DOWNLOAD_END_FOR_SINGLE:
                         {
                             aWw.IWs? downloadEnd = ReadDriverInfo(data, currentItemPos);
                             if (downloadEnd.HasValue)
-                                i6kl.K6kv.W6XH(new DownloadCompletedStatus { driver = downloadEnd, entry = entry }.ShowDownloadCompleted);
+                                i6kl.MainWindow.W6XH(new DownloadCompletedStatus { driver = downloadEnd, entry = entry }.ShowDownloadCompleted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_DOWNLOAD_FAILED_FOR_SINGLE:
                         {
                             aWw.IWs? downloadFailed = ReadDriverInfo(data, currentItemPos);
                             if (downloadFailed.HasValue)
-                                i6kl.K6kv.W6XH(new UpdateFailedStatus { driver = downloadFailed, entry = entry }.ShowUpdateFailed);
+                                i6kl.MainWindow.W6XH(new UpdateFailedStatus { driver = downloadFailed, entry = entry }.ShowUpdateFailed);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_INSTALL_STARTED_FOR_SINGLE:
                         {
                             aWw.IWs? installStarted = ReadDriverInfo(data, currentItemPos);
                             if (installStarted.HasValue)
-                                i6kl.K6kv.W6XH(new UpdateStartedStatus { driver = installStarted, entry = entry }.ShowUpdatingDriver);
+                                i6kl.MainWindow.W6XH(new UpdateStartedStatus { driver = installStarted, entry = entry }.ShowUpdatingDriver);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_INSTALL_SUCCESS_FOR_SINGLE:
@@ -74,7 +74,7 @@ namespace F6JV
                             if (installSuccess.HasValue)
                             {
                                 cqVA.pqVB.hqtp++;
-                                i6kl.K6kv.W6XH(new UpdateCompletedStatus { driver = installSuccess, entry = entry }.ShowUpdateCompleted);
+                                i6kl.MainWindow.W6XH(new UpdateCompletedStatus { driver = installSuccess, entry = entry }.ShowUpdateCompleted);
                             }
                             break;
                         }
@@ -82,43 +82,43 @@ namespace F6JV
                         {
                             aWw.IWs? installFailed = ReadDriverInfo(data, currentItemPos);
                             if (installFailed.HasValue)
-                                i6kl.K6kv.W6XH(new UpdateFailedStatus { driver = installFailed, entry = entry }.ShowUpdateFailed);
+                                i6kl.MainWindow.W6XH(new UpdateFailedStatus { driver = installFailed, entry = entry }.ShowUpdateFailed);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_INSTALL_END_FOR_SINGLE:
                         {
                             aWw.IWs? installEnd = ReadDriverInfo(data, currentItemPos);
                             if (installEnd.HasValue)
-                                i6kl.K6kv.W6XH(new UpdateFinishedStatus { driver = installEnd, entry = entry }.ShowUpdateFinished);
+                                i6kl.MainWindow.W6XH(new UpdateFinishedStatus { driver = installEnd, entry = entry }.ShowUpdateFinished);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_STATUS:
                         {
                             aWw.IWs? itemStatus = ReadDriverInfo(data, currentItemPos);
                             if (itemStatus.HasValue)
-                                i6kl.K6kv.W6XH(new RestoreProgressStatus { driver = itemStatus, entry = entry }.ShowRestoreProgress);
+                                i6kl.MainWindow.W6XH(new RestoreProgressStatus { driver = itemStatus, entry = entry }.ShowRestoreProgress);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_STATUS_SUCCESS:
                         {
-                            i6kl.K6kv.W6XH(scan.ShowBackupCompletedStatus);
+                            i6kl.MainWindow.W6XH(scan.ShowBackupCompletedStatus);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_CONTACT_SUCCESS:
                         {
-                            i6kl.K6kv.W6XH(scan.ShowMigrationListStarted);
+                            i6kl.MainWindow.W6XH(scan.ShowMigrationListStarted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_FAILED:
                         {                           
-                            i6kl.K6kv.W6XH(scan.ShowMigrationListFailed);
+                            i6kl.MainWindow.W6XH(scan.ShowMigrationListFailed);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_SUCCESS:
                         {                           
                             aWw.IWs? backupItem = ReadDriverInfo(data, currentItemPos);
                             if (backupItem.HasValue)
-                                i6kl.K6kv.W6XH(new BackupProgressStatus { driver = backupItem, entry = entry }.ShowBackupProgress);
+                                i6kl.MainWindow.W6XH(new BackupProgressStatus { driver = backupItem, entry = entry }.ShowBackupProgress);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_COMPLETE:
@@ -137,8 +137,8 @@ namespace F6JV
                     case PROGRESS_TYPE.PROGRESS_LIST_ITEM:
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM:
                         {                           
-                            i6kl.K6kv.W6XH(scan.jSqf);
-                            i6kl.K6kv.W6XH(() => { lblMessage.Text = "Performing Scan... " + (currentItemPos + 1) + "/" + v6ua + " Devices Scanned"; });
+                            i6kl.MainWindow.W6XH(scan.jSqf);
+                            i6kl.MainWindow.W6XH(() => { lblMessage.Text = "Performing Scan... " + (currentItemPos + 1) + "/" + v6ua + " Devices Scanned"; });
                             if (data != System.IntPtr.Zero)
                             {                               
                                 aWw.IWs? n2i = null;                            
@@ -173,7 +173,7 @@ namespace F6JV
                                 long n2j = K6ux[currentItemPos].SWY;                                
                                 // The row (icon, status, details) enters the list and pqVB.pqWC.
                                 DriverEntry listed = new DriverEntry { driverName = driverName, category = category, categoryIndex = (int)YW4d, version = NWF, dtInstalled = getDateFromFileTime(n2j), driverInfo = wW8, deviceInstanceId = K6ux[currentItemPos].DeviceInstanceId, scanState = scan };
-                                i6kl.K6kv.W6XH(listed.AddUpdatedDriver);
+                                i6kl.MainWindow.W6XH(listed.AddUpdatedDriver);
                             }
                             
                             break;
@@ -181,7 +181,7 @@ namespace F6JV
                     case PROGRESS_TYPE.PROGRESS_LIST_ITEM_UPDATE:
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE:
                         {
-                            i6kl.K6kv.W6XH(scan.fSqQ);
+                            i6kl.MainWindow.W6XH(scan.fSqQ);
 
                             if (data != System.IntPtr.Zero)
                             {                               
@@ -209,7 +209,7 @@ namespace F6JV
                                 /// Update the count of already scanned drivers.
                                 K6uM++;
                                 cqVA.pqVB.QqW7 = K6uM;
-                                i6kl.K6kv.h6CL.s6wp();
+                                i6kl.MainWindow.h6CL.s6wp();
                                 /// Fill the scanned driver in common location.
                                 p6ue.Add(currentItemPos, oOn);
 
@@ -243,13 +243,13 @@ namespace F6JV
                                 // The outdated row (update's version and date, provider wW8U) goes
                                 // to the top of the list and into pqVB.pqWC.
                                 DriverEntry outdated = new DriverEntry { driverName = driverName, category = category, categoryIndex = (int)YW4d, version = NWF, displayVersion = wW8, dtInstalled = getDateFromFileTime(n2j), updateInfo = getDateFromFileTime(DBwv), driverInfo = wW8U, deviceInstanceId = K6ux[currentItemPos].DeviceInstanceId, scanState = scan };
-                                i6kl.K6kv.W6XH(outdated.AddOutdatedDriver);
+                                i6kl.MainWindow.W6XH(outdated.AddOutdatedDriver);
                             }                          
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_UPDATE_COMPLETE:
                         {
-                            i6kl.K6kv.W6XH(scan.qSqr);
+                            i6kl.MainWindow.W6XH(scan.qSqr);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP_COMPLETE:
@@ -259,18 +259,18 @@ namespace F6JV
                             // The backup array is reallocated to the new total. Backup items
                             // arriving before this event would index a null or stale array.
                             z6uh = new NkV.Pkd[nTotalDriversToScan];
-                            i6kl.K6kv.W6XH(scan.ShowScanResultHeader);
+                            i6kl.MainWindow.W6XH(scan.ShowScanResultHeader);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP:                       
                         {                           
                             if (data.GetType() == typeof(NkV.Pkd))
                             {
-                                i6kl.K6kv.h6CL.U62d.cV6("Request PROGRESS_LIST_DRIVER_BACKUP");
+                                i6kl.MainWindow.h6CL.U62d.cV6("Request PROGRESS_LIST_DRIVER_BACKUP");
                             }                           
                             if (data != System.IntPtr.Zero)
                             {
-                                t6Jd.sS6K mS6I;
+                                ucDriverUpdater.sS6K mS6I;
                                 NkV.Pkd? pS6h = null;
 
                                 // Backup items use the same base-plus-offset layout as the driver
@@ -279,15 +279,15 @@ namespace F6JV
 
                                 z6uh[currentItemPos] = pS6h.Value;
 
-                                mS6I = new t6Jd.sS6K();
+                                mS6I = new ucDriverUpdater.sS6K();
                                 mS6I.xS68(z6uh[currentItemPos].akU);
                                 mS6I.hS6N(z6uh[currentItemPos].NkD);                              
 
                                 // The parsed values are handed to b67e and K6J7 is called once per
                                 // backup item, so that view refreshes per item.
-                                i6kl.K6kv.h6CL.b67e.O6uj = mS6I.wS6L();
-                                i6kl.K6kv.h6CL.b67e.H6uR = mS6I.eS64();
-                                i6kl.K6kv.h6CL.b67e.K6J7(null, null);
+                                i6kl.MainWindow.h6CL.b67e.O6uj = mS6I.wS6L();
+                                i6kl.MainWindow.h6CL.b67e.H6uR = mS6I.eS64();
+                                i6kl.MainWindow.h6CL.b67e.K6J7(null, null);
                             }
                             break;
                         }
@@ -300,7 +300,7 @@ namespace F6JV
                                 // Each item is written at currentItemPos, which must be below
                                 // nTotalDriversToScan.
                                 I6uv = new aWw.IWs[nTotalDriversToScan];
-                                i6kl.K6kv.W6XH(scan.ShowBackupCount);
+                                i6kl.MainWindow.W6XH(scan.ShowBackupCount);
                             }
                             break;
                         }
@@ -332,7 +332,7 @@ namespace F6JV
                             // The manifest array is sized by this event's total. Manifest items
                             // then fill it by position.
                             u6uf = new ckX.pkk[nTotalDriversToScan];                            
-                            i6kl.K6kv.W6XH(scan.ShowExclusionCount);                          
+                            i6kl.MainWindow.W6XH(scan.ShowExclusionCount);                          
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_ITEM:
@@ -343,7 +343,7 @@ namespace F6JV
                                 oXw = (ckX.pkk)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(ckX.pkk))),
                                                                       typeof(ckX.pkk));
                                 u6uf[currentItemPos] = oXw.Value;                                
-                                i6kl.K6kv.W6XH(scan.AddScannedDriverId);                               
+                                i6kl.MainWindow.W6XH(scan.AddScannedDriverId);                               
                             }                           
                             break;
                         }                   
@@ -357,22 +357,22 @@ namespace F6JV
                 // progress. Events with 0 leave the previous text shown.
                 if (progress > 0)
                 {
-                    i6kl.K6kv.W6XH(() =>
+                    i6kl.MainWindow.W6XH(() =>
                     {
                         /// Update the count in UI in 2 places.
                         /// 1) ALL Progress Bars
                         lblOverallProgress.Text = "(" + progress + "/100" + " )% Completed.";
                         /// 2) Drivers Scanned Screen.
-                        i6kl.K6kv.h6CL.H1xh(K6uM);
+                        i6kl.MainWindow.h6CL.H1xh(K6uM);
                     });
-                    i6kl.K6kv.W6XH(scan.UpdateScanProgress);
+                    i6kl.MainWindow.W6XH(scan.UpdateScanProgress);
                 }
             }
             catch (Exception e)
             {
                 // Any failure in a single event is logged and swallowed, so one bad item does not
                 // stop later callbacks.
-                i6kl.K6kv.h6CL.U62d.cV6("progressCallback - " + e.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("progressCallback - " + e.Message);
             }
             // The callback returns true on every path, including after an exception. The early
             // returns above also return true.
@@ -443,12 +443,12 @@ namespace F6JV
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>   
         private void RegisterNow(object sender, System.Windows.RoutedEventArgs e)
         {
-            i6kl.K6kv.h6CL.W6X3(3);
+            i6kl.MainWindow.h6CL.W6X3(3);
             // I6XJ(3) runs only when W6A7 reports false, after W6X3(3) has been called in every
             // case.
-            if (!i6kl.K6kv.h6CL.W6A7())
+            if (!i6kl.MainWindow.h6CL.W6A7())
             {
-                i6kl.K6kv.h6CL.I6XJ(3);
+                i6kl.MainWindow.h6CL.I6XJ(3);
             }
         }
 
@@ -459,7 +459,7 @@ namespace F6JV
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>   
         private void BuyNow(object sender, System.Windows.RoutedEventArgs e)
         {          
-            i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+            i6kl.MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
         }
 
         /// <summary>   
@@ -480,7 +480,7 @@ namespace F6JV
                 aWw.IWs[] driverInfoWithoutUpdate = new aWw.IWs[itemSize];
                 aWw.IWs[] driverInfoWithUpdate = new aWw.IWs[itemSize];
                 /// Navigate to UI and copy driverName.
-                t6Jd.aS9q getSelectedWindow = GetDriverDetails(driverNameToSearch, ref driverInfoWithoutUpdate, ref driverInfoWithUpdate);
+                ucDriverUpdater.aS9q getSelectedWindow = GetDriverDetails(driverNameToSearch, ref driverInfoWithoutUpdate, ref driverInfoWithUpdate);
                 // A null array means the driver has no entry in p6ue. A name missing from the list
                 // entirely leaves the array non-null with a default element.
                 if (driverInfoWithoutUpdate != null)
@@ -496,18 +496,18 @@ namespace F6JV
             }
             catch (Exception ex)
             {                
-                i6kl.K6kv.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
             }
         }
 
         private void ShowViewDetailsNag(bool displayManualUPdateNag, string driverName,
-                                        aWw.IWs[] driverInfoWithoutUpdate, t6Jd.aS9q obj = null)
+                                        aWw.IWs[] driverInfoWithoutUpdate, ucDriverUpdater.aS9q obj = null)
         {
             try
             {
                 // The nag is built on the dispatcher, because callers may run on the native
                 // callback thread.
-                i6kl.K6kv.W6XH(() => {
+                i6kl.MainWindow.W6XH(() => {
                     if (!displayManualUPdateNag)
                         this.ShowManualUpDateNag(driverName, driverInfoWithoutUpdate);
                     else
@@ -516,7 +516,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("ShowViewDetailsNag | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("ShowViewDetailsNag | " + ex.Message);
             }
         }
 
@@ -525,14 +525,14 @@ namespace F6JV
         {
             try
             {
-                i6kl.K6kv.W6XH(() => {
+                i6kl.MainWindow.W6XH(() => {
                     /// Initialise the message box.
                     this.U1oF(driverName, driverInfoWithoutUpdate);                    
                 });
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("ShowManualUpDateNag | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("ShowManualUpDateNag | " + ex.Message);
             }
         }
 
@@ -556,10 +556,10 @@ namespace F6JV
         /// Matches list rows by driver name and stops at the first match. Its position from wS9B is
         /// the key into p6ue, and K6ux holds the scan record at that same key.
         /// </summary>
-        private t6Jd.aS9q GetDriverDetails(string driverName, ref aWw.IWs[] driverInfoWithoutUpdate,
+        private ucDriverUpdater.aS9q GetDriverDetails(string driverName, ref aWw.IWs[] driverInfoWithoutUpdate,
                                            ref aWw.IWs[] driverInfoWithUpdate)
         {
-            t6Jd.aS9q driverWindow = null;
+            ucDriverUpdater.aS9q driverWindow = null;
             try
             {
                 for (int i = 0; i < lstDriversScanned.Items.Count; i++)
@@ -567,7 +567,7 @@ namespace F6JV
                     try
                     {
                         int mTcM = -1;
-                        driverWindow = (t6Jd.aS9q)lstDriversScanned.Items[i];
+                        driverWindow = (ucDriverUpdater.aS9q)lstDriversScanned.Items[i];
                         if (driverWindow.driverName == driverName)
                         {
                             mTcM = driverWindow.wS9B();
@@ -590,7 +590,7 @@ namespace F6JV
                     }
                     catch (Exception ex)
                     {
-                        i6kl.K6kv.h6CL.U62d.cV6("GetDriverDetails | Inner Exception: " + ex.Message);
+                        i6kl.MainWindow.h6CL.U62d.cV6("GetDriverDetails | Inner Exception: " + ex.Message);
                         // Any failure while reading a row ends the search with null, and the ref
                         // arrays stay as they were.
                         return null;
@@ -599,7 +599,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("GetDriverDetails | Exception: " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("GetDriverDetails | Exception: " + ex.Message);
                 return null;
             }
             // When no name matches, this is the last row examined, not null. It is null only for
@@ -622,11 +622,11 @@ namespace F6JV
                     U6uI.Close();
                 }
 
-                i6kl.K6kv.h6CL.BuyNow_Click(null, null);
+                i6kl.MainWindow.h6CL.BuyNow_Click(null, null);
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("BtnRegisterNow_Click | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("BtnRegisterNow_Click | " + ex.Message);
             }
         }
 
@@ -643,12 +643,12 @@ namespace F6JV
                     U6uI.Close();
                 }
                 // D6Xz is given the shared h6CL instance before the update starts through s6Ju.
-                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
                 this.s6Ju(null, null);
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("BtnUpdateNow_Click | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("BtnUpdateNow_Click | " + ex.Message);
             }
         }
 
@@ -663,7 +663,7 @@ namespace F6JV
             {
                 // When D6XU is true, the click goes straight to s6Ju and no per-driver nag is
                 // shown.
-                if (i6kl.K6kv.D6XU())
+                if (i6kl.MainWindow.D6XU())
                 {
                     s6Ju(sender, e);
                 }
@@ -685,7 +685,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
             }
         }
 
@@ -697,7 +697,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("btnUpdateAll_Click | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("btnUpdateAll_Click | " + ex.Message);
             }
         }
 
@@ -706,11 +706,11 @@ namespace F6JV
             try
             {
                 // Stop requests pass the same code 3 that registration uses for this screen.
-                i6kl.K6kv.h6CL.S6Xu(3);
+                i6kl.MainWindow.h6CL.S6Xu(3);
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("DUStopScanBtn_Click | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("DUStopScanBtn_Click | " + ex.Message);
             }
         }
 
@@ -722,7 +722,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("MenuItem_Click | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("MenuItem_Click | " + ex.Message);
             }
         }
 
@@ -745,7 +745,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
+                i6kl.MainWindow.h6CL.U62d.cV6("TxtOutDated_MouseLeftButtonDown | " + ex.Message);
             }
         }
 
@@ -758,7 +758,7 @@ namespace F6JV
         {           
             try
             {
-                i6kl.K6kv.W6XH(() => {
+                i6kl.MainWindow.W6XH(() => {
 
                     // The first item is captured before Items.Clear so its size, style and
                     // template can be copied to the rebuilt item. The menu must therefore be
@@ -774,7 +774,7 @@ namespace F6JV
 
                     // The ignore option is offered only when W6A7 returns true. Otherwise the menu
                     // opens empty.
-                    if (i6kl.K6kv.h6CL.W6A7())
+                    if (i6kl.MainWindow.h6CL.W6A7())
                     {
 
                         MenuItem i6wN = new MenuItem
@@ -784,7 +784,7 @@ namespace F6JV
                             Style = lbMenuItems.ContextMenuItem0.Style,
                             Template = lbMenuItems.ContextMenuItem0.Template,
                             Background = new BrushConverter().ConvertFromString("#f5f5f5") as Brush,
-                            Header = i6kl.K6kv.h6CL.ojXc("IgnoreDriver_Lbl"),
+                            Header = i6kl.MainWindow.h6CL.ojXc("IgnoreDriver_Lbl"),
                             Tag = "IgnoreDriver_Lbl"
                         };
                         i6wN.Click += MenuItem_Click;
@@ -795,7 +795,7 @@ namespace F6JV
             }
             catch (Exception ex)
             {     
-                i6kl.K6kv.h6CL.U62d.cV6(("ContextMenu_Opened | " + ex.Message));
+                i6kl.MainWindow.h6CL.U62d.cV6(("ContextMenu_Opened | " + ex.Message));
             }
         }
     }

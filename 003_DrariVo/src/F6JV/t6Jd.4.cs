@@ -25,7 +25,7 @@ using System.Xml.Linq;
 
 namespace F6JV
 {
-	public partial class t6Jd : UserControl, IComponentConnector, IStyleConnector
+	public partial class ucDriverUpdater : UserControl, IComponentConnector, IStyleConnector
 	{
 
 		#region Public Classes 
@@ -216,7 +216,7 @@ namespace F6JV
 
 		private sealed class qS6x
 		{
-			public t6Jd qS6i;
+			public ucDriverUpdater qS6i;
 
 			public bool AS65;
 
@@ -247,9 +247,9 @@ namespace F6JV
 					this.qS6i.P6u1.btnFinishRegisterNow.Content = IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
 					this.qS6i.P6u1.txtRestartLater.Text = IqdW.LoadString("167");
 					this.qS6i.P6u1.btnRestart.Content = IqdW.LoadString("IDS_RESTART");
-					// When K6kv.D6XU() is true, the recommendation rows are collapsed and the
+					// When MainWindow.D6XU() is true, the recommendation rows are collapsed and the
 					// dialog is shortened to a fixed height of 454.
-					bool hideRecommendation = K6kv.D6XU();
+					bool hideRecommendation = MainWindow.D6XU();
 					if (hideRecommendation)
 					{
 						this.qS6i.P6u1.Height = 454.0;
@@ -301,9 +301,9 @@ namespace F6JV
 					}
 					// The owner, overlay and parent setup must come before ShowDialog, because
 					// ShowDialog blocks until the dialog closes.
-					this.qS6i.P6u1.Owner = K6kv.h6CL.X67H;
-					K6kv.h6CL.g6BJ(this.qS6i.P6u1.MainGrid);
-					K6kv.h6CL.j6XY(K6kv.h6CL.X67H);
+					this.qS6i.P6u1.Owner = MainWindow.h6CL.X67H;
+					MainWindow.h6CL.g6BJ(this.qS6i.P6u1.MainGrid);
+					MainWindow.h6CL.j6XY(MainWindow.h6CL.X67H);
 					this.qS6i.P6u1.ShowDialog();
 				}
 				catch (Exception ex)
@@ -339,7 +339,7 @@ namespace F6JV
 
 			public int GS6l;
 
-			public t6Jd cS6y;
+			public ucDriverUpdater cS6y;
 
 			public gS6M()
 			{
@@ -375,7 +375,7 @@ namespace F6JV
 				}
 				catch (Exception ex)
 				{
-					K6kv.h6CL.U62d.cV6("btnRestoreSelected_Click (Inner) - " + ex.Message);
+					MainWindow.h6CL.U62d.cV6("btnRestoreSelected_Click (Inner) - " + ex.Message);
 				}
 				finally
 				{
@@ -412,7 +412,7 @@ namespace F6JV
 		{
 			public aS9q LS6m;
 
-			public t6Jd vS6I;
+			public ucDriverUpdater vS6I;
 
 			public xS6O()
 			{
@@ -434,8 +434,8 @@ namespace F6JV
 				}
 				this.vS6I.lstDriversScanned.Items.Refresh();
 				pqVB.QqW7 = this.vS6I.K6uM;
-				K6kv.h6CL.s6wp();
-				K6kv.h6CL.C6Xs(false);
+				MainWindow.h6CL.s6wp();
+				MainWindow.h6CL.C6Xs(false);
 				// One driver uses the singular header strings, more than one uses the plural
 				// strings, and zero shows the updated header with the buttons disabled.
 				bool anyRemaining = this.vS6I.K6uM > 0;
@@ -462,7 +462,7 @@ namespace F6JV
 
 		private sealed class nS6Y
 		{
-			public t6Jd rSqq;
+			public ucDriverUpdater rSqq;
 
 			public bool WSqS;
 
@@ -498,7 +498,7 @@ namespace F6JV
 					// The stop button is disabled before the blocking TWX call and re-enabled
 					// afterwards, which prevents a second stop request while this one is in
 					// progress.
-					K6kv.W6XH(new System.Action(this.uSq9));
+					MainWindow.W6XH(new System.Action(this.uSq9));
 					bool primary = this.rSqq.f6uY;
 					if (primary)
 					{
@@ -513,7 +513,7 @@ namespace F6JV
 						}
 					}
 					this.WSqS = HWK.TWX(operation);
-					K6kv.W6XH(new System.Action(this.pSq6));
+					MainWindow.W6XH(new System.Action(this.pSq6));
 					return;
 				}
 				bool backingUp = E6Ww.l6Wh();
@@ -555,7 +555,7 @@ namespace F6JV
 
 			public string PSqZ;
 
-			public t6Jd gSqd;
+			public ucDriverUpdater gSqd;
 
 			public CSqc()
 			{
@@ -572,18 +572,18 @@ namespace F6JV
 				YSqV completion = new YSqV();
 				completion.lSqt = this;
 				// This runs the update of the driver in USq8 and oSqg (the one device instance of the
-				// row BSqN) before any UI work. TSqU is then marshalled through K6kv.W6XH with the
+				// row BSqN) before any UI work. TSqU is then marshalled through MainWindow.W6XH with the
 				// result code. If no list item matched the driver's name, BSqN is null and the
 				// thread throws on DeviceInstanceId.
 				completion.dSqD = this.gSqd.u6Jx(this.USq8, this.oSqg, 1, HWK.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.BSqN.DeviceInstanceId);
 				try
 				{
-					K6kv.W6XH(new System.Action(completion.TSqU));
+					MainWindow.W6XH(new System.Action(completion.TSqU));
 					this.gSqd.T6JH();
 				}
 				catch (Exception ex)
 				{
-					K6kv.h6CL.U62d.cV6("UserUpdates.Remove | " + ex.Message);
+					MainWindow.h6CL.U62d.cV6("UserUpdates.Remove | " + ex.Message);
 				}
 				// The arrays are released only after the completion has been queued, since TSqU
 				// reads them only through XSq4 and BSqN.
@@ -605,9 +605,9 @@ namespace F6JV
 				this.gSqd.E6ur.grdSuccess.Visibility = Visibility.Collapsed;
 				this.gSqd.E6ur.btnCancel.Visibility = Visibility.Visible;
 				this.gSqd.E6ur.grdUpdating.Visibility = Visibility.Visible;
-				this.gSqd.E6ur.Owner = K6kv.h6CL;
-				K6kv.h6CL.g6BJ(this.gSqd.E6ur.MainGrid);
-				K6kv.h6CL.r6XI(K6kv.h6CL);
+				this.gSqd.E6ur.Owner = MainWindow.h6CL;
+				MainWindow.h6CL.g6BJ(this.gSqd.E6ur.MainGrid);
+				MainWindow.h6CL.r6XI(MainWindow.h6CL);
 				this.gSqd.E6ur.ShowDialog();
 			}
 		}
@@ -642,7 +642,7 @@ namespace F6JV
 					bool canDecrement = this.lSqt.gSqd.K6uM > 0;
 					if (canDecrement)
 					{
-                        t6Jd owner = this.lSqt.gSqd;
+                        ucDriverUpdater owner = this.lSqt.gSqd;
                         owner.K6uM = owner.K6uM - 1;
                     }
 					this.lSqt.gSqd.g6Jn();
@@ -666,12 +666,12 @@ namespace F6JV
 					bool singleRemaining = this.lSqt.gSqd.K6uM == 1;
 					if (singleRemaining)
 					{
-                        t6Jd owner = this.lSqt.gSqd;
+                        ucDriverUpdater owner = this.lSqt.gSqd;
                         owner.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), owner.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.lSqt.gSqd.K6uM));
 					}
 					else
 					{
-                        t6Jd owner = this.lSqt.gSqd;
+                        ucDriverUpdater owner = this.lSqt.gSqd;
                         owner.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), owner.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.lSqt.gSqd.K6uM));
 					}
 					this.lSqt.gSqd.btnCleanNowUpper.IsEnabled = true;
@@ -686,8 +686,8 @@ namespace F6JV
 				// The shared count is copied from K6uM after the header is chosen, so the header
 				// and the shared count always show the same value.
 				pqVB.QqW7 = this.lSqt.gSqd.K6uM;
-				K6kv.h6CL.s6wp();
-				K6kv.h6CL.C6Xs(false);
+				MainWindow.h6CL.s6wp();
+				MainWindow.h6CL.C6Xs(false);
 			}
 		}
 
@@ -695,7 +695,7 @@ namespace F6JV
 		{
 			public int eSqX;
 
-			public t6Jd RSqs;
+			public ucDriverUpdater RSqs;
 
 			public jSqW()
 			{
@@ -734,9 +734,9 @@ namespace F6JV
 					this.RSqs.lstDriversScanned.Items.Refresh();
 					// Cleared only after the loop above, because the loop bound reads p6ue.Count.
 					this.RSqs.p6ue.Clear();
-					K6kv.h6CL.d6wI(true, K6kv.eFixAllModule.DU);
+					MainWindow.h6CL.d6wI(true, MainWindow.eFixAllModule.DU);
 					this.RSqs.g6Jn();
-					K6kv.h6CL.t6wb();
+					MainWindow.h6CL.t6wb();
 				}
 				else
 				{
@@ -749,14 +749,14 @@ namespace F6JV
 						pqVB.QqW7 -= pqVB.hqtp;
 						this.RSqs.lstDriversScanned.Items.Refresh();
 						this.RSqs.g6Jn();
-						K6kv.h6CL.t6wb();
+						MainWindow.h6CL.t6wb();
 					}
 					else
 					{
 						this.RSqs.lstDriversScanned.Items.Refresh();
 					}
 				}
-				K6kv.h6CL.s6wp();
+				MainWindow.h6CL.s6wp();
 				bool anyRemaining = pqVB.QqW7 > 0;
 				if (anyRemaining)
 				{
@@ -780,13 +780,13 @@ namespace F6JV
 				}
 				// The flag and the fix-all refresh run on every result code, not only on success.
 				pqVB.aqDF = false;
-				K6kv.h6CL.d6wI(true, K6kv.eFixAllModule.DU);
+				MainWindow.h6CL.d6wI(true, MainWindow.eFixAllModule.DU);
 			}
 		}
 
 		private sealed class BSqw
 		{
-			public t6Jd tSqA;
+			public ucDriverUpdater tSqA;
 
 			public IWs[] tSqb;
 
@@ -806,11 +806,11 @@ namespace F6JV
 				if (dialogOpen)
 				{
 					this.tSqA.E6ur.Close();
-					K6kv.h6CL.D6Xz(K6kv.h6CL);
+					MainWindow.h6CL.D6Xz(MainWindow.h6CL);
 				}
 				// The success dialog is skipped under the same condition that hides the
 				// recommendation rows.
-				bool showSuccess = !K6kv.D6XU();
+				bool showSuccess = !MainWindow.D6XU();
 				if (showSuccess)
 				{
 					this.tSqA.T6uO = new x6ln();
@@ -819,9 +819,9 @@ namespace F6JV
 					// non-empty.
 					this.tSqA.T6uO.txtDriverName.Text = string.Format(IqdW.LoadString("IDS_DU_SUCCESS_NEW_HEADER"), this.tSqb[0].driverName);
 					this.tSqA.T6uO.txtDriverName.ToolTip = string.Format(IqdW.LoadString("IDS_DU_SUCCESS_NEW_HEADER"), this.tSqb[0].driverName);
-					this.tSqA.T6uO.Owner = K6kv.h6CL;
-					K6kv.h6CL.g6BJ(this.tSqA.T6uO.MainGrid);
-					K6kv.h6CL.r6XI(K6kv.h6CL);
+					this.tSqA.T6uO.Owner = MainWindow.h6CL;
+					MainWindow.h6CL.g6BJ(this.tSqA.T6uO.MainGrid);
+					MainWindow.h6CL.r6XI(MainWindow.h6CL);
 					this.tSqA.T6uO.ShowDialog();
 				}
 			}
@@ -900,7 +900,7 @@ namespace F6JV
 
 		private sealed class lSqo
 		{
-			public t6Jd PSqP;
+			public ucDriverUpdater PSqP;
 
 			public bool JSqJ;
 
@@ -941,7 +941,7 @@ namespace F6JV
 		{
 			public bool jSqi;
 
-			public t6Jd kSq5;
+			public ucDriverUpdater kSq5;
 
 			public VSqx()
 			{
@@ -956,14 +956,14 @@ namespace F6JV
 			internal void PSqe()
 			{
 				this.kSq5.g6JE(false);
-				K6kv.T6j9 = K6kv.APCAction.DUScanCompleted;
+				MainWindow.T6j9 = MainWindow.APCAction.DUScanCompleted;
 				this.kSq5.label3.Text = "Scan completed ...";
 				bool onDriverTab;
 				// The tab switch happens only when drivers remain, Iqts is false, v6Cv is set and
 				// tab index 3 is already selected.
-				if (pqVB.QqW7 > 0 && !pqVB.Iqts && K6kv.h6CL.v6Cv)
+				if (pqVB.QqW7 > 0 && !pqVB.Iqts && MainWindow.h6CL.v6Cv)
 				{
-					onDriverTab = (K6kv.h6CL.APCTabControl.SelectedIndex == 3);
+					onDriverTab = (MainWindow.h6CL.APCTabControl.SelectedIndex == 3);
 				}
 				else
 				{
@@ -972,13 +972,13 @@ namespace F6JV
 				bool switchTab = onDriverTab;
 				if (switchTab)
 				{
-					K6kv.h6CL.e6Gw(K6kv.eTab.TbDriverUpdater);
+					MainWindow.h6CL.e6Gw(MainWindow.eTab.TbDriverUpdater);
 				}
 				this.kSq5.d6Ja(!this.jSqi);
-				bool hasScanView = K6kv.h6CL.Y67A != null;
+				bool hasScanView = MainWindow.h6CL.Y67A != null;
 				if (hasScanView)
 				{
-					K6kv.h6CL.Y67A.ScanningGif.Visibility = Visibility.Collapsed;
+					MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Collapsed;
 				}
 				this.kSq5.DUStopScanBtn.Visibility = Visibility.Collapsed;
 				bool canRescan;
@@ -998,8 +998,8 @@ namespace F6JV
 					this.kSq5.DURescanBtn.Visibility = Visibility.Visible;
 					this.kSq5.DURescanBtn.IsEnabled = true;
 				}
-				K6kv.h6CL.C6Xs(false);
-				K6kv.h6CL.r6sR(true, false);
+				MainWindow.h6CL.C6Xs(false);
+				MainWindow.h6CL.r6sR(true, false);
 				this.kSq5.ScanHeader.Visibility = Visibility.Visible;
 				this.kSq5.ScanningPanel.Visibility = Visibility.Collapsed;
 			}
@@ -1008,7 +1008,7 @@ namespace F6JV
 		#region PSqH
 		private sealed class PSqH
 		{
-			public t6Jd SSqa;
+			public ucDriverUpdater SSqa;
 
 			public int SSqE;
 
@@ -1058,7 +1058,7 @@ namespace F6JV
 
 		private sealed partial class eSqy
 		{
-			public t6Jd HSSK;
+			public ucDriverUpdater HSSK;
 
 			public int fSSL;
 
@@ -1085,7 +1085,7 @@ namespace F6JV
 			{
 				// The shared count is taken from K6uM before s6wp refreshes the main window.
 				pqVB.QqW7 = this.HSSK.K6uM;
-				K6kv.h6CL.s6wp();
+				MainWindow.h6CL.s6wp();
 				this.HSSK.label3.Text = "Scan completed";
 				this.HSSK.ScanHeader.Visibility = Visibility.Visible;
 				this.HSSK.ScanningPanel.Visibility = Visibility.Collapsed;

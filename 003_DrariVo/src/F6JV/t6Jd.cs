@@ -26,7 +26,7 @@ using W6l7;
 
 namespace F6JV;
 
-public partial class t6Jd : UserControl
+public partial class ucDriverUpdater : UserControl
 {
 	/// <summary>
 	/// Sequential layout with two ints lets this struct marshal directly as a native POINT.
@@ -190,7 +190,7 @@ public partial class t6Jd : UserControl
 
 	internal TextBlock DriverCleanNowText;
 
-	public t6Jd()
+	public ucDriverUpdater()
 	{
 		HSwG.mSjp();
 		E6uF = new K63K();
@@ -231,9 +231,9 @@ public partial class t6Jd : UserControl
 		try
 		{
 			InitializeComponent();
-			// The owner window is taken from the shared K6kv.h6CL instance, so that instance must
+			// The owner window is taken from the shared MainWindow.h6CL instance, so that instance must
 			// exist before this control is built.
-			o6up = K6kv.h6CL;
+			o6up = MainWindow.h6CL;
 			// The strings are loaded before the layout is applied, and LoadIniString also sets the
 			// initial scan-state controls. A failure in either is logged, and the panel stays in
 			// whatever state it reached.
@@ -242,7 +242,7 @@ public partial class t6Jd : UserControl
 		}
 		catch (Exception ex)
 		{
-			K6kv.h6CL.U62d.cV6("UCDriverUpdater - " + ex.Message);
+			MainWindow.h6CL.U62d.cV6("UCDriverUpdater - " + ex.Message);
 		}
 	}
 
@@ -489,7 +489,7 @@ public partial class t6Jd : UserControl
 		}
 		catch (Exception ex)
 		{
-			K6kv.h6CL.U62d.wV9("MultiLanguageChanges() ", ex.Message);
+			MainWindow.h6CL.U62d.wV9("MultiLanguageChanges() ", ex.Message);
 		}
 	}
 
@@ -516,7 +516,7 @@ public partial class t6Jd : UserControl
 		}
 		catch (Exception ex)
 		{
-			K6kv.h6CL.U62d.cV6("LoadIniString - " + ex.Message);
+			MainWindow.h6CL.U62d.cV6("LoadIniString - " + ex.Message);
 		}
 	}
 
@@ -571,9 +571,9 @@ public partial class t6Jd : UserControl
 				btnCleanNowUpper.Visibility = Visibility.Visible;
 				stkPnlDUHeader.Visibility = Visibility.Visible;
 				TxtAppHeadingDesc.FontWeight = FontWeights.Normal;
-				// The footer text comes from K6kv.h6CL.o6sx(true) once results exist, replacing
+				// The footer text comes from MainWindow.h6CL.o6sx(true) once results exist, replacing
 				// the not-started footer text.
-				txtJunkEntries.Text = K6kv.h6CL.o6sx(true);
+				txtJunkEntries.Text = MainWindow.h6CL.o6sx(true);
 			}
 			// After the visibility branch, this step decides the rescan button. While pqVB.Iqts is
 			// true the button's enabled state is left unchanged, and with a set its visibility is
@@ -598,7 +598,7 @@ public partial class t6Jd : UserControl
 		}
 		catch (Exception ex)
 		{
-			K6kv.h6CL.U62d.cV6("ShowHideScanNotStartedControls - " + ex.Message);
+			MainWindow.h6CL.U62d.cV6("ShowHideScanNotStartedControls - " + ex.Message);
 		}
 	}
 
@@ -623,7 +623,7 @@ public partial class t6Jd : UserControl
 		}
 		catch (Exception ex)
 		{
-			K6kv.h6CL.U62d.cV6("ShowHideNoItemFound | UCDriverUpdater - " + ex.Message);
+			MainWindow.h6CL.U62d.cV6("ShowHideNoItemFound | UCDriverUpdater - " + ex.Message);
 		}
 	}
 

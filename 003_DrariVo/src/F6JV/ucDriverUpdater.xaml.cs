@@ -16,7 +16,7 @@ using System.Windows.Media.Imaging;
 
 namespace F6JV
 {
-	public partial class t6Jd : UserControl
+	public partial class ucDriverUpdater : UserControl
 	{
 		private void k6uZ()
 		{
@@ -25,7 +25,7 @@ namespace F6JV
 				s6WG.E6Ww.Y6Wv(true);
 				StringBuilder stringBuilder = this.C6uB();
 				this.B6JG(stringBuilder.ToString());
-				this.B6JG(t6Jd.G6u3);
+				this.B6JG(ucDriverUpdater.G6u3);
 				aWw.IWs[] array2 = null;
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
@@ -79,11 +79,11 @@ namespace F6JV
 				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array2.Length);
 				this.W6JB(false);
 				this.B6JG(stringBuilder.ToString());
-				this.B6JG(t6Jd.G6u3);
+				this.B6JG(ucDriverUpdater.G6u3);
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnBackupSelected_Click - Inner - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnBackupSelected_Click - Inner - " + ex.Message);
 			}
 			finally
 			{
@@ -103,7 +103,7 @@ namespace F6JV
 			{
 				StringBuilder stringBuilder = this.C6uB();
 				this.B6JG(stringBuilder.ToString());
-				this.B6JG(t6Jd.G6u3);
+				this.B6JG(ucDriverUpdater.G6u3);
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
 				aWw.IWs[] array = null;
@@ -115,11 +115,11 @@ namespace F6JV
 				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array.Length);
 				this.W6JB(false);
 				this.B6JG(stringBuilder.ToString());
-				this.B6JG(t6Jd.G6u3);
+				this.B6JG(ucDriverUpdater.G6u3);
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnBackupAll_Click (Inner) - " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnBackupAll_Click (Inner) - " + ex.Message);
 			}
 			finally
 			{
@@ -162,7 +162,7 @@ namespace F6JV
 					this.P6u1.bdSuccessTable.Margin = new Thickness(0.0, 30.0, 0.0, 30.0);
 					// When D6XU() is false, the dialog grows to fit the recommendation panel, and
 					// the table margin set just above is overridden.
-					bool flag3 = !i6kl.K6kv.D6XU();
+					bool flag3 = !i6kl.MainWindow.D6XU();
 					if (flag3)
 					{
 						this.P6u1.Height = 524.0;
@@ -218,7 +218,7 @@ namespace F6JV
 						bool flag7 = s6WG.E6Ww.l6Wh();
 						if (flag7)
 						{
-							bool flag8 = i6kl.K6kv.D6XU();
+							bool flag8 = i6kl.MainWindow.D6XU();
 							if (flag8)
 							{
 								this.P6u1.grdSuccess.Margin = new Thickness(0.0, 0.0, 0.0, 100.0);
@@ -266,12 +266,12 @@ namespace F6JV
 			this.j6u7.Activate();
 			// The handler is removed before it is added, so showing the prompt more than once
 			// never attaches it twice.
-			this.j6u7.btnRegisterNowNag.Click -= new RoutedEventHandler(i6kl.K6kv.h6CL.O6Tw);
-			this.j6u7.btnRegisterNowNag.Click += new RoutedEventHandler(i6kl.K6kv.h6CL.O6Tw);
-			this.j6u7.Owner = i6kl.K6kv.h6CL;
-			i6kl.K6kv.h6CL.g6BJ(this.j6u7.MainGrid);
-			i6kl.K6kv.h6CL.r6XI(i6kl.K6kv.h6CL);
-			i6kl.K6kv.E62n = "UpgradeNowDriverUpdaterNag";
+			this.j6u7.btnRegisterNowNag.Click -= new RoutedEventHandler(i6kl.MainWindow.h6CL.O6Tw);
+			this.j6u7.btnRegisterNowNag.Click += new RoutedEventHandler(i6kl.MainWindow.h6CL.O6Tw);
+			this.j6u7.Owner = i6kl.MainWindow.h6CL;
+			i6kl.MainWindow.h6CL.g6BJ(this.j6u7.MainGrid);
+			i6kl.MainWindow.h6CL.r6XI(i6kl.MainWindow.h6CL);
+			i6kl.MainWindow.E62n = "UpgradeNowDriverUpdaterNag";
 			// ShowDialog blocks until the prompt closes. Owner and the main-window calls above
 			// must come first.
 			this.j6u7.ShowDialog();
@@ -300,7 +300,7 @@ namespace F6JV
 				// The result is shown through jSqW (the list, the header and the update flag); its
 				// exceptions are caught and logged inside the delegate, so they never reach the
 				// outer catch.
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
 					try
 					{
@@ -308,7 +308,7 @@ namespace F6JV
 					}
 					catch (Exception ex)
 					{
-						i6kl.K6kv.h6CL.U62d.cV6("btnUpdateAll_Click_New - " + ex.Message);
+						i6kl.MainWindow.h6CL.U62d.cV6("btnUpdateAll_Click_New - " + ex.Message);
 					}
 				});
 				// T6JH() runs after W6XH returns. Whether the update has finished by then depends
@@ -317,7 +317,7 @@ namespace F6JV
 			}
 			catch (Exception ex)
 			{
-				i6kl.K6kv.h6CL.U62d.cV6("btnUpdateAll_Click_New | " + ex.Message);
+				i6kl.MainWindow.h6CL.U62d.cV6("btnUpdateAll_Click_New | " + ex.Message);
 			}
 			array = null;
 			array2 = null;
@@ -338,9 +338,9 @@ namespace F6JV
 			this.E6ur.grdSuccess.Visibility = Visibility.Collapsed;
 			this.E6ur.btnCancel.Visibility = Visibility.Visible;
 			this.E6ur.grdUpdating.Visibility = Visibility.Visible;
-			this.E6ur.Owner = i6kl.K6kv.h6CL;
-			i6kl.K6kv.h6CL.g6BJ(this.E6ur.MainGrid);
-			i6kl.K6kv.h6CL.r6XI(i6kl.K6kv.h6CL);
+			this.E6ur.Owner = i6kl.MainWindow.h6CL;
+			i6kl.MainWindow.h6CL.g6BJ(this.E6ur.MainGrid);
+			i6kl.MainWindow.h6CL.r6XI(i6kl.MainWindow.h6CL);
 			this.E6ur.ShowDialog();
 		}
 
@@ -371,14 +371,14 @@ namespace F6JV
 			this.U6Jt(true);
 			// The scanning-GIF holder is created on first use, so later calls reuse the same
 			// instance.
-			bool flag2 = i6kl.K6kv.h6CL.Y67A == null;
+			bool flag2 = i6kl.MainWindow.h6CL.Y67A == null;
 			if (flag2)
 			{
-				i6kl.K6kv.h6CL.Y67A = new e6aS.a6aq();
+				i6kl.MainWindow.h6CL.Y67A = new e6aS.a6aq();
 			}
-			i6kl.K6kv.h6CL.Y67A.ScanningGif.Visibility = Visibility.Visible;
+			i6kl.MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Visible;
 			this.g6JE(true);
-			i6kl.K6kv.h6CL.b67e.cdFooter.Width = new GridLength(450.0);
+			i6kl.MainWindow.h6CL.b67e.cdFooter.Width = new GridLength(450.0);
 		}
 
 		public partial class aS9q

@@ -58,7 +58,7 @@ namespace J6la
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("LoadIniStrings", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("LoadIniStrings", ex.Message);
             }
         }
 
@@ -66,15 +66,15 @@ namespace J6la
         {
             try
             {
-                i6kl.K6kv.W6XH(delegate {
+                i6kl.MainWindow.W6XH(delegate {
 
                     Close();
-                    i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                    i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
                 });
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("CloseICon_MouseDown", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("CloseICon_MouseDown", ex.Message);
             }
         }
 
@@ -82,12 +82,12 @@ namespace J6la
         {
             try
             {
-                i6kl.K6kv.h6CL.U62d.cV6("Driver Restart Dialog - Rebooting System");
-                i6kl.K6kv.h6CL.w6C0.Ujo(6);
+                i6kl.MainWindow.h6CL.U62d.cV6("Driver Restart Dialog - Rebooting System");
+                i6kl.MainWindow.h6CL.w6C0.Ujo(6);
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("BtnRestartNow_Click", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("BtnRestartNow_Click", ex.Message);
             }
         }
 
@@ -95,15 +95,15 @@ namespace J6la
         {
             try
             {
-                i6kl.K6kv.W6XH(delegate
+                i6kl.MainWindow.W6XH(delegate
                 {
                     Close();
-                    i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                    i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
                 });
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("BtnRestartlater_Click", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("BtnRestartlater_Click", ex.Message);
             }
         }
         [DebuggerNonUserCode]

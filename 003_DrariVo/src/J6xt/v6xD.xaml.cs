@@ -9,7 +9,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using DrariVo.Helpers;
 using i6kl;
-using MainWindow = i6kl.K6kv;
+using MainWindow = i6kl.MainWindow;
 using DrariVo.Logging;
 using DrariVo.Models;
 using DrariVo.Settings;
@@ -204,12 +204,12 @@ namespace J6xt
     /// </summary>
     public void RefreshOldDownloads()
     {
-      K6kv.W6XH(new Action(this.UpdateOldDownloadsUI));
+      MainWindow.W6XH(new Action(this.UpdateOldDownloadsUI));
     }
 
     public void RefreshLargeFiles()
     {
-      K6kv.W6XH(new Action(this.UpdateLargeFilesUI));
+      MainWindow.W6XH(new Action(this.UpdateLargeFilesUI));
     }
 
     /// <summary>
@@ -226,15 +226,15 @@ namespace J6xt
           // so the two visible tabs are always 3 and 1.
           this.TCSpaceManager.SelectedIndex = 3;
           this.searchOldDownload.Visibility = Visibility.Visible;
-          K6kv.h6CL.q671 = K6kv.eScannerCategory.OldDownloads;
+          MainWindow.h6CL.q671 = MainWindow.eScannerCategory.OldDownloads;
           // The child control is created once and shared through MainWindow, so the tab content
           // and the scan/stop buttons all act on the same instance.
-          if (K6kv.h6CL.g67o == null)
-            K6kv.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(K6kv.h6CL);
+          if (MainWindow.h6CL.g67o == null)
+            MainWindow.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(MainWindow.h6CL);
           // The main window's old-downloads tab shows the same view; a view has one parent at a time.
-          if (K6kv.h6CL.TbOldDownloadedFiles.Content == K6kv.h6CL.g67o)
-            K6kv.h6CL.TbOldDownloadedFiles.Content = null;
-          this.TbOldDownloads.Content = (object) K6kv.h6CL.g67o;
+          if (MainWindow.h6CL.TbOldDownloadedFiles.Content == MainWindow.h6CL.g67o)
+            MainWindow.h6CL.TbOldDownloadedFiles.Content = null;
+          this.TbOldDownloads.Content = (object) MainWindow.h6CL.g67o;
           // The scan header is set before the list refresh below; UpdateOldDownloadsUI then sets
           // it again for the non-scanning case.
           if (ScanStatus.IsOldDownloadsScanning)
@@ -243,8 +243,8 @@ namespace J6xt
             this.ShowHideScanHeader(false, this.TCSpaceManager.SelectedIndex);
           // The search box is only rebound when the list exists; otherwise it keeps whatever
           // target it had.
-          if (K6kv.h6CL.g67o.lstDownload != null)
-            this.txtSearch.TargetControl = K6kv.h6CL.g67o.lstDownload;
+          if (MainWindow.h6CL.g67o.lstDownload != null)
+            this.txtSearch.TargetControl = MainWindow.h6CL.g67o.lstDownload;
           this.imgCountOldDownloadFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-active.png", UriKind.Relative));
           this.imgCountLargeFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-in-active.png", UriKind.Relative));
           this.imgOldDownload.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\old-download-enable.png", UriKind.Relative));
@@ -256,16 +256,16 @@ namespace J6xt
           this.searchOldDownload.Visibility = Visibility.Collapsed;
           // Index 1 is TbLargeFiles in the XAML.
           this.TCSpaceManager.SelectedIndex = 1;
-          K6kv.h6CL.q671 = K6kv.eScannerCategory.LargeFiles;
+          MainWindow.h6CL.q671 = MainWindow.eScannerCategory.LargeFiles;
           // This must run before RefreshLargeFiles, because UpdateLargeFilesUI dereferences
           // LargeFilesControl.btnCleanNow with no null check.
-          if (K6kv.h6CL.H67P == null)
-            K6kv.h6CL.H67P = new k6nq.n6n6(K6kv.h6CL);
+          if (MainWindow.h6CL.H67P == null)
+            MainWindow.h6CL.H67P = new k6nq.n6n6(MainWindow.h6CL);
           if (ScanStatus.IsLargeFilesScanning)
             this.ShowHideScanHeader(true, this.TCSpaceManager.SelectedIndex);
           else
             this.ShowHideScanHeader(false, this.TCSpaceManager.SelectedIndex);
-          this.TbLargeFiles.Content = (object) K6kv.h6CL.H67P;
+          this.TbLargeFiles.Content = (object) MainWindow.h6CL.H67P;
           this.RefreshLargeFiles();
           this.imgCountLargeFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-active.png", UriKind.Relative));
           this.imgCountOldDownloadFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-in-active.png", UriKind.Relative));
@@ -372,8 +372,8 @@ namespace J6xt
     {
       try
       {
-        K6kv.W6XH(new Action(this.DisableCleanNowOD));
-        K6kv.h6CL.g67o.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.W6XH(new Action(this.DisableCleanNowOD));
+        MainWindow.h6CL.g67o.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
         // The success screen is shown only when MainWindow.CanShowSuccessScreen allows it;
         // otherwise the current tab stays visible.
         this.ShowSuccessScreenAfterCleaning();
@@ -388,8 +388,8 @@ namespace J6xt
     {
       try
       {
-        K6kv.W6XH(new Action(this.DisableCleanNowLarge));
-        K6kv.h6CL.H67P.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.W6XH(new Action(this.DisableCleanNowLarge));
+        MainWindow.h6CL.H67P.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -407,7 +407,7 @@ namespace J6xt
       {
         if (!MainWindow.CanShowSuccessScreen())
           return;
-        K6kv.h6CL.TbSpaceManager.Content = (object) K6kv.h6CL.L6sD("SpaceManager", 0L);
+        MainWindow.h6CL.TbSpaceManager.Content = (object) MainWindow.h6CL.L6sD("SpaceManager", 0L);
       }
       catch (Exception ex)
       {
@@ -426,8 +426,8 @@ namespace J6xt
         // scan and stop buttons have a target, but the large-files tab is shown.
         if (cqVA.pqVB.BqtI == 0L && cqVA.pqVB.lqt1 == 0L)
         {
-          if (K6kv.h6CL.g67o == null)
-            K6kv.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(K6kv.h6CL);
+          if (MainWindow.h6CL.g67o == null)
+            MainWindow.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(MainWindow.h6CL);
           this.SelectTab("TbLargeFiles");
         }
         else if (cqVA.pqVB.BqtI > cqVA.pqVB.lqt1)
@@ -449,9 +449,9 @@ namespace J6xt
     {
       try
       {
-        if (K6kv.h6CL.H67P == null)
+        if (MainWindow.h6CL.H67P == null)
           return;
-        K6kv.h6CL.H67P.ScanBtn_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.H67P.ScanBtn_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -463,9 +463,9 @@ namespace J6xt
     {
       try
       {
-        if (K6kv.h6CL.g67o == null)
+        if (MainWindow.h6CL.g67o == null)
           return;
-        K6kv.h6CL.g67o.ScanBtn_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.g67o.ScanBtn_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -477,9 +477,9 @@ namespace J6xt
     {
       try
       {
-        if (K6kv.h6CL.g67o == null)
+        if (MainWindow.h6CL.g67o == null)
           return;
-        K6kv.h6CL.g67o.btnStopScan_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.g67o.btnStopScan_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -491,9 +491,9 @@ namespace J6xt
     {
       try
       {
-        if (K6kv.h6CL.H67P == null)
+        if (MainWindow.h6CL.H67P == null)
           return;
-        K6kv.h6CL.H67P.btnStopScan_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.H67P.btnStopScan_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -594,7 +594,7 @@ namespace J6xt
         // Both the header button and the child control's own button are enabled again once results
         // are shown.
         this.btnCleanNowUpperLarge.IsEnabled = true;
-        K6kv.h6CL.H67P.btnCleanNow.IsEnabled = true;
+        MainWindow.h6CL.H67P.btnCleanNow.IsEnabled = true;
         if (cqVA.pqVB.BqtI > 99999)
         {
           this.lblCountTbLargeFiles.Text = "99999+";
@@ -613,7 +613,7 @@ namespace J6xt
           this.ScanBtnLarge.Visibility = Visibility.Visible;
         this.btnCleanNowUpperLarge.Visibility = Visibility.Collapsed;
         this.btnCleanNowUpperLarge.IsEnabled = true;
-        K6kv.h6CL.H67P.btnCleanNow.IsEnabled = true;
+        MainWindow.h6CL.H67P.btnCleanNow.IsEnabled = true;
       }
       // Index 1 is passed directly; ShowHideScanHeader ignores it unless the large-files tab is
       // selected.

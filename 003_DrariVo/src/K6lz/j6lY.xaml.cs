@@ -147,18 +147,18 @@ namespace K6lz
             {
                 // Layout tweaks are cosmetic, so any failure is logged and the dialog still opens
                 // with its default layout.
-                i6kl.K6kv.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
             }
         }
 
         private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            i6kl.K6kv.W6XH(() =>
+            i6kl.MainWindow.W6XH(() =>
             {
                 Close();
                 // Clearing the driver updater's U6uI after Close drops the stored reference to this
                 // window.
-                i6kl.K6kv.h6CL.b67e.U6uI = null;
+                i6kl.MainWindow.h6CL.b67e.U6uI = null;
             });
         }
     }

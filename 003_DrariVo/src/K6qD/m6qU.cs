@@ -1397,9 +1397,9 @@ namespace K6qD
         public void z6qi(long value) { SetSPCRestart(value); }
         public void P6St(long value) { MalwareItemsCleaned = value; }
         public void W6SX(long value) { JunkItemsCleaned = value; }
-        // The areas of the one-click scan (K6kv.U6XR) that each report their end once (n6cK):
+        // The areas of the one-click scan (MainWindow.U6XR) that each report their end once (n6cK):
         // drivers, junk, temporary files, malware and identity, which the NL_ONE_TIME_EMAIL_REGISTER
-        // setup does not scan (K6kv.bgwScanAIP_DoWork). Its Fix All (cleaning, h6cg) cleans these
+        // setup does not scan (MainWindow.bgwScanAIP_DoWork). Its Fix All (cleaning, h6cg) cleans these
         // five and the registry, as far as CleanCompletedAllModules counts (5 in that setup unless
         // registered).
         public int OneClickAreas(bool cleaning)
@@ -1414,7 +1414,7 @@ namespace K6qD
         // The one-click scan's row of the scan history (LastScanLog, which the home reads back): at
         // the end of the scan what the malware area found (the count the row keeps for the engine's
         // log, read back at the next start), at the end of its Fix All what was fixed, added
-        // to the row. The row is the scan's log (K6kv.r6CR, which the malware area writes); a scan
+        // to the row. The row is the scan's log (MainWindow.r6CR, which the malware area writes); a scan
         // without one gets a new name, which is returned.
         public string SaveScanHistory(string logName, long found, long fixedCount, bool cleaning, int objectsScanned, string timeElapsed)
         {
@@ -1456,13 +1456,13 @@ namespace K6qD
         public bool j6Sr() { return IsJunk25PerCleanDone; }
         public void d6qA(short value) { SetFreeAppRegEMailFromRegistry(value); }
 
-        // The overview's startup and uninstall figures (K6kv.J6XA, q6Xb). What the program kept in
+        // The overview's startup and uninstall figures (MainWindow.J6XA, q6Xb). What the program kept in
         // them is not in these files: no manager scan runs from here (s6gO, g6S7 false, A6S6 does
         // nothing), the overview is not one manager's alone (i6gm, E6YF false), and the counts are 0,
         // so the figures come from the managers' last scans (xGX.zGk.U7RO).
         public bool s6gO() { return false; }
         public bool g6S7() { return false; }
-        public void A6S6(i6kl.K6kv.ScanTypeArea area, out bool canceled) { canceled = false; }
+        public void A6S6(i6kl.MainWindow.ScanTypeArea area, out bool canceled) { canceled = false; }
         public bool i6gm() { return false; }
         public bool E6YF() { return false; }
         public long p6SN() { return 0; }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Win32;
-using YqhF = i6kl.K6kv.YqhF;
+using YqhF = i6kl.MainWindow.YqhF;
 
 namespace KqG2
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Management;
 using System.Security.Principal;
 using ScanDll;
-using static i6kl.K6kv;
+using static i6kl.MainWindow;
 
 namespace ManualCleaner
 {

@@ -59,13 +59,13 @@ namespace S6lo
                 {
                     // This runs before CloseWindow, so a throw here is logged and the window stays
                     // open.
-                    i6kl.K6kv.h6CL.b67e.R6JJ();
+                    i6kl.MainWindow.h6CL.b67e.R6JJ();
                 }
                 CloseWindow();
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("DriverDownload"
+                i6kl.MainWindow.h6CL.U62d.wV9("DriverDownload"
                     + " || BtnCancel_Click(): ", ex.Message);
             }
         }
@@ -82,7 +82,7 @@ namespace S6lo
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9(
+                i6kl.MainWindow.h6CL.U62d.wV9(
                     "DriverDownload || CloseWindow(): ", ex.Message);
             }
         }
@@ -93,7 +93,7 @@ namespace S6lo
         {
             // After closing, the main window's dimmed overlay is removed as well, so both disappear together.
             this.Close();
-            i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+            i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
         }
 
         #endregion

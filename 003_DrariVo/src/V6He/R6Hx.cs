@@ -97,7 +97,7 @@ namespace V6He {
                 this.JunkDetails_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), 
                         mT7.fTp.ATr(cqVA.pqVB.KqUA()));
                 this.BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
-              this.txtJunkEntries.Text = i6kl.K6kv.h6CL.o6sx(false);
+              this.txtJunkEntries.Text = i6kl.MainWindow.h6CL.o6sx(false);
               this.JunkRescanNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
               this.CleanNowTextUpper.Text = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
                 this.JunkCleanNowText.Text = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
@@ -111,17 +111,17 @@ namespace V6He {
                 this.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
                 this.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
                 this.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
-                this.JunkRescanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.S6si);
-                this.JunkRescanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.S6si);
-                this.btnJunkStartScan.Click -= new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.S6si);
-                this.btnJunkStartScan.Click += new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.S6si);
-                this.btnCleanNowUpper.Click -= new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.t6sH);
-                this.btnCleanNowUpper.Click += new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.t6sH);
-                this.JunkCleanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.t6sH);
-                this.JunkCleanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.t6sH);
-                this.JunkStopScanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.r6se);
-                this.JunkStopScanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.K6kv.h6CL.r6se);
-                i6kl.K6kv.h6CL.O6bi();
+                this.JunkRescanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.S6si);
+                this.JunkRescanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.S6si);
+                this.btnJunkStartScan.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.S6si);
+                this.btnJunkStartScan.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.S6si);
+                this.btnCleanNowUpper.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.t6sH);
+                this.btnCleanNowUpper.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.t6sH);
+                this.JunkCleanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.t6sH);
+                this.JunkCleanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.t6sH);
+                this.JunkStopScanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.r6se);
+                this.JunkStopScanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.r6se);
+                i6kl.MainWindow.h6CL.O6bi();
             }
             catch (System.Exception Exception) {
                 bDP.yDo.YDJ(("LoadINIString()|cResults_Junk()|excpetion:" 
@@ -363,22 +363,22 @@ namespace V6He {
                 }
             }
             catch (System.Exception Exception) {
-                i6kl.K6kv.h6CL.U62d.wV9("MultiLanguageChanges() ", 
+                i6kl.MainWindow.h6CL.U62d.wV9("MultiLanguageChanges() ", 
                         Exception.Message);
             }
         }
         
         public void T6HH() {
-            i6kl.K6kv.W6XH(new System.Action(this.ShowScanningPanel));
+            i6kl.MainWindow.W6XH(new System.Action(this.ShowScanningPanel));
         }
         
         public void D6Ha() {
-            i6kl.K6kv.W6XH(new System.Action(this.ShowScanHeader));
+            i6kl.MainWindow.W6XH(new System.Action(this.ShowScanHeader));
         }
         
         private void BtnBack_Click(object sender, System.Windows.RoutedEventArgs e) {
             try {
-                i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+                i6kl.MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
             }
             catch (System.Exception Exception) {
                 bDP.yDo.YDJ(("BtnBack_Click()|cResults_Junk()|excpetion:" 
@@ -391,7 +391,7 @@ namespace V6He {
                 if ((sender as System.Windows.Controls.TextBlock).Tag != null) {
                     var ProgIDTxt = (sender as System.Windows.Controls.TextBlock).Tag
                         .ToString();
-                    i6kl.K6kv.h6CL.h6GC(ProgIDTxt);
+                    i6kl.MainWindow.h6CL.h6GC(ProgIDTxt);
                 }
             }
             catch (System.Exception Exception) {
@@ -404,12 +404,12 @@ namespace V6He {
             try {
                 System.Windows.Controls.Expander expander = sender as System.Windows.Controls.Expander;
                 if ((expander != null)) {
-                    i6kl.K6kv.Eqvw scanArea = expander.Tag as i6kl.K6kv.Eqvw;
+                    i6kl.MainWindow.Eqvw scanArea = expander.Tag as i6kl.MainWindow.Eqvw;
                     System.Predicate<object> predicateFilter = delegate (object obj) {
-                        var item = obj as i6kl.K6kv.YqhF;
+                        var item = obj as i6kl.MainWindow.YqhF;
                         return item?.ItemScanArea == scanArea.ItemScanArea;
                     };
-              System.Windows.Controls.ContentPresenter container = i6kl.K6kv.FindVisualChild<System.Windows.Controls.ContentPresenter>(expander, null);
+              System.Windows.Controls.ContentPresenter container = i6kl.MainWindow.FindVisualChild<System.Windows.Controls.ContentPresenter>(expander, null);
                     if ((container != null)) {
                         System.Windows.DataTemplate dataTemplate = container.ContentTemplate;
                         if ((dataTemplate != null)) {
@@ -418,7 +418,7 @@ namespace V6He {
                             if ((JunkResultListView != null)) {
                                 System.Windows.Data.CollectionViewSource cvs = new System.Windows.Data.CollectionViewSource
                                 {
-                                    Source = i6kl.K6kv.G6CI
+                                    Source = i6kl.MainWindow.G6CI
                                 };
                                 cvs.View.Filter = predicateFilter;
                                 JunkResultListView.ItemsSource = cvs.View;
@@ -435,7 +435,7 @@ namespace V6He {
         
         private void JunkResultListView_MouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e) {
             try {
-              i6kl.K6kv.h6CL.dg_MouseRightButtonUp(sender, e);
+              i6kl.MainWindow.h6CL.dg_MouseRightButtonUp(sender, e);
             }
             catch (System.Exception Exception) {
                 bDP.yDo.YDJ(("JunkResultListView_MouseRightButtonUp()|cResults_Junk()|exception: " 
@@ -472,7 +472,7 @@ namespace V6He {
                         var progId = t.Item1;
                         var iconIndex = t.Item2;
                         if (!string.IsNullOrEmpty(progId)) {
-                            i6kl.K6kv.h6CL.V6GF(progId, iconIndex);
+                            i6kl.MainWindow.h6CL.V6GF(progId, iconIndex);
                         }
                     }
                 }
@@ -489,7 +489,7 @@ namespace V6He {
             try {
                 var txtBlock = sender as System.Windows.Controls.TextBlock;
                 if ((txtBlock != null)) {
-                    var expander = i6kl.K6kv.FindAncestor<System.Windows.Controls.Expander>(txtBlock);
+                    var expander = i6kl.MainWindow.FindAncestor<System.Windows.Controls.Expander>(txtBlock);
                     if ((expander != null)) {
                         expander.IsExpanded = !expander.IsExpanded;
                     }

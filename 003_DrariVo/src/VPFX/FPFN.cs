@@ -194,7 +194,7 @@ namespace VPFX
                 uPpT = new List<zE4V>();
                 // The bin is listed by the main window's recycle-bin scan, from the "$I" record of
                 // each deleted item; the scan keeps the bin's count and size (pqWF, NqW9).
-                i6kl.K6kv mainWindow = fPpy as i6kl.K6kv;
+                i6kl.MainWindow mainWindow = fPpy as i6kl.MainWindow;
                 FqGG.oqGw bin = (mainWindow != null) ? (mainWindow.I67v ?? (mainWindow.I67v = new FqGG.oqGw())) : new FqGG.oqGw();
                 bin.pqGb(true);
                 foreach (FqGG.oqGw.EStk fItem in bin.iqGp)
@@ -218,7 +218,7 @@ namespace VPFX
                     if (a && uPpT.Count % 5 == 0 && mainWindow != null)
                     {
                         mainWindow.p6bd();
-                        i6kl.K6kv.W6XH(mainWindow.i6Tc);
+                        i6kl.MainWindow.W6XH(mainWindow.i6Tc);
                     }
                 }
                 if (a && mainWindow != null)

@@ -20,7 +20,7 @@ namespace W6l7
             MultilingualChnages();
             // The upgrade panel is hidden only for a registered product. Unregistered users always
             // see the offer.
-            bool blnIsReg = i6kl.K6kv.D6XU();
+            bool blnIsReg = i6kl.MainWindow.D6XU();
             if (blnIsReg == true)
                 stkPnlRegisterNow.Visibility = Visibility.Collapsed;
           
@@ -55,7 +55,7 @@ namespace W6l7
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("LoadIniStrings() | Exception - ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("LoadIniStrings() | Exception - ", ex.Message);
             }
         }
         /// <summary>
@@ -123,17 +123,17 @@ namespace W6l7
             catch (Exception ex)
             {
                 // Failures are only logged, so the window falls back to the XAML layout.
-                i6kl.K6kv.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
             }
         }
 
         private void CloseICon_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            i6kl.K6kv.W6XH(() =>
+            i6kl.MainWindow.W6XH(() =>
             {
                 // The window closes first, and then the main window is undimmed.
                 Close();
-                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
             });
         }
     }

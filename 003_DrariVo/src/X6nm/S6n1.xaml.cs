@@ -46,7 +46,7 @@ namespace X6nm
         /// </summary>
         private void OnScanCompleted()
         {
-            i6kl.K6kv.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, false);
+            i6kl.MainWindow.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, false);
         }
 
         #region Variables Defination
@@ -310,8 +310,8 @@ namespace X6nm
                 DiskAnalyzer.IsStopScan = false;
                 FillPieChart(false, true);
 
-                i6kl.K6kv.T6j9 = i6kl.K6kv.APCAction.DAPScan;
-                i6kl.K6kv.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
+                i6kl.MainWindow.T6j9 = i6kl.MainWindow.APCAction.DAPScan;
+                i6kl.MainWindow.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
 
                 // Each handler is removed before it is added, so clicking again never attaches it
                 // twice and never runs the scan or its completion more than once.
@@ -343,7 +343,7 @@ namespace X6nm
             {
                 // Completion runs on the UI thread, and it always switches to the results layout,
                 // whether the scan finished or was stopped.
-                i6kl.K6kv.T6j9 = i6kl.K6kv.APCAction.DAPScanCompleted;
+                i6kl.MainWindow.T6j9 = i6kl.MainWindow.APCAction.DAPScanCompleted;
                 UpdateButoonText(vqdk.IqdW.LoadString("IDS_BTN_RescanNow"));
 
                 FillPieChart(true, false);
@@ -387,7 +387,7 @@ namespace X6nm
                 string strSelectedDrive = string.Empty;
                 // The combo box may only be read on the UI thread, so the worker marshals this
                 // read and writes the result into the captured local.
-                i6kl.K6kv.W6XH(new Action(() =>
+                i6kl.MainWindow.W6XH(new Action(() =>
                 {
                     bool iSJapaneseLang = gqNH.AqN5.rqZp().YqNf().ToLower() == "ja";
                     if (iSJapaneseLang)
@@ -412,7 +412,7 @@ namespace X6nm
                 objDiskAnalyzer.GetCachedObjecTDriveWise(info.name, info);
                 #endregion
                 
-                i6kl.K6kv.W6XH(new Action(() =>
+                i6kl.MainWindow.W6XH(new Action(() =>
                 {
                     Populateoverview(selectedDrive, info.size);
                     populateOverviewLowerDT(selectedDrive);
@@ -427,11 +427,11 @@ namespace X6nm
                 // uses; any other total is passed on as a non-reset update.
                 if (DiskAnalyzer.SizeInByte == 0)
                 {
-                    i6kl.K6kv.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
+                    i6kl.MainWindow.h6CL.UpdateScanSize(StartupVariables.DAPSizeInBytes, true);
                 }
                 else
                 {
-                    i6kl.K6kv.h6CL.UpdateScanSize(DiskAnalyzer.SizeInByte, false);
+                    i6kl.MainWindow.h6CL.UpdateScanSize(DiskAnalyzer.SizeInByte, false);
                 }
                 
             }
@@ -555,7 +555,7 @@ namespace X6nm
         {
             try
             {
-                i6kl.K6kv.W6XH(new Action(() =>
+                i6kl.MainWindow.W6XH(new Action(() =>
                 {
                     // True switches to the results layout, with a 225/215 row split and a chart
                     // shown; false returns to the full-height 440 scanning view and disables Clean
@@ -849,7 +849,7 @@ namespace X6nm
             DataRowView row = (DataRowView)DAPListView.SelectedItem;
             if (row != null)
             {
-                if (i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_SURE_TO_DELETE")))
+                if (i6kl.MainWindow.h6CL.M6GB(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_SURE_TO_DELETE")))
                 {
                     try
                     {
@@ -867,16 +867,16 @@ namespace X6nm
                         DeleteFileInfoObjects(completePath);
                         // The manual-fix status is updated only after the delete and cache rebuild
                         // finish without an exception.
-                        i6kl.K6kv.h6CL.S6G3(i6kl.K6kv.eManualFixModule.DAP);             
+                        i6kl.MainWindow.h6CL.S6G3(i6kl.MainWindow.eManualFixModule.DAP);             
                     }
                     catch (System.IO.PathTooLongException ex)
                     {
-                        i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_PATH_TOO_LONG_EXCEPTION"), false);
+                        i6kl.MainWindow.h6CL.M6GB(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_PATH_TOO_LONG_EXCEPTION"), false);
                         bDP.yDo.YDJ("PathTooLongException | toolStripButton3_Click (Delete button) | FileViewerForm | " + ex.Message);
                     }
                     catch (Exception delete)
                     {
-                        i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, delete.Message, false);
+                        i6kl.MainWindow.h6CL.M6GB(i6kl.MainWindow.h6CL, delete.Message, false);
                         bDP.yDo.YDJ("Exception in function toolStripButton3_Click (Delete button) in FileViewerForm | " + delete.Message);
                     }
                 }
@@ -903,7 +903,7 @@ namespace X6nm
                 }
 
                 string tmpPath = string.Empty;
-                i6kl.K6kv.W6XH(new Action(() =>
+                i6kl.MainWindow.W6XH(new Action(() =>
                 {
                     // Unlike the scan worker, this always splits on a space, so the "[" is kept
                     // and a Japanese entry is not cut at its full-width parenthesis.
@@ -936,7 +936,7 @@ namespace X6nm
                 FillPieChart();
                 string freeSpace = objDiskAnalyzer.FormatBytes(DiskAnalyzer.SizeInByte, null);
                 lblPieUsedSize.Content = freeSpace;
-                i6kl.K6kv.h6CL.UpdateScanSize(DiskAnalyzer.SizeInByte, false);
+                i6kl.MainWindow.h6CL.UpdateScanSize(DiskAnalyzer.SizeInByte, false);
             }
             catch (Exception ex)
             {
@@ -953,7 +953,7 @@ namespace X6nm
         {
             try
             {
-                if (i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_DAP_STOP_SCAN")))
+                if (i6kl.MainWindow.h6CL.M6GB(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_DAP_STOP_SCAN")))
                 {
                     // This only sets the flag; the running scan finishes on its own, and its
                     // completion handler then shows the results.
@@ -1095,7 +1095,7 @@ namespace X6nm
         {
             try
             {
-                i6kl.K6kv.W6XH(new Action(() =>
+                i6kl.MainWindow.W6XH(new Action(() =>
                 {
                     // Any click on the file grid turns Clean Now on, and the delete handler then
                     // checks for a selected row itself.
@@ -1213,9 +1213,9 @@ namespace X6nm
             // status tab otherwise.
             bool reviewSmart = StartupVariables.reviewSmart;
             if (reviewSmart)
-                i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+                i6kl.MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
             else
-                i6kl.K6kv.h6CL.T6AR("TbSystemStatus", false, true);
+                i6kl.MainWindow.h6CL.T6AR("TbSystemStatus", false, true);
         }
 
         #region Sort

@@ -182,7 +182,7 @@ namespace a6a4
                 AIPStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
                 BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
 
-                txtTotalTracesMarked.Text = i6kl.K6kv.h6CL.o6sx(false);
+                txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.o6sx(false);
 
                 txtBrowser.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_BROWSER");
                 txtUserName.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_USERNAME");
@@ -422,9 +422,9 @@ namespace a6a4
                         EnableDisableControlAIP(cqVA.pqVB.cqWp > 0 && !cqVA.pqVB.QqDp);
                     });
 
-                    i6kl.K6kv.h6CL.t6wj();
+                    i6kl.MainWindow.h6CL.t6wj();
 
-                    txtTotalTracesMarked.Text = i6kl.K6kv.h6CL.o6sx(false);
+                    txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.o6sx(false);
                 }
                 else
                 {
@@ -432,11 +432,11 @@ namespace a6a4
 
                     cqVA.pqVB.cqWp = 0;
 
-                    i6kl.K6kv.h6CL.t6wj();
+                    i6kl.MainWindow.h6CL.t6wj();
 
                     EnableDisableControlAIP(false);
 
-                    txtTotalTracesMarked.Text = i6kl.K6kv.h6CL.o6sx(false);
+                    txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.o6sx(false);
 
                     if (K6qD.m6qU.SPCScanCount_DefInfSpy == 0)
                     {
@@ -621,7 +621,7 @@ namespace a6a4
                     }
                 }
 
-                i6kl.K6kv.h6CL.N6Az(cqVA.pqVB.cqWp, false, "");
+                i6kl.MainWindow.h6CL.N6Az(cqVA.pqVB.cqWp, false, "");
 
             }
             catch (Exception ex)
@@ -647,7 +647,7 @@ namespace a6a4
                     TxtAppHeading.Text = System.String.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Identity"), cqVA.pqVB.cqWp);
                 }
 
-                i6kl.K6kv.h6CL.i6Tc();
+                i6kl.MainWindow.h6CL.i6Tc();
             }
             catch (Exception ex)
             {
@@ -739,7 +739,7 @@ namespace a6a4
             {
                 ScanningPanel.Visibility = Visibility.Visible;
                 ScanHeader.Visibility = Visibility.Collapsed;
-                i6kl.K6kv.h6CL.N6Az(0, false, "");
+                i6kl.MainWindow.h6CL.N6Az(0, false, "");
             });
         }
 
@@ -766,7 +766,7 @@ namespace a6a4
         {
             try
             {
-                i6kl.K6kv.W6XH(() => ShowPasswordOnClick(sender, e));
+                i6kl.MainWindow.W6XH(() => ShowPasswordOnClick(sender, e));
             }
             catch
             {
@@ -850,9 +850,9 @@ namespace a6a4
                     {
                         // The main window is disabled while the credential prompt runs
                         // synchronously on this thread, so it takes no other clicks.
-                        i6kl.K6kv.h6CL.IsEnabled = false;
+                        i6kl.MainWindow.h6CL.IsEnabled = false;
                         paVerified = IsOpenByUnTrusted();
-                        i6kl.K6kv.h6CL.IsEnabled = true;
+                        i6kl.MainWindow.h6CL.IsEnabled = true;
                     }
 
                     // A verified user still has to pass X6vM.g6vE. The password is
@@ -862,16 +862,16 @@ namespace a6a4
                     {
                         winLockOptions = new X6vM.g6vE();
                         winLockOptions.j6vr(false);
-                        winLockOptions.Owner = i6kl.K6kv.h6CL;
+                        winLockOptions.Owner = i6kl.MainWindow.h6CL;
                         winLockOptions.Activate();
 
                         // The owner is set before ShowDialog and removed after it returns, so
-                        // K6kv stays the owner only for as long as the modal dialog is open.
-                        i6kl.K6kv.h6CL.j6XY(i6kl.K6kv.h6CL);
+                        // MainWindow stays the owner only for as long as the modal dialog is open.
+                        i6kl.MainWindow.h6CL.j6XY(i6kl.MainWindow.h6CL);
 
                         winLockOptions.ShowDialog();
 
-                        i6kl.K6kv.h6CL.o6s9(i6kl.K6kv.h6CL);
+                        i6kl.MainWindow.h6CL.o6s9(i6kl.MainWindow.h6CL);
 
                         if (winLockOptions.o6vQ())
                         {
@@ -932,7 +932,7 @@ namespace a6a4
                     // The main window stays disabled until the result comes back. Both result
                     // branches enable it again. If the call throws, only the catch runs and the
                     // window is left disabled.
-                    i6kl.K6kv.h6CL.IsEnabled = false;
+                    i6kl.MainWindow.h6CL.IsEnabled = false;
 
                     // A timer left from an earlier request is stopped first, so two timers never
                     // work on the same prompt.
@@ -958,12 +958,12 @@ namespace a6a4
                         isVerified = true;
                         isVerificationRunning = false;
                         Logger.cV6("Authentication Successful!");
-                        i6kl.K6kv.h6CL.IsEnabled = true;
+                        i6kl.MainWindow.h6CL.IsEnabled = true;
                     }
                     else
                     {
                         Logger.cV6("Authentication Canceled!");
-                        i6kl.K6kv.h6CL.IsEnabled = true;
+                        i6kl.MainWindow.h6CL.IsEnabled = true;
                         isVerified = false;
                         isVerificationRunning = false;
                     }
@@ -1178,7 +1178,7 @@ namespace a6a4
                         bool isConfirmed = false;
                         VoidDispatcher(() =>
                         {
-                            isConfirmed = i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB"));
+                            isConfirmed = i6kl.MainWindow.h6CL.M6GB(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB"));
                         });
 
                         // If the user declines, the cleaned count is set back to 0 so callers see
@@ -1189,7 +1189,7 @@ namespace a6a4
                             return;
                         }
 
-                        i6kl.K6kv.h6CL.Q6w1(true, i6kl.K6kv.eFixAllModule.Identity);
+                        i6kl.MainWindow.h6CL.Q6w1(true, i6kl.MainWindow.eFixAllModule.Identity);
                     }
 
                     // isvisibilityrequired makes EnableDisableControlAIP return early and blocks
@@ -1220,7 +1220,7 @@ namespace a6a4
                     VoidDispatcher(() =>
                     {
                         cqVA.pqVB.rqto = 0;
-                        i6kl.K6kv.h6CL.M6GB(_Owner, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
+                        i6kl.MainWindow.h6CL.M6GB(_Owner, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
                     });
                 }
             }
@@ -1440,7 +1440,7 @@ namespace a6a4
         }
 
         /// <summary>
-        /// The question is shown on the UI thread. useTryAction chooses K6kv.W6XH,
+        /// The question is shown on the UI thread. useTryAction chooses MainWindow.W6XH,
         /// used by the Manual Fix path running in Task.Run, instead of Dispatcher.Invoke. In both
         /// cases the answer is read after the call returns.
         /// </summary>
@@ -1449,12 +1449,12 @@ namespace a6a4
             bool isClose = false;
             Action askAction = () =>
             {
-                isClose = i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, message);
+                isClose = i6kl.MainWindow.h6CL.M6GB(i6kl.MainWindow.h6CL, message);
             };
 
             if (useTryAction)
             {
-                i6kl.K6kv.W6XH(askAction);
+                i6kl.MainWindow.W6XH(askAction);
             }
             else
             {
@@ -1658,11 +1658,11 @@ namespace a6a4
                     bool isCleaned = await ManualFixIdentity(strTagItem.First(), strTagItem[1], strTagItem[2], Convert.ToBoolean(strTagItem[3]), true);
                     if (isCleaned)
                     {
-                        i6kl.K6kv.W6XH(setDataItemSource);
+                        i6kl.MainWindow.W6XH(setDataItemSource);
                     }
                     else
                     {
-                        i6kl.K6kv.W6XH(ResetAfterManualFix);
+                        i6kl.MainWindow.W6XH(ResetAfterManualFix);
                     }
                 }
             }
@@ -1685,14 +1685,14 @@ namespace a6a4
                 {
                     if (isShowMsg)
                     {
-                        if (!i6kl.K6kv.h6CL.M6GB(i6kl.K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
+                        if (!i6kl.MainWindow.h6CL.M6GB(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
                             cqVA.pqVB.rqto = 0;
                             isCleaned = false;
                         }
                         else
                         {
-                            i6kl.K6kv.W6XH(() =>
+                            i6kl.MainWindow.W6XH(() =>
                             {
                                 EnableDisableControlAIP(false);
                                 EnableDisableHeaderWhileCleaning(true);
@@ -1714,7 +1714,7 @@ namespace a6a4
                                 // isCleaned is set inside the UI-thread call, before the outer
                                 // await returns, so the value returned reflects whether rows were
                                 // saved.
-                                i6kl.K6kv.W6XH(() =>
+                                i6kl.MainWindow.W6XH(() =>
                                 {
                                     if (dtMain.Rows.Count > 0)
                                     {
@@ -1731,7 +1731,7 @@ namespace a6a4
                     VoidDispatcher(() =>
                     {
                         cqVA.pqVB.rqto = 0;
-                        i6kl.K6kv.h6CL.M6GB(_Owner, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
+                        i6kl.MainWindow.h6CL.M6GB(_Owner, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
                     });
                     isCleaned = false;
                 }
@@ -1767,12 +1767,12 @@ namespace a6a4
             }
 
             EnableDisableHeaderWhileCleaning(false);
-            i6kl.K6kv.h6CL.t6wj();
-            i6kl.K6kv.h6CL.U6so();
-            i6kl.K6kv.h6CL.S6XB(false);
-            i6kl.K6kv.h6CL.N6Az(cqVA.pqVB.cqWp, false, "");
-            i6kl.K6kv.h6CL.S6G3(i6kl.K6kv.eManualFixModule.Identity);
-            i6kl.K6kv.h6CL.d6wI(true, i6kl.K6kv.eFixAllModule.Identity);
+            i6kl.MainWindow.h6CL.t6wj();
+            i6kl.MainWindow.h6CL.U6so();
+            i6kl.MainWindow.h6CL.S6XB(false);
+            i6kl.MainWindow.h6CL.N6Az(cqVA.pqVB.cqWp, false, "");
+            i6kl.MainWindow.h6CL.S6G3(i6kl.MainWindow.eManualFixModule.Identity);
+            i6kl.MainWindow.h6CL.d6wI(true, i6kl.MainWindow.eFixAllModule.Identity);
         }
 
         /// <summary>
@@ -1804,7 +1804,7 @@ namespace a6a4
             try
             {
                 WelteRo.Forms.Settings.f6mf = WelteRo.Forms.Settings.eSelectCat.AIP;
-                i6kl.K6kv.h6CL.H6Td(sender, null);
+                i6kl.MainWindow.h6CL.H6Td(sender, null);
             }
             catch (Exception ex)
             {
@@ -1851,7 +1851,7 @@ namespace a6a4
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+            i6kl.MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
         }
     }
 }

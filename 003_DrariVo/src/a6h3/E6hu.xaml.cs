@@ -39,7 +39,7 @@ namespace a6h3
 
                 // Status priority: registered, then expired subscription, then the one-time email
                 // setup (used or unused), and otherwise trial.
-                if (i6kl.K6kv.D6XU())
+                if (i6kl.MainWindow.D6XU())
                 {
                     lblStatus.Text = vqdk.IqdW.LoadString("IDS_ABOUT_US_Status_Registered");
                 }
@@ -53,7 +53,7 @@ namespace a6h3
                         {
                             // "1" selects the expired one-time free clean text; any other value
                             // shows it as still available.
-                            if (i6kl.K6kv.h6CL.X62q.W6cx() == "1")
+                            if (i6kl.MainWindow.h6CL.X62q.W6cx() == "1")
                                 lblStatus.Text = vqdk.IqdW.LoadString("IDS_ONE_TIME_FREECLEAN_EXPIRED");
                             else
                                 lblStatus.Text = vqdk.IqdW.LoadString("IDS_ONE_TIME_FREECLEAN");

@@ -13,7 +13,7 @@ namespace a6yb
   /// </summary>
   public partial class z6yA : Window
   {
-    // The main window's log (K6kv.U62d), the same file.
+    // The main window's log (MainWindow.U62d), the same file.
     private JdY.RdI U62d = new JdY.RdI();
 
     /// <summary>

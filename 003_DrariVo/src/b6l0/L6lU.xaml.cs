@@ -86,7 +86,7 @@ namespace b6l0
             {
                 // A layout failure is only logged, so the window still opens with default font
                 // sizes.
-                i6kl.K6kv.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
             }
         }
 
@@ -96,18 +96,18 @@ namespace b6l0
         /// </summary>
         private void CloseWindowAndStopTimer()
         {
-            i6kl.K6kv.W6XH(() =>
+            i6kl.MainWindow.W6XH(() =>
             {
                 try
                 {
                     StopTimer();
                     // The main window is undimmed before this window closes.
-                    i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                    i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
                     this.Close();
                 }
                 catch (Exception Ex)
                 {
-                    i6kl.K6kv.h6CL.U62d.wV9("CloseWindowAndStopTimer", Ex.Message);
+                    i6kl.MainWindow.h6CL.U62d.wV9("CloseWindowAndStopTimer", Ex.Message);
                 }
             });
         }
@@ -121,16 +121,16 @@ namespace b6l0
         {
             try
             {
-                i6kl.K6kv.W6XH(() =>
+                i6kl.MainWindow.W6XH(() =>
                {
                    StopTimer();
-                   i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                   i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
                    this.Close();
                });
             }
             catch (Exception Ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("CloseICon_MouseDown", Ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("CloseICon_MouseDown", Ex.Message);
             }
         }
 
@@ -142,37 +142,37 @@ namespace b6l0
             {
                 // Nothing is asked or cancelled unless the driver updater and its progress window
                 // are still there.
-                if (i6kl.K6kv.h6CL.b67e != null && i6kl.K6kv.h6CL.b67e.P6u1 != null)
+                if (i6kl.MainWindow.h6CL.b67e != null && i6kl.MainWindow.h6CL.b67e.P6u1 != null)
                 {
                     // Stays false when neither a backup nor a restore is running, so clicking
                     // Cancel then does nothing.
                     bool isCancel = false;
                     if (s6WG.E6Ww.l6Wh())
                     {
-                        i6kl.K6kv.W6XH(() =>
+                        i6kl.MainWindow.W6XH(() =>
                             {
                                 // The same confirmation text is used for both backup and restore.
-                                isCancel = i6kl.K6kv.h6CL.T6GA(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
+                                isCancel = i6kl.MainWindow.h6CL.T6GA(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
                             });
                     }
                     else if (s6WG.E6Ww.W6Wy())
                     {
-                        i6kl.K6kv.W6XH(() =>
+                        i6kl.MainWindow.W6XH(() =>
                         {
-                            isCancel = i6kl.K6kv.h6CL.T6GA(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
+                            isCancel = i6kl.MainWindow.h6CL.T6GA(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
                         });
                     }
                     if (isCancel)
                     {
                         // Cancelling runs only after the user confirms in the force-closing
                         // prompt.
-                        i6kl.K6kv.h6CL.b67e.R6JJ();
+                        i6kl.MainWindow.h6CL.b67e.R6JJ();
                     }
                 }
             }
             catch (Exception Ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("BtnCancel_Click" , Ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("BtnCancel_Click" , Ex.Message);
             }
         }
 
@@ -185,10 +185,10 @@ namespace b6l0
                 // and the window stays open so the operation keeps reporting progress.
                 if ((s6WG.E6Ww.l6Wh()) || (s6WG.E6Ww.W6Wy()))
                 {
-                    i6kl.K6kv.W6XH(() =>
+                    i6kl.MainWindow.W6XH(() =>
                     {
-                        i6kl.K6kv.E62n = "UpgradeNowDriverUpdaterNag";
-                        i6kl.K6kv.h6CL.O6Tw(sender, e);
+                        i6kl.MainWindow.E62n = "UpgradeNowDriverUpdaterNag";
+                        i6kl.MainWindow.h6CL.O6Tw(sender, e);
                 });
                 }
                 else
@@ -196,16 +196,16 @@ namespace b6l0
                     // Once the work is finished, this window is dismissed, leaving only the upgrade
                     // offer in view.
                     CloseWindowAndStopTimer();
-                    i6kl.K6kv.W6XH(() =>
+                    i6kl.MainWindow.W6XH(() =>
                     {
-                        i6kl.K6kv.E62n = "UpgradeNowDriverUpdaterNag";
-                        i6kl.K6kv.h6CL.O6Tw(sender, e);
+                        i6kl.MainWindow.E62n = "UpgradeNowDriverUpdaterNag";
+                        i6kl.MainWindow.h6CL.O6Tw(sender, e);
                     });
                 }
             }
             catch (Exception Ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("BtnFinishRegisterNow_Click ", Ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("BtnFinishRegisterNow_Click ", Ex.Message);
             }
         }
         /// <summary>
@@ -221,13 +221,13 @@ namespace b6l0
                 // further tick can ask for a second reboot.
                 CloseWindowAndStopTimer();
 
-                i6kl.K6kv.h6CL.U62d.cV6("Rescue Center: Driver Restore Dialog - Rebooting System");
-                i6kl.K6kv.h6CL.w6C0.Ujo(6);
+                i6kl.MainWindow.h6CL.U62d.cV6("Rescue Center: Driver Restore Dialog - Rebooting System");
+                i6kl.MainWindow.h6CL.w6C0.Ujo(6);
 
             }
             catch (Exception Ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("BtnRestart_Click", Ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("BtnRestart_Click", Ex.Message);
             }
         }
         /// <summary>
@@ -241,7 +241,7 @@ namespace b6l0
             timer.Tick += new EventHandler(PrintTimer);
             timer.Interval = 1000;
             timer.Start();
-            i6kl.K6kv.W6XH(() => { 
+            i6kl.MainWindow.W6XH(() => { 
             // The first text is shown at once so the user sees the full count (00:59) before the
             // first tick.
             txtSaveWork.Text = GetCustomText(totalSeconds);
@@ -268,7 +268,7 @@ namespace b6l0
                 }
                 else
                 {
-                    i6kl.K6kv.W6XH(() =>
+                    i6kl.MainWindow.W6XH(() =>
                     {
                         txtSaveWork.Text = GetCustomText(totalSeconds);
                     });
@@ -276,7 +276,7 @@ namespace b6l0
             }
             catch (Exception Ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("PrintTimer", Ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("PrintTimer", Ex.Message);
             }
         }
 
@@ -308,7 +308,7 @@ namespace b6l0
             }
             catch (Exception Ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("BtnRestartlater_Click ", Ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("BtnRestartlater_Click ", Ex.Message);
             }
         }
         /// <summary>
@@ -323,7 +323,7 @@ namespace b6l0
             }
             catch (Exception Ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("StopTimer() ", Ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("StopTimer() ", Ex.Message);
             }
 
         }

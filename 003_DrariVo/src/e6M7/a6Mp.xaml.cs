@@ -181,14 +181,14 @@ namespace e6M7
                 bool d = (UninstallListView.Items.Count == 0) | isRescan;
                 if (d)
                 {
-                    K6kv.T6j9 = K6kv.APCAction.UninstallManagerScan;
+                    MainWindow.T6j9 = MainWindow.APCAction.UninstallManagerScan;
                     // Handlers are removed before being added so repeated calls leave exactly one
                     // subscription each; without the removal every rescan would add another
                     // handler and run the scan work several times.
-                    bgUninstallScan.DoWork -= new DoWorkEventHandler(K6kv.h6CL.y6Af);
-                    bgUninstallScan.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(K6kv.h6CL.J6Ay);
-                    bgUninstallScan.DoWork += new DoWorkEventHandler(K6kv.h6CL.y6Af);
-                    bgUninstallScan.RunWorkerCompleted += new RunWorkerCompletedEventHandler(K6kv.h6CL.J6Ay);
+                    bgUninstallScan.DoWork -= new DoWorkEventHandler(MainWindow.h6CL.y6Af);
+                    bgUninstallScan.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(MainWindow.h6CL.J6Ay);
+                    bgUninstallScan.DoWork += new DoWorkEventHandler(MainWindow.h6CL.y6Af);
+                    bgUninstallScan.RunWorkerCompleted += new RunWorkerCompletedEventHandler(MainWindow.h6CL.J6Ay);
                     // A rescan requested while a scan is still running is dropped, not queued.
                     if (!bgUninstallScan.IsBusy)
                     {
@@ -324,7 +324,7 @@ namespace e6M7
                 // List clearing and column switching happen on the dispatcher because this method
                 // runs on a worker thread.
                 InvokeOnDispatcher(PrepareListForLoading);
-                K6kv.h6CL.q6Xb(true);
+                MainWindow.h6CL.q6Xb(true);
                 if (viewType)
                 {
                     get_uninstall();
@@ -336,7 +336,7 @@ namespace e6M7
                 pqVB.Xqtk = allUninstallItems.Count;
 
                 InvokeOnDispatcher(ShowUninstallList);
-                K6kv.h6CL.q6Xb(false);
+                MainWindow.h6CL.q6Xb(false);
 
                 ShowLoader_Uninstall(false);
             }
@@ -420,7 +420,7 @@ namespace e6M7
                                     {
                                         using (RegistryKey key = rk.OpenSubKey(skeyName))
                                         {
-                                            bool result = K6kv.IsProgramVisible(key);
+                                            bool result = MainWindow.IsProgramVisible(key);
                                             if (result)
                                             {
                                                 object objDisplayname = key.GetValue("DisplayName");
@@ -514,7 +514,7 @@ namespace e6M7
                                                         // The list and heading are updated per item as soon
                                                         // as it is found, so the UI fills in while the scan
                                                         // still runs.
-                                                        K6kv.W6XH(() =>
+                                                        MainWindow.W6XH(() =>
                                                         {
                                                             UninstallListView.Items.Add(newItem);
                                                             pqVB.Xqtk = allUninstallItems.Count;
@@ -559,7 +559,7 @@ namespace e6M7
         {
             try
             {
-                K6kv.W6XH(SetHeadingText);
+                MainWindow.W6XH(SetHeadingText);
             }
             catch (Exception ex)
             {
@@ -990,7 +990,7 @@ namespace e6M7
                 uninstallationFinished = false;
                 InvokeOnDispatcher(() =>
                 {
-                    K6kv.h6CL.M6GB(parentWindow, string.Format(vqdk.IqdW.LoadString("IDS_MSG_UNINSTALL_ERROR"), applName), false);
+                    MainWindow.h6CL.M6GB(parentWindow, string.Format(vqdk.IqdW.LoadString("IDS_MSG_UNINSTALL_ERROR"), applName), false);
                 });
                 bDP.yDo.YDJ("unInstallSoftware | " + ex.Message);
             }
@@ -1016,14 +1016,14 @@ namespace e6M7
                         // guards it, so a null list throws here and falls into the catch.
                         pqVB.Xqtk = allUninstallItems.Count;
 
-                        K6kv.h6CL.S6G3(K6kv.eManualFixModule.UninstallManager);
+                        MainWindow.h6CL.S6G3(MainWindow.eManualFixModule.UninstallManager);
                     }
                     else
                     {
                         string failedMessage = string.Format(vqdk.IqdW.LoadString("IDS_SW_FAILED"), UninstallExitCode);
                         InvokeOnDispatcher(() =>
                         {
-                            K6kv.h6CL.M6GB(parentWindow, failedMessage, false);
+                            MainWindow.h6CL.M6GB(parentWindow, failedMessage, false);
                         });
                         failedMessage = null;
                     }
@@ -1054,7 +1054,7 @@ namespace e6M7
         {
             try
             {
-                K6kv.h6CL.c6Xy();
+                MainWindow.h6CL.c6Xy();
                 UninstallListView.ItemsSource = null;
                 txtNoItemfound.Visibility = Visibility.Collapsed;
                 pqVB.wqDZ = true;
@@ -1098,7 +1098,7 @@ namespace e6M7
                 {
                     ParamAppName = appTitle;
                     string proceedConfirmation = string.Format(vqdk.IqdW.LoadString("IDS_MSG_UNINSTALL_SURE_TO_DELETE"), appTitle);
-                    bool proceed = K6kv.h6CL.Y6GT(proceedConfirmation);
+                    bool proceed = MainWindow.h6CL.Y6GT(proceedConfirmation);
                     if (proceed)
                     {
                         UninstallSoftware(selectedUninstallItem.UninstallString);
@@ -1181,11 +1181,11 @@ namespace e6M7
             // The back button returns to the page that opened this one, chosen by pqVB.aqDU.
             if (pqVB.aqDU)
             {
-                K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+                MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
             }
             else
             {
-                K6kv.h6CL.T6AR("TbSystemStatus", false, true);
+                MainWindow.h6CL.T6AR("TbSystemStatus", false, true);
             }
         }
 
@@ -1264,7 +1264,7 @@ namespace e6M7
         /// </summary>
         private void ShowUninstallList()
         {
-            K6kv.h6CL.TbUninstall.Tag = pqVB.Xqtk;
+            MainWindow.h6CL.TbUninstall.Tag = pqVB.Xqtk;
             ScanCountInHeading();
             uninstallActionColumn.Visibility = Visibility.Visible;
             loadingActionColumn.Visibility = Visibility.Collapsed;

@@ -168,12 +168,12 @@ namespace e6vY
         {
             try
             {
-                i6kl.K6kv.W6XH(
+                i6kl.MainWindow.W6XH(
                    delegate
                    {
                        // Resources are released before the window closes and the process exits,
                        // because nothing after the exit calls runs.
-                       i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                       i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
                        // Environment.Exit(0) ends the process with code 0 even if other windows
                        // are open. Code in the caller after ShowDialog is never reached on this
                        // path.
@@ -199,7 +199,7 @@ namespace e6vY
             {
                 // Set before Close so the value is in place when ShowDialog returns to the caller.
                 DialogResultOk = true;
-                i6kl.K6kv.W6XH(
+                i6kl.MainWindow.W6XH(
                    delegate
                    {
                        // Closing only hides this dialog and leaves the application running. Acting

@@ -222,7 +222,7 @@ namespace f6ll
             {
                 // The close icon is the only path in the shown code that can exit the app, because
                 // the two buttons have no click handlers here.
-                i6kl.K6kv.W6XH(InvokeCloseWindow);
+                i6kl.MainWindow.W6XH(InvokeCloseWindow);
             }
             catch (Exception ex)
             {
@@ -240,7 +240,7 @@ namespace f6ll
         {
             try
             {
-                i6kl.K6kv.W6XH(InvokeLaunchSummarypage);
+                i6kl.MainWindow.W6XH(InvokeLaunchSummarypage);
             }
             catch (Exception ex)
             {
@@ -256,11 +256,11 @@ namespace f6ll
         {
             // This window hides the shared dialog before closing itself, the reverse of the order
             // used in the other dialogs.
-            i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+            i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
             this.Close();
             // CurrentNag is compared to the enum name as a string, so the exit only happens when
             // the nag was shown for NagBeforeExit.
-            if (i6kl.K6kv.H62x == i6kl.K6kv.Nags.NagBeforeExit.ToString())
+            if (i6kl.MainWindow.H62x == i6kl.MainWindow.Nags.NagBeforeExit.ToString())
             {
                 // Application.Exit stops the Windows Forms message loops, and Environment.Exit(0)
                 // then ends the process with code 0 whatever else is still running.
@@ -275,7 +275,7 @@ namespace f6ll
         private void InvokeLaunchSummarypage()
         {
             // Same order as closing, but it never exits, even for the exit nag.
-            i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+            i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
             this.Close();
         }
     }

@@ -1,7 +1,7 @@
 namespace f6yc
 {
     /// <summary>
-    /// One of the main window's dialogs that K6kv.CloseAnyOpenedForm closes when a scan is started
+    /// One of the main window's dialogs that MainWindow.CloseAnyOpenedForm closes when a scan is started
     /// from the events nag; nothing in the program opens it, and no version names what it shows,
     /// so it is a plain window.
     /// </summary>

@@ -19,7 +19,7 @@ namespace h6yH
         /// Static, so every instance reads the same value. Set it before the window loads:
         /// LoadStrings and the show log read it in Window_Loaded, not in the constructor.
         /// </summary>
-        public static i6kl.K6kv.eTrialNag NagType = i6kl.K6kv.eTrialNag.FreeTrialOver;
+        public static i6kl.MainWindow.eTrialNag NagType = i6kl.MainWindow.eTrialNag.FreeTrialOver;
 
         public JdY.RdI Log;
 
@@ -59,7 +59,7 @@ namespace h6yH
                 headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER");
                 switch (NagType)
                 {
-                    case i6kl.K6kv.eTrialNag.FreeTrialOver:
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOver:
                         // The headline is rebuilt from scratch with two inlines: the plain trial
                         // text, then an orange "expired" run.
                         HeaderText.Inlines.Clear();
@@ -78,14 +78,14 @@ namespace h6yH
                             Foreground = (System.Windows.Media.Brush)new BrushConverter().ConvertFrom("#EE6400")
                         });
                         break;
-                    case i6kl.K6kv.eTrialNag.BeforeExit:
+                    case i6kl.MainWindow.eTrialNag.BeforeExit:
                         headerMessage = vqdk.IqdW.LoadString("IDS_MSG_HEADER_BEFORE_EXIT_NAG");
                         break;
-                    case i6kl.K6kv.eTrialNag.UnlockProVersion:
+                    case i6kl.MainWindow.eTrialNag.UnlockProVersion:
                         headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_VERSION");
                         ApplyUnlockProLayout();
                         break;
-                    case i6kl.K6kv.eTrialNag.FreeTrialOverJunk:
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOverJunk:
                         if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_JUNK_NL");
@@ -95,7 +95,7 @@ namespace h6yH
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_JUNK");
                         }
                         break;
-                    case i6kl.K6kv.eTrialNag.FreeTrialOverTemp:
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOverTemp:
                         if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_TEMP_NL");
@@ -105,7 +105,7 @@ namespace h6yH
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_TEMP");
                         }
                         break;
-                    case i6kl.K6kv.eTrialNag.FreeTrialOverRCP:
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOverRCP:
                         if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_RCP_NL");
@@ -115,7 +115,7 @@ namespace h6yH
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_RCP");
                         }
                         break;
-                    case i6kl.K6kv.eTrialNag.FreeTrialOverRB:
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOverRB:
                         if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_RB_NL");
@@ -125,7 +125,7 @@ namespace h6yH
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_RB");
                         }
                         break;
-                    case i6kl.K6kv.eTrialNag.FreeTrialOverMalware:
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOverMalware:
                         if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                         {
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_MALWARE_NL");
@@ -135,10 +135,10 @@ namespace h6yH
                             headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_MALWARE");
                         }
                         break;
-                    case i6kl.K6kv.eTrialNag.FreeTrialOverIdentity:
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOverIdentity:
                         headerMessage = vqdk.IqdW.LoadString("IDS_STR_FREE_TRIAL_OVER_IDENTITY");
                         break;
-                    case i6kl.K6kv.eTrialNag.PlanExpired:
+                    case i6kl.MainWindow.eTrialNag.PlanExpired:
                         headerMessage = vqdk.IqdW.LoadString("Subs_Exp_Error");
                         break;
                     // Unlisted types keep the headline loaded before the switch.
@@ -148,7 +148,7 @@ namespace h6yH
                 Table_Header.Text = vqdk.IqdW.LoadString("IDS_STR_FREE_TRAIL_NAG_UNLOCK_TO_PRO");
                 // FreeTrialOver builds its headline from inlines above, and assigning Text would
                 // replace them, so that type skips this assignment and keeps the orange run.
-                if (NagType != i6kl.K6kv.eTrialNag.FreeTrialOver)
+                if (NagType != i6kl.MainWindow.eTrialNag.FreeTrialOver)
                 {
                     HeaderText.Text = headerMessage;
                 }
@@ -222,7 +222,7 @@ namespace h6yH
                             case "es":
                                 // es and ptbr share one layout but get separate money-back images
                                 // below.
-                                if (NagType == i6kl.K6kv.eTrialNag.UnlockProVersion || NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.MainWindow.eTrialNag.UnlockProVersion || NagType == i6kl.MainWindow.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 20.0;
                                     Header_Desc.FontSize = 13.0;
@@ -239,7 +239,7 @@ namespace h6yH
                                 Table5.FontSize = 11.0;
                                 break;
                             case "it":
-                                if (NagType == i6kl.K6kv.eTrialNag.UnlockProVersion || NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.MainWindow.eTrialNag.UnlockProVersion || NagType == i6kl.MainWindow.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 20.0;
                                     Header_Desc.FontSize = 13.0;
@@ -270,7 +270,7 @@ namespace h6yH
                                 Header_Desc.Margin = new System.Windows.Thickness(10.0, 60.0, 0.0, 0.0);
                                 break;
                             case "fr":
-                                if (NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.MainWindow.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 20.0;
                                     Header_Desc.FontSize = 13.0;
@@ -297,7 +297,7 @@ namespace h6yH
                             case "de":
                                 // The break inside this branch ends the case, so FreeTrialOver
                                 // never gets the sizes that follow.
-                                if (NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.MainWindow.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 18.0;
                                     Header_Desc.FontSize = 12.0;
@@ -316,7 +316,7 @@ namespace h6yH
                                 }
                                 break;
                             case "fi":
-                                if (NagType == i6kl.K6kv.eTrialNag.UnlockProVersion || NagType == i6kl.K6kv.eTrialNag.FreeTrialOver)
+                                if (NagType == i6kl.MainWindow.eTrialNag.UnlockProVersion || NagType == i6kl.MainWindow.eTrialNag.FreeTrialOver)
                                 {
                                     HeaderText.FontSize = 20.0;
                                     Header_Desc.FontSize = 13.0;
@@ -479,19 +479,19 @@ namespace h6yH
                 LoadStrings();
                 switch (NagType)
                 {
-                    case i6kl.K6kv.eTrialNag.FreeTrialOver:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOver:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagFreeTrialOver.ToString(), i6kl.MainWindow.AppActions.Show.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case i6kl.K6kv.eTrialNag.BeforeExit:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagBeforeExit.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.BeforeExit:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagBeforeExit.ToString(), i6kl.MainWindow.AppActions.Show.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case i6kl.K6kv.eTrialNag.UnlockProVersion:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagUpgradeToPRO.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.UnlockProVersion:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagUpgradeToPRO.ToString(), i6kl.MainWindow.AppActions.Show.ToString(), true, true, "", "", "", "", "");
                         break;
                     // Junk, Temp, RCP, RB, Malware, Identity and PlanExpired are all logged under
                     // the NagFreeTrialOver name.
                     default:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagFreeTrialOver.ToString(), i6kl.MainWindow.AppActions.Show.ToString(), true, true, "", "", "", "", "");
                         break;
                 }
             }
@@ -508,24 +508,24 @@ namespace h6yH
                 // The close is logged before the window closes.
                 switch (NagType)
                 {
-                    case i6kl.K6kv.eTrialNag.FreeTrialOver:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOver:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagFreeTrialOver.ToString(), i6kl.MainWindow.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case i6kl.K6kv.eTrialNag.BeforeExit:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagBeforeExit.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.BeforeExit:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagBeforeExit.ToString(), i6kl.MainWindow.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case i6kl.K6kv.eTrialNag.UnlockProVersion:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagUpgradeToPRO.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.UnlockProVersion:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagUpgradeToPRO.ToString(), i6kl.MainWindow.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                         break;
                     default:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagFreeTrialOver.ToString(), i6kl.MainWindow.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                         break;
                 }
                 // The window closes first in every case. Only BeforeExit then ends the app:
                 // Application.Exit stops the Windows Forms message loops, and Environment.Exit(0)
                 // ends the process with code 0, so no code after this call runs for that type.
                 Close();
-                if (NagType == i6kl.K6kv.eTrialNag.BeforeExit)
+                if (NagType == i6kl.MainWindow.eTrialNag.BeforeExit)
                 {
                     System.Windows.Forms.Application.Exit();
                     Environment.Exit(0);
@@ -557,17 +557,17 @@ namespace h6yH
             {
                 switch (NagType)
                 {
-                    case i6kl.K6kv.eTrialNag.FreeTrialOver:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.FreeTrialOver:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagFreeTrialOver.ToString(), i6kl.MainWindow.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case i6kl.K6kv.eTrialNag.BeforeExit:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagBeforeExit.ToString(), i6kl.K6kv.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.BeforeExit:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagBeforeExit.ToString(), i6kl.MainWindow.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
                         break;
-                    case i6kl.K6kv.eTrialNag.UnlockProVersion:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagUpgradeToPRO.ToString(), i6kl.K6kv.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                    case i6kl.MainWindow.eTrialNag.UnlockProVersion:
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagUpgradeToPRO.ToString(), i6kl.MainWindow.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
                         break;
                     default:
-                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagFreeTrialOver.ToString(), i6kl.K6kv.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
+                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagFreeTrialOver.ToString(), i6kl.MainWindow.AppActions.BTN_Unlock_PRO.ToString(), true, true, "", "", "", "", "");
                         break;
                 }
                 // The flag is set before Close, so anything that runs on closing, or after the

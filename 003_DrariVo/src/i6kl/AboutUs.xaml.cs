@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 
 namespace i6kl {
-    public partial class K6kv : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
         /// <summary>
         /// Re-lays the About dialog for the active interface language by overwriting margins and
         /// font sizes set in XAML. It only ever sets absolute values and never reads the current

@@ -16,7 +16,7 @@ using Xceed.Zip;
 
 namespace i6kl
 {
-    public partial class K6kv : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         /// <summary>
         /// Rebuilds the two result lists from the engine's results, one row per found item grouped
@@ -28,20 +28,20 @@ namespace i6kl
         {
             try
             {
-                if (i6kl.K6kv.t67y != null)
+                if (i6kl.MainWindow.t67y != null)
                 {
-                    i6kl.K6kv.z6jq.Clear();
+                    i6kl.MainWindow.z6jq.Clear();
                     F6CY.Clear();
-                    if (i6kl.K6kv.t67y.blT() != null)
+                    if (i6kl.MainWindow.t67y.blT() != null)
                     {
                         // Hands a copy of the current results to f67W, so the later loops read
                         // I67t by key instead of the engine's own collection.
-                        this.f67W(i6kl.K6kv.t67y.blT().ToDictionary(t => t.Key, t => t.Value));
+                        this.f67W(i6kl.MainWindow.t67y.blT().ToDictionary(t => t.Key, t => t.Value));
                         // When I67t is empty, the else branch resets both lists and the counters
                         // BqW4 and C628 to zero, so the display shows nothing found.
                         if (this.I67t().Count > 0)
                         {
-                            foreach (var enResult_DecT in i6kl.K6kv.t67y.blT())
+                            foreach (var enResult_DecT in i6kl.MainWindow.t67y.blT())
                             {
                                 #region Category
                                 // The category is read from the first item of each key's list, so
@@ -90,8 +90,8 @@ namespace i6kl
                                 {
                                     // File rows are built inline here rather than through k6G4.
                                     // They take their own text for type, manual fix and scan area.
-                                    i6kl.K6kv.BrowserHijackIconLoader enResultq = new i6kl.K6kv.BrowserHijackIconLoader();
-                                    enResultq.Item = new i6kl.K6kv.yqhI();
+                                    i6kl.MainWindow.BrowserHijackIconLoader enResultq = new i6kl.MainWindow.BrowserHijackIconLoader();
+                                    enResultq.Item = new i6kl.MainWindow.yqhI();
                                     enResultq.Item.Uqhz(fileInfo.JiF.ToString());
                                     enResultq.Item.aqvq(fileInfo.JiF.ToString());
                                     string detectedItem = string.Empty;
@@ -118,14 +118,14 @@ namespace i6kl
                                     // list.
                                     W6XH(new System.Action(enResultq.LoadIcon));
                                     F6CY.Add(enResultq.Item);
-                                    i6kl.K6kv.z6jq.Add(enResultq.Item);
+                                    i6kl.MainWindow.z6jq.Add(enResultq.Item);
                                 }
                             }
                         }
                         else
                         {
                             F6CY.Clear();
-                            i6kl.K6kv.z6jq.Clear();
+                            i6kl.MainWindow.z6jq.Clear();
                             cqVA.pqVB.BqW4 = 0;
                             this.C628 = 0;
                         }
@@ -149,22 +149,22 @@ namespace i6kl
             {
                 // When a scan is requested, E6ps is queued through W6XH before the update check
                 // begins.
-                if (i6kl.K6kv.Y6Cz == i6kl.K6kv.SCAction.Scan || i6kl.K6kv.T6j9 == i6kl.K6kv.APCAction.ASPScan)
+                if (i6kl.MainWindow.Y6Cz == i6kl.MainWindow.SCAction.Scan || i6kl.MainWindow.T6j9 == i6kl.MainWindow.APCAction.ASPScan)
                 {
                     W6XH(new Action(E6ps));
                 }
                 pee.pex.eUpdateStatus eUpdateStatus = pee.pex.eUpdateStatus.None;
-                eUpdateStatus = i6kl.K6kv.M6CC.C3A(false);
+                eUpdateStatus = i6kl.MainWindow.M6CC.C3A(false);
                 // All three "new version or update" outcomes end in the same F3P call. They are
                 // kept as separate branches, but they behave the same.
                 if (eUpdateStatus == pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser)
                 {
-                    i6kl.K6kv.M6CC.F3P();
+                    i6kl.MainWindow.M6CC.F3P();
                 }
                 else if ((eUpdateStatus == pee.pex.eUpdateStatus.NewUpdateAvailable) ||
                          (eUpdateStatus == pee.pex.eUpdateStatus.NewAppUpdateAvailable))
                 {
-                    i6kl.K6kv.M6CC.F3P();
+                    i6kl.MainWindow.M6CC.F3P();
                 }
                 else
                 {
@@ -197,13 +197,13 @@ namespace i6kl
             bool result = false;
             try
             {
-                if (i6kl.K6kv.t67y != null)
+                if (i6kl.MainWindow.t67y != null)
                 {
-                    if (i6kl.K6kv.t67y.blT() != null)
+                    if (i6kl.MainWindow.t67y.blT() != null)
                     {
                         // Old results are dropped before parsing, so a failed run never shows the
                         // previous scan.
-                        i6kl.K6kv.t67y.blT().Clear();
+                        i6kl.MainWindow.t67y.blT().Clear();
                     }
                 }
                 // When PqWo is set, the method returns false at once and nothing else runs.
@@ -213,12 +213,12 @@ namespace i6kl
                 }
                 // TyE acts as the abort flag, which ryM(true) sets. Every later stage tests it
                 // again, so one failure skips the rest of the work.
-                if (!i6kl.K6kv.t67y.TyE())
+                if (!i6kl.MainWindow.t67y.TyE())
                 {
-                    if (!i6kl.K6kv.t67y.phQ(param))
+                    if (!i6kl.MainWindow.t67y.phQ(param))
                     {
                         w6C0.PC0("Invalid Parameters Specified Aborting...");
-                        i6kl.K6kv.t67y.ryM(true);
+                        i6kl.MainWindow.t67y.ryM(true);
                         result = false;
                     }
                     else
@@ -227,11 +227,11 @@ namespace i6kl
                     }
                 }
 
-                if (i6kl.K6kv.t67y.tfw())
+                if (i6kl.MainWindow.t67y.tfw())
                 {
                     // A ScanType of zero means no scan was asked for. The cast to byte compares
                     // the raw enum value.
-                    if ((byte)i6kl.K6kv.t67y.ScanType != 0)
+                    if ((byte)i6kl.MainWindow.t67y.ScanType != 0)
                     {
                         U67U(true);
                     }
@@ -245,12 +245,12 @@ namespace i6kl
                     }
                     else
                     {
-                        if (i6kl.K6kv.M6CC != null)
+                        if (i6kl.MainWindow.M6CC != null)
                         {
                             // The no-internet flag is reset before each check, so it reflects only
                             // this attempt.
                             cqVA.pqVB.bqW5 = false;
-                            pee.pex.eUpdateStatus oepeUpdateStatus = i6kl.K6kv.M6CC.T3b(false, false);
+                            pee.pex.eUpdateStatus oepeUpdateStatus = i6kl.MainWindow.M6CC.T3b(false, false);
                             #region Update
                             if (oepeUpdateStatus == pee.pex.eUpdateStatus.NewUpdateAvailable)
                             {
@@ -272,7 +272,7 @@ namespace i6kl
                                 cqVA.pqVB.zqW2 = true;
                                 // While the background update runs, this run is set to abort, so
                                 // no scan starts against definitions that are being replaced.
-                                i6kl.K6kv.t67y.ryM(true);
+                                i6kl.MainWindow.t67y.ryM(true);
                             }
                             else
                             {
@@ -280,7 +280,7 @@ namespace i6kl
                                 {
                                     cqVA.pqVB.bqW5 = true;
                                     #region If ASP, show the update block in U/I 
-                                    if (i6kl.K6kv.q6CE)
+                                    if (i6kl.MainWindow.q6CE)
                                     {
                                         // Runs on the UI thread through W6XH, because this method
                                         // may run off it.
@@ -300,14 +300,14 @@ namespace i6kl
                 }
 
                 #region Start Scanning
-                if (!i6kl.K6kv.t67y.TyE())
+                if (!i6kl.MainWindow.t67y.TyE())
                 {
-                    if (!i6kl.K6kv.t67y.Ah1())
+                    if (!i6kl.MainWindow.t67y.Ah1())
                     {
                         Console.WriteLine("Error Loading Complete database Aborting...");
-                        i6kl.K6kv.t67y.ryM(true);
+                        i6kl.MainWindow.t67y.ryM(true);
                     }
-                    else if (i6kl.K6kv.t67y.UXv() && M6CC != null)
+                    else if (i6kl.MainWindow.t67y.UXv() && M6CC != null)
                     {
                         // The database this scan has just installed: the updater read the version
                         // at the start, before it was there.
@@ -317,25 +317,25 @@ namespace i6kl
                         wkC.gk2.EsQ = (int)installedVersion;
                     }
                 }
-                if ((byte)i6kl.K6kv.t67y.ScanType != 0)
+                if ((byte)i6kl.MainWindow.t67y.ScanType != 0)
                 {
                     // EsQ equal to zero means no definitions are loaded. A scan is refused until
                     // an update has been run.
                     if (wkC.gk2.EsQ == 0)
                     {
                         Console.WriteLine("Database definitions not found. Please run /update command for downloading updates");
-                        i6kl.K6kv.t67y.ryM(true);
+                        i6kl.MainWindow.t67y.ryM(true);
                     }
                 }
-                if (!i6kl.K6kv.t67y.TyE())
+                if (!i6kl.MainWindow.t67y.TyE())
                 {
-                    if (i6kl.K6kv.t67y.FhY())
+                    if (i6kl.MainWindow.t67y.FhY())
                     {
-                        if (i6kl.K6kv.t67y.thz())
+                        if (i6kl.MainWindow.t67y.thz())
                         {
-                            if ((byte)i6kl.K6kv.t67y.ScanType != 0)
+                            if ((byte)i6kl.MainWindow.t67y.ScanType != 0)
                             {
-                                i6kl.K6kv.t67y.cvv();
+                                i6kl.MainWindow.t67y.cvv();
                                 // The summary reads the infection count from Ghf.zhy after cvv has
                                 // run, so the count includes this scan.
                                 D6wl(string.Format("\r\nTotal Infections Found :{0}\r\n Scan Date: {1}\r\nScan Time: {2}\r\n-------------------------------------------------------------------", Ghf.zhy.slb(), System.DateTime.Now.ToLongDateString(), System.DateTime.Now.ToLongTimeString()));
@@ -345,7 +345,7 @@ namespace i6kl
                                 if (uZm.BZ1.Mdn())
                                 {
                                     //Allow registry cleaning
-                                    if (i6kl.K6kv.t67y.zys() || i6kl.K6kv.t67y.MyW())
+                                    if (i6kl.MainWindow.t67y.zys() || i6kl.MainWindow.t67y.MyW())
                                     {
                                         // When nq2m is false and hqCq is true, cleaning is
                                         // replaced by the registration prompt, and Qvr does not
@@ -358,7 +358,7 @@ namespace i6kl
                                         }
                                         else
                                         {
-                                            i6kl.K6kv.t67y.Qvr(false);
+                                            i6kl.MainWindow.t67y.Qvr(false);
                                         }
                                     }
                                 }
@@ -366,11 +366,11 @@ namespace i6kl
                         }
                         else
                         {
-                            if (i6kl.K6kv.t67y.TyE())
+                            if (i6kl.MainWindow.t67y.TyE())
                             {
-                                if ((byte)i6kl.K6kv.t67y.ScanType != 0)
+                                if ((byte)i6kl.MainWindow.t67y.ScanType != 0)
                                 {
-                                    i6kl.K6kv.t67y.cvv();
+                                    i6kl.MainWindow.t67y.cvv();
                                 }
                             }
                         }
@@ -382,13 +382,13 @@ namespace i6kl
                 }
                 // This runs even when the scan stage aborted, so cleaning can run on the last
                 // saved results.
-                if (i6kl.K6kv.t67y.zys() || i6kl.K6kv.t67y.MyW())
+                if (i6kl.MainWindow.t67y.zys() || i6kl.MainWindow.t67y.MyW())
                 {
                     uZm.BZ1.Vdu(false, false);
 
-                    if (i6kl.K6kv.t67y.blT() != null)
+                    if (i6kl.MainWindow.t67y.blT() != null)
                     {
-                        if (i6kl.K6kv.t67y.blT().Count <= 0)
+                        if (i6kl.MainWindow.t67y.blT().Count <= 0)
                         {
                             Console.WriteLine("Unable to load last result scan data.");
                             result = false;
@@ -401,21 +401,21 @@ namespace i6kl
                     }
                     else
                     {
-                        if (i6kl.K6kv.t67y.MyW())
+                        if (i6kl.MainWindow.t67y.MyW())
                         {
-                            if (i6kl.K6kv.t67y.vf9() != null)
+                            if (i6kl.MainWindow.t67y.vf9() != null)
                             {
-                                if (!string.IsNullOrEmpty(i6kl.K6kv.t67y.vf9().Trim()))
+                                if (!string.IsNullOrEmpty(i6kl.MainWindow.t67y.vf9().Trim()))
                                 {
                                     // vf9 holds '|' separated result keys. Items under a listed
                                     // key get GtT false and all others get true. For "a|b", the
                                     // keys a and b are left out of the fix.
-                                    var yrs = i6kl.K6kv.t67y.vf9().Split(new char[] { '|' });
+                                    var yrs = i6kl.MainWindow.t67y.vf9().Split(new char[] { '|' });
                                     if (yrs != null)
                                     {
                                         if (yrs.Length > 0)
                                         {
-                                            foreach (KeyValuePair<string, List<AiB.UiT>> kvp in i6kl.K6kv.t67y.blT())
+                                            foreach (KeyValuePair<string, List<AiB.UiT>> kvp in i6kl.MainWindow.t67y.blT())
                                             {
                                                 if (yrs.Contains(kvp.Key))
                                                 {
@@ -432,9 +432,9 @@ namespace i6kl
                                 }
                             }
                         }
-                        i6kl.K6kv.t67y.Qvr(false);
+                        i6kl.MainWindow.t67y.Qvr(false);
                         // The key list is cleared after Qvr, so a later run does not reuse it.
-                        i6kl.K6kv.t67y.wf6(string.Empty);
+                        i6kl.MainWindow.t67y.wf6(string.Empty);
                     }
                 }
                 #endregion

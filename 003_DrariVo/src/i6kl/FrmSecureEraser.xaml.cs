@@ -9,7 +9,7 @@ using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 
 namespace i6kl
 {
-    public partial class K6kv
+    public partial class MainWindow
     {
         private void I6BH(string a, string c)
         {
@@ -297,11 +297,11 @@ namespace i6kl
 
                 // The event type is 1 for show or click, 2 for close or back, and 3 for any other
                 // action string, including null.
-                if (action == K6kv.AppActions.Show.ToString() || action == K6kv.AppActions.BTN_Click.ToString())
+                if (action == MainWindow.AppActions.Show.ToString() || action == MainWindow.AppActions.BTN_Click.ToString())
                 {
                     eType = "1";
                 }
-                else if (action == K6kv.AppActions.BTN_Close.ToString() || action == K6kv.AppActions.BTN_Back.ToString())
+                else if (action == MainWindow.AppActions.BTN_Close.ToString() || action == MainWindow.AppActions.BTN_Back.ToString())
                 {
                     eType = "2";
                 }

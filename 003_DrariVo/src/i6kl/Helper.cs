@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace i6kl
 {
-    /// <summary>Placing and showing the nag windows (K6kv.showEventsNotifierNag).</summary>
+    /// <summary>Placing and showing the nag windows (MainWindow.showEventsNotifierNag).</summary>
     public static class Helper
     {
         /// <summary>

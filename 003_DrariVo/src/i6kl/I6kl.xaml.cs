@@ -9,7 +9,7 @@ using System.Windows.Media.Imaging;
 
 namespace i6kl
 {
-    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
         private sealed partial class cqmd
         {
@@ -35,28 +35,28 @@ namespace i6kl
                 // default text.
                 switch (AqmD)
                 {
-                    case K6kv.eTab.TbOneClickCare:
+                    case MainWindow.eTab.TbOneClickCare:
                         SetResult("occ-alert-icon.png", "IDS_OCC_SCAN_SUCCESS_HEADER", LqmU.X6bs(), "IDS_OCC_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.TbDriverUpdater:
+                    case MainWindow.eTab.TbDriverUpdater:
                         SetResult("update_drivers.png", "IDS_DU_SCAN_SUCCESS_HEADER", cqVA.pqVB.QqW7, "IDS_DU_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.TbMalware:
+                    case MainWindow.eTab.TbMalware:
                         SetResult("malware_threats.png", "IDS_MALWARE_SCAN_SUCCESS_HEADER", cqVA.pqVB.BqW4, "IDS_MALWARE_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.TbIdentity:
+                    case MainWindow.eTab.TbIdentity:
                         SetResult("identity_traces.png", "IDS_IDENTITY_SCAN_SUCCESS_HEADER", cqVA.pqVB.cqWp, "IDS_IDENTITY_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.TbJunk:
+                    case MainWindow.eTab.TbJunk:
                         SetResult("junk_items.png", "IDS_JUNK_SCAN_SUCCESS_HEADER", cqVA.pqVB.nqWd, "IDS_JUNK_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.TbTemp:
+                    case MainWindow.eTab.TbTemp:
                         SetResult("temp_files.png", "IDS_TEMP_SCAN_SUCCESS_HEADER", cqVA.pqVB.LqWw, "IDS_TEMP_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.TbStartup:
+                    case MainWindow.eTab.TbStartup:
                         SetResult("startup_items.png", "IDS_STARTUP_SCAN_SUCCESS_HEADER", cqVA.pqVB.fqtt, "IDS_STARTUP_SCAN_SUCCESS_DESC");
                         break;
-                    case K6kv.eTab.TbUninstall:
+                    case MainWindow.eTab.TbUninstall:
                         SetResult("uninstall_apps.png", "IDS_UNINSTALL_SCAN_SUCCESS_HEADER", cqVA.pqVB.Xqtk, "IDS_UNINSTALL_SCAN_SUCCESS_DESC");
                         break;
                 }
@@ -84,7 +84,7 @@ namespace i6kl
         private sealed class PathAction
         {
             public string Path;
-            public K6kv Owner;
+            public MainWindow Owner;
 
             internal void Run()
             {
@@ -98,9 +98,9 @@ namespace i6kl
         private sealed class ScanAreaFilter
         {
             public string ScanArea;
-            public Func<K6kv.Eqvw, bool> CachedMatch;
+            public Func<MainWindow.Eqvw, bool> CachedMatch;
 
-            internal bool IsInArea(K6kv.Eqvw c)
+            internal bool IsInArea(MainWindow.Eqvw c)
             {
                 return c.ItemScanArea == ScanArea;
             }
@@ -108,9 +108,9 @@ namespace i6kl
 
         private sealed class CategoryItemFilter
         {
-            public K6kv.Eqvw category;
+            public MainWindow.Eqvw category;
 
-            internal bool MatchesCategory(K6kv.YqhF x)
+            internal bool MatchesCategory(MainWindow.YqhF x)
             {
                 return x.ItemScanArea == category.ItemScanArea;
             }
@@ -124,12 +124,12 @@ namespace i6kl
         {
             public string ScanArea;
 
-            internal bool MatchesItem(K6kv.YqhF x)
+            internal bool MatchesItem(MainWindow.YqhF x)
             {
                 return string.Equals(x.ItemScanArea, ScanArea, StringComparison.OrdinalIgnoreCase);
             }
 
-            internal bool MatchesCategory(K6kv.Eqvw c)
+            internal bool MatchesCategory(MainWindow.Eqvw c)
             {
                 return c.ItemScanArea == ScanArea;
             }
@@ -138,9 +138,9 @@ namespace i6kl
         private sealed class CategoryAreaFilter
         {
             public string ScanArea;
-            public Func<K6kv.Eqvw, bool> CachedMatch;
+            public Func<MainWindow.Eqvw, bool> CachedMatch;
 
-            internal bool IsInArea(K6kv.Eqvw c)
+            internal bool IsInArea(MainWindow.Eqvw c)
             {
                 return c.ItemScanArea == ScanArea;
             }
@@ -148,9 +148,9 @@ namespace i6kl
 
         private sealed class SelectedCategoryItemFilter
         {
-            public K6kv.Eqvw category;
+            public MainWindow.Eqvw category;
 
-            internal bool MatchesCategory(K6kv.YqhF x)
+            internal bool MatchesCategory(MainWindow.YqhF x)
             {
                 return x.ItemScanArea == category.ItemScanArea;
             }
@@ -160,12 +160,12 @@ namespace i6kl
         {
             public string ScanArea;
 
-            internal bool MatchesItem(K6kv.YqhF x)
+            internal bool MatchesItem(MainWindow.YqhF x)
             {
                 return string.Equals(x.ItemScanArea, ScanArea, StringComparison.OrdinalIgnoreCase);
             }
 
-            internal bool MatchesCategory(K6kv.Eqvw c)
+            internal bool MatchesCategory(MainWindow.Eqvw c)
             {
                 return c.ItemScanArea == ScanArea;
             }
@@ -174,7 +174,7 @@ namespace i6kl
         private sealed class UpdatePrompt
         {
             public bool Result;
-            public K6kv Owner;
+            public MainWindow Owner;
 
             internal void Show()
             {
@@ -194,7 +194,7 @@ namespace i6kl
 
         private sealed class ScanningPathSetter
         {
-            public K6kv Owner;
+            public MainWindow Owner;
             public string Path;
 
             internal void Apply()
@@ -209,7 +209,7 @@ namespace i6kl
 
         private sealed class SecondaryScanningPathSetter
         {
-            public K6kv Owner;
+            public MainWindow Owner;
             public string Path;
 
             internal void Apply()
@@ -225,7 +225,7 @@ namespace i6kl
         {
             public long Count;
             public long Size;
-            public K6kv Owner;
+            public MainWindow Owner;
             public string Path;
 
             internal void Update()
@@ -240,7 +240,7 @@ namespace i6kl
                 // Scan progress is shown when a normal scan or the SC scan action is running.
                 // Otherwise the update is treated as cleaning progress and only the count is
                 // shown.
-                if (K6kv.Y6Cz == K6kv.SCAction.Scan || K6kv.T6j9 == K6kv.APCAction.SCScan)
+                if (MainWindow.Y6Cz == MainWindow.SCAction.Scan || MainWindow.T6j9 == MainWindow.APCAction.SCScan)
                 {
                     long count = Count;
                     // The R6Hx view is created on first use, so the T6HH call below always has a
@@ -269,7 +269,7 @@ namespace i6kl
         {
             public long Count;
             public long Size;
-            public K6kv Owner;
+            public MainWindow Owner;
             public string Path;
 
             internal void Update()
@@ -281,7 +281,7 @@ namespace i6kl
                     return;
                 }
 
-                if (K6kv.Y6Cz == K6kv.SCAction.Scan || K6kv.T6j9 == K6kv.APCAction.TempScan)
+                if (MainWindow.Y6Cz == MainWindow.SCAction.Scan || MainWindow.T6j9 == MainWindow.APCAction.TempScan)
                 {
                     TempCountRefresh refresh = new TempCountRefresh();
                     refresh.Progress = this;
@@ -310,12 +310,12 @@ namespace i6kl
                     // The temp result dialog reads this count in its header.
                     cqVA.pqVB.LqWw = refresh.Count;
                     cqVA.pqVB.XqU7(Size);
-                    // Refreshes go through K6kv.W6XH for every update while the count is below
+                    // Refreshes go through MainWindow.W6XH for every update while the count is below
                     // 100, then only when it is a multiple of 108. For example, 50, 108 and 216
                     // refresh, but 150 does not.
                     if (refresh.Count < 100L || refresh.Count % 108L == 0L)
                     {
-                        K6kv.W6XH(new Action(refresh.Refresh));
+                        MainWindow.W6XH(new Action(refresh.Refresh));
                     }
                     Owner.i6Tc();
                 }
@@ -330,7 +330,7 @@ namespace i6kl
         /// Replaces the cleaning label with a white caption followed by the count in light blue.
         /// The count is shown, not a path, despite the label's name.
         /// </summary>
-        private static void ShowCleaningCount(K6kv owner, long count)
+        private static void ShowCleaningCount(MainWindow owner, long count)
         {
             owner.G62T.lblCleaningPath.Visibility = System.Windows.Visibility.Visible;
             owner.G62T.lblCleaningPath.Inlines.Clear();
@@ -349,7 +349,7 @@ namespace i6kl
         private sealed class TempCountRefresh
         {
             public long Count;
-            public K6kv.TempScanProgress Progress;
+            public MainWindow.TempScanProgress Progress;
 
             internal void Refresh()
             {
@@ -361,7 +361,7 @@ namespace i6kl
         private sealed class ProductLinkHandlers
         {
             public KeyValuePair<short, c2K.i2c> Product;
-            public K6kv Owner;
+            public MainWindow Owner;
 
             /// <summary>
             /// The two EULA handlers and the two privacy handlers behave the same. They are
@@ -397,7 +397,7 @@ namespace i6kl
             public bool Option;
             public string FirstValue;
             public string SecondValue;
-            public K6kv.ProductLinkHandlers Links;
+            public MainWindow.ProductLinkHandlers Links;
 
             internal void OnFirstClick(object sender, RoutedEventArgs e)
             {
@@ -427,8 +427,8 @@ namespace i6kl
 
         private sealed class TrayNagPresenter
         {
-            public K6kv Owner;
-            public K6kv.eTrayNagEvents NagEvent;
+            public MainWindow Owner;
+            public MainWindow.eTrayNagEvents NagEvent;
             public bool DelayIfShown;
             public string ItemName;
 
@@ -439,7 +439,7 @@ namespace i6kl
                     // If a startup alert comes while a startup tray alert is already open (Tag 5)
                     // and DelayIfShown is set, the new one is not shown yet. The timer is re-armed
                     // for 27 seconds and the item name is kept in u6jp.
-                    if (NagEvent == K6kv.eTrayNagEvents.StartupAlert && (int)Owner.W62p.Tag == 5 && DelayIfShown)
+                    if (NagEvent == MainWindow.eTrayNagEvents.StartupAlert && (int)Owner.W62p.Tag == 5 && DelayIfShown)
                     {
                         Owner.P6jF.Interval = 27000d;
                         // Removing R6BG before adding it keeps exactly one subscription, so
@@ -448,7 +448,7 @@ namespace i6kl
                         Owner.P6jF.Elapsed += Owner.R6BG;
                         Owner.P6jF.Enabled = true;
                         Owner.P6jF.Start();
-                        K6kv.u6jp = ItemName;
+                        MainWindow.u6jp = ItemName;
                         return;
                     }
                     // Any other open alert is closed and replaced, so at most one tray alert is
@@ -470,30 +470,30 @@ namespace i6kl
 
                 switch (NagEvent)
                 {
-                    case K6kv.eTrayNagEvents.RecycleBinAlert:
+                    case MainWindow.eTrayNagEvents.RecycleBinAlert:
                         SetNagText("recycleBin_item.png", "IDS_STR_RECYCLE_BIN_ALERT", "IDS_STR_RECYCLE_BIN_DESC");
                         SetItemLine("IDS_STR_SCAN_JUNK_DETAILS_ITEMS");
-                        ReportShown(K6kv.Nags.NagEventJunkFound);
+                        ReportShown(MainWindow.Nags.NagEventJunkFound);
                         break;
-                    case K6kv.eTrayNagEvents.CrashProgramAlert:
+                    case MainWindow.eTrayNagEvents.CrashProgramAlert:
                         SetNagText("applicationCrash.png", "IDS_STR_PROGRAM_CRASHED", "IDS_STR_PROGRAM_CRASHED_DESC");
-                        ReportShown(K6kv.Nags.NagEventProgramCrached);
+                        ReportShown(MainWindow.Nags.NagEventProgramCrached);
                         break;
-                    case K6kv.eTrayNagEvents.NewDeviceAlert:
+                    case MainWindow.eTrayNagEvents.NewDeviceAlert:
                         SetNagText("new_device_found.png", "IDS_STR_NEW_DEVICE_FOUND", "IDS_STR_NEW_DEVICE_FOUND_DESC");
-                        ReportShown(K6kv.Nags.NagEventNewDeviceAlert);
+                        ReportShown(MainWindow.Nags.NagEventNewDeviceAlert);
                         break;
-                    case K6kv.eTrayNagEvents.StartupAlert:
+                    case MainWindow.eTrayNagEvents.StartupAlert:
                         SetNagText("Startup_item.png", "IDS_STR_NEW_STARTUP_FOUND", "IDS_STR_NEW_STARTUP_FOUND_DESC");
-                        ReportShown(K6kv.Nags.NagEventStartupAlert);
+                        ReportShown(MainWindow.Nags.NagEventStartupAlert);
                         break;
-                    case K6kv.eTrayNagEvents.SoftwareInstallAlert:
+                    case MainWindow.eTrayNagEvents.SoftwareInstallAlert:
                         SetNagText("softwareInstall.png", "IDS_STR_NEW_SOFTWARE_INSTALLED", "IDS_STR_NEW_SOFTWARE_INSTALLED_DESC");
-                        ReportShown(K6kv.Nags.NagEventSoftwareInstallAlert);
+                        ReportShown(MainWindow.Nags.NagEventSoftwareInstallAlert);
                         break;
-                    case K6kv.eTrayNagEvents.SoftwareUninstallAlert:
+                    case MainWindow.eTrayNagEvents.SoftwareUninstallAlert:
                         SetNagText("software_uninstall.png", "IDS_STR_NEW_SOFTWARE_UNINSTALLED", "IDS_STR_NEW_SOFTWARE_UNINSTALLED_DESC");
-                        ReportShown(K6kv.Nags.NagEventSoftwareUninstallAlert);
+                        ReportShown(MainWindow.Nags.NagEventSoftwareUninstallAlert);
                         break;
                 }
 
@@ -535,17 +535,17 @@ namespace i6kl
             /// <summary>
             /// The last shown nag is stored in H62x, and the Show action is reported for it.
             /// </summary>
-            private void ReportShown(K6kv.Nags nag)
+            private void ReportShown(MainWindow.Nags nag)
             {
-                K6kv.H62x = nag.ToString();
-                Owner.b6Bl(nag.ToString(), K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "");
+                MainWindow.H62x = nag.ToString();
+                Owner.b6Bl(nag.ToString(), MainWindow.AppActions.Show.ToString(), true, true, "", "", "", "", "");
             }
         }
 
         private sealed partial class UqIp
         {
             public TimeSpan aqI2;
-            public K6kv OqIC;
+            public MainWindow OqIC;
         }
     }
 }

@@ -13,7 +13,7 @@ using vqdk;
 
 namespace i6kl
 {
-    public partial class K6kv : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         private sealed partial class bqyi
         {
@@ -50,9 +50,9 @@ namespace i6kl
             {
                 IEnumerable<UiT> items = x.Value;
                 Func<UiT, bool> predicate;
-                if ((predicate = K6kv.bqyi.RqrW) == null)
+                if ((predicate = MainWindow.bqyi.RqrW) == null)
                 {
-                    predicate = (K6kv.bqyi.RqrW = new Func<UiT, bool>(K6kv.bqyi.tqQR.Iqfp));
+                    predicate = (MainWindow.bqyi.RqrW = new Func<UiT, bool>(MainWindow.bqyi.tqQR.Iqfp));
                 }
                 return Enumerable.ToList<UiT>(Enumerable.Where<UiT>(items, predicate));
             }
@@ -182,7 +182,7 @@ namespace i6kl
 
             internal void aqfy()
             {
-                K6kv.t67y.ryM(true);
+                MainWindow.t67y.ryM(true);
             }
 
             internal void mqff(UiT x)
@@ -208,9 +208,9 @@ namespace i6kl
             {
                 IEnumerable<UiT> items = x.Value;
                 Func<UiT, bool> predicate;
-                if ((predicate = K6kv.bqyi.oqra) == null)
+                if ((predicate = MainWindow.bqyi.oqra) == null)
                 {
-                    predicate = (K6kv.bqyi.oqra = new Func<UiT, bool>(K6kv.bqyi.tqQR.yqf1));
+                    predicate = (MainWindow.bqyi.oqra = new Func<UiT, bool>(MainWindow.bqyi.tqQR.yqf1));
                 }
                 return Enumerable.ToList<UiT>(Enumerable.Where<UiT>(items, predicate));
             }
@@ -241,7 +241,7 @@ namespace i6kl
             /// </summary>
             internal bool Eqfz(KeyValuePair<string, List<UiT>> x)
             {
-                var closure = new K6kv.ScanItemGroupTagger();
+                var closure = new MainWindow.ScanItemGroupTagger();
                 closure.Group = x;
                 closure.Group.Value.ForEach(new Action<UiT>(closure.Tag));
                 return true;
@@ -327,20 +327,20 @@ namespace i6kl
 
             internal void JqQD()
             {
-                K6kv.G6CI.Clear();
+                MainWindow.G6CI.Clear();
             }
 
             internal void mqQt()
             {
-                K6kv.G6CI.Clear();
+                MainWindow.G6CI.Clear();
             }
 
-            internal long VqQW(K6kv.YqhF x)
+            internal long VqQW(MainWindow.YqhF x)
             {
                 return x.rqh3();
             }
 
-            internal long eqQk(K6kv.YqhF x)
+            internal long eqQk(MainWindow.YqhF x)
             {
                 return x.rqh3();
             }
@@ -363,44 +363,44 @@ namespace i6kl
                 return e.TimeGenerated;
             }
 
-            internal string SqQG(K6kv.Yqyb x)
+            internal string SqQG(MainWindow.Yqyb x)
             {
                 return x.name;
             }
 
-            internal string nqQT(K6kv.Yqyb c)
+            internal string nqQT(MainWindow.Yqyb c)
             {
                 return c.version;
             }
 
-            internal string fqQB(K6kv.Yqyb x)
+            internal string fqQB(MainWindow.Yqyb x)
             {
                 return x.name;
             }
 
-            internal string zqQA(K6kv.Yqyb c)
+            internal string zqQA(MainWindow.Yqyb c)
             {
                 return c.version;
             }
 
-            internal string qqQb(K6kv.Yqyb x)
+            internal string qqQb(MainWindow.Yqyb x)
             {
                 return x.name.ToString();
             }
 
-            internal string SqQF(K6kv.Yqyb x)
+            internal string SqQF(MainWindow.Yqyb x)
             {
                 return x.name.ToString();
             }
 
-            internal string cqQp(K6kv.Yqyb x)
+            internal string cqQp(MainWindow.Yqyb x)
             {
                 return x.name.ToString();
             }
 
             internal void iqQ7()
             {
-                K6kv.o6jS.Clear();
+                MainWindow.o6jS.Clear();
             }
 
             internal void YqQ2()
@@ -424,7 +424,7 @@ namespace i6kl
         /// </summary>
         private sealed class RqOT
         {
-            public K6kv cqOA;
+            public MainWindow cqOA;
 
             public bool wqOb;
 
@@ -440,7 +440,7 @@ namespace i6kl
 
         private sealed class iqOF
         {
-            public K6kv MqOp;
+            public MainWindow MqOp;
 
             public bool WqO7;
         }
@@ -449,7 +449,7 @@ namespace i6kl
         {
             public string PqOj;
 
-            public K6kv.iqOF wqOR;
+            public MainWindow.iqOF wqOR;
 
             internal void lqOC()
             {
@@ -463,7 +463,7 @@ namespace i6kl
 
         private sealed class SqOo
         {
-            public K6kv oqOJ;
+            public MainWindow oqOJ;
 
             public bool sqOu;
 
@@ -479,7 +479,7 @@ namespace i6kl
 
         private sealed class UqO3
         {
-            public K6kv fqO0;
+            public MainWindow fqO0;
 
             public bool oqOx;
 
@@ -495,7 +495,7 @@ namespace i6kl
 
         private sealed class gqOe
         {
-            public K6kv nqO5;
+            public MainWindow nqO5;
 
             public bool oqOH;
 
@@ -511,7 +511,7 @@ namespace i6kl
 
         private sealed class SqOa
         {
-            public K6kv PqOM;
+            public MainWindow PqOM;
 
             public bool tqOh;
 
@@ -527,7 +527,7 @@ namespace i6kl
 
         private sealed class FqOv
         {
-            public K6kv tqOy;
+            public MainWindow tqOy;
 
             public bool DqOf;
 
@@ -543,7 +543,7 @@ namespace i6kl
 
         private sealed class kqOQ
         {
-            public K6kv oqOO;
+            public MainWindow oqOO;
 
             public bool CqO1;
 
@@ -559,7 +559,7 @@ namespace i6kl
 
         private sealed class iqOm
         {
-            public K6kv FqOY;
+            public MainWindow FqOY;
 
             public bool bqOz;
 
@@ -575,7 +575,7 @@ namespace i6kl
 
         private sealed class iq19
         {
-            public K6kv bq16;
+            public MainWindow bq16;
 
             public bool lq1q;
         }
@@ -584,7 +584,7 @@ namespace i6kl
         {
             public long Kq1K;
 
-            public K6kv.iq19 Hq1L;
+            public MainWindow.iq19 Hq1L;
 
             internal void vq1c()
             {
@@ -598,7 +598,7 @@ namespace i6kl
 
         private sealed class Eq18
         {
-            public K6kv Rq1g;
+            public MainWindow Rq1g;
 
             public bool sq14;
         }
@@ -607,7 +607,7 @@ namespace i6kl
         {
             public long gq1d;
 
-            public K6kv.Eq18 Pq1V;
+            public MainWindow.Eq18 Pq1V;
 
             internal void Cq1Z()
             {
@@ -623,7 +623,7 @@ namespace i6kl
 
         private sealed class fq1U
         {
-            public K6kv bq1t;
+            public MainWindow bq1t;
 
             public long bq1W;
 
@@ -631,7 +631,7 @@ namespace i6kl
 
             internal void Jq1D()
             {
-                TabItem tab = K6kv.h6CL.TbDiskAnalyzer;
+                TabItem tab = MainWindow.h6CL.TbDiskAnalyzer;
                 ItemsGifState tabStatus = new ItemsGifState();
                 tabStatus.ItemsStr = this.bq1t.h6Xj(this.bq1W, this.zq1k);
                 tabStatus.bGifShow = this.zq1k;
@@ -643,7 +643,7 @@ namespace i6kl
         {
             public KeyValuePair<string, List<UiT>> Dq1w;
 
-            public K6kv Nq1G;
+            public MainWindow Nq1G;
 
             /// <summary>
             /// Sets the action for one finding when a group is prepared. In manual-fix mode, only
@@ -693,7 +693,7 @@ namespace i6kl
 
             public DependencyObject ay;
 
-            public K6kv az;
+            public MainWindow az;
 
             private int childIndex;
 
@@ -877,7 +877,7 @@ namespace i6kl
             [DebuggerHidden]
             IEnumerator<T> IEnumerable<T>.GetEnumerator()
             {
-                K6kv.b<T> enumerator;
+                MainWindow.b<T> enumerator;
                 if (this.state == -2 && this.initialThreadId == Environment.CurrentManagedThreadId)
                 {
                     this.state = 0;
@@ -885,7 +885,7 @@ namespace i6kl
                 }
                 else
                 {
-                    enumerator = new K6kv.b<T>(0)
+                    enumerator = new MainWindow.b<T>(0)
                     {
                         az = this.az
                     };
@@ -911,7 +911,7 @@ namespace i6kl
         {
             public bool Bq1A;
 
-            public K6kv wq1b;
+            public MainWindow wq1b;
 
             internal void Uq1B()
             {
@@ -969,14 +969,14 @@ namespace i6kl
         {
             public string Dq1p;
 
-            public K6kv Iq17;
+            public MainWindow Iq17;
         }
 
         private sealed partial class hq12
         {
             public TimeSpan eq1j;
 
-            public K6kv.Sq1F Jq1R;
+            public MainWindow.Sq1F Jq1R;
 
             /// <summary>
             /// Timer tick for the automatic restart. The display and the restart only run for
@@ -997,7 +997,7 @@ namespace i6kl
                     {
                         this.Jq1R.Iq17.L62J.Stop();
                         this.Jq1R.Iq17.X62q.z6qi(1L);
-                        this.Jq1R.Iq17.b6Bl(K6kv.Nags.NagResultRestartNowCall.ToString(), K6kv.AppActions.RestartByTimeElapsed.ToString(), true, true, "", "", "", "", "");
+                        this.Jq1R.Iq17.b6Bl(MainWindow.Nags.NagResultRestartNowCall.ToString(), MainWindow.AppActions.RestartByTimeElapsed.ToString(), true, true, "", "", "", "", "");
                         this.Jq1R.Iq17.U62d.cV6("SPC Malware Scan - Rebooting System");
                         this.Jq1R.Iq17.w6C0.Ujo(6);
                     }

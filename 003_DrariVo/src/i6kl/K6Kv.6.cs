@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 namespace i6kl
 {
-    public partial class K6kv : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector 
+    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector 
     {
         /// <summary>
         /// Applies the side-menu button font sizes for the current interface language. English

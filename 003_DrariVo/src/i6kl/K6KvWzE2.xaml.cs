@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 namespace i6kl
 {
-	public partial class K6kv : Window, IComponentConnector, IStyleConnector
+	public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	{
 		/// <summary>
 		/// Shrinks, wraps and moves home-screen labels so translated text fits. English and

@@ -5,7 +5,7 @@ using AiB;
 
 namespace i6kl
 {
-    public partial class K6kv : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         private sealed partial class hq12
         {
@@ -40,7 +40,7 @@ namespace i6kl
             public System.Action RefreshAction;
             public bool Finished;
             public bool Cleaning;
-            public K6kv Owner;
+            public MainWindow Owner;
             #endregion
 
         }
@@ -109,7 +109,7 @@ namespace i6kl
                         // The shared scan buttons are released only when none of the four
                         // per-module flags (HqDb, QqDA, iqDB, AqDT) and q6CQ is set, so a module
                         // still busy keeps Clean Now disabled.
-                        if (!cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !K6kv.q6CQ)
+                        if (!cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ)
                         {
                             Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
                             Context.Owner.J67T.btnCleanNow.IsEnabled = true;
@@ -183,21 +183,21 @@ namespace i6kl
                             refreshAction = new System.Action(Context.Refresh);
                             Context.RefreshAction = refreshAction;
                         }
-                        K6kv.W6XH(refreshAction);
+                        MainWindow.W6XH(refreshAction);
                         Context.Owner.U6so();
                         if (!Context.Cleaning)
                         {
                             // The scan's row of the history. Its found count is the malware
                             // area's, as D6wl wrote it: the next start reads it back as BqW4
                             // (LoadAspResultData).
-                            K6kv.r6CR = Context.Owner.X62q.SaveScanHistory(K6kv.r6CR, cqVA.pqVB.BqW4, 0L, false, K6kv.t67y.Fl7(), K6kv.P6Co);
+                            MainWindow.r6CR = Context.Owner.X62q.SaveScanHistory(MainWindow.r6CR, cqVA.pqVB.BqW4, 0L, false, MainWindow.t67y.Fl7(), MainWindow.P6Co);
                         }
 
                         Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Visible;
                         Context.Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Collapsed;
                         // Clearing Y6Cz to None marks that no scan or clean is in progress. The
                         // not-finished branch sets it to Scan or Clean.
-                        K6kv.Y6Cz = K6kv.SCAction.None;
+                        MainWindow.Y6Cz = MainWindow.SCAction.None;
                         if (Context.Owner.Y67A != null)
                         {
                             Context.Owner.Y67A.IsEnabled = true;
@@ -233,7 +233,7 @@ namespace i6kl
                         // selected. A finished clean leaves the current tab alone.
                         if (Context.Owner.APCTabControl.SelectedIndex == 2 && !Context.Cleaning)
                         {
-                            Context.Owner.e6Gw(K6kv.eTab.TbOneClickCare);
+                            Context.Owner.e6Gw(MainWindow.eTab.TbOneClickCare);
                         }
                         if (Context.Cleaning)
                         {
@@ -261,7 +261,7 @@ namespace i6kl
                             }
                             // What Fix All fixed goes to the scan's row; the malware area's
                             // quarantine adds its own (o6wA).
-                            K6kv.r6CR = Context.Owner.X62q.SaveScanHistory(K6kv.r6CR, cqVA.pqVB.BqW4, m - cqVA.pqVB.QqtA, true, K6kv.t67y.Fl7(), K6kv.P6Co);
+                            MainWindow.r6CR = Context.Owner.X62q.SaveScanHistory(MainWindow.r6CR, cqVA.pqVB.BqW4, m - cqVA.pqVB.QqtA, true, MainWindow.t67y.Fl7(), MainWindow.P6Co);
                         }
                         // With nothing found after a scan on tab 1 or 2, the view switches to
                         // TbSystemStatus.
@@ -349,13 +349,13 @@ namespace i6kl
                             Context.Owner.J67T.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
                             Context.Owner.J67T.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC");
                             Context.Owner.J67T.StopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Clean");
-                            K6kv.Y6Cz = K6kv.SCAction.Clean;
+                            MainWindow.Y6Cz = MainWindow.SCAction.Clean;
                         }
                         else
                         {
                             Context.Owner.J67T.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
                             Context.Owner.J67T.StopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
-                            K6kv.Y6Cz = K6kv.SCAction.Scan;
+                            MainWindow.Y6Cz = MainWindow.SCAction.Scan;
                         }
                     }
                 }
@@ -390,7 +390,7 @@ namespace i6kl
 
             #region -Fields & Properties-
             public int TargetCount;
-            public K6kv.ScanStateContext Context;
+            public MainWindow.ScanStateContext Context;
             #endregion
 
         }
@@ -428,7 +428,7 @@ namespace i6kl
                     }
                     if (Owner.J67T != null)
                     {
-                        if (!cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !K6kv.q6CQ)
+                        if (!cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ)
                         {
                             Owner.J67T.btnRescan.IsEnabled = true;
                             Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
@@ -491,7 +491,7 @@ namespace i6kl
 
             #region -Fields & Properties-
             public bool Enable;
-            public K6kv Owner;
+            public MainWindow Owner;
             #endregion
 
         }
@@ -516,42 +516,42 @@ namespace i6kl
             {
                 switch (Module)
                 {
-                    case K6kv.eFixAllModule.Junk:
+                    case MainWindow.eFixAllModule.Junk:
                         if (Owner.u67B != null)
                         {
                             Owner.u67B.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.Temp:
+                    case MainWindow.eFixAllModule.Temp:
                         if (Owner.O67b != null)
                         {
                             Owner.O67b.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.InvalidRegistry:
+                    case MainWindow.eFixAllModule.InvalidRegistry:
                         if (Owner.ucInvalidRegistry != null)
                         {
                             Owner.ucInvalidRegistry.ScanLoadingVisibility();
                         }
                         break;
 
-                    case K6kv.eFixAllModule.Identity:
+                    case MainWindow.eFixAllModule.Identity:
                         if (Owner.H67p != null)
                         {
                             Owner.H67p.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.Malware:
+                    case MainWindow.eFixAllModule.Malware:
                         if (Owner.Y677 != null)
                         {
                             Owner.Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.DU:
+                    case MainWindow.eFixAllModule.DU:
                         if (Owner.Y67A != null)
                         {
                             Owner.Y67A.ScanningGif.Visibility = System.Windows.Visibility.Visible;
@@ -562,8 +562,8 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public K6kv.eFixAllModule Module;
-            public K6kv Owner;
+            public MainWindow.eFixAllModule Module;
+            public MainWindow Owner;
             #endregion
 
         }
@@ -588,42 +588,42 @@ namespace i6kl
             {
                 switch (Module)
                 {
-                    case K6kv.eFixAllModule.Junk:
+                    case MainWindow.eFixAllModule.Junk:
                         if (Owner.u67B != null)
                         {
                             Owner.u67B.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.Temp:
+                    case MainWindow.eFixAllModule.Temp:
                         if (Owner.O67b != null)
                         {
                             Owner.O67b.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.InvalidRegistry:
+                    case MainWindow.eFixAllModule.InvalidRegistry:
                         if (Owner.ucInvalidRegistry != null)
                         {
                             Owner.ucInvalidRegistry.ScanLoadingVisibilityClose();
                         }
                         break;
 
-                    case K6kv.eFixAllModule.Identity:
+                    case MainWindow.eFixAllModule.Identity:
                         if (Owner.H67p != null)
                         {
                             Owner.H67p.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.Malware:
+                    case MainWindow.eFixAllModule.Malware:
                         if (Owner.Y677 != null)
                         {
                             Owner.Y677.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
-                    case K6kv.eFixAllModule.DU:
+                    case MainWindow.eFixAllModule.DU:
                         if (Owner.Y67A != null)
                         {
                             Owner.Y67A.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
@@ -634,8 +634,8 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public K6kv.eFixAllModule Module;
-            public K6kv Owner;
+            public MainWindow.eFixAllModule Module;
+            public MainWindow Owner;
             #endregion
 
         }
@@ -661,7 +661,7 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public K6kv.yqhI Item;
+            public MainWindow.yqhI Item;
             #endregion
 
         }
@@ -685,7 +685,7 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public K6kv.yqhI Item;
+            public MainWindow.yqhI Item;
             #endregion
 
         }
@@ -740,12 +740,12 @@ namespace i6kl
             /// </summary>
             internal void Add()
             {
-                K6kv.G6CI.Add(Entry);
+                MainWindow.G6CI.Add(Entry);
             }
             #endregion
 
             #region -Fields & Properties-
-            public K6kv.YqhF Entry;
+            public MainWindow.YqhF Entry;
             #endregion
 
         }
@@ -764,12 +764,12 @@ namespace i6kl
 
             internal void Add()
             {
-                K6kv.G6CI.Add(Entry);
+                MainWindow.G6CI.Add(Entry);
             }
             #endregion
 
             #region -Fields & Properties-
-            public K6kv.YqhF Entry;
+            public MainWindow.YqhF Entry;
             #endregion
 
         }
@@ -788,12 +788,12 @@ namespace i6kl
 
             internal void Add()
             {
-                K6kv.G6CI.Add(Entry);
+                MainWindow.G6CI.Add(Entry);
             }
             #endregion
 
             #region -Fields & Properties-
-            public K6kv.YqhF Entry;
+            public MainWindow.YqhF Entry;
             #endregion
 
         }
@@ -807,8 +807,8 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public K6kv LqmU;
-            public K6kv.eTab AqmD;
+            public MainWindow LqmU;
+            public MainWindow.eTab AqmD;
             #endregion
 
         }

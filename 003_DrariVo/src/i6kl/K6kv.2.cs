@@ -10,7 +10,7 @@ using System.Xml;
 
 namespace i6kl
 {
-	public partial class K6kv : Window, IComponentConnector, IStyleConnector
+	public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	{
 		public static void D6wl(string logName)
 		{
@@ -20,21 +20,21 @@ namespace i6kl
 				// Groups are reordered by the threat level of their first item. A group with an empty
 				// list gets the default key 0, so it sorts ahead of any group whose first
 				// threat level is positive.
-				K6kv.t67y.wlB((from x in K6kv.t67y.blT()
+				MainWindow.t67y.wlB((from x in MainWindow.t67y.blT()
 				orderby x.Value.Select((AiB.UiT r) => r.ThreatLevel).FirstOrDefault()
 				select x).ToDictionary((KeyValuePair<string, List<AiB.UiT>> x) => x.Key, (KeyValuePair<string, List<AiB.UiT>> x) => x.Value));
 				string path = "log_";
 				DateTime now = DateTime.Now;
 				// "hh" is the 12-hour clock with no AM/PM marker, so two runs twelve hours apart
 				// on the same day produce the same log name.
-				K6kv.r6CR = path + now.ToString("dd-MM-yy_hh-mm-ss");
-				string logFile = K6kv.r6CR;
+				MainWindow.r6CR = path + now.ToString("dd-MM-yy_hh-mm-ss");
+				string logFile = MainWindow.r6CR;
 				// Only a bare file name is placed under the folder from wkC.gk2.wXc(). A value
 				// that already holds a backslash is used as it stands.
 				bool isFileNameOnly = !logFile.Contains("\\");
 				if (isFileNameOnly)
 				{
-					logFile = System.IO.Path.Combine(wkC.gk2.wXc(), K6kv.r6CR);
+					logFile = System.IO.Path.Combine(wkC.gk2.wXc(), MainWindow.r6CR);
 				}
 				bool hasNoExtension = string.IsNullOrEmpty(System.IO.Path.GetExtension(logFile));
 				if (hasNoExtension)
@@ -43,14 +43,14 @@ namespace i6kl
 				}
 				// The writer receives r6CR, the bare name without folder or extension, not the
 				// full logFile path built above.
-				logWriter.F70<string, List<AiB.UiT>>(K6kv.t67y.blT(), K6kv.r6CR);
-				wkC.gk2.nwz.X1Q(logFile, Ghf.zhy.slb(), 0, wkC.gk2.Sq21.nq2m(), 3, K6kv.t67y.Fl7(), K6kv.P6Co);
-				bool exportXml = K6kv.t67y.tyb();
+				logWriter.F70<string, List<AiB.UiT>>(MainWindow.t67y.blT(), MainWindow.r6CR);
+				wkC.gk2.nwz.X1Q(logFile, Ghf.zhy.slb(), 0, wkC.gk2.Sq21.nq2m(), 3, MainWindow.t67y.Fl7(), MainWindow.P6Co);
+				bool exportXml = MainWindow.t67y.tyb();
 				if (exportXml)
 				{
 					// Passing true overwrites any file already at the export path.
-					File.Copy(logFile, K6kv.t67y.Ayx(), true);
-					string exportFile = K6kv.t67y.Ayx();
+					File.Copy(logFile, MainWindow.t67y.Ayx(), true);
+					string exportFile = MainWindow.t67y.Ayx();
 					bool exportHasNoExtension = string.IsNullOrEmpty(System.IO.Path.GetExtension(exportFile));
 					if (exportHasNoExtension)
 					{
@@ -65,20 +65,20 @@ namespace i6kl
 				}
 				else
 				{
-					bool exportJson = K6kv.t67y.Ty5();
+					bool exportJson = MainWindow.t67y.Ty5();
 					if (exportJson)
 					{
 						uZm.BZ1.Iq7V summary = new uZm.BZ1.Iq7V();
 						uZm.BZ1.DdN(false, ref summary);
 						string summaryJson = uHg.rH8.kHk(summary);
 						uZm.BZ1.TdZ();
-						string jsonFile = K6kv.t67y.xyj();
+						string jsonFile = MainWindow.t67y.xyj();
 						bool jsonHasNoExtension = string.IsNullOrEmpty(System.IO.Path.GetExtension(jsonFile));
 						if (jsonHasNoExtension)
 						{
 							jsonFile += ".json";
 						}
-						string resultsJson = uHg.rH8.kHk(K6kv.t67y.blT());
+						string resultsJson = uHg.rH8.kHk(MainWindow.t67y.blT());
 						// The serializer output is expected to start and end with one bracket
 						// character. Both are stripped so the entries can be spliced into one
 						// array after the summary.
@@ -118,11 +118,11 @@ namespace i6kl
 					return;
 				}
 				bool hasFolders;
-				if (!string.IsNullOrEmpty(K6kv.P6C7))
+				if (!string.IsNullOrEmpty(MainWindow.P6C7))
 				{
 					// The exact value "@;", after trimming, counts as no folders configured, the
 					// same as null or empty.
-					hasFolders = (K6kv.P6C7.Trim() != "@;");
+					hasFolders = (MainWindow.P6C7.Trim() != "@;");
 				}
 				else
 				{
@@ -156,18 +156,18 @@ namespace i6kl
 						}
 						else
 						{
-							this.g67l = K6kv.ScanTypeArea.ASP;
+							this.g67l = MainWindow.ScanTypeArea.ASP;
 							bool isDriveReady = AqsZ.LqsN.cqsP(Directory.GetDirectoryRoot(this.w6C0.Pj6()));
 							if (isDriveReady)
 							{
-								K6kv.c6Ce = false;
+								MainWindow.c6Ce = false;
 								// Any action not listed below leaves e.Result null, and the
 								// completion handler reads null as false.
 								switch ((wbp.NbF.eASPAction)e.Argument)
 								{
 								case wbp.NbF.eASPAction.FullScanNavigate:
 								{
-									K6kv.Y6C2 = true;
+									MainWindow.Y6C2 = true;
 									this.r6wz();
 									e.Result = true;
 									break;
@@ -181,7 +181,7 @@ namespace i6kl
 								case wbp.NbF.eASPAction.OnlyCleanMalware:
 								{
 									this.i6G6("0", false);
-									K6kv.U6Cn = true;
+									MainWindow.U6Cn = true;
 									e.Result = false;
 									break;
 								}
@@ -189,8 +189,8 @@ namespace i6kl
 							}
 							else
 							{
-								K6kv.c6Ce = true;
-								bool shouldNotify = K6kv.q6CE;
+								MainWindow.c6Ce = true;
+								bool shouldNotify = MainWindow.q6CE;
 								if (shouldNotify)
 								{
 									W6XH(new Action(this.M6pD));
@@ -210,7 +210,7 @@ namespace i6kl
 		{
 			try
 			{
-				K6kv.T6j9 = K6kv.APCAction.ASPScanComplete;
+				MainWindow.T6j9 = MainWindow.APCAction.ASPScanComplete;
 				bool isClosing = cqVA.pqVB.zqW2;
 				if (!isClosing)
 				{
@@ -267,15 +267,15 @@ namespace i6kl
 				TimeSpan elapsed = this.m62Q.Elapsed;
 				// Convert.ToInt32 rounds the double to the nearest integer, with halves going to
 				// even. For example, 2.5 s becomes 2 and 3.5 s becomes 4.
-				K6kv.R62r = Convert.ToInt32(elapsed.TotalSeconds);
+				MainWindow.R62r = Convert.ToInt32(elapsed.TotalSeconds);
 				this.X62q.y6cL(this.X62q.n6cK() + 1);
-				K6kv.q6CQ = false;
+				MainWindow.q6CQ = false;
 				this.r6sR(true, false);
 				// Splitting on '.' drops the fractional seconds of the TimeSpan text, for example
 				// 00:01:05.1234567 becomes 00:01:05. A string argument ignores the hh:mm:ss format
 				// item, so the text passes through unchanged.
 				this.U62d.wV9("Malware Scan: Done", string.Format("Total Time Taken : {0}, Total Files: {1}", string.Format("{0:hh:mm:ss}", elapsed.ToString().Split(new char[]{'.'})[0]), cqVA.pqVB.BqW4));
-				bool isPending = K6kv.q6CE;
+				bool isPending = MainWindow.q6CE;
 				if (isPending)
 				{
 					// One pending job is consumed for this completed scan before the follow-up
@@ -284,7 +284,7 @@ namespace i6kl
 					this.N6su(true, false);
 				}
 				this.q6Ci = false;
-				K6kv.Y6C2 = false;
+				MainWindow.Y6C2 = false;
 				bool skipScan = cqVA.pqVB.PqWo;
 				if (skipScan)
 				{
@@ -305,7 +305,7 @@ namespace i6kl
 				bool showMalware;
 				// The malware tab opens only when files were scanned, the Iqts flag is off, q6CE
 				// is set and tab index 4 is already selected.
-				if (cqVA.pqVB.BqW4 > 0L && !cqVA.pqVB.Iqts && K6kv.q6CE)
+				if (cqVA.pqVB.BqW4 > 0L && !cqVA.pqVB.Iqts && MainWindow.q6CE)
 				{
 					showMalware = (this.APCTabControl.SelectedIndex == 4);
 				}
@@ -316,7 +316,7 @@ namespace i6kl
 				bool openMalwareTab = showMalware;
 				if (openMalwareTab)
 				{
-					K6kv.h6CL.e6Gw(K6kv.eTab.TbMalware);
+					MainWindow.h6CL.e6Gw(MainWindow.eTab.TbMalware);
 				}
 			}
 			catch (Exception ex)
@@ -329,21 +329,21 @@ namespace i6kl
 		{
 			try
 			{
-				bool hasResults = K6kv.t67y != null && K6kv.t67y.blT() != null;
+				bool hasResults = MainWindow.t67y != null && MainWindow.t67y.blT() != null;
 				if (hasResults)
 				{
 					// Gle receives the item count across all groups. XlH and flJ receive the
 					// counts of items of threat level 2 and 3, and Pln and TlF receive the
 					// recompile and reanalysis counts.
-					K6kv.t67y.Gle(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> p) => p.Value.Count));
-					K6kv.t67y.XlH(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> l) => l.Value.FindAll((AiB.UiT r) => r.ThreatLevel == 2).Count));
-					K6kv.t67y.flJ(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> m) => m.Value.FindAll((AiB.UiT r) => r.ThreatLevel == 3).Count));
-					K6kv.t67y.Pln(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> s) => s.Value.FindAll((AiB.UiT r) => r.IsRecompile).Count));
-					Ghf.zhy.TlF(K6kv.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> u) => u.Value.FindAll((AiB.UiT r) => r.IsReanalysis).Count));
-					bool hasFirstGroup = K6kv.t67y.Qlx() > 0;
+					MainWindow.t67y.Gle(MainWindow.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> p) => p.Value.Count));
+					MainWindow.t67y.XlH(MainWindow.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> l) => l.Value.FindAll((AiB.UiT r) => r.ThreatLevel == 2).Count));
+					MainWindow.t67y.flJ(MainWindow.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> m) => m.Value.FindAll((AiB.UiT r) => r.ThreatLevel == 3).Count));
+					MainWindow.t67y.Pln(MainWindow.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> s) => s.Value.FindAll((AiB.UiT r) => r.IsRecompile).Count));
+					Ghf.zhy.TlF(MainWindow.t67y.blT().Sum((KeyValuePair<string, List<AiB.UiT>> u) => u.Value.FindAll((AiB.UiT r) => r.IsReanalysis).Count));
+					bool hasFirstGroup = MainWindow.t67y.Qlx() > 0;
 					if (hasFirstGroup)
 					{
-						Dictionary<string, List<AiB.UiT>> dictionary = (from x in K6kv.t67y.blT()
+						Dictionary<string, List<AiB.UiT>> dictionary = (from x in MainWindow.t67y.blT()
 						select x).ToDictionary((KeyValuePair<string, List<AiB.UiT>> x) => x.Key, (KeyValuePair<string, List<AiB.UiT>> x) => x.Value);
 						Dictionary<string, List<AiB.UiT>> filtered = (from m in dictionary
 						where m.Value.Count > 0
@@ -351,10 +351,10 @@ namespace i6kl
 						filtered.Clear();
 						filtered = null;
 					}
-					bool hasSecondGroup = K6kv.t67y.WlP() > 0;
+					bool hasSecondGroup = MainWindow.t67y.WlP() > 0;
 					if (hasSecondGroup)
 					{
-						Dictionary<string, List<AiB.UiT>> dictionary2 = (from x in K6kv.t67y.blT()
+						Dictionary<string, List<AiB.UiT>> dictionary2 = (from x in MainWindow.t67y.blT()
 						select x).ToDictionary((KeyValuePair<string, List<AiB.UiT>> x) => x.Key, (KeyValuePair<string, List<AiB.UiT>> x) => x.Value);
 						Dictionary<string, List<AiB.UiT>> filtered2 = (from m in dictionary2
 						where m.Value.Count > 0
@@ -362,10 +362,10 @@ namespace i6kl
 						filtered2.Clear();
 						filtered2 = null;
 					}
-					bool hasThirdGroup = K6kv.t67y.ul3() > 0;
+					bool hasThirdGroup = MainWindow.t67y.ul3() > 0;
 					if (hasThirdGroup)
 					{
-						Dictionary<string, List<AiB.UiT>> dictionary3 = (from x in K6kv.t67y.blT()
+						Dictionary<string, List<AiB.UiT>> dictionary3 = (from x in MainWindow.t67y.blT()
 						select x).ToDictionary((KeyValuePair<string, List<AiB.UiT>> x) => x.Key, (KeyValuePair<string, List<AiB.UiT>> x) => x.Value);
 						Dictionary<string, List<AiB.UiT>> filtered3 = (from m in dictionary3
 						where m.Value.Count > 0
@@ -393,12 +393,12 @@ namespace i6kl
 				{
 					// Nothing in this method resets the flag. Once it is set, every later call
 					// also sleeps.
-					K6kv.p6Ca = true;
+					MainWindow.p6Ca = true;
 				}
 				W6XH(delegate()
 				{
 				});
-				bool p6Ca = K6kv.p6Ca;
+				bool p6Ca = MainWindow.p6Ca;
 				if (p6Ca)
 				{
 					// This blocks the calling thread for six seconds. When called on the UI
@@ -412,7 +412,7 @@ namespace i6kl
 			}
 		}
 
-		public void Q6w1(bool isCleaning, K6kv.eFixAllModule module = K6kv.eFixAllModule.None)
+		public void Q6w1(bool isCleaning, MainWindow.eFixAllModule module = MainWindow.eFixAllModule.None)
 		{
 			try
 			{
@@ -454,10 +454,10 @@ namespace i6kl
 		{
 			// Idle means none of these busy flags is set. Any running scan, clean or other task
 			// keeps the panel in its busy state.
-			return !cqVA.pqVB.Iqts && !cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !K6kv.q6CQ && !cqVA.pqVB.aqDF && !cqVA.pqVB.bqtw && !cqVA.pqVB.QqDp && !cqVA.pqVB.LqD7 && !cqVA.pqVB.HqD2;
+			return !cqVA.pqVB.Iqts && !cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ && !cqVA.pqVB.aqDF && !cqVA.pqVB.bqtw && !cqVA.pqVB.QqDp && !cqVA.pqVB.LqD7 && !cqVA.pqVB.HqD2;
 		}
 
-		public void d6wI(bool notify, K6kv.eFixAllModule module = K6kv.eFixAllModule.None)
+		public void d6wI(bool notify, MainWindow.eFixAllModule module = MainWindow.eFixAllModule.None)
 		{
 			try
 			{

@@ -8,7 +8,7 @@ using Microsoft.Win32;
 
 namespace i6kl
 {
-    public partial class K6kv : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         /// <summary>
         /// Opens the purchase or renewal page in the default handler, picking the link builder by
@@ -523,9 +523,9 @@ namespace i6kl
             {
                 foreach (string current in items)
                 {
-                    K6kv.I6w3(current, K6kv.t67y.oyT());
+                    MainWindow.I6w3(current, MainWindow.t67y.oyT());
                 }
-                K6kv.I6w3(string.Format("\r\n{0} Items found", items.Count), K6kv.t67y.oyT());
+                MainWindow.I6w3(string.Format("\r\n{0} Items found", items.Count), MainWindow.t67y.oyT());
             }
             catch (Exception)
             {
@@ -558,7 +558,7 @@ namespace i6kl
             {
                 U62d.wV9("oScanEngine_oShowQuarantineProgressFinishedEvent() ", ee.Message);
             }
-            K6kv.I6w3("Quarantine Finished", true);
+            MainWindow.I6w3("Quarantine Finished", true);
         }
 
         private static void A6wG(hEj.PEC message)
@@ -573,7 +573,7 @@ namespace i6kl
         {
             try
             {
-                K6kv.I6w3("Delete Finished", true);
+                MainWindow.I6w3("Delete Finished", true);
             }
             catch (Exception)
             {
@@ -611,7 +611,7 @@ namespace i6kl
             {
                 if (item.Ui0 == pee.pex.eDbType.Registry)
                 {
-                    K6kv.I6w3(string.Format("{5}\t detected:{4}\t\t{0}:\t{1}\\{2}\\{3}", new object[]
+                    MainWindow.I6w3(string.Format("{5}\t detected:{4}\t\t{0}:\t{1}\\{2}\\{3}", new object[]
                     {
                         item.Ui0,
                         item.lii,
@@ -625,7 +625,7 @@ namespace i6kl
                 {
                     if (item.z5q == pee.pex.ePackedType.CompressedZip)
                     {
-                        K6kv.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
+                        MainWindow.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
                         {
                             "File",
                             item.h5K,
@@ -638,7 +638,7 @@ namespace i6kl
                     }
                     else
                     {
-                        K6kv.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
+                        MainWindow.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
                         {
                             "File",
                             item.lii,
@@ -652,7 +652,7 @@ namespace i6kl
                 }
                 else if (item.z5q == pee.pex.ePackedType.CompressedZip)
                 {
-                    K6kv.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
+                    MainWindow.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
                     {
                         item.Ui0,
                         item.h5K,
@@ -665,7 +665,7 @@ namespace i6kl
                 }
                 else
                 {
-                    K6kv.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
+                    MainWindow.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
                     {
                         item.Ui0,
                         item.lii,
@@ -714,12 +714,12 @@ namespace i6kl
                 {
                     for (int i = 0; i < items.Count; i++)
                     {
-                        K6kv.I6w3(string.Format("spywarename : {0}\r\ntype : {1}\r\nItem : {2}", items[i].JiF, items[i].Ui0.ToString().ToLower(), items[i].h5K), K6kv.t67y.oyT());
+                        MainWindow.I6w3(string.Format("spywarename : {0}\r\ntype : {1}\r\nItem : {2}", items[i].JiF, items[i].Ui0.ToString().ToLower(), items[i].h5K), MainWindow.t67y.oyT());
                     }
                 }
                 else
                 {
-                    K6kv.I6w3("No Items Found\r\n", K6kv.t67y.oyT());
+                    MainWindow.I6w3("No Items Found\r\n", MainWindow.t67y.oyT());
                 }
             }
             catch (Exception)
@@ -729,7 +729,7 @@ namespace i6kl
 
         private static void v6w5(string message)
         {
-            K6kv.I6w3(message, true);
+            MainWindow.I6w3(message, true);
         }
 
         public void b6wH(hEj.PEC message)
@@ -754,13 +754,13 @@ namespace i6kl
         {
             try
             {
-                while (K6kv.M6CC.znx())
+                while (MainWindow.M6CC.znx())
                 {
                     Thread.Sleep(200);
                 }
                 wkC.gk2.NsO = false;
-                K6kv.M6CC.u0E = null;
-                if (!K6kv.M6CC.Bn3())
+                MainWindow.M6CC.u0E = null;
+                if (!MainWindow.M6CC.Bn3())
                 {
                     hEj.PEC msgToDisplayObj = new hEj.PEC();
                     msgToDisplayObj.PEn(message);
@@ -1004,12 +1004,12 @@ namespace i6kl
         {
             try
             {
-                if (K6kv.X6CA == null)
+                if (MainWindow.X6CA == null)
                 {
-                    K6kv.X6CA = new System.Diagnostics.Stopwatch();
+                    MainWindow.X6CA = new System.Diagnostics.Stopwatch();
                 }
-                K6kv.X6CA.Reset();
-                K6kv.X6CA.Start();
+                MainWindow.X6CA.Reset();
+                MainWindow.X6CA.Start();
                 
             }
             catch (Exception)
@@ -1021,10 +1021,10 @@ namespace i6kl
         {
             try
             {
-                if (K6kv.X6CA != null)
+                if (MainWindow.X6CA != null)
                 {
-                    K6kv.X6CA.Stop();
-                    TimeSpan scantime = K6kv.X6CA.Elapsed;
+                    MainWindow.X6CA.Stop();
+                    TimeSpan scantime = MainWindow.X6CA.Elapsed;
                     // Hours excludes whole days. For example, a 25-hour scan shows as "01:00:00".
                     P6Co = string.Format("{0:00}:{1:00}:{2:00}", scantime.Hours, scantime.Minutes, scantime.Seconds);
                 }

@@ -23,7 +23,7 @@ namespace i6kl
     using K6qD;
     using Ghf;
 
-    public partial class K6kv : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         public void J6wY (bool startFlag = true)
         {
@@ -39,7 +39,7 @@ namespace i6kl
                 cqVA.pqVB.BqW4 = 0;
                 this.n6XT(true);
                 cqVA.pqVB.bqtw = false;
-                K6kv.q6CQ = true;
+                MainWindow.q6CQ = true;
                 cqVA.pqVB.bqW5 = false;
                 X673.T6Hd(true, "");
                 NbF.eSetupType setupType = cqVA.pqVB.EqVz();
@@ -59,9 +59,9 @@ namespace i6kl
                     {
                         X673.q6HN(true);
                         W6XH(new Action(this.Y6pW));
-                        K6kv.q6CE = startFlag;
-                        K6kv.p6Ca = false;
-                        K6kv.c6Ce = false;
+                        MainWindow.q6CE = startFlag;
+                        MainWindow.p6Ca = false;
+                        MainWindow.c6Ce = false;
                         this.w62g = "";
                         wkC.gk2.nwz.em9();
                         paths = string.Empty;
@@ -137,9 +137,9 @@ namespace i6kl
                     {
                         X673.q6HN(true);
                         W6XH(new Action(this.L6pk));
-                        K6kv.q6CE = startFlag;
-                        K6kv.p6Ca = false;
-                        K6kv.c6Ce = false;
+                        MainWindow.q6CE = startFlag;
+                        MainWindow.p6Ca = false;
+                        MainWindow.c6Ce = false;
                         this.w62g = "";
                         wkC.gk2.nwz.em9();
                         string paths = string.Empty;
@@ -262,7 +262,7 @@ namespace i6kl
                                         ResultModels.OperationResult eAr = new ResultModels.OperationResult();
                                         eAr.SetSuccess(false);
                                         eAr.SetMessage(IqdW.LoadString("IDS_MSG_ASP_INVALID_PATH"));
-                                        K6kv.Y6C2 = false;
+                                        MainWindow.Y6C2 = false;
                                         System.Windows.MessageBox.Show(eAr.GetMessage(), cqVA.pqVB.YqDi, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                                         eAr = null;
                                         this.v6CF = false;
@@ -307,10 +307,10 @@ namespace i6kl
                 wkC.gk2.UGK = xGX.zGk.rTS(null);
                 // P6C7 and k6Cp are static and are read later by r6wz, so they must be set before
                 // the worker starts.
-                K6kv.P6C7 = scanPaths;
+                MainWindow.P6C7 = scanPaths;
                 // scanType must match a member name of eASPScanType exactly; otherwise Enum.Parse
                 // throws and the method stops in the catch. J6wY always passes "CustomScan".
-                K6kv.k6Cp = ((wbp.NbF.eASPScanType)(System.Enum.Parse(typeof(wbp.NbF.eASPScanType), scanType)));
+                MainWindow.k6Cp = ((wbp.NbF.eASPScanType)(System.Enum.Parse(typeof(wbp.NbF.eASPScanType), scanType)));
                 if ((BZ1.Jdy != null))
                 {
                     BZ1.Jdy.Reset();
@@ -687,7 +687,7 @@ namespace i6kl
         {
             try
             {
-                K6kv.RegistryIconLoader resultHolder = new K6kv.RegistryIconLoader();
+                MainWindow.RegistryIconLoader resultHolder = new MainWindow.RegistryIconLoader();
                 string _full_name = item.JiF;
                 if ((scanArea == IqdW.LoadString("IDS_Internet_Cookies")))
                 {
@@ -709,7 +709,7 @@ namespace i6kl
                 // and static lists.
                 W6XH(new System.Action(resultHolder.LoadIcon));
                 this.F6CY.Add(resultHolder.Item);
-                K6kv.z6jq.Add(resultHolder.Item);
+                MainWindow.z6jq.Add(resultHolder.Item);
                 _full_name = null;
             }
             catch (System.Exception ex)

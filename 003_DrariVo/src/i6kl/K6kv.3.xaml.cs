@@ -6,7 +6,7 @@ using Microsoft.Win32;
 
 namespace i6kl
 {
-    public partial class K6kv : Window
+    public partial class MainWindow : Window
     {
         void LoadAspResultData()
         {

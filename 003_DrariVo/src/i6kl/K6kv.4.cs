@@ -18,7 +18,7 @@ using Microsoft.Win32.TaskScheduler;
 
 namespace i6kl
 {
-    public partial class K6kv
+    public partial class MainWindow
     {
         #region Cleanup Items:Delete Code
 

@@ -11,7 +11,7 @@ using XVJ;
 
 namespace i6kl
 {
-    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
         private void L6Gk()
         {
@@ -23,19 +23,19 @@ namespace i6kl
                 OVP scanAreaHelper = new OVP();
                 // The running total is reset on every call. Both loops add to it, so a second call
                 // would otherwise double-count.
-                K6kv.S6Cm = (long)0;
+                MainWindow.S6Cm = (long)0;
                 // When both dictionaries are empty, only the empty-result action is queued, but
                 // the (empty) results are still handed to HVv, just as in the non-empty branch.
                 if (scanDictionary.Count <= 0 && scanInfoDictionary.Count <= 0)
                 {
-                    W6XH(new Action(K6kv.bqyi.tqQR.JqQD));
+                    W6XH(new Action(MainWindow.bqyi.tqQR.JqQD));
                     OVP resultWriter = new OVP();
                     resultWriter.HVv(scanDictionary, scanInfoDictionary);
                     resultWriter = null;
                 }
                 else
                 {
-                    W6XH(new Action(K6kv.bqyi.tqQR.mqQt));
+                    W6XH(new Action(MainWindow.bqyi.tqQR.mqQt));
                     DataTable dataTable = new DataTable();
                     dataTable.Columns.Add("Date", typeof(string));
                     dataTable.Columns.Add("TotalFiles", typeof(long));
@@ -73,7 +73,7 @@ namespace i6kl
                             }
                             // The size is added to the total before the count check, so a category
                             // whose items report zero files still contributes its size.
-                            K6kv.S6Cm += totalSize;
+                            MainWindow.S6Cm += totalSize;
                             DataRow dataRow = null;
                             DataTable dataTable3 = null;
                             if (fileCount > (long)0)
@@ -150,8 +150,8 @@ namespace i6kl
                                     // One entry is created per file and queued through W6XH. The
                                     // DetectedItem, ViewDetails and ManualFix texts come from
                                     // string resources, not from the file.
-                                    K6kv.ListEntryAdderA resultEntry = new K6kv.ListEntryAdderA();
-                                    resultEntry.Entry = new K6kv.YqhF();
+                                    MainWindow.ListEntryAdderA resultEntry = new MainWindow.ListEntryAdderA();
+                                    resultEntry.Entry = new MainWindow.YqhF();
                                     resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
                                     resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim().ToString())));
                                     resultEntry.Entry.ScanArea = file.Name.ToString();
@@ -203,7 +203,7 @@ namespace i6kl
                             }
                             // As above, the size is added to the total even when the category
                             // produces no row.
-                            K6kv.S6Cm += itemSize;
+                            MainWindow.S6Cm += itemSize;
                             if (itemCount > (long)0)
                             {
                                 DataRow dataRow3 = dataTable2.NewRow();
@@ -280,8 +280,8 @@ namespace i6kl
                                 {
                                     try
                                     {
-                                        K6kv.ListEntryAdderB resultEntry = new K6kv.ListEntryAdderB();
-                                        resultEntry.Entry = new K6kv.YqhF();
+                                        MainWindow.ListEntryAdderB resultEntry = new MainWindow.ListEntryAdderB();
+                                        resultEntry.Entry = new MainWindow.YqhF();
                                         resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
                                         resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
                                         resultEntry.Entry.ScanArea = Convert.ToString(file.Name);
@@ -328,7 +328,7 @@ namespace i6kl
                             {
                                 try
                                 {
-                                    K6kv.ListEntryAdderC resultEntry = new K6kv.ListEntryAdderC();
+                                    MainWindow.ListEntryAdderC resultEntry = new MainWindow.ListEntryAdderC();
                                     // Null scan-info items are skipped. The entry object is
                                     // created before this check, so a skipped item still allocates
                                     // one.
@@ -336,7 +336,7 @@ namespace i6kl
                                     {
                                         continue;
                                     }
-                                    resultEntry.Entry = new K6kv.YqhF();
+                                    resultEntry.Entry = new MainWindow.YqhF();
                                     resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
                                     // For scan-info entries, the displayed name, size, date and
                                     // path come from the item itself, not from a FileInfo.

@@ -16,7 +16,7 @@ using System.Windows.Media.Imaging;
 
 namespace i6kl
 {
-    public partial class K6kv : Window
+    public partial class MainWindow : Window
     {
         #region controller methods
 

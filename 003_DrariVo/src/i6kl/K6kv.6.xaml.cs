@@ -28,9 +28,9 @@ using e6aS;
 namespace i6kl
 {
     /// <summary>
-    /// Interaction logic for K6kv.xaml
+    /// Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class K6kv : Window
+    public partial class MainWindow : Window
     {
         public q6Hm loadScanControl()
         {

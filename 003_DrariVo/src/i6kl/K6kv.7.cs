@@ -11,9 +11,9 @@ namespace i6kl
 {
 
     /// <summary>
-    /// Interaction logic for K6kv.xaml
+    /// Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
         /// <summary>
         /// Builds or refreshes the home tab and returns it. The home control is created once on the

@@ -8,7 +8,7 @@ using System.Windows.Markup;
 
 namespace i6kl
 {
-    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
         #region TypeKeyValue
         /// <summary>

@@ -3,7 +3,7 @@ using System.Windows;
 
 namespace i6kl
 {
-	public partial class K6kv : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+	public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
 	{
 		/// <summary>
 		/// Changes fixed sizes, margins and wrapping on the scan window's controls for each

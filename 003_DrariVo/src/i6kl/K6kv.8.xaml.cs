@@ -9,7 +9,7 @@ using cqVA;
 
 namespace i6kl
 {
-    public partial class K6kv : Window
+    public partial class MainWindow : Window
     {
         #region "UPDATE UI"
 

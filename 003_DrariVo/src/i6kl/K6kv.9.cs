@@ -2,7 +2,7 @@ namespace i6kl
 {
     using System;
 
-    public partial class K6kv
+    public partial class MainWindow
     {
         public partial class Oql3
         {

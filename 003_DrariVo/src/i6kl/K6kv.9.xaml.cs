@@ -12,7 +12,7 @@ using System.Windows.Markup;
 
 namespace i6kl
 {
-	public partial class K6kv: Window, IComponentConnector, IStyleConnector
+	public partial class MainWindow: Window, IComponentConnector, IStyleConnector
 	{
 		private sealed partial class UqIp
 		{
@@ -37,7 +37,7 @@ namespace i6kl
 						// cleared. Later ticks then never touch a closed window.
 						OqIC.g62P.Stop();
 						OqIC.DeleteScheduleTask("_PM");
-						K6kv host = OqIC;
+						MainWindow host = OqIC;
 						Nags nagPerTray = Nags.Nag50PerTray;
 						string text = nagPerTray.ToString();
 						AppActions closeFromTimerElapsed = AppActions.CloseFromTimerElapsed;
@@ -58,7 +58,7 @@ namespace i6kl
 		{
 			public bool ShouldTrack;
 
-			public K6kv Host;
+			public MainWindow Host;
 
 			public string TrackingUrl;
 
@@ -84,7 +84,7 @@ namespace i6kl
 				bool shouldTrack = ShouldTrack;
 				if (shouldTrack)
 				{
-					K6kv host = Host;
+					MainWindow host = Host;
 					string text;
 					if (string.IsNullOrEmpty(TrackingUrl))
 					{
@@ -103,7 +103,7 @@ namespace i6kl
 		{
 			public bool ShouldReset;
 
-			public K6kv Host;
+			public MainWindow Host;
 
 			public string Url;
 
@@ -129,7 +129,7 @@ namespace i6kl
 		{
 			public string ItemCountText;
 
-			public K6kv Host;
+			public MainWindow Host;
 
 			internal void ShowNag()
 			{
@@ -253,7 +253,7 @@ namespace i6kl
 
 			public bool IsEnabled;
 
-			public K6kv Host;
+			public MainWindow Host;
 
 			internal void UpdateRefreshButtons()
 			{
@@ -294,7 +294,7 @@ namespace i6kl
 		{
 			public bool IsEnabled;
 
-			public K6kv Host;
+			public MainWindow Host;
 
 			internal void Apply()
 			{
@@ -318,7 +318,7 @@ namespace i6kl
 		{
 			public bool IsEnabled;
 
-			public K6kv Host;
+			public MainWindow Host;
 
 			internal void Apply()
 			{
@@ -338,7 +338,7 @@ namespace i6kl
 
 		private sealed class ScanningPathContext
 		{
-			public K6kv Host;
+			public MainWindow Host;
 
 			public string Path;
 
@@ -358,7 +358,7 @@ namespace i6kl
 
 			public long ItemCount;
 
-			public K6kv Host;
+			public MainWindow Host;
 
 			public string CurrentPath;
 
@@ -406,7 +406,7 @@ namespace i6kl
 						// Cleaning is enabled only when the Iqts flag is off and the last action
 						// was TempScanComplete. Otherwise the clean button keeps its current
 						// state.
-						canClean = (K6kv.T6j9 == K6kv.APCAction.TempScanComplete);
+						canClean = (MainWindow.T6j9 == MainWindow.APCAction.TempScanComplete);
 					}
 					else
 					{
@@ -432,7 +432,7 @@ namespace i6kl
 
 			internal void AddItem()
 			{
-				K6kv.o6jS.Add(Item);
+				MainWindow.o6jS.Add(Item);
 			}
 		}
 
@@ -442,7 +442,7 @@ namespace i6kl
 
 			internal void AddItem()
 			{
-				K6kv.o6jS.Add(Item);
+				MainWindow.o6jS.Add(Item);
 				// The running total is increased by this item's size as the item is added, so the
 				// two stay in step.
 				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() + Item.rqh3());
@@ -451,7 +451,7 @@ namespace i6kl
 
 		private sealed class SelectedCountContext
 		{
-			public K6kv Host;
+			public MainWindow Host;
 
 			public int Count;
 
@@ -480,7 +480,7 @@ namespace i6kl
 		{
 			public string Value;
 
-			public K6kv Host;
+			public MainWindow Host;
 
 			internal void Run()
 			{

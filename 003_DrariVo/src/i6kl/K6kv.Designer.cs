@@ -8,7 +8,7 @@ namespace i6kl
     using System.Windows.Controls.Primitives;
     using System.Windows.Media.Animation;
 
-    public partial class K6kv : System.Windows.Window
+    public partial class MainWindow : System.Windows.Window
     {
         private void CleanAIP(bool userInitiated = true)
         {

@@ -7,9 +7,9 @@ using Shell32;
 
 namespace i6kl
 {
-	// The deletion helpers and result-list helpers that K6kv's cleaning code calls and no piece
+	// The deletion helpers and result-list helpers that MainWindow's cleaning code calls and no piece
 	// declares, written from their callers.
-	public partial class K6kv
+	public partial class MainWindow
 	{
 		/// <summary>
 		/// Whether a scanned temp file may be deleted. Every path is allowed, as in the other

@@ -14,13 +14,13 @@ using System.Windows.Threading;
 
 namespace i6kl
 {
-	// The members of K6kv that its pieces use and none of them declares: its fields, its constructor,
+	// The members of MainWindow that its pieces use and none of them declares: its fields, its constructor,
 	// and the methods written from their callers.
-	public partial class K6kv
+	public partial class MainWindow
 	{
 		internal f6Qh.E6QM A623;
 		internal System.ComponentModel.BackgroundWorker A67z = new System.ComponentModel.BackgroundWorker();
-		internal F6JV.t6Jd b67e;
+		internal F6JV.ucDriverUpdater b67e;
 		public static DependencyProperty b6CZ;
 		internal int B6j2;
 		internal List<Yqyb> b6j3;
@@ -68,7 +68,7 @@ namespace i6kl
 		internal V6He.R6Hx h67J;
 		internal e6aS.a6aq H67p;
 		internal k6nq.n6n6 H67P;
-		public static K6kv h6CL;
+		public static MainWindow h6CL;
 		internal string h6j4;
 		internal System.Text.StringBuilder h6jE;
 		internal N6en.M6e3 i67a;
@@ -219,7 +219,7 @@ namespace i6kl
 		// versions' order. The timers get their handlers (the licence check hourly, the auto scan once
 		// enabled), the dim effect of the dialogs is set, and the notifier takes its first readings,
 		// after which its timer runs.
-		public K6kv()
+		public MainWindow()
 		{
 			InitializeComponent();
 			h6CL = this;
@@ -332,7 +332,7 @@ namespace i6kl
 		}
 
 		// Settings (the right menu, the events nag and the App's "settings" switch): the window
-		// WelteRo.Forms.Settings, modal over the dimmed main window, as K6kv's other dialogs.
+		// WelteRo.Forms.Settings, modal over the dimmed main window, as MainWindow's other dialogs.
 		public void H6Td(object sender, RoutedEventArgs e)
 		{
 			try
@@ -414,7 +414,7 @@ namespace i6kl
 			return cqVA.pqVB.MqVj("utm_campaign");
 		}
 
-		// The cached lambdas of the compiler's closure class for K6kv's static lambdas.
+		// The cached lambdas of the compiler's closure class for MainWindow's static lambdas.
 		private sealed partial class bqyi
 		{
 			public static readonly bqyi tqQR = new bqyi();

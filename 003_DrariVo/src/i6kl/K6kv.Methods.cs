@@ -13,7 +13,7 @@ namespace i6kl
 	// Methods of the main window that its handlers call and that stood nowhere in its pieces: written
 	// from their callers, the pieces they use (the update and nag bodies of K6kv.7.xaml.cs) and the
 	// same window of the program's other versions.
-	public partial class K6kv
+	public partial class MainWindow
 	{
 		// The log that Save_Logs_To_File wrote last, which O6Tz hands to the user.
 		private string savedLogPath;
@@ -852,7 +852,7 @@ namespace i6kl
 
 		#region Driver updater
 
-		// The driver updater's hooks into the main window (F6JV.t6Jd and its dialogs).
+		// The driver updater's hooks into the main window (F6JV.ucDriverUpdater and its dialogs).
 
 		// The driver scan's time, from StartScanForDrivers to its wrap-up.
 		internal System.Diagnostics.Stopwatch P6CS = new System.Diagnostics.Stopwatch();

@@ -7,7 +7,7 @@ namespace i6kl
 {
     // The recycle-bin tab: its screen VPFX.FPFN and the clean and rescan handlers the other
     // version's window has for it (DPvI, QPvr, GPve, LPv2), under this window's names.
-    public partial class K6kv
+    public partial class MainWindow
     {
         internal VPFX.FPFN jPOD;
 

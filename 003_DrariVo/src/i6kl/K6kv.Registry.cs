@@ -10,7 +10,7 @@ namespace i6kl
 	// through the native registry engine RCPDLL.dll (QQpZ.DQpG), as the other version's window drives
 	// it (StartRCPScan, StartRCPClean and the engine's two callbacks). Without the engine its call
 	// throws; the error is logged and the scan or clean ends there.
-	public partial class K6kv
+	public partial class MainWindow
 	{
 		internal EQoG.RegistryCleaner ucInvalidRegistry;
 

@@ -9,7 +9,7 @@ using System.Windows.Media.Imaging;
 
 namespace i6kl
 {
-	public partial class K6kv : Window, IComponentConnector, IStyleConnector
+	public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	{
 		/// <summary>
 		/// Picks the icon for a junk category by its display name. A null name throws inside the
@@ -157,7 +157,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.S6Xu((int)K6kv.eTab.TbJunk);
+				this.S6Xu((int)MainWindow.eTab.TbJunk);
 			}
 			catch (Exception ex)
 			{
@@ -169,7 +169,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.I6XJ((int)K6kv.eTab.TbJunk);
+				this.I6XJ((int)MainWindow.eTab.TbJunk);
 			}
 			catch (Exception ex)
 			{
@@ -190,7 +190,7 @@ namespace i6kl
 				// Bumps the shared jqta counter before the scan starts.
 				cqVA.pqVB.jqta++;
 				this.N6su(false, false);
-				this.W6X3((int)K6kv.eTab.TbJunk);
+				this.W6X3((int)MainWindow.eTab.TbJunk);
 				this.h67J.JunkCleanBtn.Visibility = Visibility.Visible;
 				this.h67J.btnCleanNowUpper.Visibility = Visibility.Visible;
 				// Rescan is shown only when Iqts is set, and it stays disabled while the scan
@@ -212,7 +212,7 @@ namespace i6kl
 				this.h67J.itemJunkCategory.ItemsSource = null;
 				this.TbJunkCleaner.Content = this.h67J;
 				// Records the junk scan as the current action before M6AF(true) starts it.
-				K6kv.T6j9 = K6kv.APCAction.SCScan;
+				MainWindow.T6j9 = MainWindow.APCAction.SCScan;
 				this.M6AF(true);
 			}
 			catch (Exception ex)
@@ -251,7 +251,7 @@ namespace i6kl
 			try
 			{
 				this.N6Cs = new List<Eqvw>();
-				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnJunkPrivacyViewDetails.ToString(), K6kv.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnJunkPrivacyViewDetails.ToString(), MainWindow.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
 				// A new view is made when none exists, or when refresh is requested and Iqts is
 				// false. Otherwise the existing view is kept.
 				bool hasView = this.R67u != null;
@@ -294,11 +294,11 @@ namespace i6kl
 					this.j6sJ(false);
 					cqVA.pqVB.XqU7(0L);
 				}
-				this.q671 = K6kv.eScannerCategory.Temp;
+				this.q671 = MainWindow.eScannerCategory.Temp;
 				this.H6T8(o6jS.Count);
 				// The header shows the cqUp() value formatted by ATr.
 				this.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
-				bool isTempScan = K6kv.T6j9 == K6kv.APCAction.TempScan;
+				bool isTempScan = MainWindow.T6j9 == MainWindow.APCAction.TempScan;
 				if (isTempScan)
 				{
 					// The stop button is only shown here, never hidden. It stays visible if it was
@@ -365,7 +365,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.S6Xu((int)K6kv.eTab.TbTemp);
+				this.S6Xu((int)MainWindow.eTab.TbTemp);
 			}
 			catch (Exception ex)
 			{
@@ -377,7 +377,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.I6XJ((int)K6kv.eTab.TbTemp);
+				this.I6XJ((int)MainWindow.eTab.TbTemp);
 			}
 			catch (Exception ex)
 			{
@@ -396,7 +396,7 @@ namespace i6kl
 				}
 				cqVA.pqVB.jqta++;
 				this.N6su(false, false);
-				this.W6X3((int)K6kv.eTab.TbTemp);
+				this.W6X3((int)MainWindow.eTab.TbTemp);
 				// Stop is always shown when a temp scan starts. Rescan is shown only when Iqts is
 				// set, and it stays disabled until the scan ends.
 				this.R67u.TempStopScanBtn.Visibility = Visibility.Visible;
@@ -415,7 +415,7 @@ namespace i6kl
 				this.TbTempFiles.Content = this.R67u;
 				// The action is set before g6Hp() and B6b6 start the scan, so any code that checks
 				// T6j9 sees TempScan.
-				K6kv.T6j9 = K6kv.APCAction.TempScan;
+				MainWindow.T6j9 = MainWindow.APCAction.TempScan;
 				this.R67u.g6Hp();
 				this.B6b6(true, false);
 			}
@@ -454,13 +454,13 @@ namespace i6kl
 		{
 			try
 			{
-				this.q671 = K6kv.eScannerCategory.Malware;
+				this.q671 = MainWindow.eScannerCategory.Malware;
 				this.P6GN();
-				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnMalwareViewDetails.ToString(), K6kv.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
+				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnMalwareViewDetails.ToString(), MainWindow.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
 				W6XH(new Action(this.M6p8));
 				h6CL.s6bH();
 				// n6XT(false) is called only when q6CQ is false.
-				bool notLoaded = !K6kv.q6CQ;
+				bool notLoaded = !MainWindow.q6CQ;
 				if (notLoaded)
 				{
 					this.n6XT(false);
@@ -713,24 +713,24 @@ namespace i6kl
 				bool isAttentionNag = nagName == "notifierattentionnag";
 				if (isAttentionNag)
 				{
-					K6kv.H62x = "notifierattentionnag";
-					campaign = K6kv.H62x;
+					MainWindow.H62x = "notifierattentionnag";
+					campaign = MainWindow.H62x;
 				}
 				else
 				{
 					bool isIssuesFoundNag = nagName == "notifiertrayissuesfoundnag";
 					if (isIssuesFoundNag)
 					{
-						K6kv.H62x = "notifiertrayissuesfoundnag";
-						campaign = K6kv.H62x;
+						MainWindow.H62x = "notifiertrayissuesfoundnag";
+						campaign = MainWindow.H62x;
 					}
 					else
 					{
 						bool isDiscountNag = nagName == "notifiertraynagdisc50";
 						if (isDiscountNag)
 						{
-							K6kv.H62x = "notifiertraynagdisc50";
-							campaign = K6kv.H62x;
+							MainWindow.H62x = "notifiertraynagdisc50";
+							campaign = MainWindow.H62x;
 						}
 					}
 				}

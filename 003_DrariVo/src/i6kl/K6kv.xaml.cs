@@ -34,7 +34,7 @@ using eSetupType = wbp.NbF.eSetupType;
 
 namespace i6kl
 {
-  public partial class K6kv : Window
+  public partial class MainWindow : Window
   {
     /// <summary>
     /// Closes the About page. It recolours the header depending on which tab is selected, shows the
@@ -160,24 +160,24 @@ namespace i6kl
 
     private void G6s7(object sender, RoutedEventArgs e)
     {
-      this.a6sC(K6kv.BtnFixAllItemPos.Bottom);
+      this.a6sC(MainWindow.BtnFixAllItemPos.Bottom);
     }
 
     private void H6s2(object sender, RoutedEventArgs e)
     {
-      this.a6sC(K6kv.BtnFixAllItemPos.Top);
+      this.a6sC(MainWindow.BtnFixAllItemPos.Top);
     }
 
     /// <summary>
     /// c6Xy() runs before the click is logged, and StartCleanPc() runs after it. Any position other than
     /// Bottom is logged as the top button.
     /// </summary>
-    private void a6sC(K6kv.BtnFixAllItemPos position)
+    private void a6sC(MainWindow.BtnFixAllItemPos position)
     {
       try
       {
         this.c6Xy();
-        bool flag = position != K6kv.BtnFixAllItemPos.Bottom;
+        bool flag = position != MainWindow.BtnFixAllItemPos.Bottom;
         eUTM_BTN_TYPE eUTM_BTN_TYPE = flag ? eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabTop : eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabBottom;
         this.b6Bl(eUTM_BTN_TYPE.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
         this.StartCleanPc();
@@ -448,7 +448,7 @@ namespace i6kl
             this.p5YI(false);
             // r6sR(true) runs when no process named "antimalwareengine" is running, or when no
             // malware scan has started (E62i). Otherwise r6sR(false, false) runs.
-            bool flag4 = Process.GetProcessesByName("antimalwareengine").Length == 0 || K6kv.E62i == wbp.NbF.eASPScan.None;
+            bool flag4 = Process.GetProcessesByName("antimalwareengine").Length == 0 || MainWindow.E62i == wbp.NbF.eASPScan.None;
             bool flag5 = flag4;
             if (flag5)
             {
@@ -477,14 +477,14 @@ namespace i6kl
       try
       {
 
-        this.q671 = K6kv.eScannerCategory.Junk;
+        this.q671 = MainWindow.eScannerCategory.Junk;
         this.b6Bl(eUTM_BTN_TYPE.btnJunkPrivacyViewDetails.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
         bool flag2 = this.h67J == null | flag;
         if (flag2)
         {
           this.h67J = new V6He.R6Hx();
         }
-        bool flag3 = K6kv.G6CI.Count > 0;
+        bool flag3 = MainWindow.G6CI.Count > 0;
         if (flag3)
         {
           // The junk count is taken from G6CI here, so it matches the list bound below. When G6CI

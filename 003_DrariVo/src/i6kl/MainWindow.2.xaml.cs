@@ -25,7 +25,7 @@ namespace i6kl
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class K6kv : Window
+    public partial class MainWindow : Window
     {
         /// <summary>
         /// Fills the startup tab summary. The startup scan runs only when X62q.s6gO() is true;
@@ -834,7 +834,7 @@ namespace i6kl
                         {
                             pee.pex.eUTM_BTN_TYPE mytype = pee.pex.eUTM_BTN_TYPE.btnNoMsgBoxSureToClean;
                             string btn = mytype.ToString();
-                            AppActions ms = K6kv.AppActions.BTN_Click;
+                            AppActions ms = MainWindow.AppActions.BTN_Click;
                             string msgButton = ms.ToString();
                             b6Bl(btn, msgButton, true, false, "", "", "", "", "");
                             D6Xz(this);

@@ -14,7 +14,7 @@ namespace i6kl
     /// <summary>
     /// MainWindow.xaml 的交互逻辑
     /// </summary>
-    public partial class K6kv
+    public partial class MainWindow
     {
         void b6XM(object sender, RunWorkerCompletedEventArgs e)
         {

@@ -13,7 +13,7 @@ namespace i6kl
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class K6kv : Window
+    public partial class MainWindow : Window
     {
         private const int WM_ACTIVATEAPP = 0x1C;
         private const int WM_MOUSEACTIVATE = 0x21;

@@ -20,7 +20,7 @@ namespace i6kl
     /// <summary>
     ///     Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class K6kv : Window
+    public partial class MainWindow : Window
     {
         private void checkIfAnyDriveIsAdded()
         {
@@ -580,7 +580,7 @@ namespace i6kl
             try
             {
                 if (b67e == null)
-                    b67e = new F6JV.t6Jd();
+                    b67e = new F6JV.ucDriverUpdater();
                 T6j9 = APCAction.DUScan;
 
                 g67l = ScanTypeArea.DriverUpdater;

@@ -20,7 +20,7 @@ using System.Windows.Media;
 
 namespace i6kl
 {
-    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
         public void T6AR(string tabName, bool refresh = false, bool showDetails = true)
         {
@@ -263,7 +263,7 @@ namespace i6kl
 
                     case "TbDriverUpdater":
                         q671 = eScannerCategory.DU;
-                        if (b67e == null) b67e = new F6JV.t6Jd();
+                        if (b67e == null) b67e = new F6JV.ucDriverUpdater();
                         TbDriverUpdater.Content = b67e;
                         APCTabControl.SelectedIndex = 3;
                         break;

@@ -15,7 +15,7 @@ using xGX;
 
 namespace i6kl
 {
-    public partial class K6kv : System.Windows.Window
+    public partial class MainWindow : System.Windows.Window
     {
         public void s6bN()
         {
@@ -289,7 +289,7 @@ namespace i6kl
                 // Splitting on '.' drops the fractional seconds; for example, "00:01:05.4321" is
                 // logged as "00:01:05".
                 U62d.wV9("Temp Scan: Done", string.Format("Total Time Taken : {0}", string.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0])));
-                d6wI(true, K6kv.eFixAllModule.Temp);
+                d6wI(true, MainWindow.eFixAllModule.Temp);
                 g6C5 = false;
                 // Building the results runs on a second worker, after the scan worker has
                 // finished. This way zGk.HT4 is complete before TempResult reads it.

@@ -5,7 +5,7 @@ using System.Windows.Media.Imaging;
 
 namespace i6kl
 {
-    public partial class K6kv : Window
+    public partial class MainWindow : Window
     {
         /// <summary>
         /// Adjusts the unregistered scan-item views q672 and t67C for non-English interface

@@ -14,11 +14,10 @@ using Microsoft.Win32;
 using pee;
 using Shell32;
 using static wbp.NbF;
-using MainWindow = i6kl.K6kv;
 
 namespace i6kl
 {
-	public partial class K6kv : Window, IComponentConnector, IStyleConnector
+	public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	{
 		public bool ResetRecycleBinByProcess(string FolderName)
 		{
@@ -712,7 +711,7 @@ namespace i6kl
 			((Style)target).Setters.Add(eventSetter);
 		}
 
-		static K6kv()
+		static MainWindow()
 		{
 			MainWindow.t67y = new Ghf.zhy();
 			MainWindow.fForceExit = false;

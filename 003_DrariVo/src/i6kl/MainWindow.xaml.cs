@@ -35,7 +35,7 @@ namespace i6kl
     /// <summary>
     /// MainWindow.xaml
     /// </summary>
-    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
         private void d6kQ()
         {
@@ -899,7 +899,7 @@ namespace i6kl
                 bool flag4 = b67e == null;
                 if (flag4)
                 {
-                    b67e = new F6JV.t6Jd();
+                    b67e = new F6JV.ucDriverUpdater();
                 }
                 bool flag5 = !b67e.f6uY;
                 if (flag5)

@@ -30,7 +30,7 @@ using DrariVo;
 
 namespace i6kl;
 
-public partial class K6kv : Window, IComponentConnector, IStyleConnector
+public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 {
 	/// <summary>
 	/// Rebuilds the shared result list G6CI and the category rows from a fresh scan-result read.
@@ -158,7 +158,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 						{
 							try
 							{
-								K6kv.YqhF resultItem = new K6kv.YqhF();
+								MainWindow.YqhF resultItem = new MainWindow.YqhF();
 								string detectedItem = (resultItem.DetectedItem = string.Empty);
 								resultItem.DateModified = file.KqgE().ToString();
 								resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(categoryRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
@@ -250,7 +250,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 							{
 								if (file != null)
 								{
-									K6kv.YqhF resultItem = new K6kv.YqhF();
+									MainWindow.YqhF resultItem = new MainWindow.YqhF();
 									string detectedItem = (resultItem.DetectedItem = string.Empty);
 									resultItem.DateModified = file.KqgE().ToString();
 									resultItem.ScanArea = file.Name.ToString();
@@ -284,7 +284,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 						{
 							if (file != null)
 							{
-								K6kv.YqhF resultItem = new K6kv.YqhF();
+								MainWindow.YqhF resultItem = new MainWindow.YqhF();
 								string detectedItem = (resultItem.DetectedItem = string.Empty);
 								resultItem.DateModified = file.KqgE().ToString();
 								resultItem.ScanArea = file.Name.ToString();
@@ -504,7 +504,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			H6T8(cqVA.pqVB.LqWw);
 			s6bH();
 			T6AY(cqVA.pqVB.LqWw);
-			S6G3(K6kv.eManualFixModule.Temp);
+			S6G3(MainWindow.eManualFixModule.Temp);
 		}
 		catch (Exception ex)
 		{
@@ -582,7 +582,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			R67u.TempRescanBtn.Visibility = Visibility.Collapsed;
 			TbTempFiles.Content = R67u;
 			R67u.g6Hp();
-			Q6w1(true, K6kv.eFixAllModule.Temp);
+			Q6w1(true, MainWindow.eFixAllModule.Temp);
 			BackgroundWorker cleanWorker = new BackgroundWorker();
 			cleanWorker.WorkerReportsProgress = true;
 			cleanWorker.DoWork += oBgCleanTemp_CatWise_DoWork;
@@ -639,13 +639,13 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			V6Xw(false);
 			W6AI(cqVA.pqVB.nqWd);
 			P6sP(true);
-			S6G3(K6kv.eManualFixModule.Junk);
+			S6G3(MainWindow.eManualFixModule.Junk);
 			if (h67J != null)
 			{
 				h67J.D6Ha();
 				h67J.itemJunkCategory.ItemsSource = null;
 			}
-			d6wI(true, K6kv.eFixAllModule.Junk);
+			d6wI(true, MainWindow.eFixAllModule.Junk);
 			c6TL();
 		}
 		catch (Exception ex)
@@ -701,7 +701,7 @@ public partial class K6kv : Window, IComponentConnector, IStyleConnector
 			V6Xw(false);
 			W6AI(cqVA.pqVB.nqWd);
 			P6sP(true);
-			S6G3(K6kv.eManualFixModule.Junk);
+			S6G3(MainWindow.eManualFixModule.Junk);
 		}
 		catch (Exception ex)
 		{

@@ -8,7 +8,7 @@ namespace i6kl
 {
     /// <summary>
     /// The events notifier: a small borderless window above the others that names the event
-    /// (K6kv.showEventsNotifierNag places it), lifted Offsety pixels off its place and closed
+    /// (MainWindow.showEventsNotifierNag places it), lifted Offsety pixels off its place and closed
     /// after showNagTimer seconds.
     /// </summary>
     public class NagWindow : Window
@@ -17,7 +17,7 @@ namespace i6kl
 
         public double Offsety { get; set; }
 
-        /// <summary>The event shown, a K6kv.eTrayNagEvents.</summary>
+        /// <summary>The event shown, a MainWindow.eTrayNagEvents.</summary>
         public Enum NagEvent { get; private set; }
 
         public NagWindow(Enum nagEvent, string eventName)

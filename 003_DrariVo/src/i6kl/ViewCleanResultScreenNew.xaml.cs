@@ -12,7 +12,7 @@ using System.Windows.Media;
 
 namespace i6kl
 {
-    public partial class K6kv : Window, IComponentConnector, IStyleConnector
+    public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
         /// <summary>
         /// Runs on a BackgroundWorker thread. e.Argument is a bool that is true when the cleanup

@@ -1,6 +1,6 @@
 namespace i6kl
 {
-    public partial class K6kv
+    public partial class MainWindow
     {
         /// <summary>
         /// One installed program of the software-change watch: found in the uninstall entries of

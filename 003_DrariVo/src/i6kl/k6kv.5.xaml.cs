@@ -12,7 +12,7 @@ using System.Windows.Media.Imaging;
 
 namespace i6kl
 {
-    public partial class K6kv : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         void OtherLangChanges_50PerDiscountNag()
         {
@@ -120,7 +120,7 @@ namespace i6kl
 
                     OtherLangChanges_UpgradeNow_25Per_Nag();
 
-                    b6Bl(K6kv.Nags.NagUpgradeNow.ToString(), K6kv.AppActions.Show.ToString(), true, true, "", "", "", "", "1");
+                    b6Bl(MainWindow.Nags.NagUpgradeNow.ToString(), MainWindow.AppActions.Show.ToString(), true, true, "", "", "", "", "1");
 
                     k62C.Owner = this;
                     r6XI(this);
@@ -154,7 +154,7 @@ namespace i6kl
             {
                 k62C.Close();
                 k62C = null;
-                b6Bl(K6kv.Nags.NagUpgradeNow.ToString(), K6kv.AppActions.BTN_EnterLicenseKey.ToString(), true, true, "", "", "", "", "");
+                b6Bl(MainWindow.Nags.NagUpgradeNow.ToString(), MainWindow.AppActions.BTN_EnterLicenseKey.ToString(), true, true, "", "", "", "", "");
                 V6B7(false);
             }
             catch (Exception ee)
@@ -169,7 +169,7 @@ namespace i6kl
             {
                 k62C.Close();
                 k62C = null;
-                b6Bl(K6kv.Nags.NagUpgradeNow.ToString(), K6kv.AppActions.BTN_UpgradeNow.ToString(), true, true, "", "", "", "", "");
+                b6Bl(MainWindow.Nags.NagUpgradeNow.ToString(), MainWindow.AppActions.BTN_UpgradeNow.ToString(), true, true, "", "", "", "", "");
                 R6sm(null, null, false);
                 V6B7(false);
             }
@@ -185,9 +185,9 @@ namespace i6kl
             {
                 k62C.Close();
                 k62C = null;
-                b6Bl(K6kv.Nags.NagUpgradeNow.ToString(), K6kv.AppActions.BTN_FixNowItems.ToString(), true, true, "", "", "", "", "");
+                b6Bl(MainWindow.Nags.NagUpgradeNow.ToString(), MainWindow.AppActions.BTN_FixNowItems.ToString(), true, true, "", "", "", "", "");
                 D6Xz(this);
-                Y6Cz = K6kv.SCAction.Clean;
+                Y6Cz = MainWindow.SCAction.Clean;
                 InitializeCleanControls();
                 CleanAll();
             }
@@ -203,7 +203,7 @@ namespace i6kl
             {
                 k62C.Close();
                 k62C = null;
-                b6Bl(K6kv.Nags.NagUpgradeNow.ToString(), K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+                b6Bl(MainWindow.Nags.NagUpgradeNow.ToString(), MainWindow.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
             }
             catch (Exception ee)
             {
@@ -510,7 +510,7 @@ namespace i6kl
                     {
                         message = B6j2 + " " + vqdk.IqdW.LoadString("IDS_CATEGORY_RCP_ITEM");
                     }
-                    showTrayNagAlert(K6kv.eTrayNagEvents.RecycleBinAlert, message, true);
+                    showTrayNagAlert(MainWindow.eTrayNagEvents.RecycleBinAlert, message, true);
                     O6j7 = B6j2;
                 }
                 else
@@ -524,10 +524,10 @@ namespace i6kl
             }
         }
 
-        public K6kv.aqyW j6AD()
+        public MainWindow.aqyW j6AD()
         {
             System.Diagnostics.EventLog eventLog = null;
-            K6kv.aqyW appNameAndDate = new K6kv.aqyW();
+            MainWindow.aqyW appNameAndDate = new MainWindow.aqyW();
 
             try
             {
@@ -588,7 +588,7 @@ namespace i6kl
                 {
                     if (DateTime.Compare(Y6jC.Dqyw(), P6jj.Dqyw()) != 0 || (Y6jC.Qqyk() != P6jj.Qqyk()))
                     {
-                        showTrayNagAlert(K6kv.eTrayNagEvents.CrashProgramAlert, P6jj.Qqyk(), true);
+                        showTrayNagAlert(MainWindow.eTrayNagEvents.CrashProgramAlert, P6jj.Qqyk(), true);
                         Y6jC = P6jj;
                     }
                 }

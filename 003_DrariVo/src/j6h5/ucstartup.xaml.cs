@@ -323,7 +323,7 @@ namespace j6h5
                 // J6XA(true) and J6XA(false) bracket the load. An exception between them reaches
                 // the catch without the false call or x6hM, which leaves the busy state and the
                 // overlay on.
-                i6kl.K6kv.h6CL.J6XA(true);
+                i6kl.MainWindow.h6CL.J6XA(true);
                 N6hE();
                 ArrayList startupItemList = new ArrayList();
                 ArrayList startupItemListForEvents = null;
@@ -388,7 +388,7 @@ namespace j6h5
                 cqVA.pqVB.fqtt = startupItemListForEvents.Count;
                 W6hH(delegate
                 {
-                    i6kl.K6kv.h6CL.TbStartup.Tag = cqVA.pqVB.fqtt;
+                    i6kl.MainWindow.h6CL.TbStartup.Tag = cqVA.pqVB.fqtt;
                     // The search box filters this grid. The action column gets a minimum width of
                     // 179, matching the header column, once there are more than 10 rows.
                     txtSearch.TargetControl = StartupListView;
@@ -398,14 +398,14 @@ namespace j6h5
                     }
                 });
                 y6hv();
-                i6kl.K6kv.h6CL.J6XA(false);
+                i6kl.MainWindow.h6CL.J6XA(false);
                 W6hH(delegate
                 {
                     // The startup tab is handed to e6Gw only after a full (non-manual) load that
                     // found items, when Iqts is false and tab index 11 is selected.
-                    if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.K6kv.h6CL.APCTabControl.SelectedIndex == 11)
+                    if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.MainWindow.h6CL.APCTabControl.SelectedIndex == 11)
                     {
-                        i6kl.K6kv.h6CL.e6Gw(i6kl.K6kv.eTab.TbStartup);
+                        i6kl.MainWindow.h6CL.e6Gw(i6kl.MainWindow.eTab.TbStartup);
                     }
                 });
 
@@ -429,7 +429,7 @@ namespace j6h5
         {
             try
             {
-                i6kl.K6kv.W6XH(delegate
+                i6kl.MainWindow.W6XH(delegate
                 {
                     if (cqVA.pqVB.fqtt == 0)
                     {
@@ -844,7 +844,7 @@ namespace j6h5
 
             try
             {
-                i6kl.K6kv.h6CL.c6Xy();
+                i6kl.MainWindow.h6CL.c6Xy();
                 this.txtNoItemfound.Visibility = Visibility.Collapsed;
                 this.StartupListView.ItemsSource = null;
 
@@ -906,7 +906,7 @@ namespace j6h5
                 {
                     confMsg = string.Format(IqdW.LoadString("IDS_STARTUP_SURE_TO_DELETE_MICROSOFT"), selectedStartupName);
                 }
-                if (i6kl.K6kv.h6CL.Y6GT(confMsg))
+                if (i6kl.MainWindow.h6CL.Y6GT(confMsg))
                 {
                     // B6vq does nothing when selectedStartupItem is null, but the confirmation and
                     // the follow-up calls below still run.
@@ -918,7 +918,7 @@ namespace j6h5
                     {
                         gk2.nwz.Cmg(false, false);
                     }
-                    i6kl.K6kv.h6CL.S6G3(i6kl.K6kv.eManualFixModule.StartupManager);
+                    i6kl.MainWindow.h6CL.S6G3(i6kl.MainWindow.eManualFixModule.StartupManager);
                 }
                 else
                 {
@@ -1029,7 +1029,7 @@ namespace j6h5
             {
                 if (e.LeftButton == MouseButtonState.Pressed || e.RightButton == MouseButtonState.Pressed)
                 {
-                    i6kl.K6kv.h6CL.c6Xy();
+                    i6kl.MainWindow.h6CL.c6Xy();
                 }
             }
             catch (Exception ex)
@@ -1053,15 +1053,15 @@ namespace j6h5
                 // early from here.
                 if (StartupListView.Items.Count == 0 | bRefreshScan)
                 {
-                    i6kl.K6kv.T6j9 = i6kl.K6kv.APCAction.StartupManagerScan;
+                    i6kl.MainWindow.T6j9 = i6kl.MainWindow.APCAction.StartupManagerScan;
                     BackgroundWorker bwStartupLauncherProcesses = new BackgroundWorker();
                     // Removing the handlers before adding them keeps each one attached only once.
                     // The worker is created just above, so there is nothing to remove here, and
                     // the pair has no effect.
-                    bwStartupLauncherProcesses.DoWork -= i6kl.K6kv.h6CL.o6AM;
-                    bwStartupLauncherProcesses.RunWorkerCompleted -= i6kl.K6kv.h6CL.F6AE;
-                    bwStartupLauncherProcesses.DoWork += i6kl.K6kv.h6CL.o6AM;
-                    bwStartupLauncherProcesses.RunWorkerCompleted += i6kl.K6kv.h6CL.F6AE;
+                    bwStartupLauncherProcesses.DoWork -= i6kl.MainWindow.h6CL.o6AM;
+                    bwStartupLauncherProcesses.RunWorkerCompleted -= i6kl.MainWindow.h6CL.F6AE;
+                    bwStartupLauncherProcesses.DoWork += i6kl.MainWindow.h6CL.o6AM;
+                    bwStartupLauncherProcesses.RunWorkerCompleted += i6kl.MainWindow.h6CL.F6AE;
                     // o6vX is set before the worker starts and is never cleared in this class, so
                     // a second call cannot start a second worker while this one is flagged.
                     o6vX = true;
@@ -1150,11 +1150,11 @@ namespace j6h5
         {
             if (cqVA.pqVB.aqDU)
             {
-                i6kl.K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+                i6kl.MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
             }
             else
             {
-                i6kl.K6kv.h6CL.T6AR("TbSystemStatus", false, true);
+                i6kl.MainWindow.h6CL.T6AR("TbSystemStatus", false, true);
             }
         }
 

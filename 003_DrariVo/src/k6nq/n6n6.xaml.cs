@@ -36,7 +36,7 @@ namespace k6nq
         public n6n6(System.Windows.Window a)
         {
             fileScanner = new DrariVo.Scanning.LargeFileScanner();
-            fileScanner.FolderWalked = path => K6kv.h6CL.setLargeFilesProgress(path);
+            fileScanner.FolderWalked = path => MainWindow.h6CL.setLargeFilesProgress(path);
             logger = new JdY.RdI();
             selectedPath = string.Empty;
             selectedSizeIndex = 0;
@@ -252,7 +252,7 @@ namespace k6nq
                 {
                     LargeFiles = new System.Collections.ObjectModel.ObservableCollection<EY.aI>();
                 }
-                K6kv.T6j9 = K6kv.APCAction.LargeFilesScan;
+                MainWindow.T6j9 = MainWindow.APCAction.LargeFilesScan;
                 cqVA.pqVB.Iqts = false;
                 J6xt.v6xD.ScanStatus.IsLargeFilesScanning = true;
                 cqVA.pqVB.BqtI = 0;
@@ -261,10 +261,10 @@ namespace k6nq
                 // show the empty-result view.
                 J6xt.v6xD.ScanStatus.Status = 1;
                 this.EnableDisableScanStopButtons(false);
-                if (K6kv.h6CL.q67E != null)
+                if (MainWindow.h6CL.q67E != null)
                 {
-                    K6kv.h6CL.q67E.ShowScanningHeader(true, 1);
-                    K6kv.h6CL.q67E.stpnlTbLargeFiles.Visibility = System.Windows.Visibility.Hidden;
+                    MainWindow.h6CL.q67E.ShowScanningHeader(true, 1);
+                    MainWindow.h6CL.q67E.stpnlTbLargeFiles.Visibility = System.Windows.Visibility.Hidden;
                 }
                 // A new worker is created for every scan and handlers are attached only to it, so
                 // a finished worker's events are never subscribed twice.
@@ -310,14 +310,14 @@ namespace k6nq
                         // Unlike ScanBtn_Click, this dereferences SpaceManager without a null
                         // check; if it is null, the catch below logs the exception and the
                         // remaining updates are skipped.
-                        K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                        if ((K6kv.h6CL.q67E.TCSpaceManager.SelectedIndex == 1))
+                        MainWindow.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                        if ((MainWindow.h6CL.q67E.TCSpaceManager.SelectedIndex == 1))
                         {
-                            K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
+                            MainWindow.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
                         }
 
-                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = true;
-                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
+                        MainWindow.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = true;
+                        MainWindow.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
                     }
                     else
                     {
@@ -327,11 +327,11 @@ namespace k6nq
                         this.btnCleanNow.Visibility = System.Windows.Visibility.Visible;
                         this.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
                         this.scanNoItemfound.Visibility = System.Windows.Visibility.Hidden;
-                        K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = true;
-                        K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                        if ((K6kv.h6CL.q67E.TCSpaceManager.SelectedIndex == 1))
+                        MainWindow.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = true;
+                        MainWindow.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                        if ((MainWindow.h6CL.q67E.TCSpaceManager.SelectedIndex == 1))
                         {
-                            K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
+                            MainWindow.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Visible;
                         }
                     }
                 }
@@ -343,8 +343,8 @@ namespace k6nq
                     this.txtScanningPath.Visibility = System.Windows.Visibility.Visible;
                     this.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
                     this.scanNoItemfound.Visibility = System.Windows.Visibility.Visible;
-                    K6kv.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
-                    K6kv.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
+                    MainWindow.h6CL.q67E.ScanBtnLarge.Visibility = System.Windows.Visibility.Hidden;
+                    MainWindow.h6CL.q67E.btnCleanNowUpperLarge.Visibility = System.Windows.Visibility.Hidden;
                 }
             }
             catch (System.Exception ex)
@@ -388,11 +388,11 @@ namespace k6nq
             {
                 J6xt.v6xD.ScanStatus.IsLargeFilesScanning = false;
                 cqVA.pqVB.Iqts = false;
-                K6kv.T6j9 = K6kv.APCAction.LargeFilesScanCompleted;
+                MainWindow.T6j9 = MainWindow.APCAction.LargeFilesScanCompleted;
                 // UI layout changes are marshalled to the UI thread; the menus are re-enabled
                 // after that call is queued.
-                K6kv.W6XH(new System.Action(this.OnScanCompleted));
-                K6kv.h6CL.r6sj(true);
+                MainWindow.W6XH(new System.Action(this.OnScanCompleted));
+                MainWindow.h6CL.r6sj(true);
             }
             catch (System.Exception d)
             {
@@ -401,7 +401,7 @@ namespace k6nq
         }
         private void StartLoadingAnimation()
         {
-            K6kv.W6XH(new System.Action(this.StartStopWaittab_General));
+            MainWindow.W6XH(new System.Action(this.StartStopWaittab_General));
         }
         private void LoadSizeInComboBox()
         {
@@ -470,7 +470,7 @@ namespace k6nq
                 // The path and size are read from UI controls, so they must be captured on the UI
                 // thread before the worker uses them. If InvokeOnUI does not run synchronously,
                 // scanPath and minSize are still empty when the next lines read them.
-                K6kv.W6XH(new System.Action(() =>
+                MainWindow.W6XH(new System.Action(() =>
                 {
                     this.lstLargeFiles.ItemsSource = null;
                     this.EnableDisableControls(false, true);
@@ -481,7 +481,7 @@ namespace k6nq
                     scanPath = this.PathTxtBox.Text;
                     minSize = this.GetSelectedSizeInMb();
                 }));
-                K6kv.h6CL.r6sj(false);
+                MainWindow.h6CL.r6sj(false);
                 System.IO.DirectoryInfo c = new System.IO.DirectoryInfo(scanPath);
                 // minSize is empty when no size entry is selected or its text does not parse;
                 // Convert.ToInt64 then throws and the outer catch ends the scan without resetting
@@ -517,7 +517,7 @@ namespace k6nq
                             // Each item is added through InvokeOnUI because LargeFiles feeds the
                             // ListView, and an ObservableCollection bound to WPF must be changed
                             // on the UI thread.
-                            K6kv.W6XH(new System.Action(() => LargeFiles.Add(item)));
+                            MainWindow.W6XH(new System.Action(() => LargeFiles.Add(item)));
                         }
                         catch (System.Exception ex)
                         {
@@ -525,7 +525,7 @@ namespace k6nq
                         }
                     }
 
-                    K6kv.W6XH(new System.Action(() =>
+                    MainWindow.W6XH(new System.Action(() =>
                     {
                         this.lstLargeFiles.ItemsSource = LargeFiles;
                         // The count is taken from files.Count, not LargeFiles.Count, so it
@@ -541,10 +541,10 @@ namespace k6nq
                     // Only the count is reset on an empty result. LargeFilesSize keeps the 0 set
                     // when the scan started.
                     cqVA.pqVB.BqtI = 0;
-                    K6kv.W6XH(new System.Action(this.ShowEmptyResult));
+                    MainWindow.W6XH(new System.Action(this.ShowEmptyResult));
                 }
 
-                K6kv.h6CL.q67E.RefreshLargeFiles();
+                MainWindow.h6CL.q67E.RefreshLargeFiles();
                 this.UpdateFooter(true);
                 // The loading image is only ever hidden here; no path in this control calls
                 // StartLoadingAnimation.
@@ -564,7 +564,7 @@ namespace k6nq
         {
             try
             {
-                K6kv.W6XH(new System.Action(UpdateFooterText));
+                MainWindow.W6XH(new System.Action(UpdateFooterText));
                 void UpdateFooterText()
                 {
                     try
@@ -688,7 +688,7 @@ namespace k6nq
             try
             {
                 btnCleanNow.IsEnabled = a;
-                K6kv.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = a;
+                MainWindow.h6CL.q67E.btnCleanNowUpperLarge.IsEnabled = a;
                 if ((c == false))
                 {
                     a = true;
@@ -705,7 +705,7 @@ namespace k6nq
         }
         private void StopLoadingAnimation()
         {
-            K6kv.W6XH(new System.Action(StartStopWaittab_General_Stop));
+            MainWindow.W6XH(new System.Action(StartStopWaittab_General_Stop));
         }
         public void x6nK(object a, System.Windows.RoutedEventArgs c)
         {
@@ -752,11 +752,11 @@ namespace k6nq
                 J6xt.v6xD.ScanStatus.CleanedCount = 0L;
                 // Unregistered users see the register prompt, which is given the number of listed
                 // items instead of any deletion.
-                if (K6kv.D6XU())
+                if (MainWindow.D6XU())
                 {
                     if (LargeFiles.Count > 0)
                     {
-                        if (K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
+                        if (MainWindow.h6CL.M6GB(MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
                             foreach (EY.aI item in LargeFiles)
                             {
@@ -774,17 +774,17 @@ namespace k6nq
 
                             LargeFiles.Clear();
                             cqVA.pqVB.BqtI = LargeFiles.Count;
-                            K6kv.h6CL.q67E.ShowSuccessScreenAfterCleaning();
+                            MainWindow.h6CL.q67E.ShowSuccessScreenAfterCleaning();
                         }
                     }
                     else
                     {
-                        K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("STR_MSG_SelectItem"));
+                        MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("STR_MSG_SelectItem"));
                     }
                 }
                 else
                 {
-                    K6kv.h6CL.G6Bo(lstLargeFiles.Items.Count, "");
+                    MainWindow.h6CL.G6Bo(lstLargeFiles.Items.Count, "");
                 }
             }
             catch (System.Exception ex)
@@ -842,12 +842,12 @@ namespace k6nq
             {
                 DrariVo.Forms.LargeFilesScanningDialog optionsWindow = new DrariVo.Forms.LargeFilesScanningDialog(PathTxtBox.Text, SizeTxtBox.SelectedIndex);
                 optionsWindow.Activate();
-                optionsWindow.Owner = K6kv.h6CL;
+                optionsWindow.Owner = MainWindow.h6CL;
                 optionsWindow.Topmost = true;
                 optionsWindow.Topmost = false;
-                K6kv.h6CL.j6XY(K6kv.h6CL);
+                MainWindow.h6CL.j6XY(MainWindow.h6CL);
                 optionsWindow.ShowDialog();
-                K6kv.h6CL.o6s9(K6kv.h6CL);
+                MainWindow.h6CL.o6s9(MainWindow.h6CL);
             }
             catch (System.Exception ex)
             {
@@ -860,11 +860,11 @@ namespace k6nq
             {
                 if (cqVA.pqVB.aqDU)
                 {
-                    K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+                    MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
                 }
                 else
                 {
-                    K6kv.h6CL.T6AR("TbSystemStatus", false, true);
+                    MainWindow.h6CL.T6AR("TbSystemStatus", false, true);
                 }
             }
             catch (System.Exception ex)
@@ -880,7 +880,7 @@ namespace k6nq
         {
             try
             {
-                if (K6kv.h6CL.M6GB(K6kv.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
+                if (MainWindow.h6CL.M6GB(MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_PERMANENT_ITEM")))
                 {
                     string filePath = ((System.Windows.FrameworkElement)a).Tag.ToString();
                     if (System.IO.File.Exists(filePath))
@@ -890,9 +890,9 @@ namespace k6nq
                         // binding, so normally exactly one matches.
                         LargeFiles.Remove(System.Linq.Enumerable.First(System.Linq.Enumerable.Where(LargeFiles, (EY.aI m) => m.FullFilePath == filePath)));
                         cqVA.pqVB.BqtI = LargeFiles.Count;
-                        K6kv.h6CL.q67E.RefreshLargeFiles();
-                        K6kv.h6CL.r6sj(true);
-                        K6kv.h6CL.S6G3(K6kv.eManualFixModule.LargeFiles);
+                        MainWindow.h6CL.q67E.RefreshLargeFiles();
+                        MainWindow.h6CL.r6sj(true);
+                        MainWindow.h6CL.S6G3(MainWindow.eManualFixModule.LargeFiles);
                     }
                 }
             }
@@ -916,7 +916,7 @@ namespace k6nq
         {
             try
             {
-                K6kv.h6CL.dg_MouseRightButtonUp(a, c);
+                MainWindow.h6CL.dg_MouseRightButtonUp(a, c);
             }
             catch (System.Exception d)
             {
@@ -1001,9 +1001,9 @@ namespace k6nq
         private void OnScanCompleted()
         {
             EnableDisableScanStopButtons(true);
-            if (K6kv.h6CL.q67E != null)
+            if (MainWindow.h6CL.q67E != null)
             {
-                K6kv.h6CL.q67E.ShowScanningHeader(false, 1);
+                MainWindow.h6CL.q67E.ShowScanningHeader(false, 1);
             }
         }
         private void StartStopWaittab_General()

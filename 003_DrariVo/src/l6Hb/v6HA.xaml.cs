@@ -55,7 +55,7 @@ namespace l6Hb
                 BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
                 // txtTempEntries is public in the XAML, so code outside this control can overwrite
                 // the footer text set here.
-                txtTempEntries.Text = K6kv.h6CL.o6sx(false);
+                txtTempEntries.Text = MainWindow.h6CL.o6sx(false);
                 txtFileName.Text = vqdk.IqdW.LoadString("IDS_STR_HEADER_CATEGORIES");
                 txtDateModified.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
                 txtSize.Text = vqdk.IqdW.LoadString("IDS_UNINSTALL_COL_SIZE");
@@ -75,24 +75,24 @@ namespace l6Hb
                 // Each handler is removed before it is added, so running this method again leaves
                 // only one subscription per button. Without the removal, a second call would make
                 // one click run the handler twice.
-                TempRescanBtn.Click -= K6kv.h6CL.I6sh;
-                TempRescanBtn.Click += K6kv.h6CL.I6sh;
+                TempRescanBtn.Click -= MainWindow.h6CL.I6sh;
+                TempRescanBtn.Click += MainWindow.h6CL.I6sh;
 
                 // Start scan and rescan share one handler.
-                btnTempStartScan.Click -= K6kv.h6CL.I6sh;
-                btnTempStartScan.Click += K6kv.h6CL.I6sh;
+                btnTempStartScan.Click -= MainWindow.h6CL.I6sh;
+                btnTempStartScan.Click += MainWindow.h6CL.I6sh;
 
-                btnCleanNowUpper.Click -= K6kv.h6CL.j6sl;
-                btnCleanNowUpper.Click += K6kv.h6CL.j6sl;
+                btnCleanNowUpper.Click -= MainWindow.h6CL.j6sl;
+                btnCleanNowUpper.Click += MainWindow.h6CL.j6sl;
 
-                TempCleanBtn.Click -= K6kv.h6CL.j6sl;
-                TempCleanBtn.Click += K6kv.h6CL.j6sl;
+                TempCleanBtn.Click -= MainWindow.h6CL.j6sl;
+                TempCleanBtn.Click += MainWindow.h6CL.j6sl;
 
-                TempStopScanBtn.Click -= K6kv.h6CL.g6sM;
-                TempStopScanBtn.Click += K6kv.h6CL.g6sM;
+                TempStopScanBtn.Click -= MainWindow.h6CL.g6sM;
+                TempStopScanBtn.Click += MainWindow.h6CL.g6sM;
 
                 // This call runs only after all button handlers are attached.
-                K6kv.h6CL.q6b5();
+                MainWindow.h6CL.q6b5();
             }
             catch (Exception ex)
             {
@@ -363,7 +363,7 @@ namespace l6Hb
             catch (Exception E)
             {
                 // Errors here are written to a different log than the rest of this file uses.
-                K6kv.h6CL.U62d.wV9("MultiLanguageChanges() ", E.Message);
+                MainWindow.h6CL.U62d.wV9("MultiLanguageChanges() ", E.Message);
             }
         }
 
@@ -373,7 +373,7 @@ namespace l6Hb
         /// </summary>
         public void g6Hp()
         {
-            K6kv.W6XH((Action)delegate
+            MainWindow.W6XH((Action)delegate
             {
                 StartStopWaittab_General();
             });
@@ -384,7 +384,7 @@ namespace l6Hb
         /// </summary>
         public void q6H7()
         {
-            K6kv.W6XH((Action)delegate
+            MainWindow.W6XH((Action)delegate
             {
                 StartStopWaittab();
             });
@@ -421,13 +421,13 @@ namespace l6Hb
         }
 
         /// <summary>
-        /// Returns to the "TbOneClickCare" tab through K6kv.h6CL.T6AR.
+        /// Returns to the "TbOneClickCare" tab through MainWindow.h6CL.T6AR.
         /// </summary>
         private void BtnBack_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                K6kv.h6CL.T6AR("TbOneClickCare", false, true);
+                MainWindow.h6CL.T6AR("TbOneClickCare", false, true);
             }
             catch (Exception ex)
             {
@@ -440,10 +440,10 @@ namespace l6Hb
             try
             {
                 // A missing Tag makes ToString throw. The click is then only logged and
-                // K6kv.h6CL.Q6Gb is not called.
+                // MainWindow.h6CL.Q6Gb is not called.
                 string button_name = ((TextBlock)sender).Tag.ToString();
 
-                K6kv.h6CL.Q6Gb(button_name);
+                MainWindow.h6CL.Q6Gb(button_name);
             }
             catch (Exception ex)
             {
@@ -463,12 +463,12 @@ namespace l6Hb
                 {
                     // The category is the item bound to the expander's Tag in the template. The
                     // filter below reads its ItemScanArea.
-                    var category = expander.Tag as K6kv.Eqvw;
+                    var category = expander.Tag as MainWindow.Eqvw;
 
                     // The grid is reached only through the expander's ContentPresenter. If any
                     // step of that lookup returns null, the grid keeps whatever source it had
                     // before.
-                    var cp = K6kv.FindVisualChild<ContentPresenter>(expander, null);
+                    var cp = MainWindow.FindVisualChild<ContentPresenter>(expander, null);
                     if (cp != null)
                     {
                         var dataTemplate = cp.ContentTemplate;
@@ -481,16 +481,16 @@ namespace l6Hb
                             if (grid != null)
                             {
                                 // Each expand builds a new CollectionViewSource over the shared
-                                // K6kv.o6jS collection. Every expander therefore gets its own
+                                // MainWindow.o6jS collection. Every expander therefore gets its own
                                 // view, and the filter set here does not change what other
                                 // expanders' grids show.
-                                var cvs = new CollectionViewSource { Source = K6kv.o6jS };
+                                var cvs = new CollectionViewSource { Source = MainWindow.o6jS };
                                 // Only rows whose ItemScanArea equals this expander's category are
-                                // kept. Items that are not K6kv.YqhF produce a null ItemScanArea
+                                // kept. Items that are not MainWindow.YqhF produce a null ItemScanArea
                                 // and drop out unless the category's ItemScanArea is also null.
                                 cvs.View.Filter = obj =>
                                 {
-                                    var item = obj as K6kv.YqhF;
+                                    var item = obj as MainWindow.YqhF;
                                     return item?.ItemScanArea == category.ItemScanArea;
                                 };
                                 grid.ItemsSource = cvs.View;
@@ -513,7 +513,7 @@ namespace l6Hb
         {
             try
             {
-                K6kv.h6CL.dg_MouseRightButtonUp(sender, e);
+                MainWindow.h6CL.dg_MouseRightButtonUp(sender, e);
             }
             catch (Exception E)
             {
@@ -567,7 +567,7 @@ namespace l6Hb
                     // The TextBlock sits in the expander header, so the enclosing Expander is
                     // looked up from it. When none is found, the click is still marked handled and
                     // nothing toggles.
-                    var expander = K6kv.FindAncestor<Expander>(txtBlock);
+                    var expander = MainWindow.FindAncestor<Expander>(txtBlock);
                     if (expander != null)
                     {
                         if (expander.IsExpanded)
@@ -591,7 +591,7 @@ namespace l6Hb
         }
 
         /// <summary>
-        /// Cleans a single category by passing its name and item count to K6kv.h6CL.Y6Gp.
+        /// Cleans a single category by passing its name and item count to MainWindow.h6CL.Y6Gp.
         /// </summary>
         private void txtManualCatFix_Click(object sender, MouseButtonEventArgs e)
         {
@@ -615,7 +615,7 @@ namespace l6Hb
 
                             if (!string.IsNullOrEmpty(strEntityName))
                             {
-                                K6kv.h6CL.Y6Gp(strEntityName, scanCountText);
+                                MainWindow.h6CL.Y6Gp(strEntityName, scanCountText);
                             }
                         }
                     }

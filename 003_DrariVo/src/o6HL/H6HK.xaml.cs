@@ -8,8 +8,8 @@ using i6kl;
 namespace o6HL
 {
     /// <summary>
-    /// The malware tab's view (K6kv.X673, shown by D6sy): the found items grouped by category in
-    /// itemMalwareCategory (K6kv sets its source), the scanning panel and the scan, stop and clean
+    /// The malware tab's view (MainWindow.X673, shown by D6sy): the found items grouped by category in
+    /// itemMalwareCategory (MainWindow sets its source), the scanning panel and the scan, stop and clean
     /// buttons, which run the main window's malware handlers. No version of the program holds it;
     /// it is written from the main window's use, after the temporary-files view l6Hb.v6HA.
     /// </summary>
@@ -30,11 +30,11 @@ namespace o6HL
             AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
             // Clean (MalCleanBtn_Click), rescan and start (MalRescanBtn_Click), stop (module 4,
             // the malware engine).
-            btnCleanNowUpper.Click += K6kv.h6CL.b6A0;
-            MalCleanBtn.Click += K6kv.h6CL.b6A0;
-            MalRescanBtn.Click += K6kv.h6CL.G6Ai;
-            btnMalwareStartScan.Click += K6kv.h6CL.G6Ai;
-            MalStopScanBtn.Click += K6kv.h6CL.L6Au;
+            btnCleanNowUpper.Click += MainWindow.h6CL.b6A0;
+            MalCleanBtn.Click += MainWindow.h6CL.b6A0;
+            MalRescanBtn.Click += MainWindow.h6CL.G6Ai;
+            btnMalwareStartScan.Click += MainWindow.h6CL.G6Ai;
+            MalStopScanBtn.Click += MainWindow.h6CL.L6Au;
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace o6HL
         /// </summary>
         public void q6HN(bool busy = true)
         {
-            K6kv.W6XH(delegate
+            MainWindow.W6XH(delegate
             {
                 ScanningPanel.Visibility = busy ? Visibility.Visible : Visibility.Collapsed;
                 ScanHeader.Visibility = busy ? Visibility.Collapsed : Visibility.Visible;
@@ -55,7 +55,7 @@ namespace o6HL
         /// </summary>
         public void Y6HZ(bool done)
         {
-            K6kv.W6XH(delegate
+            MainWindow.W6XH(delegate
             {
                 MalRescanBtn.Visibility = done ? Visibility.Visible : Visibility.Collapsed;
                 MalCleanBtn.Visibility = done ? Visibility.Visible : Visibility.Collapsed;
@@ -69,7 +69,7 @@ namespace o6HL
         /// </summary>
         public void T6Hd(bool scanning, string message)
         {
-            K6kv.W6XH(delegate
+            MainWindow.W6XH(delegate
             {
                 txtScanningPath.Text = message;
                 txtScanningPath.Visibility = scanning ? Visibility.Visible : Visibility.Collapsed;
@@ -83,22 +83,22 @@ namespace o6HL
             });
         }
 
-        /// <summary>An open category lists the found items (K6kv.z6jq) of its scan area.</summary>
+        /// <summary>An open category lists the found items (MainWindow.z6jq) of its scan area.</summary>
         private void Expander_Expanded(object sender, RoutedEventArgs e)
         {
             try
             {
                 Expander expander = (Expander)sender;
-                K6kv.Eqvw category = expander.Tag as K6kv.Eqvw;
-                ListView list = K6kv.FindVisualChild<ListView>(expander, "MalwareResultListView");
+                MainWindow.Eqvw category = expander.Tag as MainWindow.Eqvw;
+                ListView list = MainWindow.FindVisualChild<ListView>(expander, "MalwareResultListView");
                 if (category != null && list != null)
                 {
-                    list.ItemsSource = K6kv.z6jq.Where(item => item.GqhY() == category.ItemScanArea).ToList();
+                    list.ItemsSource = MainWindow.z6jq.Where(item => item.GqhY() == category.ItemScanArea).ToList();
                 }
             }
             catch (Exception ex)
             {
-                K6kv.h6CL.U62d.wV9("H6HK | Expander_Expanded()", ex.Message);
+                MainWindow.h6CL.U62d.wV9("H6HK | Expander_Expanded()", ex.Message);
             }
         }
 
@@ -114,7 +114,7 @@ namespace o6HL
 
         private void MalwareResultListView_MouseRightButtonUp(object sender, MouseButtonEventArgs e)
         {
-            K6kv.h6CL.dg_MouseRightButtonUp(sender, e);
+            MainWindow.h6CL.dg_MouseRightButtonUp(sender, e);
         }
     }
 }

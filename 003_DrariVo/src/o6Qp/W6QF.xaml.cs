@@ -163,7 +163,7 @@ namespace o6Qp
             {
                 // Any failure leaves the texts set so far in place; the rest of the window keeps
                 // its XAML defaults.
-                i6kl.K6kv.h6CL.U62d.wV9("Startup_Nag || SetText: ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("Startup_Nag || SetText: ", ex.Message);
             }
         }
 
@@ -308,7 +308,7 @@ namespace o6Qp
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("MultilingualChnages() | Exception - ", ex.Message);
             }
         }
 
@@ -374,7 +374,7 @@ namespace o6Qp
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("Startup_Nag || GetColoredString: ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("Startup_Nag || GetColoredString: ", ex.Message);
             }
         }
 
@@ -383,7 +383,7 @@ namespace o6Qp
         {
             // The close click is logged with the Close action before the window shuts; GoToPremium
             // stays false.
-            i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagCenterOnStrtup.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
+            i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagCenterOnStrtup.ToString(), i6kl.MainWindow.AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
             this.Close();
         }
 

@@ -497,7 +497,7 @@ public static class E6Ww
 					wkC.gk2.qwr = GetLaunchArguments();
 					if (wkC.gk2.qwr.Contains("firstinstall"))
 					{
-						i6kl.K6kv.h6CL.y6w6(null);
+						i6kl.MainWindow.h6CL.y6w6(null);
 						// On a first install, these five counters are zeroed unless an automatic
 						// scan was requested.
 						if (!wkC.gk2.qwr.Contains("autoscan"))

@@ -133,9 +133,9 @@ namespace xGX
 				{
 					pqVB.DqWT += result.cbW;
 					pqVB.vqWB += result.qbD;
-					i6kl.K6kv.W6XH(delegate
+					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_RECENTLY_USED_PROGRAMS"));
 					});
 				}
@@ -178,9 +178,9 @@ namespace xGX
 				{
 					pqVB.DqWT += appleLogs.cbW;
 					pqVB.vqWB += appleLogs.qbD;
-					i6kl.K6kv.W6XH(delegate
+					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_ACTIVITY_TRACES"));
 					});
 				}
@@ -191,9 +191,9 @@ namespace xGX
 				{
 					pqVB.DqWT += acrobatLists.cbW;
 					pqVB.vqWB += acrobatLists.qbD;
-					i6kl.K6kv.W6XH(delegate
+					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_ACTIVITY_TRACES"));
 					});
 				}
@@ -264,9 +264,9 @@ namespace xGX
 									results.Add(result);
 									pqVB.DqWT += result.cbW;
 									pqVB.vqWB += result.qbD;
-									i6kl.K6kv.W6XH(delegate
+									i6kl.MainWindow.W6XH(delegate
 									{
-										i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+										i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 										updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_DOT_NET_FILES"));
 									});
 								}
@@ -329,9 +329,9 @@ namespace xGX
 					pqVB.vqWB += localServiceFonts.qbD;
 				}
 				// One progress update after all three folders, even if all gave nothing.
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_WPF_FONTS_FILES"));
 				});
 				if (JunkFileResults.ContainsKey("Unnecessary Files - WPF Font"))
@@ -720,9 +720,9 @@ namespace xGX
 						pqVB.DqWT += 1L;
 						pqVB.vqWB += fileInfo.Length;
 						item = null;
-						i6kl.K6kv.W6XH(delegate
+						i6kl.MainWindow.W6XH(delegate
 						{
-							i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+							i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 							updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_CLIPBOARD_TEXT"));
 						});
 					}
@@ -834,9 +834,9 @@ namespace xGX
 				PrivacyItemResults.Add("Network Passwords", items);
 				// Counts one item per listed value.
 				pqVB.DqWT += items.Count;
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_NETWORK_PASSOWRDS"));
 				});
 			}
@@ -1005,9 +1005,9 @@ namespace xGX
 				}
 				PrivacyItemResults.Add("Other Explorer MRUs", items);
 				pqVB.DqWT += items.Count;
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_EXPLORER_MRUS"));
 				});
 				userKeyPaths = null;
@@ -1058,9 +1058,9 @@ namespace xGX
 				}
 				PrivacyItemResults.Add("Search Auto Complete", items);
 				pqVB.DqWT += items.Count;
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_SEARCH_AUTO_COMPLETE_ITEMS"));
 				});
 			}
@@ -1107,9 +1107,9 @@ namespace xGX
 				{
 					pqVB.DqWT += result.cbW;
 					pqVB.vqWB += result.qbD;
-					i6kl.K6kv.W6XH(delegate
+					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_TASKBAR_JUMPLIST_ITEMS"));
 					});
 				}
@@ -1147,9 +1147,9 @@ namespace xGX
 					// KqUA() plus this result instead of adding to the current totals.
 					pqVB.DqWT = pqVB.nqWd + result.cbW;
 					pqVB.vqWB = pqVB.KqUA() + result.qbD;
-					i6kl.K6kv.W6XH(delegate
+					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_CHKDSK_FILE_FRAGMENTS"));
 					});
 				}
@@ -1274,9 +1274,9 @@ namespace xGX
 				}
 				PrivacyItemResults.Add("Desktop Shortcuts", items);
 				pqVB.DqWT += items.Count;
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_DESKTOPSHORTCUTS"));
 				});
 				if (redirectionDisabled)
@@ -1331,9 +1331,9 @@ namespace xGX
 					pqVB.DqWT += crashDumps.cbW;
 					pqVB.vqWB += crashDumps.qbD;
 				}
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_MEMORY_DUMPS"));
 				});
 				longPathFile = null;
@@ -1431,9 +1431,9 @@ namespace xGX
 				}
 				PrivacyItemResults.Add("Windows Error Reporting", items);
 				pqVB.DqWT += items.Count;
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_WINDOWS_ERROR_REPORTING"));
 				});
 				longPathFile = null;
@@ -1552,9 +1552,9 @@ namespace xGX
 						}
 					}
 				}
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_WINDOWS_LOG_FILES"));
 				});
 				// Cleared so the static filter does not leak into the next scanner.
@@ -1674,9 +1674,9 @@ namespace xGX
 				{
 					LongPathFile.uBU();
 				}
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_START_MENU_SHORTCUTS"));
 				});
 				longPathFile = null;
@@ -1741,9 +1741,9 @@ namespace xGX
 						// the ipconfig output.
 						pqVB.DqWT += 1L;
 						pqVB.vqWB += fileInfo.Length;
-						i6kl.K6kv.W6XH(delegate
+						i6kl.MainWindow.W6XH(delegate
 						{
-							i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+							i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 							updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_DNS_CACHE"));
 						});
 						item = null;
@@ -1881,9 +1881,9 @@ namespace xGX
 				PrivacyItemResults.Add("Find and Search History", items);
 				keyPaths = null;
 				pqVB.DqWT += items.Count;
-				i6kl.K6kv.W6XH(delegate
+				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.K6kv.Mql4 updateProgress = new i6kl.K6kv.Mql4(i6kl.K6kv.h6CL.L6T6);
+					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_FINDANDSEARCHHISTORY"));
 				});
 			}
@@ -2408,13 +2408,13 @@ namespace xGX
 		public static List<KeyValuePair<string, List<FileInfo>>> FileGroups = new List<KeyValuePair<string, List<FileInfo>>>();
 
 		/// <summary>
-		/// The overview's figures of the startup or uninstall manager's last scan (K6kv.J6XA, q6Xb):
+		/// The overview's figures of the startup or uninstall manager's last scan (MainWindow.J6XA, q6Xb):
 		/// the items its list holds (pqVB.fqtt, Xqtk); the managers keep no size, and their scan is
 		/// dated now. There are none before the manager has scanned.
 		/// </summary>
-		public static void U7RO(zCc.eScanFile file, i6kl.K6kv owner, out bool isValidRes, out long count, out long size, out bool isValidFile, out DateTime date, i6kl.K6kv.ScanTypeArea area, bool add)
+		public static void U7RO(zCc.eScanFile file, i6kl.MainWindow owner, out bool isValidRes, out long count, out long size, out bool isValidFile, out DateTime date, i6kl.MainWindow.ScanTypeArea area, bool add)
 		{
-			count = area == i6kl.K6kv.ScanTypeArea.Startup ? cqVA.pqVB.fqtt : area == i6kl.K6kv.ScanTypeArea.Uninstall ? cqVA.pqVB.Xqtk : 0;
+			count = area == i6kl.MainWindow.ScanTypeArea.Startup ? cqVA.pqVB.fqtt : area == i6kl.MainWindow.ScanTypeArea.Uninstall ? cqVA.pqVB.Xqtk : 0;
 			size = 0;
 			date = DateTime.Now;
 			isValidRes = isValidFile = count > 0;

@@ -395,7 +395,7 @@ namespace y6ed
             {
                 string sText;
                 sText = vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_Selected");
-                if (!i6kl.K6kv.h6CL.Y6GT(sText))
+                if (!i6kl.MainWindow.h6CL.Y6GT(sText))
                     return;
                 XVJ.OVP vaultStore = new XVJ.OVP();
                 var dtblSelectedNotes = new DataTable();
@@ -425,7 +425,7 @@ namespace y6ed
         {
             try
             {
-                i6kl.K6kv.W6XH((Action)(() =>
+                i6kl.MainWindow.W6XH((Action)(() =>
                 {
                     ListViewItem item = sender as ListViewItem;
                     if (item != null && item.IsSelected)
@@ -445,11 +445,11 @@ namespace y6ed
                                     {
                                         this.passwordDialog = new X6vM.g6vE();
                                         this.passwordDialog.j6vr(false);
-                                        this.passwordDialog.Owner = (Window)i6kl.K6kv.h6CL;
+                                        this.passwordDialog.Owner = (Window)i6kl.MainWindow.h6CL;
                                         this.passwordDialog.Activate();
-                                        i6kl.K6kv.h6CL.r6XI(i6kl.K6kv.h6CL);
+                                        i6kl.MainWindow.h6CL.r6XI(i6kl.MainWindow.h6CL);
                                         this.passwordDialog.ShowDialog();
-                                        i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                                        i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
                                         if (this.passwordDialog.o6vQ())
                                             ((DataRowView)dr1)["Iseyeshowpass"] = (object)true;
                                         this.passwordDialog = (X6vM.g6vE)null;
@@ -480,11 +480,11 @@ namespace y6ed
                                     {
                                         this.passwordDialog = new X6vM.g6vE();
                                         this.passwordDialog.j6vr(false);
-                                        this.passwordDialog.Owner = (Window)i6kl.K6kv.h6CL;
+                                        this.passwordDialog.Owner = (Window)i6kl.MainWindow.h6CL;
                                         this.passwordDialog.Activate();
-                                        i6kl.K6kv.h6CL.r6XI(i6kl.K6kv.h6CL);
+                                        i6kl.MainWindow.h6CL.r6XI(i6kl.MainWindow.h6CL);
                                         this.passwordDialog.ShowDialog();
-                                        i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                                        i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
                                         if (this.passwordDialog.o6vQ())
                                             ((DataRowView)dr2)["Iseyeshowpass"] = (object)true;
                                         this.passwordDialog = (X6vM.g6vE)null;

@@ -19,13 +19,13 @@ namespace y6eg
         {
             try
             {
-                i6kl.K6kv.h6CL.T6AR("TbSecurityHome", false, true);
+                i6kl.MainWindow.h6CL.T6AR("TbSecurityHome", false, true);
             }
             catch (Exception ex)
             {
                 // Only the message is logged and nothing is rethrown, so a failure leaves the home
                 // screen showing.
-                i6kl.K6kv.h6CL.U62d.wV9("UCHome || LblViewDetails_MouseDown Exception: ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("UCHome || LblViewDetails_MouseDown Exception: ", ex.Message);
             }
         }
     }

@@ -225,7 +225,7 @@ namespace z6ff
             cqVA.pqVB.GSUt.Key = key;
             cqVA.pqVB.GSUt.oSUk(registered);
             cqVA.pqVB.GSUt.XSUB(false);
-            i6kl.K6kv.h6CL.E6Xq();
+            i6kl.MainWindow.h6CL.E6Xq();
             return true;
         }
 
@@ -242,7 +242,7 @@ namespace z6ff
                 txtCopyActivationKey.IsEnabled = true;
                 imgMoneyBack.IsEnabled = true;
                 CloseICon.IsEnabled = true;
-                i6kl.K6kv.h6CL.i6km();
+                i6kl.MainWindow.h6CL.i6km();
                 AProcLaunchAsTI.CProcLauncher.ModifyRegForLessPrecedense(0);
             }
             catch (Exception ex)
@@ -266,18 +266,18 @@ namespace z6ff
                 IntPtr ptr_DataOut = IntPtr.Zero;
                 // The using block turns the wait cursor off on every return path, including the
                 // early returns below.
-                using (i6kl.K6kv.aqlj native = new i6kl.K6kv.aqlj(ref ptr_DataOut))
+                using (i6kl.MainWindow.aqlj native = new i6kl.MainWindow.aqlj(ref ptr_DataOut))
                 {
                     // An empty serial or no internet connection stops here before any key check is
                     // made.
                     if (string.IsNullOrEmpty(sSerial))
                     {
-                        i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("STR_MSG_ENTER_SERIAL_KEY"), false));
+                        i6kl.MainWindow.W6XH(() => i6kl.MainWindow.h6CL.M6GB(this, vqdk.IqdW.LoadString("STR_MSG_ENTER_SERIAL_KEY"), false));
                         return;
                     }
-                    if (!i6kl.K6kv.h6CL.CheckForInternetConnection())
+                    if (!i6kl.MainWindow.h6CL.CheckForInternetConnection())
                     {
-                        i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("STR_MSG_INTERNET_REQUIRED_FOR_ACTIVATION"), false));
+                        i6kl.MainWindow.W6XH(() => i6kl.MainWindow.h6CL.M6GB(this, vqdk.IqdW.LoadString("STR_MSG_INTERNET_REQUIRED_FOR_ACTIVATION"), false));
                         return;
                     }
                     try
@@ -299,18 +299,18 @@ namespace z6ff
                                 if (WriteKeyInRegistries(string.Empty, sSerial, true, true))
                                 {
                                     wkC.gk2.Fkv("Key", sSerial, Microsoft.Win32.RegistryValueKind.String);
-                                    i6kl.K6kv.W6XH(() =>
+                                    i6kl.MainWindow.W6XH(() =>
                                     {
-                                        i6kl.K6kv.h6CL.M6GB(this, string.Format(vqdk.IqdW.LoadString("STR_MSG_REGISTERATION_SUCCESS"), cqVA.pqVB.iqDm), false);
+                                        i6kl.MainWindow.h6CL.M6GB(this, string.Format(vqdk.IqdW.LoadString("STR_MSG_REGISTERATION_SUCCESS"), cqVA.pqVB.iqDm), false);
                                         // The window closes first, inside the same UI delegate.
                                         // The logging, tab switch and main-UI refresh that follow
                                         // run after it is gone.
                                         this.Close();
-                                        i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagAfterRegister.ToString(), i6kl.K6kv.AppActions.Show.ToString(), true, true, string.Empty, string.Empty,
+                                        i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagAfterRegister.ToString(), i6kl.MainWindow.AppActions.Show.ToString(), true, true, string.Empty, string.Empty,
                                         string.Empty, string.Empty, string.Empty);
-                                        i6kl.K6kv.h6CL.T6AR("TbSystemStatus", false, true);
-                                        i6kl.K6kv.h6CL.i6km();
-                                        i6kl.K6kv.h6CL.r6kY();
+                                        i6kl.MainWindow.h6CL.T6AR("TbSystemStatus", false, true);
+                                        i6kl.MainWindow.h6CL.i6km();
+                                        i6kl.MainWindow.h6CL.r6kY();
                                     });
                                 }
                                 else if (!new VqdP.wqdo().Expired())
@@ -319,12 +319,12 @@ namespace z6ff
                                     // the flag is set and the window closes without a success
                                     // message.
                                     s6WG.E6Ww.P6WT("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
-                                    i6kl.K6kv.h6CL.i6km();
-                                    i6kl.K6kv.W6XH(() => this.Close());
+                                    i6kl.MainWindow.h6CL.i6km();
+                                    i6kl.MainWindow.W6XH(() => this.Close());
                                 }
                                 else
                                 {
-                                    i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("Maximum_AllowKey_Error"), false));
+                                    i6kl.MainWindow.W6XH(() => i6kl.MainWindow.h6CL.M6GB(this, vqdk.IqdW.LoadString("Maximum_AllowKey_Error"), false));
                                 }
                             }
                             else
@@ -342,16 +342,16 @@ namespace z6ff
                                     // dedicated message in place of the generic one.
                                     if (new VqdP.wqdo().isNewSubsKeyValidFormat() && new VqdP.wqdo().Expired())
                                     {
-                                        i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("Subs_Exp_Error"), false));
+                                        i6kl.MainWindow.W6XH(() => i6kl.MainWindow.h6CL.M6GB(this, vqdk.IqdW.LoadString("Subs_Exp_Error"), false));
                                     }
                                     else
                                     {
-                                        i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, sErrorMessageToDisplay, false));
+                                        i6kl.MainWindow.W6XH(() => i6kl.MainWindow.h6CL.M6GB(this, sErrorMessageToDisplay, false));
                                     }
                                 }
                                 else
                                 {
-                                    i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, sErrorMessageToDisplay, false));
+                                    i6kl.MainWindow.W6XH(() => i6kl.MainWindow.h6CL.M6GB(this, sErrorMessageToDisplay, false));
                                 }
                             }
                         }
@@ -364,7 +364,7 @@ namespace z6ff
                             {
                                 wkC.gk2.Fkv("Key", sSerial, Microsoft.Win32.RegistryValueKind.String);
                                 s6WG.E6Ww.P6WT("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
-                                i6kl.K6kv.h6CL.i6km();
+                                i6kl.MainWindow.h6CL.i6km();
                             }
                             else
                             {
@@ -374,12 +374,12 @@ namespace z6ff
                                 if (!cSerKeyObj.Expired())
                                 {
                                     s6WG.E6Ww.P6WT("apprestarted", 1, Microsoft.Win32.RegistryValueKind.DWord);
-                                    i6kl.K6kv.h6CL.i6km();
+                                    i6kl.MainWindow.h6CL.i6km();
 
                                 }
                                 else
                                 {
-                                    i6kl.K6kv.W6XH(() => i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("Maximum_AllowKey_Error"), false));
+                                    i6kl.MainWindow.W6XH(() => i6kl.MainWindow.h6CL.M6GB(this, vqdk.IqdW.LoadString("Maximum_AllowKey_Error"), false));
                                 }
                             }
                         }
@@ -450,7 +450,7 @@ namespace z6ff
         #region super_msg For All Control
         private void BtnClose(object sender, RoutedEventArgs e)
         {
-            i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagRegistration.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, string.Empty, string.Empty,
+            i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagRegistration.ToString(), i6kl.MainWindow.AppActions.BTN_Close.ToString(), true, true, string.Empty, string.Empty,
             string.Empty, string.Empty, string.Empty);
             this.Close();
 
@@ -460,7 +460,7 @@ namespace z6ff
         {
             try
             {
-                Process.Start(i6kl.K6kv.h6CL.o6w9(y6kj.j6kC.m6kJ, null, false, false));
+                Process.Start(i6kl.MainWindow.h6CL.o6w9(y6kj.j6kC.m6kJ, null, false, false));
             }
             catch (Exception ex)
             {
@@ -478,12 +478,12 @@ namespace z6ff
                 String sSerial = Convert.ToString(txtSerial.Text).Trim();
                 if (string.IsNullOrEmpty(txtSerial.Text.Trim()))
                 {
-                    i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("KEY_Valid_REG"), false);
+                    i6kl.MainWindow.h6CL.M6GB(this, vqdk.IqdW.LoadString("KEY_Valid_REG"), false);
                 }
                 else
                 {
-                    i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagRegistration.ToString(),
-                        i6kl.K6kv.AppActions.BTN_ActivateNow.ToString(), true, true, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
+                    i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagRegistration.ToString(),
+                        i6kl.MainWindow.AppActions.BTN_ActivateNow.ToString(), true, true, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
 
                     BackgroundWorker oBgActivationChecker = new BackgroundWorker();
                     oBgActivationChecker.DoWork += new DoWorkEventHandler(oBgActivationChecker_DoWork);
@@ -499,7 +499,7 @@ namespace z6ff
                         if (!string.IsNullOrEmpty(sSerial) && (CheckEmail(sEmailId)))
                             bIsActivated = easyversion_.Config.ActivateEasyKey(sEmailId, sSerial, out KResultMessage);
                         else
-                            i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("KEY_Valid_REG"), false);
+                            i6kl.MainWindow.h6CL.M6GB(this, vqdk.IqdW.LoadString("KEY_Valid_REG"), false);
 
                         // A result dialog appears only when ActivateEasyKey returned a message. A
                         // success is still acted on below without one.
@@ -508,13 +508,13 @@ namespace z6ff
                             if (bIsActivated)
                             {
                                 WindowsRegistry.RegistryHandler.KIsNagClosed = true;
-                                i6kl.K6kv.h6CL.M6GB(this, vqdk.IqdW.LoadString("IDS_DO_FREE_CLEANUP_NOW_OK"), false);
+                                i6kl.MainWindow.h6CL.M6GB(this, vqdk.IqdW.LoadString("IDS_DO_FREE_CLEANUP_NOW_OK"), false);
                             }
                             else
                             {
 
                                 WindowsRegistry.RegistryHandler.KIsNagClosed = false;
-                                i6kl.K6kv.h6CL.M6GB(this, KResultMessage, false);
+                                i6kl.MainWindow.h6CL.M6GB(this, KResultMessage, false);
                             }
                         }
                         if (bIsActivated)
@@ -548,7 +548,7 @@ namespace z6ff
         {
             try
             {
-                i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagAfterRegister.ToString(), i6kl.K6kv.AppActions.BTN_OkGotIt.ToString(), true, true, string.Empty, string.Empty,
+                i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagAfterRegister.ToString(), i6kl.MainWindow.AppActions.BTN_OkGotIt.ToString(), true, true, string.Empty, string.Empty,
                 string.Empty, string.Empty, string.Empty);
 
                 this.Close();
@@ -563,7 +563,7 @@ namespace z6ff
         {
             try
             {
-                i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagAfterRegister.ToString(), i6kl.K6kv.AppActions.BTN_Close.ToString(), true, true, string.Empty, string.Empty,
+                i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagAfterRegister.ToString(), i6kl.MainWindow.AppActions.BTN_Close.ToString(), true, true, string.Empty, string.Empty,
                 string.Empty, string.Empty, string.Empty);
                 this.Close();
             }
@@ -578,11 +578,11 @@ namespace z6ff
             try
             {
                 // The selected plan is set before StartOCCProcess, which reads it as an argument.
-                i6kl.K6kv.H62x = i6kl.K6kv.Nags.NagRegistration.ToString();
-                i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagRegistration.ToString(), i6kl.K6kv.AppActions.BTN_BuyNow.ToString(), true, true, string.Empty, string.Empty,
+                i6kl.MainWindow.H62x = i6kl.MainWindow.Nags.NagRegistration.ToString();
+                i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagRegistration.ToString(), i6kl.MainWindow.AppActions.BTN_BuyNow.ToString(), true, true, string.Empty, string.Empty,
                 string.Empty, string.Empty, string.Empty);
-                i6kl.K6kv.E62n = "BuyNowFromRegisterNag";
-                i6kl.K6kv.h6CL.R6sm(i6kl.K6kv.E62n, i6kl.K6kv.H62x, false);
+                i6kl.MainWindow.E62n = "BuyNowFromRegisterNag";
+                i6kl.MainWindow.h6CL.R6sm(i6kl.MainWindow.E62n, i6kl.MainWindow.H62x, false);
 
 
             }
@@ -600,10 +600,10 @@ namespace z6ff
         {
             try
             {
-                i6kl.K6kv.E62n = "BuyNowFromRegisterNag";
-                i6kl.K6kv.h6CL.b6Bl(i6kl.K6kv.Nags.NagRegistration.ToString(), i6kl.K6kv.AppActions.BTN_BuyNow.ToString(), true, true, string.Empty, string.Empty,
+                i6kl.MainWindow.E62n = "BuyNowFromRegisterNag";
+                i6kl.MainWindow.h6CL.b6Bl(i6kl.MainWindow.Nags.NagRegistration.ToString(), i6kl.MainWindow.AppActions.BTN_BuyNow.ToString(), true, true, string.Empty, string.Empty,
                string.Empty, string.Empty, string.Empty);
-                i6kl.K6kv.h6CL.R6sm(i6kl.K6kv.E62n, i6kl.K6kv.H62x, false);
+                i6kl.MainWindow.h6CL.R6sm(i6kl.MainWindow.E62n, i6kl.MainWindow.H62x, false);
             }
             catch (Exception ex)
             {
@@ -631,7 +631,7 @@ namespace z6ff
             {
                 // Closing goes through InvokeOnUI to match the other close paths that run off the
                 // worker.
-                i6kl.K6kv.W6XH(() => this.Close());
+                i6kl.MainWindow.W6XH(() => this.Close());
             }
             catch (Exception ex)
             {
@@ -644,7 +644,7 @@ namespace z6ff
         {
             try
             {
-                i6kl.K6kv.W6XH(() =>
+                i6kl.MainWindow.W6XH(() =>
                 {
                     // This clears the placeholder only when it is still the exact text, so a
                     // user-entered key is kept on focus.
@@ -664,7 +664,7 @@ namespace z6ff
         {
             try
             {
-                i6kl.K6kv.W6XH(() =>
+                i6kl.MainWindow.W6XH(() =>
                 {
                     // The placeholder comes back when the box is empty or only whitespace. The
                     // exact placeholder text must match the checks in GotFocus and TextChanged.
@@ -687,7 +687,7 @@ namespace z6ff
                 // The XAML Text value fires TextChanged during InitializeComponent, before
                 // btnActivateNow is created, so the button can still be null here.
                 if (btnActivateNow == null) { return; };
-                i6kl.K6kv.W6XH(() =>
+                i6kl.MainWindow.W6XH(() =>
                 {
                     // Activate stays disabled for blank input and for the unchanged placeholder.
                     if (!string.IsNullOrWhiteSpace(txtSerial.Text) && txtSerial.Text != "XXXXX-XXXXX-XXXXX-XXXXX")

@@ -27,7 +27,7 @@ namespace z6yz
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("ScanCompletedDialog | LoadIniStrings | Exception: ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("ScanCompletedDialog | LoadIniStrings | Exception: ", ex.Message);
             }
         }
 
@@ -40,11 +40,11 @@ namespace z6yz
             try
             {
                 this.Close();
-                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("ScanCompletedDialog | BtnOK_Click | Exception: ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("ScanCompletedDialog | BtnOK_Click | Exception: ", ex.Message);
             }
         }
 
@@ -53,11 +53,11 @@ namespace z6yz
             try
             {
                 this.Close();
-                i6kl.K6kv.h6CL.D6Xz(i6kl.K6kv.h6CL);
+                i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.wV9("ScanCompletedDialog | ImgClose_MouseDown | Exception: ", ex.Message);
+                i6kl.MainWindow.h6CL.U62d.wV9("ScanCompletedDialog | ImgClose_MouseDown | Exception: ", ex.Message);
             }
         }
 

@@ -79,9 +79,9 @@ namespace DrariVo.Downloads
                     bool flag2 = directory != null;
                     if (flag2)
                     {
-                        i6kl.K6kv.W6XH(new Action(() =>
+                        i6kl.MainWindow.W6XH(new Action(() =>
                         {
-                            i6kl.K6kv.Hql8 showProgress = new i6kl.K6kv.Hql8(i6kl.K6kv.h6CL.G6Gz);
+                            i6kl.MainWindow.Hql8 showProgress = new i6kl.MainWindow.Hql8(i6kl.MainWindow.h6CL.G6Gz);
                             showProgress(directory.Name);
                         }));
                         DownloadItem item = new DownloadItem();
@@ -132,9 +132,9 @@ namespace DrariVo.Downloads
                         bool notDesktopIni = file.Name != "desktop.ini";
                         if (notDesktopIni)
                         {
-                            i6kl.K6kv.W6XH(new Action(() =>
+                            i6kl.MainWindow.W6XH(new Action(() =>
                             {
-                                i6kl.K6kv.Hql8 showProgress = new i6kl.K6kv.Hql8(i6kl.K6kv.h6CL.G6Gz);
+                                i6kl.MainWindow.Hql8 showProgress = new i6kl.MainWindow.Hql8(i6kl.MainWindow.h6CL.G6Gz);
                                 showProgress(file.FullName);
                             }));
                             DownloadItem item = new DownloadItem();
@@ -173,7 +173,7 @@ namespace DrariVo.Downloads
             List<DownloadItem> list = new List<DownloadItem>();
             try
             {
-                i6kl.K6kv.h6CL.B6jt = 0;
+                i6kl.MainWindow.h6CL.B6jt = 0;
                 bool flag = !cqVA.pqVB.hqD4;
                 if (flag)
                 {

@@ -53,7 +53,7 @@ namespace DrariVo.Forms
       {
         // A missing string is logged and not rethrown. Every string set after the failing one
         // keeps its XAML default, which is empty here.
-        K6kv.h6CL.U62d.wV9( "loadStrings() | Exception - " , ex.Message );
+        MainWindow.h6CL.U62d.wV9( "loadStrings() | Exception - " , ex.Message );
       }
     }
 
@@ -252,7 +252,7 @@ namespace DrariVo.Forms
       }
       catch( Exception ex )
       {
-        K6kv.h6CL.U62d.wV9( "Scan_Multilingual() " , ex.Message );
+        MainWindow.h6CL.U62d.wV9( "Scan_Multilingual() " , ex.Message );
       }
     }
 
@@ -275,7 +275,7 @@ namespace DrariVo.Forms
       }
       catch( Exception ex )
       {
-        K6kv.h6CL.U62d.wV9( "loadSizeInComboBox | Select() | Exception - " , ex.Message );
+        MainWindow.h6CL.U62d.wV9( "loadSizeInComboBox | Select() | Exception - " , ex.Message );
       }
     }
 
@@ -297,11 +297,11 @@ namespace DrariVo.Forms
       // typed path is passed without any check, and the selected index is -1 if nothing is
       // selected.
       Close();
-      K6kv.h6CL.H67P.d6ng( PathTxtBox.Text , SizeTxtBox.SelectedIndex );
+      MainWindow.h6CL.H67P.d6ng( PathTxtBox.Text , SizeTxtBox.SelectedIndex );
 
       // Passes null for both the sender and the event args, so that method must not rely on either
       // one.
-      K6kv.h6CL.H67P.x6nK( null , null );
+      MainWindow.h6CL.H67P.x6nK( null , null );
     }
 
     private void BtnBrowse_Click( object sender , RoutedEventArgs e )
@@ -320,7 +320,7 @@ namespace DrariVo.Forms
       }
       catch( Exception ex )
       {
-        K6kv.h6CL.U62d.wV9( "UCLargeFiles| BtnBrowse_Click() | Exception - " , ex.Message );
+        MainWindow.h6CL.U62d.wV9( "UCLargeFiles| BtnBrowse_Click() | Exception - " , ex.Message );
       }
     }
   }

@@ -77,7 +77,7 @@ namespace DrariVo.Forms
         {
             try
             {
-                i6kl.K6kv.W6XH(Authenticate);
+                i6kl.MainWindow.W6XH(Authenticate);
             }
             catch (Exception) { }
         }

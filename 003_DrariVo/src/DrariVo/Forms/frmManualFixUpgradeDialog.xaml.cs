@@ -62,42 +62,42 @@ namespace DrariVo.Forms
                 // the last value set carries over to the next dialog.
                 switch (ManualFixModule)
                 {
-                    case i6kl.K6kv.eManualFixModule.Junk:
+                    case i6kl.MainWindow.eManualFixModule.Junk:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_JUNK");
                         break;
-                    case i6kl.K6kv.eManualFixModule.Temp:
+                    case i6kl.MainWindow.eManualFixModule.Temp:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_All");
                         break;
-                    case i6kl.K6kv.eManualFixModule.InvalidRegistry:
+                    case i6kl.MainWindow.eManualFixModule.InvalidRegistry:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_All");
                         break;
-                    case i6kl.K6kv.eManualFixModule.Identity:
+                    case i6kl.MainWindow.eManualFixModule.Identity:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_One");
                         break;
-                    case i6kl.K6kv.eManualFixModule.Malware:
+                    case i6kl.MainWindow.eManualFixModule.Malware:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_All");
                         break;
-                    case i6kl.K6kv.eManualFixModule.DU:
+                    case i6kl.MainWindow.eManualFixModule.DU:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_DU");
                         break;
-                    case i6kl.K6kv.eManualFixModule.OldDownloads:
+                    case i6kl.MainWindow.eManualFixModule.OldDownloads:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_One");
                         break;
-                    case i6kl.K6kv.eManualFixModule.LargeFiles:
+                    case i6kl.MainWindow.eManualFixModule.LargeFiles:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_One");
                         break;
-                    case i6kl.K6kv.eManualFixModule.StartupManager:
+                    case i6kl.MainWindow.eManualFixModule.StartupManager:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_STARTUP");
                         // StartupManager, UninstallManager and DAP also replace the sub
                         // heading that was set above. The other modules keep the generic sub
                         // heading.
                         txtUpgradeDesc.Text = vqdk.IqdW.LoadString("IDS_STR_WHY_UPGRADE_TEXT");
                         break;
-                    case i6kl.K6kv.eManualFixModule.UninstallManager:
+                    case i6kl.MainWindow.eManualFixModule.UninstallManager:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_UNINSTALL");
                         txtUpgradeDesc.Text = vqdk.IqdW.LoadString("IDS_STR_WHY_UPGRADE_TEXT");
                         break;
-                    case i6kl.K6kv.eManualFixModule.DAP:
+                    case i6kl.MainWindow.eManualFixModule.DAP:
                         txtTitle.Text = vqdk.IqdW.LoadString("IDS_STR_MANUAL_UPGRADE_HEADING_DAP");
                         txtUpgradeDesc.Text = vqdk.IqdW.LoadString("IDS_STR_WHY_UPGRADE_TEXT");
                         break;
@@ -131,7 +131,7 @@ namespace DrariVo.Forms
         }
 
         public JdY.RdI Logger = null;
-        public static i6kl.K6kv.eManualFixModule ManualFixModule = i6kl.K6kv.eManualFixModule.Junk;
+        public static i6kl.MainWindow.eManualFixModule ManualFixModule = i6kl.MainWindow.eManualFixModule.Junk;
 
         /// <summary>
         /// Backing field for UpgradeRequested. It is false until the upgrade handler sets it, so

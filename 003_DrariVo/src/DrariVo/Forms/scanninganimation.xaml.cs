@@ -26,7 +26,7 @@ namespace DrariVo.Forms
             }
             catch (Exception e)
             {
-                i6kl.K6kv.h6CL.U62d.YVq("ScanningAnimation(): ", e);
+                i6kl.MainWindow.h6CL.U62d.YVq("ScanningAnimation(): ", e);
             }
         }
 
@@ -46,7 +46,7 @@ namespace DrariVo.Forms
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.YVq("ScanningAnimation | ScanningAnimation_IsVisibleChanged(): ", ex);
+                i6kl.MainWindow.h6CL.U62d.YVq("ScanningAnimation | ScanningAnimation_IsVisibleChanged(): ", ex);
             }
         }
 
@@ -76,7 +76,7 @@ namespace DrariVo.Forms
             }
             catch (Exception ex)
             {
-                i6kl.K6kv.h6CL.U62d.YVq("ScanningAnimation | StartAnimation(): ", ex);
+                i6kl.MainWindow.h6CL.U62d.YVq("ScanningAnimation | StartAnimation(): ", ex);
             }
         }
 

@@ -18,7 +18,7 @@ using DrariVo;
 using DownloadProvider = DrariVo.Downloads.DownloadDetails;
 using DrariVo.Model;
 using LanguageResources = vqdk.IqdW;
-using MainWindow = i6kl.K6kv;
+using MainWindow = i6kl.MainWindow;
 using System.Collections.ObjectModel;
 
 namespace DrariVo.UserControls

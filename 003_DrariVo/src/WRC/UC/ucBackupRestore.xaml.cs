@@ -56,7 +56,7 @@ namespace WRC.UC
 
                 ucBackupRestore.InvokeOnDispatcher(() =>
                 {
-                    i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_RESTORE_SUCCESSFULLY"), false);
+                    i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_RESTORE_SUCCESSFULLY"), false);
                 });
 
                 RefreshBackupLogs();
@@ -143,7 +143,7 @@ namespace WRC.UC
 
                     ucBackupRestore.InvokeOnDispatcher(() =>
                     {
-                        i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_BACKUP_SUCCESSFULLY"), false);
+                        i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_BACKUP_SUCCESSFULLY"), false);
                     });
 
                     s6WG.E6Ww.P6WT("BackupRestore_Status", "0", RegistryValueKind.String);
@@ -156,7 +156,7 @@ namespace WRC.UC
 
                     ucBackupRestore.InvokeOnDispatcher(() =>
                     {
-                        i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_REGISTRY_BACKUP_DISABLED"), false);
+                        i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_REGISTRY_BACKUP_DISABLED"), false);
                     });
 
 
@@ -391,7 +391,7 @@ namespace WRC.UC
             {
                 if (dgBackupLog.SelectedCells.Count > 0)
                 {
-                    if (i6kl.K6kv.h6CL.Y6GT(vqdk.IqdW.LoadString("IDS_MSG_BACKUP_CONFIRMATION")))
+                    if (i6kl.MainWindow.h6CL.Y6GT(vqdk.IqdW.LoadString("IDS_MSG_BACKUP_CONFIRMATION")))
                     {
 
                         try
@@ -417,7 +417,7 @@ namespace WRC.UC
                         catch (Exception ex)
                         {
                             Logger.wV9("btnBackupRemove_Click() |Inner Exception", ex.Message);
-                            i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_STR_FILE_ACCESS_DENIED"), false);
+                            i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_STR_FILE_ACCESS_DENIED"), false);
                             // Returns without rescanning, so the list still shows the entry whose
                             // file could not be deleted.
                             return;
@@ -441,7 +441,7 @@ namespace WRC.UC
 
                 else
                 {
-                    i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
+                    i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("STR_MSG_SelectItem"), false);
                 }
             }
             catch (Exception ex)
@@ -481,7 +481,7 @@ namespace WRC.UC
                 }
                 else
                 {
-                    i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_RESTORE_SELECTEDITEM"), false);
+                    i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_RESTORE_SELECTEDITEM"), false);
                 }
             }
             catch (Exception ex)
@@ -500,7 +500,7 @@ namespace WRC.UC
                 // fails.
                 if (!QPzH.CPzd.rEWT())
                 {
-                    i6kl.K6kv.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_ABORTED_LOW_DISK_600_MB"), false);
+                    i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_ABORTED_LOW_DISK_600_MB"), false);
                     return;
                 }
 

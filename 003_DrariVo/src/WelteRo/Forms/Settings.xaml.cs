@@ -10,8 +10,8 @@ using LanguageIdentifier = Definitions.Enumerations.LanguageIdentifier;
 namespace WelteRo.Forms
 {
     /// <summary>
-    /// The settings window of the main window (K6kv.H6Td, from the right menu, the events nag and
-    /// the App's "settings" switch), which keeps it in K6kv.X67H while it is open. Its categories
+    /// The settings window of the main window (MainWindow.H6Td, from the right menu, the events nag and
+    /// the App's "settings" switch), which keeps it in MainWindow.X67H while it is open. Its categories
     /// are tabs, each saved through the store the program reads it from: the general options
     /// (ROb.fOj, read back at the start by y6XS), the scheduled scan (a task that runs the program
     /// with /sco, and its row in Settings.db), the browsers of the identity scan (XVJ.OVP), the
@@ -86,7 +86,7 @@ namespace WelteRo.Forms
 
         private void Notify(string key)
         {
-            i6kl.K6kv.h6CL.M6GB(this, S(key), false);
+            i6kl.MainWindow.h6CL.M6GB(this, S(key), false);
         }
 
         private void LoadStrings()
@@ -232,8 +232,8 @@ namespace WelteRo.Forms
         /// <summary>Deletes the task and, through the main window's E6wg, its row.</summary>
         private void btnScheduleDelete_Click(object sender, RoutedEventArgs e)
         {
-            i6kl.K6kv.h6CL.DeleteScheduleTask("_runonce");
-            i6kl.K6kv.h6CL.E6wg();
+            i6kl.MainWindow.h6CL.DeleteScheduleTask("_runonce");
+            i6kl.MainWindow.h6CL.E6wg();
             LoadSchedule();
         }
 
@@ -265,9 +265,9 @@ namespace WelteRo.Forms
             {
                 XVJ.OVP store = new XVJ.OVP();
                 bool saved = store.SaveIPSettingsToVault(chkIPInternetExplorer.IsChecked == true, chkIPChrome.IsChecked == true, chkIPFirefox.IsChecked == true, chkIPOpera.IsChecked == true);
-                if (i6kl.K6kv.h6CL.m67n != null)
+                if (i6kl.MainWindow.h6CL.m67n != null)
                 {
-                    i6kl.K6kv.h6CL.m67n.l6ad();
+                    i6kl.MainWindow.h6CL.m67n.l6ad();
                 }
                 else
                 {
@@ -286,13 +286,13 @@ namespace WelteRo.Forms
         #region Drivers
 
         /// <summary>The driver screen, whose backup, restore and exclusion handlers this part runs.</summary>
-        private static F6JV.t6Jd DriverUpdater()
+        private static F6JV.ucDriverUpdater DriverUpdater()
         {
-            if (i6kl.K6kv.h6CL.b67e == null)
+            if (i6kl.MainWindow.h6CL.b67e == null)
             {
-                i6kl.K6kv.h6CL.b67e = new F6JV.t6Jd();
+                i6kl.MainWindow.h6CL.b67e = new F6JV.ucDriverUpdater();
             }
-            return i6kl.K6kv.h6CL.b67e;
+            return i6kl.MainWindow.h6CL.b67e;
         }
 
         /// <summary>Shows the driver part chosen when the drivers category or one of its parts is opened.</summary>
@@ -349,7 +349,7 @@ namespace WelteRo.Forms
             {
                 backup.IsChecked = picked && backup.Location == node.Location;
             }
-            F6JV.t6Jd updater = DriverUpdater();
+            F6JV.ucDriverUpdater updater = DriverUpdater();
             NkV.Pkd chosen = picked && updater.z6uh != null ? updater.z6uh.FirstOrDefault(backup => backup.NkD == node.Location) : default(NkV.Pkd);
             if (chosen.NkD != null)
             {
@@ -369,7 +369,7 @@ namespace WelteRo.Forms
                     {
                         category.FillChildDriverBackup(category, 0).Wait();
                     }
-                    foreach (F6JV.t6Jd.aS9q driver in cqVA.pqVB.pqWC)
+                    foreach (F6JV.ucDriverUpdater.aS9q driver in cqVA.pqVB.pqWC)
                     {
                         driver.hS95(driverTrees.BackupTreeNodes.Where(category => string.Equals(category.Name.Split('{').First().Trim(), driver.category, StringComparison.OrdinalIgnoreCase))
                             .SelectMany(category => category.Children).Any(row => row.IsChecked == true && row.Name == driver.driverName && row.GetVerlay() == driver.wS9B()));
@@ -407,13 +407,13 @@ namespace WelteRo.Forms
             cqVA.pqVB.pqWj.Clear();
             DriverUpdater().k6Jj(this, EventArgs.Empty);
             lstDriverExclusions.ItemsSource = cqVA.pqVB.pqWj.ToList();
-            i6kl.K6kv.h6CL.i62H = null;
+            i6kl.MainWindow.h6CL.i62H = null;
         }
 
         /// <summary>The exclusion chosen is the one h6Jo takes out of the list.</summary>
         private void lstDriverExclusions_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            i6kl.K6kv.h6CL.i62H = lstDriverExclusions.SelectedItem as string;
+            i6kl.MainWindow.h6CL.i62H = lstDriverExclusions.SelectedItem as string;
         }
 
         private void btnDriverExclusionRemove_Click(object sender, RoutedEventArgs e)
