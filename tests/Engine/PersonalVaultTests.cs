@@ -8,7 +8,7 @@ using Xunit;
 namespace DrariVo.Tests.Engine
 {
     /// <summary>
-    /// The rescue centre's personal vault (y6ed.g6eZ): the logins the identity screen's clean keeps
+    /// The rescue centre's personal vault (y6ed.UCPersonalVault): the logins the identity screen's clean keeps
     /// there (b6ag.SaveCleanedRows, through XVJ.OVP), read as the vault reads them (GetPersonalVaultData:
     /// table IP_RescueCentre of DrariVo.db in the data folder), and the vault's delete of the chosen
     /// one (btnCleanNow_Click). The store's database is put aside for the test and put back after it.

@@ -33,7 +33,7 @@ namespace R6iq
         /*************************************************************************************************/
         public Window MainWindow;
         public JdY.RdI logService;
-        public y6ed.g6eZ vault;
+        public y6ed.UCPersonalVault vault;
         static c6i6()
         {
             // 11 is only the starting capacity, and the builder grows as needed.
@@ -84,12 +84,12 @@ namespace R6iq
                 logService.cV6("Exception | loadStrings() | " + ex.Message);
             }
         }
-        public y6ed.g6eZ LaunchVaultControl()
+        public y6ed.UCPersonalVault LaunchVaultControl()
         {
-            vault = new y6ed.g6eZ(MainWindow);
+            vault = new y6ed.UCPersonalVault(MainWindow);
             // LoadPersonalVault runs before the control is returned and placed in the tab.
             vault.LoadPersonalVault();
-            y6ed.g6eZ VaUtl = vault;
+            y6ed.UCPersonalVault VaUtl = vault;
             return VaUtl;
         }
         private void UCRescueCentre_Loaded(object sender, RoutedEventArgs e)

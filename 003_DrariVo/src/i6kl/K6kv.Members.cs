@@ -151,7 +151,7 @@ namespace i6kl
 		internal bool T62f;
 		internal InstallNow.UkInstallNowForm T62w;
 		internal e6aS.a6aq t67C;
-		internal y6ed.g6eZ t67x;
+		internal y6ed.UCPersonalVault t67x;
 		public static Ghf.zhy t67y;
 		public static APCAction T6j9;
 		internal System.ComponentModel.BackgroundWorker T6jH;

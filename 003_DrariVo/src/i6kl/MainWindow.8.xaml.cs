@@ -559,7 +559,7 @@ namespace i6kl
                     m670 = null;
                     if (t67x == null)
                     {
-                        t67x = new y6ed.g6eZ(this);
+                        t67x = new y6ed.UCPersonalVault(this);
                     }
 
                     if (m670 == null)

@@ -15,7 +15,7 @@ using FontAwesome.WPF;
 
 namespace y6ed
 {
-    public class g6eZ : UserControl, IComponentConnector, IStyleConnector
+    public class UCPersonalVault : UserControl, IComponentConnector, IStyleConnector
     {
         private static readonly SolidColorBrush DefaultHighlightBrush = (SolidColorBrush)new BrushConverter().ConvertFrom("#0063d2");
 
@@ -59,7 +59,7 @@ namespace y6ed
 
         private bool _contentLoaded;
 
-        public g6eZ(Window parentWindow)
+        public UCPersonalVault(Window parentWindow)
         {
             this.Logger = new JdY.RdI();
             this.databaseLocation = new wCA.pCB();
@@ -529,7 +529,7 @@ namespace y6ed
             switch (connectionId)
             {
                 case 1:
-                    ((g6eZ)target).Loaded += new RoutedEventHandler(this.AIPReload);
+                    ((UCPersonalVault)target).Loaded += new RoutedEventHandler(this.AIPReload);
                     break;
                 case 2:
                     this.scanLoading = (ImageAwesome)target;
