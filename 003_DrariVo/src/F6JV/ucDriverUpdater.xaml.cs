@@ -374,7 +374,7 @@ namespace F6JV
 			bool flag2 = i6kl.MainWindow.h6CL.Y67A == null;
 			if (flag2)
 			{
-				i6kl.MainWindow.h6CL.Y67A = new e6aS.a6aq();
+				i6kl.MainWindow.h6CL.Y67A = new e6aS.ucScanItems();
 			}
 			i6kl.MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Visible;
 			this.g6JE(true);

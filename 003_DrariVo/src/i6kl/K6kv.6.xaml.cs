@@ -43,12 +43,12 @@ namespace i6kl
                 // Each card is created only on the first call and reused afterwards, so the
                 // handler rebinding below has to stay idempotent.
                 if (J67T == null) J67T = new q6Hm();
-                if (O67b == null) O67b = new a6aq();
-                if (u67B == null) u67B = new a6aq();
-                if (Y67A == null) Y67A = new a6aq();
-                if (H67p == null) H67p = new a6aq();
-                if (Y677 == null) Y677 = new a6aq();
-                if (R67b == null) R67b = new a6aq();
+                if (O67b == null) O67b = new ucScanItems();
+                if (u67B == null) u67B = new ucScanItems();
+                if (Y67A == null) Y67A = new ucScanItems();
+                if (H67p == null) H67p = new ucScanItems();
+                if (Y677 == null) Y677 = new ucScanItems();
+                if (R67b == null) R67b = new ucScanItems();
 
                 // The panel is cleared before the cards are added again at the end. Without this,
                 // a second call would add the same card instances twice, and WPF throws when an
@@ -236,13 +236,13 @@ namespace i6kl
                 {
                     if (q672 == null)
                     {
-                        q672 = new a6aq();
+                        q672 = new ucScanItems();
                         q672.LinkUnlockPro.MouseDown += LinkUnlockPro_Click;
                         q672.MouseLeftButtonDown += UCScanItemsLocked_MouseLeftButtonDown;
                     }
                     if (t67C == null)
                     {
-                        t67C = new a6aq();
+                        t67C = new ucScanItems();
                         t67C.LinkUnlockPro.MouseDown += LinkUnlockPro_Click;
                         t67C.MouseLeftButtonDown += UCScanItemsLocked_MouseLeftButtonDown;
                     }
@@ -376,7 +376,7 @@ namespace i6kl
         /// <summary>
         /// This replaces the count with a dash on any card passed in. A null argument is ignored.
         /// </summary>
-        private void updateControlsWhenFreeTrialOver(a6aq argscrItm)
+        private void updateControlsWhenFreeTrialOver(ucScanItems argscrItm)
         {
             try
             {

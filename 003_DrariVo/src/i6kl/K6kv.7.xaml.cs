@@ -305,7 +305,7 @@ namespace i6kl
         {
             if ((object)Y677 == null)
             {
-                Y677 = new e6aS.a6aq();
+                Y677 = new e6aS.ucScanItems();
             }
             Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
             X673.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING_MAL");
@@ -315,7 +315,7 @@ namespace i6kl
         {
             if ((object)Y677 == null)
             {
-                Y677 = new e6aS.a6aq();
+                Y677 = new e6aS.ucScanItems();
             }
             Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
             if (cqVA.pqVB.Iqts)
@@ -346,7 +346,7 @@ namespace i6kl
         {
             if ((object)u67B == null)
             {
-                u67B = new e6aS.a6aq();
+                u67B = new e6aS.ucScanItems();
             }
             u67B.ScanningGif.Visibility = Visibility.Hidden;
         }
@@ -426,7 +426,7 @@ namespace i6kl
             // u67B has just been assigned if it was null, so the check that follows always passes.
             if ((object)u67B == null)
             {
-                u67B = new e6aS.a6aq();
+                u67B = new e6aS.ucScanItems();
             }
             u67B.ScanningGif.Visibility = Visibility.Hidden;
             if ((object)u67B != null)
@@ -446,7 +446,7 @@ namespace i6kl
             // O67b has just been assigned if it was null, so the check that follows always passes.
             if ((object)O67b == null)
             {
-                O67b = new e6aS.a6aq();
+                O67b = new e6aS.ucScanItems();
             }
             O67b.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
             T6AY(cqVA.pqVB.LqWw, false, "");
@@ -601,7 +601,7 @@ namespace i6kl
             h67J.itemJunkCategory.ItemsSource = null;
             if ((object)u67B == null)
             {
-                u67B = new e6aS.a6aq();
+                u67B = new e6aS.ucScanItems();
             }
             u67B.ScanningGif.Visibility = Visibility.Visible;
         }
@@ -729,7 +729,7 @@ namespace i6kl
             R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
             if ((object)O67b == null)
             {
-                O67b = new e6aS.a6aq();
+                O67b = new e6aS.ucScanItems();
             }
             R67u.btnTempStartScan.Visibility = System.Windows.Visibility.Hidden;
             R67u.TempCleanBtn.Visibility = System.Windows.Visibility.Visible;

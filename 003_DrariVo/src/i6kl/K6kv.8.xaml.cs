@@ -56,7 +56,7 @@ namespace i6kl
         private void UpdatePrivacyTraceScanStart()
         {
             if ((H67p == null))
-                H67p = new e6aS.a6aq();
+                H67p = new e6aS.ucScanItems();
 
             m67n.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
             H67p.ScanningGif.Visibility = Visibility.Visible;
@@ -107,7 +107,7 @@ namespace i6kl
             // Creates H67p on demand so later code that toggles its ScanningGif finds an instance.
             // The same lazy creation happens in UpdatePrivacyTraceScanStart.
             if ((H67p == null))
-                H67p = new e6aS.a6aq();
+                H67p = new e6aS.ucScanItems();
             m67n.dgIdentyProtectorList.ItemsSource = null;
 
         }

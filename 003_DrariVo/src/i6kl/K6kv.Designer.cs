@@ -1000,7 +1000,7 @@ namespace i6kl
             try
             {
                 if (O67b == null)
-                    O67b = new e6aS.a6aq();
+                    O67b = new e6aS.ucScanItems();
                 d6jg = false;
                 M6XG(false);
                 G6bR();

@@ -66,7 +66,7 @@ namespace i6kl
 		internal a6h3.E6hu h62G;
 		public static string H62x;
 		internal V6He.R6Hx h67J;
-		internal e6aS.a6aq H67p;
+		internal e6aS.ucScanItems H67p;
 		internal k6nq.n6n6 H67P;
 		public static MainWindow h6CL;
 		internal string h6j4;
@@ -109,7 +109,7 @@ namespace i6kl
 		internal Brush o62E = sc_high;
 		internal Brush O62M = sc_low;
 		internal J6vj.g6vC o62U;
-		internal e6aS.a6aq O67b;
+		internal e6aS.ucScanItems O67b;
 		internal B6xv.t6xh O67j;
 		internal Thread o6CO;
 		internal int O6j7;
@@ -128,7 +128,7 @@ namespace i6kl
 		internal aqyW P6jj;
 		internal string p6js;
 		internal eScannerCategory q671;
-		internal e6aS.a6aq q672;
+		internal e6aS.ucScanItems q672;
 		internal J6xt.v6xD q67E;
 		internal bool Q6C4;
 		public static bool q6CE;
@@ -150,7 +150,7 @@ namespace i6kl
 		internal e6Yw.D6Ys T62b;
 		internal bool T62f;
 		internal InstallNow.UkInstallNowForm T62w;
-		internal e6aS.a6aq t67C;
+		internal e6aS.ucScanItems t67C;
 		internal y6ed.UCPersonalVault t67x;
 		public static Ghf.zhy t67y;
 		public static APCAction T6j9;
@@ -171,7 +171,7 @@ namespace i6kl
 		internal FrameworkElement T6uuScan;
 		internal FrameworkElement T6uutemp;
 		internal JdY.RdI U62d = new JdY.RdI();
-		internal e6aS.a6aq u67B;
+		internal e6aS.ucScanItems u67B;
 		internal j6h5.L6hi U67i;
 		internal string u6CG;
 		public static bool U6Cn;
@@ -197,8 +197,8 @@ namespace i6kl
 		public static System.Diagnostics.Stopwatch X6CA;
 		internal Dictionary<string, List<AiB.UiT>> x6Cx;
 		internal DriveInfo[] X6jR;
-		internal e6aS.a6aq Y677;
-		internal e6aS.a6aq Y67A;
+		internal e6aS.ucScanItems Y677;
+		internal e6aS.ucScanItems Y67A;
 		public static bool Y6C2;
 		internal bool Y6CB;
 		public static SCAction Y6Cz;

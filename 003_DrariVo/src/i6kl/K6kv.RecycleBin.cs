@@ -12,7 +12,7 @@ namespace i6kl
         internal VPFX.FPFN jPOD;
 
         // The recycle bin's card on the one-click care results.
-        internal e6aS.a6aq R67b;
+        internal e6aS.ucScanItems R67b;
 
         /// <summary>
         /// RBCleanBtn_Click: a registered copy empties the bin once the user confirms; any other

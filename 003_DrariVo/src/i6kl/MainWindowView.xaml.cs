@@ -630,7 +630,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			// are done there.
 			if (u67B == null)
 			{
-				u67B = new e6aS.a6aq();
+				u67B = new e6aS.ucScanItems();
 			}
 			d6j8 = false;
 			G6bR();
@@ -693,7 +693,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			}
 			if (u67B == null)
 			{
-				u67B = new e6aS.a6aq();
+				u67B = new e6aS.ucScanItems();
 			}
 			G6bR();
 			s6bH();

@@ -13,7 +13,7 @@ namespace e6aS
 	/// A user control containing UI elements to display and interact with scan item information.
 	/// </summary>
 	
-	public class a6aq : UserControl, IComponentConnector
+	public class ucScanItems : UserControl, IComponentConnector
     {
         /// <summary>
         /// Represents the UI element to display images for a scan item.
@@ -64,7 +64,7 @@ namespace e6aS
         /// <summary>
         /// Initializes a new instance of the ScanItems class, setting up UI components and localization.
         /// </summary>
-        public a6aq()
+        public ucScanItems()
         {
             this.InitializeComponent();
             this.MultilingualChnages();
