@@ -110,7 +110,7 @@ namespace i6kl
 		internal Brush O62M = sc_low;
 		internal J6vj.g6vC o62U;
 		internal e6aS.ucScanItems O67b;
-		internal B6xv.t6xh O67j;
+		internal B6xv.UCCleanning_Completed O67j;
 		internal Thread o6CO;
 		internal int O6j7;
 		public static ObservableCollection<YqhF> o6jS = new ObservableCollection<YqhF>();

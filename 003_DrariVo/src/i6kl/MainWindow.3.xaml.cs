@@ -795,7 +795,7 @@ namespace i6kl
                 bDP.yDo.YDJ("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
             }
         }
-        public B6xv.t6xh L6sD(string strScanCategory, long lSpaceOccupied)
+        public B6xv.UCCleanning_Completed L6sD(string strScanCategory, long lSpaceOccupied)
         {
             try
             {
@@ -804,7 +804,7 @@ namespace i6kl
                 r6sj(true);
 
                 V6Ck = strScanCategory;
-                O67j = new B6xv.t6xh(lSpaceOccupied, strScanCategory);
+                O67j = new B6xv.UCCleanning_Completed(lSpaceOccupied, strScanCategory);
                 O67j.btnUnlockPro.Click += btnUnlockPro_Click;
 
                 CleaningCompletedShowHide(false);

@@ -10,7 +10,7 @@ using System.Windows.Media.Imaging;
 
 namespace B6xv
 {
-	public class t6xh : UserControl, IComponentConnector
+	public class UCCleanning_Completed : UserControl, IComponentConnector
 	{
 		public JdY.RdI Logger;
 
@@ -126,7 +126,7 @@ namespace B6xv
 
 		private bool _contentLoaded;
 
-		public t6xh(long recoveredBytes, string module)
+		public UCCleanning_Completed(long recoveredBytes, string module)
 		{
 			oSwT.HSwG.mSjp();
 			Logger = new JdY.RdI();
@@ -985,7 +985,7 @@ namespace B6xv
 			}
 		}
 
-		static t6xh()
+		static UCCleanning_Completed()
 		{
 			gSXj.kSXC.BSXE();
 			oSwT.HSwG.mSjp();
