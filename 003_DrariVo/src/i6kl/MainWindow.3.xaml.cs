@@ -887,7 +887,7 @@ namespace i6kl
         {
             try
             {
-                J6la.t6lH restartNag = new J6la.t6lH(_rebootType);
+                J6la.DriverRestartDialog restartNag = new J6la.DriverRestartDialog(_rebootType);
 
                 restartNag.Activate();
                 // The restart nag is owned by h6CL and dims h6CL, not this window. Nothing here

@@ -12,7 +12,7 @@ namespace J6la
     /// <summary>
     /// Interaction logic for DriverRestartDialog.xaml
     /// </summary>
-    public class t6lH : Window, IComponentConnector
+    public class DriverRestartDialog : Window, IComponentConnector
     {
         internal System.Windows.Controls.Image CloseICon;
         internal System.Windows.Controls.Border ScanHeader;
@@ -28,7 +28,7 @@ namespace J6la
         internal System.Windows.Controls.TextBlock DriverCleanNowText;
         private bool _contentLoaded;
 
-        public t6lH(wbp.NbF.eRestartNagType eType)
+        public DriverRestartDialog(wbp.NbF.eRestartNagType eType)
         {
             InitializeComponent();
             LoadIniStrings(eType);
