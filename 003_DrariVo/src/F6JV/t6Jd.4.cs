@@ -813,7 +813,7 @@ namespace F6JV
 				bool showSuccess = !MainWindow.D6XU();
 				if (showSuccess)
 				{
-					this.tSqA.T6uO = new x6ln();
+					this.tSqA.T6uO = new DriverDownloadSuccess();
 					this.tSqA.T6uO.Activate();
 					// Only the first driver's name is used in the success header, so tSqb must be
 					// non-empty.

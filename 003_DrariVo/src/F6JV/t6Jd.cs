@@ -94,7 +94,7 @@ public partial class ucDriverUpdater : UserControl
 
 	public c6lR E6ur;
 
-	public x6ln T6uO;
+	public DriverDownloadSuccess T6uO;
 
 	internal L6lU P6u1;
 

@@ -14,7 +14,7 @@ namespace D6lD
     /// <summary>
     /// Interaction logic for DriverDownloadSuccess.xaml
     /// </summary>
-    public class x6ln : Window, IComponentConnector
+    public class DriverDownloadSuccess : Window, IComponentConnector
     {
         internal System.Windows.Controls.Grid MainGrid;
         internal System.Windows.Controls.RowDefinition RDFooter;
@@ -37,7 +37,7 @@ namespace D6lD
         /// <summary>
         /// Constructor for nag
         /// </summary>
-        public x6ln()
+        public DriverDownloadSuccess()
         {
             InitializeComponent();
             LoadIniStrings();
