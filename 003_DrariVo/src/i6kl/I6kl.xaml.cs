@@ -243,11 +243,11 @@ namespace i6kl
                 if (MainWindow.Y6Cz == MainWindow.SCAction.Scan || MainWindow.T6j9 == MainWindow.APCAction.SCScan)
                 {
                     long count = Count;
-                    // The R6Hx view is created on first use, so the T6HH call below always has a
+                    // The UCResults_Junk view is created on first use, so the T6HH call below always has a
                     // target.
                     if (Owner.h67J == null)
                     {
-                        Owner.h67J = new V6He.R6Hx();
+                        Owner.h67J = new V6He.UCResults_Junk();
                     }
                     Owner.T6Tg(count);
                     Owner.W6AI(count, true, Path);

@@ -683,7 +683,7 @@ namespace i6kl
 
                 }
                 if (h67J == null)
-                    h67J = new V6He.R6Hx();
+                    h67J = new V6He.UCResults_Junk();
                 P6sP(false);
                 h67J.txtJunkEntries.Text = "";
 
@@ -805,7 +805,7 @@ namespace i6kl
             try
             {
                 if (h67J == null)
-                    h67J = new V6He.R6Hx();
+                    h67J = new V6He.UCResults_Junk();
                 G6CI.Clear();
                 I6GX();
                 c6TL();

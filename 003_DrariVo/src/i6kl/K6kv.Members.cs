@@ -65,7 +65,7 @@ namespace i6kl
 		internal bool H624;
 		internal a6h3.E6hu h62G;
 		public static string H62x;
-		internal V6He.R6Hx h67J;
+		internal V6He.UCResults_Junk h67J;
 		internal e6aS.ucScanItems H67p;
 		internal k6nq.n6n6 H67P;
 		public static MainWindow h6CL;

@@ -185,7 +185,7 @@ namespace i6kl
 				bool noView = this.h67J == null;
 				if (noView)
 				{
-					this.h67J = new V6He.R6Hx();
+					this.h67J = new V6He.UCResults_Junk();
 				}
 				// Bumps the shared jqta counter before the scan starts.
 				cqVA.pqVB.jqta++;

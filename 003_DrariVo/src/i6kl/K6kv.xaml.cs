@@ -472,7 +472,7 @@ namespace i6kl
     /// exists or when flag asks for a fresh one. Otherwise the existing view is reused and its
     /// controls are overwritten in place.
     /// </summary>
-    private V6He.R6Hx z6s3(bool flag = false)
+    private V6He.UCResults_Junk z6s3(bool flag = false)
     {
       try
       {
@@ -482,7 +482,7 @@ namespace i6kl
         bool flag2 = this.h67J == null | flag;
         if (flag2)
         {
-          this.h67J = new V6He.R6Hx();
+          this.h67J = new V6He.UCResults_Junk();
         }
         bool flag3 = MainWindow.G6CI.Count > 0;
         if (flag3)

@@ -508,7 +508,7 @@ namespace i6kl
             try
             {
                 if (h67J == null)
-                    h67J = new V6He.R6Hx();
+                    h67J = new V6He.UCResults_Junk();
                 if (I67v == null)
                     I67v = new FqGG.oqGw();
                 // The scan time is stored before any early return, so it is recorded even when the

@@ -855,7 +855,7 @@ namespace i6kl
                 bool flag = h67J == null;
                 if (flag)
                 {
-                    h67J = new V6He.R6Hx();
+                    h67J = new V6He.UCResults_Junk();
                 }
                 I6GX();
                 a6b9(true);

@@ -532,7 +532,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			}
 			if (h67J == null)
 			{
-				h67J = new V6He.R6Hx();
+				h67J = new V6He.UCResults_Junk();
 			}
 			d6j8 = true;
 			h67J.txtJunkEntries.Text = "";

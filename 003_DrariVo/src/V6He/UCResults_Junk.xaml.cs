@@ -3,7 +3,7 @@
 namespace V6He {
     
     
-    public class R6Hx : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+    public class UCResults_Junk : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
         
         
         
@@ -79,7 +79,7 @@ namespace V6He {
         
         private bool _contentLoaded;
         
-        public R6Hx() {
+        public UCResults_Junk() {
             try {
                 this.InitializeComponent();
                 this.LoadINIString();
