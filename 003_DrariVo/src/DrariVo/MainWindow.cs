@@ -37,7 +37,7 @@ namespace DrariVo
         private rP9z.WP9h view4;
         private MPKr.dPKI view5;
         private KPpa.fPp4 view6;
-        private VPFX.FPFN view7;
+        private VPFX.UCRecycleBin view7;
         private GPp0.iPpM view8;
         private UPp8.hPpw view9;
         private kPpe.FPpr view10;

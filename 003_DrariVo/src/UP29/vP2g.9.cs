@@ -298,7 +298,7 @@ namespace UP29
                             }
                             if (this.jPOD == null)
                             {
-                                this.jPOD = new VPFX.FPFN(this);
+                                this.jPOD = new VPFX.UCRecycleBin(this);
                             }
 
                             this.TbRecycleBin.Content = this.jPOD;

@@ -5,11 +5,11 @@ using Microsoft.Win32;
 
 namespace i6kl
 {
-    // The recycle-bin tab: its screen VPFX.FPFN and the clean and rescan handlers the other
+    // The recycle-bin tab: its screen VPFX.UCRecycleBin and the clean and rescan handlers the other
     // version's window has for it (DPvI, QPvr, GPve, LPv2), under this window's names.
     public partial class MainWindow
     {
-        internal VPFX.FPFN jPOD;
+        internal VPFX.UCRecycleBin jPOD;
 
         // The recycle bin's card on the one-click care results.
         internal e6aS.ucScanItems R67b;

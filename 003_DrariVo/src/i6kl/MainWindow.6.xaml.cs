@@ -231,7 +231,7 @@ namespace i6kl
                         break;
 
                     case "TbRecycleBin":
-                        if (jPOD == null) jPOD = new VPFX.FPFN(this);
+                        if (jPOD == null) jPOD = new VPFX.UCRecycleBin(this);
                         TbRecycleBin.Content = jPOD;
                         p6bd();
                         jPOD.RBRescanBtn.Click -= RBRescanBtn_Click;

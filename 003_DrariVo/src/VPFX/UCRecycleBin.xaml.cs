@@ -20,7 +20,7 @@ using System.Windows.Media.Imaging;
 
 namespace VPFX
 {
-    public class FPFN : System.Windows.Controls.UserControl, IComponentConnector
+    public class UCRecycleBin : System.Windows.Controls.UserControl, IComponentConnector
     {
         public System.Windows.Window fPpy;
 
@@ -53,7 +53,7 @@ namespace VPFX
 
         public List<zE4V> uPpT = null;
 
-        public FPFN(System.Windows.Window a)
+        public UCRecycleBin(System.Windows.Window a)
         {
             try
             {
