@@ -14,14 +14,13 @@ using cqVA;
 using i6kl;
 using vqdk;
 using AppResource = vqdk.IqdW;
-using WPFMessageBox = XqSB.nqST;
 
 namespace XqSB
 {
 	/// <summary>
 	/// Interaction logic for WPFMessageBox.xaml
 	/// </summary>
-	public partial class nqST
+	public partial class WPFMessageBox
 	{
 		/// <summary>
 		/// Each value maps to a fixed button set and icon in the three-argument Show overload; a
@@ -61,7 +60,7 @@ namespace XqSB
 		/// </summary>
 		private static WPFMessageBox _WPFMessageBox;
 		/// <summary>The dialog now open, for the main window to close it.</summary>
-		public static nqST DqSl { get { return _WPFMessageBox; } set { _WPFMessageBox = value; } }
+		public static WPFMessageBox DqSl { get { return _WPFMessageBox; } set { _WPFMessageBox = value; } }
 		/// <summary>
 		/// The result is static, so it keeps the last dialog's value until the next button or close
 		/// handler writes it again.
@@ -128,7 +127,7 @@ namespace XqSB
 		/// Button captions come from resources at construction time; the Cancel caption is
 		/// upper-cased here, while the others are used as loaded.
 		/// </summary>
-		public nqST()
+		public WPFMessageBox()
 		{
 			InitializeComponent();
 			btnOk.Content = AppResource.LoadString("string8");

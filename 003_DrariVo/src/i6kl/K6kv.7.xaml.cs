@@ -488,7 +488,7 @@ namespace i6kl
             // is open, so the update window never stacks on top of one of them.
             foreach (object window in System.Windows.Application.Current.Windows)
             {
-                if (window is WelteRo.Forms.Settings || window is XqSB.nqST || window is f6Qh.E6QM || window is z6ff.X6fy || window is h6yH.c6y5)
+                if (window is WelteRo.Forms.Settings || window is XqSB.WPFMessageBox || window is f6Qh.E6QM || window is z6ff.X6fy || window is h6yH.c6y5)
                     return;
             }
             if (Y6GT(vqdk.IqdW.LoadString("IDS_UPDATER_APP_NEWUPDATE")))

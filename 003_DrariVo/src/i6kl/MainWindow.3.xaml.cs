@@ -576,7 +576,7 @@ namespace i6kl
                 // is logged by the catch.
                 foreach (Window win in Application.Current.Windows)
                 {
-                    if (win is XqSB.nqST)
+                    if (win is XqSB.WPFMessageBox)
                     {
                         win.Close();
                     }

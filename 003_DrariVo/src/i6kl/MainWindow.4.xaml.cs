@@ -890,10 +890,10 @@ namespace i6kl
         {
             try
             {
-                if (XqSB.nqST.DqSl != null)
+                if (XqSB.WPFMessageBox.DqSl != null)
                 {
-                    XqSB.nqST.DqSl.Close();
-                    XqSB.nqST.DqSl = null;
+                    XqSB.WPFMessageBox.DqSl.Close();
+                    XqSB.WPFMessageBox.DqSl = null;
                 }
             }
             catch (Exception ex)
