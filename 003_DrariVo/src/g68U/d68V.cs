@@ -247,7 +247,7 @@ namespace g68U
 
                         // Opens the 64-bit view of the local machine hive, so the run keys are not
                         // redirected to Wow6432Node for a 32-bit process.
-                        RegistryKey root = P6gp.g6gF.W6g2(Microsoft.Win32.RegistryHive.LocalMachine, P6gp.g6gF.RegistryHiveType.X64);
+                        RegistryKey root = P6gp.Utility.W6g2(Microsoft.Win32.RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X64);
 
                         if (root != null)
                         {
@@ -362,7 +362,7 @@ namespace g68U
             RegistryKey StartupKey = null;
             try
             {
-                RegistryKey root = P6gp.g6gF.W6g2(Microsoft.Win32.RegistryHive.LocalMachine, P6gp.g6gF.RegistryHiveType.X64);
+                RegistryKey root = P6gp.Utility.W6g2(Microsoft.Win32.RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X64);
 
                 if (root != null)
                 {
@@ -1893,7 +1893,7 @@ namespace g68U
             List<Gqi7> CachedHives = new List<Gqi7>();
             if (JTV.jTd.xTs())
             {
-                RegistryKey HKLM_key = P6gp.g6gF.W6g2(RegistryHive.LocalMachine, P6gp.g6gF.RegistryHiveType.X64);
+                RegistryKey HKLM_key = P6gp.Utility.W6g2(RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X64);
                 Gqi7 loadHives = new Gqi7();
                 loadHives.XqiC("All Users");
                 loadHives.Vqio(HKLM_key);
@@ -1901,7 +1901,7 @@ namespace g68U
                 loadHives = null;
                 HKLM_key = null;
             }
-            RegistryKey HKLM_Wow = P6gp.g6gF.W6g2(RegistryHive.LocalMachine, P6gp.g6gF.RegistryHiveType.X86);
+            RegistryKey HKLM_Wow = P6gp.Utility.W6g2(RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X86);
             Gqi7 loadHivesWow = new Gqi7();
             loadHivesWow.XqiC("All Users");
             loadHivesWow.Vqio(HKLM_Wow);

@@ -11,7 +11,7 @@ using Microsoft.Win32.TaskScheduler;
 using ProcessPrivileges;
 using static B6go.I6gR;
 using Constants = B6go.I6gR;
-using Utility = P6gp.g6gF;
+using P6gp;
 
 namespace s64Q
 {

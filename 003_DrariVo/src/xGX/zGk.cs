@@ -943,7 +943,7 @@ namespace xGX
 				{
 					// Opens the 32-bit registry view of HKEY_LOCAL_MACHINE so both 32-bit and
 					// 64-bit systems read the same keys.
-					RegistryKey baseKey = P6gp.g6gF.W6g2(RegistryHive.LocalMachine, P6gp.g6gF.RegistryHiveType.X86);
+					RegistryKey baseKey = P6gp.Utility.W6g2(RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X86);
 					if (baseKey != null)
 					{
 						RegistryKey machineKey = baseKey.OpenSubKey(machineKeyPath);

@@ -6,7 +6,7 @@ namespace P6gp
     /// Opens a registry hive in its 32-bit or 64-bit view, so the startup lists and scans read
     /// the same keys on any Windows.
     /// </summary>
-    public static class g6gF
+    public static class Utility
     {
         public enum RegistryHiveType
         {
