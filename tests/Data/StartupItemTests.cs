@@ -5,9 +5,9 @@ namespace DrariVo.Tests.Data
 {
     public class StartupItemTests
     {
-        private static I6gR.Iqi3 Item(string name, string command, string registryPath, string locationPath)
+        private static B6go.Constants.Iqi3 Item(string name, string command, string registryPath, string locationPath)
         {
-            var item = new I6gR.Iqi3 { Item = name };
+            var item = new B6go.Constants.Iqi3 { Item = name };
             item.nqiY(command);
             item.Eq5c(registryPath);
             item.Fq54(locationPath);

@@ -24,9 +24,9 @@ namespace DrariVo.Tests.Engine
             {
                 var items = new s64Q.V64f().y6N9();
 
-                I6gR.Iqi3 item = Assert.Single(items, i => i.Item == name);
-                Assert.Equal(I6gR.eCurrentStatus.Enabled, item.Status);
-                Assert.Equal(I6gR.eScheduleLocation.Registry, item.kq59());
+                B6go.Constants.Iqi3 item = Assert.Single(items, i => i.Item == name);
+                Assert.Equal(B6go.Constants.eCurrentStatus.Enabled, item.Status);
+                Assert.Equal(B6go.Constants.eScheduleLocation.Registry, item.kq59());
                 Assert.Equal(tool, item.FilePath);
                 Assert.Equal("\"" + tool + "\" -quiet", item.JqiI());
             }

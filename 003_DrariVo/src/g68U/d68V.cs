@@ -18,10 +18,10 @@ namespace g68U
         /// <summary>Asks whether the running program holding a startup file may be closed.</summary>
         public delegate void QqiF(object sender, string ProcessName, ref bool Close);
         /// <summary>Shows a startup item in the log.</summary>
-        public delegate void Jqip(object sender, B6go.I6gR.Iqi3 StartUpProgram);
+        public delegate void Jqip(object sender, B6go.Constants.Iqi3 StartUpProgram);
 
         private string platform;
-        private List<B6go.I6gR.Iqi3> startupList;
+        private List<B6go.Constants.Iqi3> startupList;
         private List<Task> taskList;
         private QqiF runningItemHandler;
         private Jqip taskHandler;
@@ -52,19 +52,19 @@ namespace g68U
         /// survives. An exception stops the scan, but whatever was collected so far is still
         /// returned.
         /// </summary>
-        public List<B6go.I6gR.Iqi3> V68G()
+        public List<B6go.Constants.Iqi3> V68G()
         {
             try
             {
-                startupList = new List<B6go.I6gR.Iqi3>();
+                startupList = new List<B6go.Constants.Iqi3>();
                 startupList.Clear();
                 GetStartupInfoFromRegistry();
                 // The first call reads the backup key recursively with the Wow6432 flag set. The
                 // next two read the same key under each hive without it. Duplicates that AddItem
                 // rejects are deleted from the backup key.
-                GetStartupInfoFromRegistryPath(B6go.I6gR.S6g1, B6go.I6gR.u6gl, true);
-                GetStartupInfoFromRegistryPath(B6go.I6gR.S6g1, B6go.I6gR.u6gl);
-                GetStartupInfoFromRegistryPath(B6go.I6gR.S6g1, B6go.I6gR.C6gy);
+                GetStartupInfoFromRegistryPath(B6go.Constants.S6g1, B6go.Constants.u6gl, true);
+                GetStartupInfoFromRegistryPath(B6go.Constants.S6g1, B6go.Constants.u6gl);
+                GetStartupInfoFromRegistryPath(B6go.Constants.S6g1, B6go.Constants.C6gy);
 
                 // This call fills taskList, and ShowScheduleTasks empties it and sets it to null,
                 // so the two calls must stay together and in this order.
@@ -101,11 +101,11 @@ namespace g68U
             {
                 if (!string.IsNullOrEmpty(SubKeyName))
                 {
-                    if (HiveKey == B6go.I6gR.u6gl)
+                    if (HiveKey == B6go.Constants.u6gl)
                     {
                         StartupKey = Registry.LocalMachine.OpenSubKey(SubKeyName, false);
                     }
-                    else if (HiveKey == B6go.I6gR.C6gy)
+                    else if (HiveKey == B6go.Constants.C6gy)
                     {
                         StartupKey = Registry.CurrentUser.OpenSubKey(SubKeyName, false);
                     }
@@ -155,20 +155,20 @@ namespace g68U
                         // Only the last non-special value seen in the key becomes the item, and it
                         // is added as Disabled. When AddItem rejects it as a duplicate, the whole
                         // backup subkey is deleted from under the backup root.
-                        if (!AddItem(B6go.I6gR.eCurrentStatus.Disabled, item_name, item_path, B6go.I6gR.eScheduleLocation.Registry, KeyPath, Wow6432, RegistryHive, path))
+                        if (!AddItem(B6go.Constants.eCurrentStatus.Disabled, item_name, item_path, B6go.Constants.eScheduleLocation.Registry, KeyPath, Wow6432, RegistryHive, path))
                         {
                             int lastBackslashIndex = 0;
                             string regKeyName = String.Empty;
                             lastBackslashIndex = KeyPath.LastIndexOf("\\");
                             regKeyName = KeyPath.Substring(lastBackslashIndex + 1);
 
-                            if (RegistryHive == B6go.I6gR.u6gl)
+                            if (RegistryHive == B6go.Constants.u6gl)
                             {
-                                StartupKey = Registry.LocalMachine.OpenSubKey(B6go.I6gR.S6g1, true);
+                                StartupKey = Registry.LocalMachine.OpenSubKey(B6go.Constants.S6g1, true);
                             }
-                            else if (RegistryHive == B6go.I6gR.C6gy)
+                            else if (RegistryHive == B6go.Constants.C6gy)
                             {
-                                StartupKey = Registry.CurrentUser.OpenSubKey(B6go.I6gR.S6g1, true);
+                                StartupKey = Registry.CurrentUser.OpenSubKey(B6go.Constants.S6g1, true);
                             }
 
                             if (StartupKey != null && !string.IsNullOrEmpty(regKeyName))
@@ -197,30 +197,30 @@ namespace g68U
         {
             try
             {
-                string[] HKCU_KEYS = B6go.I6gR.w6gQ;
+                string[] HKCU_KEYS = B6go.Constants.w6gQ;
                 foreach (string key_path in HKCU_KEYS)
                 {
                     // On 64-bit, the same run key is read first through the 64-bit registry view
                     // and then through the default view. The second read carries the Wow6432 flag,
                     // so both copies can appear in the list.
-                    if (B6go.I6gR.m6gh == B6go.I6gR.ePlatform.X64)
+                    if (B6go.Constants.m6gh == B6go.Constants.ePlatform.X64)
                     {
-                        AddStartupInfoFromRegistryWow(B6go.I6gR.u6gl, key_path);
+                        AddStartupInfoFromRegistryWow(B6go.Constants.u6gl, key_path);
                     }
-                    AddToListStartupInfoFromRegistry(B6go.I6gR.u6gl, key_path);
+                    AddToListStartupInfoFromRegistry(B6go.Constants.u6gl, key_path);
 
                 }
 
-                string[] HKLM_KEYS = B6go.I6gR.D6gr;
+                string[] HKLM_KEYS = B6go.Constants.D6gr;
                 foreach (string key_path in HKLM_KEYS)
                 {
-                    AddToListStartupInfoFromRegistry(B6go.I6gR.u6gl, key_path);
+                    AddToListStartupInfoFromRegistry(B6go.Constants.u6gl, key_path);
 
                 }
-                string[] HKCU_WOW_KEYS = B6go.I6gR.h6gO;
+                string[] HKCU_WOW_KEYS = B6go.Constants.h6gO;
                 foreach (string key_path in HKCU_WOW_KEYS)
                 {
-                    AddToListStartupInfoFromRegistry(B6go.I6gR.C6gy, key_path);
+                    AddToListStartupInfoFromRegistry(B6go.Constants.C6gy, key_path);
                 }
 
             }
@@ -242,7 +242,7 @@ namespace g68U
             {
                 if (!string.IsNullOrEmpty(SubKeyName))
                 {
-                    if (FristKey == B6go.I6gR.u6gl)
+                    if (FristKey == B6go.Constants.u6gl)
                     {
 
                         // Opens the 64-bit view of the local machine hive, so the run keys are not
@@ -277,7 +277,7 @@ namespace g68U
                             foreach (var iname in itemNames)
                             {
                                 string itempath = g6g6.y6g9.J6gg(startupRegKeyPtr, iname);
-                                AddItem(B6go.I6gR.eCurrentStatus.Enabled, iname, itempath, B6go.I6gR.eScheduleLocation.Registry, KeyPath, false, FristKey, "");
+                                AddItem(B6go.Constants.eCurrentStatus.Enabled, iname, itempath, B6go.Constants.eScheduleLocation.Registry, KeyPath, false, FristKey, "");
                                 itempath = null;
 
                             }
@@ -306,7 +306,7 @@ namespace g68U
                 if (!string.IsNullOrEmpty(SubKeyName))
                 {
 
-                    if (FristKey == B6go.I6gR.u6gl)
+                    if (FristKey == B6go.Constants.u6gl)
                     {
                         StartupKey = Registry.LocalMachine.OpenSubKey(SubKeyName, false);
                         // Every local machine entry read here is marked as Wow6432. E68p relies on
@@ -315,7 +315,7 @@ namespace g68U
                         Wow6432 = true;
 
                     }
-                    else if (FristKey == B6go.I6gR.C6gy)
+                    else if (FristKey == B6go.Constants.C6gy)
                     {
                         StartupKey = Registry.CurrentUser.OpenSubKey(SubKeyName, false);
 
@@ -335,7 +335,7 @@ namespace g68U
                             // and skips the rest of this key.
                             for (int val = 0; val <= ValueNames.Length - 1; val++)
                             {
-                                AddItem(B6go.I6gR.eCurrentStatus.Enabled, ValueNames[val], StartupKey.GetValue(ValueNames[val]).ToString(), B6go.I6gR.eScheduleLocation.Registry, path, Wow6432, FristKey, "");
+                                AddItem(B6go.Constants.eCurrentStatus.Enabled, ValueNames[val], StartupKey.GetValue(ValueNames[val]).ToString(), B6go.Constants.eScheduleLocation.Registry, path, Wow6432, FristKey, "");
 
 
                             }
@@ -400,7 +400,7 @@ namespace g68U
         /// segment picks the hive and the rest is the subkey. The value named by Item is then
         /// deleted from it.
         /// </summary>
-        public bool E68p(B6go.I6gR.Iqi3 startupInfo)
+        public bool E68p(B6go.Constants.Iqi3 startupInfo)
         {
             RegistryKey registryKey = null;
             int index = 0;
@@ -413,19 +413,19 @@ namespace g68U
 
                 if (!string.IsNullOrEmpty(startupInfo.yq5S()))
                 {
-                    if (startupInfo.Status == B6go.I6gR.eCurrentStatus.Disabled)
+                    if (startupInfo.Status == B6go.Constants.eCurrentStatus.Disabled)
                     {
                         index = startupInfo.yq5S().LastIndexOf("\\");
                         registryPath = startupInfo.yq5S().Substring(index + 1);
-                        if (startupInfo.RegistryHive == B6go.I6gR.u6gl)
+                        if (startupInfo.RegistryHive == B6go.Constants.u6gl)
                         {
-                            registryKey = Registry.LocalMachine.OpenSubKey(B6go.I6gR.S6g1, true);
+                            registryKey = Registry.LocalMachine.OpenSubKey(B6go.Constants.S6g1, true);
 
                         }
-                        else if (startupInfo.RegistryHive == B6go.I6gR.C6gy)
+                        else if (startupInfo.RegistryHive == B6go.Constants.C6gy)
                         {
 
-                            registryKey = cqVA.pqVB.aqDl.OpenSubKey(B6go.I6gR.S6g1, true);
+                            registryKey = cqVA.pqVB.aqDl.OpenSubKey(B6go.Constants.S6g1, true);
 
                         }
                         if (registryKey != null)
@@ -438,7 +438,7 @@ namespace g68U
                             registryKey = null;
                         }
                     }
-                    else if (startupInfo.Status == B6go.I6gR.eCurrentStatus.Enabled)
+                    else if (startupInfo.Status == B6go.Constants.eCurrentStatus.Enabled)
                     {
                         // The stored key path starts with the hive name. For example,
                         // HKEY_CURRENT_USER\Software\...\Run splits into hk = HKEY_CURRENT_USER
@@ -447,12 +447,12 @@ namespace g68U
                         index = startupInfo.yq5S().IndexOf("\\");
                         string hk = startupInfo.yq5S().Remove(index);
                         registryPath = startupInfo.yq5S().Substring(index + 1);
-                        int RegistryHive = B6go.I6gR.W6g3(hk);
-                        if (RegistryHive == B6go.I6gR.u6gl)
+                        int RegistryHive = B6go.Constants.W6g3(hk);
+                        if (RegistryHive == B6go.Constants.u6gl)
                         {
                             // A local machine entry without the Wow6432 flag came from the 64-bit
                             // view, so it must be deleted through that same view.
-                            if (startupInfo.Wow6432Node == false && startupInfo.Status == B6go.I6gR.eCurrentStatus.Enabled)
+                            if (startupInfo.Wow6432Node == false && startupInfo.Status == B6go.Constants.eCurrentStatus.Enabled)
                             {
                                 result = DeleteRegistryValue(registryPath, startupInfo.Item);
                                 return result;
@@ -464,11 +464,11 @@ namespace g68U
 
 
                         }
-                        else if (RegistryHive == B6go.I6gR.C6gy)
+                        else if (RegistryHive == B6go.Constants.C6gy)
                         {
                             registryKey = cqVA.pqVB.aqDl.OpenSubKey(registryPath, true);
                         }
-                        else if (RegistryHive == B6go.I6gR.g6gf)
+                        else if (RegistryHive == B6go.Constants.g6gf)
                         {
                             registryKey = Microsoft.Win32.Registry.Users.OpenSubKey(registryPath, true);
                         }
@@ -585,7 +585,7 @@ namespace g68U
                         {
                             // P68R always returns an empty string, so this check never sets status
                             // for shortcuts.
-                            if (!String.IsNullOrEmpty(P68R(file, B6go.I6gR.eCurrentStatus.Enabled, string.Empty)))
+                            if (!String.IsNullOrEmpty(P68R(file, B6go.Constants.eCurrentStatus.Enabled, string.Empty)))
                             {
                                 status = true;
                             }
@@ -595,7 +595,7 @@ namespace g68U
                             string dirpath = Path.GetDirectoryName(file);
                             string filename = Path.GetFileName(file);
                             string path = Path.Combine(dirpath, filename).ToLower();
-                            AddItem(B6go.I6gR.eCurrentStatus.Enabled, filename, path, B6go.I6gR.eScheduleLocation.Path, dirpath, false, 0, string.Empty);
+                            AddItem(B6go.Constants.eCurrentStatus.Enabled, filename, path, B6go.Constants.eScheduleLocation.Path, dirpath, false, 0, string.Empty);
                             status = true;
                         }
 
@@ -625,7 +625,7 @@ namespace g68U
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, B6go.I6gR.eCurrentStatus.Enabled, string.Empty)))
+                            if (!String.IsNullOrEmpty(P68R(file, B6go.Constants.eCurrentStatus.Enabled, string.Empty)))
                             {
                                 status = true;
                             }
@@ -635,7 +635,7 @@ namespace g68U
                             string dirpath = Path.GetDirectoryName(file);
                             string filename = Path.GetFileName(file);
                             string path = Path.Combine(dirpath, filename).ToLower();
-                            AddItem(B6go.I6gR.eCurrentStatus.Enabled, filename, path, B6go.I6gR.eScheduleLocation.Path, dirpath, false, 0, string.Empty);
+                            AddItem(B6go.Constants.eCurrentStatus.Enabled, filename, path, B6go.Constants.eScheduleLocation.Path, dirpath, false, 0, string.Empty);
                             status = true;
                         }
 
@@ -665,7 +665,7 @@ namespace g68U
             string startUpFolder = string.Empty;
             try
             {
-                startUpFolder = Path.Combine(xGX.zGk.NG1(), B6go.I6gR.P6gm);
+                startUpFolder = Path.Combine(xGX.zGk.NG1(), B6go.Constants.P6gm);
 
                 if (Directory.Exists(startUpFolder))
                 {
@@ -679,7 +679,7 @@ namespace g68U
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, B6go.I6gR.eCurrentStatus.Disabled, path)))
+                            if (!String.IsNullOrEmpty(P68R(file, B6go.Constants.eCurrentStatus.Disabled, path)))
                             {
                                 status = true;
                             }
@@ -690,7 +690,7 @@ namespace g68U
                             string filename = Path.GetFileName(file);
                             string filepath = Path.Combine(dirpath, filename).ToLower();
 
-                            if (!AddItem(B6go.I6gR.eCurrentStatus.Disabled, filename, filepath, B6go.I6gR.eScheduleLocation.Path, dirpath, false, 0, path))
+                            if (!AddItem(B6go.Constants.eCurrentStatus.Disabled, filename, filepath, B6go.Constants.eScheduleLocation.Path, dirpath, false, 0, path))
                             {
                                 // A duplicate backup file is deleted from disk here, not only left
                                 // out of the list.
@@ -703,7 +703,7 @@ namespace g68U
                     }
 
                 }
-                startUpFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.I6gR.P6gm);
+                startUpFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.Constants.P6gm);
                 if (Directory.Exists(startUpFolder))
                 {
                     StringBuilder startuppath = new StringBuilder(260);
@@ -719,7 +719,7 @@ namespace g68U
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, B6go.I6gR.eCurrentStatus.Disabled, path)))
+                            if (!String.IsNullOrEmpty(P68R(file, B6go.Constants.eCurrentStatus.Disabled, path)))
                             {
                                 status = true;
                             }
@@ -729,7 +729,7 @@ namespace g68U
                             string dirpath = Path.GetDirectoryName(file);
                             string filename = Path.GetFileName(file);
                             string filepath = Path.Combine(dirpath, filename).ToLower();
-                            if (!AddItem(B6go.I6gR.eCurrentStatus.Disabled, filename, filepath, B6go.I6gR.eScheduleLocation.Path, dirpath, false, 0, path))
+                            if (!AddItem(B6go.Constants.eCurrentStatus.Disabled, filename, filepath, B6go.Constants.eScheduleLocation.Path, dirpath, false, 0, path))
                             {
                                 File.Delete(file);
 
@@ -759,21 +759,21 @@ namespace g68U
         /// folder path contains the given path. The result is ITEMEXISTS when no file matches and
         /// FAIL when no folder matches or the move throws.
         /// </summary>
-        private B6go.I6gR.eResult EnableStartupInfoFromStartupFolder(string filename, string path)
+        private B6go.Constants.eResult EnableStartupInfoFromStartupFolder(string filename, string path)
         {
-            B6go.I6gR.eResult result = B6go.I6gR.eResult.FAIL;
+            B6go.Constants.eResult result = B6go.Constants.eResult.FAIL;
             string backupFolder = string.Empty;
 
             try
             {
-                backupFolder = Path.Combine(xGX.zGk.NG1(), B6go.I6gR.P6gm);
+                backupFolder = Path.Combine(xGX.zGk.NG1(), B6go.Constants.P6gm);
 
                 if (backupFolder.ToLower().Contains(path.ToLower()))
                 {
 
                     if (Directory.Exists(backupFolder))
                     {
-                        result = B6go.I6gR.eResult.ITEMEXISTS;
+                        result = B6go.Constants.eResult.ITEMEXISTS;
                         string[] files = Directory.GetFiles(backupFolder);
                         foreach (string file in files)
                         {
@@ -789,12 +789,12 @@ namespace g68U
                                 // startup folder. The catch then logs it and the result is left as
                                 // ITEMEXISTS.
                                 File.Move(file, sourceFilePath);
-                                result = B6go.I6gR.eResult.SUCCESS;
+                                result = B6go.Constants.eResult.SUCCESS;
                                 break;
                             }
                             else
                             {
-                                result = B6go.I6gR.eResult.ITEMEXISTS;
+                                result = B6go.Constants.eResult.ITEMEXISTS;
                             }
                         }
 
@@ -802,19 +802,19 @@ namespace g68U
                     }
                     else
                     {
-                        result = B6go.I6gR.eResult.ITEMEXISTS;
+                        result = B6go.Constants.eResult.ITEMEXISTS;
                     }
 
                 }
                 else
                 {
-                    backupFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.I6gR.P6gm);
+                    backupFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.Constants.P6gm);
                     if (backupFolder.Contains(path))
                     {
                         if (Directory.Exists(backupFolder))
                         {
 
-                            result = B6go.I6gR.eResult.ITEMEXISTS;
+                            result = B6go.Constants.eResult.ITEMEXISTS;
                             string[] files = Directory.GetFiles(backupFolder);
                             foreach (string file in files)
                             {
@@ -828,13 +828,13 @@ namespace g68U
                                     string sourceFilePath = Path.Combine(sourcedestpath, Path.GetFileName(file));
 
                                     File.Move(file, sourceFilePath);
-                                    result = B6go.I6gR.eResult.SUCCESS;
+                                    result = B6go.Constants.eResult.SUCCESS;
                                     startuppath = null;
                                     break;
                                 }
                                 else
                                 {
-                                    result = B6go.I6gR.eResult.ITEMEXISTS;
+                                    result = B6go.Constants.eResult.ITEMEXISTS;
                                 }
                             }
 
@@ -842,7 +842,7 @@ namespace g68U
                         }
                         else
                         {
-                            result = B6go.I6gR.eResult.ITEMEXISTS;
+                            result = B6go.Constants.eResult.ITEMEXISTS;
                         }
                     }
 
@@ -863,10 +863,10 @@ namespace g68U
         /// handler is attached, or the handler leaves reboot false, nothing is moved, yet the
         /// result is still SUCCESS.
         /// </summary>
-        private B6go.I6gR.eResult DisableStartupInfoFromStartupFolder(string filename, string path)
+        private B6go.Constants.eResult DisableStartupInfoFromStartupFolder(string filename, string path)
         {
             bool reboot = false;
-            B6go.I6gR.eResult result = B6go.I6gR.eResult.FAIL;
+            B6go.Constants.eResult result = B6go.Constants.eResult.FAIL;
             string sourceFolder = string.Empty;
 
             try
@@ -878,14 +878,14 @@ namespace g68U
 
                     if (Directory.Exists(sourceFolder))
                     {
-                        result = B6go.I6gR.eResult.ITEMEXISTS;
+                        result = B6go.Constants.eResult.ITEMEXISTS;
                         string[] files = Directory.GetFiles(sourceFolder);
                         foreach (string file in files)
                         {
 
                             if (file.Contains(filename))
                             {
-                                string destFolder = Path.Combine(xGX.zGk.NG1(), B6go.I6gR.P6gm);
+                                string destFolder = Path.Combine(xGX.zGk.NG1(), B6go.Constants.P6gm);
                                 if (!Directory.Exists(destFolder))
                                 {
                                     Directory.CreateDirectory(destFolder);
@@ -919,12 +919,12 @@ namespace g68U
                                     File.Move(file, destFilePath);
                                 }
 
-                                result = B6go.I6gR.eResult.SUCCESS;
+                                result = B6go.Constants.eResult.SUCCESS;
                                 break;
                             }
                             else
                             {
-                                result = B6go.I6gR.eResult.ITEMEXISTS;
+                                result = B6go.Constants.eResult.ITEMEXISTS;
                             }
                         }
 
@@ -932,7 +932,7 @@ namespace g68U
 
                     else
                     {
-                        result = B6go.I6gR.eResult.ITEMEXISTS;
+                        result = B6go.Constants.eResult.ITEMEXISTS;
                     }
                 }
                 else
@@ -947,14 +947,14 @@ namespace g68U
                         if (Directory.Exists(startupFolder))
                         {
 
-                            result = B6go.I6gR.eResult.ITEMEXISTS;
+                            result = B6go.Constants.eResult.ITEMEXISTS;
                             string[] files = Directory.GetFiles(startupFolder);
                             foreach (string file in files)
                             {
 
                                 if (file.Contains(filename))
                                 {
-                                    string destFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.I6gR.P6gm);
+                                    string destFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.Constants.P6gm);
                                     if (!Directory.Exists(destFolder))
                                     {
                                         Directory.CreateDirectory(destFolder);
@@ -983,18 +983,18 @@ namespace g68U
                                         File.Move(file, destFilePath);
                                     }
 
-                                    result = B6go.I6gR.eResult.SUCCESS;
+                                    result = B6go.Constants.eResult.SUCCESS;
                                     break;
                                 }
                                 else
                                 {
-                                    result = B6go.I6gR.eResult.ITEMEXISTS;
+                                    result = B6go.Constants.eResult.ITEMEXISTS;
                                 }
                             }
                         }
                         else
                         {
-                            result = B6go.I6gR.eResult.ITEMEXISTS;
+                            result = B6go.Constants.eResult.ITEMEXISTS;
                         }
                     }
                 }
@@ -1019,7 +1019,7 @@ namespace g68U
         /// own file name and folder. If AddItem rejects it as a duplicate, the shortcut file is
         /// deleted. It always returns an empty string, whether it succeeds or fails.
         /// </summary>
-        public string P68R(string path, B6go.I6gR.eCurrentStatus status, string backupPath)
+        public string P68R(string path, B6go.Constants.eCurrentStatus status, string backupPath)
         {
             string pathDir = System.IO.Path.GetDirectoryName(path);
             string filename = System.IO.Path.GetFileName(path);
@@ -1032,7 +1032,7 @@ namespace g68U
                     string targetPath = link.TargetPath;
                     if (!String.IsNullOrEmpty(targetPath))
                     {
-                        if (!AddItem(status, filename, targetPath, B6go.I6gR.eScheduleLocation.Path, pathDir, false, 0, backupPath))
+                        if (!AddItem(status, filename, targetPath, B6go.Constants.eScheduleLocation.Path, pathDir, false, 0, backupPath))
                         {
                             System.IO.File.Delete(path);
 
@@ -1153,12 +1153,12 @@ namespace g68U
                     // depends on the task's state rather than its Enabled flag.
                     if (task.State != TaskState.Disabled)
                     {
-                        AddItem(B6go.I6gR.eCurrentStatus.Enabled, task.Name.ToString(), Path, B6go.I6gR.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
+                        AddItem(B6go.Constants.eCurrentStatus.Enabled, task.Name.ToString(), Path, B6go.Constants.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
                     }
                     else if (task.State == TaskState.Disabled)
                     {
 
-                        AddItem(B6go.I6gR.eCurrentStatus.Disabled, task.Name.ToString(), Path, B6go.I6gR.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
+                        AddItem(B6go.Constants.eCurrentStatus.Disabled, task.Name.ToString(), Path, B6go.Constants.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
                     }
 
                 }
@@ -1177,9 +1177,9 @@ namespace g68U
         /// definition is saved again with an interactive logon. It returns ITEMEXISTS when no task
         /// matches and FAIL when the task list could not be read.
         /// </summary>
-        private B6go.I6gR.eResult EnableScheduleTask(string taskname)
+        private B6go.Constants.eResult EnableScheduleTask(string taskname)
         {
-            B6go.I6gR.eResult result = B6go.I6gR.eResult.FAIL;
+            B6go.Constants.eResult result = B6go.Constants.eResult.FAIL;
             try
             {
                 if (GetStartupInfoFromTaskScheduler())
@@ -1188,7 +1188,7 @@ namespace g68U
                     {
                         // The result is reset on every task so that only a match gives SUCCESS.
                         // When no task matches, the last non-matching task leaves ITEMEXISTS.
-                        result = B6go.I6gR.eResult.FAIL;
+                        result = B6go.Constants.eResult.FAIL;
                         if (task.Name == taskname)
                         {
                             task.Enabled = true;
@@ -1213,10 +1213,10 @@ namespace g68U
 
                             }
 
-                            result = B6go.I6gR.eResult.SUCCESS;
+                            result = B6go.Constants.eResult.SUCCESS;
                             break;
                         }
-                        result = B6go.I6gR.eResult.ITEMEXISTS;
+                        result = B6go.Constants.eResult.ITEMEXISTS;
                     }
                     taskList.Clear();
                     taskList = null;
@@ -1235,16 +1235,16 @@ namespace g68U
         /// without being stopped. When it is true, the task is stopped first and its state is
         /// checked again.
         /// </summary>
-        private B6go.I6gR.eResult DisableScheduleTask(string taskname, bool taskpath = false)
+        private B6go.Constants.eResult DisableScheduleTask(string taskname, bool taskpath = false)
         {
-            B6go.I6gR.eResult result = B6go.I6gR.eResult.FAIL;
+            B6go.Constants.eResult result = B6go.Constants.eResult.FAIL;
             try
             {
                 if (GetStartupInfoFromTaskScheduler())
                 {
                     foreach (Task task in taskList)
                     {
-                        result = B6go.I6gR.eResult.FAIL;
+                        result = B6go.Constants.eResult.FAIL;
                         if (task.Name == taskname)
                         {
                             task.Enabled = false;
@@ -1271,13 +1271,13 @@ namespace g68U
                             // the scheduler already reporting the task as Disabled.
                             if (task.State == TaskState.Disabled)
                             {
-                                result = B6go.I6gR.eResult.SUCCESS;
+                                result = B6go.Constants.eResult.SUCCESS;
                             }
                             else if (task.State == TaskState.Running)
                             {
                                 if (taskpath == false)
                                 {
-                                    result = B6go.I6gR.eResult.ITEMRUNNING;
+                                    result = B6go.Constants.eResult.ITEMRUNNING;
                                     taskList.Clear();
                                     taskList = null;
 
@@ -1297,7 +1297,7 @@ namespace g68U
                                     task.Enabled = false;
                                     if (task.State == TaskState.Disabled)
                                     {
-                                        result = B6go.I6gR.eResult.SUCCESS;
+                                        result = B6go.Constants.eResult.SUCCESS;
                                     }
 
 
@@ -1310,7 +1310,7 @@ namespace g68U
                             break;
                         }
 
-                        result = B6go.I6gR.eResult.ITEMEXISTS;
+                        result = B6go.Constants.eResult.ITEMEXISTS;
                     }
                     taskList.Clear();
                     taskList = null;
@@ -1333,7 +1333,7 @@ namespace g68U
         /// runs with highest privileges. The return value comes from T6N5, but the task is
         /// registered in the root folder whatever that value is.
         /// </summary>
-        private bool CreateScheduleForStartup(string taskname, string itemname, string itempath, B6go.I6gR.eUserType user, B6go.I6gR.eStartType start)
+        private bool CreateScheduleForStartup(string taskname, string itemname, string itempath, B6go.Constants.eUserType user, B6go.Constants.eStartType start)
         {
             bool status = false;
 
@@ -1351,14 +1351,14 @@ namespace g68U
 
 
 
-                if (user == B6go.I6gR.eUserType.AllUsers)
+                if (user == B6go.Constants.eUserType.AllUsers)
                 {
                     td.Principal.GroupId = y680();
                     td.Principal.LogonType = TaskLogonType.Group;
 
 
                 }
-                else if (user == B6go.I6gR.eUserType.CurrentUser)
+                else if (user == B6go.Constants.eUserType.CurrentUser)
                 {
                     // For the current user, the logon trigger is limited to this account's logon.
                     logtrigger.UserId = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
@@ -1373,7 +1373,7 @@ namespace g68U
                 B6Nx.B6N0.aqao time = new B6Nx.B6N0.aqao();
 
 
-                if (start == B6go.I6gR.eStartType.RunOnce)
+                if (start == B6go.Constants.eStartType.RunOnce)
                 {
                     time.Mqaf().Date = DateTime.Now;
                     time.Mqaf().Active = true;
@@ -1503,10 +1503,10 @@ namespace g68U
         /// It returns false for a duplicate disabled entry and for a missing file on a 32-bit
         /// platform. Callers treat false as "drop this copy".
         /// </summary>
-        private bool AddItem(B6go.I6gR.eCurrentStatus status, string item, string path, B6go.I6gR.eScheduleLocation scheduleLocation, string itemPath, bool Wow6432, int RegistryHive, string backupPath)
+        private bool AddItem(B6go.Constants.eCurrentStatus status, string item, string path, B6go.Constants.eScheduleLocation scheduleLocation, string itemPath, bool Wow6432, int RegistryHive, string backupPath)
         {
             bool itemAdded = false;
-            B6go.I6gR.Iqi3 startupInfo = new B6go.I6gR.Iqi3();
+            B6go.Constants.Iqi3 startupInfo = new B6go.Constants.Iqi3();
             string filepath = string.Empty;
 
             try
@@ -1524,13 +1524,13 @@ namespace g68U
                 // delete the duplicate file or key.
                 if (!String.IsNullOrEmpty(backupPath.Trim()))
                 {
-                    if (scheduleLocation == B6go.I6gR.eScheduleLocation.Path && status == B6go.I6gR.eCurrentStatus.Disabled && Path.GetExtension(item) != ".lnk")
+                    if (scheduleLocation == B6go.Constants.eScheduleLocation.Path && status == B6go.Constants.eCurrentStatus.Disabled && Path.GetExtension(item) != ".lnk")
                     {
                         // A disabled non-shortcut file is compared under its name inside the
                         // backup folder, then set back to its real path before it is stored.
                         startupInfo.nqiY(Path.Combine(backupPath, Path.GetFileName(path)).ToLower());
 
-                        foreach (B6go.I6gR.Iqi3 startup in startupList)
+                        foreach (B6go.Constants.Iqi3 startup in startupList)
                         {
 
                             if (Object.Equals(startup, startupInfo))
@@ -1543,7 +1543,7 @@ namespace g68U
                     }
                     else
                     {
-                        foreach (B6go.I6gR.Iqi3 startup in startupList)
+                        foreach (B6go.Constants.Iqi3 startup in startupList)
                         {
 
                             if (Object.Equals(startup, startupInfo))
@@ -1595,7 +1595,7 @@ namespace g68U
                         // On a 64-bit platform, redirection is turned off so a " (x86)" path can
                         // be tried again without that part. Redirection must be reverted before
                         // anything else runs on this thread.
-                        if (B6go.I6gR.m6gh == B6go.I6gR.ePlatform.X64)
+                        if (B6go.Constants.m6gh == B6go.Constants.ePlatform.X64)
                         {
                             IntPtr wow64Value = IntPtr.Zero;
 
@@ -1709,15 +1709,15 @@ namespace g68U
         /// Chooses how to remove an item from where it was found. Task removal goes through G6Ni,
         /// and folder removal deletes the file at yq5S()\Item.
         /// </summary>
-        public bool RemoveItem(B6go.I6gR.Iqi3 StartUpProgram)
+        public bool RemoveItem(B6go.Constants.Iqi3 StartUpProgram)
         {
             try
             {
-                if (StartUpProgram.kq59() == B6go.I6gR.eScheduleLocation.Registry)
+                if (StartUpProgram.kq59() == B6go.Constants.eScheduleLocation.Registry)
                 {
                     return E68p(StartUpProgram);
                 }
-                else if (StartUpProgram.kq59() == B6go.I6gR.eScheduleLocation.TaskScheduler)
+                else if (StartUpProgram.kq59() == B6go.Constants.eScheduleLocation.TaskScheduler)
                 {
                     bool result = false;
 
@@ -1730,7 +1730,7 @@ namespace g68U
 
 
                 }
-                else if (StartUpProgram.kq59() == B6go.I6gR.eScheduleLocation.Path)
+                else if (StartUpProgram.kq59() == B6go.Constants.eScheduleLocation.Path)
                 {
 
                     return c68o(StartUpProgram.Item, StartUpProgram.yq5S());

@@ -22,7 +22,7 @@ using AiB;
 using wkC;
 using vqdk;
 using JdY;
-using static B6go.I6gR;
+using static B6go.Constants;
 
 #endregion
 
@@ -546,7 +546,7 @@ namespace j6h5
         /// A location not covered below gives an empty string. A failed string lookup also gives an
         /// empty string and is logged.
         /// </summary>
-        private string GetStartupArea(B6go.I6gR.eScheduleLocation location)
+        private string GetStartupArea(B6go.Constants.eScheduleLocation location)
         {
             string c = string.Empty;
             try
@@ -554,13 +554,13 @@ namespace j6h5
                 switch (location)
                 {
 
-                    case B6go.I6gR.eScheduleLocation.Unknown:
+                    case B6go.Constants.eScheduleLocation.Unknown:
                         c = IqdW.LoadString("IDS_STARTUP_LOCATION_UNKNOWN"); break;
-                    case B6go.I6gR.eScheduleLocation.Registry:
+                    case B6go.Constants.eScheduleLocation.Registry:
                         c = IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"); break;
-                    case B6go.I6gR.eScheduleLocation.TaskScheduler:
+                    case B6go.Constants.eScheduleLocation.TaskScheduler:
                         c = IqdW.LoadString("IDS_STARTUP_LOCATION_TASKSCHEDULER"); break;
-                    case B6go.I6gR.eScheduleLocation.Path:
+                    case B6go.Constants.eScheduleLocation.Path:
                         c = IqdW.LoadString("IDS_STARTUP_LOCATION_PATH"); break;
                 }
             }
@@ -612,20 +612,20 @@ namespace j6h5
         /// NotScanned and Infected share glyph "V", and only the color below tells them apart. An
         /// unlisted status gives null.
         /// </summary>
-        private string GetScanStatusGlyph(B6go.I6gR.eScanStatus status)
+        private string GetScanStatusGlyph(B6go.Constants.eScanStatus status)
         {
             string c = null;
             try
             {
                 switch (status)
                 {
-                    case B6go.I6gR.eScanStatus.NotScanned:
+                    case B6go.Constants.eScanStatus.NotScanned:
                         c = "V";
                         break;
-                    case B6go.I6gR.eScanStatus.Infected:
+                    case B6go.Constants.eScanStatus.Infected:
                         c = "V";
                         break;
-                    case B6go.I6gR.eScanStatus.Clean:
+                    case B6go.Constants.eScanStatus.Clean:
                         c = "U";
                         break;
                 }
@@ -637,7 +637,7 @@ namespace j6h5
             return c;
         }
 
-        private string GetScanStatusColor(B6go.I6gR.eScanStatus status)
+        private string GetScanStatusColor(B6go.Constants.eScanStatus status)
         {
             string c = null;
 
@@ -645,13 +645,13 @@ namespace j6h5
             {
                 switch (status)
                 {
-                    case B6go.I6gR.eScanStatus.NotScanned:
+                    case B6go.Constants.eScanStatus.NotScanned:
                         c = "#A0A1A6";
                         break;
-                    case B6go.I6gR.eScanStatus.Infected:
+                    case B6go.Constants.eScanStatus.Infected:
                         c = "#FC3833";
                         break;
-                    case B6go.I6gR.eScanStatus.Clean:
+                    case B6go.Constants.eScanStatus.Clean:
                         c = "#60F18A";
                         break;
                 }
@@ -795,7 +795,7 @@ namespace j6h5
                     {
                         if (!items[d].tq5V())
                         {
-                            items[d].sqih(B6go.I6gR.eScanStatus.Clean);
+                            items[d].sqih(B6go.Constants.eScanStatus.Clean);
                             svm.ScanFile(new System.IO.FileInfo(items[d].FilePath), String.Empty);
                         }
                     }
@@ -819,7 +819,7 @@ namespace j6h5
                                                                 && x.kq59() == updateValue.kq59() && x.yq5S() == updateValue.yq5S());
                                 if (infected > -1)
                                 {
-                                    items[infected].sqih(B6go.I6gR.eScanStatus.Infected);
+                                    items[infected].sqih(B6go.Constants.eScanStatus.Infected);
                                     // The detection key from blT() is stored on the item together
                                     // with the Infected status.
                                     items[infected].Pqiy(detections.Key);
@@ -974,11 +974,11 @@ namespace j6h5
                                 case "Disable":
                                     if (startUp.yq5S().Contains(OnStartupFldrPath))
                                     {
-                                        startUp.Eq5c(System.IO.Path.Combine(OnStartupFldrPath, B6go.I6gR.P6gm));
+                                        startUp.Eq5c(System.IO.Path.Combine(OnStartupFldrPath, B6go.Constants.P6gm));
                                     }
                                     else
                                     {
-                                        startUp.Eq5c(System.IO.Path.Combine((Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)), B6go.I6gR.P6gm));
+                                        startUp.Eq5c(System.IO.Path.Combine((Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)), B6go.Constants.P6gm));
                                     }
                                     break;
                                 case "Enable":

@@ -9,8 +9,8 @@ using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using ProcessPrivileges;
-using static B6go.I6gR;
-using Constants = B6go.I6gR;
+using static B6go.Constants;
+using B6go;
 using P6gp;
 
 namespace s64Q

@@ -12,7 +12,7 @@ namespace B6go {
     /// Shared helpers for the startup manager: enum text lookup, product metadata, storage
     /// locations, the autostart keys and the hive codes.
     /// </summary>
-    public static class I6gR {
+    public static class Constants {
         /// <summary>
         /// Returns the first Description attribute text, or the member name. A value that is not a
         /// single defined member, such as an int cast to the enum, turns into digits, so GetField
