@@ -683,7 +683,7 @@ namespace i6kl
 
                 }
                 if (h67J == null)
-                    h67J = new V6He.R6Hx();
+                    h67J = new V6He.UCResults_Junk();
                 P6sP(false);
                 h67J.txtJunkEntries.Text = "";
 
@@ -805,7 +805,7 @@ namespace i6kl
             try
             {
                 if (h67J == null)
-                    h67J = new V6He.R6Hx();
+                    h67J = new V6He.UCResults_Junk();
                 G6CI.Clear();
                 I6GX();
                 c6TL();
@@ -1000,7 +1000,7 @@ namespace i6kl
             try
             {
                 if (O67b == null)
-                    O67b = new e6aS.a6aq();
+                    O67b = new e6aS.ucScanItems();
                 d6jg = false;
                 M6XG(false);
                 G6bR();

@@ -576,7 +576,7 @@ namespace i6kl
                 // is logged by the catch.
                 foreach (Window win in Application.Current.Windows)
                 {
-                    if (win is XqSB.nqST)
+                    if (win is XqSB.WPFMessageBox)
                     {
                         win.Close();
                     }
@@ -795,7 +795,7 @@ namespace i6kl
                 bDP.yDo.YDJ("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
             }
         }
-        public B6xv.t6xh L6sD(string strScanCategory, long lSpaceOccupied)
+        public B6xv.UCCleanning_Completed L6sD(string strScanCategory, long lSpaceOccupied)
         {
             try
             {
@@ -804,7 +804,7 @@ namespace i6kl
                 r6sj(true);
 
                 V6Ck = strScanCategory;
-                O67j = new B6xv.t6xh(lSpaceOccupied, strScanCategory);
+                O67j = new B6xv.UCCleanning_Completed(lSpaceOccupied, strScanCategory);
                 O67j.btnUnlockPro.Click += btnUnlockPro_Click;
 
                 CleaningCompletedShowHide(false);
@@ -887,7 +887,7 @@ namespace i6kl
         {
             try
             {
-                J6la.t6lH restartNag = new J6la.t6lH(_rebootType);
+                J6la.DriverRestartDialog restartNag = new J6la.DriverRestartDialog(_rebootType);
 
                 restartNag.Activate();
                 // The restart nag is owned by h6CL and dims h6CL, not this window. Nothing here
