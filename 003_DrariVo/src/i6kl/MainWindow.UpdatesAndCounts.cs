@@ -11,7 +11,7 @@ using System.Windows.Input;
 namespace i6kl
 {
 	// Methods of the main window that its handlers call and that stood nowhere in its pieces: written
-	// from their callers, the pieces they use (the update and nag bodies of K6kv.7.xaml.cs) and the
+	// from their callers, the pieces they use (the update and nag bodies of MainWindow.UiActions.cs) and the
 	// same window of the program's other versions.
 	public partial class MainWindow
 	{
