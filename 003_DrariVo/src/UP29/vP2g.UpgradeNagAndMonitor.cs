@@ -546,7 +546,7 @@ namespace UP29
                 {
                     this.vP32 = this.MP3B;
                 }
-                if (this.vP32 != null && this.MP3B != null && this.MP3B.Count<DriveInfo>() >= this.vP32.Count<DriveInfo>())
+                else if (this.vP32 != null && this.MP3B != null)
                 {
                     int num = this.MP3B.Count<DriveInfo>() - 1;
                     while (num > 0)

@@ -118,10 +118,6 @@ namespace aQ6A
 				{
 					// A drop in count refreshes the snapshot. Otherwise the drives are compared
 					// against it by name. Drives that disappear produce no alert.
-					if (YQ3x.Count() < cQ3T.Count())
-					{
-						cQ3T = YQ3x;
-					}
 					bool flag2 = YQ3x.Count() >= cQ3T.Count();
 					if (flag2)
 					{
@@ -157,6 +153,10 @@ namespace aQ6A
 								break;
 							}
 						}
+					}
+					else
+					{
+						cQ3T = YQ3x;
 					}
 				}
 			}

@@ -35,7 +35,7 @@ namespace i6kl
                     // against it by name, so a drive swapped for another is reported too.
                     if (System.Linq.Enumerable.Count(r6jo) < System.Linq.Enumerable.Count(X6jR))
                         X6jR = r6jo;
-                    if (System.Linq.Enumerable.Count(r6jo) >= System.Linq.Enumerable.Count(X6jR))
+                    else
                         for (int i = System.Linq.Enumerable.Count(r6jo) - 1; i > 0; i--)
                         {
                             // Walks from the end of the current list, so the last-listed drive
