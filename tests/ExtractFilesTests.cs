@@ -65,16 +65,16 @@ namespace DrariVo.Tests
         }
 
         [Fact]
-        public void AFailedCopy_WritesNothing_YetReportsTrue()
+        public void AFailedCopy_WritesNothing_AndReportsFalse()
         {
-            // ExtractArchive sets true after the copy whatever the copy did: a wrong password, no
-            // password or a missing zip are reported as success.
+            // A wrong password, no password or a missing zip make the copy fail, and that is
+            // reported as a failure.
             string zipPath = MakeZip("secret");
             string dest = Path.Combine(folder, "out");
 
-            Assert.True(new Extract().ExtractArchive(zipPath, dest, "*.*", "wrong"));
-            Assert.True(new Extract().ExtractArchive(zipPath, dest, "*.*", null));
-            Assert.True(new Extract().ExtractArchive(Path.Combine(folder, "missing.zip"), dest, "*.*", null));
+            Assert.False(new Extract().ExtractArchive(zipPath, dest, "*.*", "wrong"));
+            Assert.False(new Extract().ExtractArchive(zipPath, dest, "*.*", null));
+            Assert.False(new Extract().ExtractArchive(Path.Combine(folder, "missing.zip"), dest, "*.*", null));
 
             Assert.Empty(Extracted(dest));
         }

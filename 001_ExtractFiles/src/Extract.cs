@@ -35,19 +35,20 @@ namespace ExtractFiles
                 catch (Exception)
                 {
                     returnValue = false;
+                    throw;
                 }
                 if (fileArchive != null) fileArchive = null;
                 if (archive != null) archive = null;
                 if (folderDest != null) folderDest = null;
                 if (events != null) events = null;
-                // This overwrites whatever the inner catches set, so the method reports true
-                // whenever the archive and folder objects were built, even if CopyFilesTo threw.
+                // This is reached only when CopyFilesTo completed or threw a TargetException,
+                // so the method reports true.
                 returnValue = true;
             }
             catch (Exception)
             {
-                // Only failures outside the copy, such as building the archive objects, reach this
-                // false.
+                // Failures of the copy, and failures outside it such as building the archive
+                // objects, reach this false.
                 returnValue = false;
             }
             return returnValue;
