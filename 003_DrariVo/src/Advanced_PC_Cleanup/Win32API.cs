@@ -19,7 +19,7 @@ namespace Advanced_PC_Cleanup
         [DllImport("kernel32.dll", EntryPoint = "SystemTimeToFileTime", CharSet = CharSet.Auto)]
         public static extern bool SystemTimeToFileTime(ref SystemTime lpSystemTime, ref System.Runtime.InteropServices.ComTypes.FILETIME lpFileTime);
 
-        [DllImport("Shlwapi.dll", ExactSpelling = true, SetLastError = true, CharSet = CharSet.Ansi, EntryPoint = "UrlCanonicalize")]
+        [DllImport("Shlwapi.dll", ExactSpelling = true, SetLastError = true, CharSet = CharSet.Ansi, EntryPoint = "UrlCanonicalizeA")]
         public static extern int UrlCanonicalize([MarshalAs(UnmanagedType.VBByRefStr)]
         ref string pszUrl, StringBuilder pszCanonicalized, ref int pcchCanonicalized, shlwapi_URL dwFlags);
 
@@ -95,7 +95,7 @@ namespace Advanced_PC_Cleanup
         public struct SHFILEINFO
         {
             public IntPtr hIcon;
-            public IntPtr iIcon;
+            public int iIcon;
             public uint dwAttributes;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public string szDisplayName;
