@@ -137,11 +137,15 @@ namespace IiL
         public static string ViZ<TAttribute>(Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
-            // The cast to YeE[] throws unless TAttribute is YeE.
-            AeM.YeE[] oAttributes = (AeM.YeE[])field.GetCustomAttributes(typeof(TAttribute), false);
+            // The attribute's Value property is read by reflection, so any attribute type with one works.
+            object[] oAttributes = field.GetCustomAttributes(typeof(TAttribute), false);
             if (oAttributes.Length > 0)
             {
-                return oAttributes[0].Value;
+                PropertyInfo oProperty = oAttributes[0].GetType().GetProperty("Value");
+                if (oProperty != null)
+                {
+                    return Convert.ToString(oProperty.GetValue(oAttributes[0], null));
+                }
             }
             return value.ToString();
         }
