@@ -108,8 +108,16 @@ namespace AnimatedImages
         // indicates whether or not animation has started for this image
         private bool isAnimating = false;
 
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         private void StartAnimating()
         {
+            if (AnimatedBitmap == null)
+            {
+                return;
+            }
+
             // obtain the number of frames that the animated bitmap contains
             int frames = AnimatedBitmap.GetFrameCount(FrameDimension.Time);
 
@@ -134,10 +142,13 @@ namespace AnimatedImages
                     // frame copy.
                     frameBmp.MakeTransparent();
 
+                    var hBitmap = frameBmp.GetHbitmap();
                     imageSrcs[i] = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                        bitmap: frameBmp.GetHbitmap(),
+                        bitmap: hBitmap,
                         palette: IntPtr.Zero, sourceRect: Int32Rect.Empty,
                         sizeOptions: BitmapSizeOptions.FromEmptyOptions());
+                    DeleteObject(hBitmap);
+                    frameBmp.Dispose();
                 }
 
                 AnimateBmp();
