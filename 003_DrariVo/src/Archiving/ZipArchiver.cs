@@ -93,7 +93,7 @@ namespace Archiving
             set => deleteAfterArchive = value;
         }
 
-        public bool CreateArchive() => CreateArchive(rootDirectory, zipFilePath, compressionLevel, password);
+        public bool CreateArchive() => CreateArchive(zipFilePath, rootDirectory, compressionLevel, password);
 
         public bool CreateArchive(string archivePath, string sourcePath) => CreateArchive(archivePath, sourcePath, compressionLevel, password);
 
@@ -172,7 +172,11 @@ namespace Archiving
                 // apply delete
                 if (deleteAfterArchive)
                 {
-                    if (Directory.Exists(sRootPath))
+                    if (!bRecursive)
+                    {
+                        QPzH.CPzd.lPzN(sourcePath);
+                    }
+                    else if (Directory.Exists(sRootPath))
                     {
                         try
                         {
