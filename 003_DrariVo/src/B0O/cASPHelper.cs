@@ -369,16 +369,15 @@ namespace B0O
 
                 if (pScanEngine.IsEnableUploadLog())
                 {
-                    // The log is copied first and then reloaded from the copy path; the ".xml"
-                    // suffix added below applies only to the reload, so an extensionless copy path
-                    // is read under a different name than the one written.
-                    File.Copy(strLogPath, pScanEngine.strCopyLogFile(), true);
+                    // The copy path gets an ".xml" suffix when it has no extension; the log is
+                    // copied there and then reloaded from the same path.
                     string logPath = pScanEngine.strCopyLogFile();
                     string headerappended = String.Empty;
                     if (String.IsNullOrEmpty(Path.GetExtension(logPath)))
                     {
                         logPath = logPath + ".xml";
                     }
+                    File.Copy(strLogPath, logPath, true);
                     XmlDocument xdoc = new XmlDocument();
                     // A null resolver stops Load from fetching external DTDs or entities named in
                     // the copied log.
@@ -501,10 +500,9 @@ namespace B0O
 						writerEx.WriteEndElement();
 						log = null;
 					}
-					// The stream holds UTF-8 without a byte order mark, but it is decoded with the
-					// system default code page, so non-ASCII text in names or paths can come back
-					// altered.
-					message = Encoding.Default.GetString(memoryStream.ToArray());
+					// The stream holds UTF-8 without a byte order mark and is decoded with the
+					// same encoding.
+					message = enc.GetString(memoryStream.ToArray());
 				}
 				returnmessage = message;
 
