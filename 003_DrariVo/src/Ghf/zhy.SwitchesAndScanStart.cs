@@ -779,7 +779,14 @@ namespace Ghf
 					var tempDirectory = System.IO.Path.Combine(O0X.M0N.AK3(), "Temp");
 					if (System.IO.Directory.Exists(tempDirectory))
 					{
-						System.IO.Directory.Delete(tempDirectory, true);
+						try
+						{
+							System.IO.Directory.Delete(tempDirectory, true);
+						}
+						catch (Exception deleteEx)
+						{
+							ltt.nKb("InitializeScan() - tempdir delete | " + deleteEx.Message);
+						}
 					}
 					if (hG8)
 					{
