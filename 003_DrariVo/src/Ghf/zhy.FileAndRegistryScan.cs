@@ -299,20 +299,45 @@ namespace Ghf
             {
                 // Resetting to Normal clears read-only, hidden and system flags. The retry runs
                 // only when the attributes read back as exactly Normal. It skips the filters,
-                // archive and link handling, the EAq count and the progress step. Exceptions from
-                // SetAttributes or the retry are not caught here and reach the caller.
-                File.SetAttributes(sFile.FullName, FileAttributes.Normal);
-                if (File.GetAttributes(sFile.FullName) == FileAttributes.Normal)
+                // archive and link handling, the EAq count and the progress step. The original
+                // attributes are put back afterwards, and exceptions from these steps are logged.
+                FileAttributes originalAttributes = FileAttributes.Normal;
+                bool attributesRead = false;
+                try
                 {
-                    ulong signatureValue = 0;
-                    AiB.UiT oThreatResult = new AiB.UiT();
-
-                    pee.pex.eDbType dbType;
-                    hxy.oxb<ulong> signature = null;
-                    if (MoI(sFile.FullName, ref oThreatResult, out signatureValue, out dbType, PathIfFileIsCompressed, out signature))
+                    originalAttributes = File.GetAttributes(sFile.FullName);
+                    attributesRead = true;
+                    File.SetAttributes(sFile.FullName, FileAttributes.Normal);
+                    if (File.GetAttributes(sFile.FullName) == FileAttributes.Normal)
                     {
-                        jHt<ulong>(oThreatResult, signatureValue, dbType, pee.pex.eScanArea.FileSystem, signature);
-                    }                    
+                        ulong signatureValue = 0;
+                        AiB.UiT oThreatResult = new AiB.UiT();
+
+                        pee.pex.eDbType dbType;
+                        hxy.oxb<ulong> signature = null;
+                        if (MoI(sFile.FullName, ref oThreatResult, out signatureValue, out dbType, PathIfFileIsCompressed, out signature))
+                        {
+                            jHt<ulong>(oThreatResult, signatureValue, dbType, pee.pex.eScanArea.FileSystem, signature);
+                        }                    
+                    }
+                }
+                catch (Exception ex)
+                {
+                    ltt.nKb(string.Format("Error in {0} - ScanFileSystem {1} file : {2}", this, ex.Message, sFile.Name));
+                }
+                finally
+                {
+                    if (attributesRead)
+                    {
+                        try
+                        {
+                            File.SetAttributes(sFile.FullName, originalAttributes);
+                        }
+                        catch (Exception ex)
+                        {
+                            ltt.nKb(string.Format("Error in {0} - ScanFileSystem {1} file : {2}", this, ex.Message, sFile.Name));
+                        }
+                    }
                 }
             }
             catch (Exception ex)
