@@ -174,7 +174,7 @@ namespace Ghf
 			/// are bound.
 			/// </summary>
 			[DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx")]
-			public static extern uint jEwF(UIntPtr hKey, string subKey, uint options, int samDesired, out int result);
+			public static extern uint jEwF(UIntPtr hKey, string subKey, uint options, int samDesired, out IntPtr result);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegDeleteKeyEx")]
 			public static extern uint bEwp(UIntPtr hKey, string subKey, int samDesired, int reserved);
@@ -183,10 +183,10 @@ namespace Ghf
 			public static extern uint CEwg(UIntPtr hKey, string subKey);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegCloseKey")]
-			private static extern uint RegCloseKey(int hKey);
+			private static extern uint RegCloseKey(IntPtr hKey);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegQueryValueEx")]
-			public static extern int uEwn(int hKey, string valueName, int reserved, ref uint type, StringBuilder data, ref uint dataSize);
+			public static extern int uEwn(IntPtr hKey, string valueName, int reserved, ref uint type, StringBuilder data, ref uint dataSize);
 
 			/// <summary>
 			/// Reads from the 64-bit registry view, even from a 32-bit process.
@@ -213,7 +213,7 @@ namespace Ghf
 			/// </summary>
 			public static string uEw4(UIntPtr hive, string subKey, zhy.RegSAM view, string valueName)
 			{
-				int num = 0;
+				IntPtr num = IntPtr.Zero;
 				string empty;
 				try
 				{
@@ -240,7 +240,7 @@ namespace Ghf
 				{
 					// The handle stays 0 when the open fails, so only a key that was opened gets
 					// closed.
-					if (num != 0)
+					if (num != IntPtr.Zero)
 					{
 						KEwK.RegCloseKey(num);
 					}
