@@ -369,9 +369,8 @@ namespace BH1
 
         public bool LoadEntrySet<T>(ref HashSet<T> entries, eDbType dbType)
         {
-            // The existence check here uses the bare enum name, while the open below uses
-            // TiK.IiN(dbType).
-            if (!this.DatabaseExists(dbType.ToString()))
+            // The existence check here and the open below both use TiK.IiN(dbType).
+            if (!this.DatabaseExists(TiK.IiN(dbType)))
             {
                 Console.WriteLine("Unable to find database for {0}. Try Updating Scanner with param /u", dbType);
                 return false;
@@ -452,7 +451,7 @@ namespace BH1
             try
             {
                 connection = new SQLiteConnection(string.Format(this.connectionStringFormat, dbType.ToString()));
-                command = new SQLiteCommand("select  D from " + dbType.ToString() + " order by I", connection);
+                command = new SQLiteCommand("select  D,I from " + dbType.ToString() + " order by I", connection);
                 adapter = new SQLiteDataAdapter(command);
                 adapter.Fill(dataSet);
                 int i = 0;
@@ -463,7 +462,7 @@ namespace BH1
                         // This reads the first 8 bytes of the D blob as a ulong in machine byte
                         // order.
                         ulong value = BitConverter.ToUInt64((byte[])dataSet.Tables[0].Rows[i]["D"], 0);
-                        KeyValuePair<int, ulong> pair = new KeyValuePair<int, ulong>(Convert.ToInt32(dataSet.Tables[0].Rows[i]["D"]), value);
+                        KeyValuePair<int, ulong> pair = new KeyValuePair<int, ulong>(Convert.ToInt32(dataSet.Tables[0].Rows[i]["I"]), value);
                         entries.Add((T)Convert.ChangeType(pair, typeof(T)));
                     }
                     else if (typeof(T).Equals(typeof(ulong)))
