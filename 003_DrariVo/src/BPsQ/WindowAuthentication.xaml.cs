@@ -66,8 +66,8 @@ namespace BPsQ
         }
 
         /// <summary>
-        /// Always checks the signed-in Windows account from Environment; the text typed into
-        /// txtUser is not read here.
+        /// Checks the user name typed into txtUser when the different-account option is chosen,
+        /// and otherwise the signed-in Windows account from Environment.
         /// </summary>
         private void ValidateCredentials()
         {
@@ -75,7 +75,7 @@ namespace BPsQ
             // "pw".
             string PassPass = PassBoxPass.Password.Trim();
 
-            string UserStr = Environment.UserName;
+            string UserStr = selectedAccountOption == 1 ? txtUser.Text : Environment.UserName;
             string DomainStr = Environment.UserDomainName;
 
 
@@ -342,7 +342,7 @@ namespace BPsQ
             {
                 // txtPass holds real text only while the password is revealed. Copying it keeps
                 // the PasswordBox as the single source read by ValidateCredentials.
-                if (!string.IsNullOrEmpty(txtPass.Text) && txtPass.Text != BPGj.LoadString("IDS_IDENTITY_PROTECTOR_COL_PASSWORDS"))
+                if (txtPass.Visibility == Visibility.Visible && !string.IsNullOrEmpty(txtPass.Text) && txtPass.Text != BPGj.LoadString("IDS_IDENTITY_PROTECTOR_COL_PASSWORDS"))
                 {
                     PassBoxPass.Password = txtPass.Text;
                 }
