@@ -347,7 +347,7 @@ namespace Business
 		/// </summary>
 		// To Load databse into memory. 
 		public bool LoadDatabaseAsHashSet<T>(ref HashSet<T> items, p6u.m6y.eDbType dbType) {
-			if (!IsDatabaseAvailable(dbType.ToString())) {
+			if (!IsDatabaseAvailable(l6g.S6p.h6s(dbType))) {
 				Console.WriteLine("Unable to find database for {0}. Try Updating Scanner with param /u", dbType);
 				return false;
 			}
@@ -413,7 +413,7 @@ namespace Business
 			try {
 				// This fills the "{0}" slot in connectionString with the dbType name.
 				connection = new System.Data.SQLite.SQLiteConnection(string.Format(connectionString, dbType.ToString()));
-				command = new System.Data.SQLite.SQLiteCommand("select  D from " + dbType.ToString() + " order by I", connection);
+				command = new System.Data.SQLite.SQLiteCommand("select  D, I from " + dbType.ToString() + " order by I", connection);
 				adapter = new System.Data.SQLite.SQLiteDataAdapter(command);
 				// Fill opens and closes the connection itself and pulls the whole table into
 				// memory at once, unlike the reader-based loaders.
@@ -422,7 +422,7 @@ namespace Business
 				for (; row < dataSet.Tables[0].Rows.Count; row = row + 1) {
 					if (typeof(T) == typeof(KeyValuePair<int, ulong>)) {
 						var data = BitConverter.ToUInt64((byte[])dataSet.Tables[0].Rows[row]["D"], 0);
-						var val = new KeyValuePair<int, ulong>(Convert.ToInt32(dataSet.Tables[0].Rows[row]["D"]), data);
+						var val = new KeyValuePair<int, ulong>(Convert.ToInt32(dataSet.Tables[0].Rows[row]["I"]), data);
 						items.Add((T)Convert.ChangeType(val, typeof(T)));
 					}
 					else if (typeof(T) == typeof(ulong)) {
