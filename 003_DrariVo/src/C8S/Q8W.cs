@@ -117,13 +117,13 @@ namespace C8S
                 gstrWindowsTemp = EEF.YEO.jEZ(bZC.pZj.Phn());
                 gstrWinCommonFavorites = EEF.YEO.jEZ(bZC.pZj.Lh3());
                 
-                // A 255-character buffer for the short-path call. The long form on the next line
-                // is derived from this short result rather than from the original folder.
+                // A 255-character buffer for the short-path call. The long form below is derived
+                // from the original folder rather than from this short result.
                 System.Text.StringBuilder shortPath = new System.Text.StringBuilder(255);
                 LQxe.yQx7.YQxv(bZC.pZj.uh8(), shortPath, shortPath.Capacity);
                 gstrAppExcludeSysDir = shortPath.ToString();
                 shortPath = null;
-                gstrAppLongPathExclude = System.IO.Path.GetFullPath(gstrAppExcludeSysDir);
+                gstrAppLongPathExclude = System.IO.Path.GetFullPath(bZC.pZj.uh8());
                 
                 // Must run before the flag check on the next line, since the flag is set from the
                 // list's count.
@@ -398,8 +398,7 @@ namespace C8S
 
         /// <summary>
         /// Here the arguments come in the opposite order from the other chains: a fixed value comes
-        /// second and the resolved folder comes third. All but one of the tests follow this
-        /// pattern.
+        /// second and the resolved folder comes third. Every test follows this pattern.
         /// </summary>
         public void check_Excludes_With_System_AuditorFIX(ref string strDirFile)
         {
@@ -415,7 +414,7 @@ namespace C8S
             else if (LQxe.yQx7.UQzr(strDirFile, hECL.BECh.EECs(1035437447 ^ 1035416037), gstrSysRootSys32, ref strDirFile,
                                     System.StringComparison.Ordinal) == 1)
             { }
-            else if (LQxe.yQx7.UQzr(strDirFile, gstrSysRootSys64, hECL.BECh.EECs(-799053754 ^ -799024636), ref strDirFile,
+            else if (LQxe.yQx7.UQzr(strDirFile, hECL.BECh.EECs(-799053754 ^ -799024636), gstrSysRootSys64, ref strDirFile,
                                     System.StringComparison.Ordinal) == 1)
             { }
             else if (LQxe.yQx7.UQzr(strDirFile, hECL.BECh.EECs(-1069958030 ^ -1070004214), gstrSysRoot + hECL.BECh.EECs(-568599570 ^ -568627358), ref strDirFile,
