@@ -325,9 +325,9 @@ namespace CCj
             {
                 if (!this.oAJ)
                 {
-                    // Unlike restore, this refuses any earlier scan, even when it is the only
-                    // switch given.
-                    if (this.HAn != EUU.rUw.eScanType.None)
+                    // As with restore, this refuses an earlier scan only when more than one
+                    // switch is given.
+                    if (this.HAn != EUU.rUw.eScanType.None && lstParams.Count > 1)
                         return false;
 
                     this.HAn = EUU.rUw.eScanType.None;
