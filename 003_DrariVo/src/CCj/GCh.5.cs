@@ -340,7 +340,7 @@ namespace CCj
                         catch (Win32Exception)
                         {
                             string lModuleName = string.Empty;
-                            if (GetRunnigFilePath(process.Handle, process, out lModuleName))
+                            if (GetRunnigFilePath(IntPtr.Zero, process, out lModuleName))
                             {
                                 returnList.Add(lModuleName);
                             }
