@@ -213,16 +213,23 @@ namespace CCj
                 // On access denial the attributes are reset to Normal. The file is rescanned only
                 // if they read back exactly Normal. The rescan covers only the plain database
                 // lookup: no filters, shortcut handling, archive opening or counters.
-                System.IO.File.SetAttributes(sFile.FullName, System.IO.FileAttributes.Normal);
-                if (System.IO.File.GetAttributes(sFile.FullName) == System.IO.FileAttributes.Normal)
+                try
                 {
-                    ulong CRC = 0;
-                    PN1.ENf aFileObj = new PN1.ENf();
-                    aEw.uEQ<ulong> EA = null;
-                    if (VYo(sFile.FullName, ref aFileObj, out CRC, out EUU.rUw.eDbType eDbtype, PathIfFileIsCompressed, out EA) == true)
+                    System.IO.File.SetAttributes(sFile.FullName, System.IO.FileAttributes.Normal);
+                    if (System.IO.File.GetAttributes(sFile.FullName) == System.IO.FileAttributes.Normal)
                     {
-                        this.eYc(aFileObj, CRC, eDbtype, EUU.rUw.eScanArea.FileSystem, EA);
+                        ulong CRC = 0;
+                        PN1.ENf aFileObj = new PN1.ENf();
+                        aEw.uEQ<ulong> EA = null;
+                        if (VYo(sFile.FullName, ref aFileObj, out CRC, out EUU.rUw.eDbType eDbtype, PathIfFileIsCompressed, out EA) == true)
+                        {
+                            this.eYc(aFileObj, CRC, eDbtype, EUU.rUw.eScanArea.FileSystem, EA);
+                        }
                     }
+                }
+                catch (Exception errRetry)
+                {
+                    Pqc.g5Q(string.Format("Error in {0} - ScanFileSystem {1} file : {2}", this, errRetry.Message, sFile.Name));
                 }
 
             }
