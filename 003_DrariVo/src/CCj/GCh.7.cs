@@ -62,10 +62,10 @@ namespace CCj {
                     this.Eqd.Clear();
                     this.Hqb.Clear();
 
-                    // rs holds the categories that have at least one entry. Except then drops
+                    // rs holds the categories that have no entries. Except then drops
                     // exactly those key/value pairs from OqA and rebuilds the dictionary from what
                     // is left.
-                    var rs = this.OqA.Where(entry => entry.Value.Count > 0).ToDictionary(entry => entry.Key, entry => entry.Value);
+                    var rs = this.OqA.Where(entry => entry.Value.Count == 0).ToDictionary(entry => entry.Key, entry => entry.Value);
 
                     this.OqA = this.OqA.Except(rs).ToDictionary(entry => entry.Key, entry => entry.Value);
                     System.GC.Collect();
