@@ -123,7 +123,7 @@ namespace CP02
                             if (gPkG.GPkA.NPc0 <= 1)
                                 result = gPkG.GPkA.NPc0 + " " + hPGs.BPGj.LoadString("IDS_MSG_SUCCESS_CLEAN_RB_ONE");
                             else
-                                result = Result + " " + hPGs.BPGj.LoadString("IDS_MSG_SUCCESS_CLEAN_RB");
+                                result = gPkG.GPkA.NPc0 + " " + hPGs.BPGj.LoadString("IDS_MSG_SUCCESS_CLEAN_RB");
                         }
                         else if (cleanCount > 0)
                         {
