@@ -121,8 +121,8 @@ namespace Cryptography
                 // This is the input length minus the 16-byte tag.
                 var plainBytes = new byte[cipher.GetOutputSize(encrypteddata.Length)];              
                 int len = cipher.ProcessBytes(encrypteddata, 0, encrypteddata.Length, plainBytes, 0);
-                cipher.DoFinal(plainBytes, len);
-                decrypted = Encoding.UTF8.GetString(plainBytes).TrimEnd("\r\n\0".ToCharArray());
+                len += cipher.DoFinal(plainBytes, len);
+                decrypted = Encoding.UTF8.GetString(plainBytes, 0, len);
             }
             catch (Exception ex) {
                 Console.WriteLine(ex.Message);
