@@ -106,7 +106,7 @@ namespace CustomizedControl
             PopUpCalendarButton.IsChecked = false;
             TimeSpan time = SelectedDate.TimeOfDay;
             DateTime? picked = CalDisplay.SelectedDate;
-            SelectedDate = picked.Value.Date + time;
+            SelectedDate = picked.GetValueOrDefault(SelectedDate).Date + time;
         }
         /// <summary>
         /// A plain click with no selection widens to the whole part under the caret.
@@ -314,7 +314,7 @@ namespace CustomizedControl
         {
             DateTimePicker picker = (DateTimePicker)d;
             picker.CachedParseFormat = null;
-            picker.DateDisplay.Text = picker.SelectedDate.ToString("MM/dd/yyyy");
+            picker.DateDisplay.Text = picker.SelectedDate.ToString(picker.DateFormat);
         }
         /// <summary>
         /// While the user types in the focused box, the text is left alone so the caret does not
@@ -341,7 +341,7 @@ namespace CustomizedControl
                 // also set by IncrementSelectedPart, so arrow steps show even while the box has
                 // focus.
                 picker.forceTextUpdate = false;
-                picker.DateDisplay.Text = picker.SelectedDate.ToString("MM/dd/yyyy");
+                picker.DateDisplay.Text = picker.SelectedDate.ToString(picker.DateFormat);
             }
         }
         private bool MoveToPart(int position, Direction direction)
