@@ -237,6 +237,11 @@ namespace DataAccess
                 }
 
                 //Open and close to create the file
+                if (this._dbConnection == null)
+                {
+                    this._dbConnection = new SQLiteConnection();
+                    this._dbCommand = this._dbConnection.CreateCommand();
+                }
                 this._dbConnection.ConnectionString = ConString;
                 this._dbConnection.Open();
                 this._dbConnection.Close();
@@ -246,7 +251,8 @@ namespace DataAccess
                 Result = false;
                 // The connection is dropped on failure. Connect_DBase builds a new connection and
                 // command when it finds this null.
-                this._dbConnection.Dispose();
+                if (this._dbConnection != null)
+                    this._dbConnection.Dispose();
                 this._dbConnection = null;
             }
 
@@ -351,6 +357,8 @@ namespace DataAccess
                 }
 
                 //This
+                if (this._dbConnection.State != ConnectionState.Closed)
+                    this._dbConnection.Close();
                 this._dbConnection.ConnectionString = ConString;
                 this._dbConnection.Open();
             }
