@@ -442,9 +442,9 @@ namespace DrariVo.Backend.Database
         public bool GetHashSet<T>(ref HashSet<T> toReturn, eDbType dbType)
         {
             SQLiteDataReader reader = null;
-            // The existence check here uses the enum name directly as the file name, while the
-            // open below uses HIZ.pIG.zI8(dbType).
-            if (!this.DatabaseExists(dbType.ToString()))
+            // The existence check uses the same file name as the open below,
+            // HIZ.pIG.zI8(dbType).
+            if (!this.DatabaseExists(HIZ.pIG.zI8(dbType)))
             {
                 Console.WriteLine(hECL.BECh.EECs(-1900102786 ^ -1153706344 ^ 897879330), dbType);
                 return false;
