@@ -71,7 +71,7 @@ namespace DrariVo.Classes.Auxiliary
 
         [DllImport("Advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
         public static extern int RegOpenKeyEx(IntPtr hKey, string lpSubKey, int ulOptions,
-              int samDesired, out int hkResult);
+              int samDesired, out IntPtr hkResult);
 
         /// <summary>
         /// Without a CharSet, strings are marshalled as ANSI, and lpcbData counts bytes.
@@ -98,6 +98,13 @@ namespace DrariVo.Classes.Auxiliary
             StringBuilder sb = new StringBuilder(100);
             int sbValueSize = sb.Capacity;
             result = RegQueryValueEx(hKey, valueName, 0, out valueType, sb, ref sbValueSize);
+            // ERROR_MORE_DATA: sbValueSize now holds the needed size, so read again.
+            if (result == 234)
+            {
+                sb = new StringBuilder(sbValueSize);
+                result = RegQueryValueEx(hKey, valueName, 0, out valueType, sb, ref sbValueSize);
+            }
+            if (result != 0) return null;
 
             return sb.ToString();
         }
@@ -130,17 +137,16 @@ namespace DrariVo.Classes.Auxiliary
             if (writable == true)
                 dwMask = (int)MyBridge.RegistryRights.WriteKey;
 
-            IntPtr baseKeyHandle = GetRegistryKeyHandle(baseKey); int result, resultHandle;
+            IntPtr baseKeyHandle = GetRegistryKeyHandle(baseKey); int result; IntPtr resultHandle;
 
-            // The access mask merges the query right, the chosen rights, the WOW64 view flag and
-            // All. With the 64-bit view it is 0x000F013F whether ReadKey or WriteKey was chosen.
-            result = RegOpenKeyEx(baseKeyHandle, subKeyName, 0, KEY_QUERY_VALUE | dwMask | (int)options | (int)RegistryRights.All, out resultHandle);
+            // The access mask merges the query right, the chosen rights and the WOW64 view flag.
+            result = RegOpenKeyEx(baseKeyHandle, subKeyName, 0, KEY_QUERY_VALUE | dwMask | (int)options, out resultHandle);
             // A nonzero result is a Win32 error code.
             if (result != 0)
             {
                 return null;
             }
-            return kaD9.QaDc.raD5(RegistryHive.LocalMachine, kaD9.QaDc.RegistryHiveType.X64);
+            return CreateRegistryKey(resultHandle, writable, true);
         }
 
         // Reads the native handle held by a RegistryKey
