@@ -276,11 +276,16 @@ namespace DrariVo.Classes
                 {
                     tempFolder = null;
                 }
-                // When a single file was zipped, sourceFolder is its containing directory, so that
-                // directory is what gets removed.
+                // When a single file was zipped, only that file is removed. Otherwise the source
+                // folder is removed.
                 if (deleteSourceAfterZip)
                 {
-                    if (Directory.Exists(sourceFolder))
+                    if (!recursive)
+                    {
+                        File.SetAttributes(source, FileAttributes.Normal);
+                        File.Delete(source);
+                    }
+                    else if (Directory.Exists(sourceFolder))
                     {
                         try
                         {
@@ -401,9 +406,10 @@ namespace DrariVo.Classes
                 zipEvents.DiskRequired += OnDiskRequired;
                 zipEvents.ByteProgression += OnByteProgression;
                 AbstractFile file = zipArchive.GetFile(entryName);
-                // Entries inside an archive subfolder are not extracted, yet the method still
-                // returns true.
-                if (file.ParentFolder.IsRoot)
+                // Entries inside an archive subfolder are not extracted, and the method returns
+                // false.
+                bool isRoot = file.ParentFolder.IsRoot;
+                if (isRoot)
                 {
                     // With no file name, the entry keeps its own name inside destinationFolder.
                     // Otherwise it is written to that exact file.
@@ -458,7 +464,7 @@ namespace DrariVo.Classes
                 {
                     zipEvents = null;
                 }
-                result = true;
+                result = isRoot;
             }
             catch (Exception ex)
             {
