@@ -462,7 +462,7 @@ namespace DrariVo.Controls
                             bool isFolder = item.Type == folderType.ToString();
                             if (isFolder)
                             {
-                                System.IO.Directory.Delete(item.FullPath);
+                                System.IO.Directory.Delete(item.FullPath, true);
                                 OldDownloadItems.Remove(item);
                                 // The shared count is kept in step after each removal, so it stays
                                 // right if a later delete throws and the loop stops early.
