@@ -316,8 +316,18 @@ namespace DrariVo.Core.Services.UtilityServices.Scanning
                     // those repeats.
                     GetRegistryValueTree(registryKey, subKeyName, regToCompare, ref scanArea);
                     registryItemDatum = null;
-                    RegistryKey subRegistryKey = registryKey.OpenSubKey(subKeyName);
-                    GetRegistryTree(subRegistryKey, regToCompare, ref scanArea);
+                    RegistryKey subRegistryKey = null;
+                    try
+                    {
+                        subRegistryKey = registryKey.OpenSubKey(subKeyName);
+                    }
+                    catch (Exception openException)
+                    {
+                        this.Pqc.g5Q(string.Format("cScanEngine|GetRegistryTree({0})|error:{1}", regToCompare,
+                            openException.Message));
+                    }
+                    if (subRegistryKey != null)
+                        GetRegistryTree(subRegistryKey, regToCompare, ref scanArea);
                 }
             }
             catch (Exception exception)
@@ -333,11 +343,12 @@ namespace DrariVo.Core.Services.UtilityServices.Scanning
 
         public void GetRegistryValueTree(RegistryKey registryKey, string subKey, string regToCompare, ref PN1.ENf scanArea)
         {
+            RegistryKey openedSubKey = null;
             try
             {
                 // An empty subKey means the values of registryKey itself are scanned.
                 if (!string.IsNullOrEmpty(subKey))
-                    registryKey = registryKey.OpenSubKey(subKey);
+                    registryKey = openedSubKey = registryKey.OpenSubKey(subKey);
                 if (registryKey != null)
                 {
                     //Search for Sub Key Values in Search Tree
@@ -385,6 +396,11 @@ namespace DrariVo.Core.Services.UtilityServices.Scanning
             {
                 this.Pqc.g5Q(string.Format("cScanEngine|GetRegistryValueTree({0})|error:{1}", regToCompare,
                     exception.Message));
+            }
+            finally
+            {
+                if (openedSubKey != null)
+                    openedSubKey.Close();
             }
         }
         #endregion
