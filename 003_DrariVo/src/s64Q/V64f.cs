@@ -139,7 +139,7 @@ namespace s64Q
                             }
                         }
                         // AddItem returns false when the backup duplicates an item already listed,
-                        // or when its target file could not be resolved. Either way the backup
+                        // or when it holds no path. Either way the backup
                         // subkey is deleted, so a false result destroys the backup.
                         if (!AddItem(eCurrentStatus.Disabled, ItemKey, Value, eScheduleLocation.Registry, RegistryPath, IsWow6432Node, iRegistryHive, filePath))
                         {
@@ -554,8 +554,7 @@ namespace s64Q
                             if (!AddItem(eCurrentStatus.Disabled, strName, strFilePath, eScheduleLocation.Path, strPath, false, 0, destinationFile))
                             {
                                 // A backup that AddItem rejects is deleted from disk. This covers
-                                // a duplicate of an item already listed, and also a target that
-                                // does not resolve.
+                                // a duplicate of an item already listed.
                                 File.Delete(file);
                             }
                             result = true;
@@ -684,7 +683,7 @@ namespace s64Q
         /// Disables a startup-folder item by moving it into the matching backup folder, creating
         /// that folder when needed. A running non-.lnk file is moved only if the OnNeedProcessKill
         /// handler sets Close to true, and the process is killed first. If it is declined, the
-        /// result is still SUCCESS even though nothing moved.
+        /// result is ITEMRUNNING and nothing is moved.
         /// </summary>
         private eResult ModifyStatusStatupFolderItemButSaveToBackUpFolder(string strFile, string filepath)
         {
@@ -745,7 +744,7 @@ namespace s64Q
                                 {
                                     File.Move(file, DestinationFilePath);
                                 }
-                                result = eResult.SUCCESS;
+                                result = (id == 0 || TerminatedOrNot) ? eResult.SUCCESS : eResult.ITEMRUNNING;
                                 break;
                             }
                             result = eResult.ITEMEXISTS;
@@ -806,7 +805,7 @@ namespace s64Q
                                         File.Move(file, DestinationFilePath);
                                     }
 
-                                    result = eResult.SUCCESS;
+                                    result = (id == 0 || TerminatedOrNot) ? eResult.SUCCESS : eResult.ITEMRUNNING;
                                     break;
                                 }
                                 result = eResult.ITEMEXISTS;
@@ -828,7 +827,7 @@ namespace s64Q
         }
         /// <summary>
         /// Resolves a shortcut through the Windows Script Host and adds its target as an item. A
-        /// shortcut whose item is rejected as a duplicate or as unresolved is deleted. The return
+        /// shortcut whose item is rejected as a duplicate is deleted. The return
         /// value is always an empty string, so the callers' "result = true" branches never run.
         /// </summary>
         public string GetShortCutInformation(string lnkFile, eCurrentStatus status, string destinationFilePath)
@@ -881,7 +880,7 @@ namespace s64Q
             return success;
         }
         /// <summary>
-        /// Refills ScheduleTasks with the enabled tasks in the root folder only, because subfolders
+        /// Refills ScheduleTasks with the tasks in the root folder only, because subfolders
         /// are not walked. Returns false only when the Task Scheduler service cannot be used.
         /// Callers rely on ScheduleTasks being non-null after a true result.
         /// </summary>
@@ -916,10 +915,9 @@ namespace s64Q
                 {
                     foreach (Microsoft.Win32.TaskScheduler.Task oneTask in Tasks)
                     {
-                        // Only enabled tasks are collected. This means the Disabled branch in
-                        // ShowScheduleTasks is reached only if the state differs from the Enabled
-                        // flag.
-                        if (oneTask != null && oneTask.Enabled)
+                        // Enabled and disabled tasks are both collected, so ShowScheduleTasks
+                        // lists each with its state.
+                        if (oneTask != null)
                         {
                             ScheduleTasks.Add(oneTask);
                         }
@@ -942,10 +940,11 @@ namespace s64Q
                 foreach (Task task in ScheduleTasks)
                 {
                     TaskAbsolutePath = task.Path;
-                    // Only the first action is read, and it is cast to ExecAction. A task whose
-                    // first action is of another kind, or that has no actions, throws, and the
-                    // catch ends the loop for all the tasks that follow.
-                    Microsoft.Win32.TaskScheduler.ExecAction action = (Microsoft.Win32.TaskScheduler.ExecAction)task.Definition.Actions[0];
+                    // Only the first action is read. A task whose first action is of another
+                    // kind, or that has no actions, is skipped.
+                    Microsoft.Win32.TaskScheduler.ExecAction action = task.Definition.Actions.Count > 0 ? task.Definition.Actions[0] as Microsoft.Win32.TaskScheduler.ExecAction : null;
+                    if (action == null)
+                        continue;
                     string value = Environment.ExpandEnvironmentVariables(action.Path) + " " + action.Arguments;
                     if (task.State != TaskState.Disabled)
                     {
@@ -966,9 +965,8 @@ namespace s64Q
             }
         }
         /// <summary>
-        /// Looks up the task by name among the enabled tasks and sets Enabled. The function returns
-        /// SUCCESS on a name match and ITEMEXISTS when the list has no match. An already-disabled
-        /// task is never in the list, so it cannot be found here.
+        /// Looks up the task by name among the root-folder tasks and sets Enabled. The function
+        /// returns SUCCESS on a name match and ITEMEXISTS when the list has no match.
         /// </summary>
         private eResult EnableScheduleTasks(string TaskName)
         {
@@ -1267,10 +1265,9 @@ namespace s64Q
         }
         /// <summary>
         /// Builds an item and appends it to startupItems, which must already exist. A duplicate
-        /// check runs only when destinationpath is not blank. The return is false for a duplicate,
-        /// for an empty path, or when the target file is not found on a 32-bit platform. On X64 the
-        /// return is true whenever redirection could be turned off, even if the file is still
-        /// missing.
+        /// check runs only when destinationpath is not blank. The return is false for a duplicate
+        /// or for an empty path. Otherwise the item is listed and the return is true, even if its
+        /// target file is missing.
         /// </summary>
         private bool AddItem(eCurrentStatus status, string item, string path, eScheduleLocation fromwhere,string key,bool isWow6432Node = false,int RegHive =0, string destinationpath = "")
         {
@@ -1322,10 +1319,11 @@ namespace s64Q
 
                 if(!string.IsNullOrEmpty( Graph.JqiI()))
                 {
-                    // Extracts the executable from a command line. It takes an optional leading
-                    // quote, then the text up to a dot and onward until a quote, a space or the
-                    // end. For example "\"C:\\A\\b.exe\" -x" gives C:\A\b.exe in group 2.
-                    string pattern = @"^(""){0,1}((.*(\.)).*?)(""|\ |\s|$)";
+                    // Extracts the executable from a command line. After a leading quote it takes
+                    // the text up to the closing quote; otherwise the text up to the first dot and
+                    // onward until a space or the end. For example "\"C:\\A\\b.exe\" -x" gives
+                    // C:\A\b.exe in group 2.
+                    string pattern = @"^(""){0,1}((?(1)[^""]*|.*?(\.)\S*))";
                     Match match = Regex.Match(Graph.JqiI(), pattern, RegexOptions.IgnoreCase);
                     if (match != null && !string.IsNullOrEmpty(match.Value))
                     {
@@ -1388,6 +1386,7 @@ namespace s64Q
                         Graph.tq5U(true);
                     }
                     startupItems.Add(Graph);
+                    success = true;
                     Graph = null;
                 }
                 
