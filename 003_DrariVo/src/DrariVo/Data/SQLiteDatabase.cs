@@ -263,12 +263,14 @@ namespace DrariVo.Data
                         myTrans.Dispose();
                 }
                 // This Close is reached only when Update and Commit succeed. On an exception,
-                // control goes straight to the catch block.
+                // the catch block closes the connection.
                 mappingConnection.Close();
             }
             catch (Exception ex)
             {
                 logger.APH(hECL.BECh.EECs(~-2067873774 ^ 2067853345) + ex.Message);
+                if (mappingConnection.State == ConnectionState.Open)
+                    mappingConnection.Close();
             }
             return mA;
         }
@@ -384,7 +386,7 @@ namespace DrariVo.Data
             da.Fill(resultData);
             if (resultData.Tables[0].Rows.Count > 0)
             {
-                count = Convert.ToUInt16(resultData.Tables[0].Rows[0]["ADC"]);
+                count = Convert.ToUInt32(resultData.Tables[0].Rows[0]["ADC"]);
             }
             resultData.Clear();
             return count;
@@ -514,7 +516,7 @@ namespace DrariVo.Data
             resultData = new DataSet();
             string mwhere = "";
             uint count = 0;
-            mwhere = "Select Ifnull(Max(" + tableName + "), 0) ADC from " + feild;
+            mwhere = "Select Ifnull(Max(" + feild + "), 0) ADC from " + tableName;
             command = new SQLiteCommand(mwhere, sqliteConnection);
             dataAdapter = new SQLiteDataAdapter(command);
             dataAdapter.Fill(resultData);
@@ -551,12 +553,12 @@ namespace DrariVo.Data
                     if (j != parameters.Length - 1)
                     {
                         columnParam = columnParam + Convert.ToString(findParam[j]) + ",";
-                        columnName = columnName + " AND " + Convert.ToString(findParam[j]) + "=@";
+                        columnName = columnName + " AND " + Convert.ToString(findParam[j]) + "=@" + Convert.ToString(findParam[j]);
                     }
                     else
                     {
                         columnParam = columnParam + Convert.ToString(findParam[j]);
-                        columnName = columnName + " AND " + Convert.ToString(findParam[j]);
+                        columnName = columnName + " AND " + Convert.ToString(findParam[j]) + "=@" + Convert.ToString(findParam[j]);
                     }
                     j++;
                 }
@@ -568,11 +570,11 @@ namespace DrariVo.Data
                     command.CommandText = strSQL;
                     for (byte z = 0; z < parameters.Length; ++z)
                     {
-                        if (Convert.ToString(paramType[z]) == "ANSIStringFixedLength")
+                        if (paramType[z] == 1)
                         {
                             command.Parameters.Add("@" + Convert.ToString(findParam[z]), DbType.AnsiStringFixedLength, 5000).Value = Convert.ToString(parameters[z]);
                         }
-                        else if (Convert.ToString(paramType[z]) == "Double")
+                        else if (paramType[z] == 2)
                         {
                             // An empty string binds DBNull. "true" and "false", in any letter
                             // case, bind 1 and 0.
@@ -594,7 +596,7 @@ namespace DrariVo.Data
                                 command.Parameters.Add("@" + Convert.ToString(findParam[z]), DbType.Double).Value = System.DBNull.Value;
                             }
                         }
-                        else if (Convert.ToString(paramType[z]) == "DateTime")
+                        else if (paramType[z] == 3)
                         {
                             command.Parameters.Add("@" + Convert.ToString(findParam[z]), DbType.DateTime).Value =
                                 Convert.ToDateTime(parameters[z]);
@@ -637,7 +639,7 @@ namespace DrariVo.Data
                 string ConnectionString = sqliteConnection.ConnectionString.ToLower();
                 if (ConnectionString.IndexOf("data source") != -1)
                 {
-                    ConnectionString = ConnectionString.Substring(ConnectionString.IndexOf("data source") + "Data Source".Length).TrimStart();
+                    ConnectionString = ConnectionString.Substring(ConnectionString.IndexOf("data source") + "Data Source".Length).TrimStart(' ', '=');
                     ConnectionString = ConnectionString.Substring(0, ConnectionString.IndexOf(";"));
 
                     if (!System.IO.File.Exists(ConnectionString))
@@ -648,9 +650,9 @@ namespace DrariVo.Data
                     sqliteConnection.Close();
                 sqliteConnection.Open();
                 MyCommand.CommandText = "SELECT NAME FROM sqlite_master WHERE type='table' AND NAME = @name";
-                // The table name is lower-cased before the comparison against sqlite_master, which
+                // The table name is passed as given to the comparison against sqlite_master, which
                 // is case sensitive.
-                MyCommand.Parameters.AddWithValue("@name", tableName.ToLower());
+                MyCommand.Parameters.AddWithValue("@name", tableName);
                 SQLiteDataReader SQLiteDataReaderObj = MyCommand.ExecuteReader();
                 if (SQLiteDataReaderObj.HasRows)
                     IsTableExist = true;
@@ -725,7 +727,7 @@ namespace DrariVo.Data
                 }
                 else if (pType[z] == 3)
                 {
-                    command.Parameters.Add("@" + fPeram[z], DbType.Currency).Value = parm[z];
+                    command.Parameters.Add("@" + fPeram[z], DbType.DateTime).Value = parm[z];
                 }
             }
 
@@ -834,7 +836,10 @@ namespace DrariVo.Data
 
                 resultData = getDataSet(where);
 
-                result = Convert.ToDateTime(resultData.Tables[0].Rows[0]["ADC"]);
+                if (resultData.Tables.Count > 0)
+                    result = Convert.ToDateTime(resultData.Tables[0].Rows[0]["ADC"]);
+                else
+                    result = DateTime.Now;
             }
             catch (SQLiteException)
             {
