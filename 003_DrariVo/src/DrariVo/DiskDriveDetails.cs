@@ -46,6 +46,9 @@ namespace DrariVo
         [DllImport("kernel32", CharSet = CharSet.Unicode)]
         public static extern IntPtr FindFirstFile(string pFileName, out WIN32_FIND_DATA pFindFileData);
 
+        [DllImport("kernel32", SetLastError = true)]
+        private static extern bool FindClose(IntPtr hFindFile);
+
 
         [DllImport("Shlwapi.dll", CharSet = CharSet.Auto)]
         public static extern long StrFormatByteSize(
@@ -105,12 +108,13 @@ namespace DrariVo
                 // case the size stays 0.
                 IntPtr invalid = new IntPtr(-1);
                 // The \\?\ prefix lifts the MAX_PATH limit, so paths longer than 260 characters
-                // can still be looked up. It expects an absolute path. The find handle is not
-                // closed here.
+                // can still be looked up. It expects an absolute path. The find handle is
+                // closed once the data has been read.
                 IntPtr h = FindFirstFile(@"\\?\" + szFileName, out fd);
 
                 if (h != invalid)
                 {
+                    FindClose(h);
                     if ((fd.dwFileAttributes & FileAttributes.Directory) == 0)
                     {
                         // Rebuilds the 64-bit size from the two 32-bit halves: the high half
