@@ -171,6 +171,7 @@ namespace DrariVo.Downloads
         public static List<DownloadItem> GetDownloadList()
         {
             List<DownloadItem> list = new List<DownloadItem>();
+            bool started = false;
             try
             {
                 i6kl.MainWindow.h6CL.B6jt = 0;
@@ -179,8 +180,9 @@ namespace DrariVo.Downloads
                 {
                     DirectoryInfo folder = new DirectoryInfo(GetDownloadsFolderPath());
                     // The flag is set only after the folder is resolved, and the finally block
-                    // always clears it again, even after an early return or an error.
+                    // clears it again when this call set it, even after an early return or an error.
                     cqVA.pqVB.hqD4 = true;
+                    started = true;
                     // For All, folders come before files. File only scans files, and Folder adds
                     // nothing here.
                     bool flag2 = cqVA.pqVB.PqD8 == DownloadType.All;
@@ -219,7 +221,10 @@ namespace DrariVo.Downloads
             }
             finally
             {
-                cqVA.pqVB.hqD4 = false;
+                if (started)
+                {
+                    cqVA.pqVB.hqD4 = false;
+                }
             }
             return list;
         }
