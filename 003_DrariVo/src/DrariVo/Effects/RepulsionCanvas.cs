@@ -32,7 +32,16 @@ namespace DrariVo.Effects
             // The per-frame simulation is skipped when the host process is devenv, so the children
             // stay still in the designer.
             if (Process.GetCurrentProcess().ProcessName != "devenv")
+            {
                 CompositionTarget.Rendering += this.HandleCompositionTargetRendering;
+                this.Loaded += (s, e) =>
+                {
+                    CompositionTarget.Rendering -= this.HandleCompositionTargetRendering;
+                    this._clock.Update();
+                    CompositionTarget.Rendering += this.HandleCompositionTargetRendering;
+                };
+                this.Unloaded += (s, e) => CompositionTarget.Rendering -= this.HandleCompositionTargetRendering;
+            }
             this._clock = new SimulationClock();
         }
 
@@ -84,9 +93,9 @@ namespace DrariVo.Effects
                     Rect otherChildRect = new Rect(otherChildTopLeft, otherChild.RenderSize);
 
 
-                    // Identical rects have coincident centres, and normalizing their zero
-                    // difference would give NaN.
-                    if (otherChildRect == childRect)
+                    // Rects with coincident centres have a zero difference between them, and
+                    // normalizing it would give NaN.
+                    if (this.FindCenter(otherChildRect) == this.FindCenter(childRect))
                         continue;
 
                     if (otherChildRect.Width == 0 && otherChildRect.Height == 0 && childRect.Width == 0 && childRect.Height == 0)
