@@ -65,9 +65,8 @@ namespace DrariVo
             for (int i = 0; i < props.Count; i++)
             {
                 PropertyDescriptor prop = props[i];
-                // A Nullable property type makes Columns.Add throw, because DataTable columns do
-                // not accept Nullable types.
-                tb.Columns.Add(prop.Name, prop.PropertyType);
+                // DataTable columns do not accept Nullable types, so the underlying type is used.
+                tb.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
             // One buffer is reused for every row; Rows.Add copies the values into the row.
             object[] values = new object[props.Count];
