@@ -30,7 +30,7 @@ namespace DrariVo.Forms.Handler {
         }
 
         /// <summary>
-        /// Passed to SHGetKnownFolderPath only on the fallback path.
+        /// Passed to SHGetKnownFolderPath to look up the Downloads folder.
         /// </summary>
         public static readonly Guid DownloadsFolderGuid = new Guid("374DE290-123F-4565-9164-39C4925E467B");
 
@@ -43,23 +43,29 @@ namespace DrariVo.Forms.Handler {
         }
 
         /// <summary>
-        /// Returns USERPROFILE joined with "Downloads". Path.Combine throws when the variable is
-        /// missing, and only then is the known-folder lookup used.
+        /// Returns the Downloads known folder. When the lookup fails, USERPROFILE joined with
+        /// "Downloads" is used instead, and Path.Combine throws if the variable is missing.
         /// </summary>
         private static string GetDownloadFolderPath()
         {
             string folderPath = string.Empty;
             try
             {
+                if (SHGetKnownFolderPath(DownloadsFolderGuid, 0, IntPtr.Zero, out folderPath) != 0)
+                {
+                    folderPath = null;
+                }
+            }
+            catch (Exception)
+            {
+                folderPath = null;
+            }
+            if (string.IsNullOrEmpty(folderPath))
+            {
                 string USERPROFILE = Environment.GetEnvironmentVariable("USERPROFILE");
                 string downloadFolder = System.IO.Path.Combine(USERPROFILE, "Downloads");
                 folderPath = downloadFolder;
             }
-            catch (Exception)
-            {
-                // The return code is not checked, so folderPath is whatever the call writes out.
-                SHGetKnownFolderPath(DownloadsFolderGuid, 0, IntPtr.Zero, out folderPath);
-            }            
             return folderPath;
         }
 
@@ -147,6 +153,10 @@ namespace DrariVo.Forms.Handler {
                 if (GlobalHandler.cls_Global.SelectedDownloadType == DownloadType.File)
                 {
                     GetFilesAdded_List(directory, ref result);
+                }
+                if (GlobalHandler.cls_Global.SelectedDownloadType == DownloadType.Folder)
+                {
+                    GetDirectoryAdded_List(directory, ref result);
                 }
             } 
             catch (Exception ex) 
