@@ -209,14 +209,15 @@ namespace DrariVo.Forms
         /// <summary>
         /// Sets IsAuthenticated and AuthenticationResult. On failure AuthenticationResult becomes 2
         /// and the window stays open with error styling. On success it becomes 1 and the window
-        /// closes. The account name and domain always come from the current Windows session.
+        /// closes. The account name is the typed one when another account is chosen, otherwise the
+        /// current session user; the domain comes from the current Windows session.
         /// </summary>
         private void Authenticate()
         {
             // Leading and trailing spaces are removed before the check, so "  secret " is tested
             // as "secret".
             var password = PassBoxPass.Password.Trim();
-            var userName = Environment.UserName;
+            var userName = accountChoice == 1 ? txtUser.Text : Environment.UserName;
             var domain = Environment.UserDomainName;
             IsAuthenticated = ValidateCredentials(userName, password, domain);
             if (!IsAuthenticated)
