@@ -41,7 +41,7 @@ namespace DrariVo.Helpers
         [DllImport("advapi32.dll", CharSet = CharSet.Unicode)]
         public static extern int RegEnumKey(UIntPtr hKey, int dwIndex, StringBuilder lpName, int cchName);
         [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
-        public static extern int RegOpenKeyEx(IntPtr hKey, string subKey, int options, int sam, out int phkResult);
+        public static extern int RegOpenKeyEx(IntPtr hKey, string subKey, int options, int sam, out IntPtr phkResult);
 
         /// <summary>
         /// A hive name that matches none of the entries falls back to HKEY_LOCAL_MACHINE.
@@ -63,9 +63,10 @@ namespace DrariVo.Helpers
         /// Any bitness other than 32 selects the 64-bit view.
         /// </summary>
         public string ReadValue(string keyPath, string valueName, int bitness) { string[] parts = keyPath.Split('\\'); string subKey = keyPath.Remove(0, parts[0].Length + 1); int viewFlag, result; if (bitness == 32) { viewFlag = KeyWow64_32Key; } else { viewFlag = KeyWow64_64Key; }
-            // The value is queried only when the open returns 0; otherwise the result is null. The
-            // buffer holds 100 characters, and its capacity is passed in as the size.
-            result = RegOpenKeyEx(GetHiveHandle(parts[0]), subKey, 0, KeyRead | KeyQueryValue | viewFlag, out openedKey); if (result == 0) { StringBuilder data = new StringBuilder(100); int size = data.Capacity; int queryResult = RegQueryValueEx(openedKey, valueName, 0, out uint valueType, data, ref size); string value = data.ToString(); return value; } return null; }
+            // The value is queried only when the open returns 0; if the open or the query fails the
+            // result is null. The buffer holds 100 characters, and its capacity is passed in as the size;
+            // a longer value (234, more data) is read again into a buffer of the size the query reports.
+            result = RegOpenKeyEx(GetHiveHandle(parts[0]), subKey, 0, KeyRead | KeyQueryValue | viewFlag, out openedKey); if (result == 0) { StringBuilder data = new StringBuilder(100); int size = data.Capacity; int queryResult = RegQueryValueEx(openedKey, valueName, 0, out uint valueType, data, ref size); if (queryResult == 234) { data.EnsureCapacity(size + 1); size = data.Capacity; queryResult = RegQueryValueEx(openedKey, valueName, 0, out valueType, data, ref size); } if (queryResult != 0) { return null; } string value = data.ToString(); return value; } return null; }
         /// <summary>
         /// A null or empty subKey is rejected before any registry call is made.
         /// </summary>
@@ -75,7 +76,7 @@ namespace DrariVo.Helpers
             // child keys.
             is64BitView = true; bool failed64 = RegOpenKeyEx(HkeyCurrentUser, subKey, 0, KeyRead | KeyQueryValue | KeyWow64_64Key, out key) != 0; if (failed64) { is64BitView = false; bool failed32 = RegOpenKeyEx(HkeyCurrentUser, subKey, 0, KeyRead | KeyQueryValue | KeyWow64_32Key, out key) != 0; if (failed32) { throw new ApplicationException(string.Format(hECL.BECh.EECs(1801452870 ^ 1801287764), Registry.LocalMachine, subKey)); } }
             UIntPtr openedHandle = key; return openedHandle; }
-        public string QueryValue(UIntPtr key, string valueName) { int result; System.Text.StringBuilder data = new System.Text.StringBuilder(100); int size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out uint valueType, data, ref size); string value = data.ToString(); return value; }
+        public string QueryValue(UIntPtr key, string valueName) { int result; System.Text.StringBuilder data = new System.Text.StringBuilder(100); int size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out uint valueType, data, ref size); if (result == 234) { data.EnsureCapacity(size + 1); size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out valueType, data, ref size); } if (result != 0) { return null; } string value = data.ToString(); return value; }
         /// <summary>
         /// Returns subkey name mapped to one value read from that subkey. A subkey that cannot be
         /// opened throws from OpenCurrentUserKey before any entry is added.
@@ -95,11 +96,11 @@ namespace DrariVo.Helpers
         public static RegistryKey OpenSubKey(RegistryKey parentKey, string subKeyName, bool writable, RegWow64Options options) { bool invalidParent; if (parentKey != null) { invalidParent = GetKeyHandle(parentKey) == IntPtr.Zero; } else { invalidParent = true; }
             if (invalidParent) { return null; } int rights = (int)RegistryRights.ReadKey; if (writable) { rights = (int)RegistryRights.WriteKey; }
             // Asks for read or write rights plus the requested registry view. The opened handle
-            // comes back as an int.
-            int result = RegOpenKeyEx(GetKeyHandle(parentKey), subKeyName, 0, KeyQueryValue | rights | (int)options, out int keyHandle); if (result != 0) { return null; }
+            // comes back as a pointer-sized handle.
+            int result = RegOpenKeyEx(GetKeyHandle(parentKey), subKeyName, 0, KeyQueryValue | rights | (int)options, out IntPtr keyHandle); if (result != 0) { return null; }
             // ownsHandle is false, so the returned RegistryKey does not close the native handle
             // when disposed.
-            RegistryKey subKey = CreateRegistryKey((IntPtr)keyHandle, writable, false); return subKey; }
+            RegistryKey subKey = CreateRegistryKey(keyHandle, writable, false); return subKey; }
         /// <summary>
         /// Reads the key's non-public handle field through reflection. The RegistryKey still owns
         /// the handle, so it must stay open while the raw value is in use.
