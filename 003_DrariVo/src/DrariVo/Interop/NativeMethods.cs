@@ -21,7 +21,7 @@ namespace DrariVo.Interop
 		[DllImport("kernel32.dll", EntryPoint = "SystemTimeToFileTime", CharSet = CharSet.Auto)]
 		public static extern bool SystemTimeToFileTime(ref NativeMethods.SYSTEMTIME systemTime, ref FILETIME fileTime);
 
-		[DllImport("Shlwapi.dll", CharSet = CharSet.Ansi, EntryPoint = "UrlCanonicalize", ExactSpelling = true, SetLastError = true)]
+		[DllImport("Shlwapi.dll", CharSet = CharSet.Ansi, EntryPoint = "UrlCanonicalizeA", ExactSpelling = true, SetLastError = true)]
 		public static extern int UrlCanonicalize([MarshalAs(UnmanagedType.VBByRefStr)] ref string url, StringBuilder canonicalized, ref int length, NativeMethods.shlwapi_URL flags);
 
 		/// <summary>
@@ -85,7 +85,7 @@ namespace DrariVo.Interop
 		{
 			public IntPtr hIcon;
 
-			public IntPtr iIcon;
+			public int iIcon;
 
 			public uint dwAttributes;
 
