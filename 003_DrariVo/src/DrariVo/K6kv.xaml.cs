@@ -524,8 +524,8 @@ namespace DrariVo
                         j++;
                     }
 
-                    // D6jc takes GetTempSize, which here is still the zero set above, not the
-                    // summed totalsize.
+                    // The summed totalsize is stored as the temp size, and D6jc takes that value.
+                    AppState.Current.SetTempSize(totalsize);
                     D6jc = AppState.Current.GetTempSize();
 
                     foreach (DataRow categoryRow in dtResultData.Rows)
@@ -594,7 +594,7 @@ namespace DrariVo
                     // start.
                     AppState.Current.LastScanTempCount = AppState.Current.LastScanTempCount + o6jS.Count;
                     // The registry gets the unfiltered totalfiles together with the temp size as
-                    // it stands here. It does not get the per-category totalsize.
+                    // it stands here: the summed totalsize, limited above when that applies.
                     updateScTotalSize(totalfiles, AppState.Current.GetTempSize());
                     dtResultData = null;
                     filterTable = null;
