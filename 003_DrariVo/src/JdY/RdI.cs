@@ -228,19 +228,21 @@ namespace JdY
                 bool flag2 = use;
                 if (flag2)
                 {
-                    // Always writes to the static LogFileName under logPath. The FilePath given to
-                    // the three-argument constructor is not used here.
-                    string path = Path.Combine(logPath, LogFileName);
+                    // Writes to the FilePath given to the three-argument constructor, or else to the
+                    // static LogFileName under logPath.
+                    string path = filePath ?? Path.Combine(logPath, LogFileName);
+                    string sep = separator ?? "|";
                     bool flag3 = !Directory.Exists(logPath);
                     if (flag3)
                     {
                         Directory.CreateDirectory(logPath);
                     }
                     string value = string.Empty;
-                    // Each line is pipe-separated: local timestamp, area, class, method, message.
+                    // Each line is split by the separator (a pipe by default): local timestamp,
+                    // area, class, method, message.
                     // The text already ends in a newline and WriteLine adds another, so every
                     // entry is followed by a blank line.
-                    value = DateTime.Now + "|" + area + "|" + m_ClassName + "|" + methodName + "|" + data + Environment.NewLine;
+                    value = DateTime.Now + sep + area + sep + m_ClassName + sep + methodName + sep + data + Environment.NewLine;
                     // The file is opened, appended and closed on every call, so nothing stays open
                     // between writes. If a write throws before Close, the writer is left open
                     // until Dispose or the finalizer.
