@@ -234,7 +234,7 @@ namespace DrariVo
                 {
                     // The result is cast to bool only after a null check; a cancelled run or a
                     // result left unset counts as failure.
-                    if (c.Result != null && (bool)c.Result == true)
+                    if (!c.Cancelled && c.Result != null && (bool)c.Result == true)
                     {
                         if (QQ39)
                         {
