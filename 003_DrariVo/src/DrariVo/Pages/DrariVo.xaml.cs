@@ -167,12 +167,21 @@ namespace DrariVo.Pages
 					_SzCmd = _SzCmd.Replace("\\0", "");
 					string szCommand = string.Empty;
 					string szFinalCMD = null;
-					// Only a command with no quotes and no "MsiExec.exe" is launched whole, as the
-					// file name with no arguments.
+					// A command with no quotes and no "MsiExec.exe" is split after ".exe " into file
+					// name and arguments, unless the whole text is an existing file.
 					bool flag2 = !_SzCmd.Contains("\"") && !_SzCmd.Contains("MsiExec.exe");
 					if (flag2)
 					{
-						szFinalCMD = _SzCmd;
+						int exeEnd = _SzCmd.IndexOf(".exe ", StringComparison.OrdinalIgnoreCase);
+						if (exeEnd > 0 && !File.Exists(_SzCmd))
+						{
+							szFinalCMD = _SzCmd.Substring(0, exeEnd + 4);
+							szCommand = _SzCmd.Substring(exeEnd + 5);
+						}
+						else
+						{
+							szFinalCMD = _SzCmd;
+						}
 					}
 					else
 					{
