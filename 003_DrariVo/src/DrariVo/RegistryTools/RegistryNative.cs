@@ -34,6 +34,9 @@ namespace DrariVo.RegistryTools {
         [System.Runtime.InteropServices.DllImport("advapi32.dll", CharSet=System.Runtime.InteropServices.CharSet.Auto, EntryPoint="RegOpenKeyEx")]
         public static extern int RegOpenKeyEx ( IntPtr hKey,  string subKey,  int options,  int samDesired, out int result );
         
+        [System.Runtime.InteropServices.DllImport("advapi32.dll", CharSet=System.Runtime.InteropServices.CharSet.Auto, EntryPoint="RegOpenKeyEx")]
+        private static extern int RegOpenKeyExHandle ( IntPtr hKey,  string subKey,  int options,  int samDesired, out IntPtr result );
+        
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint="RegQueryValueEx")]
         public static extern int RegQueryValueEx ( UIntPtr hKey,  string valueName,  int reserved, out uint type,  System.Text.StringBuilder data, ref int dataLength );
         
@@ -105,14 +108,14 @@ namespace DrariVo.RegistryTools {
                     if (writable) {
                         num = (int)RegistryNative.RegistryRights.WriteKey;
                     }
-                    int subKeyHandle;
+                    IntPtr subKeyHandle;
                     // options adds KEY_WOW64_64KEY or KEY_WOW64_32KEY, which selects that registry
                     // view whatever the bitness of the process.
-                    int num1 = RegistryNative.RegOpenKeyEx(RegistryNative.GetKeyHandle(registryKey4), subKeyName, 0x0, RegistryNative.KeyQueryValue | num | (int)options | (int)RegistryNative.RegistryRights.All, out subKeyHandle);
+                    int num1 = RegistryNative.RegOpenKeyExHandle(RegistryNative.GetKeyHandle(registryKey4), subKeyName, 0x0, RegistryNative.KeyQueryValue | num | (int)options, out subKeyHandle);
                     if (num1 != 0) {
                         registryKey2 = null;
                     } else {
-                        RegistryKey registryKey5 = qPy9.SPyg.aPyj(RegistryHive.LocalMachine, qPy9.SPyg.RegistryHiveType.X64);
+                        RegistryKey registryKey5 = RegistryNative.CreateRegistryKey(subKeyHandle, writable, true);
                         registryKey2 = registryKey5;
                     }
                 }
