@@ -1076,8 +1076,8 @@ namespace xGX
 		/// </summary>
 		public void DeleteSearchAutoCompleteItems()
 		{
-			// OpenSubKey without a writable flag opens the key read-only.
-			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\WordWheelQuery");
+			// The key is opened writable so that its values can be deleted.
+			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\WordWheelQuery", true);
 			if (registryKey != null)
 			{
 				string[] valueNames = registryKey.GetValueNames();
@@ -1641,6 +1641,10 @@ namespace xGX
 							string directoryName = Path.GetDirectoryName(targetPath);
 							// An empty target never reaches this block, so GetDirectoryName has a
 							// value to root.
+							if (PathIsNetworkPath(directoryName))
+							{
+								continue;
+							}
 							DriveInfo driveInfo = new DriveInfo(Path.GetPathRoot(directoryName));
 							if (driveInfo.DriveType != DriveType.Fixed)
 							{
