@@ -830,6 +830,11 @@ namespace DrariVo.StartupManagement
                                         Process.GetProcessById(iPid).Kill();
                                         File.Move(SrcFilepath, DestFilepath);
                                     }
+                                    else
+                                    {
+                                        result = WPyl.LPya.eResult.ITEMRUNNING;
+                                        break;
+                                    }
                                 }
                                 else
                                     File.Move(SrcFilepath, DestFilepath);
@@ -885,6 +890,11 @@ namespace DrariVo.StartupManagement
                                         {
                                             Process.GetProcessById(iPid).Kill();
                                             File.Move(SrcFilepath, DestFilepath);
+                                        }
+                                        else
+                                        {
+                                            result = WPyl.LPya.eResult.ITEMRUNNING;
+                                            break;
                                         }
                                     }
                                     else
@@ -998,7 +1008,7 @@ namespace DrariVo.StartupManagement
         }
 
         /// <summary>
-        /// Collects the enabled tasks of the specified TaskFolder
+        /// Collects the tasks of the specified TaskFolder
         /// </summary>
         private void EnumerateScheduleTasks(TaskFolder oTaskFolder)
         {
@@ -1011,8 +1021,8 @@ namespace DrariVo.StartupManagement
                 {
                     foreach (Task oTask in taskCollection)
                     {
-                        // Tasks disabled at read time are not collected.
-                        if (oTask != null && oTask.Enabled)
+                        // Enabled and disabled tasks are both collected.
+                        if (oTask != null)
                         {
                             lstScheduledTasks.Add(oTask);
                         }
@@ -1039,10 +1049,11 @@ namespace DrariVo.StartupManagement
                 { 
                     // task.Path is the full scheduler path, such as \Folder\Name.
                     strStartUpFilepath = task.Path;
-                    // Only the first action is read, and it must be an ExecAction. Any other kind
-                    // throws, and the catch outside the loop ends the listing of the remaining
-                    // tasks.
-                    ExecAction oAction = (ExecAction)task.Definition.Actions[0];
+                    // Only the first action is read, and it must be an ExecAction. A task whose
+                    // first action is of any other kind, or that has no actions, is skipped.
+                    ExecAction oAction = (task.Definition.Actions.Count > 0) ? (task.Definition.Actions[0] as ExecAction) : null;
+                    if (oAction == null)
+                        continue;
                     // Only the path's variables are expanded; arguments are kept as written.
                     string sAction = Environment.ExpandEnvironmentVariables(oAction.Path) + " " + oAction.Arguments;
 
@@ -1414,12 +1425,12 @@ namespace DrariVo.StartupManagement
 
                 if (!string.IsNullOrEmpty(oItem.GEOg()))
                 {
-                    // Pulls the program path out of a command line. The leading quote is optional,
-                    // and the greedy .* runs to the last dot in the string before the lazy part
-                    // stops at a quote, a space or the end. Example: "c:\program
+                    // Pulls the program path out of a command line. The leading quote is optional;
+                    // a quoted path runs to the closing quote, and an unquoted one runs past its
+                    // first dot to a space or the end. Example: "c:\program
                     // files\app\app.exe" /min gives group 2 = c:\program files\app\app.exe, and
                     // unquoted c:\program files\app\app.exe -x gives the same path.
-                    string strFilePathPattern = @"^(" + "\"" + "){0,1}((.*(\\.)).*?)(" + "\"" + "|\\ |\\s|$)";
+                    string strFilePathPattern = @"^(" + "\"" + "){0,1}((?(1)[^" + "\"" + "]*|.*?\\..*?))(" + "\"" + "|\\ |\\s|$)";
                     Match oMatch = Regex.Match(oItem.GEOg(), strFilePathPattern, RegexOptions.IgnoreCase);
 
                     if (oMatch != null && !string.IsNullOrEmpty(oMatch.Value))
