@@ -466,12 +466,12 @@ namespace DrariVo
             string retResult = ResourceStrings.LoadString("RCP_PCHealthText_Low");
             try
             {
-                if ((itemType >= 1 && itemType <= 13) || (itemType <= 16 && itemType >= 23))
+                if ((itemType >= 1 && itemType <= 13) || (itemType >= 16 && itemType <= 23))
                 {
                     EQ3V = EQ3V + 1;
                     retResult = GetDamageLevelText(SetInternetDamageLevel());
                 }
-                if ((itemType >= 14 && itemType <= 15) || (itemType <= 24 && itemType >= 26) || itemType == 24 || itemType == 43)
+                if ((itemType >= 14 && itemType <= 15) || (itemType >= 24 && itemType <= 26) || itemType == 24 || itemType == 43)
                 {
                     bQ8z = bQ8z + 1;
                     retResult = GetDamageLevelText(GetMemoryDamageLevel());
