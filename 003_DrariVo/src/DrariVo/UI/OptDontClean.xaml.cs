@@ -84,11 +84,11 @@ namespace DrariVo.UI
 
                 string registryPath = tbRegistryPath.Text;
 
-                // A leading backslash is ensured so hive and path join cleanly, e.g.
-                // "HKEY_CURRENT_USER\" + "\Software" gives "HKEY_CURRENT_USER\\Software".
-                if (!registryPath.StartsWith(@"\"))
+                // A leading backslash is dropped so hive and path join cleanly, e.g.
+                // "HKEY_CURRENT_USER\" + "Software" gives "HKEY_CURRENT_USER\Software".
+                if (registryPath.StartsWith(@"\"))
                 {
-                    registryPath = @"\" + registryPath;
+                    registryPath = registryPath.TrimStart('\\');
                 }
 
                 string[] registryKeyValues = null;
