@@ -206,7 +206,7 @@ namespace DrariVo.UserControls
                         }
                     }
                     else if (s.driverName.ToLower() == Name.ToLower()
-                        && s.category.ToLower() == node.Parent.Name.ToLower()
+                        && s.category.ToLower() == node.Parent.Name.Split('{').First().Trim().ToLower()
                         && s.getDriverKey() == node.GetDriverKey())
                     {
                         s.checkStatus(GetToggledState(previousState));
