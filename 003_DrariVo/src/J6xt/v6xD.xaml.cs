@@ -542,6 +542,7 @@ namespace J6xt
           this.btnCleanNowUpperOD.Visibility = Visibility.Visible;
         }
         this.stpnlTbOldDownloads.Visibility = Visibility.Visible;
+        this.btnCleanNowUpperOD.IsEnabled = true;
         // Counts above 99999 are shown as "99999+" in a smaller font so the text fits the badge;
         // for example 123456 shows as "99999+".
         if (cqVA.pqVB.lqt1 > 99999)
@@ -558,7 +559,12 @@ namespace J6xt
       else
       {
         this.stpnlTbOldDownloads.Visibility = Visibility.Collapsed;
-        this.ScanBtnOD.Visibility = Visibility.Collapsed;
+        // As on the large-files tab, the scan button comes back only when no scan of any kind is
+        // running.
+        if (this.TCSpaceManager.SelectedIndex == 3 && cqVA.pqVB.jqta == 0)
+          this.ScanBtnOD.Visibility = Visibility.Visible;
+        else
+          this.ScanBtnOD.Visibility = Visibility.Collapsed;
         this.btnCleanNowUpperOD.Visibility = Visibility.Collapsed;
       }
       // This is passed the current index, so it only changes the header when a tab is selected.
