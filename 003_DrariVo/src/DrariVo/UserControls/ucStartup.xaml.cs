@@ -906,7 +906,7 @@ namespace DrariVo.UserControls
 		}
 		private void refreshStartupList()
 		{
-			getRunningonStartupList();
+			InvokeOnUIThread(getRunningonStartupList);
 		}
 		private void loadupdatedStartup()
 		{
