@@ -119,8 +119,8 @@ namespace DrariVo.Views.Home
                     // HideProgress comes after it, so the panel stays up for the whole backup.
                     backupManager.nQpx(QQc2.HQcX(), backupName, null, true);
                     // The buttons disabled above are turned back on only when RefreshBackupList
-                    // rebinds and finds at least one file. If the backup throws, the catch skips
-                    // this and the progress panel stays visible.
+                    // rebinds and finds at least one file. If the backup throws, the catch hides
+                    // the progress panel and rebuilds the list.
                     HideProgress();
                     InvokeOnUI(new Action(ShowBackupCompleted));
                     PQBl.LQBc("LastBackUpMode", "Manual", RegistryValueKind.String);
@@ -135,6 +135,8 @@ namespace DrariVo.Views.Home
             catch (System.Exception ex)
             {
                 logger.HcS(PkgConstants.strMethodNameTakeBackup, ex.Message);
+                HideProgress();
+                RefreshBackupList();
             }
         }
         private void RefreshBackupList()
