@@ -79,6 +79,10 @@ namespace DrariVo.Windows
         public static extern int RegEnumKeyW(nuint hKey, int index,
                                             StringBuilder name, int nameLength);
 
+        // close a key handle opened by RegOpenKeyExW
+        [DllImport("advapi32.dll")]
+        private static extern int RegCloseKey(nuint hKey);
+
 
         // gets a REG_SZ value from a key and puts it in StringBuilder param
         // also returns type of value as an unsigned int
@@ -159,17 +163,26 @@ namespace DrariVo.Windows
                 // The buffer holds 100 characters.
                 int sbCapacity = sb.Capacity;
                 uint uType;
-                Int32 rResult;    //is not used
+                Int32 rResult;    //result of RegQueryValueEx
 
                 //add string to  StringBuilder
                 rResult = RegQueryValueEx(subKeyHandle, name, 0, out uType, sb, ref sbCapacity);
+                if (rResult == 234)   // ERROR_MORE_DATA: grow the buffer to the reported size and read again
+                {
+                    sb.EnsureCapacity(sbCapacity + 1);
+                    sbCapacity = sb.Capacity;
+                    rResult = RegQueryValueEx(subKeyHandle, name, 0, out uType, sb, ref sbCapacity);
+                }
+                RegCloseKey(subKeyHandle);
 
+                if (rResult != 0 || (uType != 1 && uType != 2))   // REG_SZ or REG_EXPAND_SZ only
+                    return null;
                 return sb.ToString();
             }
             else
             {
-                // Null means the key could not be opened in the chosen view, not that the value is
-                // empty.
+                // Null means the key could not be opened in the chosen view, or the value is
+                // missing or not a string; it does not mean the value is empty.
                 return null;
             }
         }
@@ -219,7 +232,7 @@ namespace DrariVo.Windows
 
         /// <summary>
         /// Maps each subkey name to its default value. A value is null where that subkey cannot be
-        /// reopened.
+        /// reopened or has no string default value.
         /// </summary>
         public Dictionary<string, string> GetSubKeyDefaultValues(string regKeyPath)
         {
@@ -246,6 +259,8 @@ namespace DrariVo.Windows
                 iCtr++;         // increment sub-key index
             }
 
+            RegCloseKey(hKey);
+
             // after RegEnumKeyW fails, check to see if normal breakout
             // 259 means at end of subkeys
             if (result != 259)
@@ -270,16 +285,16 @@ namespace DrariVo.Windows
             num = 131078u;
           }
 
-          int hKey;
+          nuint hKey;
           // Reading in the 64-bit view gives 0x1 | 0x20019 | 0x100 = 0x20119.
-          int num2 = RegOpenKeyEx(GetNativeHandle(parentKey), regKeyPath, 0, KEY_QUERY_VALUE | (int) num | (int) options, out hKey);
+          int num2 = RegOpenKeyExW(unchecked((nuint)(nint)GetNativeHandle(parentKey)), regKeyPath, 0, KEY_QUERY_VALUE | (int) num | (int) options, out hKey);
           if (num2 != 0)
           {
             return null;
           }
 
-          // With ownsHandle false, disposing the returned key does not close the native handle.
-          Microsoft.Win32.RegistryKey registryKey = PointerToRegistryKey(new IntPtr(hKey), writable, false);
+          // With ownsHandle true, disposing the returned key closes the native handle.
+          Microsoft.Win32.RegistryKey registryKey = PointerToRegistryKey(unchecked((IntPtr)(nint)hKey), writable, true);
           return registryKey;
         }
 
