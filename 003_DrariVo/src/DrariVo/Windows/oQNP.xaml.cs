@@ -276,7 +276,9 @@ namespace DrariVo.Windows
 				{
 					MemoryStream memoryStream = new MemoryStream();
 					bitmap.Save(memoryStream, ImageFormat.Png);
-					result = BitmapFrame.Create(memoryStream);
+					memoryStream.Position = 0;
+					result = BitmapFrame.Create(memoryStream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
+					result.Freeze();
 				}
 			}
 			catch (Exception ex)
