@@ -15,7 +15,7 @@ namespace DrariVo
 		/// </summary>
 		public static string AddFilenameToPath(string file, string addToPath)
 		{
-			return System.IO.Path.Combine(CombineDir(file), addToPath);
+			return System.IO.Path.Combine(CombineDir(addToPath), file);
 		}
 
 		/// <summary>
