@@ -222,8 +222,8 @@ public static class E6Ww
 				text2 += "&frmplt=2";
 			}
 			// With BoolPram1 the whole query, including its "&" and "=", is encoded as one token.
-			// The cleanup steps that follow then see no separators inside it.
-			text = string.Format("{0}{1}", url, BoolPram1 ? HttpUtility.UrlEncode(text2) : text2);
+			// This is done after the cleanup steps that follow.
+			text = string.Format("{0}{1}", url, text2);
 			// The "?&" and "&&" cleanups handle empty leading pieces, such as parameters from
 			// GetBasicParams that begin with "&".
 			if (text.Contains("?&"))
@@ -235,6 +235,10 @@ public static class E6Ww
 				text = text.Replace("&&", "&");
 			}
 			text = RemoveDuplicatesAndReplaceLang(text, gqNH.AqN5.rqZp().bqZC());
+			if (BoolPram1)
+			{
+				text = EncodeQueryPart(text);
+			}
 		}
 		catch (Exception ex)
 		{
@@ -286,7 +290,7 @@ public static class E6Ww
 			{
 				text += "&frmplt=2";
 			}
-			text = string.Format("{0}{1}", url, BoolPram1 ? HttpUtility.UrlEncode(text) : text);
+			text = string.Format("{0}{1}", url, text);
 			text3 = null;
 			if (text.Contains("?&"))
 			{
@@ -297,6 +301,10 @@ public static class E6Ww
 				text = text.Replace("&&", "&");
 			}
 			text = RemoveDuplicatesAndReplaceLang(text, gqNH.AqN5.rqZp().bqZC());
+			if (BoolPram1)
+			{
+				text = EncodeQueryPart(text);
+			}
 		}
 		catch (Exception ex)
 		{
@@ -346,7 +354,7 @@ public static class E6Ww
 			{
 				text += "&frmplt=2";
 			}
-			text = string.Format("{0}{1}", url, BoolPram1 ? HttpUtility.UrlEncode(text) : text);
+			text = string.Format("{0}{1}", url, text);
 			text3 = null;
 			if (text.Contains("?&"))
 			{
@@ -357,6 +365,10 @@ public static class E6Ww
 				text = text.Replace("&&", "&");
 			}
 			text = RemoveDuplicatesAndReplaceLang(text, gqNH.AqN5.rqZp().bqZC());
+			if (BoolPram1)
+			{
+				text = EncodeQueryPart(text);
+			}
 		}
 		catch (Exception ex)
 		{
@@ -406,7 +418,7 @@ public static class E6Ww
 		{
 			Uri uri = new Uri(url);
 			// The parsed collection compares keys case-insensitively and joins repeated values
-			// with commas. So "b=1&b=2" keeps one key b with the value "1,2".
+			// with commas. Only the first value of a repeated key, such as "1" in "b=1&b=2", is kept.
 			System.Collections.Specialized.NameValueCollection nameValueCollection = HttpUtility.ParseQueryString(uri.Query);
 			HashSet<string> hashSet = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 			List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
@@ -418,7 +430,7 @@ public static class E6Ww
 				if (text != null && !hashSet.Contains(text))
 				{
 					hashSet.Add(text);
-					string value = nameValueCollection[text];
+					string value = nameValueCollection.GetValues(text)[0];
 					list.Add(new KeyValuePair<string, string>(text, value));
 				}
 			}
@@ -452,6 +464,12 @@ public static class E6Ww
 			// returned unchanged.
 			return url;
 		}
+	}
+
+	private static string EncodeQueryPart(string url)
+	{
+		int num = url.IndexOf('?');
+		return (num < 0) ? url : (url.Substring(0, num + 1) + HttpUtility.UrlEncode(url.Substring(num + 1)));
 	}
 
 	public static string GetSetupRegistryValue(string valueName)
