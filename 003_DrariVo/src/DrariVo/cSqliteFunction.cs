@@ -335,6 +335,10 @@ namespace DrariVo
             catch (Exception ex)
             {
                 oLog.nKb("cSqLiteFunction|UpdateViaDataSet()|exception:" + ex.Message);
+                if (nConnection.State == ConnectionState.Open)
+                {
+                    nConnection.Close();
+                }
             }
 
             return returnVal;
@@ -438,7 +442,7 @@ namespace DrariVo
                                 oCommand.Parameters.Add("@" + nFieldArray[ct], DbType.Double).Value = Convert.ToInt32(nFieldValues[ct]);
                             else
                                 if (nFieldType[ct] == (byte)DataType.DateTime)
-                                    oCommand.Parameters.Add("@" + nFieldArray[ct], DbType.Currency).Value = Convert.ToDateTime(nFieldValues[ct]);
+                                    oCommand.Parameters.Add("@" + nFieldArray[ct], DbType.DateTime).Value = Convert.ToDateTime(nFieldValues[ct]);
                     }
                     oDataAdapter = new SQLiteDataAdapter(oCommand);
                     oDataAdapter.Fill(oDataSet);
@@ -762,7 +766,7 @@ namespace DrariVo
 
                             }
                         else if (Convert.ToString(nFieldType[ct]) == "3")
-                            oCommand.Parameters.Add("@" + Convert.ToString(nFieldArray[ct]), DbType.Currency).Value = Convert.ToDateTime(nFieldValues[ct]);
+                            oCommand.Parameters.Add("@" + Convert.ToString(nFieldArray[ct]), DbType.DateTime).Value = Convert.ToDateTime(nFieldValues[ct]);
                     }
 
                     // Returns rows inserted, normally 1; any exception is logged and 0 returned,
@@ -923,7 +927,7 @@ namespace DrariVo
                     
                 }
                 else if (nFieldType[ct] == (byte)DataType.DateTime)
-                    oCommand.Parameters.Add("@" + nFieldArray[ct], DbType.Currency).Value = Convert.ToDateTime(nFieldValues[ct]);
+                    oCommand.Parameters.Add("@" + nFieldArray[ct], DbType.DateTime).Value = Convert.ToDateTime(nFieldValues[ct]);
             }
 
             // Where parameters take their names from whereFldType, their type codes from
@@ -936,7 +940,7 @@ namespace DrariVo
                 else if (whereFldValue[ct] == (byte)DataType.Number)
                     oCommand.Parameters.Add("@" + whereFldType[ct], DbType.Double).Value = whereFldValues[ct];
                 else if (whereFldValue[ct] == (byte)DataType.DateTime)
-                    oCommand.Parameters.Add("@" + whereFldType[ct], DbType.Currency).Value = whereFldValues[ct];
+                    oCommand.Parameters.Add("@" + whereFldType[ct], DbType.DateTime).Value = whereFldValues[ct];
             }
 
             // The table name is checked only after the command is built. There is no try block, so
@@ -975,7 +979,7 @@ namespace DrariVo
                 else if (whereFldType[ct] == (byte)DataType.Number)
                     oCommand.Parameters.Add("@" + Convert.ToString(whereFld[ct]), DbType.Double).Value = Convert.ToInt32(whereFldValue[ct]);
                 else if (whereFldType[ct] == (byte)DataType.DateTime)
-                    oCommand.Parameters.Add("@" + Convert.ToString(whereFld[ct]), DbType.Currency).Value = Convert.ToDateTime(whereFldValue[ct]);
+                    oCommand.Parameters.Add("@" + Convert.ToString(whereFld[ct]), DbType.DateTime).Value = Convert.ToDateTime(whereFldValue[ct]);
             }
             if (nTableName != "")
             {
@@ -1025,7 +1029,7 @@ namespace DrariVo
         /// <returns></returns>
         public DateTime GetSqlDateTime()
         {
-            oDataSet = SelData("SELECT Convert(varchar,getdate(), 120) As Date");
+            oDataSet = SelData("SELECT datetime('now','localtime') As Date");
             DateTime CurSqlDateTime = Convert.ToDateTime(oDataSet.Tables[0].Rows[0]["Date"]);
             return CurSqlDateTime;
         }
@@ -1038,7 +1042,7 @@ namespace DrariVo
                 oDataSet = SelData("SELECT Convert(varchar,getdate(), " + ct + ") As Date");
                 CurSqlDateTime = Convert.ToDateTime(oDataSet.Tables[0].Rows[0]["Date"]);
             }
-            catch (SQLiteException)
+            catch (Exception)
             {
                 CurSqlDateTime = DateTime.Now;
             }
