@@ -34,11 +34,11 @@ namespace DrariVo {
         /// <returns></returns>
         public static System.Data.DataTable ToDataTable<T>(this System.Collections.Generic.IList<T> source) {
             // Columns come from the public properties of T, not of the runtime type of each item.
-            // A Nullable<> property type is rejected by DataColumn.
+            // A Nullable<> property type is rejected by DataColumn, so its underlying type is used.
             System.ComponentModel.PropertyDescriptorCollection props = System.ComponentModel.TypeDescriptor.GetProperties(
                 typeof (T));
             System.Data.DataTable table = new System.Data.DataTable();
-            for (int i = 0; i < props.Count; i++) table.Columns.Add(props[i].Name, props[i].PropertyType);
+            for (int i = 0; i < props.Count; i++) table.Columns.Add(props[i].Name, Nullable.GetUnderlyingType(props[i].PropertyType) ?? props[i].PropertyType);
             object[] values = new object[props.Count];
             foreach (T item in source) {
                 for (int i = 0; i < values.Length; i++) values[i] = props[i].GetValue(item);
