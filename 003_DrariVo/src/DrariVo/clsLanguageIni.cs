@@ -82,13 +82,11 @@ namespace DrariVo
                 {
                     try
                     {
-                        // Keys are upper-cased after the Union. If "Title" and "TITLE" both occur,
-                        // or a key matches one already loaded with a different value, this section
-                        // throws and is skipped whole, leaving earlier texts in place.
-                        AVo.gVH.hvM = AVo.gVH.hvM.Union
-                        (iniFile.TPtx(section).GroupBy(x => x.Key).
-                           Select(y => y.First())).
-                           ToDictionary(item => item.Key.ToUpper(), item => item.Value);
+                        // Keys are upper-cased. If "Title" and "TITLE" both occur, the first is kept,
+                        // and a key already loaded takes the text from this section.
+                        foreach (var item in iniFile.TPtx(section).GroupBy(x => x.Key.ToUpper()).
+                           Select(y => y.First()))
+                            AVo.gVH.hvM[item.Key.ToUpper()] = item.Value;
                     }
                     catch (Exception ex)
                     {
@@ -118,9 +116,8 @@ namespace DrariVo
                 {
                     try
                     {
-                        AVo.gVH.hvM = AVo.gVH.hvM.Union
-                        (iniFile.TPtx(section).GroupBy(x => x.Key).Select(y => y.First())).
-                       ToDictionary(item => item.Key.ToUpper(), item => item.Value);
+                        foreach (var item in iniFile.TPtx(section).GroupBy(x => x.Key.ToUpper()).Select(y => y.First()))
+                            AVo.gVH.hvM[item.Key.ToUpper()] = item.Value;
                     }
                     catch (Exception ex)
                     {
