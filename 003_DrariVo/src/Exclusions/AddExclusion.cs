@@ -110,6 +110,7 @@ namespace Exclusions
                 }
 
                 // The window closes only after both checks pass.
+                this.DialogResult = true;
                 this.Close();
             }
             catch (Exception)
