@@ -38,7 +38,7 @@ namespace Extensions
             {
                 PropertyDescriptor property = properties[index];
 
-                table.Columns.Add(property.Name, property.PropertyType);
+                table.Columns.Add(property.Name, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             }
 
             // One array serves every row; each item overwrites every slot before Rows.Add.
