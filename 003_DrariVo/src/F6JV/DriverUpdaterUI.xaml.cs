@@ -363,7 +363,7 @@ namespace F6JV
 				}
 				// Clamps the counter to the total so the label never shows more done than planned.
 				// With a total of 10 and an eleventh call, it shows (10/10), not (11/10).
-				if (h6tV.q6tl.NqhL() > h6tV.q6tl.vqhS())
+				if (h6tV.q6tl != null && h6tV.q6tl.NqhL() > h6tV.q6tl.vqhS())
 				{
 					h6tV.q6tl.gqh8(h6tV.q6tl.vqhS());
 				}
@@ -372,7 +372,7 @@ namespace F6JV
 					entry.scanState.HSSK.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_BACKUP_IN_PROGRESS");
 					// Reads as (done/total) name, for example (3/10) followed by the driver name.
 					// Argument {2} is the counter and {0} is the total.
-					entry.scanState.HSSK.P6u1.txtDriverName.Text = string.Format("({2}/{0}) {1}", h6tV.q6tl.vqhS(), driver.Value.driverName, h6tV.q6tl.NqhL());
+					entry.scanState.HSSK.P6u1.txtDriverName.Text = string.Format("({2}/{0}) {1}", h6tV.q6tl?.vqhS(), driver.Value.driverName, h6tV.q6tl?.NqhL());
 				}
 			}
 		}
@@ -395,7 +395,7 @@ namespace F6JV
 				if (entry.scanState.HSSK.P6u1 != null)
 				{
 					entry.scanState.HSSK.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_RESTORE_IN_PROGRESS_STR");
-					entry.scanState.HSSK.P6u1.txtDriverName.Text = string.Format("({2}/{0}) {1}", entry.scanState.BSS8, driver.Value.driverName, h6tV.q6tl.NqhL());
+					entry.scanState.HSSK.P6u1.txtDriverName.Text = string.Format("({2}/{0}) {1}", entry.scanState.BSS8, driver.Value.driverName, h6tV.q6tl?.NqhL());
 				}
 			}
 		}
@@ -546,10 +546,10 @@ namespace F6JV
 				{
 					CursorPoint cursor;
 					GetCursorPos(out cursor);
-					// This must run before PlacementTarget is replaced below, because the cursor
-					// is converted into the coordinates of the original target. The cursor arrives
+					// The cursor is converted into the coordinates of the main window, which
+					// becomes the placement target below. The cursor arrives
 					// in screen pixels.
-					Point point = menu.PlacementTarget.PointFromScreen(new Point(cursor.X, cursor.Y));
+					Point point = Application.Current.MainWindow.PointFromScreen(new Point(cursor.X, cursor.Y));
 					menu.Placement = PlacementMode.RelativePoint;
 					menu.PlacementTarget = Application.Current.MainWindow;
 					menu.HorizontalOffset = point.X;
