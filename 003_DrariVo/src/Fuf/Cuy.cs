@@ -43,6 +43,8 @@ namespace Fuf
         {
             try
             {
+                // u3G passes the update's database first and the installed one second, and gHO
+                // reads the safelists from the second: the first path opens updateDb, the second mainDb.
                 string g10a = String.Format("data source={0};Version=3;New=False;Compress=True;", _CurrentPath);
                 updateDb = new e0m.W01(g10a);
                 g10a = String.Format("data source={0};Version=3;New=False;Compress=True;", _UpdatePath);
@@ -743,8 +745,8 @@ namespace Fuf
         }
         /// <summary>
         /// Runs only if the update has the addon safelist table with a nonzero addonid result. It
-        /// clears that table in the database at UpdatePath, then copies rows across through an
-        /// attached database.
+        /// clears that table in the database at UpdatePath, then copies the update's rows into it
+        /// through an attached database.
         /// </summary>
         public bool a3d(string UpdatePath)
         {
@@ -759,7 +761,7 @@ namespace Fuf
                         string vConnString = String.Format("data source={0};Version=3;New=False;Compress=True;", UpdatePath);
                         addonDb = new e0m.W01(vConnString);
                         addonDb.Bxb(String.Format("delete from {0}", IiL.TiK.KiU((Enum)pee.pex.eDbType.AddonSafelist)));                        
-                        updateDb.Bxb(String.Format("attach database '{0}' as [Update];Insert into {0} select * from [Update].{0}", IiL.TiK.KiU((Enum)pee.pex.eDbType.AddonSafelist)));
+                        updateDb.Bxb(String.Format("attach database '{0}' as [Update];Insert into [Update].{1} select * from {1}", UpdatePath, IiL.TiK.KiU((Enum)pee.pex.eDbType.AddonSafelist)));
                     }
                 }
                 // result is true even when the table is missing or no copy took place.
