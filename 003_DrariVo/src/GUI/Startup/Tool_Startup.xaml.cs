@@ -947,7 +947,7 @@ namespace GUI.Startup
         {
             try
             {
-                this.SortByColumn(ref this.isNameColumn, "Item");
+                this.SortByColumn(ref this.isNameColumn, "name");
             }
             catch (Exception ex)
             {
@@ -959,7 +959,7 @@ namespace GUI.Startup
         {
             try
             {
-                this.SortByColumn(ref this.isCompanyColumn, "Publisher");
+                this.SortByColumn(ref this.isCompanyColumn, "company");
             }
             catch (Exception ex)
             {
@@ -971,7 +971,7 @@ namespace GUI.Startup
         {
             try
             {
-                this.SortByColumn(ref this.sortbyColumn, "UiFilePath");
+                this.SortByColumn(ref this.sortbyColumn, "area");
             }
             catch (Exception ex)
             {
