@@ -35,6 +35,8 @@ namespace H6hs
         /// </summary>
         [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", SetLastError = true)]
         private static extern int RegOpenKeyEx(UIntPtr hKey, string subKey, uint options, Int32 samDesired, out UIntPtr result);
+        [DllImport("advapi32.dll", EntryPoint = "RegCloseKey")]
+        private static extern int RegCloseKey(UIntPtr hKey);
         [DllImport("advapi32.dll", EntryPoint = "RegQueryInfoKey")]
         private static extern int RegQueryInfoKey(UIntPtr hKey, StringBuilder classBuffer, ref uint classLength, IntPtr reserved, out uint subKeys, out uint maxSubKeyLen, out uint maxClassLen, out uint values, out uint maxValueNameLen, out uint maxValueLen, out uint securityDescriptor, out long lastWrite);
         /// <summary>
@@ -71,12 +73,23 @@ namespace H6hs
             // terminator, so 256.
             className = new StringBuilder(255);
             classNameLength = (uint)(className.Capacity + 1);
-            // A path with no backslash leaves parts with one element, and parts[1] throws
-            // IndexOutOfRangeException.
-            RegOpenKeyEx(rootKey, parts[1], 0, 1, out keyHandle);
-            // Return codes are not checked. If the open or query fails, lastWriteTime keeps the
-            // value from an earlier call, or 0 on the first.
-            RegQueryInfoKey(keyHandle, className, ref classNameLength, IntPtr.Zero, out subKeyCount, out maxSubKeyLength, out maxClassLength, out valueCount, out maxValueNameLength, out maxValueLength, out securityDescriptorLength, out lastWriteTime);
+            // A path with no backslash names the root key itself.
+            int result = RegOpenKeyEx(rootKey, parts.Length > 1 ? parts[1] : string.Empty, 0, 1, out keyHandle);
+            // A failed open or query leaves lastWriteTime at 0, which GetLastWriteTime turns into
+            // 1601, the date its caller (a6Mp) shows as none; no time of an earlier key is kept.
+            lastWriteTime = 0;
+            if (result == 0)
+            {
+                result = RegQueryInfoKey(keyHandle, className, ref classNameLength, IntPtr.Zero, out subKeyCount, out maxSubKeyLength, out maxClassLength, out valueCount, out maxValueNameLength, out maxValueLength, out securityDescriptorLength, out lastWriteTime);
+                if (result != 0)
+                {
+                    lastWriteTime = 0;
+                }
+                if (keyHandle != rootKey)
+                {
+                    RegCloseKey(keyHandle);
+                }
+            }
             parts = null;
             className = null;
         }
