@@ -670,11 +670,16 @@ namespace HQ9s
 										this.ConfirmKillProcess(this, itemName, ref killProcess);
 									}
 									// If the user declines to kill the process, the file stays in
-									// place but the result still reports SUCCESS.
+									// place and the result reports ITEMRUNNING.
 									if (killProcess)
 									{
 										Process.GetProcessById(processId).Kill();
 										File.Move(file, destFileName);
+									}
+									else
+									{
+										result = RQy8.FQy4.eResult.ITEMRUNNING;
+										break;
 									}
 								}
 								else
@@ -728,6 +733,11 @@ namespace HQ9s
 										{
 											Process.GetProcessById(processId).Kill();
 											File.Move(file, destFileName);
+										}
+										else
+										{
+											result = RQy8.FQy4.eResult.ITEMRUNNING;
+											break;
 										}
 									}
 									else
@@ -832,10 +842,9 @@ namespace HQ9s
 				{
 					foreach (Microsoft.Win32.TaskScheduler.Task task in tasks)
 					{
-						// Only enabled tasks are collected from the root folder, and subfolders
-						// are not visited. Disabled tasks are never listed, so the Disabled branch
-						// in ShowScheduleTasks is never reached.
-						if (task != null && task.Enabled)
+						// Tasks are collected from the root folder only, and subfolders are not
+						// visited. Disabled tasks are collected too.
+						if (task != null)
 						{
 							this._tasks.Add(task);
 						}
@@ -858,9 +867,13 @@ namespace HQ9s
 				foreach (Microsoft.Win32.TaskScheduler.Task task in this._tasks)
 				{
 					path = task.Path;
-					// The first action is assumed to be an ExecAction. Any other type throws,
-					// which ends the whole loop and leaves _tasks set.
-					ExecAction execAction = (ExecAction)task.Definition.Actions[0];
+					// Tasks whose first action is not an ExecAction, or that have no actions, are
+					// skipped.
+					ExecAction execAction = (task.Definition.Actions.Count > 0) ? (task.Definition.Actions[0] as ExecAction) : null;
+					if (execAction == null)
+					{
+						continue;
+					}
 					string command = Environment.ExpandEnvironmentVariables(execAction.Path) + hECL.BECh.EECs(2147257168 ^ 2147258542) + execAction.Arguments;
 					if (task.State != TaskState.Disabled)
 					{
@@ -1191,9 +1204,8 @@ namespace HQ9s
 					}
 					filePath = Environment.ExpandEnvironmentVariables(filePath);
 					item.FilePath = filePath;
-					// The result is true only when the file exists, or when the 64-bit retry could
-					// run at all. Items whose file is missing are still added, but marked with
-					// JELm(true).
+					// The result is true whenever the item is added. Items whose file is missing
+					// are still added, but marked with JELm(true).
 					if (File.Exists(filePath))
 					{
 						fileFound = true;
@@ -1248,6 +1260,7 @@ namespace HQ9s
 						item.JELm(true);
 					}
 					this._items.Add(item);
+					result = true;
 					item = null;
 				}
 			}
