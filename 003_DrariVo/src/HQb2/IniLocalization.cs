@@ -101,17 +101,18 @@ namespace HQb2
 				{
 					try
 					{
-						// Keys are upper-cased only after Union, so two keys differing only by
-						// case collide in ToDictionary and throw; the catch then skips just this
-						// section and the others still load.
+						// Keys are upper-cased before merging, and a later value replaces an
+						// earlier one for the same key; a failure skips just this section and
+						// the others still load.
 						IOR.FOu.hZX = IOR.FOu.hZX
-							.Union(
+							.Concat(
 								iniFile
 							.DQUK(section)
-							.GroupBy(x => x.Key)
+							.GroupBy(x => x.Key.ToUpper())
 							.Select(y => y.First())
 						)
-						.ToDictionary(item => item.Key.ToUpper(), item => item.Value);
+						.GroupBy(item => item.Key.ToUpper())
+						.ToDictionary(g => g.Key, g => g.Last().Value);
 					}
 					catch (Exception ex)
 					{
@@ -142,13 +143,14 @@ namespace HQb2
 					try
 					{
 						IOR.FOu.hZX = IOR.FOu.hZX
-							.Union(
+							.Concat(
 								iniFile
 							.DQUK(section)
-							.GroupBy(x => x.Key)
+							.GroupBy(x => x.Key.ToUpper())
 							.Select(y => y.First())
 							)
-							.ToDictionary(item => item.Key.ToUpper(), item => item.Value);
+							.GroupBy(item => item.Key.ToUpper())
+							.ToDictionary(g => g.Key, g => g.Last().Value);
 					}
 					catch (Exception ex)
 					{
@@ -255,14 +257,14 @@ namespace HQb2
 					value = value.Replace(hECL.BECh.EECs(-1706490083 ^ -1706332339), hECL.BECh.EECs(-638836791 ^ -639083685));
 				}
 
-				// The indexer throws KeyNotFoundException when the referenced key was not loaded,
-				// unlike LoadString which returns a default.
-				if (value.IndexOf(hECL.BECh.EECs(-1503739752 ^ -1504017408)) != -1)
+				// These two substitutions are made only when the referenced key was loaded;
+				// otherwise the placeholder is left as is.
+				if (value.IndexOf(hECL.BECh.EECs(-1503739752 ^ -1504017408)) != -1 && IOR.FOu.hZX.ContainsKey(hECL.BECh.EECs(1033591128 ^ 1033838016)))
 				{
 					value = value.Replace(hECL.BECh.EECs(1240669900 ^ 1240947284), IOR.FOu.hZX[hECL.BECh.EECs(1033591128 ^ 1033838016)]);
 				}
 
-				if (value.IndexOf(hECL.BECh.EECs(-266048011 ^ -266327775)) != -1)
+				if (value.IndexOf(hECL.BECh.EECs(-266048011 ^ -266327775)) != -1 && IOR.FOu.hZX.ContainsKey(hECL.BECh.EECs(-1542796188 ^ -1542551376)))
 				{
 					value = value.Replace(hECL.BECh.EECs(-1885313103 ^ -1885068443), IOR.FOu.hZX[hECL.BECh.EECs(-1542796188 ^ -1542551376)]);
 				}
@@ -304,12 +306,11 @@ namespace HQb2
                         // is ("a", "b|c"). Values without the separator are skipped.
                         if (x.Value.IndexOf(hECL.BECh.EECs(-1269234395 ^ -1269224531)) != -1)
                         {
-                                // Add throws on a key already present, which ends the ForEach and
-                                // is caught below, so later sections are not read.
-                                IOR.FOu.nZP.Add(x.Key, new KeyValuePair<string, string>(
+                                // A key already present takes the later value.
+                                IOR.FOu.nZP[x.Key] = new KeyValuePair<string, string>(
                                                             x.Value.Substring(0, x.Value.IndexOf(hECL.BECh.EECs(-1269234395 ^ -1269224531))),
                                                             x.Value.Substring(x.Value.IndexOf(hECL.BECh.EECs(-1484225169 ^ -1484215321)) + 1)
-                                                            ));
+                                                            );
                             }
                         });
                 }
