@@ -82,7 +82,7 @@ namespace Hashing
         /// Calculate the CRC of input data.
         /// </summary>
         public static ulong CalculateHash(
-            ulong           seed,               // [in] previous CRC (not used)
+            ulong           seed,               // [in] previous CRC
             byte[]          data)               // [in] array of data for CRC check
         {
             // Covers the whole array. A null array throws when data.Length is read.
@@ -95,13 +95,13 @@ namespace Hashing
         /// input data, an offset to the starting byte, and a count of bytes.
         /// </summary>
         private static ulong CalculateHash(
-            ulong           seed,               // [in] previous CRC (not used)
+            ulong           seed,               // [in] previous CRC
             byte[]          data,               // [in] array of data for CRC check
             int             offset,             // [in] offset to start of data
             int             count)              // [in] number of bytes to process
         {
-            // The register starts with all bits set.
-            ulong crc = DEFAULT_POLYNOMIAL;
+            // The register starts from the previous CRC with its final XOR undone.
+            ulong crc = seed ^ DEFAULT_POLYNOMIAL;
 
             // Processes input most significant bit first. The top byte of the register, XORed with
             // the input byte, selects a table entry. The register is shifted left one byte and
@@ -113,8 +113,7 @@ namespace Hashing
                 crc = (table[index] ^ (crc << 8));
             }
 
-            // Final XOR with all ones. With count 0 the loop is skipped, giving 0xffffffffffffffff
-            // ^ 0xffffffffffffffff = 0.
+            // Final XOR with all ones. With count 0 the loop is skipped, giving back the seed.
             ulong result = crc ^ DEFAULT_POLYNOMIAL;
             return result;
         }
