@@ -718,14 +718,14 @@ namespace IOR
         }
         internal static void OpenContactSupport()
         {
-            if ((!string.IsNullOrEmpty(ConfigurationManager.AppSettings["ContactSupportURL"].ToString())))
+            if ((!string.IsNullOrEmpty(Convert.ToString(ConfigurationManager.AppSettings["ContactSupportURL"]))))
                 Process.Start(ConfigurationManager.AppSettings["ContactSupportURL"]);
             else
                 MessageBox.Show("Contact Support url " + "not found");
         }
         internal static void OpenFaq()
         {
-            if ((!string.IsNullOrEmpty(ConfigurationManager.AppSettings["FAQURL"].ToString())))
+            if ((!string.IsNullOrEmpty(Convert.ToString(ConfigurationManager.AppSettings["FAQURL"]))))
                 Process.Start(Convert.ToString(ConfigurationManager.AppSettings["FAQURL"]));
             else
                 MessageBox.Show("FAQ url " + "not found");
@@ -786,7 +786,7 @@ namespace IOR
         {
             if ((string.IsNullOrEmpty(installUserType)))
             {
-                if ((!string.IsNullOrEmpty(ConfigurationManager.AppSettings["InstallUserType"].ToString())))
+                if ((!string.IsNullOrEmpty(Convert.ToString(ConfigurationManager.AppSettings["InstallUserType"]))))
                     installUserType = Convert.ToString(ConfigurationManager.AppSettings["InstallUserType"]);
             }
             return installUserType;
@@ -798,11 +798,11 @@ namespace IOR
             return systemXmlPath;
         }
         /// <summary>
-        /// The user, machine and app paths are the same relative "SOFTWARE\Root\App" string.
+        /// The user, machine and app paths are the same "SOFTWARE\Root\App" string under a hive.
         /// </summary>
         internal static string GetAppRegistryPath()
         {
-            string str = "SOFTWARE\\{0}\\{1}";
+            string str = "HKEY_LOCAL_MACHINE\\SOFTWARE\\{0}\\{1}";
             string str2 = string.Format(str, GetRegistryRootName(), AppName);
             return str2;
         }
@@ -836,7 +836,7 @@ namespace IOR
         {
             try
             {
-                string str = "SOFTWARE\\{0}\\{1}";
+                string str = "HKEY_CURRENT_USER\\SOFTWARE\\{0}\\{1}";
                 string str2 = string.Format(str, GetRegistryRootName(), AppName);
                 return str2;
             }
@@ -850,7 +850,7 @@ namespace IOR
         {
             try
             {
-                string str = "SOFTWARE\\{0}\\{1}";
+                string str = "HKEY_LOCAL_MACHINE\\SOFTWARE\\{0}\\{1}";
                 string str2 = string.Format(str, GetRegistryRootName(), AppName);
                 return str2;
             }
