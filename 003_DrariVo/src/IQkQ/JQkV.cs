@@ -40,8 +40,8 @@ IEnumerable<object> siblings = parentGroup == null ? null : parentGroup.eERG();
 // parent is set to false. A child that is itself mixed counts as neither checked nor unchecked.
 int checkedCount = siblings == null ? 0 : siblings.Count(x => PQkH(x as DependencyObject) == true);
 int uncheckedCount = siblings == null ? 0 : siblings.Count(x => PQkH(x as DependencyObject) == false);
-// Both kinds present puts the parent into the indeterminate state.
-if (uncheckedCount > 0 && checkedCount > 0){
+// Both kinds present, or any mixed child, puts the parent into the indeterminate state.
+if ((uncheckedCount > 0 && checkedCount > 0) || (siblings != null && siblings.Any(x => PQkH(x as DependencyObject) == null))){
 uQkd(parent, null);
 return;
 }
