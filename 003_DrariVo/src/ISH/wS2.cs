@@ -1407,6 +1407,7 @@ namespace ISH
         {
             try
             {
+                _systemTraces.Clear();
                 _db.W3T(_appHelper.hu6(), _dbFileName, false, true);
                 if (_db.Cwf("SystemCleaner"))
                 {
