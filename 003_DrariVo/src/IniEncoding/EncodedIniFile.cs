@@ -56,8 +56,11 @@ namespace IniEncoding
                 // encoding, or the Encoding.Default fallback, stays in use.
                 if (File.Exists(_path))
                 {
-                    StreamReader objStreamReader = new StreamReader(_path);
-                    _encoding = objStreamReader.CurrentEncoding;
+                    StreamReader objStreamReader = new StreamReader(_path, Encoding.Default, true);
+                    objStreamReader.Peek();
+                    // The ANSI API hands a UTF-16 file back as ANSI bytes, so only a UTF-8 mark
+                    // moves the encoding away from the ANSI code page.
+                    _encoding = objStreamReader.CurrentEncoding is UTF8Encoding ? objStreamReader.CurrentEncoding : Encoding.Default;
                     objStreamReader.Close();
                     objStreamReader.Dispose();
                     objStreamReader = null;
