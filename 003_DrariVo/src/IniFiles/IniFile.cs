@@ -82,7 +82,7 @@ namespace IniFiles
 				IntPtr intPtr = Marshal.AllocCoTaskMem(2097152);
 				try
 				{
-					num = IniFile.GetPrivateProfileString(sectionName, null, null, intPtr, Convert.ToUInt32(2097151), this.iniPath);
+					num = IniFile.GetPrivateProfileString(sectionName, null, null, intPtr, Convert.ToUInt32(2097152 / 2 - 1), this.iniPath);
 					array = IniFile.SplitNullSeparated(intPtr, num);
 				}
 				finally
@@ -127,7 +127,7 @@ namespace IniFiles
 			IntPtr intPtr = Marshal.AllocCoTaskMem(2097152);
 			try
 			{
-				int num = IniFile.GetPrivateProfileSectionNames(intPtr, 2097152u, this.iniPath);
+				int num = IniFile.GetPrivateProfileSectionNames(intPtr, 2097152u / 2u, this.iniPath);
 				array = IniFile.SplitNullSeparated(intPtr, num);
 			}
 			catch (Exception ex)
@@ -161,7 +161,7 @@ namespace IniFiles
 				IntPtr intPtr = Marshal.AllocCoTaskMem(2097152);
 				try
 				{
-					int num = IniFile.GetPrivateProfileSection(sectionName, intPtr, 2097152u, this.iniPath);
+					int num = IniFile.GetPrivateProfileSection(sectionName, intPtr, 2097152u / 2u, this.iniPath);
 					array = IniFile.SplitNullSeparated(intPtr, num);
 					// Freed here and in the catch rather than in finally, so the parse below still
 					// runs after a read failure, over an empty array.
