@@ -124,7 +124,7 @@ namespace IniStorage
                 try
                 {
                     // 获取Section值
-                    returnSize = GetPrivateProfileString(sectionName, null, null, memPoint, Convert.ToUInt32(2097151), IniPath);
+                    returnSize = GetPrivateProfileString(sectionName, null, null, memPoint, Convert.ToUInt32(2097152 / sizeof(char)), IniPath);
     
                     // 转成string类型返回
                     stringArray = IniParseResult(memPoint, returnSize);
@@ -167,7 +167,7 @@ namespace IniStorage
                 try
                 {
                     // If this throws, arrKeyValues stays empty and the loop below adds nothing.
-                    int bytesReturned = GetPrivateProfileSection(sectionName, pReturnedString, (2 * 1024 * 1024), IniPath);
+                    int bytesReturned = GetPrivateProfileSection(sectionName, pReturnedString, (2 * 1024 * 1024) / sizeof(char), IniPath);
     
                     arrKeyValues = IniParseResult(pReturnedString, bytesReturned);
                     Marshal.FreeCoTaskMem(pReturnedString);
@@ -276,7 +276,7 @@ namespace IniStorage
             try
             {
                 // 获取所有section名
-                int length = GetPrivateProfileSectionNames(buffer, (uint)bufferSize, IniPath);
+                int length = GetPrivateProfileSectionNames(buffer, (uint)(bufferSize / sizeof(char)), IniPath);
                 sections = IniParseResult(buffer, length);
             }
             catch (Exception er)
