@@ -756,6 +756,10 @@ namespace JP5v {
                                         Process.GetProcessById(processId).Kill();
                                         File.Move(sourceFile, destFile);
                                     }
+                                    else
+                                    {
+                                        return eResult.ITEMRUNNING;
+                                    }
                                 }
                                 else
                                 {
@@ -813,6 +817,10 @@ namespace JP5v {
                                             Process.GetProcessById(processId).Kill();
                                             File.Move(sourceFile44, destFile44);
                                         }
+                                        else
+                                        {
+                                            return eResult.ITEMRUNNING;
+                                        }
                                     }
                                     else
                                     {
@@ -856,7 +864,7 @@ namespace JP5v {
                 {
                     string strExProgram = shortcut.TargetPath;
                     if (!string.IsNullOrEmpty(strExProgram) && !AddItem(status, strName, strExProgram,
-                    eScheduleLocation.Path, strRoot, false, 0, fullPath))
+                    eScheduleLocation.Path, strRoot, false, 0, fullPath) && (status == eCurrentStatus.Disabled))
                     {
                         File.Delete(item);
                     }
@@ -912,8 +920,8 @@ namespace JP5v {
             return result;
         }
         /// <summary>
-        /// Only tasks directly in oTaskFolder are collected; subfolders are not visited and
-        /// disabled tasks are left out.
+        /// Only tasks directly in oTaskFolder are collected, disabled ones included; subfolders
+        /// are not visited.
         /// </summary>
         private void EnumerateScheduleTasks(TaskFolder oTaskFolder)
         {
@@ -924,7 +932,7 @@ namespace JP5v {
                 {
                     foreach (Task objTask in colTasks)
                     {
-                        if ((objTask != null) && objTask.Enabled)
+                        if (objTask != null)
                         {
                             taskList.Add(objTask);
                         }
@@ -949,7 +957,11 @@ namespace JP5v {
                     // Only the first action is read, and it must be an ExecAction. Example: path
                     // "%windir%\app.exe" with arguments "/x" gives "c:\windows\app.exe /x" when
                     // windir is c:\windows.
-                    ExecAction execAction = (ExecAction)task.Definition.Actions[0];
+                    ExecAction execAction = (task.Definition.Actions.Count > 0) ? (task.Definition.Actions[0] as ExecAction) : null;
+                    if (execAction == null)
+                    {
+                        continue;
+                    }
                     string strCmdToRun = Environment.ExpandEnvironmentVariables(execAction.Path) + " " +
                     execAction.Arguments;
                     if (task.State != TaskState.Disabled)
@@ -1277,12 +1289,12 @@ namespace JP5v {
                 }
                 if (!string.IsNullOrEmpty(newProgram.GEOg()))
                 {
-                    // Group 2 is the file path. After an optional opening quote it runs to the
-                    // last dot in the string, then lazily up to the next quote, whitespace or end.
-                    // Example: "\"c:\tools\app.exe\" /min" and "c:\tools\app.exe /min" both give
-                    // "c:\tools\app.exe". A value with no dot does not match, and the whole value
-                    // is used.
-                    string strPattern = "^(\"){0,1}((.*(\\.)).*?)(\"|\\ |\\s|$)";
+                    // Group 2 is the file path. A quoted path runs to its closing quote; an
+                    // unquoted one runs to its first dot, then lazily up to the next quote,
+                    // whitespace or end. Example: "\"c:\tools\app.exe\" /min" and
+                    // "c:\tools\app.exe /min" both give "c:\tools\app.exe". An unquoted value
+                    // with no dot does not match, and the whole value is used.
+                    string strPattern = "^(\"){0,1}((?(1)[^\"]*|.*?\\..*?))(\"|\\ |\\s|$)";
                     Match fileNameMatch = Regex.Match(newProgram.GEOg(), strPattern, RegexOptions.
                     IgnoreCase);
                     if ((fileNameMatch != null) && (!string.IsNullOrEmpty(fileNameMatch.Value)) &&
@@ -1489,8 +1501,12 @@ namespace JP5v {
             {
                 if (string.IsNullOrEmpty(filePath))
                 {
-                    filePath = GPkA.yPf1(new string[] { rvD.Qq1(), "users", sidString,
-                    "NTUSER.DAT" });
+                    filePath = GetHivePath(sidString);
+                    if (string.IsNullOrEmpty(filePath))
+                    {
+                        filePath = GPkA.yPf1(new string[] { rvD.Qq1(), "users", sidString,
+                        "NTUSER.DAT" });
+                    }
                 }
                 FileInfo oSorceHivePath = new FileInfo(filePath);
                 if (oSorceHivePath.Exists)
@@ -1551,7 +1567,7 @@ namespace JP5v {
         /// <summary>
         ///  getHivePath
         /// </summary>
-        private string GetHivePath(string sidString)
+        private static string GetHivePath(string sidString)
         {
             string filePath = null;
             try
