@@ -965,12 +965,11 @@ namespace Jvx
 											tPXA.PPXt item2 = new tPXA.PPXt();
 											item2.Name = string.Concat(new object[]
 											{
-												"HKEY_LOCAL_MACHINE",
 												registryKey3,
 												"!",
 												text8
 											});
-											item2.FullPath = "HKEY_LOCAL_MACHINE" + registryKey3.ToString() + "!" + text8;
+											item2.FullPath = registryKey3.ToString() + "!" + text8;
 											item2.BPXz(0L);
 											item2.ShowSize = false;
 											item2.Size = "0 bytes";
@@ -1052,7 +1051,7 @@ namespace Jvx
 		{
 			// There is no exception handling here, so failures reach the caller. Every value under
 			// WordWheelQuery is removed, and subkeys are left alone.
-			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\WordWheelQuery");
+			RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\WordWheelQuery", true);
 			if (registryKey != null)
 			{
 				string[] valueNames = registryKey.GetValueNames();
@@ -1547,7 +1546,7 @@ namespace Jvx
 							if (SecurityManager.IsGranted(fileIOPermission))
 							{
 								string text3 = Engine.GetShortcutTargetFile(fileInfo.FullName);
-								if (text3.Length <= 255)
+								if (text3 != null && text3.Length <= 255)
 								{
 									if (!string.IsNullOrEmpty(text3))
 									{
