@@ -438,7 +438,7 @@ namespace KF9
 		/// </summary>
 		public void AFL(ref string path)
 		{
-			if (flBk.UlB0.Hl4D(path, "%appdata%", this.allUsersProfilePath, ref path, StringComparison.Ordinal) == 1)
+			if (flBk.UlB0.Hl4D(path, "%appdata%", this.appDataPath, ref path, StringComparison.Ordinal) == 1)
 			{
 				return;
 			}
@@ -450,7 +450,7 @@ namespace KF9
 			{
 				return;
 			}
-			if (flBk.UlB0.Hl4D(path, "%system\\%", this.systemPath, ref path, StringComparison.Ordinal) == 1)
+			if (flBk.UlB0.Hl4D(path, "%system%", this.systemPath, ref path, StringComparison.Ordinal) == 1)
 			{
 				return;
 			}
@@ -501,6 +501,12 @@ namespace KF9
 				return;
 			}
 			if (flBk.UlB0.Hl4D(path, "%Favorites%", this.favoritesPath, ref path, StringComparison.Ordinal) == 1)
+			{
+				return;
+			}
+			// The collapse steps write the favorites folders as "%favoriztes%", so that token is
+			// expanded too.
+			if (flBk.UlB0.Hl4D(path, "%favoriztes%", this.favoritesPath, ref path, StringComparison.Ordinal) == 1)
 			{
 				return;
 			}
