@@ -445,8 +445,8 @@ namespace LPH3
             else
                 messageBoxResult = MessageBoxResult.None;
 
-            currentMessageBox.Close();
-            currentMessageBox = null;
+            Close();
+            if (currentMessageBox == this) currentMessageBox = null;
             // Owner here is this box's own owner and may be null for ownerless boxes.
             if (Owner != null)
                 Owner.Effect = null;
@@ -492,8 +492,8 @@ namespace LPH3
         {
 
             messageBoxResult = MessageBoxResult.None; // No button event is handled in this case, set the result as 'None' 
-            currentMessageBox.Close();
-            currentMessageBox = null;
+            Close();
+            if (currentMessageBox == this) currentMessageBox = null;
             if (Owner != null)
                 Owner.Effect = null;
         }
