@@ -130,8 +130,8 @@ namespace Logging
 
         /// <summary>
         /// Resets the document to an empty Log root that points at LogStyleSheet.xslt. The builder
-        /// is appended to, not cleared. A second call on the same instance adds another
-        /// declaration, LoadXml rejects it, and the method returns false.
+        /// is cleared first, so a later call on the same instance starts again from an empty
+        /// Log root.
         /// </summary>
         public bool StartXmlLog()
         {
@@ -143,6 +143,7 @@ namespace Logging
                 {
                     this.logBuilder = new StringBuilder();
                 }
+                this.logBuilder.Clear();
                 this.logBuilder.Append("<?xml version='1.0' standalone='yes'?>" + Environment.NewLine);
                 this.logBuilder.Append("<?xml-stylesheet type='text/xsl' href='LogStyleSheet.xslt'?>" + Environment.NewLine);
                 this.logBuilder.Append("<Log>" + Environment.NewLine);
