@@ -187,6 +187,7 @@ namespace Logging
                 {
                     this.builder = new StringBuilder();
                 }
+                this.builder.Length = 0;
                 // The root is written empty and then parsed. AddLogDetails later looks up the
                 // "Log" element and adds children to it. The stylesheet instruction stays in the
                 // saved file.
