@@ -91,7 +91,7 @@ namespace MyReusableModules.MyOwnReusableModules
 
             /// <summary>
             /// Adds every remaining entry to the list, then resets the enumerator to the start. An
-            /// exception on one step is swallowed and the loop carries on.
+            /// exception on one step is swallowed and ends the loop.
             /// </summary>
             public void GetUrlHistory(IList list)
             {
@@ -110,6 +110,7 @@ namespace MyReusableModules.MyOwnReusableModules
                     }
                     catch
                     {
+                        break;
                     }
                 }
                 enumerator.Reset();
