@@ -2284,7 +2284,7 @@ namespace d3T
                     catch (Exception strException)
                     {
                         Communicator.nKb("InsertSpywareList()|" + strException.Message);
-                        objSQLiteTran.Rollback();
+                        throw;
                     }
                 }
 
@@ -2373,8 +2373,7 @@ namespace d3T
                         catch (Exception strException)
                         {
                             Communicator.nKb("InsertSpywareSignature()|" + strException.Message);
-                            objSQLiteTran.Rollback();
-                            break;
+                            throw;
                         }
                     }
                     sqlAdaptor2.Update(objDataSet.Tables[0]);
