@@ -151,7 +151,7 @@ namespace PQv3
 		}
 
 		/// <summary>
-		/// The code must be ten characters: a 2 or 3, three digits, one of W, M, Z, S, Q or P, then
+		/// The code must be eight characters: a 2 or 3, three digits, one of W, M, Z, S, Q or P, then
 		/// three letters or digits. Case is ignored.
 		/// </summary>
 		public bool zQvX(string code, ref DialogResult result, Form form)
@@ -177,16 +177,16 @@ namespace PQv3
 				{
 					if (match.Length == code.Length)
 					{
-						// After removing every "20", a code that is left matching an entry in the
-						// list is rejected. IndexOf compares case-sensitively.
-						string value = match.Value.Replace("20", "");
+						// A code whose last three characters match an entry in the list is
+						// rejected. IndexOf compares case-sensitively.
+						string value = match.Value.Substring(match.Value.Length - 3);
 						bool flag2 = false;
 						int num = arrayList.IndexOf(value);
 						if (num != -1)
 						{
 							flag2 = true;
 						}
-						// The pattern allows exactly ten characters, so this branch cannot be
+						// The pattern allows exactly eight characters, so this branch cannot be
 						// reached once the match succeeds.
 						if (code.Length > 20)
 						{
