@@ -24,9 +24,9 @@ namespace ProfileFiles
 				string result = this.filePath;
 				return result;
 			}
-			// Detection without reading only sees the reader's default or constructor encoding, so
-			// UTF-8 is reported unless a later read changes it; a missing file keeps the previous
-			// encoding.
+			// A UTF-8 byte order mark selects UTF-8; otherwise the system ANSI code page is assumed,
+			// since the ANSI entry points hand a UTF-16 file back as ANSI bytes. A missing file keeps
+			// the previous encoding.
 			set
 			{
 				string result = value;
@@ -34,8 +34,9 @@ namespace ProfileFiles
 				bool flag = File.Exists(this.filePath);
 				if (flag)
 				{
-					StreamReader streamReader = new StreamReader(this.filePath);
-					this.encoding = streamReader.CurrentEncoding;
+					StreamReader streamReader = new StreamReader(this.filePath, Encoding.Default, true);
+					streamReader.Peek();
+					this.encoding = streamReader.CurrentEncoding is UTF8Encoding ? streamReader.CurrentEncoding : Encoding.Default;
 					streamReader.Close();
 					streamReader.Dispose();
 					streamReader = null;
