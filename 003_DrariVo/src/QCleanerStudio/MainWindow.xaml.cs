@@ -219,6 +219,7 @@ namespace QCleanerStudio
                         ShowWindowCustom(this);
 
                         QQ8y.ShowDialog();
+                        CloseWindowCustom(this); QQ8y = null;
                     }
                     catch (Exception ex)
                     {
