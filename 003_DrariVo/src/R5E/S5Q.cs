@@ -308,8 +308,8 @@ namespace R5E
         #region Methods Set
 
         /// <summary>
-        /// The builder is never cleared after a write. Each call writes everything built so far to
-        /// a freshly truncated file, so earlier tables are written again together with the new one.
+        /// The builder is cleared at the start of each call but not after a write. Each call writes
+        /// only the new table to a freshly truncated file.
         /// </summary>
         public bool H55(String title, DataGridView tableRecord)
         {
@@ -326,6 +326,7 @@ namespace R5E
                 {
                     fileWriter = new StreamWriter(b5L());
                 }
+                xmlBuilder.Clear();
                 //Root node building
                 xmlBuilder.Append(hECL.BECh.EECs(-1672092188 ^ 1746207213 ^ -197081705) + Environment.NewLine);
                 xmlBuilder.Append(string.Concat(unchecked(new string[]{hECL.BECh.EECs(978155497 << 5 ^ 1236196506), Environment.NewLine, hECL.BECh.EECs(-(1064581710) ^ -1064573854), title, hECL.BECh.EECs(-2078429004 - -2081917568 ^ 3480276), Environment.NewLine, hECL.BECh.EECs(1316975520 - -2081260509 ^ -896739697), Environment.NewLine})));
