@@ -773,9 +773,8 @@ namespace ScanEngine.PE
             // between two calls on one instance. Every return below leaves the handle, mapping and
             // view open for Clear. Mapping and view sizes of 0 cover the whole file. A zero-length
             // file cannot be mapped, so it stops at the mapping check with Unknown. The DOS header
-            // is read at the current lastHeaderOffset, so it comes from offset 0 only while that
-            // offset is still zero. Only AMD64 and i386 machine types give a platform; anything
-            // else, or any failed step, gives Unknown.
+            // is always read from offset 0. Only AMD64 and i386 machine types give a platform;
+            // anything else, or any failed step, gives Unknown.
             fileMapHandle = IntPtr.Zero;
             //# END STEP
 
@@ -835,6 +834,7 @@ namespace ScanEngine.PE
                 if (fileMapStart.ToInt64() != 0)
                 {
                     // # STEP 11 - Retrieve DOS header
+                    lastHeaderOffset = 0;
                     imageDosHeader = ReadHeader<IMAGE_DOS_HEADER>();
 
                     //STEP 12 - Check DOS signature 'MZ'
