@@ -27,6 +27,9 @@ namespace ShellIcons
         [DllImport("shell32.dll")]
         private static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags);
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         public FileIconHelper()
         {
             oSwT.HSwG.mSjp();
@@ -50,9 +53,19 @@ namespace ShellIcons
                 // 257 adds SHGFI_SMALLICON (1) to SHGFI_ICON and asks for the small icon.
                 IntPtr intPtr = SHGetFileInfo(fileName, 0u, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), 257u);
             }
-            // Icon.FromHandle does not take ownership of hIcon, so disposing the Icon leaves the
-            // handle open.
-            return (fileInfo.hIcon != IntPtr.Zero) ? Icon.FromHandle(fileInfo.hIcon) : null;
+            // Icon.FromHandle does not take ownership of hIcon, so the icon is cloned and the
+            // shell's handle destroyed.
+            if (fileInfo.hIcon == IntPtr.Zero)
+            {
+                return null;
+            }
+            Icon result;
+            using (Icon shellIcon = Icon.FromHandle(fileInfo.hIcon))
+            {
+                result = (Icon)shellIcon.Clone();
+            }
+            DestroyIcon(fileInfo.hIcon);
+            return result;
         }
 
         public Icon GetSmallIcon(string fileName)
