@@ -28,7 +28,7 @@ namespace ShellIntegration {
             };
             try {
                 for (int index = 0; index < verbs.Length; index++) {
-                    RegistryKey commandKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(string.Format("SOFTWARE\\Classes\\Unknown\\shell\\{0}\\command", verbs[index]), true);
+                    RegistryKey commandKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(string.Format("SOFTWARE\\Classes\\Unknown\\shell\\{0}\\command", verbs[index]));
                     if (commandKey != null) {
                         string command = Convert.ToString(commandKey.GetValue(string.Empty, string.Empty));
                         // Case-insensitive substring match, so arguments around the path still
@@ -107,7 +107,7 @@ namespace ShellIntegration {
                             commandKey.DeleteValue("DelegateExecute");
                         }
                         // %1 is quoted so a path with spaces arrives as one argument.
-                        commandKey.SetValue(string.Empty, AVo.gVH.AwY() + " -scanunknown \"%1\"");
+                        commandKey.SetValue(string.Empty, "\"" + AVo.gVH.AwY() + "\" -scanunknown \"%1\"");
                         commandKey.Close();
                     }
                 }
