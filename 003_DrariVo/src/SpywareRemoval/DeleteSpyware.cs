@@ -180,7 +180,7 @@ namespace SpywareRemoval {
                 // Runs whether the loop finished, was cancelled or failed.
                 if (deletedPaths != null) {
                     deletedPaths.Clear();
-                    deletedPaths = null;
+                    deletedPaths = new List<string>();
                 }
             }
         }
@@ -212,7 +212,7 @@ namespace SpywareRemoval {
                         key.Close();
                     }
                 } else {
-                    key = systemHelper.rKC(item.Value1).OpenSubKey(item.Value2);
+                    key = systemHelper.rKC(item.Value1).OpenSubKey(item.Value2, true);
                     if (key != null && key.GetValue(valueName) != null) {
                         key.DeleteValue(valueName);
                         key.Close();
