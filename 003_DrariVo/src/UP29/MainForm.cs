@@ -655,9 +655,13 @@ namespace UP29
                         SC.DeleteAllItems(HPJz, DP3W);
                         SC = null;
                         // The size and the result list are cleared only after DeleteAllItems
-                        // returns. If it throws, the inner catch leaves both as they were.
-                        gCleanVar.g_SCTotalFilesSize = 0;
-                        MPJt.Clear();
+                        // returns and the run was not stopped. If it throws, the inner catch
+                        // leaves both as they were.
+                        if (!gCleanVar.g_StopWorcker)
+                        {
+                            gCleanVar.g_SCTotalFilesSize = 0;
+                            MPJt.Clear();
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -863,10 +867,13 @@ namespace UP29
                     objTemp.CleanTempFiles(yP3P);
                     objTemp = null;
 
-                    // Reset only after CleanTempFiles returns. If it throws, the size and TPJc
-                    // keep their values.
-                    gCleanVar.g_TotalTempFileSize = 0;
-                    TPJc.Clear();
+                    // Reset only after CleanTempFiles returns and the run was not stopped. If it
+                    // throws, the size and TPJc keep their values.
+                    if (!gCleanVar.g_StopWorcker)
+                    {
+                        gCleanVar.g_TotalTempFileSize = 0;
+                        TPJc.Clear();
+                    }
                 }
                 catch (Exception ex)
                 {
