@@ -899,6 +899,9 @@ namespace UP29
 					// characters throws here.
 					text5 = text5.Remove(0, 1);
 					text5 = text5.Remove(text5.Length - 1, 1);
+					// The entries are spliced into the summary object before its closing brace. With
+					// no entries text5 is empty, and the summary is written alone.
+					File.WriteAllText(text4, string.IsNullOrEmpty(text5) ? text3 : text3.Remove(text3.Length - 1, 1) + "," + text5 + "}");
 				}
 			}
 			catch (Exception)
