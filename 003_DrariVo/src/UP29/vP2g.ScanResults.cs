@@ -400,9 +400,10 @@ namespace UP29
                         rowCount += 1;
                     }
 
-                    // DPJ7 is overwritten here, not added to. The path loop below then adds each
-                    // path size, so zPQW = 500 with paths of 100 and 50 leaves DPJ7 at 650.
-                    DPJ7 = gPkG.GPkA.zPQW;
+                    // DPJ7 is overwritten here with the file byte total. The path loop below then
+                    // adds each path size, so file bytes of 500 with paths of 100 and 50 leave
+                    // DPJ7 at 650.
+                    DPJ7 = totalSize;
                     foreach (var rowItem in mainTable.Rows)
                     {
                         var typeRow = (DataRow) rowItem;
