@@ -185,6 +185,8 @@ namespace UP29
 						this.iP1m.InstallNowBtn.Click += new RoutedEventHandler(this.UK_ADU_InstallNowBtn_Click);
 						this.uPBV(this);
 						this.iP1m.ShowDialog();
+						this.JPBR(this);
+						this.iP1m = null;
 					}
 					catch (Exception exception)
 					{
