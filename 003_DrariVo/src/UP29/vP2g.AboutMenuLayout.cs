@@ -85,7 +85,7 @@ namespace UP29
                                     cP11.ABOUT_Part2.Margin = new Thickness(220, 280, 0, 0);
                                     // The EULA link gets left 0 and top 280 in every language, so
                                     // only the other row items are shifted per language.
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     if (IPAP.LPAW.iPAd().VPAI().ToLower() == "de")
                                     {
                                         cP11.ABOUT_RefundBlock.Margin = new Thickness(240, 280, 0, 0);
@@ -109,7 +109,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(270, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(290, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(440, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(460, 280, 0, 0);
@@ -122,7 +122,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(45, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(65, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(200, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(220, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(320, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(340, 280, 0, 0);
@@ -137,7 +137,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(165, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(185, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(325, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(345, 280, 0, 0);
@@ -154,7 +154,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(130, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(140, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(242, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(255, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(360, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(370, 280, 0, 0);
@@ -169,7 +169,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(220, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     if (IPAP.LPAW.iPAd().VPAI().ToLower() == "de")
                                     {
                                         cP11.ABOUT_RefundBlock.Margin = new Thickness(240, 280, 0, 0);
@@ -196,7 +196,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(240, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(260, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(440, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(460, 280, 0, 0);
@@ -222,7 +222,7 @@ namespace UP29
                                         // left 0: refund at 0, text at 170, uninstall at 185.
                                         cP11.ABOUT_RefundBlock.Margin = new Thickness(0, 300, 0, 0);
                                         cP11.ABOUT_Part3.Margin = new Thickness(170, 299, 0, 0);
-                                        cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(185, 300, 0, 0);
                                         cP11.Copyright.Margin = new Thickness(0, 340, 0, 0);
                                     }
@@ -237,7 +237,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(45, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(65, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(200, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(220, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(370, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(390, 280, 0, 0);
@@ -253,7 +253,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(60, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(80, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(190, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(210, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(350, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(370, 280, 0, 0);
@@ -267,7 +267,7 @@ namespace UP29
                                     cP11.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                     cP11.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                     cP11.ABOUT_Part2.Margin = new Thickness(220, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(240, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(380, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(400, 280, 0, 0);
@@ -287,7 +287,7 @@ namespace UP29
                                     cP11.ABOUT_Part2.Margin = new Thickness(315, 280, 0, 0);
                                     cP11.ABOUT_RefundBlock.Margin = new Thickness(330, 280, 0, 0);
                                     cP11.ABOUT_Part3.Margin = new Thickness(400, 280, 0, 0);
-                                    cP11.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                    cP11.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                     cP11.ABOUT_UnInstallInstBlock.Margin = new Thickness(420, 280, 0, 0);
                                     break;
                             }
