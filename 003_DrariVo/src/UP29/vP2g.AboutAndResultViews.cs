@@ -153,6 +153,10 @@ namespace UP29
 				vP2g.tE9E timerTick = new vP2g.tE9E();
 				timerTick.LE9y = timerOwner;
 				timerTick.eE95 = TimeSpan.FromMinutes(2.0).Add(TimeSpan.FromSeconds(0.0));
+				if (this.sP1a != null)
+				{
+					this.sP1a.Stop();
+				}
 				// Passing the application dispatcher makes the ticks run on the UI thread, so the
 				// tick handler can touch controls.
 				this.sP1a = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(timerTick.jE9b), Application.Current.Dispatcher);
