@@ -400,7 +400,8 @@ namespace o6Qp
         {
             // Lets the borderless window be moved by dragging anywhere that does not handle the
             // mouse itself.
-            DragMove();
+            if (e.ChangedButton == MouseButton.Left && e.ButtonState == MouseButtonState.Pressed)
+                DragMove();
         }
     }
 }
