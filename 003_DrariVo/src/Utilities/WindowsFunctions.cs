@@ -415,10 +415,15 @@ namespace Utilities
                         
                         Console.WriteLine(rights);
 
-                        // Rights are compared for equality, not as flags, so a rule holding any
-                        // further bits does not match.
-                        if (rights == FileSystemRights.Read || rights == FileSystemRights.ReadAndExecute ||
-                            rights == FileSystemRights.ReadData)
+                        // Rights are compared as flags; a deny rule covering ReadData refuses
+                        // listing.
+                        if (rule.AccessControlType == AccessControlType.Deny &&
+                            (rights & FileSystemRights.ReadData) != 0)
+                        {
+                            return false;
+                        }
+
+                        if ((rights & FileSystemRights.ReadData) == FileSystemRights.ReadData)
                         {
                             canList = true;
                         }
@@ -474,8 +479,13 @@ namespace Utilities
                         FileSystemRights rightses = rule.FileSystemRights;
 
                         Console.WriteLine(rightses);
-                        if (rightses == FileSystemRights.Read || rightses == FileSystemRights.ReadAndExecute ||
-                            rightses == FileSystemRights.ReadData)
+                        if (rule.AccessControlType == AccessControlType.Deny &&
+                            (rightses & FileSystemRights.ReadData) != 0)
+                        {
+                            return false;
+                        }
+
+                        if ((rightses & FileSystemRights.ReadData) == FileSystemRights.ReadData)
                         {
                             authorized = true;
                         }
