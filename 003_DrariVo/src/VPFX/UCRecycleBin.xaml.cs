@@ -243,6 +243,7 @@ namespace VPFX
                 {
                     MemoryStream memoryStream = new MemoryStream();
                     a.Save(memoryStream, ImageFormat.Png);
+                    memoryStream.Position = 0L;
                     // The list is made on a worker and shown by the window's thread, so the image is
                     // read at once and frozen.
                     result = BitmapFrame.Create(memoryStream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
