@@ -93,6 +93,10 @@ namespace ValueConversion
                 return value.ToString();
             }
 
+            Type underlyingType = Nullable.GetUnderlyingType(targetType);
+            if (underlyingType != null)
+                return ConvertValue(value, underlyingType);
+
             return Convert.ChangeType(value, targetType, System.Globalization.CultureInfo.InvariantCulture);
         }
     }
