@@ -184,6 +184,7 @@ namespace Vault.Ui
                         }
                         break;
                     case "BackupRestore":
+                    case "TbBackupRestore":
                         {
                             TCResueCentre.SelectedIndex = 1;
                             TbBackupRestore.Content = CreateBackupRestorePanel();
