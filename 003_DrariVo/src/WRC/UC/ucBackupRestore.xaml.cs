@@ -171,9 +171,11 @@ namespace WRC.UC
             }
             finally
             {
-                // All buttons are re-enabled even when creating the backup fails.
+                // The spinner is hidden and all buttons are re-enabled even when creating the backup
+                // fails.
                 ucBackupRestore.InvokeOnDispatcher(() =>
                 {
+                    hBackupUI();
                     btnTakeBackup.IsEnabled = true;
                     btnRestoreBackUp.IsEnabled = true;
                     btnBackupRemove.IsEnabled = true;
