@@ -688,7 +688,7 @@ namespace XQHd
 										ConfirmKillProcess(this, sItem, ref bEnabled);
 									}
 									// If the user turns down the kill, the file stays where it is,
-									// yet SUCCESS is still returned.
+									// and ITEMRUNNING is returned.
 									if (bEnabled)
 									{
 										// The process must be ended before the move, because a
@@ -701,7 +701,7 @@ namespace XQHd
 								{
 									File.Move(text2, destFileName);
 								}
-								eResult = FQy4.eResult.SUCCESS;
+								eResult = (num == 0 || bEnabled) ? FQy4.eResult.SUCCESS : FQy4.eResult.ITEMRUNNING;
 								break;
 							}
 							eResult = FQy4.eResult.ITEMEXISTS;
@@ -757,7 +757,7 @@ namespace XQHd
 									{
 										File.Move(text5, destFileName2);
 									}
-									eResult = FQy4.eResult.SUCCESS;
+									eResult = (num2 == 0 || bEnabled) ? FQy4.eResult.SUCCESS : FQy4.eResult.ITEMRUNNING;
 									break;
 								}
 								eResult = FQy4.eResult.ITEMEXISTS;
@@ -864,9 +864,9 @@ namespace XQHd
 						while (enumerator.MoveNext())
 						{
 							Task current = enumerator.Current;
-							// Only tasks with Enabled set are collected. Since only the root
+							// Enabled and disabled tasks are both collected. Since only the root
 							// folder is read, tasks in subfolders are not listed.
-							if (current?.Enabled == true)
+							if (current != null)
 							{
 								_scheduledTasks.Add(current);
 							}
@@ -893,9 +893,12 @@ namespace XQHd
 					{
 						Task current = enumerator.Current;
 						sKeyPath = current.Path;
-						// This cast assumes the first action is an ExecAction. Any other kind
-						// throws and ends the loop for every remaining task.
-						ExecAction execAction = (ExecAction)current.Definition.Actions[0];
+						// A task whose first action is not an ExecAction is skipped.
+						ExecAction execAction = current.Definition.Actions[0] as ExecAction;
+						if (execAction == null)
+						{
+							continue;
+						}
 						string sItem = Environment.ExpandEnvironmentVariables(execAction.Path) + hECL.BECh.EECs(2142345303 ^ 2142340009) + execAction.Arguments;
 						if (current.State != TaskState.Disabled)
 						{
@@ -1286,6 +1289,7 @@ namespace XQHd
 							l12.b1X(hECL.BECh.EECs(~-939776427 ^ 939610890) + ex.Message);
 						}
 					}
+					result = true;
 					_startupItems.Add(sELQ);
 					sELQ = null;
 				}
