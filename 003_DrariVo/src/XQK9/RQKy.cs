@@ -83,8 +83,14 @@ namespace XQK9
       RQKy.classNameLength = (uint) (RQKy.className.Capacity + 1);
       // The handle and every query result are static fields, so all callers share them, and each
       // call overwrites them.
-      RQKy.RegOpenKeyEx(RQKy.hiveHandle, parts[1], 0U, 1, out RQKy.keyHandle);
-      RQKy.RegQueryInfoKey(RQKy.keyHandle, RQKy.className, ref RQKy.classNameLength, IntPtr.Zero, out RQKy.subKeyCount, out RQKy.maxSubKeyLength, out RQKy.maxClassLength, out RQKy.valueCount, out RQKy.maxValueNameLength, out RQKy.maxValueLength, out RQKy.securityDescriptorLength, out RQKy.lastWriteTime);
+      // A failed open or query leaves lastWriteTime at 0 (1601), not the time of an earlier key;
+      // a throw here would drop the program from its caller's uninstall list.
+      RQKy.lastWriteTime = 0;
+      int status = RQKy.RegOpenKeyEx(RQKy.hiveHandle, parts[1], 0U, 1, out RQKy.keyHandle);
+      if (status == 0)
+        status = RQKy.RegQueryInfoKey(RQKy.keyHandle, RQKy.className, ref RQKy.classNameLength, IntPtr.Zero, out RQKy.subKeyCount, out RQKy.maxSubKeyLength, out RQKy.maxClassLength, out RQKy.valueCount, out RQKy.maxValueNameLength, out RQKy.maxValueLength, out RQKy.securityDescriptorLength, out RQKy.lastWriteTime);
+      if (status != 0)
+        RQKy.lastWriteTime = 0;
       parts = (string[]) null;
       RQKy.className = (StringBuilder) null;
     }
