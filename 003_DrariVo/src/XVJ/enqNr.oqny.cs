@@ -965,7 +965,7 @@ namespace XVJ
 											item.ShowSize = true;
 											item.SetFileSize(Convert.ToInt64(row2["scSize"]));
 											item.FullPath = text2;
-											item.Size = clsFileHandlingOperation.GetSize(Convert.ToInt32(row2["scSize"].ToString()));
+											item.Size = clsFileHandlingOperation.GetSize(Convert.ToInt64(row2["scSize"].ToString()));
 											list.Add(item);
 											item = null;
 										}
@@ -1121,7 +1121,7 @@ namespace XVJ
 										item.SetFileSize(Convert.ToInt64(row2["scSize"]));
 										item.FullPath = text2;
 										item.SetModifiedDate(Convert.ToDateTime(row2["scDateTime"]));
-										item.Size = clsFileHandlingOperation.GetSize(Convert.ToInt32(row2["scSize"].ToString()));
+										item.Size = clsFileHandlingOperation.GetSize(Convert.ToInt64(row2["scSize"].ToString()));
 										list.Add(item);
 									}
 									catch (Exception ex2)
@@ -1346,7 +1346,7 @@ namespace XVJ
 											item6.SetFileSize(inf.Length);
 											item6.FullPath = inf.FullName;
 											item6.Size = clsFileHandlingOperation.GetSize(inf.Length);
-											CommenVariable.SetJunkFileSize(CommenVariable.GetJunkFileSize() + Convert.ToInt32(row2["scSize"].ToString()));
+											CommenVariable.SetJunkFileSize(CommenVariable.GetJunkFileSize() + Convert.ToInt64(row2["scSize"].ToString()));
 											list.Add(item6);
 										}
 									}
