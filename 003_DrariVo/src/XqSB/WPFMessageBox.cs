@@ -510,9 +510,11 @@ namespace XqSB
 			_MessageBoxResult = System.Windows.MessageBoxResult.None;
 			_WPFMessageBox.Close();
 			_WPFMessageBox = null;
-			// Owner is used without a null check here, so a dialog with no owner throws at this
-			// point.
-			Owner.Effect = null;
+			// A dialog with no owner has no blur to clear.
+			if (Owner != null)
+			{
+				Owner.Effect = null;
+			}
 		}
 
 		private void DialogWindow_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
