@@ -201,10 +201,9 @@ namespace aQ6A
                             });
                         }
                         this.bQ46.UCHomeItemsRemLabel_status.Inlines.Clear();
-                        // yQf7() is dereferenced here before the null check further down. If it
-                        // returns null, the exception is caught and logged by the handler at the
-                        // end.
-                        bool hasProtectionStatus = cQUb.MQUf.yQf7().KQUz().ToLower() != hECL.BECh.EECs((-1010377067 << 4) ^ 1013734308);
+                        // yQf7() is checked for null here as well as further down. If it returns
+                        // null, the second status run is chosen.
+                        bool hasProtectionStatus = cQUb.MQUf.yQf7() != null && cQUb.MQUf.yQf7().KQUz().ToLower() != hECL.BECh.EECs((-1010377067 << 4) ^ 1013734308);
                         if (hasProtectionStatus)
                         {
                             this.bQ46.UCHomeItemsRemLabel_status.Inlines.Add(new System.Windows.Documents.Run(HQb2.uQbp.LoadString(hECL.BECh.EECs(unchecked(1297646057 + -259955095) ^ 1037762578)))
