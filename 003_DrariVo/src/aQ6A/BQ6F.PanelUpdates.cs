@@ -292,7 +292,7 @@ try {
 }
 }
 xQ42.tbCategoriesScanned.Text = HQb2.uQbp.LoadString("REGISTRYCLEAN_Title") + " 1 / 5";
-xQ42.tbRCPCategories.Text = Convert.ToString(hQMj.gQMs.KQSI.Count);
+xQ42.tbRCPCategories.Text = Convert.ToString(((hQMj.gQMs.KQSI == null) ? 0 : hQMj.gQMs.KQSI.Count));
 xQ42.txtInvalidRegEntries.Inlines.Clear();
 xQ42.txtInvalidRegEntries.Inlines.Add(new System.Windows.Documents.Run(hQcn.QQc2.eQck + " ") {
 Foreground = kQ8a});
