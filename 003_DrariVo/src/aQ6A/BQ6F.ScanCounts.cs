@@ -119,8 +119,7 @@ namespace aQ6A
                         hQMj.gQMs.pQgU + (hQMj.gQMs.IQg0 + (hQMj.gQMs.XQ0E + QQc2.eQck));
                 }
 
-                // This sum uses the TQgI value held before it is reread from the registry further
-                // down.
+                // This sum is recomputed once TQgI is reread from the registry further down.
                 hQMj.gQMs.xQgl = hQMj.gQMs.YQgf + hQMj.gQMs.zQgT + hQMj.gQMs.TQgI;
                 if (hQMj.gQMs.YQgf == 0L)
                 {
@@ -145,9 +144,12 @@ namespace aQ6A
                 string recycleBinSize = Convert.ToString(PQBl.bQB6(BECh.EECs(976093984 ^ 976015134),
                     BECh.EECs(2142345303 ^ 2142364217)));
                 hQMj.gQMs.TQgI = Convert.ToInt64(recycleBinSize);
-                // XQ0E is refreshed here, after xQgH has already been summed from its previous
+                hQMj.gQMs.xQgl = hQMj.gQMs.YQgf + hQMj.gQMs.zQgT + hQMj.gQMs.TQgI;
+                // XQ0E is refreshed here, and xQgH is adjusted by the change from its previous
                 // value.
+                long previousXQ0E = hQMj.gQMs.XQ0E;
                 hQMj.gQMs.XQ0E = Convert.ToInt32(PQBl.bQB6(BECh.EECs(390290024 ^ 390174256), 0));
+                hQMj.gQMs.xQgH += hQMj.gQMs.XQ0E - previousXQ0E;
                 if (hQMj.gQMs.TQgI == 0L)
                 {
                     this.TbRecycleBin.Tag = null;
