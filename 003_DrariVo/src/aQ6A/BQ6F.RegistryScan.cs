@@ -33,7 +33,7 @@ namespace aQ6A
                     if (hQMj.gQMs.yQ0Y == true)
                         break;
 
-                    if (FAVoriteCookies.Key == hECL.BECh.EECs(unchecked(-1414265218 - 1938221606) ^ 942512660))
+                    if (bDeleteFaveCookies || FAVoriteCookies.Key == hECL.BECh.EECs(unchecked(-1414265218 - 1938221606) ^ 942512660))
                     {
                         bDeleteFaveCookies = true;
                     }
@@ -142,8 +142,9 @@ namespace aQ6A
                     OutFaveCookieList = null;
                 }
                 FAVoriteCookiestmp = null;
-                // bDeleteFaveCookies is overwritten for every key, so only the last key reached
-                // decides this call. That includes the key at which an abort broke the loop.
+                // bDeleteFaveCookies stays set once the favorites key has been reached, so any
+                // later key does not clear it. A key never reached because of an abort does not
+                // set it.
                 if (bDeleteFaveCookies == true)
                 {
                     objPCCleanAdvBAL.n6d();
