@@ -339,7 +339,7 @@ namespace aQ6A
                 this.mQ4X.JunkDetails_Desc.Text = HQb2.uQbp.LoadString("sid_Junk_Files_And_Folders");
                 this.mQ4X.JunkResultListView.ItemsSource = this.dQ37;
                 this.mQ4X.txtJunkEntries.Inlines.Clear();
-                this.mQ4X.txtJunkEntries.Inlines.Add(new Run(this.dQ37.Count + "sidCommonEntries")
+                this.mQ4X.txtJunkEntries.Inlines.Add(new Run(this.dQ37.Count + HQb2.uQbp.LoadString("sidCommonEntries"))
                 {
                     Foreground = this.kQ8a
                 });
@@ -567,7 +567,7 @@ namespace aQ6A
    
 
                 this.bQ4P.txtTempEntries.Inlines.Clear();
-                this.bQ4P.txtTempEntries.Inlines.Add(new Run(this.bQ3w.Count + "sidCommonEntries")
+                this.bQ4P.txtTempEntries.Inlines.Add(new Run(this.bQ3w.Count + HQb2.uQbp.LoadString("sidCommonEntries"))
                 {
                     Foreground = this.kQ8a
                 });
@@ -792,7 +792,7 @@ namespace aQ6A
                 {
                     Process.Start("regedit.exe");
                     this.JQ1k();
-                    registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\Windows Error Reporting", true);
+                    registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Applets\\Regedit", true);
                     bool flag2 = registryKey != null;
                     if (flag2)
                     {
