@@ -256,7 +256,7 @@ namespace aQ6A
 
         if (hQMj.gQMs.IEwF.lEwA() && !hQMj.gQMs.IEwF.PEw8())
         {
-          AQ4h.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Relative));
+          AQ4h.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Absolute));
           AQ4h.ItemName.Text = HQb2.uQbp.LoadString("Windows Update");
           AQ4h.ItemNameDetails.Text = HQb2.uQbp.LoadString("Windows Update Data Scan and Clean");
           // The size text uses the count from tQMq, while the details link uses gQgu. These two
@@ -275,7 +275,7 @@ namespace aQ6A
 
           pQZw(AQ4h, hQMj.gQMs.gQgu);
 
-          WQ4Z.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Relative));
+          WQ4Z.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Absolute));
           WQ4Z.ItemName.Text = HQb2.uQbp.LoadString("Shared DLLs");
           WQ4Z.ItemNameDetails.Text = HQb2.uQbp.LoadString("Shared DLLs Data Scan and Clean");
           int dllItemCount = hQMj.gQMs.qQMC();
@@ -302,7 +302,7 @@ namespace aQ6A
           // not applied to it.
           if (setupType == O8M.a8b.eSetupType.FullTrial)
           {
-            AQ4h.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Relative));
+            AQ4h.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Absolute));
             AQ4h.ItemName.Text = HQb2.uQbp.LoadString("Windows Update");
             AQ4h.ItemNameDetails.Text = HQb2.uQbp.LoadString("Windows Update Data");
             int updateItemCount = hQMj.gQMs.tQMq();
@@ -314,7 +314,7 @@ namespace aQ6A
             pQZw(AQ4h, hQMj.gQMs.gQgu);
             pQZw(AQ4h, hQMj.gQMs.gQgu);
 
-            WQ4Z.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Relative));
+            WQ4Z.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Absolute));
             WQ4Z.ItemName.Text = HQb2.uQbp.LoadString("Shared DLLs");
             WQ4Z.ItemNameDetails.Text = HQb2.uQbp.LoadString("Shared DLLs Data");
             int dllItemCount = hQMj.gQMs.qQMC();
@@ -357,7 +357,7 @@ namespace aQ6A
           {
             if (setupType == O8M.a8b.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)//Onetime cleaning
             {
-              AQ4h.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Relative));
+              AQ4h.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Absolute));
               AQ4h.ItemName.Text = HQb2.uQbp.LoadString("Windows Update");
               AQ4h.ItemNameDetails.Text = HQb2.uQbp.LoadString("Windows Update Data Scan");
               int updateItemCount = hQMj.gQMs.tQMq();
@@ -391,14 +391,14 @@ namespace aQ6A
               if (gQ44 == null)
                 gQ44 = new nQoP();
 
-              UQ4L.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Relative));
+              UQ4L.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Absolute));
               UQ4L.ItemName.Text = HQb2.uQbp.LoadString("Windows Update");
               UQ4L.ItemNameDetails.Text = HQb2.uQbp.LoadString("Windows Update Data");
               UQ4L.TxtScanNotPer.Text = HQb2.uQbp.LoadString("Scan is not performed");
               UQ4L.HighlyRecommended.Text = HQb2.uQbp.LoadString("Highly Recommended");
               UQ4L.LinkUnlockPro.Text = HQb2.uQbp.LoadString("Unlock Pro");
 
-              gQ44.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Relative));
+              gQ44.ItemImage.Source = new BitmapImage(new Uri("pack://application:,,,/View/Images/ico_other_services.png", UriKind.Absolute));
               gQ44.ItemName.Text = HQb2.uQbp.LoadString("Windows Backup");
               gQ44.ItemNameDetails.Text = HQb2.uQbp.LoadString("Windows Backup Operation");
               gQ44.TxtScanNotPer.Text = HQb2.uQbp.LoadString("Backup is not performed");
