@@ -47,8 +47,8 @@ namespace aQ6A
                     var logDic = new Dictionary<string, List<jIe.sI7>>();
                     is_scanned = logReader.Un5<string, List<jIe.sI7>>(ref logDic, jsonDecoded.LogPath);
 
-                    JQ4m.mu7(logDic.ToDictionary(f => f.Key, f => f.Value.Where(c => c.NonSpecificFile == true).ToList()));
-                    JQ4m.mu7(JQ4m.eui().Where(f => f.Value != null).ToDictionary(f => f.Key, f => f.Value.Where(c => c.TrashType != ep3.FileTrashType.YFT_REMOVER && c.is64bit == ep3.DisabledEnum.ENABLED && c.NonSpecificFile == false).ToList()));
+                    JQ4m.mu7(logDic.ToDictionary(f => f.Key, f => f.Value.Where(c => c.NonSpecificFile == false).ToList()));
+                    JQ4m.mu7(JQ4m.eui().Where(f => f.Value != null).ToDictionary(f => f.Key, f => f.Value.Where(c => c.TrashType != ep3.FileTrashType.YFT_REMOVER && c.is64bit != ep3.DisabledEnum.ENABLED && c.NonSpecificFile == false).ToList()));
                     JQ4m.eui().All(f => f.Value != null);
                     // Keys are ordered by list size before this line's filter. Within each key,
                     // items with a higher ignoreAggressivity come first.
