@@ -464,14 +464,13 @@ namespace aQ6A
                 if (hQMj.gQMs.gQgu > 0)
                 {
                     WQOW();
-                    // The Count >= 0 filter is true for every group, so this pass covers all
-                    // groups.
-                    Dictionary<String, List<jIe.sI7>> NetFiles = JQ4m.eui().Where(kvp => kvp.Value.Count >= 0).ToDictionary(x => x.Key, x => x.Value);
+                    // This pass covers the groups whose key contains "Virus".
+                    Dictionary<String, List<jIe.sI7>> NetFiles = JQ4m.eui().Where(kvp => kvp.Key.Contains("Virus")).ToDictionary(x => x.Key, x => x.Value);
                     foreach (KeyValuePair<string, List<jIe.sI7>> kvp in NetFiles)
                         qQOS(kvp);
 
-                    // Groups whose key has no "Virus" are passed to qQOS again here, after the
-                    // first pass.
+                    // Groups whose key has no "Virus" are passed to qQOS here, after the virus
+                    // groups.
                     Dictionary<String, List<jIe.sI7>> NormalFiles = JQ4m.eui().Where(kvp => kvp.Key.Contains("Virus") == false).ToDictionary(x => x.Key, x => x.Value);
                     foreach (KeyValuePair<string, List<jIe.sI7>> kvp in NormalFiles)
                         qQOS(kvp);
