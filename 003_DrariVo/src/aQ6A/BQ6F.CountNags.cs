@@ -52,10 +52,9 @@ namespace aQ6A
                                     jQ8l.lblNagStatusDesc.Text = string.Format("{0} {1}", HQb2.uQbp.LoadString("status"), statusDesc);
                                 }
                                 jQ8l.lnkCleanAll.Text = HQb2.uQbp.LoadString("CleanAll");
-                                // "FoundBracket" is added as literal text, not looked up through
-                                // LoadString, so it appears unchanged after the count. For
-                                // example, 4 items gives "...4FoundBracket".
-                                jQ8l.lblItemsFound.Text = HQb2.uQbp.LoadString("Items") + " - " + System.Convert.ToString(hQMj.gQMs.xQgH) + "FoundBracket";
+                                // "FoundBracket" is looked up through LoadString like the other
+                                // labels, so its localized text follows the count.
+                                jQ8l.lblItemsFound.Text = HQb2.uQbp.LoadString("Items") + " - " + System.Convert.ToString(hQMj.gQMs.xQgH) + HQb2.uQbp.LoadString("FoundBracket");
                                 jQ8l.lblJunkItemFound.Inlines.Clear();
                                 // The first figure is the sum of three item counts. The second
                                 // passes the sum of three other values through ELZ, and the result
