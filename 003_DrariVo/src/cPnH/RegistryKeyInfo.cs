@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.ComponentModel;
 
 namespace cPnH
 {
@@ -44,6 +45,9 @@ namespace cPnH
             out uint lpcbSecurityDescriptor,
             out long lpftLastWriteTime);
 
+        [System.Runtime.InteropServices.DllImport("advapi32.dll")]
+        static extern int RegCloseKey(UIntPtr hKey);
+
         private static void GetRegistryDiscriptor(string subKey)
         {
             // Splits into at most two parts, the hive prefix and the rest. A path with no
@@ -75,8 +79,25 @@ namespace cPnH
             // This is passed as the buffer length in characters: 255 + 1 = 256.
             classNameLength = (uint)(classNameBuffer.Capacity + 1);
             // Access mask 1 is KEY_QUERY_VALUE, which RegQueryInfoKey needs.
-            RegOpenKeyEx(hiveHandle, nameParts[1], 0, 1, out keyHandle);
-            RegQueryInfoKey(keyHandle, classNameBuffer, ref classNameLength, (IntPtr)0, out subKeyCount, out maxSubKeyLength, out maxClassLength, out valueCount, out maxValueNameLength, out maxValueLength, out securityDescriptorSize, out lastWriteTime);
+            int openResult = RegOpenKeyEx(hiveHandle, nameParts[1], 0, 1, out keyHandle);
+            if (openResult != 0)
+            {
+                classNameBuffer = null;
+                throw new Win32Exception(openResult);
+            }
+            try
+            {
+                int queryResult = RegQueryInfoKey(keyHandle, classNameBuffer, ref classNameLength, (IntPtr)0, out subKeyCount, out maxSubKeyLength, out maxClassLength, out valueCount, out maxValueNameLength, out maxValueLength, out securityDescriptorSize, out lastWriteTime);
+                if (queryResult != 0)
+                {
+                    throw new Win32Exception(queryResult);
+                }
+            }
+            finally
+            {
+                RegCloseKey(keyHandle);
+                classNameBuffer = null;
+            }
             classNameBuffer = null;
         }
 
