@@ -476,7 +476,7 @@ namespace e0m
             else if (fieldTypes[index] == ((byte)(DataType.DateTime)))//DateTime = 3
             {
               m_dbCommand.Parameters.Add("@" + fieldNames[index],
-                    System.Data.DbType.Currency).Value = Convert.ToDateTime(fValues[index]);
+                    System.Data.DbType.DateTime).Value = Convert.ToDateTime(fValues[index]);
             }
           }
 
@@ -797,7 +797,7 @@ namespace e0m
             else if (Convert.ToString(fieldTypes[index]) == "3")//DateTime = 3
             {
               m_dbCommand.Parameters.Add("@" + Convert.ToString(columnNames[index]),
-                    System.Data.DbType.Currency).Value = Convert.ToDateTime(fValues[index]);
+                    System.Data.DbType.DateTime).Value = Convert.ToDateTime(fValues[index]);
             }
           }
 
@@ -954,7 +954,7 @@ namespace e0m
         else if (fieldTypes[index] == 3)//DateTime = 3
         {
           m_dbCommand.Parameters.Add("@" + columnNames[index],
-                  System.Data.DbType.Currency).Value = Convert.ToDateTime(fValues[index]);
+                  System.Data.DbType.DateTime).Value = Convert.ToDateTime(fValues[index]);
         }
       }
 
@@ -1031,7 +1031,7 @@ namespace e0m
         else if (fieldTypes[index] == ((byte)(DataType.DateTime)))//DateTime = 3
         {
           m_dbCommand.Parameters.Add("@" + Convert.ToString(fieldNames[index]),
-                  System.Data.DbType.Currency).Value = Convert.ToDateTime(fValues[index]);
+                  System.Data.DbType.DateTime).Value = Convert.ToDateTime(fValues[index]);
         }
       }
 
@@ -1099,14 +1099,19 @@ namespace e0m
       {
         TabletData = SelectData("SELECT Convert(varchar,getdate(), " + styleID + ") As Date");
 
+        if (TabletData.Tables.Count == 0)
+        {
+          return DateTime.Now;
+        }
+
         DateTime Date = Convert.ToDateTime(TabletData.Tables[0].Rows[0]["Date"]);
 
         return Date;
       }
       catch (SQLiteException)
       {
-        // Only SQLiteException falls back to local time. Other exceptions, such as an empty
-        // result, reach the caller.
+        // A query that fails inside SelectData gives no table and falls back to local time above;
+        // an SQLiteException does here, and other exceptions reach the caller.
         DateTime Date = DateTime.Now;
 
         return Date;
