@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
@@ -251,24 +252,33 @@ namespace e6M7
                 var args = string.Empty;
                 string executeCommand = null;
 
-                // A string with no "/" and no "--" is run whole as the file name, so any arguments
-                // separated only by spaces stay inside FileName.
+                // A string with no "/" and no "--" is split after ".exe" when arguments follow it;
+                // otherwise it is run whole as the file name.
                 if (!UninstallString.Contains("/") && !UninstallString.Contains("--"))
                 {
-                    executeCommand = UninstallString;
+                    int exeEnd = UninstallString.IndexOf(".exe ", StringComparison.OrdinalIgnoreCase);
+                    if (exeEnd > 0)
+                    {
+                        executeCommand = UninstallString.Substring(0, exeEnd + 4);
+                        args = UninstallString.Substring(exeEnd + 5).Trim();
+                    }
+                    else
+                    {
+                        executeCommand = UninstallString;
+                    }
                 }
                 else
                 {
-                    // Splitting on " /" and "--" drops the markers; each later piece is rejoined
-                    // with a leading "/" and no space, so "setup.exe /S /norestart" becomes
-                    // FileName "setup.exe" and Arguments "/S/norestart", and a "--" switch comes
-                    // back as "/" plus its text.
-                    var strArray = UninstallString.Split(new[] { " /", "--" }, StringSplitOptions.RemoveEmptyEntries);
+                    // Splitting at the space before each "/" or "--" switch keeps the markers; the
+                    // later pieces are rejoined with spaces, so "setup.exe /S /norestart" becomes
+                    // FileName "setup.exe" and Arguments "/S /norestart", and a "--" switch keeps
+                    // its "--".
+                    var strArray = Regex.Split(UninstallString, " (?=/|--)");
                     if (strArray.Count() > 1)
                     {
                         for (int i = 1; i < strArray.Count(); i++)
                         {
-                            args += "/" + strArray.ElementAt(i);
+                            args += (i > 1 ? " " : "") + strArray.ElementAt(i);
                         }
                     }
                     executeCommand = strArray[0];
