@@ -168,6 +168,10 @@ namespace fU0
                 // This counter is 1-based and runs across all groups. For example, the third item
                 // overall with total 10 reports "(3/10)".
                 int num = 0;
+                if (this.deletedPaths == null)
+                {
+                    this.deletedPaths = new List<string>();
+                }
                 foreach (KeyValuePair<TKey, List<PN1.ENf>> item in items)
                 {
                     // The thread polls every 200 ms while paused, so this call should not run on
