@@ -1206,6 +1206,7 @@ namespace hCK
         {
             try
             {
+                registryItems.Clear();
 
                 database.xa3(common.vKY(), dbFileName, false, true);
                 if (database.FaN("SystemCleaner"))
@@ -1482,7 +1483,10 @@ namespace hCK
                 {
                     long nid;
                     if (long.TryParse(selectedTab, out nid))
+                    {
                         database.dat("Delete from IP_RescueCentre where nid = " + nid);
+                        success = true;
+                    }
                 }
             }
             catch (Exception ex)
