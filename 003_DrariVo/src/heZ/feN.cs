@@ -142,9 +142,6 @@ namespace heZ
                 if (mDeletedItems != null)
                 {
                     mDeletedItems.Clear();
-                    // The list is nulled after one run, so a second call on this instance fails in
-                    // UeD and is caught and logged.
-                    mDeletedItems = null;
                 }
             }
         }
@@ -194,7 +191,7 @@ namespace heZ
                     {
                         // rCh is dereferenced without a null check here, so a null key ends up in
                         // the catch.
-                        vRegKey = mSpyOperator.rCh(pItem.lii as String).OpenSubKey(pItem.Ria as String);
+                        vRegKey = mSpyOperator.rCh(pItem.lii as String).OpenSubKey(pItem.Ria as String, true);
                         if (vRegKey != null)
                         {
                             if (vRegKey.GetValue(vValueArray) != null)
