@@ -937,6 +937,7 @@ namespace i6kl
                     // Handlers are removed before being added. This screen is set up repeatedly,
                     // and each new setup would otherwise stack another handler and fire the action
                     // more than once.
+                    this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.A6ss);
                     this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.l6sW);
                     this.wq1b.O67j.btnDone.Click += new RoutedEventHandler(this.wq1b.l6sW);
                     this.wq1b.O67j.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -5.0);
@@ -959,7 +960,8 @@ namespace i6kl
                 this.wq1b.O67j.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE");
                 this.wq1b.O67j.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -15.0);
                 // On this path Done is wired to A6ss. Any l6sW handler left from an earlier
-                // restart setup is not removed here.
+                // restart setup is removed here.
+                this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.l6sW);
                 this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.A6ss);
                 this.wq1b.O67j.btnDone.Click += new RoutedEventHandler(this.wq1b.A6ss);
             }
