@@ -121,12 +121,13 @@ namespace i6kl
                             if ((value.Trim() == "Taskbar Jumplist".Trim() || value.Trim() == "Windows Log Files" || value.Trim() == "Memory Dumps" || value.Trim() == "Chkdsk File Fragments") && scanAreaHelper.aVa(value.Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
                             {
                                 dictionary.TryGetValue(entry.Key, out list3);
-                                // This loop has no catch of its own. A null list or a failing iBg
-                                // call is caught only by the outermost handler, which abandons the
-                                // whole rest of the result build.
+                                // Null items and null iBg results are skipped, as in the second
+                                // table's loop below. This loop has no catch of its own, so a null
+                                // list or a failing iBg call is caught only by the outermost handler.
                                 foreach (XbS scanItem in list3)
                                 {
-                                    list.AddRange(fileHelper.iBg(scanItem));
+                                    List<FileInfo> itemFiles = scanItem != null ? fileHelper.iBg(scanItem) : null;
+                                    if (itemFiles != null) list.AddRange(itemFiles);
                                 }
                             }
                             if (scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
@@ -134,7 +135,8 @@ namespace i6kl
                                 dictionary.TryGetValue(entry.Key, out list3);
                                 foreach (XbS scanItem in list3)
                                 {
-                                    list.AddRange(fileHelper.iBg(scanItem));
+                                    List<FileInfo> itemFiles = scanItem != null ? fileHelper.iBg(scanItem) : null;
+                                    if (itemFiles != null) list.AddRange(itemFiles);
                                 }
                             }
                         }
