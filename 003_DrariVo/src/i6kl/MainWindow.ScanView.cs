@@ -474,10 +474,10 @@ namespace i6kl
                 // and zero branches below.
                 cqVA.pqVB.hqtU = X6bs();
 
-                // The status label is cleared before d6Xk runs. Note that UCHomeItemsRemLabel is
-                // only ever appended to and never cleared here, so repeated refreshes keep adding
-                // text to it.
+                // The status label and UCHomeItemsRemLabel are cleared before d6Xk runs, so
+                // repeated refreshes do not keep adding text to them.
                 L67G.UCHomeItemsRemLabel_status.Inlines.Clear();
+                L67G.UCHomeItemsRemLabel.Inlines.Clear();
                 d6Xk(false);
 
                 //Issues Detected
