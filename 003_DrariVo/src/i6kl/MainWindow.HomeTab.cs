@@ -179,10 +179,9 @@ namespace i6kl
                             itemsInlines.Add(noItemRun);
                         }
                         L67G.UCHomeItemsRemLabel_status.Inlines.Clear();
-                        // YqNf is called here without a null check on rqZp. The check on line 170
-                        // comes too late to guard this call, and an exception here goes to the
-                        // catch.
-                        if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
+                        // rqZp is checked for null before YqNf is called here; with no language
+                        // object the else branch is taken.
+                        if (gqNH.AqN5.rqZp() != null && gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                         {
                             InlineCollection statusInlines = L67G.UCHomeItemsRemLabel_status.Inlines;
                             Run noItemFoundRun = new Run(vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND"));
