@@ -92,8 +92,8 @@ namespace i6kl
 
         /// <summary>
         /// Puts the identity tab into its protected state: the list is unbound and both the rescan
-        /// and clean buttons are disabled. m67n is only null-checked for the button calls; the
-        /// ItemsSource assignment below dereferences it unconditionally.
+        /// and clean buttons are disabled. m67n is null-checked for the button calls and for the
+        /// ItemsSource assignment below.
         /// </summary>
         private void EnableProtected()
         {
@@ -108,7 +108,8 @@ namespace i6kl
             // The same lazy creation happens in UpdatePrivacyTraceScanStart.
             if ((H67p == null))
                 H67p = new e6aS.ucScanItems();
-            m67n.dgIdentyProtectorList.ItemsSource = null;
+            if (m67n != null)
+                m67n.dgIdentyProtectorList.ItemsSource = null;
 
         }
 
