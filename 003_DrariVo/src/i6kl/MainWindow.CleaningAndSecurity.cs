@@ -32,6 +32,8 @@ namespace i6kl
                     }
 
                     cqVA.pqVB.QqDp = true;
+                    if (m67n == null)
+                        m67n = new a6a4.b6ag(this);
                     System.ComponentModel.BackgroundWorker oBgCleanAIP = new System.ComponentModel.BackgroundWorker();
                     oBgCleanAIP.WorkerReportsProgress = true;
                     oBgCleanAIP.DoWork -= new System.ComponentModel.DoWorkEventHandler(oBgCleanAIP_DoWork);
@@ -66,8 +68,8 @@ namespace i6kl
                 if (m67n == null)
                     m67n = new a6a4.b6ag(this);
 
-                m67n.s6ax((bool)e.Argument);
                 e.Result = e.Argument;
+                m67n.s6ax((bool)e.Argument);
 
             }
             catch (System.Exception ex)
@@ -165,7 +167,9 @@ namespace i6kl
                     if (!T6jH.IsBusy)
                     {
                         T6jH.WorkerReportsProgress = true;
+                        T6jH.DoWork -= new System.ComponentModel.DoWorkEventHandler(oDownloadProduct_DoWork);
                         T6jH.DoWork += new System.ComponentModel.DoWorkEventHandler(oDownloadProduct_DoWork);
+                        T6jH.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(oDownloadProduct_RunWorkerCompleted);
                         T6jH.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(oDownloadProduct_RunWorkerCompleted);
                         T6jH.RunWorkerAsync(null);
                     }
