@@ -113,9 +113,8 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					totalSize += categorySize;
 					row[0] = lastModified;
 					row[1] = fileCount;
-					// The size column shows the global total from KqUA, not categorySize. Every
-					// row gets the same text here.
-					row[2] = mT7.fTp.ATr(cqVA.pqVB.KqUA());
+					// The size column shows this category's own size.
+					row[2] = mT7.fTp.ATr(categorySize);
 					row[3] = true;
 					// The display type is derived from the category key: it is mapped to an index
 					// with aVa, turned back into a name with dVE, and underscores become spaces.
@@ -220,7 +219,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						DataRow row = specialTable.NewRow();
 						row[0] = lastModified;
 						row[1] = fileCount;
-						row[2] = mT7.fTp.ATr(cqVA.pqVB.KqUA());
+						row[2] = mT7.fTp.ATr(categorySize);
 						row[3] = showSize;
 						row[4] = scanResults.dVE(Convert.ToInt32(scanResults.aVa(categoryKey.ToString()))).ToString().Replace("_", " ");
 						specialTable.Rows.Add(row);
