@@ -865,7 +865,12 @@ namespace i6kl
                         bool fileMissing = !File.Exists(r6jv);
                         if (fileMissing)
                         {
-                            // Returning here skips both uBU and clearing r6jv.
+                            // Redirection is restored and r6jv cleared before returning.
+                            if (redirectionChanged)
+                            {
+                                mT7.fTp.uBU();
+                            }
+                            r6jv = null;
                             return;
                         }
                         AqsZ.LqsN.zqwN(r6jv);
@@ -956,6 +961,10 @@ namespace i6kl
                         bool fileMissing = !File.Exists(path);
                         if (fileMissing)
                         {
+                            if (redirectionChanged)
+                            {
+                                mT7.fTp.uBU();
+                            }
                             return;
                         }
                         // The path is quoted so that spaces in it are kept as part of one argument
