@@ -3149,8 +3149,9 @@ namespace ia7G
 					{
 						for (int j = 0; j < AanN.Count; j++)
 						{
+							ER6R removedItem = (ER6R)lstDriversScanned.Items[0];
 							lstDriversScanned.Items.RemoveAt(0);
-							hlSZ.Qleu.RemoveAt(0);
+							hlSZ.Qleu.Remove(removedItem);
 						}
 						hlSZ.Wleg -= banC;
 						if (hlSZ.Wleg < 0)
