@@ -1609,6 +1609,7 @@ namespace iim
                 strBld.Append(0).Append(",");
                 strBld.Append(0).Append(",");
                 strBld.Append(1).Append(",");
+                strBld.Append(0).Append(",");
                 strBld.Append(0).Append("");
                 strBld.Append(")");
                 Database.bDm(strBld.ToString());
@@ -1885,7 +1886,7 @@ namespace iim
                 ProgressInfo.sCQ(current);
                 ProgressInfo.FjR(fileName);
                 ProgressInfo.FjW(DateTime.Now);
-                FileDownloaded.Invoke(ProgressInfo);
+                DownloadStarting.Invoke(ProgressInfo);
             }
         }
         internal void RaiseFileDownloaded(string message, string fileName, int total, int current, bool completed)
@@ -2043,6 +2044,7 @@ namespace iim
                             {
                                 Utility.APH(hECL.BECh.EECs(unchecked(667014037 + 515275649) ^ 1182369916) + ex.Message);
                                 transaction.Rollback();
+                                return;
                             }
                         }
                         adapter.Update(targetSet.Tables[0]);
@@ -2126,7 +2128,7 @@ namespace iim
                                 {
                                     Utility.APH(hECL.BECh.EECs(-1677025593 ^ -1676977807) + ex.Message);
                                     transaction.Rollback();
-                                    break;
+                                    return;
                                 }
                             }
 
@@ -2495,6 +2497,10 @@ namespace iim
 
                     if (retStatus.Equals(qmW.GmM.eDownloadStatus.DownloadSucessFull))
                     {
+                        if (!(IsAlreadyDownloaded(Updates[j])))
+                        {
+                            return qmW.GmM.eDownloadStatus.PartialDownload;
+                        }
                         Updates[j].urv(reDwnldSiz);
 
                     }
