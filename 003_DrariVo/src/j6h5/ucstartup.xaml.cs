@@ -321,8 +321,8 @@ namespace j6h5
                 });
                 y6hv();
                 // J6XA(true) and J6XA(false) bracket the load. An exception between them reaches
-                // the catch without the false call or x6hM, which leaves the busy state and the
-                // overlay on.
+                // the catch, which also makes the false call and x6hM, so the startup summary and
+                // the overlay end as they do after a finished load.
                 i6kl.MainWindow.h6CL.J6XA(true);
                 N6hE();
                 ArrayList startupItemList = new ArrayList();
@@ -418,6 +418,8 @@ namespace j6h5
             catch (Exception ex)
             {
                 p6vD.wV9("ucStartupManager | loadStartupList() | Exception - ", ex.Message);
+                i6kl.MainWindow.h6CL.J6XA(false);
+                x6hM();
             }
         }
 
