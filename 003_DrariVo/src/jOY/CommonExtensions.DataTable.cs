@@ -16,7 +16,7 @@ namespace jOY
             for (int i = 0; i < properties.Count; i++)
             {
                 System.ComponentModel.PropertyDescriptor property = properties[i];
-                table.Columns.Add(property.Name, property.PropertyType);
+                table.Columns.Add(property.Name, System.Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             }
 
             // One buffer is reused for every row; Rows.Add copies the values, so overwriting it
