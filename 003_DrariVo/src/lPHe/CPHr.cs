@@ -109,7 +109,7 @@ namespace lPHe
         {
             if (control is ComboBox)
                 return (control as ComboBox).Text == string.Empty;
-            else if (control is TextBoxBase)
+            else if (control is TextBox)
                 return (control as TextBox).Text == string.Empty;
             else if (control is ItemsControl)
                 return (control as ItemsControl).Items.Count == 0;
