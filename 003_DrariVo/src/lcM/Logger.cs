@@ -171,7 +171,7 @@ namespace lcM
 				bool flag = this.enabled;
 				if (flag)
 				{
-					string text = Path.Combine(this.logPath, Logger.LogFileName);
+					string text = this.GetLogFile() ?? Path.Combine(this.logPath, Logger.LogFileName);
 					bool flag2 = !Directory.Exists(this.logPath);
 					if (flag2)
 					{
