@@ -14,7 +14,7 @@ namespace nO8
         {
             // A separator is added to the directory first, so "C:\a" and "x.txt" give
             // "C:\a\x.txt".
-            string combined = System.IO.Path.Combine(directory.EnsureTrailingSeparator(), fileName);
+            string combined = System.IO.Path.Combine(directory.Length == 0 ? directory : directory.EnsureTrailingSeparator(), fileName);
             return combined;
         }
         public static string EnsureTrailingSeparator(this string path)
