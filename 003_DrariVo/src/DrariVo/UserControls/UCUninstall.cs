@@ -156,24 +156,32 @@ namespace DrariVo.UserControls
 
                 string arguments = string.Empty;
                 string temp = null;
-                // With neither "/" nor "--" present, the whole string is the file name and no
-                // arguments are passed.
+                // With neither "/" nor "--" present, the string is split after ".exe" when
+                // arguments follow it; otherwise it is the file name and no arguments are passed.
                 if (!uninstallString.Contains("/") && !uninstallString.Contains("--"))
                 {
-                    temp = uninstallString;
+                    int exeEnd = uninstallString.IndexOf(".exe ", System.StringComparison.OrdinalIgnoreCase);
+                    if (exeEnd > 0)
+                    {
+                        temp = uninstallString.Substring(0, exeEnd + 4);
+                        arguments = uninstallString.Substring(exeEnd + 5).Trim();
+                    }
+                    else
+                    {
+                        temp = uninstallString;
+                    }
                 }
                 else
                 {
-                    // Both separators are dropped, and each later part is passed on with a "/"
-                    // prefix, so a "--quiet" switch reaches the program as "/quiet". A string made
-                    // only of separators leaves no parts; the parts[0] read below then throws into
-                    // the catch, which returns false.
-                    string[] parts = uninstallString.Split(new string[] { " /", "--" }, System.StringSplitOptions.RemoveEmptyEntries);
+                    // The string is split at the space before each "/" or "--" switch, which keeps
+                    // the markers, so a "--quiet" switch reaches the program as "--quiet"; the
+                    // later parts are passed on joined by spaces.
+                    string[] parts = System.Text.RegularExpressions.Regex.Split(uninstallString, " (?=/|--)");
                     if (parts.Count() > 1)
                     {
                         for (int i = 1; i < parts.Count(); i++)
                         {
-                            arguments = arguments + (arguments.Length > 0 ? " /" : "/") + parts[i];
+                            arguments = arguments + (arguments.Length > 0 ? " " : "") + parts[i];
                         }
                     }
                     temp = parts[0];
