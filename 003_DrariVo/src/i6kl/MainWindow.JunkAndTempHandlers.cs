@@ -293,6 +293,9 @@ namespace i6kl
 				{
 					this.j6sJ(false);
 					cqVA.pqVB.XqU7(0L);
+					// With no entries, a reused view is rebound to the empty N6Cs so it drops its old rows.
+					if (o6jS.Count == 0)
+						this.R67u.itemTempCategory.ItemsSource = this.N6Cs;
 				}
 				this.q671 = MainWindow.eScannerCategory.Temp;
 				this.H6T8(o6jS.Count);
