@@ -78,8 +78,9 @@ namespace DrariVo
         private void Grid_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // WindowStyle is None, so there is no title bar; dragging the grid is the way to move
-            // the window.
-            this.DragMove();
+            // the window. DragMove needs the left button down.
+            if (e.ChangedButton == MouseButton.Left && e.ButtonState == MouseButtonState.Pressed)
+                this.DragMove();
         }
 
         #endregion
