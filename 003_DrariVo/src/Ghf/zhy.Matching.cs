@@ -246,7 +246,7 @@ namespace Ghf
 				{
 					return detected;
 				}
-				int handle = 0;
+				IntPtr handle = IntPtr.Zero;
 				try
 				{
 					RegistryKey root = ltt.rKC(hive);
@@ -261,7 +261,7 @@ namespace Ghf
 					ltt.nKb(string.Format("cScanEngine|FindRegistryInDatabase()|exception:{0}", ex.Message));
 				}
 				// A handle of 0 means the key was not opened, and nothing is reported.
-				if (handle != 0)
+				if (handle != IntPtr.Zero)
 				{
 					if (string.IsNullOrEmpty(valueName))
 					{
