@@ -1319,11 +1319,11 @@ namespace FZ0
                                     // hand the entry to nativeCleaner.
                                     if (text == "hkey_local_machine")
                                     {
-                                        int r = 0;
+                                        IntPtr r = IntPtr.Zero;
                                         KEwK.jEwF(pEwY.nEwM, outer, 0U, 260, out r);
-                                        if (r != 0)
+                                        if (r != IntPtr.Zero)
                                         {
-                                            KEwK.CEwg(new UIntPtr((ulong)r), inner);
+                                            KEwK.CEwg(new UIntPtr((ulong)r.ToInt64()), inner);
                                         }
                                         else
                                         {
