@@ -39,5 +39,36 @@ namespace DrariVo.Tests.Engine
                 }
             }
         }
+
+        [Fact]
+        public void A_disabled_entry_whose_command_has_a_dotted_argument_is_listed_with_its_program_path_and_its_backup_kept()
+        {
+            string name = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            string tool = Path.Combine(Path.GetTempPath(), name.ToLowerInvariant() + ".exe");
+            string backup = Path.Combine(B6go.Constants.S6g1, name);
+            File.WriteAllText(tool, "MZ");
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(backup))
+            {
+                key.SetValue(name, "\"" + tool + "\" -config settings.ini");
+                key.SetValue("RegistryHive", B6go.Constants.C6gy);
+            }
+            try
+            {
+                var items = new s64Q.V64f().y6N9();
+
+                B6go.Constants.Iqi3 item = Assert.Single(items, i => i.Item == name);
+                Assert.Equal(B6go.Constants.eCurrentStatus.Disabled, item.Status);
+                Assert.Equal(tool, item.FilePath);
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(backup))
+                {
+                    Assert.NotNull(key);
+                }
+            }
+            finally
+            {
+                File.Delete(tool);
+                Registry.CurrentUser.DeleteSubKeyTree(backup, false);
+            }
+        }
     }
 }
