@@ -860,8 +860,8 @@ namespace g68U
         /// <summary>
         /// Moves a startup file into a backup folder, creating the folder if needed. If the file is
         /// an executable that is currently running, the handler decides whether to kill it. When no
-        /// handler is attached, or the handler leaves reboot false, nothing is moved, yet the
-        /// result is still SUCCESS.
+        /// handler is attached, or the handler leaves reboot false, nothing is moved and the
+        /// result is ITEMRUNNING.
         /// </summary>
         private B6go.Constants.eResult DisableStartupInfoFromStartupFolder(string filename, string path)
         {
@@ -919,7 +919,7 @@ namespace g68U
                                     File.Move(file, destFilePath);
                                 }
 
-                                result = B6go.Constants.eResult.SUCCESS;
+                                result = (id == 0 || reboot) ? B6go.Constants.eResult.SUCCESS : B6go.Constants.eResult.ITEMRUNNING;
                                 break;
                             }
                             else
@@ -983,7 +983,7 @@ namespace g68U
                                         File.Move(file, destFilePath);
                                     }
 
-                                    result = B6go.Constants.eResult.SUCCESS;
+                                    result = (id == 0 || reboot) ? B6go.Constants.eResult.SUCCESS : B6go.Constants.eResult.ITEMRUNNING;
                                     break;
                                 }
                                 else
@@ -1076,7 +1076,7 @@ namespace g68U
         }
 
         /// <summary>
-        /// Refills taskList with the enabled tasks of the root folder only; subfolders are not
+        /// Refills taskList with the tasks of the root folder only; subfolders are not
         /// walked. It returns false if the Task Scheduler service cannot be reached.
         /// </summary>
         private bool GetStartupInfoFromTaskScheduler()
@@ -1113,7 +1113,7 @@ namespace g68U
 
                     foreach (Task task in tasks)
                     {
-                        if (task != null && task.Enabled == true)
+                        if (task != null)
                         {
                             taskList.Add(task);
 
@@ -1140,17 +1140,15 @@ namespace g68U
                 foreach (Task task in taskList)
                 {
                     taskpath = task.Path;
-                    // Only the first action is looked at, and tasks whose first action is not an
-                    // executable action are skipped. A task with no actions throws, which ends the
-                    // loop for all the tasks that remain.
-                    ExecAction action = task.Definition.Actions[0] as ExecAction;
+                    // Only the first action is looked at, and tasks with no actions or whose first
+                    // action is not an executable action are skipped.
+                    ExecAction action = task.Definition.Actions.Count > 0 ? task.Definition.Actions[0] as ExecAction : null;
                     if (action == null)
                     {
                         continue;
                     }
                     string Path = Environment.ExpandEnvironmentVariables(action.Path) + " " + action.Arguments;
-                    // The list holds only enabled tasks, so in practice the disabled branch
-                    // depends on the task's state rather than its Enabled flag.
+                    // The list holds enabled and disabled tasks, and each is listed with its state.
                     if (task.State != TaskState.Disabled)
                     {
                         AddItem(B6go.Constants.eCurrentStatus.Enabled, task.Name.ToString(), Path, B6go.Constants.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
@@ -1500,8 +1498,8 @@ namespace g68U
         }
         /// <summary>
         /// Builds one entry and appends it to startupList whenever the command string is not empty.
-        /// It returns false for a duplicate disabled entry and for a missing file on a 32-bit
-        /// platform. Callers treat false as "drop this copy".
+        /// It returns false for a duplicate disabled entry or an empty command string. Callers
+        /// treat false as "drop this copy".
         /// </summary>
         private bool AddItem(B6go.Constants.eCurrentStatus status, string item, string path, B6go.Constants.eScheduleLocation scheduleLocation, string itemPath, bool Wow6432, int RegistryHive, string backupPath)
         {
@@ -1558,11 +1556,11 @@ namespace g68U
 
                 if (!String.IsNullOrEmpty(startupInfo.JqiI()))
                 {
-                    // The pattern takes everything up to the last dot and then up to the next
-                    // quote, space or end of string, with an optional leading quote. Group 2 holds
-                    // the executable path without its quotes or arguments. For example,
-                    // "\"c:\\app\\run.exe\" -min" gives c:\app\run.exe.
-                    string ExecPattern = @"^(\""){0,1}((.*(\.)).*?)(\""|\ |\s|$)";
+                    // After a leading quote the pattern takes everything up to the closing quote;
+                    // otherwise everything up to the first dot and then up to the next space or end
+                    // of string. Group 2 holds the executable path without its quotes or arguments.
+                    // For example, "\"c:\\app\\run.exe\" -min" gives c:\app\run.exe.
+                    string ExecPattern = @"^(\""){0,1}((?(1)[^\""]*|.*?(\.)\S*))";
                     Match match = Regex.Match(startupInfo.JqiI(), ExecPattern, RegexOptions.IgnoreCase);
                     if (match != null && !string.IsNullOrEmpty(match.Value))
                     {
@@ -1580,9 +1578,8 @@ namespace g68U
                     filepath = System.Environment.ExpandEnvironmentVariables(filepath);
                     startupInfo.FilePath = filepath;
 
-                    // An entry whose file cannot be found is still added to the list below. The
-                    // return value only reports whether the file was found, directly or on the
-                    // 64-bit check.
+                    // An entry whose file cannot be found is still added to the list below, and the
+                    // return value is then true as well.
                     if (File.Exists(filepath))
                     {
                         itemAdded = true;
@@ -1630,6 +1627,7 @@ namespace g68U
                     }
 
                     startupList.Add(startupInfo);
+                    itemAdded = true;
                     startupInfo = null;
                 }
             }
