@@ -118,7 +118,7 @@ namespace yJE {
 		public static class HEFZ
 		{
 			[DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx")]
-			public static extern uint IEFh(UIntPtr rootKey, string subKey, uint options, int samDesired, out int keyHandle);
+			public static extern uint IEFh(UIntPtr rootKey, string subKey, uint options, int samDesired, out IntPtr keyHandle);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegDeleteKeyEx")]
 			public static extern uint vEFL(UIntPtr rootKey, string subKey, int samDesired, int reserved);
@@ -127,10 +127,10 @@ namespace yJE {
 			public static extern uint YEF4(UIntPtr rootKey, string subKey);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegCloseKey")]
-			private static extern uint CloseKey(int keyHandle);
+			private static extern uint CloseKey(IntPtr keyHandle);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegQueryValueEx")]
-			public static extern int mEF3(int keyHandle, string valueName, int reserved, ref uint valueType, StringBuilder data, ref uint dataSize);
+			public static extern int mEF3(IntPtr keyHandle, string valueName, int reserved, ref uint valueType, StringBuilder data, ref uint dataSize);
 
 			public static string qEFp(UIntPtr rootKey, string subKey, string valueName)
 			{
@@ -144,7 +144,7 @@ namespace yJE {
 
 			public static string EEFn(UIntPtr rootKey, string subKey, RegSAM view, string valueName)
 			{
-				int keyHandle = 0;
+				IntPtr keyHandle = IntPtr.Zero;
 				try
 				{
 					// The access mask is QueryValue plus the view bit, e.g. 1 | 256 = 257 for the
@@ -163,7 +163,7 @@ namespace yJE {
 				finally
 				{
 					// Only a handle that the open call filled in is closed.
-					if (keyHandle != 0)
+					if (keyHandle != IntPtr.Zero)
 					{
 						CloseKey(keyHandle);
 					}
