@@ -79,7 +79,7 @@ namespace yJE
                         return detected;
                     }
 
-                    int keyExists = 0;
+                    IntPtr keyExists = IntPtr.Zero;
                     try
                     {
                         RegistryKey root = Wfm.pP6(hive);
@@ -98,7 +98,7 @@ namespace yJE
                         Wfm.APH(string.Format(BECh.EECs(-1672092188 ^ 1746207213 ^ -196950825), ex.Message));
                     }
 
-                    if (keyExists != 0)
+                    if (keyExists != IntPtr.Zero)
                     {
                         // An entry without a value name is a whole-key match. It is recorded, but
                         // the result stays None, unlike the value branches below.
