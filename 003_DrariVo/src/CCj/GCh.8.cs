@@ -354,7 +354,7 @@ namespace CCj
 		public static class klsd
 		{
 			[DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx")]
-			public static extern uint Xlsh(UIntPtr hKey, string subKey, uint options, int samDesired, out int result);
+			public static extern uint Xlsh(UIntPtr hKey, string subKey, uint options, int samDesired, out IntPtr result);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegDeleteKeyEx")]
 			public static extern uint Elsj(UIntPtr hKey, string subKey, int samDesired, int reserved);
@@ -363,10 +363,10 @@ namespace CCj
 			public static extern uint Slsb(UIntPtr hKey, string subKey);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegCloseKey")]
-			private static extern uint CloseKey(int hKey);
+			private static extern uint CloseKey(IntPtr hKey);
 
 			[DllImport("advapi32.dll", EntryPoint = "RegQueryValueEx")]
-			public static extern int klsA(int hKey, string valueName, int reserved, ref uint type, StringBuilder data, ref uint dataSize);
+			public static extern int klsA(IntPtr hKey, string valueName, int reserved, ref uint type, StringBuilder data, ref uint dataSize);
 
 			public static string AlsO(UIntPtr hive, string subKey, string valueName)
 			{
@@ -384,7 +384,7 @@ namespace CCj
 			/// </summary>
 			public static string alst(UIntPtr hive, string subKey, GCh.RegSAM view, string valueName)
 			{
-				int keyHandle = 0;
+				IntPtr keyHandle = IntPtr.Zero;
 				string result;
 				try
 				{
@@ -411,7 +411,7 @@ namespace CCj
 				finally
 				{
 					// The handle is closed only when the open set it, whatever path the try took.
-					if (keyHandle != 0)
+					if (keyHandle != IntPtr.Zero)
 					{
 						GCh.klsd.CloseKey(keyHandle);
 					}
