@@ -285,7 +285,14 @@ namespace CCj
 					bool flag10 = Directory.Exists(path);
 					if (flag10)
 					{
-						Directory.Delete(path, true);
+						try
+						{
+							Directory.Delete(path, true);
+						}
+						catch (Exception deleteEx)
+						{
+							Pqc.g5Q("InitializeScan() - tempdir delete | " + deleteEx.Message);
+						}
 					}
 					bool flag11 = this.BAA;
 					if (flag11)
