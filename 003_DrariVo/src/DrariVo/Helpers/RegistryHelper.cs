@@ -42,6 +42,8 @@ namespace DrariVo.Helpers
         public static extern int RegEnumKey(UIntPtr hKey, int dwIndex, StringBuilder lpName, int cchName);
         [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
         public static extern int RegOpenKeyEx(IntPtr hKey, string subKey, int options, int sam, out IntPtr phkResult);
+        [DllImport("advapi32.dll")]
+        private static extern int RegCloseKey(UIntPtr hKey);
 
         /// <summary>
         /// A hive name that matches none of the entries falls back to HKEY_LOCAL_MACHINE.
@@ -63,10 +65,11 @@ namespace DrariVo.Helpers
         /// Any bitness other than 32 selects the 64-bit view.
         /// </summary>
         public string ReadValue(string keyPath, string valueName, int bitness) { string[] parts = keyPath.Split('\\'); string subKey = keyPath.Remove(0, parts[0].Length + 1); int viewFlag, result; if (bitness == 32) { viewFlag = KeyWow64_32Key; } else { viewFlag = KeyWow64_64Key; }
-            // The value is queried only when the open returns 0; if the open or the query fails the
+            // The value is queried only when the open returns 0, and the key is closed after the query;
+            // if the open or the query fails, or the value is not a string (REG_SZ 1, REG_EXPAND_SZ 2), the
             // result is null. The buffer holds 100 characters, and its capacity is passed in as the size;
             // a longer value (234, more data) is read again into a buffer of the size the query reports.
-            result = RegOpenKeyEx(GetHiveHandle(parts[0]), subKey, 0, KeyRead | KeyQueryValue | viewFlag, out openedKey); if (result == 0) { StringBuilder data = new StringBuilder(100); int size = data.Capacity; int queryResult = RegQueryValueEx(openedKey, valueName, 0, out uint valueType, data, ref size); if (queryResult == 234) { data.EnsureCapacity(size + 1); size = data.Capacity; queryResult = RegQueryValueEx(openedKey, valueName, 0, out valueType, data, ref size); } if (queryResult != 0) { return null; } string value = data.ToString(); return value; } return null; }
+            result = RegOpenKeyEx(GetHiveHandle(parts[0]), subKey, 0, KeyRead | KeyQueryValue | viewFlag, out openedKey); if (result == 0) { StringBuilder data = new StringBuilder(100); int size = data.Capacity; int queryResult = RegQueryValueEx(openedKey, valueName, 0, out uint valueType, data, ref size); if (queryResult == 234) { data.EnsureCapacity(size + 1); size = data.Capacity; queryResult = RegQueryValueEx(openedKey, valueName, 0, out valueType, data, ref size); } RegCloseKey(openedKey); if (queryResult != 0 || (valueType != 1 && valueType != 2)) { return null; } string value = data.ToString(); return value; } return null; }
         /// <summary>
         /// A null or empty subKey is rejected before any registry call is made.
         /// </summary>
@@ -76,7 +79,7 @@ namespace DrariVo.Helpers
             // child keys.
             is64BitView = true; bool failed64 = RegOpenKeyEx(HkeyCurrentUser, subKey, 0, KeyRead | KeyQueryValue | KeyWow64_64Key, out key) != 0; if (failed64) { is64BitView = false; bool failed32 = RegOpenKeyEx(HkeyCurrentUser, subKey, 0, KeyRead | KeyQueryValue | KeyWow64_32Key, out key) != 0; if (failed32) { throw new ApplicationException(string.Format(hECL.BECh.EECs(1801452870 ^ 1801287764), Registry.LocalMachine, subKey)); } }
             UIntPtr openedHandle = key; return openedHandle; }
-        public string QueryValue(UIntPtr key, string valueName) { int result; System.Text.StringBuilder data = new System.Text.StringBuilder(100); int size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out uint valueType, data, ref size); if (result == 234) { data.EnsureCapacity(size + 1); size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out valueType, data, ref size); } if (result != 0) { return null; } string value = data.ToString(); return value; }
+        public string QueryValue(UIntPtr key, string valueName) { int result; System.Text.StringBuilder data = new System.Text.StringBuilder(100); int size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out uint valueType, data, ref size); if (result == 234) { data.EnsureCapacity(size + 1); size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out valueType, data, ref size); } if (result != 0 || (valueType != 1 && valueType != 2)) { return null; } string value = data.ToString(); return value; }
         /// <summary>
         /// Returns subkey name mapped to one value read from that subkey. A subkey that cannot be
         /// opened throws from OpenCurrentUserKey before any entry is added.
@@ -84,10 +87,10 @@ namespace DrariVo.Helpers
         public Dictionary<string, string> ReadSubKeyValues(string subKey) { Dictionary<string, string> values = new Dictionary<string, string>(); UIntPtr key = OpenCurrentUserKey(subKey); StringBuilder name = new StringBuilder(2048); for (int index = 0; ; index++) { int result = RegEnumKey(key, index, name, name.Capacity); bool found = result == 0; if (found) { Dictionary<string, string> target = values; string subKeyName = name.ToString(); int bitness; if (is64BitView == false) { bitness = 32; } else { bitness = 64; }
 
                     // Error 259 means there are no more subkeys, so enumeration stops there. Any
-                    // other nonzero code throws. Clearing the name buffer lets the next call write
+                    // other nonzero code throws. Either way the parent key is closed first. Clearing the name buffer lets the next call write
                     // a fresh name into it. Each subkey is read with the same 32 or 64-bit view
                     // that opened its parent.
-                    target.Add(subKeyName, this.ReadValue(hECL.BECh.EECs(unchecked(1297646057 + -259955095) ^ 1037790682) + subKey + hECL.BECh.EECs(1989783208 ^ 1989782442) + name.ToString(), hECL.BECh.EECs(-749728363 ^ -749671707), bitness)); Console.WriteLine(name.ToString()); name.Length = 0; } else { bool noMoreItems = result == 259; if (noMoreItems) { break; } throw new ApplicationException(hECL.BECh.EECs(400957237 >> 3 ^ 50218582)); } }
+                    target.Add(subKeyName, this.ReadValue(hECL.BECh.EECs(unchecked(1297646057 + -259955095) ^ 1037790682) + subKey + hECL.BECh.EECs(1989783208 ^ 1989782442) + name.ToString(), hECL.BECh.EECs(-749728363 ^ -749671707), bitness)); Console.WriteLine(name.ToString()); name.Length = 0; } else { RegCloseKey(key); bool noMoreItems = result == 259; if (noMoreItems) { break; } throw new ApplicationException(hECL.BECh.EECs(400957237 >> 3 ^ 50218582)); } }
             Dictionary<string, string> collected = values; return collected; }
         public enum RegWow64Options { KEY_WOW64_64KEY = 0x0100, KEY_WOW64_32KEY = 0x0200, None = 0x0000, }
         /// <summary>
@@ -98,9 +101,9 @@ namespace DrariVo.Helpers
             // Asks for read or write rights plus the requested registry view. The opened handle
             // comes back as a pointer-sized handle.
             int result = RegOpenKeyEx(GetKeyHandle(parentKey), subKeyName, 0, KeyQueryValue | rights | (int)options, out IntPtr keyHandle); if (result != 0) { return null; }
-            // ownsHandle is false, so the returned RegistryKey does not close the native handle
-            // when disposed.
-            RegistryKey subKey = CreateRegistryKey(keyHandle, writable, false); return subKey; }
+            // ownsHandle is true, so closing or disposing the returned RegistryKey closes the native
+            // handle.
+            RegistryKey subKey = CreateRegistryKey(keyHandle, writable, true); return subKey; }
         /// <summary>
         /// Reads the key's non-public handle field through reflection. The RegistryKey still owns
         /// the handle, so it must stay open while the raw value is in use.
