@@ -226,7 +226,15 @@ namespace DrariVo.Windows
 
             //add string to  StringBuilder
             rResult = RegQueryValueEx(hKey, name, 0, out uType, sb, ref sbCapacity);
+            if (rResult == 234)   // ERROR_MORE_DATA: grow the buffer to the reported size and read again
+            {
+                sb.EnsureCapacity(sbCapacity + 1);
+                sbCapacity = sb.Capacity;
+                rResult = RegQueryValueEx(hKey, name, 0, out uType, sb, ref sbCapacity);
+            }
 
+            if (rResult != 0 || (uType != 1 && uType != 2))   // REG_SZ or REG_EXPAND_SZ only
+                return null;
             return sb.ToString();
         }
 
