@@ -51,7 +51,7 @@ namespace cPnH
         private static void GetRegistryDiscriptor(string subKey)
         {
             // Splits into at most two parts, the hive prefix and the rest. A path with no
-            // backslash gives one part, and nameParts[1] then throws IndexOutOfRangeException.
+            // backslash gives one part and names the hive key itself.
             string[] nameParts = subKey.Split(new char[] { '\\' }, 2);
             // Prefixes compare case-insensitively. An unrecognised prefix leaves hiveHandle as the
             // previous call set it, which starts as HKEY_LOCAL_MACHINE.
@@ -79,7 +79,7 @@ namespace cPnH
             // This is passed as the buffer length in characters: 255 + 1 = 256.
             classNameLength = (uint)(classNameBuffer.Capacity + 1);
             // Access mask 1 is KEY_QUERY_VALUE, which RegQueryInfoKey needs.
-            int openResult = RegOpenKeyEx(hiveHandle, nameParts[1], 0, 1, out keyHandle);
+            int openResult = RegOpenKeyEx(hiveHandle, nameParts.Length > 1 ? nameParts[1] : string.Empty, 0, 1, out keyHandle);
             if (openResult != 0)
             {
                 classNameBuffer = null;
@@ -95,7 +95,10 @@ namespace cPnH
             }
             finally
             {
-                RegCloseKey(keyHandle);
+                if (keyHandle != hiveHandle)
+                {
+                    RegCloseKey(keyHandle);
+                }
                 classNameBuffer = null;
             }
             classNameBuffer = null;
