@@ -975,7 +975,7 @@ namespace e0m
         else if (filterTypes[index] == 3)//DateTime = 3
         {
           m_dbCommand.Parameters.Add("@" + fieldNames[index],
-                  System.Data.DbType.Currency).Value = filterValues[index];
+                  System.Data.DbType.DateTime).Value = filterValues[index];
         }
       }
 
