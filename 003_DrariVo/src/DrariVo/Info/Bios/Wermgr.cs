@@ -209,7 +209,7 @@ namespace DrariVo.Extensions
             for (int i = 0; i < properties.Count; i++)
             {
                 PropertyDescriptor property = properties[i];
-                table.Columns.Add(property.Name, property.PropertyType);
+                table.Columns.Add(property.Name, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             }
             // One buffer is reused for every item because Rows.Add copies the array into the new
             // row.
