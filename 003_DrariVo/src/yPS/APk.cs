@@ -42,7 +42,7 @@ namespace yPS
             for (int i = 0; i < properties.Count; i++)
             {
                 PropertyDescriptor propertyDescriptor = properties[i];
-                dataTable.Columns.Add(propertyDescriptor.Name, propertyDescriptor.PropertyType);
+                dataTable.Columns.Add(propertyDescriptor.Name, Nullable.GetUnderlyingType(propertyDescriptor.PropertyType) ?? propertyDescriptor.PropertyType);
             }
             object[] array = new object[properties.Count];
             foreach (T item in items)
