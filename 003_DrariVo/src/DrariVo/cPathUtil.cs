@@ -15,7 +15,7 @@ namespace DrariVo
 		/// </summary>
 		public static string AddFilenameToPath(string file, string addToPath)
 		{
-			return System.IO.Path.Combine(CombineDir(addToPath), file);
+			return System.IO.Path.Combine(addToPath.Length == 0 ? addToPath : CombineDir(addToPath), file);
 		}
 
 		/// <summary>
