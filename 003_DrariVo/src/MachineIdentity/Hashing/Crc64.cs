@@ -78,8 +78,9 @@ namespace MachineIdentity.Hashing
         private static UInt64 CRC(UInt64 crc, byte[] buffer, int index, int length)
         {
 
-            // The register starts at all ones, so leading zero bytes still change the result.
-            UInt64 result = 0xFFFFFFFFFFFFFFFF;
+            // The register starts from the previous CRC with its final XOR undone (all ones for 0),
+            // so leading zero bytes still change the result.
+            UInt64 result = crc ^ 0xFFFFFFFFFFFFFFFF;
 
             for (int i = index; i < length; i++, index++)
             {
@@ -92,7 +93,7 @@ namespace MachineIdentity.Hashing
             // one's complement of crc calculations
             UInt64 final = result ^ 0xFFFFFFFFFFFFFFFF;
 
-            // An empty range leaves the register at all ones, so the result is 0.
+            // An empty range gives back the previous CRC.
             return final;
         }
 
