@@ -10,7 +10,7 @@ namespace ShellIcons
         {
             public IntPtr hIcon;
 
-            public IntPtr iIcon;
+            public int iIcon;
 
             public uint dwAttributes;
 
