@@ -5,6 +5,7 @@ using System.Linq;
 using cqVA;
 using obc;
 using wCA;
+using WqgP;
 using XVJ;
 using Xunit;
 using SystemCleanerType = wbp.NbF.SystemCleanerType;
@@ -45,6 +46,21 @@ namespace DrariVo.Tests.Engine
             Assert.True(new OVP().IU9(found.Files[1].FullName));
             Assert.False(new OVP().IU9(found.Files[0].FullName));
             Assert.Single(new OVP().zUS(false)["Temporary Files"]);
+        }
+
+        [Fact]
+        public void A_stored_trace_file_over_2_GB_is_read_back_and_counted_in_the_junk_size()
+        {
+            long size = 3L * 1024 * 1024 * 1024;
+            var dump = new tqgo { Name = "memory.dmp", FullPath = MakeFile("memory.dmp", 10).FullName };
+            dump.SetFileSize(size);
+            new OVP().HVv(new Dictionary<string, List<XbS>>(), new Dictionary<string, List<tqgo>> { { "Memory dumps", new List<tqgo> { dump } } });
+
+            pqVB.SetJunkFileSize(0);
+            var store = new OVP();
+            Dictionary<string, List<tqgo>> traces = store.CUc();
+            Assert.Equal(new[] { dump.FullPath }, traces[store.dVE(19).Replace("_", " ")].Select(t => t.FullPath));
+            Assert.Equal(size, pqVB.GetJunkFileSize());
         }
 
         [Fact]
