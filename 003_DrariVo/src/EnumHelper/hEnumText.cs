@@ -53,12 +53,14 @@ namespace EnumHelper
 		public static string GetEnumShortDesc<TAttribute>(Enum value)
 		{
 			FieldInfo fi = value.GetType().GetField(value.ToString());
-			EnumShortDesc.EnumShortDescAttribute[] attributes = (EnumShortDesc.EnumShortDescAttribute[])fi.GetCustomAttributes(typeof(TAttribute), false);
+			object[] attributes = fi.GetCustomAttributes(typeof(TAttribute), false);
 			//------------
 			if (attributes.Length > 0) 
 			{ 
 				//--------------
-				return attributes[0].Value;
+				// The attribute's Value property is read by reflection, so any attribute type with one works.
+				PropertyInfo property = attributes[0].GetType().GetProperty("Value");
+				return property != null ? Convert.ToString(property.GetValue(attributes[0], null)) : value.ToString();
 
 			}
 			else
