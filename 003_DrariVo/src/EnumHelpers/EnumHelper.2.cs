@@ -42,15 +42,15 @@ namespace EnumHelpers {
         }
 
         /// <summary>
-        /// TAttribute must be N6C.c6e or derive from it, since the result is cast to that array
-        /// type.
+        /// The attribute's Value property is read by reflection, so any attribute type with one works.
         /// </summary>
         public static string GetAttributeText<TAttribute>(Enum value) {
             FieldInfo field = value.GetType().GetField(value.ToString());
-            N6C.c6e[] attributes = (N6C.c6e[])field.GetCustomAttributes(typeof(TAttribute), false);
+            object[] attributes = field.GetCustomAttributes(typeof(TAttribute), false);
+            PropertyInfo property = attributes.Length != 0 ? attributes[0].GetType().GetProperty("Value") : null;
             string text;
-            if (attributes.Length != 0)
-                text = attributes[0].Value;
+            if (property != null)
+                text = Convert.ToString(property.GetValue(attributes[0], null));
             else
                 text = value.ToString();
             return text;
