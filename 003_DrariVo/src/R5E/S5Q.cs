@@ -135,8 +135,8 @@ namespace R5E
         
         /// <summary>
         /// R5y has to run before a5B or a59, because reportDocument is null until this method sets
-        /// it. If xmlBuilder already holds grid output from H55, that text comes before the root
-        /// markup, and LoadXml may fail, which makes this return false.
+        /// it. The builder is cleared first, so grid output left by H55 or an earlier call does not
+        /// come before the root markup.
         /// </summary>
         public bool R5y()
         {
@@ -150,6 +150,7 @@ namespace R5E
                 }
                 path = string.Empty;
                 path = System.Windows.Forms.Application.StartupPath;
+                xmlBuilder.Clear();
                 //Root node building
                 xmlBuilder.Append(hECL.BECh.EECs(-638836791 ^ -638844481) + Environment.NewLine);
                 xmlBuilder.Append(hECL.BECh.EECs(-1075924626 ^ -1075925080) + Environment.NewLine);
