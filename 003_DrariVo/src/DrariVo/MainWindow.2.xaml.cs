@@ -54,7 +54,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(130, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(140, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(242, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(255, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(360, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(370, 280, 0, 0);
@@ -70,7 +70,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(165, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(185, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(325, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(345, 280, 0, 0);
@@ -86,7 +86,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(45, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(65, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(200, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(220, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(370, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(390, 280, 0, 0);
@@ -102,7 +102,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(240, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(260, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(440, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(460, 280, 0, 0);
@@ -117,7 +117,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(45, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(65, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(200, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(220, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(320, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(340, 280, 0, 0);
@@ -133,7 +133,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(270, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(290, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(440, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(460, 280, 0, 0);
@@ -151,7 +151,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(315, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(330, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(400, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(420, 280, 0, 0);
 
                                         break;
@@ -170,7 +170,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(220, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         // The lowered licence string is compared again here,
                                         // because the shared case label does not tell the two
                                         // editions apart.
@@ -200,7 +200,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(50, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(70, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(220, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(240, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(380, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(400, 280, 0, 0);
@@ -216,7 +216,7 @@ namespace DrariVo
                                         IQ8Y.ABOUT_Part1.Margin = new Thickness(60, 279, 0, 0);
                                         IQ8Y.ABOUT_PPBlock.Margin = new Thickness(80, 280, 0, 0);
                                         IQ8Y.ABOUT_Part2.Margin = new Thickness(190, 280, 0, 0);
-                                        IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                        IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                         IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(210, 280, 0, 0);
                                         IQ8Y.ABOUT_Part3.Margin = new Thickness(350, 280, 0, 0);
                                         IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(370, 280, 0, 0);
@@ -239,7 +239,7 @@ namespace DrariVo
                                             IQ8Y.ABOUT_Part2.Visibility = Visibility.Collapsed;
                                             IQ8Y.ABOUT_RefundBlock.Margin = new Thickness(0, 300, 0, 0);
                                             IQ8Y.ABOUT_Part3.Margin = new Thickness(170, 299, 0, 0);
-                                            IQ8Y.tbAboutEulalink.Margin = Margin = new Thickness(0, 280, 0, 0);
+                                            IQ8Y.tbAboutEulalink.Margin = new Thickness(0, 280, 0, 0);
                                             IQ8Y.ABOUT_UnInstallInstBlock.Margin = new Thickness(185, 300, 0, 0);
                                             IQ8Y.Copyright.Margin = new Thickness(0, 340, 0, 0);
                                         }
