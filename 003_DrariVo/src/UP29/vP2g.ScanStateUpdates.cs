@@ -614,7 +614,7 @@ namespace UP29
                 }
 
                 SPOL.tbCategoriesScanned.Text = (hPGs.BPGj.LoadString("IDS_STR_CATEGORY_SCANNED") + " ");
-                SPOL.tbRCPCategories.Text = System.Convert.ToString(gPkG.GPkA.APiX.Count);
+                SPOL.tbRCPCategories.Text = System.Convert.ToString(((gPkG.GPkA.APiX == null) ? 0 : gPkG.GPkA.APiX.Count));
                 SPOL.txtInvalidRegEntries.Inlines.Clear();
                 // The count text is followed by the plural word only above 1, so both 0 and 1 get
                 // "IDS_STR_Item".
