@@ -86,9 +86,8 @@ namespace UP29
                             {
                                 this.SPOL.tbCategoriesScanned.Text = $"{hPGs.BPGj.LoadString("IDS_STR_CATEGORY_SCANNED")} ";
                             }
-                            // This line assumes APiX is set by now. If it is not, the outer catch
-                            // logs the error and the selected index is not changed.
-                            this.SPOL.tbRCPCategories.Text = Convert.ToString(gPkG.GPkA.APiX.Count);
+                            // A list still null after the read shows 0 categories.
+                            this.SPOL.tbRCPCategories.Text = Convert.ToString((gPkG.GPkA.APiX == null) ? 0 : gPkG.GPkA.APiX.Count);
                             xPvT();
                             this.APCTabControl.SelectedIndex = 6;
                             // When the pending action is an RCP scan, the scan starts unless gPJ6
