@@ -222,8 +222,8 @@ namespace DrariVo
                         xQ42.RCPCleanBtn.Click += new RoutedEventHandler(ucInvalidRegistry_CleanCheckRegistry);
                         xQ42.RCPStopBtn.Click -= new RoutedEventHandler(ucInvalidRegistry_StopBtn_Click);
                         xQ42.RCPStopBtn.Click += new RoutedEventHandler(ucInvalidRegistry_StopBtn_Click);
-                        // Refresh failures are swallowed. issd can still be null afterwards, and
-                        // the Count read below would then throw into the outer catch.
+                        // Refresh failures are swallowed. issd can still be null afterwards; the
+                        // count below then shows 0.
                         if (GetStandardSetup.issd == null || GetStandardSetup.issd.Count <= 0)
                         {                            
                             try
@@ -244,7 +244,7 @@ namespace DrariVo
                         {
                             xQ42.tbCategoriesScanned.Text = APCStandardMessages.ISSID.LoadString("CT4323") + " ";
                         }
-                        xQ42.tbRCPCategories.Text = System.Convert.ToString(GetStandardSetup.issd.Count);
+                        xQ42.tbRCPCategories.Text = System.Convert.ToString((GetStandardSetup.issd == null) ? 0 : GetStandardSetup.issd.Count);
 
                         GetFPIndicationData();
                         APCTabControl.SelectedIndex = 6;
