@@ -737,9 +737,9 @@ namespace ScanDll
                         }
                         else if (this.baseAddress.ToInt64() != 0L)
                         {
-                            // readOffset must be 0 here so the DOS header is read from the start
-                            // of the mapping. It is only 0 on a fresh instance; reuse carries over
-                            // the value from the previous file.
+                            // readOffset is reset so the DOS header is read from the start of the
+                            // mapping, also when the instance is reused for another file.
+                            this.readOffset = 0L;
                             this.dosHeader = this.ReadHeader<PeFileReader.ImageDosHeader>();
                             // 23117 is 0x5A4D, the "MZ" signature read as a little-endian UInt16.
                             if (this.dosHeader.e_magic != 23117)
