@@ -714,13 +714,16 @@ namespace F6JV
 				bool succeeded = this.eSqX == 1;
 				if (succeeded)
 				{
-					// Always removes the head of both lists, once per entry in p6ue, so the first
-					// p6ue.Count rows of lstDriversScanned and pqVB.pqWC must be the fixed drivers
-					// in the same order. If either list is shorter than p6ue, RemoveAt(0) throws.
+					// Removes the head of the list once per entry in p6ue: outdated drivers are
+					// inserted at the top, so the first p6ue.Count rows are the fixed drivers.
+					// pqVB.pqWC has them appended after the up-to-date ones, so each row is
+					// removed from it by reference. If the list is shorter than p6ue, the read of
+					// row 0 throws.
 					for (int i = 0; i < this.RSqs.p6ue.Count; i++)
 					{
+						aS9q removedItem = (aS9q)this.RSqs.lstDriversScanned.Items[0];
 						this.RSqs.lstDriversScanned.Items.RemoveAt(0);
-						pqVB.pqWC.RemoveAt(0);
+						pqVB.pqWC.Remove(removedItem);
 					}
 					// The shared count can drop below zero when K6uM is larger than QqW7, so it is
 					// clamped. For example, QqW7 = 2 and K6uM = 3 gives -1, which is then set to
