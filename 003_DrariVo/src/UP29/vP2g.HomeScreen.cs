@@ -240,8 +240,8 @@ namespace UP29
                         }
                         this.xPOK.UCHomeItemsRemLabel_status.Inlines.Clear();
                         // The language code is lowercased before comparing. Any code other than
-                        // "en" gets the no-item-found string.
-                        if (IPAP.LPAW.iPAd().VPAI().ToLower() != "en")
+                        // "en" gets the no-item-found string; no language object counts as "en".
+                        if (IPAP.LPAW.iPAd() != null && IPAP.LPAW.iPAd().VPAI().ToLower() != "en")
                         {
                             this.xPOK.UCHomeItemsRemLabel_status.Inlines.Add(new Run(hPGs.BPGj.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND")) { Foreground = (SolidColorBrush)(new BrushConverter().ConvertFrom("#000000")) });
                         }
