@@ -433,12 +433,12 @@ namespace uZm
 				wkC.gk2.nwz.X1Q(text, zhy.slb(), 0, wkC.gk2.Sq21.nq2m(), 3, RdM.Fl7(), Hdf);
 				if (RdM.tyb())
 				{
-					File.Copy(text, RdM.Ayx(), overwrite: true);
 					string text2 = RdM.Ayx();
 					if (string.IsNullOrEmpty(Path.GetExtension(text2)))
 					{
 						text2 += ".xml";
 					}
+					File.Copy(text, text2, overwrite: true);
 					string text3 = string.Empty;
 					XmlDocument xmlDocument = new XmlDocument();
 					xmlDocument.Load(text2);
@@ -555,9 +555,8 @@ namespace uZm
 						writer.WriteEndElement();
 						scanInfo = null;
 					}
-					// The writer emits UTF-8 with no BOM, but the bytes are decoded with the
-					// system ANSI code page, so non-ASCII text can be garbled.
-					result = Encoding.Default.GetString(memoryStream.ToArray());
+					// The writer emits UTF-8 with no BOM, and the bytes are decoded as such.
+					result = xmlWriterSettings.Encoding.GetString(memoryStream.ToArray());
 				}
 				return result;
 			}
