@@ -342,6 +342,11 @@ namespace DatabaseSQLite
                 {
                     connectionString = connectionString + ";Password=" + pass;
                 }
+                if (connection == null)
+                {
+                    connection = new System.Data.SQLite.SQLiteConnection();
+                    command = connection.CreateCommand();
+                }
                 connection.ConnectionString = connectionString;
                 // Opening with New=True creates the file, and closing it right away leaves an
                 // empty database on disk without keeping a handle open.
@@ -354,7 +359,8 @@ namespace DatabaseSQLite
                 // command still refers to it; OpenDatabase builds a new connection and command
                 // when connection is null.
                 result = false;
-                connection.Dispose();
+                if (connection != null)
+                    connection.Dispose();
                 connection = null;
             }
             return result;
@@ -442,6 +448,8 @@ namespace DatabaseSQLite
                     command = connection.CreateCommand();
                 }
 
+                if (connection.State != System.Data.ConnectionState.Closed)
+                    connection.Close();
                 connection.ConnectionString = connectionString;
                 connection.Open();
             }
