@@ -936,7 +936,7 @@ namespace DrariVo
 
         internal static void GetRebateLink()
         {
-            if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["PRODUCT_REBATE_LINK"].ToString()))
+            if (!string.IsNullOrEmpty(Convert.ToString(ConfigurationManager.AppSettings["PRODUCT_REBATE_LINK"])))
             {
                 Process p = new Process();
                 // Opened without AppendURL, so the rebate and learn-more links carry no tracking
@@ -953,7 +953,7 @@ namespace DrariVo
 
         internal static void GetLearnMore()
         {
-            if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["PRODUCT_LEARN_MORE"].ToString()))
+            if (!string.IsNullOrEmpty(Convert.ToString(ConfigurationManager.AppSettings["PRODUCT_LEARN_MORE"])))
             {
                 Process p = new Process();
                 p.StartInfo.FileName = Convert.ToString(ConfigurationManager.AppSettings["PRODUCT_LEARN_MORE"]);
@@ -1087,7 +1087,7 @@ namespace DrariVo
         {
             get
             {
-                if (string.IsNullOrEmpty(ProductHelpCache) && !string.IsNullOrEmpty(ConfigurationManager.AppSettings["PRODUCT_HELP"].ToString()))
+                if (string.IsNullOrEmpty(ProductHelpCache) && !string.IsNullOrEmpty(Convert.ToString(ConfigurationManager.AppSettings["PRODUCT_HELP"])))
                 {
                     ProductHelpCache = Convert.ToString(ConfigurationManager.AppSettings["PRODUCT_HELP"]);
                 }
