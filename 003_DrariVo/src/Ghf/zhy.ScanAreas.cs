@@ -649,7 +649,7 @@ namespace Ghf
         /// <summary>
         /// Gets the main module file path.
         /// </summary>
-        /// <param name="hProcess">The process handle.</param>
+        /// <param name="hProcess">Not read; each attempt opens its own handle from the process id.</param>
         /// <param name="process">The process.</param>
         /// <param name="filePath">The file path found.</param>
         public bool THD(IntPtr hProcess, Process process, out string filePath)
@@ -905,7 +905,7 @@ namespace Ghf
                             // When the module list cannot be read, only the main image path from
                             // THD is added, as returned, without lowercasing or a duplicate check.
                             string empty = string.Empty;
-                            if (this.THD(process.Handle, process, out empty))
+                            if (this.THD(IntPtr.Zero, process, out empty))
                             {
                                 list.Add(empty);
                             }
