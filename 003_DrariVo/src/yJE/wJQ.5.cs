@@ -434,7 +434,7 @@ namespace yJE
                         catch (Win32Exception)
                         {
                             string imagePath = string.Empty;
-                            if (this.eJN(process.Handle, process, out imagePath))
+                            if (this.eJN(IntPtr.Zero, process, out imagePath))
                             {
                                 // The fallback path is not lowercased or checked for duplicates,
                                 // unlike module file names, so the list can hold the same file
