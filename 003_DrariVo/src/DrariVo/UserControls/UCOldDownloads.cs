@@ -597,7 +597,7 @@ namespace DrariVo.UserControls
                                 // missing files are not counted.
                                 if (item.Type == DownloadProvider.DownloadType.Folder.ToString())
                                 {
-                                    Directory.Delete(item.FullPath);
+                                    Directory.Delete(item.FullPath, true);
                                     J6xt.v6xD.ScanStatus.CleanedSize += item.GetSize();
                                     J6xt.v6xD.ScanStatus.CleanedCount += 1;
                                 }
