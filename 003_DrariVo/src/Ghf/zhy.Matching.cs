@@ -413,8 +413,21 @@ namespace Ghf
 							this.SAu.Add(item);
 						}
 						this.voT(key, text, name, ref source);
-						RegistryKey subKey = key.OpenSubKey(text);
-						this.hoU(subKey, name, ref source);
+						RegistryKey subKey = null;
+						try
+						{
+							subKey = key.OpenSubKey(text);
+						}
+						catch (Exception ex)
+						{
+							ltt.nKb(string.Format("cScanEngine|GetRegistryTree({0})|error:{1}", name, ex.Message));
+						}
+						// A subkey that cannot be opened, or has vanished, is skipped, and the walk goes on
+						// with its siblings.
+						if (subKey != null)
+						{
+							this.hoU(subKey, name, ref source);
+						}
 					}
 				}
 			}
@@ -433,11 +446,12 @@ namespace Ghf
 		/// </summary>
 		public void voT(RegistryKey key, string subKeyName, string name, ref UiT source)
 		{
+			RegistryKey openedSubKey = null;
 			try
 			{
 				if (!string.IsNullOrEmpty(subKeyName))
 				{
-					key = key.OpenSubKey(subKeyName);
+					key = openedSubKey = key.OpenSubKey(subKeyName);
 				}
 				if (key != null)
 				{
@@ -478,6 +492,14 @@ namespace Ghf
 			catch (Exception ex)
 			{
 				ltt.nKb(string.Format("cScanEngine|GetRegistryValueTree({0})|error:{1}", name, ex.Message));
+			}
+			finally
+			{
+				// Only a subkey opened here is closed; the key passed in stays open.
+				if (openedSubKey != null)
+				{
+					openedSubKey.Close();
+				}
 			}
 		}
 
