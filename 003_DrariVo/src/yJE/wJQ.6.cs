@@ -287,12 +287,22 @@ namespace yJE
                             }
                             HfW.Add(item);
                         }
-                        // KJg opens the subkey again for its values before lJS recurses. If
-                        // OpenSubKey returns null, the recursive call fails inside its own try
-                        // block and only logs.
+                        // KJg opens the subkey again for its values before lJS recurses. A
+                        // subkey that cannot be opened, or has vanished, is skipped, and the walk
+                        // goes on with its siblings; KJg has already logged the failure to open it.
                         KJg(key, subKeyName, name, ref source);
-                        RegistryKey subKey = key.OpenSubKey(subKeyName);
-                        lJS(subKey, name, ref source);
+                        RegistryKey subKey = null;
+                        try
+                        {
+                            subKey = key.OpenSubKey(subKeyName);
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        if (subKey != null)
+                        {
+                            lJS(subKey, name, ref source);
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -308,15 +318,17 @@ namespace yJE
 
         /// <summary>
         /// Records every named value of the key, or of its subkey when one is given. The default
-        /// (unnamed) value is skipped. A subkey opened here is not closed.
+        /// (unnamed) value is skipped. A subkey opened here is closed again; the key passed in
+        /// stays open.
         /// </summary>
         public void KJg(RegistryKey key, string subKeyName, string name, ref jIe.sI7 source)
         {
+            RegistryKey openedSubKey = null;
             try
             {
                 if (!string.IsNullOrEmpty(subKeyName))
                 {
-                    key = key.OpenSubKey(subKeyName);
+                    key = openedSubKey = key.OpenSubKey(subKeyName);
                 }
                 if (key != null)
                 {
@@ -360,6 +372,13 @@ namespace yJE
             catch (Exception ex)
             {
                 Wfm.APH(string.Format(BECh.EECs(1192335614 ^ 1192475372), name, ex.Message));
+            }
+            finally
+            {
+                if (openedSubKey != null)
+                {
+                    openedSubKey.Close();
+                }
             }
         }
 
