@@ -224,8 +224,7 @@ namespace DrariVo.StartupManagement
                         }
 
                         // A false return deletes this whole disabled record. AddItem also returns
-                        // false for an empty command or a missing file off X64, not only for
-                        // duplicates.
+                        // false for an empty command, not only for duplicates.
                         if (!AddItem(WPyl.LPya.eCurrentStatus.Disabled, regname, regpath, WPyl.LPya.eScheduleLocation.Registry, activeNode, bIsWow64, regHive, regStartupFolder))
                         {
                             int iActiveNodeIndex = 0;
@@ -1358,10 +1357,10 @@ namespace DrariVo.StartupManagement
         }
 
         /// <summary>
-        /// Builds one entry and appends it when the command is non-empty. Returns true only when
-        /// the file was found, or on X64 once redirection was switched off. Returns false for a
-        /// duplicate, an empty command, a missing file off X64, or an exception. A missing file is
-        /// still listed. Callers that scan disabled entries delete their source on false.
+        /// Builds one entry and appends it when the command is non-empty. Returns true whenever
+        /// the entry is listed, a missing file included. Returns false for a duplicate, an empty
+        /// command, or an exception. Callers that scan disabled entries delete their source on
+        /// false.
         /// lstStartupPrograms must already exist, and sCurrentStartupFolderPath must not be null.
         /// </summary>
         private bool AddItem(WPyl.LPya.eCurrentStatus oCurrentStatus, string sItemName,
@@ -1508,6 +1507,7 @@ namespace DrariVo.StartupManagement
                         oItem.vEON(true);
 
                     lstStartupPrograms.Add(oItem);
+                    result = true;
 
                     oItem = null;
                 }
