@@ -1310,11 +1310,9 @@ namespace JP5v {
                     // variable names without regard to case.
                     strFilePath = Environment.ExpandEnvironmentVariables(strFilePath);
                     newProgram.FilePath = strFilePath;
-                    // The return value is true when the target file exists. On X64 it is also true
-                    // whenever redirection could be turned off, whether or not the stripped path
-                    // exists. Otherwise it is false, as it is for an empty command, and callers
-                    // delete the backup copy on false. The entry is listed whenever the command is
-                    // not empty, found or not.
+                    // The return value is true whenever the entry is listed, which it is whenever
+                    // the command is not empty, found or not. It is false for an empty command or a
+                    // duplicate, and callers delete the backup copy on false.
                     if (File.Exists(strFilePath))
                     {
                         bGood = true;
@@ -1359,6 +1357,7 @@ namespace JP5v {
                         }
                     }
                     lstStartUpProgram.Add(newProgram);
+                    bSuccess = true;
                     newProgram = null;
                 }
             }
