@@ -1692,6 +1692,7 @@ namespace ISH
                 if (_db.Cwf("IP_RescueCentre"))
                 {
                     _db.cwF("Delete from IP_RescueCentre where nid = '" + EscapeSqlValue(nid) + "'");
+                    result = true;
                 }
             }
             catch (Exception exception)
