@@ -39,7 +39,7 @@ namespace Fik
 				for (int i = 0; i < vExtArray.Length; i++)
 				{
 
-                    RegistryKey vKeyUnknownCommand = Registry.LocalMachine.OpenSubKey(string.Format(@"SOFTWARE\Classes\Unknown\shell\{0}\command", vExtArray[i]), true);
+                    RegistryKey vKeyUnknownCommand = Registry.LocalMachine.OpenSubKey(string.Format(@"SOFTWARE\Classes\Unknown\shell\{0}\command", vExtArray[i]));
                     if (vKeyUnknownCommand != null)
 					{
 						var vValueUnknownCommand = Convert.ToString(vKeyUnknownCommand.GetValue(string.Empty, string.Empty));
@@ -143,7 +143,7 @@ namespace Fik
 							}
 						}
                         // %1 is quoted so paths with spaces arrive as one argument.
-                        vKeyUnknownCommand.SetValue(string.Empty, wkC.gk2.TsS() + " -scanunknown \"%1\"");
+                        vKeyUnknownCommand.SetValue(string.Empty, "\"" + wkC.gk2.TsS() + "\" -scanunknown \"%1\"");
                         vKeyUnknownCommand.Close();
 
 					}
