@@ -1569,8 +1569,8 @@ namespace g68U
                             filepath = match.Groups[2].Value;
                         }
                     }
-                    // If the command has no dot at all, the whole command string is used as the
-                    // file path, arguments included.
+                    // If an unquoted command has no dot at all, the whole command string is used as
+                    // the file path, arguments included.
                     if (string.IsNullOrEmpty(filepath))
                     {
                         filepath = startupInfo.JqiI();
