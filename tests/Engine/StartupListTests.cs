@@ -70,5 +70,36 @@ namespace DrariVo.Tests.Engine
                 Registry.CurrentUser.DeleteSubKeyTree(backup, false);
             }
         }
+
+        [Fact]
+        public void A_disabled_run_entry_whose_program_is_missing_is_listed_and_kept_on_a_32_bit_system()
+        {
+            string name = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            string record = B6go.Constants.S6g1 + "\\" + name;
+            string missing = Path.Combine(Path.GetTempPath(), name.ToLowerInvariant() + ".exe");
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(record))
+            {
+                key.SetValue(name, "\"" + missing + "\" -quiet");
+                key.SetValue("RegistryHive", B6go.Constants.C6gy);
+            }
+            B6go.Constants.ePlatform platform = B6go.Constants.m6gh;
+            B6go.Constants.m6gh = B6go.Constants.ePlatform.X86;
+            try
+            {
+                var items = new g68U.d68V().V68G();
+
+                B6go.Constants.Iqi3 item = Assert.Single(items, i => i.Item == name);
+                Assert.Equal(B6go.Constants.eCurrentStatus.Disabled, item.Status);
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(record))
+                {
+                    Assert.NotNull(key);
+                }
+            }
+            finally
+            {
+                B6go.Constants.m6gh = platform;
+                Registry.CurrentUser.DeleteSubKeyTree(record, false);
+            }
+        }
     }
 }
