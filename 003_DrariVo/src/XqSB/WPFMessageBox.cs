@@ -461,10 +461,10 @@ namespace XqSB
 			{
 				_MessageBoxResult = System.Windows.MessageBoxResult.None;
 			}
-			// The dialog is closed before the static field is cleared, because Close is called
-			// through that field.
-			_WPFMessageBox.Close();
-			_WPFMessageBox = null;
+			// This dialog is closed, and the static field is cleared only when it still names this
+			// dialog, so a second box that is open keeps its own.
+			Close();
+			if (_WPFMessageBox == this) _WPFMessageBox = null;
 			// The Owner here is this dialog's own Owner; clearing its Effect removes any blur left
 			// on it.
 			if (Owner != null)
@@ -508,8 +508,8 @@ namespace XqSB
 		{
 			// Closing through this path reports None, not No.
 			_MessageBoxResult = System.Windows.MessageBoxResult.None;
-			_WPFMessageBox.Close();
-			_WPFMessageBox = null;
+			Close();
+			if (_WPFMessageBox == this) _WPFMessageBox = null;
 			// A dialog with no owner has no blur to clear.
 			if (Owner != null)
 			{
@@ -550,12 +550,12 @@ namespace XqSB
 			{
 				// The close icon reports No, unlike the handler above, which reports None.
 				WPFMessageBox._MessageBoxResult = System.Windows.MessageBoxResult.No;
-				// The null check stops a second click from calling Close on a dialog that is
+				// The visibility check stops a second click from calling Close on a dialog that is
 				// already gone.
-				if (_WPFMessageBox != null)
+				if (IsVisible)
 				{
-					_WPFMessageBox.Close();
-					_WPFMessageBox = null;
+					Close();
+					if (_WPFMessageBox == this) _WPFMessageBox = null;
 					Owner.Effect = null;
 				}
 			}
