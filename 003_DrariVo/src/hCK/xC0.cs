@@ -978,7 +978,7 @@ namespace hCK
                                             item.ShowSize = true;
                                             item.BPXz(Convert.ToInt64(row["scSize"]));
                                             item.FullPath = filePath;
-                                            item.Size = OqG.PqA.rm8(Convert.ToInt32(row["scSize"].ToString()));
+                                            item.Size = OqG.PqA.rm8(Convert.ToInt64(row["scSize"].ToString()));
                                             list.Add(item);
                                             item = null;
                                         }
@@ -1112,7 +1112,7 @@ namespace hCK
                                             item.BPXz(Convert.ToInt64(row["scSize"]));
                                             item.FullPath = (filePath);
                                             item.yP75(Convert.ToDateTime(row["scDateTime"]));
-                                            item.Size = OqG.PqA.rm8(Convert.ToInt32(row["scSize"].ToString()));
+                                            item.Size = OqG.PqA.rm8(Convert.ToInt64(row["scSize"].ToString()));
                                             list.Add(item);
                                             item = null;
                                         }
@@ -1260,8 +1260,8 @@ namespace hCK
                                             item.ShowSize = true;
                                             item.BPXz(0);
                                             item.FullPath = filePath;
-                                            item.Size = OqG.PqA.rm8(Convert.ToInt32(row["scSize"].ToString()));
-                                            gPkG.GPkA.zPQW = gPkG.GPkA.zPQW + Convert.ToInt32(row["scSize"].ToString());
+                                            item.Size = OqG.PqA.rm8(Convert.ToInt64(row["scSize"].ToString()));
+                                            gPkG.GPkA.zPQW = gPkG.GPkA.zPQW + Convert.ToInt64(row["scSize"].ToString());
                                             list.Add(item);
                                             item = null;
                                         }
@@ -1274,8 +1274,8 @@ namespace hCK
                                                 item.ShowSize = true;
                                                 item.BPXz(0);
                                                 item.FullPath = filePath;
-                                                item.Size = OqG.PqA.rm8(Convert.ToInt32(row["scSize"].ToString()));
-                                                gPkG.GPkA.zPQW = gPkG.GPkA.zPQW + Convert.ToInt32(row["scSize"].ToString());
+                                                item.Size = OqG.PqA.rm8(Convert.ToInt64(row["scSize"].ToString()));
+                                                gPkG.GPkA.zPQW = gPkG.GPkA.zPQW + Convert.ToInt64(row["scSize"].ToString());
                                                 list.Add(item);
                                                 item = null;
                                             }
@@ -1286,8 +1286,8 @@ namespace hCK
                                                 item.ShowSize = true;
                                                 item.BPXz(Convert.ToInt64(row["scSize"]));
                                                 item.FullPath = filePath;
-                                                item.Size = OqG.PqA.rm8(Convert.ToInt32(row["scSize"].ToString()));
-                                                gPkG.GPkA.zPQW = gPkG.GPkA.zPQW + Convert.ToInt32(row["scSize"].ToString());
+                                                item.Size = OqG.PqA.rm8(Convert.ToInt64(row["scSize"].ToString()));
+                                                gPkG.GPkA.zPQW = gPkG.GPkA.zPQW + Convert.ToInt64(row["scSize"].ToString());
                                                 list.Add(item);
                                                 item = null;
                                             }
@@ -1300,7 +1300,7 @@ namespace hCK
                                                 item.BPXz(fileInfo.Length);
                                                 item.FullPath = fileInfo.FullName;
                                                 item.Size = OqG.PqA.rm8(fileInfo.Length);
-                                                gPkG.GPkA.zPQW = gPkG.GPkA.zPQW + Convert.ToInt32(row["scSize"].ToString());
+                                                gPkG.GPkA.zPQW = gPkG.GPkA.zPQW + Convert.ToInt64(row["scSize"].ToString());
                                                 list.Add(item);
                                                 item = null;
                                             }
