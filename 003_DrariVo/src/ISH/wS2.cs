@@ -1053,7 +1053,7 @@ namespace ISH
                                             item.ShowSize = true;
                                             item.ClDX(Convert.ToInt64(dataRow2["scSize"]));
                                             item.FullPath = text;
-                                            item.Size = JfM.Cfb(Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                            item.Size = JfM.Cfb(Convert.ToInt64(dataRow2["scSize"].ToString()));
                                             list2.Add(item);
                                             item = null;
                                         }
@@ -1233,7 +1233,7 @@ namespace ISH
                                             item.ClDX(Convert.ToInt64(dataRow2["scSize"]));
                                             item.FullPath = text;
                                             item.blDC(Convert.ToDateTime(dataRow2["scDateTime"]));
-                                            item.Size = JfM.Cfb(Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                            item.Size = JfM.Cfb(Convert.ToInt64(dataRow2["scSize"].ToString()));
                                             list2.Add(item);
                                             item = null;
                                         }
@@ -1456,9 +1456,9 @@ namespace ISH
                                             item.ShowSize = true;
                                             item.ClDX(0L);
                                             item.FullPath = text;
-                                            item.Size = JfM.Cfb(Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                            item.Size = JfM.Cfb(Convert.ToInt64(dataRow2["scSize"].ToString()));
                                             hlSZ.xlGM(hlSZ.IlGF() +
-                                                      Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                                      Convert.ToInt64(dataRow2["scSize"].ToString()));
                                             list.Add(item);
                                             item = null;
                                         }
@@ -1471,9 +1471,9 @@ namespace ISH
                                                 item.ShowSize = true;
                                                 item.ClDX(0L);
                                                 item.FullPath = text;
-                                                item.Size = JfM.Cfb(Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                                item.Size = JfM.Cfb(Convert.ToInt64(dataRow2["scSize"].ToString()));
                                                 hlSZ.xlGM(hlSZ.IlGF() +
-                                                          Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                                          Convert.ToInt64(dataRow2["scSize"].ToString()));
                                                 list.Add(item);
                                                 item = null;
                                             }
@@ -1484,9 +1484,9 @@ namespace ISH
                                                 item.ShowSize = true;
                                                 item.ClDX(Convert.ToInt64(dataRow2["scSize"]));
                                                 item.FullPath = text;
-                                                item.Size = JfM.Cfb(Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                                item.Size = JfM.Cfb(Convert.ToInt64(dataRow2["scSize"].ToString()));
                                                 hlSZ.xlGM(hlSZ.IlGF() +
-                                                          Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                                          Convert.ToInt64(dataRow2["scSize"].ToString()));
                                                 list.Add(item);
                                                 item = null;
                                             }
@@ -1501,7 +1501,7 @@ namespace ISH
                                                 item.FullPath = fileInfo.FullName;
                                                 item.Size = JfM.Cfb(fileInfo.Length);
                                                 hlSZ.xlGM(hlSZ.IlGF() +
-                                                          Convert.ToInt32(dataRow2["scSize"].ToString()));
+                                                          Convert.ToInt64(dataRow2["scSize"].ToString()));
                                                 list.Add(item);
                                                 item = null;
                                             }
