@@ -983,10 +983,9 @@ namespace xGX
 										else
 										{
 											tqgo machineItem = new tqgo();
-											// RegistryKey.ToString already includes the hive name,
-											// so the stored name carries the hive prefix twice.
-											machineItem.Name = "HKEY_LOCAL_MACHINE" + machineKey + "!" + machineValueName;
-											machineItem.FullPath = "HKEY_LOCAL_MACHINE" + machineKey.ToString() + "!" + machineValueName;
+											// RegistryKey.ToString already includes the hive name.
+											machineItem.Name = machineKey + "!" + machineValueName;
+											machineItem.FullPath = machineKey.ToString() + "!" + machineValueName;
 											machineItem.Wqgi(0L);
 											machineItem.ShowSize = false;
 											machineItem.Size = "0 bytes";
