@@ -1571,6 +1571,10 @@ namespace Jvx
 									if (!string.IsNullOrEmpty(text3))
 									{
 										string directoryName = Path.GetDirectoryName(text3);
+										if (Engine.PathIsNetworkPath(directoryName))
+										{
+											continue;
+										}
 										DriveInfo driveInfo = new DriveInfo(Path.GetPathRoot(directoryName));
 										if (driveInfo.DriveType != DriveType.Fixed)
 										{
