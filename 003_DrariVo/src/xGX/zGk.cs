@@ -1609,9 +1609,9 @@ namespace xGX
 							continue;
 						}
 						string targetPath = GetShortcutTargetFile(fileInfo.FullName);
-						// GetShortcutTargetFile returns an empty string rather than null on
-						// failure, so Length is safe here.
-						if (targetPath.Length > 255)
+						// GetShortcutTargetFile returns an empty string on failure, but a link with
+						// no target path gives null, which is then treated as empty.
+						if (targetPath != null && targetPath.Length > 255)
 						{
 							continue;
 						}
