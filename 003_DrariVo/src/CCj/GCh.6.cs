@@ -212,9 +212,12 @@ namespace CCj
 
                 // On access denial the attributes are reset to Normal. The file is rescanned only
                 // if they read back exactly Normal. The rescan covers only the plain database
-                // lookup: no filters, shortcut handling, archive opening or counters.
+                // lookup: no filters, shortcut handling, archive opening or counters. The original
+                // attributes are put back afterwards.
+                System.IO.FileAttributes? originalAttributes = null;
                 try
                 {
+                    originalAttributes = System.IO.File.GetAttributes(sFile.FullName);
                     System.IO.File.SetAttributes(sFile.FullName, System.IO.FileAttributes.Normal);
                     if (System.IO.File.GetAttributes(sFile.FullName) == System.IO.FileAttributes.Normal)
                     {
@@ -230,6 +233,20 @@ namespace CCj
                 catch (Exception errRetry)
                 {
                     Pqc.g5Q(string.Format("Error in {0} - ScanFileSystem {1} file : {2}", this, errRetry.Message, sFile.Name));
+                }
+                finally
+                {
+                    try
+                    {
+                        if (originalAttributes.HasValue)
+                        {
+                            System.IO.File.SetAttributes(sFile.FullName, originalAttributes.Value);
+                        }
+                    }
+                    catch (Exception errRestore)
+                    {
+                        Pqc.g5Q(string.Format("Error in {0} - ScanFileSystem {1} file : {2}", this, errRestore.Message, sFile.Name));
+                    }
                 }
 
             }
