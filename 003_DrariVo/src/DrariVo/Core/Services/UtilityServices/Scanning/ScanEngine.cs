@@ -69,7 +69,7 @@ namespace DrariVo.Core.Services.UtilityServices.Scanning
                 // Paths longer than 255 characters are not looked up and report None.
                 if (regPath.Length > 255)
                     return detectedRegistryType;
-                int pathFound = 0;
+                IntPtr pathFound = IntPtr.Zero;
                 try
                 {
                     // Only entries whose root resolves to HKEY_LOCAL_MACHINE are checked; every
@@ -78,7 +78,7 @@ namespace DrariVo.Core.Services.UtilityServices.Scanning
                     if (rootKey != Registry.LocalMachine)
                         return detectedRegistryType;
                     rootKey = null;
-                    // If this call throws, pathFound stays 0, so the error is only logged and the
+                    // If this call throws, pathFound stays zero, so the error is only logged and the
                     // entry counts as not found.
                     klsd.Xlsh(TlsJ.ulsC, regPath, 0u, 257, out pathFound);
                 }
@@ -86,7 +86,7 @@ namespace DrariVo.Core.Services.UtilityServices.Scanning
                 {
                     this.Pqc.g5Q(string.Format("cScanEngine|FindRegistryInDatabase()|exception:{0}", pathException.Message));
                 }
-                if (pathFound != 0)
+                if (pathFound != IntPtr.Zero)
                 {
                 #region do normal search indermine if path exists
                     // With no key name the entry names the key itself. A hit is recorded, but
