@@ -302,9 +302,8 @@ namespace Logging
         }
 
         /// <summary>
-        /// Writes the title and grid rows as one LogDetails block. The builder is never cleared,
-        /// and the file opens without append. Each call therefore rewrites the file with all text
-        /// collected so far.
+        /// Writes the title and grid rows as one LogDetails block. The builder is cleared first,
+        /// and the file opens without append, so each call writes only this grid.
         /// </summary>
         public bool WriteGridDetails(string logTitle, DataGridView DGV)
         {
@@ -321,6 +320,7 @@ namespace Logging
                 {
                     this.writer = new StreamWriter(this.GetFilePath());
                 }
+                this.logBuilder.Clear();
                 this.logBuilder.Append("<LogDetails>" + Environment.NewLine);
                 this.logBuilder.Append(string.Concat(new string[]
                 {
