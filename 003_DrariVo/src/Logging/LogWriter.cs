@@ -302,8 +302,9 @@ namespace Logging
                 {
                     this.writer = new StreamWriter(this.GetFilePath());
                 }
-                // The builder is never cleared. A second call on the same instance writes the
-                // earlier grid output again, ahead of the new one.
+                // The builder is cleared first, so a second call on the same instance writes only
+                // its own grid.
+                this.builder.Length = 0;
                 this.builder.Append("<LogDetails>" + Environment.NewLine);
                 // The title text goes in unencoded, unlike cell values. Characters like '<' or '&'
                 // in it produce invalid XML.
