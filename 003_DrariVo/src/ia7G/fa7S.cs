@@ -2745,7 +2745,7 @@ namespace ia7G
 						return;
 					}
 					GetCursorPos(out var point);
-					System.Windows.Point point2 = contextMenu.PlacementTarget.PointFromScreen(new System.Windows.Point(point.FRa1, point.KRaZ));
+					System.Windows.Point point2 = Application.Current.MainWindow.PointFromScreen(new System.Windows.Point(point.FRa1, point.KRaZ));
 					contextMenu.Placement = PlacementMode.RelativePoint;
 					contextMenu.PlacementTarget = Application.Current.MainWindow;
 					contextMenu.HorizontalOffset = point2.X;
