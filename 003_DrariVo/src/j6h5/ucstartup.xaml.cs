@@ -850,8 +850,8 @@ namespace j6h5
                 this.txtNoItemfound.Visibility = Visibility.Collapsed;
                 this.StartupListView.ItemsSource = null;
 
-                // The refresh runs on a separate thread, which only asks getRunningonStartupList
-                // to start the background worker, so the click returns at once.
+                // The refresh runs on a separate thread, which hands getRunningonStartupList to the
+                // UI thread to start the background worker, so the click returns at once.
                 System.Threading.Thread startup = new System.Threading.Thread(RefreshStartupList);
                 startup.Name = "getRunningonStartupList";
                 startup.Start();
@@ -866,7 +866,7 @@ namespace j6h5
 
         private void RefreshStartupList()
         {
-            getRunningonStartupList(true);
+            W6hH(() => getRunningonStartupList(true));
         }
 
         private void ReloadStartupList()
