@@ -32,10 +32,7 @@ namespace DrariVo.RegistryTools {
         /// CharSet.Auto binds to the Unicode entry point on Windows NT-based systems.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("advapi32.dll", CharSet=System.Runtime.InteropServices.CharSet.Auto, EntryPoint="RegOpenKeyEx")]
-        public static extern int RegOpenKeyEx ( IntPtr hKey,  string subKey,  int options,  int samDesired, out int result );
-        
-        [System.Runtime.InteropServices.DllImport("advapi32.dll", CharSet=System.Runtime.InteropServices.CharSet.Auto, EntryPoint="RegOpenKeyEx")]
-        private static extern int RegOpenKeyExHandle ( IntPtr hKey,  string subKey,  int options,  int samDesired, out IntPtr result );
+        public static extern int RegOpenKeyEx ( IntPtr hKey,  string subKey,  int options,  int samDesired, out IntPtr result );
         
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint="RegQueryValueEx")]
         public static extern int RegQueryValueEx ( UIntPtr hKey,  string valueName,  int reserved, out uint type,  System.Text.StringBuilder data, ref int dataLength );
@@ -111,7 +108,7 @@ namespace DrariVo.RegistryTools {
                     IntPtr subKeyHandle;
                     // options adds KEY_WOW64_64KEY or KEY_WOW64_32KEY, which selects that registry
                     // view whatever the bitness of the process.
-                    int num1 = RegistryNative.RegOpenKeyExHandle(RegistryNative.GetKeyHandle(registryKey4), subKeyName, 0x0, RegistryNative.KeyQueryValue | num | (int)options, out subKeyHandle);
+                    int num1 = RegistryNative.RegOpenKeyEx(RegistryNative.GetKeyHandle(registryKey4), subKeyName, 0x0, RegistryNative.KeyQueryValue | num | (int)options, out subKeyHandle);
                     if (num1 != 0) {
                         registryKey2 = null;
                     } else {
