@@ -490,17 +490,15 @@ namespace i6kl
           // The junk count is taken from G6CI here, so it matches the list bound below. When G6CI
           // is empty, DqUb(0) runs instead and nqWd is not assigned on this path.
           cGlobal.pqVB.nqWd = G6CI.Count;
-          this.e6CX = this.O6sn(G6CI);
-          // The grid is rebound to the category rows built from the entries. With an empty list,
-          // it is rebound to an empty set of rows below.
-          this.h67J.itemJunkCategory.ItemsSource = this.e6CX;
         }
         else
         {
           cGlobal.pqVB.DqUb(0L);
-          this.e6CX = this.O6sn(G6CI);
-          this.h67J.itemJunkCategory.ItemsSource = this.e6CX;
         }
+        // The grid is rebound to the category rows built from the entries, so an empty list
+        // leaves it with no rows.
+        this.e6CX = this.O6sn(G6CI);
+        this.h67J.itemJunkCategory.ItemsSource = this.e6CX;
         this.T6Tg(cGlobal.pqVB.nqWd);
         // While Iqts is set, the junk controls stay disabled and rescan is explicitly turned off,
         // whatever the entry count.
