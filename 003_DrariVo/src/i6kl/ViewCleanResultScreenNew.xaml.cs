@@ -863,17 +863,12 @@ namespace i6kl
                     else
                     {
                         bool fileMissing = !File.Exists(r6jv);
-                        if (fileMissing)
+                        // A missing file is skipped; redirection is still restored and r6jv
+                        // cleared below.
+                        if (!fileMissing)
                         {
-                            // Redirection is restored and r6jv cleared before returning.
-                            if (redirectionChanged)
-                            {
-                                mT7.fTp.uBU();
-                            }
-                            r6jv = null;
-                            return;
+                            AqsZ.LqsN.zqwN(r6jv);
                         }
-                        AqsZ.LqsN.zqwN(r6jv);
                     }
                     if (redirectionChanged)
                     {
@@ -959,19 +954,15 @@ namespace i6kl
                     else
                     {
                         bool fileMissing = !File.Exists(path);
-                        if (fileMissing)
+                        // A missing file is skipped; redirection is still restored below.
+                        if (!fileMissing)
                         {
-                            if (redirectionChanged)
-                            {
-                                mT7.fTp.uBU();
-                            }
-                            return;
+                            // The path is quoted so that spaces in it are kept as part of one
+                            // argument to /select.
+                            arguments = "/select, \"" + path + "\"";
+                            Process.Start("explorer.exe", arguments);
+                            arguments = null;
                         }
-                        // The path is quoted so that spaces in it are kept as part of one argument
-                        // to /select.
-                        arguments = "/select, \"" + path + "\"";
-                        Process.Start("explorer.exe", arguments);
-                        arguments = null;
                     }
                     if (redirectionChanged)
                     {
