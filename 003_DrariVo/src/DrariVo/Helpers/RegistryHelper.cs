@@ -65,11 +65,9 @@ namespace DrariVo.Helpers
         /// Any bitness other than 32 selects the 64-bit view.
         /// </summary>
         public string ReadValue(string keyPath, string valueName, int bitness) { string[] parts = keyPath.Split('\\'); string subKey = keyPath.Remove(0, parts[0].Length + 1); int viewFlag, result; if (bitness == 32) { viewFlag = KeyWow64_32Key; } else { viewFlag = KeyWow64_64Key; }
-            // The value is queried only when the open returns 0, and the key is closed after the query;
-            // if the open or the query fails, or the value is not a string (REG_SZ 1, REG_EXPAND_SZ 2), the
-            // result is null. The buffer holds 100 characters, and its capacity is passed in as the size;
-            // a longer value (234, more data) is read again into a buffer of the size the query reports.
-            result = RegOpenKeyEx(GetHiveHandle(parts[0]), subKey, 0, KeyRead | KeyQueryValue | viewFlag, out openedKey); if (result == 0) { StringBuilder data = new StringBuilder(100); int size = data.Capacity; int queryResult = RegQueryValueEx(openedKey, valueName, 0, out uint valueType, data, ref size); if (queryResult == 234) { data.EnsureCapacity(size + 1); size = data.Capacity; queryResult = RegQueryValueEx(openedKey, valueName, 0, out valueType, data, ref size); } RegCloseKey(openedKey); if (queryResult != 0 || (valueType != 1 && valueType != 2)) { return null; } string value = data.ToString(); return value; } return null; }
+            // The value is queried through QueryValue only when the open returns 0, and the key is
+            // closed after the query; if the open fails the result is null.
+            result = RegOpenKeyEx(GetHiveHandle(parts[0]), subKey, 0, KeyRead | KeyQueryValue | viewFlag, out openedKey); if (result == 0) { string value = QueryValue(openedKey, valueName); RegCloseKey(openedKey); return value; } return null; }
         /// <summary>
         /// A null or empty subKey is rejected before any registry call is made.
         /// </summary>
@@ -79,6 +77,11 @@ namespace DrariVo.Helpers
             // child keys.
             is64BitView = true; bool failed64 = RegOpenKeyEx(HkeyCurrentUser, subKey, 0, KeyRead | KeyQueryValue | KeyWow64_64Key, out key) != 0; if (failed64) { is64BitView = false; bool failed32 = RegOpenKeyEx(HkeyCurrentUser, subKey, 0, KeyRead | KeyQueryValue | KeyWow64_32Key, out key) != 0; if (failed32) { throw new ApplicationException(string.Format(hECL.BECh.EECs(1801452870 ^ 1801287764), Registry.LocalMachine, subKey)); } }
             UIntPtr openedHandle = key; return openedHandle; }
+        /// <summary>
+        /// The buffer holds 100 characters, and its capacity is passed in as the size; a longer value
+        /// (234, more data) is read again into a buffer of the size the query reports. If the query
+        /// fails, or the value is not a string (REG_SZ 1, REG_EXPAND_SZ 2), the result is null.
+        /// </summary>
         public string QueryValue(UIntPtr key, string valueName) { int result; System.Text.StringBuilder data = new System.Text.StringBuilder(100); int size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out uint valueType, data, ref size); if (result == 234) { data.EnsureCapacity(size + 1); size = data.Capacity; result = RegQueryValueEx(key, valueName, 0, out valueType, data, ref size); } if (result != 0 || (valueType != 1 && valueType != 2)) { return null; } string value = data.ToString(); return value; }
         /// <summary>
         /// Returns subkey name mapped to one value read from that subkey. A subkey that cannot be

@@ -159,25 +159,9 @@ namespace DrariVo.Windows
 
             if (ErrorCode == 0)   // if RegOpenKeyExW returns Zero (successful) read REG VALUE"
             {
-                StringBuilder sb = new StringBuilder(100);
-                // The buffer holds 100 characters.
-                int sbCapacity = sb.Capacity;
-                uint uType;
-                Int32 rResult;    //result of RegQueryValueEx
-
-                //add string to  StringBuilder
-                rResult = RegQueryValueEx(subKeyHandle, name, 0, out uType, sb, ref sbCapacity);
-                if (rResult == 234)   // ERROR_MORE_DATA: grow the buffer to the reported size and read again
-                {
-                    sb.EnsureCapacity(sbCapacity + 1);
-                    sbCapacity = sb.Capacity;
-                    rResult = RegQueryValueEx(subKeyHandle, name, 0, out uType, sb, ref sbCapacity);
-                }
+                string value = RegValueGetFromHandle(subKeyHandle, name);
                 RegCloseKey(subKeyHandle);
-
-                if (rResult != 0 || (uType != 1 && uType != 2))   // REG_SZ or REG_EXPAND_SZ only
-                    return null;
-                return sb.ToString();
+                return value;
             }
             else
             {
@@ -220,6 +204,7 @@ namespace DrariVo.Windows
         public string RegValueGetFromHandle(nuint hKey, string name)
         {
             StringBuilder sb = new StringBuilder(100);
+            // The buffer holds 100 characters.
             int sbCapacity = sb.Capacity;
             uint uType;
             Int32 rResult;
