@@ -301,12 +301,10 @@ namespace Ghf
                 // only when the attributes read back as exactly Normal. It skips the filters,
                 // archive and link handling, the EAq count and the progress step. The original
                 // attributes are put back afterwards, and exceptions from these steps are logged.
-                FileAttributes originalAttributes = FileAttributes.Normal;
-                bool attributesRead = false;
+                FileAttributes? originalAttributes = null;
                 try
                 {
                     originalAttributes = File.GetAttributes(sFile.FullName);
-                    attributesRead = true;
                     File.SetAttributes(sFile.FullName, FileAttributes.Normal);
                     if (File.GetAttributes(sFile.FullName) == FileAttributes.Normal)
                     {
@@ -327,11 +325,11 @@ namespace Ghf
                 }
                 finally
                 {
-                    if (attributesRead)
+                    if (originalAttributes.HasValue)
                     {
                         try
                         {
-                            File.SetAttributes(sFile.FullName, originalAttributes);
+                            File.SetAttributes(sFile.FullName, originalAttributes.Value);
                         }
                         catch (Exception ex)
                         {
