@@ -356,15 +356,15 @@ namespace pXU
 
 		private bool IsPeExtension(string path)
 		{
-			// The path is lower-cased before it is matched against the pattern.
-			bool result = System.Text.RegularExpressions.Regex.IsMatch(path.ToLower(), this.peExtensionPattern);
+			// The file name is upper-cased before it is matched against the pattern.
+			bool result = System.Text.RegularExpressions.Regex.IsMatch(System.IO.Path.GetFileName(path).ToUpper(), this.peExtensionPattern);
 			
 			return result;
 		}
 
 		public bool IsExcludedExecutable(string path)
 		{
-			bool result = System.Text.RegularExpressions.Regex.IsMatch(path.ToLower(), this.excludedExecutablePattern);
+			bool result = System.Text.RegularExpressions.Regex.IsMatch(System.IO.Path.GetFileName(path).ToUpper(), this.excludedExecutablePattern);
 			
 			return result;
 		}
@@ -607,10 +607,10 @@ namespace pXU
 			{
 				System.IO.FileStream fileStream = null;
 
-				if (System.IO.File.Exists(path))
+				if (append && System.IO.File.Exists(path))
 				{
 					fileStream = System.IO.File.Open(path, System.IO.FileMode.Open, System.IO.FileAccess.Write);
-					// For an existing file, writing starts at its current end.
+					// When appending to an existing file, writing starts at its current end.
 					fileStream.Position = fileStream.Length;
 				}
 				else
@@ -635,7 +635,7 @@ namespace pXU
 			{
 				System.IO.FileStream fileStream = null;
 
-				if (System.IO.File.Exists(path))
+				if (append && System.IO.File.Exists(path))
 				{
 					fileStream = System.IO.File.Open(path, System.IO.FileMode.Open, System.IO.FileAccess.Write);
 					fileStream.Position = fileStream.Length;
@@ -1127,7 +1127,7 @@ namespace pXU
 		public string FormatAsHtml(string content)
 		{
 			string text = string.Empty;
-			string[] array = System.Text.RegularExpressions.Regex.Split(content, "?,?\r\n");
+			string[] array = System.Text.RegularExpressions.Regex.Split(content, ",?\r\n");
 			int num = 0;
 
 			while (num < array.Length)
@@ -1331,11 +1331,21 @@ namespace pXU
 				{
 					if (!System.IO.Directory.Exists(pathList[i]))
 					{
+						if (flag)
+						{
+							LQxe.yQx7.CQzN();
+						}
+
 						return false;
 					}
 				}
 				else if (!System.IO.File.Exists(pathList[i]))
 				{
+					if (flag)
+					{
+						LQxe.yQx7.CQzN();
+					}
+
 					return false;
 				}
 				
@@ -1896,7 +1906,7 @@ namespace pXU
 
 		public bool IsValidIp(string address)
 		{
-			return Regex.IsMatch(address, "\\b(?<!\\.)(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)(?:\\.(?!$)|\\b(?!\\.)) {4}\\b(?!\\.)");
+			return Regex.IsMatch(address, "\\b(?<!\\.)(?:(?:25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)(?:\\.(?!$)|\\b(?!\\.))){4}\\b(?!\\.)");
 		}
 
 		/// <summary>
@@ -1914,7 +1924,7 @@ namespace pXU
 
 			try
 			{
-				string pattern = "#[:]\\d+[-]{0,1}\\d*[:].*";
+				string pattern = "(?<rule>#[:]\\d+[-]{0,1}\\d*[:].*)";
 				System.Text.RegularExpressions.MatchCollection matchCollection = System.Text.RegularExpressions.Regex.Matches(text, pattern);
 
 				foreach (System.Text.RegularExpressions.Match match in matchCollection)
@@ -2317,7 +2327,7 @@ namespace pXU
 				list.Add(System.IO.Path.Combine(rootDir, "*"));
 				list.Add(System.IO.Path.Combine(rootDir, "?"));
 				list.Add(System.IO.Path.Combine(rootDir, "*.*"));
-				string text = System.IO.Path.Combine(rootDir, "\\B");
+				string text = System.IO.Path.Combine(rootDir, "B");
 				string[] validExtensions = new string[]
 				{
 					"*",
