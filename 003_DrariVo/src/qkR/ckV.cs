@@ -567,7 +567,7 @@ namespace qkR
                         problemCount,
                         DateTime.Now.ToString(),
                         num,
-                        updateFixedCount ? fixedCount.ToString() : "TotalFixedCount",
+                        updateFixedCount ? fixedCount.ToString() : "0",
                         gVH.P8V,
                         threatLevel,
                         objectsScanned,
@@ -1588,7 +1588,7 @@ namespace qkR
                 {
                     // Explorer puts the selected file's path in place of %1. The quotes keep a
                     // path with spaces as a single /fs value.
-                    registryKey3.SetValue("", Application.ExecutablePath + " /scu /fs=\"%1\"");
+                    registryKey3.SetValue("", "\"" + Application.ExecutablePath + "\" /scu /fs=\"%1\"");
                     registryKey3.Close();
                 }
             }
