@@ -651,6 +651,7 @@ namespace yJE
 						// Paths under the system folder get tQzP applied before scanning, and CQzN
 						// only when tQzP returned true.
 						string excludeItem = LQxe.yQx7.oQxS(qmW.GmM.CSIDL.CSIDL_SYSTEM).ToLower();
+						bol = false;
 						if (this.wMn[i].StartsWith(excludeItem))
 						{
 							bol = LQxe.yQx7.tQzP();
@@ -709,10 +710,10 @@ namespace yJE
 								this.WJs(new DirectoryInfo(this.wMn[i]), string.Empty, true);
 							}
 							excludeItem = null;
-							if (bol)
-							{
-								LQxe.yQx7.CQzN();
-							}
+						}
+						if (bol)
+						{
+							LQxe.yQx7.CQzN();
 						}
 						i++;
 					}
