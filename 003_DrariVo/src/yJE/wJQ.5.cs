@@ -698,8 +698,8 @@ namespace yJE
         }
 
         /// <summary>
-        /// Rebuilds the file-path, hash and signature stores, keeping in each list only entries
-        /// whose path is a prefix of the folder's path. Always returns true, even when rebuilding
+        /// Rebuilds the file-path, hash and signature stores, dropping from each list the entries
+        /// whose path lies under the folder's path. Always returns true, even when rebuilding
         /// throws.
         /// </summary>
         public bool PJk(jIe.sI7 folderEntry, ulong key)
@@ -713,7 +713,7 @@ namespace yJE
                     {
                         List<jIe.sI7> value = x.Value;
                         // Keys are kept even when their list becomes empty.
-                        return value.Where((jIe.sI7 X) => folderEntry.KIS.StartsWith(X.KIS, StringComparison.CurrentCultureIgnoreCase)).ToList<jIe.sI7>();
+                        return value.Where((jIe.sI7 X) => !X.KIS.StartsWith(folderEntry.KIS, StringComparison.CurrentCultureIgnoreCase)).ToList<jIe.sI7>();
                     });
                 }
                 if (this.Vfx != null)
@@ -721,7 +721,7 @@ namespace yJE
                     this.Vfx = this.Vfx.ToDictionary((KeyValuePair<ulong, List<jIe.sI7>> x) => x.Key, delegate (KeyValuePair<ulong, List<jIe.sI7>> x)
                     {
                         List<jIe.sI7> value = x.Value;
-                        return value.Where((jIe.sI7 X) => folderEntry.KIS.StartsWith(X.KIS, StringComparison.CurrentCultureIgnoreCase)).ToList<jIe.sI7>();
+                        return value.Where((jIe.sI7 X) => !X.KIS.StartsWith(folderEntry.KIS, StringComparison.CurrentCultureIgnoreCase)).ToList<jIe.sI7>();
                     });
                 }
                 if (this.vbV != null)
@@ -729,7 +729,7 @@ namespace yJE
                     this.vbV = this.vbV.ToDictionary((KeyValuePair<ulong, List<jIe.sI7>> x) => x.Key, delegate (KeyValuePair<ulong, List<jIe.sI7>> x)
                     {
                         List<jIe.sI7> value = x.Value;
-                        return value.Where((jIe.sI7 X) => folderEntry.KIS.StartsWith(X.KIS, StringComparison.CurrentCultureIgnoreCase)).ToList<jIe.sI7>();
+                        return value.Where((jIe.sI7 X) => !X.KIS.StartsWith(folderEntry.KIS, StringComparison.CurrentCultureIgnoreCase)).ToList<jIe.sI7>();
                     });
                 }
             }
