@@ -490,7 +490,7 @@ namespace yJE
 					}
 					else
 					{
-						if (this.jb2(uQbp.LoadString(hECL.BECh.EECs(~-840260243 ^ 840397112))))
+						if (this.jb2 == null || this.jb2(uQbp.LoadString(hECL.BECh.EECs(~-840260243 ^ 840397112))))
 						{
 							affected = kfq.bDm(hECL.BECh.EECs(-1618007840 ^ -1149081445 ^ 604990375) + filter.Replace(hECL.BECh.EECs(unchecked(-(1064581710)) ^ -1064710188), hECL.BECh.EECs(-1051235386 ^ -1051375660)));
 							if (this.pbs != null)
