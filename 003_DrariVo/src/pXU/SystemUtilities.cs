@@ -1387,6 +1387,11 @@ namespace pXU
 				
 				if (!System.IO.File.Exists(pathList[i]))
 				{
+					if (flag)
+					{
+						LQxe.yQx7.CQzN();
+					}
+
 					return false;
 				}
 				
