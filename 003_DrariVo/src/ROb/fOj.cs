@@ -440,7 +440,7 @@ namespace ROb
                     // When inclFixCount is true, the new fixed count is added to the stored total,
                     // not written over it. For example, a stored 4 plus a TotalFixFound of 3 gives
                     // 7. The other columns are overwritten.
-                    scanLogDb.ExecuteNonQuery(string.Format("update LastScanLog set TotalFixedCount= TotalFixedCount + {3} ,TotalProblemFound={0}, ScanDate='{1}', DbVersion={4},ThreatLevel={5},ObjectScanned={6},TimeElapsed='{7}'  where ScanID={2}", TotalProblemFound, DateTime.Now.ToString(), scanId, (!inclFixCount) ? "TotalFixedCount" : TotalFixFound.ToString(), wkC.gk2.EsQ, threatLevel, objectScanned, EscapeSql(timeElapsed)));
+                    scanLogDb.ExecuteNonQuery(string.Format("update LastScanLog set TotalFixedCount= TotalFixedCount + {3} ,TotalProblemFound={0}, ScanDate='{1}', DbVersion={4},ThreatLevel={5},ObjectScanned={6},TimeElapsed='{7}'  where ScanID={2}", TotalProblemFound, DateTime.Now.ToString(), scanId, (!inclFixCount) ? "0" : TotalFixFound.ToString(), wkC.gk2.EsQ, threatLevel, objectScanned, EscapeSql(timeElapsed)));
                 }
                 helper.PC0("update arm");
                 try
@@ -1329,7 +1329,7 @@ namespace ROb
                 {
                     // Explorer replaces %1 with the selected file's path. It is quoted here so
                     // paths containing spaces reach /fs= as one argument.
-                    regCmd.SetValue("", Application.ExecutablePath + " /scu /fs=\"%1\"");
+                    regCmd.SetValue("", "\"" + Application.ExecutablePath + "\" /scu /fs=\"%1\"");
                     regCmd.Close();
                 }
             }
