@@ -70,6 +70,19 @@ namespace DrariVo.Tests.Support
         }
 
         [Fact]
+        public void SavingALogAgainWithoutItsFixedCountKeepsTheStoredCount()
+        {
+            ROb.fOj settings = new ROb.fOj();
+            string log = Path.Combine(logs, "scan3.xml");
+            settings.X1Q(log, 4, 0, false, 3, 10, "00:00:10");
+            settings.X1Q(log, 0, 3, true, 3, 10, "00:00:10");
+            settings.X1Q(log, 2, 0, false, 3, 10, "00:00:10");
+            fY7.RYp row = settings.ShowLastScanLogDetails(log);
+            Assert.Equal(3, row.yYM());
+            Assert.Equal(2, row.yYj());
+        }
+
+        [Fact]
         public void TheScanHistoryKeepsTwentyScansAndTheFirst()
         {
             ROb.fOj settings = new ROb.fOj();
