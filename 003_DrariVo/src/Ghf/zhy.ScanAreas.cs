@@ -227,12 +227,13 @@ namespace Ghf
                     return true;
                 }
                 this.cHq(vqdk.IqdW.LoadString("IDS_SCN_FILE"), true, string.Empty, pee.pex.eScanArea.FileSystem, 0);
-                // isSystem is set only for paths under the system folder and keeps its value for
-                // the paths that follow. While it is true, bEW6 runs after each scanned path.
+                // isSystem is true only for a path under the system folder whose aEWl turned the
+                // redirection off; bEW6 then turns it back on after that path, scanned or ignored.
                 bool isSystem = false;
                 for (int i = 0; i < this.oG6.Length; i++)
                 {
                     string systemRoot = QPzH.CPzd.sEW5(pee.pex.CSIDL.CSIDL_SYSTEM).ToLower();
+                    isSystem = false;
                     if (this.oG6[i].StartsWith(systemRoot))
                     {
                         isSystem = QPzH.CPzd.aEWl();
@@ -288,10 +289,10 @@ namespace Ghf
                             this.PHf(new DirectoryInfo(this.oG6[i]), string.Empty, true);
                         }
                         systemRoot = null;
-                        if (isSystem)
-                        {
-                            QPzH.CPzd.bEW6();
-                        }
+                    }
+                    if (isSystem)
+                    {
+                        QPzH.CPzd.bEW6();
                     }
                 }
                 if (!this.hG8)
