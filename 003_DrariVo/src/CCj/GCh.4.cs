@@ -758,6 +758,7 @@ namespace CCj
 						string text = this.flBk.UlB0.clB5(rUw.CSIDL.CSIDL_SYSTEM).ToLower();
 						// Paths under the system folder are scanned between ml4W and fl4K. fl4K
 						// runs only when ml4W returned true.
+						flag = false;
 						bool flag2 = this.TOP[i].StartsWith(text);
 						if (flag2)
 						{
@@ -828,11 +829,11 @@ namespace CCj
 								}
 							}
 							text = null;
-							bool flag11 = flag;
-							if (flag11)
-							{
-								this.flBk.UlB0.fl4K();
-							}
+						}
+						bool flag11 = flag;
+						if (flag11)
+						{
+							this.flBk.UlB0.fl4K();
 						}
 					}
 					bool flag12 = !this.BAA;
