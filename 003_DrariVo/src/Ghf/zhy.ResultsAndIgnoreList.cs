@@ -529,7 +529,7 @@ namespace Ghf
                         if (iAf != null)
                             iAf(string.Format(vqdk.IqdW.LoadString("IDS_IGNORELIST_FILE_REMOVE"), removedCount));
                     }
-                    else if (eAl(vqdk.IqdW.LoadString("IDS_IGNORELIST_CMD_QUES")))
+                    else if (eAl == null || eAl(vqdk.IqdW.LoadString("IDS_IGNORELIST_CMD_QUES")))
                     {
                         // The filter changes from " and type=N" to " where type=N". With type
                         // None, condition is a single space, so every row is deleted.
