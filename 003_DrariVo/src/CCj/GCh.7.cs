@@ -571,7 +571,7 @@ namespace CCj {
                         }
                     }
                     else {
-                        if (this.dAi(Hlkr.LoadString("IDS_IGNORELIST_CMD_QUES"))) {
+                        if (this.dAi == null || this.dAi(Hlkr.LoadString("IDS_IGNORELIST_CMD_QUES"))) {
                             // Turns " and type=N" into " where type=N". With Reset, whereString is
                             // empty, so every row in IgnoreList is deleted.
                             iCount = MqL.cwF("delete from [IgnoreList] " + whereString.Replace("and", "where"));
