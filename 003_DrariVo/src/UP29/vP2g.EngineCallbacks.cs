@@ -863,14 +863,14 @@ namespace UP29
 				bool flag3 = vP2g.oPOk.kN7();
 				if (flag3)
 				{
-					// Overwrites any file already at the target path.
-					File.Copy(logFile, vP2g.oPOk.aX5(), true);
 					string text = vP2g.oPOk.aX5();
 					bool flag4 = string.IsNullOrEmpty(Path.GetExtension(text));
 					if (flag4)
 					{
 						text += ".xml";
 					}
+					// Overwrites any file already at the target path.
+					File.Copy(logFile, text, true);
 					string text2 = string.Empty;
 					System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
 					// With no resolver, external entities and DTD references in the loaded file
