@@ -44,13 +44,13 @@ namespace DrariVo
 				ApplicationPath.ApplicationUtility.WriteStatisticalInformation(filePath, LogFileGenerator.CommonUIVariables.GetScanTime(), 0, ApplicationPath.OSVersion.GetWin32OSVersion(), 3, JQ4m.GetRebootStatus(), MainUI.IQ36);
 				if (JQ4m.LogGenerationFormatIsXML())
                 {
-					// The third argument allows overwriting an existing report of the same name.
-					File.Copy(filePath, JQ4m.SystemInfoReportFormatFilePath(), true);
 					string filePath1 = JQ4m.SystemInfoReportFormatFilePath();
 					if (string.IsNullOrEmpty(Path.GetExtension(filePath1)))
 					{
 						filePath1 = filePath1 + CommonConstants.XML_FILE_EXTENSION;
 					}
+					// The third argument allows overwriting an existing report of the same name.
+					File.Copy(filePath, filePath1, true);
 					var LogReportContents = string.Empty;
 					XmlDocument xmlDoc = new XmlDocument();
 					// With no resolver, loading the document does not fetch external entities or
