@@ -95,10 +95,10 @@ namespace DrariVo.Windows
                     );
 
         // Open the key referenced by the HKEY param with perms specified in the
-        // sam param; return possible new HKEY in the Int32 pointed at by the Result
+        // sam param; return possible new HKEY in the pointer-sized handle pointed at by the Result
         [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
         public static extern int RegOpenKeyEx(nint hKey, string subKey,
-                                                  int options, int samDesired, out int result);
+                                                  int options, int samDesired, out nint result);
 
         /// <summary>
         /// The match is case-sensitive. Any unrecognised or differently cased hive name falls back
