@@ -1327,33 +1327,18 @@ namespace pXU
 					flag = LQxe.yQx7.tQzP();
 				}
 				
-				if (this.IsDirectory(pathList[i]))
-				{
-					if (!System.IO.Directory.Exists(pathList[i]))
-					{
-						if (flag)
-						{
-							LQxe.yQx7.CQzN();
-						}
-
-						return false;
-					}
-				}
-				else if (!System.IO.File.Exists(pathList[i]))
-				{
-					if (flag)
-					{
-						LQxe.yQx7.CQzN();
-					}
-
-					return false;
-				}
+				bool exists = this.IsDirectory(pathList[i]) ? System.IO.Directory.Exists(pathList[i]) : System.IO.File.Exists(pathList[i]);
 				
 				text = null;
 
 				if (flag)
 				{
 					LQxe.yQx7.CQzN();
+				}
+
+				if (!exists)
+				{
+					return false;
 				}
 			}
 			
@@ -1385,21 +1370,18 @@ namespace pXU
 					pathList[i] += "*";
 				}
 				
-				if (!System.IO.File.Exists(pathList[i]))
-				{
-					if (flag)
-					{
-						LQxe.yQx7.CQzN();
-					}
-
-					return false;
-				}
+				bool exists = System.IO.File.Exists(pathList[i]);
 				
 				text = null;
 
 				if (flag)
 				{
 					LQxe.yQx7.CQzN();
+				}
+
+				if (!exists)
+				{
+					return false;
 				}
 			}
 			
