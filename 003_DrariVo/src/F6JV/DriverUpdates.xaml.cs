@@ -658,8 +658,7 @@ namespace F6JV
 					int num2 = 0;
 					while (num2 < this.u6uf.Count<pkk>())
 					{
-						bool flag = this.u6uf[num2].Dkw == i6kl.MainWindow.h6CL.i62H;
-						if (flag)
+						if (this.u6uf[num2].Dkw == i6kl.MainWindow.h6CL.i62H)
 						{
 							this.t6uQ[0] = this.u6uf[num2];
 							break;

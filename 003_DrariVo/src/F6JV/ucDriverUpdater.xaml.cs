@@ -34,8 +34,7 @@ namespace F6JV
 				// leads to a zero-length array being passed on with a length of 0.
 				foreach (aS9q current in cqVA.pqVB.pqWC)
 				{
-					bool flag = current.ES9i();
-					if (flag)
+					if (current.ES9i())
 					{
 						list.Add(current.driverName);
 					}
@@ -59,8 +58,7 @@ namespace F6JV
 					while (j < array3.Length)
 					{
 						aWw.IWs driverRecord = array3[j];
-						bool flag3 = list[i] == driverRecord.driverName;
-						if (flag3)
+						if (list[i] == driverRecord.driverName)
 						{
 							array2[i] = driverRecord;
 							break;
@@ -352,8 +350,7 @@ namespace F6JV
 			this.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
 			// When Iqts is false, Stop Scan replaces Rescan. Otherwise Rescan stays visible but is
 			// disabled a few lines below.
-			bool flag = !cqVA.pqVB.Iqts;
-			if (flag)
+			if (!cqVA.pqVB.Iqts)
 			{
 				this.DUStopScanBtn.Visibility = Visibility.Visible;
 				this.DURescanBtn.Visibility = Visibility.Collapsed;
@@ -371,8 +368,7 @@ namespace F6JV
 			this.U6Jt(true);
 			// The scanning-GIF holder is created on first use, so later calls reuse the same
 			// instance.
-			bool flag2 = i6kl.MainWindow.h6CL.Y67A == null;
-			if (flag2)
+			if (i6kl.MainWindow.h6CL.Y67A == null)
 			{
 				i6kl.MainWindow.h6CL.Y67A = new e6aS.ucScanItems();
 			}
