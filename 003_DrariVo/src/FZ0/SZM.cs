@@ -109,8 +109,7 @@ namespace FZ0
             {
                 this.quarantineFolder = cqVA.pqVB.Rqtd;
             }
-            string result = this.quarantineFolder;
-            return result;
+            return this.quarantineFolder;
         }
         public void RdP(string value)
         {
@@ -118,8 +117,7 @@ namespace FZ0
         }
         public string Mdb()
         {
-            string result = this.backupDir;
-            return result;
+            return this.backupDir;
         }
         public void Xd5(string value)
         {
@@ -127,8 +125,7 @@ namespace FZ0
         }
         public string Ddu()
         {
-            string result = this.spywareName;
-            return result;
+            return this.spywareName;
         }
         public void pdU(string value)
         {
@@ -136,8 +133,7 @@ namespace FZ0
         }
         public string zdI()
         {
-            string result = this.currentItem;
-            return result;
+            return this.currentItem;
         }
         public void Rdr(string value)
         {
@@ -226,13 +222,11 @@ namespace FZ0
         /// </summary>
         public void xZK(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
         {
-            bool flag = this.Hdc == null;
-            if (flag)
+            if (this.Hdc == null)
             {
                 this.Hdc = new PEC();
             }
-            bool flag2 = this.QuarantineAddProgressChanged7 != null;
-            if (flag2)
+            if (this.QuarantineAddProgressChanged7 != null)
             {
                 this.Hdc.PEn(sQuarantinedItem);
                 this.Hdc.mEE(bIsPopupPessage);
@@ -244,13 +238,11 @@ namespace FZ0
         }
         public void zZF(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
         {
-            bool flag = this.Hdc == null;
-            if (flag)
+            if (this.Hdc == null)
             {
                 this.Hdc = new PEC();
             }
-            bool flag2 = this.QuarantineDeleteProgressChanged != null;
-            if (flag2)
+            if (this.QuarantineDeleteProgressChanged != null)
             {
                 this.Hdc.PEn(sQuarantinedItem);
                 this.Hdc.mEE(bIsPopupPessage);
@@ -262,13 +254,11 @@ namespace FZ0
         }
         public void DZp(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
         {
-            bool flag = this.Hdc == null;
-            if (flag)
+            if (this.Hdc == null)
             {
                 this.Hdc = new PEC();
             }
-            bool flag2 = this.QuarantineRestoreProgressChanged != null;
-            if (flag2)
+            if (this.QuarantineRestoreProgressChanged != null)
             {
                 this.Hdc.PEn(sQuarantinedItem);
                 this.Hdc.mEE(bIsPopupPessage);
