@@ -88,16 +88,16 @@ namespace Ghf
         public void IQi(Pq3T handler) { Event17 += handler; }
         public void GQr(Oq3F handler) { XAN += handler; }
 
-        public List<string> SNr() { var result = IGL; return result; }
+        public List<string> SNr() { return IGL; }
         public void INe(List<string> value) { IGL = value; }
-        public List<string> kN2() { var result = eGD; return result; }
+        public List<string> kN2() { return eGD; }
         public void rNB(List<string> value) { eGD = value; }
-        public List<string> eNR() { var result = WGo; return result; }
+        public List<string> eNR() { return WGo; }
         public void QNw(List<string> value) { WGo = value; }
-        public string[] dNv() { var result = oG6; return result; }
+        public string[] dNv() { return oG6; }
         public void uNq(string[] value) { oG6 = value; }
         public eScanType ScanType {
-            get { var result = UOJ; return result; } set { UOJ = value; }
+            get { return UOJ; } set { UOJ = value; }
         }
         public bool MNJ() { return XGW; }
         public void PN3(bool value) { XGW = value; }
@@ -121,13 +121,13 @@ namespace Ghf
         public void JNt(bool value) { eGB = value; }
         public bool sNG() { return jGR; }
         public void UNk(bool value) { jGR = value; }
-        public string xyj() { var result = xGK; return result; }
+        public string xyj() { return xGK; }
         public void ENc(string value) { xGK = value; }
-        public string ANh() { var result = IGp; return result; }
+        public string ANh() { return IGp; }
         public void bNz(string value) { IGp = value; }
-        public string MXP() { var result = QG0; return result; }
+        public string MXP() { return QG0; }
         public void DXE(string value) { QG0 = value; }
-        public string Ayx() { var result = yGF; return result; }
+        public string Ayx() { return yGF; }
         public void xXy(string value) { yGF = value; }
         public bool Ty5() { return XGV; }
         public void jXT(bool value) { XGV = value; }
@@ -151,19 +151,19 @@ namespace Ghf
         /// Lazy default: a null or empty value is filled from cqVA.pqVB.Rqtd on the first read and
         /// kept, so later reads return that value even if the shared setting changes.
         /// </summary>
-        public string EXO() { if( string.IsNullOrEmpty( UGT ) ) { UGT = cqVA.pqVB.Rqtd; } var result = UGT; return result; }
+        public string EXO() { if( string.IsNullOrEmpty( UGT ) ) { UGT = cqVA.pqVB.Rqtd; } return UGT; }
         public void RX1(string value) { UGT = value; }
-        public string vf9() { var result = AGU; return result; }
+        public string vf9() { return AGU; }
         public void wf6(string value) { AGU = value; }
         public bool rX0() { return UGI; }
         public void HXK(bool value) { UGI = value; }
         public bool CXp() { return eGr; }
         public void eXg(bool value) { eGr = value; }
-        public string WXn() { var result = KGe; return result; }
+        public string WXn() { return KGe; }
         public void aXj(string value) { KGe = value; }
-        public string fX4() { var result = EG9; return result; }
+        public string fX4() { return EG9; }
         public void UXa(string value) { EG9 = value; }
-        public string sX6() { var result = MGg; return result; }
+        public string sX6() { return MGg; }
         public void EXS(string value) { MGg = value; }
         public bool TXD() { return dGn; }
         public void YXx(bool value) { dGn = value; }
@@ -171,9 +171,9 @@ namespace Ghf
         public void xXH(bool value) { MGj = value; }
         public bool fXN() { return eGs; }
         public void xXX(bool value) { eGs = value; }
-        public string VXt() { var result = MG4; return result; }
+        public string VXt() { return MG4; }
         public void AXA(string value) { MG4 = value; }
-        public eCurrentAction EXk() { var result = nGl; return result; }
+        public eCurrentAction EXk() { return nGl; }
         public void RXf(eCurrentAction value) { nGl = value; }
         public bool lXc() { return DGv; }
         /// <summary>
@@ -184,7 +184,7 @@ namespace Ghf
         /// This reads and writes the shared wkC.gk2 setting. The constructor picks the collection
         /// type from it, so a change only affects instances created afterwards.
         /// </summary>
-        public eLoadConfiguration gf2() { var result = wkC.gk2.IwY; return result; }
+        public eLoadConfiguration gf2() { return wkC.gk2.IwY; }
         public void K7W(eLoadConfiguration value) { wkC.gk2.IwY = value; }
         public bool l7E() { return vGq; }
         public void J7b(bool value) { vGq = value; }
