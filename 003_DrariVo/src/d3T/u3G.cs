@@ -336,8 +336,7 @@ namespace d3T
         public pee.pex.eUpdateStatus C3A(bool process = true)
         {
             ShowProgress = true;
-            var updatestatus = T3b(ShowProgress, process);
-            return updatestatus;
+            return T3b(ShowProgress, process);
         }
 
         /// <summary>The check the main window runs in the background at start; its answer is not kept.</summary>
@@ -348,8 +347,7 @@ namespace d3T
 
         public pee.pex.eUpdateStatus T3b(bool prompt, bool process = true)
         {
-            var updatestatus = CheckForUpdate4(prompt, pee.pex.eCheckForUpdateType.Check_All_Servers, process);
-            return updatestatus;
+            return CheckForUpdate4(prompt, pee.pex.eCheckForUpdateType.Check_All_Servers, process);
         }
 
         public pee.pex.eUpdateStatus CheckForUpdate5(bool prompt)
