@@ -27,8 +27,7 @@ namespace JdY
         {
             get
             {
-                string path = logPath;
-                return path;
+                return logPath;
             }
             set
             {
@@ -154,13 +153,11 @@ namespace JdY
                 // Setting FilePath also stores its parent folder in directoryPath.
                 FilePath = Path.Combine(logPath, FileName);
                 this.Separator = Separator;
-                bool flag = !Directory.Exists(logPath);
-                if (flag)
+                if (!Directory.Exists(logPath))
                 {
                     Directory.CreateDirectory(logPath);
                 }
-                bool flag2 = !File.Exists(this.FilePath);
-                if (flag2)
+                if (!File.Exists(this.FilePath))
                 {
                     // CreateNew throws if another process creates the file first. The empty catch
                     // below swallows that error, along with any directory failure.
@@ -185,14 +182,12 @@ namespace JdY
             // missing. Creation can throw on an access failure, because this method has no catch.
             string globalPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), cqVA.pqVB.QqVP(), cqVA.pqVB.YqDi, bDP.yDo.LogFolderName);
 
-            bool flag = !Directory.Exists(globalPath);
-            if (flag)
+            if (!Directory.Exists(globalPath))
             {
                 Directory.CreateDirectory(globalPath);
             }
 
-            string path = globalPath;
-            return path;
+            return globalPath;
         }
 
         /// <summary>
@@ -204,8 +199,7 @@ namespace JdY
             bool flag = true;
             try
             {
-                bool flag2 = use;
-                if (flag2)
+                if (use)
                 {
                     this.methodName = methodName;
                     flag = cV6(message);
@@ -225,15 +219,13 @@ namespace JdY
             bool flag = true;
             try
             {
-                bool flag2 = use;
-                if (flag2)
+                if (use)
                 {
                     // Writes to the FilePath given to the three-argument constructor, or else to the
                     // static LogFileName under logPath.
                     string path = filePath ?? Path.Combine(logPath, LogFileName);
                     string sep = separator ?? "|";
-                    bool flag3 = !Directory.Exists(logPath);
-                    if (flag3)
+                    if (!Directory.Exists(logPath))
                     {
                         Directory.CreateDirectory(logPath);
                     }
@@ -285,8 +277,7 @@ namespace JdY
                 // Removes the line breaks inside each frame's text, so each frame takes one line.
                 stringBuilder.AppendLine(frame.ToString().Replace("\r\n", ""));
             }
-            string result = stringBuilder.ToString();
-            return result;
+            return stringBuilder.ToString();
         }
 
         public void Dispose()
