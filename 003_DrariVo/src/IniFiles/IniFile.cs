@@ -42,8 +42,7 @@ namespace IniFiles
 		{
 			get
 			{
-				string result = this.iniPath;
-				return result;
+				return this.iniPath;
 			}
 			set
 			{
@@ -105,8 +104,7 @@ namespace IniFiles
 		private static string[] SplitNullSeparated(IntPtr buffer, int length)
 		{
 			string[] result;
-			bool flag = length == 0;
-			if (flag)
+			if (length == 0)
 			{
 				// A zero count means an empty or missing section or file, giving an empty array
 				// rather than {""}.
@@ -153,8 +151,7 @@ namespace IniFiles
 			string[] array = new string[0];
 			try
 			{
-				bool flag = sectionName == null;
-				if (flag)
+				if (sectionName == null)
 				{
 					throw new ArgumentNullException("sectionName");
 				}
@@ -178,18 +175,15 @@ namespace IniFiles
 					int num2 = array[i].IndexOf('=');
 					string key;
 					string text;
-					bool flag2 = num2 != -1;
-					if (flag2)
+					if (num2 != -1)
 					{
 						key = array[i].Substring(0, num2);
 						text = array[i].Substring(num2 + 1, array[i].Length - num2 - 1);
-						bool flag3 = text.StartsWith("\"");
-						if (flag3)
+						if (text.StartsWith("\""))
 						{
 							text = text.Substring(1);
 						}
-						bool flag4 = text.EndsWith("\"");
-						if (flag4)
+						if (text.EndsWith("\""))
 						{
 							text = text.Substring(0, text.Length - 1);
 						}
@@ -220,8 +214,7 @@ namespace IniFiles
 			Dictionary<string, string> dictionary = new Dictionary<string, string>(list.Count);
 			foreach (KeyValuePair<string, string> current in list)
 			{
-				bool flag = !dictionary.ContainsKey(current.Key);
-				if (flag)
+				if (!dictionary.ContainsKey(current.Key))
 				{
 					dictionary.Add(current.Key, current.Value);
 				}
@@ -239,8 +232,7 @@ namespace IniFiles
 			Dictionary<string, string> dictionary = new Dictionary<string, string>(list2.Count);
 			foreach (KeyValuePair<string, string> current in list2)
 			{
-				bool flag = !dictionary.ContainsKey(current.Key);
-				if (flag)
+				if (!dictionary.ContainsKey(current.Key))
 				{
 					dictionary.Add(current.Key, current.Value);
 					list.Add(current.Key);
