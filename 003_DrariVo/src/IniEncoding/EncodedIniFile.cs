@@ -46,8 +46,7 @@ namespace IniEncoding
         {
             get
             {
-                string path = _path;
-                return path;
+                return _path;
             }
             set
             {
