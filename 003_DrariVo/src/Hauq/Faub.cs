@@ -18,8 +18,7 @@ namespace Hauq
         {
             get
             {
-                double num = (double)base.GetValue(TauV);
-                return num;
+                return (double)base.GetValue(TauV);
             }
             set
             {

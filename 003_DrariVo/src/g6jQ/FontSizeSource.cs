@@ -13,8 +13,7 @@ namespace g6jQ
         {
             get
             {
-                double size = (double)GetValue(FontSizeProperty);
-                return size;
+                return (double)GetValue(FontSizeProperty);
             }
             set
             {
