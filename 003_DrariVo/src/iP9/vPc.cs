@@ -21,8 +21,7 @@ namespace iP9
 
         public static string DPu(this string path)
         {
-            bool flag = !path.EndsWith(Path.DirectorySeparatorChar.ToString());
-            if (flag)
+            if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 path = path + Path.DirectorySeparatorChar;
             }
