@@ -10,8 +10,7 @@ namespace LlC
 
         public bool klq()
         {
-            bool ret = isChecked;
-            return ret;
+            return isChecked;
         }
         public void glJ(bool value)
         {
@@ -20,8 +19,7 @@ namespace LlC
 
         public string klR()
         {
-            string ret = text;
-            return ret;
+            return text;
         }
         public void xlv(string value)
         {
