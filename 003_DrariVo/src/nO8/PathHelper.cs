@@ -7,15 +7,13 @@ namespace nO8
         public static string GetDirectoryName(string path)
         {
             // Null from GetDirectoryName (for a root or null path) becomes an empty string.
-            string directory = System.IO.Path.GetDirectoryName(path) ?? "";
-            return directory;
+            return System.IO.Path.GetDirectoryName(path) ?? "";
         }
         public static string Combine(string directory, string fileName)
         {
             // A separator is added to the directory first, so "C:\a" and "x.txt" give
             // "C:\a\x.txt".
-            string combined = System.IO.Path.Combine(directory.Length == 0 ? directory : directory.EnsureTrailingSeparator(), fileName);
-            return combined;
+            return System.IO.Path.Combine(directory.Length == 0 ? directory : directory.EnsureTrailingSeparator(), fileName);
         }
         public static string EnsureTrailingSeparator(this string path)
         {
