@@ -29,8 +29,7 @@ namespace L69E{
 
         public eWindowsSettingSection m668()
   {
-    eWindowsSettingSection local = this.Section;
-    return local;
+    return this.Section;
   }
 
         public void L66g(eWindowsSettingSection Value)
@@ -40,8 +39,7 @@ namespace L69E{
 
         public string z69y()
   {
-    string local = this.keyName;
-    return local;
+    return this.keyName;
   }
 
         public void w69f(string Value)
@@ -51,8 +49,7 @@ namespace L69E{
 
         public string u69r()
   {
-    string local = this.valueName;
-    return local;
+    return this.valueName;
   }
 
         public void c69O(string Value)
@@ -62,8 +59,7 @@ namespace L69E{
 
         public string M69m()
   {
-    string local = this.valueData;
-    return local;
+    return this.valueData;
   }
 
         public void d69I(string Value)
@@ -73,8 +69,7 @@ namespace L69E{
 
         public string A69z()
   {
-    string local = this.oldValueData;
-    return local;
+    return this.oldValueData;
   }
 
         public void c669(string Value)
@@ -86,8 +81,7 @@ namespace L69E{
         {
             get
             {
-                eActionType value = this.action;
-                return value;
+                return this.action;
             }
             set
             {
@@ -97,8 +91,7 @@ namespace L69E{
 
         public eActionToPerform Lhp()
   {
-    eActionToPerform local = this.actionToPerform;
-    return local;
+    return this.actionToPerform;
   }
 
         public void I66K(eActionToPerform Value)
@@ -108,8 +101,7 @@ namespace L69E{
 
         public eRestartType d69h()
   {
-    eRestartType local = this.restartType;
-    return local;
+    return this.restartType;
   }
 
         public void x69v(eRestartType Value)
@@ -119,8 +111,7 @@ namespace L69E{
 
         public bool rh4()
   {
-    bool local = this.isSelected;
-    return local;
+    return this.isSelected;
   }
 
         public void w66Z(bool Value)
@@ -130,8 +121,7 @@ namespace L69E{
 
         public string GetDescription()
   {
-    string local = this.description;
-    return local;
+    return this.description;
   }
 
         public void D66U(string Value)
