@@ -10,8 +10,7 @@ namespace VPT
         {
             string result = value.ToString();
             object[] customAttributes = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
-            bool flag = customAttributes != null && customAttributes.Length > 0;
-            if (flag)
+            if (customAttributes != null && customAttributes.Length > 0)
             {
                 DescriptionAttribute descriptionAttribute = (DescriptionAttribute)customAttributes[0];
                 result = descriptionAttribute.Description;
@@ -23,8 +22,7 @@ namespace VPT
         {
             string result = value.ToString();
             object[] customAttributes = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
-            bool flag = customAttributes != null && customAttributes.Length > 0;
-            if (flag)
+            if (customAttributes != null && customAttributes.Length > 0)
             {
                 DescriptionAttribute descriptionAttribute = (DescriptionAttribute)customAttributes[0];
                 result = descriptionAttribute.Description;
@@ -35,8 +33,7 @@ namespace VPT
         public static IEnumerable<T> Tea<T>()
         {
             Type type = typeof(T);
-            bool flag = type.BaseType != typeof(Enum);
-            if (flag)
+            if (type.BaseType != typeof(Enum))
             {
                 throw new ArgumentException("T must be of type System.Enum");
             }
