@@ -7,8 +7,7 @@ namespace TPq
     {
         public static void sPA(this Control control, Action action)
         {
-            bool invokeRequired = control.InvokeRequired;
-            if (invokeRequired)
+            if (control.InvokeRequired)
             {
                 control.BeginInvoke(action);
             }

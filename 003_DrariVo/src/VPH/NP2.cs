@@ -20,8 +20,7 @@ namespace VPH
 
             public void Dispose()
             {
-                bool flag = this.writeLock != null;
-                if (flag)
+                if (this.writeLock != null)
                 {
                     this.writeLock.ExitWriteLock();
                     this.writeLock = null;

@@ -11,8 +11,7 @@ namespace yPS
     {
         public static void SPG(this ReaderWriterLockSlim readerWriterLock)
         {
-            bool flag = readerWriterLock.IsWriteLockHeld;
-            if (flag)
+            if (readerWriterLock.IsWriteLockHeld)
             {
                 readerWriterLock.ExitWriteLock();
             }
@@ -20,11 +19,9 @@ namespace yPS
 
         public static void wPi(this Control control, Action action)
         {
-            bool flag = control == null || control.IsDisposed;
-            if (!flag)
+            if (!(control == null || control.IsDisposed))
             {
-                bool invokeRequired = control.InvokeRequired;
-                if (invokeRequired)
+                if (control.InvokeRequired)
                 {
                     control.Invoke(action);
                 }
