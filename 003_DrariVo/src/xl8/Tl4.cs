@@ -14,40 +14,35 @@ namespace xl8 {
         private string description;
 
         public string ql3() {
-            string ret = name;
-            return ret;
+            return name;
         }
         public void Elp(string value) {
             name = value;
         }
 
         public long Iln() {
-            long ret = size;
-            return ret;
+            return size;
         }
         public void RlX(long value) {
             size = value;
         }
 
         public long FlN() {
-            long ret = count;
-            return ret;
+            return count;
         }
         public void slo(long value) {
             count = value;
         }
 
         public string Xlr() {
-            string ret = path;
-            return ret;
+            return path;
         }
         public void MlK(string value) {
             path = value;
         }
 
         public string Jl7() {
-            string ret = description;
-            return ret;
+            return description;
         }
         public void Cle(string value) {
             description = value;
