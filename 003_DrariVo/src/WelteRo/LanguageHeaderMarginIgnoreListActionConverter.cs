@@ -44,8 +44,7 @@ namespace WelteRo
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            object result = value;
-            return result;
+            return value;
         }
     }
 }

@@ -45,8 +45,7 @@ namespace WelteRo.Converters
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            object result = value;
-            return result;
+            return value;
         }
     }
 }
