@@ -23,8 +23,8 @@ namespace WelteRo
 			{
 				Type itemType = item.GetType();
 				PropertyInfo property = itemType.GetProperty(propertyName);
-				bool hasProperty = property != null;
-				if (hasProperty)
+				if (property != null)
+
 				{
 					result = property.GetValue(item);
 				}

@@ -27,8 +27,8 @@ namespace WelteRo
             string path = ((value[1] == null ? null : value[1].ToString()) ?? "");
             // A null part becomes an empty string, so two nulls give "|". A "|" inside the area
             // text makes the result ambiguous to split.
-            string strsdss = area + "|" + path;
-            return strsdss;
+            return area + "|" + path;
+
         }
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
         {
