@@ -194,32 +194,27 @@ namespace XqSB
 
 		public static MessageBoxResult Show(string messageBoxText, MessageBoxType messageBoxType)
 		{
-			MessageBoxResult messageBoxResult = Show(messageBoxText, pqVB.YqDi, messageBoxType);
-			return messageBoxResult;
+			return Show(messageBoxText, pqVB.YqDi, messageBoxType);
 		}
 
 		public static MessageBoxResult Show(string messageBoxText)
 		{
-			MessageBoxResult messageBoxResult = Show(messageBoxText, pqVB.YqDi, System.Windows.MessageBoxButton.OK, MessageBoxImage.None);
-			return messageBoxResult;
+			return Show(messageBoxText, pqVB.YqDi, System.Windows.MessageBoxButton.OK, MessageBoxImage.None);
 		}
 
 		public static MessageBoxResult Show(string messageBoxText, string caption)
 		{
-			MessageBoxResult messageBoxResult = Show(messageBoxText, caption, System.Windows.MessageBoxButton.OK, MessageBoxImage.None);
-			return messageBoxResult;
+			return Show(messageBoxText, caption, System.Windows.MessageBoxButton.OK, MessageBoxImage.None);
 		}
 
 		public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton messageButton)
 		{
-			MessageBoxResult messageBoxResult = Show(messageBoxText, caption, messageButton, MessageBoxImage.None);
-			return messageBoxResult;
+			return Show(messageBoxText, caption, messageButton, MessageBoxImage.None);
 		}
 
 		public static MessageBoxResult Show(Window Owner, string messageBoxText, string caption, MessageBoxButton messageButton)
 		{
-			MessageBoxResult messageBoxResult = Show(Owner, messageBoxText, caption, messageButton, MessageBoxImage.None);
-			return messageBoxResult;
+			return Show(Owner, messageBoxText, caption, messageButton, MessageBoxImage.None);
 		}
 
 		/// <summary>
