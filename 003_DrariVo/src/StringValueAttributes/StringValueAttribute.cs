@@ -18,8 +18,8 @@ namespace StringValueAttributes
 		{
 			get
 			{
-				string text = this.value;
-				return text;
+				return this.value;
+
 			}
 		}
 	}

@@ -69,8 +69,8 @@ namespace SystemInfo
                 builder.AppendLine(name);
             }
             
-            string text = builder.ToString();
-            return text;
+            return builder.ToString();
+
         }
 
         private IEnumerable<BiosCharacteristics> characteristics;

@@ -40,8 +40,8 @@ namespace ValueConversion
         /// </summary>
         public static T ConvertTo<T>(object value)
         {
-            T result = (T)ConvertValue(value, typeof(T));
-            return result;
+            return (T)ConvertValue(value, typeof(T));
+
         }
 
         public static object ConvertValue(object value, Type targetType)

@@ -7,9 +7,9 @@ namespace WPZ
     {
         public static string XPF<T>(Expression<Func<T>> expression)
         {
-            MemberExpression memberExpression = ((MemberExpression)expression.Body);
-            string name = memberExpression.Member.Name;
-            return name;
+            MemberExpression memberExpression = (MemberExpression)expression.Body;
+            return memberExpression.Member.Name;
+
         }
     }
 }

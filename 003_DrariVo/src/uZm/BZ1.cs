@@ -124,8 +124,8 @@ namespace uZm
 
 		public static bool EdH()
 		{
-			bool value = updateFinished;
-			return value;
+			return updateFinished;
+
 		}
 
 		public static void fda(bool value)
