@@ -17,12 +17,10 @@ namespace VQqj
         /// </summary>
         internal static System.Windows.Media.ImageSource ToImageSource(this System.Drawing.Icon icon)
         {
-            ImageSource bitMapFormation =
-            System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(
+            return System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(
             icon.Handle,
             System.Windows.Int32Rect.Empty,
             System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-            return bitMapFormation;
         }
 
 

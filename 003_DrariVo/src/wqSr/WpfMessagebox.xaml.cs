@@ -9,16 +9,14 @@ namespace wqSr
         {  
             // Empty means the whole icon is used. The icon must stay alive until this call
             // returns, because only its handle is passed.
-            System.Windows.Media.ImageSource ImageSource =  System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-	        return ImageSource;	 
+            return System.Windows.Interop.Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
 	    }
  
        internal static string ValidateSystemName(this string param)
        {
 	        // Text that already contains an underscore anywhere is returned unchanged; otherwise
 	        // one underscore is prefixed, so "PC1" becomes "_PC1".
-	        var result = param.Contains("_") ? param : "_" + param;
-            return result;
+	        return param.Contains("_") ? param : "_" + param;
         }
     }
 }
