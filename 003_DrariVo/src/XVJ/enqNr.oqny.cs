@@ -508,7 +508,7 @@ namespace XVJ
 			string result = string.Empty;
 			try
 			{
-				switch (categoryName.Replace(" ", "_".ToString()).ToLower())
+				switch (categoryName.Replace(" ", "_").ToLower())
 				{
 				case "backup_files_of_windows":
 				case "backup_copies_of_windows":
@@ -1381,11 +1381,11 @@ namespace XVJ
 					DataSet dataSet = sqliteHandler.ReadDataSet("select ID,Category,CategoryType,TypeValue,isChecked  from SystemCleaner_Setting");
 					for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
 					{
-						string text2 = Convert.ToString(dataSet.Tables[0].Rows[i]["isChecked"].ToString());
+						string text2 = dataSet.Tables[0].Rows[i]["isChecked"].ToString();
 						if (text2 == "1")
 						{
 							list.Add((SystemCleanerType)Convert.ToInt32(dataSet.Tables[0].Rows[i]["TypeValue"].ToString()));
-							text = text + Convert.ToInt32((SystemCleanerType)Convert.ToInt32(dataSet.Tables[0].Rows[i]["ID"].ToString())) + ";";
+							text = text + Convert.ToInt32(dataSet.Tables[0].Rows[i]["ID"].ToString()) + ";";
 						}
 					}
 					CommenVariable.SelectedSystemCleanerTypes = list;
