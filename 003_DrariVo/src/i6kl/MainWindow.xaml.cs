@@ -229,43 +229,35 @@ namespace i6kl
         {
             try
             {
-                bool flag = J67T != null;
-                if (flag)
+                if (J67T != null)
                 {
                     J67T.txtFooter.Text = h6CL.o6sx(false);
                 }
-                bool flag2 = b67e != null;
-                if (flag2)
+                if (b67e != null)
                 {
                     b67e.txtJunkEntries.Text = h6CL.o6sx(true);
                 }
-                bool flag3 = h67J != null;
-                if (flag3)
+                if (h67J != null)
                 {
                     h67J.txtJunkEntries.Text = o6sx(false);
                 }
-                bool flag4 = R67u != null;
-                if (flag4)
+                if (R67u != null)
                 {
                     R67u.txtTempEntries.Text = o6sx(false);
                 }
-                bool flag5 = m67n != null;
-                if (flag5)
+                if (m67n != null)
                 {
                     m67n.txtTotalTracesMarked.Text = h6CL.o6sx(false);
                 }
-                bool flag6 = H67P != null;
-                if (flag6)
+                if (H67P != null)
                 {
                     H67P.tbFooter.Text = h6CL.o6sx(false);
                 }
-                bool flag7 = g67o != null;
-                if (flag7)
+                if (g67o != null)
                 {
                     g67o.tbFooter.Text = h6CL.o6sx(false);
                 }
-                bool flag8 = X673 != null;
-                if (flag8)
+                if (X673 != null)
                 {
                     X673.txtTotalTracesMarked.Text = h6CL.o6sx(false);
                 }
@@ -510,11 +502,9 @@ namespace i6kl
                 ShowInTaskbar = true;
                 Opacity = 1.0;
                 s6WG.E6Ww.G6kN.Clear();
-                bool flag = WindowState == WindowState.Minimized;
-                if (flag)
+                if (WindowState == WindowState.Minimized)
                 {
-                    bool flag2 = !IsVisible;
-                    if (flag2)
+                    if (!IsVisible)
                     {
                         Show();
                     }
@@ -526,16 +516,14 @@ namespace i6kl
                     Topmost = false;
                     Focus();
                     // A window that was minimized does nothing more unless a schedule has started.
-                    bool flag3 = !cqVA.pqVB.bScheduleStarted;
-                    if (flag3)
+                    if (!cqVA.pqVB.bScheduleStarted)
                     {
                         return;
                     }
                 }
                 else
                 {
-                    bool flag4 = !IsVisible;
-                    if (flag4)
+                    if (!IsVisible)
                     {
                         Show();
                         WindowState = WindowState.Normal;
@@ -543,15 +531,12 @@ namespace i6kl
                 }
                 // When e6TA() reports a scan already running, only a message naming that area is
                 // shown, and the schedule or arguments are not acted on.
-                bool flag5 = e6TA();
-                if (flag5)
+                if (e6TA())
                 {
-                    bool flag6 = s6WG.E6Ww.d6k8;
-                    if (flag6)
+                    if (s6WG.E6Ww.d6k8)
                     {
                         string text = s6WG.E6Ww.b6kg;
-                        bool flag7 = !string.IsNullOrEmpty(text);
-                        if (flag7)
+                        if (!string.IsNullOrEmpty(text))
                         {
                             text = text.ToLower();
                         }
@@ -561,29 +546,25 @@ namespace i6kl
                 }
                 // No schedule or argument handling happens while the current action is Scan or
                 // Clean.
-                bool flag8 = Y6Cz == SCAction.Scan || Y6Cz == SCAction.Clean;
-                if (flag8)
+                if (Y6Cz == SCAction.Scan || Y6Cz == SCAction.Clean)
                 {
                 }
                 else
                 {
-                    bool flag9 = cqVA.pqVB.bScheduleStarted;
-                    if (flag9)
+                    if (cqVA.pqVB.bScheduleStarted)
                     {
                         // Any open Settings window is closed before the scheduled run, after D6Xz
                         // is given this window.
                         foreach (object obj in Application.Current.Windows)
                         {
-                            bool flag10 = obj is WelteRo.Forms.Settings;
-                            if (flag10)
+                            if (obj is WelteRo.Forms.Settings)
                             {
                                 D6Xz(this);
                                 ((WelteRo.Forms.Settings)obj).Close();
                             }
                         }
                         CloseMessageBox();
-                        bool flag11 = Y6GT(vqdk.IqdW.LoadString("IDS_MSG_ConfirmSchedule"));
-                        if (flag11)
+                        if (Y6GT(vqdk.IqdW.LoadString("IDS_MSG_ConfirmSchedule")))
                         {
                             s6WG.E6Ww.h6kc = false;
                             U62d.cV6("f_ScheduleStarted() : Calling Schedule Case");
@@ -595,13 +576,11 @@ namespace i6kl
                     else
                     {
                         string text2 = Convert.ToString(s6WG.E6Ww.X6WA("BackupRestore_Status", ""));
-                        bool flag12 = !string.IsNullOrEmpty(text2);
-                        if (flag12)
+                        if (!string.IsNullOrEmpty(text2))
                         {
                             // When backup or restore status is "1", nothing more is done. g6XV
                             // resets this value to "0".
-                            bool flag13 = text2 == "1";
-                            if (flag13)
+                            if (text2 == "1")
                             {
                                 return;
                             }
@@ -609,8 +588,7 @@ namespace i6kl
                         text2 = null;
                         foreach (object obj2 in Application.Current.Windows)
                         {
-                            bool flag14 = obj2 is WelteRo.Forms.Settings;
-                            if (flag14)
+                            if (obj2 is WelteRo.Forms.Settings)
                             {
                                 D6Xz(this);
                                 ((WelteRo.Forms.Settings)obj2).Close();
@@ -629,11 +607,9 @@ namespace i6kl
         {
             try
             {
-                bool flag = WindowState == WindowState.Minimized;
-                if (flag)
+                if (WindowState == WindowState.Minimized)
                 {
-                    bool flag2 = !IsVisible;
-                    if (flag2)
+                    if (!IsVisible)
                     {
                         Show();
                     }
@@ -645,8 +621,7 @@ namespace i6kl
                 }
                 else
                 {
-                    bool flag3 = !IsVisible;
-                    if (flag3)
+                    if (!IsVisible)
                     {
                         Show();
                         WindowState = WindowState.Normal;
@@ -662,8 +637,7 @@ namespace i6kl
         {
             get
             {
-                ImageSource result = (ImageSource)GetValue(b6CZ);
-                return result;
+                return (ImageSource)GetValue(b6CZ);
             }
             set
             {
