@@ -271,18 +271,15 @@ namespace i6kl
         /// </summary>
         public T FindVisualParent<T>(DependencyObject child) where T : DependencyObject
         {
-            T result;
             try
             {
                 while (child != null)
                 {
                     DependencyObject parent = VisualTreeHelper.GetParent(child);
-                    T val;
-                    val = parent as T;
+                    T val = parent as T;
                     if (val != null)
                     {
-                        result = val;
-                        return result;
+                        return val;
                     }
                     child = parent;
                 }
@@ -291,8 +288,7 @@ namespace i6kl
             {
                 bDP.yDo.YDJ("FindVisualParent()| exception: " + caught.Message);
             }
-            result = default(T);
-            return result;
+            return default(T);
         }
         /// <summary>
         /// This is a lazy depth-first search that yields matching children in pre-order. It yields
