@@ -679,7 +679,7 @@ namespace i6kl
                     // (message id = 0x20/All)
                     const int msgID = 32;
 
-                    const int forceUpdate = (int)1;
+                    const int forceUpdate = 1;
 
                     SendMessage(windowHandle, msgID, windowHandle, ((System.IntPtr)forceUpdate));
                 }

@@ -508,7 +508,7 @@ namespace i6kl
                             // Any language code other than "en", compared without case, uses the
                             // IDS_BC_VERSION text; "en" uses IDS_MSG_NEW_APP_VERSION.
                             if ((gqNH.AqN5.rqZp()).YqNf().ToLower() != "en")
-                                A623.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_BC_VERSION"), (object)cqVA.pqVB.Wqth);
+                                A623.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_BC_VERSION"), cqVA.pqVB.Wqth);
                             else
                                 A623.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_NEW_APP_VERSION"), cqVA.pqVB.Wqth);
                         }
