@@ -52,8 +52,7 @@ namespace AiB {
         [XmlIgnore]
         public string JiF {
             get {
-                var result = identifier;
-                return result;
+                return identifier;
             }
             set {
                 identifier = value;
@@ -63,8 +62,7 @@ namespace AiB {
         [XmlElement("C")]
         public short Category {
             get {
-                short result = category;
-                return result;
+                return category;
             }
             set {
                 category = value;
@@ -74,8 +72,7 @@ namespace AiB {
         [XmlElement("TL")]
         public short ThreatLevel {
             get {
-                short result = threatLevel;
-                return result;
+                return threatLevel;
             }
             set {
                 threatLevel = value;
@@ -85,8 +82,7 @@ namespace AiB {
         [XmlElement("AP")]
         public eActionType Bio {
             get {
-                var result = actionTaken;
-                return result;
+                return actionTaken;
             }
             set {
                 actionTaken = value;
@@ -96,8 +92,7 @@ namespace AiB {
         private eWindowsSettingSection windowsSettingSection = eWindowsSettingSection.None;
 
         public eActionToPerform GetActionToPerform() {
-            var result = actionToPerform;
-            return result;
+            return actionToPerform;
         }
 
         public void SetActionToPerform(eActionToPerform value) {
@@ -107,8 +102,7 @@ namespace AiB {
         [XmlElement("FT")]
         public eDbType Ui0 {
             get {
-                var result = dbType;
-                return result;
+                return dbType;
             }
             set {
                 dbType = value;
@@ -122,8 +116,7 @@ namespace AiB {
         [XmlElement("V1")]
         public string lii {
             get {
-                var result = value1;
-                return result;
+                return value1;
             }
             set {
                 value1 = value.ToLower();
@@ -133,8 +126,7 @@ namespace AiB {
         [XmlElement("V2")]
         public string Ria {
             get {
-                var result = value2;
-                return result;
+                return value2;
             }
             set {
                 value2 = value.ToLower();
@@ -144,8 +136,7 @@ namespace AiB {
         [XmlElement("V3")]
         public string rih {
             get {
-                var result = value3;
-                return result;
+                return value3;
             }
             set {
                 value3 = value.ToLower();
@@ -155,8 +146,7 @@ namespace AiB {
         [XmlElement("V4")]
         public string miy {
             get {
-                var result = value4;
-                return result;
+                return value4;
             }
             set {
                 value4 = value;
@@ -166,8 +156,7 @@ namespace AiB {
         [XmlElement("V5")]
         public string Value5 {
             get {
-                var result = value5;
-                return result;
+                return value5;
             }
             set {
                 value5 = value;
@@ -177,8 +166,7 @@ namespace AiB {
         [XmlElement("WSS")]
         public eWindowsSettingSection WindowsSettingSection {
             get {
-                var result = windowsSettingSection;
-                return result;
+                return windowsSettingSection;
             }
             set {
                 windowsSettingSection = value;
@@ -198,8 +186,7 @@ namespace AiB {
         [XmlElement("CMP")]
         public ePackedType z5q {
             get {
-                var result = packedType;
-                return result;
+                return packedType;
             }
             set {
                 packedType = value;
@@ -209,8 +196,7 @@ namespace AiB {
         [XmlElement("DV")]
         public string h5K {
             get {
-                var result = displayValue;
-                return result;
+                return displayValue;
             }
             set {
                 displayValue = value.ToLower();
@@ -220,8 +206,7 @@ namespace AiB {
         [XmlElement("FA")]
         public eScanArea V5g {
             get {
-                var result = scanArea;
-                return result;
+                return scanArea;
             }
             set {
                 scanArea = value;
@@ -231,8 +216,7 @@ namespace AiB {
         [XmlElement("RBT")]
         public eRestartType RestartType {
             get {
-                var result = restartType;
-                return result;
+                return restartType;
             }
             set {
                 restartType = value;
@@ -269,8 +253,7 @@ namespace AiB {
         [XmlElement("ID")]
         public int Id {
             get {
-                int result = id;
-                return result;
+                return id;
             }
             set { id = value; }
         }
@@ -342,8 +325,7 @@ namespace AiB {
         public override int GetHashCode() {
             // Needs lii to rih non-null. XOR ignores order, so values "a","b","c" and
             // "b","a","c" hash the same.
-            int hash = lii.GetHashCode() ^ Ria.GetHashCode() ^ rih.GetHashCode();
-            return hash;
+            return lii.GetHashCode() ^ Ria.GetHashCode() ^ rih.GetHashCode();
         }
     }
 }
