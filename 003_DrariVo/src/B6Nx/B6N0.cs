@@ -53,7 +53,7 @@ namespace B6Nx
             catch (Exception ex)
             {
                 flag = false;
-                bDP.yDo.YDJ(string.Format("DeleteSchedule()|Error:{0}", (object)ex.Message));
+                bDP.yDo.YDJ(string.Format("DeleteSchedule()|Error:{0}", ex.Message));
             }
             return flag;
         }
@@ -79,12 +79,12 @@ namespace B6Nx
                             // Daily and weekly triggers start at the static StartTime, so it must
                             // be set before this is called.
                             dailyTrigger.StartBoundary = B6N0.StartTime;
-                            task.Triggers.Add((Trigger)dailyTrigger);
+                            task.Triggers.Add(dailyTrigger);
                         }
                         catch (Exception ex)
                         {
                             flag = false;
-                            bDP.yDo.YDJ(string.Format("CreateSchedule()|Daily|Error:{0}", (object)ex.Message));
+                            bDP.yDo.YDJ(string.Format("CreateSchedule()|Daily|Error:{0}", ex.Message));
                         }
                     }
                 }
@@ -94,7 +94,7 @@ namespace B6Nx
                     {
                         timeTrigger.Enabled = schedule.Mqaf().Active;
                         timeTrigger.StartBoundary = schedule.Mqaf().Date;
-                        task.Triggers.Add((Trigger)timeTrigger);
+                        task.Triggers.Add(timeTrigger);
                     }
                 }
                 else if (schedule.IsWeekly())
@@ -105,13 +105,13 @@ namespace B6Nx
                         // The int is cast straight to the wrapper's DaysOfTheWeek flags, so its
                         // bits must follow that enum's layout.
                         weeklyTrigger.DaysOfWeek = (DaysOfTheWeek)schedule.GetDaysOfWeek();
-                        task.Triggers.Add((Trigger)weeklyTrigger);
+                        task.Triggers.Add(weeklyTrigger);
                     }
                 }
             }
             catch (Exception ex)
             {
-                bDP.yDo.YDJ(string.Format("CreateSchedule()|Error:{0}", (object)ex.Message));
+                bDP.yDo.YDJ(string.Format("CreateSchedule()|Error:{0}", ex.Message));
                 flag = false;
             }
             return flag;
@@ -168,7 +168,7 @@ namespace B6Nx
             {
                 // The placeholders are out of order on purpose of the arguments: {0} is this
                 // object, {2} the delay and {1} the message.
-                bDP.yDo.YDJ(string.Format("{0}|ApplySchedule({2}))|Error:{1}", (object)this, (object)ex.Message, (object)delay));
+                bDP.yDo.YDJ(string.Format("{0}|ApplySchedule({2}))|Error:{1}", this, ex.Message, delay));
                 return false;
             }
         }
@@ -190,8 +190,7 @@ namespace B6Nx
 
             public bool[] GetDays()
             {
-                bool[] result = days;
-                return result;
+                return days;
             }
 
             public void SetDays(bool[] value)
@@ -219,8 +218,7 @@ namespace B6Nx
             {
                 get
                 {
-                    DateTime result = date;
-                    return result;
+                    return date;
                 }
                 set
                 {
@@ -232,8 +230,7 @@ namespace B6Nx
             {
                 get
                 {
-                    bool result = active;
-                    return result;
+                    return active;
                 }
                 set
                 {
@@ -258,8 +255,7 @@ namespace B6Nx
 
             public ushort GetValue()
             {
-                ushort result = interval;
-                return result;
+                return interval;
             }
 
             public void SetValue(ushort value)
@@ -296,8 +292,7 @@ namespace B6Nx
 
             public bool IsRunOnce()
             {
-                bool result = runOnce;
-                return result;
+                return runOnce;
             }
 
             public void SetRunOnce(bool value)
@@ -307,8 +302,7 @@ namespace B6Nx
 
             public bool IsDaily()
             {
-                bool result = daily;
-                return result;
+                return daily;
             }
 
             public void SetDaily(bool value)
@@ -318,8 +312,7 @@ namespace B6Nx
 
             public bool IsWeekly()
             {
-                bool result = weekly;
-                return result;
+                return weekly;
             }
 
             public void SetWeekly(bool value)
@@ -329,8 +322,7 @@ namespace B6Nx
 
             public bool IsMonthly()
             {
-                bool result = monthly;
-                return result;
+                return monthly;
             }
 
             public void SetMonthly(bool value)
@@ -340,8 +332,7 @@ namespace B6Nx
 
             public bool IsOnStartup()
             {
-                bool result = onStartup;
-                return result;
+                return onStartup;
             }
 
             public void SetOnStartup(bool value)
@@ -351,8 +342,7 @@ namespace B6Nx
 
             public int GetDaysOfWeek()
             {
-                int result = daysOfWeek;
-                return result;
+                return daysOfWeek;
             }
 
             public void SetDaysOfWeek(int value)
@@ -362,8 +352,7 @@ namespace B6Nx
 
             public ScheduleTime Mqaf()
             {
-                ScheduleTime result = time;
-                return result;
+                return time;
             }
 
             public void SetTime(ScheduleTime value)
@@ -373,8 +362,7 @@ namespace B6Nx
 
             public ScheduleInterval GetInterval()
             {
-                ScheduleInterval result = interval;
-                return result;
+                return interval;
             }
 
             public void SetInterval(ScheduleInterval value)
@@ -384,8 +372,7 @@ namespace B6Nx
 
             public WeekDays GetWeekDays()
             {
-                WeekDays result = weekDays;
-                return result;
+                return weekDays;
             }
 
             public void SetWeekDays(WeekDays value)
