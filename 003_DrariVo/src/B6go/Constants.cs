@@ -21,8 +21,7 @@ namespace B6go {
         public static string GetEnumDescription( Enum a ) {
             FieldInfo field = a.GetType().GetField(a.ToString());
             DescriptionAttribute[] customAttributes = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);
-            string str = (customAttributes.Length != 0 ? customAttributes[0].Description : a.ToString());
-            return str;
+            return customAttributes.Length != 0 ? customAttributes[0].Description : a.ToString();
         }
         
         /// <summary>
@@ -35,18 +34,16 @@ namespace B6go {
             Type type = typeof(T);
             FieldInfo[] fields = type.GetFields();
             int num = 0;
-            while (num < (int)fields.Length ) {
+            while (num < fields.Length ) {
                 FieldInfo fieldInfo = fields[num];
                 DescriptionAttribute customAttribute = Attribute.GetCustomAttribute(fieldInfo, typeof(DescriptionAttribute)) as DescriptionAttribute;
                 if (customAttribute != null) {
                     if (customAttribute.Description == description) {
-                        T t = (T)fieldInfo.GetValue(null);
-                        return t;
+                        return (T)fieldInfo.GetValue(null);
                     }
                 } else {
                     if (fieldInfo.Name == description) {
-                        T t1 = (T)fieldInfo.GetValue(null);
-                        return t1;
+                        return (T)fieldInfo.GetValue(null);
                     }
                 }
                 num++;
@@ -114,8 +111,7 @@ namespace B6go {
         
 
         public static string GetPublisherName() {
-            string str = "SoltaRio";
-            return str;
+            return "SoltaRio";
         }
         
 
@@ -145,8 +141,7 @@ namespace B6go {
 
         public static string GetPublisherCopyright() {
             AssemblyCopyrightAttribute attribute = (AssemblyCopyrightAttribute)Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), true)[0];
-            string str = attribute.Copyright.Replace(GetCompany(), "SoltaRio");
-            return str;
+            return attribute.Copyright.Replace(GetCompany(), "SoltaRio");
         }
 
         /// <summary>
@@ -345,17 +340,14 @@ namespace B6go {
             /// false.
             /// </summary>
             public override bool Equals( object other ) {
-                bool flag;
-                flag = (other is Iqi3 && ((Iqi3)other).Item.Equals(this.Item) && ((Iqi3)other).JqiI().Equals(this.JqiI()) ? ((Iqi3)other).GetLocationPath().ToLower().Equals(this.yq5S().ToLower()) : false);
-                return flag;
+                return (other is Iqi3 && ((Iqi3)other).Item.Equals(this.Item) && ((Iqi3)other).JqiI().Equals(this.JqiI()) ? ((Iqi3)other).GetLocationPath().ToLower().Equals(this.yq5S().ToLower()) : false);
             }
             /// <summary>
             /// Hashes only Item and Command, both of which Equals requires to match, so equal items
             /// hash alike. A null Item or Command throws.
             /// </summary>
             public override int GetHashCode() {
-                int num = this.Item.GetHashCode() ^ this.JqiI().GetHashCode();
-                return num;
+                return this.Item.GetHashCode() ^ this.JqiI().GetHashCode();
             }
             public bool Aq5o = false;
         }
