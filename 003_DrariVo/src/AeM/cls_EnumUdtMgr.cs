@@ -121,8 +121,7 @@ namespace IiL
         public static TEnum yig<TEnum>(string pValue)
         {
             // Case-insensitive; an unknown name throws instead of returning a default.
-            TEnum vEnum = (TEnum)Enum.Parse(typeof(TEnum), pValue, true);
-            return vEnum;
+            return (TEnum)Enum.Parse(typeof(TEnum), pValue, true);
         }
         public static string IiN(Enum value)
         {

@@ -16,8 +16,7 @@ namespace CPHG
         /// </summary>
         internal static ImageSource RPHk(this Icon icn)
         {
-            ImageSource imgSrc = CreateBitmapSourceFromHIcon(icn.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            return imgSrc;
+            return CreateBitmapSourceFromHIcon(icn.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
 
         /// <summary>

@@ -28,8 +28,7 @@ namespace dPC
         protected override WebRequest GetWebRequest(Uri uri)
         {
             WebRequest webRequest = base.GetWebRequest(uri);
-            bool flag = webRequest != null;
-            if (flag)
+            if (webRequest != null)
             {
                 webRequest.Timeout = this.MPY();
             }
