@@ -24,9 +24,9 @@ namespace DrariVo.Tests.Engine
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", localAppData);
             try
             {
-                new xGX.zGk().LGb();
+                new JunkScan.JunkScanner().GetTemporaryFiles();
 
-                var userTemp = xGX.zGk.HT4["Temporary Files"].Single(r => r != null && r.Files.Any());
+                var userTemp = JunkScan.JunkScanner.HT4["Temporary Files"].Single(r => r != null && r.Files.Any());
                 Assert.Equal(new[] { "a.tmp", "b.log" }, userTemp.Files.Select(f => f.Name).OrderBy(n => n));
                 Assert.Equal(2, userTemp.cbW);
                 Assert.Equal(5, userTemp.qbD);

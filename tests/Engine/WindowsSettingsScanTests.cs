@@ -25,7 +25,7 @@ namespace DrariVo.Tests.Engine
                 scanner.ScanRegistry();
                 var results = new Dictionary<string, List<AiB.UiT>>();
 
-                Assert.True(new Ghf.zhy().uo2(ref results));
+                Assert.True(new MalwareScan.zhy().uo2(ref results));
                 // The result item keeps its root, key and value name in lower case.
                 AiB.UiT item = results[gzg.pzp.pzn].Single(i => i.rih == "norun");
                 Assert.Equal(gzg.pzp.yz4.Count, reported);

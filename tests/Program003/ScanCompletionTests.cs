@@ -15,7 +15,7 @@ namespace DrariVo.Tests.Program003
     {
         private readonly string database;
         private readonly string kept;
-        private readonly ROb.fOj settings;
+        private readonly SettingsStore.SettingsDatabase settings;
 
         public ScanCompletionTests()
         {
@@ -31,7 +31,7 @@ namespace DrariVo.Tests.Program003
             // The settings, made once the folder is set (off Windows their database path takes it from
             // wkC.gk2.bso), make their tables in the test's database.
             settings = wkC.gk2.nwz;
-            wkC.gk2.nwz = new ROb.fOj();
+            wkC.gk2.nwz = new SettingsStore.SettingsDatabase();
         }
 
         public void Dispose()
@@ -60,13 +60,13 @@ namespace DrariVo.Tests.Program003
             var counts = new K6qD.m6qU();
             try
             {
-                new xGX.zGk().LGb();
-                long found = xGX.zGk.HT4["Temporary Files"].Where(r => r != null).Sum(r => (long)r.cbW);
+                new JunkScan.JunkScanner().GetTemporaryFiles();
+                long found = JunkScan.JunkScanner.HT4["Temporary Files"].Where(r => r != null).Sum(r => (long)r.cbW);
                 Assert.Equal(2, found);
 
                 // The end of the scan: a new row with what was found.
                 string log = counts.SaveScanHistory(string.Empty, found, 0L, false, 40, "00:00:05");
-                fY7.RYp row = new ROb.fOj().j11();
+                fY7.RYp row = new SettingsStore.SettingsDatabase().j11();
                 Assert.StartsWith("log_", log);
                 Assert.EndsWith(log + ".xml", row.LogPath);
                 Assert.Equal(2, row.yYj());
@@ -76,7 +76,7 @@ namespace DrariVo.Tests.Program003
 
                 // The end of its Fix All: the same row, with what was fixed.
                 Assert.Equal(log, counts.SaveScanHistory(log, 0L, found, true, 40, "00:00:05"));
-                row = new ROb.fOj().j11();
+                row = new SettingsStore.SettingsDatabase().j11();
                 Assert.EndsWith(log + ".xml", row.LogPath);
                 Assert.Equal(0, row.yYj());
                 Assert.Equal(2, row.yYM());

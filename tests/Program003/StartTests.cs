@@ -58,14 +58,14 @@ namespace DrariVo.Tests.Program003
             try
             {
                 cqVA.pqVB.qqVp();
-                ROb.fOj settings = new ROb.fOj();
-                settings.hm8();
+                SettingsStore.SettingsDatabase settings = new SettingsStore.SettingsDatabase();
+                settings.LoadGeneralSettings();
                 Assert.True(settings.AutoTrayNags);
                 Assert.True(settings.EventNags);
                 settings.AutoTrayNags = false;
                 Assert.True(settings.SaveGeneralSettings());
-                ROb.fOj again = new ROb.fOj();
-                again.hm8();
+                SettingsStore.SettingsDatabase again = new SettingsStore.SettingsDatabase();
+                again.LoadGeneralSettings();
                 Assert.False(again.AutoTrayNags);
             }
             finally

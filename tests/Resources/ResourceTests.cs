@@ -110,11 +110,11 @@ namespace DrariVo.Tests.Resources
             wkC.gk2.bso = folder;
             try
             {
-                var engine = new Ghf.zhy();
+                var engine = new MalwareScan.zhy();
                 Assert.True(engine.Ah1());
                 Assert.False(File.Exists(archive));
-                engine.rvS();
-                Assert.True(engine.SvK());
+                engine.InitializeSpywareDatabase();
+                Assert.True(engine.InitializeFileScan());
                 using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "completedatabase.db")))
                 {
                     connection.Open();

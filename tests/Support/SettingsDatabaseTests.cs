@@ -43,14 +43,14 @@ namespace DrariVo.Tests.Support
         [Fact]
         public void TheLastScanIsKeptAndReadBack()
         {
-            ROb.fOj settings = new ROb.fOj();
+            SettingsStore.SettingsDatabase settings = new SettingsStore.SettingsDatabase();
             fY7.RYp none = settings.j11();
             Assert.Equal(0, none.yYj());
             Assert.Equal(string.Empty, none.LogPath);
 
             // A bare log name stands in the log folder, as an .xml file.
             settings.X1Q("scan1", 5, 0, false, 3, 120, "00:02:00");
-            fY7.RYp last = new ROb.fOj().j11();
+            fY7.RYp last = new SettingsStore.SettingsDatabase().j11();
             Assert.Equal(5, last.yYj());
             Assert.Equal(3, last.xYi());
             Assert.Equal(120, last.ObjectScanned);
@@ -72,7 +72,7 @@ namespace DrariVo.Tests.Support
         [Fact]
         public void SavingALogAgainWithoutItsFixedCountKeepsTheStoredCount()
         {
-            ROb.fOj settings = new ROb.fOj();
+            SettingsStore.SettingsDatabase settings = new SettingsStore.SettingsDatabase();
             string log = Path.Combine(logs, "scan3.xml");
             settings.X1Q(log, 4, 0, false, 3, 10, "00:00:10");
             settings.X1Q(log, 0, 3, true, 3, 10, "00:00:10");
@@ -85,7 +85,7 @@ namespace DrariVo.Tests.Support
         [Fact]
         public void TheScanHistoryKeepsTwentyScansAndTheFirst()
         {
-            ROb.fOj settings = new ROb.fOj();
+            SettingsStore.SettingsDatabase settings = new SettingsStore.SettingsDatabase();
             for (int scan = 1; scan <= 22; scan++)
             {
                 string log = Path.Combine(logs, "scan" + scan + ".xml");

@@ -93,7 +93,7 @@ namespace DrariVo.Tests.Support
         public void GeneralOptionsAreReadBackAsTheStartReadsThemAndTheLanguageIsTheStringLoaders()
         {
             // Each option is set against the new store's default.
-            ROb.fOj settings = new ROb.fOj();
+            SettingsStore.SettingsDatabase settings = new SettingsStore.SettingsDatabase();
             settings.AutoLaunch = false;
             settings.AutoScan = true;
             settings.AutoUpdate = false;
@@ -105,8 +105,8 @@ namespace DrariVo.Tests.Support
             Assert.True(settings.SaveGeneralSettings());
 
             // The start (y6XS) reads them back with hm8 from a store of its own.
-            ROb.fOj start = new ROb.fOj();
-            start.hm8();
+            SettingsStore.SettingsDatabase start = new SettingsStore.SettingsDatabase();
+            start.LoadGeneralSettings();
             Assert.False(start.AutoLaunch);
             Assert.True(start.AutoScan);
             Assert.False(start.AutoUpdate);
@@ -132,19 +132,19 @@ namespace DrariVo.Tests.Support
         [Fact]
         public void AScanThatRunsOnceIsStoredAndDeletedByTheMainWindowsDelete()
         {
-            ROb.fOj settings = new ROb.fOj();
+            SettingsStore.SettingsDatabase settings = new SettingsStore.SettingsDatabase();
             Assert.Null(settings.GetSchedule());
             DateTime runAt = new DateTime(2030, 5, 6, 7, 8, 0);
 
             // Another kind of schedule stays, as E6wg clears only the scans that run once.
             Assert.True(settings.SaveSchedule(0, runAt));
             Assert.False(settings.DeleteRepeatSchedule());
-            Assert.Equal("2030-05-06 07:08", new ROb.fOj().GetSchedule());
+            Assert.Equal("2030-05-06 07:08", new SettingsStore.SettingsDatabase().GetSchedule());
 
             // A new one takes the place of the earlier one, and E6wg deletes it.
             Assert.True(settings.SaveSchedule(1, runAt.AddDays(1)));
             Assert.Equal("2030-05-07 07:08", settings.GetSchedule());
-            Assert.True(new ROb.fOj().DeleteRepeatSchedule());
+            Assert.True(new SettingsStore.SettingsDatabase().DeleteRepeatSchedule());
             Assert.Null(settings.GetSchedule());
         }
 

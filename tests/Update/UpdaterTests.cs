@@ -186,22 +186,22 @@ namespace DrariVo.Tests.Update
 
         public string[] Check()
         {
-            pee.pex.eUpdateStatus status = new d3T.u3G().T3b(false, true);
+            pee.pex.eUpdateStatus status = new Updates.Updater().CheckAllServers(false, true);
             return new[] { status.ToString(), cqVA.pqVB.Wqth, wkC.gk2.EsQ.ToString() };
         }
 
         public string[] CheckAndInstall()
         {
-            d3T.u3G updater = new d3T.u3G();
-            pee.pex.eUpdateStatus status = updater.T3b(false, true);
-            bool installed = updater.F3P();
+            Updates.Updater updater = new Updates.Updater();
+            pee.pex.eUpdateStatus status = updater.CheckAllServers(false, true);
+            bool installed = updater.DownloadAndInstallUpdates();
             return new[] { status.ToString(), cqVA.pqVB.dqtv, installed.ToString(), wkC.gk2.EsQ.ToString() };
         }
 
         public string[] UtilityKit()
         {
             wkC.gk2.Fkv("showutk", 1, RegistryValueKind.DWord);
-            new d3T.u3G().dnc();
+            new Updates.Updater().dnc();
             System.Collections.Generic.List<string> found = new System.Collections.Generic.List<string> { cqVA.pqVB.NqDX.ToString() };
             foreach (c2K.i2c kit in wkC.gk2.MsA.Values)
             {

@@ -17,7 +17,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using static Ghf.zhy;
+using static MalwareScan.zhy;
 using AiB;
 using e0m;
 using CSIDL = pee.pex.CSIDL;
@@ -32,7 +32,7 @@ using eWindowsSettingSection = pee.pex.eWindowsSettingSection;
 using Platform = pee.pex.Platform;
 using ROOT_KEY = Ycg.ecp.ROOT_KEY;
 
-namespace FZ0
+namespace Quarantine
 {
     /// <summary>
     /// This class moves threat items into per-name backup folders under the quarantine folder and
@@ -40,7 +40,7 @@ namespace FZ0
     /// one QItems row per item. It then removes or resets the originals. Restore and purge read the
     /// same two tables back.
     /// </summary>
-    public class SZM
+    public class cQuarantineSpyware
     {
         private bool isStopped;
         private string quarantineFolder;
@@ -56,26 +56,26 @@ namespace FZ0
         private List<KeyValuePair<string, bool>> compressedAnswers;
         private Random random;
         public PEC Hdc;
-        public delegate void VEV7(PEC oProgressArgs);
-        public event VEV7 QuarantineAddProgressChanged7;
-        public delegate void wEVG(PEC oProgressArgs);
-        public event wEVG QuarantineDeleteProgressChanged;
-        public delegate void IEVt(bool bFinished);
-        public event IEVt QuarantineAddFinished;
-        public delegate void JEVA(string sMessage);
-        public event JEVA QuarantineRestoreInitialized;
-        public delegate void cEVk(string sMessage);
-        public event cEVk QuarantineRestoreFinished;
-        public delegate void gEVf(string sMessage);
-        public event gEVf QuarantineDeleteFinished;
-        public delegate void mEVi(PEC oProgressArgs);
-        public event mEVi QuarantineRestoreProgressChanged;
-        public delegate void pEVc(string sMessage);
-        public event pEVc RestartRequired;
-        public delegate bool fEVQ(string sQuestion);
-        public event fEVQ DialogRequired;
-        public delegate bool OEVh(string sQuestion);
-        public event OEVh AskQuestionYesNo;
+        public delegate void AddProgressChangedHandler(PEC oProgressArgs);
+        public event AddProgressChangedHandler QuarantineAddProgressChanged;
+        public delegate void DeleteProgressChangedHandler(PEC oProgressArgs);
+        public event DeleteProgressChangedHandler QuarantineDeleteProgressChanged;
+        public delegate void AddFinishedHandler(bool bFinished);
+        public event AddFinishedHandler QuarantineAddFinished;
+        public delegate void RestoreInitializedHandler(string sMessage);
+        public event RestoreInitializedHandler QuarantineRestoreInitialized;
+        public delegate void RestoreFinishedHandler(string sMessage);
+        public event RestoreFinishedHandler QuarantineRestoreFinished;
+        public delegate void DeleteFinishedHandler(string sMessage);
+        public event DeleteFinishedHandler QuarantineDeleteFinished;
+        public delegate void RestoreProgressChangedHandler(PEC oProgressArgs);
+        public event RestoreProgressChangedHandler QuarantineRestoreProgressChanged;
+        public delegate void RestartRequiredHandler(string sMessage);
+        public event RestartRequiredHandler RestartRequired;
+        public delegate bool DialogRequiredHandler(string sQuestion);
+        public event DialogRequiredHandler DialogRequired;
+        public delegate bool AskQuestionYesNoHandler(string sQuestion);
+        public event AskQuestionYesNoHandler AskQuestionYesNo;
         private sjX.Yjn nativeCleaner;
         private M0N utils;
         private Archiving.ZipArchiver archiver;
@@ -83,19 +83,19 @@ namespace FZ0
         private List<string> registryBackupSpywares;
         private Dictionary<string, int> spywareIds;
         private List<UiT> foldersToDelete;
-        public bool CZf()
+        public bool IsProcessing()
         {
             return this.isProcessing;
         }
-        public void EZi(bool value)
+        public void SetProcessing(bool value)
         {
             this.isProcessing = value;
         }
-        public bool iZQ()
+        public bool IsPaused()
         {
             return this.isPaused;
         }
-        public void nZh(bool value)
+        public void SetPaused(bool value)
         {
             this.isPaused = value;
         }
@@ -111,39 +111,39 @@ namespace FZ0
             }
             return this.quarantineFolder;
         }
-        public void RdP(string value)
+        public void SetQuarantineFolder(string value)
         {
             this.quarantineFolder = value;
         }
-        public string Mdb()
+        public string GetBackupDir()
         {
             return this.backupDir;
         }
-        public void Xd5(string value)
+        public void SetBackupDir(string value)
         {
             this.backupDir = value;
         }
-        public string Ddu()
+        public string GetSpywareName()
         {
             return this.spywareName;
         }
-        public void pdU(string value)
+        public void SetSpywareName(string value)
         {
             this.spywareName = value;
         }
-        public string zdI()
+        public string GetCurrentItem()
         {
             return this.currentItem;
         }
-        public void Rdr(string value)
+        public void SetCurrentItem(string value)
         {
             this.currentItem = value;
         }
-        public bool FdC()
+        public bool IsStopped()
         {
             return this.isStopped;
         }
-        public void Rd2(bool value)
+        public void SetStopped(bool value)
         {
             this.isStopped = value;
         }
@@ -152,7 +152,7 @@ namespace FZ0
         /// connection and replaces WlV with a new connection. Any failure is only logged, and the
         /// object is still created.
         /// </summary>
-        public SZM()
+        public cQuarantineSpyware()
         {
             this.processedItems = null;
             this.registryToDelete = new List<KeyValuePair<string, string>>();
@@ -226,17 +226,17 @@ namespace FZ0
             {
                 this.Hdc = new PEC();
             }
-            if (this.QuarantineAddProgressChanged7 != null)
+            if (this.QuarantineAddProgressChanged != null)
             {
                 this.Hdc.PEn(sQuarantinedItem);
                 this.Hdc.mEE(bIsPopupPessage);
                 this.Hdc.REJ(sItem);
                 this.Hdc.aEf(nTotal);
                 this.Hdc.cEv(nCurrent);
-                this.QuarantineAddProgressChanged7(this.Hdc);
+                this.QuarantineAddProgressChanged(this.Hdc);
             }
         }
-        public void zZF(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
+        public void ReportDeleteProgress(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
         {
             if (this.Hdc == null)
             {
@@ -252,7 +252,7 @@ namespace FZ0
                 this.QuarantineDeleteProgressChanged(this.Hdc);
             }
         }
-        public void DZp(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
+        public void ReportRestoreProgress(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
         {
             if (this.Hdc == null)
             {
@@ -567,7 +567,7 @@ namespace FZ0
         /// "C:\Windows\System32\drivers\x.sys" gives true, and "C:\Windows\SysWOW64\x.dll" gives
         /// false.
         /// </summary>
-        public bool hZs(UiT item)
+        public bool IsInSystem32(UiT item)
         {
             try
             {
@@ -633,7 +633,7 @@ namespace FZ0
                         // The retry path is taken only when the file is not visible as seen and
                         // the path contains windows\system32\. The finally block below must stay
                         // paired with CPzd.aEWl, or the change would outlast this item.
-                        bool flag5 = !File.Exists(item.lii) && hZs(item);
+                        bool flag5 = !File.Exists(item.lii) && IsInSystem32(item);
                         if (flag5)
                         {
                             CPzd.aEWl();
@@ -728,7 +728,7 @@ namespace FZ0
         /// This variant moves the file instead of copying it. Folders are only queued and get no
         /// row. Return values are ignored and exceptions are only logged.
         /// </summary>
-        internal void iZa(UiT item)
+        internal void MoveFileSystemItemToQuarantine(UiT item)
         {
             try
             {
@@ -826,7 +826,7 @@ namespace FZ0
                     num = this.spywareIds[name];
                     // An existing name gets ItemFound raised by 1. A new name starts at the column
                     // default of 1, so the count always matches the number of calls.
-                    this.cZS(name, 1);
+                    this.UpdateQItemSpywareForCount(name, 1);
                 }
                 else
                 {
@@ -866,7 +866,7 @@ namespace FZ0
         /// Adds count to ItemFound for a known name. An unknown name is ignored without any
         /// message.
         /// </summary>
-        public void cZS(string name, int count)
+        public void UpdateQItemSpywareForCount(string name, int count)
         {
             try
             {
@@ -937,7 +937,7 @@ namespace FZ0
                         text4 = "RegQ.reg";
                     }
                     string text5 = Path.Combine(this.backupDir, text4);
-                    bool backedUp = QZZ(text5, true, stUDEF, stVALUE);
+                    bool backedUp = BackupOrImportRegistry(text5, true, stUDEF, stVALUE);
                     if (backedUp)
                     {
                         // A key or value that no longer exists still returns true from QZZ, but
@@ -999,7 +999,7 @@ namespace FZ0
         /// This applies the three registry queues and then clears them. Keys and values are deleted
         /// before any replacement or addition is written.
         /// </summary>
-        public void CZD()
+        public void ApplyRegistryQueues()
         {
             try
             {
@@ -1534,7 +1534,7 @@ namespace FZ0
         /// filePath. A whole key (empty valueName) goes through regedit.exe. A single value is
         /// written as .reg text directly.
         /// </summary>
-        public bool QZZ(string filePath, bool backup, string keyPath, string valueName)
+        public bool BackupOrImportRegistry(string filePath, bool backup, string keyPath, string valueName)
         {
             bool result = false;
             string text = string.Empty;
@@ -1669,7 +1669,7 @@ namespace FZ0
                                     "]\r\n"
                                 });
                             }
-                            text7 += this.pZd(valueName, value, valueKind);
+                            text7 += this.GetRegistryValueString(valueName, value, valueKind);
                             byte[] bytes2 = System.Text.Encoding.UTF8.GetBytes(text7);
                             this.utils.RKI(bytes2, filePath, false);
                             regkey.Close();
@@ -1691,7 +1691,7 @@ namespace FZ0
         /// doubled, so C:\a becomes "C:\\a". Binary {0x01,0xAB} becomes hex:01,AB. Kinds not listed
         /// here give an empty string.
         /// </summary>
-        public string pZd(string valueName, object value, RegistryValueKind valueKind)
+        public string GetRegistryValueString(string valueName, object value, RegistryValueKind valueKind)
         {
             string text = string.Empty;
             try
@@ -1754,7 +1754,7 @@ namespace FZ0
         /// This builds the display list. h5K holds RP for file and folder rows, and the .reg text
         /// for registry rows.
         /// </summary>
-        public List<UiT> qZN()
+        public List<UiT> GetQuarantineList()
         {
             List<UiT> quarantinedItems = new List<UiT>();
             try
@@ -1808,7 +1808,7 @@ namespace FZ0
         /// <summary>
         /// Columns are sn (passed through BKs), ncount from ItemFound, and QTime cast to text.
         /// </summary>
-        public DataSet bZX()
+        public DataSet GetQuarantineSummary()
         {
             DataSet dataSet = database.SelectData("select  sn, itemfound as ncount,Cast(QTime as varchar) as QTime from   qI_M ");
             bool flag = dataSet.Tables.Count > 0;
@@ -1825,7 +1825,7 @@ namespace FZ0
         /// spywareNames is one name, or names separated by ';'. For example, "A;B" adds " and SN in
         /// ('&lt;BKs(A)&gt;','&lt;BKs(B)&gt;')", and an empty string selects every row.
         /// </summary>
-        public bool tZ7(string spywareNames)
+        public bool RestoreQuarantinedItems(string spywareNames)
         {
             bool flag = true;
             try
@@ -1879,7 +1879,7 @@ namespace FZ0
                         string text = this.utils.NKS(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()));
                         // The result turns false when any row fails, but the remaining rows are
                         // still tried.
-                        bool flag2 = !this.PZt(dataSet.Tables[0].Rows[i], text, i, dataSet.Tables[0].Rows.Count);
+                        bool flag2 = !this.RestoreQuarantineItem(dataSet.Tables[0].Rows[i], text, i, dataSet.Tables[0].Rows.Count);
                         if (flag2)
                         {
                             flag = false;
@@ -1944,7 +1944,7 @@ namespace FZ0
         /// This restores one QItems row to RP and deletes the row once the restore succeeds.
         /// Returns false on any failure.
         /// </summary>
-        internal bool PZt(DataRow row, string name, int index, int total)
+        internal bool RestoreQuarantineItem(DataRow row, string name, int index, int total)
         {
             bool flag = true;
             try
@@ -1965,7 +1965,7 @@ namespace FZ0
                 if (flag2)
                 {
                     this.utils.nKb(string.Format("QuarantineRestore({0})|error: {1}", name, vqdk.IqdW.LoadString("IDS_MINIMUM_DISK_SPACE_NOREBOOT")));
-                    zZF(vqdk.IqdW.LoadString("IDS_DB_LOWDISK"), true, name, index + 1, total);
+                    ReportDeleteProgress(vqdk.IqdW.LoadString("IDS_DB_LOWDISK"), true, name, index + 1, total);
                     Thread.Sleep(100);
                     flag = false;
                 }
@@ -1987,7 +1987,7 @@ namespace FZ0
                             {
                                 Directory.CreateDirectory(text);
                                 this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
-                                this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_FOLDER_PRG_SUCESS"), name), true, name, index + 1, total);
+                                this.ReportDeleteProgress(string.Format(vqdk.IqdW.LoadString("IDS_QR_FOLDER_PRG_SUCESS"), name), true, name, index + 1, total);
                             }
                         }
                         else
@@ -2001,7 +2001,7 @@ namespace FZ0
                                 bool flag7 = dbType.Equals(eDbType.Registry);
                                 if (flag7)
                                 {
-                                    bool flag8 = this.QZZ(text, false, string.Empty, string.Empty);
+                                    bool flag8 = this.BackupOrImportRegistry(text, false, string.Empty, string.Empty);
                                     if (flag8)
                                     {
                                         bool flag9 = Directory.Exists(text4) && Directory.GetFiles(text4).Length == 0;
@@ -2010,18 +2010,18 @@ namespace FZ0
                                             Directory.Delete(text4, true);
                                         }
                                         this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
-                                        this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_REGISTRY_PRG_SUCESS"), name), true, name, index + 1, total);
+                                        this.ReportDeleteProgress(string.Format(vqdk.IqdW.LoadString("IDS_QR_REGISTRY_PRG_SUCESS"), name), true, name, index + 1, total);
                                     }
                                     else
                                     {
-                                        this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_REGISTRY_PRG_FAILED"), name), true, name, index + 1, total);
+                                        this.ReportDeleteProgress(string.Format(vqdk.IqdW.LoadString("IDS_QR_REGISTRY_PRG_FAILED"), name), true, name, index + 1, total);
                                         flag = false;
                                     }
                                 }
                                 else
                                 {
                                     this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
-                                    this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
+                                    this.ReportDeleteProgress(string.Format(vqdk.IqdW.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
                                 }
                             }
                             else
@@ -2029,19 +2029,19 @@ namespace FZ0
                                 // A failed extraction still deletes the row, so the item is not
                                 // offered again.
                                 this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
-                                this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_SPY_PRG_FAILED"), dbType.ToString(), name), true, name, index + 1, total);
+                                this.ReportDeleteProgress(string.Format(vqdk.IqdW.LoadString("IDS_QR_SPY_PRG_FAILED"), dbType.ToString(), name), true, name, index + 1, total);
                                 flag = false;
                             }
                             Trace.WriteLine("qr  finished " + DateTime.Now.ToString("hh:mm:ss:fff"));
                         }
                         // This drops the master row once its name has no items left.
-                        this.hZA(qmid, name);
+                        this.RemoveEmptyQuarantineName(qmid, name);
                     }
                     else
                     {
                         this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
-                        this.zZF(string.Format(vqdk.IqdW.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
-                        this.hZA(qmid, name);
+                        this.ReportDeleteProgress(string.Format(vqdk.IqdW.LoadString("IDS_QR_FILE_PRG_SUCESS"), name), true, name, index + 1, total);
+                        this.RemoveEmptyQuarantineName(qmid, name);
                     }
                 }
             }
@@ -2056,7 +2056,7 @@ namespace FZ0
         /// This removes the QI_M row and the spywareIds entry once database.LaL reports 0 QItems
         /// rows for qmid.
         /// </summary>
-        public void hZA(int qmid, string name)
+        public void RemoveEmptyQuarantineName(int qmid, string name)
         {
             try
             {
@@ -2080,7 +2080,7 @@ namespace FZ0
         /// This purges quarantined items for the names, in the same format as tZ7. Only database
         /// rows are removed here; no file under the quarantine folder is touched.
         /// </summary>
-        public void zZG(string spywareNames)
+        public void DeleteQuarantinedItems(string spywareNames)
         {
             try
             {
@@ -2137,13 +2137,13 @@ namespace FZ0
                         {
                             this.processedItems.Add(text2);
                             this.database.ExecuteNonQuery("delete from QItems where QMID =" + dataSet.Tables[0].Rows[i]["QMID"]);
-                            this.hZA(Convert.ToInt32(dataSet.Tables[0].Rows[i]["QMID"]), text);
+                            this.RemoveEmptyQuarantineName(Convert.ToInt32(dataSet.Tables[0].Rows[i]["QMID"]), text);
                         }
                         else
                         {
                             this.database.ExecuteNonQuery("delete from QItems where QMID =" + dataSet.Tables[0].Rows[i]["QMID"]);
                             // Progress is raised only on this branch.
-                            this.DZp(string.Format(vqdk.IqdW.LoadString("IDS_QD_SPYWARE_SUCCESS"), text, i + 1, dataSet.Tables[0].Rows.Count), false, text, i, dataSet.Tables[0].Rows.Count);
+                            this.ReportRestoreProgress(string.Format(vqdk.IqdW.LoadString("IDS_QD_SPYWARE_SUCCESS"), text, i + 1, dataSet.Tables[0].Rows.Count), false, text, i, dataSet.Tables[0].Rows.Count);
                         }
                     }
                 }

@@ -5,7 +5,7 @@ using System.Threading;
 
 using static pee.pex;
 
-namespace Ghf
+namespace MalwareScan
 {
     public partial class zhy
     {
@@ -45,48 +45,48 @@ namespace Ghf
             } while (current != previous);
         }
 
-        public void Otv(Oq3F handler) { RemoveHandler(ref XAN, handler); }
-        public void UQm(uq3p handler) { AddHandler(ref mAX, handler); }
-        public void xtO(uq3p handler) { RemoveHandler(ref mAX, handler); }
-        public void OQz(kq37 handler) { AddHandler(ref lA7, handler); }
-        public void gt3(kq37 handler) { RemoveHandler(ref lA7, handler); }
-        public void Trq(bq32 handler) { AddHandler(ref NAt, handler); }
-        public void ct0(bq32 handler) { RemoveHandler(ref NAt, handler); }
-        public void erK(eq3C handler) { AddHandler(ref SAA, handler); }
-        public void Otp(eq3C handler) { RemoveHandler(ref SAA, handler); }
-        public void krg(Lq3j handler) { AddHandler(ref eAG, handler); }
-        public void dtn(Lq3j handler) { RemoveHandler(ref eAG, handler); }
-        public void lrZ(eq3R handler) { AddHandler(ref fAk, handler); }
-        public void wt4(eq3R handler) { RemoveHandler(ref fAk, handler); }
-        public void CrU(Vq3o handler) { AddHandler(ref iAf, handler); }
-        public void Lt6(Vq3o handler) { RemoveHandler(ref iAf, handler); }
-        public void VrW(Dq3P handler) { AddHandler(ref MAi, handler); }
-        public void NtD(Dq3P handler) { RemoveHandler(ref MAi, handler); }
-        public void wrs(xq3J handler) { AddHandler(ref JAc, handler); }
-        public void ntd(xq3J handler) { RemoveHandler(ref JAc, handler); }
+        public void RemoveAskQuestionYesNoHandler(QuarantineQuestionHandler handler) { RemoveHandler(ref AskQuestionYesNo, handler); }
+        public void AddCookieFoundHandler(CookieFoundHandler handler) { AddHandler(ref mAX, handler); }
+        public void RemoveCookieFoundHandler(CookieFoundHandler handler) { RemoveHandler(ref mAX, handler); }
+        public void AddFileFoundHandler(FileFoundHandler handler) { AddHandler(ref lA7, handler); }
+        public void RemoveFileFoundHandler(FileFoundHandler handler) { RemoveHandler(ref lA7, handler); }
+        public void AddRegistryFoundHandler(RegistryFoundHandler handler) { AddHandler(ref NAt, handler); }
+        public void RemoveRegistryFoundHandler(RegistryFoundHandler handler) { RemoveHandler(ref NAt, handler); }
+        public void AddMemoryFoundHandler(MemoryFoundHandler handler) { AddHandler(ref SAA, handler); }
+        public void RemoveMemoryFoundHandler(MemoryFoundHandler handler) { RemoveHandler(ref SAA, handler); }
+        public void AddWindowsSettingFoundHandler(WindowsSettingFoundHandler handler) { AddHandler(ref eAG, handler); }
+        public void RemoveWindowsSettingFoundHandler(WindowsSettingFoundHandler handler) { RemoveHandler(ref eAG, handler); }
+        public void AddIgnoreListAddMessageHandler(IgnoreListAddMessageHandler handler) { AddHandler(ref fAk, handler); }
+        public void RemoveIgnoreListAddMessageHandler(IgnoreListAddMessageHandler handler) { RemoveHandler(ref fAk, handler); }
+        public void AddIgnoreListRemoveMessageHandler(IgnoreListRemoveMessageHandler handler) { AddHandler(ref iAf, handler); }
+        public void RemoveIgnoreListRemoveMessageHandler(IgnoreListRemoveMessageHandler handler) { RemoveHandler(ref iAf, handler); }
+        public void AddFileIgnoreListHandler(FileIgnoreListHandler handler) { AddHandler(ref MAi, handler); }
+        public void RemoveFileIgnoreListHandler(FileIgnoreListHandler handler) { RemoveHandler(ref MAi, handler); }
+        public void AddFolderIgnoreListHandler(FolderIgnoreListHandler handler) { AddHandler(ref JAc, handler); }
+        public void RemoveFolderIgnoreListHandler(FolderIgnoreListHandler handler) { RemoveHandler(ref JAc, handler); }
         public void Yto(rEwR handler) { AddHandler(ref OAQ, handler); }
         public void stN(rEwR handler) { RemoveHandler(ref OAQ, handler); }
         // The public events are subscribed through these, under the names the main window calls.
-        public void sQc(Vq3N handler) { iAF += handler; }
-        public void xQ8(uq3Z handler) { tAp += handler; }
-        public void ef1(Cq38 handler) { KAM += handler; }
-        public void GQN(Vq3d handler) { oA9 += handler; }
-        public void IQV(hq3V handler) { LAn += handler; }
-        public void oQt(Kq3U handler) { bAd += handler; }
-        public void xfY(wq3g handler) { NAL += handler; }
-        public void jQ6(Dq34 handler) { SAK += handler; }
-        public void aQG(pq3t handler) { YAa += handler; }
-        public void yQX(fq3D handler) { TA4 += handler; }
-        public void cQA(Aq3W handler) { eAl += handler; }
-        public void KQa(fq3B handler) { CAs += handler; }
-        public void dQh(Cq3A handler) { yAH += handler; }
-        public void IQp(rq3k handler) { TA6 += handler; }
-        public void uQC(lq3X handler) { fAS += handler; }
-        public void HQo(sq3s handler) { OAZ += handler; }
-        public void hQu(dq3w handler) { MAD += handler; }
-        public void EQ0(Cq3G handler) { OAx += handler; }
+        public void AddScanStartedHandler(ScanStartedHandler handler) { ScanStarted += handler; }
+        public void AddScanFinishedHandler(ScanFinishedHandler handler) { ScanFinished += handler; }
+        public void AddItemFoundHandler(ItemFoundHandler handler) { ItemFound += handler; }
+        public void AddScanProgressHandler(ScanProgressHandler handler) { ScanProgress += handler; }
+        public void AddQuarantineListHandler(QuarantineListHandler handler) { QuarantineListLoaded += handler; }
+        public void AddDeleteProgressHandler(DeleteProgressHandler handler) { DeleteProgress += handler; }
+        public void AddQuarantineRestoreFinishedHandler(QuarantineRestoreFinishedHandler handler) { QuarantineRestoreFinished += handler; }
+        public void AddScanSummaryHandler(ScanSummaryHandler handler) { ScanSummary += handler; }
+        public void AddQuarantineAddFinishedHandler(QuarantineAddFinishedHandler handler) { QuarantineAddFinished += handler; }
+        public void AddQuarantineAddProgressHandler(QuarantineAddProgressHandler handler) { QuarantineAddProgressChanged += handler; }
+        public void AddDialogRequiredHandler(QuarantineDialogRequiredHandler handler) { eAl += handler; }
+        public void AddUpdateProgressHandler(UpdateProgressHandler handler) { UpdateProgress += handler; }
+        public void AddDeleteCompletedHandler(DeleteCompletedHandler handler) { DeleteCompleted += handler; }
+        public void AddQuarantineRestoreInitializedHandler(QuarantineRestoreInitializedHandler handler) { QuarantineRestoreInitialized += handler; }
+        public void AddQuarantineDeleteProgressHandler(QuarantineDeleteProgressHandler handler) { QuarantineDeleteProgressChanged += handler; }
+        public void AddRestartRequiredHandler(QuarantineRestartRequiredHandler handler) { RestartRequired += handler; }
+        public void AddQuarantineDeleteFinishedHandler(QuarantineDeleteFinishedHandler handler) { QuarantineDeleteFinished += handler; }
+        public void AddQuarantineRestoreProgressHandler(QuarantineRestoreProgressHandler handler) { QuarantineRestoreProgressChanged += handler; }
         public void IQi(Pq3T handler) { Event17 += handler; }
-        public void GQr(Oq3F handler) { XAN += handler; }
+        public void AddAskQuestionYesNoHandler(QuarantineQuestionHandler handler) { AskQuestionYesNo += handler; }
 
         public List<string> SNr() { return IGL; }
         public void INe(List<string> value) { IGL = value; }
@@ -140,8 +140,8 @@ namespace Ghf
         /// <summary>
         /// This flag is not stored here; dtc holds it.
         /// </summary>
-        public bool bX2() { return dtc.FdC(); }
-        public void kXB(bool value) { dtc.Rd2(value); }
+        public bool IsQuarantineStopped() { return dtc.IsStopped(); }
+        public void SetQuarantineStopped(bool value) { dtc.SetStopped(value); }
         public bool dXR() { return Yti.ueW(); }
         public void AXw(bool value) { Yti.Gek(value); }
         public bool UXv() { return vGw; }
@@ -179,13 +179,13 @@ namespace Ghf
         /// <summary>
         /// Besides storing the flag, this passes it on to ith, dtc and Yti.
         /// </summary>
-        public void YXQ(bool value) { ith.qPEL(value); DGv = value; dtc.nZh(value); Yti.Yew(value); }
+        public void YXQ(bool value) { ith.qPEL(value); DGv = value; dtc.SetPaused(value); Yti.Yew(value); }
         /// <summary>
         /// This reads and writes the shared wkC.gk2 setting. The constructor picks the collection
         /// type from it, so a change only affects instances created afterwards.
         /// </summary>
-        public eLoadConfiguration gf2() { return wkC.gk2.IwY; }
-        public void K7W(eLoadConfiguration value) { wkC.gk2.IwY = value; }
+        public eLoadConfiguration GetLoadConfiguration() { return wkC.gk2.IwY; }
+        public void SetLoadConfiguration(eLoadConfiguration value) { wkC.gk2.IwY = value; }
         public bool l7E() { return vGq; }
         public void J7b(bool value) { vGq = value; }
         public bool G7y() { return dGm; }
@@ -210,7 +210,7 @@ namespace Ghf
             Utk = new hJS.cUnrar();
             Atf = new pYx.cYD();
             Yti = new heZ.feN();
-            dtc = new FZ0.SZM();
+            dtc = new Quarantine.cQuarantineSpyware();
             GtQ = new e0m.W01();
             ith = new GPEg.yPEp();
 
@@ -239,18 +239,18 @@ namespace Ghf
                 }
                 // The dtc callbacks are registered before the lists load, so they are in place
                 // even if a later step throws.
-                dtc.DialogRequired += Vo6;
-                dtc.QuarantineAddProgressChanged7 += Io9;
-                dtc.QuarantineAddFinished += fog;
-                dtc.QuarantineRestoreInitialized += Oos;
-                dtc.QuarantineDeleteProgressChanged += Xoj;
-                dtc.QuarantineRestoreFinished += son;
-                dtc.QuarantineDeleteFinished += Wol;
-                dtc.QuarantineRestoreProgressChanged += eoa;
-                dtc.RestartRequired += to4;
-                dtc.AskQuestionYesNo += UoS;
+                dtc.DialogRequired += OnDialogRequired;
+                dtc.QuarantineAddProgressChanged += OnQuarantineAddProgressChanged;
+                dtc.QuarantineAddFinished += OnQuarantineAddFinished;
+                dtc.QuarantineRestoreInitialized += OnQuarantineRestoreInitialized;
+                dtc.QuarantineDeleteProgressChanged += OnQuarantineDeleteProgressChanged;
+                dtc.QuarantineRestoreFinished += OnQuarantineRestoreFinished;
+                dtc.QuarantineDeleteFinished += OnQuarantineDeleteFinished;
+                dtc.QuarantineRestoreProgressChanged += OnQuarantineRestoreProgressChanged;
+                dtc.RestartRequired += OnRestartRequired;
+                dtc.AskQuestionYesNo += OnAskQuestionYesNo;
                 iAY = "asp123cmdscan";
-                ith.DPEH( MoD );
+                ith.DPEH( OnWindowsSettingFound );
                 // The loaders fill these fields by reference. They are sorted only after all three
                 // loads succeed.
                 ltt.yKX( ref zGH );
@@ -274,7 +274,7 @@ namespace Ghf
              for( int i = 0; i < arrIncludePaths.Length; i++ ) {
                  // Each path is checked against the whole set of chosen paths, passed as a list
                  // that is built anew on every pass.
-                 if( xHw( arrIncludePaths[i], arrIncludePaths.ToList() ) == false ) {
+                 if( IsValidParam( arrIncludePaths[i], arrIncludePaths.ToList() ) == false ) {
                     return false;
                  }
              }

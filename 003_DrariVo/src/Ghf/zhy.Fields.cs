@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Security.Permissions;
 
-namespace Ghf
+namespace MalwareScan
 {
     [PermissionSet(SecurityAction.LinkDemand, Name = "FullTrust"), 
     FileIOPermissionAttribute(SecurityAction.Demand, Unrestricted = true), 
@@ -19,7 +19,7 @@ namespace Ghf
         private hJS.cUnrar Utk;
         private pYx.cYD Atf;
         private heZ.feN Yti;
-        private FZ0.SZM dtc;
+        private Quarantine.cQuarantineSpyware dtc;
         private e0m.W01 GtQ;
         private GPEg.yPEp ith;
         private ICollection<hxy.oxb<ulong>> Ktz;
@@ -54,42 +54,42 @@ namespace Ghf
         /// the class itself can raise them, and with no subscribers an event is null, so it must be
         /// checked before invoking.
         /// </summary>
-        public event Cq38 KAM;
-        public event wq3g NAL;
-        public event Dq34 SAK;
-        public event Vq3N iAF;
-        public event uq3Z tAp;
+        public event ItemFoundHandler ItemFound;
+        public event QuarantineRestoreFinishedHandler QuarantineRestoreFinished;
+        public event ScanSummaryHandler ScanSummary;
+        public event ScanStartedHandler ScanStarted;
+        public event ScanFinishedHandler ScanFinished;
         private hEj.PEC pAg;
-        public event Vq3d oA9;
-        public event hq3V LAn;
+        public event ScanProgressHandler ScanProgress;
+        public event QuarantineListHandler QuarantineListLoaded;
         private hEj.PEC worker2;
-        public event Kq3U bAd;
-        public event fq3D TA4;
-        public event pq3t YAa;
-        public event Aq3W eAl;
-        public event rq3k TA6;
-        public event lq3X fAS;
-        public event sq3s OAZ;
-        public event dq3w MAD;
-        public event Cq3G OAx;
+        public event DeleteProgressHandler DeleteProgress;
+        public event QuarantineAddProgressHandler QuarantineAddProgressChanged;
+        public event QuarantineAddFinishedHandler QuarantineAddFinished;
+        public event QuarantineDialogRequiredHandler eAl;
+        public event QuarantineRestoreInitializedHandler QuarantineRestoreInitialized;
+        public event QuarantineDeleteProgressHandler QuarantineDeleteProgressChanged;
+        public event QuarantineRestartRequiredHandler RestartRequired;
+        public event QuarantineDeleteFinishedHandler QuarantineDeleteFinished;
+        public event QuarantineRestoreProgressHandler QuarantineRestoreProgressChanged;
         public event Pq3T Event17;
-        public event fq3B CAs;
-        public event Cq3A yAH;
+        public event UpdateProgressHandler UpdateProgress;
+        public event DeleteCompletedHandler DeleteCompleted;
         public event bEwy fAo;
-        public event Oq3F XAN;
+        public event QuarantineQuestionHandler AskQuestionYesNo;
         /// <summary>
         /// Unlike the events above, these are private delegate fields. They have no public add or
         /// remove, and the class can overwrite them outright.
         /// </summary>
-        private uq3p mAX;
-        private kq37 lA7;
-        private bq32 NAt;
-        private eq3C SAA;
-        private Lq3j eAG;
-        private eq3R fAk;
-        private Vq3o iAf;
-        private Dq3P MAi;
-        private xq3J JAc;
+        private CookieFoundHandler mAX;
+        private FileFoundHandler lA7;
+        private RegistryFoundHandler NAt;
+        private MemoryFoundHandler SAA;
+        private WindowsSettingFoundHandler eAG;
+        private IgnoreListAddMessageHandler fAk;
+        private IgnoreListRemoveMessageHandler iAf;
+        private FileIgnoreListHandler MAi;
+        private FolderIgnoreListHandler JAc;
         private rEwR OAQ;
         /// <summary>
         /// This is a public field, so any code can change it at any time and nothing is notified.

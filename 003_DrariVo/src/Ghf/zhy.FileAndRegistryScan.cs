@@ -7,7 +7,7 @@ using System.Security.Permissions;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
-namespace Ghf
+namespace MalwareScan
 {
     public partial class zhy
     // Cls:hugeScanEngine  base ScannerEngine
@@ -283,7 +283,7 @@ namespace Ghf
                 // steps for that file.
                 if (EAq % 5000 == 0)
                     System.GC.Collect();
-                if (EAq % 108 == 0 && null != oA9) {
+                if (EAq % 108 == 0 && null != ScanProgress) {
                     if (null == pAg)
                         pAg = new hEj.PEC();
 
@@ -291,7 +291,7 @@ namespace Ghf
                     pAg.mEE(false);
                     pAg.REJ(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
                     pAg.ScanArea = pee.pex.eScanArea.FileSystem;
-                    oA9.Invoke(pAg);
+                    ScanProgress.Invoke(pAg);
                 }
                 oThreatResult = null;
             }
@@ -492,15 +492,15 @@ namespace Ghf
             }            
         }
         void vHQ(object sender, hEj.PEC e) {
-            if (oA9 != null)
+            if (ScanProgress != null)
             {
-                oA9.Invoke(e);
+                ScanProgress.Invoke(e);
             }
         }
         public void NHh(hEj.PEC e) {
-            if (oA9 != null)
+            if (ScanProgress != null)
             {
-                oA9.Invoke(e);
+                ScanProgress.Invoke(e);
             }
         }    
         /// <summary>
@@ -582,7 +582,7 @@ namespace Ghf
         }
         #region Registry
         //main function to scan Windows System Registry
-        public void WoP()
+        public void ScanWindowsRegistry()
         {
             try
             {
@@ -615,7 +615,7 @@ namespace Ghf
                                 System.GC.Collect();
                             // OoE runs before Go5 for each item.
                             OoE<String>(item, registrySignature);
-                            Go5<String>(item, registrySignature);
+                            FindRegistryInDatabase<String>(item, registrySignature);
                         }
                     }
                     catch (Exception ex)

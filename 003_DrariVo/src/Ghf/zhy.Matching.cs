@@ -11,7 +11,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using AiB;
 
-namespace Ghf
+namespace MalwareScan
 {
 	public partial class zhy
 	{
@@ -116,7 +116,7 @@ namespace Ghf
 								}
 								// hoU closes the key it is given; the finally block below closes
 								// it again.
-								this.hoU(key, name, ref item);
+								this.GetRegistryTree(key, name, ref item);
 							}
 						}
 						else if (key.GetValue(valueName) != null && !matchData)
@@ -200,7 +200,7 @@ namespace Ghf
 		/// <summary>
 		/// Only HKEY_LOCAL_MACHINE entries are handled here; every other hive returns None.
 		/// </summary>
-		private eDetectedRegistryType Go5<T>(string entry, oxb<T> record)
+		private eDetectedRegistryType FindRegistryInDatabase<T>(string entry, oxb<T> record)
 		{
 			eDetectedRegistryType detected = eDetectedRegistryType.None;
 			string hive = string.Empty;
@@ -376,11 +376,11 @@ namespace Ghf
 		/// values, then recurses. Subkeys already in SAu are not descended into, which stops
 		/// repeated walks over the same branch.
 		/// </summary>
-		public void hoU(RegistryKey key, string name, ref UiT source)
+		public void GetRegistryTree(RegistryKey key, string name, ref UiT source)
 		{
 			try
 			{
-				this.voT(key, string.Empty, name, ref source);
+				this.GetRegistryValueTree(key, string.Empty, name, ref source);
 				string[] subKeyNames = key.GetSubKeyNames();
 				for (int i = 0; i < subKeyNames.Length; i++)
 				{
@@ -412,7 +412,7 @@ namespace Ghf
 							}
 							this.SAu.Add(item);
 						}
-						this.voT(key, text, name, ref source);
+						this.GetRegistryValueTree(key, text, name, ref source);
 						RegistryKey subKey = null;
 						try
 						{
@@ -426,7 +426,7 @@ namespace Ghf
 						// with its siblings.
 						if (subKey != null)
 						{
-							this.hoU(subKey, name, ref source);
+							this.GetRegistryTree(subKey, name, ref source);
 						}
 					}
 				}
@@ -444,7 +444,7 @@ namespace Ghf
 		/// <summary>
 		/// An empty subKeyName reads the values of key itself.
 		/// </summary>
-		public void voT(RegistryKey key, string subKeyName, string name, ref UiT source)
+		public void GetRegistryValueTree(RegistryKey key, string subKeyName, string name, ref UiT source)
 		{
 			RegistryKey openedSubKey = null;
 			try

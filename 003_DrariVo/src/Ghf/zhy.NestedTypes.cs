@@ -5,7 +5,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace Ghf
+namespace MalwareScan
 {
 	public partial class zhy
 	{
@@ -264,67 +264,67 @@ namespace Ghf
 			WOW64_64Key = 256,
 			WOW64_Res = 768
 		}
-		public delegate void fq3B(hEj.PEC oProgressArgs);
+		public delegate void UpdateProgressHandler(hEj.PEC oProgressArgs);
 
-		public delegate void Cq3G(hEj.PEC oProgressArgs);
+		public delegate void QuarantineRestoreProgressHandler(hEj.PEC oProgressArgs);
 
-		public delegate void eq3R(string sMessage);
+		public delegate void IgnoreListAddMessageHandler(string sMessage);
 
-		public delegate void rq3k(string sMessage);
+		public delegate void QuarantineRestoreInitializedHandler(string sMessage);
 
-		public delegate bool Oq3F(string sQuestion);
+		public delegate bool QuarantineQuestionHandler(string sQuestion);
 
-		public delegate void Dq3P(List<string> olsFileIgnoreList);
+		public delegate void FileIgnoreListHandler(List<string> olsFileIgnoreList);
 
-		public delegate void xq3J(List<string> olsDirectoryIgnoreList);
+		public delegate void FolderIgnoreListHandler(List<string> olsDirectoryIgnoreList);
 
-		public delegate void Dq34(string oMessage);
+		public delegate void ScanSummaryHandler(string oMessage);
 
-		public delegate void sq3s(string sMessage);
+		public delegate void QuarantineRestartRequiredHandler(string sMessage);
 
 		public delegate void Pq3T(string sMessage);
 
-		public delegate void uq3Z(bool bStarted);
+		public delegate void ScanFinishedHandler(bool bStarted);
 
-		public delegate void pq3t(bool bFinished);
+		public delegate void QuarantineAddFinishedHandler(bool bFinished);
 
-		public delegate void dq3w(string sMessage);
+		public delegate void QuarantineDeleteFinishedHandler(string sMessage);
 
 		public delegate bool bEwy(string sQuestion);
 
-		public delegate void wq3g(string oMessage);
+		public delegate void QuarantineRestoreFinishedHandler(string oMessage);
 
-		public delegate bool Aq3W(string sQuestion);
+		public delegate bool QuarantineDialogRequiredHandler(string sQuestion);
 
-		public delegate void bq32(int nRegistryFound, ref AiB.UiT oFoundRegistry, string sKey);
+		public delegate void RegistryFoundHandler(int nRegistryFound, ref AiB.UiT oFoundRegistry, string sKey);
 
-		public delegate void Vq3d(hEj.PEC oProgress);
+		public delegate void ScanProgressHandler(hEj.PEC oProgress);
 
-		public delegate void Vq3o(string sMessage);
+		public delegate void IgnoreListRemoveMessageHandler(string sMessage);
 
 		public delegate void rEwR(int nMemoryFound, ref AiB.UiT oFoundMemFile, ulong sKey);
 
-		public delegate void fq3D(hEj.PEC oQProgressArgs);
+		public delegate void QuarantineAddProgressHandler(hEj.PEC oQProgressArgs);
 
-		public delegate void kq37(int nFileFound, ref AiB.UiT oFoundFile, ulong sKey);
+		public delegate void FileFoundHandler(int nFileFound, ref AiB.UiT oFoundFile, ulong sKey);
 
-		public delegate void Lq3j(int nWinSettingsFound, ref L69E.a69a oRegistryFound);
+		public delegate void WindowsSettingFoundHandler(int nWinSettingsFound, ref L69E.a69a oRegistryFound);
 
-		public delegate void lq3X(hEj.PEC oProgressArgs);
+		public delegate void QuarantineDeleteProgressHandler(hEj.PEC oProgressArgs);
 
-		public delegate void Cq3A(bool bFinished);
+		public delegate void DeleteCompletedHandler(bool bFinished);
 
-		public delegate void uq3p(int nCookieFound, ref AiB.UiT oFoundCookie, string sKey);
+		public delegate void CookieFoundHandler(int nCookieFound, ref AiB.UiT oFoundCookie, string sKey);
 
-		public delegate void Cq38(AiB.UiT oFoundItems);
+		public delegate void ItemFoundHandler(AiB.UiT oFoundItems);
 
-		public delegate void hq3V(List<AiB.UiT> oLsQItems);
+		public delegate void QuarantineListHandler(List<AiB.UiT> oLsQItems);
 
-		public delegate void Kq3U(hEj.PEC oScanProgressClass);
+		public delegate void DeleteProgressHandler(hEj.PEC oScanProgressClass);
 
-		public delegate void Vq3N(bool bStarted);
+		public delegate void ScanStartedHandler(bool bStarted);
 
-		public delegate void eq3C(int nMemoryFound, ref AiB.UiT oFoundMemFile, ulong sKey);
+		public delegate void MemoryFoundHandler(int nMemoryFound, ref AiB.UiT oFoundMemFile, ulong sKey);
 
 		private void Box(string filePath, hxy.oxb<string> entry)
 		{

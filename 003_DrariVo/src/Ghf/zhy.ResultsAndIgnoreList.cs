@@ -11,7 +11,7 @@ using System.IO;
 using System.Management;
 using Microsoft.Win32;
 
-namespace Ghf
+namespace MalwareScan
 {
     public partial class zhy
     {
@@ -30,13 +30,13 @@ namespace Ghf
                 {
                     if (pAg == null)
                         pAg = new hEj.PEC();
-                    if (oA9 != null)
+                    if (ScanProgress != null)
                     {
                         pAg.mEE(true);
                         pAg.PEn(vqdk.IqdW.LoadString("IDS_LOADRES_IN_PROGRESS"));
-                        oA9(pAg);
+                        ScanProgress(pAg);
                     }
-                    dt7.hDA(To0);
+                    dt7.hDA(OnItemFound);
                     dt7.jDj<string>(ref NAV, pee.pex.eDbType.Cookies);
                     dt7.jDj<string>(ref EAw, pee.pex.eDbType.FilePathFIX);
                     dt7.jDj<ulong>(ref pAe, pee.pex.eDbType.Md5);
@@ -66,9 +66,9 @@ namespace Ghf
                     hA2.Clear();
                     RAR.Clear();
                     GC.Collect();
-                    if (SAK != null)
+                    if (ScanSummary != null)
                     {
-                        SAK(string.Format("\r\nTotal Infections Found :{0}\r\n Scan Date: {1}\r\nScan Time: {2}\r\n-------------------------------------------------------------------",
+                        ScanSummary(string.Format("\r\nTotal Infections Found :{0}\r\n Scan Date: {1}\r\nScan Time: {2}\r\n-------------------------------------------------------------------",
                             qAv, DateTime.Now.ToLongDateString(), DateTime.Now.ToLongTimeString()));
                     }
                     // The scan is marked completed only after the whole merge has succeeded.
@@ -205,12 +205,12 @@ namespace Ghf
                     if (confirmed == true)
                     {
                         ltt.nKb("FOR DELETE");
-                        if (dtc.FdC())
-                            dtc.Rd2(false);
+                        if (dtc.IsStopped())
+                            dtc.SetStopped(false);
                         string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
                         
 
-                        dtc.RdP(Path.Combine(ltt.vKY(), EXO()));
+                        dtc.SetQuarantineFolder(Path.Combine(ltt.vKY(), EXO()));
                         nGl = pee.pex.eCurrentAction.Quarantine_In_Progress;
                         // Quarantine here takes all of lA8, including settings groups, and passes
                         // true, unlike go8.
@@ -254,8 +254,8 @@ namespace Ghf
                         if (Yti.ueW() == true)
                             Yti.Gek(false);
                         string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
-                        Yti.DeleteProgress -= HoF; Yti.DeleteProgress += HoF;
-                        Yti.DeleteCompleted -= ooK; Yti.DeleteCompleted += ooK;
+                        Yti.DeleteProgress -= OnDeleteProgress; Yti.DeleteProgress += OnDeleteProgress;
+                        Yti.DeleteCompleted -= OnDeleteCompleted; Yti.DeleteCompleted += OnDeleteCompleted;
                         nGl = pee.pex.eCurrentAction.Delete_In_Progress;
                         Yti.seV<string>(ref lA8, slb());
                         OG7 = false;
@@ -292,11 +292,11 @@ namespace Ghf
                     }
                     if (confirmed == true)
                     {
-                        if (dtc.FdC())
-                            dtc.Rd2(false);
+                        if (dtc.IsStopped())
+                            dtc.SetStopped(false);
                         string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
                         
-                        dtc.RdP(Path.Combine(ltt.vKY(), EXO()));
+                        dtc.SetQuarantineFolder(Path.Combine(ltt.vKY(), EXO()));
                         // ToDictionary builds a new dictionary, so the filtering below never
                         // removes keys from lA8. The lists themselves are the same objects as in
                         // lA8.
@@ -341,8 +341,8 @@ namespace Ghf
                         if (Yti.ueW() == true)
                             Yti.Gek(false);
                         string reportPath = Path.Combine(ltt.qK2(), ltt.IKB());
-                        Yti.DeleteProgress -= HoF; Yti.DeleteProgress += HoF;
-                        Yti.DeleteCompleted -= ooK; Yti.DeleteCompleted += ooK;
+                        Yti.DeleteProgress -= OnDeleteProgress; Yti.DeleteProgress += OnDeleteProgress;
+                        Yti.DeleteCompleted -= OnDeleteCompleted; Yti.DeleteCompleted += OnDeleteCompleted;
                         nGl = pee.pex.eCurrentAction.Delete_In_Progress;
                         Yti.seV<string>(ref lA8, slb());
                         OG7 = false;
@@ -360,7 +360,7 @@ namespace Ghf
                 }
             }
         }
-        public bool Lv1(string value, pee.pex.eIgnoreListType listType, bool checkExists, out bool alreadyExists)
+        public bool AddToIgnoreList(string value, pee.pex.eIgnoreListType listType, bool checkExists, out bool alreadyExists)
         {
             alreadyExists = false;
             bool added = false;
@@ -443,7 +443,7 @@ namespace Ghf
         /// Returns the stored values of one type, passed through BKs and lowercased. It is empty if
         /// the table is missing or on error.
         /// </summary>
-        public List<string> Moq(pee.pex.eIgnoreListType varType)
+        public List<string> GetFromIgnoreList(pee.pex.eIgnoreListType varType)
         {
             List<string> values = new List<string>();
             string condition = " where type=" + (int)varType;
@@ -471,7 +471,7 @@ namespace Ghf
         /// Converts column 0 through BKs in place and returns value with OtherDetails. It returns
         /// an empty DataSet if the table is missing or on error. The DataSet is not disposed here.
         /// </summary>
-        public DataSet lom(pee.pex.eIgnoreListType varType)
+        public DataSet GetIgnoreListDataSet(pee.pex.eIgnoreListType varType)
         {
             DataSet rows = new DataSet();
             string condition = " where type=" + (int)varType;
@@ -493,7 +493,7 @@ namespace Ghf
             }
             return rows;
         }
-        public bool loO(string[] invalues, pee.pex.eIgnoreListType varType)
+        public bool RemoveFromIgnoreList(string[] invalues, pee.pex.eIgnoreListType varType)
         {
             bool removed = false;
             uint removedCount = 0;
@@ -661,7 +661,7 @@ namespace Ghf
         /// Checks run in a fixed order: Memory, Registry, FileSystem, WindowsSettings. Memory is
         /// also the result when none match or an exception occurs.
         /// </summary>
-        public pee.pex.eScanArea LoY()
+        public pee.pex.eScanArea GetScanArea()
         {
             try
             {
@@ -702,25 +702,25 @@ namespace Ghf
         /// The private forwarders below pass the call on only when a handler is subscribed, so an
         /// unhandled event is ignored.
         /// </summary>
-        private void UoM(hEj.PEC status)
+        private void OnScanProgress(hEj.PEC status)
         {
-            if (oA9 != null)
-                oA9(status);
+            if (ScanProgress != null)
+                ScanProgress(status);
         }
-        private void To0(AiB.UiT item)
+        private void OnItemFound(AiB.UiT item)
         {
-            if (KAM!=null)
-            KAM(item);
+            if (ItemFound!=null)
+            ItemFound(item);
         }
-        private void ooK(bool value)
+        private void OnDeleteCompleted(bool value)
         {
-            if (yAH != null)
-                yAH(value);
+            if (DeleteCompleted != null)
+                DeleteCompleted(value);
         }
-        private void HoF(hEj.PEC status)
+        private void OnDeleteProgress(hEj.PEC status)
         {
-            if (bAd != null)
-                bAd(status);
+            if (DeleteProgress != null)
+                DeleteProgress(status);
         }
         /// <summary>
         /// With no handler subscribed, false is returned, so a question nobody answers counts as
@@ -733,50 +733,50 @@ namespace Ghf
                 result=fAo(message);
             return result;
         }
-        private void fog(bool value)
+        private void OnQuarantineAddFinished(bool value)
         {
-            if (YAa != null)
-                YAa(value);
+            if (QuarantineAddFinished != null)
+                QuarantineAddFinished(value);
         }
-        private void Io9(hEj.PEC status)
+        private void OnQuarantineAddProgressChanged(hEj.PEC status)
         {
-            if (TA4 != null)
-                TA4(status);
+            if (QuarantineAddProgressChanged != null)
+                QuarantineAddProgressChanged(status);
         }
-        private void son(string message)
+        private void OnQuarantineRestoreFinished(string message)
         {
-            if (NAL != null)
-                NAL(message);
+            if (QuarantineRestoreFinished != null)
+                QuarantineRestoreFinished(message);
         }
-        private void Xoj(hEj.PEC status)
+        private void OnQuarantineDeleteProgressChanged(hEj.PEC status)
         {
-            if (fAS != null)
-                fAS(status);
+            if (QuarantineDeleteProgressChanged != null)
+                QuarantineDeleteProgressChanged(status);
         }
-        private void Oos(string message)
+        private void OnQuarantineRestoreInitialized(string message)
         {
-            if (TA6 != null)
-                TA6(message);
+            if (QuarantineRestoreInitialized != null)
+                QuarantineRestoreInitialized(message);
         }
-        private void to4(string message)
+        private void OnRestartRequired(string message)
         {
-            if (OAZ != null)
-                OAZ(message);
+            if (RestartRequired != null)
+                RestartRequired(message);
         }
-        private void eoa(hEj.PEC status)
+        private void OnQuarantineRestoreProgressChanged(hEj.PEC status)
         {
-            if (OAx != null)
-                OAx(status);
+            if (QuarantineRestoreProgressChanged != null)
+                QuarantineRestoreProgressChanged(status);
         }
-        private void Wol(string message)
+        private void OnQuarantineDeleteFinished(string message)
         {
-            if (MAD != null)
-                MAD(message);
+            if (QuarantineDeleteFinished != null)
+                QuarantineDeleteFinished(message);
         }
         /// <summary>
         /// Returns false when eAl is not set.
         /// </summary>
-        private bool Vo6(string message)
+        private bool OnDialogRequired(string message)
         {
             bool result = false;
             if (eAl != null)
@@ -786,18 +786,18 @@ namespace Ghf
         /// <summary>
         /// Returns false when XAN is not set.
         /// </summary>
-        private bool UoS(string message)
+        private bool OnAskQuestionYesNo(string message)
         {
-            if (XAN != null)
-                return XAN(message);
+            if (AskQuestionYesNo != null)
+                return AskQuestionYesNo(message);
             return false;
         }
-        private void yoL(hEj.PEC status)
+        private void OnUpdateProgress(hEj.PEC status)
         {
-            if (CAs != null)
-                CAs(status);
+            if (UpdateProgress != null)
+                UpdateProgress(status);
         }
-        private void MoD(int progress, ref L69E.a69a virus)
+        private void OnWindowsSettingFound(int progress, ref L69E.a69a virus)
         {
             if (eAG != null)
                 eAG(progress, ref virus);

@@ -16,7 +16,7 @@ using System.Threading;
 using System.Windows.Interop;
 using System.Security.Cryptography;
 
-namespace Ghf
+namespace MalwareScan
 {
     public partial class zhy
     {
@@ -24,7 +24,7 @@ namespace Ghf
         /// <summary>
         /// Initializes the spyware db.
         /// </summary>
-        public void rvS()
+        public void InitializeSpywareDatabase()
         {
             try
             {
@@ -68,7 +68,7 @@ namespace Ghf
         /// <summary>
         /// Initializes the cookie DB scan.
         /// </summary>
-        public bool IH0()
+        public bool InitializeCookieScan()
         {
             // If the first loader fails, the second is tried, and when it succeeds its result is
             // passed to Atf.eYN. If both fail, the cookie scan does not run and false is returned.
@@ -93,7 +93,7 @@ namespace Ghf
         /// <summary>
         /// Initializes the file system scan for file content.
         /// </summary>
-        public bool SvK()
+        public bool InitializeFileScan()
         {
             // All four databases must load, in this order. The first failure returns false and
             // leaves the ones already loaded in their fields until MvZ clears them.
@@ -203,14 +203,14 @@ namespace Ghf
         /// <summary>
         /// Initializes the memory scan.
         /// </summary>
-        public bool BHg()
+        public bool InitializeMemoryScan()
         {
             GC.Collect();
             // True is returned whether or not the memory scan runs; it runs only while hG8 is
             // unset.
             if (!this.hG8)
             {
-                this.GHx();
+                this.ScanMemory();
             }
             return true;
         }
@@ -309,7 +309,7 @@ namespace Ghf
         /// <summary>
         /// Initializes the registry scan.
         /// </summary>
-        public bool lHn()
+        public bool InitializeRegistryScan()
         {
             GC.Collect();
             if (this.hG8)
@@ -328,7 +328,7 @@ namespace Ghf
                     return false;
                 }
             }
-            this.WoP();
+            this.ScanWindowsRegistry();
             if (!this.hG8)
             {
                 this.cHq(vqdk.IqdW.LoadString("IDS_SCN_REG_COMPLETED"), true, string.Empty, pee.pex.eScanArea.Registry, 0);
@@ -342,7 +342,7 @@ namespace Ghf
         /// This releases every file-scan database and the shared scanner lists, so the next SvK
         /// call loads them again.
         /// </summary>
-        public void MvZ()
+        public void ReleaseFileScanDatabases()
         {
             if (this.Ktz != null)
             {
@@ -395,7 +395,7 @@ namespace Ghf
         /// <summary>
         /// Resets the scan results.
         /// </summary>
-        public void LHs()
+        public void ResetScanResults()
         {
             try
             {
@@ -455,7 +455,7 @@ namespace Ghf
         /// <summary>
         /// Initializes the other options.
         /// </summary>
-        private void nH4()
+        private void InitializeOtherOptions()
         {
             try
             {
@@ -464,12 +464,12 @@ namespace Ghf
                 if (this.MGj)
                 {
                     this.nGl = pee.pex.eCurrentAction.Update_In_Progress;
-                    this.BHL();
+                    this.UpdateSignatures();
                     this.nGl = pee.pex.eCurrentAction.Update_Finished;
                 }
                 else if (this.UGI)
                 {
-                    cqVA.pqVB.ePcr = dtc.bZX();
+                    cqVA.pqVB.ePcr = dtc.GetQuarantineSummary();
                 }
                 else if (this.eGr)
                 {
@@ -481,13 +481,13 @@ namespace Ghf
                         list = this.KGe.Split('|').ToList<string>();
                         foreach (string text in list)
                         {
-                            this.SHa(text);
+                            this.RestoreQuarantinedItems(text);
                         }
                         list = null;
                     }
                     else
                     {
-                        this.SHa(string.Empty);
+                        this.RestoreQuarantinedItems(string.Empty);
                     }
                 }
                 else
@@ -503,13 +503,13 @@ namespace Ghf
                             list2 = this.MG4.Split('|').ToList<string>();
                             foreach (string item in list2)
                             {
-                                dtc.zZG(item);
+                                dtc.DeleteQuarantinedItems(item);
                             }
                             list2 = null;
                         }
                         else
                         {
-                            dtc.zZG(string.Empty);
+                            dtc.DeleteQuarantinedItems(string.Empty);
                         }
                         this.nGl = pee.pex.eCurrentAction.QuarantineDelete_In_Finished;
                     }
@@ -519,26 +519,26 @@ namespace Ghf
                         {
                             bool flag = false;
                             // The out flag is not read.
-                            this.Lv1(this.dGY, pee.pex.eIgnoreListType.Files, true, out flag);
+                            this.AddToIgnoreList(this.dGY, pee.pex.eIgnoreListType.Files, true, out flag);
                         }
                         else
                         {
                             if (this.dGm)
                             {
                                 bool flag2 = false;
-                                this.Lv1(this.pGM, pee.pex.eIgnoreListType.Folder, true, out flag2);
+                                this.AddToIgnoreList(this.pGM, pee.pex.eIgnoreListType.Folder, true, out flag2);
                             }
                             else
                             {
                                 if (this.zG1)
                                 {
-                                    this.loO(this.sGZ, pee.pex.eIgnoreListType.Folder);
+                                    this.RemoveFromIgnoreList(this.sGZ, pee.pex.eIgnoreListType.Folder);
                                 }
                                 else
                                 {
                                     if (this.HGO)
                                     {
-                                        this.loO(this.MGx, pee.pex.eIgnoreListType.Files);
+                                        this.RemoveFromIgnoreList(this.MGx, pee.pex.eIgnoreListType.Files);
                                     }
                                     else
                                     {
@@ -547,7 +547,7 @@ namespace Ghf
                                             // The callback runs only when a handler is attached.
                                             if (!(null == this.MAi))
                                             {
-                                                this.MAi(this.Moq(pee.pex.eIgnoreListType.Files));
+                                                this.MAi(this.GetFromIgnoreList(pee.pex.eIgnoreListType.Files));
                                             }
                                         }
                                         else
@@ -556,7 +556,7 @@ namespace Ghf
                                             {
                                                 if (!(null == this.JAc))
                                                 {
-                                                    this.JAc(this.Moq(pee.pex.eIgnoreListType.Folder));
+                                                    this.JAc(this.GetFromIgnoreList(pee.pex.eIgnoreListType.Folder));
                                                 }
                                             }
                                         }
@@ -572,7 +572,7 @@ namespace Ghf
                 ltt.nKb("InitializeOtherOptions()| " + ex.Message);
             }
         }
-        public bool SHa(string items)
+        public bool RestoreQuarantinedItems(string items)
         {
             bool result = false;
             this.nGl = pee.pex.eCurrentAction.QuarantineRestore_In_Progess;
@@ -582,11 +582,11 @@ namespace Ghf
             {
                 this.KGe = items;
             }
-            result = dtc.tZ7(this.KGe);
+            result = dtc.RestoreQuarantinedItems(this.KGe);
             this.nGl = pee.pex.eCurrentAction.QuarantineRestore_Finished;
             return result;
         }
-        public void yHl(string items)
+        public void DeleteQuarantinedItems(string items)
         {
             this.nGl = pee.pex.eCurrentAction.QuarantineDelete_In_Progress;
             // A null or empty argument reuses the items already stored in MG4; a non-empty one
@@ -595,18 +595,18 @@ namespace Ghf
             {
                 this.MG4 = items;
             }
-            dtc.zZG(this.MG4);
+            dtc.DeleteQuarantinedItems(this.MG4);
             this.nGl = pee.pex.eCurrentAction.QuarantineDelete_In_Finished;
         }
         /// <summary>
         /// Gets the quarantined items.
         /// </summary>
-        public void GH6()
+        public void GetQuarantinedItems()
         {
-            List<AiB.UiT> enumerable = dtc.qZN();
-            if (null != this.LAn)
+            List<AiB.UiT> enumerable = dtc.GetQuarantineList();
+            if (null != this.QuarantineListLoaded)
             {
-                this.LAn(enumerable);
+                this.QuarantineListLoaded(enumerable);
             }
             // The list is cleared after the handler returns, so a handler that keeps it must copy
             // its contents.
@@ -616,27 +616,27 @@ namespace Ghf
         /// <summary>
         /// Gets the ignore list details.
         /// </summary>
-        public DataSet THS()
+        public DataSet GetQuarantineSummary()
         {
-            DataSet result = dtc.bZX();
+            DataSet result = dtc.GetQuarantineSummary();
             return result;
         }
         /// <summary>
         /// Updates the signatures.
         /// </summary>
-        public bool BHL()
+        public bool UpdateSignatures()
         {
             bool result = false;
             try
             {
-                d3T.u3G updater = new d3T.u3G();
-                updater.LnE(new d3T.u3G.kqJt(this.yoL));
+                Updates.Updater updater = new Updates.Updater();
+                updater.AddUpdateProgressHandler(new Updates.Updater.UpdateProgressHandler(this.OnUpdateProgress));
                 // Updates are applied only when the check reports a new update. True is returned
                 // even when nothing was applied. False comes only from an exception, which goes to
                 // standard error rather than the log.
-                if (updater.C3A(true) == pee.pex.eUpdateStatus.NewUpdateAvailable)
+                if (updater.CheckForUpdates(true) == pee.pex.eUpdateStatus.NewUpdateAvailable)
                 {
-                    updater.F3P();
+                    updater.DownloadAndInstallUpdates();
                 }
                 result = true;
             }
@@ -653,7 +653,7 @@ namespace Ghf
         /// <param name="hProcess">Not read; each attempt opens its own handle from the process id.</param>
         /// <param name="process">The process.</param>
         /// <param name="filePath">The file path found.</param>
-        public bool THD(IntPtr hProcess, Process process, out string filePath)
+        public bool GetMainModuleFilePath(IntPtr hProcess, Process process, out string filePath)
         {
             StringBuilder sbPath = new StringBuilder(1024);
             filePath = string.Empty;
@@ -759,7 +759,7 @@ namespace Ghf
         /// <summary>
         /// Scans the system memory.
         /// </summary>
-        public void GHx()
+        public void ScanMemory()
         {
             this.cHq(vqdk.IqdW.LoadString("IDS_SCN_MEM"), true, string.Empty, pee.pex.eScanArea.Memory, 0);
             // K8f is reused and emptied so paths from an earlier memory scan do not carry over.
@@ -774,7 +774,7 @@ namespace Ghf
             List<string> list = null;
             try
             {
-                list = this.pHd();
+                list = this.GetProcessModules();
                 if (this.pAg == null)
                 {
                     this.pAg = new hEj.PEC();
@@ -817,7 +817,7 @@ namespace Ghf
                 // Module folders feed the quick-scan list only when Fwo is set.
                 if (wkC.gk2.Fwo)
                 {
-                    this.wHZ(list);
+                    this.AddModuleFoldersToQuickScan(list);
                 }
                 if (!this.hG8)
                 {
@@ -841,7 +841,7 @@ namespace Ghf
         /// Adds the folders of the loaded modules to the quick scan list.
         /// </summary>
         /// <param name="modulePaths">The module paths.</param>
-        public void wHZ(List<string> modulePaths)
+        public void AddModuleFoldersToQuickScan(List<string> modulePaths)
         {
             // Only a QuickScan uses this. Folders whose lowercase path contains "windows",
             // "microsoft" or "nativeimages" anywhere are left out, so "c:\program files\microsoft
@@ -864,7 +864,7 @@ namespace Ghf
         /// <summary>
         /// Gets the processes modules.
         /// </summary>
-        public List<string> pHd()
+        public List<string> GetProcessModules()
         {
             Process[] array = null;
             List<string> list = null;
@@ -906,7 +906,7 @@ namespace Ghf
                             // When the module list cannot be read, only the main image path from
                             // THD is added, as returned, without lowercasing or a duplicate check.
                             string empty = string.Empty;
-                            if (this.THD(IntPtr.Zero, process, out empty))
+                            if (this.GetMainModuleFilePath(IntPtr.Zero, process, out empty))
                             {
                                 list.Add(empty);
                             }

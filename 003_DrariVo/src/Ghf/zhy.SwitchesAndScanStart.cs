@@ -4,15 +4,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
-using Ghf;
+using MalwareScan;
 using cqVA;
 using pYx;
-namespace Ghf
+namespace MalwareScan
 {
 	public partial class zhy
 	{
 		// params parsing from the command line
-		private bool xHw(string arg, List<string> args)
+		private bool IsValidParam(string arg, List<string> args)
 		{
 			// clean arg
 			arg = arg.ToLower();
@@ -606,10 +606,10 @@ namespace Ghf
 
 			if (System.IO.File.Exists(archivePath))
 			{
-				if (oA9 != null)
+				if (ScanProgress != null)
 				{
 					pAg.PEn(vqdk.IqdW.LoadString("IDS_DB_INSTALLING"));
-					oA9(pAg);
+					ScanProgress(pAg);
 				}
 				if (Utk.ExtractArchive(archivePath, databaseFolder, iAY))
 				{
@@ -645,8 +645,8 @@ namespace Ghf
 				{
 					cqVA.pqVB.BqW4 = slb();
 				}
-				if (oA9 != null)
-					oA9(pAg);
+				if (ScanProgress != null)
+					ScanProgress(pAg);
 			}
 			catch (Exception)
 			{
@@ -671,12 +671,12 @@ namespace Ghf
 				// nH4 runs instead of loading ignore lists.
 				if (UOJ == pee.pex.eScanType.None)
 				{
-					nH4();
+					InitializeOtherOptions();
 					return true;
 				}
-				uGS = Moq(pee.pex.eIgnoreListType.Spyware);
-				IGL = Moq(pee.pex.eIgnoreListType.Files);
-				eGD = Moq(pee.pex.eIgnoreListType.Folder);
+				uGS = GetFromIgnoreList(pee.pex.eIgnoreListType.Spyware);
+				IGL = GetFromIgnoreList(pee.pex.eIgnoreListType.Files);
+				eGD = GetFromIgnoreList(pee.pex.eIgnoreListType.Folder);
 
 				uGS.Sort();
 				IGL.Sort();
@@ -708,21 +708,21 @@ namespace Ghf
 		{
 			try
 			{
-				if (iAF != null)
+				if (ScanStarted != null)
 				{
-					iAF(true);
+					ScanStarted(true);
 				}
 				if (hG8)
 				{
 					return false;
 				}
-				LHs();
+				ResetScanResults();
 				nGl = pee.pex.eCurrentAction.Scan_In_Progress;
-				rvS();
+				InitializeSpywareDatabase();
 				if (UGb && !hG8)
 				{
 
-					if (!IH0())
+					if (!InitializeCookieScan())
 					{
 						return false;
 					}
@@ -734,20 +734,20 @@ namespace Ghf
 				if (OGE && !hG8)
 				{
 
-					if (!SvK())
+					if (!InitializeFileScan())
 					{
 						return false;
 					}
-					BHg();
-					MvZ();
+					InitializeMemoryScan();
+					ReleaseFileScanDatabases();
 				}
 				if (sGP && !hG8)
 				{
-					lHn();
+					InitializeRegistryScan();
 				}
 				if (XGW && !hG8)
 				{
-					if (!SvK())
+					if (!InitializeFileScan())
 					{
 						return false;
 					}
@@ -757,7 +757,7 @@ namespace Ghf
 				{
 					pHJ();
 				}
-				MvZ();
+				ReleaseFileScanDatabases();
 				if (DAU != null)
 				{
 					DAU.Clear();
@@ -799,9 +799,9 @@ namespace Ghf
 				{
 					ltt.nKb("InitializeScan() - tempdir | " + ex.Message);
 				}
-				if (tAp != null)
+				if (ScanFinished != null)
 				{
-					tAp(true);
+					ScanFinished(true);
 				}
 				nGl = pee.pex.eCurrentAction.Scan_Finished;
 			}
@@ -859,7 +859,7 @@ namespace Ghf
 						return false;
 					}
 				}
-				xHY();
+				ScanFileFIXReverse();
 			}
 			catch (Exception ex)
 			{
@@ -870,7 +870,7 @@ namespace Ghf
 
 
 
-		public void xHY() // ScanFileFIXReverse 
+		public void ScanFileFIXReverse() // ScanFileFIXReverse 
 		{
 
 			var scanAction = new Action<string, hxy.oxb<string>>(Box);
@@ -912,7 +912,7 @@ namespace Ghf
 								EAq++;
 								if (EAq % 1000 == 0)
 								{
-									cHq(expandedPath, false, expandedPath, LoY(), 0);
+									cHq(expandedPath, false, expandedPath, GetScanArea(), 0);
 								}
 								if (EAq % 5000 == 0)
 								{

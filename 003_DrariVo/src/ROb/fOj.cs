@@ -10,14 +10,14 @@ using Microsoft.Win32.TaskScheduler;
 using System.Data;
 using System.Net;
 using System.Security.Principal;
-namespace ROb
+namespace SettingsStore
 {
     /// <summary>
     /// Keeps the tool's settings in Settings.db: scan history, scan options, general and proxy
     /// settings, and shield rules. It also handles the language values in the registry, startup
     /// registration at logon, the Explorer scan entry and detection of companion products.
     /// </summary>
-    public class fOj
+    public class SettingsDatabase
     {
         List<PCCleanupPlus.VirusScanLib.Module.ShieldEvent> shieldActionList;
         private bool useProxyServer;
@@ -193,15 +193,15 @@ namespace ROb
         }
         public bool AutoTrayNags { get; set; }
         /// <summary>The language and the tray nags, under the names the main window sets them by.</summary>
-        public void AIj(string value)
+        public void SetLanguageName(string value)
         {
             LanguageName = value;
         }
-        public void qIP(int value)
+        public void SetLanguageId(int value)
         {
             LanguageId = value;
         }
-        public void mID(bool value)
+        public void SetAutoTrayNags(bool value)
         {
             AutoTrayNags = value;
         }
@@ -249,7 +249,7 @@ namespace ROb
         /// shield and shield-event settings. Any exception is swallowed, so a failed start leaves
         /// the defaults set by the field initialisers and the lines below.
         /// </summary>
-        public fOj()
+        public SettingsDatabase()
         {
             this.excludeList = new List<DrariVo.Models.RegistryExclusion>();
             this.shieldActionList = new List<PCCleanupPlus.VirusScanLib.Module.ShieldEvent>();
@@ -669,7 +669,7 @@ namespace ROb
         /// Copies the first ScanSettings row into the shared scan options. Folder lists are loaded
         /// only for custom and deep scans.
         /// </summary>
-        public void em9()
+        public void GetCustomScanSettings()
         {
             try
             {
@@ -949,7 +949,7 @@ namespace ROb
         /// Loads the newest OtherSettings row into the properties. ExitOnClose, LSdate and isLog
         /// are selected but not applied here.
         /// </summary>
-        public void hm8()
+        public void LoadGeneralSettings()
         {
             try
             {
@@ -1026,7 +1026,7 @@ namespace ROb
         /// Changes only AutoScan and AutoLaunch. When the table has no row, nothing is written, but
         /// the method still returns true.
         /// </summary>
-        public bool Cmg(bool oAutoScan, bool oAutoLaunch)
+        public bool SaveAutoLaunchSettings(bool oAutoScan, bool oAutoLaunch)
         {
             bool retVal = false;
             try
@@ -1499,7 +1499,7 @@ namespace ROb
         /// Registers startup with "/autoscan" when AutoScan is set, and "autolaunch" otherwise. The
         /// task scheduler is tried first, and the HKLM Run key is used as a fallback.
         /// </summary>
-        public void Kmk()
+        public void AddInStartupList()
         {
             try
             {

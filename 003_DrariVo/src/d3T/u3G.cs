@@ -15,7 +15,7 @@ using Trace = System.Diagnostics.Trace;
 using p9X;
 
 
-namespace d3T
+namespace Updates
 {
     /// <summary>
     /// The program's updater: it asks the update servers (App.config UPDATE_URL1...) for the
@@ -23,54 +23,54 @@ namespace d3T
     /// downloads what is newer, checks each download's SHA-1 hash and installs it; it also reads
     /// the utility kit's products (App.config UTILITY_KIT_URL) for the action centre.
     /// </summary>
-    public class u3G
+    public class Updater
     {
         private delegate void SetTextCallback(string text);
 
-        public delegate void wqJk(hEj.PEC oProgress);
+        public delegate void DownloadProgressHandler(hEj.PEC oProgress);
 
         public delegate void DownloadStatusHandler(int nNumber, pee.pex.eDownloadStatus enumStatus);
 
         private delegate void SimpleCallback();
 
-        public delegate void kqJt(hEj.PEC oProgress);
+        public delegate void UpdateProgressHandler(hEj.PEC oProgress);
 
-        public delegate void QqJD(string sMessage, bool PrintInNewLine);
+        public delegate void AppendTextHandler(string sMessage, bool PrintInNewLine);
 
-        public delegate void cqJs(string sMessage, bool PrintInNewLine);
+        public delegate void CompleteProgressHandler(string sMessage, bool PrintInNewLine);
 
-        public delegate void sqJW(hEj.PEC oProgress, bool PrintInNewLine);
+        public delegate void SleepLockHandler(hEj.PEC oProgress, bool PrintInNewLine);
 
         private delegate void FileProgressCallback(int filesRead, int totalFiles);
 
-        public delegate void oqJX(string sMessage, bool PrintInNewLine, bool bSuccess);
+        public delegate void UpdateFinishedHandler(string sMessage, bool PrintInNewLine, bool bSuccess);
 
         #region Events
 
-        public event QqJD AppendTextUpdate;
+        public event AppendTextHandler AppendTextUpdate;
 
-        public event kqJt UpdateProgress;
+        public event UpdateProgressHandler UpdateProgress;
 
-        public event sqJW SleepLock;
+        public event SleepLockHandler SleepLock;
 
-        public event wqJk DownloadProgress;
+        public event DownloadProgressHandler DownloadProgress;
 
-        public event oqJX UpdateFinished;
+        public event UpdateFinishedHandler UpdateFinished;
 
-        public event cqJs CompleteProgress;
+        public event CompleteProgressHandler CompleteProgress;
 
         // The handlers the screens attach, one event each.
-        public void TnO(oqJX handler) { UpdateFinished += handler; }
+        public void AddUpdateFinishedHandler(UpdateFinishedHandler handler) { UpdateFinished += handler; }
 
-        public void rn5(QqJD handler) { AppendTextUpdate += handler; }
+        public void AddAppendTextHandler(AppendTextHandler handler) { AppendTextUpdate += handler; }
 
-        public void LnE(kqJt handler) { UpdateProgress += handler; }
+        public void AddUpdateProgressHandler(UpdateProgressHandler handler) { UpdateProgress += handler; }
 
-        public void anv(sqJW handler) { SleepLock += handler; }
+        public void AddSleepLockHandler(SleepLockHandler handler) { SleepLock += handler; }
 
-        public void hnf(wqJk handler) { DownloadProgress += handler; }
+        public void AddDownloadProgressHandler(DownloadProgressHandler handler) { DownloadProgress += handler; }
 
-        public void jnI(cqJs handler) { CompleteProgress += handler; }
+        public void AddCompleteProgressHandler(CompleteProgressHandler handler) { CompleteProgress += handler; }
 
         #endregion
 
@@ -143,19 +143,19 @@ namespace d3T
         }
 
         /// <summary>Asks the update at work to stop (true), or clears that request (false).</summary>
-        public void mnn(bool value)
+        public void SetStop(bool value)
         {
             _bStop = value;
         }
 
         /// <summary>True when the update was asked to stop.</summary>
-        public bool Bn3()
+        public bool IsStopRequested()
         {
             return _bStop;
         }
 
         /// <summary>True while the download is paused.</summary>
-        public bool znx()
+        public bool IsPaused()
         {
             return _bPaused;
         }
@@ -264,7 +264,7 @@ namespace d3T
 
         public bno.gnH N0O = null;
 
-        public u3G()
+        public Updater()
         {
             #region Initialize structures
             dictMD5 = new Dictionary<int, List<ulong>>();
@@ -333,19 +333,19 @@ namespace d3T
             return bDatabaseVersionExists;
         }
 
-        public pee.pex.eUpdateStatus C3A(bool process = true)
+        public pee.pex.eUpdateStatus CheckForUpdates(bool process = true)
         {
             ShowProgress = true;
-            return T3b(ShowProgress, process);
+            return CheckAllServers(ShowProgress, process);
         }
 
         /// <summary>The check the main window runs in the background at start; its answer is not kept.</summary>
-        public void Q3C()
+        public void CheckForUpdatesInBackground()
         {
-            C3A();
+            CheckForUpdates();
         }
 
-        public pee.pex.eUpdateStatus T3b(bool prompt, bool process = true)
+        public pee.pex.eUpdateStatus CheckAllServers(bool prompt, bool process = true)
         {
             return CheckForUpdate4(prompt, pee.pex.eCheckForUpdateType.Check_All_Servers, process);
         }
@@ -954,7 +954,7 @@ namespace d3T
             return objoDetails;
         }
 
-        public bool F3P()
+        public bool DownloadAndInstallUpdates()
         {
             bool bStatus = false;
             try
@@ -1286,7 +1286,7 @@ namespace d3T
 
         private pee.pex.eDownloadStatus DonwloadFile(string strDownloadedFullPath, string strDownloadedPath, ref int Progress, string strUpdateName, h9N oDetails)
         {
-            while (znx())
+            while (IsPaused())
             {
                 Thread.Sleep(200);
             }
@@ -1315,7 +1315,7 @@ namespace d3T
                     byte[] buffer = new byte[16384];
                     while ((Bytesread = sPartnerHttpWebResponse.Read(buffer, 0, buffer.Length)) > 0)
                     {
-                        while (znx())
+                        while (IsPaused())
                         {
                             Thread.Sleep(200);
                         }
@@ -1378,7 +1378,7 @@ namespace d3T
         private pee.pex.eDownloadStatus DownloadFileWithResumeSupport(string downloadFileName, string localFileName, ref int DownloadedSize, string UpdateName, h9N oDetails)
         {
             bool retry = false;
-            while (znx())
+            while (IsPaused())
             {
                 Thread.Sleep(200);
             }
@@ -1426,7 +1426,7 @@ namespace d3T
                 byte[] buffer = new byte[16384];
                 while ((Bytesread = sPartnerHttpWebResponse.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    while (znx())
+                    while (IsPaused())
                     {
                         Thread.Sleep(200);
                     }

@@ -564,7 +564,7 @@ namespace g68U
             string startUpFolder = string.Empty;
             try
             {
-                startUpFolder = xGX.zGk.lT9();
+                startUpFolder = JunkScan.JunkScanner.lT9();
 
                 if (Directory.Exists(startUpFolder))
                 {
@@ -665,7 +665,7 @@ namespace g68U
             string startUpFolder = string.Empty;
             try
             {
-                startUpFolder = Path.Combine(xGX.zGk.NG1(), B6go.Constants.P6gm);
+                startUpFolder = Path.Combine(JunkScan.JunkScanner.NG1(), B6go.Constants.P6gm);
 
                 if (Directory.Exists(startUpFolder))
                 {
@@ -766,7 +766,7 @@ namespace g68U
 
             try
             {
-                backupFolder = Path.Combine(xGX.zGk.NG1(), B6go.Constants.P6gm);
+                backupFolder = Path.Combine(JunkScan.JunkScanner.NG1(), B6go.Constants.P6gm);
 
                 if (backupFolder.ToLower().Contains(path.ToLower()))
                 {
@@ -782,7 +782,7 @@ namespace g68U
                             // file whose path contains the name is the one moved.
                             if (file.Contains(filename))
                             {
-                                string sourcedestpath = xGX.zGk.lT9();
+                                string sourcedestpath = JunkScan.JunkScanner.lT9();
                                 string sourceFilePath = Path.Combine(sourcedestpath, Path.GetFileName(file));
 
                                 // File.Move throws if a file of that name already exists in the
@@ -871,7 +871,7 @@ namespace g68U
 
             try
             {
-                sourceFolder = xGX.zGk.lT9();
+                sourceFolder = JunkScan.JunkScanner.lT9();
 
                 if (sourceFolder.ToLower().Contains(path.ToLower()) || sourceFolder.ToLower() == path.ToLower())
                 {
@@ -885,7 +885,7 @@ namespace g68U
 
                             if (file.Contains(filename))
                             {
-                                string destFolder = Path.Combine(xGX.zGk.NG1(), B6go.Constants.P6gm);
+                                string destFolder = Path.Combine(JunkScan.JunkScanner.NG1(), B6go.Constants.P6gm);
                                 if (!Directory.Exists(destFolder))
                                 {
                                     Directory.CreateDirectory(destFolder);
@@ -1790,7 +1790,7 @@ namespace g68U
             {
                 if (string.IsNullOrEmpty(UserHive))
                 {
-                    UserHive = cqVA.pqVB.LqVr(new string[] { xGX.zGk.AGY(), "users", userFolder, "NTUSER.DAT" });
+                    UserHive = cqVA.pqVB.LqVr(new string[] { JunkScan.JunkScanner.AGY(), "users", userFolder, "NTUSER.DAT" });
                 }
                 FileInfo ntuserDat = new FileInfo(UserHive);
                 if (ntuserDat.Exists)
@@ -1803,7 +1803,7 @@ namespace g68U
                 }
                 else
                 {
-                    string defaultUserHive = Path.Combine(xGX.zGk.AGY(), "users\\Default\\NTUSER.DAT");
+                    string defaultUserHive = Path.Combine(JunkScan.JunkScanner.AGY(), "users\\Default\\NTUSER.DAT");
                     FileInfo defaultNtuserDat = new FileInfo(defaultUserHive);
                     if (defaultNtuserDat.Exists)
                     {

@@ -154,17 +154,17 @@ namespace i6kl
                     W6XH(new Action(E6ps));
                 }
                 pee.pex.eUpdateStatus eUpdateStatus = pee.pex.eUpdateStatus.None;
-                eUpdateStatus = i6kl.MainWindow.M6CC.C3A(false);
+                eUpdateStatus = i6kl.MainWindow.M6CC.CheckForUpdates(false);
                 // All three "new version or update" outcomes end in the same F3P call. They are
                 // kept as separate branches, but they behave the same.
                 if (eUpdateStatus == pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser)
                 {
-                    i6kl.MainWindow.M6CC.F3P();
+                    i6kl.MainWindow.M6CC.DownloadAndInstallUpdates();
                 }
                 else if ((eUpdateStatus == pee.pex.eUpdateStatus.NewUpdateAvailable) ||
                          (eUpdateStatus == pee.pex.eUpdateStatus.NewAppUpdateAvailable))
                 {
-                    i6kl.MainWindow.M6CC.F3P();
+                    i6kl.MainWindow.M6CC.DownloadAndInstallUpdates();
                 }
                 else
                 {
@@ -250,7 +250,7 @@ namespace i6kl
                             // The no-internet flag is reset before each check, so it reflects only
                             // this attempt.
                             cqVA.pqVB.bqW5 = false;
-                            pee.pex.eUpdateStatus oepeUpdateStatus = i6kl.MainWindow.M6CC.T3b(false, false);
+                            pee.pex.eUpdateStatus oepeUpdateStatus = i6kl.MainWindow.M6CC.CheckAllServers(false, false);
                             #region Update
                             if (oepeUpdateStatus == pee.pex.eUpdateStatus.NewUpdateAvailable)
                             {
@@ -338,7 +338,7 @@ namespace i6kl
                                 i6kl.MainWindow.t67y.cvv();
                                 // The summary reads the infection count from Ghf.zhy after cvv has
                                 // run, so the count includes this scan.
-                                D6wl(string.Format("\r\nTotal Infections Found :{0}\r\n Scan Date: {1}\r\nScan Time: {2}\r\n-------------------------------------------------------------------", Ghf.zhy.slb(), System.DateTime.Now.ToLongDateString(), System.DateTime.Now.ToLongTimeString()));
+                                D6wl(string.Format("\r\nTotal Infections Found :{0}\r\n Scan Date: {1}\r\nScan Time: {2}\r\n-------------------------------------------------------------------", MalwareScan.zhy.slb(), System.DateTime.Now.ToLongDateString(), System.DateTime.Now.ToLongTimeString()));
                                 // Forces a collection after a scan, which can leave large
                                 // temporary data behind.
                                 System.GC.Collect();

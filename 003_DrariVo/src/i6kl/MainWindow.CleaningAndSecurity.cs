@@ -944,8 +944,8 @@ namespace i6kl
 
                     try
                     {
-                        xGX.zGk.cT8.Clear();
-                        xGX.zGk.KTg.Clear();
+                        JunkScan.JunkScanner.cT8.Clear();
+                        JunkScan.JunkScanner.KTg.Clear();
                         n6Gx();
 
                         XVJ.OVP cleaner = new XVJ.OVP();

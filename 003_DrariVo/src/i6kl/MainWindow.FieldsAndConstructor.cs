@@ -96,7 +96,7 @@ namespace i6kl
 		internal R6iq.c6i6 m670;
 		internal a6a4.b6ag m67n;
 		internal e6M7.a6Mp m67R;
-		public static d3T.u3G M6CC;
+		public static Updates.Updater M6CC;
 		internal System.Timers.Timer m6Cw;
 		internal System.ComponentModel.BackgroundWorker M6ja;
 		internal System.ComponentModel.BackgroundWorker N629 = new System.ComponentModel.BackgroundWorker();
@@ -152,7 +152,7 @@ namespace i6kl
 		internal InstallNow.UkInstallNowForm T62w;
 		internal e6aS.ucScanItems t67C;
 		internal y6ed.UCPersonalVault t67x;
-		public static Ghf.zhy t67y;
+		public static MalwareScan.zhy t67y;
 		public static APCAction T6j9;
 		internal System.ComponentModel.BackgroundWorker T6jH;
 		internal bool t6jM;

@@ -1,5 +1,5 @@
 using System;
-using Ghf;
+using MalwareScan;
 using zCc;
 using f7X;
 using vqdk;
@@ -67,7 +67,7 @@ namespace i6kl
                             ScanTypeArea scantype = ScanTypeArea.Startup;
                             // Reads the saved startup scan-file results. Its item count and size
                             // are added to the live counts only when a is true.
-                            xGX.zGk.U7RO(eScanFile.ScanFile, this, out isValidRes, out iItemsCount, out iItemsSize, out IsValidFile, out Date, scantype, a);
+                            JunkScan.JunkScanner.GetManagerScanFigures(eScanFile.ScanFile, this, out isValidRes, out iItemsCount, out iItemsSize, out IsValidFile, out Date, scantype, a);
                             if (a)
                             {
                                 // Seven comma-separated fields in a fixed order: total, enabled,
@@ -124,7 +124,7 @@ namespace i6kl
                     bool IsValidFile = false;
                     DateTime Date = DateTime.Now;
                     ScanTypeArea scanType = ScanTypeArea.Uninstall;
-                    xGX.zGk.U7RO(eScanFile.ScanFile, this, out isValidRes, out iItemsCount, out iItemsSize, out IsValidFile, out Date, scanType, a);
+                    JunkScan.JunkScanner.GetManagerScanFigures(eScanFile.ScanFile, this, out isValidRes, out iItemsCount, out iItemsSize, out IsValidFile, out Date, scanType, a);
                     // The scan-file size is added before the branch, so both Tag formats include
                     // it.
                     uninstallEnableSize = uninstallEnableSize + iItemsSize;
@@ -384,7 +384,7 @@ namespace i6kl
 
                 if (M6CC != null)
                 {
-                    M6CC.mnn(false);
+                    M6CC.SetStop(false);
                 }
 
                 wkC.gk2.WGN = false;
@@ -451,13 +451,13 @@ namespace i6kl
                 cqVA.pqVB.cqWp = 0;
                 cqVA.pqVB.QqW7 = 0;
 
-                if (xGX.zGk.cT8 != null)
+                if (JunkScan.JunkScanner.cT8 != null)
                 {
-                    xGX.zGk.cT8.Clear();
+                    JunkScan.JunkScanner.cT8.Clear();
                 }
-                if (xGX.zGk.KTg != null)
+                if (JunkScan.JunkScanner.KTg != null)
                 {
-                    xGX.zGk.KTg.Clear();
+                    JunkScan.JunkScanner.KTg.Clear();
                 }
                 if ((null != t67y) && (null != t67y.blT()))
                 {
@@ -616,13 +616,13 @@ namespace i6kl
                     cqVA.pqVB.cqWp = 0;
                     cqVA.pqVB.QqW7 = 0;
 
-                    if (xGX.zGk.cT8 != null)
+                    if (JunkScan.JunkScanner.cT8 != null)
                     {
-                        xGX.zGk.cT8.Clear();
+                        JunkScan.JunkScanner.cT8.Clear();
                     }
-                    if (xGX.zGk.KTg != null)
+                    if (JunkScan.JunkScanner.KTg != null)
                     {
-                        xGX.zGk.KTg.Clear();
+                        JunkScan.JunkScanner.KTg.Clear();
                     }
                     if ((null != t67y) && (null != t67y.blT()))
                     {
@@ -705,13 +705,13 @@ namespace i6kl
                     G6CI.Clear();
                     // cT8 and KTg are shared by modules 6 and 7, so clearing either module empties
                     // both of these lists.
-                    if (xGX.zGk.cT8 != null)
+                    if (JunkScan.JunkScanner.cT8 != null)
                     {
-                        xGX.zGk.cT8.Clear();
+                        JunkScan.JunkScanner.cT8.Clear();
                     }
-                    if (xGX.zGk.KTg != null)
+                    if (JunkScan.JunkScanner.KTg != null)
                     {
-                        xGX.zGk.KTg.Clear();
+                        JunkScan.JunkScanner.KTg.Clear();
                     }
                     if (u67B != null)
                     {
@@ -726,13 +726,13 @@ namespace i6kl
                 {
                     cqVA.pqVB.LqWw = 0;
                     o6jS.Clear();
-                    if (xGX.zGk.cT8 != null)
+                    if (JunkScan.JunkScanner.cT8 != null)
                     {
-                        xGX.zGk.cT8.Clear();
+                        JunkScan.JunkScanner.cT8.Clear();
                     }
-                    if (xGX.zGk.KTg != null)
+                    if (JunkScan.JunkScanner.KTg != null)
                     {
-                        xGX.zGk.KTg.Clear();
+                        JunkScan.JunkScanner.KTg.Clear();
                     }
                     if (O67b != null)
                     {
@@ -916,7 +916,7 @@ namespace i6kl
                 e.Result = e.Argument;
                 if (t67y == null)
                 {
-                    t67y = new Ghf.zhy();
+                    t67y = new MalwareScan.zhy();
                 }
                 if (cqVA.pqVB.BqW4 > 0)
                 {

@@ -11,7 +11,7 @@ using KqG2;
 using mT7;
 using obc;
 using static wbp.NbF;
-using xGX;
+using JunkScan;
 
 namespace i6kl
 {
@@ -403,10 +403,10 @@ namespace i6kl
                 }
 
                 Items = null;
-                zGk gsc = new zGk();
+                JunkScanner gsc = new JunkScanner();
                 // HT4 is static and collects results across scans, so it is cleared before a new
                 // scan. S6je is cleared for the same reason.
-                zGk.HT4.Clear();
+                JunkScanner.HT4.Clear();
                 mqG7 hsc = new mqG7();
                 S6je.Clear();
                 cqVA.pqVB.LqWw = 0;
@@ -425,13 +425,13 @@ namespace i6kl
                     switch (scanSC)
                     {
                         case SystemCleanerType.SC_RUN_INSTALLER:
-                            gsc.LGb();
+                            gsc.GetTemporaryFiles();
                             break;
                         case SystemCleanerType.SC_WINDOWS_MEDIA_CACHE:
                             if (cqVA.pqVB.lqVv())
-                                gsc.IGp();
+                                gsc.GetThumbnailCache();
                             else
-                                gsc.jG7();
+                                gsc.GetThumbnailCacheXP();
                             break;
                         case SystemCleanerType.SC_DOWNLOADS:
                             fTp.sBA = "MOD_SC"; 
@@ -439,7 +439,7 @@ namespace i6kl
                             // Downloads uses a cutoff seven days before midnight today; for
                             // example, a run on the 10th uses the 3rd at 00:00.
                             fTp.UBF = now1.AddDays(-7);
-                            gsc.MG2();
+                            gsc.GetOldPrefetchData();
                             break;
                         case SystemCleanerType.SC_RECENT_PLACE:
                             if (cqVA.pqVB.tqDy)
@@ -455,9 +455,9 @@ namespace i6kl
                             break;
                         case SystemCleanerType.SC_DELETE_WINDOWS_LOGS:
                             if (cqVA.pqVB.lqVv())
-                                gsc.xGF();
+                                gsc.GetReportAndLogFiles();
                             else
-                                gsc.mGC();
+                                gsc.GetReportAndLogFilesXP();
                             break;
 
                     }
@@ -677,7 +677,7 @@ namespace i6kl
                 // end only in that case.
                 bool IsAIP = fTp.aBV();
 
-                Dictionary<string, List<XbS>> list = zGk.HT4;
+                Dictionary<string, List<XbS>> list = JunkScanner.HT4;
                 XVJ.OVP fsc = new XVJ.OVP();
                 long i64TotalSize = 0;
                 long i64TotalFiles = 0;
@@ -777,7 +777,7 @@ namespace i6kl
                     #region Add result items for treeview
 
                     Dictionary<string, List<XbS>> gsc = new Dictionary<string, List<XbS>>();
-                    gsc = zGk.HT4;
+                    gsc = JunkScanner.HT4;
 
                     // Only main-table types get tree items. Keys routed to the "others" table get
                     // no file entries here.

@@ -317,7 +317,7 @@ namespace i6kl
 
                 if (M6CC != null)
                 {
-                    M6CC.mnn(true);
+                    M6CC.SetStop(true);
                 }
                 n6XT(false);
             }
@@ -356,55 +356,55 @@ namespace i6kl
         {
             try
             {
-                t67y = new Ghf.zhy();
+                t67y = new MalwareScan.zhy();
                 t67y.Lfr(true);
                 t67y.UOJ = pee.pex.eScanType.None;
                 wkC.gk2.Fwo = false;
-                t67y.sQc(new Ghf.zhy.Vq3N(J6wn));
-                t67y.xQ8(new Ghf.zhy.uq3Z(w6w0));
-                t67y.ef1(new Ghf.zhy.Cq38(o6wx));
-                t67y.GQN(new Ghf.zhy.Vq3d(O6we));
-                t67y.IQV(new Ghf.zhy.hq3V(W6wi));
-                t67y.oQt(new Ghf.zhy.Kq3U(b6wH));
-                t67y.xfY(new Ghf.zhy.wq3g(v6w5));
-                t67y.jQ6(new Ghf.zhy.Dq34(D6wl));
-                t67y.Trq(new Ghf.zhy.bq32(A6wP));
-                t67y.erK(new Ghf.zhy.eq3C(Q6wo));
-                t67y.OQz(new Ghf.zhy.kq37(f6wR));
-                t67y.krg(new Ghf.zhy.Lq3j(O6wJ));
-                t67y.UQm(new Ghf.zhy.uq3p(U6wu));
-                t67y.aQG(new Ghf.zhy.pq3t(o6wA));
-                t67y.yQX(new Ghf.zhy.fq3D(A6wG));
-                t67y.cQA(new Ghf.zhy.Aq3W(C6wv));
-                t67y.KQa(new Ghf.zhy.fq3B(Q6wT));
-                t67y.dQh(new Ghf.zhy.Cq3A(L6wB));
-                t67y.lrZ(new Ghf.zhy.eq3R(q6wE));
-                t67y.CrU(new Ghf.zhy.Vq3o(q6wE));
-                t67y.VrW(new Ghf.zhy.Dq3P(E6ww));
-                t67y.wrs(new Ghf.zhy.xq3J(E6ww));
-                t67y.IQp(new Ghf.zhy.rq3k(y6ws));
-                t67y.uQC(new Ghf.zhy.lq3X(V6wX));
-                t67y.HQo(new Ghf.zhy.sq3s(Y6wk));
-                t67y.hQu(new Ghf.zhy.dq3w(s6wW));
-                t67y.EQ0(new Ghf.zhy.Cq3G(e6wt));
-                t67y.IQi(new Ghf.zhy.Pq3T(Q6wD));
+                t67y.AddScanStartedHandler(new MalwareScan.zhy.ScanStartedHandler(J6wn));
+                t67y.AddScanFinishedHandler(new MalwareScan.zhy.ScanFinishedHandler(w6w0));
+                t67y.AddItemFoundHandler(new MalwareScan.zhy.ItemFoundHandler(o6wx));
+                t67y.AddScanProgressHandler(new MalwareScan.zhy.ScanProgressHandler(O6we));
+                t67y.AddQuarantineListHandler(new MalwareScan.zhy.QuarantineListHandler(W6wi));
+                t67y.AddDeleteProgressHandler(new MalwareScan.zhy.DeleteProgressHandler(b6wH));
+                t67y.AddQuarantineRestoreFinishedHandler(new MalwareScan.zhy.QuarantineRestoreFinishedHandler(v6w5));
+                t67y.AddScanSummaryHandler(new MalwareScan.zhy.ScanSummaryHandler(D6wl));
+                t67y.AddRegistryFoundHandler(new MalwareScan.zhy.RegistryFoundHandler(A6wP));
+                t67y.AddMemoryFoundHandler(new MalwareScan.zhy.MemoryFoundHandler(Q6wo));
+                t67y.AddFileFoundHandler(new MalwareScan.zhy.FileFoundHandler(f6wR));
+                t67y.AddWindowsSettingFoundHandler(new MalwareScan.zhy.WindowsSettingFoundHandler(O6wJ));
+                t67y.AddCookieFoundHandler(new MalwareScan.zhy.CookieFoundHandler(U6wu));
+                t67y.AddQuarantineAddFinishedHandler(new MalwareScan.zhy.QuarantineAddFinishedHandler(o6wA));
+                t67y.AddQuarantineAddProgressHandler(new MalwareScan.zhy.QuarantineAddProgressHandler(A6wG));
+                t67y.AddDialogRequiredHandler(new MalwareScan.zhy.QuarantineDialogRequiredHandler(C6wv));
+                t67y.AddUpdateProgressHandler(new MalwareScan.zhy.UpdateProgressHandler(Q6wT));
+                t67y.AddDeleteCompletedHandler(new MalwareScan.zhy.DeleteCompletedHandler(L6wB));
+                t67y.AddIgnoreListAddMessageHandler(new MalwareScan.zhy.IgnoreListAddMessageHandler(q6wE));
+                t67y.AddIgnoreListRemoveMessageHandler(new MalwareScan.zhy.IgnoreListRemoveMessageHandler(q6wE));
+                t67y.AddFileIgnoreListHandler(new MalwareScan.zhy.FileIgnoreListHandler(E6ww));
+                t67y.AddFolderIgnoreListHandler(new MalwareScan.zhy.FolderIgnoreListHandler(E6ww));
+                t67y.AddQuarantineRestoreInitializedHandler(new MalwareScan.zhy.QuarantineRestoreInitializedHandler(y6ws));
+                t67y.AddQuarantineDeleteProgressHandler(new MalwareScan.zhy.QuarantineDeleteProgressHandler(V6wX));
+                t67y.AddRestartRequiredHandler(new MalwareScan.zhy.QuarantineRestartRequiredHandler(Y6wk));
+                t67y.AddQuarantineDeleteFinishedHandler(new MalwareScan.zhy.QuarantineDeleteFinishedHandler(s6wW));
+                t67y.AddQuarantineRestoreProgressHandler(new MalwareScan.zhy.QuarantineRestoreProgressHandler(e6wt));
+                t67y.IQi(new MalwareScan.zhy.Pq3T(Q6wD));
 
                 // An existing updater is reused, so its handlers are attached again each time this
                 // runs.
                 if (M6CC == null)
                 {
-                    M6CC = new d3T.u3G();
+                    M6CC = new Updates.Updater();
                 }
 
-                M6CC.TnO(new d3T.u3G.oqJX(m6wh));
-                M6CC.rn5(new d3T.u3G.QqJD(k6wU));
+                M6CC.AddUpdateFinishedHandler(new Updates.Updater.UpdateFinishedHandler(m6wh));
+                M6CC.AddAppendTextHandler(new Updates.Updater.AppendTextHandler(k6wU));
 
-                M6CC.LnE(new d3T.u3G.kqJt(this.V6wV));
-                M6CC.anv(new d3T.u3G.sqJW(this.e6wd));
-                M6CC.hnf(new d3T.u3G.wqJk(this.X6wZ));
-                M6CC.jnI(new d3T.u3G.cqJs(this.z6wN));
+                M6CC.AddUpdateProgressHandler(new Updates.Updater.UpdateProgressHandler(this.V6wV));
+                M6CC.AddSleepLockHandler(new Updates.Updater.SleepLockHandler(this.e6wd));
+                M6CC.AddDownloadProgressHandler(new Updates.Updater.DownloadProgressHandler(this.X6wZ));
+                M6CC.AddCompleteProgressHandler(new Updates.Updater.CompleteProgressHandler(this.z6wN));
 
-                t67y.GQr(new Ghf.zhy.Oq3F(C6wv));
+                t67y.AddAskQuestionYesNoHandler(new MalwareScan.zhy.QuarantineQuestionHandler(C6wv));
             }
             catch (Exception ee)
             {
@@ -552,7 +552,7 @@ namespace i6kl
                 }
                 logWriter.F70<string, List<AiB.UiT>>(t67y.blT(), r6CR);
                 // The status passed is 3 when slb() reports remaining items and 0 otherwise.
-                wkC.gk2.nwz.X1Q(r6CR, Ghf.zhy.slb(), totalCount, true, Ghf.zhy.slb() <= 0 ? 0 : 3, t67y.Fl7(), P6Co);
+                wkC.gk2.nwz.X1Q(r6CR, MalwareScan.zhy.slb(), totalCount, true, MalwareScan.zhy.slb() <= 0 ? 0 : 3, t67y.Fl7(), P6Co);
             }
             catch (Exception ee)
             {
@@ -754,13 +754,13 @@ namespace i6kl
         {
             try
             {
-                while (MainWindow.M6CC.znx())
+                while (MainWindow.M6CC.IsPaused())
                 {
                     Thread.Sleep(200);
                 }
                 wkC.gk2.NsO = false;
                 MainWindow.M6CC.u0E = null;
-                if (!MainWindow.M6CC.Bn3())
+                if (!MainWindow.M6CC.IsStopRequested())
                 {
                     hEj.PEC msgToDisplayObj = new hEj.PEC();
                     msgToDisplayObj.PEn(message);
@@ -887,7 +887,7 @@ namespace i6kl
             {
                 if (item.Bio != pee.pex.eActionType.Skipped)
                 {
-                    cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                    cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                     long totalItem = cqVA.pqVB.BqW4;
                     o6w7();
 
@@ -918,7 +918,7 @@ namespace i6kl
                                 if (t67y.g1A[item.JiF].rq3n() == 1)
                                 {
                                     t67y.g1A[item.JiF].rq3i(true);
-                                    Ghf.zhy.TlF(Ghf.zhy.slb() - 1);
+                                    MalwareScan.zhy.TlF(MalwareScan.zhy.slb() - 1);
                                 }
                                 else if (t67y.g1A[item.JiF].rq3n() > 1 && t67y.g1A[item.JiF].oq3e())
                                 {
@@ -929,7 +929,7 @@ namespace i6kl
                     }
                     // The count is copied again after any decrement above, so the display matches
                     // slb().
-                    cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                    cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                     long totalItem = cqVA.pqVB.BqW4;
                     o6w7();
                 }
@@ -946,7 +946,7 @@ namespace i6kl
             {
                 if (item.Bio != pee.pex.eActionType.Skipped)
                 {
-                    cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                    cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                     long totalItem = cqVA.pqVB.BqW4;
                     o6w7();
                 }
@@ -961,7 +961,7 @@ namespace i6kl
         {
             try
             {
-                cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                 long totalItem = cqVA.pqVB.BqW4;
                 o6w7();
             }
@@ -975,7 +975,7 @@ namespace i6kl
         {
             try
             {
-                cqVA.pqVB.BqW4 = Ghf.zhy.slb();
+                cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                 long totalItem = cqVA.pqVB.BqW4;
                 o6w7();
             }

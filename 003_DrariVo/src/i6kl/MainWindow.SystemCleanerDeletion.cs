@@ -307,13 +307,13 @@ namespace i6kl
             try
             {
                 mT7.fTp objKIony = new mT7.fTp();
-                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = xGX.zGk.KTg;
+                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
 
                 // N6jZ is a copy so its keys can be changed while the original dictionary is
                 // enumerated.
                 N6jZ = new Dictionary<string, List<WqgP.tqgo>>(categoryWiseScanItems);
 
-                xGX.zGk objWinscan = new xGX.zGk();
+                JunkScan.JunkScanner objWinscan = new JunkScan.JunkScanner();
 
                 foreach (KeyValuePair<string, List<WqgP.tqgo>> categoryScans in categoryWiseScanItems)
                 {
@@ -327,7 +327,7 @@ namespace i6kl
                         // Clipboard and DNS Cache are cleared by a single action rather than per
                         // item; their entries are removed from N6jZ and the item loop is skipped.
                         case "Clipboard":
-                            objWinscan.pG0();
+                            objWinscan.DeleteClipboardText();
                             N6jZ.Remove(categoryScans.Key);
                             continue;
                         case "Network Passwords":
@@ -336,7 +336,7 @@ namespace i6kl
                             keepKeyBoolean = true;
                             break;
                         case "DNS Cache":
-                            objWinscan.eGr();
+                            objWinscan.CleanDNSCache();
                             N6jZ.Remove(categoryScans.Key);
                             continue;
                     }
@@ -582,13 +582,13 @@ namespace i6kl
             try
             {
                 mT7.fTp objKIony = new mT7.fTp();
-                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = xGX.zGk.KTg;
+                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
 
                 // N6jZ is a copy, so the category loop below can replace its keys while the
                 // original is enumerated.
                 N6jZ = new Dictionary<string, List<WqgP.tqgo>>(categoryWiseScanItems);
 
-                xGX.zGk objWinscan = new xGX.zGk();
+                JunkScan.JunkScanner objWinscan = new JunkScan.JunkScanner();
 
                 foreach (KeyValuePair<string, List<WqgP.tqgo>> categoryScans in categoryWiseScanItems)
                 {
@@ -602,7 +602,7 @@ namespace i6kl
                         // Clipboard and DNS Cache are single actions; their entries are removed
                         // and the item loop is skipped.
                         case "Clipboard":
-                            objWinscan.pG0();
+                            objWinscan.DeleteClipboardText();
                             N6jZ.Remove(categoryScans.Key);
                             continue;
                         case "Network Passwords":
@@ -611,7 +611,7 @@ namespace i6kl
                             keepKeyBoolean = true;
                             break;
                         case "DNS Cache":
-                            objWinscan.eGr();
+                            objWinscan.CleanDNSCache();
                             N6jZ.Remove(categoryScans.Key);
                             continue;
                     }
@@ -852,14 +852,14 @@ namespace i6kl
                 }
 
                 mT7.fTp objKIony = new mT7.fTp();
-                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = xGX.zGk.KTg;
+                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
 
                 bool refreshCat = true;
                 // When KTg is null, nothing is done, N6jZ is left as it was and d6j6 is not set.
                 if (categoryWiseScanItems != null)
                 {
                     N6jZ = new Dictionary<string, List<WqgP.tqgo>>(categoryWiseScanItems);
-                    xGX.zGk objWinscan = new xGX.zGk();
+                    JunkScan.JunkScanner objWinscan = new JunkScan.JunkScanner();
 
                     List<WqgP.tqgo> scanItems;
                     // An unknown cat skips all cleaning, but d6j6 is still set below.
@@ -874,7 +874,7 @@ namespace i6kl
                             // continue, so the item loop still runs for Clipboard and DNS Cache,
                             // and refreshCat makes their entry end up empty.
                             case "Clipboard":
-                                objWinscan.pG0();
+                                objWinscan.DeleteClipboardText();
                                 N6jZ.Remove(cat);
                                 refreshCat = false;
                                 break;
@@ -884,7 +884,7 @@ namespace i6kl
                                 keepKeyBoolean = true;
                                 break;
                             case "DNS Cache":
-                                objWinscan.eGr();
+                                objWinscan.CleanDNSCache();
                                 N6jZ.Remove(cat);
                                 refreshCat = false;
                                 break;

@@ -18,8 +18,8 @@ namespace i6kl
             try
             {
                 bool flag = mT7.fTp.aBV();
-                Dictionary<string, List<XbS>> scanDictionary = xGX.zGk.cT8;
-                Dictionary<string, List<tqgo>> scanInfoDictionary = xGX.zGk.KTg;
+                Dictionary<string, List<XbS>> scanDictionary = JunkScan.JunkScanner.cT8;
+                Dictionary<string, List<tqgo>> scanInfoDictionary = JunkScan.JunkScanner.KTg;
                 OVP scanAreaHelper = new OVP();
                 // The running total is reset on every call. Both loops add to it, so a second call
                 // would otherwise double-count.
@@ -108,7 +108,7 @@ namespace i6kl
                         }
                     }
                     Dictionary<string, List<XbS>> dictionary = new Dictionary<string, List<XbS>>();
-                    dictionary = xGX.zGk.cT8;
+                    dictionary = JunkScan.JunkScanner.cT8;
                     // Only the first table's rows are expanded into file entries here. Rows in the
                     // second table are handled after the scan-info summary is built.
                     foreach (DataRow dataRow2 in dataTable.Rows)
@@ -220,7 +220,7 @@ namespace i6kl
                     }
                     // The scan-info dictionary is read again from the same source before the
                     // second table's rows are expanded.
-                    scanInfoDictionary = xGX.zGk.KTg;
+                    scanInfoDictionary = JunkScan.JunkScanner.KTg;
                     foreach (DataRow dataRow4 in dataTable2.Rows)
                     {
                         list = new List<FileInfo>();

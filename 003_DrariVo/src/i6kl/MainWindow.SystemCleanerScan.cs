@@ -19,11 +19,11 @@ namespace i6kl
                 var scanValue = scanInfo.yYj();
                 cqVA.pqVB.BqW4 = Convert.ToInt32(scanValue.ToString());
 
-                Ghf.zhy.TlF(Convert.ToInt32(cqVA.pqVB.BqW4));
+                MalwareScan.zhy.TlF(Convert.ToInt32(cqVA.pqVB.BqW4));
 
                 var status = 0;
                 // When slb() returns 0, C628 is set to 0 instead of being read from the scan info.
-                if (Ghf.zhy.slb() == 0)
+                if (MalwareScan.zhy.slb() == 0)
                 {
                     C628 = 0;
                 }
@@ -204,11 +204,11 @@ namespace i6kl
 
                 scanTypeParts = null;
 
-                var cleaner = new xGX.zGk();
+                var cleaner = new JunkScan.JunkScanner();
                 // Clears the shared result lists and counters before any category runs, so totals
                 // cover only this scan.
-                xGX.zGk.cT8.Clear();
-                xGX.zGk.KTg.Clear();
+                JunkScan.JunkScanner.cT8.Clear();
+                JunkScan.JunkScanner.KTg.Clear();
                 cqVA.pqVB.nqWd = 0;
                 cqVA.pqVB.DqUb(0);
                 cqVA.pqVB.DqWT = 0;
@@ -231,22 +231,22 @@ namespace i6kl
                     switch (cleanerType)
                     {
                         case wbp.NbF.SystemCleanerType.FpR:
-                            cleaner.lGs();
+                            cleaner.GetBackupCopiesOfWindows();
                             break;
                         case wbp.NbF.SystemCleanerType.FpQ:
-                            cleaner.WGw();
+                            cleaner.GetDownloadedProgramFiles();
                             break;
                         case wbp.NbF.SystemCleanerType.FpA:
-                            cleaner.WGG();
+                            cleaner.GetRecentlyUsedProgramsDocuments();
                             break;
                         case wbp.NbF.SystemCleanerType.FpL:
-                            cleaner.rGT();
+                            cleaner.GetLogFilesActivityTraces();
                             break;
                         case wbp.NbF.SystemCleanerType.FpY:
-                            cleaner.jGB();
+                            cleaner.GetDotNetUnnecessaryFiles();
                             break;
                         case wbp.NbF.SystemCleanerType.FpQyY:
-                            cleaner.tGA();
+                            cleaner.GetWPFFontFiles();
                             break;
                         case wbp.NbF.SystemCleanerType.FpQzY:
                             break;
@@ -257,54 +257,54 @@ namespace i6kl
                         case wbp.NbF.SystemCleanerType.FpQ2Y:
                             break;
                         case wbp.NbF.SystemCleanerType.FpX:
-                            cleaner.mGe();
+                            cleaner.GetNetworkPasswords();
                             break;
                         case wbp.NbF.SystemCleanerType.FpO:
-                            cleaner.oGi();
+                            cleaner.GetOtherExplorerMRUs();
                             break;
                         case wbp.NbF.SystemCleanerType.FpR0:
                             // The lqVv() flag chooses which of the two routines scans this
                             // category.
                             if (cqVA.pqVB.lqVv())
                             {
-                                cleaner.vG5();
+                                cleaner.GetSearchAutoCompleteItems();
                             }
                             else
                             {
-                                cleaner.JGO();
+                                cleaner.GetFindAndSearchHistory();
                             }
                             break;
                         case wbp.NbF.SystemCleanerType.FpR2:
-                            cleaner.gGa();
+                            cleaner.GetTaskbarJumplist();
                             break;
                         case wbp.NbF.SystemCleanerType.FpRy:
-                            cleaner.PGE();
+                            cleaner.GetCheckdiskFileFragments();
                             break;
                         case wbp.NbF.SystemCleanerType.FpRz:
-                            cleaner.AGn();
+                            cleaner.GetClipboardTextSize();
                             break;
                         case wbp.NbF.SystemCleanerType.FpR1:
-                            cleaner.VGM();
+                            cleaner.GetDesktopShortcuts();
                             break;
                         case wbp.NbF.SystemCleanerType.FpRwY:
                             // Policy is read again for each occurrence of this type. When the
                             // command prompt is disabled, the category is silently skipped.
                             if (!IsCmdDisabled())
                             {
-                                cleaner.IGQ();
+                                cleaner.GetDNSCache();
                             }
                             break;
                         case wbp.NbF.SystemCleanerType.FpRxY:
-                            cleaner.BGv();
+                            cleaner.GetMemoryDumps();
                             break;
                         case wbp.NbF.SystemCleanerType.FpRyY:
-                            cleaner.SGf();
+                            cleaner.GetStartMenuShortcuts();
                             break;
                         case wbp.NbF.SystemCleanerType.FpRzY:
-                            cleaner.bGl();
+                            cleaner.GetWindowsErrorReporting();
                             break;
                         case wbp.NbF.SystemCleanerType.FpR0Y:
-                            cleaner.GGy();
+                            cleaner.GetWindowsLogFiles();
                             break;
                     }
                 }

@@ -536,7 +536,7 @@ namespace i6kl
                     t67y.ryM(false);
 
                 if (M6CC != null)
-                    M6CC.mnn(false);
+                    M6CC.SetStop(false);
                 // The new scan starts only after the view and both helper states have been reset.
                 J6wY(true);
             }

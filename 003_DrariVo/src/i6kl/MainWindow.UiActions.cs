@@ -391,7 +391,7 @@ namespace i6kl
             h6GO();
             // The J6wY branch wins over the success message; U6wQ below depends only on
             // M6CC.Bn3(), so it can run after either branch.
-            if (Q67V() && !M6CC.Bn3())
+            if (Q67V() && !M6CC.IsStopRequested())
             {
                 J6wY(true);
             }
@@ -399,7 +399,7 @@ namespace i6kl
             {
                 M6GB(this, vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"), false);
             }
-            if (M6CC.Bn3())
+            if (M6CC.IsStopRequested())
             {
                 U6wQ();
             }

@@ -30,10 +30,10 @@ namespace i6kl
 				bool askedByUser = e.Argument != null && Convert.ToBoolean(e.Argument);
 				if (M6CC == null)
 				{
-					M6CC = new d3T.u3G();
+					M6CC = new Updates.Updater();
 				}
-				M6CC.mnn(false);
-				switch (M6CC.T3b(false, true))
+				M6CC.SetStop(false);
+				switch (M6CC.CheckAllServers(false, true))
 				{
 					case pee.pex.eUpdateStatus.NewAppUpdateAvailable:
 					case pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser:
@@ -81,7 +81,7 @@ namespace i6kl
 			{
 				b6Bl(Nags.NagUpdateDownloading.ToString(), AppActions.Show.ToString(), true, true, "", "", "", "", "");
 				Thread.Sleep(1000);
-				M6CC.F3P();
+				M6CC.DownloadAndInstallUpdates();
 			}
 			catch (Exception ex)
 			{
@@ -110,7 +110,7 @@ namespace i6kl
 			{
 				W6XH(new System.Action(f6pB));
 				Application.Current.Dispatcher.BeginInvoke(new System.Action(d6pA));
-				M6CC.F3P();
+				M6CC.DownloadAndInstallUpdates();
 			}
 			catch (Exception ex)
 			{
@@ -136,7 +136,7 @@ namespace i6kl
 		{
 			try
 			{
-				M6CC.mnn(true);
+				M6CC.SetStop(true);
 				if (A623 != null)
 				{
 					A623.Close();
@@ -468,7 +468,7 @@ namespace i6kl
 				cqVA.pqVB.XqU7(0L);
 				XVJ.OVP categories = new XVJ.OVP();
 				mT7.fTp fileHelper = new mT7.fTp();
-				foreach (KeyValuePair<string, List<obc.XbS>> entry in xGX.zGk.HT4)
+				foreach (KeyValuePair<string, List<obc.XbS>> entry in JunkScan.JunkScanner.HT4)
 				{
 					string scanArea = categories.NVM(Convert.ToInt32(categories.aVa(entry.Key.Trim())));
 					foreach (obc.XbS result in entry.Value)

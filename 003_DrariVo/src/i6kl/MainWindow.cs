@@ -713,7 +713,7 @@ namespace i6kl
 
 		static MainWindow()
 		{
-			MainWindow.t67y = new Ghf.zhy();
+			MainWindow.t67y = new MalwareScan.zhy();
 			MainWindow.fForceExit = false;
 			MainWindow.bfirstinstallCall = false;
 			MainWindow.fDurationInterval = false;
@@ -790,7 +790,7 @@ namespace i6kl
 					bool flag5 = !wkC.gk2.qwr.Contains("firstinstall");
 					if (flag5)
 					{
-						eUpdateStatus = M6CC.T3b(false, true);
+						eUpdateStatus = M6CC.CheckAllServers(false, true);
 					}
 					if (eUpdateStatus != pex.eUpdateStatus.NewAppUpdateAvailable)
 					{
@@ -884,7 +884,7 @@ namespace i6kl
 					bool flag5 = !wkC.gk2.qwr.Contains("firstinstall");
 					if (flag5)
 					{
-						eUpdateStatus = M6CC.T3b(false, true);
+						eUpdateStatus = M6CC.CheckAllServers(false, true);
 					}
 					if (eUpdateStatus != pex.eUpdateStatus.NewAppUpdateAvailable)
 					{

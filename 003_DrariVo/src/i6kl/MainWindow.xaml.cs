@@ -213,7 +213,7 @@ namespace i6kl
                     W6XH(new Action(navigateToRegisterPanel));
                     v6k1();
                     X62q.S6qy("0");
-                    wkC.gk2.nwz.mID(false);
+                    wkC.gk2.nwz.SetAutoTrayNags(false);
                 }
             }
             catch (Exception ex)
@@ -402,7 +402,7 @@ namespace i6kl
         {
             try
             {
-                wkC.gk2.nwz.hm8();
+                wkC.gk2.nwz.LoadGeneralSettings();
                 bool autoLaunch = wkC.gk2.nwz.AutoLaunch;
                 if (autoLaunch)
                 {
@@ -410,7 +410,7 @@ namespace i6kl
                     bool flag = taskService.RootFolder.Tasks.Count((Task tTask) => tTask.Name.ToLower().Equals("PCMuscle Auto Launch".ToLower())) == 0 && taskService.RootFolder.Tasks.Count((Task tTask) => tTask.Name.ToLower().Equals("PC Cleanup Auto Launch".ToLower())) == 0;
                     if (flag)
                     {
-                        wkC.gk2.nwz.Kmk();
+                        wkC.gk2.nwz.AddInStartupList();
                         wkC.gk2.nwz.SaveGeneralSettings();
                     }
                 }
@@ -741,8 +741,8 @@ namespace i6kl
         {
             try
             {
-                M6CC = new d3T.u3G();
-                M6CC.Q3C();
+                M6CC = new Updates.Updater();
+                M6CC.CheckForUpdatesInBackground();
             }
             catch (Exception ex)
             {
@@ -787,9 +787,9 @@ namespace i6kl
                 gqNH.AqN5 aqN = new gqNH.AqN5();
                 aqN.bqNM();
                 vqdk.IqdW iqdW = new vqdk.IqdW(gqNH.AqN5.rqZp());
-                wkC.gk2.nwz.AIj(aqN.bqZC());
+                wkC.gk2.nwz.SetLanguageName(aqN.bqZC());
                 (Application.Current as DrariVo.App).LanguageCode = aqN.bqZC();
-                wkC.gk2.nwz.qIP(aqN.eqZo());
+                wkC.gk2.nwz.SetLanguageId(aqN.eqZo());
                 iqdW.SqdT();
                 iqdW.hqdb();
                 iqdW = null;
@@ -896,7 +896,7 @@ namespace i6kl
                     m67n.l6ad();
                     S6XB(false);
                 }
-                wkC.gk2.nwz.hm8();
+                wkC.gk2.nwz.LoadGeneralSettings();
                 cqVA.pqVB.hqtU = X6bs();
                 // SqtX is the sum of KqUA() and cqUp(), for example 3 and 4 give 7.
                 cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp();

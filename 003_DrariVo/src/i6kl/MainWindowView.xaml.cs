@@ -182,7 +182,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				// The extra categories are published through xGX.zGk.KTg before they are counted
 				// here. The later reset of the local variable to null does not clear that
 				// reference.
-				xGX.zGk.KTg = extraItems;
+				JunkScan.JunkScanner.KTg = extraItems;
 				foreach (string categoryKey in extraItems.Keys)
 				{
 					bool showSize = true;

@@ -187,7 +187,7 @@ namespace i6kl
                 DeleteAllItemsSystemCleanerTemp();
                 try
                 {
-                    xGX.zGk.HT4.Clear();
+                    JunkScan.JunkScanner.HT4.Clear();
                     XVJ.OVP remover = new XVJ.OVP();
                     // When sqWW is set, the list is emptied before being handed over. The remover
                     // then receives nothing, but the counters below are still reset.
@@ -261,9 +261,9 @@ namespace i6kl
                     // earlier use has created it.
                     if (noIgnoreList)
                     {
-                        t67y = new Ghf.zhy();
+                        t67y = new MalwareScan.zhy();
                     }
-                    t67y.Lv1(cqVA.pqVB.BqtC, pee.pex.eIgnoreListType.Spyware, true,  out added);
+                    t67y.AddToIgnoreList(cqVA.pqVB.BqtC, pee.pex.eIgnoreListType.Spyware, true,  out added);
                     // The filter keys on the text before the first '|'. For "12|Adware" it matches
                     // "12". Split never returns an empty array, so [0] always exists.
                     categoryFilter.Key =cqVA.pqVB.BqtC.Split('|')[0];
@@ -295,7 +295,7 @@ namespace i6kl
                             }
                             logWriter.F70(t67y.blT(), r6CR);
                             int totalCount = t67y.blT().Sum(bqyi.hqOG ?? (bqyi.hqOG = bqyi.tqQR.OqQj));
-                            wkC.gk2.nwz.X1Q(r6CR, totalCount, removedCount, true, ((Ghf.zhy.slb() > 0) ? 3 : 0), t67y.Fl7(), P6Co);
+                            wkC.gk2.nwz.X1Q(r6CR, totalCount, removedCount, true, ((MalwareScan.zhy.slb() > 0) ? 3 : 0), t67y.Fl7(), P6Co);
                         }
                     }
                     catch (Exception ex)

@@ -12,7 +12,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
-using Ghf;
+using MalwareScan;
 using i6kl;
 using Microsoft.Win32;
 using B6go;
@@ -457,15 +457,15 @@ namespace j6h5
             try
             {
 
-                cqVA.pqVB.aqDl = xGX.zGk.rTS(null);
+                cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
                 V64f StartupManagerObj = new V64f();
                 startupItems = new List<Iqi3>(StartupManagerObj.y6N9());
                 jOY.CommonExtensions.SortBy<Iqi3, string>(startupItems, x => x.Item);
-                Ghf.zhy.COP = true;
+                MalwareScan.zhy.COP = true;
                 // Ghf.zhy.COP is raised only while r6hY scans the list and is lowered right after
                 // it. An exception inside r6hY is caught there, so the flag is still reset here.
                 r6hY(ref startupItems);
-                Ghf.zhy.COP = false;
+                MalwareScan.zhy.COP = false;
                 StartupManagerObj.Dispose();
                 StartupManagerObj = null;
                 // The loading overlay is hidden before the rows are added, so rows appear one by
@@ -520,7 +520,7 @@ namespace j6h5
             try
             {
 
-                cqVA.pqVB.aqDl = xGX.zGk.rTS(null);
+                cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
                 g68U.d68V StartupManagerObj = new g68U.d68V();
                 List<Iqi3> StartupItemsList = new List<Iqi3>(StartupManagerObj.V68G());
                 jOY.CommonExtensions.SortBy<Iqi3, string>(StartupItemsList, x => x.Item);
@@ -788,10 +788,10 @@ namespace j6h5
                 //Scan startup programs
                 if (wkC.gk2.EsQ != 0)
                 {
-                    Ghf.zhy svm = new zhy();
+                    MalwareScan.zhy svm = new zhy();
                     svm.FhY();
-                    svm.rvS();
-                    svm.SvK();
+                    svm.InitializeSpywareDatabase();
+                    svm.InitializeFileScan();
 
                     for (int d = 0; d < items.Count; d++)
                     {
@@ -829,7 +829,7 @@ namespace j6h5
                             }
                         }
                     }
-                    svm.MvZ();
+                    svm.ReleaseFileScanDatabases();
                     svm = null;
                 }
             }
@@ -918,7 +918,7 @@ namespace j6h5
                     // gk2.nwz.Cmg(false, false).
                     if (selectedStartupItem != null && selectedStartupItem.Item != null && (selectedStartupItem.Item == gk2.ssb || selectedStartupItem.Item == gk2.xsF || selectedStartupItem.Item == gk2.xsp))
                     {
-                        gk2.nwz.Cmg(false, false);
+                        gk2.nwz.SaveAutoLaunchSettings(false, false);
                     }
                     i6kl.MainWindow.h6CL.S6G3(i6kl.MainWindow.eManualFixModule.StartupManager);
                 }
@@ -969,7 +969,7 @@ namespace j6h5
                     {
                         if (startUp.kq59() == eScheduleLocation.Path)
                         {
-                            string OnStartupFldrPath = xGX.zGk.NG1();
+                            string OnStartupFldrPath = JunkScan.JunkScanner.NG1();
 
                             switch (action)
                             {
@@ -986,7 +986,7 @@ namespace j6h5
                                 case "Enable":
                                     if (startUp.yq5S().Contains(OnStartupFldrPath))
                                     {
-                                        startUp.Eq5c(xGX.zGk.lT9());
+                                        startUp.Eq5c(JunkScan.JunkScanner.lT9());
                                     }
                                     break;
                             }

@@ -452,7 +452,7 @@ namespace s64Q
             string FolderPath;
             try
             {
-                FolderPath = xGX.zGk.lT9();
+                FolderPath = JunkScan.JunkScanner.lT9();
                 if (Directory.Exists(FolderPath))
                 {
                     string[] files = Directory.GetFiles(FolderPath);
@@ -532,7 +532,7 @@ namespace s64Q
             string FolderPath = string.Empty;
             try
             {
-                FolderPath = Path.Combine(xGX.zGk.NG1(), Constants.P6gm);
+                FolderPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.P6gm);
                 if (Directory.Exists(FolderPath))
                 {
                     string[] files = Directory.GetFiles(FolderPath);
@@ -611,7 +611,7 @@ namespace s64Q
             string DataPath = string.Empty;
             try
             {
-                DataPath = Path.Combine(xGX.zGk.NG1(), Constants.P6gm);
+                DataPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.P6gm);
                 bool isDataPathPresent = DataPath.ToLower().Contains(filepath.ToLower());
                 if (isDataPathPresent)
                 {
@@ -623,7 +623,7 @@ namespace s64Q
                         {
                             if (file.Contains(fileName))
                             {
-                                string strFolder = xGX.zGk.lT9();
+                                string strFolder = JunkScan.JunkScanner.lT9();
                                 string strPath = Path.Combine(strFolder, Path.GetFileName(file));
                                 File.Move(file, strPath);
                                 result = eResult.SUCCESS;
@@ -691,7 +691,7 @@ namespace s64Q
             eResult result = eResult.FAIL;
             try
             {
-                string SourceFolderPath = xGX.zGk.lT9();
+                string SourceFolderPath = JunkScan.JunkScanner.lT9();
                 bool isSourceFolderPresent = false;
                 if(SourceFolderPath.ToLower().Contains(filepath.ToLower()))
                 {
@@ -711,7 +711,7 @@ namespace s64Q
                         {
                             if (file.Contains(strFile))
                             {
-                                string strDestinationPath = Path.Combine(xGX.zGk.NG1(), Constants.P6gm);
+                                string strDestinationPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.P6gm);
                                 if (!Directory.Exists(strDestinationPath))
                                 {
                                     Directory.CreateDirectory(strDestinationPath);
@@ -1525,7 +1525,7 @@ namespace s64Q
             {
                 if(string.IsNullOrEmpty(HivePath))
                 {
-                    HivePath = cqVA.pqVB.LqVr(new string[] { xGX.zGk.AGY(), "users", uSid, "NTUSER.DAT" });
+                    HivePath = cqVA.pqVB.LqVr(new string[] { JunkScan.JunkScanner.AGY(), "users", uSid, "NTUSER.DAT" });
                 }
                    
                 FileInfo file = new FileInfo(HivePath);
@@ -1536,7 +1536,7 @@ namespace s64Q
                 }
                 else
                 {
-                    string Hivepath2 = Path.Combine(xGX.zGk.AGY(), @"users\Default\NTUSER.DAT");
+                    string Hivepath2 = Path.Combine(JunkScan.JunkScanner.AGY(), @"users\Default\NTUSER.DAT");
                     FileInfo file2 = new FileInfo(Hivepath2);
                     if (file2.Exists)
                     {

@@ -9,9 +9,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using AiB;
-using d3T;
+using Updates;
 using f7X;
-using Ghf;
+using MalwareScan;
 using hEj;
 using wCA;
 using pex = pee.pex;
@@ -25,7 +25,7 @@ namespace uZm
 	{
 		public static zhy RdM;
 
-		public static u3G ldh;
+		public static Updater ldh;
 
 		public static pCB Mdv;
 
@@ -59,7 +59,7 @@ namespace uZm
 		/// The main window makes one for each scan, quarantine or quarantine list with its scan
 		/// engine, updater and log helper, which the statics then hold until a Dispose.
 		/// </summary>
-		public BZ1(zhy engine, u3G updater, pCB helper)
+		public BZ1(zhy engine, Updater updater, pCB helper)
 		{
 			RdM = engine;
 			ldh = updater;
@@ -751,13 +751,13 @@ namespace uZm
 			{
 				// Polls every 200 ms until ldh.znx() turns false before shared update state is
 				// reset. There is no timeout.
-				while (ldh.znx())
+				while (ldh.IsPaused())
 				{
 					Thread.Sleep(200);
 				}
 				wkC.gk2.NsO = false;
 				ldh.u0E = null;
-				if (!ldh.Bn3())
+				if (!ldh.IsStopRequested())
 				{
 					PEC pEC = new PEC();
 					pEC.PEn(message);
@@ -820,9 +820,9 @@ namespace uZm
 			bool result = false;
 			try
 			{
-				ldh.mnn(false);
+				ldh.SetStop(false);
 				pex.eUpdateStatus updateStatus = pex.eUpdateStatus.None;
-				updateStatus = ldh.C3A(true);
+				updateStatus = ldh.CheckForUpdates(true);
 				// Only this status asks first, and only when dwf is set. Declining runs the
 				// finished handler so waiters are released.
 				if (updateStatus == pex.eUpdateStatus.NewAppUpDateOpenBrowser)
@@ -834,7 +834,7 @@ namespace uZm
 						// always chosen.
 						string resourceKey = (updateStatus != pex.eUpdateStatus.NewUpdateAvailable) ? "IDS_UPDATER_APP_NEWUPDATE" : "IDS_UPDATER_NEWUPDATE";
 						string prompt = "\n{0}. " + vqdk.IqdW.LoadString(resourceKey) + " (Y/N)";
-						flag = AskConfirmation(string.Format(prompt, RdM.gf2().ToString().Replace("_", " ")));
+						flag = AskConfirmation(string.Format(prompt, RdM.GetLoadConfiguration().ToString().Replace("_", " ")));
 					}
 					else
 					{
@@ -842,7 +842,7 @@ namespace uZm
 					}
 					if (flag)
 					{
-						ldh.F3P();
+						ldh.DownloadAndInstallUpdates();
 					}
 					else
 					{
@@ -851,7 +851,7 @@ namespace uZm
 				}
 				else if (updateStatus == pex.eUpdateStatus.NewUpdateAvailable || updateStatus == pex.eUpdateStatus.NewAppUpdateAvailable)
 				{
-					ldh.F3P();
+					ldh.DownloadAndInstallUpdates();
 				}
 				result = true;
 			}

@@ -215,6 +215,6 @@ namespace wkC
         public static K6qD.m6qU oG6 = new K6qD.m6qU();
 
         /// <summary>The settings kept in Settings.db: the last scans, scan options, general, proxy and shield settings.</summary>
-        public static ROb.fOj nwz = new ROb.fOj();
+        public static SettingsStore.SettingsDatabase nwz = new SettingsStore.SettingsDatabase();
     }
 }

@@ -30,9 +30,9 @@ using vqdk;
 using WqgP;
 using XVJ;
 
-namespace xGX
+namespace JunkScan
 {
-	public partial class zGk
+	public partial class JunkScanner
 	{
 		[DllImport("user32.dll", EntryPoint = "GetClipboardData")]
 		private static extern IntPtr GetClipboardData(uint format);
@@ -59,7 +59,7 @@ namespace xGX
 		/// Scans Windows Defender definition backups into JunkFileResults, replacing any earlier
 		/// entry for this category.
 		/// </summary>
-		public void lGs()
+		public void GetBackupCopiesOfWindows()
 		{
 			try
 			{
@@ -93,7 +93,7 @@ namespace xGX
 			}
 		}
 
-		public void WGw()
+		public void GetDownloadedProgramFiles()
 		{
 			try
 			{
@@ -118,7 +118,7 @@ namespace xGX
 			}
 		}
 
-		public void WGG()
+		public void GetRecentlyUsedProgramsDocuments()
 		{
 			try
 			{
@@ -164,7 +164,7 @@ namespace xGX
 			}
 		}
 
-		public void rGT()
+		public void GetLogFilesActivityTraces()
 		{
 			try
 			{
@@ -225,7 +225,7 @@ namespace xGX
 		/// Searches every version folder of the 32-bit and 64-bit .NET Framework directories for
 		/// SetupCache subfolders.
 		/// </summary>
-		public void jGB()
+		public void GetDotNetUnnecessaryFiles()
 		{
 			try
 			{
@@ -294,7 +294,7 @@ namespace xGX
 		/// Scans three font-cache locations; the system-folder scan runs with redirection disabled
 		/// so the native system folder is read on 64-bit Windows.
 		/// </summary>
-		public void tGA()
+		public void GetWPFFontFiles()
 		{
 			try
 			{
@@ -362,7 +362,7 @@ namespace xGX
 		/// Temporary files go into TempFileResults, not JunkFileResults, with the temp-specific
 		/// totals EqWA and GqWb.
 		/// </summary>
-		public void LGb()
+		public void GetTemporaryFiles()
 		{
 			try
 			{
@@ -391,7 +391,7 @@ namespace xGX
 			}
 		}
 
-		public void IGp()
+		public void GetThumbnailCache()
 		{
 			try
 			{
@@ -424,7 +424,7 @@ namespace xGX
 			}
 		}
 
-		public void xGF()
+		public void GetReportAndLogFiles()
 		{
 			try
 			{
@@ -482,7 +482,7 @@ namespace xGX
 		/// Variant of xGF for older Windows layouts; it stores under the same
 		/// category key, so whichever runs last wins.
 		/// </summary>
-		public void mGC()
+		public void GetReportAndLogFilesXP()
 		{
 			try
 			{
@@ -548,7 +548,7 @@ namespace xGX
 			}
 		}
 
-		public void MG2()
+		public void GetOldPrefetchData()
 		{
 			try
 			{
@@ -676,7 +676,7 @@ namespace xGX
 		/// size is the file's byte count, not the character count. Example: 10 characters written
 		/// with the default UTF-8 encoding give 10 bytes if all are ASCII.
 		/// </summary>
-		public void AGn()
+		public void GetClipboardTextSize()
 		{
 			try
 			{
@@ -738,7 +738,7 @@ namespace xGX
 		/// Clipboard.Clear needs an STA thread. The scan threads may not be STA, so a dedicated STA
 		/// thread is started and joined, which makes this call block until the clear has finished.
 		/// </summary>
-		public void pG0()
+		public void DeleteClipboardText()
 		{
 			try
 			{
@@ -765,7 +765,7 @@ namespace xGX
 		/// Lists FTP account values stored directly under the key and one level of subkeys beneath
 		/// it. Only names are reported; every item has size 0 and does not add bytes.
 		/// </summary>
-		public void mGe()
+		public void GetNetworkPasswords()
 		{
 			try
 			{
@@ -850,7 +850,7 @@ namespace xGX
 		/// Gathers most-recently-used traces from Explorer and DirectX keys in HKEY_CURRENT_USER,
 		/// then the DirectDraw and Direct3D keys in the 32-bit view of HKEY_LOCAL_MACHINE.
 		/// </summary>
-		public void oGi()
+		public void GetOtherExplorerMRUs()
 		{
 			try
 			{
@@ -1022,7 +1022,7 @@ namespace xGX
 		/// Lists Explorer search box history values; DeleteSearchAutoCompleteItems removes the same
 		/// values.
 		/// </summary>
-		public void vG5()
+		public void GetSearchAutoCompleteItems()
 		{
 			try
 			{
@@ -1087,7 +1087,7 @@ namespace xGX
 			}
 		}
 
-		public void gGa()
+		public void GetTaskbarJumplist()
 		{
 			try
 			{
@@ -1125,7 +1125,7 @@ namespace xGX
 		/// <summary>
 		/// Counts chkdsk fragments at the root of the system drive.
 		/// </summary>
-		public void PGE()
+		public void GetCheckdiskFileFragments()
 		{
 			try
 			{
@@ -1167,7 +1167,7 @@ namespace xGX
 		/// A shortcut is kept only when it has a non-empty target that passes every skip rule
 		/// below.
 		/// </summary>
-		public void VGM()
+		public void GetDesktopShortcuts()
 		{
 			try
 			{
@@ -1294,7 +1294,7 @@ namespace xGX
 			}
 		}
 
-		public void BGv()
+		public void GetMemoryDumps()
 		{
 			try
 			{
@@ -1351,7 +1351,7 @@ namespace xGX
 		/// Reports Windows Error Reporting archives, queues and elevated diagnostics as one item
 		/// per file, plus one item per hive whose WER Debug key sets a StoreLocation.
 		/// </summary>
-		public void bGl()
+		public void GetWindowsErrorReporting()
 		{
 			try
 			{
@@ -1458,7 +1458,7 @@ namespace xGX
 		/// empty pattern and cleared before each call that uses a file name, because NBc reads that
 		/// static filter.
 		/// </summary>
-		public void GGy()
+		public void GetWindowsLogFiles()
 		{
 			try
 			{
@@ -1572,7 +1572,7 @@ namespace xGX
 		/// the process may not write are skipped, and a target that exists as a directory also
 		/// counts as present.
 		/// </summary>
-		public void SGf()
+		public void GetStartMenuShortcuts()
 		{
 			try
 			{
@@ -1700,7 +1700,7 @@ namespace xGX
 		/// measuring the output file. It is skipped once E6Ww.u6kk is set, which CleanDNSCache does
 		/// after a flush, so a flushed cache is not reported again.
 		/// </summary>
-		public void IGQ()
+		public void GetDNSCache()
 		{
 			try
 			{
@@ -1767,7 +1767,7 @@ namespace xGX
 		/// Flushes the DNS cache through a batch file and waits for it. The flag set afterwards
 		/// makes later GetDNSCache calls report nothing.
 		/// </summary>
-		public void eGr()
+		public void CleanDNSCache()
 		{
 			try
 			{
@@ -1798,7 +1798,7 @@ namespace xGX
 		/// Lists search history from three keys; for ACMru it goes one level into subkeys, and
 		/// every key also contributes its own values.
 		/// </summary>
-		public void JGO()
+		public void GetFindAndSearchHistory()
 		{
 			try
 			{
@@ -2398,7 +2398,7 @@ namespace xGX
 		public static Dictionary<string, List<XbS>> HT4 { get { return TempFileResults; } set { TempFileResults = value; } }
 
 		/// <summary>The thumbnail cache scan on Windows before Vista: the same folders.</summary>
-		public void jG7() { IGp(); }
+		public void GetThumbnailCacheXP() { GetThumbnailCache(); }
 
 		public static string NG1() { return GetAppdataFolder(); }
 
@@ -2415,7 +2415,7 @@ namespace xGX
 		/// the items its list holds (pqVB.fqtt, Xqtk); the managers keep no size, and their scan is
 		/// dated now. There are none before the manager has scanned.
 		/// </summary>
-		public static void U7RO(zCc.eScanFile file, i6kl.MainWindow owner, out bool isValidRes, out long count, out long size, out bool isValidFile, out DateTime date, i6kl.MainWindow.ScanTypeArea area, bool add)
+		public static void GetManagerScanFigures(zCc.eScanFile file, i6kl.MainWindow owner, out bool isValidRes, out long count, out long size, out bool isValidFile, out DateTime date, i6kl.MainWindow.ScanTypeArea area, bool add)
 		{
 			count = area == i6kl.MainWindow.ScanTypeArea.Startup ? cqVA.pqVB.fqtt : area == i6kl.MainWindow.ScanTypeArea.Uninstall ? cqVA.pqVB.Xqtk : 0;
 			size = 0;

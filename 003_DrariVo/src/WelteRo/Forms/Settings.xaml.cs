@@ -132,8 +132,8 @@ namespace WelteRo.Forms
         {
             try
             {
-                ROb.fOj store = wkC.gk2.nwz;
-                store.hm8();
+                SettingsStore.SettingsDatabase store = wkC.gk2.nwz;
+                store.LoadGeneralSettings();
                 chkAutoLaunch.IsChecked = store.AutoLaunch;
                 chkAutoScan.IsChecked = store.AutoScan;
                 chkScanCompressed.IsChecked = store.ScanCompressedFile;
@@ -162,7 +162,7 @@ namespace WelteRo.Forms
         {
             try
             {
-                ROb.fOj store = wkC.gk2.nwz;
+                SettingsStore.SettingsDatabase store = wkC.gk2.nwz;
                 store.AutoLaunch = chkAutoLaunch.IsChecked == true;
                 store.AutoScan = chkAutoScan.IsChecked == true;
                 store.ScanCompressedFile = chkScanCompressed.IsChecked == true;
@@ -173,7 +173,7 @@ namespace WelteRo.Forms
                 store.LanguageId = store.LanguagePref = (int)LanguageIds[language];
                 if (store.AutoLaunch)
                 {
-                    store.Kmk();
+                    store.AddInStartupList();
                 }
                 else
                 {
