@@ -361,7 +361,7 @@ namespace F60r
                 bool uIsStartInstall = MainWindow.h6CL.M6GB(MainWindow.h6CL, string.Format(vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_MSG_SURE_TO_INSTALL"), vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_STR_TITLE")));
                 if (uIsStartInstall == true)
                 {
-                    MainWindow.h6CL.e6bI();
+                    MainWindow.h6CL.StartProductDownload();
                 }
             }
             catch (Exception ex)

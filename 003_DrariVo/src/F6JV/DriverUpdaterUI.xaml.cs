@@ -105,7 +105,7 @@ namespace F6JV
 				}
 				// The count is stored before s6wp() so that call works from the current number.
 				cqVA.pqVB.QqW7 = HSSK.K6uM;
-				MainWindow.h6CL.s6wp();
+				MainWindow.h6CL.setDUCount();
 				// BSS8 supplies the backup count shown after the scan header is set.
 				HSSK.label3.Text = string.Format("Total {0} driver backup data found", BSS8);
 			}
@@ -133,10 +133,10 @@ namespace F6JV
 				// Copies the count before refreshing, and C6Xs(false) runs only when at least one
 				// driver is found. A zero count leaves that state untouched.
 				cqVA.pqVB.QqW7 = HSSK.K6uM;
-				MainWindow.h6CL.s6wp();
+				MainWindow.h6CL.setDUCount();
 				if (cqVA.pqVB.QqW7 > 0)
 				{
-					MainWindow.h6CL.C6Xs(false);
+					MainWindow.h6CL.SetDUTabItemsValue(false);
 				}
 				if (HSSK.E6ur != null)
 				{

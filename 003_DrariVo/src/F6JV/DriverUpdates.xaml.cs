@@ -257,7 +257,7 @@ namespace F6JV
 				// is null, the header and buttons keep whatever state they had before.
 				this.K6uM = this.p6ue.Count;
 				cqVA.pqVB.QqW7 = this.p6ue.Count;
-				i6kl.MainWindow.h6CL.s6wp();
+				i6kl.MainWindow.h6CL.setDUCount();
 				if (this.K6uM > 0)
 				{
 					// Picks the singular or plural header text. For example, a count of 3 uses the
@@ -283,7 +283,7 @@ namespace F6JV
 				}
 			}
 			this.T6JH();
-			i6kl.MainWindow.h6CL.C6Xs(false);
+			i6kl.MainWindow.h6CL.SetDUTabItemsValue(false);
 			this.U6Jt(false);
 		}
 

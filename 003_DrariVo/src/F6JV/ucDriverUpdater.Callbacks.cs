@@ -209,7 +209,7 @@ namespace F6JV
                                 /// Update the count of already scanned drivers.
                                 K6uM++;
                                 cqVA.pqVB.QqW7 = K6uM;
-                                i6kl.MainWindow.h6CL.s6wp();
+                                i6kl.MainWindow.h6CL.setDUCount();
                                 /// Fill the scanned driver in common location.
                                 p6ue.Add(currentItemPos, oOn);
 
@@ -285,9 +285,9 @@ namespace F6JV
 
                                 // The parsed values are handed to b67e and K6J7 is called once per
                                 // backup item, so that view refreshes per item.
-                                i6kl.MainWindow.h6CL.b67e.O6uj = mS6I.wS6L();
-                                i6kl.MainWindow.h6CL.b67e.H6uR = mS6I.eS64();
-                                i6kl.MainWindow.h6CL.b67e.K6J7(null, null);
+                                i6kl.MainWindow.h6CL.driverUpdater.O6uj = mS6I.wS6L();
+                                i6kl.MainWindow.h6CL.driverUpdater.H6uR = mS6I.eS64();
+                                i6kl.MainWindow.h6CL.driverUpdater.K6J7(null, null);
                             }
                             break;
                         }
@@ -443,12 +443,12 @@ namespace F6JV
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>   
         private void RegisterNow(object sender, System.Windows.RoutedEventArgs e)
         {
-            i6kl.MainWindow.h6CL.W6X3(3);
+            i6kl.MainWindow.h6CL.clearResultsBeforeStartingScan(3);
             // I6XJ(3) runs only when W6A7 reports false, after W6X3(3) has been called in every
             // case.
             if (!i6kl.MainWindow.h6CL.W6A7())
             {
-                i6kl.MainWindow.h6CL.I6XJ(3);
+                i6kl.MainWindow.h6CL.RescanModules(3);
             }
         }
 
@@ -706,7 +706,7 @@ namespace F6JV
             try
             {
                 // Stop requests pass the same code 3 that registration uses for this screen.
-                i6kl.MainWindow.h6CL.S6Xu(3);
+                i6kl.MainWindow.h6CL.StopScanForIndividualModules(3);
             }
             catch (Exception ex)
             {

@@ -434,8 +434,8 @@ namespace F6JV
 				}
 				this.vS6I.lstDriversScanned.Items.Refresh();
 				pqVB.QqW7 = this.vS6I.K6uM;
-				MainWindow.h6CL.s6wp();
-				MainWindow.h6CL.C6Xs(false);
+				MainWindow.h6CL.setDUCount();
+				MainWindow.h6CL.SetDUTabItemsValue(false);
 				// One driver uses the singular header strings, more than one uses the plural
 				// strings, and zero shows the updated header with the buttons disabled.
 				bool anyRemaining = this.vS6I.K6uM > 0;
@@ -686,8 +686,8 @@ namespace F6JV
 				// The shared count is copied from K6uM after the header is chosen, so the header
 				// and the shared count always show the same value.
 				pqVB.QqW7 = this.lSqt.gSqd.K6uM;
-				MainWindow.h6CL.s6wp();
-				MainWindow.h6CL.C6Xs(false);
+				MainWindow.h6CL.setDUCount();
+				MainWindow.h6CL.SetDUTabItemsValue(false);
 			}
 		}
 
@@ -759,7 +759,7 @@ namespace F6JV
 						this.RSqs.lstDriversScanned.Items.Refresh();
 					}
 				}
-				MainWindow.h6CL.s6wp();
+				MainWindow.h6CL.setDUCount();
 				bool anyRemaining = pqVB.QqW7 > 0;
 				if (anyRemaining)
 				{
@@ -1001,8 +1001,8 @@ namespace F6JV
 					this.kSq5.DURescanBtn.Visibility = Visibility.Visible;
 					this.kSq5.DURescanBtn.IsEnabled = true;
 				}
-				MainWindow.h6CL.C6Xs(false);
-				MainWindow.h6CL.r6sR(true, false);
+				MainWindow.h6CL.SetDUTabItemsValue(false);
+				MainWindow.h6CL.enableDisableTabs(true, false);
 				this.kSq5.ScanHeader.Visibility = Visibility.Visible;
 				this.kSq5.ScanningPanel.Visibility = Visibility.Collapsed;
 			}
@@ -1088,7 +1088,7 @@ namespace F6JV
 			{
 				// The shared count is taken from K6uM before s6wp refreshes the main window.
 				pqVB.QqW7 = this.HSSK.K6uM;
-				MainWindow.h6CL.s6wp();
+				MainWindow.h6CL.setDUCount();
 				this.HSSK.label3.Text = "Scan completed";
 				this.HSSK.ScanHeader.Visibility = Visibility.Visible;
 				this.HSSK.ScanningPanel.Visibility = Visibility.Collapsed;

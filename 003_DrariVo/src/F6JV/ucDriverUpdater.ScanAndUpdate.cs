@@ -27,9 +27,9 @@ namespace F6JV
         {
             try
             {
-                MainWindow.h6CL.P6CS.Start();
+                MainWindow.h6CL.driverScanStopwatch.Start();
                 MainWindow.T6j9 = APCAction.DUScan;
-                MainWindow.h6CL.g67l = ScanTypeArea.DriverUpdater;
+                MainWindow.h6CL.scanTypeArea = ScanTypeArea.DriverUpdater;
 
 
                 // A value of 1 is passed through to the native scan call as its
@@ -102,8 +102,8 @@ namespace F6JV
                     K6qD.m6qU.p6cH(1);
                     cqVA.pqVB.pqWC = new List<aS9q>();
 
-                    MainWindow.h6CL.s6wp();
-                    MainWindow.h6CL.C6Xs(true);
+                    MainWindow.h6CL.setDUCount();
+                    MainWindow.h6CL.SetDUTabItemsValue(true);
                     MainWindow.W6XH(() =>
                     {
                         E6uW();
@@ -161,9 +161,9 @@ namespace F6JV
 
                 // The stopwatch was started in StartScanForDrivers, so the logged time also covers
                 // the thread start.
-                MainWindow.h6CL.P6CS.Stop();
+                MainWindow.h6CL.driverScanStopwatch.Stop();
 
-                TimeSpan ts = MainWindow.h6CL.P6CS.Elapsed;
+                TimeSpan ts = MainWindow.h6CL.driverScanStopwatch.Elapsed;
 
                 // The elapsed time is trimmed at the first '.', which drops fractional seconds,
                 // for example "00:01:23.4567" becomes "00:01:23".
@@ -172,7 +172,7 @@ namespace F6JV
                 if (MainWindow.h6CL.v6Cv)
                 {
                     
-                    MainWindow.h6CL.N6su(true);
+                    MainWindow.h6CL.enableDisable_IndividualScan(true);
                 }
 
                 T6JH();
@@ -184,7 +184,7 @@ namespace F6JV
                 f6uY = false;
                 Y639 = false;
 
-                MainWindow.h6CL.U6so();
+                MainWindow.h6CL.UpdateCountInReg();
             }
             catch (Exception ex)
             {

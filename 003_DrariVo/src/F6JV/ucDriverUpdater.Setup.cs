@@ -573,7 +573,7 @@ public partial class ucDriverUpdater : UserControl
 				TxtAppHeadingDesc.FontWeight = FontWeights.Normal;
 				// The footer text comes from MainWindow.h6CL.o6sx(true) once results exist, replacing
 				// the not-started footer text.
-				txtJunkEntries.Text = MainWindow.h6CL.o6sx(true);
+				txtJunkEntries.Text = MainWindow.h6CL.returnFooterString(true);
 			}
 			// After the visibility branch, this step decides the rescan button. While pqVB.Iqts is
 			// true the button's enabled state is left unchanged, and with a set its visibility is

@@ -374,7 +374,7 @@ namespace F6JV
 			}
 			i6kl.MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Visible;
 			this.g6JE(true);
-			i6kl.MainWindow.h6CL.b67e.cdFooter.Width = new GridLength(450.0);
+			i6kl.MainWindow.h6CL.driverUpdater.cdFooter.Width = new GridLength(450.0);
 		}
 
 		public partial class aS9q

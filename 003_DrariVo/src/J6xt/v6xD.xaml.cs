@@ -229,12 +229,12 @@ namespace J6xt
           MainWindow.h6CL.q671 = MainWindow.eScannerCategory.OldDownloads;
           // The child control is created once and shared through MainWindow, so the tab content
           // and the scan/stop buttons all act on the same instance.
-          if (MainWindow.h6CL.g67o == null)
-            MainWindow.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(MainWindow.h6CL);
+          if (MainWindow.h6CL.ucOldDownloads == null)
+            MainWindow.h6CL.ucOldDownloads = new DrariVo.UserControls.UCOldDownloads(MainWindow.h6CL);
           // The main window's old-downloads tab shows the same view; a view has one parent at a time.
-          if (MainWindow.h6CL.TbOldDownloadedFiles.Content == MainWindow.h6CL.g67o)
+          if (MainWindow.h6CL.TbOldDownloadedFiles.Content == MainWindow.h6CL.ucOldDownloads)
             MainWindow.h6CL.TbOldDownloadedFiles.Content = null;
-          this.TbOldDownloads.Content = (object) MainWindow.h6CL.g67o;
+          this.TbOldDownloads.Content = (object) MainWindow.h6CL.ucOldDownloads;
           // The scan header is set before the list refresh below; UpdateOldDownloadsUI then sets
           // it again for the non-scanning case.
           if (ScanStatus.IsOldDownloadsScanning)
@@ -243,8 +243,8 @@ namespace J6xt
             this.ShowHideScanHeader(false, this.TCSpaceManager.SelectedIndex);
           // The search box is only rebound when the list exists; otherwise it keeps whatever
           // target it had.
-          if (MainWindow.h6CL.g67o.lstDownload != null)
-            this.txtSearch.TargetControl = MainWindow.h6CL.g67o.lstDownload;
+          if (MainWindow.h6CL.ucOldDownloads.lstDownload != null)
+            this.txtSearch.TargetControl = MainWindow.h6CL.ucOldDownloads.lstDownload;
           this.imgCountOldDownloadFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-active.png", UriKind.Relative));
           this.imgCountLargeFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-in-active.png", UriKind.Relative));
           this.imgOldDownload.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\old-download-enable.png", UriKind.Relative));
@@ -259,13 +259,13 @@ namespace J6xt
           MainWindow.h6CL.q671 = MainWindow.eScannerCategory.LargeFiles;
           // This must run before RefreshLargeFiles, because UpdateLargeFilesUI dereferences
           // LargeFilesControl.btnCleanNow with no null check.
-          if (MainWindow.h6CL.H67P == null)
-            MainWindow.h6CL.H67P = new k6nq.n6n6(MainWindow.h6CL);
+          if (MainWindow.h6CL.ucLargeFiles == null)
+            MainWindow.h6CL.ucLargeFiles = new k6nq.n6n6(MainWindow.h6CL);
           if (ScanStatus.IsLargeFilesScanning)
             this.ShowHideScanHeader(true, this.TCSpaceManager.SelectedIndex);
           else
             this.ShowHideScanHeader(false, this.TCSpaceManager.SelectedIndex);
-          this.TbLargeFiles.Content = (object) MainWindow.h6CL.H67P;
+          this.TbLargeFiles.Content = (object) MainWindow.h6CL.ucLargeFiles;
           this.RefreshLargeFiles();
           this.imgCountLargeFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-active.png", UriKind.Relative));
           this.imgCountOldDownloadFiles.Source = (ImageSource) new BitmapImage(new Uri("..\\Resources\\Latest\\counts-bg-in-active.png", UriKind.Relative));
@@ -373,7 +373,7 @@ namespace J6xt
       try
       {
         MainWindow.W6XH(new Action(this.DisableCleanNowOD));
-        MainWindow.h6CL.g67o.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.ucOldDownloads.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
         // The success screen is shown only when MainWindow.CanShowSuccessScreen allows it;
         // otherwise the current tab stays visible.
         this.ShowSuccessScreenAfterCleaning();
@@ -389,7 +389,7 @@ namespace J6xt
       try
       {
         MainWindow.W6XH(new Action(this.DisableCleanNowLarge));
-        MainWindow.h6CL.H67P.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.ucLargeFiles.btnCleanNow_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -407,7 +407,7 @@ namespace J6xt
       {
         if (!MainWindow.CanShowSuccessScreen())
           return;
-        MainWindow.h6CL.TbSpaceManager.Content = (object) MainWindow.h6CL.L6sD("SpaceManager", 0L);
+        MainWindow.h6CL.TbSpaceManager.Content = (object) MainWindow.h6CL.LoadCleanCompletedControl("SpaceManager", 0L);
       }
       catch (Exception ex)
       {
@@ -426,8 +426,8 @@ namespace J6xt
         // scan and stop buttons have a target, but the large-files tab is shown.
         if (cqVA.pqVB.BqtI == 0L && cqVA.pqVB.lqt1 == 0L)
         {
-          if (MainWindow.h6CL.g67o == null)
-            MainWindow.h6CL.g67o = new DrariVo.UserControls.UCOldDownloads(MainWindow.h6CL);
+          if (MainWindow.h6CL.ucOldDownloads == null)
+            MainWindow.h6CL.ucOldDownloads = new DrariVo.UserControls.UCOldDownloads(MainWindow.h6CL);
           this.SelectTab("TbLargeFiles");
         }
         else if (cqVA.pqVB.BqtI > cqVA.pqVB.lqt1)
@@ -449,9 +449,9 @@ namespace J6xt
     {
       try
       {
-        if (MainWindow.h6CL.H67P == null)
+        if (MainWindow.h6CL.ucLargeFiles == null)
           return;
-        MainWindow.h6CL.H67P.ScanBtn_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.ucLargeFiles.ScanBtn_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -463,9 +463,9 @@ namespace J6xt
     {
       try
       {
-        if (MainWindow.h6CL.g67o == null)
+        if (MainWindow.h6CL.ucOldDownloads == null)
           return;
-        MainWindow.h6CL.g67o.ScanBtn_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.ucOldDownloads.ScanBtn_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -477,9 +477,9 @@ namespace J6xt
     {
       try
       {
-        if (MainWindow.h6CL.g67o == null)
+        if (MainWindow.h6CL.ucOldDownloads == null)
           return;
-        MainWindow.h6CL.g67o.btnStopScan_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.ucOldDownloads.btnStopScan_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -491,9 +491,9 @@ namespace J6xt
     {
       try
       {
-        if (MainWindow.h6CL.H67P == null)
+        if (MainWindow.h6CL.ucLargeFiles == null)
           return;
-        MainWindow.h6CL.H67P.btnStopScan_Click((object) null, (RoutedEventArgs) null);
+        MainWindow.h6CL.ucLargeFiles.btnStopScan_Click((object) null, (RoutedEventArgs) null);
       }
       catch (Exception ex)
       {
@@ -600,7 +600,7 @@ namespace J6xt
         // Both the header button and the child control's own button are enabled again once results
         // are shown.
         this.btnCleanNowUpperLarge.IsEnabled = true;
-        MainWindow.h6CL.H67P.btnCleanNow.IsEnabled = true;
+        MainWindow.h6CL.ucLargeFiles.btnCleanNow.IsEnabled = true;
         if (cqVA.pqVB.BqtI > 99999)
         {
           this.lblCountTbLargeFiles.Text = "99999+";
@@ -619,7 +619,7 @@ namespace J6xt
           this.ScanBtnLarge.Visibility = Visibility.Visible;
         this.btnCleanNowUpperLarge.Visibility = Visibility.Collapsed;
         this.btnCleanNowUpperLarge.IsEnabled = true;
-        MainWindow.h6CL.H67P.btnCleanNow.IsEnabled = true;
+        MainWindow.h6CL.ucLargeFiles.btnCleanNow.IsEnabled = true;
       }
       // Index 1 is passed directly; ShowHideScanHeader ignores it unless the large-files tab is
       // selected.

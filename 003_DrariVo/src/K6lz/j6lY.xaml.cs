@@ -158,7 +158,7 @@ namespace K6lz
                 Close();
                 // Clearing the driver updater's U6uI after Close drops the stored reference to this
                 // window.
-                i6kl.MainWindow.h6CL.b67e.U6uI = null;
+                i6kl.MainWindow.h6CL.driverUpdater.U6uI = null;
             });
         }
     }

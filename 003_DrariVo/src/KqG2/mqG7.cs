@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Win32;
-using YqhF = i6kl.MainWindow.YqhF;
+using YqhF = i6kl.MainWindow.FileResultRow;
 
 namespace KqG2
 {
@@ -24,7 +24,7 @@ namespace KqG2
                     FileInfo file = new FileInfo(shortcut);
                     YqhF item = Row("Recent Places", file.Name, file.FullName);
                     item.FileSize = mT7.fTp.ATr(file.Length);
-                    item.jqhn(file.Length);
+                    item.SetSize(file.Length);
                     item.DateModified = Convert.ToString(file.LastAccessTime);
                     items.Add(item);
                 }

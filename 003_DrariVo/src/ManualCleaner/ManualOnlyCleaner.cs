@@ -16,9 +16,9 @@ namespace ManualCleaner
         /// that fails to convert is skipped and does not abort the scan, and an empty list is
         /// returned when the whole scan fails.
         /// </summary>
-        public List<YqhF> GetFilesFromDirectoryRecursively(string directoryPath,string scanArea)
+        public List<FileResultRow> GetFilesFromDirectoryRecursively(string directoryPath,string scanArea)
         {
-            List<YqhF> items = new List<YqhF>();
+            List<FileResultRow> items = new List<FileResultRow>();
             try
             {
                 mT7.fTp scanner = new mT7.fTp();
@@ -29,14 +29,14 @@ namespace ManualCleaner
                 {
                     try
                     {
-                        YqhF item = new YqhF();
+                        FileResultRow item = new FileResultRow();
                         item.DetectedItem = vqdk.IqdW.LoadString("string165");
                         item.ItemScanArea = scanArea;
                         item.ScanArea = file.FullName;
                         // The size is stored twice: once as display text and once as a raw byte
                         // count.
                         item.FileSize = mT7.fTp.ATr(file.Length);
-                        item.jqhn(file.Length);
+                        item.SetSize(file.Length);
                         item.DateModified = (file.LastWriteTime).ToString();
                         item.Filepath = file.FullName;
                         item.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
@@ -141,9 +141,9 @@ namespace ManualCleaner
         /// Scans only the Default Chrome profile of each real user; other Chrome profile folders
         /// are not included.
         /// </summary>
-        public List<YqhF> GetChromeCacheFileInfos()
+        public List<FileResultRow> GetChromeCacheFileInfos()
         {
-            List<YqhF> _File = new List<YqhF>();
+            List<FileResultRow> _File = new List<FileResultRow>();
             try
             {
                 List<string> profilePaths = ManualOnlyCleaner.GetRealUserProfiles();
@@ -194,9 +194,9 @@ namespace ManualCleaner
         /// Unlike the Chrome scan, this and the Edge and Firefox scans read only the current user's
         /// folders.
         /// </summary>
-        public List<YqhF> GetAllIEBrowserTraces()
+        public List<FileResultRow> GetAllIEBrowserTraces()
         {
-            List<YqhF> _File = new List<YqhF>();
+            List<FileResultRow> _File = new List<FileResultRow>();
 
             try
             {
@@ -232,9 +232,9 @@ namespace ManualCleaner
 
 
 
-       public List<YqhF> GetEdgeBrowserTraces()
+       public List<FileResultRow> GetEdgeBrowserTraces()
         {
-            List<YqhF> _File = new List<YqhF>();
+            List<FileResultRow> _File = new List<FileResultRow>();
 
             try
             {
@@ -260,9 +260,9 @@ namespace ManualCleaner
             return _File;
         }
 
-          public List<YqhF> GetFirefoxCacheFiles()
+          public List<FileResultRow> GetFirefoxCacheFiles()
         {
-            List<YqhF> _File = new List<YqhF>();
+            List<FileResultRow> _File = new List<FileResultRow>();
 
             try
             {

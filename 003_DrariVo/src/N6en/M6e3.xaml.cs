@@ -256,19 +256,19 @@ namespace N6en
                             // The uninstall view is created lazily on the shared scanner instance
                             // and kept there, so later switches reuse the same control and its
                             // list.
-                            if (MainWindow.h6CL.m67R == null)
+                            if (MainWindow.h6CL.ucUninstall == null)
                             {
-                                MainWindow.h6CL.m67R = new a6Mp(MainWindow.h6CL);
+                                MainWindow.h6CL.ucUninstall = new a6Mp(MainWindow.h6CL);
                             }
-                            TbUninstallManager.Content = MainWindow.h6CL.m67R;
+                            TbUninstallManager.Content = MainWindow.h6CL.ucUninstall;
                             ShowUninstallManagerCount();
                             // The search target is reset to null before being reassigned. If the
                             // list view does not exist yet, the search box is then left unbound
                             // rather than still pointing at the other tab's list.
                             txtSearch.TargetControl = null;
-                            if (MainWindow.h6CL.m67R.UninstallListView != null)
+                            if (MainWindow.h6CL.ucUninstall.UninstallListView != null)
                             {
-                                txtSearch.TargetControl = MainWindow.h6CL.m67R.UninstallListView;
+                                txtSearch.TargetControl = MainWindow.h6CL.ucUninstall.UninstallListView;
                             }
 
                             // The active and inactive badge and tab images are swapped together
@@ -284,10 +284,10 @@ namespace N6en
                             // be started from either one.
                             if (pqVB.wqDZ == true)
                             {
-                                MainWindow.h6CL.l6Ah(false, TCAppManager.SelectedIndex);
+                                MainWindow.h6CL.enableDisableAppManager(false, TCAppManager.SelectedIndex);
                                 StartupRefreshBtn.IsEnabled = false;
                             }
-                            else { MainWindow.h6CL.l6Ah(true, TCAppManager.SelectedIndex); StartupRefreshBtn.IsEnabled = true; }
+                            else { MainWindow.h6CL.enableDisableAppManager(true, TCAppManager.SelectedIndex); StartupRefreshBtn.IsEnabled = true; }
                             break;
                         }
                     case "TbStartupManager":
@@ -295,9 +295,9 @@ namespace N6en
                         {
                             isStartupTab = true;
                             TCAppManager.SelectedIndex = 1;
-                            if (MainWindow.h6CL.U67i == null)
+                            if (MainWindow.h6CL.ucStartup == null)
                             {
-                                MainWindow.h6CL.U67i = new L6hi(MainWindow.h6CL);
+                                MainWindow.h6CL.ucStartup = new L6hi(MainWindow.h6CL);
                             }
 
                             // A count of zero leaves the tab's Tag null instead of 0.
@@ -310,12 +310,12 @@ namespace N6en
                                 TbStartupManager.Tag = pqVB.fqtt;
                             }
 
-                            TbStartupManager.Content = MainWindow.h6CL.U67i;
+                            TbStartupManager.Content = MainWindow.h6CL.ucStartup;
                             ShowStartupManagerCount();
                             txtSearch.TargetControl = null;
-                            if (MainWindow.h6CL.U67i.StartupListView != null)
+                            if (MainWindow.h6CL.ucStartup.StartupListView != null)
                             {
-                                txtSearch.TargetControl = MainWindow.h6CL.U67i.StartupListView;
+                                txtSearch.TargetControl = MainWindow.h6CL.ucStartup.StartupListView;
                             }
                             imgCountStartupManagerFiles.Source = new BitmapImage(new Uri(@"..\Resources\Latest\counts-bg-active.png", UriKind.Relative));
                             imgCountLargeFiles.Source = new BitmapImage(new Uri(@"..\Resources\Latest\counts-bg-in-active.png", UriKind.Relative));
@@ -323,12 +323,12 @@ namespace N6en
                             imgUninstallManager.Source = new BitmapImage(new Uri(@"..\Resources\Latest\uninstall-manager-disable.png", UriKind.Relative));
                             if (pqVB.bqDN == true)
                             {
-                                MainWindow.h6CL.l6Ah(false, TCAppManager.SelectedIndex);
+                                MainWindow.h6CL.enableDisableAppManager(false, TCAppManager.SelectedIndex);
                                 StartupRefreshBtn.IsEnabled = false;
                             }
                             else
                             {
-                                MainWindow.h6CL.l6Ah(true, TCAppManager.SelectedIndex);
+                                MainWindow.h6CL.enableDisableAppManager(true, TCAppManager.SelectedIndex);
                                 StartupRefreshBtn.IsEnabled = true;
                             }
                             break;
@@ -391,8 +391,8 @@ namespace N6en
         {
             try
             {
-                if (isStartupTab) { MainWindow.h6CL.U67i.C6hz(null, null); }
-                else { MainWindow.h6CL.m67R.StartupRefreshBtn_Click(null, null); }
+                if (isStartupTab) { MainWindow.h6CL.ucStartup.C6hz(null, null); }
+                else { MainWindow.h6CL.ucUninstall.StartupRefreshBtn_Click(null, null); }
             }
             catch (Exception ex) { objRegMethods.wV9("StartupRefreshBtn_Click()", ex.Message); }
         }

@@ -97,7 +97,7 @@ namespace V6He {
                 this.JunkDetails_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), 
                         mT7.fTp.ATr(cqVA.pqVB.KqUA()));
                 this.BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
-              this.txtJunkEntries.Text = i6kl.MainWindow.h6CL.o6sx(false);
+              this.txtJunkEntries.Text = i6kl.MainWindow.h6CL.returnFooterString(false);
               this.JunkRescanNowText.Text = vqdk.IqdW.LoadString("IDS_BTN_RescanNow");
               this.CleanNowTextUpper.Text = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
                 this.JunkCleanNowText.Text = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
@@ -111,17 +111,17 @@ namespace V6He {
                 this.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
                 this.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
                 this.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
-                this.JunkRescanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.S6si);
-                this.JunkRescanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.S6si);
-                this.btnJunkStartScan.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.S6si);
-                this.btnJunkStartScan.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.S6si);
-                this.btnCleanNowUpper.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.t6sH);
-                this.btnCleanNowUpper.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.t6sH);
-                this.JunkCleanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.t6sH);
-                this.JunkCleanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.t6sH);
-                this.JunkStopScanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.r6se);
-                this.JunkStopScanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.r6se);
-                i6kl.MainWindow.h6CL.O6bi();
+                this.JunkRescanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkRescan_Click);
+                this.JunkRescanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkRescan_Click);
+                this.btnJunkStartScan.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkRescan_Click);
+                this.btnJunkStartScan.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkRescan_Click);
+                this.btnCleanNowUpper.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkCleanBtn_Click);
+                this.btnCleanNowUpper.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkCleanBtn_Click);
+                this.JunkCleanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkCleanBtn_Click);
+                this.JunkCleanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkCleanBtn_Click);
+                this.JunkStopScanBtn.Click -= new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkStopScanBtn_Click);
+                this.JunkStopScanBtn.Click += new System.Windows.RoutedEventHandler(i6kl.MainWindow.h6CL.JunkStopScanBtn_Click);
+                i6kl.MainWindow.h6CL.Junk_Multilingual();
             }
             catch (System.Exception Exception) {
                 bDP.yDo.YDJ(("LoadINIString()|cResults_Junk()|excpetion:" 
@@ -391,7 +391,7 @@ namespace V6He {
                 if ((sender as System.Windows.Controls.TextBlock).Tag != null) {
                     var ProgIDTxt = (sender as System.Windows.Controls.TextBlock).Tag
                         .ToString();
-                    i6kl.MainWindow.h6CL.h6GC(ProgIDTxt);
+                    i6kl.MainWindow.h6CL.JunkControlManualFix(ProgIDTxt);
                 }
             }
             catch (System.Exception Exception) {
@@ -404,9 +404,9 @@ namespace V6He {
             try {
                 System.Windows.Controls.Expander expander = sender as System.Windows.Controls.Expander;
                 if ((expander != null)) {
-                    i6kl.MainWindow.Eqvw scanArea = expander.Tag as i6kl.MainWindow.Eqvw;
+                    i6kl.MainWindow.CategoryRow scanArea = expander.Tag as i6kl.MainWindow.CategoryRow;
                     System.Predicate<object> predicateFilter = delegate (object obj) {
-                        var item = obj as i6kl.MainWindow.YqhF;
+                        var item = obj as i6kl.MainWindow.FileResultRow;
                         return item?.ItemScanArea == scanArea.ItemScanArea;
                     };
               System.Windows.Controls.ContentPresenter container = i6kl.MainWindow.FindVisualChild<System.Windows.Controls.ContentPresenter>(expander, null);
@@ -472,7 +472,7 @@ namespace V6He {
                         var progId = t.Item1;
                         var iconIndex = t.Item2;
                         if (!string.IsNullOrEmpty(progId)) {
-                            i6kl.MainWindow.h6CL.V6GF(progId, iconIndex);
+                            i6kl.MainWindow.h6CL.JunkControlManualFix_CategoryWise(progId, iconIndex);
                         }
                     }
                 }

@@ -195,7 +195,7 @@ namespace VPFX
                 // The bin is listed by the main window's recycle-bin scan, from the "$I" record of
                 // each deleted item; the scan keeps the bin's count and size (pqWF, NqW9).
                 i6kl.MainWindow mainWindow = fPpy as i6kl.MainWindow;
-                FqGG.oqGw bin = (mainWindow != null) ? (mainWindow.I67v ?? (mainWindow.I67v = new FqGG.oqGw())) : new FqGG.oqGw();
+                FqGG.oqGw bin = (mainWindow != null) ? (mainWindow.recycleBinScanner ?? (mainWindow.recycleBinScanner = new FqGG.oqGw())) : new FqGG.oqGw();
                 bin.pqGb(true);
                 foreach (FqGG.oqGw.EStk fItem in bin.iqGp)
                 {
@@ -217,13 +217,13 @@ namespace VPFX
                     uPpT.Add(item);
                     if (a && uPpT.Count % 5 == 0 && mainWindow != null)
                     {
-                        mainWindow.p6bd();
-                        i6kl.MainWindow.W6XH(mainWindow.i6Tc);
+                        mainWindow.displayRBProgress();
+                        i6kl.MainWindow.W6XH(mainWindow.SetCountOnHome);
                     }
                 }
                 if (a && mainWindow != null)
                 {
-                    mainWindow.p6bd();
+                    mainWindow.displayRBProgress();
                 }
                 s6WG.E6Ww.P6WT("RecycleCount", uPpT.Count, RegistryValueKind.String);
                 s6WG.E6Ww.P6WT("RecycleSize", cqVA.pqVB.NqW9, RegistryValueKind.String);

@@ -9,7 +9,7 @@ namespace WelteRo
 	{
 		public object Convert(object value, Type targetType, object param, System.Globalization.CultureInfo culture)
 		{
-			MainWindow.Eqvw item = value as MainWindow.Eqvw;
+			MainWindow.CategoryRow item = value as MainWindow.CategoryRow;
 			string propertyName = param as string;
 			// Returns null for a null or non-Eqvw item, an empty group, or a missing parameter.
 			// The parameter names a public property, and a name that is not found also gives null.

@@ -867,7 +867,7 @@ namespace X6nm
                         DeleteFileInfoObjects(completePath);
                         // The manual-fix status is updated only after the delete and cache rebuild
                         // finish without an exception.
-                        i6kl.MainWindow.h6CL.S6G3(i6kl.MainWindow.eManualFixModule.DAP);             
+                        i6kl.MainWindow.h6CL.ShowManualFixUpgradeDialog(i6kl.MainWindow.eManualFixModule.DAP);             
                     }
                     catch (System.IO.PathTooLongException ex)
                     {

@@ -182,7 +182,7 @@ namespace a6a4
                 AIPStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
                 BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
 
-                txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.o6sx(false);
+                txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.returnFooterString(false);
 
                 txtBrowser.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_BROWSER");
                 txtUserName.Text = vqdk.IqdW.LoadString("IDS_IDENTITY_PROTECTOR_COL_USERNAME");
@@ -422,9 +422,9 @@ namespace a6a4
                         EnableDisableControlAIP(cqVA.pqVB.cqWp > 0 && !cqVA.pqVB.QqDp);
                     });
 
-                    i6kl.MainWindow.h6CL.t6wj();
+                    i6kl.MainWindow.h6CL.setAIPCount();
 
-                    txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.o6sx(false);
+                    txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.returnFooterString(false);
                 }
                 else
                 {
@@ -432,11 +432,11 @@ namespace a6a4
 
                     cqVA.pqVB.cqWp = 0;
 
-                    i6kl.MainWindow.h6CL.t6wj();
+                    i6kl.MainWindow.h6CL.setAIPCount();
 
                     EnableDisableControlAIP(false);
 
-                    txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.o6sx(false);
+                    txtTotalTracesMarked.Text = i6kl.MainWindow.h6CL.returnFooterString(false);
 
                     if (K6qD.m6qU.SPCScanCount_DefInfSpy == 0)
                     {
@@ -621,7 +621,7 @@ namespace a6a4
                     }
                 }
 
-                i6kl.MainWindow.h6CL.N6Az(cqVA.pqVB.cqWp, false, "");
+                i6kl.MainWindow.h6CL.ShowHideNoItemFoundIdentity(cqVA.pqVB.cqWp, false, "");
 
             }
             catch (Exception ex)
@@ -647,7 +647,7 @@ namespace a6a4
                     TxtAppHeading.Text = System.String.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Identity"), cqVA.pqVB.cqWp);
                 }
 
-                i6kl.MainWindow.h6CL.i6Tc();
+                i6kl.MainWindow.h6CL.SetCountOnHome();
             }
             catch (Exception ex)
             {
@@ -739,7 +739,7 @@ namespace a6a4
             {
                 ScanningPanel.Visibility = Visibility.Visible;
                 ScanHeader.Visibility = Visibility.Collapsed;
-                i6kl.MainWindow.h6CL.N6Az(0, false, "");
+                i6kl.MainWindow.h6CL.ShowHideNoItemFoundIdentity(0, false, "");
             });
         }
 
@@ -871,7 +871,7 @@ namespace a6a4
 
                         winLockOptions.ShowDialog();
 
-                        i6kl.MainWindow.h6CL.o6s9(i6kl.MainWindow.h6CL);
+                        i6kl.MainWindow.h6CL.ClearEffectOverChild(i6kl.MainWindow.h6CL);
 
                         if (winLockOptions.o6vQ())
                         {
@@ -1767,11 +1767,11 @@ namespace a6a4
             }
 
             EnableDisableHeaderWhileCleaning(false);
-            i6kl.MainWindow.h6CL.t6wj();
-            i6kl.MainWindow.h6CL.U6so();
-            i6kl.MainWindow.h6CL.S6XB(false);
-            i6kl.MainWindow.h6CL.N6Az(cqVA.pqVB.cqWp, false, "");
-            i6kl.MainWindow.h6CL.S6G3(i6kl.MainWindow.eManualFixModule.Identity);
+            i6kl.MainWindow.h6CL.setAIPCount();
+            i6kl.MainWindow.h6CL.UpdateCountInReg();
+            i6kl.MainWindow.h6CL.SetIdentityTabItemsValue(false);
+            i6kl.MainWindow.h6CL.ShowHideNoItemFoundIdentity(cqVA.pqVB.cqWp, false, "");
+            i6kl.MainWindow.h6CL.ShowManualFixUpgradeDialog(i6kl.MainWindow.eManualFixModule.Identity);
             i6kl.MainWindow.h6CL.d6wI(true, i6kl.MainWindow.eFixAllModule.Identity);
         }
 

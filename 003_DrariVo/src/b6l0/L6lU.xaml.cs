@@ -142,7 +142,7 @@ namespace b6l0
             {
                 // Nothing is asked or cancelled unless the driver updater and its progress window
                 // are still there.
-                if (i6kl.MainWindow.h6CL.b67e != null && i6kl.MainWindow.h6CL.b67e.P6u1 != null)
+                if (i6kl.MainWindow.h6CL.driverUpdater != null && i6kl.MainWindow.h6CL.driverUpdater.P6u1 != null)
                 {
                     // Stays false when neither a backup nor a restore is running, so clicking
                     // Cancel then does nothing.
@@ -166,7 +166,7 @@ namespace b6l0
                     {
                         // Cancelling runs only after the user confirms in the force-closing
                         // prompt.
-                        i6kl.MainWindow.h6CL.b67e.R6JJ();
+                        i6kl.MainWindow.h6CL.driverUpdater.R6JJ();
                     }
                 }
             }

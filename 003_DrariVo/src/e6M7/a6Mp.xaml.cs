@@ -186,10 +186,10 @@ namespace e6M7
                     // Handlers are removed before being added so repeated calls leave exactly one
                     // subscription each; without the removal every rescan would add another
                     // handler and run the scan work several times.
-                    bgUninstallScan.DoWork -= new DoWorkEventHandler(MainWindow.h6CL.y6Af);
-                    bgUninstallScan.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(MainWindow.h6CL.J6Ay);
-                    bgUninstallScan.DoWork += new DoWorkEventHandler(MainWindow.h6CL.y6Af);
-                    bgUninstallScan.RunWorkerCompleted += new RunWorkerCompletedEventHandler(MainWindow.h6CL.J6Ay);
+                    bgUninstallScan.DoWork -= new DoWorkEventHandler(MainWindow.h6CL.BgTbUninstall_DoWork);
+                    bgUninstallScan.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(MainWindow.h6CL.BgTbUninstall_RunWorkerCompleted);
+                    bgUninstallScan.DoWork += new DoWorkEventHandler(MainWindow.h6CL.BgTbUninstall_DoWork);
+                    bgUninstallScan.RunWorkerCompleted += new RunWorkerCompletedEventHandler(MainWindow.h6CL.BgTbUninstall_RunWorkerCompleted);
                     // A rescan requested while a scan is still running is dropped, not queued.
                     if (!bgUninstallScan.IsBusy)
                     {
@@ -334,7 +334,7 @@ namespace e6M7
                 // List clearing and column switching happen on the dispatcher because this method
                 // runs on a worker thread.
                 InvokeOnDispatcher(PrepareListForLoading);
-                MainWindow.h6CL.q6Xb(true);
+                MainWindow.h6CL.SetUninstallManagerTabItemsValue(true);
                 if (viewType)
                 {
                     get_uninstall();
@@ -346,7 +346,7 @@ namespace e6M7
                 pqVB.Xqtk = allUninstallItems.Count;
 
                 InvokeOnDispatcher(ShowUninstallList);
-                MainWindow.h6CL.q6Xb(false);
+                MainWindow.h6CL.SetUninstallManagerTabItemsValue(false);
 
                 ShowLoader_Uninstall(false);
             }
@@ -1026,7 +1026,7 @@ namespace e6M7
                         // guards it, so a null list throws here and falls into the catch.
                         pqVB.Xqtk = allUninstallItems.Count;
 
-                        MainWindow.h6CL.S6G3(MainWindow.eManualFixModule.UninstallManager);
+                        MainWindow.h6CL.ShowManualFixUpgradeDialog(MainWindow.eManualFixModule.UninstallManager);
                     }
                     else
                     {
@@ -1064,7 +1064,7 @@ namespace e6M7
         {
             try
             {
-                MainWindow.h6CL.c6Xy();
+                MainWindow.h6CL.f_hideRightPanel();
                 UninstallListView.ItemsSource = null;
                 txtNoItemfound.Visibility = Visibility.Collapsed;
                 pqVB.wqDZ = true;

@@ -24,7 +24,7 @@ namespace i6kl
         /// duplicate rows. Any exception is logged under the name "ASPScanResult()" and leaves the
         /// lists as far as they got.
         /// </summary>
-        private void P6GN()
+        private void ASPScanResult()
         {
             try
             {
@@ -57,7 +57,7 @@ namespace i6kl
                                 var outcookies = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.COOKIE).Select(i => i).ToArray();
                                 foreach (var b5o in outcookies)
                                 {
-                                    k6G4(b5o, vqdk.IqdW.LoadString("IDS_Internet_Cookies"), categoryy.ToString());
+                                    AddResultToTable(b5o, vqdk.IqdW.LoadString("IDS_Internet_Cookies"), categoryy.ToString());
                                 }
                                 #endregion
 
@@ -67,14 +67,14 @@ namespace i6kl
                                 {
                                     // Registry entries are labelled with the Windows settings scan
                                     // area rather than a startup location.
-                                    k6G4(reg, vqdk.IqdW.LoadString("STR_MSG_Setting_Windows_Settings"), categoryy.ToString());
+                                    AddResultToTable(reg, vqdk.IqdW.LoadString("STR_MSG_Setting_Windows_Settings"), categoryy.ToString());
                                 }
                                 #endregion
 
                                 var outStartup = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG_RUN).Select(i => i).ToArray();
                                 foreach (var startup in outStartup)
                                 {
-                                    k6G4(startup, vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"), categoryy.ToString());
+                                    AddResultToTable(startup, vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"), categoryy.ToString());
                                 }
 
                                 // REG_RUN_SF items get the same registry startup label as REG_RUN,
@@ -82,7 +82,7 @@ namespace i6kl
                                 var outStartup1 = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG_RUN_SF).Select(i => i).ToArray();
                                 foreach (var startup in outStartup1)
                                 {
-                                    k6G4(startup, vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"), categoryy.ToString());
+                                    AddResultToTable(startup, vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"), categoryy.ToString());
                                 }
 
                                 var file = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.FILE).Select(i => i).ToArray();
@@ -91,9 +91,9 @@ namespace i6kl
                                     // File rows are built inline here rather than through k6G4.
                                     // They take their own text for type, manual fix and scan area.
                                     i6kl.MainWindow.BrowserHijackIconLoader enResultq = new i6kl.MainWindow.BrowserHijackIconLoader();
-                                    enResultq.Item = new i6kl.MainWindow.yqhI();
-                                    enResultq.Item.Uqhz(fileInfo.JiF.ToString());
-                                    enResultq.Item.aqvq(fileInfo.JiF.ToString());
+                                    enResultq.Item = new i6kl.MainWindow.DetectionRow();
+                                    enResultq.Item.SetKey(fileInfo.JiF.ToString());
+                                    enResultq.Item.SetFullName(fileInfo.JiF.ToString());
                                     string detectedItem = string.Empty;
                                     // For a compressed zip, h5K is shown as the detected item
                                     // instead of lii, so the row names what was found inside the
@@ -192,7 +192,7 @@ namespace i6kl
         /// applies the cleaning choices. It returns true only when the parameters parsed. Any
         /// exception is logged as "InitializeScanParams()".
         /// </summary>
-        public bool C6Gd(string[] param)
+        public bool InitializeScanParams(string[] param)
         {
             bool result = false;
             try
@@ -261,13 +261,13 @@ namespace i6kl
                                 // are hooked up exactly once. On a new worker the removal does
                                 // nothing.
                                 backgroundWorker.DoWork -=
-                                    new System.ComponentModel.DoWorkEventHandler(this.J6GI);
+                                    new System.ComponentModel.DoWorkEventHandler(this.oBgDatabaseUpdate_DoWork);
                                 backgroundWorker.RunWorkerCompleted -=
-                                    new System.ComponentModel.RunWorkerCompletedEventHandler(this.G6GY);
+                                    new System.ComponentModel.RunWorkerCompletedEventHandler(this.oBgDatabaseUpdate_RunWorkerCompleted);
                                 backgroundWorker.DoWork +=
-                                    new System.ComponentModel.DoWorkEventHandler(this.J6GI);
+                                    new System.ComponentModel.DoWorkEventHandler(this.oBgDatabaseUpdate_DoWork);
                                 backgroundWorker.RunWorkerCompleted +=
-                                    new System.ComponentModel.RunWorkerCompletedEventHandler(this.G6GY);
+                                    new System.ComponentModel.RunWorkerCompletedEventHandler(this.oBgDatabaseUpdate_RunWorkerCompleted);
                                 backgroundWorker.RunWorkerAsync();
                                 cqVA.pqVB.zqW2 = true;
                                 // While the background update runs, this run is set to abort, so

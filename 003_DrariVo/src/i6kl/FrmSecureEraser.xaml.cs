@@ -11,7 +11,7 @@ namespace i6kl
 {
     public partial class MainWindow
     {
-        private void I6BH(string a, string c)
+        private void ScheduleNag(string a, string c)
         {
             TaskService taskService = new TaskService();
             string text = string.Empty;
@@ -105,7 +105,7 @@ namespace i6kl
             return val;
         }
 
-        private void g6BM()
+        private void f_mainWindowStateChanged()
         {
             try
             {
@@ -170,7 +170,7 @@ namespace i6kl
             }
         }
 
-        private ImageSource L6Bv(System.Drawing.Bitmap a)
+        private ImageSource convertIcoToImageSource(System.Drawing.Bitmap a)
         {
             ImageSource result = null;
             try
@@ -241,7 +241,7 @@ namespace i6kl
             
         }
 
-        public void o6Bf(string currentURL, bool IsOnLoadWebPage = false)
+        public void LoadUrlForTrackingSilently(string currentURL, bool IsOnLoadWebPage = false)
         {
             BrowserNavigationContext urlData = new BrowserNavigationContext();
             urlData.ShouldReset = IsOnLoadWebPage;
@@ -260,7 +260,7 @@ namespace i6kl
             }
         }
 
-        private void c6BQ(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void oBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             try
             {
@@ -278,7 +278,7 @@ namespace i6kl
             try
             {
                 string str = string.Empty, eType = string.Empty;
-                wbp.NbF.eBuildType eBuildType = G6sO();
+                wbp.NbF.eBuildType eBuildType = getBuildType();
 
                 // The encoder chosen depends on the build type. Anything other than IP or CMP
                 // builds uses w6Wb.
@@ -440,7 +440,7 @@ namespace i6kl
                     }
                 }
 
-                parameters = e6s1(parameters);
+                parameters = GetScanTrackingFinalURL(parameters);
 
                 return parameters;
             }

@@ -114,7 +114,7 @@ namespace i6kl
 
                         // Only automatic runs replace the malware tab with the completion panel. A
                         // manual fix keeps the current view.
-                        TbMalwareProtection.Content = L6sD("ASP", 0);
+                        TbMalwareProtection.Content = LoadCleanCompletedControl("ASP", 0);
 
                         tLastScan = 0;
                     }
@@ -128,7 +128,7 @@ namespace i6kl
                     X62q.G6cB(X62q.v6cT() + 1);
                 }
 
-                D6sy();
+                loadMalwareResultView();
 
                 // e.Result is unboxed as bool. If it is null or of another type, this throws into
                 // the outer catch, and the steps after it are skipped.
@@ -138,14 +138,14 @@ namespace i6kl
                     {
                         // e.Result is F6Ae's confirm: Fix All's clean (no confirm) reports its end,
                         // as the junk, temp and identity cleans do; the tab's own clean does not.
-                        r6sR(true, true);
+                        enableDisableTabs(true, true);
                     }
                 }
 
 
-                h6CL.s6bH();
+                h6CL.SetOCCTag();
 
-                n6XT(false);
+                SetMalwareTabItemsValue(false);
 
                 j6AJ();
 
@@ -164,7 +164,7 @@ namespace i6kl
                         G6bR();
                     }
 
-                    S6G3(eManualFixModule.Malware);
+                    ShowManualFixUpgradeDialog(eManualFixModule.Malware);
                 }
                 #endregion
 
@@ -181,11 +181,11 @@ namespace i6kl
                 // WGN takes precedence: when both flags are set, only the a6pq message is shown.
                 if (wkC.gk2.WGN)
                 {
-                    W6XH(a6pq);
+                    W6XH(RebootAfterMalwareScan);
                 }
                 else if (wkC.gk2.KGZ)
                 {
-                    W6XH(H6pS);
+                    W6XH(LogOffAfterMalwareScan);
                 }
             }
             catch (Exception ex)
@@ -211,7 +211,7 @@ namespace i6kl
                 U62d.wV9("StartScanBtn_Click()", ex.Message);
             }
         }
-        public void c6Xy()
+        public void f_hideRightPanel()
         {
             try
             {
@@ -219,7 +219,7 @@ namespace i6kl
                 // is actually hidden, so calling this again does nothing.
                 if (d67w)
                 {
-                    g6TX(false);
+                    ShowRightMenu(false);
                     pnlRegister.Effect = null;
                     d67w = !d67w;
                 }
@@ -241,7 +241,7 @@ namespace i6kl
                         // DragMove is valid only while the left button is down, which is why the
                         // button is checked first. Any exception it throws is logged by the catch.
                         this.DragMove();
-                        c6Xy();
+                        f_hideRightPanel();
                     }
                 }
             }
@@ -322,10 +322,10 @@ namespace i6kl
         {
             try
             {
-                theElement.Effect = this.N6CD;
-                if (this.d6CU == null)
+                theElement.Effect = this.dialogEffect;
+                if (this.dimOverlay == null)
                 {
-                    this.d6CU = new Window
+                    this.dimOverlay = new Window
                     {
                         Owner = this,
                         ShowInTaskbar = false,
@@ -339,7 +339,7 @@ namespace i6kl
                         Height = base.Height,
                         Width = base.Width
                     };
-                    this.d6CU.Show();
+                    this.dimOverlay.Show();
                 }
             }
             catch (Exception ex)
@@ -352,12 +352,12 @@ namespace i6kl
         {
             try
             {
-                theElement.Effect = this.N6CD;
-                if (this.C6Ct == null)
+                theElement.Effect = this.dialogEffect;
+                if (this.childDimOverlay == null)
                 {
                     // The overlay is owned by the given window but uses this window's position and
                     // size. It therefore covers the main window's area, not the child's own area.
-                    this.C6Ct = new Window
+                    this.childDimOverlay = new Window
                     {
                         Owner = theElement,
                         ShowInTaskbar = false,
@@ -371,7 +371,7 @@ namespace i6kl
                         Height = base.Height,
                         Width = base.Width
                     };
-                    this.C6Ct.Show();
+                    this.childDimOverlay.Show();
                 }
             }
             catch (Exception ex)
@@ -387,10 +387,10 @@ namespace i6kl
 
                 // Toggling Topmost on and then off pulls this window to the front without leaving
                 // it always on top.
-                if (d6CU != null)
+                if (dimOverlay != null)
                 {
-                    d6CU.Close();
-                    d6CU = null;
+                    dimOverlay.Close();
+                    dimOverlay = null;
                     this.Activate();
                     this.Topmost = true;
                     this.Topmost = false;
@@ -402,16 +402,16 @@ namespace i6kl
                 this.U62d.wV9("ClearEffect()", ex.Message);
             }
         }
-        public void o6s9(Window theElement)
+        public void ClearEffectOverChild(Window theElement)
         {
             try
             {
                 theElement.Effect = null;
 
-                if (C6Ct != null)
+                if (childDimOverlay != null)
                 {
-                    C6Ct.Close();
-                    C6Ct = null;
+                    childDimOverlay.Close();
+                    childDimOverlay = null;
                     this.Activate();
                     this.Topmost = true;
                     this.Topmost = false;
@@ -429,11 +429,11 @@ namespace i6kl
             {
                 // The restart countdown timer is stopped before the exit flow, so it cannot fire
                 // while exit prompts are showing.
-                U6so();
+                UpdateCountInReg();
 
-                if (L62J != null)
+                if (restartCountdownTimer != null)
                 {
-                    L62J.Stop();
+                    restartCountdownTimer.Stop();
                 }
 
                 MenuItem_Exit_Click(null, null);
@@ -610,7 +610,7 @@ namespace i6kl
                 }
 
                 // Exit is also refused while e6TA() reports a running process.
-                if (e6TA())
+                if (ExitAppOnScan())
                 {
                     Show();
                     this.WindowState = System.Windows.WindowState.Normal;
@@ -691,7 +691,7 @@ namespace i6kl
                 cqVA.pqVB.cqDV = true;
                 o.Activate();
                 o.Owner = this;
-                c6Xy();
+                f_hideRightPanel();
                 g6BJ(o.MainGrid);
                 // The dim overlay must be cleared after ShowDialog returns, whatever the result,
                 // or the main window stays covered.
@@ -724,7 +724,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(new Nq1T { Bq1A = hideButtons, wq1b = this }.Uq1B));
+                W6XH(new Action(new CleanCompletedLayout { ShowRestart = hideButtons, Owner = this }.Apply));
             }
             catch (Exception ex)
             {
@@ -735,7 +735,7 @@ namespace i6kl
         {
             try
             {
-                O67j.txtCleanCompletedNote.Inlines.Add(" ");
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(" ");
 
                 string _RestartString = vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE2");
                 string _RestartLaterString = vqdk.IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE3");
@@ -746,7 +746,7 @@ namespace i6kl
                 // partly built.
                 int _RestartPos = _RestartString.IndexOf(_RestartStr.Replace("[", "").Replace("]", "").Trim());
                 string _1stPart = _RestartString.Substring(0, _RestartPos);
-                O67j.txtCleanCompletedNote.Inlines.Add(new Run(_1stPart));
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(new Run(_1stPart));
                 Hyperlink _Hyperlink = new Hyperlink(
                     new Run(_RestartStr));
                 _Hyperlink.FontWeight = FontWeights.Regular;
@@ -754,14 +754,14 @@ namespace i6kl
                 _Hyperlink.Cursor = Cursors.Hand;
                 _Hyperlink.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#e1e1e1"));
                 _Hyperlink.Click += k6pc;
-                O67j.txtCleanCompletedNote.Inlines.Add(_Hyperlink);
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(_Hyperlink);
 
 
                 // The offset skips the full restart string, brackets included. If the brackets
                 // were present in it, this cuts extra characters from the second part.
                 string _2ndPart = _RestartString.Substring(_RestartPos + _RestartStr.Length);
-                O67j.txtCleanCompletedNote.Inlines.Add(" ");
-                O67j.txtCleanCompletedNote.Inlines.Add(new Run(_2ndPart));
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(" ");
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(new Run(_2ndPart));
 
 
 
@@ -771,8 +771,8 @@ namespace i6kl
                 // not-found rule applies.
                 string _RestartLater = _RestartLaterString.Substring(0, _RestartLaterPos);
 
-                O67j.txtCleanCompletedNote.Inlines.Add(" ");
-                O67j.txtCleanCompletedNote.Inlines.Add(new Run(_RestartLater));
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(" ");
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(new Run(_RestartLater));
 
                 Hyperlink _RestartLaterHyperlink = new Hyperlink(
                    new Run(_RestartLaterStr));
@@ -781,27 +781,27 @@ namespace i6kl
                 _RestartLaterHyperlink.Cursor = Cursors.Hand;
                 _RestartLaterHyperlink.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#e1e1e1"));
                 _RestartLaterHyperlink.Click += b6pK;
-                O67j.txtCleanCompletedNote.Inlines.Add(_RestartLaterHyperlink);
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(_RestartLaterHyperlink);
 
                 string _RestartLater2 = _RestartLaterString.Substring(_RestartLaterPos + _RestartLaterStr.Length);
-                O67j.txtCleanCompletedNote.Inlines.Add(new Run(_RestartLater2));
+                ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(new Run(_RestartLater2));
             }
             catch (Exception ex)
             {
                 bDP.yDo.YDJ("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
             }
         }
-        public B6xv.UCCleanning_Completed L6sD(string strScanCategory, long lSpaceOccupied)
+        public B6xv.UCCleanning_Completed LoadCleanCompletedControl(string strScanCategory, long lSpaceOccupied)
         {
             try
             {
                 // O67j is replaced on every call, so handlers attached here belong to the new
                 // instance. The old instance keeps its own.
-                r6sj(true);
+                bEnableDisableTabs(true);
 
                 V6Ck = strScanCategory;
-                O67j = new B6xv.UCCleanning_Completed(lSpaceOccupied, strScanCategory);
-                O67j.btnUnlockPro.Click += btnUnlockPro_Click;
+                ucCleanCompleted = new B6xv.UCCleanning_Completed(lSpaceOccupied, strScanCategory);
+                ucCleanCompleted.btnUnlockPro.Click += btnUnlockPro_Click;
 
                 CleaningCompletedShowHide(false);
 
@@ -825,8 +825,8 @@ namespace i6kl
                     case "AIP":
                         // The handler is removed and then added, so it is attached exactly once on
                         // this instance.
-                        O67j.UcRescanNow.MouseDown -= this.m6bl;
-                        O67j.UcRescanNow.MouseDown += this.m6bl;
+                        ucCleanCompleted.UcRescanNow.MouseDown -= this.AIPRescanBtn_Click;
+                        ucCleanCompleted.UcRescanNow.MouseDown += this.AIPRescanBtn_Click;
                         break;
 
                     case "DU":
@@ -837,13 +837,13 @@ namespace i6kl
                         break;
 
                     case "SC":
-                        O67j.UcRescanNow.MouseDown -= this.S6si;
-                        O67j.UcRescanNow.MouseDown += this.S6si;
+                        ucCleanCompleted.UcRescanNow.MouseDown -= this.JunkRescan_Click;
+                        ucCleanCompleted.UcRescanNow.MouseDown += this.JunkRescan_Click;
                         break;
 
                     case "Temp":
-                        O67j.UcRescanNow.MouseDown -= this.I6sh;
-                        O67j.UcRescanNow.MouseDown += this.I6sh;
+                        ucCleanCompleted.UcRescanNow.MouseDown -= this.TempRescanBtn_Click;
+                        ucCleanCompleted.UcRescanNow.MouseDown += this.TempRescanBtn_Click;
                         break;
                 }
             }
@@ -854,7 +854,7 @@ namespace i6kl
 
             // This returns O67j even when the setup above failed. It may then be the previous
             // instance, or one that is only partly wired.
-            return O67j;
+            return ucCleanCompleted;
         }
 
         public void showRestartPCTimer(string innerHTML)
@@ -865,11 +865,11 @@ namespace i6kl
                 // A two-minute countdown, shown and ended with a restart by the tick (hq12.Yq1C)
                 // for a "Repair".
                 TimeSpan remainingTime = TimeSpan.FromMinutes(2).Add(TimeSpan.FromSeconds(0));
-                hq12 countdown = new hq12 { eq1j = remainingTime, Jq1R = new Sq1F { Dq1p = innerHTML, Iq17 = this } };
+                RestartCountdown countdown = new RestartCountdown { Remaining = remainingTime, Context = new RestartCountdownContext { Mode = innerHTML, Owner = this } };
                 // The timer is stored in L62J so that close and cancel can stop it. A second call
                 // replaces the reference without stopping the earlier timer.
-                L62J = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(countdown.Yq1C), Application.Current.Dispatcher);
-                L62J.Start();
+                restartCountdownTimer = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(countdown.OnTick), Application.Current.Dispatcher);
+                restartCountdownTimer.Start();
             }
             catch (Exception ex)
             {
@@ -898,7 +898,7 @@ namespace i6kl
             }
         }
 
-        private void l6sW(object sender, RoutedEventArgs e)
+        private void ReStartPCBtn_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -922,7 +922,7 @@ namespace i6kl
             {
                 // L62J is null if the timer was never started. That throws here, and the catch
                 // then skips hiding the full-screen panel.
-                L62J.Stop();
+                restartCountdownTimer.Stop();
                 spMainTabControl.Visibility = System.Windows.Visibility.Visible;
                 dpFullScreen.Visibility = System.Windows.Visibility.Collapsed;
                 System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Render, new Action(delegate
@@ -975,20 +975,20 @@ namespace i6kl
                     this.h62G = new a6h3.E6hu();
                 }
 
-                h62G.btnBack.MouseDown -= this.C6sB;
-                h62G.btnBack.MouseDown += this.C6sB;
+                h62G.btnBack.MouseDown -= this.btnBack_MouseDown;
+                h62G.btnBack.MouseDown += this.btnBack_MouseDown;
 
-                h62G.ABOUT_EULALink.Click -= this.R6sA;
-                h62G.ABOUT_EULALink.Click += this.R6sA;
+                h62G.ABOUT_EULALink.Click -= this.ABOUT_EULALink_Click;
+                h62G.ABOUT_EULALink.Click += this.ABOUT_EULALink_Click;
 
-                h62G.ABOUT_PPLink.Click -= this.F6sb;
-                h62G.ABOUT_PPLink.Click += this.F6sb;
+                h62G.ABOUT_PPLink.Click -= this.ABOUT_PPLink_Click;
+                h62G.ABOUT_PPLink.Click += this.ABOUT_PPLink_Click;
 
-                h62G.ABOUT_CancelLink.Click -= this.R6sF;
-                h62G.ABOUT_CancelLink.Click += this.R6sF;
+                h62G.ABOUT_CancelLink.Click -= this.ABOUT_CancelLink_Click;
+                h62G.ABOUT_CancelLink.Click += this.ABOUT_CancelLink_Click;
 
-                h62G.ABOUT_InstallInsLink.Click -= this.m6sp;
-                h62G.ABOUT_InstallInsLink.Click += this.m6sp;
+                h62G.ABOUT_InstallInsLink.Click -= this.ABOUT_InstallInsLink_Click;
+                h62G.ABOUT_InstallInsLink.Click += this.ABOUT_InstallInsLink_Click;
 
 
                 h62G.lblDatabaseVersionText.Text = vqdk.IqdW.LoadString("IDS_DATABASE_VERSION") + ":";

@@ -24,11 +24,11 @@ namespace i6kl
                     });
                     if (!userInitiated)
                     {
-                        r6sR(false, true);
+                        enableDisableTabs(false, true);
                     }
                     else
                     {
-                        c6Xy();
+                        f_hideRightPanel();
                     }
 
                     cqVA.pqVB.QqDp = true;
@@ -92,7 +92,7 @@ namespace i6kl
                 if (cqVA.pqVB.rqto > 0)
                 {
                     TbIdentityProtection.Content = m67n;
-                    t6wj();
+                    setAIPCount();
                     string str = string.Format(vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_ITEMS"), Convert.ToString(cqVA.pqVB.rqto));
                     if (cqVA.pqVB.rqto > 1)
                     {
@@ -104,7 +104,7 @@ namespace i6kl
                     }
 
 
-                    TbIdentityProtection.Content = L6sD("AIP", 0);
+                    TbIdentityProtection.Content = LoadCleanCompletedControl("AIP", 0);
 
                     X62q.V6cn(X62q.o6c3() + 1);
 
@@ -118,7 +118,7 @@ namespace i6kl
                 });
                 if (!(bool)e.Result)
                 {
-                    r6sR(true, true);
+                    enableDisableTabs(true, true);
                 }
 
                 cqVA.pqVB.QqDp = false;
@@ -137,7 +137,7 @@ namespace i6kl
         {
             try
             {
-                S6Xu(5);
+                StopScanForIndividualModules(5);
             }
             catch (System.Exception ex)
             {
@@ -157,21 +157,21 @@ namespace i6kl
             }
         }
 
-        public void e6bI()
+        public void StartProductDownload()
         {
             try
             {
                 string url = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["AFR_TRY_IT_NOW"]);
                 if (!string.IsNullOrEmpty(url))
                 {
-                    if (!T6jH.IsBusy)
+                    if (!oDownloadProduct.IsBusy)
                     {
-                        T6jH.WorkerReportsProgress = true;
-                        T6jH.DoWork -= new System.ComponentModel.DoWorkEventHandler(oDownloadProduct_DoWork);
-                        T6jH.DoWork += new System.ComponentModel.DoWorkEventHandler(oDownloadProduct_DoWork);
-                        T6jH.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(oDownloadProduct_RunWorkerCompleted);
-                        T6jH.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(oDownloadProduct_RunWorkerCompleted);
-                        T6jH.RunWorkerAsync(null);
+                        oDownloadProduct.WorkerReportsProgress = true;
+                        oDownloadProduct.DoWork -= new System.ComponentModel.DoWorkEventHandler(oDownloadProduct_DoWork);
+                        oDownloadProduct.DoWork += new System.ComponentModel.DoWorkEventHandler(oDownloadProduct_DoWork);
+                        oDownloadProduct.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(oDownloadProduct_RunWorkerCompleted);
+                        oDownloadProduct.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(oDownloadProduct_RunWorkerCompleted);
+                        oDownloadProduct.RunWorkerAsync(null);
                     }
 
                 }
@@ -194,7 +194,7 @@ namespace i6kl
         }
         public void m6bz()
         {
-            N67h.bdUpgradeOffer.Visibility = System.Windows.Visibility.Visible;
+            ucSecurity.bdUpgradeOffer.Visibility = System.Windows.Visibility.Visible;
 
             bool isRegistered = D6XU();
             if (isRegistered)
@@ -209,21 +209,21 @@ namespace i6kl
 
         internal void UpdateLicenseStatus(bool registered)
         {
-            N67h.LicenseStatus.Inlines.Clear();
+            ucSecurity.LicenseStatus.Inlines.Clear();
             if (!registered)
             {
-                N67h.btnBuyNow.Visibility = System.Windows.Visibility.Visible;
-                N67h.UpgradeNow.Content = vqdk.IqdW.LoadString("IDS_STR_HOME_UPGRADE_TEXT");
+                ucSecurity.btnBuyNow.Visibility = System.Windows.Visibility.Visible;
+                ucSecurity.UpgradeNow.Content = vqdk.IqdW.LoadString("IDS_STR_HOME_UPGRADE_TEXT");
 
-                N67h.LicenseStatus.Inlines.Add(new System.Windows.Documents.Run(vqdk.IqdW.LoadString("IDS_STR_LICENSE_STATUS")));
-                N67h.LicenseStatus.Inlines.Add(new System.Windows.Documents.Run(" " + vqdk.IqdW.LoadString("IDS_ABOUT_US_Status_Trial")) { FontWeight = System.Windows.FontWeights.SemiBold });
+                ucSecurity.LicenseStatus.Inlines.Add(new System.Windows.Documents.Run(vqdk.IqdW.LoadString("IDS_STR_LICENSE_STATUS")));
+                ucSecurity.LicenseStatus.Inlines.Add(new System.Windows.Documents.Run(" " + vqdk.IqdW.LoadString("IDS_ABOUT_US_Status_Trial")) { FontWeight = System.Windows.FontWeights.SemiBold });
 
 
             }
             else
             {
-                N67h.btnBuyNow.Visibility = System.Windows.Visibility.Collapsed;
-                N67h.UpgradeNow.Content = vqdk.IqdW.LoadString("IDS_STR_HOME_REGISTERVERSION_TITLE");
+                ucSecurity.btnBuyNow.Visibility = System.Windows.Visibility.Collapsed;
+                ucSecurity.UpgradeNow.Content = vqdk.IqdW.LoadString("IDS_STR_HOME_REGISTERVERSION_TITLE");
             }
         }
         private void oDownloadProduct_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -363,7 +363,7 @@ namespace i6kl
                     DisableAllAppTabs();
 
 
-                    r6sR(false, true);
+                    enableDisableTabs(false, true);
                     W6XH((Action)delegate ()
                     {
                         T6uu.Visibility = System.Windows.Visibility.Visible;
@@ -392,7 +392,7 @@ namespace i6kl
         {
             try
             {
-                X6TK();
+                createRestorePointAndTakeRegistryBackup();
             }
             catch (System.Exception ex)
             {
@@ -408,9 +408,9 @@ namespace i6kl
                 J67T.btnStopScan.Visibility = System.Windows.Visibility.Visible;
                 cqVA.pqVB.xqWJ = false;
                 X62q.N6c4(0);
-                c6Xy();
+                f_hideRightPanel();
 
-                M6Ax(false);
+                UpdateAllDrivers(false);
 
                 CleanJunk(false);
 
@@ -419,7 +419,7 @@ namespace i6kl
 
                 StartRCPClean(false, true);
 
-                F6Ae(false);
+                CleanMalwares(false);
 
                 CleanAIP(false);
 
@@ -492,8 +492,8 @@ namespace i6kl
         {
             try
             {
-                N67h.UpdateStatusDesc.Text = "";
-                N67h.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE");
+                ucSecurity.UpdateStatusDesc.Text = "";
+                ucSecurity.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE");
                 L6Fd();
 
 
@@ -509,18 +509,18 @@ namespace i6kl
 
         public void L6Fd()
         {
-            N67h.WindowsUpdateImage.Visibility = System.Windows.Visibility.Hidden;
-            N67h.WindowsUpdateGif.Visibility = System.Windows.Visibility.Visible;
+            ucSecurity.WindowsUpdateImage.Visibility = System.Windows.Visibility.Hidden;
+            ucSecurity.WindowsUpdateGif.Visibility = System.Windows.Visibility.Visible;
 
-            h6jE = new System.Text.StringBuilder();
-            M6ja.DoWork -= new System.ComponentModel.DoWorkEventHandler(oBgWindowsUpdate_DoWork);
-            M6ja.DoWork += new System.ComponentModel.DoWorkEventHandler(oBgWindowsUpdate_DoWork);
-            M6ja.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(oBgWindowsUpdate_RunWorkerCompleted);
-            M6ja.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(oBgWindowsUpdate_RunWorkerCompleted);
+            windowsUpdatesText = new System.Text.StringBuilder();
+            oBgWindowsUpdate.DoWork -= new System.ComponentModel.DoWorkEventHandler(oBgWindowsUpdate_DoWork);
+            oBgWindowsUpdate.DoWork += new System.ComponentModel.DoWorkEventHandler(oBgWindowsUpdate_DoWork);
+            oBgWindowsUpdate.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(oBgWindowsUpdate_RunWorkerCompleted);
+            oBgWindowsUpdate.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(oBgWindowsUpdate_RunWorkerCompleted);
 
-            if (!M6ja.IsBusy)
+            if (!oBgWindowsUpdate.IsBusy)
             {
-                M6ja.RunWorkerAsync();
+                oBgWindowsUpdate.RunWorkerAsync();
             }
 
 
@@ -530,25 +530,25 @@ namespace i6kl
         {
             if (!t6jM)
             {
-                N67h.LastInstalledUpdated.Visibility = System.Windows.Visibility.Visible;
-                N67h.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_NO_UPDATES_FOUND");
-                N67h.LastInstalledUpdated.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_LATEST_UPDATES");
-                N67h.rdInstalledUpdates.Height = new System.Windows.GridLength(13.00);
+                ucSecurity.LastInstalledUpdated.Visibility = System.Windows.Visibility.Visible;
+                ucSecurity.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_NO_UPDATES_FOUND");
+                ucSecurity.LastInstalledUpdated.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_LATEST_UPDATES");
+                ucSecurity.rdInstalledUpdates.Height = new System.Windows.GridLength(13.00);
             }
             else
             {
-                N67h.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_UPDATE_FOUND") + " " + J6jh + " " + vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_UPDATE_FOUND1");
-                N67h.rdInstalledUpdates.Height = new System.Windows.GridLength(0.00);
-                N67h.LastInstalledUpdated.Visibility = System.Windows.Visibility.Collapsed;
+                ucSecurity.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_UPDATE_FOUND") + " " + J6jh + " " + vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_UPDATE_FOUND1");
+                ucSecurity.rdInstalledUpdates.Height = new System.Windows.GridLength(0.00);
+                ucSecurity.LastInstalledUpdated.Visibility = System.Windows.Visibility.Collapsed;
             }
 
 
 
-            N67h.UpdateStatusDesc.Visibility = System.Windows.Visibility.Visible;
-            N67h.UpdateStatusDesc.Text = h6jE.ToString();
-            N67h.scrlUpdateStatusDesc.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
-            N67h.WindowsUpdateGif.Visibility = System.Windows.Visibility.Collapsed;
-            N67h.WindowsUpdateImage.Visibility = System.Windows.Visibility.Visible;
+            ucSecurity.UpdateStatusDesc.Visibility = System.Windows.Visibility.Visible;
+            ucSecurity.UpdateStatusDesc.Text = windowsUpdatesText.ToString();
+            ucSecurity.scrlUpdateStatusDesc.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
+            ucSecurity.WindowsUpdateGif.Visibility = System.Windows.Visibility.Collapsed;
+            ucSecurity.WindowsUpdateImage.Visibility = System.Windows.Visibility.Visible;
 
 
         }
@@ -568,20 +568,20 @@ namespace i6kl
                     J6jh = result.Updates.Count;
                     foreach (WUApiLib.IUpdate update in result.Updates)
                     {
-                        h6jE.AppendLine(update.Title);
+                        windowsUpdatesText.AppendLine(update.Title);
                     }
                 }
                 else
                 {
                     t6jM = false;
-                    h6jE.Append(GetInstalledUpdates());
+                    windowsUpdatesText.Append(GetInstalledUpdates());
                 }
             }
 
 
             catch (System.Exception ex)
             {
-                h6jE.AppendLine("Something went wrong: " + ex.Message);
+                windowsUpdatesText.AppendLine("Something went wrong: " + ex.Message);
             }
 
         }
@@ -670,7 +670,7 @@ namespace i6kl
                         T6jqJunkScan.Visibility = System.Windows.Visibility.Visible;
 
                     });
-                    c6Xy();
+                    f_hideRightPanel();
 
                     if (!Y6GT(vqdk.IqdW.LoadString("STR_MSG_CLEANING_Junk")))
                         return;
@@ -688,7 +688,7 @@ namespace i6kl
                 }
                 if (h67J == null)
                     h67J = new V6He.UCResults_Junk();
-                P6sP(false);
+                EnableDisableJunkControl(false);
                 h67J.txtJunkEntries.Text = "";
 
                 h67J.itemJunkCategory.ItemsSource = null;
@@ -811,7 +811,7 @@ namespace i6kl
                 if (h67J == null)
                     h67J = new V6He.UCResults_Junk();
                 G6CI.Clear();
-                I6GX();
+                loadSCResultData();
                 c6TL();
                 long TotalCleaned;
                 if (cqVA.pqVB.xqWJ)
@@ -838,7 +838,7 @@ namespace i6kl
                 cqVA.pqVB.WqDk = false;
                 if (cqVA.pqVB.Dqtb > 0)
                 {
-                    TbJunkCleaner.Content = L6sD("SC", TotalCleaned);
+                    TbJunkCleaner.Content = LoadCleanCompletedControl("SC", TotalCleaned);
                 }
                 X62q.N6c4(X62q.h6cg() + 1);
                 W6XH((Action)delegate ()
@@ -848,7 +848,7 @@ namespace i6kl
                 });
                 if (!(bool)e.Result)
                 {
-                    r6sR(true, true);
+                    enableDisableTabs(true, true);
                 }
 
                 X62q.M6ck(X62q.U6cW() + 1);
@@ -859,18 +859,18 @@ namespace i6kl
                     h67J.JunkStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
                     if (G6CI.Count > 0)
                     {
-                        P6sP(true);
+                        EnableDisableJunkControl(true);
 
                     }
                     else
                     {
-                        P6sP(false);
+                        EnableDisableJunkControl(false);
                     }
                 }
                 h67J.D6Ha();
                 cqVA.pqVB.LqD7 = false;
                 d6wI(true, eFixAllModule.Junk);
-                V6Xw(false);
+                SetJunkTabItemsValue(false);
 
                 j6AJ();
 
@@ -889,7 +889,7 @@ namespace i6kl
                 {
                     if (!userInitiated)
                     {
-                        r6sR(false, true);
+                        enableDisableTabs(false, true);
                     }
 
                     V6jN.Clear();
@@ -929,7 +929,7 @@ namespace i6kl
                 {
                     if (!userInitiated)
                     {
-                        r6sR(false, true);
+                        enableDisableTabs(false, true);
                     }
 
                     V6jN.Clear();
@@ -946,7 +946,7 @@ namespace i6kl
                     {
                         JunkScan.JunkScanner.cT8.Clear();
                         JunkScan.JunkScanner.KTg.Clear();
-                        n6Gx();
+                        setRegistrySCLastStatusJunkItems();
 
                         XVJ.OVP cleaner = new XVJ.OVP();
                         if (cqVA.pqVB.sqWW)
@@ -1006,14 +1006,14 @@ namespace i6kl
                 if (O67b == null)
                     O67b = new e6aS.ucScanItems();
                 d6jg = false;
-                M6XG(false);
+                SetTempTabItemsValue(false);
                 G6bR();
 
-                H6T8(cqVA.pqVB.LqWw);
-                s6bH();
-                T6AY(cqVA.pqVB.LqWw, false, "");
+                setTempCountOnHeader(cqVA.pqVB.LqWw);
+                SetOCCTag();
+                ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw, false, "");
 
-                S6G3(eManualFixModule.Temp);
+                ShowManualFixUpgradeDialog(eManualFixModule.Temp);
 
                 if (R67u != null)
                 {
@@ -1036,7 +1036,7 @@ namespace i6kl
                 cqVA.pqVB.mqtj = 0;
                 if (userInitiated)
                 {
-                    c6Xy();
+                    f_hideRightPanel();
 
                     if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All")))
                         return;
@@ -1051,7 +1051,7 @@ namespace i6kl
                 }
                 if (R67u == null)
                     R67u = new l6Hb.v6HA();
-                j6sJ(false);
+                EnableDisableTempControl(false);
                 R67u.txtTempEntries.Text = "";
 
                 TbTempFiles.Content = R67u;

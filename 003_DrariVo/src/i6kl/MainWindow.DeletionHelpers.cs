@@ -55,7 +55,7 @@ namespace i6kl
 					if (cqVA.pqVB.xqWJ) { break; }
 					if ((cat != null && categoryScans.Key != cat) || categoryScans.Value == null) { continue; }
 					// DeleteFileSystemCleanTemp adds each file it removed to S6jU.
-					S6jU = new List<FileInfo>();
+					deletedFiles = new List<FileInfo>();
 					foreach (FileInfo file in categoryScans.Value)
 					{
 						if (cqVA.pqVB.xqWJ) { break; }
@@ -64,7 +64,7 @@ namespace i6kl
 							DeleteFileSystemCleanTemp(file, winPath);
 						}
 					}
-					V6jN[categoryScans.Key] = categoryScans.Value.Except(S6jU).ToList();
+					V6jN[categoryScans.Key] = categoryScans.Value.Except(deletedFiles).ToList();
 				}
 				d6j6 = true;
 			}
@@ -80,7 +80,7 @@ namespace i6kl
 		/// extension, the name plus the extension of the entry's own file must make it.
 		/// True only when it was found and deleted.
 		/// </summary>
-		private bool X6GJ(string name)
+		private bool deleteRecycleBinItem(string name)
 		{
 			try
 			{
@@ -150,11 +150,11 @@ namespace i6kl
 		/// Removes the first temp result whose path is filePath, updates its category row and
 		/// lowers the temp totals by that item.
 		/// </summary>
-		private void u6Go(string filePath, string category)
+		private void RemoveItemFromTempList(string filePath, string category)
 		{
 			try
 			{
-				YqhF item = o6jS.FirstOrDefault(x => x.Filepath == filePath);
+				FileResultRow item = o6jS.FirstOrDefault(x => x.Filepath == filePath);
 				if (item == null)
 				{
 					return;
@@ -163,19 +163,19 @@ namespace i6kl
 				CategoryAreaFilter area = new CategoryAreaFilter();
 				area.ScanArea = category;
 				SelectedCategoryItemFilter match = new SelectedCategoryItemFilter();
-				match.category = N6Cs.FirstOrDefault(area.IsInArea);
+				match.category = tempCategories.FirstOrDefault(area.IsInArea);
 				if (match.category != null)
 				{
 					match.category.ItemCount--;
-					match.category.CategorySize = G65D.h65U.t65W(o6jS.Where(match.MatchesCategory).Sum(x => x.rqh3()));
+					match.category.CategorySize = G65D.h65U.t65W(o6jS.Where(match.MatchesCategory).Sum(x => x.GetSize()));
 					if (match.category.ItemCount <= 0)
 					{
-						N6Cs.Remove(match.category);
+						tempCategories.Remove(match.category);
 						R67u.itemTempCategory.Items.Refresh();
 					}
 				}
 				cqVA.pqVB.LqWw = o6jS.Count;
-				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() - item.rqh3());
+				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() - item.GetSize());
 			}
 			catch (Exception ex)
 			{
@@ -187,22 +187,22 @@ namespace i6kl
 		/// Drops a cleaned junk category: its items leave the list, its row goes, and the junk
 		/// totals are lowered by what was removed.
 		/// </summary>
-		internal void r6GR(string category)
+		internal void RemoveItemFromJunkList_CatWise(string category)
 		{
 			try
 			{
 				ScanAreaMatcher area = new ScanAreaMatcher();
 				area.ScanArea = category;
 				long removedSize = 0L;
-				foreach (YqhF item in G6CI.Where(area.MatchesItem).ToList())
+				foreach (FileResultRow item in G6CI.Where(area.MatchesItem).ToList())
 				{
-					removedSize += item.rqh3();
+					removedSize += item.GetSize();
 					G6CI.Remove(item);
 				}
-				Eqvw row = e6CX.FirstOrDefault(area.MatchesCategory);
+				CategoryRow row = junkCategories.FirstOrDefault(area.MatchesCategory);
 				if (row != null)
 				{
-					e6CX.Remove(row);
+					junkCategories.Remove(row);
 					h67J.itemJunkCategory.Items.Refresh();
 				}
 				cqVA.pqVB.nqWd = G6CI.Count;
@@ -215,22 +215,22 @@ namespace i6kl
 		}
 
 		/// <summary>The temp counterpart of r6GR, on o6jS and N6Cs.</summary>
-		internal void z6GP(string category)
+		internal void RemoveItemFromTempList_CatWise(string category)
 		{
 			try
 			{
 				ScanAreaComparer area = new ScanAreaComparer();
 				area.ScanArea = category;
 				long removedSize = 0L;
-				foreach (YqhF item in o6jS.Where(area.MatchesItem).ToList())
+				foreach (FileResultRow item in o6jS.Where(area.MatchesItem).ToList())
 				{
-					removedSize += item.rqh3();
+					removedSize += item.GetSize();
 					o6jS.Remove(item);
 				}
-				Eqvw row = N6Cs.FirstOrDefault(area.MatchesCategory);
+				CategoryRow row = tempCategories.FirstOrDefault(area.MatchesCategory);
 				if (row != null)
 				{
-					N6Cs.Remove(row);
+					tempCategories.Remove(row);
 					R67u.itemTempCategory.Items.Refresh();
 				}
 				cqVA.pqVB.LqWw = o6jS.Count;
@@ -243,14 +243,14 @@ namespace i6kl
 		}
 
 		/// <summary>The name and time of the newest program crash in the Application event log.</summary>
-		public class aqyW
+		public class CrashedProgramAlert
 		{
 			private string appName;
 			private DateTime time;
-			public string Qqyk() { return appName; }
-			public void XqyX(string value) { appName = value; }
-			public DateTime Dqyw() { return time; }
-			public void EqyG(DateTime value) { time = value; }
+			public string GetAppName() { return appName; }
+			public void SetAppName(string value) { appName = value; }
+			public DateTime GetTime() { return time; }
+			public void SetTime(DateTime value) { time = value; }
 		}
 	}
 }

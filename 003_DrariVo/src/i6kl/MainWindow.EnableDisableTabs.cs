@@ -40,7 +40,7 @@ namespace i6kl
     /// Closes the About page. It recolours the header depending on which tab is selected, shows the
     /// main tab control, and collapses the full-screen panel.
     /// </summary>
-    private void O6sT()
+    private void CloseAboutForm()
     {
 
       try
@@ -86,7 +86,7 @@ namespace i6kl
       }
     }
 
-    private void C6sB(object sender, MouseButtonEventArgs e)
+    private void btnBack_MouseDown(object sender, MouseButtonEventArgs e)
     {
       try
       {
@@ -95,7 +95,7 @@ namespace i6kl
         if (e.ChangedButton == MouseButton.Left)
         {
           this.b6Bl(eUTM_BTN_TYPE.btnBackAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-          this.O6sT();
+          this.CloseAboutForm();
         }
       }
       catch (Exception ex)
@@ -104,7 +104,7 @@ namespace i6kl
       }
     }
 
-    private void R6sA(object sender, RoutedEventArgs e)
+    private void ABOUT_EULALink_Click(object sender, RoutedEventArgs e)
     {
       try
       {
@@ -119,7 +119,7 @@ namespace i6kl
       }
     }
 
-    private void F6sb(object sender, RoutedEventArgs e)
+    private void ABOUT_PPLink_Click(object sender, RoutedEventArgs e)
     {
       try
       {
@@ -132,7 +132,7 @@ namespace i6kl
       }
     }
 
-    private void R6sF(object sender, RoutedEventArgs e)
+    private void ABOUT_CancelLink_Click(object sender, RoutedEventArgs e)
     {
       try
       {
@@ -145,7 +145,7 @@ namespace i6kl
       }
     }
 
-    private void m6sp(object sender, RoutedEventArgs e)
+    private void ABOUT_InstallInsLink_Click(object sender, RoutedEventArgs e)
     {
       try
       {
@@ -160,23 +160,23 @@ namespace i6kl
 
     private void G6s7(object sender, RoutedEventArgs e)
     {
-      this.a6sC(MainWindow.BtnFixAllItemPos.Bottom);
+      this.btnFixallItem_Click(MainWindow.BtnFixAllItemPos.Bottom);
     }
 
     private void H6s2(object sender, RoutedEventArgs e)
     {
-      this.a6sC(MainWindow.BtnFixAllItemPos.Top);
+      this.btnFixallItem_Click(MainWindow.BtnFixAllItemPos.Top);
     }
 
     /// <summary>
     /// c6Xy() runs before the click is logged, and StartCleanPc() runs after it. Any position other than
     /// Bottom is logged as the top button.
     /// </summary>
-    private void a6sC(MainWindow.BtnFixAllItemPos position)
+    private void btnFixallItem_Click(MainWindow.BtnFixAllItemPos position)
     {
       try
       {
-        this.c6Xy();
+        this.f_hideRightPanel();
         bool flag = position != MainWindow.BtnFixAllItemPos.Bottom;
         eUTM_BTN_TYPE eUTM_BTN_TYPE = flag ? eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabTop : eUTM_BTN_TYPE.BtnFixAllItemsFromScannerTabBottom;
         this.b6Bl(eUTM_BTN_TYPE.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
@@ -192,7 +192,7 @@ namespace i6kl
     /// Toggles every scanner tab together with the menu button and menu, so navigation is blocked
     /// as a whole and not per tab.
     /// </summary>
-    internal void r6sj(bool flag)
+    internal void bEnableDisableTabs(bool flag)
     {
       try
       {
@@ -221,7 +221,7 @@ namespace i6kl
     /// its Fix All once every area counted has reported (X62q.OneClickAreas). The work runs
     /// through W6XH.
     /// </summary>
-    public void r6sR(bool flag2, bool flag = false)
+    public void enableDisableTabs(bool flag2, bool flag = false)
     {
       try
       {
@@ -238,15 +238,15 @@ namespace i6kl
             bool flag3 = setupType != eSetupType.NL_ONE_TIME_EMAIL_REGISTER ? !D6XU() : !D6XU();
             bool flag4 = flag3;
             if (flag4)
-              flag4 = string.Compare(this.Q5Xr(), "SC_DU_BLK") == 0;
+              flag4 = string.Compare(this.GetCampaign(), "SC_DU_BLK") == 0;
             bool flag5 = flag4;
             if (flag5)
             {
-              this.r6sj(false);
+              this.bEnableDisableTabs(false);
             }
             else
             {
-              this.r6sj(true);
+              this.bEnableDisableTabs(true);
             }
           }
           catch (Exception ex)
@@ -267,14 +267,14 @@ namespace i6kl
     /// of four counters, while JunkFoundCount sums three different ones. Both totals are computed
     /// here and not read back from the registry.
     /// </summary>
-    public void U6so()
+    public void UpdateCountInReg()
     {
       try
       {
 
         long num = cGlobal.pqVB.BqW4 + cGlobal.pqVB.nqWd + cGlobal.pqVB.LqWw + cGlobal.pqVB.QqW7;
         E6Ww.y6W5(cGlobal.pqVB.QqW7);
-        E6Ww.P6WT("AllItemCount", this.X6bs(), RegistryValueKind.String);
+        E6Ww.P6WT("AllItemCount", this.GetTotalCount(), RegistryValueKind.String);
         E6Ww.P6WT("AllItemCountIPN", num, RegistryValueKind.String);
         E6Ww.P6WT("JunkFoundCount", cGlobal.pqVB.nqWd + cGlobal.pqVB.LqWw + cGlobal.pqVB.pqWF, RegistryValueKind.String);
         E6Ww.P6WT("JCount", cGlobal.pqVB.nqWd, RegistryValueKind.String);
@@ -361,7 +361,7 @@ namespace i6kl
     /// clean buttons are turned on only when the count is also above zero. Passing false only
     /// collapses the entries text and disables clean. It never disables rescan.
     /// </summary>
-    private void P6sP(bool flag)
+    private void EnableDisableJunkControl(bool flag)
     {
       try
       {
@@ -394,7 +394,7 @@ namespace i6kl
       }
     }
 
-    private void j6sJ(bool flag)
+    private void EnableDisableTempControl(bool flag)
     {
       try
       {
@@ -430,7 +430,7 @@ namespace i6kl
     /// <summary>
     /// Does nothing when flag is false. bdisable is not read.
     /// </summary>
-    public void N6su(bool flag, bool bdisable = false)
+    public void enableDisable_IndividualScan(bool flag, bool bdisable = false)
     {
       try
       {
@@ -445,18 +445,18 @@ namespace i6kl
           {
             // The current time is stored in ticks before the scan controls change.
             cGlobal.pqVB.Vqsj(DateTime.Now.Ticks);
-            this.p5YI(false);
+            this.EnableControls(false);
             // r6sR(true) runs when no process named "antimalwareengine" is running, or when no
             // malware scan has started (E62i). Otherwise r6sR(false, false) runs.
             bool flag4 = Process.GetProcessesByName("antimalwareengine").Length == 0 || MainWindow.E62i == wbp.NbF.eASPScan.None;
             bool flag5 = flag4;
             if (flag5)
             {
-              this.r6sR(true);
+              this.enableDisableTabs(true);
             }
             else
             {
-              this.r6sR(false, false);
+              this.enableDisableTabs(false, false);
             }
           }
         });
@@ -472,7 +472,7 @@ namespace i6kl
     /// exists or when flag asks for a fresh one. Otherwise the existing view is reused and its
     /// controls are overwritten in place.
     /// </summary>
-    private V6He.UCResults_Junk z6s3(bool flag = false)
+    private V6He.UCResults_Junk loadJunkResultView(bool flag = false)
     {
       try
       {
@@ -497,9 +497,9 @@ namespace i6kl
         }
         // The grid is rebound to the category rows built from the entries, so an empty list
         // leaves it with no rows.
-        this.e6CX = this.O6sn(G6CI);
-        this.h67J.itemJunkCategory.ItemsSource = this.e6CX;
-        this.T6Tg(cGlobal.pqVB.nqWd);
+        this.junkCategories = this.UpdateResultsTableWithCategory(G6CI);
+        this.h67J.itemJunkCategory.ItemsSource = this.junkCategories;
+        this.setJunkCountOnHeader(cGlobal.pqVB.nqWd);
         // While Iqts is set, the junk controls stay disabled and rescan is explicitly turned off,
         // whatever the entry count.
         bool flag4 = !cGlobal.pqVB.Iqts;
@@ -508,16 +508,16 @@ namespace i6kl
           bool flag5 = G6CI.Count > 0;
           if (flag5)
           {
-            this.P6sP(true);
+            this.EnableDisableJunkControl(true);
           }
           else
           {
-            this.P6sP(false);
+            this.EnableDisableJunkControl(false);
           }
         }
         else
         {
-          this.P6sP(false);
+          this.EnableDisableJunkControl(false);
           this.h67J.JunkRescanBtn.IsEnabled = false;
         }
         this.h67J.JunkDetails_Desc.Text = string.Format(IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), fTp.ATr(cGlobal.pqVB.KqUA()));
@@ -525,9 +525,9 @@ namespace i6kl
         bool flag6 = !cGlobal.pqVB.Iqts;
         if (flag6)
         {
-          this.V6Xw(false);
+          this.SetJunkTabItemsValue(false);
         }
-        this.W6AI(cGlobal.pqVB.nqWd, false, "");
+        this.ShowHideNoItemFoundJunk(cGlobal.pqVB.nqWd, false, "");
         // No entries and a zero result from f6cE() together switch the view to its "no scan
         // performed yet" state. That state swaps Clean and Rescan for the Start Scan button and
         // hides the header panel.
@@ -570,36 +570,36 @@ namespace i6kl
     /// still count. If the outer loop fails, the method returns whatever rows were built so far, or
     /// null if it failed before the list was created.
     /// </summary>
-    private List<Eqvw> O6sn(ObservableCollection<YqhF> master)
+    private List<CategoryRow> UpdateResultsTableWithCategory(ObservableCollection<FileResultRow> master)
     {
-      List<Eqvw> result = null;
+      List<CategoryRow> result = null;
       try
       {
         // Category names are matched case-insensitively, so scan areas that differ only in case
         // fold into one group with a summed count and size.
-        Dictionary<string, fqvl> dictionary = new Dictionary<string, fqvl>(StringComparer.OrdinalIgnoreCase);
-        result = new List<Eqvw>();
-        foreach (YqhF newEntry in master)
+        Dictionary<string, OfflineCategoryRow> dictionary = new Dictionary<string, OfflineCategoryRow>(StringComparer.OrdinalIgnoreCase);
+        result = new List<CategoryRow>();
+        foreach (FileResultRow newEntry in master)
         {
           try
           {
-            bool flag = dictionary.TryGetValue(newEntry.ItemScanArea, out fqvl data);
+            bool flag = dictionary.TryGetValue(newEntry.ItemScanArea, out OfflineCategoryRow data);
             if (flag)
             {
-              fqvl tableItem1 = data;
+              OfflineCategoryRow tableItem1 = data;
               int num = tableItem1.Count;
               tableItem1.Count = num + 1;
-              fqvl tableItem2 = data;
+              OfflineCategoryRow tableItem2 = data;
               // The first entry of a category sets CategorySize in the branch below; later entries
               // only add to it.
-              tableItem2.CategorySize = tableItem2.CategorySize + newEntry.rqh3();
+              tableItem2.CategorySize = tableItem2.CategorySize + newEntry.GetSize();
             }
             else
             {
-              dictionary[newEntry.ItemScanArea] = new fqvl()
+              dictionary[newEntry.ItemScanArea] = new OfflineCategoryRow()
               {
                 CategoryName = newEntry.ItemScanArea,
-                CategorySize = newEntry.rqh3(),
+                CategorySize = newEntry.GetSize(),
                 Count = 1
               };
             }
@@ -611,11 +611,11 @@ namespace i6kl
         }
         // Read once before the loop so every category row opens with the same expanded state.
         bool isExpanded = cGlobal.pqVB.GqDD;
-        foreach (fqvl tableItem3 in dictionary.Values)
+        foreach (OfflineCategoryRow tableItem3 in dictionary.Values)
         {
           try
           {
-            result.Add(new Eqvw()
+            result.Add(new CategoryRow()
             {
               ItemSource = this.GetCategoryImage(tableItem3.CategoryName),
               ItemScanArea = tableItem3.CategoryName,

@@ -14,7 +14,7 @@ namespace i6kl
 {
 	public partial class MainWindow: Window, IComponentConnector, IStyleConnector
 	{
-		private sealed partial class UqIp
+		private sealed partial class NagCountdownContext
 		{
 			/// <summary>
 			/// Runs once per second while the nag is open. The label shows the remaining time
@@ -22,35 +22,35 @@ namespace i6kl
 			/// </summary>
 			internal void OnCountdownTick(object sender, EventArgs e)
 			{
-				bool hasClockNag = OqIC.T62b != null;
+				bool hasClockNag = Owner.T62b != null;
 				if (hasClockNag)
 				{
 					// Minutes come from the TimeSpan Minutes component, so anything at or over an
 					// hour wraps. For example, 65 minutes shows as 5:00.
-					OqIC.T62b.tbk_clock.Text = string.Format("{0}:{1:D2}", aqI2.Minutes, aqI2.Seconds);
+					Owner.T62b.tbk_clock.Text = string.Format("{0}:{1:D2}", Remaining.Minutes, Remaining.Seconds);
 					// Zero is reached only by exact equality. The countdown has to start on a
 					// whole number of seconds, or it steps past zero and never closes.
-					bool elapsed = aqI2 == TimeSpan.Zero;
+					bool elapsed = Remaining == TimeSpan.Zero;
 					if (elapsed)
 					{
 						// The timer is stopped before the window is closed and the reference
 						// cleared. Later ticks then never touch a closed window.
-						OqIC.g62P.Stop();
-						OqIC.DeleteScheduleTask("_PM");
-						MainWindow host = OqIC;
+						Owner.nagCountdownTimer.Stop();
+						Owner.DeleteScheduleTask("_PM");
+						MainWindow host = Owner;
 						Nags nagPerTray = Nags.Nag50PerTray;
 						string text = nagPerTray.ToString();
 						AppActions closeFromTimerElapsed = AppActions.CloseFromTimerElapsed;
 						// The tracking event is sent before the nag window is closed and set to
 						// null.
 						host.b6Bl(text, closeFromTimerElapsed.ToString(), true, true, "", "", "", "", "");
-						OqIC.T62b.Close();
-						OqIC.T62b = null;
+						Owner.T62b.Close();
+						Owner.T62b = null;
 					}
 				}
 				// This runs even when no clock nag is shown, so the remaining time keeps falling
 				// below zero after it elapses.
-				aqI2 = aqI2.Add(TimeSpan.FromSeconds(-1.0));
+				Remaining = Remaining.Add(TimeSpan.FromSeconds(-1.0));
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace i6kl
 					{
 						text = TrackingUrl;
 					}
-					host.o6Bf(text, false);
+					host.LoadUrlForTrackingSilently(text, false);
 				}
 			}
 		}
@@ -119,7 +119,7 @@ namespace i6kl
 					cqVA.pqVB.mqVm();
 				}
 				System.Windows.Forms.WebBrowser browser = new System.Windows.Forms.WebBrowser();
-				browser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(Host.c6BQ);
+				browser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(Host.oBrowser_DocumentCompleted);
 				browser.ScriptErrorsSuppressed = true;
 				browser.Navigate(Url);
 			}
@@ -137,8 +137,8 @@ namespace i6kl
 				obj.lblTotalItemCount.Text = ItemCountText;
 				// The handler is detached before it is attached again, so it can never be
 				// subscribed twice.
-				obj.BtnNagCleanNow.Click -= Host.g6As;
-				obj.BtnNagCleanNow.Click += Host.g6As;
+				obj.BtnNagCleanNow.Click -= Host.BtnNagCleanNow_Click1;
+				obj.BtnNagCleanNow.Click += Host.BtnNagCleanNow_Click1;
 				obj.Activate();
 				obj.Topmost = true;
 				obj.Show();
@@ -147,47 +147,47 @@ namespace i6kl
 
 		private sealed class ItemListComparer
 		{
-			public IEnumerable<Yqyb> FirstItems;
+			public IEnumerable<InstalledProgram> FirstItems;
 
-			public IEnumerable<Yqyb> SecondItems;
+			public IEnumerable<InstalledProgram> SecondItems;
 
 			/// <summary>
 			/// Items are compared by name only. Version and size are ignored here.
 			/// </summary>
-			internal bool ExistsInFirst(Yqyb el2)
+			internal bool ExistsInFirst(InstalledProgram el2)
 			{
 				FirstNameMatch match = new FirstNameMatch();
 				match.Item = el2;
-				return FirstItems.Any((Yqyb el1) => el1.name == match.Item.name);
+				return FirstItems.Any((InstalledProgram el1) => el1.name == match.Item.name);
 			}
 
-			internal bool MissingFromFirst(Yqyb el2)
+			internal bool MissingFromFirst(InstalledProgram el2)
 			{
 				MissingNameMatch match = new MissingNameMatch();
 				match.Item = el2;
-				return !FirstItems.Any((Yqyb el1) => el1.name == match.Item.name);
+				return !FirstItems.Any((InstalledProgram el1) => el1.name == match.Item.name);
 			}
 
-			internal bool MissingFromSecond(Yqyb el2)
+			internal bool MissingFromSecond(InstalledProgram el2)
 			{
 				SecondNameMatch match = new SecondNameMatch();
 				match.Item = el2;
-				return !SecondItems.Any((Yqyb el1) => el1.name == match.Item.name);
+				return !SecondItems.Any((InstalledProgram el1) => el1.name == match.Item.name);
 			}
 		}
 
 		private sealed class SameItemMatch
 		{
-			public Yqyb Item;
+			public InstalledProgram Item;
 
-			internal bool Matches(Yqyb el1)
+			internal bool Matches(InstalledProgram el1)
 			{
 				bool matches;
 				// Two items match only when name, version and size are all equal.
 				if (el1.name == Item.name && el1.version == Item.version)
 				{
-					string size = el1.kqyC();
-					matches = (size == Item.kqyC());
+					string size = el1.GetRootName();
+					matches = (size == Item.GetRootName());
 				}
 				else
 				{
@@ -199,15 +199,15 @@ namespace i6kl
 
 		private sealed class SameItemLookup
 		{
-			public Yqyb Item;
+			public InstalledProgram Item;
 
-			internal bool Matches(Yqyb el1)
+			internal bool Matches(InstalledProgram el1)
 			{
 				bool matches;
 				if (el1.name == Item.name && el1.version == Item.version)
 				{
-					string size = el1.kqyC();
-					matches = (size == Item.kqyC());
+					string size = el1.GetRootName();
+					matches = (size == Item.GetRootName());
 				}
 				else
 				{
@@ -219,9 +219,9 @@ namespace i6kl
 
 		private sealed class FirstNameMatch
 		{
-			public Yqyb Item;
+			public InstalledProgram Item;
 
-			internal bool Matches(Yqyb el1)
+			internal bool Matches(InstalledProgram el1)
 			{
 				return el1.name == Item.name;
 			}
@@ -229,9 +229,9 @@ namespace i6kl
 
 		private sealed class MissingNameMatch
 		{
-			public Yqyb Item;
+			public InstalledProgram Item;
 
-			internal bool Matches(Yqyb el1)
+			internal bool Matches(InstalledProgram el1)
 			{
 				return el1.name == Item.name;
 			}
@@ -239,9 +239,9 @@ namespace i6kl
 
 		private sealed class SecondNameMatch
 		{
-			public Yqyb Item;
+			public InstalledProgram Item;
 
-			internal bool Matches(Yqyb el1)
+			internal bool Matches(InstalledProgram el1)
 			{
 				return el1.name == Item.name;
 			}
@@ -269,7 +269,7 @@ namespace i6kl
 					{
 						IsEnabled = false;
 					}
-					Host.U67i.StartupRefreshBtn.IsEnabled = IsEnabled;
+					Host.ucStartup.StartupRefreshBtn.IsEnabled = IsEnabled;
 				}
 				else
 				{
@@ -278,14 +278,14 @@ namespace i6kl
 					{
 						IsEnabled = false;
 					}
-					Host.m67R.StartupRefreshBtn.IsEnabled = IsEnabled;
+					Host.ucUninstall.StartupRefreshBtn.IsEnabled = IsEnabled;
 				}
 				// The i67a view is optional, and it gets the same enabled state as the selected
 				// view.
-				bool hasThirdView = Host.i67a != null;
+				bool hasThirdView = Host.ucAppManager != null;
 				if (hasThirdView)
 				{
-					Host.i67a.StartupRefreshBtn.IsEnabled = IsEnabled;
+					Host.ucAppManager.StartupRefreshBtn.IsEnabled = IsEnabled;
 				}
 			}
 		}
@@ -305,8 +305,8 @@ namespace i6kl
 				{
 					IsEnabled = false;
 				}
-				Button upperButton = Host.U67i.StartupRefreshBtnUpper;
-				Button lowerButton = Host.U67i.StartupRefreshBtn;
+				Button upperButton = Host.ucStartup.StartupRefreshBtnUpper;
+				Button lowerButton = Host.ucStartup.StartupRefreshBtn;
 				bool enabled = IsEnabled;
 				bool upperEnabled = enabled;
 				lowerButton.IsEnabled = enabled;
@@ -327,8 +327,8 @@ namespace i6kl
 				{
 					IsEnabled = false;
 				}
-				Button upperButton = Host.m67R.StartupRefreshBtnUpper;
-				Button lowerButton = Host.m67R.StartupRefreshBtn;
+				Button upperButton = Host.ucUninstall.StartupRefreshBtnUpper;
+				Button lowerButton = Host.ucUninstall.StartupRefreshBtn;
 				bool enabled = IsEnabled;
 				bool upperEnabled = enabled;
 				lowerButton.IsEnabled = enabled;
@@ -428,7 +428,7 @@ namespace i6kl
 
 		private sealed class AddItemContext
 		{
-			public YqhF Item;
+			public FileResultRow Item;
 
 			internal void AddItem()
 			{
@@ -438,14 +438,14 @@ namespace i6kl
 
 		private sealed class AddItemWithSizeContext
 		{
-			public YqhF Item;
+			public FileResultRow Item;
 
 			internal void AddItem()
 			{
 				MainWindow.o6jS.Add(Item);
 				// The running total is increased by this item's size as the item is added, so the
 				// two stay in step.
-				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() + Item.rqh3());
+				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() + Item.GetSize());
 			}
 		}
 
@@ -469,10 +469,10 @@ namespace i6kl
 					// before it is replaced with the new Count.
 					Host.m67n.C6aU(cqVA.pqVB.cqWp);
 				}
-				Host.N6Az(cqVA.pqVB.cqWp, true, "");
+				Host.ShowHideNoItemFoundIdentity(cqVA.pqVB.cqWp, true, "");
 				cqVA.pqVB.cqWp = Count;
-				Host.d6Xk(false);
-				Host.i6Tc();
+				Host.SetSystemStatusTabItemsValue(false);
+				Host.SetCountOnHome();
 			}
 		}
 
@@ -484,7 +484,7 @@ namespace i6kl
 
 			internal void Run()
 			{
-				Host.z6GP(Value);
+				Host.RemoveItemFromTempList_CatWise(Value);
 			}
 		}
 
@@ -582,15 +582,15 @@ namespace i6kl
 		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 		public struct ItemGroup
 		{
-			public yqlZ Item1;
+			public IntPair Item1;
 
-			public yqlZ Item2;
+			public IntPair Item2;
 
-			public yqlZ Item3;
+			public IntPair Item3;
 
-			public yqlZ Item4;
+			public IntPair Item4;
 
-			public yqlZ Item5;
+			public IntPair Item5;
 		}
 
 		public enum Nags

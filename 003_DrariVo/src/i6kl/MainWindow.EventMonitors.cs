@@ -28,23 +28,23 @@ namespace i6kl
             {
                 // DriveInfo.GetDrives lists every logical drive, including unready ones. Only Name
                 // and VolumeLabel are used below.
-                r6jo = DriveInfo.GetDrives();
-                if (X6jR != null && r6jo != null)
+                currentDrives = DriveInfo.GetDrives();
+                if (previousDrives != null && currentDrives != null)
                 {
                     // A drop in count refreshes the snapshot. Otherwise the drives are compared
                     // against it by name, so a drive swapped for another is reported too.
-                    if (System.Linq.Enumerable.Count(r6jo) < System.Linq.Enumerable.Count(X6jR))
-                        X6jR = r6jo;
+                    if (System.Linq.Enumerable.Count(currentDrives) < System.Linq.Enumerable.Count(previousDrives))
+                        previousDrives = currentDrives;
                     else
-                        for (int i = System.Linq.Enumerable.Count(r6jo) - 1; i > 0; i--)
+                        for (int i = System.Linq.Enumerable.Count(currentDrives) - 1; i > 0; i--)
                         {
                             // Walks from the end of the current list, so the last-listed drive
                             // whose name is absent from the snapshot is the one reported.
-                            var newlyAddedItem = r6jo[i];
+                            var newlyAddedItem = currentDrives[i];
                             bool isInList = true;
-                            for (int j = 0; j < System.Linq.Enumerable.Count(X6jR); j++)
+                            for (int j = 0; j < System.Linq.Enumerable.Count(previousDrives); j++)
                             {
-                                var item = X6jR[j];
+                                var item = previousDrives[j];
                                 if (item.Name == newlyAddedItem.Name)
                                 {
                                     isInList = true;
@@ -63,7 +63,7 @@ namespace i6kl
                                 // The snapshot is replaced only after an alert. With two new
                                 // drives at once, one alert is shown and the other is absorbed
                                 // into the new snapshot.
-                                X6jR = r6jo;
+                                previousDrives = currentDrives;
                                 break;
                             }
                         }
@@ -137,7 +137,7 @@ namespace i6kl
             }
         }
 
-        private void g6As(object sender, RoutedEventArgs e)
+        private void BtnNagCleanNow_Click1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -157,29 +157,29 @@ namespace i6kl
             try
             {
                 // taskmanager...
-                b6ju = j6h5.L6hi.I6hy();
+                startupItems = j6h5.L6hi.I6hy();
 
                 // A first run, an empty snapshot, or fewer entries than before (an app was
                 // removed) only stores the current list as the baseline. No alert is shown for
                 // these cases.
-                if (z6jJ == null || z6jJ.Count == 0 || z6jJ.Count > b6ju.Count)
+                if (previousStartupItems == null || previousStartupItems.Count == 0 || previousStartupItems.Count > startupItems.Count)
                 {
-                    z6jJ = b6ju;
+                    previousStartupItems = startupItems;
                     return;
                 }
                 // At this point the current list has at least as many entries as the snapshot.
                 // Equal counts are skipped, so a swap of one entry for another goes unnoticed.
-                if (z6jJ != null && b6ju != null && z6jJ.Count != b6ju.Count)
-                    for (int i = 0; i < b6ju.Count; i++)
+                if (previousStartupItems != null && startupItems != null && previousStartupItems.Count != startupItems.Count)
+                    for (int i = 0; i < startupItems.Count; i++)
                     {
                         // Items are cast to vSgI, so the list returned by I6hy must hold only that
                         // type. Otherwise the cast throws and the outer catch logs it.
-                        var tsi = (j6h5.L6hi.vSgI) b6ju[i];
+                        var tsi = (j6h5.L6hi.vSgI) startupItems[i];
                         bool isInList = true;
                         j6h5.L6hi.vSgI item;
-                        for (int j = 0; j < z6jJ.Count; j++)
+                        for (int j = 0; j < previousStartupItems.Count; j++)
                         {
-                            item = (j6h5.L6hi.vSgI) z6jJ[j];
+                            item = (j6h5.L6hi.vSgI) previousStartupItems[j];
                             if (item.name == tsi.name)
                             {
                                 isInList = true;
@@ -209,7 +209,7 @@ namespace i6kl
                             showTrayNagAlert(eTrayNagEvents.StartupAlert, tsi.name, true);
                             // The snapshot advances only after an alert, so one alert is raised
                             // per call.
-                            z6jJ = b6ju;
+                            previousStartupItems = startupItems;
                             break;
                         }
                     }
@@ -224,7 +224,7 @@ namespace i6kl
         /// Fills the given list with every visible uninstall entry from each registry root that
         /// w6Nb returns. The return value is always null; the results arrive only through the list.
         /// </summary>
-        private string GetPublisher(List<Yqyb> list)
+        private string GetPublisher(List<InstalledProgram> list)
         {
             string publisherName = null;
             try
@@ -265,7 +265,7 @@ namespace i6kl
                                             var displayName = k2.GetValue("DisplayName");
                                             if (displayName != null)
                                             {
-                                                var software = new Yqyb()
+                                                var software = new InstalledProgram()
                                                 {
                                                     name = Convert.ToString(displayName),
                                                     version = Convert.ToString(k2.GetValue("DisplayVersion"))
@@ -273,8 +273,8 @@ namespace i6kl
                                                 // Sqyj and lqyP record per-root data and the
                                                 // Publisher value. Downstream, kqyC and jqyo hand
                                                 // these values to soft_Name as time and company.
-                                                software.Sqyj(s.Yqa4());
-                                                software.lqyP(Convert.ToString(k2.GetValue("Publisher")));
+                                                software.SetRootName(s.Yqa4());
+                                                software.SetPublisher(Convert.ToString(k2.GetValue("Publisher")));
                                                 list.Add(software);
                                             }
                                         }
@@ -340,19 +340,19 @@ namespace i6kl
             {
                 // z6jn is rebuilt from the registry on each run. b6j3 holds the previous run's
                 // result.
-                GetPublisher(z6jn);
+                GetPublisher(installedPrograms);
                 // On the first run there is no baseline, so the current list becomes it. Both
                 // lists are then the same and no changes are reported.
-                if (b6j3.Count == 0)
-                    b6j3 = z6jn;
+                if (previousInstalledPrograms.Count == 0)
+                    previousInstalledPrograms = installedPrograms;
 
-                this.z6jn = z6jn.OrderBy(o => o.name).ThenBy(o => o.name).ToList();
-                this.b6j3 = b6j3.OrderBy(o => o.name).ThenBy(o => o.name).ToList();
+                this.installedPrograms = installedPrograms.OrderBy(o => o.name).ThenBy(o => o.name).ToList();
+                this.previousInstalledPrograms = previousInstalledPrograms.OrderBy(o => o.name).ThenBy(o => o.name).ToList();
 
                 // Names only are compared. A version change under the same name appears in neither
                 // list.
-                List<Yqyb> deleted = b6j3.Where(p => !z6jn.Any(sdsd => p.name == sdsd.name)).ToList();
-                List<Yqyb> added = z6jn.Where(p => !b6j3.Any(sdsd => p.name == sdsd.name)).ToList();
+                List<InstalledProgram> deleted = previousInstalledPrograms.Where(p => !installedPrograms.Any(sdsd => p.name == sdsd.name)).ToList();
+                List<InstalledProgram> added = installedPrograms.Where(p => !previousInstalledPrograms.Any(sdsd => p.name == sdsd.name)).ToList();
 
                 // When both removals and additions exist, an added name that also appears among
                 // the removed app names counts as an update. This is a substring test on a
@@ -380,8 +380,8 @@ namespace i6kl
                             if (itemsNamesDeleted.Contains(y.name))
                             {
                                 itemsNamesDeleted.Replace(y.name, "  ");
-                                soft_Name(y.name, y.version, y.kqyC(), eSoftwareEvent.Update,
-                                    y.jqyo());
+                                soft_Name(y.name, y.version, y.GetRootName(), eSoftwareEvent.Update,
+                                    y.GetPublisher());
                                 continue;
                             }
 
@@ -389,8 +389,8 @@ namespace i6kl
                             if (itemsNamesAdded.Contains(y.name))
                             {
                                 itemsNamesAdded.Replace(y.name, "  ");
-                                soft_Name(y.name, y.version, y.kqyC(), eSoftwareEvent.Install,
-                                    y.jqyo());
+                                soft_Name(y.name, y.version, y.GetRootName(), eSoftwareEvent.Install,
+                                    y.GetPublisher());
                             }
                         }
 
@@ -403,8 +403,8 @@ namespace i6kl
                             if (s)
                             {
                                 itemsNamesUpdated.Replace(x.name, "  ");
-                                soft_Name(x.name, x.version, x.kqyC(), eSoftwareEvent.Uninstall,
-                                    x.jqyo());
+                                soft_Name(x.name, x.version, x.GetRootName(), eSoftwareEvent.Uninstall,
+                                    x.GetPublisher());
                                 continue;
                             }
                         }
@@ -416,21 +416,21 @@ namespace i6kl
                     else if (System.Linq.Enumerable.Count(deleted) > 0)
                         foreach (var appName in deleted)
                         {
-                            soft_Name(appName.name, appName.version, appName.kqyC(),
-                                eSoftwareEvent.Uninstall, appName.jqyo());
+                            soft_Name(appName.name, appName.version, appName.GetRootName(),
+                                eSoftwareEvent.Uninstall, appName.GetPublisher());
                         }
                 }
                 else if (System.Linq.Enumerable.Count(added) > 0)
                     foreach (var appName in added)
                     {
-                        soft_Name(appName.name, appName.version, appName.kqyC(), eSoftwareEvent.Install,
-                            appName.jqyo());
+                        soft_Name(appName.name, appName.version, appName.GetRootName(), eSoftwareEvent.Install,
+                            appName.GetPublisher());
                     }
 
                 // The current list becomes the baseline for the next run. A fresh list is
                 // allocated because GetPublisher appends to whatever it is given.
-                b6j3 = z6jn;
-                z6jn = new List<Yqyb>();
+                previousInstalledPrograms = installedPrograms;
+                installedPrograms = new List<InstalledProgram>();
                 added = null;
                 deleted = null;
             }
@@ -503,20 +503,20 @@ namespace i6kl
             }
         }
 
-        public void M6AF(bool shortcutScan = false)
+        public void ScanJunk(bool shortcutScan = false)
         {
             try
             {
                 if (h67J == null)
                     h67J = new V6He.UCResults_Junk();
-                if (I67v == null)
-                    I67v = new FqGG.oqGw();
+                if (recycleBinScanner == null)
+                    recycleBinScanner = new FqGG.oqGw();
                 // The scan time is stored before any early return, so it is recorded even when the
                 // kill switch or the PqWo flag stops the scan.
                 s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, RegistryValueKind.String);
                 F6CM = shortcutScan;
                 K6qD.m6qU.e6cM(1);
-                e62m.Start();
+                junkScanStopwatch.Start();
                 L6jK = false;
                 // These shared flags are reset before T6HH runs. PqWo is then re-read, so T6HH may
                 // set it to cancel the scan.
@@ -553,14 +553,14 @@ namespace i6kl
                 cqVA.pqVB.PqWo = false;
                 S6Cm = 0;
 
-                g67l = ScanTypeArea.SC;
+                scanTypeArea = ScanTypeArea.SC;
                 p6C1 = GetScanTypeValue();
-                W6AI(cqVA.pqVB.nqWd, false, "");
+                ShowHideNoItemFoundJunk(cqVA.pqVB.nqWd, false, "");
 
                 BackgroundWorker bg_StartScan = new BackgroundWorker();
                 bg_StartScan.WorkerReportsProgress = true;
-                bg_StartScan.DoWork += e6AQ;
-                bg_StartScan.RunWorkerCompleted += N6Ar;
+                bg_StartScan.DoWork += JunkScanWorker_DoWork;
+                bg_StartScan.RunWorkerCompleted += JunkScanWorker_RunWorkerCompleted;
                 // The argument 1000 is passed to Bg_StartScan_DoWork as e.Argument. Completion is
                 // handled in BgWorker_RunWorkerCompleted.
                 bg_StartScan.RunWorkerAsync(1000);
@@ -579,15 +579,15 @@ namespace i6kl
         {
             try
             {
-                if (b67e == null)
-                    b67e = new F6JV.ucDriverUpdater();
+                if (driverUpdater == null)
+                    driverUpdater = new F6JV.ucDriverUpdater();
                 T6j9 = APCAction.DUScan;
 
-                g67l = ScanTypeArea.DriverUpdater;
+                scanTypeArea = ScanTypeArea.DriverUpdater;
 
                 s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, RegistryValueKind.String);
 
-                b67e.StartScanForDrivers(true);
+                driverUpdater.StartScanForDrivers(true);
             }
             catch (Exception ex)
             {
@@ -610,7 +610,7 @@ namespace i6kl
                         cqVA.pqVB.uqWP = true;
                         // b67e is used here without a null check. It is only created in
                         // N6Ap.
-                        b67e.K6uM = 0;
+                        driverUpdater.K6uM = 0;
                         UiThreadInvokerAsync(v6pe);
                         isProcessKilled = true;
                     }

@@ -18,66 +18,66 @@ namespace i6kl
 	// and the methods written from their callers.
 	public partial class MainWindow
 	{
-		internal f6Qh.E6QM A623;
-		internal System.ComponentModel.BackgroundWorker A67z = new System.ComponentModel.BackgroundWorker();
-		internal F6JV.ucDriverUpdater b67e;
+		internal f6Qh.E6QM updateDialog;
+		internal System.ComponentModel.BackgroundWorker oBgUpdater = new System.ComponentModel.BackgroundWorker();
+		internal F6JV.ucDriverUpdater driverUpdater;
 		public static DependencyProperty b6CZ;
 		internal int B6j2;
-		internal List<Yqyb> b6j3;
-		internal ArrayList b6ju;
+		internal List<InstalledProgram> previousInstalledPrograms;
+		internal ArrayList startupItems;
 		internal bool bManualFix;
 		internal int C628;
 		internal z6Y7.N6Yp c62A;
-		internal System.ComponentModel.BackgroundWorker C62k;
+		internal System.ComponentModel.BackgroundWorker obgUpdator;
 		public static bool c6Ce;
 		internal bool C6Ch;
-		internal Window C6Ct;
-		internal string C6jT;
-		internal o6Qp.W6QF d62F;
+		internal Window childDimOverlay;
+		internal string downloadProductUrl;
+		internal o6Qp.W6QF newUpgradeDialog;
 		internal int d62I;
 		internal bool d67w;
 		internal DataTable d6C3;
-		internal System.ComponentModel.BackgroundWorker d6CJ;
-		internal Window d6CU;
+		internal System.ComponentModel.BackgroundWorker bg_aspFolderScanCMD;
+		internal Window dimOverlay;
 		internal System.Windows.Forms.NotifyIcon D6CW = new System.Windows.Forms.NotifyIcon();
 		internal bool d6j6;
 		internal bool d6j8;
 		internal long D6jc;
 		internal bool d6jg;
-		internal z6yz.w6yY D6jL;
+		internal z6yz.w6yY scanCompletedDialog;
 		public static wbp.NbF.eASPScan E62i;
-		internal System.Diagnostics.Stopwatch e62m = new System.Diagnostics.Stopwatch();
+		internal System.Diagnostics.Stopwatch junkScanStopwatch = new System.Diagnostics.Stopwatch();
 		public static string E62n;
-		internal List<Eqvw> e6CX;
-		internal I6vb.v6vA f675;
-		internal System.ComponentModel.BackgroundWorker f67m;
+		internal List<CategoryRow> junkCategories;
+		internal I6vb.v6vA ucUtilityKit;
+		internal System.ComponentModel.BackgroundWorker obgPPDwldUpdater;
 		internal bool f6Cf;
 		internal bool F6CM;
-		internal List<yqhI> F6CY = new List<yqhI>();
+		internal List<DetectionRow> F6CY = new List<DetectionRow>();
 		internal System.Timers.Timer G62o = new System.Timers.Timer();
-		internal DispatcherTimer g62P;
-		internal DrariVo.CleaningProcessPopUp G62T;
-		internal ScanTypeArea g67l;
-		internal DrariVo.UserControls.UCOldDownloads g67o;
+		internal DispatcherTimer nagCountdownTimer;
+		internal DrariVo.CleaningProcessPopUp cleaningProcessPopUp;
+		internal ScanTypeArea scanTypeArea;
+		internal DrariVo.UserControls.UCOldDownloads ucOldDownloads;
 		internal bool g6C5;
-		public static ObservableCollection<YqhF> G6CI = new ObservableCollection<YqhF>();
-		internal System.ComponentModel.BackgroundWorker g6jP;
+		public static ObservableCollection<FileResultRow> G6CI = new ObservableCollection<FileResultRow>();
+		internal System.ComponentModel.BackgroundWorker bgCheckIfStartupIsAdded;
 		internal bool H624;
 		internal a6h3.E6hu h62G;
 		public static string H62x;
 		internal V6He.UCResults_Junk h67J;
 		internal e6aS.ucScanItems H67p;
-		internal k6nq.n6n6 H67P;
+		internal k6nq.n6n6 ucLargeFiles;
 		public static MainWindow h6CL;
 		internal string h6j4;
-		internal System.Text.StringBuilder h6jE;
-		internal N6en.M6e3 i67a;
-		internal System.ComponentModel.BackgroundWorker I67I = new System.ComponentModel.BackgroundWorker();
-		internal FqGG.oqGw I67v;
+		internal System.Text.StringBuilder windowsUpdatesText;
+		internal N6en.M6e3 ucAppManager;
+		internal System.ComponentModel.BackgroundWorker oBgUtilityKit = new System.ComponentModel.BackgroundWorker();
+		internal FqGG.oqGw recycleBinScanner;
 		internal bool I6CP;
-		internal System.Timers.Timer j62j = new System.Timers.Timer();
+		internal System.Timers.Timer oTimerStartAutoScan = new System.Timers.Timer();
 		internal S6HI.q6Hm J67T;
-		internal System.ComponentModel.BackgroundWorker j67Y;
+		internal System.ComponentModel.BackgroundWorker oBgCheckForUpdate;
 		internal int J6jh;
 		internal DateTime k626;
 		internal E6yj.B6yC k62C;
@@ -87,45 +87,45 @@ namespace i6kl
 		public static wbp.NbF.eASPScanType k6Cp;
 		internal string K6CT;
 		internal string k6jG;
-		internal DispatcherTimer L62J;
+		internal DispatcherTimer restartCountdownTimer;
 		internal y6eg.U6e8 L67G;
 		internal DataTable l6j5;
 		internal bool L6jK;
 		internal z6YA.z6YB M62B;
-		internal System.Diagnostics.Stopwatch m62Q = new System.Diagnostics.Stopwatch();
-		internal R6iq.c6i6 m670;
+		internal System.Diagnostics.Stopwatch malwareScanStopwatch = new System.Diagnostics.Stopwatch();
+		internal R6iq.c6i6 ucRescueCentre;
 		internal a6a4.b6ag m67n;
-		internal e6M7.a6Mp m67R;
+		internal e6M7.a6Mp ucUninstall;
 		public static Updates.Updater M6CC;
 		internal System.Timers.Timer m6Cw;
-		internal System.ComponentModel.BackgroundWorker M6ja;
+		internal System.ComponentModel.BackgroundWorker oBgWindowsUpdate;
 		internal System.ComponentModel.BackgroundWorker N629 = new System.ComponentModel.BackgroundWorker();
-		internal F60r.P60Q N67h;
-		internal System.Windows.Media.Effects.Effect N6CD;
-		internal List<Eqvw> N6Cs;
+		internal F60r.P60Q ucSecurity;
+		internal System.Windows.Media.Effects.Effect dialogEffect;
+		internal List<CategoryRow> tempCategories;
 		internal Dictionary<string, List<FileInfo>> n6jd;
 		internal Dictionary<string, List<WqgP.tqgo>> N6jZ;
 		// The home's colours for counts and sizes (high) and for the status text and a single item (low).
 		internal Brush o62E = sc_high;
 		internal Brush O62M = sc_low;
-		internal J6vj.g6vC o62U;
+		internal J6vj.g6vC ucUtilityKitProduct;
 		internal e6aS.ucScanItems O67b;
-		internal B6xv.UCCleanning_Completed O67j;
+		internal B6xv.UCCleanning_Completed ucCleanCompleted;
 		internal Thread o6CO;
 		internal int O6j7;
-		public static ObservableCollection<YqhF> o6jS = new ObservableCollection<YqhF>();
+		public static ObservableCollection<FileResultRow> o6jS = new ObservableCollection<FileResultRow>();
 		internal InstallNow.UkInstallNowForm P62s;
 		internal bool P62S;
 		internal string p6C1;
 		public static string P6C7;
 		public static bool p6Ca;
-		internal System.Diagnostics.Stopwatch P6Cc = new System.Diagnostics.Stopwatch();
-		internal System.Diagnostics.Stopwatch P6CK = new System.Diagnostics.Stopwatch();
+		internal System.Diagnostics.Stopwatch tempScanStopwatch = new System.Diagnostics.Stopwatch();
+		internal System.Diagnostics.Stopwatch identityScanStopwatch = new System.Diagnostics.Stopwatch();
 		public static string P6Co;
 		internal System.Text.StringBuilder p6Cq;
-		internal uZm.BZ1 P6Cu;
-		internal System.Timers.Timer P6jF = new System.Timers.Timer();
-		internal aqyW P6jj;
+		internal uZm.BZ1 aspScanner;
+		internal System.Timers.Timer EventsNotifierTimer_startupOverInstall = new System.Timers.Timer();
+		internal CrashedProgramAlert P6jj;
 		internal string p6js;
 		internal eScannerCategory q671;
 		internal e6aS.ucScanItems q672;
@@ -136,25 +136,25 @@ namespace i6kl
 		public static bool q6CQ;
 		public static int R62r;
 		internal int R62z;
-		internal X6nm.S6n1 r67M;
+		internal X6nm.S6n1 ucDiskAnalyzer;
 		internal l6Hb.v6HA R67u;
 		public static string r6CR;
-		internal DriveInfo[] r6jo;
+		internal DriveInfo[] currentDrives;
 		internal string r6jv;
 		internal System.Diagnostics.Stopwatch s6C9 = new System.Diagnostics.Stopwatch();
 		public static long S6Cm;
 		internal Thread S6Cr;
-		internal System.Timers.Timer S6jb = new System.Timers.Timer();
-		internal List<YqhF> S6je = new List<YqhF>();
-		internal List<FileInfo> S6jU;
+		internal System.Timers.Timer EventsNotifierTimer = new System.Timers.Timer();
+		internal List<FileResultRow> S6je = new List<FileResultRow>();
+		internal List<FileInfo> deletedFiles;
 		internal e6Yw.D6Ys T62b;
 		internal bool T62f;
 		internal InstallNow.UkInstallNowForm T62w;
 		internal e6aS.ucScanItems t67C;
-		internal y6ed.UCPersonalVault t67x;
+		internal y6ed.UCPersonalVault ucPersonalVault;
 		public static MalwareScan.zhy t67y;
 		public static APCAction T6j9;
-		internal System.ComponentModel.BackgroundWorker T6jH;
+		internal System.ComponentModel.BackgroundWorker oDownloadProduct;
 		internal bool t6jM;
 		internal FrameworkElement T6jp;
 		internal FrameworkElement T6jp1;
@@ -172,17 +172,17 @@ namespace i6kl
 		internal FrameworkElement T6uutemp;
 		internal JdY.RdI U62d = new JdY.RdI();
 		internal e6aS.ucScanItems u67B;
-		internal j6h5.L6hi U67i;
+		internal j6h5.L6hi ucStartup;
 		internal string u6CG;
 		public static bool U6Cn;
-		internal f6ll.H6lv u6j0;
+		internal f6ll.H6lv driverUpdaterPurchaseNag;
 		public static string u6jp;
 		internal string U6jw;
 		internal int V621;
 		internal string v62e;
 		internal string V62K;
 		internal InstallNow.UkInstallNowForm V62X;
-		internal System.ComponentModel.BackgroundWorker V67f = new System.ComponentModel.BackgroundWorker();
+		internal System.ComponentModel.BackgroundWorker oBgCleaner = new System.ComponentModel.BackgroundWorker();
 		internal bool v6CF;
 		internal string V6Ck;
 		internal bool v6Cv;
@@ -196,18 +196,18 @@ namespace i6kl
 		internal int X6C6;
 		public static System.Diagnostics.Stopwatch X6CA;
 		internal Dictionary<string, List<AiB.UiT>> x6Cx;
-		internal DriveInfo[] X6jR;
+		internal DriveInfo[] previousDrives;
 		internal e6aS.ucScanItems Y677;
 		internal e6aS.ucScanItems Y67A;
 		public static bool Y6C2;
 		internal bool Y6CB;
 		public static SCAction Y6Cz;
-		internal aqyW Y6jC;
+		internal CrashedProgramAlert Y6jC;
 		internal string y6jl;
 		internal bool z6jA;
-		internal ArrayList z6jJ;
-		internal List<Yqyb> z6jn;
-		public static List<yqhI> z6jq = new List<yqhI>();
+		internal ArrayList previousStartupItems;
+		internal List<InstalledProgram> installedPrograms;
+		public static List<DetectionRow> z6jq = new List<DetectionRow>();
 
 		// The window's constructor: loads the view (mainwindow.xaml) through the connector, keeps the
 		// instance that the other classes reach through h6CL, then fills the texts (loadStringsFromINI)
@@ -223,27 +223,27 @@ namespace i6kl
 		{
 			InitializeComponent();
 			h6CL = this;
-			d6kQ();
+			loadStringsFromINI();
 			i6km();
-			N6CD = new System.Windows.Media.Effects.BlurEffect();
-			d6CJ = new System.ComponentModel.BackgroundWorker();
-			M6ja = new System.ComponentModel.BackgroundWorker();
-			T6jH = new System.ComponentModel.BackgroundWorker();
-			f67m = new System.ComponentModel.BackgroundWorker();
-			Q6w4();
+			dialogEffect = new System.Windows.Media.Effects.BlurEffect();
+			bg_aspFolderScanCMD = new System.ComponentModel.BackgroundWorker();
+			oBgWindowsUpdate = new System.ComponentModel.BackgroundWorker();
+			oDownloadProduct = new System.ComponentModel.BackgroundWorker();
+			obgPPDwldUpdater = new System.ComponentModel.BackgroundWorker();
+			s_InitASP();
 			s6WG.E6Ww.PopulateItems(true);
 			if (!wkC.gk2.qwr.Contains("firstinstall") && !wkC.gk2.qwr.Contains("autoscan"))
 			{
-				k6XW();
+				f_LoadPreviousResultData();
 			}
-			TbSystemStatus.Content = F6bo();
-			g6XV();
-			y6XS();
+			TbSystemStatus.Content = loadHomeControl();
+			f_fillLanguageBar();
+			LoadGeneralSettings();
 			G62o.Interval = 3600000d;
 			G62o.Elapsed += D6kz;
-			j62j.Elapsed += d6XZ;
+			oTimerStartAutoScan.Elapsed += oTimerStartAutoScan_Elapsed;
 			ShowNotifyIcon_FirstTime();
-			h6Xc();
+			f_CheckAutoScanAndLaunch();
 			v6k1();
 			System.ComponentModel.BackgroundWorker notifierEvents = new System.ComponentModel.BackgroundWorker();
 			notifierEvents.DoWork += BgNotifierEvents_DoWork;
@@ -255,7 +255,7 @@ namespace i6kl
 		internal static extern IntPtr w6B5(IntPtr handle, int flags);
 
 		[DllImport("user32", EntryPoint = "GetMonitorInfo")]
-		internal static extern bool v6Bi(IntPtr monitor, Qqls monitorInfo);
+		internal static extern bool v6Bi(IntPtr monitor, MonitorInfo monitorInfo);
 
 		[DllImport("shell32.dll", EntryPoint = "SHEmptyRecycleBin")]
 		private static extern int a6AP(IntPtr handle, string rootPath, RecycleFlag flags);
@@ -281,11 +281,11 @@ namespace i6kl
 				if (!d67w)
 				{
 					pnlRegister.Effect = new System.Windows.Media.Effects.BlurEffect();
-					g6TX(true);
+					ShowRightMenu(true);
 				}
 				else
 				{
-					g6TX(false);
+					ShowRightMenu(false);
 					pnlRegister.Effect = null;
 				}
 				// d67w records whether the menu is open.
@@ -298,7 +298,7 @@ namespace i6kl
 		}
 
 		// Shows or hides the right menu.
-		private void g6TX(bool show)
+		private void ShowRightMenu(bool show)
 		{
 			myPopupGrid.Visibility = show ? Visibility.Visible : Visibility.Collapsed;
 		}
@@ -320,9 +320,9 @@ namespace i6kl
 		{
 			try
 			{
-				if (!j67Y.IsBusy)
+				if (!oBgCheckForUpdate.IsBusy)
 				{
-					j67Y.RunWorkerAsync(true);
+					oBgCheckForUpdate.RunWorkerAsync(true);
 				}
 			}
 			catch (Exception ex)
@@ -337,7 +337,7 @@ namespace i6kl
 		{
 			try
 			{
-				c6Xy();
+				f_hideRightPanel();
 				WelteRo.Forms.Settings settings = X67H = new WelteRo.Forms.Settings();
 				settings.Owner = this;
 				r6XI(this);
@@ -351,22 +351,22 @@ namespace i6kl
 			}
 		}
 
-		private void d6AB(object sender, System.ComponentModel.DoWorkEventArgs e)
+		private void checkIfAnyDriveIsAdded_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
 			checkIfAnyDriveIsAdded();
 		}
 
 		// The junk engine's progress (xGX.zGk): the count and size found so far and the area scanned.
-		public delegate void Mql4(long count, long size, string path);
-		public void L6T6(long count, long size, string path)
+		public delegate void JunkScanProgressHandler(long count, long size, string path);
+		public void SetJunkScanProgress(long count, long size, string path)
 		{
 			new JunkScanProgress { Count = count, Size = size, Owner = this, Path = path }.Update();
 		}
 
 		// The old-downloads scan's progress (DownloadDetails): every 50th folder's name is shown.
-		public delegate void Hql8(string path);
+		public delegate void FolderProgressHandler(string path);
 		internal int B6jt;
-		public void G6Gz(string path)
+		public void SetOldDownloadsProgress(string path)
 		{
 			B6jt++;
 			if (B6jt % 50 == 0)
@@ -403,21 +403,21 @@ namespace i6kl
 		}
 
 		// Turns the window's controls on or off as a group (the body is ControlsEnabler).
-		public void p5YI(bool enable)
+		public void EnableControls(bool enable)
 		{
 			new ControlsEnabler { Enable = enable, Owner = this }.Apply();
 		}
 
 		// The campaign the setup stored ("SC_DU_BLK" blocks the other tabs).
-		public string Q5Xr()
+		public string GetCampaign()
 		{
 			return cqVA.pqVB.MqVj("utm_campaign");
 		}
 
 		// The cached lambdas of the compiler's closure class for MainWindow's static lambdas.
-		private sealed partial class bqyi
+		private sealed partial class CachedLambdas
 		{
-			public static readonly bqyi tqQR = new bqyi();
+			public static readonly CachedLambdas Instance = new CachedLambdas();
 			public static Func<AiB.UiT, bool> RqrW;
 			public static Func<AiB.UiT, bool> oqra;
 			public static Func<KeyValuePair<string, List<AiB.UiT>>, string> dqOw;

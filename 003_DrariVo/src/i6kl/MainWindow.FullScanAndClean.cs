@@ -31,7 +31,7 @@ namespace i6kl
         /// Fills the startup tab summary. The startup scan runs only when X62q.s6gO() is true;
         /// otherwise every count stays 0 and only the scan-file figures can add to the summary.
         /// </summary>
-        public void J6XA(bool a)
+        public void SetStartupManagerTabItemsValue(bool a)
         {
             try
             {
@@ -95,7 +95,7 @@ namespace i6kl
         /// Fills the uninstall tab summary. The uninstall counts are read even when the scan is
         /// skipped, so they may carry values from an earlier scan.
         /// </summary>
-        public void q6Xb(bool a)
+        public void SetUninstallManagerTabItemsValue(bool a)
         {
             try
             {
@@ -152,7 +152,7 @@ namespace i6kl
         /// Fills the disk space tab. totalSize is nonzero only when a is true, and it is only
         /// passed to OnlyForSpaceManager.
         /// </summary>
-        public void r6XF(bool a, bool isClean)
+        public void SetSpaceManagerTabItemsValue(bool a, bool isClean)
         {
             try
             {
@@ -197,7 +197,7 @@ namespace i6kl
         /// <summary>
         /// Same layout as the disk space tab, but found and cleaned each sum only three counters.
         /// </summary>
-        public void t6Xp(bool a, bool isClean)
+        public void SetAppManagerTabItemsValue(bool a, bool isClean)
         {
             try
             {
@@ -237,7 +237,7 @@ namespace i6kl
         /// <summary>
         /// The driver tab Tag holds two fields: the nqWd total and the item index passed in.
         /// </summary>
-        public void u6X7(long ItermUindex, bool isClean)
+        public void SetDAPTabItemsValue(long ItermUindex, bool isClean)
         {
             try
             {
@@ -266,7 +266,7 @@ namespace i6kl
         /// Returns null when isClean is true. The singular label is used only for exactly 1; 0 and
         /// every other count take the plural label.
         /// </summary>
-        public string k6X2(long Iterm, bool isClean)
+        public string GetItemString(long Iterm, bool isClean)
         {
             string value;
             try
@@ -295,7 +295,7 @@ namespace i6kl
         /// <summary>
         /// Same rule as k6X2, using the app labels.
         /// </summary>
-        public string A6XC(long AppCount, bool isClean)
+        public string GetAppCountString(long AppCount, bool isClean)
         {
             string value;
             try
@@ -325,7 +325,7 @@ namespace i6kl
         /// A size of zero or less is not formatted as a size. It falls back to the item text for 0,
         /// which is null when isClean is true.
         /// </summary>
-        public string h6Xj(long size, bool isClean)
+        public string GetSizeString(long size, bool isClean)
         {
             string value;
             try
@@ -336,7 +336,7 @@ namespace i6kl
                 }
                 else
                 {
-                    value = this.k6X2(0, isClean);
+                    value = this.GetItemString(0, isClean);
                 }
             }
             catch (Exception ex)
@@ -356,12 +356,12 @@ namespace i6kl
             try
             {
                 ResetVariablesBeforeStartingScan(resetOCC);
-                J6XX(true, true, 0L);
+                SetOCCTabItemsValue(true, true, 0L);
                 N6Ap(false);
-                M6AF(false);
-                Y6bU(false);
-                B6b6(false, true);
-                J6wY(false);
+                ScanJunk(false);
+                ScanIdentityProtection(false);
+                StartTempScan(false, true);
+                StartASP_Scan(false);
             }
             catch (Exception ex)
             {
@@ -397,7 +397,7 @@ namespace i6kl
                 X62q.N6c4(0);
                 cqVA.pqVB.WqDk = false;
                 cqVA.pqVB.WqDW = false;
-                k6XD();
+                InitializationControl();
 
                 if (D6CW != null)
                 {
@@ -410,7 +410,7 @@ namespace i6kl
                 r6CR = string.Empty;
                 Y6Cz = SCAction.Scan;
                 H624 = true;
-                g67l = ScanTypeArea.OCC;
+                scanTypeArea = ScanTypeArea.OCC;
                 ResetValues();
                 // The flag is set only when qwr contains both "firstinstall" and "autoscan".
                 // Otherwise it is reset to false on every scan.
@@ -424,7 +424,7 @@ namespace i6kl
                 }
 
                 cqVA.pqVB.Iqts = true;
-                r6sR(false, false);
+                enableDisableTabs(false, false);
                 // The system status tab stays disabled until something else enables it again.
                 TbSystemStatus.IsEnabled = false;
                 E62i = wbp.NbF.eASPScan.None;
@@ -471,7 +471,7 @@ namespace i6kl
                 TbDriverUpdater.Tag = null;
                 if (u67B != null)
                 {
-                    T6Tg(0);
+                    setJunkCountOnHeader(0);
                 }
 
                 TbJunkCleaner.Tag = null;
@@ -480,13 +480,13 @@ namespace i6kl
                     O67b.ItemViewDetails.Text = Convert.ToString("0");
                 }
                 TbTempFiles.Tag = null;
-                n6XT(false);
+                SetMalwareTabItemsValue(false);
                 if (Y677 != null)
                 {
                     // Shows BqW4 after it was zeroed above, so this displays 0.
                     Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
                 }
-                S6XB(false);
+                SetIdentityTabItemsValue(false);
                 if (H67p != null)
                 {
                     H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
@@ -502,7 +502,7 @@ namespace i6kl
         /// Rescans one module. If zqWH is set and D6XU() is false, the whole PC is rescanned
         /// instead and moduleType is ignored. Values outside 3 to 8 do nothing beyond Q6w1.
         /// </summary>
-        public void I6XJ(int moduleType)
+        public void RescanModules(int moduleType)
         {
             try
             {
@@ -517,20 +517,20 @@ namespace i6kl
                     {
                         case 3:
                             v6Cv = true;
-                            N6su(false, false);
-                            b67e.StartScanForDrivers(true);
+                            enableDisable_IndividualScan(false, false);
+                            driverUpdater.StartScanForDrivers(true);
                             break;
                         case 4:
-                            S6A5();
+                            MalRescanFunctionality();
                             break;
                         case 5:
-                            S6by();
+                            AIPRescanFunctionality();
                             break;
                         case 6:
-                            h6s5();
+                            ScanJunkFunction();
                             break;
                         case 7:
-                            N6sv();
+                            TempRescanFunctionality();
                             break;
                         case 8:
                             StartRCPScan();
@@ -548,7 +548,7 @@ namespace i6kl
         /// Stops a module's scan only after the user confirms. When D6XU() is false, the full scan
         /// is always stopped whatever the module.
         /// </summary>
-        public void S6Xu(int moduleType)
+        public void StopScanForIndividualModules(int moduleType)
         {
             try
             {
@@ -556,21 +556,21 @@ namespace i6kl
                 {
                     if (!D6XU())
                     {
-                        W6w8();
+                        stopscan();
                     }
                     else
                     {
                         switch (moduleType)
                         {
                             case 2:
-                                W6w8();
+                                stopscan();
                                 break;
                             case 3:
-                                h6CL.b67e.R6JJ();
+                                h6CL.driverUpdater.R6JJ();
                                 break;
                             case 4:
                                 t67y.ryM(true);
-                                n6XT(false);
+                                SetMalwareTabItemsValue(false);
                                 break;
                             case 5:
                                 // Sets a flag for the running scan to observe, so the scan stops
@@ -601,7 +601,7 @@ namespace i6kl
         /// Clears the results of one module. Module 2 clears everything, the same steps as
         /// ClearResultsBeforeStartingScan. Other values leave all state unchanged.
         /// </summary>
-        public void W6X3(int moduleType)
+        public void clearResultsBeforeStartingScan(int moduleType)
         {
             try
             {
@@ -636,7 +636,7 @@ namespace i6kl
                     TbDriverUpdater.Tag = null;
                     if (u67B != null)
                     {
-                        T6Tg(0);
+                        setJunkCountOnHeader(0);
                     }
 
                     TbJunkCleaner.Tag = null;
@@ -645,12 +645,12 @@ namespace i6kl
                         O67b.ItemViewDetails.Text = Convert.ToString("0");
                     }
                     TbTempFiles.Tag = null;
-                    n6XT(false);
+                    SetMalwareTabItemsValue(false);
                     if (Y677 != null)
                     {
                         Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
                     }
-                    S6XB(false);
+                    SetIdentityTabItemsValue(false);
                     if (H67p != null)
                     {
                         H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
@@ -678,7 +678,7 @@ namespace i6kl
                     {
                         t67y.blT().Clear();
                     }
-                    n6XT(false);
+                    SetMalwareTabItemsValue(false);
                     if (Y677 != null)
                     {
                         Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
@@ -691,7 +691,7 @@ namespace i6kl
                 {
                     cqVA.pqVB.cqWp = 0;
 
-                    S6XB(false);
+                    SetIdentityTabItemsValue(false);
                     if (H67p != null)
                     {
                         H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
@@ -715,7 +715,7 @@ namespace i6kl
                     }
                     if (u67B != null)
                     {
-                        T6Tg(0);
+                        setJunkCountOnHeader(0);
                     }
 
                     TbJunkCleaner.Tag = null;
@@ -740,7 +740,7 @@ namespace i6kl
                     }
                     if (R67u != null)
                     {
-                        H6T8(0);
+                        setTempCountOnHeader(0);
                     }
 
                     TbTempFiles.Tag = null;
@@ -908,7 +908,7 @@ namespace i6kl
         /// Background worker body. It stores its own thread in o6CO, and the result passes the
         /// argument through unchanged.
         /// </summary>
-        private void T6Xa(object sender, DoWorkEventArgs e)
+        private void oBgCleaner_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {

@@ -11,7 +11,7 @@ namespace i6kl
 {
     public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
-        private sealed partial class cqmd
+        private sealed partial class ScanResultDialogContext
         {
             /// <summary>
             /// Builds a fresh result dialog for the tab in AqmD, owned by the main window, and
@@ -19,24 +19,24 @@ namespace i6kl
             /// </summary>
             internal void ShowScanResultDialog()
             {
-                LqmU.D6jL = new z6yz.w6yY();
-                LqmU.D6jL.Owner = LqmU;
+                Owner.scanCompletedDialog = new z6yz.w6yY();
+                Owner.scanCompletedDialog.Owner = Owner;
                 // A minimized owner is restored before the dialog is shown.
-                if (LqmU.WindowState == System.Windows.WindowState.Minimized)
+                if (Owner.WindowState == System.Windows.WindowState.Minimized)
                 {
-                    LqmU.WindowState = System.Windows.WindowState.Normal;
+                    Owner.WindowState = System.Windows.WindowState.Normal;
                 }
-                LqmU.D6jL.Activate();
-                LqmU.c6Xy();
-                LqmU.D6jL.btnOK.Content = vqdk.IqdW.LoadString("IDS_OK");
+                Owner.scanCompletedDialog.Activate();
+                Owner.f_hideRightPanel();
+                Owner.scanCompletedDialog.btnOK.Content = vqdk.IqdW.LoadString("IDS_OK");
 
                 // Each tab supplies its own icon, header and description keys, plus the count that
                 // fills the header's format placeholder. A tab not listed keeps the dialog's
                 // default text.
-                switch (AqmD)
+                switch (Tab)
                 {
                     case MainWindow.eTab.TbOneClickCare:
-                        SetResult("occ-alert-icon.png", "IDS_OCC_SCAN_SUCCESS_HEADER", LqmU.X6bs(), "IDS_OCC_SCAN_SUCCESS_DESC");
+                        SetResult("occ-alert-icon.png", "IDS_OCC_SCAN_SUCCESS_HEADER", Owner.GetTotalCount(), "IDS_OCC_SCAN_SUCCESS_DESC");
                         break;
                     case MainWindow.eTab.TbDriverUpdater:
                         SetResult("update_drivers.png", "IDS_DU_SCAN_SUCCESS_HEADER", cqVA.pqVB.QqW7, "IDS_DU_SCAN_SUCCESS_DESC");
@@ -63,10 +63,10 @@ namespace i6kl
 
                 // r6XI runs before the modal ShowDialog and D6Xz after it closes, so whatever r6XI
                 // changes on the main window stays changed while the dialog is open.
-                LqmU.g6BJ(LqmU.D6jL.MainGrid);
-                LqmU.r6XI(LqmU);
-                LqmU.D6jL.ShowDialog();
-                LqmU.D6Xz(LqmU);
+                Owner.g6BJ(Owner.scanCompletedDialog.MainGrid);
+                Owner.r6XI(Owner);
+                Owner.scanCompletedDialog.ShowDialog();
+                Owner.D6Xz(Owner);
             }
 
             /// <summary>
@@ -75,9 +75,9 @@ namespace i6kl
             /// </summary>
             private void SetResult(string imageName, string headerKey, object count, string descKey)
             {
-                LqmU.D6jL.img.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\" + imageName, UriKind.Relative));
-                LqmU.D6jL.txtHeader.Text = string.Format(vqdk.IqdW.LoadString(headerKey), count);
-                LqmU.D6jL.txtDesc.Text = vqdk.IqdW.LoadString(descKey);
+                Owner.scanCompletedDialog.img.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\" + imageName, UriKind.Relative));
+                Owner.scanCompletedDialog.txtHeader.Text = string.Format(vqdk.IqdW.LoadString(headerKey), count);
+                Owner.scanCompletedDialog.txtDesc.Text = vqdk.IqdW.LoadString(descKey);
             }
         }
 
@@ -88,7 +88,7 @@ namespace i6kl
 
             internal void Run()
             {
-                Owner.r6GR(Path);
+                Owner.RemoveItemFromJunkList_CatWise(Path);
             }
         }
 
@@ -98,9 +98,9 @@ namespace i6kl
         private sealed class ScanAreaFilter
         {
             public string ScanArea;
-            public Func<MainWindow.Eqvw, bool> CachedMatch;
+            public Func<MainWindow.CategoryRow, bool> CachedMatch;
 
-            internal bool IsInArea(MainWindow.Eqvw c)
+            internal bool IsInArea(MainWindow.CategoryRow c)
             {
                 return c.ItemScanArea == ScanArea;
             }
@@ -108,9 +108,9 @@ namespace i6kl
 
         private sealed class CategoryItemFilter
         {
-            public MainWindow.Eqvw category;
+            public MainWindow.CategoryRow category;
 
-            internal bool MatchesCategory(MainWindow.YqhF x)
+            internal bool MatchesCategory(MainWindow.FileResultRow x)
             {
                 return x.ItemScanArea == category.ItemScanArea;
             }
@@ -124,12 +124,12 @@ namespace i6kl
         {
             public string ScanArea;
 
-            internal bool MatchesItem(MainWindow.YqhF x)
+            internal bool MatchesItem(MainWindow.FileResultRow x)
             {
                 return string.Equals(x.ItemScanArea, ScanArea, StringComparison.OrdinalIgnoreCase);
             }
 
-            internal bool MatchesCategory(MainWindow.Eqvw c)
+            internal bool MatchesCategory(MainWindow.CategoryRow c)
             {
                 return c.ItemScanArea == ScanArea;
             }
@@ -138,9 +138,9 @@ namespace i6kl
         private sealed class CategoryAreaFilter
         {
             public string ScanArea;
-            public Func<MainWindow.Eqvw, bool> CachedMatch;
+            public Func<MainWindow.CategoryRow, bool> CachedMatch;
 
-            internal bool IsInArea(MainWindow.Eqvw c)
+            internal bool IsInArea(MainWindow.CategoryRow c)
             {
                 return c.ItemScanArea == ScanArea;
             }
@@ -148,9 +148,9 @@ namespace i6kl
 
         private sealed class SelectedCategoryItemFilter
         {
-            public MainWindow.Eqvw category;
+            public MainWindow.CategoryRow category;
 
-            internal bool MatchesCategory(MainWindow.YqhF x)
+            internal bool MatchesCategory(MainWindow.FileResultRow x)
             {
                 return x.ItemScanArea == category.ItemScanArea;
             }
@@ -160,12 +160,12 @@ namespace i6kl
         {
             public string ScanArea;
 
-            internal bool MatchesItem(MainWindow.YqhF x)
+            internal bool MatchesItem(MainWindow.FileResultRow x)
             {
                 return string.Equals(x.ItemScanArea, ScanArea, StringComparison.OrdinalIgnoreCase);
             }
 
-            internal bool MatchesCategory(MainWindow.Eqvw c)
+            internal bool MatchesCategory(MainWindow.CategoryRow c)
             {
                 return c.ItemScanArea == ScanArea;
             }
@@ -200,9 +200,9 @@ namespace i6kl
             internal void Apply()
             {
                 // The scanning view may not exist yet; the path is then dropped without an error.
-                if (Owner.g67o != null)
+                if (Owner.ucOldDownloads != null)
                 {
-                    Owner.g67o.txtScanningPath.Text = Path;
+                    Owner.ucOldDownloads.txtScanningPath.Text = Path;
                 }
             }
         }
@@ -214,9 +214,9 @@ namespace i6kl
 
             internal void Apply()
             {
-                if (Owner.H67P != null)
+                if (Owner.ucLargeFiles != null)
                 {
-                    Owner.H67P.txtScanningPath.Text = Path;
+                    Owner.ucLargeFiles.txtScanningPath.Text = Path;
                 }
             }
         }
@@ -249,16 +249,16 @@ namespace i6kl
                     {
                         Owner.h67J = new V6He.UCResults_Junk();
                     }
-                    Owner.T6Tg(count);
-                    Owner.W6AI(count, true, Path);
+                    Owner.setJunkCountOnHeader(count);
+                    Owner.ShowHideNoItemFoundJunk(count, true, Path);
                     Owner.h67J.T6HH();
                     // The junk count stored here is what the junk result dialog later formats into
                     // its header.
                     cqVA.pqVB.nqWd = count;
                     cqVA.pqVB.DqUb(Size);
-                    Owner.i6Tc();
+                    Owner.SetCountOnHome();
                 }
-                else if (Owner.G62T != null)
+                else if (Owner.cleaningProcessPopUp != null)
                 {
                     ShowCleaningCount(Owner, Count);
                 }
@@ -317,9 +317,9 @@ namespace i6kl
                     {
                         MainWindow.W6XH(new Action(refresh.Refresh));
                     }
-                    Owner.i6Tc();
+                    Owner.SetCountOnHome();
                 }
-                else if (Owner.G62T != null)
+                else if (Owner.cleaningProcessPopUp != null)
                 {
                     ShowCleaningCount(Owner, Count);
                 }
@@ -332,14 +332,14 @@ namespace i6kl
         /// </summary>
         private static void ShowCleaningCount(MainWindow owner, long count)
         {
-            owner.G62T.lblCleaningPath.Visibility = System.Windows.Visibility.Visible;
-            owner.G62T.lblCleaningPath.Inlines.Clear();
+            owner.cleaningProcessPopUp.lblCleaningPath.Visibility = System.Windows.Visibility.Visible;
+            owner.cleaningProcessPopUp.lblCleaningPath.Inlines.Clear();
             Run label = new Run(vqdk.IqdW.LoadString("IDS_MSG_CleaningPath") + " ");
             label.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#FFFFFF");
-            owner.G62T.lblCleaningPath.Inlines.Add(label);
+            owner.cleaningProcessPopUp.lblCleaningPath.Inlines.Add(label);
             Run value = new Run(Convert.ToString(count) + " ");
             value.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#82CAF6");
-            owner.G62T.lblCleaningPath.Inlines.Add(value);
+            owner.cleaningProcessPopUp.lblCleaningPath.Inlines.Add(value);
         }
 
         /// <summary>
@@ -353,8 +353,8 @@ namespace i6kl
 
             internal void Refresh()
             {
-                Progress.Owner.H6T8(Count);
-                Progress.Owner.T6AY(Count, true, Progress.Path);
+                Progress.Owner.setTempCountOnHeader(Count);
+                Progress.Owner.ShowHideNoItemFoundTemp(Count, true, Progress.Path);
             }
         }
 
@@ -441,13 +441,13 @@ namespace i6kl
                     // for 27 seconds and the item name is kept in u6jp.
                     if (NagEvent == MainWindow.eTrayNagEvents.StartupAlert && (int)Owner.W62p.Tag == 5 && DelayIfShown)
                     {
-                        Owner.P6jF.Interval = 27000d;
+                        Owner.EventsNotifierTimer_startupOverInstall.Interval = 27000d;
                         // Removing R6BG before adding it keeps exactly one subscription, so
                         // repeated delayed alerts do not fire the handler more than once per tick.
-                        Owner.P6jF.Elapsed -= Owner.R6BG;
-                        Owner.P6jF.Elapsed += Owner.R6BG;
-                        Owner.P6jF.Enabled = true;
-                        Owner.P6jF.Start();
+                        Owner.EventsNotifierTimer_startupOverInstall.Elapsed -= Owner.EventsNotifierTimer_startupOverInstall_Elapsed;
+                        Owner.EventsNotifierTimer_startupOverInstall.Elapsed += Owner.EventsNotifierTimer_startupOverInstall_Elapsed;
+                        Owner.EventsNotifierTimer_startupOverInstall.Enabled = true;
+                        Owner.EventsNotifierTimer_startupOverInstall.Start();
                         MainWindow.u6jp = ItemName;
                         return;
                     }
@@ -500,12 +500,12 @@ namespace i6kl
                 Owner.AdjustEventsNagForLanguage();
                 // Each handler is removed before it is added, so a handler is never attached twice
                 // to the same control.
-                Owner.W62p.BtnNagRunScan.Click -= Owner.w6BA;
-                Owner.W62p.BtnNagRunScan.Click += Owner.w6BA;
-                Owner.W62p.lnkUpgrade.MouseDown -= Owner.B6BF;
-                Owner.W62p.lnkUpgrade.MouseDown += Owner.B6BF;
-                Owner.W62p.CloseICon.MouseDown -= Owner.X6Bb;
-                Owner.W62p.CloseICon.MouseDown += Owner.X6Bb;
+                Owner.W62p.BtnNagRunScan.Click -= Owner.BtnNagRunScan_Click;
+                Owner.W62p.BtnNagRunScan.Click += Owner.BtnNagRunScan_Click;
+                Owner.W62p.lnkUpgrade.MouseDown -= Owner.BtnUpgrade_TrayNagEvents_Click;
+                Owner.W62p.lnkUpgrade.MouseDown += Owner.BtnUpgrade_TrayNagEvents_Click;
+                Owner.W62p.CloseICon.MouseDown -= Owner.btnCloseTrayNagEvents_MouseDown;
+                Owner.W62p.CloseICon.MouseDown += Owner.btnCloseTrayNagEvents_MouseDown;
                 Owner.W62p.btnSettings.Click -= Owner.H6Td;
                 Owner.W62p.btnSettings.Click += Owner.H6Td;
                 Owner.W62p.Activate();
@@ -542,10 +542,10 @@ namespace i6kl
             }
         }
 
-        private sealed partial class UqIp
+        private sealed partial class NagCountdownContext
         {
-            public TimeSpan aqI2;
-            public MainWindow OqIC;
+            public TimeSpan Remaining;
+            public MainWindow Owner;
         }
     }
 }

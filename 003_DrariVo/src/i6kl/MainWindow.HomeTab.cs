@@ -21,7 +21,7 @@ namespace i6kl
         /// an earlier call put into the same controls. Any exception stops the refresh part way and
         /// is only logged; the control is still returned, possibly half updated.
         /// </summary>
-        public y6eg.U6e8 F6bo()
+        public y6eg.U6e8 loadHomeControl()
         {
             try
             {
@@ -34,8 +34,8 @@ namespace i6kl
                 cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
                 // hqtU is the count of removable items. It must be assigned before j6Fg and the
                 // branches below, which read it.
-                cqVA.pqVB.hqtU = X6bs();
-                i6Tc();
+                cqVA.pqVB.hqtU = GetTotalCount();
+                SetCountOnHome();
                 // The last scan of the history (the one-click scans and their Fix All).
                 string lastScanDate = wkC.gk2.nwz.j11().cYP();
                 L67G.UcHome_status.Content = vqdk.IqdW.LoadString("IDS_SCAN_STATUS");
@@ -75,7 +75,7 @@ namespace i6kl
                 L67G.UcHomeFixNowLink.Inlines.Clear();
                 L67G.UcHomeFixNowLink.Inlines.Add(vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_VIEW_AND_FIX"));
                 L67G.UCHomeItemsRemLabel_status.Inlines.Clear();
-                d6Xk(false);
+                SetSystemStatusTabItemsValue(false);
                 // Items found: the count is written twice, once as plain text and once in the
                 // status label with the count coloured. One item uses brush O62M and more than one
                 // uses o62E.
@@ -226,24 +226,24 @@ namespace i6kl
                     // Each of these calls gets false, and some are called again with true based on
                     // the flags below. The order matters: the false call comes first so that the
                     // true call wins.
-                    C6Xs(false);
-                    V6Xw(false);
-                    M6XG(false);
-                    S6XB(false);
+                    SetDUTabItemsValue(false);
+                    SetJunkTabItemsValue(false);
+                    SetTempTabItemsValue(false);
+                    SetIdentityTabItemsValue(false);
                     if (!cqVA.pqVB.wqDZ && !cqVA.pqVB.bqDN)
                     {
-                        t6Xp(true, false);
+                        SetAppManagerTabItemsValue(true, false);
                     }
                     if (!cqVA.pqVB.sqDj && !cqVA.pqVB.iqDG)
                     {
-                        r6XF(true, false);
+                        SetSpaceManagerTabItemsValue(true, false);
                     }
                     if (!cqVA.pqVB.eqtQ)
                     {
-                        u6X7(cqVA.pqVB.Lqtx, false);
+                        SetDAPTabItemsValue(cqVA.pqVB.Lqtx, false);
                     }
-                    s6bH();
-                    n6XT(false);
+                    SetOCCTag();
+                    SetMalwareTabItemsValue(false);
                 }
                 // These two are collapsed for every case, which overrides the Visible set on line
                 // 91.
@@ -319,7 +319,7 @@ namespace i6kl
                         headerDescription = string.Format(vqdk.IqdW.LoadString("IDS_HOME_SCAN_STATUS_HEADER_DESC"), cqVA.pqVB.hqtU);
                     }
                     string fixAllText = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
-                    J6bJ(headerDescription, fixAllText, true);
+                    HomeTabHeaderDecorate(headerDescription, fixAllText, true);
                     L67G.UCHome_ScanDesc.Foreground = (Brush)new BrushConverter().ConvertFromString("#e1e1e1");
                     L67G.UCHome_ScanDesc.IsEnabled = true;
                     Style linkStyle = new Style(typeof(Hyperlink));
@@ -340,36 +340,36 @@ namespace i6kl
                     // and repeated refreshes never stack duplicates; removing a handler that is
                     // not attached does nothing.
                     L67G.StartScanBtn.Click -= new RoutedEventHandler(StartScanBtn_Click);
-                    L67G.StartScanBtn.Click -= new RoutedEventHandler(g6bM);
-                    L67G.StartScanBtn.Click += new RoutedEventHandler(g6bM);
+                    L67G.StartScanBtn.Click -= new RoutedEventHandler(UcHomeFixNowLink_Click);
+                    L67G.StartScanBtn.Click += new RoutedEventHandler(UcHomeFixNowLink_Click);
                 }
                 else
                 {
                     L67G.UCHomeHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_SYS_ANALYZE_REQ"));
                     string scanDescription = vqdk.IqdW.LoadString("IDS_SPC_STARTSCAN_DESC");
                     string startScanText = vqdk.IqdW.LoadString("IDS_BTN_StartScanNow");
-                    J6bJ(scanDescription, startScanText, false);
+                    HomeTabHeaderDecorate(scanDescription, startScanText, false);
                     L67G.UCHome_ScanDesc.Foreground = (Brush)new BrushConverter().ConvertFromString("#e1e1e1");
                     L67G.UCHome_ScanDesc.Cursor = Cursors.Arrow;
                     L67G.UCHome_ScanDesc.IsEnabled = false;
                     L67G.UCHome_ScanDesc.Inlines.Add(new Run(vqdk.IqdW.LoadString("IDS_STR_HOME_SCAN_DESC")));
                     L67G.UCHome_ScanDesc.FontSize = 13.0;
                     L67G.StartScanBtn.Content = vqdk.IqdW.LoadString("IDS_BTN_StartScanNow");
-                    L67G.StartScanBtn.Click -= new RoutedEventHandler(g6bM);
+                    L67G.StartScanBtn.Click -= new RoutedEventHandler(UcHomeFixNowLink_Click);
                     L67G.StartScanBtn.Click -= new RoutedEventHandler(StartScanBtn_Click);
                     L67G.StartScanBtn.Click += new RoutedEventHandler(StartScanBtn_Click);
                 }
                 L67G.LinkNeedHelp.Inlines.Clear();
                 L67G.LinkNeedHelp.Inlines.Add(vqdk.IqdW.LoadString("IDS_STR_HOME_NEED_HELP"));
                 // Remove-then-add keeps one subscription per link across repeated calls.
-                L67G.LinkNeedHelp.Click -= new RoutedEventHandler(E6ba);
-                L67G.LinkNeedHelp.Click += new RoutedEventHandler(E6ba);
+                L67G.LinkNeedHelp.Click -= new RoutedEventHandler(NeedAnyHelp_Click);
+                L67G.LinkNeedHelp.Click += new RoutedEventHandler(NeedAnyHelp_Click);
                 L67G.btnBuyNow.Click -= new RoutedEventHandler(d6b8);
                 L67G.btnBuyNow.Click += new RoutedEventHandler(d6b8);
-                L67G.UcHomeFixNowLink.Click -= new RoutedEventHandler(g6bM);
-                L67G.UcHomeFixNowLink.Click += new RoutedEventHandler(g6bM);
-                s6bH();
-                H6AC(false);
+                L67G.UcHomeFixNowLink.Click -= new RoutedEventHandler(UcHomeFixNowLink_Click);
+                L67G.UcHomeFixNowLink.Click += new RoutedEventHandler(UcHomeFixNowLink_Click);
+                SetOCCTag();
+                SetOCCTilesCount(false);
                 Home_Multilingual();
             }
             catch (Exception ex)
@@ -384,7 +384,7 @@ namespace i6kl
         /// True when any of the five checks returns exactly 1. An exception is logged and counts as
         /// not scanned.
         /// </summary>
-        private bool k6bP()
+        private bool getScanPerformedOrNot()
         {
             bool scanPerformed;
             try
@@ -415,7 +415,7 @@ namespace i6kl
         /// hasItems is not read. An empty highlightText gives index 0, which is matched at i = 0
         /// and advances by 0; unless the count starts there, the loop never ends.
         /// </summary>
-        public void J6bJ(string text, string highlightText, bool hasItems = false)
+        public void HomeTabHeaderDecorate(string text, string highlightText, bool hasItems = false)
         {
             try
             {

@@ -44,8 +44,8 @@ namespace i6kl
 				ucInvalidRegistry.RCPRescanBtn.Click += RCPRescanBtn_Click;
 				ucInvalidRegistry.RCPCleanBtn.Click -= RCPCleanBtn_Click;
 				ucInvalidRegistry.RCPCleanBtn.Click += RCPCleanBtn_Click;
-				ucInvalidRegistry.RCPStopBtn.Click -= g6A3;
-				ucInvalidRegistry.RCPStopBtn.Click += g6A3;
+				ucInvalidRegistry.RCPStopBtn.Click -= RCPStopBtn_Click;
+				ucInvalidRegistry.RCPStopBtn.Click += RCPStopBtn_Click;
 				new XVJ.OVP().GetCustomeSettingRegisterScanArea();
 				int areas = cqVA.pqVB.SelectedRegistryScanAreas.Count;
 				ucInvalidRegistry.tbCategoriesScanned.Text = vqdk.IqdW.LoadString(areas <= 1 ? "IDS_STR_CATEGORY_SCANNED_1" : "IDS_STR_CATEGORY_SCANNED") + " ";
@@ -89,7 +89,7 @@ namespace i6kl
 		{
 			try
 			{
-				I6XJ((int)eTab.TbInvalidRegistry);
+				RescanModules((int)eTab.TbInvalidRegistry);
 			}
 			catch (Exception ex)
 			{
@@ -132,7 +132,7 @@ namespace i6kl
 		{
 			try
 			{
-				g67l = ScanTypeArea.RCP;
+				scanTypeArea = ScanTypeArea.RCP;
 				RCPFoundCount = 0;
 				RCPStopRequested = false;
 				int areas = GetRcpCategoryFlags();
@@ -185,7 +185,7 @@ namespace i6kl
 				rcpFixAll = !bShowMsg;
 				if (bEnableDisable)
 				{
-					r6sj(false);
+					bEnableDisableTabs(false);
 				}
 				Q6w1(true, eFixAllModule.InvalidRegistry);
 				RCPStopRequested = false;
@@ -195,7 +195,7 @@ namespace i6kl
 				{
 					if (bShowMsg)
 					{
-						X6TK();
+						createRestorePointAndTakeRegistryBackup();
 					}
 					try
 					{
@@ -288,13 +288,13 @@ namespace i6kl
 				X62q.N6c4(X62q.h6cg() + 1);
 				if (rcpFixAll)
 				{
-					r6sR(true, true);
+					enableDisableTabs(true, true);
 				}
 				ShowRCPResult();
 				d6wI(true, eFixAllModule.InvalidRegistry);
 				if (rcpEnableDisable)
 				{
-					r6sj(true);
+					bEnableDisableTabs(true);
 				}
 			}
 			catch (Exception ex)

@@ -123,7 +123,7 @@ namespace i6kl
 		/// Returns the footer text. Registered users get the registered string, and useDuText only
 		/// matters when unregistered. Returns an empty string on failure.
 		/// </summary>
-		public string o6sx(bool useDuText = false)
+		public string returnFooterString(bool useDuText = false)
 		{
 			string result = string.Empty;
 			try
@@ -153,11 +153,11 @@ namespace i6kl
 			return result;
 		}
 
-		public void r6se(object sender, RoutedEventArgs e)
+		public void JunkStopScanBtn_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
-				this.S6Xu((int)MainWindow.eTab.TbJunk);
+				this.StopScanForIndividualModules((int)MainWindow.eTab.TbJunk);
 			}
 			catch (Exception ex)
 			{
@@ -165,11 +165,11 @@ namespace i6kl
 			}
 		}
 
-		public void S6si(object sender, RoutedEventArgs e)
+		public void JunkRescan_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
-				this.I6XJ((int)MainWindow.eTab.TbJunk);
+				this.RescanModules((int)MainWindow.eTab.TbJunk);
 			}
 			catch (Exception ex)
 			{
@@ -177,7 +177,7 @@ namespace i6kl
 			}
 		}
 
-		public void h6s5()
+		public void ScanJunkFunction()
 		{
 			try
 			{
@@ -189,8 +189,8 @@ namespace i6kl
 				}
 				// Bumps the shared jqta counter before the scan starts.
 				cqVA.pqVB.jqta++;
-				this.N6su(false, false);
-				this.W6X3((int)MainWindow.eTab.TbJunk);
+				this.enableDisable_IndividualScan(false, false);
+				this.clearResultsBeforeStartingScan((int)MainWindow.eTab.TbJunk);
 				this.h67J.JunkCleanBtn.Visibility = Visibility.Visible;
 				this.h67J.btnCleanNowUpper.Visibility = Visibility.Visible;
 				// Rescan is shown only when Iqts is set, and it stays disabled while the scan
@@ -206,14 +206,14 @@ namespace i6kl
 				}
 				this.h67J.JunkRescanBtn.IsEnabled = false;
 				this.h67J.JunkStopScanBtn.Visibility = Visibility.Visible;
-				this.P6sP(false);
+				this.EnableDisableJunkControl(false);
 				cqVA.pqVB.PqWo = false;
 				// Clears the previous results so stale rows are not shown during the new scan.
 				this.h67J.itemJunkCategory.ItemsSource = null;
 				this.TbJunkCleaner.Content = this.h67J;
 				// Records the junk scan as the current action before M6AF(true) starts it.
 				MainWindow.T6j9 = MainWindow.APCAction.SCScan;
-				this.M6AF(true);
+				this.ScanJunk(true);
 			}
 			catch (Exception ex)
 			{
@@ -221,7 +221,7 @@ namespace i6kl
 			}
 		}
 
-		public void t6sH(object sender, RoutedEventArgs e)
+		public void JunkCleanBtn_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
@@ -250,7 +250,7 @@ namespace i6kl
 		{
 			try
 			{
-				this.N6Cs = new List<Eqvw>();
+				this.tempCategories = new List<CategoryRow>();
 				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnJunkPrivacyViewDetails.ToString(), MainWindow.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
 				// A new view is made when none exists, or when refresh is requested and Iqts is
 				// false. Otherwise the existing view is kept.
@@ -277,28 +277,28 @@ namespace i6kl
 				bool showResults = o6jS.Count > 0 && !cqVA.pqVB.iqDB;
 				if (showResults)
 				{
-					this.N6Cs = this.O6sn(o6jS);
-					this.R67u.itemTempCategory.ItemsSource = this.N6Cs;
+					this.tempCategories = this.UpdateResultsTableWithCategory(o6jS);
+					this.R67u.itemTempCategory.ItemsSource = this.tempCategories;
 					bool notScanned = !cqVA.pqVB.Iqts;
 					if (notScanned)
 					{
-						this.j6sJ(true);
+						this.EnableDisableTempControl(true);
 					}
 					else
 					{
-						this.j6sJ(false);
+						this.EnableDisableTempControl(false);
 					}
 				}
 				else
 				{
-					this.j6sJ(false);
+					this.EnableDisableTempControl(false);
 					cqVA.pqVB.XqU7(0L);
 					// With no entries, a reused view is rebound to the empty N6Cs so it drops its old rows.
 					if (o6jS.Count == 0)
-						this.R67u.itemTempCategory.ItemsSource = this.N6Cs;
+						this.R67u.itemTempCategory.ItemsSource = this.tempCategories;
 				}
 				this.q671 = MainWindow.eScannerCategory.Temp;
-				this.H6T8(o6jS.Count);
+				this.setTempCountOnHeader(o6jS.Count);
 				// The header shows the cqUp() value formatted by ATr.
 				this.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
 				bool isTempScan = MainWindow.T6j9 == MainWindow.APCAction.TempScan;
@@ -308,8 +308,8 @@ namespace i6kl
 					// already visible.
 					this.R67u.TempStopScanBtn.Visibility = Visibility.Visible;
 				}
-				this.T6AY(cqVA.pqVB.LqWw, false, "");
-				this.R67u.txtTempEntries.Text = this.o6sx(false);
+				this.ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw, false, "");
+				this.R67u.txtTempEntries.Text = this.returnFooterString(false);
 				// This applies when M6cv() and LqWw are both zero. It runs after the texts above
 				// and overwrites them with the "no scan yet" strings, so it must stay last.
 				bool noScanYet = K6qD.m6qU.M6cv() == 0 && cqVA.pqVB.LqWw == 0L;
@@ -343,7 +343,7 @@ namespace i6kl
 		/// <summary>
 		/// Builds the recoverable-space label. Returns null if formatting fails.
 		/// </summary>
-		public string j6sE(long bytes)
+		public string recoverSpaceString(long bytes)
 		{
 			string result;
 			try
@@ -364,11 +364,11 @@ namespace i6kl
 			return result;
 		}
 
-		public void g6sM(object sender, RoutedEventArgs e)
+		public void TempStopScanBtn_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
-				this.S6Xu((int)MainWindow.eTab.TbTemp);
+				this.StopScanForIndividualModules((int)MainWindow.eTab.TbTemp);
 			}
 			catch (Exception ex)
 			{
@@ -376,11 +376,11 @@ namespace i6kl
 			}
 		}
 
-		public void I6sh(object sender, RoutedEventArgs e)
+		public void TempRescanBtn_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
-				this.I6XJ((int)MainWindow.eTab.TbTemp);
+				this.RescanModules((int)MainWindow.eTab.TbTemp);
 			}
 			catch (Exception ex)
 			{
@@ -388,7 +388,7 @@ namespace i6kl
 			}
 		}
 
-		public void N6sv()
+		public void TempRescanFunctionality()
 		{
 			try
 			{
@@ -398,8 +398,8 @@ namespace i6kl
 					this.R67u = new l6Hb.v6HA();
 				}
 				cqVA.pqVB.jqta++;
-				this.N6su(false, false);
-				this.W6X3((int)MainWindow.eTab.TbTemp);
+				this.enableDisable_IndividualScan(false, false);
+				this.clearResultsBeforeStartingScan((int)MainWindow.eTab.TbTemp);
 				// Stop is always shown when a temp scan starts. Rescan is shown only when Iqts is
 				// set, and it stays disabled until the scan ends.
 				this.R67u.TempStopScanBtn.Visibility = Visibility.Visible;
@@ -413,14 +413,14 @@ namespace i6kl
 					this.R67u.TempRescanBtn.Visibility = Visibility.Collapsed;
 				}
 				this.R67u.TempRescanBtn.IsEnabled = false;
-				this.j6sJ(false);
+				this.EnableDisableTempControl(false);
 				this.R67u.itemTempCategory.ItemsSource = null;
 				this.TbTempFiles.Content = this.R67u;
 				// The action is set before g6Hp() and B6b6 start the scan, so any code that checks
 				// T6j9 sees TempScan.
 				MainWindow.T6j9 = MainWindow.APCAction.TempScan;
 				this.R67u.g6Hp();
-				this.B6b6(true, false);
+				this.StartTempScan(true, false);
 			}
 			catch (Exception ex)
 			{
@@ -432,7 +432,7 @@ namespace i6kl
 		/// Registered users clean straight away. Others are sent to the upgrade nag with the LqWw
 		/// amount.
 		/// </summary>
-		public void j6sl(object sender, RoutedEventArgs e)
+		public void TempCleanBtn_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
@@ -453,20 +453,20 @@ namespace i6kl
 			}
 		}
 
-		private o6HL.H6HK D6sy()
+		private o6HL.H6HK loadMalwareResultView()
 		{
 			try
 			{
 				this.q671 = MainWindow.eScannerCategory.Malware;
-				this.P6GN();
+				this.ASPScanResult();
 				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnMalwareViewDetails.ToString(), MainWindow.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
 				W6XH(new Action(this.M6p8));
-				h6CL.s6bH();
+				h6CL.SetOCCTag();
 				// n6XT(false) is called only when q6CQ is false.
 				bool notLoaded = !MainWindow.q6CQ;
 				if (notLoaded)
 				{
-					this.n6XT(false);
+					this.SetMalwareTabItemsValue(false);
 				}
 			}
 			catch (Exception ex)
@@ -480,34 +480,34 @@ namespace i6kl
 		/// Collapses malware items into one row per GqhY() key with a count. For example, three
 		/// items under one key give one row with ItemCount 3.
 		/// </summary>
-		private List<Eqvw> GroupMalwareByCategory(List<yqhI> items)
+		private List<CategoryRow> GroupMalwareByCategory(List<DetectionRow> items)
 		{
-			List<Eqvw> list = null;
+			List<CategoryRow> list = null;
 			try
 			{
 				// Keys are compared ignoring case, so "Adware" and "adware" are counted together.
 				// The first item seen supplies the group's other fields.
-				Dictionary<string, fqvl> dictionary = new Dictionary<string, fqvl>(StringComparer.OrdinalIgnoreCase);
-				list = new List<Eqvw>();
-				foreach (yqhI item in items)
+				Dictionary<string, OfflineCategoryRow> dictionary = new Dictionary<string, OfflineCategoryRow>(StringComparer.OrdinalIgnoreCase);
+				list = new List<CategoryRow>();
+				foreach (DetectionRow item in items)
 				{
 					// A failing item is logged and skipped, so the rest are still grouped.
 					try
 					{
-						fqvl existing;
-						bool found = dictionary.TryGetValue(item.GqhY(), out existing);
+						OfflineCategoryRow existing;
+						bool found = dictionary.TryGetValue(item.GetKey(), out existing);
 						if (found)
 						{
 							existing.Count++;
 						}
 						else
 						{
-							fqvl entry = new fqvl();
-							entry.pqvf(item.GqhY());
-							entry.VqvO(item.Sqv6());
+							OfflineCategoryRow entry = new OfflineCategoryRow();
+							entry.SetItemScanArea(item.GetKey());
+							entry.SetFullName(item.GetFullName());
 							entry.CategoryName = item.CategoryName;
 							entry.Count = 1;
-							dictionary[item.GqhY()] = entry;
+							dictionary[item.GetKey()] = entry;
 						}
 					}
 					catch (Exception ex)
@@ -518,13 +518,13 @@ namespace i6kl
 				// When GqDD is true, only the first row is expanded. The flag is cleared after the
 				// first row is added.
 				bool expandFirst = cqVA.pqVB.GqDD;
-				foreach (fqvl group in dictionary.Values)
+				foreach (OfflineCategoryRow group in dictionary.Values)
 				{
 					try
 					{
-						Eqvw row = new Eqvw();
-						row.ItemScanArea = group.Xqvy();
-						row.uqvp(group.Eqvr());
+						CategoryRow row = new CategoryRow();
+						row.ItemScanArea = group.GetItemScanArea();
+						row.SetFullName(group.GetFullName());
 						row.CategoryName = group.CategoryName;
 						row.ItemCount = group.Count;
 						row.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
@@ -548,7 +548,7 @@ namespace i6kl
 			return list;
 		}
 
-		public void C6sQ()
+		public void killRegistry()
 		{
 			try
 			{
@@ -567,11 +567,11 @@ namespace i6kl
 			}
 		}
 
-		public void R6sr(string keyPath)
+		public void OpenToKey(string keyPath)
 		{
 			try
 			{
-				this.C6sQ();
+				this.killRegistry();
 				// The trailing backslash is trimmed before the asterisk. So "Key\*" becomes
 				// "Key\", while "Key*\" becomes "Key".
 				keyPath = keyPath.TrimEnd(new char[]
@@ -596,7 +596,7 @@ namespace i6kl
 					// so the key can be opened again. If it is still missing, regedit is not
 					// started a second time.
 					Process.Start("regedit.exe");
-					this.C6sQ();
+					this.killRegistry();
 					registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Applets\\Regedit", true);
 					bool keyCreated = registryKey != null;
 					if (keyCreated)
@@ -613,7 +613,7 @@ namespace i6kl
 			}
 		}
 
-		private wbp.NbF.eBuildType G6sO()
+		private wbp.NbF.eBuildType getBuildType()
 		{
 			try
 			{
@@ -631,12 +631,12 @@ namespace i6kl
 			return wbp.NbF.eBuildType.NORMAL;
 		}
 
-		public string e6s1(string baseUrl)
+		public string GetScanTrackingFinalURL(string baseUrl)
 		{
 			string result = string.Empty;
 			try
 			{
-				wbp.NbF.eBuildType buildType = this.G6sO();
+				wbp.NbF.eBuildType buildType = this.getBuildType();
 				switch (buildType)
 				{
 				case wbp.NbF.eBuildType.IPBUILD:
@@ -739,7 +739,7 @@ namespace i6kl
 				}
 				// The source value is only used by the default build branch.
 				string source = this.w6C0.GCf();
-				wbp.NbF.eBuildType buildType = this.G6sO();
+				wbp.NbF.eBuildType buildType = this.getBuildType();
 				switch (buildType)
 				{
 				case wbp.NbF.eBuildType.IPBUILD:

@@ -15,7 +15,7 @@ namespace i6kl
 {
     public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
-        private sealed partial class bqyi
+        private sealed partial class CachedLambdas
         {
             internal bool OqfG(UiT y)
             {
@@ -50,9 +50,9 @@ namespace i6kl
             {
                 IEnumerable<UiT> items = x.Value;
                 Func<UiT, bool> predicate;
-                if ((predicate = MainWindow.bqyi.RqrW) == null)
+                if ((predicate = MainWindow.CachedLambdas.RqrW) == null)
                 {
-                    predicate = (MainWindow.bqyi.RqrW = new Func<UiT, bool>(MainWindow.bqyi.tqQR.Iqfp));
+                    predicate = (MainWindow.CachedLambdas.RqrW = new Func<UiT, bool>(MainWindow.CachedLambdas.Instance.Iqfp));
                 }
                 return Enumerable.ToList<UiT>(Enumerable.Where<UiT>(items, predicate));
             }
@@ -208,9 +208,9 @@ namespace i6kl
             {
                 IEnumerable<UiT> items = x.Value;
                 Func<UiT, bool> predicate;
-                if ((predicate = MainWindow.bqyi.oqra) == null)
+                if ((predicate = MainWindow.CachedLambdas.oqra) == null)
                 {
-                    predicate = (MainWindow.bqyi.oqra = new Func<UiT, bool>(MainWindow.bqyi.tqQR.yqf1));
+                    predicate = (MainWindow.CachedLambdas.oqra = new Func<UiT, bool>(MainWindow.CachedLambdas.Instance.yqf1));
                 }
                 return Enumerable.ToList<UiT>(Enumerable.Where<UiT>(items, predicate));
             }
@@ -335,14 +335,14 @@ namespace i6kl
                 MainWindow.G6CI.Clear();
             }
 
-            internal long VqQW(MainWindow.YqhF x)
+            internal long VqQW(MainWindow.FileResultRow x)
             {
-                return x.rqh3();
+                return x.GetSize();
             }
 
-            internal long eqQk(MainWindow.YqhF x)
+            internal long eqQk(MainWindow.FileResultRow x)
             {
-                return x.rqh3();
+                return x.GetSize();
             }
 
             internal void zqQX()
@@ -363,37 +363,37 @@ namespace i6kl
                 return e.TimeGenerated;
             }
 
-            internal string SqQG(MainWindow.Yqyb x)
+            internal string SqQG(MainWindow.InstalledProgram x)
             {
                 return x.name;
             }
 
-            internal string nqQT(MainWindow.Yqyb c)
+            internal string nqQT(MainWindow.InstalledProgram c)
             {
                 return c.version;
             }
 
-            internal string fqQB(MainWindow.Yqyb x)
+            internal string fqQB(MainWindow.InstalledProgram x)
             {
                 return x.name;
             }
 
-            internal string zqQA(MainWindow.Yqyb c)
+            internal string zqQA(MainWindow.InstalledProgram c)
             {
                 return c.version;
             }
 
-            internal string qqQb(MainWindow.Yqyb x)
+            internal string qqQb(MainWindow.InstalledProgram x)
             {
                 return x.name.ToString();
             }
 
-            internal string SqQF(MainWindow.Yqyb x)
+            internal string SqQF(MainWindow.InstalledProgram x)
             {
                 return x.name.ToString();
             }
 
-            internal string cqQp(MainWindow.Yqyb x)
+            internal string cqQp(MainWindow.InstalledProgram x)
             {
                 return x.name.ToString();
             }
@@ -422,228 +422,228 @@ namespace i6kl
         /// Each of these closures sets one tool tab's Tag to a new status object. The tab then
         /// shows the item text, with the animated image only while the bool flag is true.
         /// </summary>
-        private sealed class RqOT
+        private sealed class SystemStatusTabTagSetter
         {
-            public MainWindow cqOA;
+            public MainWindow Owner;
 
-            public bool wqOb;
+            public bool ShowGif;
 
-            internal void kqOB()
+            internal void Apply()
             {
-                TabItem tab = this.cqOA.TbSystemStatus;
+                TabItem tab = this.Owner.TbSystemStatus;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.cqOA.k6X2(cqVA.pqVB.hqtU, this.wqOb);
-                tabStatus.bGifShow = this.wqOb;
+                tabStatus.ItemsStr = this.Owner.GetItemString(cqVA.pqVB.hqtU, this.ShowGif);
+                tabStatus.bGifShow = this.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class iqOF
+        private sealed class OccTabState
         {
-            public MainWindow MqOp;
+            public MainWindow Owner;
 
-            public bool WqO7;
+            public bool ShowGif;
         }
 
-        private sealed class fqO2
+        private sealed class OccTabTagSetter
         {
-            public string PqOj;
+            public string ItemsText;
 
-            public MainWindow.iqOF wqOR;
+            public MainWindow.OccTabState State;
 
-            internal void lqOC()
+            internal void Apply()
             {
-                TabItem tab = this.wqOR.MqOp.TbOneClickCare;
+                TabItem tab = this.State.Owner.TbOneClickCare;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.PqOj;
-                tabStatus.bGifShow = this.wqOR.WqO7;
+                tabStatus.ItemsStr = this.ItemsText;
+                tabStatus.bGifShow = this.State.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class SqOo
+        private sealed class DriverTabTagSetter
         {
-            public MainWindow oqOJ;
+            public MainWindow Owner;
 
-            public bool sqOu;
+            public bool ShowGif;
 
-            internal void VqOP()
+            internal void Apply()
             {
-                TabItem tab = this.oqOJ.TbDriverUpdater;
+                TabItem tab = this.Owner.TbDriverUpdater;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.oqOJ.k6X2(cqVA.pqVB.QqW7, this.sqOu);
-                tabStatus.bGifShow = this.sqOu;
+                tabStatus.ItemsStr = this.Owner.GetItemString(cqVA.pqVB.QqW7, this.ShowGif);
+                tabStatus.bGifShow = this.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class UqO3
+        private sealed class JunkTabTagSetter
         {
-            public MainWindow fqO0;
+            public MainWindow Owner;
 
-            public bool oqOx;
+            public bool ShowGif;
 
-            internal void LqOn()
+            internal void Apply()
             {
-                TabItem tab = this.fqO0.TbJunkCleaner;
+                TabItem tab = this.Owner.TbJunkCleaner;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.fqO0.h6Xj(cqVA.pqVB.KqUA(), this.oqOx);
-                tabStatus.bGifShow = this.oqOx;
+                tabStatus.ItemsStr = this.Owner.GetSizeString(cqVA.pqVB.KqUA(), this.ShowGif);
+                tabStatus.bGifShow = this.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class gqOe
+        private sealed class TempTabTagSetter
         {
-            public MainWindow nqO5;
+            public MainWindow Owner;
 
-            public bool oqOH;
+            public bool ShowGif;
 
-            internal void zqOi()
+            internal void Apply()
             {
-                TabItem tab = this.nqO5.TbTempFiles;
+                TabItem tab = this.Owner.TbTempFiles;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.nqO5.h6Xj(cqVA.pqVB.cqUp(), this.oqOH);
-                tabStatus.bGifShow = this.oqOH;
+                tabStatus.ItemsStr = this.Owner.GetSizeString(cqVA.pqVB.cqUp(), this.ShowGif);
+                tabStatus.bGifShow = this.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class SqOa
+        private sealed class MalwareTabTagSetter
         {
-            public MainWindow PqOM;
+            public MainWindow Owner;
 
-            public bool tqOh;
+            public bool ShowGif;
 
-            internal void cqOE()
+            internal void Apply()
             {
-                TabItem tab = this.PqOM.TbMalwareProtection;
+                TabItem tab = this.Owner.TbMalwareProtection;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.PqOM.k6X2(cqVA.pqVB.BqW4, this.tqOh);
-                tabStatus.bGifShow = this.tqOh;
+                tabStatus.ItemsStr = this.Owner.GetItemString(cqVA.pqVB.BqW4, this.ShowGif);
+                tabStatus.bGifShow = this.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class FqOv
+        private sealed class IdentityTabTagSetter
         {
-            public MainWindow tqOy;
+            public MainWindow Owner;
 
-            public bool DqOf;
+            public bool ShowGif;
 
-            internal void xqOl()
+            internal void Apply()
             {
-                TabItem tab = this.tqOy.TbIdentityProtection;
+                TabItem tab = this.Owner.TbIdentityProtection;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.tqOy.k6X2(cqVA.pqVB.cqWp, this.DqOf);
-                tabStatus.bGifShow = this.DqOf;
+                tabStatus.ItemsStr = this.Owner.GetItemString(cqVA.pqVB.cqWp, this.ShowGif);
+                tabStatus.bGifShow = this.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class kqOQ
+        private sealed class StartupTabTagSetter
         {
-            public MainWindow oqOO;
+            public MainWindow Owner;
 
-            public bool CqO1;
+            public bool ShowGif;
 
-            internal void JqOr()
+            internal void Apply()
             {
-                TabItem tab = this.oqOO.TbStartup;
+                TabItem tab = this.Owner.TbStartup;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.oqOO.A6XC(cqVA.pqVB.fqtt, this.CqO1);
-                tabStatus.bGifShow = this.CqO1;
+                tabStatus.ItemsStr = this.Owner.GetAppCountString(cqVA.pqVB.fqtt, this.ShowGif);
+                tabStatus.bGifShow = this.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class iqOm
+        private sealed class UninstallTabTagSetter
         {
-            public MainWindow FqOY;
+            public MainWindow Owner;
 
-            public bool bqOz;
+            public bool ShowGif;
 
-            internal void SqOI()
+            internal void Apply()
             {
-                TabItem tab = this.FqOY.TbUninstall;
+                TabItem tab = this.Owner.TbUninstall;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.FqOY.A6XC(cqVA.pqVB.Xqtk, this.bqOz);
-                tabStatus.bGifShow = this.bqOz;
+                tabStatus.ItemsStr = this.Owner.GetAppCountString(cqVA.pqVB.Xqtk, this.ShowGif);
+                tabStatus.bGifShow = this.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class iq19
+        private sealed class SpaceManagerTabState
         {
-            public MainWindow bq16;
+            public MainWindow Owner;
 
-            public bool lq1q;
+            public bool ShowGif;
         }
 
-        private sealed class oq1S
+        private sealed class SpaceManagerTabTagSetter
         {
-            public long Kq1K;
+            public long Size;
 
-            public MainWindow.iq19 Hq1L;
+            public MainWindow.SpaceManagerTabState State;
 
-            internal void vq1c()
+            internal void Apply()
             {
-                TabItem tab = this.Hq1L.bq16.TbSpaceManager;
+                TabItem tab = this.State.Owner.TbSpaceManager;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.Hq1L.bq16.k6X2(this.Kq1K, this.Hq1L.lq1q);
-                tabStatus.bGifShow = this.Hq1L.lq1q;
+                tabStatus.ItemsStr = this.State.Owner.GetItemString(this.Size, this.State.ShowGif);
+                tabStatus.bGifShow = this.State.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class Eq18
+        private sealed class AppManagerTabState
         {
-            public MainWindow Rq1g;
+            public MainWindow Owner;
 
-            public bool sq14;
+            public bool ShowGif;
         }
 
-        private sealed class bq1N
+        private sealed class AppManagerTabTagSetter
         {
-            public long gq1d;
+            public long Count;
 
-            public MainWindow.Eq18 Pq1V;
+            public MainWindow.AppManagerTabState State;
 
-            internal void Cq1Z()
+            internal void Apply()
             {
-                TabItem tab = this.Pq1V.Rq1g.TbAppManager;
+                TabItem tab = this.State.Owner.TbAppManager;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.Pq1V.Rq1g.k6X2(this.gq1d, this.Pq1V.sq14);
-                tabStatus.bGifShow = this.Pq1V.sq14;
+                tabStatus.ItemsStr = this.State.Owner.GetItemString(this.Count, this.State.ShowGif);
+                tabStatus.bGifShow = this.State.ShowGif;
                 tab.Tag = tabStatus;
             }
         }
 
-        public void UpdateScanSize(long size, bool isScanning) { W6XH(new fq1U { bq1t = this, bq1W = size, zq1k = isScanning }.Jq1D); }
+        public void UpdateScanSize(long size, bool isScanning) { W6XH(new DiskAnalyzerTabTagSetter { Owner = this, Size = size, IsScanning = isScanning }.Apply); }
 
-        private sealed class fq1U
+        private sealed class DiskAnalyzerTabTagSetter
         {
-            public MainWindow bq1t;
+            public MainWindow Owner;
 
-            public long bq1W;
+            public long Size;
 
-            public bool zq1k;
+            public bool IsScanning;
 
-            internal void Jq1D()
+            internal void Apply()
             {
                 TabItem tab = MainWindow.h6CL.TbDiskAnalyzer;
                 ItemsGifState tabStatus = new ItemsGifState();
-                tabStatus.ItemsStr = this.bq1t.h6Xj(this.bq1W, this.zq1k);
-                tabStatus.bGifShow = this.zq1k;
+                tabStatus.ItemsStr = this.Owner.GetSizeString(this.Size, this.IsScanning);
+                tabStatus.bGifShow = this.IsScanning;
                 tab.Tag = tabStatus;
             }
         }
 
-        private sealed class qq1X
+        private sealed class ItemActionSetter
         {
-            public KeyValuePair<string, List<UiT>> Dq1w;
+            public KeyValuePair<string, List<UiT>> Group;
 
-            public MainWindow Nq1G;
+            public MainWindow Owner;
 
             /// <summary>
             /// Sets the action for one finding when a group is prepared. In manual-fix mode, only
@@ -651,15 +651,15 @@ namespace i6kl
             /// be on the text after the first '.' in the key or on the whole key. Example: key
             /// "Reg.Run" matches h6j4 "Run".
             /// </summary>
-            internal void vq1s(UiT Item)
+            internal void Apply(UiT Item)
             {
-                Item.JiF = this.Dq1w.Key;
+                Item.JiF = this.Group.Key;
                 // IndexOf returns -1 when there is no '.', so the +1 makes Substring start at 0
                 // and keep the whole key.
-                string keySuffix = this.Dq1w.Key.Substring(this.Dq1w.Key.IndexOf(".") + 1);
-                if (this.Nq1G.bManualFix)
+                string keySuffix = this.Group.Key.Substring(this.Group.Key.IndexOf(".") + 1);
+                if (this.Owner.bManualFix)
                 {
-                    if (keySuffix == this.Nq1G.h6j4 || Item.JiF == this.Nq1G.h6j4)
+                    if (keySuffix == this.Owner.h6j4 || Item.JiF == this.Owner.h6j4)
                     {
                         Item.Bio = pee.pex.eActionType.NoActionTaken;
                     }
@@ -907,106 +907,106 @@ namespace i6kl
         /// Lays out the clean-completed screen. When Bq1A is set, the screen offers restart now or
         /// restart later. Otherwise it shows a plain Done screen.
         /// </summary>
-        private sealed class Nq1T
+        private sealed class CleanCompletedLayout
         {
-            public bool Bq1A;
+            public bool ShowRestart;
 
-            public MainWindow wq1b;
+            public MainWindow Owner;
 
-            internal void Uq1B()
+            internal void Apply()
             {
-                if (this.Bq1A)
+                if (this.ShowRestart)
                 {
-                    this.wq1b.O67j.btnRestartlater.Visibility = Visibility.Visible;
-                    this.wq1b.O67j.stkPnlCleanCompletedDUNote.Visibility = Visibility.Visible;
-                    this.wq1b.O67j.txtSuccessCleaned.Visibility = Visibility.Collapsed;
-                    Grid.SetRow(this.wq1b.O67j.stkPnlCleanCompletedDUNote, 2);
-                    this.wq1b.O67j.rdNote.Height = new GridLength(10.0);
-                    this.wq1b.O67j.rdFooter.Height = new GridLength(240.0);
-                    this.wq1b.O67j.tbCleanCaption2.Visibility = Visibility.Visible;
-                    this.wq1b.O67j.tbCleanCaption.VerticalAlignment = VerticalAlignment.Top;
-                    this.wq1b.O67j.tbCleanCaption.Margin = new Thickness(5.0, 7.0, 0.0, 0.0);
-                    this.wq1b.O67j.tbCleanCaption.FontSize = 22.0;
-                    this.wq1b.O67j.txtDone.Text = IqdW.LoadString("IDS_DRIVER_DETAILS_RESTART_NOW");
-                    this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
-                    this.wq1b.O67j.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
-                    this.wq1b.O67j.txtCleanCompletedNote.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE");
-                    this.wq1b.MakeLinkLabelInALine();
-                    this.wq1b.O67j.tbCleanCaption2.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_HEADER_CAPTION");
-                    this.wq1b.O67j.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE_RESTART");
+                    this.Owner.ucCleanCompleted.btnRestartlater.Visibility = Visibility.Visible;
+                    this.Owner.ucCleanCompleted.stkPnlCleanCompletedDUNote.Visibility = Visibility.Visible;
+                    this.Owner.ucCleanCompleted.txtSuccessCleaned.Visibility = Visibility.Collapsed;
+                    Grid.SetRow(this.Owner.ucCleanCompleted.stkPnlCleanCompletedDUNote, 2);
+                    this.Owner.ucCleanCompleted.rdNote.Height = new GridLength(10.0);
+                    this.Owner.ucCleanCompleted.rdFooter.Height = new GridLength(240.0);
+                    this.Owner.ucCleanCompleted.tbCleanCaption2.Visibility = Visibility.Visible;
+                    this.Owner.ucCleanCompleted.tbCleanCaption.VerticalAlignment = VerticalAlignment.Top;
+                    this.Owner.ucCleanCompleted.tbCleanCaption.Margin = new Thickness(5.0, 7.0, 0.0, 0.0);
+                    this.Owner.ucCleanCompleted.tbCleanCaption.FontSize = 22.0;
+                    this.Owner.ucCleanCompleted.txtDone.Text = IqdW.LoadString("IDS_DRIVER_DETAILS_RESTART_NOW");
+                    this.Owner.ucCleanCompleted.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                    this.Owner.ucCleanCompleted.txtRestartLater.Text = IqdW.LoadString("IDS_DU_RESTART_DIALOG_BTN_RESTART_LATER");
+                    this.Owner.ucCleanCompleted.txtCleanCompletedNote.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_NOTE");
+                    this.Owner.MakeLinkLabelInALine();
+                    this.Owner.ucCleanCompleted.tbCleanCaption2.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_HEADER_CAPTION");
+                    this.Owner.ucCleanCompleted.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE_RESTART");
                     // Handlers are removed before being added. This screen is set up repeatedly,
                     // and each new setup would otherwise stack another handler and fire the action
                     // more than once.
-                    this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.A6ss);
-                    this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.l6sW);
-                    this.wq1b.O67j.btnDone.Click += new RoutedEventHandler(this.wq1b.l6sW);
-                    this.wq1b.O67j.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -5.0);
-                    this.wq1b.O67j.btnRestartlater.Click -= new RoutedEventHandler(this.wq1b.A6ss);
-                    this.wq1b.O67j.btnRestartlater.Click += new RoutedEventHandler(this.wq1b.A6ss);
+                    this.Owner.ucCleanCompleted.btnDone.Click -= new RoutedEventHandler(this.Owner.A6ss);
+                    this.Owner.ucCleanCompleted.btnDone.Click -= new RoutedEventHandler(this.Owner.ReStartPCBtn_Click);
+                    this.Owner.ucCleanCompleted.btnDone.Click += new RoutedEventHandler(this.Owner.ReStartPCBtn_Click);
+                    this.Owner.ucCleanCompleted.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -5.0);
+                    this.Owner.ucCleanCompleted.btnRestartlater.Click -= new RoutedEventHandler(this.Owner.A6ss);
+                    this.Owner.ucCleanCompleted.btnRestartlater.Click += new RoutedEventHandler(this.Owner.A6ss);
                     return;
                 }
                 // The restart path returns early, so every property it changes must be set back
                 // here. If one is missed, the values from a past restart screen will carry over.
-                this.wq1b.O67j.tbCleanCaption.VerticalAlignment = VerticalAlignment.Center;
-                this.wq1b.O67j.tbCleanCaption2.Visibility = Visibility.Collapsed;
-                this.wq1b.O67j.btnRestartlater.Visibility = Visibility.Collapsed;
-                this.wq1b.O67j.stkPnlCleanCompletedDUNote.Visibility = Visibility.Collapsed;
-                this.wq1b.O67j.txtSuccessCleaned.Visibility = Visibility.Visible;
-                this.wq1b.O67j.rdNote.Height = new GridLength(60.0);
-                this.wq1b.O67j.rdFooter.Height = new GridLength(180.0);
-                this.wq1b.O67j.tbCleanCaption.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
-                this.wq1b.O67j.tbCleanCaption.FontSize = 24.0;
-                this.wq1b.O67j.txtDone.Text = IqdW.LoadString("IDS_DONE");
-                this.wq1b.O67j.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE");
-                this.wq1b.O67j.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -15.0);
+                this.Owner.ucCleanCompleted.tbCleanCaption.VerticalAlignment = VerticalAlignment.Center;
+                this.Owner.ucCleanCompleted.tbCleanCaption2.Visibility = Visibility.Collapsed;
+                this.Owner.ucCleanCompleted.btnRestartlater.Visibility = Visibility.Collapsed;
+                this.Owner.ucCleanCompleted.stkPnlCleanCompletedDUNote.Visibility = Visibility.Collapsed;
+                this.Owner.ucCleanCompleted.txtSuccessCleaned.Visibility = Visibility.Visible;
+                this.Owner.ucCleanCompleted.rdNote.Height = new GridLength(60.0);
+                this.Owner.ucCleanCompleted.rdFooter.Height = new GridLength(180.0);
+                this.Owner.ucCleanCompleted.tbCleanCaption.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
+                this.Owner.ucCleanCompleted.tbCleanCaption.FontSize = 24.0;
+                this.Owner.ucCleanCompleted.txtDone.Text = IqdW.LoadString("IDS_DONE");
+                this.Owner.ucCleanCompleted.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE");
+                this.Owner.ucCleanCompleted.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -15.0);
                 // On this path Done is wired to A6ss. Any l6sW handler left from an earlier
                 // restart setup is removed here.
-                this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.l6sW);
-                this.wq1b.O67j.btnDone.Click -= new RoutedEventHandler(this.wq1b.A6ss);
-                this.wq1b.O67j.btnDone.Click += new RoutedEventHandler(this.wq1b.A6ss);
+                this.Owner.ucCleanCompleted.btnDone.Click -= new RoutedEventHandler(this.Owner.ReStartPCBtn_Click);
+                this.Owner.ucCleanCompleted.btnDone.Click -= new RoutedEventHandler(this.Owner.A6ss);
+                this.Owner.ucCleanCompleted.btnDone.Click += new RoutedEventHandler(this.Owner.A6ss);
             }
         }
 
-        private sealed class Sq1F
+        private sealed class RestartCountdownContext
         {
-            public string Dq1p;
+            public string Mode;
 
-            public MainWindow Iq17;
+            public MainWindow Owner;
         }
 
-        private sealed partial class hq12
+        private sealed partial class RestartCountdown
         {
-            public TimeSpan eq1j;
+            public TimeSpan Remaining;
 
-            public MainWindow.Sq1F Jq1R;
+            public MainWindow.RestartCountdownContext Context;
 
             /// <summary>
             /// Timer tick for the automatic restart. The display and the restart only run for
             /// "Repair" while the result view exists. The countdown still drops by one second on
             /// every tick either way.
             /// </summary>
-            internal void Yq1C(object a, EventArgs c)
+            internal void OnTick(object a, EventArgs c)
             {
-                if (this.Jq1R.Dq1p == "Repair" && this.Jq1R.Iq17.O67j != null)
+                if (this.Context.Mode == "Repair" && this.Context.Owner.ucCleanCompleted != null)
                 {
                     // The remaining time is shown as mm:ss. Example: 90 seconds shows "01:30".
                     // Hours are not shown.
-                    string text = string.Format("{0:D2}:{1:D2}", this.eq1j.Minutes, this.eq1j.Seconds);
-                    this.Jq1R.Iq17.O67j.TimerText.Text = string.Format(IqdW.LoadString("IDS_MSG_RESULT_Second"), text);
+                    string text = string.Format("{0:D2}:{1:D2}", this.Remaining.Minutes, this.Remaining.Seconds);
+                    this.Context.Owner.ucCleanCompleted.TimerText.Text = string.Format(IqdW.LoadString("IDS_MSG_RESULT_Second"), text);
                     // The restart step runs on the tick that shows 00:00. The timer is stopped
                     // first so it cannot fire again.
-                    if (this.eq1j == TimeSpan.Zero)
+                    if (this.Remaining == TimeSpan.Zero)
                     {
-                        this.Jq1R.Iq17.L62J.Stop();
-                        this.Jq1R.Iq17.X62q.z6qi(1L);
-                        this.Jq1R.Iq17.b6Bl(MainWindow.Nags.NagResultRestartNowCall.ToString(), MainWindow.AppActions.RestartByTimeElapsed.ToString(), true, true, "", "", "", "", "");
-                        this.Jq1R.Iq17.U62d.cV6("SPC Malware Scan - Rebooting System");
-                        this.Jq1R.Iq17.w6C0.Ujo(6);
+                        this.Context.Owner.restartCountdownTimer.Stop();
+                        this.Context.Owner.X62q.z6qi(1L);
+                        this.Context.Owner.b6Bl(MainWindow.Nags.NagResultRestartNowCall.ToString(), MainWindow.AppActions.RestartByTimeElapsed.ToString(), true, true, "", "", "", "", "");
+                        this.Context.Owner.U62d.cV6("SPC Malware Scan - Rebooting System");
+                        this.Context.Owner.w6C0.Ujo(6);
                     }
                 }
                 // The decrement comes after the zero check, so a 60-second start shows 01:00 down
                 // to 00:00 and the restart runs on the 61st tick.
-                this.eq1j = this.eq1j.Add(TimeSpan.FromSeconds(-1.0));
+                this.Remaining = this.Remaining.Add(TimeSpan.FromSeconds(-1.0));
             }
         }
     }

@@ -12,7 +12,7 @@ namespace i6kl
         /// languages. "en" and any code without a case below keep the layout from XAML. Failures
         /// are logged, not rethrown, so a bad value never stops the window from loading.
         /// </summary>
-        public void A6be()
+        public void ScanItem_UnReg_Multilingual()
         {
             try
             {
@@ -135,7 +135,7 @@ namespace i6kl
         /// lowercasing and fall-through rules as A6be. BackText is set to 14 in every listed case,
         /// so only the stop-scan and clean-now texts differ between languages.
         /// </summary>
-        public void O6bi()
+        public void Junk_Multilingual()
         {
             try
             {
@@ -251,7 +251,7 @@ namespace i6kl
         /// fall-through rules as A6be. TempRescanBtn is widened, 160 to 210, because translated
         /// rescan labels are longer. "da" leaves the button width unchanged.
         /// </summary>
-        public void q6b5()
+        public void Temp_Multilingual()
         {
             try
             {
@@ -406,7 +406,7 @@ namespace i6kl
         /// computed with X6bs(), kept in hqtU and passed with the first flag set to true. Otherwise
         /// the stored SqtX is passed with the flag set to false.
         /// </summary>
-        private void s6bH()
+        private void SetOCCTag()
         {
             try
             {
@@ -415,11 +415,11 @@ namespace i6kl
                 {
                     // hqtU is assigned even when Iqts is set, so the computed value is kept even
                     // when no tag is drawn.
-                    cqVA.pqVB.hqtU = X6bs();
+                    cqVA.pqVB.hqtU = GetTotalCount();
                     bool flag2 = !cqVA.pqVB.Iqts;
                     if (flag2)
                     {
-                        J6XX(true, false, cqVA.pqVB.hqtU);
+                        SetOCCTabItemsValue(true, false, cqVA.pqVB.hqtU);
                     }
                 }
                 else
@@ -427,7 +427,7 @@ namespace i6kl
                     bool flag3 = !cqVA.pqVB.Iqts;
                     if (flag3)
                     {
-                        J6XX(false, false, cqVA.pqVB.SqtX);
+                        SetOCCTabItemsValue(false, false, cqVA.pqVB.SqtX);
                     }
                 }
                 // Iqts gates both the tag call above and d6Xk below, so when it is true this
@@ -435,7 +435,7 @@ namespace i6kl
                 bool flag4 = !cqVA.pqVB.Iqts;
                 if (flag4)
                 {
-                    d6Xk(false);
+                    SetSystemStatusTabItemsValue(false);
                 }
             }
             catch (Exception ex)
@@ -448,7 +448,7 @@ namespace i6kl
         /// Opens help by handing the string from o6w9 to Process.Start, so the shell decides which
         /// program opens it. A failure to launch is only logged.
         /// </summary>
-        private void E6ba(object sender, RoutedEventArgs e)
+        private void NeedAnyHelp_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -483,7 +483,7 @@ namespace i6kl
         /// Switches to the one-click-care tab by name through T6AR, so this string must match the
         /// tab's name.
         /// </summary>
-        private void g6bM(object sender, RoutedEventArgs e)
+        private void UcHomeFixNowLink_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -499,7 +499,7 @@ namespace i6kl
         /// Builds the identity protection view on first use and returns the cached instance
         /// afterwards. If construction throws, the error is logged and null may be returned.
         /// </summary>
-        public a6a4.b6ag U6bh()
+        public a6a4.b6ag loadIdentityProtectorControl()
         {
             try
             {
@@ -518,14 +518,14 @@ namespace i6kl
                 // visit. Removing a handler that is not attached does nothing, so each button ends
                 // up with exactly one subscription. Without the removal, a single click would
                 // start the scan or clean once per earlier visit.
-                m67n.btnAIPStartScan.Click -= m6bl;
-                m67n.btnAIPStartScan.Click += m6bl;
-                m67n.AIPRescanBtn.Click -= m6bl;
-                m67n.AIPRescanBtn.Click += m6bl;
-                m67n.btnCleanNowUpper.Click -= t6bf;
-                m67n.btnCleanNowUpper.Click += t6bf;
-                m67n.AIPCleanBtn.Click -= t6bf;
-                m67n.AIPCleanBtn.Click += t6bf;
+                m67n.btnAIPStartScan.Click -= AIPRescanBtn_Click;
+                m67n.btnAIPStartScan.Click += AIPRescanBtn_Click;
+                m67n.AIPRescanBtn.Click -= AIPRescanBtn_Click;
+                m67n.AIPRescanBtn.Click += AIPRescanBtn_Click;
+                m67n.btnCleanNowUpper.Click -= AIPCleanBtn_Click;
+                m67n.btnCleanNowUpper.Click += AIPCleanBtn_Click;
+                m67n.AIPCleanBtn.Click -= AIPCleanBtn_Click;
+                m67n.AIPCleanBtn.Click += AIPCleanBtn_Click;
                 m67n.AIPStopScanBtn.Click -= AIPStopScanBtn_Click;
                 m67n.AIPStopScanBtn.Click += AIPStopScanBtn_Click;
             }
@@ -542,29 +542,29 @@ namespace i6kl
         /// instance is created and reused. For every other setup type, both t67x and m670 are
         /// discarded and rebuilt on each call, so any state held in the earlier views is lost.
         /// </summary>
-        public R6iq.c6i6 n6bv()
+        public R6iq.c6i6 loadRescueCentreControl()
         {
             try
             {
                 if (cqVA.pqVB.EqVz() == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                 {
-                    if (m670 == null)
+                    if (ucRescueCentre == null)
                     {
-                        m670 = new R6iq.c6i6(this);
+                        ucRescueCentre = new R6iq.c6i6(this);
                     }
                 }
                 else
                 {
-                    t67x = null;
-                    m670 = null;
-                    if (t67x == null)
+                    ucPersonalVault = null;
+                    ucRescueCentre = null;
+                    if (ucPersonalVault == null)
                     {
-                        t67x = new y6ed.UCPersonalVault(this);
+                        ucPersonalVault = new y6ed.UCPersonalVault(this);
                     }
 
-                    if (m670 == null)
+                    if (ucRescueCentre == null)
                     {
-                        m670 = new R6iq.c6i6(this);
+                        ucRescueCentre = new R6iq.c6i6(this);
                     }
                 }
             }
@@ -573,19 +573,19 @@ namespace i6kl
                 U62d.wV9("loadRescueCentreControl() ", ex.Message);
             }
 
-            return m670;
+            return ucRescueCentre;
         }
 
         /// <summary>
         /// Start-scan and rescan both land here. uqDC is set before I6XJ(5) so that the flag is
         /// already true when the scan step runs.
         /// </summary>
-        private void m6bl(object sender, RoutedEventArgs e)
+        private void AIPRescanBtn_Click(object sender, RoutedEventArgs e)
         {
             try
             {
                 cqVA.pqVB.uqDC = true;
-                I6XJ(5);
+                RescanModules(5);
             }
             catch (Exception ex)
             {
@@ -597,7 +597,7 @@ namespace i6kl
         /// Restarts the identity protection scan. All shared state is reset on the UI thread before
         /// the worker thread starts, so UpdateTrueSweepScanStart never sees counts from the previous run.
         /// </summary>
-        private void S6by()
+        private void AIPRescanFunctionality()
         {
             try
             {
@@ -608,7 +608,7 @@ namespace i6kl
 
                 // jqta counts scan runs and is increased once per call.
                 cqVA.pqVB.jqta++;
-                N6su(false, false);
+                enableDisable_IndividualScan(false, false);
                 // cqWp is cleared here. t6bf later passes it to the upgrade prompt, so it reflects
                 // only this run.
                 cqVA.pqVB.cqWp = 0;
@@ -639,7 +639,7 @@ namespace i6kl
         /// the clean. Otherwise no cleaning happens: the upgrade prompt is shown with the current
         /// cqWp count and the nag tag.
         /// </summary>
-        private void t6bf(object sender, RoutedEventArgs e)
+        private void AIPCleanBtn_Click(object sender, RoutedEventArgs e)
         {
             try
             {

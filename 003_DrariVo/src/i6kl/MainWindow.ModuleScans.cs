@@ -17,12 +17,12 @@ namespace i6kl
 {
     public partial class MainWindow : System.Windows.Window
     {
-        public void s6bN()
+        public void ScanRecycleBin()
         {
             try
             {
-                if (I67v == null)
-                    I67v = new oqGw();
+                if (recycleBinScanner == null)
+                    recycleBinScanner = new oqGw();
                 BackgroundWorker bgwScanRecycleBin = new BackgroundWorker();
                 bgwScanRecycleBin.WorkerReportsProgress = true;
                 // Removing the handlers before adding them keeps exactly one subscription per
@@ -59,7 +59,7 @@ namespace i6kl
                 U62d.wV9("BgwRBScan_RunWorkerCompleted()", e.Message);
             }
         }
-        public void p6bd()
+        public void displayRBProgress()
         {
             try
             {
@@ -80,7 +80,7 @@ namespace i6kl
                 if (jPOD != null)
                     jPOD.KPFh(true);
                 else
-                    I67v.pqGb(true);
+                    recycleBinScanner.pqGb(true);
             }
             catch (System.Exception e)
             {
@@ -88,7 +88,7 @@ namespace i6kl
             }
         }
         
-        private void a6b9(bool a = false)
+        private void RecycleBinResults(bool a = false)
         {
             try
             {
@@ -96,12 +96,12 @@ namespace i6kl
                 // The list is fetched fresh when it does not exist yet or when a refresh is forced
                 // with a. Otherwise the cached list is written through gsc: uV0 with the current
                 // items, or FVr when the list is empty.
-                if ((I67v.iqGp == null) || a)
+                if ((recycleBinScanner.iqGp == null) || a)
                 {
                     try
                     {
-                        I67v.iqGp = new List<oqGw.EStk>();
-                        I67v.iqGp = gsc.gVI();
+                        recycleBinScanner.iqGp = new List<oqGw.EStk>();
+                        recycleBinScanner.iqGp = gsc.gVI();
                     }
                     catch (System.Exception e)
                     {
@@ -112,14 +112,14 @@ namespace i6kl
                 {
                     try
                     {
-                        if ((I67v.iqGp.Count > 0) && !a)
+                        if ((recycleBinScanner.iqGp.Count > 0) && !a)
                         {
 
-                            gsc.uV0(I67v.iqGp.ToList());
+                            gsc.uV0(recycleBinScanner.iqGp.ToList());
                         }
                         else if (!a)
                         {
-                            if (I67v.iqGp.Count == 0)
+                            if (recycleBinScanner.iqGp.Count == 0)
                             {
                                 gsc.FVr();
                             }
@@ -134,20 +134,20 @@ namespace i6kl
 
                 // ToList iterates a snapshot, so changes to iqGp during the loop cannot break the
                 // enumeration.
-                foreach (oqGw.EStk fsi in I67v.iqGp.ToList())
+                foreach (oqGw.EStk fsi in recycleBinScanner.iqGp.ToList())
                 {
                     // A failure on one entry skips only that entry. The rest of the bin is still
                     // listed.
                     try
                     {
-                        YqhF resultItem = new YqhF();
+                        FileResultRow resultItem = new FileResultRow();
                         resultItem.DetectedItem = vqdk.IqdW.LoadString("string165");
                         resultItem.ItemScanArea = vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
                         resultItem.ScanArea = Convert.ToString(fsi.PStX());
                         resultItem.FileSize = mT7.fTp.ATr(Convert.ToInt64(fsi.xStp()));
                         // The raw byte count is stored next to the formatted FileSize text, so
                         // size totals do not have to parse the display string.
-                        resultItem.jqhn(Convert.ToInt64(fsi.xStp()));
+                        resultItem.SetSize(Convert.ToInt64(fsi.xStp()));
                         resultItem.Filepath = Convert.ToString(fsi.PStX());
                         resultItem.DateModified = fsi.IStA().ToString();
                         resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
@@ -173,7 +173,7 @@ namespace i6kl
                 U62d.wV9("RecycleBinResults(): " , e.Message);
             }
         }
-        public long X6bs()
+        public long GetTotalCount()
         {
             long HXu = 0;
             try
@@ -192,7 +192,7 @@ namespace i6kl
             }
             return HXu;
         }
-        private void B6b6(bool IsFromIKT = false, bool IsAdvanceScan = true)
+        private void StartTempScan(bool IsFromIKT = false, bool IsAdvanceScan = true)
         {
             try
             {
@@ -208,7 +208,7 @@ namespace i6kl
                 C6Ch = IsFromIKT;
                 cqVA.pqVB.iqDB = true;
                 T6j9 = APCAction.TempScan;
-                P6Cc.Start();
+                tempScanStopwatch.Start();
                 L6jK = false;
                 cqVA.pqVB.xqWJ = false;
                 cqVA.pqVB.PqWo = false;
@@ -235,15 +235,15 @@ namespace i6kl
                 qsc.FUK();
                 cqVA.pqVB.LqWw = 0;
                 cqVA.pqVB.XqU7(0);
-                M6XG(true);
+                SetTempTabItemsValue(true);
                 cqVA.pqVB.PqWo = false;
                 D6jc = 0;
-                g67l = ScanTypeArea.TemporaryFiles;
+                scanTypeArea = ScanTypeArea.TemporaryFiles;
                 // p6C1 is a ';'-separated list of cleaner type numbers, consumed by z6bg on the
                 // worker thread. If it is null or empty, nothing is scanned.
-                p6C1 = I6Gt();
+                p6C1 = f_GetTempScanTypeValue();
 
-                T6AY(cqVA.pqVB.LqWw, false, "");
+                ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw, false, "");
 
                 var worker = new BackgroundWorker();
                 worker.WorkerReportsProgress = true;
@@ -268,7 +268,7 @@ namespace i6kl
 
                 if (!string.IsNullOrEmpty(p6C1))
                 {
-                    z6bg(p6C1);
+                    StartTempFileScan(p6C1);
                 }
             }
             catch (System.Exception ex)
@@ -281,8 +281,8 @@ namespace i6kl
             try
             {
                 T6j9 = APCAction.TempScanComplete;
-                P6Cc.Stop();
-                TimeSpan ts = P6Cc.Elapsed;
+                tempScanStopwatch.Stop();
+                TimeSpan ts = tempScanStopwatch.Elapsed;
                 // The elapsed time is rounded to whole seconds; for example, 12.6 s is stored as
                 // 13.
                 d62I = Convert.ToInt32(ts.TotalSeconds);
@@ -324,8 +324,8 @@ namespace i6kl
 
                 R67u.q6H7();
                 X62q.y6cL(X62q.n6cK() + 1);
-                M6XG(false);
-                r6sR(true, false);
+                SetTempTabItemsValue(false);
+                enableDisableTabs(true, false);
                 W6XH(new System.Action(UpdateRecommendationUIfromBGThread));
 
                 // The sender is the results worker that just finished, so it is disposed here. The
@@ -382,7 +382,7 @@ namespace i6kl
                 U62d.wV9("btnRegisternow_Click_1()", ex.Message);
             }
         }
-        private void z6bg(string ScanSystemCleanType)
+        private void StartTempFileScan(string ScanSystemCleanType)
         {
             try
             {
@@ -473,7 +473,7 @@ namespace i6kl
             }
         }
         
-        public void Y6bU(bool IsFromCleanAll = false)
+        public void ScanIdentityProtection(bool IsFromCleanAll = false)
         {
             try
             {
@@ -481,9 +481,9 @@ namespace i6kl
                 cqVA.pqVB.PqWo = false;
 
                 f6Cf = IsFromCleanAll;
-                g67l = ScanTypeArea.AIP;
-                W6X3(5);
-                this.P6CK.Start();
+                scanTypeArea = ScanTypeArea.AIP;
+                clearResultsBeforeStartingScan(5);
+                this.identityScanStopwatch.Start();
 
                 
                 if (m67n == null)
@@ -492,7 +492,7 @@ namespace i6kl
 
                 W6XH(new System.Action(UpdatePrivacyTraceScanStart));
 
-                this.S6XB(true);
+                this.SetIdentityTabItemsValue(true);
                 K6qD.m6qU.M6c1(1);
                 BackgroundWorker aipscanworker = new BackgroundWorker();
                 aipscanworker.WorkerReportsProgress = true;
@@ -515,7 +515,7 @@ namespace i6kl
         {
             try
             {
-                this.S6XB(false);
+                this.SetIdentityTabItemsValue(false);
                 // p6p1 runs only when m67n exists and Iqts is false. N6pm always runs.
                 if (this.m67n != null && cqVA.pqVB.Iqts == false)
                 {
@@ -553,12 +553,12 @@ namespace i6kl
                         {
                             // A stop request still goes through h6bk, so the scan counter is
                             // incremented and the timer is stopped.
-                            h6bk(false);
+                            oChrome_ShowProgress(false);
                             return;
                         }
                         if (cqVA.pqVB.DqWi == true)
                         {
-                            h6bk(false);
+                            oChrome_ShowProgress(false);
                             return;
                         }
                         cqVA.pqVB.cqWp = 0;
@@ -572,14 +572,14 @@ namespace i6kl
                         oChrome.gqAD(new YqBc.pqBS.zStm(ItemFoundProgress));
                         oChrome.eqBw();
                         
-                        t6wj();
+                        setAIPCount();
                         W6XH(new System.Action(DisableCleanNowButton));
                     }
                     else
                     {
                         if (cqVA.pqVB.PqWo == true)
                         {
-                            h6bk(false);
+                            oChrome_ShowProgress(false);
                             return;
                         }
                         cqVA.pqVB.cqWp = 0;
@@ -591,7 +591,7 @@ namespace i6kl
                         oChrome.PqAd(new YqBc.pqBS.WSt1(oChrome_ChangeProgress));
                         oChrome.gqAD(new YqBc.pqBS.zStm(ItemFoundProgress));
                         oChrome.eqBw();
-                        t6wj();
+                        setAIPCount();
                         W6XH(new System.Action(EnableStopScanButton));
                     }
                 }
@@ -618,7 +618,7 @@ namespace i6kl
                             store.SaveSerializedDataForMarks(l6j5 ?? a6a4.ExCleanAimService.NewScanResultTable());
                         l6j5 = null;
                         T6j9 = APCAction.AIPScanComplete;
-                        h6bk(true);
+                        oChrome_ShowProgress(true);
                         W6XH(new System.Action(UpdatePrivacyTraceScanCompleted));
                     }
                 }
@@ -628,15 +628,15 @@ namespace i6kl
                 U62d.wV9("oChrome_ShowProgress()", ex.Message);
             }
         }
-        public void h6bk(bool bStatus)
+        public void oChrome_ShowProgress(bool bStatus)
         {
             try
             {                 
                 X62q.y6cL(X62q.n6cK() + 1);
                 cqVA.pqVB.AqDT = false;
-                r6sR(true, false);
-                P6CK.Stop();
-                TimeSpan ts = P6CK.Elapsed;
+                enableDisableTabs(true, false);
+                identityScanStopwatch.Stop();
+                TimeSpan ts = identityScanStopwatch.Elapsed;
                 U62d.wV9("Identity Scan: Done", string.Format("Total Time Taken : {0}, Total Files: {1}", string.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0]), cqVA.pqVB.cqWp));
             }
             catch (System.Exception ex)
@@ -683,7 +683,7 @@ namespace i6kl
                 long i64TotalFiles = 0;
 
                 D6jc = 0;
-                W6XH(new Action(bqyi.tqQR.iqQ7));
+                W6XH(new Action(CachedLambdas.Instance.iqQ7));
                 // With no results, pVl still runs on the empty dictionary so the stored results
                 // are cleared.
                 if (list.Count <= 0)
@@ -806,12 +806,12 @@ namespace i6kl
                             try
                             {
                                 AddItemContext resultEntry = new AddItemContext();
-                                resultEntry.Item = new YqhF();
+                                resultEntry.Item = new FileResultRow();
                                 resultEntry.Item.DetectedItem = vqdk.IqdW.LoadString("string165");
                                 resultEntry.Item.ItemScanArea = fsc.NVM(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
                                 resultEntry.Item.ScanArea = fileInfo.Name.ToString();
                                 resultEntry.Item.FileSize = fTp.ATr(fileInfo.Length);
-                                resultEntry.Item.jqhn(fileInfo.Length);
+                                resultEntry.Item.SetSize(fileInfo.Length);
                                 // DateModified is filled from LastAccessTime, not LastWriteTime.
                                 resultEntry.Item.DateModified = Convert.ToString(fileInfo.LastAccessTime);
                                 resultEntry.Item.Filepath = fileInfo.FullName.ToString();
@@ -842,7 +842,7 @@ namespace i6kl
                 // once, after all of them.
                 if (cqVA.pqVB.tqDy)
                 {
-                    foreach (YqhF ay in S6je)
+                    foreach (FileResultRow ay in S6je)
                     {
                         AddItemWithSizeContext itemClosure = new AddItemWithSizeContext();
                         itemClosure.Item = ay;

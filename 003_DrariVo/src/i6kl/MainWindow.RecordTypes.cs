@@ -4,7 +4,7 @@ namespace i6kl
 
     public partial class MainWindow
     {
-        public partial class Oql3
+        public partial class OfflineFileRow
         {
             /// <summary>
             /// Write-only property: it has no getter, so bindings and code can assign Text but

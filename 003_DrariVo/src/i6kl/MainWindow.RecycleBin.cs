@@ -63,7 +63,7 @@ namespace i6kl
                 bool updateView = (bool)args.Argument;
                 if (updateView)
                 {
-                    r6sR(false, true);
+                    enableDisableTabs(false, true);
                 }
                 cqVA.pqVB.tqtP = cqVA.pqVB.pqWF;
                 cqVA.pqVB.gqtu = cqVA.pqVB.NqW9;
@@ -90,12 +90,12 @@ namespace i6kl
                 W6XH(delegate
                 {
                     TbRecycleBin.Tag = null;
-                    TbRecycleBin.Content = L6sD("RB", cqVA.pqVB.gqtu);
+                    TbRecycleBin.Content = LoadCleanCompletedControl("RB", cqVA.pqVB.gqtu);
                 });
                 X62q.N6c4(X62q.h6cg() + 1);
                 if (updateView)
                 {
-                    r6sR(true, true);
+                    enableDisableTabs(true, true);
                 }
                 s6WG.E6Ww.P6WT("RecycleCount", cqVA.pqVB.pqWF, RegistryValueKind.String);
                 s6WG.E6Ww.P6WT("RecycleSize", cqVA.pqVB.NqW9, RegistryValueKind.String);
@@ -117,7 +117,7 @@ namespace i6kl
                 jPOD.KPFh(false);
                 jPOD.RPFz(true);
                 TbRecycleBin.Content = jPOD;
-                p6bd();
+                displayRBProgress();
                 if (cqVA.pqVB.pqWF < 1)
                 {
                     jPOD.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");

@@ -20,7 +20,7 @@ namespace i6kl
             try
             {
                 string d = this.w6C0.GCf();
-                switch (G6sO())
+                switch (getBuildType())
                 {
                     // IP and CMP builds pass no extra identifier; only the default branch below
                     // adds the value read from GCf().
@@ -61,7 +61,7 @@ namespace i6kl
             try
             {
                 string tuid = this.w6C0.GCf();
-                switch (G6sO())
+                switch (getBuildType())
                 {
                     case wbp.NbF.eBuildType.IPBUILD:
                         if (cqVA.pqVB.GSUt.HSUT())
@@ -105,7 +105,7 @@ namespace i6kl
                 string NOLNK = "0";
                 NOLNK = s6WG.E6Ww.S6WC("AFTINSTS");
                 string tuid = this.w6C0.GCf();
-                switch (G6sO())
+                switch (getBuildType())
                 {
                     case wbp.NbF.eBuildType.IPBUILD:
                         url = s6WG.E6Ww.k6WF(y6kj.j6kC.D6k0, "AfterInstall", null, false, false);
@@ -144,7 +144,7 @@ namespace i6kl
                 //Launch Url
                 if (NOLNK == "1")
                 {
-                    this.o6Bf(url, true);
+                    this.LoadUrlForTrackingSilently(url, true);
                 }
                 else
                 {
@@ -178,7 +178,7 @@ namespace i6kl
                 string NOLNK = "0";
                 NOLNK = s6WG.E6Ww.S6WC("AFTUPDTS");
                 string tuid = this.w6C0.GCf();
-                wbp.NbF.eBuildType buildType = G6sO();
+                wbp.NbF.eBuildType buildType = getBuildType();
                 string storedValue = this.w6C0.dCr();
                 // The stored value is read and written straight back before the link is built, so
                 // this happens even if the link step later throws.
@@ -207,7 +207,7 @@ namespace i6kl
                 url = s6WG.E6Ww.B6W2(url, gqNH.AqN5.rqZp().bqZC());
                 if (NOLNK == "1")
                 {
-                    this.o6Bf(url, true);
+                    this.LoadUrlForTrackingSilently(url, true);
                 }
                 else
                 {
@@ -226,7 +226,7 @@ namespace i6kl
         /// Resumes the S6Cr worker if it exists. Any exception from Resume, for example when the
         /// worker is in the wrong state, is logged and not rethrown.
         /// </summary>
-        private void R6wS()
+        private void ResumeWorkerThread()
         {
             try
             {
@@ -241,7 +241,7 @@ namespace i6kl
             }
         }
 
-        private void S6wc()
+        private void ResumeWorkerThreadASP()
         {
             try
             {
@@ -260,7 +260,7 @@ namespace i6kl
         /// Suspend and resume are paired per worker: n6wK/S6wc handle o6CO, and Y6wL/R6wS handle
         /// S6Cr.
         /// </summary>
-        private void n6wK()
+        private void SuspendWorkerThreadASP()
         {
             try
             {
@@ -275,7 +275,7 @@ namespace i6kl
             }
         }
 
-        private void Y6wL()
+        private void SuspendWorkerThread()
         {
             try
             {
@@ -294,7 +294,7 @@ namespace i6kl
         /// Stops every running scan. The ALLScanStatus flag and the three shared stop flags are set
         /// first, so they are already visible while each engine is told to stop.
         /// </summary>
-        private void W6w8()
+        private void stopscan()
         {
             try
             {
@@ -310,16 +310,16 @@ namespace i6kl
                     t67y.ryM(true);
                 }
 
-                if (this.b67e != null)
+                if (this.driverUpdater != null)
                 {
-                    b67e.R6JJ();
+                    driverUpdater.R6JJ();
                 }
 
                 if (M6CC != null)
                 {
                     M6CC.SetStop(true);
                 }
-                n6XT(false);
+                SetMalwareTabItemsValue(false);
             }
             catch (Exception ee)
             {
@@ -331,7 +331,7 @@ namespace i6kl
         /// Clears one-off schedules through the settings store (DeleteRepeatSchedule), and with
         /// them the settings window's scheduled-scan flag.
         /// </summary>
-        public void E6wg()
+        public void DeleteRepeatSchedule()
         {
             try
             {
@@ -352,7 +352,7 @@ namespace i6kl
         /// Creates the scan engine and hooks every callback. Several events share one handler: q6wE
         /// and E6ww each serve two events, and C6wv is attached through both cQA and GQr.
         /// </summary>
-        private void Q6w4()
+        private void s_InitASP()
         {
             try
             {
@@ -363,17 +363,17 @@ namespace i6kl
                 t67y.AddScanStartedHandler(new MalwareScan.zhy.ScanStartedHandler(J6wn));
                 t67y.AddScanFinishedHandler(new MalwareScan.zhy.ScanFinishedHandler(w6w0));
                 t67y.AddItemFoundHandler(new MalwareScan.zhy.ItemFoundHandler(o6wx));
-                t67y.AddScanProgressHandler(new MalwareScan.zhy.ScanProgressHandler(O6we));
+                t67y.AddScanProgressHandler(new MalwareScan.zhy.ScanProgressHandler(oScanEngine_oShowScanProgress));
                 t67y.AddQuarantineListHandler(new MalwareScan.zhy.QuarantineListHandler(W6wi));
                 t67y.AddDeleteProgressHandler(new MalwareScan.zhy.DeleteProgressHandler(b6wH));
                 t67y.AddQuarantineRestoreFinishedHandler(new MalwareScan.zhy.QuarantineRestoreFinishedHandler(v6w5));
                 t67y.AddScanSummaryHandler(new MalwareScan.zhy.ScanSummaryHandler(D6wl));
-                t67y.AddRegistryFoundHandler(new MalwareScan.zhy.RegistryFoundHandler(A6wP));
-                t67y.AddMemoryFoundHandler(new MalwareScan.zhy.MemoryFoundHandler(Q6wo));
-                t67y.AddFileFoundHandler(new MalwareScan.zhy.FileFoundHandler(f6wR));
-                t67y.AddWindowsSettingFoundHandler(new MalwareScan.zhy.WindowsSettingFoundHandler(O6wJ));
-                t67y.AddCookieFoundHandler(new MalwareScan.zhy.CookieFoundHandler(U6wu));
-                t67y.AddQuarantineAddFinishedHandler(new MalwareScan.zhy.QuarantineAddFinishedHandler(o6wA));
+                t67y.AddRegistryFoundHandler(new MalwareScan.zhy.RegistryFoundHandler(oScanEngine_oRegistryFoundEventArgs));
+                t67y.AddMemoryFoundHandler(new MalwareScan.zhy.MemoryFoundHandler(oScanEngine_oMemoryFoundEventArgs));
+                t67y.AddFileFoundHandler(new MalwareScan.zhy.FileFoundHandler(oScanEngine_oFileFoundEventArgs));
+                t67y.AddWindowsSettingFoundHandler(new MalwareScan.zhy.WindowsSettingFoundHandler(oScanEngine_oWinSettingsFoundEventArgs));
+                t67y.AddCookieFoundHandler(new MalwareScan.zhy.CookieFoundHandler(oScanEngine_oCookieFoundEventArgs));
+                t67y.AddQuarantineAddFinishedHandler(new MalwareScan.zhy.QuarantineAddFinishedHandler(oScanEngine_oShowQuarantineProgressFinishedEvent));
                 t67y.AddQuarantineAddProgressHandler(new MalwareScan.zhy.QuarantineAddProgressHandler(A6wG));
                 t67y.AddDialogRequiredHandler(new MalwareScan.zhy.QuarantineDialogRequiredHandler(C6wv));
                 t67y.AddUpdateProgressHandler(new MalwareScan.zhy.UpdateProgressHandler(Q6wT));
@@ -402,7 +402,7 @@ namespace i6kl
                 M6CC.AddUpdateProgressHandler(new Updates.Updater.UpdateProgressHandler(this.V6wV));
                 M6CC.AddSleepLockHandler(new Updates.Updater.SleepLockHandler(this.e6wd));
                 M6CC.AddDownloadProgressHandler(new Updates.Updater.DownloadProgressHandler(this.X6wZ));
-                M6CC.AddCompleteProgressHandler(new Updates.Updater.CompleteProgressHandler(this.z6wN));
+                M6CC.AddCompleteProgressHandler(new Updates.Updater.CompleteProgressHandler(this.oUpdator_oShowUpdateInstallEvent));
 
                 t67y.AddAskQuestionYesNoHandler(new MalwareScan.zhy.QuarantineQuestionHandler(C6wv));
             }
@@ -420,7 +420,7 @@ namespace i6kl
         /// Runs the y6pg UI action, then shows the message with its flag always false, whatever
         /// value was passed in.
         /// </summary>
-        public void z6wN(string message, bool flag)
+        public void oUpdator_oShowUpdateInstallEvent(string message, bool flag)
         {
             try
             {
@@ -536,11 +536,11 @@ namespace i6kl
         /// Called when quarantine finishes. It saves the found items under the current log name and
         /// records the result, then always writes "Quarantine Finished", even if saving failed.
         /// </summary>
-        private void o6wA(bool finished)
+        private void oScanEngine_oShowQuarantineProgressFinishedEvent(bool finished)
         {
             try
             {
-                this.b6wr();
+                this.SetAllCounts();
                 Dictionary<string, List<AiB.UiT>> foundItems = t67y.blT();
                 int totalCount = foundItems.Sum(x => x.Value.Count);
                 f7X.W7k logWriter = new f7X.W7k();
@@ -686,14 +686,14 @@ namespace i6kl
         /// Shows scan progress, refreshes the malware count and passes the message text to the X673
         /// view when it exists.
         /// </summary>
-        private void O6we(hEj.PEC message)
+        private void oScanEngine_oShowScanProgress(hEj.PEC message)
         {
             try
             {
                 this.M6wO(message);
                 long totalItem = cqVA.pqVB.BqW4;
                 string tmsg = message.gE3();
-                o6w7();
+                setMalwareCount();
 
                 if (X673 != null)
                 {
@@ -795,9 +795,9 @@ namespace i6kl
             {
                 W6XH(new Action(this.t6pZ));
                 this.X62q.N6c4(this.X62q.h6cg() + 1);
-                this.r6sR(true, true);
+                this.enableDisableTabs(true, true);
                 this.X62q.G6cF(this.X62q.D6cb() + 1);
-                this.C6Xs(false);
+                this.SetDUTabItemsValue(false);
             }
             catch (Exception ee)
             {
@@ -805,7 +805,7 @@ namespace i6kl
             }
         }
 
-        public void s6wp()
+        public void setDUCount()
         {
             try
             {
@@ -817,7 +817,7 @@ namespace i6kl
             }
         }
 
-        private void o6w7()
+        private void setMalwareCount()
         {
             try
             {
@@ -829,7 +829,7 @@ namespace i6kl
             }
         }
 
-        public void B6w2()
+        public void setMalwareCategoryScannedTB()
         {
             try
             {
@@ -846,7 +846,7 @@ namespace i6kl
             }
         }
 
-        public void Q6wC()
+        public void setIdentityCategoryScannedTB()
         {
             try
             {
@@ -863,7 +863,7 @@ namespace i6kl
             }
         }
 
-        public void t6wj()
+        public void setAIPCount()
         {
             try
             {
@@ -881,7 +881,7 @@ namespace i6kl
         /// Skipped items leave the shown count unchanged; otherwise the global count is refreshed
         /// from slb().
         /// </summary>
-        private void f6wR(int index, ref AiB.UiT item, ulong size)
+        private void oScanEngine_oFileFoundEventArgs(int index, ref AiB.UiT item, ulong size)
         {
             try
             {
@@ -889,7 +889,7 @@ namespace i6kl
                 {
                     cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                     long totalItem = cqVA.pqVB.BqW4;
-                    o6w7();
+                    setMalwareCount();
 
                     if (X673 != null) { X673.T6Hd(true, ""); }
                 }
@@ -900,7 +900,7 @@ namespace i6kl
             }
         }
 
-        private void Q6wo(int index, ref AiB.UiT item, ulong size)
+        private void oScanEngine_oMemoryFoundEventArgs(int index, ref AiB.UiT item, ulong size)
         {
             try
             {
@@ -931,7 +931,7 @@ namespace i6kl
                     // slb().
                     cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                     long totalItem = cqVA.pqVB.BqW4;
-                    o6w7();
+                    setMalwareCount();
                 }
             }
             catch (Exception ee)
@@ -940,7 +940,7 @@ namespace i6kl
             }
         }
 
-        private void A6wP(int index, ref AiB.UiT item, string path)
+        private void oScanEngine_oRegistryFoundEventArgs(int index, ref AiB.UiT item, string path)
         {
             try
             {
@@ -948,7 +948,7 @@ namespace i6kl
                 {
                     cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                     long totalItem = cqVA.pqVB.BqW4;
-                    o6w7();
+                    setMalwareCount();
                 }
             }
             catch (Exception ee)
@@ -957,13 +957,13 @@ namespace i6kl
             }
         }
 
-        private void O6wJ(int index, ref L69E.a69a setting)
+        private void oScanEngine_oWinSettingsFoundEventArgs(int index, ref L69E.a69a setting)
         {
             try
             {
                 cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                 long totalItem = cqVA.pqVB.BqW4;
-                o6w7();
+                setMalwareCount();
             }
             catch (Exception ee)
             {
@@ -971,13 +971,13 @@ namespace i6kl
             }
         }
 
-        private void U6wu(int index, ref AiB.UiT item, string path)
+        private void oScanEngine_oCookieFoundEventArgs(int index, ref AiB.UiT item, string path)
         {
             try
             {
                 cqVA.pqVB.BqW4 = MalwareScan.zhy.slb();
                 long totalItem = cqVA.pqVB.BqW4;
-                o6w7();
+                setMalwareCount();
             }
             catch (Exception ee)
             {

@@ -7,10 +7,10 @@ namespace i6kl
 {
     public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
-        private sealed partial class hq12
+        private sealed partial class RestartCountdown
         {
             #region -Methods-
-            static hq12()
+            static RestartCountdown()
             {
                 gSXj.kSXC.BSXE();
             }
@@ -73,12 +73,12 @@ namespace i6kl
                         // here; the rest runs at 3 or more.
                         if (Context.Owner.X62q.h6cg() < TargetCount)
                         {
-                            Context.Owner.r6sj(false);
+                            Context.Owner.bEnableDisableTabs(false);
                             return;
                         }
                         else
                         {
-                            Context.Owner.r6sj(true);
+                            Context.Owner.bEnableDisableTabs(true);
                         }
                     }
                     else if (Context.Owner.X62q.n6cK() != TargetCount)
@@ -89,7 +89,7 @@ namespace i6kl
                 // Reached when not finished, or once the finished count check has passed. A
                 // finished clean that passed its check calls r6sj(true) twice, once above and once
                 // here.
-                Context.Owner.r6sj(true);
+                Context.Owner.bEnableDisableTabs(true);
                 if (Context.Owner.q672 != null && Context.Owner.q672.LinkUnlockPro != null)
                 {
                     Context.Owner.q672.LinkUnlockPro.IsEnabled = true;
@@ -123,32 +123,32 @@ namespace i6kl
                         if (Context.Owner.h67J != null && !cqVA.pqVB.QqDA)
                         {
                             Context.Owner.h67J.D6Ha();
-                            Context.Owner.P6sP(true);
+                            Context.Owner.EnableDisableJunkControl(true);
                         }
                         if (Context.Owner.R67u != null && !cqVA.pqVB.iqDB)
                         {
                             Context.Owner.R67u.q6H7();
-                            Context.Owner.j6sJ(true);
+                            Context.Owner.EnableDisableTempControl(true);
                         }
-                        if (Context.Owner.b67e != null && !cqVA.pqVB.HqDb)
+                        if (Context.Owner.driverUpdater != null && !cqVA.pqVB.HqDb)
                         {
                             // Here Finished is always true, so the Clean Now buttons are shown and
                             // enabled and txtJunkEntries is made visible. The else branch cannot
                             // run from this path.
                             if (cqVA.pqVB.QqW7 > 0 && K6qD.m6qU.y6c5() == 1)
                             {
-                                Context.Owner.b67e.btnCleanNowUpper.Visibility = (Context.Owner.b67e.CleanNow.Visibility = System.Windows.Visibility.Visible);
-                                Context.Owner.b67e.btnCleanNowUpper.IsEnabled = (Context.Owner.b67e.CleanNow.IsEnabled = Context.Finished);
+                                Context.Owner.driverUpdater.btnCleanNowUpper.Visibility = (Context.Owner.driverUpdater.CleanNow.Visibility = System.Windows.Visibility.Visible);
+                                Context.Owner.driverUpdater.btnCleanNowUpper.IsEnabled = (Context.Owner.driverUpdater.CleanNow.IsEnabled = Context.Finished);
                                 if (Context.Finished)
                                 {
-                                    Context.Owner.b67e.txtJunkEntries.Visibility = System.Windows.Visibility.Visible;
+                                    Context.Owner.driverUpdater.txtJunkEntries.Visibility = System.Windows.Visibility.Visible;
                                 }
                                 else
                                 {
-                                    Context.Owner.b67e.txtJunkEntries.Visibility = System.Windows.Visibility.Collapsed;
+                                    Context.Owner.driverUpdater.txtJunkEntries.Visibility = System.Windows.Visibility.Collapsed;
                                 }
                             }
-                            Context.Owner.b67e.DURescanBtn.IsEnabled = true;
+                            Context.Owner.driverUpdater.DURescanBtn.IsEnabled = true;
                         }
                         if (Context.Owner.m67n != null && !cqVA.pqVB.AqDT)
                         {
@@ -157,7 +157,7 @@ namespace i6kl
                         }
                         // num comes from X6bs before SqtX is recomputed. The header and the later
                         // checks for no items found all use this count.
-                        long num = Context.Owner.X6bs();
+                        long num = Context.Owner.GetTotalCount();
                         // SqtX is rebuilt from the two calls plus NqW9. If cleaning runs below,
                         // NqW9 is then reset to 0, but the space text shown here already holds the
                         // value from before the reset.
@@ -173,7 +173,7 @@ namespace i6kl
                             Context.Owner.J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), System.Convert.ToString(num));
                         }
                         Context.Owner.J67T.RecoverableSpace.Text = vqdk.IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : " + System.Convert.ToString(mT7.fTp.ATr(cqVA.pqVB.SqtX));
-                        Context.Owner.s6bH();
+                        Context.Owner.SetOCCTag();
                         // The delegate is created once and cached on the context, so repeated
                         // updates pass the same Action instance to W6XH. The target is Refresh,
                         // which calls CloseMessageBox.
@@ -184,7 +184,7 @@ namespace i6kl
                             Context.RefreshAction = refreshAction;
                         }
                         MainWindow.W6XH(refreshAction);
-                        Context.Owner.U6so();
+                        Context.Owner.UpdateCountInReg();
                         if (!Context.Cleaning)
                         {
                             // The scan's row of the history. Its found count is the malware
@@ -250,14 +250,14 @@ namespace i6kl
                             cqVA.pqVB.NqW9 = 0L;
                             cqVA.pqVB.DqUb(0L);
                             cqVA.pqVB.XqU7(0L);
-                            Context.Owner.H6AC(true);
+                            Context.Owner.SetOCCTilesCount(true);
                             cqVA.pqVB.YqDt = false;
                             // m only decides whether the caption is updated. When all seven
                             // counters are 0, the tab keeps its previous content.
                             long m = cqVA.pqVB.mqtj + cqVA.pqVB.Dqtb + cqVA.pqVB.tqtP + cqVA.pqVB.QqtA + cqVA.pqVB.rqto + cqVA.pqVB.hqtp + cqVA.pqVB.iqtn;
                             if (m > 0L)
                             {
-                                Context.Owner.TbOneClickCare.Content = Context.Owner.L6sD("OCC", l);
+                                Context.Owner.TbOneClickCare.Content = Context.Owner.LoadCleanCompletedControl("OCC", l);
                             }
                             // What Fix All fixed goes to the scan's row; the malware area's
                             // quarantine adds its own (o6wA).
@@ -338,7 +338,7 @@ namespace i6kl
                             }
                             // Only a clean disables the per-module panels and calls r6sj(false). A
                             // plain scan leaves them usable.
-                            Context.Owner.r6sj(false);
+                            Context.Owner.bEnableDisableTabs(false);
                         }
                         Context.Owner.pnlNotRegister.IsEnabled = false;
                         Context.Owner.chkforupdate.IsEnabled = false;
@@ -361,11 +361,11 @@ namespace i6kl
                 }
                 // These steps run on every path that reaches them: each module's rescan button
                 // follows Finished, so they stay disabled until the update that finishes the run.
-                Context.Owner.d6Xk(false);
-                Context.Owner.s6bH();
-                if (Context.Owner.b67e != null)
+                Context.Owner.SetSystemStatusTabItemsValue(false);
+                Context.Owner.SetOCCTag();
+                if (Context.Owner.driverUpdater != null)
                 {
-                    Context.Owner.b67e.DURescanBtn.IsEnabled = Context.Finished;
+                    Context.Owner.driverUpdater.DURescanBtn.IsEnabled = Context.Finished;
                 }
                 if (Context.Owner.R67u != null)
                 {
@@ -661,7 +661,7 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public MainWindow.yqhI Item;
+            public MainWindow.DetectionRow Item;
             #endregion
 
         }
@@ -685,7 +685,7 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public MainWindow.yqhI Item;
+            public MainWindow.DetectionRow Item;
             #endregion
 
         }
@@ -745,7 +745,7 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public MainWindow.YqhF Entry;
+            public MainWindow.FileResultRow Entry;
             #endregion
 
         }
@@ -769,7 +769,7 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public MainWindow.YqhF Entry;
+            public MainWindow.FileResultRow Entry;
             #endregion
 
         }
@@ -793,22 +793,22 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public MainWindow.YqhF Entry;
+            public MainWindow.FileResultRow Entry;
             #endregion
 
         }
-        private sealed partial class cqmd
+        private sealed partial class ScanResultDialogContext
         {
             #region -Methods-
-            public cqmd()
+            public ScanResultDialogContext()
             {
                 oSwT.HSwG.mSjp();
             }
             #endregion
 
             #region -Fields & Properties-
-            public MainWindow LqmU;
-            public MainWindow.eTab AqmD;
+            public MainWindow Owner;
+            public MainWindow.eTab Tab;
             #endregion
 
         }

@@ -23,7 +23,7 @@ namespace i6kl
             if (!pqVB.Iqts)
             {
                 R67u.TempStopScanBtn.Visibility = Visibility.Collapsed;
-                j6sJ(true);
+                EnableDisableTempControl(true);
             }
 
             // pqVB.jqta is decremented here and in two other methods, each time followed by
@@ -32,15 +32,15 @@ namespace i6kl
             if (C6Ch)
             {
                 pqVB.jqta = pqVB.jqta - 1;
-                N6su(true, false);
+                enableDisable_IndividualScan(true, false);
             }
 
-            T6AY(pqVB.LqWw, false, "");
+            ShowHideNoItemFoundTemp(pqVB.LqWw, false, "");
         }
 
         private void RunPostScanUpdate()
         {
-            p6bd();
+            displayRBProgress();
         }
 
         private void UpdateRecycleBinTabSize()
@@ -69,15 +69,15 @@ namespace i6kl
 
         private void UpdateIdentityProtectorHeader()
         {
-            h6CL.N6Az(pqVB.cqWp, false, "");
+            h6CL.ShowHideNoItemFoundIdentity(pqVB.cqWp, false, "");
             // pqVB.uqDC is cleared after use so the decrement of pqVB.jqta runs at most once per
             // set of the flag. Without the reset, a repeated header update would count the same
             // step twice.
             if (pqVB.uqDC)
             {
                 pqVB.jqta = pqVB.jqta - 1;
-                s6bH();
-                N6su(true, false);
+                SetOCCTag();
+                enableDisable_IndividualScan(true, false);
                 pqVB.uqDC = false;
             }
         }
@@ -125,7 +125,7 @@ namespace i6kl
             if (f6Cf)
             {
                 pqVB.jqta = pqVB.jqta - 1;
-                N6su(true, false);
+                enableDisable_IndividualScan(true, false);
             }
         }
 
@@ -191,7 +191,7 @@ namespace i6kl
 
         private void UpdateTrueSweepScanStart()
         {
-            Y6bU(true);
+            ScanIdentityProtection(true);
         }
 
 
@@ -258,7 +258,7 @@ namespace i6kl
         {
             if ((u67B != null))
             {
-                T6Tg(pqVB.nqWd);
+                setJunkCountOnHeader(pqVB.nqWd);
                 u67B.ScanningGif.Visibility = Visibility.Collapsed;
             }
         }
@@ -284,7 +284,7 @@ namespace i6kl
 
         #region "GRID OBJECTLIST STRUCT"
 
-        public class YqhF
+        public class FileResultRow
         {
             public String ItemScanArea { get; set; }
 
@@ -301,11 +301,11 @@ namespace i6kl
             public String ManualFixTag { get { return Filepath + "|" + ItemScanArea; } }
             // The raw byte count beside the formatted FileSize.
             private long size;
-            public long rqh3() { return size; }
-            public void jqhn(long value) { size = value; }
+            public long GetSize() { return size; }
+            public void SetSize(long value) { size = value; }
         }
 
-        public class yqhI
+        public class DetectionRow
         {
             public String ScanID { get; set; }
             public String ScanName { get; set; }
@@ -316,17 +316,17 @@ namespace i6kl
             public BitmapImage icon { get; set; }
             // The item's group key (its name) and its full name as the scanner reports it.
             private string key, fullName;
-            public string GqhY() { return key; }
-            public void Uqhz(string value) { key = value; }
-            public string Sqv6() { return fullName; }
-            public void aqvq(string value) { fullName = value; }
+            public string GetKey() { return key; }
+            public void SetKey(string value) { key = value; }
+            public string GetFullName() { return fullName; }
+            public void SetFullName(string value) { fullName = value; }
         }
 
         /// <summary>
         /// Only CategorySize and ItemCount raise PropertyChanged. Setting any other property after
         /// binding does not refresh the grid.
         /// </summary>
-        public class Eqvw : INotifyPropertyChanged
+        public class CategoryRow : INotifyPropertyChanged
         {
             private string _CategorySize;
 
@@ -419,8 +419,8 @@ namespace i6kl
 
             // The full name of the group's first item; the ignore menu keys on it.
             private string fullName;
-            public string MqvF() { return fullName; }
-            public void uqvp(string value) { fullName = value; }
+            public string GetFullName() { return fullName; }
+            public void SetFullName(string value) { fullName = value; }
 
             public event PropertyChangedEventHandler PropertyChanged;
 
@@ -477,7 +477,7 @@ namespace i6kl
         /// Plain row with no change notification; CategorySize is a raw long, unlike the formatted
         /// string in Eqvw.
         /// </summary>
-        public class fqvl
+        public class OfflineCategoryRow
         {
             public String ItemScanArea { get; set; }
             public String ScanArea { get; set; }
@@ -485,10 +485,10 @@ namespace i6kl
             public long CategorySize { get; set; }
             public int Count { get; set; }
             private string fullName;
-            public string Xqvy() { return ItemScanArea; }
-            public void pqvf(string value) { ItemScanArea = value; }
-            public string Eqvr() { return fullName; }
-            public void VqvO(string value) { fullName = value; }
+            public string GetItemScanArea() { return ItemScanArea; }
+            public void SetItemScanArea(string value) { ItemScanArea = value; }
+            public string GetFullName() { return fullName; }
+            public void SetFullName(string value) { fullName = value; }
         }
         #endregion
         #endregion
@@ -498,14 +498,14 @@ namespace i6kl
         /// native code as a pair of 32-bit values.
         /// </summary>
         [StructLayout(LayoutKind.Sequential)]
-        public struct yqlZ
+        public struct IntPair
         {
-            public int Kqld;
-            public int uqlV;
-            public yqlZ(int x, int y)
+            public int First;
+            public int Second;
+            public IntPair(int x, int y)
             {
-                Kqld = x;
-                uqlV = y;
+                First = x;
+                Second = y;
             }
         }
         #region "STRUCT"
@@ -515,33 +515,33 @@ namespace i6kl
         /// match.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
-        public class Qqls
+        public class MonitorInfo
         {
-            public int Tqlw;
-            public YqlA AqlG;
-            public YqlA eqlT;
-            public int bqlB;
+            public int cbSize;
+            public NativeRect rcMonitor;
+            public NativeRect rcWork;
+            public int dwFlags;
 
-            public Qqls()
+            public MonitorInfo()
             {
-                Tqlw = Marshal.SizeOf(typeof(Qqls));
-                AqlG = new YqlA();
-                eqlT = new YqlA();
-                bqlB = 0;
+                cbSize = Marshal.SizeOf(typeof(MonitorInfo));
+                rcMonitor = new NativeRect();
+                rcWork = new NativeRect();
+                dwFlags = 0;
             }
         }
 
         /// <summary>
         /// Four ints in left, top, right, bottom order, the layout of a native RECT.
         /// </summary>
-        public struct YqlA
+        public struct NativeRect
         {
             public int left;
             public int top;
-            public int yql2;
-            public int iqlC;
+            public int right;
+            public int bottom;
 
-            public static readonly YqlA Empty;
+            public static readonly NativeRect Empty;
             /// <summary>
             /// Width uses Math.Abs but Height does not. A rect with bottom above top therefore
             /// gives a negative Height: top 10 and bottom 4 yield -6.
@@ -550,41 +550,41 @@ namespace i6kl
             {
                 get
                 {
-                    return Math.Abs(yql2 - left);
+                    return Math.Abs(right - left);
                 }
             }
             public int Height
             {
                 get
                 {
-                    return iqlC - top;
+                    return bottom - top;
                 }
             }
 
-            public YqlA(int left, int top, int right, int bottom)
+            public NativeRect(int left, int top, int right, int bottom)
             {
                 this.left = left;
                 this.top = top;
-                this.yql2 = right;
-                this.iqlC = bottom;
+                this.right = right;
+                this.bottom = bottom;
             }
 
-            public YqlA(YqlA YqlA)
+            public NativeRect(NativeRect YqlA)
             {
                 this.left = YqlA.left;
                 this.top = YqlA.top;
-                this.yql2 = YqlA.yql2;
-                this.iqlC = YqlA.iqlC;
+                this.right = YqlA.right;
+                this.bottom = YqlA.bottom;
             }
 
             /// <summary>
             /// Returns true when the rect has no area: right not past left, or bottom not past top.
             /// A rect of 5,5,5,9 counts as empty.
             /// </summary>
-            public bool Tqlp()
+            public bool IsEmpty()
             {
 
-                return (left >= yql2 || top >= iqlC);
+                return (left >= right || top >= bottom);
             }
 
             public override string ToString()
@@ -594,17 +594,17 @@ namespace i6kl
                     return "RECT {Empty}";
                 }
 
-                return "RECT { left : " + left + " / top : " + top + " / right : " + yql2 + " / bottom : " + iqlC + " }";
+                return "RECT { left : " + left + " / top : " + top + " / right : " + right + " / bottom : " + bottom + " }";
             }
 
             public override bool Equals(object obj)
             {
-                if (!(obj is YqlA))
+                if (!(obj is NativeRect))
                 {
                     return false;
                 }
 
-                return (this == (YqlA)obj);
+                return (this == (NativeRect)obj);
             }
 
             /// <summary>
@@ -613,15 +613,15 @@ namespace i6kl
             /// </summary>
             public override Int32 GetHashCode()
             {
-                return left.GetHashCode() + top.GetHashCode() + yql2.GetHashCode() + iqlC.GetHashCode();
+                return left.GetHashCode() + top.GetHashCode() + right.GetHashCode() + bottom.GetHashCode();
             }
 
-            public static bool operator ==(YqlA rect1, YqlA rect2)
+            public static bool operator ==(NativeRect rect1, NativeRect rect2)
             {
-                return (rect1.left == rect2.left && rect1.top == rect2.top && rect1.yql2 == rect2.yql2 && rect1.iqlC == rect2.iqlC);
+                return (rect1.left == rect2.left && rect1.top == rect2.top && rect1.right == rect2.right && rect1.bottom == rect2.bottom);
             }
 
-            public static bool operator !=(YqlA rect1, YqlA rect2)
+            public static bool operator !=(NativeRect rect1, NativeRect rect2)
             {
                 return !(rect1 == rect2);
             }
@@ -639,28 +639,28 @@ namespace i6kl
 
             public aqlj()
             {
-                YqlP(true);
+                SetWaitCursor(true);
             }
             public aqlj(ref IntPtr hndl)
             {
                 windowHandle = hndl;
 
-                YqlP(true);
+                SetWaitCursor(true);
             }
             public void Dispose()
             {
-                YqlP(false);
+                SetWaitCursor(false);
             }
 
             [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SendMessage")]
             private static extern IntPtr SendMessage(IntPtr p0, int p1, IntPtr p2, IntPtr p3);
 
-            public static bool Tqlo()
+            public static bool IsWaitCursor()
             {
                 return System.Windows.Forms.Application.UseWaitCursor;
             }
 
-            public static void YqlP(bool f_TurnOn)
+            public static void SetWaitCursor(bool f_TurnOn)
             {
                 // Returns early when the state already matches, so nested instances do not send
                 // extra messages. The inner Dispose still turns the cursor off while the outer one
@@ -688,7 +688,7 @@ namespace i6kl
         #endregion
 
         #region "STRUCT-OFFLINE"
-        public partial class Oql3
+        public partial class OfflineFileRow
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             private string _ScanArea;

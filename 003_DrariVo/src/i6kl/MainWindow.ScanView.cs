@@ -57,7 +57,7 @@ namespace i6kl
 
                 //* Get System Configuration Type
                 bjSetupType = cqVA.pqVB.EqVz();
-                CountToDisp = X6bs();
+                CountToDisp = GetTotalCount();
 
                 // The recoverable total is recomputed here as two method results plus NqW9, before
                 // the header text and the RecoverableSpace label read SqtX. i6Tc
@@ -94,7 +94,7 @@ namespace i6kl
 
                 J67T.StopScanText.Text = IqdW.LoadString("IDS_MSG_Cancel_Scan");
                 J67T.RescanNowText.Text = IqdW.LoadString("IDS_BTN_RescanNow");
-                J67T.txtFooter.Text = h6CL.o6sx(false);
+                J67T.txtFooter.Text = h6CL.returnFooterString(false);
                 J67T.ExportLog.Text = IqdW.LoadString("IDS_STR_ExportLog");
 
                 //* Register Events
@@ -268,7 +268,7 @@ namespace i6kl
                 U62d.wV9("loadScanControl()", "Load Scan Control Function End-registered");
 
                 //* Update the Home Text
-                i6Tc();
+                SetCountOnHome();
             }
             catch (Exception objExp)
             {
@@ -396,10 +396,10 @@ namespace i6kl
             {
                 // S6Xu(2) runs on every stop click. r6sR(true, false) runs only while the current
                 // action is a scan.
-                S6Xu(2);
+                StopScanForIndividualModules(2);
 
                 if (Y6Cz == SCAction.Scan)
-                    r6sR(true, false);
+                    enableDisableTabs(true, false);
             }
             catch (Exception objExp)
             {
@@ -417,7 +417,7 @@ namespace i6kl
                 h6yH.c6y5.NagType = cqVA.pqVB.GSUt.HSUT() ? eTrialNag.PlanExpired : eTrialNag.UnlockProVersion;
                 h6yH.c6y5 nag = new h6yH.c6y5();
                 nag.Owner = this;
-                c6Xy();
+                f_hideRightPanel();
                 r6XI(this);
                 nag.ShowDialog();
                 D6Xz(this);
@@ -456,14 +456,14 @@ namespace i6kl
                 // The logs are saved to a file first, and O6Tz runs only if saving did not throw.
                 Save_Logs_To_File();
 
-                O6Tz();
+                ExportToLog();
             }
             catch (Exception objExp)
             {
                 U62d.wV9("ExportLog_Click() ", objExp.Message);
             }
         }
-        public void i6Tc()
+        public void SetCountOnHome()
         {
             try
             {
@@ -472,13 +472,13 @@ namespace i6kl
                 cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
                 // hqtU holds the issue count for the home screen. It drives the singular, plural
                 // and zero branches below.
-                cqVA.pqVB.hqtU = X6bs();
+                cqVA.pqVB.hqtU = GetTotalCount();
 
                 // The status label and UCHomeItemsRemLabel are cleared before d6Xk runs, so
                 // repeated refreshes do not keep adding text to them.
                 L67G.UCHomeItemsRemLabel_status.Inlines.Clear();
                 L67G.UCHomeItemsRemLabel.Inlines.Clear();
-                d6Xk(false);
+                SetSystemStatusTabItemsValue(false);
 
                 //Issues Detected
                 if (cqVA.pqVB.hqtU > 0)
@@ -518,7 +518,7 @@ namespace i6kl
                     // start-scan prompt and button text.
                     string startScan = IqdW.LoadString("IDS_SPC_STARTSCAN_DESC");
                     string startScanBTN = IqdW.LoadString("IDS_BTN_StartScanNow");
-                    J6bJ(startScan, startScanBTN, false);
+                    HomeTabHeaderDecorate(startScan, startScanBTN, false);
                 }
             }
             catch (Exception objExp)

@@ -59,7 +59,7 @@ namespace i6kl
                     List<FileInfo> scanItems = null;
                     // DeleteFileSystemCleanTemp adds every file it removed to S6jU, so it must be
                     // reset per category before the inner loop runs.
-                    S6jU = new List<FileInfo>();
+                    deletedFiles = new List<FileInfo>();
                     // This looks up the same key that is being enumerated, so scanItems is the
                     // current category's list; it is null only when the stored list itself is
                     // null.
@@ -93,7 +93,7 @@ namespace i6kl
                             // scanItems. Except also drops duplicates, so a file listed twice
                             // shows up once among the leftovers. Example: 5 scanned, 3 deleted, 2
                             // left.
-                            n6jd.Add(categoryScans.Key, scanItems.Except(S6jU).ToList());
+                            n6jd.Add(categoryScans.Key, scanItems.Except(deletedFiles).ToList());
                             winPath = null;
                         }
                         catch (Exception ex)
@@ -156,7 +156,7 @@ namespace i6kl
                         task = false;
                     }
 
-                    S6jU = new List<FileInfo>();
+                    deletedFiles = new List<FileInfo>();
 
                     if (scanItems != null)
                     {
@@ -181,7 +181,7 @@ namespace i6kl
                             n6jd.Remove(cat);
                             // The match is by reference against the FileInfo instances added to
                             // S6jU during the loop.
-                            n6jd.Add(cat, scanItems.Except(S6jU).ToList());
+                            n6jd.Add(cat, scanItems.Except(deletedFiles).ToList());
                             winPath = null;
                         }
                         catch (Exception ex)
@@ -249,7 +249,7 @@ namespace i6kl
                             FileInfoObj.Delete();
                             if (!returnFileTup)
                             {
-                                S6jU.Add(FileInfoObj);
+                                deletedFiles.Add(FileInfoObj);
                             }
 
                         }
@@ -258,7 +258,7 @@ namespace i6kl
                             CSq.RS6.pSL(FileInfoObj.FullName);
                             if (!returnFileTup)
                             {
-                                S6jU.Add(FileInfoObj);
+                                deletedFiles.Add(FileInfoObj);
                             }
                         }
                     }
@@ -1121,7 +1121,7 @@ namespace i6kl
         /// <summary>
         /// stops the running cleanup
         /// </summary>
-        private void t6GQ(object sender, RoutedEventArgs e)
+        private void btnAbortCleaning_Click(object sender, RoutedEventArgs e)
         {
             try
             {

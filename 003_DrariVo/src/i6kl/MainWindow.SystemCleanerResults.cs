@@ -13,7 +13,7 @@ namespace i6kl
 {
     public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
-        private void L6Gk()
+        private void SCResult()
         {
             try
             {
@@ -28,14 +28,14 @@ namespace i6kl
                 // the (empty) results are still handed to HVv, just as in the non-empty branch.
                 if (scanDictionary.Count <= 0 && scanInfoDictionary.Count <= 0)
                 {
-                    W6XH(new Action(MainWindow.bqyi.tqQR.JqQD));
+                    W6XH(new Action(MainWindow.CachedLambdas.Instance.JqQD));
                     OVP resultWriter = new OVP();
                     resultWriter.HVv(scanDictionary, scanInfoDictionary);
                     resultWriter = null;
                 }
                 else
                 {
-                    W6XH(new Action(MainWindow.bqyi.tqQR.mqQt));
+                    W6XH(new Action(MainWindow.CachedLambdas.Instance.mqQt));
                     DataTable dataTable = new DataTable();
                     dataTable.Columns.Add("Date", typeof(string));
                     dataTable.Columns.Add("TotalFiles", typeof(long));
@@ -153,12 +153,12 @@ namespace i6kl
                                     // DetectedItem, ViewDetails and ManualFix texts come from
                                     // string resources, not from the file.
                                     MainWindow.ListEntryAdderA resultEntry = new MainWindow.ListEntryAdderA();
-                                    resultEntry.Entry = new MainWindow.YqhF();
+                                    resultEntry.Entry = new MainWindow.FileResultRow();
                                     resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
                                     resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim().ToString())));
                                     resultEntry.Entry.ScanArea = file.Name.ToString();
                                     resultEntry.Entry.FileSize = mT7.fTp.ATr(file.Length);
-                                    resultEntry.Entry.jqhn(file.Length);
+                                    resultEntry.Entry.SetSize(file.Length);
                                     resultEntry.Entry.DateModified = file.LastWriteTime.ToString();
                                     resultEntry.Entry.Filepath = file.FullName;
                                     resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
@@ -283,12 +283,12 @@ namespace i6kl
                                     try
                                     {
                                         MainWindow.ListEntryAdderB resultEntry = new MainWindow.ListEntryAdderB();
-                                        resultEntry.Entry = new MainWindow.YqhF();
+                                        resultEntry.Entry = new MainWindow.FileResultRow();
                                         resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
                                         resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
                                         resultEntry.Entry.ScanArea = Convert.ToString(file.Name);
                                         resultEntry.Entry.FileSize = mT7.fTp.ATr(file.Length);
-                                        resultEntry.Entry.jqhn(file.Length);
+                                        resultEntry.Entry.SetSize(file.Length);
                                         resultEntry.Entry.Filepath = file.FullName.ToString();
                                         resultEntry.Entry.DateModified = file.LastWriteTime.ToString();
                                         resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
@@ -338,14 +338,14 @@ namespace i6kl
                                     {
                                         continue;
                                     }
-                                    resultEntry.Entry = new MainWindow.YqhF();
+                                    resultEntry.Entry = new MainWindow.FileResultRow();
                                     resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
                                     // For scan-info entries, the displayed name, size, date and
                                     // path come from the item itself, not from a FileInfo.
                                     resultEntry.Entry.ScanArea = scanInfo.Name.ToString();
                                     resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
                                     resultEntry.Entry.FileSize = mT7.fTp.ATr(scanInfo.Hqge());
-                                    resultEntry.Entry.jqhn(scanInfo.Hqge());
+                                    resultEntry.Entry.SetSize(scanInfo.Hqge());
                                     resultEntry.Entry.DateModified = scanInfo.KqgE().ToString();
                                     resultEntry.Entry.Filepath = scanInfo.FullPath;
                                     resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");

@@ -104,7 +104,7 @@ namespace i6kl
                         }
                     }
                 }
-                P6GN();
+                ASPScanResult();
             }
             catch (Exception ex)
             {
@@ -213,7 +213,7 @@ namespace i6kl
                 cqVA.pqVB.DqUb(0);
                 cqVA.pqVB.DqWT = 0;
                 cqVA.pqVB.vqWB = 0;
-                V6Xw(true);
+                SetJunkTabItemsValue(true);
 
                 mT7.fTp.sBA = null;
 

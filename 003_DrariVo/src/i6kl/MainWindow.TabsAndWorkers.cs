@@ -30,7 +30,7 @@ namespace i6kl
                 // on top of the newly selected tab.
                 if (dpFullScreen.Children.Count > 0)
                 {
-                    O6sT();
+                    CloseAboutForm();
                     dpFullScreen.Children.Clear();
                 }
                 wbp.NbF.eSetupType setupType = cqVA.pqVB.EqVz();
@@ -43,7 +43,7 @@ namespace i6kl
                     case "TbSystemStatus":
                         MainHeader.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#2C3245"));
                         cqVA.pqVB.aqDU = false;
-                        TbSystemStatus.Content = F6bo();
+                        TbSystemStatus.Content = loadHomeControl();
                         APCTabControl.SelectedIndex = 1;
                         break;
 
@@ -52,7 +52,7 @@ namespace i6kl
 
                         if (cqVA.pqVB.YqDt)
                         {
-                            long lAvgUsage = X6bs();
+                            long lAvgUsage = GetTotalCount();
 
                             // Picks the plural string for counts above one, the summary string for
                             // zero, and the singular string otherwise. Any value not above one and
@@ -87,13 +87,13 @@ namespace i6kl
                             {
                                 if (refresh)
                                 {
-                                    k6XW();
+                                    f_LoadPreviousResultData();
                                 }
                                 MainWindowNavigationMenu_Multilingual();
-                                s6bH();
+                                SetOCCTag();
                                 TbOneClickCare.Content = loadScanControl();
                                 APCTabControl.SelectedIndex = 2;
-                                H6AC();
+                                SetOCCTilesCount();
                             }
                             // Marks the care results as built, so later visits take the cached
                             // branch above and do not rebuild the view.
@@ -102,13 +102,13 @@ namespace i6kl
                         break;
 
                     case "TbAppManager":
-                        if (i67a == null) i67a = new N6en.M6e3(this);
+                        if (ucAppManager == null) ucAppManager = new N6en.M6e3(this);
                         // Its list is shown again, as the Startup or Uninstall tab may have taken it since.
-                        else i67a.TCAppManager_SelectionChanged(i67a.TCAppManager.SelectedIndex == 3 ? "TbUninstallManager" : "TbStartupManager");
-                        if (h6CL.m67R == null) h6CL.m67R = new e6M7.a6Mp(h6CL);
-                        h6CL.m67R.z6M2(false);
-                        if (h6CL.U67i == null) h6CL.U67i = new j6h5.L6hi(h6CL);
-                        h6CL.U67i.getRunningonStartupList(false);
+                        else ucAppManager.TCAppManager_SelectionChanged(ucAppManager.TCAppManager.SelectedIndex == 3 ? "TbUninstallManager" : "TbStartupManager");
+                        if (h6CL.ucUninstall == null) h6CL.ucUninstall = new e6M7.a6Mp(h6CL);
+                        h6CL.ucUninstall.z6M2(false);
+                        if (h6CL.ucStartup == null) h6CL.ucStartup = new j6h5.L6hi(h6CL);
+                        h6CL.ucStartup.getRunningonStartupList(false);
 
                         // A zero count is stored as a null Tag so that no badge is shown, rather
                         // than a "0" badge.
@@ -121,61 +121,61 @@ namespace i6kl
                         else
                             TbManagerHead.Tag = cqVA.pqVB.fqtt + cqVA.pqVB.Xqtk;
 
-                        if (i67a != null)
-                            TbAppManager.Content = i67a;
+                        if (ucAppManager != null)
+                            TbAppManager.Content = ucAppManager;
 
-                        t6Xp(true, false);
+                        SetAppManagerTabItemsValue(true, false);
                         break;
 
                     case "TbSecurityHome":
-                        if (N67h == null) N67h = new F60r.P60Q();
-                        N67h.LastInstalledUpdated.Visibility = Visibility.Hidden;
-                        N67h.UpdateStatusDesc.Text = "";
-                        N67h.scrlUpdateStatusDesc.VerticalScrollBarVisibility = ScrollBarVisibility.Disabled;
+                        if (ucSecurity == null) ucSecurity = new F60r.P60Q();
+                        ucSecurity.LastInstalledUpdated.Visibility = Visibility.Hidden;
+                        ucSecurity.UpdateStatusDesc.Text = "";
+                        ucSecurity.scrlUpdateStatusDesc.VerticalScrollBarVisibility = ScrollBarVisibility.Disabled;
                         // A handler is added on every visit to this tab and is never removed here,
                         // so each revisit adds another subscription to the same image.
-                        N67h.WindowsUpdateImage.MouseDown += new MouseButtonEventHandler(y6Ao);
-                        N67h.DefenderStatus.Content = a6F4();
-                        N67h.FirewallStatus.Content = GetFirewallStatus();
-                        N67h.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE");
+                        ucSecurity.WindowsUpdateImage.MouseDown += new MouseButtonEventHandler(y6Ao);
+                        ucSecurity.DefenderStatus.Content = a6F4();
+                        ucSecurity.FirewallStatus.Content = GetFirewallStatus();
+                        ucSecurity.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE");
 
                         L6Fd();
-                        TbSystemStatus.Content = N67h;
+                        TbSystemStatus.Content = ucSecurity;
                         APCTabControl.SelectedIndex = 1;
                         break;
 
                     case "TbSpaceManager":
                         if (q67E == null) q67E = new J6xt.v6xD(this);
-                        if (h6CL.H67P == null) h6CL.H67P = new k6nq.n6n6(h6CL);
+                        if (h6CL.ucLargeFiles == null) h6CL.ucLargeFiles = new k6nq.n6n6(h6CL);
                         TbSpaceManager.Content = q67E;
                         APCTabControl.SelectedIndex = 13;
                         break;
 
                     case "TbDiskAnalyzer":
-                        if (r67M == null) r67M = new X6nm.S6n1();
-                        TbDiskAnalyzer.Content = r67M;
+                        if (ucDiskAnalyzer == null) ucDiskAnalyzer = new X6nm.S6n1();
+                        TbDiskAnalyzer.Content = ucDiskAnalyzer;
                         APCTabControl.SelectedIndex = 17;
                         break;
 
                     case "TbStartup":
-                        if (U67i == null) U67i = new j6h5.L6hi(this);
-                        h6CL.U67i.getRunningonStartupList(false);
+                        if (ucStartup == null) ucStartup = new j6h5.L6hi(this);
+                        h6CL.ucStartup.getRunningonStartupList(false);
                         // The app manager shows the same view; a view has one parent at a time.
-                        if (i67a != null && i67a.TbStartupManager.Content == U67i) i67a.TbStartupManager.Content = null;
+                        if (ucAppManager != null && ucAppManager.TbStartupManager.Content == ucStartup) ucAppManager.TbStartupManager.Content = null;
                         if (TbStartup != null)
-                            TbStartup.Content = U67i;
+                            TbStartup.Content = ucStartup;
                         APCTabControl.SelectedIndex = 11;
-                        J6XA(false);
+                        SetStartupManagerTabItemsValue(false);
                         break;
 
                     case "TbUninstall":
-                        if (m67R == null) m67R = new e6M7.a6Mp(this);
-                        h6CL.m67R.z6M2(false);
-                        if (i67a != null && i67a.TbUninstallManager.Content == m67R) i67a.TbUninstallManager.Content = null;
+                        if (ucUninstall == null) ucUninstall = new e6M7.a6Mp(this);
+                        h6CL.ucUninstall.z6M2(false);
+                        if (ucAppManager != null && ucAppManager.TbUninstallManager.Content == ucUninstall) ucAppManager.TbUninstallManager.Content = null;
                         if (TbUninstall != null)
-                            TbUninstall.Content = m67R;
+                            TbUninstall.Content = ucUninstall;
                         APCTabControl.SelectedIndex = 12;
-                        q6Xb(false);
+                        SetUninstallManagerTabItemsValue(false);
                         break;
 
                     case "TbJunkCleaner":
@@ -193,11 +193,11 @@ namespace i6kl
                             if ((k6CH == false) && (!cqVA.pqVB.Iqts || cqVA.pqVB.QqDA))
                             {
                                 h67J.T6HH();
-                                P6sP(false);
+                                EnableDisableJunkControl(false);
                             }
                             else
                             {
-                                h67J = z6s3();
+                                h67J = loadJunkResultView();
                                 cqVA.pqVB.WqDk = true;
                             }
                             TbJunkCleaner.Content = h67J;
@@ -218,7 +218,7 @@ namespace i6kl
                             if ((k6CH == false) && (!cqVA.pqVB.Iqts || cqVA.pqVB.iqDB))
                             {
                                 R67u.g6Hp();
-                                j6sJ(false);
+                                EnableDisableTempControl(false);
                             }
                             else
                             {
@@ -233,13 +233,13 @@ namespace i6kl
                     case "TbRecycleBin":
                         if (jPOD == null) jPOD = new VPFX.UCRecycleBin(this);
                         TbRecycleBin.Content = jPOD;
-                        p6bd();
+                        displayRBProgress();
                         jPOD.RBRescanBtn.Click -= RBRescanBtn_Click;
                         jPOD.RBRescanBtn.Click += RBRescanBtn_Click;
                         jPOD.RBCleanBtn.Click -= RBCleanBtn_Click;
                         jPOD.RBCleanBtn.Click += RBCleanBtn_Click;
                         // The bin is listed on a worker the first time only; later visits keep the list.
-                        if (jPOD.RecycleBinListView.ItemsSource == null) s6bN();
+                        if (jPOD.RecycleBinListView.ItemsSource == null) ScanRecycleBin();
                         APCTabControl.SelectedIndex = 8;
                         break;
 
@@ -256,20 +256,20 @@ namespace i6kl
                         }
                         else
                         {
-                            TbMalwareProtection.Content = D6sy();
+                            TbMalwareProtection.Content = loadMalwareResultView();
                         }
                         APCTabControl.SelectedIndex = 4;
                         break;
 
                     case "TbDriverUpdater":
                         q671 = eScannerCategory.DU;
-                        if (b67e == null) b67e = new F6JV.ucDriverUpdater();
-                        TbDriverUpdater.Content = b67e;
+                        if (driverUpdater == null) driverUpdater = new F6JV.ucDriverUpdater();
+                        TbDriverUpdater.Content = driverUpdater;
                         APCTabControl.SelectedIndex = 3;
                         break;
 
                     case "TbIdentityProtection":
-                        TbIdentityProtection.Content = U6bh();
+                        TbIdentityProtection.Content = loadIdentityProtectorControl();
                         APCTabControl.SelectedIndex = 5;
                         break;
 
@@ -280,7 +280,7 @@ namespace i6kl
                         break;
 
                     case "TbRescueCentre":
-                        TbRescueCentre.Content = n6bv();
+                        TbRescueCentre.Content = loadRescueCentreControl();
                         APCTabControl.SelectedIndex = 18;
                         break;
 
@@ -291,15 +291,15 @@ namespace i6kl
 
                     case "TbOldDownloadedFiles":
                         if (q67E == null) q67E = new J6xt.v6xD(this);
-                        if (g67o == null) g67o = new DrariVo.UserControls.UCOldDownloads(this);
+                        if (ucOldDownloads == null) ucOldDownloads = new DrariVo.UserControls.UCOldDownloads(this);
                         q671 = eScannerCategory.OldDownloads;
                         // The space manager shows the same view; a view has one parent at a time.
-                        if (q67E != null && q67E.TbOldDownloads.Content == g67o) q67E.TbOldDownloads.Content = null;
+                        if (q67E != null && q67E.TbOldDownloads.Content == ucOldDownloads) q67E.TbOldDownloads.Content = null;
                         // bgOldDownload: its completion (H6AH) puts the list in the tab and its count
                         // on the tab's Tag.
                         System.ComponentModel.BackgroundWorker bgOldDownload = new System.ComponentModel.BackgroundWorker();
-                        bgOldDownload.DoWork += new System.ComponentModel.DoWorkEventHandler(W6Aa);
-                        bgOldDownload.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(H6AH);
+                        bgOldDownload.DoWork += new System.ComponentModel.DoWorkEventHandler(bgOldDownload_DoWork);
+                        bgOldDownload.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(bgOldDownload_RunWorkerCompleted);
                         bgOldDownload.RunWorkerAsync();
                         APCTabControl.SelectedIndex = 15;
                         break;
@@ -330,11 +330,11 @@ namespace i6kl
             }
         }
 
-        public void L6Au(object sender, RoutedEventArgs e)
+        public void MalStopScanBtn_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                S6Xu(4);
+                StopScanForIndividualModules(4);
             }
             catch (Exception ex)
             {
@@ -342,11 +342,11 @@ namespace i6kl
             }
         }
 
-        public void g6A3(object sender, RoutedEventArgs e)
+        public void RCPStopBtn_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                S6Xu(8);
+                StopScanForIndividualModules(8);
             }
             catch (Exception ex)
             {
@@ -369,7 +369,7 @@ namespace i6kl
             }
         }
 
-        public void b6A0(object sender, RoutedEventArgs e)
+        public void MalCleanBtn_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -381,7 +381,7 @@ namespace i6kl
                 // D6XU decides between cleaning right away and showing the upgrade nag with the
                 // malware count.
                 if (D6XU())
-                    F6Ae();
+                    CleanMalwares();
                 else
                     G6Bo(cqVA.pqVB.BqW4, "UpgradeNowMalwareProtectionNag");
             }
@@ -391,7 +391,7 @@ namespace i6kl
             }
         }
 
-        public void M6Ax(bool confirm = true)
+        public void UpdateAllDrivers(bool confirm = true)
         {
             try
             {
@@ -399,14 +399,14 @@ namespace i6kl
                 // not carried into this one.
                 cqVA.pqVB.hqtp = 0;
                 cqVA.pqVB.VqWm = false;
-                V67f = new System.ComponentModel.BackgroundWorker();
-                if (!V67f.IsBusy)
+                oBgCleaner = new System.ComponentModel.BackgroundWorker();
+                if (!oBgCleaner.IsBusy)
                 {
                     if (cqVA.pqVB.QqW7 > 0)
                     {
                         if (confirm)
                         {
-                            c6Xy();
+                            f_hideRightPanel();
 
                             // When confirmation is requested, a declined prompt ends the method
                             // before any cleaning state is changed.
@@ -414,16 +414,16 @@ namespace i6kl
                         }
 
                         // The call r6sR(false, true) runs only on unconfirmed (automatic) runs.
-                        if (!confirm) r6sR(false, true);
+                        if (!confirm) enableDisableTabs(false, true);
 
-                        if (b67e != null)
+                        if (driverUpdater != null)
                         {
-                            b67e.btnCleanNowUpper.IsEnabled = false;
-                            b67e.CleanNow.IsEnabled = false;
-                            b67e.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
+                            driverUpdater.btnCleanNowUpper.IsEnabled = false;
+                            driverUpdater.CleanNow.IsEnabled = false;
+                            driverUpdater.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
                         }
 
-                        b67e.i6J3(null, null);
+                        driverUpdater.i6J3(null, null);
                     }
                     else
                     {
@@ -438,19 +438,19 @@ namespace i6kl
             }
         }
 
-        public void F6Ae(bool confirm = true)
+        public void CleanMalwares(bool confirm = true)
         {
             try
             {
                 cqVA.pqVB.QqtA = 0;
-                V67f = new System.ComponentModel.BackgroundWorker();
-                if (!V67f.IsBusy)
+                oBgCleaner = new System.ComponentModel.BackgroundWorker();
+                if (!oBgCleaner.IsBusy)
                 {
                     if (cqVA.pqVB.BqW4 > 0)
                     {
                         if (confirm)
                         {
-                            c6Xy();
+                            f_hideRightPanel();
 
                             if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All"))) return;
 
@@ -463,7 +463,7 @@ namespace i6kl
                         // when there is nothing to clean.
                         cqVA.pqVB.bqtw = true;
 
-                        if (!confirm && !bManualFix) r6sR(false, true);
+                        if (!confirm && !bManualFix) enableDisableTabs(false, true);
 
                         W6XH(C6pH);
 
@@ -476,15 +476,15 @@ namespace i6kl
                             X673.MalStopScanBtn.Visibility = Visibility.Hidden;
                         }
 
-                        V67f.WorkerReportsProgress = true;
+                        oBgCleaner.WorkerReportsProgress = true;
                         // Handlers are removed before they are added, so they run once per
                         // completion and are not stacked on a reused worker.
-                        V67f.DoWork -= new System.ComponentModel.DoWorkEventHandler(T6Xa);
-                        V67f.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(b6XM);
-                        V67f.DoWork += new System.ComponentModel.DoWorkEventHandler(T6Xa);
-                        V67f.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(b6XM);
+                        oBgCleaner.DoWork -= new System.ComponentModel.DoWorkEventHandler(oBgCleaner_DoWork);
+                        oBgCleaner.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(b6XM);
+                        oBgCleaner.DoWork += new System.ComponentModel.DoWorkEventHandler(oBgCleaner_DoWork);
+                        oBgCleaner.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(b6XM);
                         // The confirm flag is passed to the worker as its argument.
-                        V67f.RunWorkerAsync(confirm);
+                        oBgCleaner.RunWorkerAsync(confirm);
                     }
                     else
                     {
@@ -500,11 +500,11 @@ namespace i6kl
             }
         }
 
-        public void G6Ai(object sender, RoutedEventArgs e)
+        public void MalRescanBtn_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                I6XJ(4);
+                RescanModules(4);
             }
             catch (Exception ex)
             {
@@ -512,7 +512,7 @@ namespace i6kl
             }
         }
 
-        private void S6A5()
+        private void MalRescanFunctionality()
         {
             try
             {
@@ -520,8 +520,8 @@ namespace i6kl
                     X673 = new o6HL.H6HK();
                 // Each rescan bumps the scan counter before the view is reset.
                 cqVA.pqVB.jqta = cqVA.pqVB.jqta + 1;
-                N6su(false, false);
-                W6X3(4);
+                enableDisable_IndividualScan(false, false);
+                clearResultsBeforeStartingScan(4);
 
                 X673.txtNoItemfound.Visibility = Visibility.Hidden;
                 X673.scanNoItemfound.Visibility = Visibility.Hidden;
@@ -538,7 +538,7 @@ namespace i6kl
                 if (M6CC != null)
                     M6CC.SetStop(false);
                 // The new scan starts only after the view and both helper states have been reset.
-                J6wY(true);
+                StartASP_Scan(true);
             }
             catch (Exception ex)
             {
@@ -546,11 +546,11 @@ namespace i6kl
             }
         }
 
-        private void H6AH(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void bgOldDownload_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             try
             {
-                if (g67o != null)
+                if (ucOldDownloads != null)
                 {
                     W6XH(d6pa);
                 }
@@ -561,11 +561,11 @@ namespace i6kl
             }
         }
 
-        private void W6Aa(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void bgOldDownload_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try
             {
-                if (g67o != null)
+                if (ucOldDownloads != null)
                 {
                 }
             }
@@ -575,17 +575,17 @@ namespace i6kl
             }
         }
 
-        public void F6AE(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        public void bgTbStartup_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             try
             {
                 // The action is recorded before the null check, so it is set even when there is no
                 // startup view.
                 T6j9 = APCAction.StartupManagerScanCompleted;
-                if (U67i != null)
+                if (ucStartup != null)
                 {
                     // Clears the busy flag before the UI refresh is posted to the dispatcher.
-                    U67i.o6vX = false;
+                    ucStartup.o6vX = false;
                     W6XH(o6pE);
                 }
             }
@@ -595,18 +595,18 @@ namespace i6kl
             }
         }
 
-        public void o6AM(object sender, System.ComponentModel.DoWorkEventArgs e)
+        public void bgTbStartup_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try
             {
-                if (U67i != null)
+                if (ucStartup != null)
                 {
                     // The flag is set and controls are disabled before the scan work runs, so the
                     // user cannot act on a list that is being rebuilt.
                     cqVA.pqVB.bqDN = true;
-                    p6Av(false);
-                    U67i.N6hE();
-                    U67i.K6hh();
+                    enableDisableStartupManager(false);
+                    ucStartup.N6hE();
+                    ucStartup.K6hh();
                 }
             }
             catch (Exception ex)
@@ -615,7 +615,7 @@ namespace i6kl
             }
         }
 
-        public void l6Ah(bool isEnabled, int selectedIndex)
+        public void enableDisableAppManager(bool isEnabled, int selectedIndex)
         {
             StartupRefreshContext state = new StartupRefreshContext();
             state.SelectedIndex = selectedIndex;
@@ -633,7 +633,7 @@ namespace i6kl
             }
         }
 
-        public void p6Av(bool isEnabled)
+        public void enableDisableStartupManager(bool isEnabled)
         {
             FirstStartupRefreshContext state = new FirstStartupRefreshContext();
             state.IsEnabled = isEnabled;
@@ -648,7 +648,7 @@ namespace i6kl
             }
         }
 
-        public void r6Al(bool isEnabled)
+        public void enableDisableUninstallManager(bool isEnabled)
         {
             SecondStartupRefreshContext state = new SecondStartupRefreshContext();
             state.IsEnabled = isEnabled;
@@ -663,12 +663,12 @@ namespace i6kl
             }
         }
 
-        public void J6Ay(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        public void BgTbUninstall_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             try
             {
                 T6j9 = APCAction.UninstallManagerScanCompleted;
-                if (m67R != null)
+                if (ucUninstall != null)
                     W6XH(o6pM);
             }
             catch (Exception ex)
@@ -677,17 +677,17 @@ namespace i6kl
             }
         }
 
-        public void y6Af(object sender, System.ComponentModel.DoWorkEventArgs e)
+        public void BgTbUninstall_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try
             {
-                if (m67R != null)
+                if (ucUninstall != null)
                 {
                     // Same order as the startup scan: set the flag and disable controls first,
                     // then enumerate.
                     cqVA.pqVB.wqDZ = true;
-                    r6Al(false);
-                    m67R.P6MP();
+                    enableDisableUninstallManager(false);
+                    ucUninstall.P6MP();
                 }
             }
             catch (Exception ex)
@@ -696,7 +696,7 @@ namespace i6kl
             }
         }
 
-        private void e6AQ(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void JunkScanWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try
             {
@@ -708,7 +708,7 @@ namespace i6kl
                 if (!string.IsNullOrEmpty(p6C1))
                 {
                     StartSystemCleanerScan(p6C1);
-                    I67v.QqGT();
+                    recycleBinScanner.QqGT();
                 }
             }
             catch (Exception ex)
@@ -717,7 +717,7 @@ namespace i6kl
             }
         }
 
-        private void N6Ar(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void JunkScanWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             try
             {
@@ -725,8 +725,8 @@ namespace i6kl
 
                 // The timer is stopped before it is read, so the logged and stored seconds are
                 // final. d62I holds whole seconds; for example, 83.6 s converts to 84.
-                e62m.Stop();
-                TimeSpan ts = e62m.Elapsed;
+                junkScanStopwatch.Stop();
+                TimeSpan ts = junkScanStopwatch.Elapsed;
                 d62I = Convert.ToInt32(ts.TotalSeconds);
 
                 // Drops the fractional seconds from the TimeSpan text before logging.
@@ -738,8 +738,8 @@ namespace i6kl
                 // block the UI thread.
                 var bgTbGetJunkFiles = new System.ComponentModel.BackgroundWorker();
                 bgTbGetJunkFiles.WorkerReportsProgress = true;
-                bgTbGetJunkFiles.DoWork += new System.ComponentModel.DoWorkEventHandler(u6A1);
-                bgTbGetJunkFiles.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(q6AO);
+                bgTbGetJunkFiles.DoWork += new System.ComponentModel.DoWorkEventHandler(bgwJunkScanResults_DoWork);
+                bgTbGetJunkFiles.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(bgwJunkScanResults_RunWorkerCompleted);
                 bgTbGetJunkFiles.RunWorkerAsync(1000);
             }
             catch (Exception ex)
@@ -748,7 +748,7 @@ namespace i6kl
             }
         }
 
-        private void q6AO(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void bgwJunkScanResults_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             try
             {
@@ -762,7 +762,7 @@ namespace i6kl
 
                 // The area counts where it reports, after its second worker.
                 X62q.y6cL(X62q.n6cK() + 1);
-                r6sR(true, false);
+                enableDisableTabs(true, false);
 
                 U62d.wV9("Junk Scan: Done", string.Format("Total Files: {0}", cqVA.pqVB.nqWd));
                 c6TL();
@@ -781,12 +781,12 @@ namespace i6kl
             }
         }
 
-        private void u6A1(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void bgwJunkScanResults_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             try
             {
-                L6Gk();
-                a6b9();
+                SCResult();
+                RecycleBinResults();
             }
             catch (Exception ex)
             {
@@ -794,7 +794,7 @@ namespace i6kl
             }
         }
 
-        public void z6Am(string path)
+        public void UpdateScanningPathInOCCHeader(string path)
         {
             ScanningPathContext state = new ScanningPathContext();
             state.Host = this;
@@ -818,13 +818,13 @@ namespace i6kl
             }
         }
 
-        public void W6AI(long count, bool isScanning = false, string path = "")
+        public void ShowHideNoItemFoundJunk(long count, bool isScanning = false, string path = "")
         {
             try
             {
                 if (isScanning)
                 {
-                    z6Am(path);
+                    UpdateScanningPathInOCCHeader(path);
                 }
                 // When the junk view is missing, only the header path update happens.
                 if (h67J == null)
@@ -866,7 +866,7 @@ namespace i6kl
             }
         }
 
-        public void T6AY(long count, bool isScanning = false, string path = "")
+        public void ShowHideNoItemFoundTemp(long count, bool isScanning = false, string path = "")
         {
             TempScanResultContext state = new TempScanResultContext();
             state.IsInProgress = isScanning;
@@ -877,7 +877,7 @@ namespace i6kl
             {
                 if (state.IsInProgress)
                 {
-                    z6Am(state.CurrentPath);
+                    UpdateScanningPathInOCCHeader(state.CurrentPath);
                 }
                 // When there is no temp view, only the header path is updated. The visibility
                 // logic runs through W6XH on the UI thread.
@@ -891,13 +891,13 @@ namespace i6kl
             }
         }
 
-        public void N6Az(long count, bool isScanning = false, string path = "")
+        public void ShowHideNoItemFoundIdentity(long count, bool isScanning = false, string path = "")
         {
             try
             {
                 if (isScanning)
                 {
-                    z6Am(path);
+                    UpdateScanningPathInOCCHeader(path);
                 }
                 if (m67n == null)
                     return;

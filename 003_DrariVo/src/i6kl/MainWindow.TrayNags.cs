@@ -308,11 +308,11 @@ namespace i6kl
         /// Stops the timer first so it fires once. The pending text is cleared after use, so the
         /// startup alert is shown at most once per text.
         /// </summary>
-        private void R6BG(object sender, ElapsedEventArgs e)
+        private void EventsNotifierTimer_startupOverInstall_Elapsed(object sender, ElapsedEventArgs e)
         {
             try
             {
-                P6jF.Stop();
+                EventsNotifierTimer_startupOverInstall.Stop();
                 if (!string.IsNullOrEmpty(u6jp))
                 {
                     showTrayNagAlert(eTrayNagEvents.StartupAlert, u6jp, false);
@@ -398,7 +398,7 @@ namespace i6kl
         /// The scan flow starts only if the events pop-up is still open. Otherwise only CloseMessageBox and
         /// the form closing run.
         /// </summary>
-        private void w6BA(object sender, RoutedEventArgs e)
+        private void BtnNagRunScan_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -419,7 +419,7 @@ namespace i6kl
             }
         }
 
-        private void X6Bb(object sender, MouseButtonEventArgs e)
+        private void btnCloseTrayNagEvents_MouseDown(object sender, MouseButtonEventArgs e)
         {
             try
             {
@@ -436,7 +436,7 @@ namespace i6kl
             }
         }
 
-        private void B6BF(object sender, RoutedEventArgs e)
+        private void BtnUpgrade_TrayNagEvents_Click(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -468,11 +468,11 @@ namespace i6kl
         {
             try
             {
-                UqIp timerState = new UqIp();
-                timerState.OqIC = this;
-                timerState.aqI2 = TimeSpan.FromMinutes(59d).Add(TimeSpan.FromSeconds(59d));
-                g62P = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(timerState.OnCountdownTick), Application.Current.Dispatcher);
-                g62P.Start();
+                NagCountdownContext timerState = new NagCountdownContext();
+                timerState.Owner = this;
+                timerState.Remaining = TimeSpan.FromMinutes(59d).Add(TimeSpan.FromSeconds(59d));
+                nagCountdownTimer = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(timerState.OnCountdownTick), Application.Current.Dispatcher);
+                nagCountdownTimer.Start();
             }
             catch (Exception ex)
             {
@@ -492,7 +492,7 @@ namespace i6kl
                 z6ff.X6fy registerPage = new z6ff.X6fy(option);
                 registerPage.Activate();
                 registerPage.Owner = this;
-                c6Xy();
+                f_hideRightPanel();
                 g6BJ(registerPage.MainGrid);
                 r6XI(this);
                 registerPage.ShowDialog();
@@ -517,11 +517,11 @@ namespace i6kl
                 z6ff.X6fy registerPage = new z6ff.X6fy(option);
                 registerPage.Activate();
                 registerPage.Owner = owner;
-                c6Xy();
+                f_hideRightPanel();
                 g6BJ(registerPage.MainGrid);
                 j6XY(owner);
                 registerPage.ShowDialog();
-                o6s9(owner);
+                ClearEffectOverChild(owner);
                 Q6C4 = true;
             }
             catch (Exception ex)
@@ -534,13 +534,13 @@ namespace i6kl
         {
             try
             {
-                g62P.Stop();
+                nagCountdownTimer.Stop();
                 H62x = Nags.Nag50PerTray.ToString();
                 string trackingValue = w6C0.GCf();
                 string source = "activatenowsystray50per";
                 // The purchase page depends on the build type and the HSUT check. Only the default
                 // build passes the tracking value.
-                switch (G6sO())
+                switch (getBuildType())
                 {
                     case wbp.NbF.eBuildType.IPBUILD:
                         if (cqVA.pqVB.GSUt.HSUT())
@@ -598,7 +598,7 @@ namespace i6kl
         {
             try
             {
-                g62P.Stop();
+                nagCountdownTimer.Stop();
                 b6Bl(Nags.Nag50PerTray.ToString(), AppActions.BTN_Close.ToString(), true, true, "", "", v62e, "", "");
                 if (T62b == null)
                 {
@@ -754,7 +754,7 @@ namespace i6kl
             {
                 k626 = DateTime.Now;
                 k626 = DateTime.Now.AddMinutes((double)minutes);
-                I6BH("/countnag", argument);
+                ScheduleNag("/countnag", argument);
             }
             catch (Exception ex)
             {
@@ -771,8 +771,8 @@ namespace i6kl
                 {
                     return;
                 }
-                d62F = null;
-                d62F = new o6Qp.W6QF();
+                newUpgradeDialog = null;
+                newUpgradeDialog = new o6Qp.W6QF();
                 b6Bl(Nags.NagUpgradeNow.ToString(), AppActions.Show.ToString(), true, true, "", "", v62e, "", "");
                 // A negative count means "work it out": the sum of the five result counters is
                 // used instead.
@@ -780,24 +780,24 @@ namespace i6kl
                 {
                     itemCount = cqVA.pqVB.BqW4 + cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.cqWp + cqVA.pqVB.QqW7;
                 }
-                d62F.w6Q7(itemCount, cqVA.pqVB.SqtX);
-                d62F.J6QP(false);
-                d62F.Activate();
-                d62F.Owner = this;
+                newUpgradeDialog.w6Q7(itemCount, cqVA.pqVB.SqtX);
+                newUpgradeDialog.J6QP(false);
+                newUpgradeDialog.Activate();
+                newUpgradeDialog.Owner = this;
                 // Setting Topmost on and then off brings the dialog to the front once without
                 // keeping it above other windows.
-                d62F.Topmost = true;
-                d62F.Topmost = false;
+                newUpgradeDialog.Topmost = true;
+                newUpgradeDialog.Topmost = false;
                 // The handler is removed before it is added, so it is attached exactly once.
-                d62F.btnBacktoResults.MouseLeftButtonDown -= new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
-                d62F.btnBacktoResults.MouseLeftButtonDown += new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
-                g6BJ(d62F.MainGrid);
+                newUpgradeDialog.btnBacktoResults.MouseLeftButtonDown -= new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
+                newUpgradeDialog.btnBacktoResults.MouseLeftButtonDown += new MouseButtonEventHandler(BtnBackToResults_MouseLeftButtonDown);
+                g6BJ(newUpgradeDialog.MainGrid);
                 r6XI(this);
-                d62F.ShowDialog();
+                newUpgradeDialog.ShowDialog();
                 D6Xz(this);
                 // Checked after the modal dialog closes. Only an upgrade choice records the source
                 // and opens the activation view.
-                if (d62F.T6Qo())
+                if (newUpgradeDialog.T6Qo())
                 {
                     E62n = upgradeSource;
                     H62x = Nags.NagCenterOnStrtup.ToString();
@@ -817,8 +817,8 @@ namespace i6kl
         {
             try
             {
-                d62F.Close();
-                d62F = null;
+                newUpgradeDialog.Close();
+                newUpgradeDialog = null;
             }
             catch (Exception ex)
             {
@@ -875,9 +875,9 @@ namespace i6kl
                 {
                     T62b.Close();
                 }
-                else if (d62F != null)
+                else if (newUpgradeDialog != null)
                 {
-                    d62F.Close();
+                    newUpgradeDialog.Close();
                 }
             }
             catch (Exception ex)
@@ -1058,20 +1058,20 @@ namespace i6kl
                 IntPtr monitor = w6B5(hwnd, MONITOR_DEFAULTTONEAREST);
                 if (monitor != IntPtr.Zero)
                 {
-                    Qqls monitorInfo = new Qqls();
+                    MonitorInfo monitorInfo = new MonitorInfo();
                     v6Bi(monitor, monitorInfo);
-                    YqlA workArea = monitorInfo.eqlT;
-                    YqlA monitorArea = monitorInfo.AqlG;
+                    NativeRect workArea = monitorInfo.rcWork;
+                    NativeRect monitorArea = monitorInfo.rcMonitor;
                     // Maximized position is the work area's offset from the monitor origin, e.g. a
                     // taskbar 40 pixels tall on the left gives an X of 40, so the maximized window
                     // starts beside the taskbar instead of under it.
-                    minMaxInfo.Item3.Kqld = Math.Abs(workArea.left - monitorArea.left);
-                    minMaxInfo.Item3.uqlV = Math.Abs(workArea.top - monitorArea.top);
+                    minMaxInfo.Item3.First = Math.Abs(workArea.left - monitorArea.left);
+                    minMaxInfo.Item3.Second = Math.Abs(workArea.top - monitorArea.top);
                     // Maximized size is the work-area width and height, derived from its
                     // right/bottom against its left/top, so a maximized window never covers the
                     // taskbar.
-                    minMaxInfo.Item2.Kqld = Math.Abs(workArea.yql2 - workArea.left);
-                    minMaxInfo.Item2.uqlV = Math.Abs(workArea.iqlC - workArea.top);
+                    minMaxInfo.Item2.First = Math.Abs(workArea.right - workArea.left);
+                    minMaxInfo.Item2.Second = Math.Abs(workArea.bottom - workArea.top);
                 }
                 // Writes the struct back into the caller's buffer; without this the edits above
                 // are lost. When no monitor is found the struct is written back unchanged.

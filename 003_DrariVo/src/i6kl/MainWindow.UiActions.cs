@@ -18,7 +18,7 @@ namespace i6kl
         private bool M6Fz(KeyValuePair<string, List<AiB.UiT>> a)
         {
             List<AiB.UiT> items = a.Value;
-            items.ForEach(new qq1X { Dq1w = a, Nq1G = this }.vq1s);
+            items.ForEach(new ItemActionSetter { Group = a, Owner = this }.Apply);
             return true;
         }
 
@@ -43,7 +43,7 @@ namespace i6kl
             d6wI(true, eFixAllModule.Malware);
         }
 
-        private void a6pq()
+        private void RebootAfterMalwareScan()
         {
             // The user must confirm the reboot; declining clears WGN and leaves the system
             // running.
@@ -58,7 +58,7 @@ namespace i6kl
             }
         }
 
-        private void H6pS()
+        private void LogOffAfterMalwareScan()
         {
             // Same confirmation as the reboot path, but Ujo gets 4 and the log line says log off;
             // declining clears KGZ.
@@ -76,7 +76,7 @@ namespace i6kl
 
         private void k6pc(object a, RoutedEventArgs c)
         {
-            l6sW(null, null);
+            ReStartPCBtn_Click(null, null);
         }
 
         private void b6pK(object a, RoutedEventArgs c)
@@ -108,7 +108,7 @@ namespace i6kl
                 // ItemsSource is set to null before the new list is assigned, which makes the
                 // control rebind even when the same list comes back.
                 X673.itemMalwareCategory.ItemsSource = null;
-                List<Eqvw> source = GroupMalwareByCategory(z6jq);
+                List<CategoryRow> source = GroupMalwareByCategory(z6jq);
                 X673.itemMalwareCategory.ItemsSource = source;
                 // Cleaning and rescan are allowed only when neither Iqts, q6CQ nor bqtw is set.
                 if (!cqVA.pqVB.Iqts && !q6CQ && !cqVA.pqVB.bqtw)
@@ -131,7 +131,7 @@ namespace i6kl
                 cqVA.pqVB.BqW4 = F6CY.Count;
             }
 
-            o6w7();
+            setMalwareCount();
             // This check always passes, because X673 was created at the top of the method when it
             // was null.
             if ((object)X673 != null)
@@ -145,7 +145,7 @@ namespace i6kl
                     X673.T6Hd(false, "");
                 }
             }
-            X673.txtTotalTracesMarked.Text = o6sx(false);
+            X673.txtTotalTracesMarked.Text = returnFooterString(false);
             // The "no scan yet" layout is used only when N6cf() and BqW4 are both zero; any count
             // above zero shows the results header instead.
             if (K6qD.m6qU.N6cf() == 0 && cqVA.pqVB.BqW4 == 0L)
@@ -181,28 +181,28 @@ namespace i6kl
         }
         private void y6pg()
         {
-            if ((object)A623 != null)
+            if ((object)updateDialog != null)
             {
-                A623.btnUpdateClose.Visibility = System.Windows.Visibility.Hidden;
+                updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Hidden;
             }
         }
         private void j6p4()
         {
-            if ((object)A623 != null)
+            if ((object)updateDialog != null)
             {
-                A623.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
+                updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
             }
         }
         private void t6pN()
         {
-            if ((object)b67e.E6ur != null)
+            if ((object)driverUpdater.E6ur != null)
             {
                 // D6Xz runs on h6CL before E6ur is closed.
                 h6CL.D6Xz(h6CL);
-                b67e.E6ur.Close();
+                driverUpdater.E6ur.Close();
             }
             Y6wF();
-            TbDriverUpdater.Content = L6sD("DU", 0L);
+            TbDriverUpdater.Content = LoadCleanCompletedControl("DU", 0L);
         }
         private void t6pZ()
         {
@@ -223,8 +223,8 @@ namespace i6kl
             {
                 Y67A.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
             }
-            d6Xk(false);
-            i6Tc();
+            SetSystemStatusTabItemsValue(false);
+            SetCountOnHome();
         }
         private void F6pV()
         {
@@ -258,7 +258,7 @@ namespace i6kl
                         X673.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware"), cqVA.pqVB.BqW4) + " "));
                     }
                 }
-                d6Xk(false);
+                SetSystemStatusTabItemsValue(false);
                 if ((object)Y677 != null)
                 {
                     Y677.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
@@ -267,10 +267,10 @@ namespace i6kl
             // n6XT runs only when neither Iqts nor q6CQ is set.
             if (!cqVA.pqVB.Iqts && !q6CQ)
             {
-                n6XT(false);
+                SetMalwareTabItemsValue(false);
             }
-            i6Tc();
-            B6w2();
+            SetCountOnHome();
+            setMalwareCategoryScannedTB();
         }
         private void V6pU()
         {
@@ -280,13 +280,13 @@ namespace i6kl
             }
             if (!cqVA.pqVB.Iqts)
             {
-                S6XB(false);
+                SetIdentityTabItemsValue(false);
             }
             if ((object)H67p != null)
             {
                 H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
             }
-            N6Az(cqVA.pqVB.cqWp, false, "");
+            ShowHideNoItemFoundIdentity(cqVA.pqVB.cqWp, false, "");
         }
         private void M6pD()
         {
@@ -352,10 +352,10 @@ namespace i6kl
         }
         private void M6pG()
         {
-            if ((object)D6jL != null)
+            if ((object)scanCompletedDialog != null)
             {
                 // D6jL is closed first, and D6Xz then runs on h6CL.
-                D6jL.Close();
+                scanCompletedDialog.Close();
                 D6Xz(h6CL);
             }
         }
@@ -367,33 +367,33 @@ namespace i6kl
         private void f6pB()
         {
             r6XI(this);
-            A623 = new f6Qh.E6QM(true);
-            A623.Owner = this;
-            A623.Activate();
-            A623.lblNewAppVersion.Text = string.Format("{0} : {1}", vqdk.IqdW.LoadString("IDS_DATABASE_VERSION"), cqVA.pqVB.dqtv);
-            A623.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
+            updateDialog = new f6Qh.E6QM(true);
+            updateDialog.Owner = this;
+            updateDialog.Activate();
+            updateDialog.lblNewAppVersion.Text = string.Format("{0} : {1}", vqdk.IqdW.LoadString("IDS_DATABASE_VERSION"), cqVA.pqVB.dqtv);
+            updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
             // Removing I6BN before adding it keeps a single handler on the close button even when
             // this code runs more than once on the same A623.
-            A623.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(I6BN);
-            A623.btnUpdateClose.MouseDown += new MouseButtonEventHandler(I6BN);
+            updateDialog.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(btnUpdateClose_MouseDown);
+            updateDialog.btnUpdateClose.MouseDown += new MouseButtonEventHandler(btnUpdateClose_MouseDown);
         }
         private void d6pA()
         {
-            A623.ShowDialog();
+            updateDialog.ShowDialog();
         }
         private void I6pb()
         {
-            if ((object)A623 != null)
+            if ((object)updateDialog != null)
             {
-                A623.Close();
+                updateDialog.Close();
             }
             D6Xz(this);
-            h6GO();
+            setDBVersionOnOverviewTab();
             // The J6wY branch wins over the success message; U6wQ below depends only on
             // M6CC.Bn3(), so it can run after either branch.
             if (Q67V() && !M6CC.IsStopRequested())
             {
-                J6wY(true);
+                StartASP_Scan(true);
             }
             else if (cqVA.pqVB.kqtr)
             {
@@ -401,7 +401,7 @@ namespace i6kl
             }
             if (M6CC.IsStopRequested())
             {
-                U6wQ();
+                setMalwareGridOnComplete();
             }
             // kqtr is reset on every path here, so the success message shows at most once per
             // flagged update.
@@ -410,8 +410,8 @@ namespace i6kl
         }
         private void D6pF()
         {
-            s6bH();
-            d6Xk(false);
+            SetOCCTag();
+            SetSystemStatusTabItemsValue(false);
         }
         private void x6pp()
         {
@@ -431,13 +431,13 @@ namespace i6kl
             u67B.ScanningGif.Visibility = Visibility.Hidden;
             if ((object)u67B != null)
             {
-                V6Xw(false);
-                h67J = z6s3(true);
+                SetJunkTabItemsValue(false);
+                h67J = loadJunkResultView(true);
                 TbJunkCleaner.Content = h67J;
                 cqVA.pqVB.WqDk = true;
                 h67J.D6Ha();
-                T6Tg(cqVA.pqVB.nqWd);
-                W6AI(cqVA.pqVB.nqWd, false, "");
+                setJunkCountOnHeader(cqVA.pqVB.nqWd);
+                ShowHideNoItemFoundJunk(cqVA.pqVB.nqWd, false, "");
 
             }
         }
@@ -449,7 +449,7 @@ namespace i6kl
                 O67b = new e6aS.ucScanItems();
             }
             O67b.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
-            T6AY(cqVA.pqVB.LqWw, false, "");
+            ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw, false, "");
             if ((object)O67b != null)
             {
                 R67u = ShowTempFilesDetails(true);
@@ -497,37 +497,37 @@ namespace i6kl
                 {
                     // Starts the update worker only when it is idle; calling RunWorkerAsync on a
                     // busy BackgroundWorker throws.
-                    if (!A67z.IsBusy)
+                    if (!oBgUpdater.IsBusy)
                     {
                         r6XI(this);
-                        A623 = new f6Qh.E6QM(false);
-                        A623.Owner = this;
-                        A623.Activate();
+                        updateDialog = new f6Qh.E6QM(false);
+                        updateDialog.Owner = this;
+                        updateDialog.Activate();
                         if (gqNH.AqN5.rqZp() != null)
                         {
                             // Any language code other than "en", compared without case, uses the
                             // IDS_BC_VERSION text; "en" uses IDS_MSG_NEW_APP_VERSION.
                             if ((gqNH.AqN5.rqZp()).YqNf().ToLower() != "en")
-                                A623.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_BC_VERSION"), cqVA.pqVB.Wqth);
+                                updateDialog.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_BC_VERSION"), cqVA.pqVB.Wqth);
                             else
-                                A623.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_NEW_APP_VERSION"), cqVA.pqVB.Wqth);
+                                updateDialog.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_NEW_APP_VERSION"), cqVA.pqVB.Wqth);
                         }
 
-                        A623.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
+                        updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
                         // Same remove-then-add pattern as in f6pB, so the close button holds I6BN
                         // only once.
-                        A623.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(I6BN);
-                        A623.btnUpdateClose.MouseDown += new MouseButtonEventHandler(I6BN);
+                        updateDialog.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(btnUpdateClose_MouseDown);
+                        updateDialog.btnUpdateClose.MouseDown += new MouseButtonEventHandler(btnUpdateClose_MouseDown);
                         z6jA = false;
-                        A67z.WorkerReportsProgress = true;
+                        oBgUpdater.WorkerReportsProgress = true;
                         // DoWork and RunWorkerCompleted are added on every run and never removed
                         // here, so each later run adds another copy of V6BZ and j6Bd to A67z.
-                        A67z.DoWork += new DoWorkEventHandler(V6BZ);
-                        A67z.RunWorkerCompleted += new RunWorkerCompletedEventHandler(j6Bd);
-                        A67z.RunWorkerAsync();
+                        oBgUpdater.DoWork += new DoWorkEventHandler(oBgUpdater_DoWork);
+                        oBgUpdater.RunWorkerCompleted += new RunWorkerCompletedEventHandler(oBgUpdater_RunWorkerCompleted);
+                        oBgUpdater.RunWorkerAsync();
                         // ShowDialog blocks this method until A623 closes, so it runs after
                         // RunWorkerAsync has started the worker.
-                        A623.ShowDialog();
+                        updateDialog.ShowDialog();
                     }
                 }
                 else
@@ -547,7 +547,7 @@ namespace i6kl
         {
             M6GB(this, vqdk.IqdW.LoadString("IDS_UK_INTERNETNOTCONNECTED"), false);
         }
-        private void C6pR()
+        private void ShowApplicationUpToDate()
         {
             M6GB(this, vqdk.IqdW.LoadString("IDS_UK_INTERNETNOTCONNECTED"), false);
             bDP.yDo.YDJ(string.Format("{0}|oBgCheckForUpdate_DoWork()|Inner: Application Up-to Date", Name));
@@ -560,7 +560,7 @@ namespace i6kl
 
         private void p6pP()
         {
-            x6kr();
+            updateFooter();
         }
 
         private void A6pJ()
@@ -571,18 +571,18 @@ namespace i6kl
         private void x6pu()
         {
             cqVA.pqVB.sqWW = false;
-            x6kr();
+            updateFooter();
         }
-        private bool v6p3(Yqyb a)
+        private bool v6p3(InstalledProgram a)
         {
             // True when no item in z6jn has the same path, compared in lower case, so paths that
             // differ only in case count as duplicates.
-            return !z6jn.Any((Yqyb n) => n.FilePath.ToLower() == a.FilePath.ToLower());
+            return !installedPrograms.Any((InstalledProgram n) => n.FilePath.ToLower() == a.FilePath.ToLower());
         }
-        private bool Y6pn(Yqyb a)
+        private bool Y6pn(InstalledProgram a)
         {
             // Same case-insensitive duplicate check as v6p3, but against b6j3.
-            return !b6j3.Any((Yqyb n) => n.FilePath.ToLower() == a.FilePath.ToLower());
+            return !previousInstalledPrograms.Any((InstalledProgram n) => n.FilePath.ToLower() == a.FilePath.ToLower());
         }
         private void N6p0()
         {
@@ -608,54 +608,54 @@ namespace i6kl
         private void x6px()
         {
             h67J.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
-            P6sP(true);
+            EnableDisableJunkControl(true);
         }
         private void v6pe()
         {
-            b67e.d6Ja(true);
-            b67e.lstDriversScanned.Visibility = System.Windows.Visibility.Hidden;
+            driverUpdater.d6Ja(true);
+            driverUpdater.lstDriversScanned.Visibility = System.Windows.Visibility.Hidden;
             // The chained assignment disables both clean buttons with a single value.
-            b67e.CleanNow.IsEnabled = (b67e.btnCleanNowUpper.IsEnabled = false);
-            b67e.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
+            driverUpdater.CleanNow.IsEnabled = (driverUpdater.btnCleanNowUpper.IsEnabled = false);
+            driverUpdater.txtNoItemfound.Visibility = System.Windows.Visibility.Hidden;
             // The chained assignment makes the path text, the not-found panel and the rescan
             // button visible together.
-            b67e.txtScanningPath.Visibility = (b67e.scanNoItemfound.Visibility = (b67e.DURescanBtn.Visibility = System.Windows.Visibility.Visible));
-            b67e.txtScanningPath.Text = vqdk.IqdW.LoadString("IDS_DU_ERORR_UPDATE");
+            driverUpdater.txtScanningPath.Visibility = (driverUpdater.scanNoItemfound.Visibility = (driverUpdater.DURescanBtn.Visibility = System.Windows.Visibility.Visible));
+            driverUpdater.txtScanningPath.Text = vqdk.IqdW.LoadString("IDS_DU_ERORR_UPDATE");
         }
         private void h6pi()
         {
-            b67e.lstDriversScanned.Visibility = System.Windows.Visibility.Visible;
-            b67e.txtScanningPath.Visibility = (b67e.scanNoItemfound.Visibility = System.Windows.Visibility.Hidden);
+            driverUpdater.lstDriversScanned.Visibility = System.Windows.Visibility.Visible;
+            driverUpdater.txtScanningPath.Visibility = (driverUpdater.scanNoItemfound.Visibility = System.Windows.Visibility.Hidden);
         }
         private void H6p5()
         {
-            u6j0 = new f6ll.H6lv();
-            u6j0.txtHeader.Text = vqdk.IqdW.LoadString("IDS_DU_PURCHASE_NAG_BEFORE_CLOSING");
+            driverUpdaterPurchaseNag = new f6ll.H6lv();
+            driverUpdaterPurchaseNag.txtHeader.Text = vqdk.IqdW.LoadString("IDS_DU_PURCHASE_NAG_BEFORE_CLOSING");
             // A count of exactly 1 uses the singular text; 0 or more than 1 uses the plural one.
             if (cqVA.pqVB.QqW7 == 1)
             {
-                u6j0.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_DRIVER_FOUND"), cqVA.pqVB.QqW7);
+                driverUpdaterPurchaseNag.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_DRIVER_FOUND"), cqVA.pqVB.QqW7);
             }
             else
             {
-                u6j0.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_DRIVERS_FOUND"), cqVA.pqVB.QqW7);
+                driverUpdaterPurchaseNag.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_DRIVERS_FOUND"), cqVA.pqVB.QqW7);
             }
-            u6j0.btnQuitNow.Visibility = Visibility.Visible;
-            u6j0.Activate();
+            driverUpdaterPurchaseNag.btnQuitNow.Visibility = Visibility.Visible;
+            driverUpdaterPurchaseNag.Activate();
             // Each nag button handler is removed and then added so that it is attached only once.
-            u6j0.btnRegisterNowNag.Click -= new RoutedEventHandler(O6Tw);
-            u6j0.btnRegisterNowNag.Click += new RoutedEventHandler(O6Tw);
-            u6j0.btnQuitNow.Click -= new RoutedEventHandler(s6TG);
-            u6j0.btnQuitNow.Click += new RoutedEventHandler(s6TG);
-            u6j0.Owner = h6CL;
-            g6BJ(u6j0.MainGrid);
+            driverUpdaterPurchaseNag.btnRegisterNowNag.Click -= new RoutedEventHandler(O6Tw);
+            driverUpdaterPurchaseNag.btnRegisterNowNag.Click += new RoutedEventHandler(O6Tw);
+            driverUpdaterPurchaseNag.btnQuitNow.Click -= new RoutedEventHandler(s6TG);
+            driverUpdaterPurchaseNag.btnQuitNow.Click += new RoutedEventHandler(s6TG);
+            driverUpdaterPurchaseNag.Owner = h6CL;
+            g6BJ(driverUpdaterPurchaseNag.MainGrid);
             r6XI(h6CL);
             // The nag type and source name are stored before ShowDialog blocks, so the button
             // handlers can read them.
             Nags nag = Nags.NagBeforeExit;
             H62x = nag.ToString();
             E62n = "UpgradeNowDriverUpdaterNag";
-            u6j0.ShowDialog();
+            driverUpdaterPurchaseNag.ShowDialog();
         }
         private void C6pH()
         {
@@ -665,7 +665,7 @@ namespace i6kl
 
         private void d6pa()
         {
-            TbOldDownloadedFiles.Content = g67o;
+            TbOldDownloadedFiles.Content = ucOldDownloads;
 
             // A zero count sets Tag to null; otherwise the count itself is stored in Tag.
             if (cqVA.pqVB.lqt1 == 0)
@@ -677,30 +677,30 @@ namespace i6kl
         private void o6pE()
         {
             cqVA.pqVB.bqDN = false;
-            U67i.x6hM();
-            p6Av(true);
-            J6XA(false);
-            TbStartup.Content = U67i;
+            ucStartup.x6hM();
+            enableDisableStartupManager(true);
+            SetStartupManagerTabItemsValue(false);
+            TbStartup.Content = ucStartup;
             // Values below 1 show the "no item found" text; otherwise the text is left as it was.
             if (cqVA.pqVB.fqtt < 1L)
             {
-                U67i.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
-                U67i.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
+                ucStartup.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
+                ucStartup.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
             }
         }
 
         private void o6pM()
         {
             cqVA.pqVB.wqDZ = false;
-            r6Al(true);
-            TbUninstall.Content = m67R;
-            q6Xb(false);
+            enableDisableUninstallManager(true);
+            TbUninstall.Content = ucUninstall;
+            SetUninstallManagerTabItemsValue(false);
             if (cqVA.pqVB.Xqtk < 1L)
             {
-                m67R.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
-                m67R.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
+                ucUninstall.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_NO_ITEM_FOUND");
+                ucUninstall.txtNoItemfound.Visibility = System.Windows.Visibility.Visible;
             }
-            m67R.colsDefault.Visibility = System.Windows.Visibility.Visible;
+            ucUninstall.colsDefault.Visibility = System.Windows.Visibility.Visible;
             // Switches to the uninstall tab only when items exist, Iqts is clear and tab index 12
             // is selected.
             if (cqVA.pqVB.Xqtk > 0 && !cqVA.pqVB.Iqts && APCTabControl.SelectedIndex == 12)
@@ -715,13 +715,13 @@ namespace i6kl
                 h67J.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
                 h67J.JunkRescanBtn.Visibility = System.Windows.Visibility.Visible;
                 h67J.JunkRescanBtn.IsEnabled = true;
-                P6sP(true);
+                EnableDisableJunkControl(true);
             }
             // When F6CM is set, jqta is reduced by one before N6su runs.
             if (F6CM)
             {
                 cqVA.pqVB.jqta--;
-                N6su(true, false);
+                enableDisable_IndividualScan(true, false);
             }
         }
         private void n6pv()
@@ -750,7 +750,7 @@ namespace i6kl
         private void d6pl()
         {
             R67u.TempStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
-            j6sJ(true);
+            EnableDisableTempControl(true);
         }
         #endregion
     }

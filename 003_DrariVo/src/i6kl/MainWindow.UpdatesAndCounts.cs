@@ -23,7 +23,7 @@ namespace i6kl
 		// oBgCheckForUpdate_DoWork (j67Y: the window's load and the "check for update" links). A new
 		// program is offered to the user (H6pC); a new database is installed at once (J6GI, G6GY). The
 		// "up to date" and "no internet" messages answer only a check the user asked for (argument true).
-		private void V6B4(object sender, DoWorkEventArgs e)
+		private void oBgCheckForUpdate_DoWork(object sender, DoWorkEventArgs e)
 		{
 			try
 			{
@@ -43,8 +43,8 @@ namespace i6kl
 						break;
 					case pee.pex.eUpdateStatus.NewUpdateAvailable:
 						BackgroundWorker databaseUpdate = new BackgroundWorker();
-						databaseUpdate.DoWork += J6GI;
-						databaseUpdate.RunWorkerCompleted += G6GY;
+						databaseUpdate.DoWork += oBgDatabaseUpdate_DoWork;
+						databaseUpdate.RunWorkerCompleted += oBgDatabaseUpdate_RunWorkerCompleted;
 						databaseUpdate.RunWorkerAsync();
 						break;
 					case pee.pex.eUpdateStatus.UptoDate:
@@ -56,7 +56,7 @@ namespace i6kl
 					case pee.pex.eUpdateStatus.ConnectionError:
 						if (askedByUser)
 						{
-							W6XH(new System.Action(C6pR));
+							W6XH(new System.Action(ShowApplicationUpToDate));
 						}
 						break;
 				}
@@ -75,7 +75,7 @@ namespace i6kl
 
 		// oBgUpdater_DoWork (A67z, once the user accepted the new program in H6pC): the download is
 		// recorded, and the updater installs what its check found.
-		private void V6BZ(object sender, DoWorkEventArgs e)
+		private void oBgUpdater_DoWork(object sender, DoWorkEventArgs e)
 		{
 			try
 			{
@@ -90,7 +90,7 @@ namespace i6kl
 		}
 
 		// oBgUpdater_RunWorkerCompleted: the update dialog closes and the window comes back (I6pb).
-		private void j6Bd(object sender, RunWorkerCompletedEventArgs e)
+		private void oBgUpdater_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			try
 			{
@@ -104,7 +104,7 @@ namespace i6kl
 
 		// The database update: its progress dialog (f6pB) is shown without blocking this worker, which
 		// then runs the update.
-		private void J6GI(object sender, DoWorkEventArgs e)
+		private void oBgDatabaseUpdate_DoWork(object sender, DoWorkEventArgs e)
 		{
 			try
 			{
@@ -119,7 +119,7 @@ namespace i6kl
 		}
 
 		// The database update has ended: the dialog closes, and a scan that waited for it starts (I6pb).
-		private void G6GY(object sender, RunWorkerCompletedEventArgs e)
+		private void oBgDatabaseUpdate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			try
 			{
@@ -132,14 +132,14 @@ namespace i6kl
 		}
 
 		// btnUpdateClose_MouseDown: the update is asked to stop before its dialog closes.
-		private void I6BN(object sender, MouseButtonEventArgs e)
+		private void btnUpdateClose_MouseDown(object sender, MouseButtonEventArgs e)
 		{
 			try
 			{
 				M6CC.SetStop(true);
-				if (A623 != null)
+				if (updateDialog != null)
 				{
-					A623.Close();
+					updateDialog.Close();
 				}
 				D6Xz(this);
 			}
@@ -155,7 +155,7 @@ namespace i6kl
 
 		// ExitAppOnScan: true while a scan or a clean of any area runs, when neither the exit nor a
 		// scheduled scan may go ahead.
-		private bool e6TA()
+		private bool ExitAppOnScan()
 		{
 			bool scanRunning = false;
 			try
@@ -203,7 +203,7 @@ namespace i6kl
 		{
 			try
 			{
-				c6Xy();
+				f_hideRightPanel();
 				R6sm(E62n, H62x, false);
 				if (source == "LeftPanel")
 				{
@@ -233,13 +233,13 @@ namespace i6kl
 		{
 			try
 			{
-				if (b67e != null && b67e.E6ur != null)
+				if (driverUpdater != null && driverUpdater.E6ur != null)
 				{
-					b67e.E6ur.Close();
+					driverUpdater.E6ur.Close();
 				}
-				if (h6CL.u6j0 != null)
+				if (h6CL.driverUpdaterPurchaseNag != null)
 				{
-					h6CL.u6j0.Close();
+					h6CL.driverUpdaterPurchaseNag.Close();
 				}
 				D6Xz(h6CL);
 				Y6TB("LeftPanel");
@@ -255,9 +255,9 @@ namespace i6kl
 		{
 			try
 			{
-				if (h6CL.u6j0 != null)
+				if (h6CL.driverUpdaterPurchaseNag != null)
 				{
-					h6CL.u6j0.Close();
+					h6CL.driverUpdaterPurchaseNag.Close();
 					D6Xz(h6CL);
 					System.Windows.Forms.Application.Exit();
 					Environment.Exit(0);
@@ -285,7 +285,7 @@ namespace i6kl
 
 		// After a manual fix in a free copy: the manual-fix upgrade dialog for that module. An upgrade
 		// opens the activation; otherwise a module left with no items returns to One Click Care.
-		public void S6G3(eManualFixModule module)
+		public void ShowManualFixUpgradeDialog(eManualFixModule module)
 		{
 			try
 			{
@@ -330,7 +330,7 @@ namespace i6kl
 		{
 			try
 			{
-				c6Xy();
+				f_hideRightPanel();
 				CloseEventsTrayNag();
 			}
 			catch (Exception ex)
@@ -344,7 +344,7 @@ namespace i6kl
 		#region Counts and tiles
 
 		// setJunkCountOnHeader: the junk view's heading and description and the junk tile show the count.
-		public void T6Tg(long count)
+		public void setJunkCountOnHeader(long count)
 		{
 			try
 			{
@@ -377,7 +377,7 @@ namespace i6kl
 		}
 
 		// setTempCountOnHeader: the same for the temporary files.
-		public void H6T8(long count)
+		public void setTempCountOnHeader(long count)
 		{
 			try
 			{
@@ -407,7 +407,7 @@ namespace i6kl
 
 		// The One Click Care tiles show the counters, after the results are built or cleaned; then the
 		// care status follows (s6bH).
-		public void H6AC(bool cleaned = false)
+		public void SetOCCTilesCount(bool cleaned = false)
 		{
 			try
 			{
@@ -431,7 +431,7 @@ namespace i6kl
 				{
 					O67b.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.LqWw);
 				}
-				s6bH();
+				SetOCCTag();
 			}
 			catch (Exception ex)
 			{
@@ -459,7 +459,7 @@ namespace i6kl
 
 		// loadTempResultData: the temporary-files list o6jS and its totals are built again from the
 		// scanner's results, leaving out the files a clean has removed.
-		private void r6G0()
+		private void loadTempResultData()
 		{
 			try
 			{
@@ -479,12 +479,12 @@ namespace i6kl
 							{
 								continue;
 							}
-							YqhF item = new YqhF();
+							FileResultRow item = new FileResultRow();
 							item.DetectedItem = vqdk.IqdW.LoadString("string165");
 							item.ItemScanArea = scanArea;
 							item.ScanArea = file.Name;
 							item.FileSize = mT7.fTp.ATr(file.Length);
-							item.jqhn(file.Length);
+							item.SetSize(file.Length);
 							item.DateModified = Convert.ToString(file.LastAccessTime);
 							item.Filepath = file.FullName;
 							item.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
@@ -508,7 +508,7 @@ namespace i6kl
 
 		// The temporary-file cleaner types, as "1;2;" for StartTempFileScan (z6bg), which keeps those
 		// it scans.
-		private string I6Gt()
+		private string f_GetTempScanTypeValue()
 		{
 			string types = "";
 			try
@@ -585,17 +585,17 @@ namespace i6kl
 			html.Append("<b>" + vqdk.IqdW.LoadString("IDS_DATE") + DateTime.Now + "</b></br></head><body>");
 			string[] fileColumns = { "#", vqdk.IqdW.LoadString("IDS_SCAN_AREA"), vqdk.IqdW.LoadString("IDS_SCAN_AREA_ITEMS_HEADER"), vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_PATH") };
 			List<string[]> fileRows = new List<string[]>();
-			foreach (YqhF item in G6CI)
+			foreach (FileResultRow item in G6CI)
 			{
 				fileRows.Add(new[] { item.ItemScanArea, item.ScanArea, item.Filepath });
 			}
-			foreach (YqhF item in o6jS)
+			foreach (FileResultRow item in o6jS)
 			{
 				fileRows.Add(new[] { item.ItemScanArea, item.ScanArea, item.Filepath });
 			}
 			AppendLogTable(html, fileColumns, fileRows);
 			List<string[]> malwareRows = new List<string[]>();
-			foreach (yqhI item in z6jq)
+			foreach (DetectionRow item in z6jq)
 			{
 				malwareRows.Add(new[] { item.ScanName, item.ScanArea, item.DetectedItem });
 			}
@@ -629,7 +629,7 @@ namespace i6kl
 		}
 
 		// ExportToLog: the user picks where the saved log goes (the desktop first), and is told.
-		private void O6Tz()
+		private void ExportToLog()
 		{
 			try
 			{
@@ -660,7 +660,7 @@ namespace i6kl
 
 		// setControlsIfScanAborted: a stopped malware scan puts the tray text back to the product
 		// name, as the stopped junk scan does.
-		private void A6Gr()
+		private void setControlsIfScanAborted()
 		{
 			try
 			{
@@ -677,7 +677,7 @@ namespace i6kl
 
 		// setDBVersionOnOverviewTab, run once the database update dialog closes: the overview has
 		// no database version of its own to show.
-		private void h6GO()
+		private void setDBVersionOnOverviewTab()
 		{
 			try
 			{
@@ -711,7 +711,7 @@ namespace i6kl
 
 		// checkIfAnySoftwareIsInstalledOrUninstalled, on each tick of the events notifier: the
 		// installed programs are compared with the last list on a worker.
-		private void Q6AW()
+		private void checkIfAnySoftwareIsInstalledOrUninstalled()
 		{
 			try
 			{
@@ -727,7 +727,7 @@ namespace i6kl
 
 		// setRegistrySCLastStatusJunkItems, before the junk is cleaned: the system cleaner's totals
 		// under the program's machine key go back to zero.
-		private void n6Gx()
+		private void setRegistrySCLastStatusJunkItems()
 		{
 			try
 			{
@@ -770,7 +770,7 @@ namespace i6kl
 		// createRestorePointAndTakeRegistryBackup (oBgCreateBackUp, before One Click Care cleans): a
 		// system restore point, then the current user's registry exported to the backup folder. Each
 		// step is tried on its own, so a restore point that fails still leaves the export to run.
-		private void X6TK()
+		private void createRestorePointAndTakeRegistryBackup()
 		{
 			try
 			{
@@ -835,11 +835,11 @@ namespace i6kl
 
 		// btnManage_Click, the utility kit's "manage startup" card (its install link and the
 		// installer cache cleaner's text): the startup manager's tab.
-		public void D6Tt(object sender, RoutedEventArgs e)
+		public void btnManage_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
-				c6Xy();
+				f_hideRightPanel();
 				T6AR("TbStartup", false, true);
 			}
 			catch (Exception ex)
@@ -855,7 +855,7 @@ namespace i6kl
 		// The driver updater's hooks into the main window (F6JV.ucDriverUpdater and its dialogs).
 
 		// The driver scan's time, from StartScanForDrivers to its wrap-up.
-		internal System.Diagnostics.Stopwatch P6CS = new System.Diagnostics.Stopwatch();
+		internal System.Diagnostics.Stopwatch driverScanStopwatch = new System.Diagnostics.Stopwatch();
 
 		// The settings window while it is open (H6Td), which owns the driver backup and restore
 		// dialogs opened from it; null otherwise.

@@ -349,7 +349,7 @@ namespace i6kl
             }
         }
 
-        public void O6AL()
+        public void showUpgradeNag()
         {
             try
             {
@@ -370,9 +370,9 @@ namespace i6kl
             try
             {
                 O6j7 = G6Ad();
-                Y6jC = j6AD();
+                Y6jC = getCrashedProgramAlertDetails();
                 
-                X6jR = DriveInfo.GetDrives();
+                previousDrives = DriveInfo.GetDrives();
             }
             catch (Exception ee)
             {
@@ -384,10 +384,10 @@ namespace i6kl
         {
             try
             {
-                S6jb.Interval = 9000;
-                S6jb.Elapsed -= EventsNotifierTimer_Elapsed;
-                S6jb.Elapsed += EventsNotifierTimer_Elapsed;
-                S6jb.Start();
+                EventsNotifierTimer.Interval = 9000;
+                EventsNotifierTimer.Elapsed -= EventsNotifierTimer_Elapsed;
+                EventsNotifierTimer.Elapsed += EventsNotifierTimer_Elapsed;
+                EventsNotifierTimer.Start();
             }
             catch (Exception ee)
             {
@@ -400,34 +400,34 @@ namespace i6kl
         {
             try
             {
-                S6jb.Stop();
+                EventsNotifierTimer.Stop();
                 //Recycle bin monitoring
                 RecycleBinContentChangedEvent();
                 //crashed program monitoring
                 CheckIfAnyProgramIsCrashed();
 
                 BackgroundWorker bgGetDriveList = new BackgroundWorker();
-                bgGetDriveList.DoWork -= d6AB;
-                bgGetDriveList.DoWork += d6AB;
+                bgGetDriveList.DoWork -= checkIfAnyDriveIsAdded_DoWork;
+                bgGetDriveList.DoWork += checkIfAnyDriveIsAdded_DoWork;
                 bgGetDriveList.RunWorkerAsync();
 
-                if (g6jP == null)
+                if (bgCheckIfStartupIsAdded == null)
                 {
-                    g6jP = new BackgroundWorker();
+                    bgCheckIfStartupIsAdded = new BackgroundWorker();
                 }
                     
-                g6jP.DoWork -= Bg_checkIfStartupIsAdded_DoWork;
-                g6jP.DoWork += Bg_checkIfStartupIsAdded_DoWork;
-                g6jP.RunWorkerCompleted -= BgcheckIfStartupIsAdded_RunWorkerCompleted;
-                g6jP.RunWorkerCompleted += BgcheckIfStartupIsAdded_RunWorkerCompleted;
+                bgCheckIfStartupIsAdded.DoWork -= Bg_checkIfStartupIsAdded_DoWork;
+                bgCheckIfStartupIsAdded.DoWork += Bg_checkIfStartupIsAdded_DoWork;
+                bgCheckIfStartupIsAdded.RunWorkerCompleted -= BgcheckIfStartupIsAdded_RunWorkerCompleted;
+                bgCheckIfStartupIsAdded.RunWorkerCompleted += BgcheckIfStartupIsAdded_RunWorkerCompleted;
 
-                if (!g6jP.IsBusy)
+                if (!bgCheckIfStartupIsAdded.IsBusy)
                 {
-                    g6jP.RunWorkerAsync();
+                    bgCheckIfStartupIsAdded.RunWorkerAsync();
                 }
 
-                Q6AW();
-                S6jb.Start();
+                checkIfAnySoftwareIsInstalledOrUninstalled();
+                EventsNotifierTimer.Start();
             }
             catch (Exception ee)
             {
@@ -439,12 +439,12 @@ namespace i6kl
         {
             try
             {
-                if (g6jP != null)
+                if (bgCheckIfStartupIsAdded != null)
                 {
-                    g6jP.DoWork -= Bg_checkIfStartupIsAdded_DoWork;
-                    g6jP.RunWorkerCompleted -= BgcheckIfStartupIsAdded_RunWorkerCompleted;
-                    g6jP.Dispose();
-                    g6jP = null;
+                    bgCheckIfStartupIsAdded.DoWork -= Bg_checkIfStartupIsAdded_DoWork;
+                    bgCheckIfStartupIsAdded.RunWorkerCompleted -= BgcheckIfStartupIsAdded_RunWorkerCompleted;
+                    bgCheckIfStartupIsAdded.Dispose();
+                    bgCheckIfStartupIsAdded = null;
                 }
             }
             catch (Exception ef)
@@ -469,7 +469,7 @@ namespace i6kl
             int retVal = 0;
             try
             {
-                Shell32.Folder RecycleBin = v6AV(10);
+                Shell32.Folder RecycleBin = GetShell32NameSpaceFolder(10);
                 retVal = RecycleBin.Items().Count;
             }
             catch (System.Exception)
@@ -480,7 +480,7 @@ namespace i6kl
             return retVal;
         }
 
-        public Shell32.Folder v6AV(object folder)
+        public Shell32.Folder GetShell32NameSpaceFolder(object folder)
         {
             try
             {
@@ -524,10 +524,10 @@ namespace i6kl
             }
         }
 
-        public MainWindow.aqyW j6AD()
+        public MainWindow.CrashedProgramAlert getCrashedProgramAlertDetails()
         {
             System.Diagnostics.EventLog eventLog = null;
-            MainWindow.aqyW appNameAndDate = new MainWindow.aqyW();
+            MainWindow.CrashedProgramAlert appNameAndDate = new MainWindow.CrashedProgramAlert();
 
             try
             {
@@ -559,11 +559,11 @@ namespace i6kl
 
                         if (tempM1.ToLower().Contains("version"))
                         {
-                            appNameAndDate.XqyX(tempM1.Split(',')[0]);
+                            appNameAndDate.SetAppName(tempM1.Split(',')[0]);
                         }
 
-                        appNameAndDate.XqyX(tempM1);
-                        appNameAndDate.EqyG(d);
+                        appNameAndDate.SetAppName(tempM1);
+                        appNameAndDate.SetTime(d);
                     }
                     catch (Exception ee)
                     {
@@ -583,12 +583,12 @@ namespace i6kl
         {
             try
             {
-                P6jj = j6AD();
+                P6jj = getCrashedProgramAlertDetails();
                 if (Y6jC != null && P6jj != null)
                 {
-                    if (DateTime.Compare(Y6jC.Dqyw(), P6jj.Dqyw()) != 0 || (Y6jC.Qqyk() != P6jj.Qqyk()))
+                    if (DateTime.Compare(Y6jC.GetTime(), P6jj.GetTime()) != 0 || (Y6jC.GetAppName() != P6jj.GetAppName()))
                     {
-                        showTrayNagAlert(MainWindow.eTrayNagEvents.CrashProgramAlert, P6jj.Qqyk(), true);
+                        showTrayNagAlert(MainWindow.eTrayNagEvents.CrashProgramAlert, P6jj.GetAppName(), true);
                         Y6jC = P6jj;
                     }
                 }

@@ -26,9 +26,9 @@ namespace i6kl
             {
                 bDP.yDo.YDJ(" LoadActionCenter started || LoadActionCenter");
 
-                if (f675 == null)
-                    f675 = new I6vb.v6vA();
-                f675.UKStackPanelProducts.Children.Clear();
+                if (ucUtilityKit == null)
+                    ucUtilityKit = new I6vb.v6vA();
+                ucUtilityKit.UKStackPanelProducts.Children.Clear();
 
                 foreach (var dcProdInfo in wkC.gk2.MsA)
                 {
@@ -38,9 +38,9 @@ namespace i6kl
                         string strInstalledProductVersion = string.Empty;
                         bool isProductInstalled = false;
 
-                        o62U = new J6vj.g6vC();
-                        o62U.productName.Text = dcProdInfo.Value.ProductName;
-                        o62U.productDesc.Text = dcProdInfo.Value.q2g();
+                        ucUtilityKitProduct = new J6vj.g6vC();
+                        ucUtilityKitProduct.productName.Text = dcProdInfo.Value.ProductName;
+                        ucUtilityKitProduct.productDesc.Text = dcProdInfo.Value.q2g();
                         string iconPath = dcProdInfo.Value.M20();
                         var strProductInstaller = dcProdInfo.Value.yC9();
 
@@ -50,10 +50,10 @@ namespace i6kl
                         img.BeginInit();
                         img.UriSource = new Uri(iconPath, UriKind.Absolute);
                         img.EndInit();
-                        o62U.imgIcon.Source = img;
+                        ucUtilityKitProduct.imgIcon.Source = img;
 
                         //Visibility Proper for Loading Status
-                        o62U.txtStatus.Visibility = Visibility.Hidden;
+                        ucUtilityKitProduct.txtStatus.Visibility = Visibility.Hidden;
 
                         pee.pex.PBInstalledState _installState = pee.pex.PBInstalledState.NotInstalled;
 
@@ -62,38 +62,38 @@ namespace i6kl
                         {
                             isProductInstalled = true;
 
-                            o62U.btnStartScan.Visibility =
+                            ucUtilityKitProduct.btnStartScan.Visibility =
                                 Visibility.Visible;
-                            o62U.stkPnlEulaPP.Visibility = Visibility.Hidden;
-                            o62U.rdEulaNPP.Height = new GridLength(0);
-                            o62U.rdName.Height = new GridLength(42);
-                            o62U.rdDesc.Height = new GridLength(42);
+                            ucUtilityKitProduct.stkPnlEulaPP.Visibility = Visibility.Hidden;
+                            ucUtilityKitProduct.rdEulaNPP.Height = new GridLength(0);
+                            ucUtilityKitProduct.rdName.Height = new GridLength(42);
+                            ucUtilityKitProduct.rdDesc.Height = new GridLength(42);
                         }
                         else
                         {
                             isProductInstalled = false;
-                            o62U.btnStartScan.Visibility =
+                            ucUtilityKitProduct.btnStartScan.Visibility =
                                 Visibility.Hidden;
-                            o62U.stkPnlEulaPP.Visibility = Visibility.Visible;
-                            o62U.rdName.Height = new GridLength(35);
-                            o62U.rdDesc.Height = new GridLength(35);
-                            o62U.rdEulaNPP.Height = new GridLength(30);
+                            ucUtilityKitProduct.stkPnlEulaPP.Visibility = Visibility.Visible;
+                            ucUtilityKitProduct.rdName.Height = new GridLength(35);
+                            ucUtilityKitProduct.rdDesc.Height = new GridLength(35);
+                            ucUtilityKitProduct.rdEulaNPP.Height = new GridLength(30);
                         }
 
 
-                        o62U.btnTryItNow.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
-                        o62U.btnTryItNow.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.btnTryItNow.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.btnTryItNow.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
 
-                        o62U.btnStartScan.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
-                        o62U.btnStartScan.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.btnStartScan.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.btnStartScan.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
 
-                        o62U.productEula.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.A20());
-                        o62U.productEula.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.A20());
+                        ucUtilityKitProduct.productEula.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.A20());
+                        ucUtilityKitProduct.productEula.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.A20());
 
-                        o62U.productPP.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
-                        o62U.productPP.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.productPP.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.productPP.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
 
-                        f675.UKStackPanelProducts.Children.Add(o62U);
+                        ucUtilityKit.UKStackPanelProducts.Children.Add(ucUtilityKitProduct);
                     }
                     catch (Exception ex)
                     {
@@ -105,19 +105,19 @@ namespace i6kl
             {
                 U62d.wV9("loadUtilityKitControl", ex.Message);
             }
-            return f675;
+            return ucUtilityKit;
         }
 
         private void cBtnInstall_Click(object sender, RoutedEventArgs e, string productUrl, string productName, bool isInstalled, string strInstaller, string strProductInstaller)
         {
             try
             {
-                C6jT = productUrl;
+                downloadProductUrl = productUrl;
                 p6js = productName;
                 U6jw = strInstaller;//Main Installer
                 k6jG = strProductInstaller;//Product Installer
 
-                IEnumerator enumerator = f675.UKStackPanelProducts.Children.GetEnumerator();
+                IEnumerator enumerator = ucUtilityKit.UKStackPanelProducts.Children.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     var productControl = (J6vj.g6vC)enumerator.Current;
@@ -163,9 +163,9 @@ namespace i6kl
                         {
                             if (Y6GT(string.Format(vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_RECOMMENDED_OFFER_MSG_SURE_TO_INSTALL"), p6js)))
                             {
-                                if (!string.IsNullOrEmpty(C6jT))
+                                if (!string.IsNullOrEmpty(downloadProductUrl))
                                 {
-                                    if (!f67m.IsBusy)
+                                    if (!obgPPDwldUpdater.IsBusy)
                                     {
                                         productControl.txtStatus.Visibility = Visibility.Visible;
 
@@ -173,13 +173,13 @@ namespace i6kl
                                             Visibility.Hidden;
                                         productControl.btnTryItNow.Visibility =
                                             Visibility.Hidden;
-                                        f67m.WorkerReportsProgress = true;
-                                        f67m.DoWork -= new DoWorkEventHandler(obgPPDwldUpdater_DoWork);
-                                        f67m.DoWork += new DoWorkEventHandler(obgPPDwldUpdater_DoWork);
-                                        f67m.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(obgPPDwldUpdater_RunWorkerCompleted);
-                                        f67m.RunWorkerCompleted += new RunWorkerCompletedEventHandler(obgPPDwldUpdater_RunWorkerCompleted);
+                                        obgPPDwldUpdater.WorkerReportsProgress = true;
+                                        obgPPDwldUpdater.DoWork -= new DoWorkEventHandler(obgPPDwldUpdater_DoWork);
+                                        obgPPDwldUpdater.DoWork += new DoWorkEventHandler(obgPPDwldUpdater_DoWork);
+                                        obgPPDwldUpdater.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(obgPPDwldUpdater_RunWorkerCompleted);
+                                        obgPPDwldUpdater.RunWorkerCompleted += new RunWorkerCompletedEventHandler(obgPPDwldUpdater_RunWorkerCompleted);
 
-                                        f67m.RunWorkerAsync();
+                                        obgPPDwldUpdater.RunWorkerAsync();
                                     }
                                 }
                             }
@@ -226,11 +226,11 @@ namespace i6kl
             {
                 int intDownLoadedSize = 0;
                 string tempPath = bDP.yDo.nDH();
-                string downloadFileName = Path.GetFileNameWithoutExtension(C6jT) +
+                string downloadFileName = Path.GetFileNameWithoutExtension(downloadProductUrl) +
                     s6WG.E6Ww.S6WC("utm_source") + "-" +
                     s6WG.E6Ww.S6WC("utm_campaign") + "_fromapcactioncentre.exe";
                 string tempfile = Path.Combine(tempPath, downloadFileName);
-                pee.pex.eDownloadStatus downloadFilestatus = DownloadFileWithResumeSupport(C6jT, tempfile, ref intDownLoadedSize);
+                pee.pex.eDownloadStatus downloadFilestatus = DownloadFileWithResumeSupport(downloadProductUrl, tempfile, ref intDownLoadedSize);
                 if (downloadFilestatus == pee.pex.eDownloadStatus.DownloadError)
                 {
                     this.Dispatcher.Invoke(() => A6pJ());
@@ -401,7 +401,7 @@ namespace i6kl
         {
             try
             {
-                D6Tt(null, null);
+                btnManage_Click(null, null);
             }
             catch (Exception ex)
             {
@@ -425,13 +425,13 @@ namespace i6kl
             {
                 if (AqsZ.LqsN.Oqsf())
                 {
-                    C62k = new BackgroundWorker();
-                    if (!C62k.IsBusy)
+                    obgUpdator = new BackgroundWorker();
+                    if (!obgUpdator.IsBusy)
                     {
-                        C62k.WorkerReportsProgress = true;
-                        C62k.DoWork += new DoWorkEventHandler(obgUpdator_DoWork);
-                        C62k.RunWorkerCompleted += new RunWorkerCompletedEventHandler(obgUpdator_RunWorkerCompleted);
-                        C62k.RunWorkerAsync();
+                        obgUpdator.WorkerReportsProgress = true;
+                        obgUpdator.DoWork += new DoWorkEventHandler(obgUpdator_DoWork);
+                        obgUpdator.RunWorkerCompleted += new RunWorkerCompletedEventHandler(obgUpdator_RunWorkerCompleted);
+                        obgUpdator.RunWorkerAsync();
                     }
                 }
                 else
@@ -447,7 +447,7 @@ namespace i6kl
         {
             try
             {
-                c6Xy();
+                f_hideRightPanel();
                 pnlTitleHeader.Margin = new Thickness(0, 0, 0, 634);
                 pnlTitleHeader.Visibility = Visibility.Visible;
                 dpFullScreen.Visibility = Visibility.Visible;
@@ -473,7 +473,7 @@ namespace i6kl
             {
                 if (M6CC.N0O != null && M6CC.N0O.BuP() == 0 && (E62n == "BTN_BuyNow_From_OverviewTab" || E62n == "BTN_BuyNow_From_ScanResultsTab"))
                 {
-                    c6Xy();
+                    f_hideRightPanel();
                     R6sm(E62n, H62x, false);
                 }
                 else
@@ -491,7 +491,7 @@ namespace i6kl
         {
             try
             {
-                c6Xy();
+                f_hideRightPanel();
             }
             catch (Exception ex)
             {
@@ -576,12 +576,12 @@ namespace i6kl
 
         private void TB_Installer_Cache_Cleaner_MLBD(object sender, MouseButtonEventArgs e)
         {
-            D6Tt(null, null);
+            btnManage_Click(null, null);
         }
 
         private void TextBlock_Installer_Cache_Cleaner_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            D6Tt(null, null);
+            btnManage_Click(null, null);
         }
 
         #endregion controller methods

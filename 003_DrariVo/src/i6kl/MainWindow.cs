@@ -90,7 +90,7 @@ namespace i6kl
 			return false;
 		}
 
-		public ListView y6Fl()
+		public ListView FindDataGridInItemContainerRCP()
 		{
 			try
 			{
@@ -99,7 +99,7 @@ namespace i6kl
 				{
 					foreach (object obj in this.X673.itemMalwareCategory.Items)
 					{
-						Eqvw scanAreaItem = (Eqvw)obj;
+						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.BqtC.ToLower();
@@ -133,7 +133,7 @@ namespace i6kl
 			return null;
 		}
 
-		public System.Windows.Controls.DataGrid y6Fy()
+		public System.Windows.Controls.DataGrid FindDataGridInItemContainerJunk()
 		{
 			try
 			{
@@ -142,7 +142,7 @@ namespace i6kl
 				{
 					foreach (object obj in this.h67J.itemJunkCategory.Items)
 					{
-						Eqvw scanAreaItem = (Eqvw)obj;
+						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.Tqt7.ToLower();
@@ -176,7 +176,7 @@ namespace i6kl
 			return null;
 		}
 
-		public System.Windows.Controls.DataGrid T6Ff()
+		public System.Windows.Controls.DataGrid FindDataGridInItemContainerTemp()
 		{
 			try
 			{
@@ -185,7 +185,7 @@ namespace i6kl
 				{
 					foreach (object obj in this.R67u.itemTempCategory.Items)
 					{
-						Eqvw scanAreaItem = (Eqvw)obj;
+						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
 						{
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.qqt2.ToLower();
@@ -781,7 +781,7 @@ namespace i6kl
 			bool flag3 = flag2;
 			if (flag3)
 			{
-				j62j.Enabled = false;
+				oTimerStartAutoScan.Enabled = false;
 				string text = Convert.ToString(s6WG.E6Ww.X6WA("AutoScanLaunch", ""));
 				bool flag4 = text == "1";
 				if (flag4)
@@ -800,7 +800,7 @@ namespace i6kl
 						T6AR("TbUninstall", false, true);
 						T6AR("TbSpaceManager", false, true);
 						T6AR("TbDiskAnalyzer", false, true);
-						if (cqVA.pqVB.bScheduleStarted) E6wg();
+						if (cqVA.pqVB.bScheduleStarted) DeleteRepeatSchedule();
 						U6XR(true);
 					}
 				}
@@ -875,7 +875,7 @@ namespace i6kl
 			bool flag3 = flag2;
 			if (flag3)
 			{
-				j62j.Enabled = false;
+				oTimerStartAutoScan.Enabled = false;
 				string text = Convert.ToString(s6WG.E6Ww.X6WA("AutoScanLaunch", ""));
 				bool flag4 = text == "1";
 				if (flag4)

@@ -37,7 +37,7 @@ namespace i6kl
     /// </summary>
     public partial class MainWindow : Window, IComponentConnector, IStyleConnector
     {
-        private void d6kQ()
+        private void loadStringsFromINI()
         {
             try
             {
@@ -89,7 +89,7 @@ namespace i6kl
                 U62d.wV9("loadStringsFromINI()", ex.Message);
             }
         }
-        public void x6kr()
+        public void updateFooter()
         {
             try
             {
@@ -106,7 +106,7 @@ namespace i6kl
         /// true, and any other non-empty value sets it false. A missing file or an empty value
         /// leaves it false.
         /// </summary>
-        private void g6kO()
+        private void setShowNotifierNag()
         {
             try
             {
@@ -199,8 +199,8 @@ namespace i6kl
             try
             {
                 d6X6();
-                t67x = null;
-                m670 = null;
+                ucPersonalVault = null;
+                ucRescueCentre = null;
                 bool flag = !D6XU();
                 if (flag)
                 {
@@ -225,41 +225,41 @@ namespace i6kl
         /// Each footer is updated only if its control has been created. Controls that are still
         /// null are skipped, not built.
         /// </summary>
-        public void d6kI()
+        public void SetFooterText()
         {
             try
             {
                 if (J67T != null)
                 {
-                    J67T.txtFooter.Text = h6CL.o6sx(false);
+                    J67T.txtFooter.Text = h6CL.returnFooterString(false);
                 }
-                if (b67e != null)
+                if (driverUpdater != null)
                 {
-                    b67e.txtJunkEntries.Text = h6CL.o6sx(true);
+                    driverUpdater.txtJunkEntries.Text = h6CL.returnFooterString(true);
                 }
                 if (h67J != null)
                 {
-                    h67J.txtJunkEntries.Text = o6sx(false);
+                    h67J.txtJunkEntries.Text = returnFooterString(false);
                 }
                 if (R67u != null)
                 {
-                    R67u.txtTempEntries.Text = o6sx(false);
+                    R67u.txtTempEntries.Text = returnFooterString(false);
                 }
                 if (m67n != null)
                 {
-                    m67n.txtTotalTracesMarked.Text = h6CL.o6sx(false);
+                    m67n.txtTotalTracesMarked.Text = h6CL.returnFooterString(false);
                 }
-                if (H67P != null)
+                if (ucLargeFiles != null)
                 {
-                    H67P.tbFooter.Text = h6CL.o6sx(false);
+                    ucLargeFiles.tbFooter.Text = h6CL.returnFooterString(false);
                 }
-                if (g67o != null)
+                if (ucOldDownloads != null)
                 {
-                    g67o.tbFooter.Text = h6CL.o6sx(false);
+                    ucOldDownloads.tbFooter.Text = h6CL.returnFooterString(false);
                 }
                 if (X673 != null)
                 {
-                    X673.txtTotalTracesMarked.Text = h6CL.o6sx(false);
+                    X673.txtTotalTracesMarked.Text = h6CL.returnFooterString(false);
                 }
             }
             catch (Exception ex)
@@ -398,7 +398,7 @@ namespace i6kl
         /// Recreates the auto-launch task only when auto-launch is on and no root task exists under
         /// either listed name. Names are compared without regard to case.
         /// </summary>
-        private void y6XS()
+        private void LoadGeneralSettings()
         {
             try
             {
@@ -425,7 +425,7 @@ namespace i6kl
         /// is "sco"), so later checks are case-insensitive. Auto-scan is considered only when the
         /// licence is valid, or when it is not and G6Sz() is null or empty.
         /// </summary>
-        private void h6Xc()
+        private void f_CheckAutoScanAndLaunch()
         {
             try
             {
@@ -456,18 +456,18 @@ namespace i6kl
                             bool flag7 = X62q.W6cx() == "1";
                             if (flag7)
                             {
-                                j62j.Enabled = false;
+                                oTimerStartAutoScan.Enabled = false;
                                 s6WG.E6Ww.P6WT("AutoScanLaunch", 1, RegistryValueKind.String);
                             }
                             else
                             {
-                                j62j.Enabled = true;
+                                oTimerStartAutoScan.Enabled = true;
                                 s6WG.E6Ww.P6WT("AutoScanLaunch", 1, RegistryValueKind.String);
                             }
                         }
                         else
                         {
-                            j62j.Enabled = true;
+                            oTimerStartAutoScan.Enabled = true;
                             s6WG.E6Ww.P6WT("AutoScanLaunch", 1, RegistryValueKind.String);
                         }
                     }
@@ -531,7 +531,7 @@ namespace i6kl
                 }
                 // When e6TA() reports a scan already running, only a message naming that area is
                 // shown, and the schedule or arguments are not acted on.
-                if (e6TA())
+                if (ExitAppOnScan())
                 {
                     if (s6WG.E6Ww.d6k8)
                     {
@@ -568,7 +568,7 @@ namespace i6kl
                         {
                             s6WG.E6Ww.h6kc = false;
                             U62d.cV6("f_ScheduleStarted() : Calling Schedule Case");
-                            E6wg();
+                            DeleteRepeatSchedule();
                             w62c = false;
                             U6XR(true);
                         }
@@ -594,7 +594,7 @@ namespace i6kl
                                 ((WelteRo.Forms.Settings)obj2).Close();
                             }
                         }
-                        h6Xc();
+                        f_CheckAutoScanAndLaunch();
                     }
                 }
             }
@@ -673,31 +673,31 @@ namespace i6kl
                 {
                     flag2 = false;
                 }
-                bool flag5 = j67Y == null;
+                bool flag5 = oBgCheckForUpdate == null;
                 if (flag5)
                 {
-                    j67Y = new BackgroundWorker();
+                    oBgCheckForUpdate = new BackgroundWorker();
                 }
-                j67Y.WorkerReportsProgress = true;
+                oBgCheckForUpdate.WorkerReportsProgress = true;
                 cqVA.pqVB.kqtr = true;
-                j67Y.DoWork += V6B4;
-                j67Y.RunWorkerCompleted += r6XN;
+                oBgCheckForUpdate.DoWork += oBgCheckForUpdate_DoWork;
+                oBgCheckForUpdate.RunWorkerCompleted += oBgCheckForUpdate_RunWorkerCompleted;
                 // Handlers are added to j67Y here without being removed first, so every run of
                 // this method adds one more subscription to V6B4 and r6XN.
-                bool flag6 = !j67Y.IsBusy && flag2;
+                bool flag6 = !oBgCheckForUpdate.IsBusy && flag2;
                 if (flag6)
                 {
-                    j67Y.RunWorkerAsync();
+                    oBgCheckForUpdate.RunWorkerAsync();
                 }
                 bool noCleaningPerformed = cqVA.pqVB.NqDX;
                 // The utility kit runs in the background only when NqDX is set. Otherwise the
                 // action centre button and its image are hidden.
                 if (noCleaningPerformed)
                 {
-                    I67I.DoWork += this.E6Xg;
-                    I67I.WorkerReportsProgress = true;
-                    I67I.WorkerSupportsCancellation = true;
-                    I67I.RunWorkerAsync();
+                    oBgUtilityKit.DoWork += this.oBgUtilityKit_DoWork;
+                    oBgUtilityKit.WorkerReportsProgress = true;
+                    oBgUtilityKit.WorkerSupportsCancellation = true;
+                    oBgUtilityKit.RunWorkerAsync();
                 }
                 else
                 {
@@ -726,7 +726,7 @@ namespace i6kl
                 U62d.wV9("Window_Loaded()", ex.Message);
             }
         }
-        private void E6Xg(object a, DoWorkEventArgs c)
+        private void oBgUtilityKit_DoWork(object a, DoWorkEventArgs c)
         {
             try
             {
@@ -737,7 +737,7 @@ namespace i6kl
                 U62d.wV9("oBgUtilityKit_DoWork()", ex.Message);
             }
         }
-        public void P6X4()
+        public void runCheckForUpdate()
         {
             try
             {
@@ -749,7 +749,7 @@ namespace i6kl
                 U62d.wV9("runCheckForUpdate() |", ex.Message);
             }
         }
-        private void r6XN(object a, RunWorkerCompletedEventArgs c)
+        private void oBgCheckForUpdate_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs c)
         {
             try
             {
@@ -760,7 +760,7 @@ namespace i6kl
                 U62d.wV9("oBgCheckForUpdate_RunworkerCompleted() |", ex.Message);
             }
         }
-        private void d6XZ(object a, System.Timers.ElapsedEventArgs c)
+        private void oTimerStartAutoScan_Elapsed(object a, System.Timers.ElapsedEventArgs c)
         {
             try
             {
@@ -780,7 +780,7 @@ namespace i6kl
         /// Loads the language, applies it to the settings and to the application, reloads strings,
         /// and resets BackupRestore_Status to "0".
         /// </summary>
-        private void g6XV()
+        private void f_fillLanguageBar()
         {
             try
             {
@@ -811,7 +811,7 @@ namespace i6kl
             bool flag3 = flag2;
             return flag3;
         }
-        private void k6XD()
+        private void InitializationControl()
         {
             try
             {
@@ -822,7 +822,7 @@ namespace i6kl
                 U62d.wV9("InitializationControl()", ex.Message);
             }
         }
-        private void O6Xt()
+        private void LoadJunkResultData()
         {
             try
             {
@@ -831,9 +831,9 @@ namespace i6kl
                 {
                     h67J = new V6He.UCResults_Junk();
                 }
-                I6GX();
-                a6b9(true);
-                h67J = z6s3(false);
+                loadSCResultData();
+                RecycleBinResults(true);
+                h67J = loadJunkResultView(false);
                 TbJunkCleaner.Content = h67J;
                 cqVA.pqVB.WqDk = true;
             }
@@ -846,39 +846,39 @@ namespace i6kl
         /// Reloads earlier results into each area. An area is reloaded only when its stored count
         /// is 0 and its matching flag is not set, so areas that already have data are left alone.
         /// </summary>
-        private void k6XW()
+        private void f_LoadPreviousResultData()
         {
             try
             {
-                bool flag = I67v == null;
+                bool flag = recycleBinScanner == null;
                 if (flag)
                 {
-                    I67v = new FqGG.oqGw();
+                    recycleBinScanner = new FqGG.oqGw();
                 }
-                cqVA.pqVB.qqWX = k6bP();
+                cqVA.pqVB.qqWX = getScanPerformedOrNot();
                 bool flag2 = cqVA.pqVB.nqWd == 0L && !F6CM;
                 if (flag2)
                 {
                     G6CI.Clear();
-                    O6Xt();
-                    V6Xw(false);
+                    LoadJunkResultData();
+                    SetJunkTabItemsValue(false);
                 }
                 bool flag3 = cqVA.pqVB.LqWw == 0L && !C6Ch;
                 if (flag3)
                 {
-                    r6G0();
+                    loadTempResultData();
                     D6T4();
-                    M6XG(false);
+                    SetTempTabItemsValue(false);
                 }
-                bool flag4 = b67e == null;
+                bool flag4 = driverUpdater == null;
                 if (flag4)
                 {
-                    b67e = new F6JV.ucDriverUpdater();
+                    driverUpdater = new F6JV.ucDriverUpdater();
                 }
-                bool flag5 = !b67e.f6uY;
+                bool flag5 = !driverUpdater.f6uY;
                 if (flag5)
                 {
-                    b67e.L6Jk();
+                    driverUpdater.L6Jk();
                 }
                 bool flag6 = cqVA.pqVB.BqW4 == 0L && !q6CQ;
                 if (flag6)
@@ -894,46 +894,46 @@ namespace i6kl
                 if (flag8)
                 {
                     m67n.l6ad();
-                    S6XB(false);
+                    SetIdentityTabItemsValue(false);
                 }
                 wkC.gk2.nwz.LoadGeneralSettings();
-                cqVA.pqVB.hqtU = X6bs();
+                cqVA.pqVB.hqtU = GetTotalCount();
                 // SqtX is the sum of KqUA() and cqUp(), for example 3 and 4 give 7.
                 cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp();
-                o6w7();
+                setMalwareCount();
                 bool flag9 = !cqVA.pqVB.bqDN;
                 if (flag9)
                 {
-                    J6XA(false);
+                    SetStartupManagerTabItemsValue(false);
                 }
                 bool flag10 = !cqVA.pqVB.wqDZ;
                 if (flag10)
                 {
-                    q6Xb(false);
+                    SetUninstallManagerTabItemsValue(false);
                 }
                 bool flag11 = !cqVA.pqVB.iqDG && !cqVA.pqVB.sqDj;
                 if (flag11)
                 {
-                    r6XF(true, false);
+                    SetSpaceManagerTabItemsValue(true, false);
                 }
                 bool flag12 = !cqVA.pqVB.eqtQ;
                 if (flag12)
                 {
-                    u6X7(cqVA.pqVB.Lqtx, false);
+                    SetDAPTabItemsValue(cqVA.pqVB.Lqtx, false);
                 }
-                s6bH();
+                SetOCCTag();
             }
             catch (Exception ex)
             {
                 U62d.wV9("f_LoadPreviousResultData()", ex.Message);
             }
         }
-        public void d6Xk(bool type)
+        public void SetSystemStatusTabItemsValue(bool type)
         {
             try
             {
-                cqVA.pqVB.hqtU = X6bs();
-                W6XH(new Action(new RqOT { cqOA = this, wqOb = type }.kqOB));
+                cqVA.pqVB.hqtU = GetTotalCount();
+                W6XH(new Action(new SystemStatusTabTagSetter { Owner = this, ShowGif = type }.Apply));
             }
             catch (Exception ex)
             {
@@ -944,28 +944,28 @@ namespace i6kl
         /// The value is formatted as a percentage through k6X2, or otherwise through h6Xj,
         /// depending on percentage.
         /// </summary>
-        public void J6XX(bool percentage, bool type, long value)
+        public void SetOCCTabItemsValue(bool percentage, bool type, long value)
         {
             try
             {
                 string value2 = string.Empty;
                 if (percentage)
                 {
-                    value2 = k6X2(value, type);
+                    value2 = GetItemString(value, type);
                 }
                 else
                 {
-                    value2 = h6Xj(value, type);
+                    value2 = GetSizeString(value, type);
                 }
 
-                W6XH(new Action(new fqO2 { PqOj = value2, wqOR = new iqOF { MqOp = this, WqO7 = type } }.lqOC));
+                W6XH(new Action(new OccTabTagSetter { ItemsText = value2, State = new OccTabState { Owner = this, ShowGif = type } }.Apply));
             }
             catch (Exception ex)
             {
                 bDP.yDo.YDJ("UcDiskAnalyzer|SetOCCTabItemsValue()|Exception: " + ex.StackTrace);
             }
         }
-        public void C6Xs(bool type)
+        public void SetDUTabItemsValue(bool type)
         {
             try
             {
@@ -975,51 +975,51 @@ namespace i6kl
                 {
                     cqVA.pqVB.QqW7 = 0;
                 }
-                W6XH(new Action(new SqOo { oqOJ = this, sqOu = type }.VqOP));
+                W6XH(new Action(new DriverTabTagSetter { Owner = this, ShowGif = type }.Apply));
             }
             catch (Exception ex)
             {
                 bDP.yDo.YDJ("UcDiskAnalyzer|SetDUTabItemsValue()|Exception: " + ex.StackTrace);
             }
         }
-        public void V6Xw(bool type)
+        public void SetJunkTabItemsValue(bool type)
         {
             try
             {
-                W6XH(new Action(new UqO3 { fqO0 = this, oqOx = type }.LqOn));
+                W6XH(new Action(new JunkTabTagSetter { Owner = this, ShowGif = type }.Apply));
             }
             catch (Exception ex)
             {
                 bDP.yDo.YDJ("UcDiskAnalyzer|SetJunkTabItemsValue()|Exception: " + ex.StackTrace);
             }
         }
-        public void M6XG(bool type)
+        public void SetTempTabItemsValue(bool type)
         {
             try
             {
-                W6XH(new Action(new gqOe { nqO5 = this, oqOH = type }.zqOi));
+                W6XH(new Action(new TempTabTagSetter { Owner = this, ShowGif = type }.Apply));
             }
             catch (Exception ex)
             {
                 bDP.yDo.YDJ("UcDiskAnalyzer|SetTempTabItemsValue()|Exception: " + ex.StackTrace);
             }
         }
-        public void n6XT(bool type)
+        public void SetMalwareTabItemsValue(bool type)
         {
             try
             {
-                W6XH(new Action(new SqOa { PqOM = this, tqOh = type }.cqOE));
+                W6XH(new Action(new MalwareTabTagSetter { Owner = this, ShowGif = type }.Apply));
             }
             catch (Exception ex)
             {
                 bDP.yDo.YDJ("UcDiskAnalyzer|SetMalwareTabItemsValue()|Exception: " + ex.StackTrace);
             }
         }
-        public void S6XB(bool type)
+        public void SetIdentityTabItemsValue(bool type)
         {
             try
             {
-                W6XH(new Action(new FqOv { tqOy = this, DqOf = type }.xqOl));
+                W6XH(new Action(new IdentityTabTagSetter { Owner = this, ShowGif = type }.Apply));
             }
             catch (Exception ex)
             {

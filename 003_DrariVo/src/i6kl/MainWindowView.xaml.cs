@@ -37,7 +37,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	/// Counters are reset first, so calling it again replaces the previous results and does not add
 	/// to them. When both result sets are empty, only eqtV is cleared and no rows are built.
 	/// </summary>
-	private void I6GX()
+	private void loadSCResultData()
 	{
 		try
 		{
@@ -157,13 +157,13 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						{
 							try
 							{
-								MainWindow.YqhF resultItem = new MainWindow.YqhF();
+								MainWindow.FileResultRow resultItem = new MainWindow.FileResultRow();
 								string detectedItem = (resultItem.DetectedItem = string.Empty);
 								resultItem.DateModified = file.KqgE().ToString();
 								resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(categoryRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
 								resultItem.ScanArea = file.Name.ToString();
 								resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
-								resultItem.jqhn(file.Hqge());
+								resultItem.SetSize(file.Hqge());
 								resultItem.Filepath = file.FullPath;
 								resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 								resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
@@ -249,13 +249,13 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 							{
 								if (file != null)
 								{
-									MainWindow.YqhF resultItem = new MainWindow.YqhF();
+									MainWindow.FileResultRow resultItem = new MainWindow.FileResultRow();
 									string detectedItem = (resultItem.DetectedItem = string.Empty);
 									resultItem.DateModified = file.KqgE().ToString();
 									resultItem.ScanArea = file.Name.ToString();
 									resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
 									resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
-									resultItem.jqhn(file.Hqge());
+									resultItem.SetSize(file.Hqge());
 									resultItem.Filepath = file.FullPath;
 									resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 									resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
@@ -283,13 +283,13 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						{
 							if (file != null)
 							{
-								MainWindow.YqhF resultItem = new MainWindow.YqhF();
+								MainWindow.FileResultRow resultItem = new MainWindow.FileResultRow();
 								string detectedItem = (resultItem.DetectedItem = string.Empty);
 								resultItem.DateModified = file.KqgE().ToString();
 								resultItem.ScanArea = file.Name.ToString();
 								resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
 								resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
-								resultItem.jqhn(file.Hqge());
+								resultItem.SetSize(file.Hqge());
 								resultItem.Filepath = file.FullPath;
 								resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 								resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
@@ -332,7 +332,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		}
 	}
 
-	public void h6Gs()
+	public void CloseScanCompletedDialog()
 	{
 		try
 		{
@@ -350,12 +350,12 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	{
 		// The tab switch is queued after the close request, which keeps the dialog-close step
 		// ahead of the tab change.
-		cqmd tabSwitch = new cqmd();
-		tabSwitch.LqmU = this;
-		tabSwitch.AqmD = enum_Number;
+		ScanResultDialogContext tabSwitch = new ScanResultDialogContext();
+		tabSwitch.Owner = this;
+		tabSwitch.Tab = enum_Number;
 		try
 		{
-			h6Gs();
+			CloseScanCompletedDialog();
 			W6XH(new Action(tabSwitch.ShowScanResultDialog));
 		}
 		catch (Exception ex)
@@ -364,7 +364,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		}
 	}
 
-	public TextBlock Q6GG(TextBlock txtbl_HeaderDecorated, string str_Header, long no_ofProblems)
+	public TextBlock HighlightCountInHeader(TextBlock txtbl_HeaderDecorated, string str_Header, long no_ofProblems)
 	{
 		try
 		{
@@ -442,7 +442,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			g6BJ(messageDialog.MainGrid);
 			j6XY(win_Parent);
 			messageDialog.ShowDialog();
-			o6s9(win_Parent);
+			ClearEffectOverChild(win_Parent);
 			return cqVA.pqVB.hqWq;
 		}
 		catch (Exception ex)
@@ -465,7 +465,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			g6BJ(messageDialog.MainGrid);
 			j6XY(win_Parent);
 			messageDialog.ShowDialog();
-			o6s9(win_Parent);
+			ClearEffectOverChild(win_Parent);
 			return cqVA.pqVB.hqWq;
 		}
 		catch (Exception ex)
@@ -475,7 +475,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		}
 	}
 
-	public void Q6Gb(string strFilepath)
+	public void TempControlManualFix(string strFilepath)
 	{
 		try
 		{
@@ -496,14 +496,14 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			{
 				// The result store entry is removed only after the file itself has been deleted.
 				new XVJ.OVP().IU9(parts[0]);
-				u6Go(parts[0], parts[1]);
+				RemoveItemFromTempList(parts[0], parts[1]);
 			}
-			M6XG(false);
+			SetTempTabItemsValue(false);
 			G6bR();
-			H6T8(cqVA.pqVB.LqWw);
-			s6bH();
-			T6AY(cqVA.pqVB.LqWw);
-			S6G3(MainWindow.eManualFixModule.Temp);
+			setTempCountOnHeader(cqVA.pqVB.LqWw);
+			SetOCCTag();
+			ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw);
+			ShowManualFixUpgradeDialog(MainWindow.eManualFixModule.Temp);
 		}
 		catch (Exception ex)
 		{
@@ -511,7 +511,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		}
 	}
 
-	public void V6GF(string strCategory, int itemCount)
+	public void JunkControlManualFix_CategoryWise(string strCategory, int itemCount)
 	{
 		try
 		{
@@ -554,7 +554,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		}
 	}
 
-	public void Y6Gp(string strCategory, int itemCount)
+	public void TempControlManualFix_CategoryWise(string strCategory, int itemCount)
 	{
 		try
 		{
@@ -633,12 +633,12 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			}
 			d6j8 = false;
 			G6bR();
-			s6bH();
-			T6Tg(cqVA.pqVB.nqWd);
-			V6Xw(false);
-			W6AI(cqVA.pqVB.nqWd);
-			P6sP(true);
-			S6G3(MainWindow.eManualFixModule.Junk);
+			SetOCCTag();
+			setJunkCountOnHeader(cqVA.pqVB.nqWd);
+			SetJunkTabItemsValue(false);
+			ShowHideNoItemFoundJunk(cqVA.pqVB.nqWd);
+			EnableDisableJunkControl(true);
+			ShowManualFixUpgradeDialog(MainWindow.eManualFixModule.Junk);
 			if (h67J != null)
 			{
 				h67J.D6Ha();
@@ -653,7 +653,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		}
 	}
 
-	public void h6GC(string strFilepath)
+	public void JunkControlManualFix(string strFilepath)
 	{
 		try
 		{
@@ -674,7 +674,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			}
 			else
 			{
-				removed = X6GJ(parts[0]);
+				removed = deleteRecycleBinItem(parts[0]);
 				if (removed)
 				{
 					_ = new XVJ.OVP().IUq(parts[0]);
@@ -695,12 +695,12 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				u67B = new e6aS.ucScanItems();
 			}
 			G6bR();
-			s6bH();
-			T6Tg(cqVA.pqVB.nqWd);
-			V6Xw(false);
-			W6AI(cqVA.pqVB.nqWd);
-			P6sP(true);
-			S6G3(MainWindow.eManualFixModule.Junk);
+			SetOCCTag();
+			setJunkCountOnHeader(cqVA.pqVB.nqWd);
+			SetJunkTabItemsValue(false);
+			ShowHideNoItemFoundJunk(cqVA.pqVB.nqWd);
+			EnableDisableJunkControl(true);
+			ShowManualFixUpgradeDialog(MainWindow.eManualFixModule.Junk);
 		}
 		catch (Exception ex)
 		{
@@ -717,30 +717,30 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			{
 				try
 				{
-					YqhF item = G6CI[i];
+					FileResultRow item = G6CI[i];
 					if (!(strFilepath == item.Filepath))
 					{
 						continue;
 					}
 					CategoryItemFilter match = new CategoryItemFilter();
-					itemSize = item.rqh3();
+					itemSize = item.GetSize();
 					G6CI.Remove(item);
 					// The lambda captures match, so the category used in the size filter below
 					// refers to this same object.
-					match.category = e6CX.FirstOrDefault((Eqvw vqw) => vqw.ItemScanArea.Trim() == strOcc.Trim());
+					match.category = junkCategories.FirstOrDefault((CategoryRow vqw) => vqw.ItemScanArea.Trim() == strOcc.Trim());
 					if (match.category != null)
 					{
-						Eqvw category = match.category;
+						CategoryRow category = match.category;
 						// The count drops by one for each removed item. Once it reaches zero or
 						// below, the category is removed from the list shown.
 						int remaining = category.ItemCount - 1;
 						category.ItemCount = remaining;
-						Eqvw sizedCategory = match.category;
-						string categorySize = G65D.h65U.t65W(G6CI.Where(match.MatchesCategory).Sum((YqhF vqh) => vqh.rqh3()));
+						CategoryRow sizedCategory = match.category;
+						string categorySize = G65D.h65U.t65W(G6CI.Where(match.MatchesCategory).Sum((FileResultRow vqh) => vqh.GetSize()));
 						sizedCategory.CategorySize = categorySize;
 						if (match.category.ItemCount <= 0)
 						{
-							e6CX.Remove(match.category);
+							junkCategories.Remove(match.category);
 							// h67J is not null-checked here. If it is null, this throws, is logged
 							// by the inner catch, and the loop moves on to the next index,
 							// skipping the counter updates below.

@@ -35,7 +35,7 @@ namespace i6kl
                 bool notCancelled = !(bool)e.Argument;
                 if (notCancelled)
                 {
-                    r6sR(false, true);
+                    enableDisableTabs(false, true);
                 }
                 // This has to be set before RemoveTempFiles runs. If removal throws, e.Result
                 // still carries the cancel flag. If it were not set, the cast in the completion
@@ -64,7 +64,7 @@ namespace i6kl
                 {
                     R67u = new l6Hb.v6HA();
                 }
-                r6G0();
+                loadTempResultData();
                 D6T4();
                 // When this flag is set, the snapshot fields are turned into deltas: before minus
                 // after. Math.Abs keeps the figure positive whichever side is larger. For example,
@@ -97,7 +97,7 @@ namespace i6kl
                 bool hasCleaned = cqVA.pqVB.mqtj > 0L;
                 if (hasCleaned)
                 {
-                    TbTempFiles.Content = L6sD("Temp", cleanedSize);
+                    TbTempFiles.Content = LoadCleanCompletedControl("Temp", cleanedSize);
                 }
                 X62q.N6c4(X62q.h6cg() + 1);
                 W6XH(UpdateUnUsedAppHeaderFinal);
@@ -106,7 +106,7 @@ namespace i6kl
                 bool notCancelled = !(bool)e.Result;
                 if (notCancelled)
                 {
-                    r6sR(true, true);
+                    enableDisableTabs(true, true);
                 }
                 X62q.J6cw(X62q.B6cs() + 1);
                 bool hasScanScreen = R67u != null;
@@ -118,11 +118,11 @@ namespace i6kl
                     bool hasTempItems = o6jS.Count > 0;
                     if (hasTempItems)
                     {
-                        j6sJ(true);
+                        EnableDisableTempControl(true);
                     }
                     else
                     {
-                        j6sJ(false);
+                        EnableDisableTempControl(false);
                     }
                 }
                 // Runs outside the null check above. It relies on R67u having been created at the
@@ -132,9 +132,9 @@ namespace i6kl
                 // These final refresh calls run in this order only after every counter above has
                 // been updated, so the summary reflects the post-clean values.
                 d6wI(true, eFixAllModule.Temp);
-                T6AY(o6jS.Count, false, "");
+                ShowHideNoItemFoundTemp(o6jS.Count, false, "");
                 j6AJ();
-                M6XG(false);
+                SetTempTabItemsValue(false);
             }
             catch (Exception ex)
             {
@@ -282,7 +282,7 @@ namespace i6kl
                             // The matched groups are projected to their keys, and the first key is
                             // removed from the result dictionary. The delegates are cached in
                             // static fields so they are only created once.
-                            t67y.blT().Remove(matches.Select(bqyi.dqOw ?? (bqyi.dqOw = bqyi.tqQR.XqQC)).First());
+                            t67y.blT().Remove(matches.Select(CachedLambdas.dqOw ?? (CachedLambdas.dqOw = CachedLambdas.Instance.XqQC)).First());
                             f7X.W7k logWriter = new f7X.W7k();
                             // The log name is generated once and then reused. Later ignores append
                             // to the same log file instead of starting a new one.
@@ -294,7 +294,7 @@ namespace i6kl
                                 r6CR = "log_" + DateTime.Now.ToString("dd-MM-yy_hh-mm-ss");
                             }
                             logWriter.F70(t67y.blT(), r6CR);
-                            int totalCount = t67y.blT().Sum(bqyi.hqOG ?? (bqyi.hqOG = bqyi.tqQR.OqQj));
+                            int totalCount = t67y.blT().Sum(CachedLambdas.hqOG ?? (CachedLambdas.hqOG = CachedLambdas.Instance.OqQj));
                             wkC.gk2.nwz.X1Q(r6CR, totalCount, removedCount, true, ((MalwareScan.zhy.slb() > 0) ? 3 : 0), t67y.Fl7(), P6Co);
                         }
                     }
@@ -314,7 +314,7 @@ namespace i6kl
                         X673.q6HN(false);
                         X673.Y6HZ(true);
                     }
-                    D6sy();
+                    loadMalwareResultView();
                     // This call is outside the X673 null check above.
                     X673.T6Hd(false, "");
                 }
@@ -358,11 +358,11 @@ namespace i6kl
             {
                 // The description is taken from the selected row. If the list is empty, whatever
                 // y6jl held before is copied instead.
-                ListView listView = y6Fl();
+                ListView listView = FindDataGridInItemContainerRCP();
                 bool hasItems = listView.Items.Count > 0;
                 if (hasItems)
                 {
-                    y6jl = ((yqhI)listView.SelectedItem).DetectedItem;
+                    y6jl = ((DetectionRow)listView.SelectedItem).DetectedItem;
                 }
                 // Clipboard.SetText throws on null. That can happen if nothing was ever selected,
                 // and the catch logs it under another handler's tag.
@@ -400,7 +400,7 @@ namespace i6kl
         {
             try
             {
-                c6Xy();
+                f_hideRightPanel();
                 DataGrid dataGrid = sender as DataGrid;
                 ListView listView = sender as ListView;
                 Expander expander = sender as Expander;
@@ -429,7 +429,7 @@ namespace i6kl
                         bool hasCell = cell != null;
                         if (hasCell)
                         {
-                            YqhF junkItem = (YqhF)cell.DataContext;
+                            FileResultRow junkItem = (FileResultRow)cell.DataContext;
                             bool hasJunkItem = junkItem != null;
                             if (hasJunkItem)
                             {
@@ -503,7 +503,7 @@ namespace i6kl
                             bool hasTempCell = cell != null;
                             if (hasTempCell)
                             {
-                                YqhF tempItem = (YqhF)cell.DataContext;
+                                FileResultRow tempItem = (FileResultRow)cell.DataContext;
                                 bool hasTempItem = tempItem != null;
                                 if (hasTempItem)
                                 {
@@ -625,14 +625,14 @@ namespace i6kl
 										bool hasListViewItem = listViewItem != null;
 										if (hasListViewItem)
 										{
-											yqhI malwareItem = (yqhI)listViewItem.DataContext;
+											DetectionRow malwareItem = (DetectionRow)listViewItem.DataContext;
 											bool hasMalwareItem = malwareItem != null;
 											if (hasMalwareItem)
 											{
 												// The key of the clicked item is stored even when no
 												// menu is attached. The ignore and copy handlers
 												// read BqtC later.
-												cqVA.pqVB.BqtC = malwareItem.GqhY();
+												cqVA.pqVB.BqtC = malwareItem.GetKey();
 												bool isRegistry = malwareItem.ScanArea == "System Registry";
 												if (isRegistry)
 												{
@@ -652,13 +652,13 @@ namespace i6kl
 			                                bool canIgnoreCategory = categoryExpander != null && cqVA.pqVB.UqDR;
 			                                if (canIgnoreCategory)
 			                                {
-				                                Eqvw category = (Eqvw)categoryExpander.DataContext;
+				                                CategoryRow category = (CategoryRow)categoryExpander.DataContext;
 				                                bool hasCategory = category != null;
 				                                if (hasCategory)
 				                                {
 					                                // Writes the "<id>|<name>" form that
 					                                // m_IgnoreMalwareCategory splits on '|'.
-					                                cqVA.pqVB.BqtC = category.MqvF() + "|" + category.CategoryName;
+					                                cqVA.pqVB.BqtC = category.GetFullName() + "|" + category.CategoryName;
 					                                // The menu is attached to the sender cast as an
 					                                // Expander. When the sender is not an Expander this
 					                                // throws, and the outer catch logs it.
@@ -801,12 +801,12 @@ namespace i6kl
                 bool isJunk = q671 == eScannerCategory.Junk;
                 if (isJunk)
                 {
-                    DataGrid junkGrid = y6Fy();
+                    DataGrid junkGrid = FindDataGridInItemContainerJunk();
                     bool hasJunkSelection = junkGrid != null && junkGrid.SelectedCells.Count > 0;
                     if (hasJunkSelection)
                     {
-                        r6jv = ((YqhF)junkGrid.SelectedCells[0].Item).Filepath;
-                        bool inRecycleBin = ((YqhF)junkGrid.SelectedCells[0].Item).ItemScanArea == vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
+                        r6jv = ((FileResultRow)junkGrid.SelectedCells[0].Item).Filepath;
+                        bool inRecycleBin = ((FileResultRow)junkGrid.SelectedCells[0].Item).ItemScanArea == vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
                         if (inRecycleBin)
                         {
                             isRecycleBin = true;
@@ -818,11 +818,11 @@ namespace i6kl
                     bool isTemp = q671 == eScannerCategory.Temp;
                     if (isTemp)
                     {
-                        DataGrid tempGrid = T6Ff();
+                        DataGrid tempGrid = FindDataGridInItemContainerTemp();
                         bool hasTempSelection = tempGrid != null && tempGrid.SelectedCells.Count > 0;
                         if (hasTempSelection)
                         {
-                            r6jv = ((YqhF)tempGrid.SelectedCells[0].Item).Filepath;
+                            r6jv = ((FileResultRow)tempGrid.SelectedCells[0].Item).Filepath;
                         }
                     }
                     else
@@ -832,14 +832,14 @@ namespace i6kl
                         {
                             // The cast and SelectedItem are not checked for null. A missing
                             // selection throws and is logged by the catch.
-                            r6jv = ((EY.aI)h6CL.H67P.lstLargeFiles.SelectedItem).FullPath;
+                            r6jv = ((EY.aI)h6CL.ucLargeFiles.lstLargeFiles.SelectedItem).FullPath;
                         }
                         else
                         {
 							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
-								r6jv = ((DrariVo.Model.DownloadItem)h6CL.g67o.lstDownload.SelectedItem).FullPath;
+								r6jv = ((DrariVo.Model.DownloadItem)h6CL.ucOldDownloads.lstDownload.SelectedItem).FullPath;
 							}
 						}
                     }
@@ -895,12 +895,12 @@ namespace i6kl
                 bool isJunk = q671 == eScannerCategory.Junk;
                 if (isJunk)
                 {
-                    DataGrid junkGrid = y6Fy();
+                    DataGrid junkGrid = FindDataGridInItemContainerJunk();
                     bool hasJunkSelection = junkGrid != null && junkGrid.SelectedCells.Count > 0;
                     if (hasJunkSelection)
                     {
-                        r6jv = ((YqhF)junkGrid.SelectedCells[0].Item).Filepath;
-                        bool inRecycleBin = ((YqhF)junkGrid.SelectedCells[0].Item).ItemScanArea == vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
+                        r6jv = ((FileResultRow)junkGrid.SelectedCells[0].Item).Filepath;
+                        bool inRecycleBin = ((FileResultRow)junkGrid.SelectedCells[0].Item).ItemScanArea == vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
                         if (inRecycleBin)
                         {
                             isRecycleBin = true;
@@ -912,11 +912,11 @@ namespace i6kl
                     bool isTemp = q671 == eScannerCategory.Temp;
                     if (isTemp)
                     {
-                        DataGrid tempGrid = T6Ff();
+                        DataGrid tempGrid = FindDataGridInItemContainerTemp();
                         bool hasTempSelection = tempGrid != null && tempGrid.SelectedCells.Count > 0;
                         if (hasTempSelection)
                         {
-                            r6jv = ((YqhF)tempGrid.SelectedCells[0].Item).Filepath;
+                            r6jv = ((FileResultRow)tempGrid.SelectedCells[0].Item).Filepath;
                         }
                     }
                     else
@@ -924,14 +924,14 @@ namespace i6kl
                         bool isLargeFiles = q671 == eScannerCategory.LargeFiles;
                         if (isLargeFiles)
                         {
-                            r6jv = ((EY.aI)h6CL.H67P.lstLargeFiles.SelectedItem).FullPath;
+                            r6jv = ((EY.aI)h6CL.ucLargeFiles.lstLargeFiles.SelectedItem).FullPath;
                         }
                         else
                         {
 							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
-								r6jv = ((DrariVo.Model.DownloadItem)h6CL.g67o.lstDownload.SelectedItem).FullPath;
+								r6jv = ((DrariVo.Model.DownloadItem)h6CL.ucOldDownloads.lstDownload.SelectedItem).FullPath;
 							}
 						}
                     }

@@ -6,7 +6,7 @@ namespace i6kl
         /// One installed program of the software-change watch: found in the uninstall entries of
         /// a registry root, compared with the last list by name to tell installs and removals.
         /// </summary>
-        public class Yqyb
+        public class InstalledProgram
         {
             private string rootName;
             private string publisher;
@@ -21,23 +21,23 @@ namespace i6kl
             public string type { get; set; }
 
             /// <summary>Name of the registry root the entry was read from.</summary>
-            public string kqyC()
+            public string GetRootName()
             {
                 return rootName;
             }
 
-            public void Sqyj(string value)
+            public void SetRootName(string value)
             {
                 rootName = value;
             }
 
             /// <summary>The Publisher value of the entry.</summary>
-            public string jqyo()
+            public string GetPublisher()
             {
                 return publisher;
             }
 
-            public void lqyP(string value)
+            public void SetPublisher(string value)
             {
                 publisher = value;
             }

@@ -323,7 +323,7 @@ namespace j6h5
                 // J6XA(true) and J6XA(false) bracket the load. An exception between them reaches
                 // the catch, which also makes the false call and x6hM, so the startup summary and
                 // the overlay end as they do after a finished load.
-                i6kl.MainWindow.h6CL.J6XA(true);
+                i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(true);
                 N6hE();
                 ArrayList startupItemList = new ArrayList();
                 ArrayList startupItemListForEvents = null;
@@ -398,7 +398,7 @@ namespace j6h5
                     }
                 });
                 y6hv();
-                i6kl.MainWindow.h6CL.J6XA(false);
+                i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(false);
                 W6hH(delegate
                 {
                     // The startup tab is handed to e6Gw only after a full (non-manual) load that
@@ -418,7 +418,7 @@ namespace j6h5
             catch (Exception ex)
             {
                 p6vD.wV9("ucStartupManager | loadStartupList() | Exception - ", ex.Message);
-                i6kl.MainWindow.h6CL.J6XA(false);
+                i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(false);
                 x6hM();
             }
         }
@@ -846,7 +846,7 @@ namespace j6h5
 
             try
             {
-                i6kl.MainWindow.h6CL.c6Xy();
+                i6kl.MainWindow.h6CL.f_hideRightPanel();
                 this.txtNoItemfound.Visibility = Visibility.Collapsed;
                 this.StartupListView.ItemsSource = null;
 
@@ -920,7 +920,7 @@ namespace j6h5
                     {
                         gk2.nwz.SaveAutoLaunchSettings(false, false);
                     }
-                    i6kl.MainWindow.h6CL.S6G3(i6kl.MainWindow.eManualFixModule.StartupManager);
+                    i6kl.MainWindow.h6CL.ShowManualFixUpgradeDialog(i6kl.MainWindow.eManualFixModule.StartupManager);
                 }
                 else
                 {
@@ -1031,7 +1031,7 @@ namespace j6h5
             {
                 if (e.LeftButton == MouseButtonState.Pressed || e.RightButton == MouseButtonState.Pressed)
                 {
-                    i6kl.MainWindow.h6CL.c6Xy();
+                    i6kl.MainWindow.h6CL.f_hideRightPanel();
                 }
             }
             catch (Exception ex)
@@ -1060,10 +1060,10 @@ namespace j6h5
                     // Removing the handlers before adding them keeps each one attached only once.
                     // The worker is created just above, so there is nothing to remove here, and
                     // the pair has no effect.
-                    bwStartupLauncherProcesses.DoWork -= i6kl.MainWindow.h6CL.o6AM;
-                    bwStartupLauncherProcesses.RunWorkerCompleted -= i6kl.MainWindow.h6CL.F6AE;
-                    bwStartupLauncherProcesses.DoWork += i6kl.MainWindow.h6CL.o6AM;
-                    bwStartupLauncherProcesses.RunWorkerCompleted += i6kl.MainWindow.h6CL.F6AE;
+                    bwStartupLauncherProcesses.DoWork -= i6kl.MainWindow.h6CL.bgTbStartup_DoWork;
+                    bwStartupLauncherProcesses.RunWorkerCompleted -= i6kl.MainWindow.h6CL.bgTbStartup_RunWorkerCompleted;
+                    bwStartupLauncherProcesses.DoWork += i6kl.MainWindow.h6CL.bgTbStartup_DoWork;
+                    bwStartupLauncherProcesses.RunWorkerCompleted += i6kl.MainWindow.h6CL.bgTbStartup_RunWorkerCompleted;
                     // o6vX is set before the worker starts and is never cleared in this class, so
                     // a second call cannot start a second worker while this one is flagged.
                     o6vX = true;

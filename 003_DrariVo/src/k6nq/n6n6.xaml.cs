@@ -392,7 +392,7 @@ namespace k6nq
                 // UI layout changes are marshalled to the UI thread; the menus are re-enabled
                 // after that call is queued.
                 MainWindow.W6XH(new System.Action(this.OnScanCompleted));
-                MainWindow.h6CL.r6sj(true);
+                MainWindow.h6CL.bEnableDisableTabs(true);
             }
             catch (System.Exception d)
             {
@@ -481,7 +481,7 @@ namespace k6nq
                     scanPath = this.PathTxtBox.Text;
                     minSize = this.GetSelectedSizeInMb();
                 }));
-                MainWindow.h6CL.r6sj(false);
+                MainWindow.h6CL.bEnableDisableTabs(false);
                 System.IO.DirectoryInfo c = new System.IO.DirectoryInfo(scanPath);
                 // minSize is empty when no size entry is selected or its text does not parse;
                 // Convert.ToInt64 then throws and the outer catch ends the scan without resetting
@@ -847,7 +847,7 @@ namespace k6nq
                 optionsWindow.Topmost = false;
                 MainWindow.h6CL.j6XY(MainWindow.h6CL);
                 optionsWindow.ShowDialog();
-                MainWindow.h6CL.o6s9(MainWindow.h6CL);
+                MainWindow.h6CL.ClearEffectOverChild(MainWindow.h6CL);
             }
             catch (System.Exception ex)
             {
@@ -891,8 +891,8 @@ namespace k6nq
                         LargeFiles.Remove(System.Linq.Enumerable.First(System.Linq.Enumerable.Where(LargeFiles, (EY.aI m) => m.FullFilePath == filePath)));
                         cqVA.pqVB.BqtI = LargeFiles.Count;
                         MainWindow.h6CL.q67E.RefreshLargeFiles();
-                        MainWindow.h6CL.r6sj(true);
-                        MainWindow.h6CL.S6G3(MainWindow.eManualFixModule.LargeFiles);
+                        MainWindow.h6CL.bEnableDisableTabs(true);
+                        MainWindow.h6CL.ShowManualFixUpgradeDialog(MainWindow.eManualFixModule.LargeFiles);
                     }
                 }
             }

@@ -55,7 +55,7 @@ namespace l6Hb
                 BackText.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
                 // txtTempEntries is public in the XAML, so code outside this control can overwrite
                 // the footer text set here.
-                txtTempEntries.Text = MainWindow.h6CL.o6sx(false);
+                txtTempEntries.Text = MainWindow.h6CL.returnFooterString(false);
                 txtFileName.Text = vqdk.IqdW.LoadString("IDS_STR_HEADER_CATEGORIES");
                 txtDateModified.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
                 txtSize.Text = vqdk.IqdW.LoadString("IDS_UNINSTALL_COL_SIZE");
@@ -75,24 +75,24 @@ namespace l6Hb
                 // Each handler is removed before it is added, so running this method again leaves
                 // only one subscription per button. Without the removal, a second call would make
                 // one click run the handler twice.
-                TempRescanBtn.Click -= MainWindow.h6CL.I6sh;
-                TempRescanBtn.Click += MainWindow.h6CL.I6sh;
+                TempRescanBtn.Click -= MainWindow.h6CL.TempRescanBtn_Click;
+                TempRescanBtn.Click += MainWindow.h6CL.TempRescanBtn_Click;
 
                 // Start scan and rescan share one handler.
-                btnTempStartScan.Click -= MainWindow.h6CL.I6sh;
-                btnTempStartScan.Click += MainWindow.h6CL.I6sh;
+                btnTempStartScan.Click -= MainWindow.h6CL.TempRescanBtn_Click;
+                btnTempStartScan.Click += MainWindow.h6CL.TempRescanBtn_Click;
 
-                btnCleanNowUpper.Click -= MainWindow.h6CL.j6sl;
-                btnCleanNowUpper.Click += MainWindow.h6CL.j6sl;
+                btnCleanNowUpper.Click -= MainWindow.h6CL.TempCleanBtn_Click;
+                btnCleanNowUpper.Click += MainWindow.h6CL.TempCleanBtn_Click;
 
-                TempCleanBtn.Click -= MainWindow.h6CL.j6sl;
-                TempCleanBtn.Click += MainWindow.h6CL.j6sl;
+                TempCleanBtn.Click -= MainWindow.h6CL.TempCleanBtn_Click;
+                TempCleanBtn.Click += MainWindow.h6CL.TempCleanBtn_Click;
 
-                TempStopScanBtn.Click -= MainWindow.h6CL.g6sM;
-                TempStopScanBtn.Click += MainWindow.h6CL.g6sM;
+                TempStopScanBtn.Click -= MainWindow.h6CL.TempStopScanBtn_Click;
+                TempStopScanBtn.Click += MainWindow.h6CL.TempStopScanBtn_Click;
 
                 // This call runs only after all button handlers are attached.
-                MainWindow.h6CL.q6b5();
+                MainWindow.h6CL.Temp_Multilingual();
             }
             catch (Exception ex)
             {
@@ -443,7 +443,7 @@ namespace l6Hb
                 // MainWindow.h6CL.Q6Gb is not called.
                 string button_name = ((TextBlock)sender).Tag.ToString();
 
-                MainWindow.h6CL.Q6Gb(button_name);
+                MainWindow.h6CL.TempControlManualFix(button_name);
             }
             catch (Exception ex)
             {
@@ -463,7 +463,7 @@ namespace l6Hb
                 {
                     // The category is the item bound to the expander's Tag in the template. The
                     // filter below reads its ItemScanArea.
-                    var category = expander.Tag as MainWindow.Eqvw;
+                    var category = expander.Tag as MainWindow.CategoryRow;
 
                     // The grid is reached only through the expander's ContentPresenter. If any
                     // step of that lookup returns null, the grid keeps whatever source it had
@@ -490,7 +490,7 @@ namespace l6Hb
                                 // and drop out unless the category's ItemScanArea is also null.
                                 cvs.View.Filter = obj =>
                                 {
-                                    var item = obj as MainWindow.YqhF;
+                                    var item = obj as MainWindow.FileResultRow;
                                     return item?.ItemScanArea == category.ItemScanArea;
                                 };
                                 grid.ItemsSource = cvs.View;
@@ -615,7 +615,7 @@ namespace l6Hb
 
                             if (!string.IsNullOrEmpty(strEntityName))
                             {
-                                MainWindow.h6CL.Y6Gp(strEntityName, scanCountText);
+                                MainWindow.h6CL.TempControlManualFix_CategoryWise(strEntityName, scanCountText);
                             }
                         }
                     }

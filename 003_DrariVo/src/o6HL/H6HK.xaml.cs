@@ -30,11 +30,11 @@ namespace o6HL
             AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
             // Clean (MalCleanBtn_Click), rescan and start (MalRescanBtn_Click), stop (module 4,
             // the malware engine).
-            btnCleanNowUpper.Click += MainWindow.h6CL.b6A0;
-            MalCleanBtn.Click += MainWindow.h6CL.b6A0;
-            MalRescanBtn.Click += MainWindow.h6CL.G6Ai;
-            btnMalwareStartScan.Click += MainWindow.h6CL.G6Ai;
-            MalStopScanBtn.Click += MainWindow.h6CL.L6Au;
+            btnCleanNowUpper.Click += MainWindow.h6CL.MalCleanBtn_Click;
+            MalCleanBtn.Click += MainWindow.h6CL.MalCleanBtn_Click;
+            MalRescanBtn.Click += MainWindow.h6CL.MalRescanBtn_Click;
+            btnMalwareStartScan.Click += MainWindow.h6CL.MalRescanBtn_Click;
+            MalStopScanBtn.Click += MainWindow.h6CL.MalStopScanBtn_Click;
         }
 
         /// <summary>
@@ -89,11 +89,11 @@ namespace o6HL
             try
             {
                 Expander expander = (Expander)sender;
-                MainWindow.Eqvw category = expander.Tag as MainWindow.Eqvw;
+                MainWindow.CategoryRow category = expander.Tag as MainWindow.CategoryRow;
                 ListView list = MainWindow.FindVisualChild<ListView>(expander, "MalwareResultListView");
                 if (category != null && list != null)
                 {
-                    list.ItemsSource = MainWindow.z6jq.Where(item => item.GqhY() == category.ItemScanArea).ToList();
+                    list.ItemsSource = MainWindow.z6jq.Where(item => item.GetKey() == category.ItemScanArea).ToList();
                 }
             }
             catch (Exception ex)

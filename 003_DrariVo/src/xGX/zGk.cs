@@ -135,7 +135,7 @@ namespace JunkScan
 					pqVB.vqWB += result.qbD;
 					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_RECENTLY_USED_PROGRAMS"));
 					});
 				}
@@ -180,7 +180,7 @@ namespace JunkScan
 					pqVB.vqWB += appleLogs.qbD;
 					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_ACTIVITY_TRACES"));
 					});
 				}
@@ -193,7 +193,7 @@ namespace JunkScan
 					pqVB.vqWB += acrobatLists.qbD;
 					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_ACTIVITY_TRACES"));
 					});
 				}
@@ -266,7 +266,7 @@ namespace JunkScan
 									pqVB.vqWB += result.qbD;
 									i6kl.MainWindow.W6XH(delegate
 									{
-										i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+										i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 										updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_DOT_NET_FILES"));
 									});
 								}
@@ -331,7 +331,7 @@ namespace JunkScan
 				// One progress update after all three folders, even if all gave nothing.
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_WPF_FONTS_FILES"));
 				});
 				if (JunkFileResults.ContainsKey("Unnecessary Files - WPF Font"))
@@ -722,7 +722,7 @@ namespace JunkScan
 						item = null;
 						i6kl.MainWindow.W6XH(delegate
 						{
-							i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+							i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 							updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_CLIPBOARD_TEXT"));
 						});
 					}
@@ -836,7 +836,7 @@ namespace JunkScan
 				pqVB.DqWT += items.Count;
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_NETWORK_PASSOWRDS"));
 				});
 			}
@@ -1006,7 +1006,7 @@ namespace JunkScan
 				pqVB.DqWT += items.Count;
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_EXPLORER_MRUS"));
 				});
 				userKeyPaths = null;
@@ -1059,7 +1059,7 @@ namespace JunkScan
 				pqVB.DqWT += items.Count;
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_SEARCH_AUTO_COMPLETE_ITEMS"));
 				});
 			}
@@ -1108,7 +1108,7 @@ namespace JunkScan
 					pqVB.vqWB += result.qbD;
 					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_TASKBAR_JUMPLIST_ITEMS"));
 					});
 				}
@@ -1148,7 +1148,7 @@ namespace JunkScan
 					pqVB.vqWB = pqVB.KqUA() + result.qbD;
 					i6kl.MainWindow.W6XH(delegate
 					{
-						i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 						updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_CHKDSK_FILE_FRAGMENTS"));
 					});
 				}
@@ -1275,7 +1275,7 @@ namespace JunkScan
 				pqVB.DqWT += items.Count;
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_DESKTOPSHORTCUTS"));
 				});
 				if (redirectionDisabled)
@@ -1332,7 +1332,7 @@ namespace JunkScan
 				}
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_MEMORY_DUMPS"));
 				});
 				longPathFile = null;
@@ -1432,7 +1432,7 @@ namespace JunkScan
 				pqVB.DqWT += items.Count;
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_WINDOWS_ERROR_REPORTING"));
 				});
 				longPathFile = null;
@@ -1553,7 +1553,7 @@ namespace JunkScan
 				}
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_WINDOWS_LOG_FILES"));
 				});
 				// Cleared so the static filter does not leak into the next scanner.
@@ -1679,7 +1679,7 @@ namespace JunkScan
 				}
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_START_MENU_SHORTCUTS"));
 				});
 				longPathFile = null;
@@ -1746,7 +1746,7 @@ namespace JunkScan
 						pqVB.vqWB += fileInfo.Length;
 						i6kl.MainWindow.W6XH(delegate
 						{
-							i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+							i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 							updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_DNS_CACHE"));
 						});
 						item = null;
@@ -1886,7 +1886,7 @@ namespace JunkScan
 				pqVB.DqWT += items.Count;
 				i6kl.MainWindow.W6XH(delegate
 				{
-					i6kl.MainWindow.Mql4 updateProgress = new i6kl.MainWindow.Mql4(i6kl.MainWindow.h6CL.L6T6);
+					i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_FINDANDSEARCHHISTORY"));
 				});
 			}

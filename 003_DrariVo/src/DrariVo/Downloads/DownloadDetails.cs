@@ -81,7 +81,7 @@ namespace DrariVo.Downloads
                     {
                         i6kl.MainWindow.W6XH(new Action(() =>
                         {
-                            i6kl.MainWindow.Hql8 showProgress = new i6kl.MainWindow.Hql8(i6kl.MainWindow.h6CL.G6Gz);
+                            i6kl.MainWindow.FolderProgressHandler showProgress = new i6kl.MainWindow.FolderProgressHandler(i6kl.MainWindow.h6CL.SetOldDownloadsProgress);
                             showProgress(directory.Name);
                         }));
                         DownloadItem item = new DownloadItem();
@@ -134,7 +134,7 @@ namespace DrariVo.Downloads
                         {
                             i6kl.MainWindow.W6XH(new Action(() =>
                             {
-                                i6kl.MainWindow.Hql8 showProgress = new i6kl.MainWindow.Hql8(i6kl.MainWindow.h6CL.G6Gz);
+                                i6kl.MainWindow.FolderProgressHandler showProgress = new i6kl.MainWindow.FolderProgressHandler(i6kl.MainWindow.h6CL.SetOldDownloadsProgress);
                                 showProgress(file.FullName);
                             }));
                             DownloadItem item = new DownloadItem();

@@ -276,7 +276,7 @@ namespace DrariVo.UserControls
                 });
 
                 long totalSize = 0;
-                MainWindow.h6CL.r6sj(false);
+                MainWindow.h6CL.bEnableDisableTabs(false);
                 string daterange = Convert.ToString(cqVA.pqVB.DqVn("DateRange", "2"));
                 string DateTimeSIZE = Convert.ToString(cqVA.pqVB.DqVn("CboRange", "3"));
                 DateTime dtLimit = new DateTime();
@@ -365,7 +365,7 @@ namespace DrariVo.UserControls
                             MainWindow.W6XH(() =>
                             {
                                 MainWindow.h6CL.q67E.btnCleanNowUpperOD.IsEnabled = false;
-                                MainWindow.h6CL.g67o.btnCleanNow.IsEnabled = false;
+                                MainWindow.h6CL.ucOldDownloads.btnCleanNow.IsEnabled = false;
                             });
                     }
                 }
@@ -396,7 +396,7 @@ namespace DrariVo.UserControls
                         MainWindow.h6CL.TbOldDownloadedFiles.Tag = cqVA.pqVB.lqt1;
                         EnableDisableControl(true);
                     }
-                    MainWindow.h6CL.r6sj(true);
+                    MainWindow.h6CL.bEnableDisableTabs(true);
                     MainWindow.h6CL.q67E.RefreshOldDownloads();
                 });
                 loadingLabelVisibility(false);
@@ -642,7 +642,7 @@ namespace DrariVo.UserControls
             try
             {
                 txtNoItemfound.Visibility = Visibility.Collapsed;
-                MainWindow.h6CL.c6Xy();
+                MainWindow.h6CL.f_hideRightPanel();
                 // The scan setup runs off the UI thread so the click returns at once. UI changes
                 // are marshalled inside OldDownloadItemLoaded.
                 System.Threading.Thread t = new System.Threading.Thread(() => OldDownloadItemLoaded());
@@ -824,7 +824,7 @@ namespace DrariVo.UserControls
                     MainWindow.h6CL.q67E.statusText(false, 3);
                 });
 
-                MainWindow.h6CL.r6sj(true);
+                MainWindow.h6CL.bEnableDisableTabs(true);
             }
             catch (Exception ex)
             {
@@ -896,8 +896,8 @@ namespace DrariVo.UserControls
                         DownloadItems.Remove(DownloadItems.Where(m => m.FullPath == Path).First());
                         cqVA.pqVB.lqt1 = DownloadItems.Count;
                         MainWindow.h6CL.q67E.RefreshOldDownloads();
-                        MainWindow.h6CL.r6sj(true);
-                        MainWindow.h6CL.S6G3(MainWindow.eManualFixModule.OldDownloads);
+                        MainWindow.h6CL.bEnableDisableTabs(true);
+                        MainWindow.h6CL.ShowManualFixUpgradeDialog(MainWindow.eManualFixModule.OldDownloads);
                     }
                 }
 

@@ -233,7 +233,7 @@ namespace WelteRo.Forms
         private void btnScheduleDelete_Click(object sender, RoutedEventArgs e)
         {
             i6kl.MainWindow.h6CL.DeleteScheduleTask("_runonce");
-            i6kl.MainWindow.h6CL.E6wg();
+            i6kl.MainWindow.h6CL.DeleteRepeatSchedule();
             LoadSchedule();
         }
 
@@ -288,11 +288,11 @@ namespace WelteRo.Forms
         /// <summary>The driver screen, whose backup, restore and exclusion handlers this part runs.</summary>
         private static F6JV.ucDriverUpdater DriverUpdater()
         {
-            if (i6kl.MainWindow.h6CL.b67e == null)
+            if (i6kl.MainWindow.h6CL.driverUpdater == null)
             {
-                i6kl.MainWindow.h6CL.b67e = new F6JV.ucDriverUpdater();
+                i6kl.MainWindow.h6CL.driverUpdater = new F6JV.ucDriverUpdater();
             }
-            return i6kl.MainWindow.h6CL.b67e;
+            return i6kl.MainWindow.h6CL.driverUpdater;
         }
 
         /// <summary>Shows the driver part chosen when the drivers category or one of its parts is opened.</summary>
