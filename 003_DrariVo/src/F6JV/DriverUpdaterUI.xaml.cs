@@ -1,6 +1,6 @@
 using F6tU;
 using i6kl;
-using j63L;
+using DriverExclusions;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -12,21 +12,21 @@ using System.Windows.Media.Imaging;
 using System.Xml.Serialization;
 using vqdk;
 using X63Z;
-namespace F6JV
+namespace DriverUpdates
 {
 	public partial class ucDriverUpdater : UserControl, IComponentConnector, IStyleConnector
 	{
-		private sealed partial class eSqy
+		private sealed partial class ScanProgressState
 		{
 			internal void ShowBackupCompletedStatus()
 			{
-				if (HSSK.P6u1 != null)
+				if (owner.P6u1 != null)
 				{
-					HSSK.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_TOTAL_DRIVER_COMPLETED_BACKUP");
+					owner.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_TOTAL_DRIVER_COMPLETED_BACKUP");
 				}
-				if (HSSK.E6ur != null)
+				if (owner.E6ur != null)
 				{
-					HSSK.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_TOTAL_DRIVER_COMPLETED_BACKUP");
+					owner.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_TOTAL_DRIVER_COMPLETED_BACKUP");
 				}
 				// The main window's progress text changes only when J67T exists and Iqts is false.
 				// The dialogs are updated on their own null checks.
@@ -38,13 +38,13 @@ namespace F6JV
 
 			internal void ShowRemoveTempFilesStatus()
 			{
-				if (HSSK.P6u1 != null)
+				if (owner.P6u1 != null)
 				{
-					HSSK.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
+					owner.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
 				}
-				if (HSSK.E6ur != null)
+				if (owner.E6ur != null)
 				{
-					HSSK.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
+					owner.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
 				}
 				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
@@ -55,28 +55,28 @@ namespace F6JV
 			internal void ShowInternetError()
 			{
 				// label3 gets fixed English text, and the dialog gets the localized string.
-				HSSK.label3.Text = "Retrieving failed! Internet Error!!";
-				if (HSSK.E6ur != null)
+				owner.label3.Text = "Retrieving failed! Internet Error!!";
+				if (owner.E6ur != null)
 				{
-					HSSK.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_RETRIEVING_FAILED_INTERNET");
+					owner.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_RETRIEVING_FAILED_INTERNET");
 				}
 			}
 
 			internal void ShowMigrationListStarted()
 			{
-				HSSK.label3.Text = IqdW.LoadString("IDS_DU_OS_MIGRATION_LIST_STARTED");
+				owner.label3.Text = IqdW.LoadString("IDS_DU_OS_MIGRATION_LIST_STARTED");
 			}
 
 			internal void ShowMigrationListFailed()
 			{
-				HSSK.label3.Text = IqdW.LoadString("IDS_DU_OS_MIGRATION_LIST_FAILED");
+				owner.label3.Text = IqdW.LoadString("IDS_DU_OS_MIGRATION_LIST_FAILED");
 			}
 
 			internal void ShowBackupCompleted()
 			{
-				if (HSSK.P6u1 != null)
+				if (owner.P6u1 != null)
 				{
-					HSSK.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_BACKUP_COMPLETED");
+					owner.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_BACKUP_COMPLETED");
 				}
 				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
@@ -88,64 +88,64 @@ namespace F6JV
 			{
 				// Exactly one driver gets the singular header and more than one the plural. Zero
 				// shows the up-to-date header with an empty description.
-				if (HSSK.K6uM > 0)
+				if (owner.updateCount > 0)
 				{
-					if (HSSK.K6uM == 1)
+					if (owner.updateCount == 1)
 					{
-						HSSK.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), HSSK.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), HSSK.K6uM));
+						owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), owner.updateCount));
 					}
 					else
 					{
-						HSSK.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), HSSK.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), HSSK.K6uM));
+						owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), owner.updateCount));
 					}
 				}
 				else
 				{
-					HSSK.W6JM(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), HSSK.K6uM), "");
+					owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), owner.updateCount), "");
 				}
 				// The count is stored before s6wp() so that call works from the current number.
-				cqVA.pqVB.QqW7 = HSSK.K6uM;
+				cqVA.pqVB.QqW7 = owner.updateCount;
 				MainWindow.h6CL.setDUCount();
 				// BSS8 supplies the backup count shown after the scan header is set.
-				HSSK.label3.Text = string.Format("Total {0} driver backup data found", BSS8);
+				owner.label3.Text = string.Format("Total {0} driver backup data found", totalItems);
 			}
 
 			internal void ShowBackupCount()
 			{
-				HSSK.label3.Text = string.Format("Total {0} driver backup data found", BSS8);
+				owner.label3.Text = string.Format("Total {0} driver backup data found", totalItems);
 			}
 
 			internal void ShowExclusionCount()
 			{
 				// BSS8 is reused here as the exclusion count, so its meaning depends on which step
 				// set it.
-				HSSK.label3.Text = "Total drivers in exclusion list: " + BSS8;
+				owner.label3.Text = "Total drivers in exclusion list: " + totalItems;
 			}
 
 			internal void AddScannedDriverId()
 			{
 				// fSSL must be a valid index into u6uf.
-				cqVA.pqVB.pqWj.Add(HSSK.u6uf[fSSL].Dkw);
+				cqVA.pqVB.pqWj.Add(owner.excludedDrivers[itemPosition].Dkw);
 			}
 
 			internal void UpdateScanProgress()
 			{
 				// Copies the count before refreshing, and C6Xs(false) runs only when at least one
 				// driver is found. A zero count leaves that state untouched.
-				cqVA.pqVB.QqW7 = HSSK.K6uM;
+				cqVA.pqVB.QqW7 = owner.updateCount;
 				MainWindow.h6CL.setDUCount();
 				if (cqVA.pqVB.QqW7 > 0)
 				{
 					MainWindow.h6CL.SetDUTabItemsValue(false);
 				}
-				if (HSSK.E6ur != null)
+				if (owner.E6ur != null)
 				{
 					// zSSg drives both progress bars, and whichever dialog exists is updated.
-					HSSK.E6ur.progressbar.Value = zSSg;
+					owner.E6ur.progressbar.Value = progressValue;
 				}
-				if (HSSK.P6u1 != null)
+				if (owner.P6u1 != null)
 				{
-					HSSK.P6u1.progressbar.Value = zSSg;
+					owner.P6u1.progressbar.Value = progressValue;
 				}
 			}
 		}
@@ -161,22 +161,22 @@ namespace F6JV
 			public string displayVersion;
 			public string updateInfo;
 			public string deviceInstanceId;
-			public eSqy scanState;
+			public ScanProgressState scanState;
 
 			internal void AddUpdatedDriver()
 			{
 				// Runs even when the item is not added because the list is missing or Y639 is set.
-				scanState.HSSK.g6JE(false);
-				if (scanState.HSSK.lstDriversScanned != null && !scanState.HSSK.Y639)
+				scanState.owner.ShowHideScanningInProgressControls(false);
+				if (scanState.owner.lstDriversScanned != null && !scanState.owner.Y639)
 				{
 					aS9q item = new aS9q();
 					item.driverName = driverName;
 					item.category = category;
-					item.yS9o(categoryIndex);
-					item.DS9G(IqdW.LoadString("IDS_VERSION") + " " + version);
+					item.SetCategoryIndex(categoryIndex);
+					item.SetAvailableVersion(IqdW.LoadString("IDS_VERSION") + " " + version);
 					item.oS9X(version);
 					item.dtInstalled = dtInstalled;
-					item.US9A(scanState.fSSL);
+					item.US9A(scanState.itemPosition);
 					item.strOutdated = null;
 					item.strUpdated = IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_UPDATED");
 					item.imageSource = u6Pw.R6Ps.v6Pb(category, true, categoryIndex);
@@ -187,24 +187,24 @@ namespace F6JV
 					item.bManualFix = false;
 					// Both the visible list and pqWC receive the item. ShowDriverDetails later
 					// searches pqWC by name, so the two must stay in step.
-					scanState.HSSK.lstDriversScanned.Items.Add(item);
+					scanState.owner.lstDriversScanned.Items.Add(item);
 					cqVA.pqVB.pqWC.Add(item);
 				}
 			}
 
 			internal void AddOutdatedDriver()
 			{
-				if (scanState.HSSK.lstDriversScanned != null && !scanState.HSSK.Y639)
+				if (scanState.owner.lstDriversScanned != null && !scanState.owner.Y639)
 				{
 					aS9q item = new aS9q();
 					item.driverName = driverName;
 					item.category = category;
-					item.yS9o(categoryIndex);
+					item.SetCategoryIndex(categoryIndex);
 					item.oS9X(version);
-					item.DS9G(IqdW.LoadString("IDS_VERSION") + " " + displayVersion);
+					item.SetAvailableVersion(IqdW.LoadString("IDS_VERSION") + " " + displayVersion);
 					item.dtInstalled = dtInstalled;
-					item.US9U(updateInfo);
-					item.US9A(scanState.fSSL);
+					item.SetUpdateInfo(updateInfo);
+					item.US9A(scanState.itemPosition);
 					// Both status icons use the same image, loaded relative to the application
 					// base.
 					item.imageSourceUpdated = new BitmapImage(new Uri("..\\Resources\\Latest\\updat-driver-info-icon.png", UriKind.Relative));
@@ -220,7 +220,7 @@ namespace F6JV
 					item.bManualFix = true;
 					// Outdated drivers go to the top of the list, while updated ones are appended
 					// at the end. This keeps the entries that need action first.
-					scanState.HSSK.lstDriversScanned.Items.Insert(0, item);
+					scanState.owner.lstDriversScanned.Items.Insert(0, item);
 					cqVA.pqVB.pqWC.Add(item);
 				}
 			}
@@ -238,10 +238,10 @@ namespace F6JV
 			internal void ShowUpdatingDriver()
 			{
 				string status = string.Format(IqdW.LoadString("IDS_DU_UPDATE_DRIVER"), driver.Value.driverName);
-				entry.scanState.HSSK.label3.Text = status;
-				if (entry.scanState.HSSK.E6ur != null)
+				entry.scanState.owner.label3.Text = status;
+				if (entry.scanState.owner.E6ur != null)
 				{
-					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
+					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
 				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
@@ -258,10 +258,10 @@ namespace F6JV
 			internal void ShowUpdateCompleted()
 			{
 				string status = string.Format(IqdW.LoadString("IDS_DU_UPDATE_DRIVER_PROCESS_COMPLETED"), driver.Value.driverName);
-				entry.scanState.HSSK.label3.Text = status;
-				if (entry.scanState.HSSK.E6ur != null)
+				entry.scanState.owner.label3.Text = status;
+				if (entry.scanState.owner.E6ur != null)
 				{
-					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
+					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
 				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
@@ -278,10 +278,10 @@ namespace F6JV
 			internal void ShowUpdateFinished()
 			{
 				string status = string.Format(IqdW.LoadString("IDS_DU_UPDATE_DRIVER_PROCESS_COMPLETED"), driver.Value.driverName);
-				entry.scanState.HSSK.label3.Text = status;
-				if (entry.scanState.HSSK.E6ur != null)
+				entry.scanState.owner.label3.Text = status;
+				if (entry.scanState.owner.E6ur != null)
 				{
-					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
+					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
 				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
@@ -299,10 +299,10 @@ namespace F6JV
 			{
 				// On failure only label3 and E6ur change. The main window's progress text keeps
 				// its last value.
-				entry.scanState.HSSK.label3.Text = "Driver update process failed for driver  - " + driver.Value.driverName;
-				if (entry.scanState.HSSK.E6ur != null)
+				entry.scanState.owner.label3.Text = "Driver update process failed for driver  - " + driver.Value.driverName;
+				if (entry.scanState.owner.E6ur != null)
 				{
-					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = string.Format(IqdW.LoadString("IDS_DU_UPDATE_DRIVER_PROCESS_FAILED"), driver.Value.driverName);
+					entry.scanState.owner.E6ur.txtUpdateStatus.Text = string.Format(IqdW.LoadString("IDS_DU_UPDATE_DRIVER_PROCESS_FAILED"), driver.Value.driverName);
 				}
 			}
 		}
@@ -315,10 +315,10 @@ namespace F6JV
 			internal void ShowDownloadStarted()
 			{
 				string status = string.Format(IqdW.LoadString("IDS_DU_UPDATE_DRIVER_DOWNLOAD_STARTED"), driver.Value.driverName);
-				entry.scanState.HSSK.label3.Text = status;
-				if (entry.scanState.HSSK.E6ur != null)
+				entry.scanState.owner.label3.Text = status;
+				if (entry.scanState.owner.E6ur != null)
 				{
-					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
+					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
 				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
@@ -337,10 +337,10 @@ namespace F6JV
 				string status = IqdW.LoadString("IDS_DRIVER_INSTALLATION_HEADER");
 				// label3 names the driver, while the dialog and main window show the installation
 				// header instead.
-				entry.scanState.HSSK.label3.Text = "Download completed for driver  - " + driver.Value.driverName;
-				if (entry.scanState.HSSK.E6ur != null)
+				entry.scanState.owner.label3.Text = "Download completed for driver  - " + driver.Value.driverName;
+				if (entry.scanState.owner.E6ur != null)
 				{
-					entry.scanState.HSSK.E6ur.txtUpdateStatus.Text = status;
+					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
 				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
 				{
@@ -367,12 +367,12 @@ namespace F6JV
 				{
 					h6tV.q6tl.gqh8(h6tV.q6tl.vqhS());
 				}
-				if (entry.scanState.HSSK.P6u1 != null)
+				if (entry.scanState.owner.P6u1 != null)
 				{
-					entry.scanState.HSSK.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_BACKUP_IN_PROGRESS");
+					entry.scanState.owner.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_BACKUP_IN_PROGRESS");
 					// Reads as (done/total) name, for example (3/10) followed by the driver name.
 					// Argument {2} is the counter and {0} is the total.
-					entry.scanState.HSSK.P6u1.txtDriverName.Text = string.Format("({2}/{0}) {1}", h6tV.q6tl?.vqhS(), driver.Value.driverName, h6tV.q6tl?.NqhL());
+					entry.scanState.owner.P6u1.txtDriverName.Text = string.Format("({2}/{0}) {1}", h6tV.q6tl?.vqhS(), driver.Value.driverName, h6tV.q6tl?.NqhL());
 				}
 			}
 		}
@@ -392,10 +392,10 @@ namespace F6JV
 					// counts.
 					counter.gqh8(counter.NqhL() + 1);
 				}
-				if (entry.scanState.HSSK.P6u1 != null)
+				if (entry.scanState.owner.P6u1 != null)
 				{
-					entry.scanState.HSSK.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_RESTORE_IN_PROGRESS_STR");
-					entry.scanState.HSSK.P6u1.txtDriverName.Text = string.Format("({2}/{0}) {1}", entry.scanState.BSS8, driver.Value.driverName, h6tV.q6tl?.NqhL());
+					entry.scanState.owner.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_RESTORE_IN_PROGRESS_STR");
+					entry.scanState.owner.P6u1.txtDriverName.Text = string.Format("({2}/{0}) {1}", entry.scanState.totalItems, driver.Value.driverName, h6tV.q6tl?.NqhL());
 				}
 			}
 		}
@@ -576,7 +576,7 @@ namespace F6JV
 		}
 	}
 }
-namespace j63L
+namespace DriverExclusions
 {
 	/// <summary>
 	/// Serialized with XmlSerializer. The root element is newdataset, and each device child becomes
@@ -585,7 +585,7 @@ namespace j63L
 	[Serializable]
 	[XmlType("newdataset")]
 	[XmlRoot("newdataset")]
-	public class K63K
+	public class DriverExclusionList
 	{
 		[XmlElement("device")]
 		public List<f63N> device

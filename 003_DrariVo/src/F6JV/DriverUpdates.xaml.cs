@@ -13,7 +13,7 @@ using aWw;
 using NkV;
 using ckX;
 
-namespace F6JV
+namespace DriverUpdates
 {
 	public partial class ucDriverUpdater : UserControl, IComponentConnector, IStyleConnector
 	{
@@ -22,7 +22,7 @@ namespace F6JV
 		/// update buttons. A missing or unreadable file leaves the matching field null, and later
 		/// steps check for null before using it.
 		/// </summary>
-		public void L6Jk()
+		public void LoadSavedScanResults()
 		{
 			if (File.Exists(F6tU.h6tV.P6t7))
 			{
@@ -194,8 +194,8 @@ namespace F6JV
 						aS9q driverItem = new aS9q();
 						driverItem.driverName = driver.driverName;
 						driverItem.category = driver.category;
-						driverItem.yS9o(driver.YWe);
-						driverItem.DS9G(vqdk.IqdW.LoadString("IDS_VERSION") + " " + driver.NWG);
+						driverItem.SetCategoryIndex(driver.YWe);
+						driverItem.SetAvailableVersion(vqdk.IqdW.LoadString("IDS_VERSION") + " " + driver.NWG);
 						driverItem.oS9X(driver.NWG);
 						driverItem.dtInstalled = driver.RWp;
 						driverItem.US9A(driver.GWz);
@@ -228,11 +228,11 @@ namespace F6JV
 							aS9q updateItem = new aS9q();
 							updateItem.driverName = updateDriver.driverName;
 							updateItem.category = updateDriver.category;
-							updateItem.yS9o(updateDriver.YWe);
+							updateItem.SetCategoryIndex(updateDriver.YWe);
 							updateItem.oS9X(updateDriver.NWG);
-							updateItem.DS9G(vqdk.IqdW.LoadString("IDS_VERSION") + " " + updateDriver.NWG);
+							updateItem.SetAvailableVersion(vqdk.IqdW.LoadString("IDS_VERSION") + " " + updateDriver.NWG);
 							updateItem.dtInstalled = updateDriver.RWp;
-							updateItem.US9U(updateDriver.RWp);
+							updateItem.SetUpdateInfo(updateDriver.RWp);
 							updateItem.US9A(num);
 							updateItem.imageSourceUpdated = new BitmapImage(new Uri("..\\Resources\\Latest\\updat-driver-info-icon.png", UriKind.Relative));
 							updateItem.imageSourceOutDated = new BitmapImage(new Uri("..\\Resources\\Latest\\updat-driver-info-icon.png", UriKind.Relative));
@@ -255,20 +255,20 @@ namespace F6JV
 				}
 				// Both counters are set only when the update dictionary exists. If the dictionary
 				// is null, the header and buttons keep whatever state they had before.
-				this.K6uM = this.p6ue.Count;
+				this.updateCount = this.p6ue.Count;
 				cqVA.pqVB.QqW7 = this.p6ue.Count;
 				i6kl.MainWindow.h6CL.setDUCount();
-				if (this.K6uM > 0)
+				if (this.updateCount > 0)
 				{
 					// Picks the singular or plural header text. For example, a count of 3 uses the
 					// IDS_DU_HEADER_NEW_DRIVERS strings with 3 filled in.
-					if (this.K6uM == 1)
+					if (this.updateCount == 1)
 					{
-						this.W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), this.K6uM), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.K6uM));
+						this.UpdateHeaderText(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), this.updateCount), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.updateCount));
 					}
 					else
 					{
-						this.W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), this.K6uM), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.K6uM));
+						this.UpdateHeaderText(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), this.updateCount), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.updateCount));
 					}
 					this.btnCleanNowUpper.IsEnabled = true;
 					this.CleanNow.IsEnabled = true;
@@ -277,14 +277,14 @@ namespace F6JV
 				{
 					// Zero updates means everything is current, so both update buttons are turned
 					// off.
-					this.W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.K6uM), "");
+					this.UpdateHeaderText(string.Format(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.updateCount), "");
 					this.btnCleanNowUpper.IsEnabled = false;
 					this.CleanNow.IsEnabled = false;
 				}
 			}
-			this.T6JH();
+			this.SaveOutdatedDriverList();
 			i6kl.MainWindow.h6CL.SetDUTabItemsValue(false);
-			this.U6Jt(false);
+			this.ShowHideScanNotStartedControls(false);
 		}
 
 		private void K6JX(object sender, EventArgs e)
@@ -297,25 +297,25 @@ namespace F6JV
 			this.StartScanForDrivers(true);
 		}
 
-		public void I6Jw(object sender, EventArgs e)
+		public void btnBackupSelected_Click(object sender, EventArgs e)
 		{
 			try
 			{
 				// A backup needs at least one listed driver. An empty list only shows a message.
 				if (this.lstDriversScanned.Items == null || this.lstDriversScanned.Items.Count <= 0)
 				{
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_PLEASE_SELECT_DRIVERS"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_PLEASE_SELECT_DRIVERS"), false);
 				}
 				else
 				{
 					// The backup runs on a background thread so the UI stays responsive, and it
 					// will not keep the process alive on exit. The progress view is shown right
 					// after the thread starts.
-					Thread thread = new Thread(new ThreadStart(this.k6uZ));
+					Thread thread = new Thread(new ThreadStart(this.BackupSelectedDrivers));
 					thread.Name = "StartDriverBackupOperation";
 					thread.IsBackground = true;
 					thread.Start();
-					this.G6JF(false);
+					this.ShowProgress(false);
 				}
 			}
 			catch (Exception ex)
@@ -327,7 +327,7 @@ namespace F6JV
 		/// <summary>
 		/// Deletes the directory tree if it exists. Failures are logged, not thrown.
 		/// </summary>
-		private void B6JG(string path)
+		private void ClearTempDirectory(string path)
 		{
 			try
 			{
@@ -342,24 +342,24 @@ namespace F6JV
 			}
 		}
 
-		public void F6JT(object sender, EventArgs e)
+		public void btnBackupAll_Click(object sender, EventArgs e)
 		{
 			try
 			{
 				if (this.lstDriversScanned.Items == null || this.lstDriversScanned.Items.Count <= 0)
 				{
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_PERFORAM_DRIVER_SCAN_FIRST"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_PERFORAM_DRIVER_SCAN_FIRST"), false);
 				}
 				else
 				{
 					// Starts the same kind of background operation as the handler above, but with
 					// the progress flag set to true.
 					s6WG.E6Ww.Y6Wv(true);
-					Thread thread = new Thread(new ThreadStart(this.E6ud));
+					Thread thread = new Thread(new ThreadStart(this.BackupAllDrivers));
 					thread.Name = "StartDriverBackupOperation";
 					thread.IsBackground = true;
 					thread.Start();
-					this.G6JF(true);
+					this.ShowProgress(true);
 				}
 			}
 			catch (Exception ex)
@@ -368,7 +368,7 @@ namespace F6JV
 			}
 		}
 
-		public void W6JB(bool flag = false)
+		public void ProgressCompleted(bool flag = false)
 		{
 			try
 			{
@@ -397,7 +397,7 @@ namespace F6JV
 			return result;
 		}
 
-		public string J6Jb(int count)
+		public string ScanCompletedHeader(int count)
 		{
 			string result;
 			// The count argument only chooses the text. The number shown always comes from QqW7.
@@ -412,7 +412,7 @@ namespace F6JV
 			return result;
 		}
 
-		public void G6JF(bool flag = false)
+		public void ShowProgress(bool flag = false)
 		{
 			qS6x progressState = new qS6x();
 			progressState.qS6i = this;
@@ -429,7 +429,7 @@ namespace F6JV
 			}
 		}
 
-		public void M6Jp(object sender, EventArgs e)
+		public void btnListBackupArchives_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -441,37 +441,37 @@ namespace F6JV
 			}
 		}
 
-		public void K6J7(object sender, EventArgs e)
+		public void btnLoadBackupToRestore_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				qS6H backupFilter = new qS6H();
-				if (this.z6uh == null || this.z6uh.Length == 0)
+				BackupNameMatch backupFilter = new BackupNameMatch();
+				if (this.backupArchives == null || this.backupArchives.Length == 0)
 				{
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_NO_BACKUP_ARCHIVES_FOUND"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_NO_BACKUP_ARCHIVES_FOUND"), false);
 				}
 				else
 				{
 					// A backup is only chosen when there are archives and O6uj is set. The first
 					// archive that matches the OS6a filter is the one loaded.
-					backupFilter.SS6E = this.O6uj;
-					if (string.IsNullOrEmpty(backupFilter.SS6E))
+					backupFilter.backupName = this.O6uj;
+					if (string.IsNullOrEmpty(backupFilter.backupName))
 					{
-						i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
+						i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
 					}
 					else
 					{
-						IEnumerable<Pkd> source = this.z6uh.Where(new Func<Pkd, bool>(backupFilter.OS6a));
+						IEnumerable<Pkd> source = this.backupArchives.Where(new Func<Pkd, bool>(backupFilter.Matches));
 						if (source == null || source.Count<Pkd>() <= 0)
 						{
-							i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
+							i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
 						}
 						else
 						{
 							Pkd pkd = source.FirstOrDefault<Pkd>();
 							// Stores the path of the chosen archive. The restore handler below
 							// reads it to tell the restore where to extract.
-							this.o6uy = pkd.NkD;
+							this.backupArchivePath = pkd.NkD;
 							this.label3.Text = string.Format("Load backup file: {0}", pkd.akU);
 							StringBuilder extractPath = new StringBuilder().Append(pkd.NkD);
 							int num = NWL.HWK.XWV(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, extractPath);
@@ -485,29 +485,29 @@ namespace F6JV
 			}
 		}
 
-		public void e6J2(object sender, EventArgs e)
+		public void btnRestoreSelected_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				gS6M restoreState = new gS6M();
+				RestoreState restoreState = new RestoreState();
 				restoreState.cS6y = this;
 				// The restore goes ahead only if the user confirms the incomplete-restore warning.
 				if (i6kl.MainWindow.h6CL.T6GA(i6kl.MainWindow.h6CL.X67H, vqdk.IqdW.LoadString("IDS_INCOMPLETE_RESTORE_WARNING"), false, true))
 				{
 					// Loads the matching backup first, so that o6uy points at the archive before
 					// it is copied into the restore state.
-					this.K6J7(sender, e);
+					this.btnLoadBackupToRestore_Click(sender, e);
 					s6WG.E6Ww.C6Wf(true);
 					restoreState.GS6l = 0;
-					restoreState.xS6v = new StringBuilder().Append(this.o6uy);
+					restoreState.xS6v = new StringBuilder().Append(this.backupArchivePath);
 					IWs[] array = null;
 					bool flag = Li.Fe.Fl<IWs[]>(ref array, F6tU.h6tV.P6t7);
 					// The restore thread starts only when I6uv has entries. Unlike the backup
 					// threads, this one is not a background thread.
 					if (this.I6uv != null && this.I6uv.Length != 0)
 					{
-						new Thread(new ThreadStart(restoreState.oS6h)).Start();
-						this.G6JF(false);
+						new Thread(new ThreadStart(restoreState.RestoreSelectedDrivers)).Start();
+						this.ShowProgress(false);
 					}
 				}
 			}
@@ -517,7 +517,7 @@ namespace F6JV
 			}
 		}
 
-		public void D6JC(IWs? driver)
+		public void RemoveDriverAfterRestore(IWs? driver)
 		{
 			try
 			{
@@ -527,7 +527,7 @@ namespace F6JV
 				string hardwareId = (driver == null) ? null : driver.Value.YWb;
 				// Only the first device with a matching HardwareIdentifier is removed, and the file
 				// is saved only when something was removed.
-				XElement xelement = xdocument.Descendants("device").FirstOrDefault(new GS6f { aS6r = hardwareId }.CS6Q);
+				XElement xelement = xdocument.Descendants("device").FirstOrDefault(new HardwareIdMatch { hardwareIdToMatch = hardwareId }.Matches);
 				if (xelement != null)
 				{
 					xelement.Remove();
@@ -545,7 +545,7 @@ namespace F6JV
 			}
 		}
 
-		public void k6Jj(object sender, EventArgs e)
+		public void btnExclusionList_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -559,23 +559,23 @@ namespace F6JV
 			}
 		}
 
-		private void C6JR(object sender, EventArgs e)
+		private void btnAddToExclusionList_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				xS6O exclusionState = new xS6O();
-				exclusionState.vS6I = this;
+				ExcludedRowRemoval exclusionState = new ExcludedRowRemoval();
+				exclusionState.owner = this;
 				if (this.K6ux == null || this.K6ux.Length == 0)
 				{
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_FOUND"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_FOUND"), false);
 				}
 				else if (this.p6ue == null || this.p6ue.Count <= 0)
 				{
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_UPDATES_NOT_FOUND"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_UPDATES_NOT_FOUND"), false);
 				}
 				else if (this.lstDriversScanned.Items.Count <= 0)
 				{
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_EXCLUDE"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_EXCLUDE"), false);
 				}
 				else
 				{
@@ -593,15 +593,15 @@ namespace F6JV
 					}
 					int num = -1;
 					int num2 = -1;
-					exclusionState.LS6m = null;
+					exclusionState.item = null;
 					// Matches by display name. If several rows share a name, the first one wins.
 					for (int i = 0; i < lstDriversScanned.Items.Count; i++)
 					{
 						aS9q driverItem = (aS9q)this.lstDriversScanned.Items[i];
 						if (driverItem.driverName == driverName)
 						{
-							exclusionState.LS6m = driverItem;
-							num = exclusionState.LS6m.wS9B();
+							exclusionState.item = driverItem;
+							num = exclusionState.item.wS9B();
 							// Turns the dictionary key into its position in the key list. That
 							// position and the key found by ElementAt are passed together below.
 							num2 = this.p6ue.Keys.ToList<int>().IndexOf(num);
@@ -615,15 +615,15 @@ namespace F6JV
 					IWs[] array = this.p6ue.Values.ToArray<IWs>();
 					IntPtr intPtr2 = XkF.xkb.Fkp<IWs>(ref array);
 					int num4 = NWL.HWK.MWD(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.K6ux.Length, intPtr2, this.p6ue.Count, this.p6ue.ElementAt(num3).Key, num3);
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ADDED_EXCLUDE_LIST"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ADDED_EXCLUDE_LIST"), false);
 					try
 					{
 						// The update is removed from memory only after the exclusion call has run,
 						// and the count then follows the new dictionary size.
 						this.p6ue.Remove(num);
-						this.K6uM = this.p6ue.Count;
-						i6kl.MainWindow.W6XH(new Action(exclusionState.NS61));
-						this.g6Jn();
+						this.updateCount = this.p6ue.Count;
+						i6kl.MainWindow.W6XH(new Action(exclusionState.RemoveExcludedRow));
+						this.UpdateDbAfterUpdate();
 					}
 					catch (Exception ex)
 					{
@@ -637,30 +637,30 @@ namespace F6JV
 			}
 		}
 
-		public void h6Jo(object sender, EventArgs e)
+		public void btnRemoveFromExclusion_Click(object sender, EventArgs e)
 		{
 			try
 			{
 				int num = 0;
-				if (this.u6uf == null || this.u6uf.Length == 0)
+				if (this.excludedDrivers == null || this.excludedDrivers.Length == 0)
 				{
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_ITEM_TO_REMOVE_EXCLUSION_LIST"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_ITEM_TO_REMOVE_EXCLUSION_LIST"), false);
 				}
 				else if (i6kl.MainWindow.h6CL.i62H == null)
 				{
-					i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ITEM_FROM_LIST"), false);
+					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ITEM_FROM_LIST"), false);
 				}
-				else if (i6kl.MainWindow.h6CL.T6GA(this.o6up, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE"), true, false))
+				else if (i6kl.MainWindow.h6CL.T6GA(this.ownerWindow, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE"), true, false))
 				{
 					// Only one selected exclusion is sent, so the array always has length one. If
 					// no match is found, its single slot keeps the default value.
 					this.t6uQ = new pkk[1];
 					int num2 = 0;
-					while (num2 < this.u6uf.Count<pkk>())
+					while (num2 < this.excludedDrivers.Count<pkk>())
 					{
-						if (this.u6uf[num2].Dkw == i6kl.MainWindow.h6CL.i62H)
+						if (this.excludedDrivers[num2].Dkw == i6kl.MainWindow.h6CL.i62H)
 						{
-							this.t6uQ[0] = this.u6uf[num2];
+							this.t6uQ[0] = this.excludedDrivers[num2];
 							break;
 						}
 						num2++;
@@ -672,11 +672,11 @@ namespace F6JV
 						IntPtr intPtr = XkF.xkb.Fkp<pkk>(ref this.t6uQ);
 						int num3 = NWL.HWK.tWW(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.t6uQ.Length, num);
 						label3.Text = "Selected driver(s) removed from Exclusion list. Count: " + this.t6uQ.Length;
-						this.g6Jn();
+						this.UpdateDbAfterUpdate();
 					}
 					else
 					{
-						i6kl.MainWindow.h6CL.M6GB(this.o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_ITEM_FOUND_TO_REMOVE"), false);
+						i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_ITEM_FOUND_TO_REMOVE"), false);
 					}
 				}
 			}
@@ -686,11 +686,11 @@ namespace F6JV
 			}
 		}
 
-		public void g6JP(object sender, EventArgs e)
+		public void btnRemoveAllFromExclusion_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				if (i6kl.MainWindow.h6CL.T6GA(this.o6up, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE_ALL"), true, false))
+				if (i6kl.MainWindow.h6CL.T6GA(this.ownerWindow, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE_ALL"), true, false))
 				{
 					int num = NWL.HWK.NWk(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
 					// Shows the confirmation dialog with h6CL as its owner and ignores the answer.
@@ -703,16 +703,16 @@ namespace F6JV
 			}
 		}
 
-		public bool R6JJ()
+		public bool CancelOperation()
 		{
-			nS6Y cancelState = new nS6Y();
-			cancelState.rSqq = this;
+			CancelState cancelState = new CancelState();
+			cancelState.owner = this;
 			cancelState.WSqS = false;
 			try
 			{
 				// Cancelling runs on its own thread. This method returns WSqS right away, before
 				// that thread can set it.
-				new Thread(new ThreadStart(cancelState.bS6z))
+				new Thread(new ThreadStart(cancelState.CancelRunningOperation))
 				{
 					Name = "Th-CancelScanning"
 				}.Start();

@@ -8,7 +8,7 @@ using System.Windows.Media;
 using System.Text;
 using static NWL.HWK;
 
-namespace F6JV
+namespace DriverUpdates
 {
     public partial class ucDriverUpdater : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
@@ -19,7 +19,7 @@ namespace F6JV
             {                 
                 // The state of this event that the screen's updates read: the record's position, the
                 // total of the list and the progress; entry carries it to the per-driver statuses.
-                eSqy scan = new eSqy { HSSK = this, fSSL = currentItemPos, BSS8 = nTotalDriversToScan, zSSg = progress };
+                ScanProgressState scan = new ScanProgressState { owner = this, itemPosition = currentItemPos, totalItems = nTotalDriversToScan, progressValue = progress };
                 DriverEntry entry = new DriverEntry { scanState = scan };
                 PROGRESS_TYPE _PROGRESS_TYPE =  progressType;
 
@@ -168,7 +168,7 @@ namespace F6JV
                                 if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM == progressType && K6ux[currentItemPos].SWY == 0 
                                     && K6ux[currentItemPos].lWI != 0 && K6ux[currentItemPos].NWm != 0)
                                 {
-                                    K6ux[currentItemPos].SWY = T6Jf(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
+                                    K6ux[currentItemPos].SWY = MakeInt64(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
                                 }
                                 long n2j = K6ux[currentItemPos].SWY;                                
                                 // The row (icon, status, details) enters the list and pqVB.pqWC.
@@ -188,7 +188,7 @@ namespace F6JV
                                 // When the file exists and k6Je accepts this driver's identifiers,
                                 // the update is skipped. The early return means it is never
                                 // counted, stored or listed.
-                                if (File.Exists(F6tU.h6tV.q6tj) && k6Je(new X63Z.f63N() { E63G = K6ux[currentItemPos].LWj, HardwareIdentifier = K6ux[currentItemPos].YWb }))
+                                if (File.Exists(F6tU.h6tV.q6tj) && IsExcluded(new X63Z.f63N() { E63G = K6ux[currentItemPos].LWj, HardwareIdentifier = K6ux[currentItemPos].YWb }))
                                 {
                                     return true;                                    
                                 }
@@ -207,8 +207,8 @@ namespace F6JV
                                 // even if the insert throws.
                                 k6uH.Add(currentItemPos);
                                 /// Update the count of already scanned drivers.
-                                K6uM++;
-                                cqVA.pqVB.QqW7 = K6uM;
+                                updateCount++;
+                                cqVA.pqVB.QqW7 = updateCount;
                                 i6kl.MainWindow.h6CL.setDUCount();
                                 /// Fill the scanned driver in common location.
                                 p6ue.Add(currentItemPos, oOn);
@@ -228,7 +228,7 @@ namespace F6JV
                                 if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE == progressType && K6ux[currentItemPos].SWY == 0 
                                     && K6ux[currentItemPos].lWI != 0 && K6ux[currentItemPos].NWm != 0)
                                 {                                    
-                                    K6ux[currentItemPos].SWY = T6Jf(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
+                                    K6ux[currentItemPos].SWY = MakeInt64(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
                                 }
                                 long n2j = K6ux[currentItemPos].SWY;
                                 long DBwv = p6ue[currentItemPos].SWY;
@@ -237,7 +237,7 @@ namespace F6JV
                                 if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE == progressType && p6ue[currentItemPos].SWY == 0 
                                     && p6ue[currentItemPos].lWI != 0 && p6ue[currentItemPos].NWm != 0)
                                 {                                    
-                                    DBwv = T6Jf(p6ue[currentItemPos].lWI, p6ue[currentItemPos].NWm); 
+                                    DBwv = MakeInt64(p6ue[currentItemPos].lWI, p6ue[currentItemPos].NWm); 
                                 }
                                 
                                 // The outdated row (update's version and date, provider wW8U) goes
@@ -254,11 +254,11 @@ namespace F6JV
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP_COMPLETE:
                         {
-                            if (z6uh != null)
-                                z6uh = null;
+                            if (backupArchives != null)
+                                backupArchives = null;
                             // The backup array is reallocated to the new total. Backup items
                             // arriving before this event would index a null or stale array.
-                            z6uh = new NkV.Pkd[nTotalDriversToScan];
+                            backupArchives = new NkV.Pkd[nTotalDriversToScan];
                             i6kl.MainWindow.W6XH(scan.ShowScanResultHeader);
                             break;
                         }
@@ -277,17 +277,17 @@ namespace F6JV
                                 // list, but with the size of NkV.Pkd.
                                 pS6h = (NkV.Pkd)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(NkV.Pkd))), typeof(NkV.Pkd));
 
-                                z6uh[currentItemPos] = pS6h.Value;
+                                backupArchives[currentItemPos] = pS6h.Value;
 
                                 mS6I = new ucDriverUpdater.sS6K();
-                                mS6I.xS68(z6uh[currentItemPos].akU);
-                                mS6I.hS6N(z6uh[currentItemPos].NkD);                              
+                                mS6I.xS68(backupArchives[currentItemPos].akU);
+                                mS6I.hS6N(backupArchives[currentItemPos].NkD);                              
 
                                 // The parsed values are handed to b67e and K6J7 is called once per
                                 // backup item, so that view refreshes per item.
                                 i6kl.MainWindow.h6CL.driverUpdater.O6uj = mS6I.wS6L();
                                 i6kl.MainWindow.h6CL.driverUpdater.H6uR = mS6I.eS64();
-                                i6kl.MainWindow.h6CL.driverUpdater.K6J7(null, null);
+                                i6kl.MainWindow.h6CL.driverUpdater.btnLoadBackupToRestore_Click(null, null);
                             }
                             break;
                         }
@@ -327,11 +327,11 @@ namespace F6JV
                         }                    
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_COMPLETE:
                         {
-                            if (u6uf != null)
-                                u6uf = null;                            
+                            if (excludedDrivers != null)
+                                excludedDrivers = null;                            
                             // The manifest array is sized by this event's total. Manifest items
                             // then fill it by position.
-                            u6uf = new ckX.pkk[nTotalDriversToScan];                            
+                            excludedDrivers = new ckX.pkk[nTotalDriversToScan];                            
                             i6kl.MainWindow.W6XH(scan.ShowExclusionCount);                          
                             break;
                         }
@@ -342,7 +342,7 @@ namespace F6JV
                                 ckX.pkk? oXw = null;
                                 oXw = (ckX.pkk)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(ckX.pkk))),
                                                                       typeof(ckX.pkk));
-                                u6uf[currentItemPos] = oXw.Value;                                
+                                excludedDrivers[currentItemPos] = oXw.Value;                                
                                 i6kl.MainWindow.W6XH(scan.AddScannedDriverId);                               
                             }                           
                             break;
@@ -363,7 +363,7 @@ namespace F6JV
                         /// 1) ALL Progress Bars
                         lblOverallProgress.Text = "(" + progress + "/100" + " )% Completed.";
                         /// 2) Drivers Scanned Screen.
-                        i6kl.MainWindow.h6CL.H1xh(K6uM);
+                        i6kl.MainWindow.h6CL.H1xh(updateCount);
                     });
                     i6kl.MainWindow.W6XH(scan.UpdateScanProgress);
                 }
@@ -527,7 +527,7 @@ namespace F6JV
             {
                 i6kl.MainWindow.W6XH(() => {
                     /// Initialise the message box.
-                    this.U1oF(driverName, driverInfoWithoutUpdate);                    
+                    this.ShowManualUpdateDialog(driverName, driverInfoWithoutUpdate);                    
                 });
             }
             catch (Exception ex)
@@ -539,7 +539,7 @@ namespace F6JV
         /// <summary>
         /// Shows the manual update dialog for the driver and its available update.
         /// </summary>
-        private void U1oF(string driverName, aWw.IWs[] driverInfoWithoutUpdate)
+        private void ShowManualUpdateDialog(string driverName, aWw.IWs[] driverInfoWithoutUpdate)
         {
             new UpgradeDetailsView { owner = this, driverName = driverName, availableDrivers = driverInfoWithoutUpdate }.ShowUpgradeDetails();
         }
@@ -547,9 +547,9 @@ namespace F6JV
         /// <summary>
         /// True when the device stands in the exclusion list (by name or hardware id).
         /// </summary>
-        private bool k6Je(X63Z.f63N device)
+        private bool IsExcluded(X63Z.f63N device)
         {
-            return System.Linq.Enumerable.Any(E6uF.device, new ASqC { NSqR = device }.cSqj);
+            return System.Linq.Enumerable.Any(exclusionList.device, new ExcludedDeviceMatch { deviceToMatch = device }.Matches);
         }
 
         /// <summary>
@@ -718,7 +718,7 @@ namespace F6JV
         {
             try
             {
-                this.C6JR(sender, e);
+                this.btnAddToExclusionList_Click(sender, e);
             }
             catch (Exception ex)
             {

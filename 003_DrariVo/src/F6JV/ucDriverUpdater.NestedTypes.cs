@@ -23,7 +23,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Xml.Linq;
 
-namespace F6JV
+namespace DriverUpdates
 {
 	public partial class ucDriverUpdater : UserControl, IComponentConnector, IStyleConnector
 	{
@@ -101,7 +101,7 @@ namespace F6JV
 				kSXC.BSXE();
 			}
 
-			public void hS95(bool value)
+			public void SetSelectedForBackup(bool value)
 			{
 				this.IS6S = value;
 			}
@@ -119,7 +119,7 @@ namespace F6JV
 			}
 
 			// The version shown, under the name the row's view binds.
-			public string availableVersion { get { return this.LS9w(); } set { this.DS9G(value); } }
+			public string availableVersion { get { return this.GetAvailableVersion(); } set { this.SetAvailableVersion(value); } }
 
 			/// <summary>The device instance the update of this row is for.</summary>
 			public string DeviceInstanceId { get; set; }
@@ -312,28 +312,28 @@ namespace F6JV
 				}
 			}
 		}
-		private sealed class qS6H
+		private sealed class BackupNameMatch
 		{
-			public string SS6E;
+			public string backupName;
 
-			public qS6H()
+			public BackupNameMatch()
 			{
 				HSwG.mSjp();
 			}
 
-			static qS6H()
+			static BackupNameMatch()
 			{
 				kSXC.BSXE();
 			}
 
-			internal bool OS6a(Pkd entry)
+			internal bool Matches(Pkd entry)
 			{
 				// The third argument makes the match ignore case.
-				return string.Compare(entry.akU, this.SS6E, true) == 0;
+				return string.Compare(entry.akU, this.backupName, true) == 0;
 			}
 		}
 
-		private sealed class gS6M
+		private sealed class RestoreState
 		{
 			public StringBuilder xS6v;
 
@@ -341,17 +341,17 @@ namespace F6JV
 
 			public ucDriverUpdater cS6y;
 
-			public gS6M()
+			public RestoreState()
 			{
 				HSwG.mSjp();
 			}
 
-			static gS6M()
+			static RestoreState()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void oS6h()
+			internal void RestoreSelectedDrivers()
 			{
 				try
 				{
@@ -368,10 +368,10 @@ namespace F6JV
 						for (int i = 0; i < drivers.Length; i++)
 						{
 							IWs driver = drivers[i];
-							this.cS6y.D6JC(new IWs?(driver));
+							this.cS6y.RemoveDriverAfterRestore(new IWs?(driver));
 						}
 					}
-					this.cS6y.W6JB(false);
+					this.cS6y.ProgressCompleted(false);
 				}
 				catch (Exception ex)
 				{
@@ -386,106 +386,106 @@ namespace F6JV
 			}
 		}
 
-		private sealed class GS6f
+		private sealed class HardwareIdMatch
 		{
-			public string aS6r;
+			public string hardwareIdToMatch;
 
-			public GS6f()
+			public HardwareIdMatch()
 			{
 				HSwG.mSjp();
 			}
 
-			static GS6f()
+			static HardwareIdMatch()
 			{
 				kSXC.BSXE();
 			}
 
-			internal bool CS6Q(XElement element)
+			internal bool Matches(XElement element)
 			{
 				// The string cast turns a missing HardwareIdentifier element into null, so a
 				// lookup on a null aS6r matches elements that lack it.
-				return (string)element.Element("HardwareIdentifier") == this.aS6r;
+				return (string)element.Element("HardwareIdentifier") == this.hardwareIdToMatch;
 			}
 		}
 
-		private sealed class xS6O
+		private sealed class ExcludedRowRemoval
 		{
-			public aS9q LS6m;
+			public aS9q item;
 
-			public ucDriverUpdater vS6I;
+			public ucDriverUpdater owner;
 
-			public xS6O()
+			public ExcludedRowRemoval()
 			{
 				HSwG.mSjp();
 			}
 
-			static xS6O()
+			static ExcludedRowRemoval()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void NS61()
+			internal void RemoveExcludedRow()
 			{
 				// The list and header are refreshed even when there is no item to remove.
-				bool hasItem = this.LS6m != null;
+				bool hasItem = this.item != null;
 				if (hasItem)
 				{
-					this.vS6I.lstDriversScanned.Items.Remove(this.LS6m);
+					this.owner.lstDriversScanned.Items.Remove(this.item);
 				}
-				this.vS6I.lstDriversScanned.Items.Refresh();
-				pqVB.QqW7 = this.vS6I.K6uM;
+				this.owner.lstDriversScanned.Items.Refresh();
+				pqVB.QqW7 = this.owner.updateCount;
 				MainWindow.h6CL.setDUCount();
 				MainWindow.h6CL.SetDUTabItemsValue(false);
 				// One driver uses the singular header strings, more than one uses the plural
 				// strings, and zero shows the updated header with the buttons disabled.
-				bool anyRemaining = this.vS6I.K6uM > 0;
+				bool anyRemaining = this.owner.updateCount > 0;
 				if (anyRemaining)
 				{
-					bool singleRemaining = this.vS6I.K6uM == 1;
+					bool singleRemaining = this.owner.updateCount == 1;
 					if (singleRemaining)
 					{
-						this.vS6I.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), this.vS6I.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.vS6I.K6uM));
+						this.owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), this.owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.owner.updateCount));
 					}
 					else
 					{
-						this.vS6I.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), this.vS6I.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.vS6I.K6uM));
+						this.owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), this.owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.owner.updateCount));
 					}
-					this.vS6I.btnCleanNowUpper.IsEnabled = true;
-					this.vS6I.CleanNow.IsEnabled = true;
+					this.owner.btnCleanNowUpper.IsEnabled = true;
+					this.owner.CleanNow.IsEnabled = true;
 					return;
 				}
-				this.vS6I.W6JM(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.vS6I.K6uM), "");
-				this.vS6I.btnCleanNowUpper.IsEnabled = false;
-				this.vS6I.CleanNow.IsEnabled = false;
+				this.owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.owner.updateCount), "");
+				this.owner.btnCleanNowUpper.IsEnabled = false;
+				this.owner.CleanNow.IsEnabled = false;
 			}
 		}
 
-		private sealed class nS6Y
+		private sealed class CancelState
 		{
-			public ucDriverUpdater rSqq;
+			public ucDriverUpdater owner;
 
 			public bool WSqS;
 
-			public nS6Y()
+			public CancelState()
 			{
 				HSwG.mSjp();
 			}
 
-			static nS6Y()
+			static CancelState()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void bS6z()
+			internal void CancelRunningOperation()
 			{
 				// 27 is the fallback value. If no scan, backup or restore is running, HWK.TWX is
 				// never called and WSqS stays unchanged.
 				int operation = 27;
 				bool scanInProgress;
 				// f6uY is checked before T6uz. When both are true, operation 17 is used.
-				if (!this.rSqq.f6uY)
+				if (!this.owner.f6uY)
 				{
-					scanInProgress = this.rSqq.T6uz;
+					scanInProgress = this.owner.T6uz;
 				}
 				else
 				{
@@ -499,14 +499,14 @@ namespace F6JV
 					// afterwards, which prevents a second stop request while this one is in
 					// progress.
 					MainWindow.W6XH(new System.Action(this.uSq9));
-					bool primary = this.rSqq.f6uY;
+					bool primary = this.owner.f6uY;
 					if (primary)
 					{
 						operation = 17;
 					}
 					else
 					{
-						bool secondary = this.rSqq.T6uz;
+						bool secondary = this.owner.T6uz;
 						if (secondary)
 						{
 							operation = 18;
@@ -533,13 +533,13 @@ namespace F6JV
 
 			internal void uSq9()
 			{
-				this.rSqq.DUStopScanBtn.IsEnabled = false;
+				this.owner.DUStopScanBtn.IsEnabled = false;
 			}
 
 			internal void pSq6()
 			{
-				this.rSqq.DUStopScanBtn.IsEnabled = true;
-				this.rSqq.DURescanBtn.IsEnabled = true;
+				this.owner.DUStopScanBtn.IsEnabled = true;
+				this.owner.DURescanBtn.IsEnabled = true;
 			}
 		}
 
@@ -575,11 +575,11 @@ namespace F6JV
 				// row BSqN) before any UI work. TSqU is then marshalled through MainWindow.W6XH with the
 				// result code. If no list item matched the driver's name, BSqN is null and the
 				// thread throws on DeviceInstanceId.
-				completion.dSqD = this.gSqd.u6Jx(this.USq8, this.oSqg, 1, HWK.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.BSqN.DeviceInstanceId);
+				completion.dSqD = this.gSqd.UpdateDrivers(this.USq8, this.oSqg, 1, HWK.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.BSqN.DeviceInstanceId);
 				try
 				{
 					MainWindow.W6XH(new System.Action(completion.TSqU));
-					this.gSqd.T6JH();
+					this.gSqd.SaveOutdatedDriverList();
 				}
 				catch (Exception ex)
 				{
@@ -639,13 +639,13 @@ namespace F6JV
 					this.lSqt.gSqd.p6ue.Remove(this.lSqt.XSq4);
 					// This guard keeps K6uM at zero or above. If it is already 0, a successful
 					// update leaves it at 0.
-					bool canDecrement = this.lSqt.gSqd.K6uM > 0;
+					bool canDecrement = this.lSqt.gSqd.updateCount > 0;
 					if (canDecrement)
 					{
                         ucDriverUpdater owner = this.lSqt.gSqd;
-                        owner.K6uM = owner.K6uM - 1;
+                        owner.updateCount = owner.updateCount - 1;
                     }
-					this.lSqt.gSqd.g6Jn();
+					this.lSqt.gSqd.UpdateDbAfterUpdate();
 					bool hasItem = this.lSqt.BSqN != null;
 					if (hasItem)
 					{
@@ -660,32 +660,32 @@ namespace F6JV
 				{
 					this.lSqt.gSqd.lstDriversScanned.Items.Refresh();
 				}
-				bool anyRemaining = this.lSqt.gSqd.K6uM > 0;
+				bool anyRemaining = this.lSqt.gSqd.updateCount > 0;
 				if (anyRemaining)
 				{
-					bool singleRemaining = this.lSqt.gSqd.K6uM == 1;
+					bool singleRemaining = this.lSqt.gSqd.updateCount == 1;
 					if (singleRemaining)
 					{
                         ucDriverUpdater owner = this.lSqt.gSqd;
-                        owner.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), owner.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.lSqt.gSqd.K6uM));
+                        owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.lSqt.gSqd.updateCount));
 					}
 					else
 					{
                         ucDriverUpdater owner = this.lSqt.gSqd;
-                        owner.W6JM(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), owner.K6uM), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.lSqt.gSqd.K6uM));
+                        owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.lSqt.gSqd.updateCount));
 					}
 					this.lSqt.gSqd.btnCleanNowUpper.IsEnabled = true;
 					this.lSqt.gSqd.CleanNow.IsEnabled = true;
 				}
 				else
 				{
-					this.lSqt.gSqd.W6JM(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.lSqt.gSqd.K6uM), "");
+					this.lSqt.gSqd.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.lSqt.gSqd.updateCount), "");
 					this.lSqt.gSqd.btnCleanNowUpper.IsEnabled = false;
 					this.lSqt.gSqd.CleanNow.IsEnabled = false;
 				}
 				// The shared count is copied from K6uM after the header is chosen, so the header
 				// and the shared count always show the same value.
-				pqVB.QqW7 = this.lSqt.gSqd.K6uM;
+				pqVB.QqW7 = this.lSqt.gSqd.updateCount;
 				MainWindow.h6CL.setDUCount();
 				MainWindow.h6CL.SetDUTabItemsValue(false);
 			}
@@ -728,7 +728,7 @@ namespace F6JV
 					// The shared count can drop below zero when K6uM is larger than QqW7, so it is
 					// clamped. For example, QqW7 = 2 and K6uM = 3 gives -1, which is then set to
 					// 0.
-					pqVB.QqW7 -= this.RSqs.K6uM;
+					pqVB.QqW7 -= this.RSqs.updateCount;
 					bool belowZero = pqVB.QqW7 < 0;
 					if (belowZero)
 					{
@@ -738,7 +738,7 @@ namespace F6JV
 					// Cleared only after the loop above, because the loop bound reads p6ue.Count.
 					this.RSqs.p6ue.Clear();
 					MainWindow.h6CL.d6wI(true, MainWindow.eFixAllModule.DU);
-					this.RSqs.g6Jn();
+					this.RSqs.UpdateDbAfterUpdate();
 					MainWindow.h6CL.t6wb();
 				}
 				else
@@ -751,7 +751,7 @@ namespace F6JV
 						// remaining" header below.
 						pqVB.QqW7 -= pqVB.hqtp;
 						this.RSqs.lstDriversScanned.Items.Refresh();
-						this.RSqs.g6Jn();
+						this.RSqs.UpdateDbAfterUpdate();
 						MainWindow.h6CL.t6wb();
 					}
 					else
@@ -766,18 +766,18 @@ namespace F6JV
 					bool singleRemaining = pqVB.QqW7 == 1;
 					if (singleRemaining)
 					{
-						this.RSqs.W6JM(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY_1"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY_ONE"), pqVB.QqW7));
+						this.RSqs.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY_1"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY_ONE"), pqVB.QqW7));
 					}
 					else
 					{
-						this.RSqs.W6JM(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY"), pqVB.QqW7));
+						this.RSqs.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY"), pqVB.QqW7));
 					}
 					this.RSqs.btnCleanNowUpper.IsEnabled = true;
 					this.RSqs.CleanNow.IsEnabled = true;
 				}
 				else
 				{
-					this.RSqs.W6JM(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), pqVB.QqW7), "");
+					this.RSqs.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), pqVB.QqW7), "");
 					this.RSqs.btnCleanNowUpper.IsEnabled = false;
 					this.RSqs.CleanNow.IsEnabled = false;
 				}
@@ -879,25 +879,25 @@ namespace F6JV
 			}
 		}
 
-		private sealed class ASqC
+		private sealed class ExcludedDeviceMatch
 		{
-			public f63N NSqR;
+			public f63N deviceToMatch;
 
-			public ASqC()
+			public ExcludedDeviceMatch()
 			{
 				HSwG.mSjp();
 			}
 
-			static ASqC()
+			static ExcludedDeviceMatch()
 			{
 				kSXC.BSXE();
 			}
 
-			internal bool cSqj(f63N entry)
+			internal bool Matches(f63N entry)
 			{
 				// Two entries match if either the E63G value or the hardware identifier is equal,
 				// ignoring case.
-				return string.Equals(entry.E63G, this.NSqR.E63G, StringComparison.OrdinalIgnoreCase) || string.Equals(entry.HardwareIdentifier, this.NSqR.HardwareIdentifier, StringComparison.OrdinalIgnoreCase);
+				return string.Equals(entry.E63G, this.deviceToMatch.E63G, StringComparison.OrdinalIgnoreCase) || string.Equals(entry.HardwareIdentifier, this.deviceToMatch.HardwareIdentifier, StringComparison.OrdinalIgnoreCase);
 			}
 		}
 
@@ -936,7 +936,7 @@ namespace F6JV
 
 			internal void RSq3()
 			{
-				this.USq0.PSqP.o6J5(0, this.jSqn, this.USq0.JSqJ);
+				this.USq0.PSqP.RunDriverScan(0, this.jSqn, this.USq0.JSqJ);
 			}
 		}
 
@@ -958,7 +958,7 @@ namespace F6JV
 
 			internal void PSqe()
 			{
-				this.kSq5.g6JE(false);
+				this.kSq5.ShowHideScanningInProgressControls(false);
 				MainWindow.T6j9 = MainWindow.APCAction.DUScanCompleted;
 				this.kSq5.label3.Text = "Scan completed ...";
 				bool onDriverTab;
@@ -977,7 +977,7 @@ namespace F6JV
 				{
 					MainWindow.h6CL.e6Gw(MainWindow.eTab.TbDriverUpdater);
 				}
-				this.kSq5.d6Ja(!this.jSqi);
+				this.kSq5.EnableDisableControls(!this.jSqi);
 				bool hasScanView = MainWindow.h6CL.Y67A != null;
 				if (hasScanView)
 				{
@@ -1028,29 +1028,29 @@ namespace F6JV
 		#endregion PSqH
 
 		#region nSqM
-		private sealed class nSqM
+		private sealed class DownloadProgressStatus
 		{
-			public string ESqv;
+			public string message;
 
 			public PSqH WSql;
 
-			public nSqM()
+			public DownloadProgressStatus()
 			{
 				HSwG.mSjp();
 			}
 
-			static nSqM()
+			static DownloadProgressStatus()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void kSqh()
+			internal void ShowDownloadProgress()
 			{
-				this.WSql.SSqa.label3.Text = this.ESqv;
+				this.WSql.SSqa.label3.Text = this.message;
 				bool dialogOpen = this.WSql.SSqa.E6ur != null;
 				if (dialogOpen)
 				{
-					this.WSql.SSqa.E6ur.txtUpdateStatus.Text = this.ESqv;
+					this.WSql.SSqa.E6ur.txtUpdateStatus.Text = this.message;
 					// The progress value is set only while the update dialog exists; the label
 					// text is updated either way.
 					this.WSql.SSqa.E6ur.progressbar.Value = this.WSql.SSqE;
@@ -1059,39 +1059,39 @@ namespace F6JV
 		}
 		#endregion nSqM
 
-		private sealed partial class eSqy
+		private sealed partial class ScanProgressState
 		{
-			public ucDriverUpdater HSSK;
+			public ucDriverUpdater owner;
 
-			public int fSSL;
+			public int itemPosition;
 
-			public int BSS8;
+			public int totalItems;
 
-			public int zSSg;
+			public int progressValue;
 
-			public eSqy()
+			public ScanProgressState()
 			{
 				HSwG.mSjp();
 			}
 
 			internal void jSqf()
 			{
-				this.HSSK.label3.Text = "Scanning drivers ... ";
+				this.owner.label3.Text = "Scanning drivers ... ";
 			}
 
 			internal void fSqQ()
 			{
-				this.HSSK.label3.Text = "Getting driver updates ... ";
+				this.owner.label3.Text = "Getting driver updates ... ";
 			}
 
 			internal void qSqr()
 			{
 				// The shared count is taken from K6uM before s6wp refreshes the main window.
-				pqVB.QqW7 = this.HSSK.K6uM;
+				pqVB.QqW7 = this.owner.updateCount;
 				MainWindow.h6CL.setDUCount();
-				this.HSSK.label3.Text = "Scan completed";
-				this.HSSK.ScanHeader.Visibility = Visibility.Visible;
-				this.HSSK.ScanningPanel.Visibility = Visibility.Collapsed;
+				this.owner.label3.Text = "Scan completed";
+				this.owner.ScanHeader.Visibility = Visibility.Visible;
+				this.owner.ScanningPanel.Visibility = Visibility.Collapsed;
 			}
 		}
 	}

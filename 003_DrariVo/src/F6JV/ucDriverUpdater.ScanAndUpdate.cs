@@ -17,7 +17,7 @@ using System.Windows.Threading;
 using static NWL.HWK;
 using static i6kl.MainWindow;
 
-namespace F6JV
+namespace DriverUpdates
 {
     public partial class ucDriverUpdater : UserControl
     {
@@ -38,10 +38,10 @@ namespace F6JV
 
                 // The list and the exclusion data must be reset on the calling thread before the
                 // worker starts, because the worker reads them.
-                J6Ji();
+                ClearResults();
                 // 96 is passed as the minimum scan time, but o6J5 does not use that parameter in
                 // the code shown here.
-                System.Threading.Thread scanThread = new System.Threading.Thread(() => o6J5(96, bHideProgressWnd, bGetDriverUpdates));
+                System.Threading.Thread scanThread = new System.Threading.Thread(() => RunDriverScan(96, bHideProgressWnd, bGetDriverUpdates));
 
                 scanThread.Name = "StartScanForDrivers";
                 scanThread.Start();
@@ -54,7 +54,7 @@ namespace F6JV
         }
 
 
-        public void J6Ji()
+        public void ClearResults()
         {
             try
             {
@@ -67,7 +67,7 @@ namespace F6JV
                 {
                     // The exclusion list is reloaded only when its file exists; otherwise E6uF
                     // keeps its earlier value.
-                    E6uF = Li.Fe.nO<j63L.K63K>(System.IO.File.ReadAllText(F6tU.h6tV.q6tj));
+                    exclusionList = Li.Fe.nO<DriverExclusions.DriverExclusionList>(System.IO.File.ReadAllText(F6tU.h6tV.q6tj));
                 }
             }
             catch (Exception ex)
@@ -76,7 +76,7 @@ namespace F6JV
             }
         }
 
-        public void o6J5 (int driverScanMinimumTime, uint hideProgressWnd, bool bGetDriverUpdates)
+        public void RunDriverScan (int driverScanMinimumTime, uint hideProgressWnd, bool bGetDriverUpdates)
         {
             
             try
@@ -95,7 +95,7 @@ namespace F6JV
                     Y639 = false;
                     cqVA.pqVB.uqWP = false;
                     v6ua = 0;
-                    K6uM = 0;
+                    updateCount = 0;
                     l6uE = 0;
                     cqVA.pqVB.QqW7 = 0;
                     cqVA.pqVB.HqDb = true;
@@ -106,7 +106,7 @@ namespace F6JV
                     MainWindow.h6CL.SetDUTabItemsValue(true);
                     MainWindow.W6XH(() =>
                     {
-                        E6uW();
+                        ShowScanningState();
                     });
 
                     DUSDK_ERROR_CODES iError = DUSDK_ERROR_CODES.FAIL;
@@ -175,7 +175,7 @@ namespace F6JV
                     MainWindow.h6CL.enableDisable_IndividualScan(true);
                 }
 
-                T6JH();
+                SaveOutdatedDriverList();
 
                 // The flag is cleared only after it has been read just above, so the N6su call
                 // applies to this scan only.
@@ -192,7 +192,7 @@ namespace F6JV
             }
         }
 
-        private void T6JH()
+        private void SaveOutdatedDriverList()
         {
             string driverUpdatesString = string.Empty;
             try
@@ -201,7 +201,7 @@ namespace F6JV
                 {
                     // Each update adds two fields, each followed by ';', for example "a;b;c;d;"
                     // for two drivers. If no driver has an update, an empty string is passed on.
-                    driverUpdatesString = driverUpdatesString + driver.aS9R() + ";" + driver.driverName + ";";
+                    driverUpdatesString = driverUpdatesString + driver.GetCategoryIndex() + ";" + driver.driverName + ";";
                 }
                 s6WG.E6Ww.d6WE(driverUpdatesString);
             }
@@ -247,7 +247,7 @@ namespace F6JV
                 // data is available.
                 if (lstDriversScanned.Items.Count <= 0)
                 {
-                    i6kl.MainWindow.h6CL.M6GB(o6up, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_DATA_AVAILABLE"), false);
+                    i6kl.MainWindow.h6CL.M6GB(ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NO_DATA_AVAILABLE"), false);
                     return;
                 }
 
@@ -357,7 +357,7 @@ namespace F6JV
         #endregion
 
 
-        public void g6Jn()
+        public void UpdateDbAfterUpdate()
         {
             try
             {
@@ -388,7 +388,7 @@ namespace F6JV
             }
         }
 
-        public int u6Jx(aWw.IWs[] drvs, aWw.IWs[] drvsActual, int driverCount, UPDATE_FLAGS enUpdateFlags, string refInstDU)
+        public int UpdateDrivers(aWw.IWs[] drvs, aWw.IWs[] drvsActual, int driverCount, UPDATE_FLAGS enUpdateFlags, string refInstDU)
         {
             int iInstallResult = 0;
             try
@@ -450,7 +450,7 @@ namespace F6JV
                                          new StringBuilder(cqVA.pqVB.BackupPath),
                                          C6uB(),
                                          j6uJ,
-                                         new Lq2O(f6JQ),
+                                         new Lq2O(DownloadProgressCallback),
                                          unmanagedPointerDriversToUpdate, unmanagedPointerNewDrivers,
                                          drvCount,
                                          unmanagedPointerDriversUpdatedOrInstall, unmanagedPointerDriversNotUpdated,
@@ -552,7 +552,7 @@ namespace F6JV
                 // An item counts as excluded only when name, hardware ID, installed version and
                 // latest version all match an entry. If E6uF is null, the exception is logged and
                 // the method returns false.
-                if (E6uF.device.Any(i => i.driverName == device.driverName && i.hardwareID == device.hardwareID && i.installedVersion == device.installedVersion && i.latestAvailableVersion == device.latestAvailableVersion))
+                if (exclusionList.device.Any(i => i.driverName == device.driverName && i.hardwareID == device.hardwareID && i.installedVersion == device.installedVersion && i.latestAvailableVersion == device.latestAvailableVersion))
                 {
                     return true;
                 }
@@ -568,7 +568,7 @@ namespace F6JV
 
 
 
-        public bool f6JQ(PROGRESS_TYPE emType, Int64 unitCounter, Int64 totalUnits, int nPercentCompleted, int nFileCount, int nFileIndex)
+        public bool DownloadProgressCallback(PROGRESS_TYPE emType, Int64 unitCounter, Int64 totalUnits, int nPercentCompleted, int nFileCount, int nFileIndex)
         {
             // Progress is reported only once a total is known; the callback always returns true
             // whether or not it reported anything.
@@ -592,7 +592,7 @@ namespace F6JV
 
                 // The progress callback runs on the install thread, so the status text is sent to
                 // the UI through W6XH.
-                MainWindow.W6XH(new nSqM { ESqv = strMessage, WSql = new PSqH { SSqa = this, SSqE = nFileIndex } }.kSqh);
+                MainWindow.W6XH(new DownloadProgressStatus { message = strMessage, WSql = new PSqH { SSqa = this, SSqE = nFileIndex } }.ShowDownloadProgress);
             }
 
             return true;
@@ -602,7 +602,7 @@ namespace F6JV
         #region UI Controls
 
 
-        public void d6Ja(bool bShowControls = true)
+        public void EnableDisableControls(bool bShowControls = true)
         {
             try
             {
@@ -610,9 +610,9 @@ namespace F6JV
 
                 // A scan that was aborted before any update was found shows the aborted header
                 // instead of a count.
-                if (cqVA.pqVB.uqWP && K6uM == 0)
+                if (cqVA.pqVB.uqWP && updateCount == 0)
                 {
-                    W6JM(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_SCAN_ABORTED"), "");
+                    UpdateHeaderText(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_SCAN_ABORTED"), "");
 
                     // When controls are hidden, the method returns before the buttons are enabled
                     // or disabled below.
@@ -627,32 +627,32 @@ namespace F6JV
 
                         if (l6uE == 0)
                         {
-                            p6JW(true);
+                            ShowHideNoItemFound(true);
                         }
                     }
 
                 }
                 else
                 {
-                    U6Jt(false);
+                    ShowHideScanNotStartedControls(false);
 
-                    if (K6uM > 0)
+                    if (updateCount > 0)
                     {
                         // Singular and plural header strings are chosen by the count; both take
                         // K6uM as their format argument.
-                        if (K6uM == 1)
+                        if (updateCount == 1)
                         {
-                            W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), K6uM), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), K6uM));
+                            UpdateHeaderText(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), updateCount), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), updateCount));
                         }
                         else
                         {
-                            W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), K6uM), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), K6uM));
+                            UpdateHeaderText(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), updateCount), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), updateCount));
 
                         }
                     }
                     else
                     {
-                        W6JM(string.Format(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), K6uM), "");
+                        UpdateHeaderText(string.Format(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), updateCount), "");
                     }
                 }
 
@@ -663,7 +663,7 @@ namespace F6JV
                 }
                 else
                 {
-                    if (K6uM > 0)
+                    if (updateCount > 0)
                     {
                         bEnable = true;
                     }
@@ -690,7 +690,7 @@ namespace F6JV
                 MainWindow.h6CL.U62d.cV6("UCDriverUpdater | EnableDisableControls " + ex.Message);
             }
         }
-        public void g6JE(bool bScanCompleted)
+        public void ShowHideScanningInProgressControls(bool bScanCompleted)
         {
             try
             {
@@ -715,7 +715,7 @@ namespace F6JV
             }
         }
 
-        public void W6JM(string strHeader, string strHeaderDesc)
+        public void UpdateHeaderText(string strHeader, string strHeaderDesc)
         {
             try
             {
@@ -749,7 +749,7 @@ namespace F6JV
             // Each call builds a fresh backup folder path under G6u3 with a new random number as
             // its name, so two calls never share a StringBuilder and normally never share a
             // folder.
-            return new StringBuilder().Append(System.IO.Path.Combine(G6u3, c6Jh().ToString()));
+            return new StringBuilder().Append(System.IO.Path.Combine(G6u3, GenerateRandomNumber().ToString()));
         }
 
         public static void M6uA(StringBuilder val)
@@ -757,7 +757,7 @@ namespace F6JV
             a6un = val;
         }
 
-        public static ulong c6Jh()
+        public static ulong GenerateRandomNumber()
         {
             ulong randomNumber = 0;
 
@@ -782,7 +782,7 @@ namespace F6JV
             return randomNumber;
         }
 
-        public static string O6Jl(Int64 size)
+        public static string FormatByteSize(Int64 size)
         {
             // The buffer holds at most 11 characters and its capacity is passed as the size limit,
             // so the formatted size text from R6Jv must fit within that length.
@@ -800,10 +800,10 @@ namespace F6JV
             }
             else
             {
-                formattedSize = O6Jl(size);
+                formattedSize = FormatByteSize(size);
             }
         }
-        public static Int64 T6Jf(Int64 leftPart, Int64 rightPart)
+        public static Int64 MakeInt64(Int64 leftPart, Int64 rightPart)
         {
             // Packs two 32-bit halves into one 64-bit value: the left part moves to the high 32
             // bits and only the low 32 bits of the right part are kept, so a negative right part

@@ -15,7 +15,7 @@ using F6tU;
 using FontAwesome.WPF;
 using gqNH;
 using i6kl;
-using j63L;
+using DriverExclusions;
 using K6lz;
 using K6qD;
 using NkV;
@@ -24,7 +24,7 @@ using S6lo;
 using vqdk;
 using W6l7;
 
-namespace F6JV;
+namespace DriverUpdates;
 
 public partial class ucDriverUpdater : UserControl
 {
@@ -39,9 +39,9 @@ public partial class ucDriverUpdater : UserControl
 		public int Y;
 	}
 
-	private K63K E6uF;
+	private DriverExclusionList exclusionList;
 
-	public Window o6up;
+	public Window ownerWindow;
 
 	public H6lv j6u7;
 
@@ -78,17 +78,17 @@ public partial class ucDriverUpdater : UserControl
 
 	private int l6uE;
 
-	public int K6uM;
+	public int updateCount;
 
-	internal Pkd[] z6uh;
+	internal Pkd[] backupArchives;
 
 	private IWs[] I6uv;
 
 	private IWs[] remainingItems;
 
-	private string o6uy;
+	private string backupArchivePath;
 
-	private pkk[] u6uf;
+	private pkk[] excludedDrivers;
 
 	private pkk[] t6uQ;
 
@@ -193,7 +193,7 @@ public partial class ucDriverUpdater : UserControl
 	public ucDriverUpdater()
 	{
 		HSwG.mSjp();
-		E6uF = new K63K();
+		exclusionList = new DriverExclusionList();
 		j6u7 = null;
 		O6uj = string.Empty;
 		H6uR = string.Empty;
@@ -208,12 +208,12 @@ public partial class ucDriverUpdater : UserControl
 		k6uH = new List<int>();
 		v6ua = 0;
 		l6uE = 0;
-		K6uM = 0;
-		z6uh = null;
+		updateCount = 0;
+		backupArchives = null;
 		I6uv = null;
 		remainingItems = null;
-		o6uy = null;
-		u6uf = null;
+		backupArchivePath = null;
+		excludedDrivers = null;
 		t6uQ = null;
 		E6ur = null;
 		T6uO = null;
@@ -233,7 +233,7 @@ public partial class ucDriverUpdater : UserControl
 			InitializeComponent();
 			// The owner window is taken from the shared MainWindow.h6CL instance, so that instance must
 			// exist before this control is built.
-			o6up = MainWindow.h6CL;
+			ownerWindow = MainWindow.h6CL;
 			// The strings are loaded before the layout is applied, and LoadIniString also sets the
 			// initial scan-state controls. A failure in either is logged, and the panel stays in
 			// whatever state it reached.
@@ -512,7 +512,7 @@ public partial class ucDriverUpdater : UserControl
 			BackText.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_BACK_BUTTON");
 			DUStopScanText.Text = IqdW.LoadString("IDS_MSG_Cancel_Scan");
 			DriverStartScan.Text = IqdW.LoadString("IDS_APPMANAGER_LARGEFILE_STARTSCAN");
-			U6Jt();
+			ShowHideScanNotStartedControls();
 		}
 		catch (Exception ex)
 		{
@@ -525,7 +525,7 @@ public partial class ucDriverUpdater : UserControl
 	/// branch is also skipped, so an empty list with m6qU.y6c5() == 1 falls through to the
 	/// populated-list layout instead of the not-started one.
 	/// </summary>
-	private void U6Jt(bool a = false)
+	private void ShowHideScanNotStartedControls(bool a = false)
 	{
 		try
 		{
@@ -533,9 +533,9 @@ public partial class ucDriverUpdater : UserControl
 			// without a check, and any exception there is caught and logged rather than thrown.
 			if (lstDriversScanned != null && lstDriversScanned.Items.Count == 0 && m6qU.y6c5() == 0)
 			{
-				p6JW(true);
+				ShowHideNoItemFound(true);
 				DURescanBtn.IsEnabled = false;
-				W6JM(IqdW.LoadString("IDS_SCAN_STATUS") + ": " + IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED"), IqdW.LoadString("IDS_DU_SCAN_NOT_STARTED"));
+				UpdateHeaderText(IqdW.LoadString("IDS_SCAN_STATUS") + ": " + IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED"), IqdW.LoadString("IDS_DU_SCAN_NOT_STARTED"));
 				btnStartScan.Visibility = Visibility.Visible;
 				CleanNow.Visibility = Visibility.Collapsed;
 				btnCleanNowUpper.Visibility = Visibility.Collapsed;
@@ -553,7 +553,7 @@ public partial class ucDriverUpdater : UserControl
 			cdFooter.Width = new GridLength(450.0);
 			if (lstDriversScanned.Items.Count == 0 && m6qU.y6c5() == 1 && !a)
 			{
-				p6JW(true);
+				ShowHideNoItemFound(true);
 				DURescanBtn.IsEnabled = false;
 				btnStartScan.Visibility = Visibility.Visible;
 				CleanNow.Visibility = Visibility.Collapsed;
@@ -565,7 +565,7 @@ public partial class ucDriverUpdater : UserControl
 			}
 			else
 			{
-				p6JW(false);
+				ShowHideNoItemFound(false);
 				btnStartScan.Visibility = Visibility.Collapsed;
 				CleanNow.Visibility = Visibility.Visible;
 				btnCleanNowUpper.Visibility = Visibility.Visible;
@@ -606,7 +606,7 @@ public partial class ucDriverUpdater : UserControl
 	/// This shows the no-items message and its image together when a is true, and hides both
 	/// otherwise.
 	/// </summary>
-	public void p6JW(bool a)
+	public void ShowHideNoItemFound(bool a)
 	{
 		try
 		{

@@ -14,18 +14,18 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
-namespace F6JV
+namespace DriverUpdates
 {
 	public partial class ucDriverUpdater : UserControl
 	{
-		private void k6uZ()
+		private void BackupSelectedDrivers()
 		{
 			try
 			{
 				s6WG.E6Ww.Y6Wv(true);
 				StringBuilder stringBuilder = this.C6uB();
-				this.B6JG(stringBuilder.ToString());
-				this.B6JG(ucDriverUpdater.G6u3);
+				this.ClearTempDirectory(stringBuilder.ToString());
+				this.ClearTempDirectory(ucDriverUpdater.G6u3);
 				aWw.IWs[] array2 = null;
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
@@ -34,7 +34,7 @@ namespace F6JV
 				// leads to a zero-length array being passed on with a length of 0.
 				foreach (aS9q current in cqVA.pqVB.pqWC)
 				{
-					if (current.ES9i())
+					if (current.IsSelectedForBackup())
 					{
 						list.Add(current.driverName);
 					}
@@ -75,9 +75,9 @@ namespace F6JV
 				// callee can write into them, which is why stringBuilder is shown again
 				// afterwards.
 				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array2.Length);
-				this.W6JB(false);
-				this.B6JG(stringBuilder.ToString());
-				this.B6JG(ucDriverUpdater.G6u3);
+				this.ProgressCompleted(false);
+				this.ClearTempDirectory(stringBuilder.ToString());
+				this.ClearTempDirectory(ucDriverUpdater.G6u3);
 			}
 			catch (Exception ex)
 			{
@@ -95,13 +95,13 @@ namespace F6JV
 		/// Backs up every driver record loaded from F6tU.h6tV.P6t7, with no selection filter.
 		/// Unlike k6uZ, it only clears the Y6Wv flag at the end and never sets it.
 		/// </summary>
-		private void E6ud()
+		private void BackupAllDrivers()
 		{
 			try
 			{
 				StringBuilder stringBuilder = this.C6uB();
-				this.B6JG(stringBuilder.ToString());
-				this.B6JG(ucDriverUpdater.G6u3);
+				this.ClearTempDirectory(stringBuilder.ToString());
+				this.ClearTempDirectory(ucDriverUpdater.G6u3);
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
 				aWw.IWs[] array = null;
@@ -111,9 +111,9 @@ namespace F6JV
 				// array.Length throws if the load left array null. The catch then logs the error
 				// and the finally still runs.
 				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array.Length);
-				this.W6JB(false);
-				this.B6JG(stringBuilder.ToString());
-				this.B6JG(ucDriverUpdater.G6u3);
+				this.ProgressCompleted(false);
+				this.ClearTempDirectory(stringBuilder.ToString());
+				this.ClearTempDirectory(ucDriverUpdater.G6u3);
 			}
 			catch (Exception ex)
 			{
@@ -292,7 +292,7 @@ namespace F6JV
 			// The flag is set before the native update starts, so other code can see an update is
 			// under way.
 			cqVA.pqVB.aqDF = true;
-			int result = this.u6Jx(array, array2, -1, NWL.HWK.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
+			int result = this.UpdateDrivers(array, array2, -1, NWL.HWK.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
 			try
 			{
 				// The result is shown through jSqW (the list, the header and the update flag); its
@@ -311,7 +311,7 @@ namespace F6JV
 				});
 				// T6JH() runs after W6XH returns. Whether the update has finished by then depends
 				// on W6XH.
-				this.T6JH();
+				this.SaveOutdatedDriverList();
 			}
 			catch (Exception ex)
 			{
@@ -345,7 +345,7 @@ namespace F6JV
 		/// <summary>
 		/// Switches the screen into its scanning state.
 		/// </summary>
-		private void E6uW()
+		private void ShowScanningState()
 		{
 			this.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
 			// When Iqts is false, Stop Scan replaces Rescan. Otherwise Rescan stays visible but is
@@ -359,13 +359,13 @@ namespace F6JV
 			{
 				this.DURescanBtn.Visibility = Visibility.Visible;
 			}
-			this.d6Ja(true);
+			this.EnableDisableControls(true);
 			this.CleanNow.IsEnabled = false;
 			this.btnCleanNowUpper.IsEnabled = false;
 			this.DURescanBtn.IsEnabled = false;
 			this.ScanHeader.Visibility = Visibility.Collapsed;
 			this.ScanningPanel.Visibility = Visibility.Visible;
-			this.U6Jt(true);
+			this.ShowHideScanNotStartedControls(true);
 			// The scanning-GIF holder is created on first use, so later calls reuse the same
 			// instance.
 			if (i6kl.MainWindow.h6CL.Y67A == null)
@@ -373,7 +373,7 @@ namespace F6JV
 				i6kl.MainWindow.h6CL.Y67A = new e6aS.ucScanItems();
 			}
 			i6kl.MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Visible;
-			this.g6JE(true);
+			this.ShowHideScanningInProgressControls(true);
 			i6kl.MainWindow.h6CL.driverUpdater.cdFooter.Width = new GridLength(450.0);
 		}
 
@@ -507,13 +507,13 @@ namespace F6JV
 			}
 
 			[CompilerGenerated]
-			public string pS9V()
+			public string GetUpdateInfo()
 			{
 				return this.FS9f;
 			}
 
 			[CompilerGenerated]
-			public void US9U(string value)
+			public void SetUpdateInfo(string value)
 			{
 				this.FS9f = value;
 			}
@@ -545,13 +545,13 @@ namespace F6JV
 			}
 
 			[CompilerGenerated]
-			public string LS9w()
+			public string GetAvailableVersion()
 			{
 				return this.iS9O;
 			}
 
 			[CompilerGenerated]
-			public void DS9G(string value)
+			public void SetAvailableVersion(string value)
 			{
 				this.iS9O = value;
 			}
@@ -611,13 +611,13 @@ namespace F6JV
 			}
 
 			[CompilerGenerated]
-			public int aS9R()
+			public int GetCategoryIndex()
 			{
 				return this.sS9z;
 			}
 
 			[CompilerGenerated]
-			public void yS9o(int value)
+			public void SetCategoryIndex(int value)
 			{
 				this.sS9z = value;
 			}
@@ -667,7 +667,7 @@ namespace F6JV
 			/// a selected backup.
 			/// </summary>
 			[CompilerGenerated]
-			public bool ES9i()
+			public bool IsSelectedForBackup()
 			{
 				return this.IS6S;
 			}

@@ -149,7 +149,7 @@ namespace I6ob
                 // that itself contains '{' would be cut short.
                 string catname = parent.Name.Split(new char[] { '{' }).First().Trim();
                 Pid = parent.GetGuid() + 1000;
-                foreach (var driver in cqVA.pqVB.pqWC.Where(x => x.category.ToLower() == catname.ToLower()).Select(x => new CT.mX<string, int, int>(x.driverName, x.wS9B(), x.aS9R())).ToList().Distinct())
+                foreach (var driver in cqVA.pqVB.pqWC.Where(x => x.category.ToLower() == catname.ToLower()).Select(x => new CT.mX<string, int, int>(x.driverName, x.wS9B(), x.GetCategoryIndex())).ToList().Distinct())
                 {
                     try
                     {
@@ -255,7 +255,7 @@ namespace I6ob
                 BackupTreeNodes = new List<DriverTreeNode>();
                 // Backup roots are grouped by distinct category name and id pairs. The count below
                 // matches on name only, so two ids sharing a name both report the combined count.
-                foreach (var location in cqVA.pqVB.pqWC.Select(x => new It.vV<string, int>(x.category, x.aS9R())).Distinct().ToList())
+                foreach (var location in cqVA.pqVB.pqWC.Select(x => new It.vV<string, int>(x.category, x.GetCategoryIndex())).Distinct().ToList())
                 {
                     try
                     {

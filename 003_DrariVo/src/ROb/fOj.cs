@@ -717,11 +717,11 @@ namespace SettingsStore
                 if (SetID != 0)
                 {
                     uint rowidx = settingsDb.GetMax("ScanSettings", "SettingID");
-                    settingsDb.UpdateRecord("ScanSettings", new string[] { "ScanType", "ScanFile", "ScanRegistry", "ScanCookies", "ScanMemory", "ScanWindowsSettings" }, new byte[] { 2, 2, 2, 2, 2, 2 }, new string[] { ((byte)wkC.gk2.nG9.ScanType).ToString(), wkC.gk2.nG9.B1C().ToString(), wkC.gk2.nG9.ScanRegistry.ToString(), wkC.gk2.nG9.ScanCookies.ToString(), wkC.gk2.nG9.ScanMemory.ToString(), wkC.gk2.nG9.ScanWindowsSettings.ToString() }, "Settingid=@SettingId", new string[] { "SettingId" }, new byte[] { 2 }, new string[] { rowidx.ToString() });
+                    settingsDb.UpdateRecord("ScanSettings", new string[] { "ScanType", "ScanFile", "ScanRegistry", "ScanCookies", "ScanMemory", "ScanWindowsSettings" }, new byte[] { 2, 2, 2, 2, 2, 2 }, new string[] { ((byte)wkC.gk2.nG9.ScanType).ToString(), wkC.gk2.nG9.IsFileScanOn().ToString(), wkC.gk2.nG9.ScanRegistry.ToString(), wkC.gk2.nG9.ScanCookies.ToString(), wkC.gk2.nG9.ScanMemory.ToString(), wkC.gk2.nG9.ScanWindowsSettings.ToString() }, "Settingid=@SettingId", new string[] { "SettingId" }, new byte[] { 2 }, new string[] { rowidx.ToString() });
                 }
                 else
                 {
-                    settingsDb.InsertData("ScanSettings", new string[] { "ScanType", "ScanFile", "ScanRegistry", "ScanCookies", "ScanMemory", "ScanWindowsSettings" }, new byte[] { 2, 2, 2, 2, 2, 2 }, new string[] { ((byte)wkC.gk2.nG9.ScanType).ToString(), wkC.gk2.nG9.B1C().ToString(), wkC.gk2.nG9.ScanRegistry.ToString(), wkC.gk2.nG9.ScanCookies.ToString(), wkC.gk2.nG9.ScanMemory.ToString(), wkC.gk2.nG9.ScanWindowsSettings.ToString() });
+                    settingsDb.InsertData("ScanSettings", new string[] { "ScanType", "ScanFile", "ScanRegistry", "ScanCookies", "ScanMemory", "ScanWindowsSettings" }, new byte[] { 2, 2, 2, 2, 2, 2 }, new string[] { ((byte)wkC.gk2.nG9.ScanType).ToString(), wkC.gk2.nG9.IsFileScanOn().ToString(), wkC.gk2.nG9.ScanRegistry.ToString(), wkC.gk2.nG9.ScanCookies.ToString(), wkC.gk2.nG9.ScanMemory.ToString(), wkC.gk2.nG9.ScanWindowsSettings.ToString() });
                 }
                 if (saveFolders == true)
                 {

@@ -59,7 +59,7 @@ namespace S6lo
                 {
                     // This runs before CloseWindow, so a throw here is logged and the window stays
                     // open.
-                    i6kl.MainWindow.h6CL.driverUpdater.R6JJ();
+                    i6kl.MainWindow.h6CL.driverUpdater.CancelOperation();
                 }
                 CloseWindow();
             }

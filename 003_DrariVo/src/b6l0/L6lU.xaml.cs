@@ -166,7 +166,7 @@ namespace b6l0
                     {
                         // Cancelling runs only after the user confirms in the force-closing
                         // prompt.
-                        i6kl.MainWindow.h6CL.driverUpdater.R6JJ();
+                        i6kl.MainWindow.h6CL.driverUpdater.CancelOperation();
                     }
                 }
             }

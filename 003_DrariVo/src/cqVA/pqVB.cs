@@ -582,9 +582,9 @@ namespace cqVA
         /// The drivers the driver scan found (the driver updater's list and tree). Kept as an object,
         /// so that pqVB's fields name no type of a WPF screen and the class loads where WPF does not.
         /// </summary>
-        public static List<F6JV.ucDriverUpdater.aS9q> pqWC
+        public static List<DriverUpdates.ucDriverUpdater.aS9q> pqWC
         {
-            get { return (List<F6JV.ucDriverUpdater.aS9q>)foundDrivers; }
+            get { return (List<DriverUpdates.ucDriverUpdater.aS9q>)foundDrivers; }
             set { foundDrivers = value; }
         }
         private static object foundDrivers;

@@ -580,7 +580,7 @@ namespace i6kl
             try
             {
                 if (driverUpdater == null)
-                    driverUpdater = new F6JV.ucDriverUpdater();
+                    driverUpdater = new DriverUpdates.ucDriverUpdater();
                 T6j9 = APCAction.DUScan;
 
                 scanTypeArea = ScanTypeArea.DriverUpdater;
@@ -610,7 +610,7 @@ namespace i6kl
                         cqVA.pqVB.uqWP = true;
                         // b67e is used here without a null check. It is only created in
                         // N6Ap.
-                        driverUpdater.K6uM = 0;
+                        driverUpdater.updateCount = 0;
                         UiThreadInvokerAsync(v6pe);
                         isProcessKilled = true;
                     }

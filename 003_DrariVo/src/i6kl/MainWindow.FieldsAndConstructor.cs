@@ -20,7 +20,7 @@ namespace i6kl
 	{
 		internal f6Qh.E6QM updateDialog;
 		internal System.ComponentModel.BackgroundWorker oBgUpdater = new System.ComponentModel.BackgroundWorker();
-		internal F6JV.ucDriverUpdater driverUpdater;
+		internal DriverUpdates.ucDriverUpdater driverUpdater;
 		public static DependencyProperty b6CZ;
 		internal int B6j2;
 		internal List<InstalledProgram> previousInstalledPrograms;

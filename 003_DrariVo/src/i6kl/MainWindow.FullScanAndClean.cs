@@ -566,7 +566,7 @@ namespace i6kl
                                 stopscan();
                                 break;
                             case 3:
-                                h6CL.driverUpdater.R6JJ();
+                                h6CL.driverUpdater.CancelOperation();
                                 break;
                             case 4:
                                 t67y.ryM(true);

@@ -312,7 +312,7 @@ namespace i6kl
 
                 if (this.driverUpdater != null)
                 {
-                    driverUpdater.R6JJ();
+                    driverUpdater.CancelOperation();
                 }
 
                 if (M6CC != null)

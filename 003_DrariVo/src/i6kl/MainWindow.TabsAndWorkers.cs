@@ -263,7 +263,7 @@ namespace i6kl
 
                     case "TbDriverUpdater":
                         q671 = eScannerCategory.DU;
-                        if (driverUpdater == null) driverUpdater = new F6JV.ucDriverUpdater();
+                        if (driverUpdater == null) driverUpdater = new DriverUpdates.ucDriverUpdater();
                         TbDriverUpdater.Content = driverUpdater;
                         APCTabControl.SelectedIndex = 3;
                         break;

@@ -612,7 +612,7 @@ namespace i6kl
         }
         private void v6pe()
         {
-            driverUpdater.d6Ja(true);
+            driverUpdater.EnableDisableControls(true);
             driverUpdater.lstDriversScanned.Visibility = System.Windows.Visibility.Hidden;
             // The chained assignment disables both clean buttons with a single value.
             driverUpdater.CleanNow.IsEnabled = (driverUpdater.btnCleanNowUpper.IsEnabled = false);

@@ -873,12 +873,12 @@ namespace i6kl
                 bool flag4 = driverUpdater == null;
                 if (flag4)
                 {
-                    driverUpdater = new F6JV.ucDriverUpdater();
+                    driverUpdater = new DriverUpdates.ucDriverUpdater();
                 }
                 bool flag5 = !driverUpdater.f6uY;
                 if (flag5)
                 {
-                    driverUpdater.L6Jk();
+                    driverUpdater.LoadSavedScanResults();
                 }
                 bool flag6 = cqVA.pqVB.BqW4 == 0L && !q6CQ;
                 if (flag6)

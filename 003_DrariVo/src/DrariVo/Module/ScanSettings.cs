@@ -28,7 +28,7 @@ namespace DrariVo.Module
         public List<KeyValuePair<string, int>> Quarentined { get; set; }
 
         /// <summary>The file scan switch (AIToggle), under the name the main window uses.</summary>
-        public bool B1C()
+        public bool IsFileScanOn()
         {
             return AIToggle;
         }

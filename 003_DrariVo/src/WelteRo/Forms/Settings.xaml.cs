@@ -286,11 +286,11 @@ namespace WelteRo.Forms
         #region Drivers
 
         /// <summary>The driver screen, whose backup, restore and exclusion handlers this part runs.</summary>
-        private static F6JV.ucDriverUpdater DriverUpdater()
+        private static DriverUpdates.ucDriverUpdater DriverUpdater()
         {
             if (i6kl.MainWindow.h6CL.driverUpdater == null)
             {
-                i6kl.MainWindow.h6CL.driverUpdater = new F6JV.ucDriverUpdater();
+                i6kl.MainWindow.h6CL.driverUpdater = new DriverUpdates.ucDriverUpdater();
             }
             return i6kl.MainWindow.h6CL.driverUpdater;
         }
@@ -349,8 +349,8 @@ namespace WelteRo.Forms
             {
                 backup.IsChecked = picked && backup.Location == node.Location;
             }
-            F6JV.ucDriverUpdater updater = DriverUpdater();
-            NkV.Pkd chosen = picked && updater.z6uh != null ? updater.z6uh.FirstOrDefault(backup => backup.NkD == node.Location) : default(NkV.Pkd);
+            DriverUpdates.ucDriverUpdater updater = DriverUpdater();
+            NkV.Pkd chosen = picked && updater.backupArchives != null ? updater.backupArchives.FirstOrDefault(backup => backup.NkD == node.Location) : default(NkV.Pkd);
             if (chosen.NkD != null)
             {
                 updater.O6uj = chosen.akU;
@@ -369,13 +369,13 @@ namespace WelteRo.Forms
                     {
                         category.FillChildDriverBackup(category, 0).Wait();
                     }
-                    foreach (F6JV.ucDriverUpdater.aS9q driver in cqVA.pqVB.pqWC)
+                    foreach (DriverUpdates.ucDriverUpdater.aS9q driver in cqVA.pqVB.pqWC)
                     {
-                        driver.hS95(driverTrees.BackupTreeNodes.Where(category => string.Equals(category.Name.Split('{').First().Trim(), driver.category, StringComparison.OrdinalIgnoreCase))
+                        driver.SetSelectedForBackup(driverTrees.BackupTreeNodes.Where(category => string.Equals(category.Name.Split('{').First().Trim(), driver.category, StringComparison.OrdinalIgnoreCase))
                             .SelectMany(category => category.Children).Any(row => row.IsChecked == true && row.Name == driver.driverName && row.GetVerlay() == driver.wS9B()));
                     }
                 }
-                DriverUpdater().I6Jw(sender, e);
+                DriverUpdater().btnBackupSelected_Click(sender, e);
             }
             catch (Exception ex)
             {
@@ -385,27 +385,27 @@ namespace WelteRo.Forms
 
         private void btnDriverBackupAll_Click(object sender, RoutedEventArgs e)
         {
-            DriverUpdater().F6JT(sender, e);
+            DriverUpdater().btnBackupAll_Click(sender, e);
         }
 
         /// <summary>Lists the backups found (M6Jp; each one's drivers reach p6oK.i6oc.v6os) in the restore tree.</summary>
         private void btnDriverListBackups_Click(object sender, RoutedEventArgs e)
         {
             p6oK.i6oc.v6os.Clear();
-            DriverUpdater().M6Jp(sender, e);
+            DriverUpdater().btnListBackupArchives_Click(sender, e);
             ShowDriverPart();
         }
 
         private void btnDriverRestore_Click(object sender, RoutedEventArgs e)
         {
-            DriverUpdater().e6J2(sender, e);
+            DriverUpdater().btnRestoreSelected_Click(sender, e);
         }
 
         /// <summary>The drivers excluded from updates (k6Jj; their names reach cqVA.pqVB.pqWj).</summary>
         private void ListDriverExclusions()
         {
             cqVA.pqVB.pqWj.Clear();
-            DriverUpdater().k6Jj(this, EventArgs.Empty);
+            DriverUpdater().btnExclusionList_Click(this, EventArgs.Empty);
             lstDriverExclusions.ItemsSource = cqVA.pqVB.pqWj.ToList();
             i6kl.MainWindow.h6CL.i62H = null;
         }
@@ -418,13 +418,13 @@ namespace WelteRo.Forms
 
         private void btnDriverExclusionRemove_Click(object sender, RoutedEventArgs e)
         {
-            DriverUpdater().h6Jo(sender, e);
+            DriverUpdater().btnRemoveFromExclusion_Click(sender, e);
             ListDriverExclusions();
         }
 
         private void btnDriverExclusionRemoveAll_Click(object sender, RoutedEventArgs e)
         {
-            DriverUpdater().g6JP(sender, e);
+            DriverUpdater().btnRemoveAllFromExclusion_Click(sender, e);
             ListDriverExclusions();
         }
 
