@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using AiB;
+using ScanResults;
 using f7X;
 using Xunit;
 using static pee.pex;
@@ -17,9 +17,9 @@ namespace DrariVo.Tests.Data
             {
                 lii = "HKLM",
                 Ria = @"Software\Bad",
-                rih = "Run",
-                Ui0 = eDbType.Registry,
-                JiF = "Adware.X",
+                Value3 = "Run",
+                DbType = eDbType.Registry,
+                Identifier = "Adware.X",
                 V5g = eScanArea.Registry,
                 Bio = eActionType.Quarantine,
                 ThreatLevel = 4
@@ -49,7 +49,7 @@ namespace DrariVo.Tests.Data
         {
             UiT Item(eScanArea area, string first, string second, string third, string shown, ePackedType packed)
             {
-                return new UiT { V5g = area, lii = first, Ria = second, rih = third, h5K = shown, z5q = packed };
+                return new UiT { V5g = area, lii = first, Ria = second, Value3 = third, DisplayValue = shown, z5q = packed };
             }
 
             // Memory and cookies: the path alone.

@@ -1,13 +1,13 @@
-using B6go;
+using StartupConstants;
 using Xunit;
 
 namespace DrariVo.Tests.Data
 {
     public class StartupItemTests
     {
-        private static B6go.Constants.Iqi3 Item(string name, string command, string registryPath, string locationPath)
+        private static StartupConstants.Constants.StartupItem Item(string name, string command, string registryPath, string locationPath)
         {
-            var item = new B6go.Constants.Iqi3 { Item = name };
+            var item = new StartupConstants.Constants.StartupItem { Item = name };
             item.nqiY(command);
             item.Eq5c(registryPath);
             item.Fq54(locationPath);

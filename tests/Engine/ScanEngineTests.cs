@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
-using AiB;
+using ScanResults;
 using Xunit;
 
 namespace DrariVo.Tests.Engine
@@ -11,7 +11,7 @@ namespace DrariVo.Tests.Engine
     {
         private static UiT Detection(string spyware, string path)
         {
-            return new UiT { JiF = spyware, lii = path, V5g = pee.pex.eScanArea.FileSystem };
+            return new UiT { Identifier = spyware, lii = path, V5g = pee.pex.eScanArea.FileSystem };
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using B6go;
+using StartupConstants;
 using Microsoft.Win32;
 using Xunit;
 
@@ -24,9 +24,9 @@ namespace DrariVo.Tests.Engine
             {
                 var items = new s64Q.V64f().y6N9();
 
-                B6go.Constants.Iqi3 item = Assert.Single(items, i => i.Item == name);
-                Assert.Equal(B6go.Constants.eCurrentStatus.Enabled, item.Status);
-                Assert.Equal(B6go.Constants.eScheduleLocation.Registry, item.kq59());
+                StartupConstants.Constants.StartupItem item = Assert.Single(items, i => i.Item == name);
+                Assert.Equal(StartupConstants.Constants.eCurrentStatus.Enabled, item.Status);
+                Assert.Equal(StartupConstants.Constants.eScheduleLocation.Registry, item.kq59());
                 Assert.Equal(tool, item.FilePath);
                 Assert.Equal("\"" + tool + "\" -quiet", item.JqiI());
             }
@@ -45,19 +45,19 @@ namespace DrariVo.Tests.Engine
         {
             string name = "DrariVoTest" + Guid.NewGuid().ToString("N");
             string tool = Path.Combine(Path.GetTempPath(), name.ToLowerInvariant() + ".exe");
-            string backup = Path.Combine(B6go.Constants.S6g1, name);
+            string backup = Path.Combine(StartupConstants.Constants.BackupStartupKey, name);
             File.WriteAllText(tool, "MZ");
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(backup))
             {
                 key.SetValue(name, "\"" + tool + "\" -config settings.ini");
-                key.SetValue("RegistryHive", B6go.Constants.C6gy);
+                key.SetValue("RegistryHive", StartupConstants.Constants.HiveCurrentUser);
             }
             try
             {
                 var items = new s64Q.V64f().y6N9();
 
-                B6go.Constants.Iqi3 item = Assert.Single(items, i => i.Item == name);
-                Assert.Equal(B6go.Constants.eCurrentStatus.Disabled, item.Status);
+                StartupConstants.Constants.StartupItem item = Assert.Single(items, i => i.Item == name);
+                Assert.Equal(StartupConstants.Constants.eCurrentStatus.Disabled, item.Status);
                 Assert.Equal(tool, item.FilePath);
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(backup))
                 {
@@ -75,21 +75,21 @@ namespace DrariVo.Tests.Engine
         public void A_disabled_run_entry_whose_program_is_missing_is_listed_and_kept_on_a_32_bit_system()
         {
             string name = "DrariVoTest" + Guid.NewGuid().ToString("N");
-            string record = B6go.Constants.S6g1 + "\\" + name;
+            string record = StartupConstants.Constants.BackupStartupKey + "\\" + name;
             string missing = Path.Combine(Path.GetTempPath(), name.ToLowerInvariant() + ".exe");
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(record))
             {
                 key.SetValue(name, "\"" + missing + "\" -quiet");
-                key.SetValue("RegistryHive", B6go.Constants.C6gy);
+                key.SetValue("RegistryHive", StartupConstants.Constants.HiveCurrentUser);
             }
-            B6go.Constants.ePlatform platform = B6go.Constants.m6gh;
-            B6go.Constants.m6gh = B6go.Constants.ePlatform.X86;
+            StartupConstants.Constants.ePlatform platform = StartupConstants.Constants.OSPlatform;
+            StartupConstants.Constants.OSPlatform = StartupConstants.Constants.ePlatform.X86;
             try
             {
                 var items = new g68U.d68V().V68G();
 
-                B6go.Constants.Iqi3 item = Assert.Single(items, i => i.Item == name);
-                Assert.Equal(B6go.Constants.eCurrentStatus.Disabled, item.Status);
+                StartupConstants.Constants.StartupItem item = Assert.Single(items, i => i.Item == name);
+                Assert.Equal(StartupConstants.Constants.eCurrentStatus.Disabled, item.Status);
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(record))
                 {
                     Assert.NotNull(key);
@@ -97,7 +97,7 @@ namespace DrariVo.Tests.Engine
             }
             finally
             {
-                B6go.Constants.m6gh = platform;
+                StartupConstants.Constants.OSPlatform = platform;
                 Registry.CurrentUser.DeleteSubKeyTree(record, false);
             }
         }

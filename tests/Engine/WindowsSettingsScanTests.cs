@@ -23,11 +23,11 @@ namespace DrariVo.Tests.Engine
                 var scanner = new GPEg.yPEp();
                 scanner.DPEH((int count, ref L69E.a69a setting) => reported = count);
                 scanner.ScanRegistry();
-                var results = new Dictionary<string, List<AiB.UiT>>();
+                var results = new Dictionary<string, List<ScanResults.UiT>>();
 
                 Assert.True(new MalwareScan.zhy().uo2(ref results));
                 // The result item keeps its root, key and value name in lower case.
-                AiB.UiT item = results[gzg.pzp.pzn].Single(i => i.rih == "norun");
+                ScanResults.UiT item = results[gzg.pzp.pzn].Single(i => i.Value3 == "norun");
                 Assert.Equal(gzg.pzp.yz4.Count, reported);
                 Assert.Equal(Registry.CurrentUser.Name, item.lii, true);
                 Assert.Equal(path, item.Ria, true);

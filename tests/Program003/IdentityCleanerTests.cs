@@ -45,7 +45,7 @@ namespace DrariVo.Tests.Program003
                 }
             }
 
-            new a6a4.IdentityCleaner().DeleteIdentityCleanChrome("https://a.example/", "alice", false);
+            new IdentityProtector.IdentityCleaner().DeleteIdentityCleanChrome("https://a.example/", "alice", false);
 
             foreach (string profile in profiles)
             {

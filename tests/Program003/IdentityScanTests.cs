@@ -73,7 +73,7 @@ namespace DrariVo.Tests.Program003
         private static DataTable Stored()
         {
             DataTable stored = new DataTable();
-            using (var database = new a6a4.MarksDatabase())
+            using (var database = new IdentityProtector.MarksDatabase())
             {
                 Assert.True(database.DBConnectionForMarks() && database.IsMarksDatabaseOpen());
                 Assert.True(database.IsTableExistForMarks("tabSerializedData"));
@@ -82,7 +82,7 @@ namespace DrariVo.Tests.Program003
                 {
                     while (reader.Read())
                     {
-                        stored = new a6a4.ExCleanAimService().DeserializeDataSetFromMemory(new MemoryStream((byte[])reader["SerializedData"]));
+                        stored = new IdentityProtector.ExCleanAimService().DeserializeDataSetFromMemory(new MemoryStream((byte[])reader["SerializedData"]));
                     }
                 }
             }
@@ -100,11 +100,11 @@ namespace DrariVo.Tests.Program003
             // ItemFoundProgress adds each login to the window's table; "Completed" stores it.
             DataTable found = null;
             var scan = new KqG2.YqBc.pqBS();
-            scan.gqAD((count, row) => (found = found ?? a6a4.ExCleanAimService.NewScanResultTable()).Rows.Add(row));
+            scan.gqAD((count, row) => (found = found ?? IdentityProtector.ExCleanAimService.NewScanResultTable()).Rows.Add(row));
             scan.PqAd(progress =>
             {
                 if (progress.rqAl() == "Completed")
-                    using (var database = new a6a4.MarksDatabase()) database.SaveSerializedDataForMarks(found);
+                    using (var database = new IdentityProtector.MarksDatabase()) database.SaveSerializedDataForMarks(found);
             });
             scan.eqBw();
 
@@ -116,7 +116,7 @@ namespace DrariVo.Tests.Program003
 
             // Clean, as CleanBrowserItems does for each row, all but Firefox's login BBB; then
             // the cleaned rows leave the store.
-            var cleaner = new a6a4.IdentityCleaner();
+            var cleaner = new IdentityProtector.IdentityCleaner();
             List<DataRow> cleaned = stored.Rows.Cast<DataRow>().Where(r => !Equals(r["UserNameEncrypted"], "BBB")).ToList();
             foreach (DataRow row in cleaned)
             {

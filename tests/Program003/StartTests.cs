@@ -73,7 +73,7 @@ namespace DrariVo.Tests.Program003
                 System.Data.SQLite.SQLiteConnection.ClearAllPools();
                 Registry.CurrentUser.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
                 Registry.LocalMachine.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
-                Directory.Delete(bDP.yDo.UD3(), true);
+                Directory.Delete(bDP.yDo.DataFolder(), true);
                 string data = wCA.pCB.Hj9();
                 cqVA.pqVB.YqDi = product;
                 Directory.Delete(data, true);

@@ -203,7 +203,7 @@ namespace DrariVo.Tests.Update
             wkC.gk2.Fkv("showutk", 1, RegistryValueKind.DWord);
             new Updates.Updater().dnc();
             System.Collections.Generic.List<string> found = new System.Collections.Generic.List<string> { cqVA.pqVB.NqDX.ToString() };
-            foreach (c2K.i2c kit in wkC.gk2.MsA.Values)
+            foreach (UtilityKitProducts.UtilityKitProduct kit in wkC.gk2.MsA.Values)
             {
                 found.Add(string.Join("|", kit.ProductName, kit.q2g(), kit.M20(), kit.V2v(), kit.X2f(), kit.u2O(), kit.l2I(), kit.v2P(), kit.A20(), kit.P20()));
             }

@@ -3,15 +3,15 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
-namespace AeM
+namespace EnumNameAttributes
 {
     /// <summary>
     /// Holds the display name of an enum member; read by TiK.IiN.
     /// </summary>
-    class YeE : Attribute
+    class EnumNameAttribute : Attribute
     {
         string mValue;
-        public YeE(string pValue)
+        public EnumNameAttribute(string pValue)
         {
             this.mValue = pValue;
         }
@@ -37,16 +37,16 @@ namespace Hey
     }
 }
 
-namespace CeO
+namespace WindowClassAttributes
 {
 
     /// <summary>
     /// Holds a window class name per browser member; read by TiK.yiV.
     /// </summary>
-    class Fer : Attribute
+    class WindowClassAttribute : Attribute
     {
         string mValue;
-        public Fer(string pValue)
+        public WindowClassAttribute(string pValue)
         {
             this.mValue = pValue;
         }
@@ -57,17 +57,17 @@ namespace CeO
     }
 }
 
-namespace PeY
+namespace ExeNameAttributes
 {
 
     /// <summary>
     /// Holds the executable file name per browser member; read by TiK.KiU and matched against WMI
     /// process names.
     /// </summary>
-    class YeI : Attribute
+    class ExeNameAttribute : Attribute
     {
         string mValue;
-        public YeI(string pValue)
+        public ExeNameAttribute(string pValue)
         {
             this.mValue = pValue;
         }
@@ -95,7 +95,7 @@ namespace giq
         }
     }
 }
-namespace IiL
+namespace EnumAttributeReading
 {
 
     /// <summary>
@@ -103,7 +103,7 @@ namespace IiL
     /// when it is absent. Example: eBrowserExeName.chrome gives "chrome.exe" from KiU and "Chrome"
     /// from IiN.
     /// </summary>
-    public class TiK
+    public class EnumAttributeReader
     {
         public static string Ui8(Enum value)
         {
@@ -118,22 +118,22 @@ namespace IiL
             return value.ToString();
         }
         //获取枚举
-        public static TEnum yig<TEnum>(string pValue)
+        public static TEnum ParseEnum<TEnum>(string pValue)
         {
             // Case-insensitive; an unknown name throws instead of returning a default.
             return (TEnum)Enum.Parse(typeof(TEnum), pValue, true);
         }
-        public static string IiN(Enum value)
+        public static string GetEnumName(Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
-            AeM.YeE[] oAttributes = (AeM.YeE[])field.GetCustomAttributes(typeof(AeM.YeE), false);
+            EnumNameAttributes.EnumNameAttribute[] oAttributes = (EnumNameAttributes.EnumNameAttribute[])field.GetCustomAttributes(typeof(EnumNameAttributes.EnumNameAttribute), false);
             if (oAttributes.Length > 0)
             {
                 return oAttributes[0].Value;
             }
             return value.ToString();
         }
-        public static string ViZ<TAttribute>(Enum value)
+        public static string GetAttributeValue<TAttribute>(Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
             // The attribute's Value property is read by reflection, so any attribute type with one works.
@@ -148,10 +148,10 @@ namespace IiL
             }
             return value.ToString();
         }
-        public static string yiV(Enum value)
+        public static string GetWindowClass(Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
-            CeO.Fer[] oAttributes = (CeO.Fer[])field.GetCustomAttributes(typeof(CeO.Fer), false);
+            WindowClassAttributes.WindowClassAttribute[] oAttributes = (WindowClassAttributes.WindowClassAttribute[])field.GetCustomAttributes(typeof(WindowClassAttributes.WindowClassAttribute), false);
             if (oAttributes.Length > 0)
             {
                 return oAttributes[0].Value;
@@ -159,17 +159,17 @@ namespace IiL
             return value.ToString();
         }
 
-        public static string KiU(Enum value)
+        public static string GetExeName(Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
-            PeY.YeI[] oAttributes = (PeY.YeI[])field.GetCustomAttributes(typeof(PeY.YeI), false);
+            ExeNameAttributes.ExeNameAttribute[] oAttributes = (ExeNameAttributes.ExeNameAttribute[])field.GetCustomAttributes(typeof(ExeNameAttributes.ExeNameAttribute), false);
             if (oAttributes.Length > 0)
             {
                 return oAttributes[0].Value;
             }
             return value.ToString();
         }
-        public static string ViD(Enum value)
+        public static string GetDescription(Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
             System.ComponentModel.DescriptionAttribute[] oAttributes = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);

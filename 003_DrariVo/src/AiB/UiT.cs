@@ -2,7 +2,7 @@ using static pee.pex;
 using System;
 using System.Xml.Serialization;
 
-namespace AiB {
+namespace ScanResults {
     /// <summary>
     /// Saved as XML under these short element names, so renaming one stops older saved results from
     /// loading. JiF and GtT are XmlIgnore, and actionToPerform has only get/set
@@ -50,7 +50,7 @@ namespace AiB {
         /// After loading from XML this holds the constructor default, an empty string.
         /// </summary>
         [XmlIgnore]
-        public string JiF {
+        public string Identifier {
             get {
                 return identifier;
             }
@@ -100,7 +100,7 @@ namespace AiB {
         }
 
         [XmlElement("FT")]
-        public eDbType Ui0 {
+        public eDbType DbType {
             get {
                 return dbType;
             }
@@ -134,7 +134,7 @@ namespace AiB {
         }
 
         [XmlElement("V3")]
-        public string rih {
+        public string Value3 {
             get {
                 return value3;
             }
@@ -144,7 +144,7 @@ namespace AiB {
         }
 
         [XmlElement("V4")]
-        public string miy {
+        public string Value4 {
             get {
                 return value4;
             }
@@ -174,7 +174,7 @@ namespace AiB {
         }
 
         [XmlElement("PID")]
-        public bool biz {
+        public bool IsPresent {
             get {
                 return isPresent;
             }
@@ -194,7 +194,7 @@ namespace AiB {
         }
 
         [XmlElement("DV")]
-        public string h5K {
+        public string DisplayValue {
             get {
                 return displayValue;
             }
@@ -241,7 +241,7 @@ namespace AiB {
         public bool IsReanalysis { get; set; }
 
         [XmlIgnore]
-        public bool GtT {
+        public bool IsMarked {
             get {
                 return isMarked;
             }
@@ -307,12 +307,12 @@ namespace AiB {
                 if (((UiT)obj).z5q != ePackedType.CompressedZip)
                     fileMatch = ((UiT)obj).lii.Equals(value1);
                 else
-                    fileMatch = ((UiT)obj).h5K.Equals(displayValue);
+                    fileMatch = ((UiT)obj).DisplayValue.Equals(displayValue);
                 result = fileMatch;
             } else if (((UiT)obj).V5g == eScanArea.Registry) {
                 bool registryMatch;
                 if (((UiT)obj).lii.Equals(value1) && ((UiT)obj).Ria.Equals(value2))
-                    registryMatch = ((UiT)obj).rih.Equals(value3);
+                    registryMatch = ((UiT)obj).Value3.Equals(value3);
                 else
                     registryMatch = false;
                 result = registryMatch;
@@ -325,7 +325,7 @@ namespace AiB {
         public override int GetHashCode() {
             // Needs lii to rih non-null. XOR ignores order, so values "a","b","c" and
             // "b","a","c" hash the same.
-            return lii.GetHashCode() ^ Ria.GetHashCode() ^ rih.GetHashCode();
+            return lii.GetHashCode() ^ Ria.GetHashCode() ^ Value3.GetHashCode();
         }
     }
 }

@@ -56,7 +56,7 @@ namespace AqsZ
         }
 
         /// <summary>True when the drive of a root such as "C:\" is ready.</summary>
-        public static bool cqsP(string root)
+        public static bool IsDriveReady(string root)
         {
             try
             {
@@ -69,7 +69,7 @@ namespace AqsZ
         }
 
         /// <summary>Lets a 32-bit process see the 64-bit system folder, until rqwc.</summary>
-        public static void fqwS()
+        public static void DisableFsRedirection()
         {
             if (Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess)
             {
@@ -78,7 +78,7 @@ namespace AqsZ
         }
 
         /// <summary>Restores the redirection that fqwS turned off.</summary>
-        public static void rqwc()
+        public static void RevertFsRedirection()
         {
             if (Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess)
             {
@@ -90,7 +90,7 @@ namespace AqsZ
         /// A value of an ini file, read as Windows reads one: section and key in any case, the value
         /// without the spaces around it; empty when the file, section or key is missing.
         /// </summary>
-        public static string QqsG(string section, string key, string iniPath)
+        public static string ReadIniValue(string section, string key, string iniPath)
         {
             if (!File.Exists(iniPath))
             {
@@ -128,7 +128,7 @@ namespace AqsZ
         }
 
         /// <summary>Deletes a file; one in use is deleted when Windows next starts.</summary>
-        public static void zqwN(string path)
+        public static void DeleteFileOrOnReboot(string path)
         {
             try
             {

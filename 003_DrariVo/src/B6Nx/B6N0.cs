@@ -2,18 +2,18 @@ using Microsoft.Win32.TaskScheduler;
 using System;
 using System.ServiceProcess;
 
-namespace B6Nx
+namespace ScheduledTaskHelpers
 {
-    public class B6N0
+    public class ScheduleManager
     {
         public static DateTime StartTime;
 
-        public B6N0()
+        public ScheduleManager()
         {
             oSwT.HSwG.mSjp();
         }
 
-        static B6N0()
+        static ScheduleManager()
         {
             gSXj.kSXC.BSXE();
         }
@@ -35,7 +35,7 @@ namespace B6Nx
             return result;
         }
 
-        public bool G6Ni(string name)
+        public bool DeleteSchedule(string name)
         {
             // This is true even when no task by that name exists; it turns false only on an
             // exception.
@@ -62,7 +62,7 @@ namespace B6Nx
         /// The flags are checked in the order daily, run-once, weekly, so only the first set one
         /// adds a trigger. Monthly and on-startup add no trigger and still return true.
         /// </summary>
-        public bool T6N5(ref aqao schedule, ref TaskDefinition task)
+        public bool CreateSchedule(ref ScheduleOptions schedule, ref TaskDefinition task)
         {
             bool flag = true;
             try
@@ -78,7 +78,7 @@ namespace B6Nx
                         {
                             // Daily and weekly triggers start at the static StartTime, so it must
                             // be set before this is called.
-                            dailyTrigger.StartBoundary = B6N0.StartTime;
+                            dailyTrigger.StartBoundary = ScheduleManager.StartTime;
                             task.Triggers.Add(dailyTrigger);
                         }
                         catch (Exception ex)
@@ -92,8 +92,8 @@ namespace B6Nx
                 {
                     using (TimeTrigger timeTrigger = new TimeTrigger())
                     {
-                        timeTrigger.Enabled = schedule.Mqaf().Active;
-                        timeTrigger.StartBoundary = schedule.Mqaf().Date;
+                        timeTrigger.Enabled = schedule.GetTime().Active;
+                        timeTrigger.StartBoundary = schedule.GetTime().Date;
                         task.Triggers.Add(timeTrigger);
                     }
                 }
@@ -101,7 +101,7 @@ namespace B6Nx
                 {
                     using (WeeklyTrigger weeklyTrigger = new WeeklyTrigger())
                     {
-                        weeklyTrigger.StartBoundary = B6N0.StartTime;
+                        weeklyTrigger.StartBoundary = ScheduleManager.StartTime;
                         // The int is cast straight to the wrapper's DaysOfTheWeek flags, so its
                         // bits must follow that enum's layout.
                         weeklyTrigger.DaysOfWeek = (DaysOfTheWeek)schedule.GetDaysOfWeek();
@@ -126,8 +126,8 @@ namespace B6Nx
         {
             try
             {
-                B6N0 manager = new B6N0();
-                aqao schedule = new aqao();
+                ScheduleManager manager = new ScheduleManager();
+                ScheduleOptions schedule = new ScheduleOptions();
                 DateTime now = DateTime.Now;
                 // A negative delay gives a time in the past.
                 DateTime date = now.AddMinutes(delay);
@@ -140,11 +140,11 @@ namespace B6Nx
                 // the usual short time formats: 10:15:42 plus 5 minutes becomes 10:20:00. Both the
                 // formatting and the parsing use the current culture.
                 scheduleTime.Date = Convert.ToDateTime(shortDateString + " " + shortTimeString);
-                schedule.Mqaf().Date = scheduleTime.Date;
-                schedule.Mqaf().Active = scheduleTime.Active;
+                schedule.GetTime().Date = scheduleTime.Date;
+                schedule.GetTime().Active = scheduleTime.Active;
                 // T6N5 reads StartTime for daily and weekly triggers, so it is kept
                 // equal to the run-once time.
-                B6N0.StartTime = scheduleTime.Date;
+                ScheduleManager.StartTime = scheduleTime.Date;
                 TaskService taskService = new TaskService();
 
                 TaskDefinition taskDefinition = taskService.NewTask();
@@ -157,7 +157,7 @@ namespace B6Nx
                 }
                 taskDefinition.RegistrationInfo.Description = "Scans the System for Spywares.";
                 taskDefinition.Actions.Add((Microsoft.Win32.TaskScheduler.Action)new ExecAction(wkC.gk2.vXI(), arguments, (string)null));
-                manager.T6N5(ref schedule, ref taskDefinition);
+                manager.CreateSchedule(ref schedule, ref taskDefinition);
                 // The name is fixed apart from its prefix, so each call registers under the same
                 // name. With the wrapper's default create-or-update behaviour the earlier one-time
                 // task is replaced.
@@ -278,7 +278,7 @@ namespace B6Nx
         /// All schedule kinds start off, with daysOfWeek at 0. Time, interval and weekdays are
         /// never null after construction unless a setter passes null.
         /// </summary>
-        public class aqao
+        public class ScheduleOptions
         {
             private bool runOnce;
             private bool daily;
@@ -350,7 +350,7 @@ namespace B6Nx
                 daysOfWeek = value;
             }
 
-            public ScheduleTime Mqaf()
+            public ScheduleTime GetTime()
             {
                 return time;
             }
@@ -380,7 +380,7 @@ namespace B6Nx
                 weekDays = value;
             }
 
-            public aqao()
+            public ScheduleOptions()
             {
                 oSwT.HSwG.mSjp();
                 runOnce = false;
@@ -394,7 +394,7 @@ namespace B6Nx
                 daysOfWeek = 0;
             }
 
-            static aqao()
+            static ScheduleOptions()
             {
                 gSXj.kSXC.BSXE();
             }

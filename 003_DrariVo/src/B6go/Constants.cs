@@ -7,7 +7,7 @@ using System.Reflection;
 using Web = System.Web;
 using System.Windows;
 
-namespace B6go {
+namespace StartupConstants {
     /// <summary>
     /// Shared helpers for the startup manager: enum text lookup, product metadata, storage
     /// locations, the autostart keys and the hive codes.
@@ -64,12 +64,12 @@ namespace B6go {
         /// Relative to a hive root. Example: company "A" and product "B" give
         /// Software\A\B\BackupStartup.
         /// </summary>
-        public static string S6g1 = Path.Combine("Software", Path.Combine(GetCompany(), GetProduct()), "BackupStartup");
+        public static string BackupStartupKey = Path.Combine("Software", Path.Combine(GetCompany(), GetProduct()), "BackupStartup");
         /// <summary>
         /// A relative path with no root; it resolves against the current directory unless combined
         /// with a base folder.
         /// </summary>
-        public static string P6gm = Path.Combine(GetCompany(), GetProduct(), "BackupsStartupFiles");
+        public static string BackupStartupFilesFolder = Path.Combine(GetCompany(), GetProduct(), "BackupsStartupFiles");
         public enum ePlatform {
             X86,
             X64,
@@ -79,17 +79,17 @@ namespace B6go {
         /// Exact, case-sensitive match on the full hive name. Short forms such as HKLM, lowercase
         /// names and any other hive all map to HiveUnknown.
         /// </summary>
-        public static int W6g3( string hiveName ) {
+        public static int GetHiveCode( string hiveName ) {
             int num;
             switch (hiveName) {
                 case "HKEY_LOCAL_MACHINE":
-                    num = u6gl;
+                    num = HiveLocalMachine;
                     break;
                 case "HKEY_CURRENT_USER":
-                    num = C6gy;
+                    num = HiveCurrentUser;
                     break;
                 case "HKEY_USERS":
-                    num = g6gf;
+                    num = HiveUsers;
                     break;
                 default:
                     num = HiveUnknown;
@@ -147,20 +147,20 @@ namespace B6go {
         /// <summary>
         /// Paths carry no hive root; the hive is supplied separately.
         /// </summary>
-        public static string[] w6gQ = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx" };
-        public static string[] D6gr = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
+        public static string[] RunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx" };
+        public static string[] PolicyRunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
         /// <summary>
         /// Holds w6gQ followed by D6gr in the same order. Edit all three arrays
         /// together so positions 0 to 5 keep naming the w6gQ entries.
         /// </summary>
-        public static string[] h6gO = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
+        public static string[] AllRunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
         /// <summary>
         /// Hive codes returned by W6g3; 0 means the name was not recognised.
         /// </summary>
         public static int HiveUnknown = 0;
-        public static int u6gl = 1;
-        public static int C6gy = 2;
-        public static int g6gf = 3;
+        public static int HiveLocalMachine = 1;
+        public static int HiveCurrentUser = 2;
+        public static int HiveUsers = 3;
 
         public enum eResult {
             FAIL,
@@ -172,7 +172,7 @@ namespace B6go {
         /// <summary>
         /// Computed once, during type initialisation.
         /// </summary>
-        public static ePlatform m6gh = Environment.Is64BitOperatingSystem ? ePlatform.X64 : ePlatform.X86;
+        public static ePlatform OSPlatform = Environment.Is64BitOperatingSystem ? ePlatform.X64 : ePlatform.X86;
 
         public enum eScheduleLocation {
             Unknown,
@@ -195,7 +195,7 @@ namespace B6go {
         /// <summary>
         /// One autostart entry as listed by the startup manager.
         /// </summary>
-        public class Iqi3 {
+        public class StartupItem {
             private int index;
             private eCurrentStatus status;
             private string item;
@@ -340,7 +340,7 @@ namespace B6go {
             /// false.
             /// </summary>
             public override bool Equals( object other ) {
-                return (other is Iqi3 && ((Iqi3)other).Item.Equals(this.Item) && ((Iqi3)other).JqiI().Equals(this.JqiI()) ? ((Iqi3)other).GetLocationPath().ToLower().Equals(this.yq5S().ToLower()) : false);
+                return (other is StartupItem && ((StartupItem)other).Item.Equals(this.Item) && ((StartupItem)other).JqiI().Equals(this.JqiI()) ? ((StartupItem)other).GetLocationPath().ToLower().Equals(this.yq5S().ToLower()) : false);
             }
             /// <summary>
             /// Hashes only Item and Command, both of which Equals requires to match, so equal items

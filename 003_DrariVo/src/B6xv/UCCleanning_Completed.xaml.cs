@@ -8,7 +8,7 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
-namespace B6xv
+namespace CleanCompletion
 {
 	public class UCCleanning_Completed : UserControl, IComponentConnector
 	{

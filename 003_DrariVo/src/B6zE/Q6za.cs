@@ -1,13 +1,13 @@
-namespace B6zE
+namespace ChoiceDialogs
 {
     /// <summary>
     /// The main window's message with a choice of buttons (MainWindow.T6GA): closeButton adds Cancel
     /// beside OK; a message the user is to accept (isAccept) asks for the answer the caller
     /// branches on, so it offers Cancel too. OK sets cqVA.pqVB.hqWq.
     /// </summary>
-    public class Q6za : a6yb.z6yA
+    public class ChoiceDialog : MessageDialogs.MessageDialogBox
     {
-        public Q6za(string message, bool closeButton, bool isAccept) : base(message, closeButton || isAccept)
+        public ChoiceDialog(string message, bool closeButton, bool isAccept) : base(message, closeButton || isAccept)
         {
         }
     }

@@ -1,15 +1,15 @@
 using System.IO;
 
-namespace CSq
+namespace CleanerDeletion
 {
     /// <summary>
     /// The cleaners' delete on Windows after XP (on XP they delete directly): a scanned file, or a
     /// scanned folder that must be empty. A path that cannot be deleted throws, so the caller
     /// keeps it among the items left.
     /// </summary>
-    public static class RS6
+    public static class PathDeleter
     {
-        public static void pSL(string path)
+        public static void Delete(string path)
         {
             if (Directory.Exists(path))
             {

@@ -1,12 +1,12 @@
-namespace CT
+namespace DriverTree
 {
     /// <summary>
     /// A driver of the backup tree: its name, its key and the id of its category's icon. Two are
     /// equal when all three parts are, so a list of them can be cut to its distinct drivers.
     /// </summary>
-    public class mX<TName, TKey, TId>
+    public class DriverTreeEntry<TName, TKey, TId>
     {
-        public mX(TName name, TKey driverKey, TId catId)
+        public DriverTreeEntry(TName name, TKey driverKey, TId catId)
         {
             Name = name;
             this.driverKey = driverKey;
@@ -21,7 +21,7 @@ namespace CT
 
         public override bool Equals(object obj)
         {
-            mX<TName, TKey, TId> other = obj as mX<TName, TKey, TId>;
+            DriverTreeEntry<TName, TKey, TId> other = obj as DriverTreeEntry<TName, TKey, TId>;
             return other != null && Equals(Name, other.Name) && Equals(driverKey, other.driverKey) && Equals(CatId, other.CatId);
         }
 

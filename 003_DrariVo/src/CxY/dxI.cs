@@ -4,17 +4,17 @@ using System.Linq;
 using System.Management;
 using System.Diagnostics;
 
-namespace CxY
+namespace BrowserMonitoring
 {
     /// <summary>
     /// Watches every process start through WMI and raises OnBrowserCatched at most once per listed
     /// browser until pe6 reloads the list.
     /// </summary>
-    public class dxI
+    public class BrowserMonitor
     {
 
-        public delegate void FqJY(dxI.eBrowserExeName pProcessName);
-        public event FqJY OnBrowserCatched;
+        public delegate void BrowserCatchedHandler(BrowserMonitor.eBrowserExeName pProcessName);
+        public event BrowserCatchedHandler OnBrowserCatched;
 
         //启动进程信息
         ManagementEventWatcher mStartWatch;
@@ -22,7 +22,7 @@ namespace CxY
         //支持进行监控的浏览器列表
         Dictionary<eBrowserExeName, bool> mBrowserList;
 
-        public dxI()
+        public BrowserMonitor()
         {
             //进程启动对像
             mStartWatch = null;
@@ -34,16 +34,16 @@ namespace CxY
         /// Reloads the browser list before the watcher starts, so events never see a stale or empty
         /// list; a failure here is logged and the watcher stays null.
         /// </summary>
-        public void exz()
+        public void InitMonitor()
         {
             try
             {
                 //加载浏览器列表
-                pe6();
+                LoadBrowserList();
                 // Win32_ProcessStartTrace fires for every process on the machine, so teq runs
                 // often and must stay cheap.
                 mStartWatch = new ManagementEventWatcher(new WqlEventQuery("SELECT * FROM Win32_ProcessStartTrace"));
-                mStartWatch.EventArrived += teq;
+                mStartWatch.EventArrived += startWatch_EventArrived;
                 mStartWatch.Start();
             }
             catch (Exception ex)
@@ -56,7 +56,7 @@ namespace CxY
         /// Only stops the watcher; the instance stays assigned, and calling this before exz does
         /// nothing.
         /// </summary>
-        public void Pe9()
+        public void StopMonitor()
         {
             try
             {
@@ -76,7 +76,7 @@ namespace CxY
         /// Every flag starts false, meaning "not yet reported"; calling this again re-arms all
         /// browsers.
         /// </summary>
-        public void pe6()
+        public void LoadBrowserList()
         {
             try
             {
@@ -106,7 +106,7 @@ namespace CxY
         /// </summary>
         static object mLock = new object();
 
-        public void teq(object pSender, EventArrivedEventArgs pEventArrivedEventArgs)
+        public void startWatch_EventArrived(object pSender, EventArrivedEventArgs pEventArrivedEventArgs)
         {
             lock (mLock)
             {
@@ -118,7 +118,7 @@ namespace CxY
                     var vCurrentBrowser = eBrowserExeName.None;
                     // FirstOrDefault returns default(eBrowserExeName), which is None, when no
                     // listed executable matches.
-                    vCurrentBrowser = mBrowserList.Keys.FirstOrDefault(x => IiL.TiK.KiU(x) == vProcessName);
+                    vCurrentBrowser = mBrowserList.Keys.FirstOrDefault(x => EnumAttributeReading.EnumAttributeReader.GetExeName(x) == vProcessName);
                     if (vCurrentBrowser != eBrowserExeName.None)
                     {
                         int vShowBCMonitor = 0;
@@ -184,29 +184,29 @@ namespace CxY
         //枚举浏览器
         public enum eBrowserExeName
         {
-            [AeM.YeE("None")]
-            [PeY.YeI("None")]
-            [CeO.Fer("None")]
+            [EnumNameAttributes.EnumNameAttribute("None")]
+            [ExeNameAttributes.ExeNameAttribute("None")]
+            [WindowClassAttributes.WindowClassAttribute("None")]
             None,
-            [AeM.YeE("Internet Explorer")]
-            [PeY.YeI("iexplore.exe")]
-            [CeO.Fer("Internet Explorer_Server")]
+            [EnumNameAttributes.EnumNameAttribute("Internet Explorer")]
+            [ExeNameAttributes.ExeNameAttribute("iexplore.exe")]
+            [WindowClassAttributes.WindowClassAttribute("Internet Explorer_Server")]
             iexplore,
-            [AeM.YeE("Firefox")]
-            [PeY.YeI("firefox.exe")]
-            [CeO.Fer("MozillaWindowClass")]
+            [EnumNameAttributes.EnumNameAttribute("Firefox")]
+            [ExeNameAttributes.ExeNameAttribute("firefox.exe")]
+            [WindowClassAttributes.WindowClassAttribute("MozillaWindowClass")]
             firefox,
-            [AeM.YeE("Chrome")]
-            [PeY.YeI("chrome.exe")]
-            [CeO.Fer("Chrome_WidgetWin_1")]
+            [EnumNameAttributes.EnumNameAttribute("Chrome")]
+            [ExeNameAttributes.ExeNameAttribute("chrome.exe")]
+            [WindowClassAttributes.WindowClassAttribute("Chrome_WidgetWin_1")]
             chrome,
-            [AeM.YeE("Safari")]
-            [PeY.YeI("safari.exe")]
-            [CeO.Fer("{1C03B488-D53B-4a81-97F8-754559640193}")]
+            [EnumNameAttributes.EnumNameAttribute("Safari")]
+            [ExeNameAttributes.ExeNameAttribute("safari.exe")]
+            [WindowClassAttributes.WindowClassAttribute("{1C03B488-D53B-4a81-97F8-754559640193}")]
             safari,
-            [AeM.YeE("Opera")]
-            [PeY.YeI("opera.exe")]
-            [CeO.Fer("OperaWindowClass")]
+            [EnumNameAttributes.EnumNameAttribute("Opera")]
+            [ExeNameAttributes.ExeNameAttribute("opera.exe")]
+            [WindowClassAttributes.WindowClassAttribute("OperaWindowClass")]
             opera
         }
 

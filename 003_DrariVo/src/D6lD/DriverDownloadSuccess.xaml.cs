@@ -9,7 +9,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 
-namespace D6lD
+namespace DriverDownloadDialogs
 {
     /// <summary>
     /// Interaction logic for DriverDownloadSuccess.xaml

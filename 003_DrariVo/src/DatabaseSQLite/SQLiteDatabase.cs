@@ -41,7 +41,7 @@ namespace DatabaseSQLite
             // durability on power loss for write speed.
             defaultConnectionOptions = ";New=True;Compress=True;Synchronous=Off;UseUTF8Encoding=True;Version=3";
             defaultDatabaseName = (""+"APC"+"IP"+"."+"db");
-            defaultDatabasePath = (bDP.yDo.UD3());
+            defaultDatabasePath = (bDP.yDo.DataFolder());
             defaultUserName = ("Admin");
             defaultPassword =(cqVA.pqVB.QqVP()+"DB_PASSWORD_SUFFIX_PLACEHOLDER");
 

@@ -125,7 +125,7 @@ namespace DriverUpdates
 			internal void AddScannedDriverId()
 			{
 				// fSSL must be a valid index into u6uf.
-				cqVA.pqVB.pqWj.Add(owner.excludedDrivers[itemPosition].Dkw);
+				cqVA.pqVB.pqWj.Add(owner.excludedDrivers[itemPosition].driverName);
 			}
 
 			internal void UpdateScanProgress()

@@ -11,7 +11,7 @@ using System.Windows.Media.Imaging;
 using System.Xml.Linq;
 using aWw;
 using NkV;
-using ckX;
+using DriverExclusions;
 
 namespace DriverUpdates
 {
@@ -654,11 +654,11 @@ namespace DriverUpdates
 				{
 					// Only one selected exclusion is sent, so the array always has length one. If
 					// no match is found, its single slot keeps the default value.
-					this.t6uQ = new pkk[1];
+					this.t6uQ = new DriverExclusion[1];
 					int num2 = 0;
-					while (num2 < this.excludedDrivers.Count<pkk>())
+					while (num2 < this.excludedDrivers.Count<DriverExclusion>())
 					{
-						if (this.excludedDrivers[num2].Dkw == i6kl.MainWindow.h6CL.i62H)
+						if (this.excludedDrivers[num2].driverName == i6kl.MainWindow.h6CL.i62H)
 						{
 							this.t6uQ[0] = this.excludedDrivers[num2];
 							break;
@@ -669,7 +669,7 @@ namespace DriverUpdates
 					// unmatched selection still goes on to the call.
 					if (this.t6uQ != null && this.t6uQ.Length != 0)
 					{
-						IntPtr intPtr = XkF.xkb.Fkp<pkk>(ref this.t6uQ);
+						IntPtr intPtr = XkF.xkb.Fkp<DriverExclusion>(ref this.t6uQ);
 						int num3 = NWL.HWK.tWW(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.t6uQ.Length, num);
 						label3.Text = "Selected driver(s) removed from Exclusion list. Count: " + this.t6uQ.Length;
 						this.UpdateDbAfterUpdate();

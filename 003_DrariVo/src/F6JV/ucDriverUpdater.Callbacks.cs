@@ -331,7 +331,7 @@ namespace DriverUpdates
                                 excludedDrivers = null;                            
                             // The manifest array is sized by this event's total. Manifest items
                             // then fill it by position.
-                            excludedDrivers = new ckX.pkk[nTotalDriversToScan];                            
+                            excludedDrivers = new DriverExclusions.DriverExclusion[nTotalDriversToScan];                            
                             i6kl.MainWindow.W6XH(scan.ShowExclusionCount);                          
                             break;
                         }
@@ -339,9 +339,9 @@ namespace DriverUpdates
                         {
                             if (data != System.IntPtr.Zero)
                             {                                
-                                ckX.pkk? oXw = null;
-                                oXw = (ckX.pkk)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(ckX.pkk))),
-                                                                      typeof(ckX.pkk));
+                                DriverExclusions.DriverExclusion? oXw = null;
+                                oXw = (DriverExclusions.DriverExclusion)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(DriverExclusions.DriverExclusion))),
+                                                                      typeof(DriverExclusions.DriverExclusion));
                                 excludedDrivers[currentItemPos] = oXw.Value;                                
                                 i6kl.MainWindow.W6XH(scan.AddScannedDriverId);                               
                             }                           

@@ -1,7 +1,7 @@
 using aWw;
-using b6l0;
+using DriverBackup;
 using cqVA;
-using D6lD;
+using DriverDownloadDialogs;
 using F6tU;
 using gSXj;
 using i6kl;

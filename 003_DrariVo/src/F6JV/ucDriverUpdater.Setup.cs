@@ -6,10 +6,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using aWw;
-using b6l0;
-using ckX;
+using DriverBackup;
+using DriverExclusions;
 using cqVA;
-using D6lD;
+using DriverDownloadDialogs;
 using f6ll;
 using F6tU;
 using FontAwesome.WPF;
@@ -88,9 +88,9 @@ public partial class ucDriverUpdater : UserControl
 
 	private string backupArchivePath;
 
-	private pkk[] excludedDrivers;
+	private DriverExclusion[] excludedDrivers;
 
-	private pkk[] t6uQ;
+	private DriverExclusion[] t6uQ;
 
 	public c6lR E6ur;
 

@@ -370,7 +370,7 @@ namespace DriverUpdates
 			// instance.
 			if (i6kl.MainWindow.h6CL.Y67A == null)
 			{
-				i6kl.MainWindow.h6CL.Y67A = new e6aS.ucScanItems();
+				i6kl.MainWindow.h6CL.Y67A = new ScanItemViews.ucScanItems();
 			}
 			i6kl.MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Visible;
 			this.ShowHideScanningInProgressControls(true);

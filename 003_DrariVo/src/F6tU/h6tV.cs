@@ -40,7 +40,7 @@ namespace F6tU
         /// <summary>The folder of the driver updater's files, under the program's data folder.</summary>
         public static string o6tC
         {
-            get { return Path.Combine(bDP.yDo.UD3(), "Drivers"); }
+            get { return Path.Combine(bDP.yDo.DataFolder(), "Drivers"); }
         }
 
         /// <summary>The drivers found by the last scan.</summary>

@@ -18,7 +18,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using static MalwareScan.zhy;
-using AiB;
+using ScanResults;
 using e0m;
 using CSIDL = pee.pex.CSIDL;
 using eActionToPerform = pee.pex.eActionToPerform;
@@ -523,7 +523,7 @@ namespace Quarantine
                                         catch (Exception)
                                         {
                                             this.utils.nKb("QuarantineAllFolderItems()|file traces found before removing folders, delete file failed adding to native|error:" + deleteError.Message);
-                                            bool added = this.nativeCleaner.Mja(folder.JiF, file, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FILE, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                            bool added = this.nativeCleaner.Mja(folder.Identifier, file, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FILE, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                                             if (!gk2.WGN && added)
                                             {
                                                 gk2.WGN = added;
@@ -549,7 +549,7 @@ namespace Quarantine
                     catch (Exception ex)
                     {
                         this.utils.nKb("QuarantineFolderItem()|error tring to add for native cleaning ..inner loop error:" + ex.Message);
-                        bool added = this.nativeCleaner.Mja(folder.JiF, folder.lii, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FOLDER, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                        bool added = this.nativeCleaner.Mja(folder.Identifier, folder.lii, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FOLDER, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                         if (!gk2.WGN && added)
                         {
                             gk2.WGN = added;
@@ -593,7 +593,7 @@ namespace Quarantine
             bool flag = false;
             try
             {
-                string name = item.JiF;
+                string name = item.Identifier;
                 flag = this.CreateBackupDir(ref name);
                 bool flag2 = !flag;
                 if (flag2)
@@ -616,14 +616,14 @@ namespace Quarantine
                 string archivePath = this.backupDir + gk2.h85;
                 // For folders, only existing ones are queued for deletion, which happens later in
                 // vZj. The row is recorded either way, with an empty file name.
-                bool flag4 = item.Ui0 == eDbType.Folders;
+                bool flag4 = item.DbType == eDbType.Folders;
                 if (flag4)
                 {
                     if (Directory.Exists(item.lii))
                     {
                         foldersToDelete.Add(item);
                     }
-                    flag = this.LZ6(name, archivePath, string.Empty, item.lii, item.Ui0);
+                    flag = this.LZ6(name, archivePath, string.Empty, item.lii, item.DbType);
                 }
                 else
                 {
@@ -664,7 +664,7 @@ namespace Quarantine
                             }
                             catch (Exception ex)
                             {
-                                flag = this.nativeCleaner.Mja(item.JiF, item.lii, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FILE, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                flag = this.nativeCleaner.Mja(item.Identifier, item.lii, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FILE, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                                 CPzd.lPzN(item.lii);
                                 if (!flag)
                                 {
@@ -679,7 +679,7 @@ namespace Quarantine
                             // when it was accepted for native deletion.
                             if (flag)
                             {
-                                flag = this.LZ6(name, archivePath, text, item.lii, item.Ui0);
+                                flag = this.LZ6(name, archivePath, text, item.lii, item.DbType);
                             }
                         }
                         else if (item.z5q == ePackedType.CompressedZip)
@@ -696,7 +696,7 @@ namespace Quarantine
                             else
                             {
                                 string sourcePath2 = this.utils.BKs(Convert.ToString(array[0]["QP"]));
-                                flag = this.LZ6(name, sourcePath2, text, item.lii, item.Ui0);
+                                flag = this.LZ6(name, sourcePath2, text, item.lii, item.DbType);
                             }
                         }
                         else
@@ -732,7 +732,7 @@ namespace Quarantine
         {
             try
             {
-                string name = item.JiF;
+                string name = item.Identifier;
                 this.CreateBackupDir(ref name);
                 string text = string.Format("{0}_{1}_{2}{3}", new object[]
                 {
@@ -743,7 +743,7 @@ namespace Quarantine
                 });
                 string text2 = Path.Combine(this.backupDir, text);
                 string text3 = this.backupDir + gk2.h85;
-                bool flag2 = item.Ui0 == eDbType.Folders;
+                bool flag2 = item.DbType == eDbType.Folders;
                 if (flag2)
                 {
                     this.foldersToDelete.Add(item);
@@ -758,7 +758,7 @@ namespace Quarantine
                         // similar flags.
                         fileInfo.Attributes = FileAttributes.Normal;
                         fileInfo.MoveTo(text2);
-                        this.LZ6(name, text3, text, item.lii, item.Ui0);
+                        this.LZ6(name, text3, text, item.lii, item.DbType);
                     }
                     else
                     {
@@ -774,7 +774,7 @@ namespace Quarantine
                             else
                             {
                                 string sourcePath = Convert.ToString(array[0]["QP"]);
-                                this.LZ6(name, sourcePath, text, item.lii, item.Ui0);
+                                this.LZ6(name, sourcePath, text, item.lii, item.DbType);
                             }
                         }
                         else
@@ -897,14 +897,14 @@ namespace Quarantine
         {
             try
             {
-                bool backupEnabled = item.biz;
+                bool backupEnabled = item.IsPresent;
                 if (backupEnabled)
                 {
                     if (this.registryBackupSpywares == null)
                     {
                         this.registryBackupSpywares = new List<string>();
                     }
-                    string text = item.JiF;
+                    string text = item.Identifier;
                     this.CreateBackupDir(ref text);
                     // The leading backslash is stripped so the join below gives a single
                     // separator. For example, "HKEY_CURRENT_USER" with "\Software\X" gives
@@ -914,7 +914,7 @@ namespace Quarantine
                         item.Ria = item.Ria.Substring(1);
                     }
                     string stUDEF = string.Format("{0}\\{1}", item.lii, item.Ria);
-                    string stVALUE = Convert.ToString(item.rih);
+                    string stVALUE = Convert.ToString(item.Value3);
                     string text3;
                     // When a value name is present, only that value is written to RegQVal.reg.
                     // Without one, the whole key is exported to RegQ.reg.
@@ -945,7 +945,7 @@ namespace Quarantine
                         // still queued below.
                         if (File.Exists(text5))
                         {
-                            this.LZ6(text, this.backupDir + gk2.h85, text4, text5, item.Ui0);
+                            this.LZ6(text, this.backupDir + gk2.h85, text4, text5, item.DbType);
                             bool flag2 = !this.registryBackupSpywares.Contains(text);
                             if (flag2)
                             {
@@ -1148,17 +1148,17 @@ namespace Quarantine
                                 if (regValKey != null)
                                 {
                                     if ((from reg in regValKey.GetValueNames()
-                                         where reg.ToLower() == item.rih.ToLower()
+                                         where reg.ToLower() == item.Value3.ToLower()
                                          select reg).FirstOrDefault() != null)
                                     {
-                                        regValKey.SetValue(item.rih, item.Value5, kind);
+                                        regValKey.SetValue(item.Value3, item.Value5, kind);
                                     }
                                     regValKey.Close();
                                 }
                             }
                             else
                             {
-                                Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.rih, item.Value5, kind);
+                                Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.Value3, item.Value5, kind);
                             }
                             RegistryKey hkCmpUser = null;
                             // The same setting is mirrored into the other hive: HKCU when the item
@@ -1185,10 +1185,10 @@ namespace Quarantine
                                 if (hkCmpUser != null)
                                 {
                                     if ((from reg in hkCmpUser.GetValueNames()
-                                         where reg.ToLower() == item.rih.ToLower()
+                                         where reg.ToLower() == item.Value3.ToLower()
                                          select reg).FirstOrDefault() != null)
                                     {
-                                        hkCmpUser.SetValue(item.rih, item.Value5, kind);
+                                        hkCmpUser.SetValue(item.Value3, item.Value5, kind);
                                     }
                                     hkCmpUser.Close();
                                 }
@@ -1213,7 +1213,7 @@ namespace Quarantine
                         }
                         else
                         {
-                            Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.rih, item.Value5, RegistryValueKind.String);
+                            Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.Value3, item.Value5, RegistryValueKind.String);
                         }
                     }
                     catch (Exception ex)
@@ -1241,9 +1241,9 @@ namespace Quarantine
                         {
                             regkey = this.utils.rKC(item.lii).CreateSubKey(item.Ria);
                         }
-                        if (!string.IsNullOrEmpty(item.rih))
+                        if (!string.IsNullOrEmpty(item.Value3))
                         {
-                            regkey.SetValue(item.rih, item.Value5, RegistryValueKind.String);
+                            regkey.SetValue(item.Value3, item.Value5, RegistryValueKind.String);
                         }
                     }
                     catch (Exception ex)
@@ -1427,17 +1427,17 @@ namespace Quarantine
                                 if (settingKey != null)
                                 {
                                     if ((from reg in settingKey.GetValueNames()
-                                         where reg.ToLower() == item.rih.ToLower()
+                                         where reg.ToLower() == item.Value3.ToLower()
                                          select reg).FirstOrDefault() != null)
                                     {
-                                        settingKey.SetValue(item.rih, item.Value5, valueKind);
+                                        settingKey.SetValue(item.Value3, item.Value5, valueKind);
                                     }
                                     settingKey.Close();
                                 }
                             }
                             else
                             {
-                                Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.rih, item.Value5, valueKind);
+                                Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.Value3, item.Value5, valueKind);
                             }
                             RegistryKey hkCmpUser = null;
                             if (item.lii.ToLower() == Registry.LocalMachine.Name.ToLower())
@@ -1461,10 +1461,10 @@ namespace Quarantine
                                 if (hkCmpUser != null)
                                 {
                                     if ((from reg in hkCmpUser.GetValueNames()
-                                         where reg.ToLower() == item.rih.ToLower()
+                                         where reg.ToLower() == item.Value3.ToLower()
                                          select reg).FirstOrDefault() != null)
                                     {
-                                        hkCmpUser.SetValue(item.rih, item.Value5, valueKind);
+                                        hkCmpUser.SetValue(item.Value3, item.Value5, valueKind);
                                     }
                                     hkCmpUser.Close();
                                 }
@@ -1486,7 +1486,7 @@ namespace Quarantine
                         }
                         else
                         {
-                            Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.rih, item.Value5, RegistryValueKind.String);
+                            Registry.SetValue(string.Format("{0}\\{1}", item.lii, item.Ria), item.Value3, item.Value5, RegistryValueKind.String);
                         }
                     }
                     catch (Exception ex)
@@ -1512,9 +1512,9 @@ namespace Quarantine
                         {
                             regkey = this.utils.rKC(item.lii).CreateSubKey(item.Ria);
                         }
-                        if (!string.IsNullOrEmpty(item.rih))
+                        if (!string.IsNullOrEmpty(item.Value3))
                         {
-                            regkey.SetValue(item.rih, item.Value5, RegistryValueKind.String);
+                            regkey.SetValue(item.Value3, item.Value5, RegistryValueKind.String);
                         }
                     }
                     catch (Exception ex)
@@ -1764,9 +1764,9 @@ namespace Quarantine
                 {
                     UiT item = new UiT
                     {
-                        Ui0 = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(row["QType"].ToString()))),
-                        h5K = utils.BKs(row["RP"].ToString()),
-                        JiF = utils.BKs(row["SN"].ToString())
+                        DbType = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(row["QType"].ToString()))),
+                        DisplayValue = utils.BKs(row["RP"].ToString()),
+                        Identifier = utils.BKs(row["SN"].ToString())
                     };
                     quarantinedItems.Add(item);
                 }
@@ -1789,9 +1789,9 @@ namespace Quarantine
                         text3.TrimEnd(Array.Empty<char>());
                         UiT item = new UiT()
                         {
-                            Ui0 = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(registryItems.Tables[0].Rows[i]["QType"].ToString()))),
-                            h5K = text3,
-                            JiF = utils.BKs(registryItems.Tables[0].Rows[i]["SN"].ToString())
+                            DbType = ((eDbType)Enum.Parse(typeof(eDbType), utils.BKs(registryItems.Tables[0].Rows[i]["QType"].ToString()))),
+                            DisplayValue = text3,
+                            Identifier = utils.BKs(registryItems.Tables[0].Rows[i]["SN"].ToString())
                         };
                         quarantinedItems.Add(item);
                     }

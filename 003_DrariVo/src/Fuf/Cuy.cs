@@ -753,15 +753,15 @@ namespace Fuf
             bool result = false;
             try
             {               
-                if (updateDb.JxT(IiL.TiK.KiU((Enum)pee.pex.eDbType.AddonSafelist)))
+                if (updateDb.JxT(EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)))
                 {
-                    if (updateDb.txD(IiL.TiK.KiU((Enum)pee.pex.eDbType.AddonSafelist), "addonid") != 0)
+                    if (updateDb.txD(EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist), "addonid") != 0)
                     {
                         e0m.W01 addonDb = new e0m.W01();
                         string vConnString = String.Format("data source={0};Version=3;New=False;Compress=True;", UpdatePath);
                         addonDb = new e0m.W01(vConnString);
-                        addonDb.Bxb(String.Format("delete from {0}", IiL.TiK.KiU((Enum)pee.pex.eDbType.AddonSafelist)));                        
-                        updateDb.Bxb(String.Format("attach database '{0}' as [Update];Insert into [Update].{1} select * from {1}", UpdatePath, IiL.TiK.KiU((Enum)pee.pex.eDbType.AddonSafelist)));
+                        addonDb.Bxb(String.Format("delete from {0}", EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)));                        
+                        updateDb.Bxb(String.Format("attach database '{0}' as [Update];Insert into [Update].{1} select * from {1}", UpdatePath, EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)));
                     }
                 }
                 // result is true even when the table is missing or no copy took place.

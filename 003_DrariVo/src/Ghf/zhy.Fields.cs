@@ -29,19 +29,19 @@ namespace MalwareScan
         private ICollection<hxy.oxb<string>> WAb;
         private ICollection<hxy.oxb<string>> GA5;
         private ICollection<hxy.oxb<string>> eAy;
-        private List<AiB.UiT> SAu;
+        private List<ScanResults.UiT> SAu;
         private List<VLE.tLP> DAU;
         private List<ulong> hAT;
         private List<ulong> hAI;
         private List<string> bAr;
-        private Dictionary<ulong, List<AiB.UiT>> pAe;
-        private Dictionary<ulong, List<AiB.UiT>> PAC;
-        private Dictionary<ulong, List<AiB.UiT>> AAB;
-        private Dictionary<ulong, List<AiB.UiT>> hA2;
-        private Dictionary<string, List<AiB.UiT>> NAV;
-        private Dictionary<string, List<AiB.UiT>> EAw;
-        private Dictionary<string, List<AiB.UiT>> RAR;
-        private Dictionary<string, List<AiB.UiT>> lA8;
+        private Dictionary<ulong, List<ScanResults.UiT>> pAe;
+        private Dictionary<ulong, List<ScanResults.UiT>> PAC;
+        private Dictionary<ulong, List<ScanResults.UiT>> AAB;
+        private Dictionary<ulong, List<ScanResults.UiT>> hA2;
+        private Dictionary<string, List<ScanResults.UiT>> NAV;
+        private Dictionary<string, List<ScanResults.UiT>> EAw;
+        private Dictionary<string, List<ScanResults.UiT>> RAR;
+        private Dictionary<string, List<ScanResults.UiT>> lA8;
         private int EAq;
         private int zAm;
         private int tAO;
@@ -156,13 +156,13 @@ namespace MalwareScan
         /// The setter swaps the whole dictionary reference and does not check for null. Anyone
         /// still holding the old dictionary keeps seeing its old contents.
         /// </summary>
-        public Dictionary<string, List<AiB.UiT>> EntriesByName1
+        public Dictionary<string, List<ScanResults.UiT>> EntriesByName1
         {
             get { return NAV; }
             set { NAV = value; }
         }
-        public Dictionary<string, List<AiB.UiT>> blT() { return lA8; }
-        public void wlB(Dictionary<string, List<AiB.UiT>> value) { lA8 = value; }
+        public Dictionary<string, List<ScanResults.UiT>> blT() { return lA8; }
+        public void wlB(Dictionary<string, List<ScanResults.UiT>> value) { lA8 = value; }
         /// <summary>
         /// The value is static, so every zhy instance shares it. Setting it through one instance
         /// changes it for all of them.

@@ -13,13 +13,13 @@ namespace MalwareScan
     // Cls:hugeScanEngine  base ScannerEngine
     {
         #region functions
-        AiB.UiT jHt<TSignature>(AiB.UiT result, ulong signature, pee.pex.eDbType dbType, pee.pex.eScanArea scanArea, hxy.oxb<TSignature> signatureEntry)
+        ScanResults.UiT jHt<TSignature>(ScanResults.UiT result, ulong signature, pee.pex.eDbType dbType, pee.pex.eScanArea scanArea, hxy.oxb<TSignature> signatureEntry)
         {
             DE8T<TSignature> match = new DE8T<TSignature>();
             match.QE8e = result;
             bool found = false;
             match.QE8e.V5g = scanArea;
-            AiB.UiT existing = null;
+            ScanResults.UiT existing = null;
             // A positive Id on the result wins. Otherwise the level comes from the entry, so
             // signatureEntry must not be null unless Id is above zero.
             int level = match.QE8e.Id > 0 ? match.QE8e.Id : signatureEntry.Vxu();
@@ -86,7 +86,7 @@ namespace MalwareScan
         /// <param name="result">OThreatResult : found item</param>
         /// <param name="signature">ulong : signature</param>
         /// <returns></returns>
-        public bool KHG(AiB.UiT result, ulong signature)
+        public bool KHG(ScanResults.UiT result, ulong signature)
         {
             HE8C duplicateCheck = new HE8C();
             duplicateCheck.vE8V = result;
@@ -123,7 +123,7 @@ namespace MalwareScan
             }            
             return duplicateCheck.SE8B;
         }
-        public bool hHk(AiB.UiT result, ulong signature, pee.pex.eDbType dbType, out AiB.UiT existing)
+        public bool hHk(ScanResults.UiT result, ulong signature, pee.pex.eDbType dbType, out ScanResults.UiT existing)
         {
             TE80 matcher = new TE80();
             matcher.KE8F = result;
@@ -202,7 +202,7 @@ namespace MalwareScan
 
                 EAq++;
                 ulong signatureValue = 0;
-                AiB.UiT oThreatResult = new AiB.UiT();
+                ScanResults.UiT oThreatResult = new ScanResults.UiT();
 
                 if (sFile.Exists) {
                     pee.pex.eDbType dbType;
@@ -220,21 +220,21 @@ namespace MalwareScan
                             }
 
                             ulong targetSignatureValue = 0;
-                            AiB.UiT oThreatResult2 = new AiB.UiT();
+                            ScanResults.UiT oThreatResult2 = new ScanResults.UiT();
 
                             pee.pex.eDbType targetDbType;
                             hxy.oxb<ulong> targetSignature = null;
                             if (MoI(targetPath, ref oThreatResult2, out targetSignatureValue, out targetDbType, PathIfFileIsCompressed, out targetSignature)) {
-                                AiB.UiT existingFile = null;
+                                ScanResults.UiT existingFile = null;
                                 // A non-null value means the target was already recorded. Its data
                                 // is copied onto a new result for the file's own path, which is
                                 // then recorded under its own key.
                                 existingFile = jHt<ulong>(oThreatResult2, targetSignatureValue, targetDbType, pee.pex.eScanArea.FileSystem, targetSignature);
                                 if (existingFile != null) {
-                                    oThreatResult = new AiB.UiT(sFile.FullName, existingFile.Ria, existingFile.rih, sFile.FullName, existingFile.Ui0, pee.pex.ePackedType.NotPacked);
-                                    oThreatResult.miy = existingFile.miy;
+                                    oThreatResult = new ScanResults.UiT(sFile.FullName, existingFile.Ria, existingFile.Value3, sFile.FullName, existingFile.DbType, pee.pex.ePackedType.NotPacked);
+                                    oThreatResult.Value4 = existingFile.Value4;
                                     oThreatResult.Id = existingFile.Id;
-                                    switch (oThreatResult.Ui0) {
+                                    switch (oThreatResult.DbType) {
                                         case pee.pex.eDbType.Folders:
                                             // This key must be built exactly as in vHi (lowercase,
                                             // KtA.g1Q, Encoding.Default bytes, GYa with seed 0),
@@ -258,20 +258,20 @@ namespace MalwareScan
                                             targetSignatureValue = Convert.ToUInt64(existingFile.Ria);
                                             break;
                                         case pee.pex.eDbType.Signature:
-                                            targetSignatureValue = Convert.ToUInt64(existingFile.rih);
+                                            targetSignatureValue = Convert.ToUInt64(existingFile.Value3);
                                             break;
                                         default:
                                             break;
                                     }
-                                    jHt<ulong>(oThreatResult, targetSignatureValue, oThreatResult2.Ui0, pee.pex.eScanArea.FileSystem, targetSignature);
+                                    jHt<ulong>(oThreatResult, targetSignatureValue, oThreatResult2.DbType, pee.pex.eScanArea.FileSystem, targetSignature);
                                 }
                                 else {
                                     // The target was newly recorded by the call above, so the
                                     // file's own path is recorded as well, using the target's
                                     // value and type.
-                                    oThreatResult = new AiB.UiT(sFile.FullName, oThreatResult2.Ria, oThreatResult2.rih, sFile.FullName, oThreatResult2.Ui0, pee.pex.ePackedType.NotPacked);
-                                    oThreatResult.miy = oThreatResult2.miy;
-                                    jHt<ulong>(oThreatResult, targetSignatureValue, oThreatResult2.Ui0, pee.pex.eScanArea.FileSystem, targetSignature);
+                                    oThreatResult = new ScanResults.UiT(sFile.FullName, oThreatResult2.Ria, oThreatResult2.Value3, sFile.FullName, oThreatResult2.DbType, pee.pex.ePackedType.NotPacked);
+                                    oThreatResult.Value4 = oThreatResult2.Value4;
+                                    jHt<ulong>(oThreatResult, targetSignatureValue, oThreatResult2.DbType, pee.pex.eScanArea.FileSystem, targetSignature);
                                 }
                             }
                         }
@@ -309,7 +309,7 @@ namespace MalwareScan
                     if (File.GetAttributes(sFile.FullName) == FileAttributes.Normal)
                     {
                         ulong signatureValue = 0;
-                        AiB.UiT oThreatResult = new AiB.UiT();
+                        ScanResults.UiT oThreatResult = new ScanResults.UiT();
 
                         pee.pex.eDbType dbType;
                         hxy.oxb<ulong> signature = null;
@@ -450,10 +450,10 @@ namespace MalwareScan
                 if (signature != null) {
                     if ((eGD.Count > 0 && eGD.BinarySearch(certFilesPathForSearch.ToLower()) > -1) || (zGH.Count > 0 && zGH.BinarySearch(certFilesPathForSearch.ToLower()) > -1)) // Directory name is in white list directories list so skip!
                         return false;
-                    AiB.UiT folderResult = new AiB.UiT();
+                    ScanResults.UiT folderResult = new ScanResults.UiT();
                     folderResult.lii = certFilesPathForSearch;
-                    folderResult.Ui0 = pee.pex.eDbType.Folders;
-                    folderResult.h5K = certFilesPathForSearch;
+                    folderResult.DbType = pee.pex.eDbType.Folders;
+                    folderResult.DisplayValue = certFilesPathForSearch;
                     EAq++;
                     jHt<ulong>(folderResult, pathHash, pee.pex.eDbType.Folders, pee.pex.eScanArea.FileSystem, signature);
                     // After the folder is recorded, every file and subfolder under it is reported
@@ -530,23 +530,23 @@ namespace MalwareScan
                         ScanDll.cScanFile cScanFile = new ScanDll.cScanFile();
                         cScanFile.FileName = sFile;
                         ScanDll.eScanResult sres = cScanFile.ScanFile();
-                        AiB.UiT oThreatResult = new AiB.UiT();
+                        ScanResults.UiT oThreatResult = new ScanResults.UiT();
                         ulong signatureValue = signature;
                         oThreatResult.lii = sFile;
-                        oThreatResult.h5K = sFile;
+                        oThreatResult.DisplayValue = sFile;
                         // Files that ScanDll flags keep their own MD5 or signature value and type.
                         // All other files are reported as FilePaths under the folder's signature.
                         if ( sres == ScanDll.eScanResult.eBad) {
                             oThreatResult.Ria = cScanFile.Md5Signature.ToString();
-                            oThreatResult.rih = cScanFile.Signature.ToString();
-                            oThreatResult.Ui0 = (cScanFile.SignatureType == ScanDll.eSignatureType.eMd5Signature ? pee.pex.eDbType.Md5Path : pee.pex.eDbType.Signature);
+                            oThreatResult.Value3 = cScanFile.Signature.ToString();
+                            oThreatResult.DbType = (cScanFile.SignatureType == ScanDll.eSignatureType.eMd5Signature ? pee.pex.eDbType.Md5Path : pee.pex.eDbType.Signature);
                             signatureValue = cScanFile.SignatureType == ScanDll.eSignatureType.eMd5Signature ? cScanFile.Md5Signature : cScanFile.Signature;
                         }
                         else {
-                          oThreatResult.Ui0 = pee.pex.eDbType.FilePaths;
+                          oThreatResult.DbType = pee.pex.eDbType.FilePaths;
                         }
-                        oThreatResult.miy = ltt.M0f(sFile);
-                        oThreatResult.biz = false;
+                        oThreatResult.Value4 = ltt.M0f(sFile);
+                        oThreatResult.IsPresent = false;
                         EAq++;
                         // Every item is recorded with dbType Folders, so it goes through the
                         // folder duplicate check and KHG.
@@ -566,10 +566,10 @@ namespace MalwareScan
                     // subfolder is reported as a folder result and then scanned the same way.
                     if (eGD.BinarySearch(subDirectory.ToLower()) > -1 || zGH.BinarySearch(subDirectory.ToLower()) > -1)   // Directory name is in white list directories list so skip
                         continue;
-                    AiB.UiT folderResult = new AiB.UiT();
+                    ScanResults.UiT folderResult = new ScanResults.UiT();
                     folderResult.lii = subDirectory;
-                    folderResult.Ui0 = pee.pex.eDbType.Folders;
-                    folderResult.biz = false;
+                    folderResult.DbType = pee.pex.eDbType.Folders;
+                    folderResult.IsPresent = false;
                     jHt<TSignature>(folderResult, signature, pee.pex.eDbType.Folders, pee.pex.eScanArea.FileSystem, signatureEntry);
                     folderResult = null;
                     DHz<TSignature>(subDirectory, signature, signatureEntry);
@@ -589,7 +589,7 @@ namespace MalwareScan
                 // SAu exists only for one registry scan. The finally block clears it even when the
                 // scan stops or throws.
                 if (SAu == null)
-                    SAu = new List<AiB.UiT>();
+                    SAu = new List<ScanResults.UiT>();
                 System.GC.Collect();
                 foreach (var registrySignature in GA5)
                 {

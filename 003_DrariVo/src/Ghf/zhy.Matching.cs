@@ -9,7 +9,7 @@ using System.Linq;
 using System.Security.AccessControl;
 using System.Text;
 using System.Text.RegularExpressions;
-using AiB;
+using ScanResults;
 
 namespace MalwareScan
 {
@@ -88,10 +88,10 @@ namespace MalwareScan
 							UiT item = new UiT();
 							item.lii = hive;
 							item.Ria = subKey;
-							item.rih = valueName;
-							item.Ui0 = eDbType.Registry;
+							item.Value3 = valueName;
+							item.DbType = eDbType.Registry;
 							item.V5g = eScanArea.Registry;
-							item.biz = true;
+							item.IsPresent = true;
 							// An item already in SAu returns at once, so a repeated entry never
 							// raises the callback twice.
 							if (this.SAu.Contains(item))
@@ -124,10 +124,10 @@ namespace MalwareScan
 							UiT item = new UiT();
 							item.lii = hive;
 							item.Ria = subKey;
-							item.rih = valueName;
-							item.Ui0 = eDbType.Registry;
+							item.Value3 = valueName;
+							item.DbType = eDbType.Registry;
 							item.V5g = eScanArea.Registry;
-							item.biz = true;
+							item.IsPresent = true;
 							string name = ltt.BKs(entry);
 							if (this.SAu.Contains(item))
 							{
@@ -155,12 +155,12 @@ namespace MalwareScan
 								UiT item = new UiT();
 								item.lii = hive;
 								item.Ria = subKey;
-								item.rih = valueName;
-								item.miy = valueData;
+								item.Value3 = valueName;
+								item.Value4 = valueData;
 								item.Value5 = valueInfo;
-								item.Ui0 = eDbType.Registry;
+								item.DbType = eDbType.Registry;
 								item.V5g = eScanArea.RegistryValueData;
-								item.biz = true;
+								item.IsPresent = true;
 								string name = ltt.BKs(entry);
 								if (this.SAu.Contains(item))
 								{
@@ -268,10 +268,10 @@ namespace MalwareScan
 						UiT item = new UiT();
 						item.lii = hive;
 						item.Ria = subKey;
-						item.rih = valueName;
-						item.Ui0 = eDbType.Registry;
+						item.Value3 = valueName;
+						item.DbType = eDbType.Registry;
 						item.V5g = eScanArea.Registry;
-						item.biz = true;
+						item.IsPresent = true;
 						if (this.SAu.Contains(item))
 						{
 							return detected;
@@ -297,10 +297,10 @@ namespace MalwareScan
 							UiT item = new UiT();
 							item.lii = hive;
 							item.Ria = subKey;
-							item.rih = valueName;
-							item.Ui0 = eDbType.Registry;
+							item.Value3 = valueName;
+							item.DbType = eDbType.Registry;
 							item.V5g = eScanArea.Registry;
-							item.biz = true;
+							item.IsPresent = true;
 							string name = ltt.BKs(entry);
 							if (this.SAu.Contains(item))
 							{
@@ -326,12 +326,12 @@ namespace MalwareScan
 								UiT item = new UiT();
 								item.lii = hive;
 								item.Ria = subKey;
-								item.rih = valueName;
-								item.miy = valueData;
+								item.Value3 = valueName;
+								item.Value4 = valueData;
 								item.Value5 = valueInfo;
-								item.Ui0 = eDbType.Registry;
+								item.DbType = eDbType.Registry;
 								item.V5g = eScanArea.RegistryValueData;
-								item.biz = true;
+								item.IsPresent = true;
 								string name = ltt.BKs(entry);
 								if (this.SAu.Contains(item))
 								{
@@ -387,19 +387,19 @@ namespace MalwareScan
 					string text = subKeyNames[i];
 					string text2 = Path.Combine(key.Name, text);
 					UiT item = new UiT();
-					item.Ui0 = eDbType.Registry;
+					item.DbType = eDbType.Registry;
 					item.V5g = eScanArea.Registry;
 					// The hive is the text before the first backslash. For example
 					// "HKEY_CURRENT_USER\Software\A" plus "B" gives lii "HKEY_CURRENT_USER" and
 					// Ria "Software\A\B".
 					item.lii = text2.Substring(0, text2.IndexOf("\\"));
 					item.Ria = text2.Substring(text2.IndexOf("\\") + 1);
-					item.rih = string.Empty;
+					item.Value3 = string.Empty;
 					// Walked items carry biz false and take the threat level, JiF and category
 					// from the database match that started the walk.
-					item.biz = false;
+					item.IsPresent = false;
 					item.ThreatLevel = source.ThreatLevel;
-					item.JiF = source.JiF;
+					item.Identifier = source.Identifier;
 					item.Category = source.Category;
 					if (!this.SAu.Contains(item))
 					{
@@ -464,14 +464,14 @@ namespace MalwareScan
 						{
 							string text2 = key.Name.ToLower();
 							UiT item = new UiT();
-							item.Ui0 = eDbType.Registry;
+							item.DbType = eDbType.Registry;
 							item.V5g = eScanArea.Registry;
 							item.lii = text2.Substring(0, text2.IndexOf("\\"));
 							item.Ria = text2.Substring(text2.IndexOf("\\") + 1);
-							item.rih = text.ToLower();
-							item.biz = false;
+							item.Value3 = text.ToLower();
+							item.IsPresent = false;
 							item.ThreatLevel = source.ThreatLevel;
-							item.JiF = source.JiF;
+							item.Identifier = source.Identifier;
 							item.Category = source.Category;
 							if (!this.SAu.Contains(item))
 							{
@@ -570,11 +570,11 @@ namespace MalwareScan
 								// path.
 								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 								item.Ria = scanFile.Md5Signature.ToString();
-								item.rih = scanFile.Signature.ToString();
-								item.miy = ltt.M0f(filePath);
+								item.Value3 = scanFile.Signature.ToString();
+								item.Value4 = ltt.M0f(filePath);
 								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
-								item.h5K = displayName;
-								item.Ui0 = eDbType.Md5;
+								item.DisplayValue = displayName;
+								item.DbType = eDbType.Md5;
 								dbType = eDbType.Md5;
 								if (item.z5q != ePackedType.CompressedZip)
 								{
@@ -605,10 +605,10 @@ namespace MalwareScan
 								hash = scanFile.Signature;
 								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 								item.Ria = scanFile.Md5Signature.ToString();
-								item.rih = scanFile.Signature.ToString();
-								item.h5K = displayName;
-								item.Ui0 = eDbType.FileSignature;
-								item.miy = ltt.M0f(filePath);
+								item.Value3 = scanFile.Signature.ToString();
+								item.DisplayValue = displayName;
+								item.DbType = eDbType.FileSignature;
+								item.Value4 = ltt.M0f(filePath);
 								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
 								dbType = eDbType.FileSignature;
 								if (item.z5q != ePackedType.CompressedZip)
@@ -651,11 +651,11 @@ namespace MalwareScan
 								hash = pathHash;
 								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 								item.Ria = scanFile.Md5Signature.ToString();
-								item.rih = scanFile.Signature.ToString();
-								item.miy = ltt.M0f(filePath);
+								item.Value3 = scanFile.Signature.ToString();
+								item.Value4 = ltt.M0f(filePath);
 								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
-								item.h5K = displayName;
-								item.Ui0 = eDbType.FilePaths;
+								item.DisplayValue = displayName;
+								item.DbType = eDbType.FilePaths;
 								dbType = eDbType.FilePaths;
 								// When q0z holds, the path from GKW is reported as a second
 								// detection under the same record and hash, if it exists and aPzX
@@ -668,9 +668,9 @@ namespace MalwareScan
 										UiT target = new UiT();
 										target.lii = targetPath;
 										target.Ria = ltt.M0f(targetPath);
-										target.rih = string.Empty;
-										target.h5K = targetPath;
-										target.Ui0 = eDbType.FilePaths;
+										target.Value3 = string.Empty;
+										target.DisplayValue = targetPath;
+										target.DbType = eDbType.FilePaths;
 										this.jHt<ulong>(target, pathHash, eDbType.FilePaths, eScanArea.FileSystem, record);
 									}
 								}
@@ -755,9 +755,9 @@ namespace MalwareScan
 							hash = md5Hash;
 							item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 							item.Ria = md5;
-							item.rih = ltt.n0A(filePath);
-							item.h5K = displayName;
-							item.Ui0 = eDbType.Md5;
+							item.Value3 = ltt.n0A(filePath);
+							item.DisplayValue = displayName;
+							item.DbType = eDbType.Md5;
 							dbType = eDbType.Md5;
 							return true;
 						}
@@ -775,9 +775,9 @@ namespace MalwareScan
 								hash = signatureHash;
 								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 								item.Ria = md5;
-								item.rih = signature;
-								item.h5K = displayName;
-								item.Ui0 = eDbType.FileSignature;
+								item.Value3 = signature;
+								item.DisplayValue = displayName;
+								item.DbType = eDbType.FileSignature;
 								dbType = eDbType.FileSignature;
 								return true;
 							}
@@ -797,9 +797,9 @@ namespace MalwareScan
 						item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 						// md5 and signature are empty here when the hash lookups were skipped.
 						item.Ria = md5;
-						item.rih = signature;
-						item.h5K = displayName;
-						item.Ui0 = eDbType.FilePaths;
+						item.Value3 = signature;
+						item.DisplayValue = displayName;
+						item.DbType = eDbType.FilePaths;
 						dbType = eDbType.FilePaths;
 						if (ltt.q0z(filePath))
 						{
@@ -809,9 +809,9 @@ namespace MalwareScan
 								UiT target = new UiT();
 								target.lii = targetPath;
 								target.Ria = ltt.M0f(targetPath);
-								target.rih = string.Empty;
-								target.h5K = targetPath;
-								target.Ui0 = eDbType.FilePaths;
+								target.Value3 = string.Empty;
+								target.DisplayValue = targetPath;
+								target.DbType = eDbType.FilePaths;
 								this.jHt<ulong>(target, pathHash, eDbType.FilePaths, eScanArea.FileSystem, record);
 							}
 						}

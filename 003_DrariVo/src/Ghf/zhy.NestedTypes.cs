@@ -43,9 +43,9 @@ namespace MalwareScan
 		/// <summary>The detection at work in jHt; yE8r finds its file among the fix-list results.</summary>
 		public class DE8T<T>
 		{
-			public AiB.UiT QE8e;
+			public ScanResults.UiT QE8e;
 
-			public bool yE8r(KeyValuePair<string, List<AiB.UiT>> pair)
+			public bool yE8r(KeyValuePair<string, List<ScanResults.UiT>> pair)
 			{
 				return pair.Key == QE8e.lii;
 			}
@@ -53,10 +53,10 @@ namespace MalwareScan
 		/// <summary>A folder detection, and whether it may stay in the folder results.</summary>
 		public class HE8C
 		{
-			public AiB.UiT vE8V;
+			public ScanResults.UiT vE8V;
 			public bool SE8B;
 
-			public bool wE82(AiB.UiT item)
+			public bool wE82(ScanResults.UiT item)
 			{
 				return item.Equals(vE8V);
 			}
@@ -65,20 +65,20 @@ namespace MalwareScan
 		public class bE8R
 		{
 			public HE8C YE8J;
-			public Predicate<AiB.UiT> uE81;
+			public Predicate<ScanResults.UiT> uE81;
 
-			public List<AiB.UiT> sE8w(KeyValuePair<ulong, List<AiB.UiT>> pair)
+			public List<ScanResults.UiT> sE8w(KeyValuePair<ulong, List<ScanResults.UiT>> pair)
 			{
 				pair.Value.RemoveAll(uE81);
 				return pair.Value;
 			}
 
-			public List<AiB.UiT> nE8v(KeyValuePair<ulong, List<AiB.UiT>> pair)
+			public List<ScanResults.UiT> nE8v(KeyValuePair<ulong, List<ScanResults.UiT>> pair)
 			{
 				return sE8w(pair);
 			}
 
-			public List<AiB.UiT> kE8m(KeyValuePair<ulong, List<AiB.UiT>> pair)
+			public List<ScanResults.UiT> kE8m(KeyValuePair<ulong, List<ScanResults.UiT>> pair)
 			{
 				return sE8w(pair);
 			}
@@ -86,9 +86,9 @@ namespace MalwareScan
 		/// <summary>Finds a detection equal to KE8F.</summary>
 		public class TE80
 		{
-			public AiB.UiT KE8F;
+			public ScanResults.UiT KE8F;
 
-			public bool iE8K(AiB.UiT item)
+			public bool iE8K(ScanResults.UiT item)
 			{
 				return item.Equals(KE8F);
 			}
@@ -296,17 +296,17 @@ namespace MalwareScan
 
 		public delegate bool QuarantineDialogRequiredHandler(string sQuestion);
 
-		public delegate void RegistryFoundHandler(int nRegistryFound, ref AiB.UiT oFoundRegistry, string sKey);
+		public delegate void RegistryFoundHandler(int nRegistryFound, ref ScanResults.UiT oFoundRegistry, string sKey);
 
 		public delegate void ScanProgressHandler(hEj.PEC oProgress);
 
 		public delegate void IgnoreListRemoveMessageHandler(string sMessage);
 
-		public delegate void rEwR(int nMemoryFound, ref AiB.UiT oFoundMemFile, ulong sKey);
+		public delegate void rEwR(int nMemoryFound, ref ScanResults.UiT oFoundMemFile, ulong sKey);
 
 		public delegate void QuarantineAddProgressHandler(hEj.PEC oQProgressArgs);
 
-		public delegate void FileFoundHandler(int nFileFound, ref AiB.UiT oFoundFile, ulong sKey);
+		public delegate void FileFoundHandler(int nFileFound, ref ScanResults.UiT oFoundFile, ulong sKey);
 
 		public delegate void WindowsSettingFoundHandler(int nWinSettingsFound, ref L69E.a69a oRegistryFound);
 
@@ -314,17 +314,17 @@ namespace MalwareScan
 
 		public delegate void DeleteCompletedHandler(bool bFinished);
 
-		public delegate void CookieFoundHandler(int nCookieFound, ref AiB.UiT oFoundCookie, string sKey);
+		public delegate void CookieFoundHandler(int nCookieFound, ref ScanResults.UiT oFoundCookie, string sKey);
 
-		public delegate void ItemFoundHandler(AiB.UiT oFoundItems);
+		public delegate void ItemFoundHandler(ScanResults.UiT oFoundItems);
 
-		public delegate void QuarantineListHandler(List<AiB.UiT> oLsQItems);
+		public delegate void QuarantineListHandler(List<ScanResults.UiT> oLsQItems);
 
 		public delegate void DeleteProgressHandler(hEj.PEC oScanProgressClass);
 
 		public delegate void ScanStartedHandler(bool bStarted);
 
-		public delegate void MemoryFoundHandler(int nMemoryFound, ref AiB.UiT oFoundMemFile, ulong sKey);
+		public delegate void MemoryFoundHandler(int nMemoryFound, ref ScanResults.UiT oFoundMemFile, ulong sKey);
 
 		private void Box(string filePath, hxy.oxb<string> entry)
 		{
@@ -337,13 +337,13 @@ namespace MalwareScan
 				// A file that no longer exists is skipped without a report.
 				if (File.Exists(filePath))
 				{
-					AiB.UiT oQItem_Params = new AiB.UiT
+					ScanResults.UiT oQItem_Params = new ScanResults.UiT
 					{
 						lii = filePath,
 						Ria = "",
-						rih = "",
-						miy = this.ltt.M0f(filePath),
-						Ui0 = pee.pex.eDbType.FilePathFIX,
+						Value3 = "",
+						Value4 = this.ltt.M0f(filePath),
+						DbType = pee.pex.eDbType.FilePathFIX,
 						V5g = pee.pex.eScanArea.Memory
 					};
 					string sKey = filePath;

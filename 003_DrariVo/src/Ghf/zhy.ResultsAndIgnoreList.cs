@@ -80,7 +80,7 @@ namespace MalwareScan
                 ltt.nKb(string.Format("cScanEngine|LoadResults()|error:{0}", ex.Message));
             }
         }
-        public bool uo2(ref Dictionary<string, List<AiB.UiT>> results)
+        public bool uo2(ref Dictionary<string, List<ScanResults.UiT>> results)
         {
             bool merged = false;
             try
@@ -89,27 +89,27 @@ namespace MalwareScan
                 {
                     // The list is sized to the settings count up front, since one item is built
                     // per setting.
-                    List<AiB.UiT> items = new List<AiB.UiT>(gzg.pzp.yz4.Count);
+                    List<ScanResults.UiT> items = new List<ScanResults.UiT>(gzg.pzp.yz4.Count);
                     foreach (L69E.a69a setting in gzg.pzp.yz4)
                     {
-                        AiB.UiT item = new AiB.UiT();
+                        ScanResults.UiT item = new ScanResults.UiT();
                         item.lii = setting.z69y();
                         item.Ria = setting.u69r();
-                        item.rih = setting.M69m();
+                        item.Value3 = setting.M69m();
                         item.Value5 = setting.A69z();
                         item.WindowsSettingSection = setting.m668();
                         item.V5g = pee.pex.eScanArea.WindowsSettings;
-                        item.Ui0 = pee.pex.eDbType.Registry;
+                        item.DbType = pee.pex.eDbType.Registry;
                         item.Bio = setting.Action;
                         item.SetActionToPerform(setting.Lhp());
                         // Threat level and category are the same fixed values for every settings
                         // entry.
                         item.ThreatLevel = 4;
-                        item.biz = true;
+                        item.IsPresent = true;
                         item.RestartType = setting.d69h();
                         item.US6 = setting.rh4();
                         item.Category = 33;
-                        item.JiF = gzg.pzp.pzn;
+                        item.Identifier = gzg.pzp.pzn;
                         items.Add(item);
                     }
                     // Dictionary.Add throws if pzn is already a key. That exception is caught
@@ -163,15 +163,15 @@ namespace MalwareScan
         /// Convert.ChangeType throws if the key cannot be converted to TKey, and that is not caught
         /// here.
         /// </summary>
-        public bool roV<TKey>(ref Dictionary<TKey, List<AiB.UiT>> results, object key, AiB.UiT item)
+        public bool roV<TKey>(ref Dictionary<TKey, List<ScanResults.UiT>> results, object key, ScanResults.UiT item)
         {
             bool added = false;
             if (results == null)
-                results = new Dictionary<TKey, List<AiB.UiT>>();
+                results = new Dictionary<TKey, List<ScanResults.UiT>>();
             TKey typedKey = (TKey)Convert.ChangeType(key, typeof(TKey));
             if (!results.ContainsKey(typedKey))
             {
-                List<AiB.UiT> items = new List<AiB.UiT>();
+                List<ScanResults.UiT> items = new List<ScanResults.UiT>();
                 items.Add(item);
                 results.Add(typedKey, items);
                 added = true;
@@ -300,11 +300,11 @@ namespace MalwareScan
                         // ToDictionary builds a new dictionary, so the filtering below never
                         // removes keys from lA8. The lists themselves are the same objects as in
                         // lA8.
-                        Dictionary<string, List<AiB.UiT>> allResults = lA8.Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
+                        Dictionary<string, List<ScanResults.UiT>> allResults = lA8.Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
                         // Each group is classified by its first item, so every list in lA8 is
                         // expected to be non-empty. Windows and browser settings groups are left
                         // out of quarantine here.
-                        Dictionary<string, List<AiB.UiT>> filteredResults = allResults.Where(pair => pair.Value[0].V5g != pee.pex.eScanArea.WindowsSettings && pair.Value[0].V5g != pee.pex.eScanArea.BrowserSettings).Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
+                        Dictionary<string, List<ScanResults.UiT>> filteredResults = allResults.Where(pair => pair.Value[0].V5g != pee.pex.eScanArea.WindowsSettings && pair.Value[0].V5g != pee.pex.eScanArea.BrowserSettings).Select(pair => new { pair.Key, Value = pair.Value }).ToDictionary(entry => entry.Key, entry => entry.Value);
                         nGl = pee.pex.eCurrentAction.Quarantine_In_Progress;
                         dtc.CZg<string>(ref filteredResults, slb(), false);
                         OG7 = false;
@@ -566,7 +566,7 @@ namespace MalwareScan
                 details = GtQ.GetScalarString(string.Format("select s.N , s.L,s.C,D from  main.SpywareMaster s, main.[{0}] m where s.I= m.I and   m.D = '{1}'", dbType.ToString(), dbValue.ToString().Replace("'", "''")));
             return ltt.BKs(details);
         }
-        public void XoJ(int spywareId, ref AiB.UiT item)
+        public void XoJ(int spywareId, ref ScanResults.UiT item)
         {
             IE8x lookup = new IE8x();
             lookup.RE8H = 0;
@@ -579,13 +579,13 @@ namespace MalwareScan
                     if (DAU.Count(lookup.OE8Z) > 0)
                     {
                         VLE.tLP spyware = DAU.Where(lookup.PE8d).First();
-                        item.JiF = spyware.wLb();
+                        item.Identifier = spyware.wLb();
                         item.ThreatLevel = spyware.ThreatLevel;
                         item.Category = spyware.Category;
                         item.Id = spywareId;
                         // A name in uGS keeps its details but is marked Skipped so no action is
                         // taken on it.
-                        if (uGS.Contains(item.JiF))
+                        if (uGS.Contains(item.Identifier))
                         {
                             item.Bio = pee.pex.eActionType.Skipped;
                         }
@@ -618,18 +618,18 @@ namespace MalwareScan
                 ltt.nKb(string.Format("cLoadDatabase|QuerySpywareDetails()|error:{0}", ex.Message));
             }
         }
-        public void Vo3(object dbValue, ref AiB.UiT item)
+        public void Vo3(object dbValue, ref ScanResults.UiT item)
         {
             WE8o lookup = new WE8o();
             lookup.dE87 = 0;
             try
             {
                 if (GtQ.GetDatabaseObject() == null)
-                    GtQ.OpenDatabase(l6g.S6p.h6s(item.Ui0));
+                    GtQ.OpenDatabase(l6g.S6p.h6s(item.DbType));
                 if (dbValue.GetType() == typeof(ulong))
-                    lookup.dE87 = GtQ.GetScalar(string.Format("select I from  main.[{0}] m where  m.D = {1}", item.Ui0.ToString(), (long)Convert.ToUInt64(dbValue)));
+                    lookup.dE87 = GtQ.GetScalar(string.Format("select I from  main.[{0}] m where  m.D = {1}", item.DbType.ToString(), (long)Convert.ToUInt64(dbValue)));
                 else
-                    lookup.dE87 = GtQ.GetScalar(string.Format("select I from  main.[{0}] m where  lower(m.D) =  '{1}'", item.Ui0.ToString(), dbValue.ToString().ToLower().Replace("'", "''")));
+                    lookup.dE87 = GtQ.GetScalar(string.Format("select I from  main.[{0}] m where  lower(m.D) =  '{1}'", item.DbType.ToString(), dbValue.ToString().ToLower().Replace("'", "''")));
                 if (lookup.dE87 != 0)
                 {
                     if (DAU.Count(lookup.OE8N) > 0)
@@ -637,11 +637,11 @@ namespace MalwareScan
                         // Unlike XoJ, this lookup fills details only and does not update g1A or
                         // the infection count.
                         VLE.tLP spyware = DAU.Where(lookup.VE8X).First();
-                        item.JiF = spyware.wLb();
+                        item.Identifier = spyware.wLb();
                         item.ThreatLevel = spyware.ThreatLevel;
                         item.Category = spyware.Category;
                         spyware = null;
-                        if (uGS.Contains(item.JiF))
+                        if (uGS.Contains(item.Identifier))
                         {
                             item.Bio = pee.pex.eActionType.Skipped;
                         }
@@ -707,7 +707,7 @@ namespace MalwareScan
             if (ScanProgress != null)
                 ScanProgress(status);
         }
-        private void OnItemFound(AiB.UiT item)
+        private void OnItemFound(ScanResults.UiT item)
         {
             if (ItemFound!=null)
             ItemFound(item);

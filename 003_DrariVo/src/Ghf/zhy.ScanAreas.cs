@@ -603,7 +603,7 @@ namespace MalwareScan
         /// </summary>
         public void GetQuarantinedItems()
         {
-            List<AiB.UiT> enumerable = dtc.GetQuarantineList();
+            List<ScanResults.UiT> enumerable = dtc.GetQuarantineList();
             if (null != this.QuarantineListLoaded)
             {
                 this.QuarantineListLoaded(enumerable);
@@ -804,7 +804,7 @@ namespace MalwareScan
                         // count added in pHd.
                         this.EAq++;
                         ulong threatId = 0uL;
-                        AiB.UiT threat = new AiB.UiT();
+                        ScanResults.UiT threat = new ScanResults.UiT();
                         hxy.oxb<ulong> oxb;
                         pee.pex.eDbType dbType;
                         if (this.MoI(modulePath, ref threat, out threatId, out dbType, string.Empty, out oxb))
@@ -1032,8 +1032,8 @@ namespace MalwareScan
                         hxy.oxb<string> oxb = this.nHN<string>(cookie, ref this.WAb);
                         if (oxb != null)
                         {
-                            AiB.UiT threat = new AiB.UiT();
-                            threat.Ui0 = pee.pex.eDbType.Cookies;
+                            ScanResults.UiT threat = new ScanResults.UiT();
+                            threat.DbType = pee.pex.eDbType.Cookies;
                             threat.V5g = pee.pex.eScanArea.Cookies;
                             threat.lii = file.FullName;
                             threat.Ria = ltt.M0f(file.FullName);

@@ -149,7 +149,7 @@ namespace I6ob
                 // that itself contains '{' would be cut short.
                 string catname = parent.Name.Split(new char[] { '{' }).First().Trim();
                 Pid = parent.GetGuid() + 1000;
-                foreach (var driver in cqVA.pqVB.pqWC.Where(x => x.category.ToLower() == catname.ToLower()).Select(x => new CT.mX<string, int, int>(x.driverName, x.wS9B(), x.GetCategoryIndex())).ToList().Distinct())
+                foreach (var driver in cqVA.pqVB.pqWC.Where(x => x.category.ToLower() == catname.ToLower()).Select(x => new DriverTree.DriverTreeEntry<string, int, int>(x.driverName, x.wS9B(), x.GetCategoryIndex())).ToList().Distinct())
                 {
                     try
                     {

@@ -8,7 +8,7 @@ using System.Windows.Media.Imaging;
 using j6h5;
 using JdY;
 using System.Windows.Threading;
-using e6M7;
+using Uninstaller;
 using i6kl;
 using y6ed;
 using gqNH;
@@ -258,7 +258,7 @@ namespace N6en
                             // list.
                             if (MainWindow.h6CL.ucUninstall == null)
                             {
-                                MainWindow.h6CL.ucUninstall = new a6Mp(MainWindow.h6CL);
+                                MainWindow.h6CL.ucUninstall = new UCUninstall(MainWindow.h6CL);
                             }
                             TbUninstallManager.Content = MainWindow.h6CL.ucUninstall;
                             ShowUninstallManagerCount();

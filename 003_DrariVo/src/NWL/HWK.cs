@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml.Linq;
 using aWw;
-using ckX;
+using DriverExclusions;
 
 namespace NWL
 {
@@ -255,12 +255,12 @@ namespace NWL
         /// </summary>
         public static int qWt(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, out int count)
         {
-            List<pkk> entries = new List<pkk>();
+            List<DriverExclusion> entries = new List<DriverExclusion>();
             foreach (XElement device in Exclusions(dataFolder).Root.Elements("device"))
             {
-                entries.Add(new pkk { Dkw = (string)device.Element("E63G") });
+                entries.Add(new DriverExclusion { driverName = (string)device.Element("E63G") });
             }
-            pkk[] list = entries.ToArray();
+            DriverExclusion[] list = entries.ToArray();
             count = list.Length;
             progress(PROGRESS_TYPE.PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_COMPLETE, IntPtr.Zero, 0, list.Length, 0);
             Report(list, delegate (IntPtr data)
@@ -300,7 +300,7 @@ namespace NWL
             XDocument list = Exclusions(dataFolder);
             for (int i = 0; i < count; i++)
             {
-                string name = Read<pkk>(entries, i).Dkw;
+                string name = Read<DriverExclusion>(entries, i).driverName;
                 foreach (XElement device in new List<XElement>(list.Root.Elements("device")))
                 {
                     if ((string)device.Element("E63G") == name)

@@ -40,7 +40,7 @@ namespace SettingsStore
         private string startupTaskName, shellKeyPath;
         private string secondaryTaskName;
         private wCA.pCB helper;
-        private B6Nx.B6N0 taskHelper;
+        private ScheduledTaskHelpers.ScheduleManager taskHelper;
         public bool AutoScan
         {
             get;
@@ -255,7 +255,7 @@ namespace SettingsStore
             this.shieldActionList = new List<PCCleanupPlus.VirusScanLib.Module.ShieldEvent>();
             this.settingsDb = new e0m.W01();
             this.helper = new wCA.pCB();
-            this.taskHelper = new B6Nx.B6N0();
+            this.taskHelper = new ScheduledTaskHelpers.ScheduleManager();
             this.runKeyPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
             this.shellKeyPath = "*\\shell";
             this.startupTaskName = wkC.gk2.ssb;
@@ -1140,8 +1140,8 @@ namespace SettingsStore
                     sQLiteDataReader.Close();
                     if (flag)
                     {
-                        B6Nx.B6N0 setting = new B6Nx.B6N0();
-                        setting.G6Ni(cqVA.pqVB.BqVH());
+                        ScheduledTaskHelpers.ScheduleManager setting = new ScheduledTaskHelpers.ScheduleManager();
+                        setting.DeleteSchedule(cqVA.pqVB.BqVH());
                         setting = null;
 
                         if (database.doesTableExist("tblSchedule"))
@@ -1390,12 +1390,12 @@ namespace SettingsStore
                 {
                     td.Principal.RunLevel = Microsoft.Win32.TaskScheduler.TaskRunLevel.Highest;
                 }
-                B6Nx.B6N0.aqao taskOptions = new B6Nx.B6N0.aqao();
+                ScheduledTaskHelpers.ScheduleManager.ScheduleOptions taskOptions = new ScheduledTaskHelpers.ScheduleManager.ScheduleOptions();
                 td.Triggers.Add(Trigger.CreateTrigger(TaskTriggerType.Logon));
                 td.Actions.Add(new ExecAction(Application.ExecutablePath, CommandArgs, null));
                 // The return value comes from T6N5. The task is registered whether or not T6N5
                 // succeeds.
-                retVal = taskHelper.T6N5(ref taskOptions, ref td);
+                retVal = taskHelper.CreateSchedule(ref taskOptions, ref td);
                 tF.RegisterTaskDefinition(startupTaskName, td);
                 MyTask.Dispose();
             }
@@ -1429,10 +1429,10 @@ namespace SettingsStore
                 {
                     td.Principal.RunLevel = Microsoft.Win32.TaskScheduler.TaskRunLevel.Highest;
                 }
-                B6Nx.B6N0.aqao taskOptions = new B6Nx.B6N0.aqao();
+                ScheduledTaskHelpers.ScheduleManager.ScheduleOptions taskOptions = new ScheduledTaskHelpers.ScheduleManager.ScheduleOptions();
                 td.Triggers.Add(Trigger.CreateTrigger(TaskTriggerType.Logon));
                 td.Actions.Add(new ExecAction(Application.ExecutablePath, CommandArgs, null));
-                retVal = taskHelper.T6N5(ref taskOptions, ref td);
+                retVal = taskHelper.CreateSchedule(ref taskOptions, ref td);
                 tF.RegisterTaskDefinition(startupTaskName, td);
                 MyTask.Dispose();
             }
@@ -1470,11 +1470,11 @@ namespace SettingsStore
                 {
                     td.Principal.RunLevel = Microsoft.Win32.TaskScheduler.TaskRunLevel.Highest;
                 }
-                B6Nx.B6N0.aqao taskOptions = new B6Nx.B6N0.aqao();
+                ScheduledTaskHelpers.ScheduleManager.ScheduleOptions taskOptions = new ScheduledTaskHelpers.ScheduleManager.ScheduleOptions();
                 td.Triggers.Add(Trigger.CreateTrigger(TaskTriggerType.Logon));
                 td.Triggers[0].StartBoundary = DateTime.Now.AddDays(nowDelay);
                 td.Actions.Add(new ExecAction(Application.ExecutablePath, CommandArgs, null));
-                retVal = taskHelper.T6N5(ref taskOptions, ref td);
+                retVal = taskHelper.CreateSchedule(ref taskOptions, ref td);
                 tF.RegisterTaskDefinition(startupTaskName, td);
                 MyTask.Dispose();
             }

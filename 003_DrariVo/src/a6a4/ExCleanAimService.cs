@@ -1,7 +1,7 @@
 using System.Data;
 using System.IO;
 
-namespace a6a4
+namespace IdentityProtector
 {
     /// <summary>
     /// Reads and writes the identity scan result that MarksDatabase keeps: a data set stored as XML

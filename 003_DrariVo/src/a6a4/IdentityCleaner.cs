@@ -8,7 +8,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace a6a4
+namespace IdentityProtector
 {
     /// <summary>
     /// Removes the saved browser logins that the identity screen cleans, in the browser profiles the

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 
-namespace a6a4
+namespace IdentityProtector
 {
     /// <summary>
     /// The store of the identity screen's last scan result (table tabSerializedData, whose

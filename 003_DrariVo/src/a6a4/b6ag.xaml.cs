@@ -19,12 +19,12 @@ using WelteRo.Forms;
 using Windows.Security.Credentials.UI;
 using IdentityItem = DrariVo.Models.ScanResultItem;
 
-namespace a6a4
+namespace IdentityProtector
 {
     /// <summary>
     /// Interaction logic for ucIdentityProtector.xaml
     /// </summary>
-    public partial class b6ag : UserControl
+    public partial class UCIdentityProtector : UserControl
     {
         public JdY.RdI Logger = new JdY.RdI();
 
@@ -154,7 +154,7 @@ namespace a6a4
         /// <summary>
         ///  Initializes a new instance of the UcIdentityProtector class.
         /// </summary>
-        public b6ag(Window _window)
+        public UCIdentityProtector(Window _window)
         {
             try
             {
@@ -386,7 +386,7 @@ namespace a6a4
         /// the screen to its "no scan yet" layout, with the Start Scan button in place of Clean and
         /// Rescan.
         /// </summary>
-        public void l6ad()
+        public void LoadPreviousScan()
         {
             try
             {
@@ -733,7 +733,7 @@ namespace a6a4
             Application.Current.Dispatcher.Invoke(action);
         }
 
-        public void b6ak()
+        public void ShowScanningPanel()
         {
             VoidDispatcher(() =>
             {
@@ -743,7 +743,7 @@ namespace a6a4
             });
         }
 
-        public void r6aX()
+        public void HideScanningPanel()
         {
             VoidDispatcher(() =>
             {

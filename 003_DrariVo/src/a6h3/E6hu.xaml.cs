@@ -4,16 +4,16 @@ using System.Data.OleDb;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace a6h3
+namespace AboutUs
 {
     /// <summary>
     /// Interaction logic for UCAboutUs.xaml
     /// </summary>
-    public partial class E6hu : UserControl
+    public partial class UCAboutUs : UserControl
     {
         public wCA.pCB dbManagement;
         public JdY.RdI logger;
-        public E6hu()
+        public UCAboutUs()
         {
             InitializeComponent();
 

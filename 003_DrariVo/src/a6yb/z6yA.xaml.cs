@@ -6,12 +6,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace a6yb
+namespace MessageDialogs
 {
   /// <summary>
   /// Interaction logic for MessageDialogBox.xaml
   /// </summary>
-  public partial class z6yA : Window
+  public partial class MessageDialogBox : Window
   {
     // The main window's log (MainWindow.U62d), the same file.
     private JdY.RdI U62d = new JdY.RdI();
@@ -20,7 +20,7 @@ namespace a6yb
     /// bShowCancel controls whether a Cancel button is shown. A "|" in sMessage splits the text
     /// into a bold line and a description line.
     /// </summary>
-    public z6yA( string sMessage , bool bShowCancel )
+    public MessageDialogBox( string sMessage , bool bShowCancel )
     {
       try
       {

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Input;
 
-namespace b6l0
+namespace DriverBackup
 {
     /// <summary>
     /// Interaction logic for DriverBackupProgress.xaml

@@ -17,7 +17,7 @@ namespace bDP
         /// <summary>
         /// The program's data folder under the user's application data, created when missing.
         /// </summary>
-        public static string UD3()
+        public static string DataFolder()
         {
             string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), cqVA.pqVB.QqVP(), cqVA.pqVB.YqDi);
             Directory.CreateDirectory(path);
@@ -27,11 +27,11 @@ namespace bDP
         /// <summary>The folder of the log file.</summary>
         public static string LogFolder()
         {
-            return Path.Combine(UD3(), LogFolderName);
+            return Path.Combine(DataFolder(), LogFolderName);
         }
 
         /// <summary>The temporary folder that downloads are saved in.</summary>
-        public static string nDH()
+        public static string DownloadFolder()
         {
             return Path.GetTempPath();
         }

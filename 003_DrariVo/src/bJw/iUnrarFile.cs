@@ -1,6 +1,6 @@
 using System;
 
-namespace bJw
+namespace RarExtraction
 {
 	/// <summary>
 	/// Holds the details of an archive extraction.

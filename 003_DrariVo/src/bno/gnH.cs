@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace bno
+namespace VersionFileSettings
 {
     /// <summary>
     /// The settings the version file gives the program besides its updates (d3T.u3G.N0O): the
@@ -8,7 +8,7 @@ namespace bno
     /// BuP is tbmovtoregtbatactnow, 1 when Buy now on the overview and results tabs moves to the
     /// registration tab instead of opening the purchase page.
     /// </summary>
-    public class gnH
+    public class TelephoneSettings
     {
         private string telephone;
         private Dictionary<string, string> telephones;

@@ -1,4 +1,4 @@
-namespace c2K
+namespace UtilityKitProducts
 {
     /// <summary>
     /// One product of the utility kit as the offers list names it: its name, text and icon, how its
@@ -6,7 +6,7 @@ namespace c2K
     /// is installed from, and its licence and privacy pages. The updater fills them from the
     /// [productN] sections of Utility_kit.ini (d3T.u3G.Check_Utility_kit).
     /// </summary>
-    public class i2c
+    public class UtilityKitProduct
     {
         private string description, iconPath, productInstaller, registryKeyPath, defaultFolder, programFile, folderValueName, installUrl;
 

@@ -1,12 +1,12 @@
-namespace c6l4
+namespace ConfirmDialogs
 {
     /// <summary>
     /// The main window's confirmation (MainWindow.Y6GT): the message dialog with OK and Cancel. OK sets
     /// cqVA.pqVB.hqWq, which the caller reads once the dialog has closed.
     /// </summary>
-    public class i6lg : a6yb.z6yA
+    public class ConfirmDialog : MessageDialogs.MessageDialogBox
     {
-        public i6lg(string message) : base(message, true)
+        public ConfirmDialog(string message) : base(message, true)
         {
         }
     }

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.ComponentModel;
 
-namespace cPnH
+namespace RegistryMetadata
 {
     /// <summary>
     /// Reads key metadata through advapi32. All state is static, so every call overwrites the same

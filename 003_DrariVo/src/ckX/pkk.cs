@@ -1,14 +1,14 @@
 using System.Runtime.InteropServices;
 
-namespace ckX
+namespace DriverExclusions
 {
     /// <summary>
     /// One entry of the driver-updater SDK's exclusion list.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
-    public struct pkk
+    public struct DriverExclusion
     {
         /// <summary>Driver name.</summary>
-        public string Dkw;
+        public string driverName;
     }
 }

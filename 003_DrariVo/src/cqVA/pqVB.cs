@@ -73,7 +73,7 @@ namespace cqVA
         /// <summary>The folder that backups are written to, under the program's data folder.</summary>
         public static string BackupPath
         {
-            get { return Path.Combine(bDP.yDo.UD3(), "Backup"); }
+            get { return Path.Combine(bDP.yDo.DataFolder(), "Backup"); }
         }
 
         /// <summary>Creates the program's folders at start: data, log and backup.</summary>

@@ -262,7 +262,7 @@ namespace Updates
 
         public List<UpdateCheckInfo> LastUpdated = new List<UpdateCheckInfo>();
 
-        public bno.gnH N0O = null;
+        public VersionFileSettings.TelephoneSettings N0O = null;
 
         public Updater()
         {
@@ -384,18 +384,18 @@ namespace Updates
                 fs.Close();
 
                 var strVersion = string.Empty;
-                strVersion = AqsZ.LqsN.QqsG("application", "program_version",
+                strVersion = AqsZ.LqsN.ReadIniValue("application", "program_version",
                     strUpdatepath);
                 if (!string.IsNullOrEmpty(strVersion))
                 {
                     var objoDetails = new h9N();
                     objoDetails.J9k(
-                        AqsZ.LqsN.QqsG("application", "program_url", strUpdatepath));
+                        AqsZ.LqsN.ReadIniValue("application", "program_url", strUpdatepath));
                     objoDetails.TotalSize = Convert.ToInt32(
-                        AqsZ.LqsN.QqsG("application", "program_size", strUpdatepath));
-                    objoDetails.in2(Convert.ToString(AqsZ.LqsN.QqsG("application", "hash", strUpdatepath)));
+                        AqsZ.LqsN.ReadIniValue("application", "program_size", strUpdatepath));
+                    objoDetails.in2(Convert.ToString(AqsZ.LqsN.ReadIniValue("application", "hash", strUpdatepath)));
                     objoDetails.Wnr(Convert.ToInt32(
-                        AqsZ.LqsN.QqsG("application", "open_browser", strUpdatepath)));
+                        AqsZ.LqsN.ReadIniValue("application", "open_browser", strUpdatepath)));
                     objoDetails.knU((int)pee.pex.eUpdateType.Application);
                     objoDetails.tn5(1);
 
@@ -417,7 +417,7 @@ namespace Updates
 
                     var iCount = 0;
                     int.TryParse(
-                        AqsZ.LqsN.QqsG("database", "updatecount",
+                        AqsZ.LqsN.ReadIniValue("database", "updatecount",
                             strUpdatepath), out iCount);
 
                     if (iCount > 0)
@@ -427,18 +427,18 @@ namespace Updates
                             var I = (i + 1);
                             var objoDetails = new h9N();
                             objoDetails.J9k(
-                                AqsZ.LqsN.QqsG("database", I + "",
+                                AqsZ.LqsN.ReadIniValue("database", I + "",
                                     strUpdatepath));
                             objoDetails.TotalSize = Convert.ToInt32(
-                                AqsZ.LqsN.QqsG("database", "size" + I,
+                                AqsZ.LqsN.ReadIniValue("database", "size" + I,
                                     strUpdatepath));
                             objoDetails.knU(
                                 Convert.ToInt32(
-                                    AqsZ.LqsN.QqsG("database",
+                                    AqsZ.LqsN.ReadIniValue("database",
                                         "completedatabase" + I,
                                         strUpdatepath)));
                             objoDetails.in2(Convert.ToString(
-                                AqsZ.LqsN.QqsG("database", "hash" + I,
+                                AqsZ.LqsN.ReadIniValue("database", "hash" + I,
                                     strUpdatepath)));
                             objoDetails.tn5(I);
                             var strFileName = string.Empty;
@@ -586,7 +586,7 @@ namespace Updates
                 fs.Close();
 
                 int _IsLegacy = 0;
-                if (int.TryParse(AqsZ.LqsN.QqsG("updatetype", "checkwitholdversion",
+                if (int.TryParse(AqsZ.LqsN.ReadIniValue("updatetype", "checkwitholdversion",
                     strUpdatepath), out _IsLegacy) && _IsLegacy == 1)
                 {
                     return CheckForUpdate5(prompt);
@@ -594,12 +594,12 @@ namespace Updates
 
 
                 var strVersion = string.Empty;
-                strVersion = AqsZ.LqsN.QqsG("application", "program_version",
+                strVersion = AqsZ.LqsN.ReadIniValue("application", "program_version",
                     strUpdatepath);
                 var Isnosystemupdate = new Version(wkC.gk2.Sk5());
                 var NewAppversionExists = new Version(string.IsNullOrEmpty(strVersion) ? "1.0.0.0" : strVersion);
                 cqVA.pqVB.Wqth = Convert.ToString(NewAppversionExists);
-                var NGAppfrmtx = AqsZ.LqsN.QqsG("application", "ngfrmntfr", strUpdatepath);
+                var NGAppfrmtx = AqsZ.LqsN.ReadIniValue("application", "ngfrmntfr", strUpdatepath);
                 if (!string.IsNullOrEmpty(NGAppfrmtx))
                 {
                     cqVA.pqVB.PqDg = NGAppfrmtx == "1";
@@ -610,14 +610,14 @@ namespace Updates
                 {
                     var objoDetails = new h9N();
                     objoDetails.J9k(
-                        AqsZ.LqsN.QqsG("application", "program_url", strUpdatepath));
+                        AqsZ.LqsN.ReadIniValue("application", "program_url", strUpdatepath));
                     objoDetails.TotalSize = Convert.ToInt32(
-                        AqsZ.LqsN.QqsG("application", "program_size", strUpdatepath));
-                    objoDetails.in2(Convert.ToString(AqsZ.LqsN.QqsG("application", "hash", strUpdatepath)));
+                        AqsZ.LqsN.ReadIniValue("application", "program_size", strUpdatepath));
+                    objoDetails.in2(Convert.ToString(AqsZ.LqsN.ReadIniValue("application", "hash", strUpdatepath)));
                     objoDetails.Wnr(Convert.ToInt32(
-                        AqsZ.LqsN.QqsG("application", "open_browser", strUpdatepath)));
+                        AqsZ.LqsN.ReadIniValue("application", "open_browser", strUpdatepath)));
                     var isMandatory = 0;
-                    int.TryParse(AqsZ.LqsN.QqsG("application", "is_mandatory", strUpdatepath), out isMandatory);
+                    int.TryParse(AqsZ.LqsN.ReadIniValue("application", "is_mandatory", strUpdatepath), out isMandatory);
                     objoDetails.mnv(isMandatory);
                     objoDetails.knU((int)pee.pex.eUpdateType.Application);
                     objoDetails.tn5(1);
@@ -638,11 +638,11 @@ namespace Updates
                 {
                     var iCount = 0;
                     int.TryParse(
-                        AqsZ.LqsN.QqsG("cdatabase", "updatecount",
+                        AqsZ.LqsN.ReadIniValue("cdatabase", "updatecount",
                             strUpdatepath), out iCount);
                     if (iCount > 0)
                     {
-                        var iOfflineDBVer = Convert.ToInt32(AqsZ.LqsN.QqsG("cdatabase", "version",
+                        var iOfflineDBVer = Convert.ToInt32(AqsZ.LqsN.ReadIniValue("cdatabase", "version",
                                     strUpdatepath));
                         cqVA.pqVB.dqtv = iOfflineDBVer.ToString();
                         if (iOfflineDBVer > wkC.gk2.EsQ)
@@ -658,11 +658,11 @@ namespace Updates
                     {
                         int iOptiCount = 0;
                         int.TryParse(
-                            AqsZ.LqsN.QqsG("odatabase", "updatecount",
+                            AqsZ.LqsN.ReadIniValue("odatabase", "updatecount",
                             strUpdatepath), out iOptiCount);
                         if (iOptiCount > 0)
                         {
-                            var iOptiOfflineDBVer = Convert.ToInt32(AqsZ.LqsN.QqsG("odatabase", "version",
+                            var iOptiOfflineDBVer = Convert.ToInt32(AqsZ.LqsN.ReadIniValue("odatabase", "version",
                                         strUpdatepath));
                             var objoDetails = GetDetailsFromIni("odatabase", strUpdatepath,
                                                 pee.pex.eUpdateType.OptionalUpdate, 0, 1);
@@ -691,7 +691,7 @@ namespace Updates
 
                     int iCount1 = 0;
                     int.TryParse(
-                        AqsZ.LqsN.QqsG("database", "updatecount",
+                        AqsZ.LqsN.ReadIniValue("database", "updatecount",
                             strUpdatepath), out iCount1);
                     if (iCount1 > 0)
                     {
@@ -727,11 +727,11 @@ namespace Updates
 
                             var intCmplteDBVer = 0;
                             int.TryParse(
-                           AqsZ.LqsN.QqsG("mdatabase", "updatecount",
+                           AqsZ.LqsN.ReadIniValue("mdatabase", "updatecount",
                                strUpdatepath), out intCmplteDBVer);
                             if (intCmplteDBVer > 0)
                             {
-                                intCmplteDBVer = Convert.ToInt32(AqsZ.LqsN.QqsG("mdatabase", "version",
+                                intCmplteDBVer = Convert.ToInt32(AqsZ.LqsN.ReadIniValue("mdatabase", "version",
                                                strUpdatepath));
 
                                 var i = COffer.FindIndex(x => x.wnV() == intCmplteDBVer);
@@ -785,13 +785,13 @@ namespace Updates
             return pee.pex.eUpdateStatus.ConnectionError;
         }
 
-        public bno.gnH ReadPhoneSection(string getInifilePath)
+        public VersionFileSettings.TelephoneSettings ReadPhoneSection(string getInifilePath)
         {
-            bno.gnH objOfferInItem = null;
+            VersionFileSettings.TelephoneSettings objOfferInItem = null;
 
             try
             {
-                objOfferInItem = new bno.gnH();
+                objOfferInItem = new VersionFileSettings.TelephoneSettings();
                 IniStorage.IniFile objIni = new IniStorage.IniFile(getInifilePath);
                 objOfferInItem.FnX(Convert.ToString(objIni.IniReadValue("telno", "telno")));
                 var arrnosplit = objIni.GetSectionValuesAsList("telnolist").Select(x => x.Value).ToList();
@@ -856,7 +856,7 @@ namespace Updates
             return objOfferInItem;
         }
 
-        public bool UpdateTelephoneNo(bno.gnH objOfferInItem)
+        public bool UpdateTelephoneNo(VersionFileSettings.TelephoneSettings objOfferInItem)
         {
             bool retstatus = false;
             try
@@ -913,15 +913,15 @@ namespace Updates
             try
             {
                 objoDetails.fnR(Convert.ToInt32(
-                                    AqsZ.LqsN.QqsG(strSectionName,
+                                    AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "version" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath)));
-                objoDetails.J9k (AqsZ.LqsN.QqsG(strSectionName,
+                objoDetails.J9k (AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "url" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath));
-                objoDetails.TotalSize = Convert.ToInt32(AqsZ.LqsN.QqsG(strSectionName,
+                objoDetails.TotalSize = Convert.ToInt32(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "size" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath));
                 objoDetails.knU((int)eUpdateType);
 
-                objoDetails.in2(Convert.ToString(AqsZ.LqsN.QqsG(strSectionName,
+                objoDetails.in2(Convert.ToString(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "hash" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath)));
 
                 objoDetails.tn5(level);
@@ -935,15 +935,15 @@ namespace Updates
                     strFileName));
                 objoDetails.J9t(strFileName);
 
-                if (!string.IsNullOrEmpty(AqsZ.LqsN.QqsG(strSectionName, "randomurl", iniPath)))
+                if (!string.IsNullOrEmpty(AqsZ.LqsN.ReadIniValue(strSectionName, "randomurl", iniPath)))
                 {
-                    objoDetails.NnO(AqsZ.LqsN.QqsG(strSectionName,
+                    objoDetails.NnO(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "url1", iniPath));
-                    objoDetails.xn3(AqsZ.LqsN.QqsG(strSectionName,
+                    objoDetails.xn3(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "url2", iniPath));
-                    objoDetails.On0(AqsZ.LqsN.QqsG(strSectionName,
+                    objoDetails.On0(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "url3", iniPath));
-                    objoDetails.RandomURL = Convert.ToInt16(AqsZ.LqsN.QqsG(strSectionName,
+                    objoDetails.RandomURL = Convert.ToInt16(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "RandomURL", iniPath));
                 }
             }
@@ -2469,7 +2469,7 @@ namespace Updates
         {
             try
             {
-                wkC.gk2.MsA = new Dictionary<short, c2K.i2c>();
+                wkC.gk2.MsA = new Dictionary<short, UtilityKitProducts.UtilityKitProduct>();
 
                 string sUtilityUtilityKitContent = string.Empty;
                 string strUtilityKitURL = Convert.ToString(ConfigurationManager.AppSettings["UTILITY_KIT_URL"]);
@@ -2484,7 +2484,7 @@ namespace Updates
                 fs.Close();
 
                 Int16 iProductCount = 0;
-                iProductCount = Convert.ToInt16(AqsZ.LqsN.QqsG("utilitykit", "total_product", sUtilityKitUpdatepath));
+                iProductCount = Convert.ToInt16(AqsZ.LqsN.ReadIniValue("utilitykit", "total_product", sUtilityKitUpdatepath));
                 string sInstalled = vqdk.IqdW.LoadString("IDS_SET_SAVE_START_SCAN");
                 string sNotInstalled = vqdk.IqdW.LoadString("IDC_BC_TRYITNOW");
                 if (iProductCount > 0)
@@ -2498,27 +2498,27 @@ namespace Updates
                         string strInstalledVersion = string.Empty;
                         var strLanguage = gqNH.AqN5.rqZp().bqZC();
 
-                        var objUtiltyKitProductDetails = new c2K.i2c();
-                        objUtiltyKitProductDetails.ProductName = AqsZ.LqsN.QqsG("product" + iIndex, "product_name", sUtilityKitUpdatepath);
-                        objUtiltyKitProductDetails.Y05(AqsZ.LqsN.QqsG("product" + iIndex, "image_url", sUtilityKitUpdatepath));
-                        var strproKey = AqsZ.LqsN.QqsG("product" + iIndex, "product_key", sUtilityKitUpdatepath);
-                        var strProFN = AqsZ.LqsN.QqsG("product" + iIndex, "product_fname", sUtilityKitUpdatepath);
-                        var strproExe = AqsZ.LqsN.QqsG("product" + iIndex, "product_exe", sUtilityKitUpdatepath);
-                        string strproKeyvalue = AqsZ.LqsN.QqsG("product" + iIndex, "product_key_value", sUtilityKitUpdatepath);
+                        var objUtiltyKitProductDetails = new UtilityKitProducts.UtilityKitProduct();
+                        objUtiltyKitProductDetails.ProductName = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_name", sUtilityKitUpdatepath);
+                        objUtiltyKitProductDetails.Y05(AqsZ.LqsN.ReadIniValue("product" + iIndex, "image_url", sUtilityKitUpdatepath));
+                        var strproKey = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_key", sUtilityKitUpdatepath);
+                        var strProFN = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_fname", sUtilityKitUpdatepath);
+                        var strproExe = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_exe", sUtilityKitUpdatepath);
+                        string strproKeyvalue = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_key_value", sUtilityKitUpdatepath);
                         wkC.gk2.nwz.qm3(out _eBrowserExtensionStatus, out iVersion, strproKey,
                                strProFN, strproExe, strproKeyvalue, out strInstalledVersion);
-                        objUtiltyKitProductDetails.oMN(AqsZ.LqsN.QqsG("product" + iIndex, "installurl", sUtilityKitUpdatepath));
-                        objUtiltyKitProductDetails.EULA = AqsZ.LqsN.QqsG("product" + iIndex, "EULA", sUtilityKitUpdatepath);
-                        objUtiltyKitProductDetails.PrivacyPolicy = AqsZ.LqsN.QqsG("product" + iIndex, "PrivacyPolicy", sUtilityKitUpdatepath);
+                        objUtiltyKitProductDetails.oMN(AqsZ.LqsN.ReadIniValue("product" + iIndex, "installurl", sUtilityKitUpdatepath));
+                        objUtiltyKitProductDetails.EULA = AqsZ.LqsN.ReadIniValue("product" + iIndex, "EULA", sUtilityKitUpdatepath);
+                        objUtiltyKitProductDetails.PrivacyPolicy = AqsZ.LqsN.ReadIniValue("product" + iIndex, "PrivacyPolicy", sUtilityKitUpdatepath);
                         objUtiltyKitProductDetails.x0B(strproKey);
                         objUtiltyKitProductDetails.c0w(strProFN);
                         objUtiltyKitProductDetails.h0q(strproExe);
                         objUtiltyKitProductDetails.o01(strproKeyvalue);
                         //Product title start
-                        string strTitle = AqsZ.LqsN.QqsG("product" + iIndex, "product_title_" + strLanguage, sUtilityKitUpdatepath);
+                        string strTitle = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_title_" + strLanguage, sUtilityKitUpdatepath);
                         if (string.IsNullOrEmpty(strTitle))
                         {
-                            strTitle = AqsZ.LqsN.QqsG("product" + iIndex, "product_title_en", sUtilityKitUpdatepath);
+                            strTitle = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_title_en", sUtilityKitUpdatepath);
                         }
                         objUtiltyKitProductDetails.yMn(strTitle);
                         //Product title end

@@ -25,12 +25,12 @@ using i6kl;
 using JdY;
 using s64Q;
 
-namespace e6M7
+namespace Uninstaller
 {
     /// <summary>
     /// Interaction logic for UCUninstall.xaml
     /// </summary>
-    public partial class a6Mp : UserControl
+    public partial class UCUninstall : UserControl
     {
         /// <summary>
         /// Logger used by this page.
@@ -125,7 +125,7 @@ namespace e6M7
         /// <summary>
         /// Initializes a new instance of the <see cref="a6Mp"/> class.
         /// </summary>
-        public a6Mp(Window win)
+        public UCUninstall(Window win)
         {
             try
             {
@@ -327,7 +327,7 @@ namespace e6M7
         /// Loads the list of installed apps.
         /// </summary>
         /// <param name="viewType">true to read the installed software again.</param>
-        public void P6MP(bool viewType = true)
+        public void LoadInstalledAppsList(bool viewType = true)
         {
             try
             {

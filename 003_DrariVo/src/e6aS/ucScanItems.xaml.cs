@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 
-namespace e6aS
+namespace ScanItemViews
 {
 	/// <summary>
 	/// A user control containing UI elements to display and interact with scan item information.

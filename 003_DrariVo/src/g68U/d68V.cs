@@ -18,10 +18,10 @@ namespace g68U
         /// <summary>Asks whether the running program holding a startup file may be closed.</summary>
         public delegate void QqiF(object sender, string ProcessName, ref bool Close);
         /// <summary>Shows a startup item in the log.</summary>
-        public delegate void Jqip(object sender, B6go.Constants.Iqi3 StartUpProgram);
+        public delegate void Jqip(object sender, StartupConstants.Constants.StartupItem StartUpProgram);
 
         private string platform;
-        private List<B6go.Constants.Iqi3> startupList;
+        private List<StartupConstants.Constants.StartupItem> startupList;
         private List<Task> taskList;
         private QqiF runningItemHandler;
         private Jqip taskHandler;
@@ -52,19 +52,19 @@ namespace g68U
         /// survives. An exception stops the scan, but whatever was collected so far is still
         /// returned.
         /// </summary>
-        public List<B6go.Constants.Iqi3> V68G()
+        public List<StartupConstants.Constants.StartupItem> V68G()
         {
             try
             {
-                startupList = new List<B6go.Constants.Iqi3>();
+                startupList = new List<StartupConstants.Constants.StartupItem>();
                 startupList.Clear();
                 GetStartupInfoFromRegistry();
                 // The first call reads the backup key recursively with the Wow6432 flag set. The
                 // next two read the same key under each hive without it. Duplicates that AddItem
                 // rejects are deleted from the backup key.
-                GetStartupInfoFromRegistryPath(B6go.Constants.S6g1, B6go.Constants.u6gl, true);
-                GetStartupInfoFromRegistryPath(B6go.Constants.S6g1, B6go.Constants.u6gl);
-                GetStartupInfoFromRegistryPath(B6go.Constants.S6g1, B6go.Constants.C6gy);
+                GetStartupInfoFromRegistryPath(StartupConstants.Constants.BackupStartupKey, StartupConstants.Constants.HiveLocalMachine, true);
+                GetStartupInfoFromRegistryPath(StartupConstants.Constants.BackupStartupKey, StartupConstants.Constants.HiveLocalMachine);
+                GetStartupInfoFromRegistryPath(StartupConstants.Constants.BackupStartupKey, StartupConstants.Constants.HiveCurrentUser);
 
                 // This call fills taskList, and ShowScheduleTasks empties it and sets it to null,
                 // so the two calls must stay together and in this order.
@@ -101,11 +101,11 @@ namespace g68U
             {
                 if (!string.IsNullOrEmpty(SubKeyName))
                 {
-                    if (HiveKey == B6go.Constants.u6gl)
+                    if (HiveKey == StartupConstants.Constants.HiveLocalMachine)
                     {
                         StartupKey = Registry.LocalMachine.OpenSubKey(SubKeyName, false);
                     }
-                    else if (HiveKey == B6go.Constants.C6gy)
+                    else if (HiveKey == StartupConstants.Constants.HiveCurrentUser)
                     {
                         StartupKey = Registry.CurrentUser.OpenSubKey(SubKeyName, false);
                     }
@@ -155,20 +155,20 @@ namespace g68U
                         // Only the last non-special value seen in the key becomes the item, and it
                         // is added as Disabled. When AddItem rejects it as a duplicate, the whole
                         // backup subkey is deleted from under the backup root.
-                        if (!AddItem(B6go.Constants.eCurrentStatus.Disabled, item_name, item_path, B6go.Constants.eScheduleLocation.Registry, KeyPath, Wow6432, RegistryHive, path))
+                        if (!AddItem(StartupConstants.Constants.eCurrentStatus.Disabled, item_name, item_path, StartupConstants.Constants.eScheduleLocation.Registry, KeyPath, Wow6432, RegistryHive, path))
                         {
                             int lastBackslashIndex = 0;
                             string regKeyName = String.Empty;
                             lastBackslashIndex = KeyPath.LastIndexOf("\\");
                             regKeyName = KeyPath.Substring(lastBackslashIndex + 1);
 
-                            if (RegistryHive == B6go.Constants.u6gl)
+                            if (RegistryHive == StartupConstants.Constants.HiveLocalMachine)
                             {
-                                StartupKey = Registry.LocalMachine.OpenSubKey(B6go.Constants.S6g1, true);
+                                StartupKey = Registry.LocalMachine.OpenSubKey(StartupConstants.Constants.BackupStartupKey, true);
                             }
-                            else if (RegistryHive == B6go.Constants.C6gy)
+                            else if (RegistryHive == StartupConstants.Constants.HiveCurrentUser)
                             {
-                                StartupKey = Registry.CurrentUser.OpenSubKey(B6go.Constants.S6g1, true);
+                                StartupKey = Registry.CurrentUser.OpenSubKey(StartupConstants.Constants.BackupStartupKey, true);
                             }
 
                             if (StartupKey != null && !string.IsNullOrEmpty(regKeyName))
@@ -197,30 +197,30 @@ namespace g68U
         {
             try
             {
-                string[] HKCU_KEYS = B6go.Constants.w6gQ;
+                string[] HKCU_KEYS = StartupConstants.Constants.RunKeys;
                 foreach (string key_path in HKCU_KEYS)
                 {
                     // On 64-bit, the same run key is read first through the 64-bit registry view
                     // and then through the default view. The second read carries the Wow6432 flag,
                     // so both copies can appear in the list.
-                    if (B6go.Constants.m6gh == B6go.Constants.ePlatform.X64)
+                    if (StartupConstants.Constants.OSPlatform == StartupConstants.Constants.ePlatform.X64)
                     {
-                        AddStartupInfoFromRegistryWow(B6go.Constants.u6gl, key_path);
+                        AddStartupInfoFromRegistryWow(StartupConstants.Constants.HiveLocalMachine, key_path);
                     }
-                    AddToListStartupInfoFromRegistry(B6go.Constants.u6gl, key_path);
+                    AddToListStartupInfoFromRegistry(StartupConstants.Constants.HiveLocalMachine, key_path);
 
                 }
 
-                string[] HKLM_KEYS = B6go.Constants.D6gr;
+                string[] HKLM_KEYS = StartupConstants.Constants.PolicyRunKeys;
                 foreach (string key_path in HKLM_KEYS)
                 {
-                    AddToListStartupInfoFromRegistry(B6go.Constants.u6gl, key_path);
+                    AddToListStartupInfoFromRegistry(StartupConstants.Constants.HiveLocalMachine, key_path);
 
                 }
-                string[] HKCU_WOW_KEYS = B6go.Constants.h6gO;
+                string[] HKCU_WOW_KEYS = StartupConstants.Constants.AllRunKeys;
                 foreach (string key_path in HKCU_WOW_KEYS)
                 {
-                    AddToListStartupInfoFromRegistry(B6go.Constants.C6gy, key_path);
+                    AddToListStartupInfoFromRegistry(StartupConstants.Constants.HiveCurrentUser, key_path);
                 }
 
             }
@@ -242,7 +242,7 @@ namespace g68U
             {
                 if (!string.IsNullOrEmpty(SubKeyName))
                 {
-                    if (FristKey == B6go.Constants.u6gl)
+                    if (FristKey == StartupConstants.Constants.HiveLocalMachine)
                     {
 
                         // Opens the 64-bit view of the local machine hive, so the run keys are not
@@ -277,7 +277,7 @@ namespace g68U
                             foreach (var iname in itemNames)
                             {
                                 string itempath = g6g6.y6g9.J6gg(startupRegKeyPtr, iname);
-                                AddItem(B6go.Constants.eCurrentStatus.Enabled, iname, itempath, B6go.Constants.eScheduleLocation.Registry, KeyPath, false, FristKey, "");
+                                AddItem(StartupConstants.Constants.eCurrentStatus.Enabled, iname, itempath, StartupConstants.Constants.eScheduleLocation.Registry, KeyPath, false, FristKey, "");
                                 itempath = null;
 
                             }
@@ -306,7 +306,7 @@ namespace g68U
                 if (!string.IsNullOrEmpty(SubKeyName))
                 {
 
-                    if (FristKey == B6go.Constants.u6gl)
+                    if (FristKey == StartupConstants.Constants.HiveLocalMachine)
                     {
                         StartupKey = Registry.LocalMachine.OpenSubKey(SubKeyName, false);
                         // Every local machine entry read here is marked as Wow6432. E68p relies on
@@ -315,7 +315,7 @@ namespace g68U
                         Wow6432 = true;
 
                     }
-                    else if (FristKey == B6go.Constants.C6gy)
+                    else if (FristKey == StartupConstants.Constants.HiveCurrentUser)
                     {
                         StartupKey = Registry.CurrentUser.OpenSubKey(SubKeyName, false);
 
@@ -335,7 +335,7 @@ namespace g68U
                             // and skips the rest of this key.
                             for (int val = 0; val <= ValueNames.Length - 1; val++)
                             {
-                                AddItem(B6go.Constants.eCurrentStatus.Enabled, ValueNames[val], StartupKey.GetValue(ValueNames[val]).ToString(), B6go.Constants.eScheduleLocation.Registry, path, Wow6432, FristKey, "");
+                                AddItem(StartupConstants.Constants.eCurrentStatus.Enabled, ValueNames[val], StartupKey.GetValue(ValueNames[val]).ToString(), StartupConstants.Constants.eScheduleLocation.Registry, path, Wow6432, FristKey, "");
 
 
                             }
@@ -400,7 +400,7 @@ namespace g68U
         /// segment picks the hive and the rest is the subkey. The value named by Item is then
         /// deleted from it.
         /// </summary>
-        public bool E68p(B6go.Constants.Iqi3 startupInfo)
+        public bool E68p(StartupConstants.Constants.StartupItem startupInfo)
         {
             RegistryKey registryKey = null;
             int index = 0;
@@ -413,19 +413,19 @@ namespace g68U
 
                 if (!string.IsNullOrEmpty(startupInfo.yq5S()))
                 {
-                    if (startupInfo.Status == B6go.Constants.eCurrentStatus.Disabled)
+                    if (startupInfo.Status == StartupConstants.Constants.eCurrentStatus.Disabled)
                     {
                         index = startupInfo.yq5S().LastIndexOf("\\");
                         registryPath = startupInfo.yq5S().Substring(index + 1);
-                        if (startupInfo.RegistryHive == B6go.Constants.u6gl)
+                        if (startupInfo.RegistryHive == StartupConstants.Constants.HiveLocalMachine)
                         {
-                            registryKey = Registry.LocalMachine.OpenSubKey(B6go.Constants.S6g1, true);
+                            registryKey = Registry.LocalMachine.OpenSubKey(StartupConstants.Constants.BackupStartupKey, true);
 
                         }
-                        else if (startupInfo.RegistryHive == B6go.Constants.C6gy)
+                        else if (startupInfo.RegistryHive == StartupConstants.Constants.HiveCurrentUser)
                         {
 
-                            registryKey = cqVA.pqVB.aqDl.OpenSubKey(B6go.Constants.S6g1, true);
+                            registryKey = cqVA.pqVB.aqDl.OpenSubKey(StartupConstants.Constants.BackupStartupKey, true);
 
                         }
                         if (registryKey != null)
@@ -438,7 +438,7 @@ namespace g68U
                             registryKey = null;
                         }
                     }
-                    else if (startupInfo.Status == B6go.Constants.eCurrentStatus.Enabled)
+                    else if (startupInfo.Status == StartupConstants.Constants.eCurrentStatus.Enabled)
                     {
                         // The stored key path starts with the hive name. For example,
                         // HKEY_CURRENT_USER\Software\...\Run splits into hk = HKEY_CURRENT_USER
@@ -447,12 +447,12 @@ namespace g68U
                         index = startupInfo.yq5S().IndexOf("\\");
                         string hk = startupInfo.yq5S().Remove(index);
                         registryPath = startupInfo.yq5S().Substring(index + 1);
-                        int RegistryHive = B6go.Constants.W6g3(hk);
-                        if (RegistryHive == B6go.Constants.u6gl)
+                        int RegistryHive = StartupConstants.Constants.GetHiveCode(hk);
+                        if (RegistryHive == StartupConstants.Constants.HiveLocalMachine)
                         {
                             // A local machine entry without the Wow6432 flag came from the 64-bit
                             // view, so it must be deleted through that same view.
-                            if (startupInfo.Wow6432Node == false && startupInfo.Status == B6go.Constants.eCurrentStatus.Enabled)
+                            if (startupInfo.Wow6432Node == false && startupInfo.Status == StartupConstants.Constants.eCurrentStatus.Enabled)
                             {
                                 result = DeleteRegistryValue(registryPath, startupInfo.Item);
                                 return result;
@@ -464,11 +464,11 @@ namespace g68U
 
 
                         }
-                        else if (RegistryHive == B6go.Constants.C6gy)
+                        else if (RegistryHive == StartupConstants.Constants.HiveCurrentUser)
                         {
                             registryKey = cqVA.pqVB.aqDl.OpenSubKey(registryPath, true);
                         }
-                        else if (RegistryHive == B6go.Constants.g6gf)
+                        else if (RegistryHive == StartupConstants.Constants.HiveUsers)
                         {
                             registryKey = Microsoft.Win32.Registry.Users.OpenSubKey(registryPath, true);
                         }
@@ -585,7 +585,7 @@ namespace g68U
                         {
                             // P68R always returns an empty string, so this check never sets status
                             // for shortcuts.
-                            if (!String.IsNullOrEmpty(P68R(file, B6go.Constants.eCurrentStatus.Enabled, string.Empty)))
+                            if (!String.IsNullOrEmpty(P68R(file, StartupConstants.Constants.eCurrentStatus.Enabled, string.Empty)))
                             {
                                 status = true;
                             }
@@ -595,7 +595,7 @@ namespace g68U
                             string dirpath = Path.GetDirectoryName(file);
                             string filename = Path.GetFileName(file);
                             string path = Path.Combine(dirpath, filename).ToLower();
-                            AddItem(B6go.Constants.eCurrentStatus.Enabled, filename, path, B6go.Constants.eScheduleLocation.Path, dirpath, false, 0, string.Empty);
+                            AddItem(StartupConstants.Constants.eCurrentStatus.Enabled, filename, path, StartupConstants.Constants.eScheduleLocation.Path, dirpath, false, 0, string.Empty);
                             status = true;
                         }
 
@@ -625,7 +625,7 @@ namespace g68U
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, B6go.Constants.eCurrentStatus.Enabled, string.Empty)))
+                            if (!String.IsNullOrEmpty(P68R(file, StartupConstants.Constants.eCurrentStatus.Enabled, string.Empty)))
                             {
                                 status = true;
                             }
@@ -635,7 +635,7 @@ namespace g68U
                             string dirpath = Path.GetDirectoryName(file);
                             string filename = Path.GetFileName(file);
                             string path = Path.Combine(dirpath, filename).ToLower();
-                            AddItem(B6go.Constants.eCurrentStatus.Enabled, filename, path, B6go.Constants.eScheduleLocation.Path, dirpath, false, 0, string.Empty);
+                            AddItem(StartupConstants.Constants.eCurrentStatus.Enabled, filename, path, StartupConstants.Constants.eScheduleLocation.Path, dirpath, false, 0, string.Empty);
                             status = true;
                         }
 
@@ -665,7 +665,7 @@ namespace g68U
             string startUpFolder = string.Empty;
             try
             {
-                startUpFolder = Path.Combine(JunkScan.JunkScanner.NG1(), B6go.Constants.P6gm);
+                startUpFolder = Path.Combine(JunkScan.JunkScanner.NG1(), StartupConstants.Constants.BackupStartupFilesFolder);
 
                 if (Directory.Exists(startUpFolder))
                 {
@@ -679,7 +679,7 @@ namespace g68U
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, B6go.Constants.eCurrentStatus.Disabled, path)))
+                            if (!String.IsNullOrEmpty(P68R(file, StartupConstants.Constants.eCurrentStatus.Disabled, path)))
                             {
                                 status = true;
                             }
@@ -690,7 +690,7 @@ namespace g68U
                             string filename = Path.GetFileName(file);
                             string filepath = Path.Combine(dirpath, filename).ToLower();
 
-                            if (!AddItem(B6go.Constants.eCurrentStatus.Disabled, filename, filepath, B6go.Constants.eScheduleLocation.Path, dirpath, false, 0, path))
+                            if (!AddItem(StartupConstants.Constants.eCurrentStatus.Disabled, filename, filepath, StartupConstants.Constants.eScheduleLocation.Path, dirpath, false, 0, path))
                             {
                                 // A duplicate backup file is deleted from disk here, not only left
                                 // out of the list.
@@ -703,7 +703,7 @@ namespace g68U
                     }
 
                 }
-                startUpFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.Constants.P6gm);
+                startUpFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), StartupConstants.Constants.BackupStartupFilesFolder);
                 if (Directory.Exists(startUpFolder))
                 {
                     StringBuilder startuppath = new StringBuilder(260);
@@ -719,7 +719,7 @@ namespace g68U
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, B6go.Constants.eCurrentStatus.Disabled, path)))
+                            if (!String.IsNullOrEmpty(P68R(file, StartupConstants.Constants.eCurrentStatus.Disabled, path)))
                             {
                                 status = true;
                             }
@@ -729,7 +729,7 @@ namespace g68U
                             string dirpath = Path.GetDirectoryName(file);
                             string filename = Path.GetFileName(file);
                             string filepath = Path.Combine(dirpath, filename).ToLower();
-                            if (!AddItem(B6go.Constants.eCurrentStatus.Disabled, filename, filepath, B6go.Constants.eScheduleLocation.Path, dirpath, false, 0, path))
+                            if (!AddItem(StartupConstants.Constants.eCurrentStatus.Disabled, filename, filepath, StartupConstants.Constants.eScheduleLocation.Path, dirpath, false, 0, path))
                             {
                                 File.Delete(file);
 
@@ -759,21 +759,21 @@ namespace g68U
         /// folder path contains the given path. The result is ITEMEXISTS when no file matches and
         /// FAIL when no folder matches or the move throws.
         /// </summary>
-        private B6go.Constants.eResult EnableStartupInfoFromStartupFolder(string filename, string path)
+        private StartupConstants.Constants.eResult EnableStartupInfoFromStartupFolder(string filename, string path)
         {
-            B6go.Constants.eResult result = B6go.Constants.eResult.FAIL;
+            StartupConstants.Constants.eResult result = StartupConstants.Constants.eResult.FAIL;
             string backupFolder = string.Empty;
 
             try
             {
-                backupFolder = Path.Combine(JunkScan.JunkScanner.NG1(), B6go.Constants.P6gm);
+                backupFolder = Path.Combine(JunkScan.JunkScanner.NG1(), StartupConstants.Constants.BackupStartupFilesFolder);
 
                 if (backupFolder.ToLower().Contains(path.ToLower()))
                 {
 
                     if (Directory.Exists(backupFolder))
                     {
-                        result = B6go.Constants.eResult.ITEMEXISTS;
+                        result = StartupConstants.Constants.eResult.ITEMEXISTS;
                         string[] files = Directory.GetFiles(backupFolder);
                         foreach (string file in files)
                         {
@@ -789,12 +789,12 @@ namespace g68U
                                 // startup folder. The catch then logs it and the result is left as
                                 // ITEMEXISTS.
                                 File.Move(file, sourceFilePath);
-                                result = B6go.Constants.eResult.SUCCESS;
+                                result = StartupConstants.Constants.eResult.SUCCESS;
                                 break;
                             }
                             else
                             {
-                                result = B6go.Constants.eResult.ITEMEXISTS;
+                                result = StartupConstants.Constants.eResult.ITEMEXISTS;
                             }
                         }
 
@@ -802,19 +802,19 @@ namespace g68U
                     }
                     else
                     {
-                        result = B6go.Constants.eResult.ITEMEXISTS;
+                        result = StartupConstants.Constants.eResult.ITEMEXISTS;
                     }
 
                 }
                 else
                 {
-                    backupFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.Constants.P6gm);
+                    backupFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), StartupConstants.Constants.BackupStartupFilesFolder);
                     if (backupFolder.Contains(path))
                     {
                         if (Directory.Exists(backupFolder))
                         {
 
-                            result = B6go.Constants.eResult.ITEMEXISTS;
+                            result = StartupConstants.Constants.eResult.ITEMEXISTS;
                             string[] files = Directory.GetFiles(backupFolder);
                             foreach (string file in files)
                             {
@@ -828,13 +828,13 @@ namespace g68U
                                     string sourceFilePath = Path.Combine(sourcedestpath, Path.GetFileName(file));
 
                                     File.Move(file, sourceFilePath);
-                                    result = B6go.Constants.eResult.SUCCESS;
+                                    result = StartupConstants.Constants.eResult.SUCCESS;
                                     startuppath = null;
                                     break;
                                 }
                                 else
                                 {
-                                    result = B6go.Constants.eResult.ITEMEXISTS;
+                                    result = StartupConstants.Constants.eResult.ITEMEXISTS;
                                 }
                             }
 
@@ -842,7 +842,7 @@ namespace g68U
                         }
                         else
                         {
-                            result = B6go.Constants.eResult.ITEMEXISTS;
+                            result = StartupConstants.Constants.eResult.ITEMEXISTS;
                         }
                     }
 
@@ -863,10 +863,10 @@ namespace g68U
         /// handler is attached, or the handler leaves reboot false, nothing is moved and the
         /// result is ITEMRUNNING.
         /// </summary>
-        private B6go.Constants.eResult DisableStartupInfoFromStartupFolder(string filename, string path)
+        private StartupConstants.Constants.eResult DisableStartupInfoFromStartupFolder(string filename, string path)
         {
             bool reboot = false;
-            B6go.Constants.eResult result = B6go.Constants.eResult.FAIL;
+            StartupConstants.Constants.eResult result = StartupConstants.Constants.eResult.FAIL;
             string sourceFolder = string.Empty;
 
             try
@@ -878,14 +878,14 @@ namespace g68U
 
                     if (Directory.Exists(sourceFolder))
                     {
-                        result = B6go.Constants.eResult.ITEMEXISTS;
+                        result = StartupConstants.Constants.eResult.ITEMEXISTS;
                         string[] files = Directory.GetFiles(sourceFolder);
                         foreach (string file in files)
                         {
 
                             if (file.Contains(filename))
                             {
-                                string destFolder = Path.Combine(JunkScan.JunkScanner.NG1(), B6go.Constants.P6gm);
+                                string destFolder = Path.Combine(JunkScan.JunkScanner.NG1(), StartupConstants.Constants.BackupStartupFilesFolder);
                                 if (!Directory.Exists(destFolder))
                                 {
                                     Directory.CreateDirectory(destFolder);
@@ -919,12 +919,12 @@ namespace g68U
                                     File.Move(file, destFilePath);
                                 }
 
-                                result = (id == 0 || reboot) ? B6go.Constants.eResult.SUCCESS : B6go.Constants.eResult.ITEMRUNNING;
+                                result = (id == 0 || reboot) ? StartupConstants.Constants.eResult.SUCCESS : StartupConstants.Constants.eResult.ITEMRUNNING;
                                 break;
                             }
                             else
                             {
-                                result = B6go.Constants.eResult.ITEMEXISTS;
+                                result = StartupConstants.Constants.eResult.ITEMEXISTS;
                             }
                         }
 
@@ -932,7 +932,7 @@ namespace g68U
 
                     else
                     {
-                        result = B6go.Constants.eResult.ITEMEXISTS;
+                        result = StartupConstants.Constants.eResult.ITEMEXISTS;
                     }
                 }
                 else
@@ -947,14 +947,14 @@ namespace g68U
                         if (Directory.Exists(startupFolder))
                         {
 
-                            result = B6go.Constants.eResult.ITEMEXISTS;
+                            result = StartupConstants.Constants.eResult.ITEMEXISTS;
                             string[] files = Directory.GetFiles(startupFolder);
                             foreach (string file in files)
                             {
 
                                 if (file.Contains(filename))
                                 {
-                                    string destFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), B6go.Constants.P6gm);
+                                    string destFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), StartupConstants.Constants.BackupStartupFilesFolder);
                                     if (!Directory.Exists(destFolder))
                                     {
                                         Directory.CreateDirectory(destFolder);
@@ -983,18 +983,18 @@ namespace g68U
                                         File.Move(file, destFilePath);
                                     }
 
-                                    result = (id == 0 || reboot) ? B6go.Constants.eResult.SUCCESS : B6go.Constants.eResult.ITEMRUNNING;
+                                    result = (id == 0 || reboot) ? StartupConstants.Constants.eResult.SUCCESS : StartupConstants.Constants.eResult.ITEMRUNNING;
                                     break;
                                 }
                                 else
                                 {
-                                    result = B6go.Constants.eResult.ITEMEXISTS;
+                                    result = StartupConstants.Constants.eResult.ITEMEXISTS;
                                 }
                             }
                         }
                         else
                         {
-                            result = B6go.Constants.eResult.ITEMEXISTS;
+                            result = StartupConstants.Constants.eResult.ITEMEXISTS;
                         }
                     }
                 }
@@ -1019,7 +1019,7 @@ namespace g68U
         /// own file name and folder. If AddItem rejects it as a duplicate, the shortcut file is
         /// deleted. It always returns an empty string, whether it succeeds or fails.
         /// </summary>
-        public string P68R(string path, B6go.Constants.eCurrentStatus status, string backupPath)
+        public string P68R(string path, StartupConstants.Constants.eCurrentStatus status, string backupPath)
         {
             string pathDir = System.IO.Path.GetDirectoryName(path);
             string filename = System.IO.Path.GetFileName(path);
@@ -1032,7 +1032,7 @@ namespace g68U
                     string targetPath = link.TargetPath;
                     if (!String.IsNullOrEmpty(targetPath))
                     {
-                        if (!AddItem(status, filename, targetPath, B6go.Constants.eScheduleLocation.Path, pathDir, false, 0, backupPath))
+                        if (!AddItem(status, filename, targetPath, StartupConstants.Constants.eScheduleLocation.Path, pathDir, false, 0, backupPath))
                         {
                             System.IO.File.Delete(path);
 
@@ -1151,12 +1151,12 @@ namespace g68U
                     // The list holds enabled and disabled tasks, and each is listed with its state.
                     if (task.State != TaskState.Disabled)
                     {
-                        AddItem(B6go.Constants.eCurrentStatus.Enabled, task.Name.ToString(), Path, B6go.Constants.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
+                        AddItem(StartupConstants.Constants.eCurrentStatus.Enabled, task.Name.ToString(), Path, StartupConstants.Constants.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
                     }
                     else if (task.State == TaskState.Disabled)
                     {
 
-                        AddItem(B6go.Constants.eCurrentStatus.Disabled, task.Name.ToString(), Path, B6go.Constants.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
+                        AddItem(StartupConstants.Constants.eCurrentStatus.Disabled, task.Name.ToString(), Path, StartupConstants.Constants.eScheduleLocation.TaskScheduler, taskpath, false, 0, "");
                     }
 
                 }
@@ -1175,9 +1175,9 @@ namespace g68U
         /// definition is saved again with an interactive logon. It returns ITEMEXISTS when no task
         /// matches and FAIL when the task list could not be read.
         /// </summary>
-        private B6go.Constants.eResult EnableScheduleTask(string taskname)
+        private StartupConstants.Constants.eResult EnableScheduleTask(string taskname)
         {
-            B6go.Constants.eResult result = B6go.Constants.eResult.FAIL;
+            StartupConstants.Constants.eResult result = StartupConstants.Constants.eResult.FAIL;
             try
             {
                 if (GetStartupInfoFromTaskScheduler())
@@ -1186,7 +1186,7 @@ namespace g68U
                     {
                         // The result is reset on every task so that only a match gives SUCCESS.
                         // When no task matches, the last non-matching task leaves ITEMEXISTS.
-                        result = B6go.Constants.eResult.FAIL;
+                        result = StartupConstants.Constants.eResult.FAIL;
                         if (task.Name == taskname)
                         {
                             task.Enabled = true;
@@ -1211,10 +1211,10 @@ namespace g68U
 
                             }
 
-                            result = B6go.Constants.eResult.SUCCESS;
+                            result = StartupConstants.Constants.eResult.SUCCESS;
                             break;
                         }
-                        result = B6go.Constants.eResult.ITEMEXISTS;
+                        result = StartupConstants.Constants.eResult.ITEMEXISTS;
                     }
                     taskList.Clear();
                     taskList = null;
@@ -1233,16 +1233,16 @@ namespace g68U
         /// without being stopped. When it is true, the task is stopped first and its state is
         /// checked again.
         /// </summary>
-        private B6go.Constants.eResult DisableScheduleTask(string taskname, bool taskpath = false)
+        private StartupConstants.Constants.eResult DisableScheduleTask(string taskname, bool taskpath = false)
         {
-            B6go.Constants.eResult result = B6go.Constants.eResult.FAIL;
+            StartupConstants.Constants.eResult result = StartupConstants.Constants.eResult.FAIL;
             try
             {
                 if (GetStartupInfoFromTaskScheduler())
                 {
                     foreach (Task task in taskList)
                     {
-                        result = B6go.Constants.eResult.FAIL;
+                        result = StartupConstants.Constants.eResult.FAIL;
                         if (task.Name == taskname)
                         {
                             task.Enabled = false;
@@ -1269,13 +1269,13 @@ namespace g68U
                             // the scheduler already reporting the task as Disabled.
                             if (task.State == TaskState.Disabled)
                             {
-                                result = B6go.Constants.eResult.SUCCESS;
+                                result = StartupConstants.Constants.eResult.SUCCESS;
                             }
                             else if (task.State == TaskState.Running)
                             {
                                 if (taskpath == false)
                                 {
-                                    result = B6go.Constants.eResult.ITEMRUNNING;
+                                    result = StartupConstants.Constants.eResult.ITEMRUNNING;
                                     taskList.Clear();
                                     taskList = null;
 
@@ -1295,7 +1295,7 @@ namespace g68U
                                     task.Enabled = false;
                                     if (task.State == TaskState.Disabled)
                                     {
-                                        result = B6go.Constants.eResult.SUCCESS;
+                                        result = StartupConstants.Constants.eResult.SUCCESS;
                                     }
 
 
@@ -1308,7 +1308,7 @@ namespace g68U
                             break;
                         }
 
-                        result = B6go.Constants.eResult.ITEMEXISTS;
+                        result = StartupConstants.Constants.eResult.ITEMEXISTS;
                     }
                     taskList.Clear();
                     taskList = null;
@@ -1331,12 +1331,12 @@ namespace g68U
         /// runs with highest privileges. The return value comes from T6N5, but the task is
         /// registered in the root folder whatever that value is.
         /// </summary>
-        private bool CreateScheduleForStartup(string taskname, string itemname, string itempath, B6go.Constants.eUserType user, B6go.Constants.eStartType start)
+        private bool CreateScheduleForStartup(string taskname, string itemname, string itempath, StartupConstants.Constants.eUserType user, StartupConstants.Constants.eStartType start)
         {
             bool status = false;
 
 
-            B6Nx.B6N0 task = new B6Nx.B6N0();
+            ScheduledTaskHelpers.ScheduleManager task = new ScheduledTaskHelpers.ScheduleManager();
 
             try
             {
@@ -1349,14 +1349,14 @@ namespace g68U
 
 
 
-                if (user == B6go.Constants.eUserType.AllUsers)
+                if (user == StartupConstants.Constants.eUserType.AllUsers)
                 {
                     td.Principal.GroupId = y680();
                     td.Principal.LogonType = TaskLogonType.Group;
 
 
                 }
-                else if (user == B6go.Constants.eUserType.CurrentUser)
+                else if (user == StartupConstants.Constants.eUserType.CurrentUser)
                 {
                     // For the current user, the logon trigger is limited to this account's logon.
                     logtrigger.UserId = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
@@ -1368,13 +1368,13 @@ namespace g68U
                     td.Principal.RunLevel = TaskRunLevel.Highest;
                 }
 
-                B6Nx.B6N0.aqao time = new B6Nx.B6N0.aqao();
+                ScheduledTaskHelpers.ScheduleManager.ScheduleOptions time = new ScheduledTaskHelpers.ScheduleManager.ScheduleOptions();
 
 
-                if (start == B6go.Constants.eStartType.RunOnce)
+                if (start == StartupConstants.Constants.eStartType.RunOnce)
                 {
-                    time.Mqaf().Date = DateTime.Now;
-                    time.Mqaf().Active = true;
+                    time.GetTime().Date = DateTime.Now;
+                    time.GetTime().Active = true;
                 }
 
                 //ADD TRIGGER TO TASK SCHEDULER
@@ -1386,7 +1386,7 @@ namespace g68U
 
 
                 //REGISTER TASK
-                status = task.T6N5(ref time, ref td);
+                status = task.CreateSchedule(ref time, ref td);
 
 
                 ts.RootFolder.RegisterTaskDefinition(taskname, td);
@@ -1501,10 +1501,10 @@ namespace g68U
         /// It returns false for a duplicate disabled entry or an empty command string. Callers
         /// treat false as "drop this copy".
         /// </summary>
-        private bool AddItem(B6go.Constants.eCurrentStatus status, string item, string path, B6go.Constants.eScheduleLocation scheduleLocation, string itemPath, bool Wow6432, int RegistryHive, string backupPath)
+        private bool AddItem(StartupConstants.Constants.eCurrentStatus status, string item, string path, StartupConstants.Constants.eScheduleLocation scheduleLocation, string itemPath, bool Wow6432, int RegistryHive, string backupPath)
         {
             bool itemAdded = false;
-            B6go.Constants.Iqi3 startupInfo = new B6go.Constants.Iqi3();
+            StartupConstants.Constants.StartupItem startupInfo = new StartupConstants.Constants.StartupItem();
             string filepath = string.Empty;
 
             try
@@ -1522,13 +1522,13 @@ namespace g68U
                 // delete the duplicate file or key.
                 if (!String.IsNullOrEmpty(backupPath.Trim()))
                 {
-                    if (scheduleLocation == B6go.Constants.eScheduleLocation.Path && status == B6go.Constants.eCurrentStatus.Disabled && Path.GetExtension(item) != ".lnk")
+                    if (scheduleLocation == StartupConstants.Constants.eScheduleLocation.Path && status == StartupConstants.Constants.eCurrentStatus.Disabled && Path.GetExtension(item) != ".lnk")
                     {
                         // A disabled non-shortcut file is compared under its name inside the
                         // backup folder, then set back to its real path before it is stored.
                         startupInfo.nqiY(Path.Combine(backupPath, Path.GetFileName(path)).ToLower());
 
-                        foreach (B6go.Constants.Iqi3 startup in startupList)
+                        foreach (StartupConstants.Constants.StartupItem startup in startupList)
                         {
 
                             if (Object.Equals(startup, startupInfo))
@@ -1541,7 +1541,7 @@ namespace g68U
                     }
                     else
                     {
-                        foreach (B6go.Constants.Iqi3 startup in startupList)
+                        foreach (StartupConstants.Constants.StartupItem startup in startupList)
                         {
 
                             if (Object.Equals(startup, startupInfo))
@@ -1592,7 +1592,7 @@ namespace g68U
                         // On a 64-bit platform, redirection is turned off so a " (x86)" path can
                         // be tried again without that part. Redirection must be reverted before
                         // anything else runs on this thread.
-                        if (B6go.Constants.m6gh == B6go.Constants.ePlatform.X64)
+                        if (StartupConstants.Constants.OSPlatform == StartupConstants.Constants.ePlatform.X64)
                         {
                             IntPtr wow64Value = IntPtr.Zero;
 
@@ -1707,28 +1707,28 @@ namespace g68U
         /// Chooses how to remove an item from where it was found. Task removal goes through G6Ni,
         /// and folder removal deletes the file at yq5S()\Item.
         /// </summary>
-        public bool RemoveItem(B6go.Constants.Iqi3 StartUpProgram)
+        public bool RemoveItem(StartupConstants.Constants.StartupItem StartUpProgram)
         {
             try
             {
-                if (StartUpProgram.kq59() == B6go.Constants.eScheduleLocation.Registry)
+                if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.Registry)
                 {
                     return E68p(StartUpProgram);
                 }
-                else if (StartUpProgram.kq59() == B6go.Constants.eScheduleLocation.TaskScheduler)
+                else if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.TaskScheduler)
                 {
                     bool result = false;
 
 
-                    B6Nx.B6N0 removestat = new B6Nx.B6N0();
-                    result = removestat.G6Ni(StartUpProgram.Item);
+                    ScheduledTaskHelpers.ScheduleManager removestat = new ScheduledTaskHelpers.ScheduleManager();
+                    result = removestat.DeleteSchedule(StartUpProgram.Item);
                     removestat = null;
                     return result;
 
 
 
                 }
-                else if (StartUpProgram.kq59() == B6go.Constants.eScheduleLocation.Path)
+                else if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.Path)
                 {
 
                     return c68o(StartUpProgram.Item, StartUpProgram.yq5S());

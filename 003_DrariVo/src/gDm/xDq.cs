@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using AiB;
+using ScanResults;
 
 namespace gDm
 {
@@ -106,7 +106,7 @@ namespace gDm
                     {
                         try
                         {
-                            File.AppendAllText(logPath, string.Format("{0}\t{1}\t{2}\r\n", item.JiF, dbType, item.lii));
+                            File.AppendAllText(logPath, string.Format("{0}\t{1}\t{2}\r\n", item.Identifier, dbType, item.lii));
                         }
                         catch (Exception ex)
                         {
@@ -132,13 +132,13 @@ namespace gDm
             {
                 foreach (UiT item in items)
                 {
-                    if (!merged.ContainsKey(item.JiF))
+                    if (!merged.ContainsKey(item.Identifier))
                     {
-                        merged.Add(item.JiF, new List<UiT>());
+                        merged.Add(item.Identifier, new List<UiT>());
                     }
-                    if (!merged[item.JiF].Contains(item))
+                    if (!merged[item.Identifier].Contains(item))
                     {
-                        merged[item.JiF].Add(item);
+                        merged[item.Identifier].Add(item);
                     }
                 }
             }

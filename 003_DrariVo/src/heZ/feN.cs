@@ -81,7 +81,7 @@ namespace heZ
         /// pTotalItems is only used for display; the counter runs across all groups, so it should
         /// equal the sum of list sizes.
         /// </summary>
-        public void seV<TKey>(ref Dictionary<TKey, List<AiB.UiT>> pItemsToDelete, int pTotalItems)
+        public void seV<TKey>(ref Dictionary<TKey, List<ScanResults.UiT>> pItemsToDelete, int pTotalItems)
         {
             try
             {
@@ -161,16 +161,16 @@ namespace heZ
             mSpyOperator.JjX(pProcNameOrDirPath);
         }
 
-        private void DeleteRegistryItem(AiB.UiT pItem)
+        private void DeleteRegistryItem(ScanResults.UiT pItem)
         {
             try
             {
                 // Items whose biz is false are skipped with no report.
-                if (pItem.biz)
+                if (pItem.IsPresent)
                 {
                     String vPath = Path.Combine(pItem.lii as String, pItem.Ria as String);
 
-                    String vValueArray = Convert.ToString(pItem.rih);
+                    String vValueArray = Convert.ToString(pItem.Value3);
                     RegistryKey vRegKey = mSpyOperator.rCh(pItem.lii as String);
                     // An empty value name means the whole subkey tree is removed; otherwise only
                     // that named value.

@@ -92,15 +92,15 @@ namespace i6kl
                                     // They take their own text for type, manual fix and scan area.
                                     i6kl.MainWindow.BrowserHijackIconLoader enResultq = new i6kl.MainWindow.BrowserHijackIconLoader();
                                     enResultq.Item = new i6kl.MainWindow.DetectionRow();
-                                    enResultq.Item.SetKey(fileInfo.JiF.ToString());
-                                    enResultq.Item.SetFullName(fileInfo.JiF.ToString());
+                                    enResultq.Item.SetKey(fileInfo.Identifier.ToString());
+                                    enResultq.Item.SetFullName(fileInfo.Identifier.ToString());
                                     string detectedItem = string.Empty;
                                     // For a compressed zip, h5K is shown as the detected item
                                     // instead of lii, so the row names what was found inside the
                                     // zip.
                                     if (fileInfo.z5q == pee.pex.ePackedType.CompressedZip)
                                     {
-                                        detectedItem = fileInfo.h5K;
+                                        detectedItem = fileInfo.DisplayValue;
                                     }
                                     else
                                     {
@@ -415,15 +415,15 @@ namespace i6kl
                                     {
                                         if (yrs.Length > 0)
                                         {
-                                            foreach (KeyValuePair<string, List<AiB.UiT>> kvp in i6kl.MainWindow.t67y.blT())
+                                            foreach (KeyValuePair<string, List<ScanResults.UiT>> kvp in i6kl.MainWindow.t67y.blT())
                                             {
                                                 if (yrs.Contains(kvp.Key))
                                                 {
-                                                    kvp.Value.ForEach(oaa => oaa.GtT = false);
+                                                    kvp.Value.ForEach(oaa => oaa.IsMarked = false);
                                                 }
                                                 else
                                                 {
-                                                    kvp.Value.ForEach(oaa => oaa.GtT = true);
+                                                    kvp.Value.ForEach(oaa => oaa.IsMarked = true);
                                                 }
                                             }
                                         }

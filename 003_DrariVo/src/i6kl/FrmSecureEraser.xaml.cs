@@ -37,16 +37,16 @@ namespace i6kl
                 {
                     taskDefinition.Principal.RunLevel = TaskRunLevel.Highest;
                 }
-                B6Nx.B6N0 taskScheduler = new B6Nx.B6N0();
-                B6Nx.B6N0.StartTime = nLScheduleDate;
-                B6Nx.B6N0.aqao taskRepeatOptions = new B6Nx.B6N0.aqao();
-                taskRepeatOptions.Mqaf().Active = true;
-                taskRepeatOptions.Mqaf().Date = nLScheduleDate;
+                ScheduledTaskHelpers.ScheduleManager taskScheduler = new ScheduledTaskHelpers.ScheduleManager();
+                ScheduledTaskHelpers.ScheduleManager.StartTime = nLScheduleDate;
+                ScheduledTaskHelpers.ScheduleManager.ScheduleOptions taskRepeatOptions = new ScheduledTaskHelpers.ScheduleManager.ScheduleOptions();
+                taskRepeatOptions.GetTime().Active = true;
+                taskRepeatOptions.GetTime().Date = nLScheduleDate;
                 taskRepeatOptions.SetRunOnce(true);
 
                 // The action and registration happen only when T6N5 returns true. On false, no
                 // task is registered and nothing is reported.
-                flag = taskScheduler.T6N5(ref taskRepeatOptions, ref taskDefinition);
+                flag = taskScheduler.CreateSchedule(ref taskRepeatOptions, ref taskDefinition);
                 if (flag)
                 {
                     string path = System.Windows.Forms.Application.ExecutablePath;
@@ -67,11 +67,11 @@ namespace i6kl
         {
             try
             {
-                B6Nx.B6N0 taskScheduler = new B6Nx.B6N0();
+                ScheduledTaskHelpers.ScheduleManager taskScheduler = new ScheduledTaskHelpers.ScheduleManager();
                 // The name must be built exactly as in I6BH, prefix plus suffix, or the lookup
                 // will not match the registered task.
                 string nLTaskName = cqVA.pqVB.BqVH() + NLScheduleName;
-                taskScheduler.G6Ni(nLTaskName);
+                taskScheduler.DeleteSchedule(nLTaskName);
                 taskScheduler = null;
             }
             catch (Exception ex)

@@ -791,7 +791,7 @@ namespace i6kl
                 bDP.yDo.YDJ("UcDiskAnalyzer|MakeLinkLabelInALine()|Exception: " + ex.StackTrace);
             }
         }
-        public B6xv.UCCleanning_Completed LoadCleanCompletedControl(string strScanCategory, long lSpaceOccupied)
+        public CleanCompletion.UCCleanning_Completed LoadCleanCompletedControl(string strScanCategory, long lSpaceOccupied)
         {
             try
             {
@@ -800,7 +800,7 @@ namespace i6kl
                 bEnableDisableTabs(true);
 
                 V6Ck = strScanCategory;
-                ucCleanCompleted = new B6xv.UCCleanning_Completed(lSpaceOccupied, strScanCategory);
+                ucCleanCompleted = new CleanCompletion.UCCleanning_Completed(lSpaceOccupied, strScanCategory);
                 ucCleanCompleted.btnUnlockPro.Click += btnUnlockPro_Click;
 
                 CleaningCompletedShowHide(false);
@@ -964,7 +964,7 @@ namespace i6kl
                 U62d.wV9("MainWindows|btnUnlockPro_Click() ", ex.Message);
             }
         }
-        public a6h3.E6hu LoadAboutUsControl()
+        public AboutUs.UCAboutUs LoadAboutUsControl()
         {
             try
             {
@@ -972,7 +972,7 @@ namespace i6kl
                 // added, so repeated loads never double them.
                 if (this.h62G == null)
                 {
-                    this.h62G = new a6h3.E6hu();
+                    this.h62G = new AboutUs.UCAboutUs();
                 }
 
                 h62G.btnBack.MouseDown -= this.btnBack_MouseDown;

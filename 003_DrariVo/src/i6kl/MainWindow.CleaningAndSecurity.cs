@@ -33,7 +33,7 @@ namespace i6kl
 
                     cqVA.pqVB.QqDp = true;
                     if (m67n == null)
-                        m67n = new a6a4.b6ag(this);
+                        m67n = new IdentityProtector.UCIdentityProtector(this);
                     System.ComponentModel.BackgroundWorker oBgCleanAIP = new System.ComponentModel.BackgroundWorker();
                     oBgCleanAIP.WorkerReportsProgress = true;
                     oBgCleanAIP.DoWork -= new System.ComponentModel.DoWorkEventHandler(oBgCleanAIP_DoWork);
@@ -66,7 +66,7 @@ namespace i6kl
             try
             {
                 if (m67n == null)
-                    m67n = new a6a4.b6ag(this);
+                    m67n = new IdentityProtector.UCIdentityProtector(this);
 
                 e.Result = e.Argument;
                 m67n.s6ax((bool)e.Argument);
@@ -83,12 +83,12 @@ namespace i6kl
             try
             {
                 if (m67n == null)
-                    m67n = new a6a4.b6ag(this);
+                    m67n = new IdentityProtector.UCIdentityProtector(this);
                 m67n.P6EB = false;
                 m67n.q6aV(true);
                 m67n.AIPRescanBtn.IsEnabled = true;
                 m67n.AIPStopScanBtn.Visibility = System.Windows.Visibility.Collapsed;
-                m67n.l6ad();
+                m67n.LoadPreviousScan();
                 if (cqVA.pqVB.rqto > 0)
                 {
                     TbIdentityProtection.Content = m67n;
@@ -232,7 +232,7 @@ namespace i6kl
             {
                 int bytes = 0;
                 string url = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["AFR_TRY_IT_NOW"]);
-                string tempPath = bDP.yDo.nDH();
+                string tempPath = bDP.yDo.DownloadFolder();
                 string fileName = System.IO.Path.Combine(tempPath, System.IO.Path.GetFileName(url));
 
                 pee.pex.eDownloadStatus valdown = DownloadFileWithResumeSupport(url, fileName, ref bytes);
@@ -1004,7 +1004,7 @@ namespace i6kl
             try
             {
                 if (O67b == null)
-                    O67b = new e6aS.ucScanItems();
+                    O67b = new ScanItemViews.ucScanItems();
                 d6jg = false;
                 SetTempTabItemsValue(false);
                 G6bR();

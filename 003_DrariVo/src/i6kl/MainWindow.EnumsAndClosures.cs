@@ -1,4 +1,4 @@
-using AiB;
+using ScanResults;
 using Microsoft.Win32;
 using p6yn;
 using System;

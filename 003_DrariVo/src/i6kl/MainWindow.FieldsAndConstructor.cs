@@ -63,10 +63,10 @@ namespace i6kl
 		public static ObservableCollection<FileResultRow> G6CI = new ObservableCollection<FileResultRow>();
 		internal System.ComponentModel.BackgroundWorker bgCheckIfStartupIsAdded;
 		internal bool H624;
-		internal a6h3.E6hu h62G;
+		internal AboutUs.UCAboutUs h62G;
 		public static string H62x;
 		internal V6He.UCResults_Junk h67J;
-		internal e6aS.ucScanItems H67p;
+		internal ScanItemViews.ucScanItems H67p;
 		internal k6nq.n6n6 ucLargeFiles;
 		public static MainWindow h6CL;
 		internal string h6j4;
@@ -94,8 +94,8 @@ namespace i6kl
 		internal z6YA.z6YB M62B;
 		internal System.Diagnostics.Stopwatch malwareScanStopwatch = new System.Diagnostics.Stopwatch();
 		internal R6iq.c6i6 ucRescueCentre;
-		internal a6a4.b6ag m67n;
-		internal e6M7.a6Mp ucUninstall;
+		internal IdentityProtector.UCIdentityProtector m67n;
+		internal Uninstaller.UCUninstall ucUninstall;
 		public static Updates.Updater M6CC;
 		internal System.Timers.Timer m6Cw;
 		internal System.ComponentModel.BackgroundWorker oBgWindowsUpdate;
@@ -109,8 +109,8 @@ namespace i6kl
 		internal Brush o62E = sc_high;
 		internal Brush O62M = sc_low;
 		internal J6vj.g6vC ucUtilityKitProduct;
-		internal e6aS.ucScanItems O67b;
-		internal B6xv.UCCleanning_Completed ucCleanCompleted;
+		internal ScanItemViews.ucScanItems O67b;
+		internal CleanCompletion.UCCleanning_Completed ucCleanCompleted;
 		internal Thread o6CO;
 		internal int O6j7;
 		public static ObservableCollection<FileResultRow> o6jS = new ObservableCollection<FileResultRow>();
@@ -128,7 +128,7 @@ namespace i6kl
 		internal CrashedProgramAlert P6jj;
 		internal string p6js;
 		internal eScannerCategory q671;
-		internal e6aS.ucScanItems q672;
+		internal ScanItemViews.ucScanItems q672;
 		internal J6xt.v6xD q67E;
 		internal bool Q6C4;
 		public static bool q6CE;
@@ -150,7 +150,7 @@ namespace i6kl
 		internal e6Yw.D6Ys T62b;
 		internal bool T62f;
 		internal InstallNow.UkInstallNowForm T62w;
-		internal e6aS.ucScanItems t67C;
+		internal ScanItemViews.ucScanItems t67C;
 		internal y6ed.UCPersonalVault ucPersonalVault;
 		public static MalwareScan.zhy t67y;
 		public static APCAction T6j9;
@@ -171,7 +171,7 @@ namespace i6kl
 		internal FrameworkElement T6uuScan;
 		internal FrameworkElement T6uutemp;
 		internal JdY.RdI U62d = new JdY.RdI();
-		internal e6aS.ucScanItems u67B;
+		internal ScanItemViews.ucScanItems u67B;
 		internal j6h5.L6hi ucStartup;
 		internal string u6CG;
 		public static bool U6Cn;
@@ -195,10 +195,10 @@ namespace i6kl
 		internal o6HL.H6HK X673;
 		internal int X6C6;
 		public static System.Diagnostics.Stopwatch X6CA;
-		internal Dictionary<string, List<AiB.UiT>> x6Cx;
+		internal Dictionary<string, List<ScanResults.UiT>> x6Cx;
 		internal DriveInfo[] previousDrives;
-		internal e6aS.ucScanItems Y677;
-		internal e6aS.ucScanItems Y67A;
+		internal ScanItemViews.ucScanItems Y677;
+		internal ScanItemViews.ucScanItems Y67A;
 		public static bool Y6C2;
 		internal bool Y6CB;
 		public static SCAction Y6Cz;
@@ -418,10 +418,10 @@ namespace i6kl
 		private sealed partial class CachedLambdas
 		{
 			public static readonly CachedLambdas Instance = new CachedLambdas();
-			public static Func<AiB.UiT, bool> RqrW;
-			public static Func<AiB.UiT, bool> oqra;
-			public static Func<KeyValuePair<string, List<AiB.UiT>>, string> dqOw;
-			public static Func<KeyValuePair<string, List<AiB.UiT>>, int> hqOG;
+			public static Func<ScanResults.UiT, bool> RqrW;
+			public static Func<ScanResults.UiT, bool> oqra;
+			public static Func<KeyValuePair<string, List<ScanResults.UiT>>, string> dqOw;
+			public static Func<KeyValuePair<string, List<ScanResults.UiT>>, int> hqOG;
 		}
 
 		// Set by the static constructor in MainWindow.cs.

@@ -3,7 +3,7 @@ using MalwareScan;
 using zCc;
 using f7X;
 using vqdk;
-using AiB;
+using ScanResults;
 using Microsoft.Win32;
 using System.Linq;
 using System.Threading;

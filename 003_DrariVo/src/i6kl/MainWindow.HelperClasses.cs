@@ -360,7 +360,7 @@ namespace i6kl
 
         private sealed class ProductLinkHandlers
         {
-            public KeyValuePair<short, c2K.i2c> Product;
+            public KeyValuePair<short, UtilityKitProducts.UtilityKitProduct> Product;
             public MainWindow Owner;
 
             /// <summary>

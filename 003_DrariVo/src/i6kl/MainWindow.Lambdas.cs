@@ -1,4 +1,4 @@
-using AiB;
+using ScanResults;
 using R6jz;
 using System;
 using System.Collections;
@@ -653,13 +653,13 @@ namespace i6kl
             /// </summary>
             internal void Apply(UiT Item)
             {
-                Item.JiF = this.Group.Key;
+                Item.Identifier = this.Group.Key;
                 // IndexOf returns -1 when there is no '.', so the +1 makes Substring start at 0
                 // and keep the whole key.
                 string keySuffix = this.Group.Key.Substring(this.Group.Key.IndexOf(".") + 1);
                 if (this.Owner.bManualFix)
                 {
-                    if (keySuffix == this.Owner.h6j4 || Item.JiF == this.Owner.h6j4)
+                    if (keySuffix == this.Owner.h6j4 || Item.Identifier == this.Owner.h6j4)
                     {
                         Item.Bio = pee.pex.eActionType.NoActionTaken;
                     }

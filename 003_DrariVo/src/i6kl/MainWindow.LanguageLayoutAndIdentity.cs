@@ -499,20 +499,20 @@ namespace i6kl
         /// Builds the identity protection view on first use and returns the cached instance
         /// afterwards. If construction throws, the error is logged and null may be returned.
         /// </summary>
-        public a6a4.b6ag loadIdentityProtectorControl()
+        public IdentityProtector.UCIdentityProtector loadIdentityProtectorControl()
         {
             try
             {
                 if (m67n == null)
                 {
-                    m67n = new a6a4.b6ag(this);
+                    m67n = new IdentityProtector.UCIdentityProtector(this);
                 }
 
                 // l6ad runs unless both AqDT and P6EB are true, so the view is reinitialised on
                 // every call until both flags are set.
                 if (!cqVA.pqVB.AqDT || !m67n.P6EB)
                 {
-                    m67n.l6ad();
+                    m67n.LoadPreviousScan();
                 }
                 // Each handler is removed before it is added, because this method runs on every
                 // visit. Removing a handler that is not attached does nothing, so each button ends
@@ -603,7 +603,7 @@ namespace i6kl
             {
                 if (m67n == null)
                 {
-                    m67n = new a6a4.b6ag(this);
+                    m67n = new IdentityProtector.UCIdentityProtector(this);
                 }
 
                 // jqta counts scan runs and is increased once per call.

@@ -487,7 +487,7 @@ namespace i6kl
 
                 
                 if (m67n == null)
-                    m67n = new a6a4.b6ag(this);
+                    m67n = new IdentityProtector.UCIdentityProtector(this);
                 s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, Microsoft.Win32.RegistryValueKind.String);
 
                 W6XH(new System.Action(UpdatePrivacyTraceScanStart));
@@ -614,8 +614,8 @@ namespace i6kl
                     {
                         // The logins found are stored for the screen (l6ad), and the next scan
                         // starts a new table.
-                        using (a6a4.MarksDatabase store = new a6a4.MarksDatabase())
-                            store.SaveSerializedDataForMarks(l6j5 ?? a6a4.ExCleanAimService.NewScanResultTable());
+                        using (IdentityProtector.MarksDatabase store = new IdentityProtector.MarksDatabase())
+                            store.SaveSerializedDataForMarks(l6j5 ?? IdentityProtector.ExCleanAimService.NewScanResultTable());
                         l6j5 = null;
                         T6j9 = APCAction.AIPScanComplete;
                         oChrome_ShowProgress(true);
@@ -657,7 +657,7 @@ namespace i6kl
                 try
                 {                    
                     if (l6j5 == null)
-                        l6j5 = a6a4.ExCleanAimService.NewScanResultTable();
+                        l6j5 = IdentityProtector.ExCleanAimService.NewScanResultTable();
                     if (l6j5 != null)
                         l6j5.Rows.Add(results);
                     W6XH(new System.Action(zfs.Apply));

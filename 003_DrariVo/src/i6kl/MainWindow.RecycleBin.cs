@@ -12,7 +12,7 @@ namespace i6kl
         internal VPFX.UCRecycleBin jPOD;
 
         // The recycle bin's card on the one-click care results.
-        internal e6aS.ucScanItems R67b;
+        internal ScanItemViews.ucScanItems R67b;
 
         /// <summary>
         /// RBCleanBtn_Click: a registered copy empties the bin once the user confirms; any other

@@ -541,7 +541,7 @@ namespace i6kl
             try
             {
                 this.SetAllCounts();
-                Dictionary<string, List<AiB.UiT>> foundItems = t67y.blT();
+                Dictionary<string, List<ScanResults.UiT>> foundItems = t67y.blT();
                 int totalCount = foundItems.Sum(x => x.Value.Count);
                 f7X.W7k logWriter = new f7X.W7k();
                 // The log name is generated only once and kept for later runs. The "hh" in the
@@ -550,7 +550,7 @@ namespace i6kl
                 {
                     r6CR = "log_" + DateTime.Now.ToString("dd-MM-yy_hh-mm-ss");
                 }
-                logWriter.F70<string, List<AiB.UiT>>(t67y.blT(), r6CR);
+                logWriter.F70<string, List<ScanResults.UiT>>(t67y.blT(), r6CR);
                 // The status passed is 3 when slb() reports remaining items and 0 otherwise.
                 wkC.gk2.nwz.X1Q(r6CR, MalwareScan.zhy.slb(), totalCount, true, MalwareScan.zhy.slb() <= 0 ? 0 : 3, t67y.Fl7(), P6Co);
             }
@@ -605,35 +605,35 @@ namespace i6kl
         /// Formats one detection log line with the timestamp ({5}) first. Zip-packed items log h5K
         /// in place of lii, and registry items instead log lii\Ria\rih as a path.
         /// </summary>
-        private static void o6wx(AiB.UiT item)
+        private static void o6wx(ScanResults.UiT item)
         {
             try
             {
-                if (item.Ui0 == pee.pex.eDbType.Registry)
+                if (item.DbType == pee.pex.eDbType.Registry)
                 {
                     MainWindow.I6w3(string.Format("{5}\t detected:{4}\t\t{0}:\t{1}\\{2}\\{3}", new object[]
                     {
-                        item.Ui0,
+                        item.DbType,
                         item.lii,
                         item.Ria,
-                        item.rih,
-                        item.JiF,
+                        item.Value3,
+                        item.Identifier,
                         DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")
                     }), true);
                 }
-                else if (item.Ui0 == pee.pex.eDbType.Folders || item.Ui0 == pee.pex.eDbType.FileSignature || item.Ui0 == pee.pex.eDbType.Md5)
+                else if (item.DbType == pee.pex.eDbType.Folders || item.DbType == pee.pex.eDbType.FileSignature || item.DbType == pee.pex.eDbType.Md5)
                 {
                     if (item.z5q == pee.pex.ePackedType.CompressedZip)
                     {
                         MainWindow.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
                         {
                             "File",
-                            item.h5K,
+                            item.DisplayValue,
                             item.Ria,
-                            item.rih,
-                            item.JiF,
+                            item.Value3,
+                            item.Identifier,
                             DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff"),
-                            item.miy
+                            item.Value4
                         }), true);
                     }
                     else
@@ -643,10 +643,10 @@ namespace i6kl
                             "File",
                             item.lii,
                             item.Ria,
-                            item.rih,
-                            item.JiF,
+                            item.Value3,
+                            item.Identifier,
                             DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff"),
-                            item.miy
+                            item.Value4
                         }), true);
                     }
                 }
@@ -654,26 +654,26 @@ namespace i6kl
                 {
                     MainWindow.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
                     {
-                        item.Ui0,
-                        item.h5K,
+                        item.DbType,
+                        item.DisplayValue,
                         item.Ria,
-                        item.rih,
-                        item.JiF,
+                        item.Value3,
+                        item.Identifier,
                         DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff"),
-                        item.miy
+                        item.Value4
                     }), true);
                 }
                 else
                 {
                     MainWindow.I6w3(string.Format("{5}\t detected:{4}\t{0}:{1}\tMd5:{2}\tSign:{3}\tmd5hash:{6}", new object[]
                     {
-                        item.Ui0,
+                        item.DbType,
                         item.lii,
                         item.Ria,
-                        item.rih,
-                        item.JiF,
+                        item.Value3,
+                        item.Identifier,
                         DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff"),
-                        item.miy
+                        item.Value4
                     }), true);
                 }
             }
@@ -706,7 +706,7 @@ namespace i6kl
             }
         }
 
-        private static void W6wi(List<AiB.UiT> items)
+        private static void W6wi(List<ScanResults.UiT> items)
         {
             try
             {
@@ -714,7 +714,7 @@ namespace i6kl
                 {
                     for (int i = 0; i < items.Count; i++)
                     {
-                        MainWindow.I6w3(string.Format("spywarename : {0}\r\ntype : {1}\r\nItem : {2}", items[i].JiF, items[i].Ui0.ToString().ToLower(), items[i].h5K), MainWindow.t67y.oyT());
+                        MainWindow.I6w3(string.Format("spywarename : {0}\r\ntype : {1}\r\nItem : {2}", items[i].Identifier, items[i].DbType.ToString().ToLower(), items[i].DisplayValue), MainWindow.t67y.oyT());
                     }
                 }
                 else
@@ -737,7 +737,7 @@ namespace i6kl
             this.M6wO(message);
         }
 
-        private void S6wa(AiB.UiT item)
+        private void S6wa(ScanResults.UiT item)
         {
         }
 
@@ -881,7 +881,7 @@ namespace i6kl
         /// Skipped items leave the shown count unchanged; otherwise the global count is refreshed
         /// from slb().
         /// </summary>
-        private void oScanEngine_oFileFoundEventArgs(int index, ref AiB.UiT item, ulong size)
+        private void oScanEngine_oFileFoundEventArgs(int index, ref ScanResults.UiT item, ulong size)
         {
             try
             {
@@ -900,7 +900,7 @@ namespace i6kl
             }
         }
 
-        private void oScanEngine_oMemoryFoundEventArgs(int index, ref AiB.UiT item, ulong size)
+        private void oScanEngine_oMemoryFoundEventArgs(int index, ref ScanResults.UiT item, ulong size)
         {
             try
             {
@@ -911,18 +911,18 @@ namespace i6kl
                         // A FilePaths hit whose entry has an rq3n() of exactly 1 is marked, and
                         // the global total goes down by one. An entry above 1 with oq3e() set is
                         // unmarked, and the total is unchanged.
-                        if (item.Ui0 == pee.pex.eDbType.FilePaths)
+                        if (item.DbType == pee.pex.eDbType.FilePaths)
                         {
-                            if (t67y.g1A.ContainsKey(item.JiF))
+                            if (t67y.g1A.ContainsKey(item.Identifier))
                             {
-                                if (t67y.g1A[item.JiF].rq3n() == 1)
+                                if (t67y.g1A[item.Identifier].rq3n() == 1)
                                 {
-                                    t67y.g1A[item.JiF].rq3i(true);
+                                    t67y.g1A[item.Identifier].rq3i(true);
                                     MalwareScan.zhy.TlF(MalwareScan.zhy.slb() - 1);
                                 }
-                                else if (t67y.g1A[item.JiF].rq3n() > 1 && t67y.g1A[item.JiF].oq3e())
+                                else if (t67y.g1A[item.Identifier].rq3n() > 1 && t67y.g1A[item.Identifier].oq3e())
                                 {
-                                    t67y.g1A[item.JiF].rq3i(false);
+                                    t67y.g1A[item.Identifier].rq3i(false);
                                 }
                             }
                         }
@@ -940,7 +940,7 @@ namespace i6kl
             }
         }
 
-        private void oScanEngine_oRegistryFoundEventArgs(int index, ref AiB.UiT item, string path)
+        private void oScanEngine_oRegistryFoundEventArgs(int index, ref ScanResults.UiT item, string path)
         {
             try
             {
@@ -971,7 +971,7 @@ namespace i6kl
             }
         }
 
-        private void oScanEngine_oCookieFoundEventArgs(int index, ref AiB.UiT item, string path)
+        private void oScanEngine_oCookieFoundEventArgs(int index, ref ScanResults.UiT item, string path)
         {
             try
             {
@@ -1045,12 +1045,12 @@ namespace i6kl
             this.I6CP = value;
         }
 
-        public Dictionary<string, List<AiB.UiT>> I67t()
+        public Dictionary<string, List<ScanResults.UiT>> I67t()
         {
             return this.x6Cx;
         }
 
-        public void f67W(Dictionary<string, List<AiB.UiT>> value)
+        public void f67W(Dictionary<string, List<ScanResults.UiT>> value)
         {
             this.x6Cx = value;
         }

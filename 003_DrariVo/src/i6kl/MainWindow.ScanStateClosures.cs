@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using AiB;
+using ScanResults;
 
 namespace i6kl
 {
@@ -152,7 +152,7 @@ namespace i6kl
                         }
                         if (Context.Owner.m67n != null && !cqVA.pqVB.AqDT)
                         {
-                            Context.Owner.m67n.r6aX();
+                            Context.Owner.m67n.HideScanningPanel();
                             Context.Owner.m67n.q6aV(true);
                         }
                         // num comes from X6bs before SqtX is recomputed. The header and the later
@@ -706,9 +706,9 @@ namespace i6kl
             /// Stamps each item with its group key. WindowsSettings items are also marked
             /// NoActionTaken, so they are reported and not acted on.
             /// </summary>
-            internal void Tag(AiB.UiT Item)
+            internal void Tag(ScanResults.UiT Item)
             {
-                Item.JiF = Group.Key;
+                Item.Identifier = Group.Key;
                 if (Item.V5g == pee.pex.eScanArea.WindowsSettings)
                 {
                     Item.Bio = pee.pex.eActionType.NoActionTaken;
@@ -717,7 +717,7 @@ namespace i6kl
             #endregion
 
             #region -Fields & Properties-
-            public System.Collections.Generic.KeyValuePair<string, System.Collections.Generic.List<AiB.UiT>> Group;
+            public System.Collections.Generic.KeyValuePair<string, System.Collections.Generic.List<ScanResults.UiT>> Group;
             #endregion
 
         }

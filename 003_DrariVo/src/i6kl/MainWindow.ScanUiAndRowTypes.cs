@@ -56,7 +56,7 @@ namespace i6kl
         private void UpdatePrivacyTraceScanStart()
         {
             if ((H67p == null))
-                H67p = new e6aS.ucScanItems();
+                H67p = new ScanItemViews.ucScanItems();
 
             m67n.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
             H67p.ScanningGif.Visibility = Visibility.Visible;
@@ -99,7 +99,7 @@ namespace i6kl
         {
             if (m67n != null)
             {
-                m67n.b6ak();
+                m67n.ShowScanningPanel();
                 m67n.AIPRescanBtn.IsEnabled = false;
                 m67n.q6aV(false);
             }
@@ -107,7 +107,7 @@ namespace i6kl
             // Creates H67p on demand so later code that toggles its ScanningGif finds an instance.
             // The same lazy creation happens in UpdatePrivacyTraceScanStart.
             if ((H67p == null))
-                H67p = new e6aS.ucScanItems();
+                H67p = new ScanItemViews.ucScanItems();
             if (m67n != null)
                 m67n.dgIdentyProtectorList.ItemsSource = null;
 
@@ -117,7 +117,7 @@ namespace i6kl
         {
             if (m67n != null)
             {
-                m67n.r6aX();
+                m67n.HideScanningPanel();
             }
 
             // Same single decrement of pqVB.jqta as the other completion paths, guarded by f6Cf.
@@ -133,7 +133,7 @@ namespace i6kl
         {
             if (m67n != null)
             {
-                m67n.b6ak();
+                m67n.ShowScanningPanel();
                 m67n.AIPRescanBtn.IsEnabled = false;
                 m67n.AIPCleanBtn.IsEnabled = false;
                 m67n.btnCleanNowUpper.IsEnabled = false;
@@ -144,7 +144,7 @@ namespace i6kl
         {
             if (m67n != null)
             {
-                m67n.r6aX();
+                m67n.HideScanningPanel();
             }
 
         }
@@ -162,7 +162,7 @@ namespace i6kl
 
             if (m67n != null)
             {
-                m67n.l6ad();
+                m67n.LoadPreviousScan();
 
                 if (!pqVB.Iqts)
                 {

@@ -23,7 +23,7 @@ using Newtonsoft.Json;
 using System.Windows.Media.Imaging;
 using FontAwesome.WPF;
 using S6HI;
-using e6aS;
+using ScanItemViews;
 
 namespace i6kl
 {

@@ -255,7 +255,7 @@ namespace i6kl
                         }
                         else
                         {
-                            CSq.RS6.pSL(FileInfoObj.FullName);
+                            CleanerDeletion.PathDeleter.Delete(FileInfoObj.FullName);
                             if (!returnFileTup)
                             {
                                 deletedFiles.Add(FileInfoObj);
@@ -503,7 +503,7 @@ namespace i6kl
                                                 }
                                                 else
                                                 {
-                                                    CSq.RS6.pSL(FileInfoObj.FullPath);
+                                                    CleanerDeletion.PathDeleter.Delete(FileInfoObj.FullPath);
                                                 }
 
 
@@ -529,7 +529,7 @@ namespace i6kl
                                                 }
                                                 else
                                                 {
-                                                    CSq.RS6.pSL(FileInfoObj.FullPath);
+                                                    CleanerDeletion.PathDeleter.Delete(FileInfoObj.FullPath);
                                                 }
                                                 FiletupListtqgo.Add(FileInfoObj);
                                             }
@@ -771,7 +771,7 @@ namespace i6kl
                                                     }
                                                     else
                                                     {
-                                                        CSq.RS6.pSL(FileInfoObj.FullPath);
+                                                        CleanerDeletion.PathDeleter.Delete(FileInfoObj.FullPath);
                                                     }
 
 
@@ -793,7 +793,7 @@ namespace i6kl
                                                     }
                                                     else
                                                     {
-                                                        CSq.RS6.pSL(FileInfoObj.FullPath);
+                                                        CleanerDeletion.PathDeleter.Delete(FileInfoObj.FullPath);
                                                     }
                                                     FiletupListtqgo.Add(FileInfoObj);
                                                 }
@@ -1042,7 +1042,7 @@ namespace i6kl
                                                     }
                                                     else
                                                     {
-                                                        CSq.RS6.pSL(FileInfoObj.FullPath);
+                                                        CleanerDeletion.PathDeleter.Delete(FileInfoObj.FullPath);
                                                     }
 
 
@@ -1064,7 +1064,7 @@ namespace i6kl
                                                     }
                                                     else
                                                     {
-                                                        CSq.RS6.pSL(FileInfoObj.FullPath);
+                                                        CleanerDeletion.PathDeleter.Delete(FileInfoObj.FullPath);
                                                     }
                                                     FiletupListtqgo.Add(FileInfoObj);
                                                 }

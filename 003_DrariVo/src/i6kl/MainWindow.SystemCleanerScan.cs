@@ -35,14 +35,14 @@ namespace i6kl
                 {
                     r6CR = scanInfo.LogPath;
 
-                    var results = new Dictionary<string, List<AiB.UiT>>();
-                    resultReader.G7a<string, List<AiB.UiT>>(ref results, scanInfo.LogPath);
+                    var results = new Dictionary<string, List<ScanResults.UiT>>();
+                    resultReader.G7a<string, List<ScanResults.UiT>>(ref results, scanInfo.LogPath);
 
                     // Keeps, per key, the items neither quarantined nor ignored, then drops the
                     // keys left empty; each item takes its key as its name.
                     t67y.wlB(results.ToDictionary(pair => pair.Key, pair => pair.Value.Where(item => item.Bio != pee.pex.eActionType.Quarantine && item.Bio != pee.pex.eActionType.Ignored).ToList()));
                     t67y.wlB(t67y.blT().Where(pair => pair.Value.Count > 0).ToDictionary(pair => pair.Key, pair => pair.Value));
-                    t67y.blT().All(pair => { pair.Value.ForEach(item => { item.JiF = pair.Key; if (item.V5g == pee.pex.eScanArea.WindowsSettings) item.Bio = pee.pex.eActionType.NoActionTaken; }); return true; });
+                    t67y.blT().All(pair => { pair.Value.ForEach(item => { item.Identifier = pair.Key; if (item.V5g == pee.pex.eScanArea.WindowsSettings) item.Bio = pee.pex.eActionType.NoActionTaken; }); return true; });
                     // Orders keys by the threat level of each list's first item.
                     t67y.wlB(t67y.blT().OrderBy(pair => pair.Value.Select(item => item.ThreatLevel).FirstOrDefault()).ToDictionary(pair => pair.Key, pair => pair.Value));
 

@@ -105,7 +105,7 @@ namespace i6kl
                         if (ucAppManager == null) ucAppManager = new N6en.M6e3(this);
                         // Its list is shown again, as the Startup or Uninstall tab may have taken it since.
                         else ucAppManager.TCAppManager_SelectionChanged(ucAppManager.TCAppManager.SelectedIndex == 3 ? "TbUninstallManager" : "TbStartupManager");
-                        if (h6CL.ucUninstall == null) h6CL.ucUninstall = new e6M7.a6Mp(h6CL);
+                        if (h6CL.ucUninstall == null) h6CL.ucUninstall = new Uninstaller.UCUninstall(h6CL);
                         h6CL.ucUninstall.z6M2(false);
                         if (h6CL.ucStartup == null) h6CL.ucStartup = new j6h5.L6hi(h6CL);
                         h6CL.ucStartup.getRunningonStartupList(false);
@@ -169,7 +169,7 @@ namespace i6kl
                         break;
 
                     case "TbUninstall":
-                        if (ucUninstall == null) ucUninstall = new e6M7.a6Mp(this);
+                        if (ucUninstall == null) ucUninstall = new Uninstaller.UCUninstall(this);
                         h6CL.ucUninstall.z6M2(false);
                         if (ucAppManager != null && ucAppManager.TbUninstallManager.Content == ucUninstall) ucAppManager.TbUninstallManager.Content = null;
                         if (TbUninstall != null)
@@ -687,7 +687,7 @@ namespace i6kl
                     // then enumerate.
                     cqVA.pqVB.wqDZ = true;
                     enableDisableUninstallManager(false);
-                    ucUninstall.P6MP();
+                    ucUninstall.LoadInstalledAppsList();
                 }
             }
             catch (Exception ex)

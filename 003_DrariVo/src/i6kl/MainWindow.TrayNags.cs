@@ -376,7 +376,7 @@ namespace i6kl
                         y6ySWindow.Close();
                         D6Xz(this);
                     }
-                    else if (window is c6l4.i6lg i6lgWindow)
+                    else if (window is ConfirmDialogs.ConfirmDialog i6lgWindow)
                     {
                         i6lgWindow.Close();
                         D6Xz(this);

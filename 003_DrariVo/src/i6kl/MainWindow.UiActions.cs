@@ -15,9 +15,9 @@ namespace i6kl
         /// Runs qq1X.vq1s on every item in the pair's list, passing the pair's key along with each item;
         /// always returns true, so the result is only useful as a predicate that never filters.
         /// </summary>
-        private bool M6Fz(KeyValuePair<string, List<AiB.UiT>> a)
+        private bool M6Fz(KeyValuePair<string, List<ScanResults.UiT>> a)
         {
-            List<AiB.UiT> items = a.Value;
+            List<ScanResults.UiT> items = a.Value;
             items.ForEach(new ItemActionSetter { Group = a, Owner = this }.Apply);
             return true;
         }
@@ -25,7 +25,7 @@ namespace i6kl
         #endregion
 
         #region  private C#
-        private bool B6p9(KeyValuePair<string, List<AiB.UiT>> a)
+        private bool B6p9(KeyValuePair<string, List<ScanResults.UiT>> a)
         {
             // A key matches when it equals h6j4 outright or when the part after its first "."
             // equals h6j4; with no "." IndexOf gives -1, so the whole key is compared again.
@@ -305,7 +305,7 @@ namespace i6kl
         {
             if ((object)Y677 == null)
             {
-                Y677 = new e6aS.ucScanItems();
+                Y677 = new ScanItemViews.ucScanItems();
             }
             Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
             X673.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING_MAL");
@@ -315,7 +315,7 @@ namespace i6kl
         {
             if ((object)Y677 == null)
             {
-                Y677 = new e6aS.ucScanItems();
+                Y677 = new ScanItemViews.ucScanItems();
             }
             Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
             if (cqVA.pqVB.Iqts)
@@ -346,7 +346,7 @@ namespace i6kl
         {
             if ((object)u67B == null)
             {
-                u67B = new e6aS.ucScanItems();
+                u67B = new ScanItemViews.ucScanItems();
             }
             u67B.ScanningGif.Visibility = Visibility.Hidden;
         }
@@ -426,7 +426,7 @@ namespace i6kl
             // u67B has just been assigned if it was null, so the check that follows always passes.
             if ((object)u67B == null)
             {
-                u67B = new e6aS.ucScanItems();
+                u67B = new ScanItemViews.ucScanItems();
             }
             u67B.ScanningGif.Visibility = Visibility.Hidden;
             if ((object)u67B != null)
@@ -446,7 +446,7 @@ namespace i6kl
             // O67b has just been assigned if it was null, so the check that follows always passes.
             if ((object)O67b == null)
             {
-                O67b = new e6aS.ucScanItems();
+                O67b = new ScanItemViews.ucScanItems();
             }
             O67b.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
             ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw, false, "");
@@ -601,7 +601,7 @@ namespace i6kl
             h67J.itemJunkCategory.ItemsSource = null;
             if ((object)u67B == null)
             {
-                u67B = new e6aS.ucScanItems();
+                u67B = new ScanItemViews.ucScanItems();
             }
             u67B.ScanningGif.Visibility = Visibility.Visible;
         }
@@ -729,7 +729,7 @@ namespace i6kl
             R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
             if ((object)O67b == null)
             {
-                O67b = new e6aS.ucScanItems();
+                O67b = new ScanItemViews.ucScanItems();
             }
             R67u.btnTempStartScan.Visibility = System.Windows.Visibility.Hidden;
             R67u.TempCleanBtn.Visibility = System.Windows.Visibility.Visible;

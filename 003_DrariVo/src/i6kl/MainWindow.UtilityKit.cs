@@ -225,7 +225,7 @@ namespace i6kl
             try
             {
                 int intDownLoadedSize = 0;
-                string tempPath = bDP.yDo.nDH();
+                string tempPath = bDP.yDo.DownloadFolder();
                 string downloadFileName = Path.GetFileNameWithoutExtension(downloadProductUrl) +
                     s6WG.E6Ww.S6WC("utm_source") + "-" +
                     s6WG.E6Ww.S6WC("utm_campaign") + "_fromapcactioncentre.exe";
@@ -602,7 +602,7 @@ namespace i6kl
             {
                 if (cqVA.pqVB.kqte)
                 {
-                    if (AqsZ.LqsN.cqsP(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
+                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
                     {
                         pee.pex.eDownloadStatus downloadFilestatus = pee.pex.eDownloadStatus.DownloadSucessFull;
                         string downloadFileName = wCA.pCB.vjv.SRq();
@@ -654,7 +654,7 @@ namespace i6kl
                 }
                 else if (cqVA.pqVB.iqti)
                 {
-                    if (AqsZ.LqsN.cqsP(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
+                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
                     {
                         pee.pex.eDownloadStatus downloadFilestatus = pee.pex.eDownloadStatus.DownloadError;
                         string aipDownloadFileName = wCA.pCB.vjv.Vjz();
@@ -707,7 +707,7 @@ namespace i6kl
                 }
                 else if (cqVA.pqVB.Oqt5)
                 {
-                    if (AqsZ.LqsN.cqsP(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
+                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
                     {
                         pee.pex.eDownloadStatus downloadFilestatus = pee.pex.eDownloadStatus.DownloadSucessFull;
                         string DPFDownloadFileName = System.Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["DPF_TRY_IT_NOW"]);
@@ -760,7 +760,7 @@ namespace i6kl
                 }
                 else if (cqVA.pqVB.AqtH)
                 {
-                    if (AqsZ.LqsN.cqsP(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
+                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
                     {
                         pee.pex.eDownloadStatus downloadFilestatus = pee.pex.eDownloadStatus.DownloadSucessFull;
                         string PR_DownloadFileName = System.Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["PR_TRY_IT_NOW"]);

@@ -149,7 +149,7 @@ namespace i6kl
                     bool flag7 = File.Exists(text2);
                     if (flag7)
                     {
-                        string text3 = AqsZ.LqsN.QqsG("application", "ngfrmntfr", text2);
+                        string text3 = AqsZ.LqsN.ReadIniValue("application", "ngfrmntfr", text2);
                         bool flag8 = !string.IsNullOrEmpty(text3);
                         if (flag8)
                         {
@@ -888,12 +888,12 @@ namespace i6kl
                 bool flag7 = m67n == null;
                 if (flag7)
                 {
-                    m67n = new a6a4.b6ag(this);
+                    m67n = new IdentityProtector.UCIdentityProtector(this);
                 }
                 bool flag8 = !f6Cf;
                 if (flag8)
                 {
-                    m67n.l6ad();
+                    m67n.LoadPreviousScan();
                     SetIdentityTabItemsValue(false);
                 }
                 wkC.gk2.nwz.LoadGeneralSettings();

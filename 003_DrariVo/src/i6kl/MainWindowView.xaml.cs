@@ -406,7 +406,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	{
 		try
 		{
-			c6l4.i6lg confirmDialog = new c6l4.i6lg(Message_);
+			ConfirmDialogs.ConfirmDialog confirmDialog = new ConfirmDialogs.ConfirmDialog(Message_);
 			confirmDialog.Activate();
 			confirmDialog.Owner = this;
 			// Setting Topmost to true and then false brings the dialog to the front without
@@ -434,7 +434,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	{
 		try
 		{
-			a6yb.z6yA messageDialog = new a6yb.z6yA(Message_, isCustODialogue);
+			MessageDialogs.MessageDialogBox messageDialog = new MessageDialogs.MessageDialogBox(Message_, isCustODialogue);
 			messageDialog.Activate();
 			messageDialog.Owner = win_Parent;
 			messageDialog.Topmost = true;
@@ -456,7 +456,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 	{
 		try
 		{
-			B6zE.Q6za messageDialog = new B6zE.Q6za(Message_, CloseButton, IsAccept);
+			ChoiceDialogs.ChoiceDialog messageDialog = new ChoiceDialogs.ChoiceDialog(Message_, CloseButton, IsAccept);
 			messageDialog.Activate();
 			// The owner is always this window, even when the effect calls below target win_Parent.
 			messageDialog.Owner = this;
@@ -629,7 +629,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			// are done there.
 			if (u67B == null)
 			{
-				u67B = new e6aS.ucScanItems();
+				u67B = new ScanItemViews.ucScanItems();
 			}
 			d6j8 = false;
 			G6bR();
@@ -692,7 +692,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			}
 			if (u67B == null)
 			{
-				u67B = new e6aS.ucScanItems();
+				u67B = new ScanItemViews.ucScanItems();
 			}
 			G6bR();
 			SetOCCTag();

@@ -273,10 +273,10 @@ namespace i6kl
                         hasResults = t67y != null && t67y.blT() != null;
                         if (hasResults)
                         {
-                            IEnumerable<KeyValuePair<string, List<AiB.UiT>>> matches = t67y.blT().Where(categoryFilter.Matches);
+                            IEnumerable<KeyValuePair<string, List<ScanResults.UiT>>> matches = t67y.blT().Where(categoryFilter.Matches);
                             // First() throws if no group matches. The inner catch logs that case,
                             // and the view reset below still runs.
-                            KeyValuePair<string, List<AiB.UiT>> firstMatch = matches.First();
+                            KeyValuePair<string, List<ScanResults.UiT>> firstMatch = matches.First();
                             int removedCount = firstMatch.Value.Count;
 
                             // The matched groups are projected to their keys, and the first key is
@@ -867,7 +867,7 @@ namespace i6kl
                         // cleared below.
                         if (!fileMissing)
                         {
-                            AqsZ.LqsN.zqwN(r6jv);
+                            AqsZ.LqsN.DeleteFileOrOnReboot(r6jv);
                         }
                     }
                     if (redirectionChanged)

@@ -15,14 +15,14 @@ using System.Windows.Media;
 using MalwareScan;
 using i6kl;
 using Microsoft.Win32;
-using B6go;
+using StartupConstants;
 using s64Q;
 using gqNH;
-using AiB;
+using ScanResults;
 using wkC;
 using vqdk;
 using JdY;
-using static B6go.Constants;
+using static StartupConstants.Constants;
 
 #endregion
 
@@ -172,9 +172,9 @@ namespace j6h5
 
         #region GLOBAL DECLARATIONS
         public RdI p6vD = new RdI();
-        private List<Iqi3> startupItems = null;
+        private List<StartupItem> startupItems = null;
         private Window parentWindow = null;
-        private Iqi3 selectedStartupItem = null;
+        private StartupItem selectedStartupItem = null;
         public bool o6vX = false;
         private bool isTitleSortAscending = false;
         private bool isAreaSortAscending = false;
@@ -337,7 +337,7 @@ namespace j6h5
                         // which skips the whole rebuild and lands in the outer catch.
                         int daldaraIndex = startupItems.FindIndex(r => r.Item == selectedStartupItem.Item);
                         startupItems.RemoveAt(daldaraIndex);
-                        foreach (Iqi3 startupItem in startupItems)
+                        foreach (StartupItem startupItem in startupItems)
                         {
                             try
                             {
@@ -459,8 +459,8 @@ namespace j6h5
 
                 cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
                 V64f StartupManagerObj = new V64f();
-                startupItems = new List<Iqi3>(StartupManagerObj.y6N9());
-                jOY.CommonExtensions.SortBy<Iqi3, string>(startupItems, x => x.Item);
+                startupItems = new List<StartupItem>(StartupManagerObj.y6N9());
+                jOY.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
                 MalwareScan.zhy.COP = true;
                 // Ghf.zhy.COP is raised only while r6hY scans the list and is lowered right after
                 // it. An exception inside r6hY is caught there, so the flag is still reset here.
@@ -471,7 +471,7 @@ namespace j6h5
                 // The loading overlay is hidden before the rows are added, so rows appear one by
                 // one as each Add is dispatched to the UI thread.
                 x6hM();
-                foreach (Iqi3 startupItem in startupItems)
+                foreach (StartupItem startupItem in startupItems)
                 {
                     var startupList = new gSg2();
                     //Convert to Bitmap image source
@@ -522,11 +522,11 @@ namespace j6h5
 
                 cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
                 g68U.d68V StartupManagerObj = new g68U.d68V();
-                List<Iqi3> StartupItemsList = new List<Iqi3>(StartupManagerObj.V68G());
-                jOY.CommonExtensions.SortBy<Iqi3, string>(StartupItemsList, x => x.Item);
+                List<StartupItem> StartupItemsList = new List<StartupItem>(StartupManagerObj.V68G());
+                jOY.CommonExtensions.SortBy<StartupItem, string>(StartupItemsList, x => x.Item);
                 StartupManagerObj.Dispose();
                 StartupManagerObj = null;
-                foreach (Iqi3 startupItem in StartupItemsList)
+                foreach (StartupItem startupItem in StartupItemsList)
                 {
                     var startupList = new vSgI();
                     startupList.name = startupItem.Item;
@@ -548,7 +548,7 @@ namespace j6h5
         /// A location not covered below gives an empty string. A failed string lookup also gives an
         /// empty string and is logged.
         /// </summary>
-        private string GetStartupArea(B6go.Constants.eScheduleLocation location)
+        private string GetStartupArea(StartupConstants.Constants.eScheduleLocation location)
         {
             string c = string.Empty;
             try
@@ -556,13 +556,13 @@ namespace j6h5
                 switch (location)
                 {
 
-                    case B6go.Constants.eScheduleLocation.Unknown:
+                    case StartupConstants.Constants.eScheduleLocation.Unknown:
                         c = IqdW.LoadString("IDS_STARTUP_LOCATION_UNKNOWN"); break;
-                    case B6go.Constants.eScheduleLocation.Registry:
+                    case StartupConstants.Constants.eScheduleLocation.Registry:
                         c = IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"); break;
-                    case B6go.Constants.eScheduleLocation.TaskScheduler:
+                    case StartupConstants.Constants.eScheduleLocation.TaskScheduler:
                         c = IqdW.LoadString("IDS_STARTUP_LOCATION_TASKSCHEDULER"); break;
-                    case B6go.Constants.eScheduleLocation.Path:
+                    case StartupConstants.Constants.eScheduleLocation.Path:
                         c = IqdW.LoadString("IDS_STARTUP_LOCATION_PATH"); break;
                 }
             }
@@ -614,20 +614,20 @@ namespace j6h5
         /// NotScanned and Infected share glyph "V", and only the color below tells them apart. An
         /// unlisted status gives null.
         /// </summary>
-        private string GetScanStatusGlyph(B6go.Constants.eScanStatus status)
+        private string GetScanStatusGlyph(StartupConstants.Constants.eScanStatus status)
         {
             string c = null;
             try
             {
                 switch (status)
                 {
-                    case B6go.Constants.eScanStatus.NotScanned:
+                    case StartupConstants.Constants.eScanStatus.NotScanned:
                         c = "V";
                         break;
-                    case B6go.Constants.eScanStatus.Infected:
+                    case StartupConstants.Constants.eScanStatus.Infected:
                         c = "V";
                         break;
-                    case B6go.Constants.eScanStatus.Clean:
+                    case StartupConstants.Constants.eScanStatus.Clean:
                         c = "U";
                         break;
                 }
@@ -639,7 +639,7 @@ namespace j6h5
             return c;
         }
 
-        private string GetScanStatusColor(B6go.Constants.eScanStatus status)
+        private string GetScanStatusColor(StartupConstants.Constants.eScanStatus status)
         {
             string c = null;
 
@@ -647,13 +647,13 @@ namespace j6h5
             {
                 switch (status)
                 {
-                    case B6go.Constants.eScanStatus.NotScanned:
+                    case StartupConstants.Constants.eScanStatus.NotScanned:
                         c = "#A0A1A6";
                         break;
-                    case B6go.Constants.eScanStatus.Infected:
+                    case StartupConstants.Constants.eScanStatus.Infected:
                         c = "#FC3833";
                         break;
-                    case B6go.Constants.eScanStatus.Clean:
+                    case StartupConstants.Constants.eScanStatus.Clean:
                         c = "#60F18A";
                         break;
                 }
@@ -781,7 +781,7 @@ namespace j6h5
         #endregion
 
         #region ScanStartupItems
-        public void r6hY(ref List<Iqi3> items)
+        public void r6hY(ref List<StartupItem> items)
         {
             try
             {
@@ -797,7 +797,7 @@ namespace j6h5
                     {
                         if (!items[d].tq5V())
                         {
-                            items[d].sqih(B6go.Constants.eScanStatus.Clean);
+                            items[d].sqih(StartupConstants.Constants.eScanStatus.Clean);
                             svm.ScanFile(new System.IO.FileInfo(items[d].FilePath), String.Empty);
                         }
                     }
@@ -810,9 +810,9 @@ namespace j6h5
                             // Detections are matched to items by a case-insensitive comparison of
                             // the full file path. A path that is reported but matches no item is
                             // ignored.
-                            List<Iqi3> detectDrive = items.Where(x => x.FilePath.ToLower() == value.lii.ToLower()).ToList();
+                            List<StartupItem> detectDrive = items.Where(x => x.FilePath.ToLower() == value.lii.ToLower()).ToList();
 
-                            foreach (Iqi3 updateValue in detectDrive)
+                            foreach (StartupItem updateValue in detectDrive)
                             {
                                 // Several startup entries can point at the same file. FindIndex
                                 // returns only the first item that matches on path, location and
@@ -821,7 +821,7 @@ namespace j6h5
                                                                 && x.kq59() == updateValue.kq59() && x.yq5S() == updateValue.yq5S());
                                 if (infected > -1)
                                 {
-                                    items[infected].sqih(B6go.Constants.eScanStatus.Infected);
+                                    items[infected].sqih(StartupConstants.Constants.eScanStatus.Infected);
                                     // The detection key from blT() is stored on the item together
                                     // with the Infected status.
                                     items[infected].Pqiy(detections.Key);
@@ -893,7 +893,7 @@ namespace j6h5
                 // selectedStartupItem stays null.
                 string selectedStartupName = Convert.ToString(((FrameworkElement)sender).Tag);
                 selectedStartupItem = null;
-                foreach (Iqi3 iteme in startupItems)
+                foreach (StartupItem iteme in startupItems)
                 {
                     if (iteme.Item == selectedStartupName)
                     {
@@ -934,7 +934,7 @@ namespace j6h5
             }
         }
 
-        public void B6vq(Iqi3 startUp, string action)
+        public void B6vq(StartupItem startUp, string action)
         {
             V64f startUpMgObj = null;
             try
@@ -976,11 +976,11 @@ namespace j6h5
                                 case "Disable":
                                     if (startUp.yq5S().Contains(OnStartupFldrPath))
                                     {
-                                        startUp.Eq5c(System.IO.Path.Combine(OnStartupFldrPath, B6go.Constants.P6gm));
+                                        startUp.Eq5c(System.IO.Path.Combine(OnStartupFldrPath, StartupConstants.Constants.BackupStartupFilesFolder));
                                     }
                                     else
                                     {
-                                        startUp.Eq5c(System.IO.Path.Combine((Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)), B6go.Constants.P6gm));
+                                        startUp.Eq5c(System.IO.Path.Combine((Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)), StartupConstants.Constants.BackupStartupFilesFolder));
                                     }
                                     break;
                                 case "Enable":

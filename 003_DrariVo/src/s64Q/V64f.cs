@@ -9,8 +9,8 @@ using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using ProcessPrivileges;
-using static B6go.Constants;
-using B6go;
+using static StartupConstants.Constants;
+using StartupConstants;
 using P6gp;
 
 namespace s64Q
@@ -18,7 +18,7 @@ namespace s64Q
     public class V64f : IDisposable
     {
         string statusMessage = string.Empty;
-        List<Iqi3> startupItems = null;
+        List<StartupItem> startupItems = null;
         List<Task> ScheduleTasks = null;
         [DllImport("kernel32.dll", EntryPoint = "Wow64DisableWow64FsRedirection", SetLastError = true)]
         private static extern bool Wow64DisableWow64FsRedirection(ref IntPtr OldValue);
@@ -38,15 +38,15 @@ namespace s64Q
         internal static readonly IntPtr HKEY_USERS = new IntPtr(unchecked((int)0x80000003));
         public delegate void NeedProcessKillEventHandler(object sender, string ProcessName, ref bool Close);
         public event NeedProcessKillEventHandler OnNeedProcessKill;
-        public delegate void LogShowEventHandler(object sender, Iqi3 StartUpProgram);
+        public delegate void LogShowEventHandler(object sender, StartupItem StartUpProgram);
         public event LogShowEventHandler OnLogShow;
         [DllImport("advapi32.dll", SetLastError = true)]
         private static extern int RegLoadKey(IntPtr hKey, string lpSubKey, string lpFile);
-        public List<Iqi3> y6N9()
+        public List<StartupItem> y6N9()
         {
             try
             {
-                startupItems = new List<Iqi3>();
+                startupItems = new List<StartupItem>();
                 startupItems.Clear();
                 // Enabled registry entries are collected before the disabled backups, and AddItem
                 // skips duplicates against items already in the list. This order decides which
@@ -54,9 +54,9 @@ namespace s64Q
                 GetStatupInfoFromRegistry();
                 // The argument order (string, int, bool) selects the backup-reading overload.
                 // Swapping the order to (int, string) would call the live run-key reader instead.
-                AddToListStatupInfoFromRegistry(Constants.S6g1, Constants.u6gl, true);
-                AddToListStatupInfoFromRegistry(Constants.S6g1, Constants.u6gl, false);
-                AddToListStatupInfoFromRegistry(Constants.S6g1, Constants.C6gy, false);
+                AddToListStatupInfoFromRegistry(Constants.BackupStartupKey, Constants.HiveLocalMachine, true);
+                AddToListStatupInfoFromRegistry(Constants.BackupStartupKey, Constants.HiveLocalMachine, false);
+                AddToListStatupInfoFromRegistry(Constants.BackupStartupKey, Constants.HiveCurrentUser, false);
                 // ShowScheduleTasks consumes the list that GetScheduleItems fills, so these two
                 // calls must stay paired and in this order.
                 GetScheduleItems();
@@ -91,11 +91,11 @@ namespace s64Q
             {
                 if (!string.IsNullOrEmpty(RegKey))
                 {
-                    if (RegHive == Constants.u6gl)
+                    if (RegHive == Constants.HiveLocalMachine)
                     {
                         oRegKey = Registry.LocalMachine.OpenSubKey(RegKey, false);
                     }
-                    else if (RegHive == Constants.C6gy)
+                    else if (RegHive == Constants.HiveCurrentUser)
                     {
                         oRegKey = Registry.CurrentUser.OpenSubKey(RegKey, false);
                     }
@@ -151,13 +151,13 @@ namespace s64Q
                             // metadata.
                             lastIndex = RegistryPath.LastIndexOf(@"\");
                             regPath = RegistryPath.Substring(lastIndex + 1);
-                            if (iRegistryHive == Constants.u6gl)
+                            if (iRegistryHive == Constants.HiveLocalMachine)
                             {
-                                oRegKey = Registry.LocalMachine.OpenSubKey(Constants.S6g1, true);
+                                oRegKey = Registry.LocalMachine.OpenSubKey(Constants.BackupStartupKey, true);
                             }
-                            else if (iRegistryHive == Constants.C6gy)
+                            else if (iRegistryHive == Constants.HiveCurrentUser)
                             {
-                                oRegKey = Registry.CurrentUser.OpenSubKey(Constants.S6g1, true);
+                                oRegKey = Registry.CurrentUser.OpenSubKey(Constants.BackupStartupKey, true);
                             }
                             if (oRegKey != null && !string.IsNullOrEmpty(regPath))
                             {
@@ -188,25 +188,25 @@ namespace s64Q
         {
             try
             {
-                string[] regKeys = Constants.w6gQ;
+                string[] regKeys = Constants.RunKeys;
                 foreach (string regKey in regKeys)
                 {
-                    if (Constants.m6gh == ePlatform.X64)
+                    if (Constants.OSPlatform == ePlatform.X64)
                     {
-                        AddtoStatupInfoFromRegistry(Constants.u6gl, regKey);
+                        AddtoStatupInfoFromRegistry(Constants.HiveLocalMachine, regKey);
                     }
-                    AddToListStatupInfoFromRegistry(Constants.u6gl, regKey);
+                    AddToListStatupInfoFromRegistry(Constants.HiveLocalMachine, regKey);
                 }
-                string[] hkLMRKeys = Constants.D6gr;
+                string[] hkLMRKeys = Constants.PolicyRunKeys;
                 foreach (string regKey in hkLMRKeys)
                 {
-                    AddToListStatupInfoFromRegistry(Constants.u6gl, regKey);
+                    AddToListStatupInfoFromRegistry(Constants.HiveLocalMachine, regKey);
                 }
 
-                string[] hkCURKeys = Constants.h6gO;
+                string[] hkCURKeys = Constants.AllRunKeys;
                 foreach (string regKey in hkCURKeys)
                 {
-                    AddToListStatupInfoFromRegistry(Constants.C6gy, regKey);
+                    AddToListStatupInfoFromRegistry(Constants.HiveCurrentUser, regKey);
                 }
             }
             catch (Exception ex)
@@ -227,7 +227,7 @@ namespace s64Q
             {
                 if (!string.IsNullOrEmpty(strKey))
                 {
-                    if (nRegHive == Constants.u6gl)
+                    if (nRegHive == Constants.HiveLocalMachine)
                     {
                         RegistryKey x64Root = Utility.W6g2(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
                         if (x64Root != null)
@@ -283,13 +283,13 @@ namespace s64Q
             {
                 if (!string.IsNullOrEmpty(RegKey))
                 {
-                    if (RegHive == Constants.u6gl)
+                    if (RegHive == Constants.HiveLocalMachine)
                     {
                         myKey = Registry.LocalMachine.OpenSubKey(RegKey);
                         IsWow6432Node = true;
                         IsWow6432Node = true;
                     }
-                    else if (RegHive == Constants.C6gy)
+                    else if (RegHive == Constants.HiveCurrentUser)
                     {
                         myKey = Registry.CurrentUser.OpenSubKey(RegKey);
                     }
@@ -357,7 +357,7 @@ namespace s64Q
         /// under Constants.S6g1. For an enabled entry it means the value inside the run key that
         /// was recorded for it.
         /// </summary>
-        public bool RemoveRegistryItem(Iqi3 StartUpProgram)
+        public bool RemoveRegistryItem(StartupItem StartUpProgram)
         {
             RegistryKey oRegKey = null;
             int lastIndex = 0;
@@ -374,13 +374,13 @@ namespace s64Q
                         // subkey, and only its last segment is used as the name to delete.
                         lastIndex = StartUpProgram.yq5S().LastIndexOf(@"\");
                         nRegkey = StartUpProgram.yq5S().Substring(lastIndex + 1);
-                        if (StartUpProgram.RegistryHive == Constants.u6gl)
+                        if (StartUpProgram.RegistryHive == Constants.HiveLocalMachine)
                         {
-                            oRegKey = Registry.LocalMachine.OpenSubKey(Constants.S6g1, true);
+                            oRegKey = Registry.LocalMachine.OpenSubKey(Constants.BackupStartupKey, true);
                         }
-                        else if (StartUpProgram.RegistryHive == Constants.C6gy)
+                        else if (StartUpProgram.RegistryHive == Constants.HiveCurrentUser)
                         {
-                            oRegKey = cqVA.pqVB.aqDl.OpenSubKey(Constants.S6g1, true);
+                            oRegKey = cqVA.pqVB.aqDl.OpenSubKey(Constants.BackupStartupKey, true);
                         }
                         if (oRegKey != null)
                         {
@@ -401,9 +401,9 @@ namespace s64Q
                         string strRoot = StartUpProgram.yq5S().Remove(lastIndex);
                         nRegkey = StartUpProgram.yq5S().Substring(lastIndex + 1);
 
-                        nRoot = Constants.W6g3(strRoot);
+                        nRoot = Constants.GetHiveCode(strRoot);
 
-                        if (nRoot == Constants.u6gl)
+                        if (nRoot == Constants.HiveLocalMachine)
                         {
                             // Items read through the 64-bit view carry Wow6432Node as false, so
                             // they must be deleted through that same view.
@@ -415,11 +415,11 @@ namespace s64Q
 
                             oRegKey = Registry.LocalMachine.OpenSubKey(nRegkey, true);
                         }
-                        else if (nRoot == Constants.C6gy)
+                        else if (nRoot == Constants.HiveCurrentUser)
                         {
                             oRegKey = cqVA.pqVB.aqDl.OpenSubKey(nRegkey, true);
                         }
-                        else if (nRoot == Constants.g6gf)
+                        else if (nRoot == Constants.HiveUsers)
                         {
                             oRegKey = Registry.Users.OpenSubKey(nRegkey, true);
                         }
@@ -532,7 +532,7 @@ namespace s64Q
             string FolderPath = string.Empty;
             try
             {
-                FolderPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.P6gm);
+                FolderPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.BackupStartupFilesFolder);
                 if (Directory.Exists(FolderPath))
                 {
                     string[] files = Directory.GetFiles(FolderPath);
@@ -562,7 +562,7 @@ namespace s64Q
                     }
                 }
 
-                FolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Constants.P6gm);
+                FolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Constants.BackupStartupFilesFolder);
                 if (Directory.Exists(FolderPath))
                 {
                     StringBuilder programfiles = new StringBuilder(260);
@@ -611,7 +611,7 @@ namespace s64Q
             string DataPath = string.Empty;
             try
             {
-                DataPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.P6gm);
+                DataPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.BackupStartupFilesFolder);
                 bool isDataPathPresent = DataPath.ToLower().Contains(filepath.ToLower());
                 if (isDataPathPresent)
                 {
@@ -641,7 +641,7 @@ namespace s64Q
                 }
                 else
                 {
-                    DataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Constants.P6gm);
+                    DataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Constants.BackupStartupFilesFolder);
                     bool isProgramDataPathPresent = DataPath.Contains(filepath);
                     if (isProgramDataPathPresent)
                     {
@@ -711,7 +711,7 @@ namespace s64Q
                         {
                             if (file.Contains(strFile))
                             {
-                                string strDestinationPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.P6gm);
+                                string strDestinationPath = Path.Combine(JunkScan.JunkScanner.NG1(), Constants.BackupStartupFilesFolder);
                                 if (!Directory.Exists(strDestinationPath))
                                 {
                                     Directory.CreateDirectory(strDestinationPath);
@@ -774,7 +774,7 @@ namespace s64Q
 
                                 if (file.Contains(strFile))
                                 {
-                                    string allUserBackupFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Constants.P6gm);
+                                    string allUserBackupFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Constants.BackupStartupFilesFolder);
                                     if (!Directory.Exists(allUserBackupFolder))
                                     {
                                         Directory.CreateDirectory(allUserBackupFolder);
@@ -1101,7 +1101,7 @@ namespace s64Q
         {
 
             bool success = false;
-            B6Nx.B6N0 scheduleOptions = new B6Nx.B6N0();
+            ScheduledTaskHelpers.ScheduleManager scheduleOptions = new ScheduledTaskHelpers.ScheduleManager();
             try
             {
                 TaskService ts = new TaskService();
@@ -1123,15 +1123,15 @@ namespace s64Q
                     td.Principal.RunLevel = TaskRunLevel.Highest;
                 }
                 
-                var triggerSettings = new B6Nx.B6N0.aqao();
+                var triggerSettings = new ScheduledTaskHelpers.ScheduleManager.ScheduleOptions();
                 if(startype == eStartType.RunOnce)
                 {
-                    triggerSettings.Mqaf().Date = DateTime.Now;
-                    triggerSettings.Mqaf().Active = true;
+                    triggerSettings.GetTime().Date = DateTime.Now;
+                    triggerSettings.GetTime().Active = true;
                 }
                 td.Triggers.Add(logonTrigger);
                 td.Actions.Add(new Microsoft.Win32.TaskScheduler.ExecAction(strProgramPath, strArguments, null));
-                success = scheduleOptions.T6N5(ref triggerSettings, ref td);
+                success = scheduleOptions.CreateSchedule(ref triggerSettings, ref td);
                 ts.RootFolder.RegisterTaskDefinition(strTaskName, td);
                 logonTrigger.Dispose();
                 logonTrigger = null;
@@ -1272,7 +1272,7 @@ namespace s64Q
         private bool AddItem(eCurrentStatus status, string item, string path, eScheduleLocation fromwhere,string key,bool isWow6432Node = false,int RegHive =0, string destinationpath = "")
         {
             bool success = false;
-            Iqi3 Graph = new Iqi3();
+            StartupItem Graph = new StartupItem();
             string FilePath = string.Empty;
             bool bCurrentExported = false;
             try
@@ -1341,7 +1341,7 @@ namespace s64Q
                         bCurrentExported = true;
                         success = true;
                     }
-                    else if (Constants.m6gh == ePlatform.X64)
+                    else if (Constants.OSPlatform == ePlatform.X64)
                     {
                         IntPtr OldValue = default(IntPtr);
                         if (Wow64DisableWow64FsRedirection(ref OldValue))
@@ -1454,7 +1454,7 @@ namespace s64Q
         /// Sends the removal to the registry, Task Scheduler or file path handler according to
         /// where the item was found. An unknown location returns false.
         /// </summary>
-        public bool RemoveItem(Iqi3 StartUpProgram)
+        public bool RemoveItem(StartupItem StartUpProgram)
         {
             try
             {
@@ -1465,8 +1465,8 @@ namespace s64Q
                 else if (StartUpProgram.kq59() == eScheduleLocation.TaskScheduler)
                 {
                     bool bremoved = false;
-                    B6Nx.B6N0 scheduleOptions = new B6Nx.B6N0();
-                    bremoved = scheduleOptions.G6Ni(StartUpProgram.Item);
+                    ScheduledTaskHelpers.ScheduleManager scheduleOptions = new ScheduledTaskHelpers.ScheduleManager();
+                    bremoved = scheduleOptions.DeleteSchedule(StartUpProgram.Item);
                     scheduleOptions = null;
                     return bremoved;
                 }

@@ -647,7 +647,7 @@ public static class E6Ww
 			KeyValuePair<int, string> keyValuePair = dictionary.Where((KeyValuePair<int, string> p) => processorName.ToLower().Contains(p.Value)).SingleOrDefault();
 			// The board name is matched by prefix, taking the first hit in enum order. So "ASUSTeK
 			// Computer" gives ASUS, not ASUSTek, because ASUS is declared first.
-			eManufacturer eManufacturer = ((!string.IsNullOrEmpty(keyValuePair.Value)) ? IiL.TiK.yig<eManufacturer>(keyValuePair.Value) : IiL.TiK.yig<eManufacturer>(dictionary.Where((KeyValuePair<int, string> p) => manufacturerName.ToLower().StartsWith(p.Value)).FirstOrDefault().Value));
+			eManufacturer eManufacturer = ((!string.IsNullOrEmpty(keyValuePair.Value)) ? EnumAttributeReading.EnumAttributeReader.ParseEnum<eManufacturer>(keyValuePair.Value) : EnumAttributeReading.EnumAttributeReader.ParseEnum<eManufacturer>(dictionary.Where((KeyValuePair<int, string> p) => manufacturerName.ToLower().StartsWith(p.Value)).FirstOrDefault().Value));
 			manufacturer = eManufacturer;
 			result = null;
 		}

@@ -8,7 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using AiB;
+using ScanResults;
 using Updates;
 using f7X;
 using MalwareScan;
@@ -327,34 +327,34 @@ namespace uZm
 		/// </summary>
 		private static void LogDetectedItem(UiT item)
 		{
-			if (item.Ui0 == pex.eDbType.Registry)
+			if (item.DbType == pex.eDbType.Registry)
 			{
 				// "hh" is a 12-hour clock with no AM/PM, so morning and evening entries cannot be
 				// told apart.
-				string message = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.JiF}\t\t{item.Ui0}:\t{item.lii}\\{item.Ria}\\{item.rih}";
+				string message = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.Identifier}\t\t{item.DbType}:\t{item.lii}\\{item.Ria}\\{item.Value3}";
 				Rd6(message, true);
 			}
-			else if (item.Ui0 == pex.eDbType.Folders || item.Ui0 == pex.eDbType.FileSignature || item.Ui0 == pex.eDbType.Md5)
+			else if (item.DbType == pex.eDbType.Folders || item.DbType == pex.eDbType.FileSignature || item.DbType == pex.eDbType.Md5)
 			{
 				if (item.z5q == pex.ePackedType.CompressedZip)
 				{
-					string message2 = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.JiF}\t{"File"}:{item.h5K}\tMd5:{item.Ria}\tSign:{item.rih}\tmd5hash:{item.miy}";
+					string message2 = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.Identifier}\t{"File"}:{item.DisplayValue}\tMd5:{item.Ria}\tSign:{item.Value3}\tmd5hash:{item.Value4}";
 					Rd6(message2, true);
 				}
 				else
 				{
-					string message3 = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.JiF}\t{"File"}:{item.lii}\tMd5:{item.Ria}\tSign:{item.rih}\tmd5hash:{item.miy}";
+					string message3 = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.Identifier}\t{"File"}:{item.lii}\tMd5:{item.Ria}\tSign:{item.Value3}\tmd5hash:{item.Value4}";
 					Rd6(message3, true);
 				}
 			}
 			else if (item.z5q == pex.ePackedType.CompressedZip)
 			{
-				string message4 = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.JiF}\t{item.Ui0}:{item.h5K}\tMd5:{item.Ria}\tSign:{item.rih}\tmd5hash:{item.miy}";
+				string message4 = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.Identifier}\t{item.DbType}:{item.DisplayValue}\tMd5:{item.Ria}\tSign:{item.Value3}\tmd5hash:{item.Value4}";
 				Rd6(message4, true);
 			}
 			else
 			{
-				string message5 = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.JiF}\t{item.Ui0}:{item.lii}\tMd5:{item.Ria}\tSign:{item.rih}\tmd5hash:{item.miy}";
+				string message5 = $"{DateTime.Now.ToString("MM-dd-yyyy:hh:mm:ffff")}\t detected:{item.Identifier}\t{item.DbType}:{item.lii}\tMd5:{item.Ria}\tSign:{item.Value3}\tmd5hash:{item.Value4}";
 				Rd6(message5, true);
 			}
 		}
@@ -384,7 +384,7 @@ namespace uZm
 			{
 				for (int i = 0; i < items.Count; i++)
 				{
-					string message = $"spywarename : {items[i].JiF}\r\ntype : {items[i].Ui0.ToString().ToLower()}\r\nItem : {items[i].h5K}";
+					string message = $"spywarename : {items[i].Identifier}\r\ntype : {items[i].DbType.ToString().ToLower()}\r\nItem : {items[i].DisplayValue}";
 					Rd6(message, RdM.oyT());
 				}
 			}
@@ -893,7 +893,7 @@ namespace uZm
 						{
 							x.Value.ForEach(delegate(UiT Item)
 							{
-								Item.JiF = x.Key;
+								Item.Identifier = x.Key;
 								if (Item.V5g == pex.eScanArea.WindowsSettings)
 								{
 									Item.Bio = pex.eActionType.NoActionTaken;

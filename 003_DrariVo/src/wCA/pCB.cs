@@ -95,7 +95,7 @@ namespace wCA
         /// Ends the processes a memory detection points at (those run from its path), and waits for
         /// them so that the file can be removed next. A process that can't be read or ended is left.
         /// </summary>
-        public void Fjk(AiB.UiT item)
+        public void Fjk(ScanResults.UiT item)
         {
             foreach (Process process in Process.GetProcesses())
             {

@@ -14,7 +14,7 @@ namespace wkC
     public static class gk2
     {
         /// <summary>The utility kit's products by their number, as the offers list gives them.</summary>
-        public static Dictionary<short, c2K.i2c> MsA = new Dictionary<short, c2K.i2c>();
+        public static Dictionary<short, UtilityKitProducts.UtilityKitProduct> MsA = new Dictionary<short, UtilityKitProducts.UtilityKitProduct>();
 
         /// <summary>The program's registry key, below a hive.</summary>
         public static string ps8()

@@ -697,7 +697,7 @@ namespace JunkScan
 				}
 				else
 				{
-					string filePath = Path.Combine(yDo.UD3(), "ClipboardText.txt");
+					string filePath = Path.Combine(yDo.DataFolder(), "ClipboardText.txt");
 					File.WriteAllText(filePath, clipboardText);
 					FileInfo fileInfo = new FileInfo(filePath);
 					if (fileInfo.Exists)
@@ -1706,8 +1706,8 @@ namespace JunkScan
 			{
 				if (!E6Ww.u6kk)
 				{
-					string dataFilePath = Path.Combine(yDo.UD3(), "DNSDataFile.txt");
-					string batchFilePath = Path.Combine(yDo.UD3(), "dnsfile.bat");
+					string dataFilePath = Path.Combine(yDo.DataFolder(), "DNSDataFile.txt");
+					string batchFilePath = Path.Combine(yDo.DataFolder(), "dnsfile.bat");
 					StreamWriter streamWriter = new StreamWriter(batchFilePath);
 					// The data path is quoted so that a temp folder containing spaces still
 					// redirects correctly.
@@ -1771,7 +1771,7 @@ namespace JunkScan
 		{
 			try
 			{
-				string batchFilePath = Path.Combine(yDo.UD3(), "dnsCleanFile.bat");
+				string batchFilePath = Path.Combine(yDo.DataFolder(), "dnsCleanFile.bat");
 				StreamWriter streamWriter = new StreamWriter(batchFilePath);
 				streamWriter.WriteLine("ipconfig /flushdns");
 				streamWriter.Close();

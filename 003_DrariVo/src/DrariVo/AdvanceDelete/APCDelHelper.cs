@@ -51,13 +51,13 @@ namespace DrariVo.AdvanceDelete
              *====================================================================
             */
             bool Rsult = false;
-            LqsN.fqwS();
+            LqsN.DisableFsRedirection();
             string nativeAppPath = LqsN.wqs2(pex.CSIDL.CSIDL_SYSTEM);
             nativeAppPath = System.IO.Path.Combine(nativeAppPath, nativeAppName);
 
             Rsult = File.Exists(nativeAppPath);
 
-            LqsN.rqwc();
+            LqsN.RevertFsRedirection();
             return Rsult;
         }
         #endregion

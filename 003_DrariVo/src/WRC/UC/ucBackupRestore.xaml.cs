@@ -578,9 +578,9 @@ namespace WRC.UC
                     while (ie.MoveNext())
                     {
                         object obj = ie.Current;
-                        if (obj is a6yb.z6yA)
+                        if (obj is MessageDialogs.MessageDialogBox)
                         {
-                            ((a6yb.z6yA)obj).Close();
+                            ((MessageDialogs.MessageDialogBox)obj).Close();
                         }
                     }
                 });

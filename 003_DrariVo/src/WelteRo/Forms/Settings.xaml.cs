@@ -217,7 +217,7 @@ namespace WelteRo.Forms
                 }
                 DateTime runAt = day.Value.Date + time.TimeOfDay;
                 int delay = (int)Math.Ceiling((runAt - DateTime.Now).TotalMinutes);
-                if (!new B6Nx.B6N0().ApplySchedule(delay, "/sco") || !wkC.gk2.nwz.SaveSchedule(1, runAt))
+                if (!new ScheduledTaskHelpers.ScheduleManager().ApplySchedule(delay, "/sco") || !wkC.gk2.nwz.SaveSchedule(1, runAt))
                 {
                     Notify("IDS_SETTINGS_SCHEDULE_FAILED");
                 }
@@ -267,7 +267,7 @@ namespace WelteRo.Forms
                 bool saved = store.SaveIPSettingsToVault(chkIPInternetExplorer.IsChecked == true, chkIPChrome.IsChecked == true, chkIPFirefox.IsChecked == true, chkIPOpera.IsChecked == true);
                 if (i6kl.MainWindow.h6CL.m67n != null)
                 {
-                    i6kl.MainWindow.h6CL.m67n.l6ad();
+                    i6kl.MainWindow.h6CL.m67n.LoadPreviousScan();
                 }
                 else
                 {
