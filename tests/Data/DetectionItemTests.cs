@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using ScanResults;
-using f7X;
+using ResultLogs;
 using Xunit;
 using static pee.pex;
 

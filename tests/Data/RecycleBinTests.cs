@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using FqGG;
+using RecycleBinScan;
 using Xunit;
 
 namespace DrariVo.Tests.Data
@@ -39,14 +39,14 @@ namespace DrariVo.Tests.Data
             File.WriteAllBytes(bad, new byte[30]);
             try
             {
-                var first = oqGw.EStk.Read(v1);
-                var second = oqGw.EStk.Read(v2);
-                Assert.Equal(@"C:\Users\a\old.txt", first.PStX());
-                Assert.Equal(2048, first.xStp());
-                Assert.Equal(deleted, first.IStA());
-                Assert.Equal(@"D:\report.docx", second.PStX());
-                Assert.Equal(77, second.xStp());
-                Assert.Null(oqGw.EStk.Read(bad));
+                var first = RecycleBinScanner.DeletedItem.Read(v1);
+                var second = RecycleBinScanner.DeletedItem.Read(v2);
+                Assert.Equal(@"C:\Users\a\old.txt", first.GetOriginalPath());
+                Assert.Equal(2048, first.GetSize());
+                Assert.Equal(deleted, first.GetDeletedAt());
+                Assert.Equal(@"D:\report.docx", second.GetOriginalPath());
+                Assert.Equal(77, second.GetSize());
+                Assert.Null(RecycleBinScanner.DeletedItem.Read(bad));
             }
             finally
             {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using f7X;
+using ResultLogs;
 using Xunit;
 
 namespace DrariVo.Tests.Data

@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using cqVA;
-using FqGG;
+using RecycleBinScan;
 using Xunit;
 
 namespace DrariVo.Tests.Engine
@@ -48,21 +48,21 @@ namespace DrariVo.Tests.Engine
             Deleted("S-1-5-21-1002", "IJ56KL.doc", @"D:\report.doc", 700, false);
             File.WriteAllText(Path.Combine(bin, "S-1-5-21-1001", "desktop.ini"), "");
 
-            var scan = new oqGw();
-            scan.pqGb(new[] { bin, Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) });
+            var scan = new RecycleBinScanner();
+            scan.Scan(new[] { bin, Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) });
 
-            Assert.Equal(new[] { @"C:\Users\a\Photos", @"C:\Users\a\notes.txt", @"D:\report.doc" }, scan.iqGp.Select(i => i.PStX()).OrderBy(p => p, StringComparer.Ordinal));
-            Assert.Equal(4096, scan.iqGp.Single(i => i.PStX() == @"C:\Users\a\Photos").xStp());
-            Assert.True(scan.iqGp.Single(i => i.PStX() == @"C:\Users\a\Photos").IsFolder());
-            Assert.False(scan.iqGp.Single(i => i.PStX() == @"D:\report.doc").IsFolder());
+            Assert.Equal(new[] { @"C:\Users\a\Photos", @"C:\Users\a\notes.txt", @"D:\report.doc" }, scan.Items.Select(i => i.GetOriginalPath()).OrderBy(p => p, StringComparer.Ordinal));
+            Assert.Equal(4096, scan.Items.Single(i => i.GetOriginalPath() == @"C:\Users\a\Photos").GetSize());
+            Assert.True(scan.Items.Single(i => i.GetOriginalPath() == @"C:\Users\a\Photos").IsFolder());
+            Assert.False(scan.Items.Single(i => i.GetOriginalPath() == @"D:\report.doc").IsFolder());
             Assert.Equal(5096, pqVB.NqW9);
             Assert.Equal(3, pqVB.pqWF);
 
             // Once emptied, a new scan puts the bin's size and count back to nothing.
             Directory.Delete(bin, true);
             Directory.CreateDirectory(bin);
-            scan.pqGb(new[] { bin });
-            Assert.Empty(scan.iqGp);
+            scan.Scan(new[] { bin });
+            Assert.Empty(scan.Items);
             Assert.Equal(0, pqVB.NqW9);
             Assert.Equal(0, pqVB.pqWF);
         }

@@ -19,7 +19,7 @@ namespace DrariVo.Tests.Engine
         {
             var results = new gDm.xDq();
             var found = new List<UiT>();
-            results.hDA(found.Add);
+            results.SetFoundItemHandler(found.Add);
             var byMd5 = new Dictionary<ulong, List<UiT>> { { 1UL, new List<UiT> { Detection("Trojan.A", @"c:\a.exe") } } };
             var byPath = new Dictionary<ulong, List<UiT>> { { 2UL, new List<UiT> { Detection("Trojan.A", @"c:\a.exe"), Detection("Adware.B", @"c:\b.dll") } } };
             Dictionary<string, List<UiT>> cookies = null;

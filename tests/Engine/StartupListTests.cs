@@ -86,7 +86,7 @@ namespace DrariVo.Tests.Engine
             StartupConstants.Constants.OSPlatform = StartupConstants.Constants.ePlatform.X86;
             try
             {
-                var items = new g68U.d68V().V68G();
+                var items = new StartupEntries.StartupItemManager().GetStartupInfo();
 
                 StartupConstants.Constants.StartupItem item = Assert.Single(items, i => i.Item == name);
                 Assert.Equal(StartupConstants.Constants.eCurrentStatus.Disabled, item.Status);

@@ -16,19 +16,19 @@ namespace DrariVo.Tests.Engine
             {
                 key.SetValue("NoRun", 1);
             }
-            gzg.pzp.Lz9();
+            WindowsSettingsResults.RestrictedSettingsFound.Clear();
             try
             {
                 int reported = 0;
-                var scanner = new GPEg.yPEp();
-                scanner.DPEH((int count, ref L69E.a69a setting) => reported = count);
+                var scanner = new RestrictedSettings.yPEp();
+                scanner.SetFoundHandler((int count, ref L69E.a69a setting) => reported = count);
                 scanner.ScanRegistry();
                 var results = new Dictionary<string, List<ScanResults.UiT>>();
 
                 Assert.True(new MalwareScan.zhy().uo2(ref results));
                 // The result item keeps its root, key and value name in lower case.
-                ScanResults.UiT item = results[gzg.pzp.pzn].Single(i => i.Value3 == "norun");
-                Assert.Equal(gzg.pzp.yz4.Count, reported);
+                ScanResults.UiT item = results[WindowsSettingsResults.RestrictedSettingsFound.GroupName].Single(i => i.Value3 == "norun");
+                Assert.Equal(WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Count, reported);
                 Assert.Equal(Registry.CurrentUser.Name, item.lii, true);
                 Assert.Equal(path, item.Ria, true);
                 Assert.Equal("0", item.Value5);
@@ -41,7 +41,7 @@ namespace DrariVo.Tests.Engine
                 {
                     key.DeleteValue("NoRun", false);
                 }
-                gzg.pzp.Lz9();
+                WindowsSettingsResults.RestrictedSettingsFound.Clear();
             }
         }
     }

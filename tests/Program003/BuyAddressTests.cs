@@ -45,7 +45,7 @@ namespace DrariVo.Tests.Program003
             cqVA.pqVB.YqDi = product;
             gqNH.AqN5 current = new gqNH.AqN5();
             current.bqZj(language);
-            gqNH.AqN5.DqZ7(current);
+            gqNH.AqN5.SetCurrent(current);
             string price = (string)typeof(s6WG.E6Ww).Assembly.GetType("y6kj.j6kC").GetField("a6ko").GetValue(null);
             return s6WG.E6Ww.w6Wb(price, nagName, new wCA.pCB().GCf(), null, false, false, "");
         }

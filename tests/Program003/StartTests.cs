@@ -28,7 +28,7 @@ namespace DrariVo.Tests.Program003
         public void TheStoredLanguageIsCurrentWithoutTheSplash()
         {
             string path = wkC.gk2.ps8() + "\\lang";
-            gqNH.AqN5.DqZ7(null);
+            gqNH.AqN5.SetCurrent(null);
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
             {
                 key.SetValue("LangCode", "de");
@@ -43,7 +43,7 @@ namespace DrariVo.Tests.Program003
             finally
             {
                 Registry.CurrentUser.DeleteSubKeyTree(path, false);
-                gqNH.AqN5.DqZ7(null);
+                gqNH.AqN5.SetCurrent(null);
             }
         }
 

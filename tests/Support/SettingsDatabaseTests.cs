@@ -52,7 +52,7 @@ namespace DrariVo.Tests.Support
             settings.X1Q("scan1", 5, 0, false, 3, 120, "00:02:00");
             fY7.RYp last = new SettingsStore.SettingsDatabase().j11();
             Assert.Equal(5, last.yYj());
-            Assert.Equal(3, last.xYi());
+            Assert.Equal(3, last.GetThreatLevel());
             Assert.Equal(120, last.ObjectScanned);
             Assert.Equal("00:02:00", last.TimeElapsed);
             Assert.Equal(Path.Combine(new wCA.pCB().Pjc(), "scan1.xml").ToLower(), last.LogPath);
@@ -66,7 +66,7 @@ namespace DrariVo.Tests.Support
             fY7.RYp again = settings.ShowLastScanLogDetails(second);
             Assert.Equal(3, again.yYM());
             Assert.Equal(0, again.yYj());
-            Assert.Equal(0, again.xYi());
+            Assert.Equal(0, again.GetThreatLevel());
         }
 
         [Fact]

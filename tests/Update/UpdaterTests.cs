@@ -181,7 +181,7 @@ namespace DrariVo.Tests.Update
         public void Start(string product)
         {
             cqVA.pqVB.YqDi = product;
-            gqNH.AqN5.DqZ7(new gqNH.AqN5());
+            gqNH.AqN5.SetCurrent(new gqNH.AqN5());
         }
 
         public string[] Check()

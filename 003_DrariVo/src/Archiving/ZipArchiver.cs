@@ -11,7 +11,7 @@ namespace Archiving
     /// </summary>
     public class ZipArchiver
     {
-        public delegate void ProgressEventHandler(object sender, hEj.PEC oProgressEventArg);
+        public delegate void ProgressEventHandler(object sender, ProgressReports.ProgressReport oProgressEventArg);
 
         private string zipFilePath = string.Empty; // full path to zip
 
@@ -222,15 +222,15 @@ namespace Archiving
             {
                 if (ProgressChanged != null)
                 {
-                    hEj.PEC oPEA = new hEj.PEC();
+                    ProgressReports.ProgressReport oPEA = new ProgressReports.ProgressReport();
 
-                    oPEA.aEf((int)e.AllFilesBytes.Total);
-                    oPEA.cEv((int)e.AllFilesBytes.Processed);
+                    oPEA.SetTotal((int)e.AllFilesBytes.Total);
+                    oPEA.SetProcessed((int)e.AllFilesBytes.Processed);
                     oPEA.ScanArea = pee.pex.eScanArea.FileSystem;
-                    oPEA.REJ(e.CurrentItem.Name);
+                    oPEA.SetFullPath(e.CurrentItem.Name);
                     // The format string gets the entry's full path as {0} and the overall percent
                     // as {1}.
-                    oPEA.PEn(string.Format(vqdk.IqdW.LoadString("IDS_UNCOMPRESS"), e.CurrentItem.HostedFullName, e.AllFilesBytes.Percent));
+                    oPEA.SetMessage(string.Format(vqdk.IqdW.LoadString("IDS_UNCOMPRESS"), e.CurrentItem.HostedFullName, e.AllFilesBytes.Percent));
 
                     ProgressChanged.Invoke(this, oPEA);
                 }

@@ -28,7 +28,7 @@ namespace E6fZ
                 // Loaded event therefore cannot start it twice.
                 if (AqN5.rqZp() == null)
                 {
-                    AqN5.DqZ7(new AqN5());
+                    AqN5.SetCurrent(new AqN5());
                     AqN5.rqZp().bqNM();
                 }
             }

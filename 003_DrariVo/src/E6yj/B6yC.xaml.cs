@@ -4,19 +4,19 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Input;
 
-namespace E6yj
+namespace UpgradeOffer
 {
     /// <summary>
     ///   Interaction logic for NewUpgradeNag.xaml
     /// </summary>
-    public partial class B6yC : Window
+    public partial class NewUpgradeNag : Window
     {
         public RdI Logger;
 
         /// <summary>
         /// Builds the upgrade offer window. It has no taskbar entry and opens centred on its owner.
         /// </summary>
-        public B6yC()
+        public NewUpgradeNag()
         {
             oSwT.HSwG.mSjp();
             Logger = new RdI();
@@ -63,7 +63,7 @@ namespace E6yj
             Close();
         }
 
-        static B6yC()
+        static NewUpgradeNag()
         {
             gSXj.kSXC.BSXE();
         }

@@ -5,7 +5,7 @@ using Microsoft.Win32;
 using System.Windows.Threading;
 using System.Timers;
 
-namespace EQoG
+namespace RegistryCleanerScreen
 {
     /// <summary>
     /// Registry cleaner page

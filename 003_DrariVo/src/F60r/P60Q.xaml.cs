@@ -13,14 +13,14 @@ using System.Windows.Input;
 using WelteRo;
 using ScanDll;
 
-namespace F60r
+namespace SecurityView
 {
     /// <summary>
     /// Interaction logic for ucSecurity.xaml
     /// </summary>
-    public partial class P60Q : UserControl
+    public partial class UcSecurity : UserControl
     {
-        public P60Q()
+        public UcSecurity()
         {
             InitializeComponent();
         }

@@ -358,14 +358,14 @@ namespace DriverUpdates
 			{
 				if (h6tV.q6tl != null)
 				{
-					h6tV.xqhq counter = h6tV.q6tl;
-					counter.gqh8(counter.NqhL() + 1);
+					h6tV.DriverProgress counter = h6tV.q6tl;
+					counter.SetDone(counter.NqhL() + 1);
 				}
 				// Clamps the counter to the total so the label never shows more done than planned.
 				// With a total of 10 and an eleventh call, it shows (10/10), not (11/10).
 				if (h6tV.q6tl != null && h6tV.q6tl.NqhL() > h6tV.q6tl.vqhS())
 				{
-					h6tV.q6tl.gqh8(h6tV.q6tl.vqhS());
+					h6tV.q6tl.SetDone(h6tV.q6tl.vqhS());
 				}
 				if (entry.scanState.owner.P6u1 != null)
 				{
@@ -386,11 +386,11 @@ namespace DriverUpdates
 			{
 				if (h6tV.q6tl != null)
 				{
-					h6tV.xqhq counter = h6tV.q6tl;
+					h6tV.DriverProgress counter = h6tV.q6tl;
 					// Restore has no clamp, and its total comes from BSS8 rather than vqhS(). The
 					// shown count can therefore pass the total if more callbacks arrive than BSS8
 					// counts.
-					counter.gqh8(counter.NqhL() + 1);
+					counter.SetDone(counter.NqhL() + 1);
 				}
 				if (entry.scanState.owner.P6u1 != null)
 				{

@@ -24,9 +24,9 @@ namespace DriverUpdates
 		/// </summary>
 		public void LoadSavedScanResults()
 		{
-			if (File.Exists(F6tU.h6tV.P6t7))
+			if (File.Exists(F6tU.h6tV.ScannedDriversFile))
 			{
-				if (Li.Fe.Fl<IWs[]>(ref this.K6ux, F6tU.h6tV.P6t7))
+				if (Li.Fe.Fl<IWs[]>(ref this.K6ux, F6tU.h6tV.ScannedDriversFile))
 				{
 					this.p6ue = new Dictionary<int, IWs>();
 					// Counts installed drivers that pass the RS6R.OS6b filter. This runs before
@@ -89,12 +89,12 @@ namespace DriverUpdates
 			{
 				this.K6ux = null;
 			}
-			if (File.Exists(F6tU.h6tV.z6to))
+			if (File.Exists(F6tU.h6tV.SelectedDriversFile))
 			{
 				// A failed read keeps the empty dictionary created above, or the old one if the
 				// first file was absent. The loop below then does nothing when that dictionary is
 				// empty.
-				if (Li.Fe.Yf<int, IWs>(ref this.p6ue, F6tU.h6tV.z6to))
+				if (Li.Fe.Yf<int, IWs>(ref this.p6ue, F6tU.h6tV.SelectedDriversFile))
 				{
 					s6WG.E6Ww.y6W5(this.p6ue.Where(KS6A.RS6R.LS6F).Count<KeyValuePair<int, IWs>>());
 				}
@@ -159,9 +159,9 @@ namespace DriverUpdates
 			}
 			// If there is no separate saved list, or it cannot be read, M6ui falls back to the
 			// same array reference as K6ux.
-			if (File.Exists(F6tU.h6tV.A6tR))
+			if (File.Exists(F6tU.h6tV.BackupDriversFile))
 			{
-				if (!Li.Fe.Fl<IWs[]>(ref M6ui, F6tU.h6tV.A6tR))
+				if (!Li.Fe.Fl<IWs[]>(ref M6ui, F6tU.h6tV.BackupDriversFile))
 				{
 					M6ui = this.K6ux;
 				}
@@ -433,7 +433,7 @@ namespace DriverUpdates
 		{
 			try
 			{
-				int num = NWL.HWK.lWd(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
+				int num = NWL.HWK.lWd(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
 			}
 			catch (Exception ex)
 			{
@@ -474,7 +474,7 @@ namespace DriverUpdates
 							this.backupArchivePath = pkd.NkD;
 							this.label3.Text = string.Format("Load backup file: {0}", pkd.akU);
 							StringBuilder extractPath = new StringBuilder().Append(pkd.NkD);
-							int num = NWL.HWK.XWV(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, extractPath);
+							int num = NWL.HWK.XWV(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, extractPath);
 						}
 					}
 				}
@@ -501,7 +501,7 @@ namespace DriverUpdates
 					restoreState.GS6l = 0;
 					restoreState.xS6v = new StringBuilder().Append(this.backupArchivePath);
 					IWs[] array = null;
-					bool flag = Li.Fe.Fl<IWs[]>(ref array, F6tU.h6tV.P6t7);
+					bool flag = Li.Fe.Fl<IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
 					// The restore thread starts only when I6uv has entries. Unlike the backup
 					// threads, this one is not a background thread.
 					if (this.I6uv != null && this.I6uv.Length != 0)
@@ -521,7 +521,7 @@ namespace DriverUpdates
 		{
 			try
 			{
-				XDocument xdocument = XDocument.Load(F6tU.h6tV.q6tj);
+				XDocument xdocument = XDocument.Load(F6tU.h6tV.DeviceExclusionsFile);
 				// A null driver gives a null id, which matches a device without a HardwareIdentifier
 				// element (GS6f).
 				string hardwareId = (driver == null) ? null : driver.Value.YWb;
@@ -531,7 +531,7 @@ namespace DriverUpdates
 				if (xelement != null)
 				{
 					xelement.Remove();
-					xdocument.Save(F6tU.h6tV.q6tj);
+					xdocument.Save(F6tU.h6tV.DeviceExclusionsFile);
 					i6kl.MainWindow.h6CL.U62d.cV6("removeDriverAfterRestore - Device removed successfully.");
 				}
 				else
@@ -550,7 +550,7 @@ namespace DriverUpdates
 			try
 			{
 				int num = 0;
-				int num2 = NWL.HWK.qWt(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, out num);
+				int num2 = NWL.HWK.qWt(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, out num);
 				this.label3.Text = "Exclude driver list complete";
 			}
 			catch (Exception ex)
@@ -579,7 +579,7 @@ namespace DriverUpdates
 				}
 				else
 				{
-					bool flag = Li.Fe.Fl<IWs[]>(ref this.K6ux, F6tU.h6tV.P6t7);
+					bool flag = Li.Fe.Fl<IWs[]>(ref this.K6ux, F6tU.h6tV.ScannedDriversFile);
 					string driverName = string.Empty;
 					// A null sender means the call came from code, so the stored name e63S is used
 					// instead of the clicked element's Tag.
@@ -614,7 +614,7 @@ namespace DriverUpdates
 					IntPtr intPtr = XkF.xkb.Fkp<IWs>(ref this.K6ux);
 					IWs[] array = this.p6ue.Values.ToArray<IWs>();
 					IntPtr intPtr2 = XkF.xkb.Fkp<IWs>(ref array);
-					int num4 = NWL.HWK.MWD(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.K6ux.Length, intPtr2, this.p6ue.Count, this.p6ue.ElementAt(num3).Key, num3);
+					int num4 = NWL.HWK.MWD(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.K6ux.Length, intPtr2, this.p6ue.Count, this.p6ue.ElementAt(num3).Key, num3);
 					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ADDED_EXCLUDE_LIST"), false);
 					try
 					{
@@ -670,7 +670,7 @@ namespace DriverUpdates
 					if (this.t6uQ != null && this.t6uQ.Length != 0)
 					{
 						IntPtr intPtr = XkF.xkb.Fkp<DriverExclusion>(ref this.t6uQ);
-						int num3 = NWL.HWK.tWW(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.t6uQ.Length, num);
+						int num3 = NWL.HWK.tWW(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.t6uQ.Length, num);
 						label3.Text = "Selected driver(s) removed from Exclusion list. Count: " + this.t6uQ.Length;
 						this.UpdateDbAfterUpdate();
 					}
@@ -692,7 +692,7 @@ namespace DriverUpdates
 			{
 				if (i6kl.MainWindow.h6CL.T6GA(this.ownerWindow, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE_ALL"), true, false))
 				{
-					int num = NWL.HWK.NWk(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
+					int num = NWL.HWK.NWk(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
 					// Shows the confirmation dialog with h6CL as its owner and ignores the answer.
 					i6kl.MainWindow.h6CL.T6GA(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_ALL_EXCLUDE"), false, false);
 				}

@@ -188,7 +188,7 @@ namespace DriverUpdates
                                 // When the file exists and k6Je accepts this driver's identifiers,
                                 // the update is skipped. The early return means it is never
                                 // counted, stored or listed.
-                                if (File.Exists(F6tU.h6tV.q6tj) && IsExcluded(new X63Z.f63N() { E63G = K6ux[currentItemPos].LWj, HardwareIdentifier = K6ux[currentItemPos].YWb }))
+                                if (File.Exists(F6tU.h6tV.DeviceExclusionsFile) && IsExcluded(new X63Z.f63N() { E63G = K6ux[currentItemPos].LWj, HardwareIdentifier = K6ux[currentItemPos].YWb }))
                                 {
                                     return true;                                    
                                 }
@@ -314,13 +314,13 @@ namespace DriverUpdates
 
                                 I6uv[currentItemPos] = eSC.Value;
                                 /// Update ListItem
-                                f6Ri.x6Re updateItem = new f6Ri.x6Re();
+                                BackupDrivers.BackupDriver updateItem = new BackupDrivers.BackupDriver();
                                 updateItem.Category = I6uv[currentItemPos].category;
-                                updateItem.J6Rf(I6uv[currentItemPos].YWe);
-                                updateItem.w6RH(I6uv[currentItemPos].driverName);
+                                updateItem.SetCategoryId(I6uv[currentItemPos].YWe);
+                                updateItem.SetName(I6uv[currentItemPos].driverName);
                                 // Each download entry takes the control's H6uR value, not a value
                                 // from the driver record.
-                                updateItem.o6RM(H6uR);                                
+                                updateItem.SetLocation(H6uR);                                
                                 p6oK.i6oc.v6os.Add(updateItem);                                
                             }                           
                             break;

@@ -358,7 +358,7 @@ namespace DriverUpdates
 					// xkb.Fkp receives I6uv by ref; the same array is then walked after a
 					// successful restore.
 					IntPtr driverBuffer = xkb.Fkp<IWs>(ref this.cS6y.I6uv);
-					int result = HWK.sWU(new HWK.xq2Q(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.o6tC), new StringBuilder(pqVB.BackupPath), this.cS6y.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
+					int result = HWK.sWU(new HWK.xq2Q(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.DriversFolder), new StringBuilder(pqVB.BackupPath), this.cS6y.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
 					// Only a result of 1 marks each driver as restored. W6JB(false) runs whatever
 					// the result.
 					bool restored = result == 1;

@@ -63,11 +63,11 @@ namespace DriverUpdates
                     lstDriversScanned.Items.Clear();
                 }
 
-                if (System.IO.File.Exists(F6tU.h6tV.q6tj))
+                if (System.IO.File.Exists(F6tU.h6tV.DeviceExclusionsFile))
                 {
                     // The exclusion list is reloaded only when its file exists; otherwise E6uF
                     // keeps its earlier value.
-                    exclusionList = Li.Fe.nO<DriverExclusions.DriverExclusionList>(System.IO.File.ReadAllText(F6tU.h6tV.q6tj));
+                    exclusionList = Li.Fe.nO<DriverExclusions.DriverExclusionList>(System.IO.File.ReadAllText(F6tU.h6tV.DeviceExclusionsFile));
                 }
             }
             catch (Exception ex)
@@ -127,7 +127,7 @@ namespace DriverUpdates
                                                         new eq2r(i6Jr),
                                                         e6uo,
                                                         G6uP,
-                                                        new StringBuilder(h6tV.o6tC),
+                                                        new StringBuilder(h6tV.DriversFolder),
                                                         new StringBuilder(cqVA.pqVB.BackupPath),
                                                         C6uB(),                                                                                   
                                                         j6uJ,
@@ -138,7 +138,7 @@ namespace DriverUpdates
                         iError = (DUSDK_ERROR_CODES)rW8(new xq2Q(progressCallback),
                                                         e6uo,
                                                         G6uP,
-                                                        new StringBuilder(h6tV.o6tC),
+                                                        new StringBuilder(h6tV.DriversFolder),
                                                         new StringBuilder(cqVA.pqVB.BackupPath),
                                                         C6uB(),                                                               
                                                         j6uJ,
@@ -147,8 +147,8 @@ namespace DriverUpdates
 
                     // The scan results and the pending-update map are saved right away so later
                     // update calls work from the same data.
-                    Li.Fe.iH<aWw.IWs[]>(K6ux, h6tV.P6t7);
-                    Li.Fe.bM<int, aWw.IWs>(p6ue, h6tV.z6to);
+                    Li.Fe.iH<aWw.IWs[]>(K6ux, h6tV.ScannedDriversFile);
+                    Li.Fe.bM<int, aWw.IWs>(p6ue, h6tV.SelectedDriversFile);
                 }
 
                 // Raises the stored scan count by one each time a scan finishes, before PSqe reports
@@ -365,8 +365,8 @@ namespace DriverUpdates
 
                 // Both the pending-update map and the driver array are saved and reloaded together
                 // so indexes between them stay aligned.
-                Li.Fe.bM<int, aWw.IWs>(p6ue, F6tU.h6tV.z6to);
-                Li.Fe.Fl<aWw.IWs[]>(ref K6ux, h6tV.P6t7);
+                Li.Fe.bM<int, aWw.IWs>(p6ue, F6tU.h6tV.SelectedDriversFile);
+                Li.Fe.Fl<aWw.IWs[]>(ref K6ux, h6tV.ScannedDriversFile);
             }
             catch (Exception ex)
             {
@@ -446,7 +446,7 @@ namespace DriverUpdates
                     iInstallResult = CWN(new xq2Q(progressCallback),
                                          e6uo,
                                          G6uP,
-                                         new StringBuilder(h6tV.o6tC),
+                                         new StringBuilder(h6tV.DriversFolder),
                                          new StringBuilder(cqVA.pqVB.BackupPath),
                                          C6uB(),
                                          j6uJ,
@@ -487,7 +487,7 @@ namespace DriverUpdates
 
                             MainWindow.W6XH(() =>
                             {
-                                MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_NODRIVERS"));
+                                MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.LoadString("IDS_NODRIVERS"));
                             });
                             MainWindow.W6XH(installResult.kSqT);
                         }
@@ -496,7 +496,7 @@ namespace DriverUpdates
                             cqVA.pqVB.VqWm = false;
                             MainWindow.W6XH(() =>
                             {
-                                MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_CHECKPC"));
+                                MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.LoadString("IDS_CHECKPC"));
                             });
                             MainWindow.W6XH(installResult.BSqB);
                         }
@@ -509,7 +509,7 @@ namespace DriverUpdates
                             {
                                 try
                                 {
-                                    MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.P6HP("IDS_SUMMARY_DRIVER_UPDATE_FAILED_"));
+                                    MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.LoadString("IDS_SUMMARY_DRIVER_UPDATE_FAILED_"));
                                 }
                                 catch { }
                                 MainWindow.W6XH(new ASqF { RSq7 = error, lSq2 = installResult }.eSqp);

@@ -43,10 +43,10 @@ namespace DriverUpdates
 				// The driver records are loaded from the file at F6tU.h6tV.P6t7 into array. If
 				// array is still null after this, the inner loop throws, and the catch below logs
 				// the error.
-				bool flag2 = Li.Fe.Fl<aWw.IWs[]>(ref array, F6tU.h6tV.P6t7);
+				bool flag2 = Li.Fe.Fl<aWw.IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
 				// The count is reported before the native call. m6uV later reads counts back
 				// through vqhS() and NqhL().
-				F6tU.h6tV.q6tl.dqhc(list.Count);
+				F6tU.h6tV.q6tl.Start(list.Count);
 				// array2 is sized to the selected count, not to the number of loaded records. A
 				// slot with no matching record stays null.
 				array2 = new aWw.IWs[list.Count];
@@ -74,7 +74,7 @@ namespace DriverUpdates
 				// stringBuilder, backupPath and stringBuilder2 are passed as StringBuilders so the
 				// callee can write into them, which is why stringBuilder is shown again
 				// afterwards.
-				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array2.Length);
+				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array2.Length);
 				this.ProgressCompleted(false);
 				this.ClearTempDirectory(stringBuilder.ToString());
 				this.ClearTempDirectory(ucDriverUpdater.G6u3);
@@ -105,12 +105,12 @@ namespace DriverUpdates
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
 				aWw.IWs[] array = null;
-				bool flag = Li.Fe.Fl<aWw.IWs[]>(ref array, F6tU.h6tV.P6t7);
-				F6tU.h6tV.q6tl.dqhc(array.Length);
+				bool flag = Li.Fe.Fl<aWw.IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
+				F6tU.h6tV.q6tl.Start(array.Length);
 				IntPtr ptr = XkF.xkb.Fkp<aWw.IWs>(ref array);
 				// array.Length throws if the load left array null. The catch then logs the error
 				// and the finally still runs.
-				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.o6tC), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array.Length);
+				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array.Length);
 				this.ProgressCompleted(false);
 				this.ClearTempDirectory(stringBuilder.ToString());
 				this.ClearTempDirectory(ucDriverUpdater.G6u3);

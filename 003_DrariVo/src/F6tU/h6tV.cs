@@ -18,19 +18,19 @@ namespace F6tU
         public static JdY.RdI k6tA = new JdY.RdI();
 
         /// <summary>The program's key shared by all users, below HKEY_LOCAL_MACHINE.</summary>
-        public static string Y6tw()
+        public static string GetCommonKey()
         {
             return cqVA.pqVB.GqUe();
         }
 
         /// <summary>A string of the interface.</summary>
-        public static string P6HP(string key)
+        public static string LoadString(string key)
         {
             return vqdk.IqdW.LoadString(key);
         }
 
         /// <summary>A size or count as shown: never below zero.</summary>
-        public static long k6ts(long value)
+        public static long NotBelowZero(long value)
         {
             return value < 0 ? 0 : value;
         }
@@ -38,37 +38,37 @@ namespace F6tU
         #region Driver updater
 
         /// <summary>The folder of the driver updater's files, under the program's data folder.</summary>
-        public static string o6tC
+        public static string DriversFolder
         {
             get { return Path.Combine(bDP.yDo.DataFolder(), "Drivers"); }
         }
 
         /// <summary>The drivers found by the last scan.</summary>
-        public static string P6t7
+        public static string ScannedDriversFile
         {
-            get { return Path.Combine(o6tC, "scanned.dat"); }
+            get { return Path.Combine(DriversFolder, "scanned.dat"); }
         }
 
         /// <summary>The drivers chosen for update, by position.</summary>
-        public static string z6to
+        public static string SelectedDriversFile
         {
-            get { return Path.Combine(o6tC, "selected.dat"); }
+            get { return Path.Combine(DriversFolder, "selected.dat"); }
         }
 
         /// <summary>The drivers backed up.</summary>
-        public static string A6tR
+        public static string BackupDriversFile
         {
-            get { return Path.Combine(o6tC, "backup.dat"); }
+            get { return Path.Combine(DriversFolder, "backup.dat"); }
         }
 
         /// <summary>The exclusion list of the driver updater: the devices whose updates are not listed.</summary>
-        public static string q6tj
+        public static string DeviceExclusionsFile
         {
-            get { return Path.Combine(o6tC, "devices.xml"); }
+            get { return Path.Combine(DriversFolder, "devices.xml"); }
         }
 
         /// <summary>The identifier the driver updater's SDK is called with: the program's name.</summary>
-        public static string o6tD()
+        public static string SdkIdentifier()
         {
             return cqVA.pqVB.YqDi;
         }
@@ -99,9 +99,9 @@ namespace F6tU
         public static bool u6ta;
 
         /// <summary>The progress of a driver backup or restore: how many are done of how many.</summary>
-        public static xqhq q6tl = new xqhq();
+        public static DriverProgress q6tl = new DriverProgress();
 
-        public class xqhq
+        public class DriverProgress
         {
             private int done;
             private int total;
@@ -111,7 +111,7 @@ namespace F6tU
                 return done;
             }
 
-            public void gqh8(int value)
+            public void SetDone(int value)
             {
                 done = value;
             }
@@ -122,7 +122,7 @@ namespace F6tU
             }
 
             /// <summary>Starts a run of total drivers: none done yet.</summary>
-            public void dqhc(int value)
+            public void Start(int value)
             {
                 total = value;
                 done = 0;

@@ -1,11 +1,11 @@
 using wkC;
-using ePEi;
+using DesktopRefresh;
 using vqdk;
-using JE5;
+using ListHelpers;
 using Microsoft.Win32;
 using O0X;
 using QPzH;
-using hEj;
+using ProgressReports;
 using Ycg;
 using System;
 using System.Collections.Generic;
@@ -55,10 +55,10 @@ namespace Quarantine
         private List<UiT> registryToReplace;
         private List<KeyValuePair<string, bool>> compressedAnswers;
         private Random random;
-        public PEC Hdc;
-        public delegate void AddProgressChangedHandler(PEC oProgressArgs);
+        public ProgressReport Hdc;
+        public delegate void AddProgressChangedHandler(ProgressReport oProgressArgs);
         public event AddProgressChangedHandler QuarantineAddProgressChanged;
-        public delegate void DeleteProgressChangedHandler(PEC oProgressArgs);
+        public delegate void DeleteProgressChangedHandler(ProgressReport oProgressArgs);
         public event DeleteProgressChangedHandler QuarantineDeleteProgressChanged;
         public delegate void AddFinishedHandler(bool bFinished);
         public event AddFinishedHandler QuarantineAddFinished;
@@ -68,7 +68,7 @@ namespace Quarantine
         public event RestoreFinishedHandler QuarantineRestoreFinished;
         public delegate void DeleteFinishedHandler(string sMessage);
         public event DeleteFinishedHandler QuarantineDeleteFinished;
-        public delegate void RestoreProgressChangedHandler(PEC oProgressArgs);
+        public delegate void RestoreProgressChangedHandler(ProgressReport oProgressArgs);
         public event RestoreProgressChangedHandler QuarantineRestoreProgressChanged;
         public delegate void RestartRequiredHandler(string sMessage);
         public event RestartRequiredHandler RestartRequired;
@@ -224,15 +224,15 @@ namespace Quarantine
         {
             if (this.Hdc == null)
             {
-                this.Hdc = new PEC();
+                this.Hdc = new ProgressReport();
             }
             if (this.QuarantineAddProgressChanged != null)
             {
-                this.Hdc.PEn(sQuarantinedItem);
-                this.Hdc.mEE(bIsPopupPessage);
-                this.Hdc.REJ(sItem);
-                this.Hdc.aEf(nTotal);
-                this.Hdc.cEv(nCurrent);
+                this.Hdc.SetMessage(sQuarantinedItem);
+                this.Hdc.SetShowProgress(bIsPopupPessage);
+                this.Hdc.SetFullPath(sItem);
+                this.Hdc.SetTotal(nTotal);
+                this.Hdc.SetProcessed(nCurrent);
                 this.QuarantineAddProgressChanged(this.Hdc);
             }
         }
@@ -240,15 +240,15 @@ namespace Quarantine
         {
             if (this.Hdc == null)
             {
-                this.Hdc = new PEC();
+                this.Hdc = new ProgressReport();
             }
             if (this.QuarantineDeleteProgressChanged != null)
             {
-                this.Hdc.PEn(sQuarantinedItem);
-                this.Hdc.mEE(bIsPopupPessage);
-                this.Hdc.REJ(sItem);
-                this.Hdc.aEf(nTotal);
-                this.Hdc.cEv(nCurrent);
+                this.Hdc.SetMessage(sQuarantinedItem);
+                this.Hdc.SetShowProgress(bIsPopupPessage);
+                this.Hdc.SetFullPath(sItem);
+                this.Hdc.SetTotal(nTotal);
+                this.Hdc.SetProcessed(nCurrent);
                 this.QuarantineDeleteProgressChanged(this.Hdc);
             }
         }
@@ -256,15 +256,15 @@ namespace Quarantine
         {
             if (this.Hdc == null)
             {
-                this.Hdc = new PEC();
+                this.Hdc = new ProgressReport();
             }
             if (this.QuarantineRestoreProgressChanged != null)
             {
-                this.Hdc.PEn(sQuarantinedItem);
-                this.Hdc.mEE(bIsPopupPessage);
-                this.Hdc.REJ(sItem);
-                this.Hdc.aEf(nTotal);
-                this.Hdc.cEv(nCurrent);
+                this.Hdc.SetMessage(sQuarantinedItem);
+                this.Hdc.SetShowProgress(bIsPopupPessage);
+                this.Hdc.SetFullPath(sItem);
+                this.Hdc.SetTotal(nTotal);
+                this.Hdc.SetProcessed(nCurrent);
                 this.QuarantineRestoreProgressChanged(this.Hdc);
             }
         }
@@ -539,7 +539,7 @@ namespace Quarantine
                         this.utils.nKb("QuarantineFolderItem()|error tring to add files unknown error for native cleaning ..inner loop error:" + ex.Message);
                     }
                 }
-                JE5.dEb.aEe(foldersToDelete, x => x.lii);
+                ListHelpers.ListExtensions.RemoveDuplicates(foldersToDelete, x => x.lii);
                 foreach (UiT folder in foldersToDelete)
                 {
                     try
@@ -1197,8 +1197,8 @@ namespace Quarantine
                             // setting.
                             if (item.WindowsSettingSection == eWindowsSettingSection.Show_Desktop_Icon)
                             {
-                                wPEf desktopIcons = new wPEf();
-                                desktopIcons.NPb5(false);
+                                DesktopIconRefresher desktopIcons = new DesktopIconRefresher();
+                                desktopIcons.RefreshDesktop(false);
                                 desktopIcons = null;
                             }
                             // Settings that need a restart or a log off raise gk2.WGN.
@@ -1471,8 +1471,8 @@ namespace Quarantine
                             }
                             if (item.WindowsSettingSection == eWindowsSettingSection.Show_Desktop_Icon)
                             {
-                                wPEf desktopIcons = new wPEf();
-                                desktopIcons.NPb5(false);
+                                DesktopIconRefresher desktopIcons = new DesktopIconRefresher();
+                                desktopIcons.RefreshDesktop(false);
                                 desktopIcons = null;
                             }
                             if (!gk2.WGN && item.RestartType == eRestartType.Restart)

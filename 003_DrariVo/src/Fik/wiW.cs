@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Microsoft.Win32;
 
-namespace Fik
+namespace UnknownFileHelper
 {
 
 	/// <summary>
@@ -29,7 +29,7 @@ namespace Fik
 		/// True also when a command key is missing; false only when an existing command does not
 		/// mention the helper path.
 		/// </summary>
-		public bool ois()
+		public bool CheckIfFileHelperExists()
 		{
 			var vExists = true;
 			string[] vExtArray = { "openas", "opendlg" };

@@ -4,22 +4,22 @@ using System.IO;
 using System.Linq;
 using System.Text;
 
-namespace FqGG
+namespace RecycleBinScan
 {
     /// <summary>
     /// Lists what lies in the recycle bin of every fixed drive: the "$I" record Windows keeps
     /// beside each deleted item in $Recycle.Bin\&lt;user SID&gt; gives its original path, size and
     /// deletion time. Folders of other users that can't be read are skipped.
     /// </summary>
-    public class oqGw
+    public class RecycleBinScanner
     {
         /// <summary>The items found by the last scan.</summary>
-        public List<EStk> iqGp;
+        public List<DeletedItem> Items;
 
         /// <summary>Scans the recycle bin again; without refresh a list already made is kept.</summary>
-        public void pqGb(bool refresh)
+        public void Scan(bool refresh)
         {
-            if (!refresh && iqGp != null)
+            if (!refresh && Items != null)
             {
                 return;
             }
@@ -35,16 +35,16 @@ namespace FqGG
                 {
                 }
             }
-            pqGb(bins);
+            Scan(bins);
         }
 
         /// <summary>
         /// Lists the items of the given "$Recycle.Bin" folders (one folder per user in each), and
         /// keeps the bin's size and count where the program reads them: cqVA.pqVB.NqW9 and pqWF.
         /// </summary>
-        public void pqGb(IEnumerable<string> bins)
+        public void Scan(IEnumerable<string> bins)
         {
-            List<EStk> items = new List<EStk>();
+            List<DeletedItem> items = new List<DeletedItem>();
             foreach (string bin in bins)
             {
                 try
@@ -57,7 +57,7 @@ namespace FqGG
                         {
                             foreach (string infoFile in Directory.GetFiles(userFolder, "$I*"))
                             {
-                                EStk item = EStk.Read(infoFile);
+                                DeletedItem item = DeletedItem.Read(infoFile);
                                 if (item != null)
                                     items.Add(item);
                             }
@@ -72,19 +72,19 @@ namespace FqGG
                 {
                 }
             }
-            iqGp = items;
-            cqVA.pqVB.NqW9 = items.Sum(item => item.xStp());
+            Items = items;
+            cqVA.pqVB.NqW9 = items.Sum(item => item.GetSize());
             cqVA.pqVB.pqWF = items.Count;
         }
 
         /// <summary>Scans the recycle bin again.</summary>
-        public void QqGT()
+        public void Rescan()
         {
-            pqGb(true);
+            Scan(true);
         }
 
         /// <summary>One deleted file or folder.</summary>
-        public class EStk
+        public class DeletedItem
         {
             private string originalPath;
             private long size;
@@ -92,19 +92,19 @@ namespace FqGG
             private bool isFolder;
 
             /// <summary>Where the item was before it was deleted.</summary>
-            public string PStX()
+            public string GetOriginalPath()
             {
                 return originalPath;
             }
 
             /// <summary>Its size in bytes.</summary>
-            public long xStp()
+            public long GetSize()
             {
                 return size;
             }
 
             /// <summary>When it was deleted.</summary>
-            public DateTime IStA()
+            public DateTime GetDeletedAt()
             {
                 return deletedAt;
             }
@@ -130,7 +130,7 @@ namespace FqGG
             /// then the path: 260 UTF-16 characters in version 1, a character count and the
             /// characters in version 2. Null for anything else.
             /// </summary>
-            public static EStk Read(string infoFile)
+            public static DeletedItem Read(string infoFile)
             {
                 byte[] data = File.ReadAllBytes(infoFile);
                 if (data.Length < 24)
@@ -150,7 +150,7 @@ namespace FqGG
                 {
                     return null;
                 }
-                return new EStk
+                return new DeletedItem
                 {
                     originalPath = path.TrimEnd('\0').Split('\0')[0],
                     size = BitConverter.ToInt64(data, 8),

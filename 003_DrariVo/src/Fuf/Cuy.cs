@@ -5,9 +5,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 
-namespace Fuf
+namespace DatabaseUpdates
 {
-    public class Cuy
+    public class DatabaseUpdater
     {
         e0m.W01 mainDb;
         e0m.W01 updateDb;
@@ -15,7 +15,7 @@ namespace Fuf
         Dictionary<int, List<string>> stringData;
         Dictionary<int, List<string>> stringDataNoc;
 
-        public Cuy()
+        public DatabaseUpdater()
         {
             mainDb = new e0m.W01();
             updateDb = new e0m.W01();
@@ -24,7 +24,7 @@ namespace Fuf
             stringDataNoc = null;
         }
 
-        public bool RuQ(string xmlData, out string message)
+        public bool InstallCompleteDatabase(string xmlData, out string message)
         {
             bool result = true;
             try
@@ -39,7 +39,7 @@ namespace Fuf
             }
             return result;
         }
-        public void rur(string _CurrentPath, string _UpdatePath)
+        public void InitializeConnection(string _CurrentPath, string _UpdatePath)
         {
             try
             {
@@ -748,7 +748,7 @@ namespace Fuf
         /// clears that table in the database at UpdatePath, then copies the update's rows into it
         /// through an attached database.
         /// </summary>
-        public bool a3d(string UpdatePath)
+        public bool InsertDatabaseDetail(string UpdatePath)
         {
             bool result = false;
             try

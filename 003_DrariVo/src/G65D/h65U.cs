@@ -1,12 +1,12 @@
-namespace G65D
+namespace SizeText
 {
     /// <summary>
     /// Size text of the result screens and nags.
     /// </summary>
-    public static class h65U
+    public static class SizeFormat
     {
         /// <summary>The size as the scans show it (see mT7.fTp.ATr).</summary>
-        public static string t65W(long size)
+        public static string FormatSize(long size)
         {
             return mT7.fTp.ATr(size);
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 
-namespace GOX
+namespace Locking
 {
     /// <summary>
     /// Use in a using block so the write lock is always released, even when the body throws.

@@ -3,7 +3,7 @@ using System.Threading;
 using Microsoft.Win32;
 using static pee.pex;
 
-namespace GPEg
+namespace RestrictedSettings
 {
     /// <summary>
     /// Looks for the Windows settings that policies restrict (task manager, registry editor,
@@ -39,17 +39,17 @@ namespace GPEg
         private bool paused;
         private Found found;
 
-        public void kPEl(bool value)
+        public void SetStopped(bool value)
         {
             stopped = value;
         }
 
-        public void qPEL(bool value)
+        public void SetPaused(bool value)
         {
             paused = value;
         }
 
-        public void DPEH(Found handler)
+        public void SetFoundHandler(Found handler)
         {
             found = handler;
         }
@@ -84,11 +84,11 @@ namespace GPEg
                             }
                         }
                         L69E.a69a restriction = new L69E.a69a((eWindowsSettingSection)setting[0], hive.Name, (string)setting[1], (string)setting[2], "0", eActionType.NoActionTaken, eActionToPerform.ChangeValue, eRestartType.LogOff);
-                        gzg.pzp.yz4.Add(restriction);
-                        gzg.pzp.izs.Add(hive.Name + "\\" + setting[1] + "\\" + setting[2]);
+                        WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Add(restriction);
+                        WindowsSettingsResults.RestrictedSettingsFound.FoundValues.Add(hive.Name + "\\" + setting[1] + "\\" + setting[2]);
                         if (found != null)
                         {
-                            found(gzg.pzp.yz4.Count, ref restriction);
+                            found(WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Count, ref restriction);
                         }
                     }
                     catch (Exception ex)

@@ -136,7 +136,7 @@ namespace MalwareScan
         /// Besides storing the flag, this passes it on to ith, Utk and ttG, so all of them see the
         /// same value.
         /// </summary>
-        public void ryM(bool value) { ith.kPEl(value); hG8 = value; Utk.Abort = value; ttG.Cancel = value; }
+        public void ryM(bool value) { ith.SetStopped(value); hG8 = value; Utk.Abort = value; ttG.Cancel = value; }
         /// <summary>
         /// This flag is not stored here; dtc holds it.
         /// </summary>
@@ -179,7 +179,7 @@ namespace MalwareScan
         /// <summary>
         /// Besides storing the flag, this passes it on to ith, dtc and Yti.
         /// </summary>
-        public void YXQ(bool value) { ith.qPEL(value); DGv = value; dtc.SetPaused(value); Yti.Yew(value); }
+        public void YXQ(bool value) { ith.SetPaused(value); DGv = value; dtc.SetPaused(value); Yti.Yew(value); }
         /// <summary>
         /// This reads and writes the shared wkC.gk2 setting. The constructor picks the collection
         /// type from it, so a change only affects instances created afterwards.
@@ -207,12 +207,12 @@ namespace MalwareScan
             ltt = new O0X.M0N();
             KtA = new t1k.K1G();
             ttG = new Archiving.ZipArchiver();
-            Utk = new hJS.cUnrar();
+            Utk = new RarArchives.cUnrar();
             Atf = new pYx.cYD();
-            Yti = new heZ.feN();
+            Yti = new SpywareDeletion.cDeleteSpyware();
             dtc = new Quarantine.cQuarantineSpyware();
             GtQ = new e0m.W01();
-            ith = new GPEg.yPEp();
+            ith = new RestrictedSettings.yPEp();
 
             try 
             {
@@ -250,7 +250,7 @@ namespace MalwareScan
                 dtc.RestartRequired += OnRestartRequired;
                 dtc.AskQuestionYesNo += OnAskQuestionYesNo;
                 iAY = "asp123cmdscan";
-                ith.DPEH( OnWindowsSettingFound );
+                ith.SetFoundHandler( OnWindowsSettingFound );
                 // The loaders fill these fields by reference. They are sorted only after all three
                 // loads succeed.
                 ltt.yKX( ref zGH );

@@ -16,12 +16,12 @@ namespace MalwareScan
         private O0X.M0N ltt;
         private t1k.K1G KtA;
         private Archiving.ZipArchiver ttG;
-        private hJS.cUnrar Utk;
+        private RarArchives.cUnrar Utk;
         private pYx.cYD Atf;
-        private heZ.feN Yti;
+        private SpywareDeletion.cDeleteSpyware Yti;
         private Quarantine.cQuarantineSpyware dtc;
         private e0m.W01 GtQ;
-        private GPEg.yPEp ith;
+        private RestrictedSettings.yPEp ith;
         private ICollection<hxy.oxb<ulong>> Ktz;
         private ICollection<hxy.oxb<ulong>> nAW;
         private ICollection<hxy.oxb<ulong>> FAP;
@@ -59,10 +59,10 @@ namespace MalwareScan
         public event ScanSummaryHandler ScanSummary;
         public event ScanStartedHandler ScanStarted;
         public event ScanFinishedHandler ScanFinished;
-        private hEj.PEC pAg;
+        private ProgressReports.ProgressReport pAg;
         public event ScanProgressHandler ScanProgress;
         public event QuarantineListHandler QuarantineListLoaded;
-        private hEj.PEC worker2;
+        private ProgressReports.ProgressReport worker2;
         public event DeleteProgressHandler DeleteProgress;
         public event QuarantineAddProgressHandler QuarantineAddProgressChanged;
         public event QuarantineAddFinishedHandler QuarantineAddFinished;

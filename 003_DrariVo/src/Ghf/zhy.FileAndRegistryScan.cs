@@ -285,11 +285,11 @@ namespace MalwareScan
                     System.GC.Collect();
                 if (EAq % 108 == 0 && null != ScanProgress) {
                     if (null == pAg)
-                        pAg = new hEj.PEC();
+                        pAg = new ProgressReports.ProgressReport();
 
-                    pAg.PEn(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
-                    pAg.mEE(false);
-                    pAg.REJ(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
+                    pAg.SetMessage(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
+                    pAg.SetShowProgress(false);
+                    pAg.SetFullPath(!string.IsNullOrEmpty(PathIfFileIsCompressed) ? PathIfFileIsCompressed : sFile.FullName);
                     pAg.ScanArea = pee.pex.eScanArea.FileSystem;
                     ScanProgress.Invoke(pAg);
                 }
@@ -491,13 +491,13 @@ namespace MalwareScan
                 ltt.nKb(string.Format("ScanCompressedFiles{0}|error:{1}", filePath, ex.Message));
             }            
         }
-        void vHQ(object sender, hEj.PEC e) {
+        void vHQ(object sender, ProgressReports.ProgressReport e) {
             if (ScanProgress != null)
             {
                 ScanProgress.Invoke(e);
             }
         }
-        public void NHh(hEj.PEC e) {
+        public void NHh(ProgressReports.ProgressReport e) {
             if (ScanProgress != null)
             {
                 ScanProgress.Invoke(e);

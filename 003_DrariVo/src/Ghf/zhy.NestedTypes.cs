@@ -264,9 +264,9 @@ namespace MalwareScan
 			WOW64_64Key = 256,
 			WOW64_Res = 768
 		}
-		public delegate void UpdateProgressHandler(hEj.PEC oProgressArgs);
+		public delegate void UpdateProgressHandler(ProgressReports.ProgressReport oProgressArgs);
 
-		public delegate void QuarantineRestoreProgressHandler(hEj.PEC oProgressArgs);
+		public delegate void QuarantineRestoreProgressHandler(ProgressReports.ProgressReport oProgressArgs);
 
 		public delegate void IgnoreListAddMessageHandler(string sMessage);
 
@@ -298,19 +298,19 @@ namespace MalwareScan
 
 		public delegate void RegistryFoundHandler(int nRegistryFound, ref ScanResults.UiT oFoundRegistry, string sKey);
 
-		public delegate void ScanProgressHandler(hEj.PEC oProgress);
+		public delegate void ScanProgressHandler(ProgressReports.ProgressReport oProgress);
 
 		public delegate void IgnoreListRemoveMessageHandler(string sMessage);
 
 		public delegate void rEwR(int nMemoryFound, ref ScanResults.UiT oFoundMemFile, ulong sKey);
 
-		public delegate void QuarantineAddProgressHandler(hEj.PEC oQProgressArgs);
+		public delegate void QuarantineAddProgressHandler(ProgressReports.ProgressReport oQProgressArgs);
 
 		public delegate void FileFoundHandler(int nFileFound, ref ScanResults.UiT oFoundFile, ulong sKey);
 
 		public delegate void WindowsSettingFoundHandler(int nWinSettingsFound, ref L69E.a69a oRegistryFound);
 
-		public delegate void QuarantineDeleteProgressHandler(hEj.PEC oProgressArgs);
+		public delegate void QuarantineDeleteProgressHandler(ProgressReports.ProgressReport oProgressArgs);
 
 		public delegate void DeleteCompletedHandler(bool bFinished);
 
@@ -320,7 +320,7 @@ namespace MalwareScan
 
 		public delegate void QuarantineListHandler(List<ScanResults.UiT> oLsQItems);
 
-		public delegate void DeleteProgressHandler(hEj.PEC oScanProgressClass);
+		public delegate void DeleteProgressHandler(ProgressReports.ProgressReport oScanProgressClass);
 
 		public delegate void ScanStartedHandler(bool bStarted);
 

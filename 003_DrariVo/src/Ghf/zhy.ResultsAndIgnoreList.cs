@@ -29,14 +29,14 @@ namespace MalwareScan
                 if (UOJ != pee.pex.eScanType.None)
                 {
                     if (pAg == null)
-                        pAg = new hEj.PEC();
+                        pAg = new ProgressReports.ProgressReport();
                     if (ScanProgress != null)
                     {
-                        pAg.mEE(true);
-                        pAg.PEn(vqdk.IqdW.LoadString("IDS_LOADRES_IN_PROGRESS"));
+                        pAg.SetShowProgress(true);
+                        pAg.SetMessage(vqdk.IqdW.LoadString("IDS_LOADRES_IN_PROGRESS"));
                         ScanProgress(pAg);
                     }
-                    dt7.hDA(OnItemFound);
+                    dt7.SetFoundItemHandler(OnItemFound);
                     dt7.jDj<string>(ref NAV, pee.pex.eDbType.Cookies);
                     dt7.jDj<string>(ref EAw, pee.pex.eDbType.FilePathFIX);
                     dt7.jDj<ulong>(ref pAe, pee.pex.eDbType.Md5);
@@ -85,12 +85,12 @@ namespace MalwareScan
             bool merged = false;
             try
             {
-                if (gzg.pzp.yz4.Count > 0)
+                if (WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Count > 0)
                 {
                     // The list is sized to the settings count up front, since one item is built
                     // per setting.
-                    List<ScanResults.UiT> items = new List<ScanResults.UiT>(gzg.pzp.yz4.Count);
-                    foreach (L69E.a69a setting in gzg.pzp.yz4)
+                    List<ScanResults.UiT> items = new List<ScanResults.UiT>(WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Count);
+                    foreach (L69E.a69a setting in WindowsSettingsResults.RestrictedSettingsFound.FoundSettings)
                     {
                         ScanResults.UiT item = new ScanResults.UiT();
                         item.lii = setting.z69y();
@@ -109,13 +109,13 @@ namespace MalwareScan
                         item.RestartType = setting.d69h();
                         item.US6 = setting.rh4();
                         item.Category = 33;
-                        item.Identifier = gzg.pzp.pzn;
+                        item.Identifier = WindowsSettingsResults.RestrictedSettingsFound.GroupName;
                         items.Add(item);
                     }
                     // Dictionary.Add throws if pzn is already a key. That exception is caught
                     // below and the method returns false, so the merge succeeds at most once per
                     // results dictionary.
-                    results.Add(gzg.pzp.pzn, items);
+                    results.Add(WindowsSettingsResults.RestrictedSettingsFound.GroupName, items);
                     if (eAG != null)
                     {
                         // The whole settings group raises the infection count by one, however many
@@ -257,7 +257,7 @@ namespace MalwareScan
                         Yti.DeleteProgress -= OnDeleteProgress; Yti.DeleteProgress += OnDeleteProgress;
                         Yti.DeleteCompleted -= OnDeleteCompleted; Yti.DeleteCompleted += OnDeleteCompleted;
                         nGl = pee.pex.eCurrentAction.Delete_In_Progress;
-                        Yti.seV<string>(ref lA8, slb());
+                        Yti.DeleteItem<string>(ref lA8, slb());
                         OG7 = false;
                     }
                     else
@@ -344,7 +344,7 @@ namespace MalwareScan
                         Yti.DeleteProgress -= OnDeleteProgress; Yti.DeleteProgress += OnDeleteProgress;
                         Yti.DeleteCompleted -= OnDeleteCompleted; Yti.DeleteCompleted += OnDeleteCompleted;
                         nGl = pee.pex.eCurrentAction.Delete_In_Progress;
-                        Yti.seV<string>(ref lA8, slb());
+                        Yti.DeleteItem<string>(ref lA8, slb());
                         OG7 = false;
                     }
                     else
@@ -702,7 +702,7 @@ namespace MalwareScan
         /// The private forwarders below pass the call on only when a handler is subscribed, so an
         /// unhandled event is ignored.
         /// </summary>
-        private void OnScanProgress(hEj.PEC status)
+        private void OnScanProgress(ProgressReports.ProgressReport status)
         {
             if (ScanProgress != null)
                 ScanProgress(status);
@@ -717,7 +717,7 @@ namespace MalwareScan
             if (DeleteCompleted != null)
                 DeleteCompleted(value);
         }
-        private void OnDeleteProgress(hEj.PEC status)
+        private void OnDeleteProgress(ProgressReports.ProgressReport status)
         {
             if (DeleteProgress != null)
                 DeleteProgress(status);
@@ -738,7 +738,7 @@ namespace MalwareScan
             if (QuarantineAddFinished != null)
                 QuarantineAddFinished(value);
         }
-        private void OnQuarantineAddProgressChanged(hEj.PEC status)
+        private void OnQuarantineAddProgressChanged(ProgressReports.ProgressReport status)
         {
             if (QuarantineAddProgressChanged != null)
                 QuarantineAddProgressChanged(status);
@@ -748,7 +748,7 @@ namespace MalwareScan
             if (QuarantineRestoreFinished != null)
                 QuarantineRestoreFinished(message);
         }
-        private void OnQuarantineDeleteProgressChanged(hEj.PEC status)
+        private void OnQuarantineDeleteProgressChanged(ProgressReports.ProgressReport status)
         {
             if (QuarantineDeleteProgressChanged != null)
                 QuarantineDeleteProgressChanged(status);
@@ -763,7 +763,7 @@ namespace MalwareScan
             if (RestartRequired != null)
                 RestartRequired(message);
         }
-        private void OnQuarantineRestoreProgressChanged(hEj.PEC status)
+        private void OnQuarantineRestoreProgressChanged(ProgressReports.ProgressReport status)
         {
             if (QuarantineRestoreProgressChanged != null)
                 QuarantineRestoreProgressChanged(status);
@@ -792,7 +792,7 @@ namespace MalwareScan
                 return AskQuestionYesNo(message);
             return false;
         }
-        private void OnUpdateProgress(hEj.PEC status)
+        private void OnUpdateProgress(ProgressReports.ProgressReport status)
         {
             if (UpdateProgress != null)
                 UpdateProgress(status);

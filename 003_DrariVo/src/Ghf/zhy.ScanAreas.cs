@@ -427,13 +427,13 @@ namespace MalwareScan
                 {
                     this.blT().Clear();
                 }
-                if (gzg.pzp.izs != null)
+                if (WindowsSettingsResults.RestrictedSettingsFound.FoundValues != null)
                 {
-                    gzg.pzp.izs.Clear();
+                    WindowsSettingsResults.RestrictedSettingsFound.FoundValues.Clear();
                 }
-                if (gzg.pzp.yz4 != null)
+                if (WindowsSettingsResults.RestrictedSettingsFound.FoundSettings != null)
                 {
-                    gzg.pzp.yz4.Clear();
+                    WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Clear();
                 }
                 this.pAe = (this.PAC = (this.hA2 = (this.AAB = null)));
                 this.NAV = (this.RAR = null);
@@ -777,9 +777,9 @@ namespace MalwareScan
                 list = this.GetProcessModules();
                 if (this.pAg == null)
                 {
-                    this.pAg = new hEj.PEC();
+                    this.pAg = new ProgressReports.ProgressReport();
                 }
-                this.pAg.cEv(0);
+                this.pAg.SetProcessed(0);
                 foreach (string modulePath in list)
                 {
                     // This waits in 200 ms steps while lXc returns true, then checks hG8 before
@@ -941,7 +941,7 @@ namespace MalwareScan
         {
             try
             {
-                string text = Jvx.rvD.XqY();
+                string text = Jvx.rvD.GetCookiesFolder();
                 string text2 = "index.dat";
                 DirectoryInfo directoryInfo = new DirectoryInfo(text);
                 // Setting Normal clears read-only, hidden and system on the cookie folder. If the

@@ -104,7 +104,7 @@ namespace MalwareScan
 			{
 				UOJ = pee.pex.eScanType.SingleFileScan;
 				var index = arg.IndexOf("=");
-				dt7.PDL(true);
+				dt7.SetLogResults(true);
 				XGW = true;
 				if (index != -1)
 				{
@@ -121,7 +121,7 @@ namespace MalwareScan
 			{
 				UOJ = pee.pex.eScanType.CustomScan;
 				var index = arg.IndexOf("=");
-				dt7.PDL(true);
+				dt7.SetLogResults(true);
 				XGW = true;
 				if (index != -1)
 				{
@@ -403,13 +403,13 @@ namespace MalwareScan
 					return false;
 				}
 				var index = arg.IndexOf("=");
-				dt7.PDL(true);
+				dt7.SetLogResults(true);
 				FG2 = true;
 				jGR = false;
 				if (index != -1)
 				{
 					var logPath = arg.Substring(index + 1);
-					dt7.dDZ(logPath);
+					dt7.SetLogPath(logPath);
 					QG0 = logPath;
 					if (ltt.cKo(QG0, true, 1))
 					{
@@ -435,7 +435,7 @@ namespace MalwareScan
 				else
 				{
 					var logPath = Path.Combine(Environment.GetEnvironmentVariable("systemdrive") + "\\", "aspcmd_" + System.DateTime.Now.ToString("MM-dd-yy-hhmmss")) + ".log";
-					dt7.dDZ(logPath);
+					dt7.SetLogPath(logPath);
 					QG0 = logPath;
 					return true;
 				}
@@ -449,11 +449,11 @@ namespace MalwareScan
 				}
 				FG2 = true;
 				jGR = true;
-				dt7.PDL(true);
+				dt7.SetLogResults(true);
 				if (index != -1)
 				{
 					var logPath = arg.Substring(index + 1);
-					dt7.dDZ(logPath);
+					dt7.SetLogPath(logPath);
 					QG0 = logPath;
 					if (ltt.cKo(QG0, true, 1))
 					{
@@ -479,7 +479,7 @@ namespace MalwareScan
 				else
 				{
 					var logPath = Path.Combine(Environment.GetEnvironmentVariable("systemdrive") + "\\", "aspcmd_" + System.DateTime.Now.ToString("MM-dd-yy-hhmmss")) + ".log";
-					dt7.dDZ(logPath);
+					dt7.SetLogPath(logPath);
 					QG0 = logPath;
 					return true;
 				}
@@ -598,17 +598,17 @@ namespace MalwareScan
 			string archivePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CompleteDatabase.zip");
 			string databaseFolder = ltt.pKp();
 			if (pAg == null)
-				pAg = new hEj.PEC();
+				pAg = new ProgressReports.ProgressReport();
 
-			pAg.PEn(vqdk.IqdW.LoadString("IDS_DB_CHECKING"));
-			pAg.mEE(true);
-			pAg.bEe(DateTime.Now);
+			pAg.SetMessage(vqdk.IqdW.LoadString("IDS_DB_CHECKING"));
+			pAg.SetShowProgress(true);
+			pAg.SetStartedAt(DateTime.Now);
 
 			if (System.IO.File.Exists(archivePath))
 			{
 				if (ScanProgress != null)
 				{
-					pAg.PEn(vqdk.IqdW.LoadString("IDS_DB_INSTALLING"));
+					pAg.SetMessage(vqdk.IqdW.LoadString("IDS_DB_INSTALLING"));
 					ScanProgress(pAg);
 				}
 				if (Utk.ExtractArchive(archivePath, databaseFolder, iAY))
@@ -634,11 +634,11 @@ namespace MalwareScan
 		{
 			try
 			{
-				if (pAg == null) pAg = new hEj.PEC();
-				pAg.PEn(status);
-				pAg.mEE(isInfo);
-				pAg.REJ(itemPath);
-				pAg.aEf(count);
+				if (pAg == null) pAg = new ProgressReports.ProgressReport();
+				pAg.SetMessage(status);
+				pAg.SetShowProgress(isInfo);
+				pAg.SetFullPath(itemPath);
+				pAg.SetTotal(count);
 				pAg.ScanArea = scanArea;
 				cqVA.pqVB.oPQb = slb();
 				if (COP == false)
@@ -822,11 +822,11 @@ namespace MalwareScan
 				}
 				// The Windows settings scan is skipped when its lowercased name is on the spyware
 				// ignore list.
-				if (uGS.Contains(gzg.pzp.pzn.ToLower()))
+				if (uGS.Contains(WindowsSettingsResults.RestrictedSettingsFound.GroupName.ToLower()))
 				{
 					return true;
 				}
-				gzg.pzp.Lz9();
+				WindowsSettingsResults.RestrictedSettingsFound.Clear();
 				ith.ScanRegistry();
 			}
 			catch (Exception ex)

@@ -2,22 +2,22 @@ using System.Collections;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace GzI
+namespace JsonLog
 {
     /// <summary>
     /// Reads and writes the malware scan's JSON log as plain collections: an array is an
     /// ArrayList, an object a Hashtable, a value its string, number or boolean.
     /// </summary>
-    public static class qzm
+    public static class JsonCollections
     {
         /// <summary>The parsed JSON text; null when the text is empty.</summary>
-        public static object TzY(string json)
+        public static object Parse(string json)
         {
             return string.IsNullOrWhiteSpace(json) ? null : ToCollections(JToken.Parse(json));
         }
 
         /// <summary>The JSON text of a value built from ArrayList, Hashtable and plain values.</summary>
-        public static object F699(object value)
+        public static object Serialize(object value)
         {
             return JsonConvert.SerializeObject(value);
         }

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Security.Principal;
 using System.Text;
 
-namespace H6hs
+namespace KeyTimes
 {
     /// <summary>
     /// Reads a registry key's last-write time through advapi32. All state is static and shared, so

@@ -11,7 +11,7 @@ using System.Windows.Media;
 
 namespace Hauq
 {
-    public class Faub : DependencyObject
+    public class FontSizeValue : DependencyObject
     {
         public static readonly DependencyProperty TauV;
         public double fontSize
@@ -25,9 +25,9 @@ namespace Hauq
                 base.SetValue(TauV, value);
             }
         }
-        static Faub()
+        static FontSizeValue()
         {
-            TauV = DependencyProperty.Register("fontSize", typeof(double), typeof(Faub));
+            TauV = DependencyProperty.Register("fontSize", typeof(double), typeof(FontSizeValue));
         }
     }
 }

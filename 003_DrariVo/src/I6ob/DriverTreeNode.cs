@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
-namespace I6ob
+namespace DriverTree
 {
     /// <summary>
     /// This class provides the individual items for the UCDriverRestore and UCDriverBackupRestore tree view 
@@ -89,7 +89,7 @@ namespace I6ob
                         // Distinct removes repeated category pairs, so each category shows once
                         // per location. Children inherit the parent's current check state and
                         // start expanded.
-                        foreach (var cat in p6oK.i6oc.v6os.Where(x => x.V6RE().ToLower() == parent.Location.ToLower()).Select(x => new It.vV<string, int>(x.Category, x.O6Ry())).ToList().Distinct())
+                        foreach (var cat in p6oK.i6oc.v6os.Where(x => x.GetLocation().ToLower() == parent.Location.ToLower()).Select(x => new DriverCategories.CategoryKey<string, int>(x.Category, x.GetCategoryId())).ToList().Distinct())
                         {
                             try
                             {
@@ -112,13 +112,13 @@ namespace I6ob
                     else
                     {
                         Pid = parent.GetGuid() + 2000;
-                        foreach (var driver in p6oK.i6oc.v6os.Where(x => x.Category.ToLower() == parent.Name.ToLower() && x.V6RE().ToLower() == parent.Location.ToLower()).ToList())
+                        foreach (var driver in p6oK.i6oc.v6os.Where(x => x.Category.ToLower() == parent.Name.ToLower() && x.GetLocation().ToLower() == parent.Location.ToLower()).ToList())
                         {
                             try
                             {
                                 Pid = Pid + 1;
-                                var icon = u6Pw.R6Ps.v6Pb(driver.Category, false, driver.O6Ry());
-                                var node = new DriverTreeNode(driver.y6R5(), icon, parent.Location, Pid, parent.GetGuid(), parent.IsChecked, true, false, 0);
+                                var icon = u6Pw.R6Ps.v6Pb(driver.Category, false, driver.GetCategoryId());
+                                var node = new DriverTreeNode(driver.GetName(), icon, parent.Location, Pid, parent.GetGuid(), parent.IsChecked, true, false, 0);
                                 node.parentNode = parent;
                                 parent.Children.Add(node);
 
@@ -192,7 +192,7 @@ namespace I6ob
                 // instead, and k6oG is set to true.
                 if (p6oK.i6oc.v6os.Count > 0)
                 {
-                    foreach (var location in p6oK.i6oc.v6os.Select(x => x.V6RE()).Distinct().ToList())
+                    foreach (var location in p6oK.i6oc.v6os.Select(x => x.GetLocation()).Distinct().ToList())
                     {
                         try
                         {
@@ -201,7 +201,7 @@ namespace I6ob
                             // number of distinct categories and the total driver count. It reads
                             // as "{time} ({cat} {text}) [{drivers}]".
                             var l = new System.IO.FileInfo(location);
-                            var result = p6oK.i6oc.v6os.Where(x => x.V6RE() == location).ToList();
+                            var result = p6oK.i6oc.v6os.Where(x => x.GetLocation() == location).ToList();
                             int cat = result.Select(x => x.Category).Distinct().Count();
                             int drivercount = result.Count;
                             var Name = string.Format("{0} ({1} {2}) [{3}]", l.CreationTime, cat, vqdk.IqdW.LoadString("IDS_DU_DRIVER"), drivercount);
@@ -255,7 +255,7 @@ namespace I6ob
                 BackupTreeNodes = new List<DriverTreeNode>();
                 // Backup roots are grouped by distinct category name and id pairs. The count below
                 // matches on name only, so two ids sharing a name both report the combined count.
-                foreach (var location in cqVA.pqVB.pqWC.Select(x => new It.vV<string, int>(x.category, x.GetCategoryIndex())).Distinct().ToList())
+                foreach (var location in cqVA.pqVB.pqWC.Select(x => new DriverCategories.CategoryKey<string, int>(x.category, x.GetCategoryIndex())).Distinct().ToList())
                 {
                     try
                     {

@@ -7,9 +7,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-namespace I6vb
+namespace UtilityKitView
 {
-    public partial class v6vA : UserControl
+    public partial class UcUtilityKit : UserControl
     {
         public DllHelper objDll = new DllHelper();
 
@@ -17,7 +17,7 @@ namespace I6vb
         /// Builds the utility-kit panel header; product cards are added by callers into the public
         /// UKStackPanelProducts.
         /// </summary>
-        public v6vA()
+        public UcUtilityKit()
         {
             try
             {                

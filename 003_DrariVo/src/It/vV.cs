@@ -1,12 +1,12 @@
-namespace It
+namespace DriverCategories
 {
     /// <summary>
     /// A driver category of the backup tree: its name and the id of its icon. Two are equal when
     /// both parts are, so a list of them can be cut to its distinct categories.
     /// </summary>
-    public class vV<TName, TId>
+    public class CategoryKey<TName, TId>
     {
-        public vV(TName catName, TId catId)
+        public CategoryKey(TName catName, TId catId)
         {
             CatName = catName;
             CatId = catId;
@@ -18,7 +18,7 @@ namespace It
 
         public override bool Equals(object obj)
         {
-            vV<TName, TId> other = obj as vV<TName, TId>;
+            CategoryKey<TName, TId> other = obj as CategoryKey<TName, TId>;
             return other != null && Equals(CatName, other.CatName) && Equals(CatId, other.CatId);
         }
 

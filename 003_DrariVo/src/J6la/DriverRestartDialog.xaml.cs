@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 
-namespace J6la
+namespace DriverRestart
 {
     /// <summary>
     /// Interaction logic for DriverRestartDialog.xaml

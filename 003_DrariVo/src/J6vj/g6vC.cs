@@ -7,12 +7,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-namespace J6vj
+namespace UtilityKitProductCard
 {
     /// <summary>
     /// Interaction logic for UcUtilityKitProduct.xaml
     /// </summary>
-    public partial class g6vC : UserControl
+    public partial class UcUtilityKitProduct : UserControl
     {
         #region new UK
 
@@ -20,7 +20,7 @@ namespace J6vj
         /// One product card; strings load before MultilingualChanges so the sizes apply to filled
         /// text.
         /// </summary>
-        public g6vC()
+        public UcUtilityKitProduct()
         {
             try
             {                

@@ -260,7 +260,7 @@ namespace J6xt
           // This must run before RefreshLargeFiles, because UpdateLargeFilesUI dereferences
           // LargeFilesControl.btnCleanNow with no null check.
           if (MainWindow.h6CL.ucLargeFiles == null)
-            MainWindow.h6CL.ucLargeFiles = new k6nq.n6n6(MainWindow.h6CL);
+            MainWindow.h6CL.ucLargeFiles = new LargeFilesView.UcLargeFiles(MainWindow.h6CL);
           if (ScanStatus.IsLargeFilesScanning)
             this.ShowHideScanHeader(true, this.TCSpaceManager.SelectedIndex);
           else

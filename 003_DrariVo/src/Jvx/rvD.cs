@@ -5,7 +5,7 @@ namespace Jvx
     /// <summary>Where Internet Explorer keeps its cookies.</summary>
     public static class rvD
     {
-        public static string XqY()
+        public static string GetCookiesFolder()
         {
             return Environment.GetFolderPath(Environment.SpecialFolder.Cookies);
         }

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using j6h5;
+using StartupView;
 using JdY;
 using System.Windows.Threading;
 using Uninstaller;
@@ -297,7 +297,7 @@ namespace N6en
                             TCAppManager.SelectedIndex = 1;
                             if (MainWindow.h6CL.ucStartup == null)
                             {
-                                MainWindow.h6CL.ucStartup = new L6hi(MainWindow.h6CL);
+                                MainWindow.h6CL.ucStartup = new UcStartup(MainWindow.h6CL);
                             }
 
                             // A count of zero leaves the tab's Tag null instead of 0.

@@ -195,15 +195,15 @@ namespace VPFX
                 // The bin is listed by the main window's recycle-bin scan, from the "$I" record of
                 // each deleted item; the scan keeps the bin's count and size (pqWF, NqW9).
                 i6kl.MainWindow mainWindow = fPpy as i6kl.MainWindow;
-                FqGG.oqGw bin = (mainWindow != null) ? (mainWindow.recycleBinScanner ?? (mainWindow.recycleBinScanner = new FqGG.oqGw())) : new FqGG.oqGw();
-                bin.pqGb(true);
-                foreach (FqGG.oqGw.EStk fItem in bin.iqGp)
+                RecycleBinScan.RecycleBinScanner bin = (mainWindow != null) ? (mainWindow.recycleBinScanner ?? (mainWindow.recycleBinScanner = new RecycleBinScan.RecycleBinScanner())) : new RecycleBinScan.RecycleBinScanner();
+                bin.Scan(true);
+                foreach (RecycleBinScan.RecycleBinScanner.DeletedItem fItem in bin.Items)
                 {
                     zE4V item = new zE4V
                     {
-                        sFName = Path.GetFileName(fItem.PStX()),
-                        sFSize = mT7.fTp.ATr(fItem.xStp()),
-                        sFTime = fItem.IStA()
+                        sFName = Path.GetFileName(fItem.GetOriginalPath()),
+                        sFSize = mT7.fTp.ATr(fItem.GetSize()),
+                        sFTime = fItem.GetDeletedAt()
                     };
                     item.XE43(fItem.IsFolder());
                     if (fItem.IsFolder())

@@ -16,7 +16,7 @@ using clsUtility = wCA.pCB;
 using clsFileHandlingOperation = mT7.fTp;
 using JunkTrackerFiles = obc.XbS;
 using JunkItem = WqgP.tqgo;
-using RecyleBinFileInfo = FqGG.oqGw.EStk;
+using RecyleBinFileInfo = RecycleBinScan.RecycleBinScanner.DeletedItem;
 using CommenVariable = cqVA.pqVB;
 using MessageLoader = vqdk.IqdW;
 

@@ -1,4 +1,4 @@
-using H6hs;
+using KeyTimes;
 using System;
 using System.Data.OleDb;
 using System.Windows;

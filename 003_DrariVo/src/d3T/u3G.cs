@@ -27,19 +27,19 @@ namespace Updates
     {
         private delegate void SetTextCallback(string text);
 
-        public delegate void DownloadProgressHandler(hEj.PEC oProgress);
+        public delegate void DownloadProgressHandler(ProgressReports.ProgressReport oProgress);
 
         public delegate void DownloadStatusHandler(int nNumber, pee.pex.eDownloadStatus enumStatus);
 
         private delegate void SimpleCallback();
 
-        public delegate void UpdateProgressHandler(hEj.PEC oProgress);
+        public delegate void UpdateProgressHandler(ProgressReports.ProgressReport oProgress);
 
         public delegate void AppendTextHandler(string sMessage, bool PrintInNewLine);
 
         public delegate void CompleteProgressHandler(string sMessage, bool PrintInNewLine);
 
-        public delegate void SleepLockHandler(hEj.PEC oProgress, bool PrintInNewLine);
+        public delegate void SleepLockHandler(ProgressReports.ProgressReport oProgress, bool PrintInNewLine);
 
         private delegate void FileProgressCallback(int filesRead, int totalFiles);
 
@@ -207,7 +207,7 @@ namespace Updates
 
         public ExtractFiles.Extract objeScan = new ExtractFiles.Extract();
 
-        public Fuf.Cuy CoreFunction = new Fuf.Cuy();
+        public DatabaseUpdates.DatabaseUpdater CoreFunction = new DatabaseUpdates.DatabaseUpdater();
 
         #region Structures
         private Dictionary<int, List<ulong>> dictMD5 = null;
@@ -256,7 +256,7 @@ namespace Updates
 
         #endregion
 
-        public hEj.PEC u0E = null;
+        public ProgressReports.ProgressReport u0E = null;
 
         public bool ShowProgress = true;
 
@@ -961,7 +961,7 @@ namespace Updates
             {
                 if (u0E == null)
                 {
-                    u0E = new hEj.PEC();
+                    u0E = new ProgressReports.ProgressReport();
                 }
 
                 pee.pex.eDownloadStatus downloadStatus;
@@ -989,42 +989,42 @@ namespace Updates
                                 downloadStatus = DownloadUpdates2();
                                 if (u0E == null)
                                 {
-                                    u0E = new hEj.PEC();
+                                    u0E = new ProgressReports.ProgressReport();
                                 }
                                 switch (downloadStatus)
                                 {
                                     case pee.pex.eDownloadStatus.DownloadSucessFull:
-                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
+                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
                                         bStatus = true;
                                         retryForUpdate = false;
                                         break;
                                     case pee.pex.eDownloadStatus.DownloadAborted:
-                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
+                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
                                         retryForUpdate = false;
                                         bStatus = false;
                                         break;
                                     case pee.pex.eDownloadStatus.DownloadError:
-                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
+                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
                                         retryForUpdate = true;
                                         bStatus = false;
                                         break;
                                     case pee.pex.eDownloadStatus.PartialDownload:
-                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
+                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
                                         retryForUpdate = true;
                                         bStatus = false;
                                         break;
                                     case pee.pex.eDownloadStatus.InstallError:
-                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
+                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
                                         retryForUpdate = false;
                                         bStatus = false;
                                         break;
                                     case pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace:
-                                        u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
-                                        Communicator.nKb("StartDownloadUpdates()|DownloadFailed_LowDiskSpace :" + u0E.gE3());
+                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
+                                        Communicator.nKb("StartDownloadUpdates()|DownloadFailed_LowDiskSpace :" + u0E.GetMessage());
                                         retryForUpdate = false;
                                         break;
                                 }
-                                u0E.mEE(true);
+                                u0E.SetShowProgress(true);
                                 if (retryForUpdate)
                                 {
                                     Communicator.nKb("StartDownloadUpdates()|retrying download update retry no :" + iRetryCont);
@@ -1077,8 +1077,8 @@ namespace Updates
 
                 if (UpdateFinished != null && ShowProgress)
                 {
-                    UpdateFinished(u0E.gE3(),
-                        u0E.iZr(), bStatus);
+                    UpdateFinished(u0E.GetMessage(),
+                        u0E.GetShowProgress(), bStatus);
                 }
             }
             catch (Exception ex)
@@ -1128,7 +1128,7 @@ namespace Updates
                 {
                     if (UpdateFinished != null)
                     {
-                        UpdateFinished(u0E.gE3(), true, true);
+                        UpdateFinished(u0E.GetMessage(), true, true);
                     }
                     return pee.pex.eDownloadStatus.DownloadAborted;
                 }
@@ -1150,7 +1150,7 @@ namespace Updates
                     {
                         if (UpdateFinished != null)
                         {
-                            UpdateFinished(u0E.gE3(), true, true);
+                            UpdateFinished(u0E.GetMessage(), true, true);
                         }
                         return pee.pex.eDownloadStatus.DownloadAborted;
                     }
@@ -1629,7 +1629,7 @@ namespace Updates
                             return false;
                         }
                         var strstatus = string.Empty;
-                        CoreFunction.rur(Path.Combine(strExtractTo, strExtractdbName),
+                        CoreFunction.InitializeConnection(Path.Combine(strExtractTo, strExtractdbName),
                             Path.Combine(Communicator.pKp(), l6g.S6p.h6s(DbType.Spyware)));
 
                         if (bSafeListLoaded == false)
@@ -1925,7 +1925,7 @@ namespace Updates
 
                 var strstatus = string.Empty;
 
-                CoreFunction.rur(Path.Combine(strExtractTo, strExtractdbName),
+                CoreFunction.InitializeConnection(Path.Combine(strExtractTo, strExtractdbName),
                     Path.Combine(Communicator.pKp(), l6g.S6p.h6s(DbType.Spyware)));
 
                 //for filepath fix
@@ -2058,14 +2058,14 @@ namespace Updates
             {
                 if (u0E == null)
                 {
-                    u0E = new hEj.PEC();
+                    u0E = new ProgressReports.ProgressReport();
                 }
-                u0E.PEn(sMessage);
-                u0E.mEE(PrintInNewLine);
-                u0E.aEf(totalFiles);
-                u0E.cEv(readFiles);
-                u0E.REJ(filename);
-                u0E.bEe(DateTime.Now);
+                u0E.SetMessage(sMessage);
+                u0E.SetShowProgress(PrintInNewLine);
+                u0E.SetTotal(totalFiles);
+                u0E.SetProcessed(readFiles);
+                u0E.SetFullPath(filename);
+                u0E.SetStartedAt(DateTime.Now);
                 UpdateProgress(u0E);
             }
         }
@@ -2076,14 +2076,14 @@ namespace Updates
             {
                 if (u0E == null)
                 {
-                    u0E = new hEj.PEC();
+                    u0E = new ProgressReports.ProgressReport();
                 }
-                u0E.PEn(sMessage);
-                u0E.mEE(PrintInNewLine);
-                u0E.aEf(totalFiles);
-                u0E.cEv(readFiles);
-                u0E.REJ(filename);
-                u0E.bEe(DateTime.Now);
+                u0E.SetMessage(sMessage);
+                u0E.SetShowProgress(PrintInNewLine);
+                u0E.SetTotal(totalFiles);
+                u0E.SetProcessed(readFiles);
+                u0E.SetFullPath(filename);
+                u0E.SetStartedAt(DateTime.Now);
                 if (DownloadProgress != null)
                 {
                     DownloadProgress(u0E);
@@ -2097,14 +2097,14 @@ namespace Updates
             {
                 if (u0E == null)
                 {
-                    u0E = new hEj.PEC();
+                    u0E = new ProgressReports.ProgressReport();
                 }
-                u0E.PEn(sMessage);
-                u0E.mEE(PrintInNewLine);
-                u0E.aEf(totalFiles);
-                u0E.cEv(readFiles);
-                u0E.REJ(filename);
-                u0E.bEe(DateTime.Now);
+                u0E.SetMessage(sMessage);
+                u0E.SetShowProgress(PrintInNewLine);
+                u0E.SetTotal(totalFiles);
+                u0E.SetProcessed(readFiles);
+                u0E.SetFullPath(filename);
+                u0E.SetStartedAt(DateTime.Now);
                 DownloadProgress(u0E);
             }
         }
@@ -2547,7 +2547,7 @@ namespace Updates
                 retStatus = false;
                 if (u0E == null)
                 {
-                    u0E = new hEj.PEC();
+                    u0E = new ProgressReports.ProgressReport();
                 }
 
                 if (COffer.Count > 0)
@@ -2559,42 +2559,42 @@ namespace Updates
                         DownloadStatus = Download_Install_OfferNow();
                         if (u0E == null)
                         {
-                            u0E = new hEj.PEC();
+                            u0E = new ProgressReports.ProgressReport();
                         }
 
                         switch (DownloadStatus)
                         {
                             case pee.pex.eDownloadStatus.DownloadSucessFull:
-                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
+                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
                                 retStatus = true;
                                 retryForUpdate = false;
                                 break;
                             case pee.pex.eDownloadStatus.DownloadAborted:
-                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
+                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
                                 retryForUpdate = false;
                                 retStatus = false;
                                 break;
                             case pee.pex.eDownloadStatus.DownloadError:
-                                u0E.PEn(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
+                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
                                 retryForUpdate = true;
                                 retStatus = false;
                                 break;
                             case pee.pex.eDownloadStatus.PartialDownload:
-                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
+                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
                                 retryForUpdate = true;
                                 retStatus = false;
                                 break;
                             case pee.pex.eDownloadStatus.InstallError:
-                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
+                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
                                 retryForUpdate = false;
                                 retStatus = false;
                                 break;
                             case pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace:
-                                u0E.PEn(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
+                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
                                 retryForUpdate = false;
                                 break;
                         }
-                        u0E.mEE(true);
+                        u0E.SetShowProgress(true);
                         if (retryForUpdate)
                         {
                             Communicator.nKb("Download_Install_Offer()|retrying download update retry no :" + iRetryCont);
@@ -2607,7 +2607,7 @@ namespace Updates
 
                 if (UpdateFinished != null && ShowProgress)
                 {
-                    UpdateFinished(u0E.gE3(), u0E.iZr(), retStatus);
+                    UpdateFinished(u0E.GetMessage(), u0E.GetShowProgress(), retStatus);
                 }
             }
             catch (Exception ex)
@@ -2627,7 +2627,7 @@ namespace Updates
                 {
                     if (UpdateFinished != null)
                     {
-                        UpdateFinished(u0E.gE3(), true, true);
+                        UpdateFinished(u0E.GetMessage(), true, true);
                     }
                     return pee.pex.eDownloadStatus.DownloadAborted;
                 }
@@ -2649,7 +2649,7 @@ namespace Updates
                     {
                         if (UpdateFinished != null)
                         {
-                            UpdateFinished(u0E.gE3(), true, true);
+                            UpdateFinished(u0E.GetMessage(), true, true);
                         }
                         return pee.pex.eDownloadStatus.DownloadAborted;
                     }

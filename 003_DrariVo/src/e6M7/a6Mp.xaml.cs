@@ -20,7 +20,7 @@ using System.Windows.Media.Imaging;
 using Microsoft.Win32;
 using cqVA;
 using gqNH;
-using H6hs;
+using KeyTimes;
 using i6kl;
 using JdY;
 using s64Q;
@@ -454,7 +454,7 @@ namespace Uninstaller
                                                         // Without a usable InstallDate the value comes from
                                                         // w6hX.i6hB for the key and is set to noon of that
                                                         // day.
-                                                        newItem.InstallDate = (H6hs.RegKeyTime.GetLastWriteTime(key.ToString()).Date).AddHours(12);
+                                                        newItem.InstallDate = (KeyTimes.RegKeyTime.GetLastWriteTime(key.ToString()).Date).AddHours(12);
 
                                                         // A date whose text contains "1601" is treated as no
                                                         // date; 1601 is the FILETIME epoch, the year a zero

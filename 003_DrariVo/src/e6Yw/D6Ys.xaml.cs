@@ -1,11 +1,11 @@
 using System.Windows;
 using System.Windows.Media.Animation;
 
-namespace e6Yw
+namespace TrayOffer
 {
-	public partial class D6Ys : Window
+	public partial class DiscountTrayNag : Window
 	{
-		public D6Ys()
+		public DiscountTrayNag()
 		{
 			this.InitializeComponent();
 		}

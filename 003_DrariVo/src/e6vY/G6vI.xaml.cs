@@ -5,12 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace e6vY
+namespace ExitOffer
 {
     /// <summary>
     /// Interaction logic for BeforeExitNag.xaml
     /// </summary>
-    public partial class G6vI : System.Windows.Window
+    public partial class BeforeExitNag : System.Windows.Window
     {
         /// <summary>
         /// Set to true only by the upgrade button. The close icon ends the whole process, so a
@@ -24,7 +24,7 @@ namespace e6vY
 
         public bool Q6lS() { return DialogResultOk; }
 
-        public G6vI()
+        public BeforeExitNag()
         {
             // Must run first, because the named elements used by the next two calls exist only
             // after the XAML is loaded.

@@ -7,13 +7,13 @@ using System.Windows.Input;
 
 #endregion NameSpaces
 
-namespace f6Qh
+namespace UpdateDownload
 {
     /// <summary>
     /// Interaction logic for UpdatesDownloadProgress.xaml
     /// </summary>
 
-    public partial class E6QM : Window
+    public partial class UpdatesDownloadProgress : Window
     {
         public JdY.RdI mWriteLogFile;
 
@@ -21,7 +21,7 @@ namespace f6Qh
         /// The flag only changes the status text for English; other languages always get the
         /// general download caption.
         /// </summary>
-        public E6QM(bool flagIsForceSignatureUpdate = false)
+        public UpdatesDownloadProgress(bool flagIsForceSignatureUpdate = false)
         {
             // Created before InitializeComponent so the catch blocks can always log.
             mWriteLogFile = new JdY.RdI();

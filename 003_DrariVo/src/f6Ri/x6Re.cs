@@ -1,10 +1,10 @@
-namespace f6Ri
+namespace BackupDrivers
 {
     /// <summary>
     /// A driver of a downloaded backup list: its category, the id of the category's icon, its
     /// name and the backup location it belongs to.
     /// </summary>
-    public class x6Re
+    public class BackupDriver
     {
         private int catId;
         private string name;
@@ -12,16 +12,16 @@ namespace f6Ri
 
         public string Category { get; set; }
 
-        public int O6Ry() { return catId; }
+        public int GetCategoryId() { return catId; }
 
-        public void J6Rf(int value) { catId = value; }
+        public void SetCategoryId(int value) { catId = value; }
 
-        public string y6R5() { return name; }
+        public string GetName() { return name; }
 
-        public void w6RH(string value) { name = value; }
+        public void SetName(string value) { name = value; }
 
-        public string V6RE() { return location; }
+        public string GetLocation() { return location; }
 
-        public void o6RM(string value) { location = value; }
+        public void SetLocation(string value) { location = value; }
     }
 }

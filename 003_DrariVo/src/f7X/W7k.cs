@@ -4,7 +4,7 @@ using System.IO;
 using System.Runtime.Serialization;
 using wCA;
 
-namespace f7X
+namespace ResultLogs
 {
     /// <summary>
     /// Writes the results of a scan to its log file and reads them back. A bare log name is a

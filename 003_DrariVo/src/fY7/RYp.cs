@@ -67,7 +67,7 @@ namespace fY7
         }
 
         /// <summary>The threat level of the scan.</summary>
-        public int xYi()
+        public int GetThreatLevel()
         {
             return threatLevel;
         }

@@ -11,20 +11,20 @@ using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using ProcessPrivileges;
 
-namespace g68U
+namespace StartupEntries
 {
-    public partial class d68V : IDisposable
+    public partial class StartupItemManager : IDisposable
     {
         /// <summary>Asks whether the running program holding a startup file may be closed.</summary>
-        public delegate void QqiF(object sender, string ProcessName, ref bool Close);
+        public delegate void RunningItemHandler(object sender, string ProcessName, ref bool Close);
         /// <summary>Shows a startup item in the log.</summary>
-        public delegate void Jqip(object sender, StartupConstants.Constants.StartupItem StartUpProgram);
+        public delegate void StartupItemHandler(object sender, StartupConstants.Constants.StartupItem StartUpProgram);
 
         private string platform;
         private List<StartupConstants.Constants.StartupItem> startupList;
         private List<Task> taskList;
-        private QqiF runningItemHandler;
-        private Jqip taskHandler;
+        private RunningItemHandler runningItemHandler;
+        private StartupItemHandler taskHandler;
         internal static readonly IntPtr HKeyUsers;
         private List<string> registryKeys;
 
@@ -52,7 +52,7 @@ namespace g68U
         /// survives. An exception stops the scan, but whatever was collected so far is still
         /// returned.
         /// </summary>
-        public List<StartupConstants.Constants.StartupItem> V68G()
+        public List<StartupConstants.Constants.StartupItem> GetStartupInfo()
         {
             try
             {
@@ -266,7 +266,7 @@ namespace g68U
                         string[] itemNames = StartupKey.GetValueNames();
                         // Values are read through the raw key handle instead of GetValue. The
                         // handle is only borrowed and is released by StartupKey.Close below.
-                        IntPtr registryHandle = g6g6.y6g9.N6gZ(StartupKey);
+                        IntPtr registryHandle = NativeRegistry.RegistryValueReader.GetHandle(StartupKey);
                         if (registryHandle != IntPtr.Zero)
                         {
                             startupRegKeyPtr = new UIntPtr((ulong)registryHandle.ToInt64());
@@ -276,7 +276,7 @@ namespace g68U
                         {
                             foreach (var iname in itemNames)
                             {
-                                string itempath = g6g6.y6g9.J6gg(startupRegKeyPtr, iname);
+                                string itempath = NativeRegistry.RegistryValueReader.ReadUnexpandedString(startupRegKeyPtr, iname);
                                 AddItem(StartupConstants.Constants.eCurrentStatus.Enabled, iname, itempath, StartupConstants.Constants.eScheduleLocation.Registry, KeyPath, false, FristKey, "");
                                 itempath = null;
 
@@ -400,7 +400,7 @@ namespace g68U
         /// segment picks the hive and the rest is the subkey. The value named by Item is then
         /// deleted from it.
         /// </summary>
-        public bool E68p(StartupConstants.Constants.StartupItem startupInfo)
+        public bool RemoveRegistryItem(StartupConstants.Constants.StartupItem startupInfo)
         {
             RegistryKey registryKey = null;
             int index = 0;
@@ -501,53 +501,53 @@ namespace g68U
         /// Adds a handler without a lock. The loop retries until no other thread has changed the
         /// field between the read and the swap. The same pattern is used in the next three methods.
         /// </summary>
-        public void I68h(QqiF value)
+        public void AddRunningItemHandler(RunningItemHandler value)
         {
-            QqiF current = runningItemHandler;
-            QqiF previous;
+            RunningItemHandler current = runningItemHandler;
+            RunningItemHandler previous;
             do
             {
                 previous = current;
-                QqiF combined = (QqiF)Delegate.Combine(previous, value);
+                RunningItemHandler combined = (RunningItemHandler)Delegate.Combine(previous, value);
                 current = Interlocked.CompareExchange(ref runningItemHandler, combined, previous);
             }
             while ((object)current != (object)previous);
         }
 
-        public void w68v(QqiF value)
+        public void RemoveRunningItemHandler(RunningItemHandler value)
         {
-            QqiF current = runningItemHandler;
-            QqiF previous;
+            RunningItemHandler current = runningItemHandler;
+            RunningItemHandler previous;
             do
             {
                 previous = current;
-                QqiF removed = (QqiF)Delegate.Remove(previous, value);
+                RunningItemHandler removed = (RunningItemHandler)Delegate.Remove(previous, value);
                 current = Interlocked.CompareExchange(ref runningItemHandler, removed, previous);
             }
             while ((object)current != (object)previous);
         }
 
-        public void f68y(Jqip value)
+        public void AddStartupItemHandler(StartupItemHandler value)
         {
-            Jqip current = taskHandler;
-            Jqip previous;
+            StartupItemHandler current = taskHandler;
+            StartupItemHandler previous;
             do
             {
                 previous = current;
-                Jqip combined = (Jqip)Delegate.Combine(previous, value);
+                StartupItemHandler combined = (StartupItemHandler)Delegate.Combine(previous, value);
                 current = Interlocked.CompareExchange(ref taskHandler, combined, previous);
             }
             while ((object)current != (object)previous);
         }
 
-        public void S68f(Jqip value)
+        public void RemoveStartupItemHandler(StartupItemHandler value)
         {
-            Jqip current = taskHandler;
-            Jqip previous;
+            StartupItemHandler current = taskHandler;
+            StartupItemHandler previous;
             do
             {
                 previous = current;
-                Jqip removed = (Jqip)Delegate.Remove(previous, value);
+                StartupItemHandler removed = (StartupItemHandler)Delegate.Remove(previous, value);
                 current = Interlocked.CompareExchange(ref taskHandler, removed, previous);
             }
             while ((object)current != (object)previous);
@@ -1054,7 +1054,7 @@ namespace g68U
         /// Deletes path\filename if it exists. It returns false when the file is missing or the
         /// delete throws.
         /// </summary>
-        public bool c68o(string filename, string path)
+        public bool RemoveStartupInfoFromStartupFolder(string filename, string path)
         {
             bool result = false;
             try
@@ -1408,7 +1408,7 @@ namespace g68U
         /// Deletes a root task by name. It returns true even when no task matched; it returns false
         /// only on an exception.
         /// </summary>
-        public bool O68n(string taskname)
+        public bool DeleteSchedule(string taskname)
         {
             bool status = true;
             try
@@ -1642,7 +1642,7 @@ namespace g68U
         /// page first, then three fixed language ids in order. It returns an empty string when the
         /// file has no version info or the tag is not found.
         /// </summary>
-        public string X68e(string file, string tag)
+        public string GetPropertyFromFile(string file, string tag)
         {
             string value = string.Empty;
             try
@@ -1713,7 +1713,7 @@ namespace g68U
             {
                 if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.Registry)
                 {
-                    return E68p(StartUpProgram);
+                    return RemoveRegistryItem(StartUpProgram);
                 }
                 else if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.TaskScheduler)
                 {
@@ -1731,7 +1731,7 @@ namespace g68U
                 else if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.Path)
                 {
 
-                    return c68o(StartUpProgram.Item, StartUpProgram.yq5S());
+                    return RemoveStartupInfoFromStartupFolder(StartUpProgram.Item, StartUpProgram.yq5S());
 
                 }
             }
@@ -1757,7 +1757,7 @@ namespace g68U
         /// Enables the backup and restore privileges on this process token. RegLoadKey needs both,
         /// and each result is only logged.
         /// </summary>
-        public static void e685()
+        public static void AdjustPrivilege()
         {
             try
             {
@@ -1784,7 +1784,7 @@ namespace g68U
         /// falls back to the Default profile hive. The return code of RegLoadKey is not checked.
         /// The load fails if the hive is in use because that user is logged on.
         /// </summary>
-        public static void C68H(string userFolder, string subKey, string UserHive = null)
+        public static void LoadUserRegistryHive(string userFolder, string subKey, string UserHive = null)
         {
             try
             {
@@ -1795,7 +1795,7 @@ namespace g68U
                 FileInfo ntuserDat = new FileInfo(UserHive);
                 if (ntuserDat.Exists)
                 {
-                    e685();
+                    AdjustPrivilege();
                     // The backup and restore privileges must be enabled before this call, or the
                     // load is refused.
                     var returnInt = RegLoadKey(HKeyUsers, subKey, UserHive);
@@ -1807,7 +1807,7 @@ namespace g68U
                     FileInfo defaultNtuserDat = new FileInfo(defaultUserHive);
                     if (defaultNtuserDat.Exists)
                     {
-                        e685();
+                        AdjustPrivilege();
 
                         RegLoadKey(HKeyUsers, subKey, defaultUserHive);
                     }
@@ -1886,31 +1886,31 @@ namespace g68U
         /// Lists hives as name and key pairs. The 64-bit local machine view is added only when
         /// xTs() is true. The 32-bit view and the current user hive are always added.
         /// </summary>
-        public List<Gqi7> t68M()
+        public List<HiveEntry> ListHives()
         {
-            List<Gqi7> CachedHives = new List<Gqi7>();
-            if (JTV.jTd.xTs())
+            List<HiveEntry> CachedHives = new List<HiveEntry>();
+            if (MachineFacts.SystemFacts.Is64BitWindows())
             {
                 RegistryKey HKLM_key = P6gp.Utility.W6g2(RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X64);
-                Gqi7 loadHives = new Gqi7();
-                loadHives.XqiC("All Users");
-                loadHives.Vqio(HKLM_key);
+                HiveEntry loadHives = new HiveEntry();
+                loadHives.SetName("All Users");
+                loadHives.SetKey(HKLM_key);
                 CachedHives.Add(loadHives);
                 loadHives = null;
                 HKLM_key = null;
             }
             RegistryKey HKLM_Wow = P6gp.Utility.W6g2(RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X86);
-            Gqi7 loadHivesWow = new Gqi7();
-            loadHivesWow.XqiC("All Users");
-            loadHivesWow.Vqio(HKLM_Wow);
+            HiveEntry loadHivesWow = new HiveEntry();
+            loadHivesWow.SetName("All Users");
+            loadHivesWow.SetKey(HKLM_Wow);
             CachedHives.Add(loadHivesWow);
             loadHivesWow = null;
             HKLM_Wow = null;
 
             RegistryKey HKCU_key = Registry.CurrentUser;
-            Gqi7 CurLogin = new Gqi7();
-            CurLogin.XqiC(cqVA.pqVB.iqDm);
-            CurLogin.Vqio(HKCU_key);
+            HiveEntry CurLogin = new HiveEntry();
+            CurLogin.SetName(cqVA.pqVB.iqDm);
+            CurLogin.SetKey(HKCU_key);
             CachedHives.Add(CurLogin);
             CurLogin = null;
             HKCU_key = null;
@@ -1918,40 +1918,40 @@ namespace g68U
         }
 
 
-        public class Gqi7
+        public class HiveEntry
         {
 
             private string name;
             private RegistryKey key;
 
-            public string vqi2()
+            public string GetName()
             {
                 return name;
             }
 
-            public void XqiC(string value)
+            public void SetName(string value)
             {
                 name = value;
             }
 
-            public RegistryKey iqiR()
+            public RegistryKey GetKey()
             {
                 return key;
             }
 
-            public void Vqio(RegistryKey value)
+            public void SetKey(RegistryKey value)
             {
                 key = value;
             }
         }
-        public d68V()
+        public StartupItemManager()
         {
             platform = String.Empty;
             startupList = null;
             taskList = null;
             registryKeys = null;
         }
-        static d68V()
+        static StartupItemManager()
         {
             // This is the predefined registry root handle that RegLoadKey mounts hives under.
             HKeyUsers = new IntPtr(-2147483645);

@@ -3,19 +3,19 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Microsoft.Win32;
 
-namespace g6g6
+namespace NativeRegistry
 {
     /// <summary>
     /// Reads registry values through the native key handle, as the startup lists do for the
     /// 64-bit run keys.
     /// </summary>
-    public static class y6g9
+    public static class RegistryValueReader
     {
         [DllImport("advapi32.dll", CharSet = CharSet.Unicode, EntryPoint = "RegQueryValueExW")]
         private static extern int RegQueryValueEx(UIntPtr hKey, string valueName, IntPtr reserved, out uint type, StringBuilder data, ref uint dataSize);
 
         /// <summary>The native handle of an open key.</summary>
-        public static IntPtr N6gZ(RegistryKey key)
+        public static IntPtr GetHandle(RegistryKey key)
         {
             return key.Handle.DangerousGetHandle();
         }
@@ -24,7 +24,7 @@ namespace g6g6
         /// The text of a value as stored, environment variables left unexpanded; empty when the
         /// value can't be read.
         /// </summary>
-        public static string J6gg(UIntPtr key, string valueName)
+        public static string ReadUnexpandedString(UIntPtr key, string valueName)
         {
             uint type;
             uint size = 0;

@@ -18,19 +18,19 @@ namespace gDm
         private Action<UiT> foundItem;
 
         /// <summary>Whether detections are written to the scan log.</summary>
-        public void PDL(bool value)
+        public void SetLogResults(bool value)
         {
             logResults = value;
         }
 
         /// <summary>The scan log file.</summary>
-        public void dDZ(string path)
+        public void SetLogPath(string path)
         {
             logPath = path;
         }
 
         /// <summary>Called for each detection the results hold.</summary>
-        public void hDA(Action<UiT> handler)
+        public void SetFoundItemHandler(Action<UiT> handler)
         {
             foundItem = handler;
         }

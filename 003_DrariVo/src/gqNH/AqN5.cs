@@ -28,7 +28,7 @@ namespace gqNH
             return current;
         }
 
-        public static void DqZ7(AqN5 language)
+        public static void SetCurrent(AqN5 language)
         {
             current = language;
         }

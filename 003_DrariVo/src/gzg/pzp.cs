@@ -1,23 +1,23 @@
 using System.Collections.Generic;
 
-namespace gzg
+namespace WindowsSettingsResults
 {
     /// <summary>The restricted Windows settings the last scan found, under the name their group is shown with.</summary>
-    public static class pzp
+    public static class RestrictedSettingsFound
     {
-        public static string pzn = "Windows Settings";
+        public static string GroupName = "Windows Settings";
 
         /// <summary>The settings found.</summary>
-        public static List<L69E.a69a> yz4 = new List<L69E.a69a>();
+        public static List<L69E.a69a> FoundSettings = new List<L69E.a69a>();
 
         /// <summary>The registry values of the settings found, as hive\key\value.</summary>
-        public static List<string> izs = new List<string>();
+        public static List<string> FoundValues = new List<string>();
 
         /// <summary>Empties both lists before a scan.</summary>
-        public static void Lz9()
+        public static void Clear()
         {
-            yz4.Clear();
-            izs.Clear();
+            FoundSettings.Clear();
+            FoundValues.Clear();
         }
     }
 }

@@ -8,12 +8,12 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Windows.Forms;
 
-namespace h6yH
+namespace TrialOffer
 {
     /// <summary>
     /// Interaction logic for frmFreeTrialExpiredNag.xaml
     /// </summary>
-    public partial class c6y5 : Window
+    public partial class FreeTrialExpiredNag : Window
     {
         /// <summary>
         /// Static, so every instance reads the same value. Set it before the window loads:
@@ -25,7 +25,7 @@ namespace h6yH
 
         public bool UnlockProClicked;
 
-        public c6y5()
+        public FreeTrialExpiredNag()
         {
             Log = new JdY.RdI();
             UnlockProClicked = false;

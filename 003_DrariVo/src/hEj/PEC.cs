@@ -1,12 +1,12 @@
 using System;
 
-namespace hEj
+namespace ProgressReports
 {
     /// <summary>
     /// A progress report of the scan engine, the database loader, the updater and the archive
     /// tools: the message to show, the item at work, the counts and when the work began.
     /// </summary>
-    public class PEC
+    public class ProgressReport
     {
         private string message;
         private bool showProgress;
@@ -15,12 +15,12 @@ namespace hEj
         private int total;
 
         /// <summary>The message to show.</summary>
-        public string gE3()
+        public string GetMessage()
         {
             return message;
         }
 
-        public void PEn(string value)
+        public void SetMessage(string value)
         {
             message = value;
         }
@@ -35,7 +35,7 @@ namespace hEj
         /// <summary>The file or key at work.</summary>
         public string FullPath { get; set; }
 
-        public void REJ(string value)
+        public void SetFullPath(string value)
         {
             FullPath = value;
         }
@@ -47,35 +47,35 @@ namespace hEj
         public string xE1 { get; set; }
 
         /// <summary>True while a progress bar goes with the message.</summary>
-        public void mEE(bool value)
+        public void SetShowProgress(bool value)
         {
             showProgress = value;
         }
 
-        public bool iZr()
+        public bool GetShowProgress()
         {
             return showProgress;
         }
 
         /// <summary>When the work began.</summary>
-        public void bEe(DateTime value)
+        public void SetStartedAt(DateTime value)
         {
             startedAt = value;
         }
 
         /// <summary>Units done so far.</summary>
-        public int uEh()
+        public int GetProcessed()
         {
             return processed;
         }
 
-        public void cEv(int value)
+        public void SetProcessed(int value)
         {
             processed = value;
         }
 
         /// <summary>Units in all.</summary>
-        public void aEf(int value)
+        public void SetTotal(int value)
         {
             total = value;
         }

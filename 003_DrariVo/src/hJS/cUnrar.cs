@@ -1,10 +1,10 @@
 using System;
 using static pee.pex;
-using hEj;
+using ProgressReports;
 using MoD;
 using wCA;
 
-namespace hJS
+namespace RarArchives
 {
 	/// <summary>
 	/// Extracts RAR archives and reports the progress of each file.
@@ -13,13 +13,13 @@ namespace hJS
 	{
         #region Declarations
 
-        private PEC scan;
+        private ProgressReport scan;
         private pCB log;
         private UoU archive;
         public event BackupScanDelegate BackupScan;
         
         // Declare the method protoype.
-        public delegate void BackupScanDelegate(PEC Backup);
+        public delegate void BackupScanDelegate(ProgressReport Backup);
 
         /// <summary>
         /// Setting this stops the loop at the start of the next entry, and the entry being
@@ -50,7 +50,7 @@ namespace hJS
 
                 // Check memory components before proceeding
                 if (this.scan == null)
-                    this.scan = new PEC();
+                    this.scan = new ProgressReport();
 
 				// Open archive
 				archive.FileName = FileName;				

@@ -4,13 +4,13 @@ using Microsoft.Win32;
 using System.Threading;
 using System.IO;
 
-namespace heZ
+namespace SpywareDeletion
 {
     /// <summary>
     /// Deletes scanned items and reports progress; the stop and pause flags are read from the
     /// deleting thread and set from outside.
     /// </summary>
-    class feN
+    class cDeleteSpyware
     {
 
 
@@ -34,14 +34,14 @@ namespace heZ
             mPaused = a;
         }
         private List<string> mDeletedItems = new List<string>();
-        public hEj.PEC CeP = null;
+        public ProgressReports.ProgressReport CeP = null;
         wCA.pCB mSpyOperator = new wCA.pCB();
 
 
         e0m.W01 mFileHelper = new e0m.W01();
 
         //数据删除的进度
-        public delegate void aquq(hEj.PEC pEventArgument);
+        public delegate void aquq(ProgressReports.ProgressReport pEventArgument);
 
         public event aquq DeleteProgress;
 
@@ -64,15 +64,15 @@ namespace heZ
 
             if (CeP == null)
             {
-                CeP = new hEj.PEC();
+                CeP = new ProgressReports.ProgressReport();
             }
             if (DeleteProgress != null)
             {
-                CeP.PEn(pStatusNotice);
-                CeP.mEE(pStatus);
-                CeP.REJ(pCurrentObject);
-                CeP.aEf(pTotalItems);
-                CeP.cEv(pCurrentItems);
+                CeP.SetMessage(pStatusNotice);
+                CeP.SetShowProgress(pStatus);
+                CeP.SetFullPath(pCurrentObject);
+                CeP.SetTotal(pTotalItems);
+                CeP.SetProcessed(pCurrentItems);
                 DeleteProgress(CeP);
             }
         }
@@ -81,7 +81,7 @@ namespace heZ
         /// pTotalItems is only used for display; the counter runs across all groups, so it should
         /// equal the sum of list sizes.
         /// </summary>
-        public void seV<TKey>(ref Dictionary<TKey, List<ScanResults.UiT>> pItemsToDelete, int pTotalItems)
+        public void DeleteItem<TKey>(ref Dictionary<TKey, List<ScanResults.UiT>> pItemsToDelete, int pTotalItems)
         {
             try
             {

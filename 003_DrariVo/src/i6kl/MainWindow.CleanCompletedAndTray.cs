@@ -687,7 +687,7 @@ namespace i6kl
         {
             try
             {
-                e6vY.G6vI o = new e6vY.G6vI();
+                ExitOffer.BeforeExitNag o = new ExitOffer.BeforeExitNag();
                 cqVA.pqVB.cqDV = true;
                 o.Activate();
                 o.Owner = this;
@@ -883,7 +883,7 @@ namespace i6kl
         {
             try
             {
-                J6la.DriverRestartDialog restartNag = new J6la.DriverRestartDialog(_rebootType);
+                DriverRestart.DriverRestartDialog restartNag = new DriverRestart.DriverRestartDialog(_rebootType);
 
                 restartNag.Activate();
                 // The restart nag is owned by h6CL and dims h6CL, not this window. Nothing here

@@ -827,7 +827,7 @@ namespace i6kl
                 {
                     if (!D6XU())
                     {
-                        TotalCleaned = F6tU.h6tV.k6ts(TotalCleaned);
+                        TotalCleaned = F6tU.h6tV.NotBelowZero(TotalCleaned);
                     }
                 }
 

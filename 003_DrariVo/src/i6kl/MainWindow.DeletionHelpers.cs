@@ -167,7 +167,7 @@ namespace i6kl
 				if (match.category != null)
 				{
 					match.category.ItemCount--;
-					match.category.CategorySize = G65D.h65U.t65W(o6jS.Where(match.MatchesCategory).Sum(x => x.GetSize()));
+					match.category.CategorySize = SizeText.SizeFormat.FormatSize(o6jS.Where(match.MatchesCategory).Sum(x => x.GetSize()));
 					if (match.category.ItemCount <= 0)
 					{
 						tempCategories.Remove(match.category);

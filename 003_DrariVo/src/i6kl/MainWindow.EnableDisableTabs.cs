@@ -1,4 +1,4 @@
-using G65D;
+using SizeText;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using mT7;
@@ -619,7 +619,7 @@ namespace i6kl
             {
               ItemSource = this.GetCategoryImage(tableItem3.CategoryName),
               ItemScanArea = tableItem3.CategoryName,
-              CategorySize = h65U.t65W(tableItem3.CategorySize),
+              CategorySize = SizeFormat.FormatSize(tableItem3.CategorySize),
               ItemCount = tableItem3.Count,
               ViewDetails = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS"),
               ManualFix = IqdW.LoadString("IDS_OCC_MANUAL_FIX"),

@@ -157,7 +157,7 @@ namespace i6kl
             try
             {
                 // taskmanager...
-                startupItems = j6h5.L6hi.I6hy();
+                startupItems = StartupView.UcStartup.I6hy();
 
                 // A first run, an empty snapshot, or fewer entries than before (an app was
                 // removed) only stores the current list as the baseline. No alert is shown for
@@ -174,12 +174,12 @@ namespace i6kl
                     {
                         // Items are cast to vSgI, so the list returned by I6hy must hold only that
                         // type. Otherwise the cast throws and the outer catch logs it.
-                        var tsi = (j6h5.L6hi.vSgI) startupItems[i];
+                        var tsi = (StartupView.UcStartup.StartupEntry) startupItems[i];
                         bool isInList = true;
-                        j6h5.L6hi.vSgI item;
+                        StartupView.UcStartup.StartupEntry item;
                         for (int j = 0; j < previousStartupItems.Count; j++)
                         {
-                            item = (j6h5.L6hi.vSgI) previousStartupItems[j];
+                            item = (StartupView.UcStartup.StartupEntry) previousStartupItems[j];
                             if (item.name == tsi.name)
                             {
                                 isInList = true;
@@ -510,7 +510,7 @@ namespace i6kl
                 if (h67J == null)
                     h67J = new V6He.UCResults_Junk();
                 if (recycleBinScanner == null)
-                    recycleBinScanner = new FqGG.oqGw();
+                    recycleBinScanner = new RecycleBinScan.RecycleBinScanner();
                 // The scan time is stored before any early return, so it is recorded even when the
                 // kill switch or the PqWo flag stops the scan.
                 s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, RegistryValueKind.String);

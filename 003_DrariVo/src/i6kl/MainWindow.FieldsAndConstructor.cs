@@ -18,7 +18,7 @@ namespace i6kl
 	// and the methods written from their callers.
 	public partial class MainWindow
 	{
-		internal f6Qh.E6QM updateDialog;
+		internal UpdateDownload.UpdatesDownloadProgress updateDialog;
 		internal System.ComponentModel.BackgroundWorker oBgUpdater = new System.ComponentModel.BackgroundWorker();
 		internal DriverUpdates.ucDriverUpdater driverUpdater;
 		public static DependencyProperty b6CZ;
@@ -49,7 +49,7 @@ namespace i6kl
 		internal System.Diagnostics.Stopwatch junkScanStopwatch = new System.Diagnostics.Stopwatch();
 		public static string E62n;
 		internal List<CategoryRow> junkCategories;
-		internal I6vb.v6vA ucUtilityKit;
+		internal UtilityKitView.UcUtilityKit ucUtilityKit;
 		internal System.ComponentModel.BackgroundWorker obgPPDwldUpdater;
 		internal bool f6Cf;
 		internal bool F6CM;
@@ -67,20 +67,20 @@ namespace i6kl
 		public static string H62x;
 		internal V6He.UCResults_Junk h67J;
 		internal ScanItemViews.ucScanItems H67p;
-		internal k6nq.n6n6 ucLargeFiles;
+		internal LargeFilesView.UcLargeFiles ucLargeFiles;
 		public static MainWindow h6CL;
 		internal string h6j4;
 		internal System.Text.StringBuilder windowsUpdatesText;
 		internal N6en.M6e3 ucAppManager;
 		internal System.ComponentModel.BackgroundWorker oBgUtilityKit = new System.ComponentModel.BackgroundWorker();
-		internal FqGG.oqGw recycleBinScanner;
+		internal RecycleBinScan.RecycleBinScanner recycleBinScanner;
 		internal bool I6CP;
 		internal System.Timers.Timer oTimerStartAutoScan = new System.Timers.Timer();
 		internal S6HI.q6Hm J67T;
 		internal System.ComponentModel.BackgroundWorker oBgCheckForUpdate;
 		internal int J6jh;
 		internal DateTime k626;
-		internal E6yj.B6yC k62C;
+		internal UpgradeOffer.NewUpgradeNag k62C;
 		// Whether the one-click scan has finished (true also before the first one): the scan keeps
 		// it as cqVA.pqVB.Iqts, set while it runs and cleared when it ends.
 		internal bool k6CH { get { return !cqVA.pqVB.Iqts; } set { cqVA.pqVB.Iqts = !value; } }
@@ -100,7 +100,7 @@ namespace i6kl
 		internal System.Timers.Timer m6Cw;
 		internal System.ComponentModel.BackgroundWorker oBgWindowsUpdate;
 		internal System.ComponentModel.BackgroundWorker N629 = new System.ComponentModel.BackgroundWorker();
-		internal F60r.P60Q ucSecurity;
+		internal SecurityView.UcSecurity ucSecurity;
 		internal System.Windows.Media.Effects.Effect dialogEffect;
 		internal List<CategoryRow> tempCategories;
 		internal Dictionary<string, List<FileInfo>> n6jd;
@@ -108,7 +108,7 @@ namespace i6kl
 		// The home's colours for counts and sizes (high) and for the status text and a single item (low).
 		internal Brush o62E = sc_high;
 		internal Brush O62M = sc_low;
-		internal J6vj.g6vC ucUtilityKitProduct;
+		internal UtilityKitProductCard.UcUtilityKitProduct ucUtilityKitProduct;
 		internal ScanItemViews.ucScanItems O67b;
 		internal CleanCompletion.UCCleanning_Completed ucCleanCompleted;
 		internal Thread o6CO;
@@ -147,7 +147,7 @@ namespace i6kl
 		internal System.Timers.Timer EventsNotifierTimer = new System.Timers.Timer();
 		internal List<FileResultRow> S6je = new List<FileResultRow>();
 		internal List<FileInfo> deletedFiles;
-		internal e6Yw.D6Ys T62b;
+		internal TrayOffer.DiscountTrayNag T62b;
 		internal bool T62f;
 		internal InstallNow.UkInstallNowForm T62w;
 		internal ScanItemViews.ucScanItems t67C;
@@ -172,7 +172,7 @@ namespace i6kl
 		internal FrameworkElement T6uutemp;
 		internal JdY.RdI U62d = new JdY.RdI();
 		internal ScanItemViews.ucScanItems u67B;
-		internal j6h5.L6hi ucStartup;
+		internal StartupView.UcStartup ucStartup;
 		internal string u6CG;
 		public static bool U6Cn;
 		internal f6ll.H6lv driverUpdaterPurchaseNag;

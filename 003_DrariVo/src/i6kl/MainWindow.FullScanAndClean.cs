@@ -1,7 +1,7 @@
 using System;
 using MalwareScan;
 using zCc;
-using f7X;
+using ResultLogs;
 using vqdk;
 using ScanResults;
 using Microsoft.Win32;

@@ -291,8 +291,8 @@ namespace i6kl
                     // Convert.ToInt32 throws OverflowException for values above int.MaxValue.
                     if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
                     {
-                        refresh.Count = F6tU.h6tV.k6ts(Convert.ToInt32(refresh.Count));
-                        size = F6tU.h6tV.k6ts(Convert.ToInt32(size));
+                        refresh.Count = F6tU.h6tV.NotBelowZero(Convert.ToInt32(refresh.Count));
+                        size = F6tU.h6tV.NotBelowZero(Convert.ToInt32(size));
                     }
                     if (Owner.O67b != null)
                     {

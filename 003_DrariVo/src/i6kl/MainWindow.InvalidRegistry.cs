@@ -12,7 +12,7 @@ namespace i6kl
 	// throws; the error is logged and the scan or clean ends there.
 	public partial class MainWindow
 	{
-		internal EQoG.RegistryCleaner ucInvalidRegistry;
+		internal RegistryCleanerScreen.RegistryCleaner ucInvalidRegistry;
 
 		// The invalid entries the last scan found: one for each record the engine hands over.
 		internal static long RCPFoundCount;
@@ -31,13 +31,13 @@ namespace i6kl
 
 		// CategoryDetailsBtnRCP: the screen with its buttons, the number of areas the settings check
 		// and the last scan's result.
-		private EQoG.RegistryCleaner LoadInvalidRegistryView()
+		private RegistryCleanerScreen.RegistryCleaner LoadInvalidRegistryView()
 		{
 			try
 			{
 				if (ucInvalidRegistry == null)
 				{
-					ucInvalidRegistry = new EQoG.RegistryCleaner();
+					ucInvalidRegistry = new RegistryCleanerScreen.RegistryCleaner();
 				}
 				// Removed before added, so that a revisit attaches each handler once.
 				ucInvalidRegistry.RCPRescanBtn.Click -= RCPRescanBtn_Click;

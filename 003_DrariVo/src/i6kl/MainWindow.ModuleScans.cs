@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows;
-using FqGG;
+using RecycleBinScan;
 using KqG2;
 using mT7;
 using obc;
@@ -22,7 +22,7 @@ namespace i6kl
             try
             {
                 if (recycleBinScanner == null)
-                    recycleBinScanner = new oqGw();
+                    recycleBinScanner = new RecycleBinScanner();
                 BackgroundWorker bgwScanRecycleBin = new BackgroundWorker();
                 bgwScanRecycleBin.WorkerReportsProgress = true;
                 // Removing the handlers before adding them keeps exactly one subscription per
@@ -80,7 +80,7 @@ namespace i6kl
                 if (jPOD != null)
                     jPOD.KPFh(true);
                 else
-                    recycleBinScanner.pqGb(true);
+                    recycleBinScanner.Scan(true);
             }
             catch (System.Exception e)
             {
@@ -96,12 +96,12 @@ namespace i6kl
                 // The list is fetched fresh when it does not exist yet or when a refresh is forced
                 // with a. Otherwise the cached list is written through gsc: uV0 with the current
                 // items, or FVr when the list is empty.
-                if ((recycleBinScanner.iqGp == null) || a)
+                if ((recycleBinScanner.Items == null) || a)
                 {
                     try
                     {
-                        recycleBinScanner.iqGp = new List<oqGw.EStk>();
-                        recycleBinScanner.iqGp = gsc.gVI();
+                        recycleBinScanner.Items = new List<RecycleBinScanner.DeletedItem>();
+                        recycleBinScanner.Items = gsc.gVI();
                     }
                     catch (System.Exception e)
                     {
@@ -112,14 +112,14 @@ namespace i6kl
                 {
                     try
                     {
-                        if ((recycleBinScanner.iqGp.Count > 0) && !a)
+                        if ((recycleBinScanner.Items.Count > 0) && !a)
                         {
 
-                            gsc.uV0(recycleBinScanner.iqGp.ToList());
+                            gsc.uV0(recycleBinScanner.Items.ToList());
                         }
                         else if (!a)
                         {
-                            if (recycleBinScanner.iqGp.Count == 0)
+                            if (recycleBinScanner.Items.Count == 0)
                             {
                                 gsc.FVr();
                             }
@@ -134,7 +134,7 @@ namespace i6kl
 
                 // ToList iterates a snapshot, so changes to iqGp during the loop cannot break the
                 // enumeration.
-                foreach (oqGw.EStk fsi in recycleBinScanner.iqGp.ToList())
+                foreach (RecycleBinScanner.DeletedItem fsi in recycleBinScanner.Items.ToList())
                 {
                     // A failure on one entry skips only that entry. The rest of the bin is still
                     // listed.
@@ -143,13 +143,13 @@ namespace i6kl
                         FileResultRow resultItem = new FileResultRow();
                         resultItem.DetectedItem = vqdk.IqdW.LoadString("string165");
                         resultItem.ItemScanArea = vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
-                        resultItem.ScanArea = Convert.ToString(fsi.PStX());
-                        resultItem.FileSize = mT7.fTp.ATr(Convert.ToInt64(fsi.xStp()));
+                        resultItem.ScanArea = Convert.ToString(fsi.GetOriginalPath());
+                        resultItem.FileSize = mT7.fTp.ATr(Convert.ToInt64(fsi.GetSize()));
                         // The raw byte count is stored next to the formatted FileSize text, so
                         // size totals do not have to parse the display string.
-                        resultItem.SetSize(Convert.ToInt64(fsi.xStp()));
-                        resultItem.Filepath = Convert.ToString(fsi.PStX());
-                        resultItem.DateModified = fsi.IStA().ToString();
+                        resultItem.SetSize(Convert.ToInt64(fsi.GetSize()));
+                        resultItem.Filepath = Convert.ToString(fsi.GetOriginalPath());
+                        resultItem.DateModified = fsi.GetDeletedAt().ToString();
                         resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
                         resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                         resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
@@ -858,8 +858,8 @@ namespace i6kl
                 {
                     if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
                     {
-                        var x = F6tU.h6tV.k6ts(o6jS.Count);
-                        cqVA.pqVB.XqU7(F6tU.h6tV.k6ts(Convert.ToInt32(cqVA.pqVB.cqUp())));
+                        var x = F6tU.h6tV.NotBelowZero(o6jS.Count);
+                        cqVA.pqVB.XqU7(F6tU.h6tV.NotBelowZero(Convert.ToInt32(cqVA.pqVB.cqUp())));
                         cqVA.pqVB.LqWw = o6jS.Count;
                         L6jK = true;
                     }

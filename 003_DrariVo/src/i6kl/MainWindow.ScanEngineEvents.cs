@@ -425,9 +425,9 @@ namespace i6kl
             try
             {
                 W6XH(new Action(this.y6pg));
-                hEj.PEC messageObj = new hEj.PEC();
-                messageObj.PEn(message);
-                messageObj.mEE(false);
+                ProgressReports.ProgressReport messageObj = new ProgressReports.ProgressReport();
+                messageObj.SetMessage(message);
+                messageObj.SetShowProgress(false);
                 this.M6wO(messageObj);
             }
             catch (Exception ee)
@@ -436,7 +436,7 @@ namespace i6kl
             }
         }
 
-        public void X6wZ(hEj.PEC message)
+        public void X6wZ(ProgressReports.ProgressReport message)
         {
             try
             {
@@ -450,7 +450,7 @@ namespace i6kl
         /// <summary>
         /// Runs the j6p4 UI action before showing the message; the flag argument is not used.
         /// </summary>
-        public void e6wd(hEj.PEC message, bool flag)
+        public void e6wd(ProgressReports.ProgressReport message, bool flag)
         {
             try
             {
@@ -462,7 +462,7 @@ namespace i6kl
             }
         }
 
-        public void V6wV(hEj.PEC message)
+        public void V6wV(ProgressReports.ProgressReport message)
         {
             try
             {
@@ -477,9 +477,9 @@ namespace i6kl
         {
             try
             {
-                hEj.PEC msgToDisplayObj = new hEj.PEC();
-                msgToDisplayObj.PEn(message);
-                msgToDisplayObj.mEE(flag);
+                ProgressReports.ProgressReport msgToDisplayObj = new ProgressReports.ProgressReport();
+                msgToDisplayObj.SetMessage(message);
+                msgToDisplayObj.SetShowProgress(flag);
                 this.M6wO(msgToDisplayObj);
             }
             catch (Exception)
@@ -491,7 +491,7 @@ namespace i6kl
         {
         }
 
-        private static void e6wt(hEj.PEC message)
+        private static void e6wt(ProgressReports.ProgressReport message)
         {
         }
 
@@ -503,7 +503,7 @@ namespace i6kl
         {
         }
 
-        private static void V6wX(hEj.PEC message)
+        private static void V6wX(ProgressReports.ProgressReport message)
         {
         }
 
@@ -543,7 +543,7 @@ namespace i6kl
                 this.SetAllCounts();
                 Dictionary<string, List<ScanResults.UiT>> foundItems = t67y.blT();
                 int totalCount = foundItems.Sum(x => x.Value.Count);
-                f7X.W7k logWriter = new f7X.W7k();
+                ResultLogs.W7k logWriter = new ResultLogs.W7k();
                 // The log name is generated only once and kept for later runs. The "hh" in the
                 // pattern is a 12-hour clock with no AM/PM marker.
                 if (string.IsNullOrEmpty(r6CR))
@@ -561,11 +561,11 @@ namespace i6kl
             MainWindow.I6w3("Quarantine Finished", true);
         }
 
-        private static void A6wG(hEj.PEC message)
+        private static void A6wG(ProgressReports.ProgressReport message)
         {
         }
 
-        private static void Q6wT(hEj.PEC message)
+        private static void Q6wT(ProgressReports.ProgressReport message)
         {
         }
 
@@ -686,13 +686,13 @@ namespace i6kl
         /// Shows scan progress, refreshes the malware count and passes the message text to the X673
         /// view when it exists.
         /// </summary>
-        private void oScanEngine_oShowScanProgress(hEj.PEC message)
+        private void oScanEngine_oShowScanProgress(ProgressReports.ProgressReport message)
         {
             try
             {
                 this.M6wO(message);
                 long totalItem = cqVA.pqVB.BqW4;
-                string tmsg = message.gE3();
+                string tmsg = message.GetMessage();
                 setMalwareCount();
 
                 if (X673 != null)
@@ -732,7 +732,7 @@ namespace i6kl
             MainWindow.I6w3(message, true);
         }
 
-        public void b6wH(hEj.PEC message)
+        public void b6wH(ProgressReports.ProgressReport message)
         {
             this.M6wO(message);
         }
@@ -762,9 +762,9 @@ namespace i6kl
                 MainWindow.M6CC.u0E = null;
                 if (!MainWindow.M6CC.IsStopRequested())
                 {
-                    hEj.PEC msgToDisplayObj = new hEj.PEC();
-                    msgToDisplayObj.PEn(message);
-                    msgToDisplayObj.mEE(flag);
+                    ProgressReports.ProgressReport msgToDisplayObj = new ProgressReports.ProgressReport();
+                    msgToDisplayObj.SetMessage(message);
+                    msgToDisplayObj.SetShowProgress(flag);
                     this.M6wO(msgToDisplayObj);
                 }
             }

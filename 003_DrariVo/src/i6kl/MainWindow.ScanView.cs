@@ -414,8 +414,8 @@ namespace i6kl
             try
             {
                 e.Handled = true;
-                h6yH.c6y5.NagType = cqVA.pqVB.GSUt.HSUT() ? eTrialNag.PlanExpired : eTrialNag.UnlockProVersion;
-                h6yH.c6y5 nag = new h6yH.c6y5();
+                TrialOffer.FreeTrialExpiredNag.NagType = cqVA.pqVB.GSUt.HSUT() ? eTrialNag.PlanExpired : eTrialNag.UnlockProVersion;
+                TrialOffer.FreeTrialExpiredNag nag = new TrialOffer.FreeTrialExpiredNag();
                 nag.Owner = this;
                 f_hideRightPanel();
                 r6XI(this);
@@ -423,7 +423,7 @@ namespace i6kl
                 D6Xz(this);
                 if (nag.UnlockProClicked)
                 {
-                    bool unlockPro = h6yH.c6y5.NagType == eTrialNag.UnlockProVersion;
+                    bool unlockPro = TrialOffer.FreeTrialExpiredNag.NagType == eTrialNag.UnlockProVersion;
                     H62x = (unlockPro ? Nags.NagUpgradeToPRO : Nags.NagFreeTrialOver).ToString();
                     E62n = unlockPro ? "UpgradeToPRONag" : "FreeTrialExpireNag";
                     R6sm(E62n, H62x, false);

@@ -12,7 +12,7 @@ namespace i6kl
         {
             try
             {
-                var resultReader = new f7X.W7k();
+                var resultReader = new ResultLogs.W7k();
                 var scanInfo = wkC.gk2.nwz.j11();
                 V62K = Convert.ToString(scanInfo.cYP());
 

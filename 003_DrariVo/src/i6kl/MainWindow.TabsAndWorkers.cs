@@ -107,7 +107,7 @@ namespace i6kl
                         else ucAppManager.TCAppManager_SelectionChanged(ucAppManager.TCAppManager.SelectedIndex == 3 ? "TbUninstallManager" : "TbStartupManager");
                         if (h6CL.ucUninstall == null) h6CL.ucUninstall = new Uninstaller.UCUninstall(h6CL);
                         h6CL.ucUninstall.z6M2(false);
-                        if (h6CL.ucStartup == null) h6CL.ucStartup = new j6h5.L6hi(h6CL);
+                        if (h6CL.ucStartup == null) h6CL.ucStartup = new StartupView.UcStartup(h6CL);
                         h6CL.ucStartup.getRunningonStartupList(false);
 
                         // A zero count is stored as a null Tag so that no badge is shown, rather
@@ -128,7 +128,7 @@ namespace i6kl
                         break;
 
                     case "TbSecurityHome":
-                        if (ucSecurity == null) ucSecurity = new F60r.P60Q();
+                        if (ucSecurity == null) ucSecurity = new SecurityView.UcSecurity();
                         ucSecurity.LastInstalledUpdated.Visibility = Visibility.Hidden;
                         ucSecurity.UpdateStatusDesc.Text = "";
                         ucSecurity.scrlUpdateStatusDesc.VerticalScrollBarVisibility = ScrollBarVisibility.Disabled;
@@ -146,7 +146,7 @@ namespace i6kl
 
                     case "TbSpaceManager":
                         if (q67E == null) q67E = new J6xt.v6xD(this);
-                        if (h6CL.ucLargeFiles == null) h6CL.ucLargeFiles = new k6nq.n6n6(h6CL);
+                        if (h6CL.ucLargeFiles == null) h6CL.ucLargeFiles = new LargeFilesView.UcLargeFiles(h6CL);
                         TbSpaceManager.Content = q67E;
                         APCTabControl.SelectedIndex = 13;
                         break;
@@ -158,7 +158,7 @@ namespace i6kl
                         break;
 
                     case "TbStartup":
-                        if (ucStartup == null) ucStartup = new j6h5.L6hi(this);
+                        if (ucStartup == null) ucStartup = new StartupView.UcStartup(this);
                         h6CL.ucStartup.getRunningonStartupList(false);
                         // The app manager shows the same view; a view has one parent at a time.
                         if (ucAppManager != null && ucAppManager.TbStartupManager.Content == ucStartup) ucAppManager.TbStartupManager.Content = null;
@@ -708,7 +708,7 @@ namespace i6kl
                 if (!string.IsNullOrEmpty(p6C1))
                 {
                     StartSystemCleanerScan(p6C1);
-                    recycleBinScanner.QqGT();
+                    recycleBinScanner.Rescan();
                 }
             }
             catch (Exception ex)

@@ -135,7 +135,7 @@ namespace i6kl
                 b6Bl(Nags.Nag50PerTray.ToString(), AppActions.BTN_Settings.ToString(), true, true, "", "", v62e, "", "");
                 if (T62b == null)
                 {
-                    T62b = new e6Yw.D6Ys();
+                    T62b = new TrayOffer.DiscountTrayNag();
                 }
                 if (T62b != null)
                 {
@@ -361,7 +361,7 @@ namespace i6kl
                         settingsWindow.Close();
                         D6Xz(this);
                     }
-                    else if (window is h6yH.c6y5 c6y5Window)
+                    else if (window is TrialOffer.FreeTrialExpiredNag c6y5Window)
                     {
                         c6y5Window.Close();
                         D6Xz(this);
@@ -576,7 +576,7 @@ namespace i6kl
                 b6Bl(Nags.Nag50PerTray.ToString(), AppActions.BTN_FixNowItems.ToString(), true, true, "", "", v62e, "", "");
                 if (T62b == null)
                 {
-                    T62b = new e6Yw.D6Ys();
+                    T62b = new TrayOffer.DiscountTrayNag();
                 }
                 if (T62b != null)
                 {
@@ -602,7 +602,7 @@ namespace i6kl
                 b6Bl(Nags.Nag50PerTray.ToString(), AppActions.BTN_Close.ToString(), true, true, "", "", v62e, "", "");
                 if (T62b == null)
                 {
-                    T62b = new e6Yw.D6Ys();
+                    T62b = new TrayOffer.DiscountTrayNag();
                 }
                 if (T62b != null)
                 {
@@ -718,7 +718,7 @@ namespace i6kl
                 {
                     return;
                 }
-                T62b = new e6Yw.D6Ys();
+                T62b = new TrayOffer.DiscountTrayNag();
                 T62b.lblLimitedOffer.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_LimitedOffer");
                 T62b.lblTimeLeft.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_TIMELEFT");
                 T62b.lbl50Per.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_50PerText");

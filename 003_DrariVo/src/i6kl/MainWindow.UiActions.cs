@@ -367,7 +367,7 @@ namespace i6kl
         private void f6pB()
         {
             r6XI(this);
-            updateDialog = new f6Qh.E6QM(true);
+            updateDialog = new UpdateDownload.UpdatesDownloadProgress(true);
             updateDialog.Owner = this;
             updateDialog.Activate();
             updateDialog.lblNewAppVersion.Text = string.Format("{0} : {1}", vqdk.IqdW.LoadString("IDS_DATABASE_VERSION"), cqVA.pqVB.dqtv);
@@ -488,7 +488,7 @@ namespace i6kl
             // is open, so the update window never stacks on top of one of them.
             foreach (object window in System.Windows.Application.Current.Windows)
             {
-                if (window is WelteRo.Forms.Settings || window is XqSB.WPFMessageBox || window is f6Qh.E6QM || window is z6ff.X6fy || window is h6yH.c6y5)
+                if (window is WelteRo.Forms.Settings || window is XqSB.WPFMessageBox || window is UpdateDownload.UpdatesDownloadProgress || window is z6ff.X6fy || window is TrialOffer.FreeTrialExpiredNag)
                     return;
             }
             if (Y6GT(vqdk.IqdW.LoadString("IDS_UPDATER_APP_NEWUPDATE")))
@@ -500,7 +500,7 @@ namespace i6kl
                     if (!oBgUpdater.IsBusy)
                     {
                         r6XI(this);
-                        updateDialog = new f6Qh.E6QM(false);
+                        updateDialog = new UpdateDownload.UpdatesDownloadProgress(false);
                         updateDialog.Owner = this;
                         updateDialog.Activate();
                         if (gqNH.AqN5.rqZp() != null)

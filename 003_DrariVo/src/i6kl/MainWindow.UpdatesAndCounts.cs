@@ -731,7 +731,7 @@ namespace i6kl
 		{
 			try
 			{
-				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(F6tU.h6tV.Y6tw() + "\\systemCleaner\\"))
+				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(F6tU.h6tV.GetCommonKey() + "\\systemCleaner\\"))
 				{
 					if (key != null)
 					{
@@ -752,7 +752,7 @@ namespace i6kl
 		{
 			try
 			{
-				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(F6tU.h6tV.Y6tw() + "\\systemCleaner\\"))
+				using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(F6tU.h6tV.GetCommonKey() + "\\systemCleaner\\"))
 				{
 					if (key != null)
 					{

@@ -65,7 +65,7 @@ namespace i6kl
                 if (!D6XU())
                 {
                     if (k62C == null)
-                        k62C = new E6yj.B6yC();
+                        k62C = new UpgradeOffer.NewUpgradeNag();
 
                     k62C.lblHeaderTextDesc.Text = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_HEADER_DESC");
                     k62C.lblEnterActCode.Text = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_ENTER_ACT_CODE");

@@ -20,14 +20,14 @@ namespace i6kl
     {
         #region controller methods
 
-        public I6vb.v6vA loadUtilityKitControl()
+        public UtilityKitView.UcUtilityKit loadUtilityKitControl()
         {
             try
             {
                 bDP.yDo.YDJ(" LoadActionCenter started || LoadActionCenter");
 
                 if (ucUtilityKit == null)
-                    ucUtilityKit = new I6vb.v6vA();
+                    ucUtilityKit = new UtilityKitView.UcUtilityKit();
                 ucUtilityKit.UKStackPanelProducts.Children.Clear();
 
                 foreach (var dcProdInfo in wkC.gk2.MsA)
@@ -38,7 +38,7 @@ namespace i6kl
                         string strInstalledProductVersion = string.Empty;
                         bool isProductInstalled = false;
 
-                        ucUtilityKitProduct = new J6vj.g6vC();
+                        ucUtilityKitProduct = new UtilityKitProductCard.UcUtilityKitProduct();
                         ucUtilityKitProduct.productName.Text = dcProdInfo.Value.ProductName;
                         ucUtilityKitProduct.productDesc.Text = dcProdInfo.Value.q2g();
                         string iconPath = dcProdInfo.Value.M20();
@@ -120,7 +120,7 @@ namespace i6kl
                 IEnumerator enumerator = ucUtilityKit.UKStackPanelProducts.Children.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    var productControl = (J6vj.g6vC)enumerator.Current;
+                    var productControl = (UtilityKitProductCard.UcUtilityKitProduct)enumerator.Current;
                     try
                     {
                         if (productControl.productName.Text != productName)

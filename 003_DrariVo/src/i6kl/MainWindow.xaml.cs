@@ -853,7 +853,7 @@ namespace i6kl
                 bool flag = recycleBinScanner == null;
                 if (flag)
                 {
-                    recycleBinScanner = new FqGG.oqGw();
+                    recycleBinScanner = new RecycleBinScan.RecycleBinScanner();
                 }
                 cqVA.pqVB.qqWX = getScanPerformedOrNot();
                 bool flag2 = cqVA.pqVB.nqWd == 0L && !F6CM;

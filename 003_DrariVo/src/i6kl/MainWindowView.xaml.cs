@@ -307,8 +307,8 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				// records that this conversion took place.
 				if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
 				{
-					_ = (int)F6tU.h6tV.k6ts(G6CI.Count);
-					cqVA.pqVB.DqUb(F6tU.h6tV.k6ts(Convert.ToInt32(cqVA.pqVB.KqUA())));
+					_ = (int)F6tU.h6tV.NotBelowZero(G6CI.Count);
+					cqVA.pqVB.DqUb(F6tU.h6tV.NotBelowZero(Convert.ToInt32(cqVA.pqVB.KqUA())));
 					L6jK = true;
 				}
 				// The counter is incremented by the list size rather than assigned. It was zeroed
@@ -736,7 +736,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						int remaining = category.ItemCount - 1;
 						category.ItemCount = remaining;
 						CategoryRow sizedCategory = match.category;
-						string categorySize = G65D.h65U.t65W(G6CI.Where(match.MatchesCategory).Sum((FileResultRow vqh) => vqh.GetSize()));
+						string categorySize = SizeText.SizeFormat.FormatSize(G6CI.Where(match.MatchesCategory).Sum((FileResultRow vqh) => vqh.GetSize()));
 						sizedCategory.CategorySize = categorySize;
 						if (match.category.ItemCount <= 0)
 						{

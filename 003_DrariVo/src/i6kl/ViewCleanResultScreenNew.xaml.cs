@@ -87,7 +87,7 @@ namespace i6kl
                     notRegistered = !D6XU();
                     if (notRegistered)
                     {
-                        cleanedSize = F6tU.h6tV.k6ts(cleanedSize);
+                        cleanedSize = F6tU.h6tV.NotBelowZero(cleanedSize);
                     }
                 }
                 // The tile's label is only replaced when something was cleaned. Otherwise it keeps
@@ -283,7 +283,7 @@ namespace i6kl
                             // removed from the result dictionary. The delegates are cached in
                             // static fields so they are only created once.
                             t67y.blT().Remove(matches.Select(CachedLambdas.dqOw ?? (CachedLambdas.dqOw = CachedLambdas.Instance.XqQC)).First());
-                            f7X.W7k logWriter = new f7X.W7k();
+                            ResultLogs.W7k logWriter = new ResultLogs.W7k();
                             // The log name is generated once and then reused. Later ignores append
                             // to the same log file instead of starting a new one.
                             bool noLogName = string.IsNullOrEmpty(r6CR);

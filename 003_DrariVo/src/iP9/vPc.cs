@@ -1,10 +1,10 @@
 using System.IO;
 
-namespace iP9
+namespace PathHelpers
 {
-    public static class vPc
+    public static class PathUtil
     {
-        public static string IPg(string path)
+        public static string GetDirectoryOrEmpty(string path)
         {
             string result;
             if ((result = Path.GetDirectoryName(path)) == null)
@@ -14,12 +14,12 @@ namespace iP9
             return result;
         }
 
-        public static string vP5(string directory, string fileName)
+        public static string CombineWithFolder(string directory, string fileName)
         {
-            return Path.Combine(directory.DPu(), fileName);
+            return Path.Combine(directory.WithTrailingSeparator(), fileName);
         }
 
-        public static string DPu(this string path)
+        public static string WithTrailingSeparator(this string path)
         {
             if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {

@@ -26,18 +26,18 @@ using static StartupConstants.Constants;
 
 #endregion
 
-namespace j6h5
+namespace StartupView
 {
     /// <summary>
     /// Description     : This UserControl handles all he events and validations for the Startup Page.
     /// </summary>   
-    public partial class L6hi : System.Windows.Controls.UserControl
+    public partial class UcStartup : System.Windows.Controls.UserControl
     {
         /// <summary>
         /// One grid row. Title, area, company and imageSource are bound in the XAML. The get/set
         /// method pairs hold the status text, glyph and color, which no column binds.
         /// </summary>
-        public class gSg2
+        public class StartupGridItem
         {
             private ImageSource hSgl;
             public System.Windows.Media.ImageSource imageSource
@@ -142,7 +142,7 @@ namespace j6h5
         {
             Application.Current.Dispatcher.Invoke(action);
         }
-        public class vSgI
+        public class StartupEntry
         {
             private string BS4q;
             public string name
@@ -187,7 +187,7 @@ namespace j6h5
         /// Input Parameters : Window  object
         /// OutputParameters : NA
         /// </summary>    
-        public L6hi(Window window)
+        public UcStartup(Window window)
         {
             try
             {
@@ -341,7 +341,7 @@ namespace j6h5
                         {
                             try
                             {
-                                gSg2 startupList = new gSg2();
+                                StartupGridItem startupList = new StartupGridItem();
 
                                 //Convert to Bitmap image source
                                 if (startupItem.Icon != null)
@@ -460,7 +460,7 @@ namespace j6h5
                 cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
                 V64f StartupManagerObj = new V64f();
                 startupItems = new List<StartupItem>(StartupManagerObj.y6N9());
-                jOY.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
+                ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
                 MalwareScan.zhy.COP = true;
                 // Ghf.zhy.COP is raised only while r6hY scans the list and is lowered right after
                 // it. An exception inside r6hY is caught there, so the flag is still reset here.
@@ -473,7 +473,7 @@ namespace j6h5
                 x6hM();
                 foreach (StartupItem startupItem in startupItems)
                 {
-                    var startupList = new gSg2();
+                    var startupList = new StartupGridItem();
                     //Convert to Bitmap image source
                     if (startupItem.Icon != null)
                     {
@@ -521,14 +521,14 @@ namespace j6h5
             {
 
                 cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
-                g68U.d68V StartupManagerObj = new g68U.d68V();
-                List<StartupItem> StartupItemsList = new List<StartupItem>(StartupManagerObj.V68G());
-                jOY.CommonExtensions.SortBy<StartupItem, string>(StartupItemsList, x => x.Item);
+                StartupEntries.StartupItemManager StartupManagerObj = new StartupEntries.StartupItemManager();
+                List<StartupItem> StartupItemsList = new List<StartupItem>(StartupManagerObj.GetStartupInfo());
+                ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(StartupItemsList, x => x.Item);
                 StartupManagerObj.Dispose();
                 StartupManagerObj = null;
                 foreach (StartupItem startupItem in StartupItemsList)
                 {
-                    var startupList = new vSgI();
+                    var startupList = new StartupEntry();
                     startupList.name = startupItem.Item;
                     startupList.company = (startupItem.Publisher != null ? startupItem.Publisher : "-");
                     startupItemList.Add(startupList);

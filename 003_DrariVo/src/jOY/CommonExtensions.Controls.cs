@@ -1,6 +1,6 @@
 using System;
 
-namespace jOY
+namespace ExtensionMethods
 {
     public static partial class CommonExtensions
     {

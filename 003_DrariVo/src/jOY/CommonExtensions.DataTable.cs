@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 
-namespace jOY
+namespace ExtensionMethods
 {
     public static partial class CommonExtensions
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace jOY
+namespace ExtensionMethods
 {
     public static partial class CommonExtensions
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace k28
+namespace UninstallEntries
 {
     /// <summary>
     /// One installed program as read from an Uninstall registry subkey.

@@ -1,7 +1,7 @@
 using System;
 using System.Management;
 
-namespace k65
+namespace Disks
 {
     /// <summary>The system's disks: whether one of them is a solid-state drive.</summary>
     public static class W6i

@@ -1,7 +1,7 @@
-namespace k6nq
+namespace LargeFilesView
 {
     using i6kl;
-    public partial class n6n6 : System.Windows.Controls.UserControl
+    public partial class UcLargeFiles : System.Windows.Controls.UserControl
     {
         private DrariVo.Scanning.LargeFileScanner fileScanner;
         public JdY.RdI logger;
@@ -22,7 +22,7 @@ namespace k6nq
         /// </summary>
         public static System.Collections.ObjectModel.ObservableCollection<EY.aI> LargeFiles { get; set; }
 
-        static n6n6()
+        static UcLargeFiles()
         {
             // Built once for all instances.
             DefaultTabBrush = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#0063d2");
@@ -33,7 +33,7 @@ namespace k6nq
         /// 10 MB") and starts a scan at once. Any failure is only logged, so the control may be
         /// shown half-initialized.
         /// </summary>
-        public n6n6(System.Windows.Window a)
+        public UcLargeFiles(System.Windows.Window a)
         {
             fileScanner = new DrariVo.Scanning.LargeFileScanner();
             fileScanner.FolderWalked = path => MainWindow.h6CL.setLargeFilesProgress(path);

@@ -101,12 +101,12 @@ namespace o6Qp
                     {
                         // ignore is false, so the resource's {0} is the total count and {1} is the
                         // formatted time.
-                        GetColoredString(vqdk.IqdW.LoadString("IDS_UPGRADE_NEW_STR"), TotalCleanable, G65D.h65U.t65W(TimeinSec),
+                        GetColoredString(vqdk.IqdW.LoadString("IDS_UPGRADE_NEW_STR"), TotalCleanable, SizeText.SizeFormat.FormatSize(TimeinSec),
                                lblNagHeadingDesc, false);
                     }
                     else
                     {
-                        GetColoredString(vqdk.IqdW.LoadString("IDS_UPGRADE_NEW_STR1"), TotalCleanable, G65D.h65U.t65W(TimeinSec),
+                        GetColoredString(vqdk.IqdW.LoadString("IDS_UPGRADE_NEW_STR1"), TotalCleanable, SizeText.SizeFormat.FormatSize(TimeinSec),
                                  lblNagHeadingDesc, false);
                     }
                 }

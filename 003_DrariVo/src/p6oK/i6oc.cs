@@ -8,7 +8,7 @@ namespace p6oK
     /// </summary>
     public static class i6oc
     {
-        public static List<f6Ri.x6Re> v6os = new List<f6Ri.x6Re>();
+        public static List<BackupDrivers.BackupDriver> v6os = new List<BackupDrivers.BackupDriver>();
 
         public static bool k6oG;
     }

@@ -239,7 +239,7 @@ namespace s64Q
                     {
                         UIntPtr Key = UIntPtr.Zero;
                         string[] Registrykeys = myKey.GetValueNames();
-                        IntPtr Hkey = g6g6.y6g9.N6gZ(myKey);
+                        IntPtr Hkey = NativeRegistry.RegistryValueReader.GetHandle(myKey);
                         if (Hkey != IntPtr.Zero)
                         {
                             // The native handle is widened to an unsigned pointer-sized value,
@@ -252,7 +252,7 @@ namespace s64Q
                         {
                             foreach (string regkey in Registrykeys)
                             {
-                               string RegKeyValue = g6g6.y6g9.J6gg(Key, regkey);
+                               string RegKeyValue = NativeRegistry.RegistryValueReader.ReadUnexpandedString(Key, regkey);
                                 // Entries read here are marked as not Wow6432Node.
                                 // RemoveRegistryItem depends on this flag to send their deletion
                                 // through the 64-bit view.
@@ -1194,7 +1194,7 @@ namespace s64Q
         public List<Cqag> w6Nb()
         {
             List<Cqag> Hives = new List<Cqag>();
-            if (JTV.jTd.xTs())
+            if (MachineFacts.SystemFacts.Is64BitWindows())
             {
                 var x64Root = Utility.W6g2(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
                 Hives.Add(new Cqag() { Name = "All Users", Root = x64Root });

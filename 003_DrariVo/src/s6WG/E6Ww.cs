@@ -173,7 +173,7 @@ public static class E6Ww
 	{
 		try
 		{
-			Microsoft.Win32.Registry.SetValue("HKEY_LOCAL_MACHINE\\" + F6tU.h6tV.Y6tw(), valueName, value, valueKind);
+			Microsoft.Win32.Registry.SetValue("HKEY_LOCAL_MACHINE\\" + F6tU.h6tV.GetCommonKey(), valueName, value, valueKind);
 		}
 		catch (Exception ex)
 		{
@@ -725,7 +725,7 @@ public static class E6Ww
 	public static bool GetSystemCheckStatus()
 	{
 		string text = "";
-		bool result = k65.W6i.Q6a(out text);
+		bool result = Disks.W6i.Q6a(out text);
 		return result;
 	}
 

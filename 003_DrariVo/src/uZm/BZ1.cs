@@ -10,9 +10,9 @@ using System.Windows.Forms;
 using System.Xml;
 using ScanResults;
 using Updates;
-using f7X;
+using ResultLogs;
 using MalwareScan;
-using hEj;
+using ProgressReports;
 using wCA;
 using pex = pee.pex;
 namespace uZm
@@ -359,17 +359,17 @@ namespace uZm
 			}
 		}
 
-		private static void OnScanProgress(PEC progress)
+		private static void OnScanProgress(ProgressReport progress)
 		{
 			ShowProgress(progress);
-			_ = progress.gE3();
+			_ = progress.GetMessage();
 		}
 
-		private static void ShowProgress(PEC progress)
+		private static void ShowProgress(ProgressReport progress)
 		{
 			try
 			{
-				_ = progress.gE3();
+				_ = progress.GetMessage();
 				progressCount++;
 			}
 			catch (Exception ex)
@@ -399,7 +399,7 @@ namespace uZm
 			Rd6(message, true);
 		}
 
-		private static void OnScanStatus(PEC progress)
+		private static void OnScanStatus(ProgressReport progress)
 		{
 			ShowProgress(progress);
 		}
@@ -649,7 +649,7 @@ namespace uZm
 		{
 		}
 
-		private static void OnQuarantineProgress(PEC progress)
+		private static void OnQuarantineProgress(ProgressReport progress)
 		{
 		}
 
@@ -674,7 +674,7 @@ namespace uZm
 			}
 		}
 
-		private static void OnDeleteProgress(PEC progress)
+		private static void OnDeleteProgress(ProgressReport progress)
 		{
 		}
 
@@ -701,7 +701,7 @@ namespace uZm
 		{
 		}
 
-		private static void OnRestoreProgress(PEC progress)
+		private static void OnRestoreProgress(ProgressReport progress)
 		{
 		}
 
@@ -713,7 +713,7 @@ namespace uZm
 		{
 		}
 
-		private static void OnCleanProgress(PEC progress)
+		private static void OnCleanProgress(ProgressReport progress)
 		{
 		}
 
@@ -723,9 +723,9 @@ namespace uZm
 
 		private static void OnUpdateStatus(string message, bool showProgress)
 		{
-			PEC pEC = new PEC();
-			pEC.PEn(message);
-			pEC.mEE(showProgress);
+			ProgressReport pEC = new ProgressReport();
+			pEC.SetMessage(message);
+			pEC.SetShowProgress(showProgress);
 			ShowProgress(pEC);
 			pEC = null;
 		}
@@ -734,9 +734,9 @@ namespace uZm
 		{
 			try
 			{
-				PEC pEC = new PEC();
-				pEC.PEn(message);
-				pEC.mEE(false);
+				ProgressReport pEC = new ProgressReport();
+				pEC.SetMessage(message);
+				pEC.SetShowProgress(false);
 				ShowProgress(pEC);
 			}
 			catch (Exception ex)
@@ -759,9 +759,9 @@ namespace uZm
 				ldh.u0E = null;
 				if (!ldh.IsStopRequested())
 				{
-					PEC pEC = new PEC();
-					pEC.PEn(message);
-					pEC.mEE(showProgress);
+					ProgressReport pEC = new ProgressReport();
+					pEC.SetMessage(message);
+					pEC.SetShowProgress(showProgress);
 					ShowProgress(pEC);
 				}
 				// Set last so that waiters on EdH see the update as finished only after the
@@ -778,9 +778,9 @@ namespace uZm
 		{
 			try
 			{
-				PEC pEC = new PEC();
-				pEC.PEn(message);
-				pEC.mEE(showProgress);
+				ProgressReport pEC = new ProgressReport();
+				pEC.SetMessage(message);
+				pEC.SetShowProgress(showProgress);
 				ShowProgress(pEC);
 			}
 			catch (Exception ex)
@@ -789,7 +789,7 @@ namespace uZm
 			}
 		}
 
-		private static void OnUpdateProgress(PEC progress)
+		private static void OnUpdateProgress(ProgressReport progress)
 		{
 			try
 			{
@@ -801,12 +801,12 @@ namespace uZm
 			}
 		}
 
-		private static void OnDownloadProgress(PEC progress, bool completed)
+		private static void OnDownloadProgress(ProgressReport progress, bool completed)
 		{
 			ShowProgress(progress);
 		}
 
-		private static void OnDownloadStatus(PEC progress)
+		private static void OnDownloadStatus(ProgressReport progress)
 		{
 			ShowProgress(progress);
 		}

@@ -1,6 +1,6 @@
 using bDP;
 using cqVA;
-using JTV;
+using MachineFacts;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Win32;
 using mT7;
@@ -1205,7 +1205,7 @@ namespace JunkScan
 							// On a 64-bit OS a target under "Program Files (x86)" is also tried
 							// without " (x86)"; if the native copy exists the shortcut is not
 							// broken.
-							if (jTd.xTs())
+							if (SystemFacts.Is64BitWindows())
 							{
 								string nativeTargetPath = targetPath.Replace(" (x86)", "");
 								if (File.Exists(nativeTargetPath))
@@ -1625,7 +1625,7 @@ namespace JunkScan
 							{
 								continue;
 							}
-							if (jTd.xTs())
+							if (SystemFacts.Is64BitWindows())
 							{
 								string nativeTargetPath = targetPath.Replace(" (x86)", "");
 								if (File.Exists(nativeTargetPath))

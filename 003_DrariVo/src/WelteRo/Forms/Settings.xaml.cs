@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using I6ob;
+using DriverTree;
 using LanguageIdentifier = Definitions.Enumerations.LanguageIdentifier;
 
 namespace WelteRo.Forms
