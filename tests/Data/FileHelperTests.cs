@@ -53,10 +53,10 @@ namespace DrariVo.Tests.Data
             var top = scanner.NBc(root, "", true, true, false, true, null, true);
             var tree = scanner.NBc(root, "", false, true, false, true, null, true);
 
-            Assert.Equal(2, top.cbW);
-            Assert.Equal(5, top.qbD);
-            Assert.Equal(4, tree.cbW);
-            Assert.Equal(9, tree.qbD);
+            Assert.Equal(2, top.FileCount);
+            Assert.Equal(5, top.TotalBytes);
+            Assert.Equal(4, tree.FileCount);
+            Assert.Equal(9, tree.TotalBytes);
             Assert.Equal(4, scanner.iBg(tree).Count);
             Assert.Null(scanner.NBc(Path.Combine(root, "missing"), "", true, true, false, true, null, true));
             Assert.Empty(scanner.iBg(null));
@@ -78,7 +78,7 @@ namespace DrariVo.Tests.Data
 
             fTp.sBA = "MOD_SC";
             fTp.UBF = DateTime.Now.AddDays(-7);
-            Assert.Equal(0, scanner.NBc(root, "", false, true, false, true, null, true).cbW);
+            Assert.Equal(0, scanner.NBc(root, "", false, true, false, true, null, true).FileCount);
             fTp.sBA = null;
 
             Assert.Equal("c.dat", scanner.TTz(0, 0, root, "", false, true, false, true, "$NtUninstallKB*$").Files.Single().Name);

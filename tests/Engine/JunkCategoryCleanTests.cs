@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using obc;
+using FolderScans;
 using wCA;
 using WqgP;
 using XVJ;
@@ -18,9 +18,9 @@ namespace DrariVo.Tests.Engine
     /// </summary>
     public class JunkCategoryCleanTests : CleanerStoreTest
     {
-        private XbS Found(params string[] names)
+        private FolderScanResult Found(params string[] names)
         {
-            var found = new XbS();
+            var found = new FolderScanResult();
             foreach (string name in names)
             {
                 string path = Path.Combine(folder, name);
@@ -33,12 +33,12 @@ namespace DrariVo.Tests.Engine
         [Fact]
         public void A_category_cleaned_by_the_label_the_junk_view_shows_takes_that_categorys_files_only()
         {
-            XbS logs = Found("a.log", "b.log");
-            XbS thumbnails = Found("thumbcache_1.db");
-            new OVP().HVv(new Dictionary<string, List<XbS>>
+            FolderScanResult logs = Found("a.log", "b.log");
+            FolderScanResult thumbnails = Found("thumbcache_1.db");
+            new OVP().HVv(new Dictionary<string, List<FolderScanResult>>
             {
-                { "Log Files and activity traces", new List<XbS> { logs } },
-                { "Thumbnail Cache", new List<XbS> { thumbnails } },
+                { "Log Files and activity traces", new List<FolderScanResult> { logs } },
+                { "Thumbnail Cache", new List<FolderScanResult> { thumbnails } },
             }, new Dictionary<string, List<tqgo>>());
 
             var store = new OVP();

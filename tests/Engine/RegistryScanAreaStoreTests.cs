@@ -5,7 +5,7 @@ using cqVA;
 using wCA;
 using XVJ;
 using Xunit;
-using RCP = RQpb.lQpf.RCP_CATEGORIES;
+using RCP = RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES;
 
 namespace DrariVo.Tests.Engine
 {

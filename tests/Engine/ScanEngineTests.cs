@@ -72,7 +72,7 @@ namespace DrariVo.Tests.Engine
         [Fact]
         public void Switch_values_become_file_filters_and_existing_paths()
         {
-            var helper = new O0X.M0N();
+            var helper = new EngineSupport.M0N();
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "x.exe");

@@ -22,7 +22,7 @@ namespace DrariVo.Tests.Engine
             }
             try
             {
-                var items = new s64Q.V64f().y6N9();
+                var items = new StartupPrograms.StartupProgramManager().y6N9();
 
                 StartupConstants.Constants.StartupItem item = Assert.Single(items, i => i.Item == name);
                 Assert.Equal(StartupConstants.Constants.eCurrentStatus.Enabled, item.Status);
@@ -54,7 +54,7 @@ namespace DrariVo.Tests.Engine
             }
             try
             {
-                var items = new s64Q.V64f().y6N9();
+                var items = new StartupPrograms.StartupProgramManager().y6N9();
 
                 StartupConstants.Constants.StartupItem item = Assert.Single(items, i => i.Item == name);
                 Assert.Equal(StartupConstants.Constants.eCurrentStatus.Disabled, item.Status);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using cqVA;
-using obc;
+using FolderScans;
 using wCA;
 using WqgP;
 using XVJ;
@@ -28,9 +28,9 @@ namespace DrariVo.Tests.Engine
         [Fact]
         public void Temp_files_found_are_stored_read_back_for_cleaning_and_what_a_clean_leaves_replaces_them()
         {
-            var found = new XbS();
+            var found = new FolderScanResult();
             found.Files.AddRange(new[] { MakeFile("a.tmp", 100), MakeFile("b.tmp", 250), MakeFile("c.log", 50) });
-            new OVP().pVl(new Dictionary<string, List<XbS>> { { "Temporary Files", new List<XbS> { found } } });
+            new OVP().pVl(new Dictionary<string, List<FolderScanResult>> { { "Temporary Files", new List<FolderScanResult> { found } } });
 
             pqVB.XqU7(0);
             Dictionary<string, List<FileInfo>> stored = new OVP().zUS(true);
@@ -54,7 +54,7 @@ namespace DrariVo.Tests.Engine
             long size = 3L * 1024 * 1024 * 1024;
             var dump = new tqgo { Name = "memory.dmp", FullPath = MakeFile("memory.dmp", 10).FullName };
             dump.SetFileSize(size);
-            new OVP().HVv(new Dictionary<string, List<XbS>>(), new Dictionary<string, List<tqgo>> { { "Memory dumps", new List<tqgo> { dump } } });
+            new OVP().HVv(new Dictionary<string, List<FolderScanResult>>(), new Dictionary<string, List<tqgo>> { { "Memory dumps", new List<tqgo> { dump } } });
 
             pqVB.SetJunkFileSize(0);
             var store = new OVP();

@@ -28,8 +28,8 @@ namespace DrariVo.Tests.Engine
 
                 var userTemp = JunkScan.JunkScanner.HT4["Temporary Files"].Single(r => r != null && r.Files.Any());
                 Assert.Equal(new[] { "a.tmp", "b.log" }, userTemp.Files.Select(f => f.Name).OrderBy(n => n));
-                Assert.Equal(2, userTemp.cbW);
-                Assert.Equal(5, userTemp.qbD);
+                Assert.Equal(2, userTemp.FileCount);
+                Assert.Equal(5, userTemp.TotalBytes);
             }
             finally
             {

@@ -21,7 +21,7 @@ namespace DrariVo.Tests.Engine
             {
                 int reported = 0;
                 var scanner = new RestrictedSettings.yPEp();
-                scanner.SetFoundHandler((int count, ref L69E.a69a setting) => reported = count);
+                scanner.SetFoundHandler((int count, ref WindowsSettingEntries.WindowsSettingEntry setting) => reported = count);
                 scanner.ScanRegistry();
                 var results = new Dictionary<string, List<ScanResults.UiT>>();
 

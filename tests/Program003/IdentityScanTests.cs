@@ -99,14 +99,14 @@ namespace DrariVo.Tests.Program003
 
             // ItemFoundProgress adds each login to the window's table; "Completed" stores it.
             DataTable found = null;
-            var scan = new KqG2.YqBc.pqBS();
-            scan.gqAD((count, row) => (found = found ?? IdentityProtector.ExCleanAimService.NewScanResultTable()).Rows.Add(row));
-            scan.PqAd(progress =>
+            var scan = new PrivacyScans.SavedLogins.LoginScanner();
+            scan.AddItemFoundHandler((count, row) => (found = found ?? IdentityProtector.ExCleanAimService.NewScanResultTable()).Rows.Add(row));
+            scan.AddProgressHandler(progress =>
             {
-                if (progress.rqAl() == "Completed")
+                if (progress.GetStatus() == "Completed")
                     using (var database = new IdentityProtector.MarksDatabase()) database.SaveSerializedDataForMarks(found);
             });
-            scan.eqBw();
+            scan.Scan();
 
             DataTable stored = Stored();
             Assert.Equal(new[] { "Firefox https://d.example  AAA", "Firefox https://d.example  BBB", "Google Chrome https://a.example/ alice ", "Google Chrome https://b.example/ bob ", "Google Chrome https://c.example/ carol " },

@@ -61,7 +61,7 @@ namespace DrariVo.Tests.Program003
             try
             {
                 new JunkScan.JunkScanner().GetTemporaryFiles();
-                long found = JunkScan.JunkScanner.HT4["Temporary Files"].Where(r => r != null).Sum(r => (long)r.cbW);
+                long found = JunkScan.JunkScanner.HT4["Temporary Files"].Where(r => r != null).Sum(r => (long)r.FileCount);
                 Assert.Equal(2, found);
 
                 // The end of the scan: a new row with what was found.

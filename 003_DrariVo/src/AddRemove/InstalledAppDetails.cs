@@ -65,7 +65,7 @@ namespace AddRemove
                 // On 64-bit Windows the 64-bit view is read first, then the default view. Since
                 // the first entry with a given name wins, a 64-bit entry is kept over a same-named
                 // one from the other view.
-                if (QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
+                if (EngineInterop.SystemCalls.GetPlatform() == pee.pex.Platform.X64)
                 {
                     UninstallTestPoints.Add(DrariVo.Helpers.RegistryHelper.OpenSubKey(Microsoft.Win32.Registry.LocalMachine, registeryKeyPathUninstall, false, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY));
                     UninstallTestPoints.Add(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registeryKeyPathUninstall));

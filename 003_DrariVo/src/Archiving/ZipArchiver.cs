@@ -34,7 +34,7 @@ namespace Archiving
 
         private Xceed.Compression.CompressionLevel compressionLevel = Xceed.Compression.CompressionLevel.Normal;
 
-        public O0X.M0N Log = new O0X.M0N();
+        public EngineSupport.M0N Log = new EngineSupport.M0N();
 
         public ZipArchiver()
         {
@@ -123,7 +123,7 @@ namespace Archiving
 
                 // The folder is created if it is missing, so the archive has a temp location
                 // before writing starts.
-                string tempFolder = Path.Combine(O0X.M0N.AK3(), "Temp");
+                string tempFolder = Path.Combine(EngineSupport.M0N.GetProgramFolder(), "Temp");
                 if (!Directory.Exists(tempFolder))
                 {
                     Directory.CreateDirectory(tempFolder);
@@ -174,7 +174,7 @@ namespace Archiving
                 {
                     if (!bRecursive)
                     {
-                        QPzH.CPzd.lPzN(sourcePath);
+                        EngineInterop.SystemCalls.ForceDelete(sourcePath);
                     }
                     else if (Directory.Exists(sRootPath))
                     {
@@ -195,7 +195,7 @@ namespace Archiving
                             directoryInfo.Attributes = FileAttributes.Normal;
                             foreach (FileInfo file in directoryInfo.GetFiles())
                             {
-                                QPzH.CPzd.lPzN(file.FullName);
+                                EngineInterop.SystemCalls.ForceDelete(file.FullName);
                             }
 
                             directoryInfo = null;

@@ -10,7 +10,7 @@ using System.Windows.Markup;
 using System.Windows.Media.Imaging;
 using System.Xml.Linq;
 using aWw;
-using NkV;
+using DriverBackupRecords;
 using DriverExclusions;
 
 namespace DriverUpdates
@@ -26,7 +26,7 @@ namespace DriverUpdates
 		{
 			if (File.Exists(F6tU.h6tV.ScannedDriversFile))
 			{
-				if (Li.Fe.Fl<IWs[]>(ref this.K6ux, F6tU.h6tV.ScannedDriversFile))
+				if (ListFiles.ListFileStore.Load<IWs[]>(ref this.K6ux, F6tU.h6tV.ScannedDriversFile))
 				{
 					this.p6ue = new Dictionary<int, IWs>();
 					// Counts installed drivers that pass the RS6R.OS6b filter. This runs before
@@ -94,7 +94,7 @@ namespace DriverUpdates
 				// A failed read keeps the empty dictionary created above, or the old one if the
 				// first file was absent. The loop below then does nothing when that dictionary is
 				// empty.
-				if (Li.Fe.Yf<int, IWs>(ref this.p6ue, F6tU.h6tV.SelectedDriversFile))
+				if (ListFiles.ListFileStore.LoadDictionary<int, IWs>(ref this.p6ue, F6tU.h6tV.SelectedDriversFile))
 				{
 					s6WG.E6Ww.y6W5(this.p6ue.Where(KS6A.RS6R.LS6F).Count<KeyValuePair<int, IWs>>());
 				}
@@ -161,7 +161,7 @@ namespace DriverUpdates
 			// same array reference as K6ux.
 			if (File.Exists(F6tU.h6tV.BackupDriversFile))
 			{
-				if (!Li.Fe.Fl<IWs[]>(ref M6ui, F6tU.h6tV.BackupDriversFile))
+				if (!ListFiles.ListFileStore.Load<IWs[]>(ref M6ui, F6tU.h6tV.BackupDriversFile))
 				{
 					M6ui = this.K6ux;
 				}
@@ -433,7 +433,7 @@ namespace DriverUpdates
 		{
 			try
 			{
-				int num = NWL.HWK.lWd(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
+				int num = DriverUpdaterSdk.DriverSdk.ListBackups(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
 			}
 			catch (Exception ex)
 			{
@@ -461,20 +461,20 @@ namespace DriverUpdates
 					}
 					else
 					{
-						IEnumerable<Pkd> source = this.backupArchives.Where(new Func<Pkd, bool>(backupFilter.Matches));
-						if (source == null || source.Count<Pkd>() <= 0)
+						IEnumerable<DriverBackupRecord> source = this.backupArchives.Where(new Func<DriverBackupRecord, bool>(backupFilter.Matches));
+						if (source == null || source.Count<DriverBackupRecord>() <= 0)
 						{
 							i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
 						}
 						else
 						{
-							Pkd pkd = source.FirstOrDefault<Pkd>();
+							DriverBackupRecord pkd = source.FirstOrDefault<DriverBackupRecord>();
 							// Stores the path of the chosen archive. The restore handler below
 							// reads it to tell the restore where to extract.
-							this.backupArchivePath = pkd.NkD;
-							this.label3.Text = string.Format("Load backup file: {0}", pkd.akU);
-							StringBuilder extractPath = new StringBuilder().Append(pkd.NkD);
-							int num = NWL.HWK.XWV(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, extractPath);
+							this.backupArchivePath = pkd.Path;
+							this.label3.Text = string.Format("Load backup file: {0}", pkd.Name);
+							StringBuilder extractPath = new StringBuilder().Append(pkd.Path);
+							int num = DriverUpdaterSdk.DriverSdk.ListBackupDrivers(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, extractPath);
 						}
 					}
 				}
@@ -501,7 +501,7 @@ namespace DriverUpdates
 					restoreState.GS6l = 0;
 					restoreState.xS6v = new StringBuilder().Append(this.backupArchivePath);
 					IWs[] array = null;
-					bool flag = Li.Fe.Fl<IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
+					bool flag = ListFiles.ListFileStore.Load<IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
 					// The restore thread starts only when I6uv has entries. Unlike the backup
 					// threads, this one is not a background thread.
 					if (this.I6uv != null && this.I6uv.Length != 0)
@@ -550,7 +550,7 @@ namespace DriverUpdates
 			try
 			{
 				int num = 0;
-				int num2 = NWL.HWK.qWt(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, out num);
+				int num2 = DriverUpdaterSdk.DriverSdk.ListExclusions(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, out num);
 				this.label3.Text = "Exclude driver list complete";
 			}
 			catch (Exception ex)
@@ -579,7 +579,7 @@ namespace DriverUpdates
 				}
 				else
 				{
-					bool flag = Li.Fe.Fl<IWs[]>(ref this.K6ux, F6tU.h6tV.ScannedDriversFile);
+					bool flag = ListFiles.ListFileStore.Load<IWs[]>(ref this.K6ux, F6tU.h6tV.ScannedDriversFile);
 					string driverName = string.Empty;
 					// A null sender means the call came from code, so the stored name e63S is used
 					// instead of the clicked element's Tag.
@@ -614,7 +614,7 @@ namespace DriverUpdates
 					IntPtr intPtr = XkF.xkb.Fkp<IWs>(ref this.K6ux);
 					IWs[] array = this.p6ue.Values.ToArray<IWs>();
 					IntPtr intPtr2 = XkF.xkb.Fkp<IWs>(ref array);
-					int num4 = NWL.HWK.MWD(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.K6ux.Length, intPtr2, this.p6ue.Count, this.p6ue.ElementAt(num3).Key, num3);
+					int num4 = DriverUpdaterSdk.DriverSdk.AddExclusion(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.K6ux.Length, intPtr2, this.p6ue.Count, this.p6ue.ElementAt(num3).Key, num3);
 					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ADDED_EXCLUDE_LIST"), false);
 					try
 					{
@@ -670,7 +670,7 @@ namespace DriverUpdates
 					if (this.t6uQ != null && this.t6uQ.Length != 0)
 					{
 						IntPtr intPtr = XkF.xkb.Fkp<DriverExclusion>(ref this.t6uQ);
-						int num3 = NWL.HWK.tWW(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.t6uQ.Length, num);
+						int num3 = DriverUpdaterSdk.DriverSdk.RemoveExclusions(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.t6uQ.Length, num);
 						label3.Text = "Selected driver(s) removed from Exclusion list. Count: " + this.t6uQ.Length;
 						this.UpdateDbAfterUpdate();
 					}
@@ -692,7 +692,7 @@ namespace DriverUpdates
 			{
 				if (i6kl.MainWindow.h6CL.T6GA(this.ownerWindow, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE_ALL"), true, false))
 				{
-					int num = NWL.HWK.NWk(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
+					int num = DriverUpdaterSdk.DriverSdk.ClearExclusions(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
 					// Shows the confirmation dialog with h6CL as its owner and ignores the answer.
 					i6kl.MainWindow.h6CL.T6GA(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_ALL_EXCLUDE"), false, false);
 				}

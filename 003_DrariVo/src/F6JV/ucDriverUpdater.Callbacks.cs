@@ -6,13 +6,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Text;
-using static NWL.HWK;
+using static DriverUpdaterSdk.DriverSdk;
 
 namespace DriverUpdates
 {
     public partial class ucDriverUpdater : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
-        public bool progressCallback(NWL.HWK.PROGRESS_TYPE progressType, IntPtr data, int currentItemPos,
+        public bool progressCallback(DriverUpdaterSdk.DriverSdk.PROGRESS_TYPE progressType, IntPtr data, int currentItemPos,
                                    int nTotalDriversToScan, int progress)
         {            
             try
@@ -165,7 +165,7 @@ namespace DriverUpdates
                                 // For the OSMT item type only, a missing install time is rebuilt
                                 // from its two parts. This happens only when both parts are
                                 // non-zero; otherwise SWY stays 0 and shows as "Not Available".
-                                if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM == progressType && K6ux[currentItemPos].SWY == 0 
+                                if (DriverUpdaterSdk.DriverSdk.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM == progressType && K6ux[currentItemPos].SWY == 0 
                                     && K6ux[currentItemPos].lWI != 0 && K6ux[currentItemPos].NWm != 0)
                                 {
                                     K6ux[currentItemPos].SWY = MakeInt64(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
@@ -225,7 +225,7 @@ namespace DriverUpdates
 
                                 // The install date is rebuilt the same way as for list items, and
                                 // the result is written back into K6ux.
-                                if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE == progressType && K6ux[currentItemPos].SWY == 0 
+                                if (DriverUpdaterSdk.DriverSdk.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE == progressType && K6ux[currentItemPos].SWY == 0 
                                     && K6ux[currentItemPos].lWI != 0 && K6ux[currentItemPos].NWm != 0)
                                 {                                    
                                     K6ux[currentItemPos].SWY = MakeInt64(K6ux[currentItemPos].lWI, K6ux[currentItemPos].NWm);
@@ -234,7 +234,7 @@ namespace DriverUpdates
                                 long DBwv = p6ue[currentItemPos].SWY;
                                 // The download date is rebuilt only into the local DBwv. The
                                 // stored p6ue entry keeps SWY as 0.
-                                if (NWL.HWK.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE == progressType && p6ue[currentItemPos].SWY == 0 
+                                if (DriverUpdaterSdk.DriverSdk.PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE == progressType && p6ue[currentItemPos].SWY == 0 
                                     && p6ue[currentItemPos].lWI != 0 && p6ue[currentItemPos].NWm != 0)
                                 {                                    
                                     DBwv = MakeInt64(p6ue[currentItemPos].lWI, p6ue[currentItemPos].NWm); 
@@ -258,30 +258,30 @@ namespace DriverUpdates
                                 backupArchives = null;
                             // The backup array is reallocated to the new total. Backup items
                             // arriving before this event would index a null or stale array.
-                            backupArchives = new NkV.Pkd[nTotalDriversToScan];
+                            backupArchives = new DriverBackupRecords.DriverBackupRecord[nTotalDriversToScan];
                             i6kl.MainWindow.W6XH(scan.ShowScanResultHeader);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP:                       
                         {                           
-                            if (data.GetType() == typeof(NkV.Pkd))
+                            if (data.GetType() == typeof(DriverBackupRecords.DriverBackupRecord))
                             {
                                 i6kl.MainWindow.h6CL.U62d.cV6("Request PROGRESS_LIST_DRIVER_BACKUP");
                             }                           
                             if (data != System.IntPtr.Zero)
                             {
                                 ucDriverUpdater.sS6K mS6I;
-                                NkV.Pkd? pS6h = null;
+                                DriverBackupRecords.DriverBackupRecord? pS6h = null;
 
                                 // Backup items use the same base-plus-offset layout as the driver
                                 // list, but with the size of NkV.Pkd.
-                                pS6h = (NkV.Pkd)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(NkV.Pkd))), typeof(NkV.Pkd));
+                                pS6h = (DriverBackupRecords.DriverBackupRecord)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(DriverBackupRecords.DriverBackupRecord))), typeof(DriverBackupRecords.DriverBackupRecord));
 
                                 backupArchives[currentItemPos] = pS6h.Value;
 
                                 mS6I = new ucDriverUpdater.sS6K();
-                                mS6I.xS68(backupArchives[currentItemPos].akU);
-                                mS6I.hS6N(backupArchives[currentItemPos].NkD);                              
+                                mS6I.xS68(backupArchives[currentItemPos].Name);
+                                mS6I.hS6N(backupArchives[currentItemPos].Path);                              
 
                                 // The parsed values are handed to b67e and K6J7 is called once per
                                 // backup item, so that view refreshes per item.
@@ -321,7 +321,7 @@ namespace DriverUpdates
                                 // Each download entry takes the control's H6uR value, not a value
                                 // from the driver record.
                                 updateItem.SetLocation(H6uR);                                
-                                p6oK.i6oc.v6os.Add(updateItem);                                
+                                RestoreBackups.BackupDriverList.Drivers.Add(updateItem);                                
                             }                           
                             break;
                         }                    

@@ -5,11 +5,11 @@ using DriverDownloadDialogs;
 using F6tU;
 using gSXj;
 using i6kl;
-using NkV;
-using NWL;
+using DriverBackupRecords;
+using DriverUpdaterSdk;
 using oSwT;
-using RC;
-using S6lo;
+using PositionedItems;
+using DriverDownloadWindow;
 using s6WG;
 using u6Pw;
 using vqdk;
@@ -135,11 +135,11 @@ namespace DriverUpdates
 
 			public static Func<KeyValuePair<int, IWs>, bool> VS6P;
 
-			public static Func<IWs, int, xF<IWs, int>> JS6J;
+			public static Func<IWs, int, PositionedItem<IWs, int>> JS6J;
 
-			public static Func<xF<IWs, int>, bool> xS6u;
+			public static Func<PositionedItem<IWs, int>, bool> xS6u;
 
-			public static Func<xF<IWs, int>, IWs> HS63;
+			public static Func<PositionedItem<IWs, int>, IWs> HS63;
 
 			public static Func<IWs, bool> hS6n;
 
@@ -177,12 +177,12 @@ namespace DriverUpdates
 				return result;
 			}
 
-			internal xF<IWs, int> jS6p(IWs driver, int index)
+			internal PositionedItem<IWs, int> jS6p(IWs driver, int index)
 			{
-				return new xF<IWs, int>(driver, index);
+				return new PositionedItem<IWs, int>(driver, index);
 			}
 
-			internal bool pS67(xF<IWs, int> pair)
+			internal bool pS67(PositionedItem<IWs, int> pair)
 			{
 				bool result;
 				// A pair is excluded when wWE is 13 or eWa is 1. Otherwise it passes only if
@@ -198,7 +198,7 @@ namespace DriverUpdates
 				return result;
 			}
 
-			internal IWs IS62(xF<IWs, int> pair)
+			internal IWs IS62(PositionedItem<IWs, int> pair)
 			{
 				return pair.i;
 			}
@@ -326,10 +326,10 @@ namespace DriverUpdates
 				kSXC.BSXE();
 			}
 
-			internal bool Matches(Pkd entry)
+			internal bool Matches(DriverBackupRecord entry)
 			{
 				// The third argument makes the match ignore case.
-				return string.Compare(entry.akU, this.backupName, true) == 0;
+				return string.Compare(entry.Name, this.backupName, true) == 0;
 			}
 		}
 
@@ -358,7 +358,7 @@ namespace DriverUpdates
 					// xkb.Fkp receives I6uv by ref; the same array is then walked after a
 					// successful restore.
 					IntPtr driverBuffer = xkb.Fkp<IWs>(ref this.cS6y.I6uv);
-					int result = HWK.sWU(new HWK.xq2Q(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.DriversFolder), new StringBuilder(pqVB.BackupPath), this.cS6y.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
+					int result = DriverSdk.RestoreDrivers(new DriverSdk.ProgressCallback(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.DriversFolder), new StringBuilder(pqVB.BackupPath), this.cS6y.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
 					// Only a result of 1 marks each driver as restored. W6JB(false) runs whatever
 					// the result.
 					bool restored = result == 1;
@@ -512,7 +512,7 @@ namespace DriverUpdates
 							operation = 18;
 						}
 					}
-					this.WSqS = HWK.TWX(operation);
+					this.WSqS = DriverSdk.StopOperation(operation);
 					MainWindow.W6XH(new System.Action(this.pSq6));
 					return;
 				}
@@ -520,14 +520,14 @@ namespace DriverUpdates
 				if (backingUp)
 				{
 					operation = 19;
-					this.WSqS = HWK.TWX(operation);
+					this.WSqS = DriverSdk.StopOperation(operation);
 					return;
 				}
 				bool restoring = E6Ww.W6Wy();
 				if (restoring)
 				{
 					operation = 22;
-					this.WSqS = HWK.TWX(operation);
+					this.WSqS = DriverSdk.StopOperation(operation);
 				}
 			}
 
@@ -575,7 +575,7 @@ namespace DriverUpdates
 				// row BSqN) before any UI work. TSqU is then marshalled through MainWindow.W6XH with the
 				// result code. If no list item matched the driver's name, BSqN is null and the
 				// thread throws on DeviceInstanceId.
-				completion.dSqD = this.gSqd.UpdateDrivers(this.USq8, this.oSqg, 1, HWK.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.BSqN.DeviceInstanceId);
+				completion.dSqD = this.gSqd.UpdateDrivers(this.USq8, this.oSqg, 1, DriverSdk.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.BSqN.DeviceInstanceId);
 				try
 				{
 					MainWindow.W6XH(new System.Action(completion.TSqU));
@@ -593,7 +593,7 @@ namespace DriverUpdates
 
 			internal void rSqL()
 			{
-				this.gSqd.E6ur = new c6lR();
+				this.gSqd.E6ur = new DriverDownload();
 				this.gSqd.E6ur.Activate();
 				this.gSqd.E6ur.M6lu = true;
 				this.gSqd.E6ur.txtDriverName.Text = this.PSqZ;
@@ -852,7 +852,7 @@ namespace DriverUpdates
 
 		private sealed class ASqF
 		{
-			public HWK.DUSDK_ERROR_CODES RSq7;
+			public DriverSdk.DUSDK_ERROR_CODES RSq7;
 
 			public BSqw lSq2;
 

@@ -14,7 +14,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using static NWL.HWK;
+using static DriverUpdaterSdk.DriverSdk;
 using static i6kl.MainWindow;
 
 namespace DriverUpdates
@@ -67,7 +67,7 @@ namespace DriverUpdates
                 {
                     // The exclusion list is reloaded only when its file exists; otherwise E6uF
                     // keeps its earlier value.
-                    exclusionList = Li.Fe.nO<DriverExclusions.DriverExclusionList>(System.IO.File.ReadAllText(F6tU.h6tV.DeviceExclusionsFile));
+                    exclusionList = ListFiles.ListFileStore.FromXml<DriverExclusions.DriverExclusionList>(System.IO.File.ReadAllText(F6tU.h6tV.DeviceExclusionsFile));
                 }
             }
             catch (Exception ex)
@@ -123,8 +123,8 @@ namespace DriverUpdates
                     }
                     if (bGetDriverUpdates)
                     {
-                        iError = (DUSDK_ERROR_CODES)kWg(new xq2Q(progressCallback),
-                                                        new eq2r(i6Jr),
+                        iError = (DUSDK_ERROR_CODES)ScanForUpdates(new ProgressCallback(progressCallback),
+                                                        new WebRequestCallback(i6Jr),
                                                         e6uo,
                                                         G6uP,
                                                         new StringBuilder(h6tV.DriversFolder),
@@ -135,7 +135,7 @@ namespace DriverUpdates
                     }
                     else
                     {
-                        iError = (DUSDK_ERROR_CODES)rW8(new xq2Q(progressCallback),
+                        iError = (DUSDK_ERROR_CODES)ScanInstalledDrivers(new ProgressCallback(progressCallback),
                                                         e6uo,
                                                         G6uP,
                                                         new StringBuilder(h6tV.DriversFolder),
@@ -147,8 +147,8 @@ namespace DriverUpdates
 
                     // The scan results and the pending-update map are saved right away so later
                     // update calls work from the same data.
-                    Li.Fe.iH<aWw.IWs[]>(K6ux, h6tV.ScannedDriversFile);
-                    Li.Fe.bM<int, aWw.IWs>(p6ue, h6tV.SelectedDriversFile);
+                    ListFiles.ListFileStore.Save<aWw.IWs[]>(K6ux, h6tV.ScannedDriversFile);
+                    ListFiles.ListFileStore.SaveDictionary<int, aWw.IWs>(p6ue, h6tV.SelectedDriversFile);
                 }
 
                 // Raises the stored scan count by one each time a scan finishes, before PSqe reports
@@ -365,8 +365,8 @@ namespace DriverUpdates
 
                 // Both the pending-update map and the driver array are saved and reloaded together
                 // so indexes between them stay aligned.
-                Li.Fe.bM<int, aWw.IWs>(p6ue, F6tU.h6tV.SelectedDriversFile);
-                Li.Fe.Fl<aWw.IWs[]>(ref K6ux, h6tV.ScannedDriversFile);
+                ListFiles.ListFileStore.SaveDictionary<int, aWw.IWs>(p6ue, F6tU.h6tV.SelectedDriversFile);
+                ListFiles.ListFileStore.Load<aWw.IWs[]>(ref K6ux, h6tV.ScannedDriversFile);
             }
             catch (Exception ex)
             {
@@ -443,14 +443,14 @@ namespace DriverUpdates
 
                     // Every unmanaged pointer must stay valid until this call returns; they are
                     // only released in the finally block below.
-                    iInstallResult = CWN(new xq2Q(progressCallback),
+                    iInstallResult = CWN(new ProgressCallback(progressCallback),
                                          e6uo,
                                          G6uP,
                                          new StringBuilder(h6tV.DriversFolder),
                                          new StringBuilder(cqVA.pqVB.BackupPath),
                                          C6uB(),
                                          j6uJ,
-                                         new Lq2O(DownloadProgressCallback),
+                                         new SingleProgressCallback(DownloadProgressCallback),
                                          unmanagedPointerDriversToUpdate, unmanagedPointerNewDrivers,
                                          drvCount,
                                          unmanagedPointerDriversUpdatedOrInstall, unmanagedPointerDriversNotUpdated,

@@ -18,9 +18,9 @@ using i6kl;
 using DriverExclusions;
 using K6lz;
 using K6qD;
-using NkV;
+using DriverBackupRecords;
 using oSwT;
-using S6lo;
+using DriverDownloadWindow;
 using vqdk;
 using W6l7;
 
@@ -80,7 +80,7 @@ public partial class ucDriverUpdater : UserControl
 
 	public int updateCount;
 
-	internal Pkd[] backupArchives;
+	internal DriverBackupRecord[] backupArchives;
 
 	private IWs[] I6uv;
 
@@ -92,7 +92,7 @@ public partial class ucDriverUpdater : UserControl
 
 	private DriverExclusion[] t6uQ;
 
-	public c6lR E6ur;
+	public DriverDownload E6ur;
 
 	public DriverDownloadSuccess T6uO;
 

@@ -43,7 +43,7 @@ namespace DriverUpdates
 				// The driver records are loaded from the file at F6tU.h6tV.P6t7 into array. If
 				// array is still null after this, the inner loop throws, and the catch below logs
 				// the error.
-				bool flag2 = Li.Fe.Fl<aWw.IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
+				bool flag2 = ListFiles.ListFileStore.Load<aWw.IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
 				// The count is reported before the native call. m6uV later reads counts back
 				// through vqhS() and NqhL().
 				F6tU.h6tV.q6tl.Start(list.Count);
@@ -74,7 +74,7 @@ namespace DriverUpdates
 				// stringBuilder, backupPath and stringBuilder2 are passed as StringBuilders so the
 				// callee can write into them, which is why stringBuilder is shown again
 				// afterwards.
-				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array2.Length);
+				int num = DriverUpdaterSdk.DriverSdk.BackupDrivers(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array2.Length);
 				this.ProgressCompleted(false);
 				this.ClearTempDirectory(stringBuilder.ToString());
 				this.ClearTempDirectory(ucDriverUpdater.G6u3);
@@ -105,12 +105,12 @@ namespace DriverUpdates
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
 				aWw.IWs[] array = null;
-				bool flag = Li.Fe.Fl<aWw.IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
+				bool flag = ListFiles.ListFileStore.Load<aWw.IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
 				F6tU.h6tV.q6tl.Start(array.Length);
 				IntPtr ptr = XkF.xkb.Fkp<aWw.IWs>(ref array);
 				// array.Length throws if the load left array null. The catch then logs the error
 				// and the finally still runs.
-				int num = NWL.HWK.bWZ(new NWL.HWK.xq2Q(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array.Length);
+				int num = DriverUpdaterSdk.DriverSdk.BackupDrivers(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array.Length);
 				this.ProgressCompleted(false);
 				this.ClearTempDirectory(stringBuilder.ToString());
 				this.ClearTempDirectory(ucDriverUpdater.G6u3);
@@ -292,7 +292,7 @@ namespace DriverUpdates
 			// The flag is set before the native update starts, so other code can see an update is
 			// under way.
 			cqVA.pqVB.aqDF = true;
-			int result = this.UpdateDrivers(array, array2, -1, NWL.HWK.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
+			int result = this.UpdateDrivers(array, array2, -1, DriverUpdaterSdk.DriverSdk.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
 			try
 			{
 				// The result is shown through jSqW (the list, the header and the update flag); its
@@ -327,7 +327,7 @@ namespace DriverUpdates
 		/// </summary>
 		private void h6ut()
 		{
-			this.E6ur = new S6lo.c6lR();
+			this.E6ur = new DriverDownloadWindow.DriverDownload();
 			this.E6ur.M6lu = true;
 			this.E6ur.Activate();
 			this.E6ur.txtDriverName.Text = vqdk.IqdW.LoadString("IDS_DU_DRIVER_UPDATING_ALL_DRIVERS");

@@ -3,8 +3,8 @@ using DesktopRefresh;
 using vqdk;
 using ListHelpers;
 using Microsoft.Win32;
-using O0X;
-using QPzH;
+using EngineSupport;
+using EngineInterop;
 using ProgressReports;
 using Ycg;
 using System;
@@ -76,7 +76,7 @@ namespace Quarantine
         public event DialogRequiredHandler DialogRequired;
         public delegate bool AskQuestionYesNoHandler(string sQuestion);
         public event AskQuestionYesNoHandler AskQuestionYesNo;
-        private sjX.Yjn nativeCleaner;
+        private BootTimeCleanup.NativeCleaner nativeCleaner;
         private M0N utils;
         private Archiving.ZipArchiver archiver;
         private W01 database;
@@ -165,7 +165,7 @@ namespace Quarantine
             // part is what keeps two names from the same millisecond of the 12-hour clock apart.
             this.random = new Random(1000);
             this.Hdc = null;
-            this.nativeCleaner = new sjX.Yjn();
+            this.nativeCleaner = new BootTimeCleanup.NativeCleaner();
             this.utils = new M0N();
             this.archiver = new Archiving.ZipArchiver();
             this.database = new W01();
@@ -523,7 +523,7 @@ namespace Quarantine
                                         catch (Exception)
                                         {
                                             this.utils.nKb("QuarantineAllFolderItems()|file traces found before removing folders, delete file failed adding to native|error:" + deleteError.Message);
-                                            bool added = this.nativeCleaner.Mja(folder.Identifier, file, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FILE, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                            bool added = this.nativeCleaner.Mja(folder.Identifier, file, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FILE, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                                             if (!gk2.WGN && added)
                                             {
                                                 gk2.WGN = added;
@@ -549,7 +549,7 @@ namespace Quarantine
                     catch (Exception ex)
                     {
                         this.utils.nKb("QuarantineFolderItem()|error tring to add for native cleaning ..inner loop error:" + ex.Message);
-                        bool added = this.nativeCleaner.Mja(folder.Identifier, folder.lii, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FOLDER, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                        bool added = this.nativeCleaner.Mja(folder.Identifier, folder.lii, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FOLDER, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                         if (!gk2.WGN && added)
                         {
                             gk2.WGN = added;
@@ -636,7 +636,7 @@ namespace Quarantine
                         bool flag5 = !File.Exists(item.lii) && IsInSystem32(item);
                         if (flag5)
                         {
-                            CPzd.aEWl();
+                            SystemCalls.DisableRedirection();
                             redirectionDisabled = true;
                             this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|DisableWin64FsRedirection disabled for file :" + item.lii);
                         }
@@ -664,8 +664,8 @@ namespace Quarantine
                             }
                             catch (Exception ex)
                             {
-                                flag = this.nativeCleaner.Mja(item.Identifier, item.lii, sjX.Yjn.eNativeDeleteType.NATIVE_ENTRY_FILE, sjX.Yjn.eNativeDeleteAction.NATIVE_ACTION_DELETE);
-                                CPzd.lPzN(item.lii);
+                                flag = this.nativeCleaner.Mja(item.Identifier, item.lii, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FILE, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                SystemCalls.ForceDelete(item.lii);
                                 if (!flag)
                                 {
                                     this.utils.nKb(string.Format("{0}|unable to add in AddFileToNativeDelete |QuarantineFileSystemItem({1})|error:{2}", this, item.lii, ex.Message));
@@ -712,7 +712,7 @@ namespace Quarantine
                         if (redirectionDisabled)
                         {
                             this.utils.nKb("cQuarantineSpyware|QuarantineFileSystemItem()|DisableWin64FsRedirection enabled again in finally for file :" + item.lii);
-                            CPzd.bEW6();
+                            SystemCalls.RevertRedirection();
                         }
                     }
                 }
@@ -1026,7 +1026,7 @@ namespace Quarantine
                         secondPart = kvPair.Key.Substring(kvPair.Key.IndexOf("\\") + 1);
                         restPath = Convert.ToString(kvPair.Value);
 
-                        RegistryKey hkey = this.utils.rKC(firstPart).OpenSubKey(secondPart, true);
+                        RegistryKey hkey = this.utils.GetHive(firstPart).OpenSubKey(secondPart, true);
                         if (hkey != null && hkey.GetValue(restPath) != null)
                         {
                             hkey.DeleteValue(restPath);
@@ -1071,7 +1071,7 @@ namespace Quarantine
                     {
                         firstPart = key.Substring(0, key.IndexOf("\\"));
                         secondPart = key.Substring(key.IndexOf("\\") + 1);
-                        RegistryKey rootKey = this.utils.rKC(firstPart);
+                        RegistryKey rootKey = this.utils.GetHive(firstPart);
 
                         string outer = secondPart;
                         string inner = string.Empty;
@@ -1142,9 +1142,9 @@ namespace Quarantine
                             // matching names without regard to case. Registry.SetValue on the
                             // other path creates the key or value when missing. It needs lii to be
                             // a full root name such as HKEY_LOCAL_MACHINE.
-                            if (item.US6 && CPzd.jEW2() == Platform.X64)
+                            if (item.US6 && SystemCalls.GetPlatform() == Platform.X64)
                             {
-                                RegistryKey regValKey = DrariVo.Helpers.RegistryHelper.OpenSubKey(this.utils.rKC(item.lii), item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
+                                RegistryKey regValKey = DrariVo.Helpers.RegistryHelper.OpenSubKey(this.utils.GetHive(item.lii), item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 if (regValKey != null)
                                 {
                                     if ((from reg in regValKey.GetValueNames()
@@ -1174,7 +1174,7 @@ namespace Quarantine
                             }
                             if (hkCmpUser != null)
                             {
-                                if (item.US6 && CPzd.jEW2() == Platform.X64)
+                                if (item.US6 && SystemCalls.GetPlatform() == Platform.X64)
                                 {
                                     hkCmpUser = DrariVo.Helpers.RegistryHelper.OpenSubKey(hkCmpUser, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 }
@@ -1226,10 +1226,10 @@ namespace Quarantine
                 {
                     try
                     {
-                        RegistryKey regkey = this.utils.rKC(item.lii);
+                        RegistryKey regkey = this.utils.GetHive(item.lii);
                         // On X64 an AddValue item is always opened in the 64-bit view. A missing
                         // key is created, and an empty value name leaves just the key.
-                        if (item.GetActionToPerform() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
+                        if (item.GetActionToPerform() == eActionToPerform.AddValue && SystemCalls.GetPlatform() == Platform.X64)
                         {
                             regkey = DrariVo.Helpers.RegistryHelper.OpenSubKey(regkey, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                         }
@@ -1239,7 +1239,7 @@ namespace Quarantine
                         }
                         if (regkey == null)
                         {
-                            regkey = this.utils.rKC(item.lii).CreateSubKey(item.Ria);
+                            regkey = this.utils.GetHive(item.lii).CreateSubKey(item.Ria);
                         }
                         if (!string.IsNullOrEmpty(item.Value3))
                         {
@@ -1280,7 +1280,7 @@ namespace Quarantine
                         text = entry.Key.Substring(0, entry.Key.IndexOf("\\"));
                         text2 = entry.Key.Substring(entry.Key.IndexOf("\\") + 1);
                         text3 = Convert.ToString(entry.Value);
-                        regVal = this.utils.rKC(text);
+                        regVal = this.utils.GetHive(text);
 
                         this.utils.nKb("REGISTRY KEY : " + text2);
                         this.utils.nKb("REGISTRY VALUE : " + text3);
@@ -1330,7 +1330,7 @@ namespace Quarantine
                         }
                         else
                         {
-                            regVal = this.utils.rKC(text).OpenSubKey(text2, true);
+                            regVal = this.utils.GetHive(text).OpenSubKey(text2, true);
                             if (regVal != null && regVal.GetValue(text3) != null)
                             {
                                 regVal.DeleteValue(text3);
@@ -1372,7 +1372,7 @@ namespace Quarantine
                             }
                             else
                             {
-                                regVal = this.utils.rKC(text).OpenSubKey(text2, true);
+                                regVal = this.utils.GetHive(text).OpenSubKey(text2, true);
                                 if (regVal != null && regVal.GetValue(text3) != null)
                                 {
                                     regVal.DeleteValue(text3);
@@ -1421,9 +1421,9 @@ namespace Quarantine
                             {
                                 valueKind = RegistryValueKind.String;
                             }
-                            if (item.US6 && CPzd.jEW2() == Platform.X64)
+                            if (item.US6 && SystemCalls.GetPlatform() == Platform.X64)
                             {
-                                RegistryKey settingKey = DrariVo.Helpers.RegistryHelper.OpenSubKey(this.utils.rKC(item.lii), item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
+                                RegistryKey settingKey = DrariVo.Helpers.RegistryHelper.OpenSubKey(this.utils.GetHive(item.lii), item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 if (settingKey != null)
                                 {
                                     if ((from reg in settingKey.GetValueNames()
@@ -1450,7 +1450,7 @@ namespace Quarantine
                             }
                             if (hkCmpUser != null)
                             {
-                                if (item.US6 && CPzd.jEW2() == Platform.X64)
+                                if (item.US6 && SystemCalls.GetPlatform() == Platform.X64)
                                 {
                                     hkCmpUser = DrariVo.Helpers.RegistryHelper.OpenSubKey(hkCmpUser, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 }
@@ -1499,8 +1499,8 @@ namespace Quarantine
                 {
                     try
                     {
-                        RegistryKey regkey = this.utils.rKC(item.lii);
-                        if (item.GetActionToPerform() == eActionToPerform.AddValue && CPzd.jEW2() == Platform.X64)
+                        RegistryKey regkey = this.utils.GetHive(item.lii);
+                        if (item.GetActionToPerform() == eActionToPerform.AddValue && SystemCalls.GetPlatform() == Platform.X64)
                         {
                             regkey = DrariVo.Helpers.RegistryHelper.OpenSubKey(regkey, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                         }
@@ -1510,7 +1510,7 @@ namespace Quarantine
                         }
                         if (regkey == null)
                         {
-                            regkey = this.utils.rKC(item.lii).CreateSubKey(item.Ria);
+                            regkey = this.utils.GetHive(item.lii).CreateSubKey(item.Ria);
                         }
                         if (!string.IsNullOrEmpty(item.Value3))
                         {
@@ -1551,13 +1551,13 @@ namespace Quarantine
                     text2 = "RegQ.reg";
                 }
                 string text3 = text2;
-                string path = CPzd.sEW5(CSIDL.CSIDL_WINDOWS);
-                Platform platform = CPzd.jEW2();
+                string path = SystemCalls.GetShellFolder(CSIDL.CSIDL_WINDOWS);
+                Platform platform = SystemCalls.GetPlatform();
                 // On X64, regedit.exe is taken from the CSIDL_SYSTEMX86 folder instead of the
                 // Windows folder.
                 if (platform.Equals(Platform.X64))
                 {
-                    path = CPzd.sEW5(CSIDL.CSIDL_SYSTEMX86);
+                    path = SystemCalls.GetShellFolder(CSIDL.CSIDL_SYSTEMX86);
                 }
                 string text4 = string.Empty;
                 if (backup)
@@ -1636,7 +1636,7 @@ namespace Quarantine
                 {
                     string path3 = keyPath.Substring(0, keyPath.IndexOf("\\"));
                     string text6 = keyPath.Substring(keyPath.IndexOf("\\") + 1);
-                    RegistryKey regkey = this.utils.rKC(path3).OpenSubKey(text6);
+                    RegistryKey regkey = this.utils.GetHive(path3).OpenSubKey(text6);
 
                     bool flag8 = regkey != null;
                     if (flag8)
@@ -1961,7 +1961,7 @@ namespace Quarantine
                 string text4 = text.Substring(0, text.LastIndexOf("\\"));
                 string text5 = text.Substring(text.LastIndexOf("\\") + 1);
                 // When CPzd.GEWI rejects the root of RP, the row is kept and reported as failed.
-                bool flag2 = !CPzd.GEWI(Path.GetPathRoot(text));
+                bool flag2 = !SystemCalls.GEWI(Path.GetPathRoot(text));
                 if (flag2)
                 {
                     this.utils.nKb(string.Format("QuarantineRestore({0})|error: {1}", name, vqdk.IqdW.LoadString("IDS_MINIMUM_DISK_SPACE_NOREBOOT")));

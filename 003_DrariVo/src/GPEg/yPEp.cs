@@ -12,7 +12,7 @@ namespace RestrictedSettings
     /// </summary>
     public class yPEp
     {
-        public delegate void Found(int count, ref L69E.a69a setting);
+        public delegate void Found(int count, ref WindowsSettingEntries.WindowsSettingEntry setting);
 
         private const string SystemPolicies = @"Software\Microsoft\Windows\CurrentVersion\Policies\System";
         private const string ExplorerPolicies = @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer";
@@ -83,7 +83,7 @@ namespace RestrictedSettings
                                 continue;
                             }
                         }
-                        L69E.a69a restriction = new L69E.a69a((eWindowsSettingSection)setting[0], hive.Name, (string)setting[1], (string)setting[2], "0", eActionType.NoActionTaken, eActionToPerform.ChangeValue, eRestartType.LogOff);
+                        WindowsSettingEntries.WindowsSettingEntry restriction = new WindowsSettingEntries.WindowsSettingEntry((eWindowsSettingSection)setting[0], hive.Name, (string)setting[1], (string)setting[2], "0", eActionType.NoActionTaken, eActionToPerform.ChangeValue, eRestartType.LogOff);
                         WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Add(restriction);
                         WindowsSettingsResults.RestrictedSettingsFound.FoundValues.Add(hive.Name + "\\" + setting[1] + "\\" + setting[2]);
                         if (found != null)

@@ -204,11 +204,11 @@ namespace MalwareScan
             // The components are built outside the try, so ltt already exists for the error
             // logging in the catch.
             dt7 = new gDm.xDq();
-            ltt = new O0X.M0N();
+            ltt = new EngineSupport.M0N();
             KtA = new t1k.K1G();
             ttG = new Archiving.ZipArchiver();
             Utk = new RarArchives.cUnrar();
-            Atf = new pYx.cYD();
+            Atf = new SignatureCache.cYD();
             Yti = new SpywareDeletion.cDeleteSpyware();
             dtc = new Quarantine.cQuarantineSpyware();
             GtQ = new e0m.W01();

@@ -13,11 +13,11 @@ namespace MalwareScan
         /// null until something assigns it. Code that reads them must not assume they exist.
         /// </summary>
         private gDm.xDq dt7;
-        private O0X.M0N ltt;
+        private EngineSupport.M0N ltt;
         private t1k.K1G KtA;
         private Archiving.ZipArchiver ttG;
         private RarArchives.cUnrar Utk;
-        private pYx.cYD Atf;
+        private SignatureCache.cYD Atf;
         private SpywareDeletion.cDeleteSpyware Yti;
         private Quarantine.cQuarantineSpyware dtc;
         private e0m.W01 GtQ;

@@ -173,7 +173,7 @@ namespace MalwareScan
                     return;
                 try {
                     // check if the path is network path, skip such cases
-                    if (wkC.gk2.l8e.Length == 0 && QPzH.CPzd.aPzX(Path.Combine(sFile.DirectoryName, sFile.Name)))
+                    if (wkC.gk2.l8e.Length == 0 && EngineInterop.SystemCalls.IsNetworkPath(Path.Combine(sFile.DirectoryName, sFile.Name)))
                         return;
                 }
                 catch (Exception ex)
@@ -211,11 +211,11 @@ namespace MalwareScan
                         jHt<ulong>(oThreatResult, signatureValue, dbType, pee.pex.eScanArea.FileSystem, signature);
                     }
                     else if (ltt.q0z(sFile.FullName)) {
-                        string targetPath = ltt.GKW(sFile.FullName);
+                        string targetPath = ltt.GetShortcutTarget(sFile.FullName);
                         if (!string.IsNullOrEmpty(targetPath)) {
                             if (!File.Exists(targetPath))
                                 return;
-                            if (QPzH.CPzd.aPzX(targetPath)) {
+                            if (EngineInterop.SystemCalls.IsNetworkPath(targetPath)) {
                                 return;
                             }
 
@@ -545,7 +545,7 @@ namespace MalwareScan
                         else {
                           oThreatResult.DbType = pee.pex.eDbType.FilePaths;
                         }
-                        oThreatResult.Value4 = ltt.M0f(sFile);
+                        oThreatResult.Value4 = ltt.GetMd5(sFile);
                         oThreatResult.IsPresent = false;
                         EAq++;
                         // Every item is recorded with dbType Folders, so it goes through the

@@ -73,7 +73,7 @@ namespace MalwareScan
 					}
 					try
 					{
-						key = ltt.rKC(hive).OpenSubKey(subKey, RegistryKeyPermissionCheck.ReadSubTree);
+						key = ltt.GetHive(hive).OpenSubKey(subKey, RegistryKeyPermissionCheck.ReadSubTree);
 					}
 					catch (Exception ex)
 					{
@@ -249,7 +249,7 @@ namespace MalwareScan
 				IntPtr handle = IntPtr.Zero;
 				try
 				{
-					RegistryKey root = ltt.rKC(hive);
+					RegistryKey root = ltt.GetHive(hive);
 					if (root != Registry.LocalMachine)
 					{
 						return detected;
@@ -571,7 +571,7 @@ namespace MalwareScan
 								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 								item.Ria = scanFile.Md5Signature.ToString();
 								item.Value3 = scanFile.Signature.ToString();
-								item.Value4 = ltt.M0f(filePath);
+								item.Value4 = ltt.GetMd5(filePath);
 								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
 								item.DisplayValue = displayName;
 								item.DbType = eDbType.Md5;
@@ -608,7 +608,7 @@ namespace MalwareScan
 								item.Value3 = scanFile.Signature.ToString();
 								item.DisplayValue = displayName;
 								item.DbType = eDbType.FileSignature;
-								item.Value4 = ltt.M0f(filePath);
+								item.Value4 = ltt.GetMd5(filePath);
 								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
 								dbType = eDbType.FileSignature;
 								if (item.z5q != ePackedType.CompressedZip)
@@ -652,7 +652,7 @@ namespace MalwareScan
 								item.lii = (item.z5q != ePackedType.CompressedZip) ? filePath : archivePath;
 								item.Ria = scanFile.Md5Signature.ToString();
 								item.Value3 = scanFile.Signature.ToString();
-								item.Value4 = ltt.M0f(filePath);
+								item.Value4 = ltt.GetMd5(filePath);
 								item.Value5 = string.Format("{0}|{1}", scanFile.PublicKey.ToString(), scanFile.DigSignSubject);
 								item.DisplayValue = displayName;
 								item.DbType = eDbType.FilePaths;
@@ -662,12 +662,12 @@ namespace MalwareScan
 								// rejects it.
 								if (ltt.q0z(filePath))
 								{
-									string targetPath = ltt.GKW(filePath);
-									if (!string.IsNullOrEmpty(targetPath) && !QPzH.CPzd.aPzX(targetPath) && File.Exists(targetPath))
+									string targetPath = ltt.GetShortcutTarget(filePath);
+									if (!string.IsNullOrEmpty(targetPath) && !EngineInterop.SystemCalls.IsNetworkPath(targetPath) && File.Exists(targetPath))
 									{
 										UiT target = new UiT();
 										target.lii = targetPath;
-										target.Ria = ltt.M0f(targetPath);
+										target.Ria = ltt.GetMd5(targetPath);
 										target.Value3 = string.Empty;
 										target.DisplayValue = targetPath;
 										target.DbType = eDbType.FilePaths;
@@ -741,11 +741,11 @@ namespace MalwareScan
 				if (!fileType.Equals(eFileType.NONPE) && size < wkC.gk2.CvO)
 				{
 					// When lEWL holds, the file is left out entirely, path check included.
-					if (QPzH.CPzd.lEWL(filePath))
+					if (EngineInterop.SystemCalls.IsProtectedFile(filePath))
 					{
 						return false;
 					}
-					md5 = ltt.M0f(filePath);
+					md5 = ltt.GetMd5(filePath);
 					if (!string.IsNullOrEmpty(md5))
 					{
 						md5Hash = ltt.i0k(md5);
@@ -803,12 +803,12 @@ namespace MalwareScan
 						dbType = eDbType.FilePaths;
 						if (ltt.q0z(filePath))
 						{
-							string targetPath = ltt.GKW(filePath);
-							if (!string.IsNullOrEmpty(targetPath) && !QPzH.CPzd.aPzX(targetPath) && File.Exists(targetPath))
+							string targetPath = ltt.GetShortcutTarget(filePath);
+							if (!string.IsNullOrEmpty(targetPath) && !EngineInterop.SystemCalls.IsNetworkPath(targetPath) && File.Exists(targetPath))
 							{
 								UiT target = new UiT();
 								target.lii = targetPath;
-								target.Ria = ltt.M0f(targetPath);
+								target.Ria = ltt.GetMd5(targetPath);
 								target.Value3 = string.Empty;
 								target.DisplayValue = targetPath;
 								target.DbType = eDbType.FilePaths;

@@ -308,7 +308,7 @@ namespace MalwareScan
 
 		public delegate void FileFoundHandler(int nFileFound, ref ScanResults.UiT oFoundFile, ulong sKey);
 
-		public delegate void WindowsSettingFoundHandler(int nWinSettingsFound, ref L69E.a69a oRegistryFound);
+		public delegate void WindowsSettingFoundHandler(int nWinSettingsFound, ref WindowsSettingEntries.WindowsSettingEntry oRegistryFound);
 
 		public delegate void QuarantineDeleteProgressHandler(ProgressReports.ProgressReport oProgressArgs);
 
@@ -342,7 +342,7 @@ namespace MalwareScan
 						lii = filePath,
 						Ria = "",
 						Value3 = "",
-						Value4 = this.ltt.M0f(filePath),
+						Value4 = this.ltt.GetMd5(filePath),
 						DbType = pee.pex.eDbType.FilePathFIX,
 						V5g = pee.pex.eScanArea.Memory
 					};

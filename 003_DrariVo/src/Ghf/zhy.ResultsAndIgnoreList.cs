@@ -90,24 +90,24 @@ namespace MalwareScan
                     // The list is sized to the settings count up front, since one item is built
                     // per setting.
                     List<ScanResults.UiT> items = new List<ScanResults.UiT>(WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Count);
-                    foreach (L69E.a69a setting in WindowsSettingsResults.RestrictedSettingsFound.FoundSettings)
+                    foreach (WindowsSettingEntries.WindowsSettingEntry setting in WindowsSettingsResults.RestrictedSettingsFound.FoundSettings)
                     {
                         ScanResults.UiT item = new ScanResults.UiT();
-                        item.lii = setting.z69y();
-                        item.Ria = setting.u69r();
-                        item.Value3 = setting.M69m();
-                        item.Value5 = setting.A69z();
-                        item.WindowsSettingSection = setting.m668();
+                        item.lii = setting.GetKeyName();
+                        item.Ria = setting.GetValueName();
+                        item.Value3 = setting.GetValueData();
+                        item.Value5 = setting.GetOldValueData();
+                        item.WindowsSettingSection = setting.GetSection();
                         item.V5g = pee.pex.eScanArea.WindowsSettings;
                         item.DbType = pee.pex.eDbType.Registry;
                         item.Bio = setting.Action;
-                        item.SetActionToPerform(setting.Lhp());
+                        item.SetActionToPerform(setting.GetActionToPerform());
                         // Threat level and category are the same fixed values for every settings
                         // entry.
                         item.ThreatLevel = 4;
                         item.IsPresent = true;
-                        item.RestartType = setting.d69h();
-                        item.US6 = setting.rh4();
+                        item.RestartType = setting.GetRestartType();
+                        item.US6 = setting.GetIsSelected();
                         item.Category = 33;
                         item.Identifier = WindowsSettingsResults.RestrictedSettingsFound.GroupName;
                         items.Add(item);
@@ -121,7 +121,7 @@ namespace MalwareScan
                         // The whole settings group raises the infection count by one, however many
                         // items it holds.
                         TlF(slb() + 1);
-                        L69E.a69a virus = null;
+                        WindowsSettingEntries.WindowsSettingEntry virus = null;
                         eAG(1, ref virus);
                     }
                     merged = true;
@@ -145,7 +145,7 @@ namespace MalwareScan
                     if (eAG != null)
                     {
                         TlF(slb() + 1);
-                        L69E.a69a virus = null;
+                        WindowsSettingEntries.WindowsSettingEntry virus = null;
                         eAG(1, ref virus);
                     }
                     merged = true;
@@ -556,7 +556,7 @@ namespace MalwareScan
         public string No1(object dbValue, pee.pex.eDbType dbType)
         {
             string details = string.Empty;
-            GtQ.OpenDatabase(l6g.S6p.h6s(dbType));
+            GtQ.OpenDatabase(DatabaseFiles.DatabaseLocation.GetDatabaseFile(dbType));
             // Only a boxed long is compared as a number. A ulong or any other type goes through
             // the quoted string form. A null dbValue throws NullReferenceException here, and
             // nothing in this method catches it.
@@ -625,7 +625,7 @@ namespace MalwareScan
             try
             {
                 if (GtQ.GetDatabaseObject() == null)
-                    GtQ.OpenDatabase(l6g.S6p.h6s(item.DbType));
+                    GtQ.OpenDatabase(DatabaseFiles.DatabaseLocation.GetDatabaseFile(item.DbType));
                 if (dbValue.GetType() == typeof(ulong))
                     lookup.dE87 = GtQ.GetScalar(string.Format("select I from  main.[{0}] m where  m.D = {1}", item.DbType.ToString(), (long)Convert.ToUInt64(dbValue)));
                 else
@@ -797,7 +797,7 @@ namespace MalwareScan
             if (UpdateProgress != null)
                 UpdateProgress(status);
         }
-        private void OnWindowsSettingFound(int progress, ref L69E.a69a virus)
+        private void OnWindowsSettingFound(int progress, ref WindowsSettingEntries.WindowsSettingEntry virus)
         {
             if (eAG != null)
                 eAG(progress, ref virus);

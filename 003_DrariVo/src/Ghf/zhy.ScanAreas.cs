@@ -46,7 +46,7 @@ namespace MalwareScan
                 {
                     this.DAU.Clear();
                 }
-                GtQ.OpenDatabase(l6g.S6p.h6s(pee.pex.eDbType.Spyware));
+                GtQ.OpenDatabase(DatabaseFiles.DatabaseLocation.GetDatabaseFile(pee.pex.eDbType.Spyware));
                 DataSet dataSet = GtQ.SelectData("select distinct I,N,C,L from spywaremaster");
                 for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
                 {
@@ -152,8 +152,8 @@ namespace MalwareScan
             ScanDll.cGlobal.lsSetupStrings = this.bAr;
             ScanDll.cGlobal.nMaxFileSize = wkC.gk2.CvO;
             ScanDll.cGlobal.LogPath = wkC.gk2.wXc();
-            ScanDll.cGlobal.UnpackerExePath = Path.Combine(O0X.M0N.AK3(), "clamunpack\\clamscan.exe");
-            ScanDll.cGlobal.ExtractionPath = ltt.NKM();
+            ScanDll.cGlobal.UnpackerExePath = Path.Combine(EngineSupport.M0N.GetProgramFolder(), "clamunpack\\clamscan.exe");
+            ScanDll.cGlobal.ExtractionPath = ltt.GetUnpackFolder();
             // CreateDirectory also creates any missing parent folders.
             if (!Directory.Exists(ScanDll.cGlobal.ExtractionPath))
             {
@@ -232,11 +232,11 @@ namespace MalwareScan
                 bool isSystem = false;
                 for (int i = 0; i < this.oG6.Length; i++)
                 {
-                    string systemRoot = QPzH.CPzd.sEW5(pee.pex.CSIDL.CSIDL_SYSTEM).ToLower();
+                    string systemRoot = EngineInterop.SystemCalls.GetShellFolder(pee.pex.CSIDL.CSIDL_SYSTEM).ToLower();
                     isSystem = false;
                     if (this.oG6[i].StartsWith(systemRoot))
                     {
-                        isSystem = QPzH.CPzd.aEWl();
+                        isSystem = EngineInterop.SystemCalls.DisableRedirection();
                     }
                     // A trailing backslash is dropped so that a folder gives the same lookup key
                     // with or without it. A drive root keeps its slash: "C:\temp\" becomes
@@ -292,7 +292,7 @@ namespace MalwareScan
                     }
                     if (isSystem)
                     {
-                        QPzH.CPzd.bEW6();
+                        EngineInterop.SystemCalls.RevertRedirection();
                     }
                 }
                 if (!this.hG8)
@@ -667,7 +667,7 @@ namespace MalwareScan
                     // ends with false and an empty filePath.
                     if (Environment.OSVersion.Version.Major >= 6)
                     {
-                        IntPtr queryHandle = QPzH.CPzd.tEWv(0x410U, 0, (uint)process.Id);
+                        IntPtr queryHandle = EngineInterop.SystemCalls.tEWv(0x410U, 0, (uint)process.Id);
                         if (queryHandle != IntPtr.Zero)
                         {
                             try
@@ -675,7 +675,7 @@ namespace MalwareScan
                                 // size is passed by reference and starts at the buffer capacity of
                                 // 1024 characters.
                                 int size = sbPath.Capacity;
-                                if (QPzH.CPzd.nEWO(queryHandle, 0, sbPath, ref size))
+                                if (EngineInterop.SystemCalls.nEWO(queryHandle, 0, sbPath, ref size))
                                 {
                                     filePath = sbPath.ToString();
                                     return true;
@@ -683,17 +683,17 @@ namespace MalwareScan
                             }
                             finally
                             {
-                                QPzH.CPzd.kEWq(queryHandle);
+                                EngineInterop.SystemCalls.kEWq(queryHandle);
                                 queryHandle = IntPtr.Zero;
                             }
                         }
                     }
-                    IntPtr moduleHandle = QPzH.CPzd.tEWv(0x410U, 0, (uint)process.Id);
+                    IntPtr moduleHandle = EngineInterop.SystemCalls.tEWv(0x410U, 0, (uint)process.Id);
                     if (moduleHandle != IntPtr.Zero)
                     {
                         try
                         {
-                            if (QPzH.CPzd.LEWw(moduleHandle, IntPtr.Zero, sbPath, sbPath.Capacity) != 0u)
+                            if (EngineInterop.SystemCalls.LEWw(moduleHandle, IntPtr.Zero, sbPath, sbPath.Capacity) != 0u)
                             {
                                 filePath = sbPath.ToString();
                                 return true;
@@ -701,18 +701,18 @@ namespace MalwareScan
                         }
                         finally
                         {
-                            QPzH.CPzd.kEWq(moduleHandle);
+                            EngineInterop.SystemCalls.kEWq(moduleHandle);
                             moduleHandle = IntPtr.Zero;
                         }
                     }
                     // This last attempt passes 0x400U instead of 0x410U, and its result counts as
                     // found only once it matches a drive below.
-                    IntPtr imageHandle = QPzH.CPzd.tEWv(0x400U, 0, (uint)process.Id);
+                    IntPtr imageHandle = EngineInterop.SystemCalls.tEWv(0x400U, 0, (uint)process.Id);
                     if (imageHandle != IntPtr.Zero)
                     {
                         try
                         {
-                            if (QPzH.CPzd.rEWm(imageHandle, sbPath, sbPath.Capacity) != 0u)
+                            if (EngineInterop.SystemCalls.rEWm(imageHandle, sbPath, sbPath.Capacity) != 0u)
                             {
                                 string text = sbPath.ToString();
                                 Path.GetPathRoot(text);
@@ -729,7 +729,7 @@ namespace MalwareScan
                                     // name. For example, if the call fills "X" for "C:" and text
                                     // is "X\app\a.exe", filePath becomes "C:\app\a.exe". A drive
                                     // for which the call returns 0 is skipped.
-                                    if (QPzH.CPzd.NEW1(lpDeviceName, sbPath, sbPath.Capacity) != 0u && text.StartsWith(sbPath.ToString()))
+                                    if (EngineInterop.SystemCalls.NEW1(lpDeviceName, sbPath, sbPath.Capacity) != 0u && text.StartsWith(sbPath.ToString()))
                                     {
                                         text = text.Remove(0, sbPath.Length);
                                         filePath = lpDeviceName + text;
@@ -741,7 +741,7 @@ namespace MalwareScan
                         finally
                         {
                             sbPath = null;
-                            QPzH.CPzd.kEWq(imageHandle);
+                            EngineInterop.SystemCalls.kEWq(imageHandle);
                             imageHandle = IntPtr.Zero;
                         }
                     }
@@ -1036,7 +1036,7 @@ namespace MalwareScan
                             threat.DbType = pee.pex.eDbType.Cookies;
                             threat.V5g = pee.pex.eScanArea.Cookies;
                             threat.lii = file.FullName;
-                            threat.Ria = ltt.M0f(file.FullName);
+                            threat.Ria = ltt.GetMd5(file.FullName);
 
                             // The name goes through ltt.BKs only after the lookup, so matching
                             // uses the raw name and reporting uses the converted one.

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using MalwareScan;
 using cqVA;
-using pYx;
+using SignatureCache;
 namespace MalwareScan
 {
 	public partial class zhy
@@ -596,7 +596,7 @@ namespace MalwareScan
 		{
 			vGw = false;
 			string archivePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CompleteDatabase.zip");
-			string databaseFolder = ltt.pKp();
+			string databaseFolder = ltt.GetDatabaseFolder();
 			if (pAg == null)
 				pAg = new ProgressReports.ProgressReport();
 
@@ -682,7 +682,7 @@ namespace MalwareScan
 				IGL.Sort();
 				eGD.Sort();
 
-				if (!QPzH.CPzd.wEWU())
+				if (!EngineInterop.SystemCalls.wEWU())
 				{
 					this.YHm(string.Format(vqdk.IqdW.LoadString("IDS_DB_ERROR_CONFIG"), (wkC.gk2.IwY.ToString()).Replace("_", " ")), true, string.Empty, 0);
 					this.YHm(vqdk.IqdW.LoadString("IDS_DB_LOWDISK"), true, string.Empty, 0);
@@ -776,7 +776,7 @@ namespace MalwareScan
 					// The Temp folder is removed recursively before the worker thread starts.
 					// Scan_Finished is set right after Start, while the worker may still be
 					// running.
-					var tempDirectory = System.IO.Path.Combine(O0X.M0N.AK3(), "Temp");
+					var tempDirectory = System.IO.Path.Combine(EngineSupport.M0N.GetProgramFolder(), "Temp");
 					if (System.IO.Directory.Exists(tempDirectory))
 					{
 						try
@@ -792,7 +792,7 @@ namespace MalwareScan
 					{
 						return false;
 					}
-					worker.EEw6 = ltt.NKM();
+					worker.EEw6 = ltt.GetUnpackFolder();
 					new Thread(worker.VEwl).Start();
 				}
 				catch (Exception ex)
@@ -921,27 +921,27 @@ namespace MalwareScan
 								scanAction(expandedPath, definition);
 								// On x64 the same entry is scanned a second time under
 								// ProgramW6432, so the 64-bit Program Files folder is covered too.
-								if (entry.IndexOf("%programfiles%") > -1 && QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
+								if (entry.IndexOf("%programfiles%") > -1 && EngineInterop.SystemCalls.GetPlatform() == pee.pex.Platform.X64)
 								{
 									EAq++;
 									var programFilesPath = entry.Replace("%programfiles%", Environment.GetEnvironmentVariable("ProgramW6432"));
 									scanAction(programFilesPath, definition);
 								}
-								if (entry.IndexOf("%windir%\\system32\\") > -1 && QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
+								if (entry.IndexOf("%windir%\\system32\\") > -1 && EngineInterop.SystemCalls.GetPlatform() == pee.pex.Platform.X64)
 								{
 									EAq++;
 									// The same expanded path is scanned a second time, between the
 									// aEWl and bEW6 calls.
-									QPzH.CPzd.aEWl();
+									EngineInterop.SystemCalls.DisableRedirection();
 									scanAction(expandedPath, definition);
-									QPzH.CPzd.bEW6();
+									EngineInterop.SystemCalls.RevertRedirection();
 								}
 								// Desktop entries are also scanned against the common desktop
 								// folder.
 								if (entry.IndexOf("%homepath%\\desktop") > -1)
 								{
 									EAq++;
-									var desktopPath = entry.Replace("%homepath%\\desktop", QPzH.CPzd.sEW5(pee.pex.CSIDL.CSIDL_COMMON_DESKTOPDIRECTORY));
+									var desktopPath = entry.Replace("%homepath%\\desktop", EngineInterop.SystemCalls.GetShellFolder(pee.pex.CSIDL.CSIDL_COMMON_DESKTOPDIRECTORY));
 									scanAction(desktopPath, definition);
 								}
 							}

@@ -73,7 +73,7 @@ namespace DriverTree
         {
             try
             {
-                if (p6oK.i6oc.v6os != null)
+                if (RestoreBackups.BackupDriverList.Drivers != null)
                 {
                     // A guidParent of 0 marks a backup-location root, so its children are
                     // categories. Any other node is a category, and its children are drivers
@@ -89,7 +89,7 @@ namespace DriverTree
                         // Distinct removes repeated category pairs, so each category shows once
                         // per location. Children inherit the parent's current check state and
                         // start expanded.
-                        foreach (var cat in p6oK.i6oc.v6os.Where(x => x.GetLocation().ToLower() == parent.Location.ToLower()).Select(x => new DriverCategories.CategoryKey<string, int>(x.Category, x.GetCategoryId())).ToList().Distinct())
+                        foreach (var cat in RestoreBackups.BackupDriverList.Drivers.Where(x => x.GetLocation().ToLower() == parent.Location.ToLower()).Select(x => new DriverCategories.CategoryKey<string, int>(x.Category, x.GetCategoryId())).ToList().Distinct())
                         {
                             try
                             {
@@ -112,7 +112,7 @@ namespace DriverTree
                     else
                     {
                         Pid = parent.GetGuid() + 2000;
-                        foreach (var driver in p6oK.i6oc.v6os.Where(x => x.Category.ToLower() == parent.Name.ToLower() && x.GetLocation().ToLower() == parent.Location.ToLower()).ToList())
+                        foreach (var driver in RestoreBackups.BackupDriverList.Drivers.Where(x => x.Category.ToLower() == parent.Name.ToLower() && x.GetLocation().ToLower() == parent.Location.ToLower()).ToList())
                         {
                             try
                             {
@@ -190,18 +190,18 @@ namespace DriverTree
                 TreeNodes = new List<DriverTreeNode>();
                 // With no restore data, a single selected placeholder node with guid 0 is shown
                 // instead, and k6oG is set to true.
-                if (p6oK.i6oc.v6os.Count > 0)
+                if (RestoreBackups.BackupDriverList.Drivers.Count > 0)
                 {
-                    foreach (var location in p6oK.i6oc.v6os.Select(x => x.GetLocation()).Distinct().ToList())
+                    foreach (var location in RestoreBackups.BackupDriverList.Drivers.Select(x => x.GetLocation()).Distinct().ToList())
                     {
                         try
                         {
-                            p6oK.i6oc.k6oG = false;
+                            RestoreBackups.BackupDriverList.NoneFound = false;
                             // The root label uses the backup location's file creation time, the
                             // number of distinct categories and the total driver count. It reads
                             // as "{time} ({cat} {text}) [{drivers}]".
                             var l = new System.IO.FileInfo(location);
-                            var result = p6oK.i6oc.v6os.Where(x => x.GetLocation() == location).ToList();
+                            var result = RestoreBackups.BackupDriverList.Drivers.Where(x => x.GetLocation() == location).ToList();
                             int cat = result.Select(x => x.Category).Distinct().Count();
                             int drivercount = result.Count;
                             var Name = string.Format("{0} ({1} {2}) [{3}]", l.CreationTime, cat, vqdk.IqdW.LoadString("IDS_DU_DRIVER"), drivercount);
@@ -232,7 +232,7 @@ namespace DriverTree
                 }
                 else
                 {
-                    p6oK.i6oc.k6oG = true;
+                    RestoreBackups.BackupDriverList.NoneFound = true;
                     RootNode = new DriverTreeNode(vqdk.IqdW.LoadString("IDS_NO_DATA_FOUND"), null, "", 0, 0, false, false, false, 0, null, true);
                     TreeNodes.Add(RootNode);
                 }

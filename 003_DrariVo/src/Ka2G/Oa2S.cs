@@ -9,9 +9,9 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 
-namespace Ka2G
+namespace ChartItems
 {
-    public class Oa2S
+    public class ChartItem
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string key;

@@ -4,9 +4,9 @@ using System.Data.SQLite;
 using System.IO;
 using Newtonsoft.Json.Linq;
 
-namespace KqG2
+namespace PrivacyScans
 {
-    public class YqBc
+    public class SavedLogins
     {
         /// <summary>
         /// The identity scan: finds the logins that the browsers keep saved for this user (the
@@ -17,28 +17,28 @@ namespace KqG2
         /// cleaner's names), whether it is Chrome's account file, shown password and SID. The scan
         /// then reports "Completed". Passwords are not read.
         /// </summary>
-        public class pqBS
+        public class LoginScanner
         {
-            public delegate void WSt1(fqAi.hqAe progress);
+            public delegate void ProgressHandler(ScanProgress.ProgressStatus progress);
 
-            public delegate void zStm(int count, object[] item);
+            public delegate void ItemFoundHandler(int count, object[] item);
 
-            private WSt1 progressHandler;
-            private zStm itemFoundHandler;
+            private ProgressHandler progressHandler;
+            private ItemFoundHandler itemFoundHandler;
             private int count;
 
-            public void PqAd(WSt1 handler)
+            public void AddProgressHandler(ProgressHandler handler)
             {
                 progressHandler += handler;
             }
 
-            public void gqAD(zStm handler)
+            public void AddItemFoundHandler(ItemFoundHandler handler)
             {
                 itemFoundHandler += handler;
             }
 
             /// <summary>Runs the scan on the calling thread.</summary>
-            public void eqBw()
+            public void Scan()
             {
                 count = 0;
                 string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
@@ -48,7 +48,7 @@ namespace KqG2
                 ScanChromium("Edge", Path.Combine(local, @"Microsoft\Edge\User Data"), "Login Data");
                 ScanChromium("Opera", Path.Combine(roaming, @"Opera Software"), "Login Data");
                 ScanFirefox(Path.Combine(roaming, @"Mozilla\Firefox\Profiles"));
-                progressHandler?.Invoke(new fqAi.hqAe("Completed"));
+                progressHandler?.Invoke(new ScanProgress.ProgressStatus("Completed"));
             }
 
             private void Found(string browser, string site, string userName, string userNameEncrypted, bool loginDataForAccount)

@@ -1,18 +1,18 @@
-namespace KqG2
+namespace PrivacyScans
 {
-    public static class fqAi
+    public static class ScanProgress
     {
         /// <summary>The progress of a scan, as the status text it reports ("Completed" at the end).</summary>
-        public class hqAe
+        public class ProgressStatus
         {
             private readonly string status;
 
-            public hqAe(string status)
+            public ProgressStatus(string status)
             {
                 this.status = status;
             }
 
-            public string rqAl()
+            public string GetStatus()
             {
                 return status;
             }

@@ -4,17 +4,17 @@ using System.IO;
 using Microsoft.Win32;
 using YqhF = i6kl.MainWindow.FileResultRow;
 
-namespace KqG2
+namespace PrivacyScans
 {
     /// <summary>
     /// The privacy traces of the temporary-files scan (StartTempFileScan): the recent places, the
     /// media player's now-playing list and the right-click menu entries whose program is gone. Each
     /// trace is one row of the scan's list.
     /// </summary>
-    public class mqG7
+    public class PrivacyTraces
     {
         /// <summary>Recent places: the shortcuts in the user's Recent folder.</summary>
-        public List<YqhF> FqGR()
+        public List<YqhF> GetRecentPlaces()
         {
             List<YqhF> items = new List<YqhF>();
             try
@@ -37,7 +37,7 @@ namespace KqG2
         }
 
         /// <summary>Now playing: the media player's list of recently played files.</summary>
-        public List<YqhF> LqGJ()
+        public List<YqhF> GetNowPlaying()
         {
             List<YqhF> items = new List<YqhF>();
             const string listKey = @"Software\Microsoft\MediaPlayer\Player\RecentFileList";
@@ -55,7 +55,7 @@ namespace KqG2
         }
 
         /// <summary>Right-click menu: the menu entries of files and folders whose program no longer exists.</summary>
-        public List<YqhF> OqGo()
+        public List<YqhF> GetOrphanedMenuEntries()
         {
             List<YqhF> items = new List<YqhF>();
             foreach (string owner in new[] { @"*\shell", @"Directory\shell", @"Directory\Background\shell" })

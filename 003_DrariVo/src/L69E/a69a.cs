@@ -3,8 +3,8 @@ using System.Windows;
 using static pee.pex;
 using Microsoft.Win32;
 
-namespace L69E{
-    public class a69a{
+namespace WindowsSettingEntries{
+    public class WindowsSettingEntry{
         #region Properties
 
         /// <summary>
@@ -27,52 +27,52 @@ namespace L69E{
         private bool isSelected;
         private string description;
 
-        public eWindowsSettingSection m668()
+        public eWindowsSettingSection GetSection()
   {
     return this.Section;
   }
 
-        public void L66g(eWindowsSettingSection Value)
+        public void SetSection(eWindowsSettingSection Value)
   {
     this.Section = Value;
   }
 
-        public string z69y()
+        public string GetKeyName()
   {
     return this.keyName;
   }
 
-        public void w69f(string Value)
+        public void SetKeyName(string Value)
   {
     this.keyName = Value;
   }
 
-        public string u69r()
+        public string GetValueName()
   {
     return this.valueName;
   }
 
-        public void c69O(string Value)
+        public void SetValueName(string Value)
   {
     this.valueName = Value;
   }
 
-        public string M69m()
+        public string GetValueData()
   {
     return this.valueData;
   }
 
-        public void d69I(string Value)
+        public void SetValueData(string Value)
   {
     this.valueData = Value;
   }
 
-        public string A69z()
+        public string GetOldValueData()
   {
     return this.oldValueData;
   }
 
-        public void c669(string Value)
+        public void SetOldValueData(string Value)
   {
     this.oldValueData = Value;
   }
@@ -89,32 +89,32 @@ namespace L69E{
             }
         }
 
-        public eActionToPerform Lhp()
+        public eActionToPerform GetActionToPerform()
   {
     return this.actionToPerform;
   }
 
-        public void I66K(eActionToPerform Value)
+        public void SetActionToPerform(eActionToPerform Value)
   {
     this.actionToPerform = Value;
   }
 
-        public eRestartType d69h()
+        public eRestartType GetRestartType()
   {
     return this.restartType;
   }
 
-        public void x69v(eRestartType Value)
+        public void SetRestartType(eRestartType Value)
   {
     this.restartType = Value;
   }
 
-        public bool rh4()
+        public bool GetIsSelected()
   {
     return this.isSelected;
   }
 
-        public void w66Z(bool Value)
+        public void SetIsSelected(bool Value)
   {
     this.isSelected = Value;
   }
@@ -124,7 +124,7 @@ namespace L69E{
     return this.description;
   }
 
-        public void D66U(string Value)
+        public void SetDescription(string Value)
   {
     this.description = Value;
   }
@@ -132,7 +132,7 @@ namespace L69E{
         public override bool Equals(object obj)
   {
     // Only another a69a can be equal. Any other type, or null, returns false.
-    bool flag = !(obj is a69a);
+    bool flag = !(obj is WindowsSettingEntry);
     bool result;
     if (flag)
     {
@@ -142,7 +142,7 @@ namespace L69E{
     {
        // Equality looks at Section alone. Two entries with different key names, data or actions
        // still count as equal if their sections match.
-       eWindowsSettingSection local = ((a69a)obj).m668();
+       eWindowsSettingSection local = ((WindowsSettingEntry)obj).GetSection();
        result = local.Equals(this.Section);
     }
 
@@ -164,20 +164,20 @@ namespace L69E{
         /// Leaves every string null, every enum at its default and isSelected false, so each value
         /// must be set before use.
         /// </summary>
-        public a69a()
+        public WindowsSettingEntry()
   {
         }
 
         /// <summary>
         /// isSelected (rh4) and description are not taken here and keep their defaults until set.
         /// </summary>
-        public a69a(eWindowsSettingSection oSetting, string sKeyName, string sValueName, string sValueData, string sOldValueData, eActionType eAction, eActionToPerform eActionsToPerform, eRestartType eRestartType)
+        public WindowsSettingEntry(eWindowsSettingSection oSetting, string sKeyName, string sValueName, string sValueData, string sOldValueData, eActionType eAction, eActionToPerform eActionsToPerform, eRestartType eRestartType)
   {
     // The setters only assign, so setting fields directly or through them gives the same result.
     this.Section = oSetting;
-    this.w69f(sKeyName);
-    this.c69O(sValueName);
-    this.d69I(sValueData);
+    this.SetKeyName(sKeyName);
+    this.SetValueName(sValueName);
+    this.SetValueData(sValueData);
     this.oldValueData = sOldValueData;
     this.action = eAction;
     this.actionToPerform = eActionsToPerform;

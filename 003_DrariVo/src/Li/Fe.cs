@@ -4,16 +4,16 @@ using System.IO;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 
-namespace Li
+namespace ListFiles
 {
     /// <summary>
     /// Saves and loads the driver updater's lists (the scanned drivers, the updates by position,
     /// the backed-up drivers) as JSON files, and reads its XML device lists.
     /// </summary>
-    public static class Fe
+    public static class ListFileStore
     {
         /// <summary>Loads value from the file; false (value kept) when it is missing, unreadable or empty.</summary>
-        public static bool Fl<T>(ref T value, string path)
+        public static bool Load<T>(ref T value, string path)
         {
             try
             {
@@ -33,13 +33,13 @@ namespace Li
         }
 
         /// <summary>Loads a dictionary from the file, as Fl.</summary>
-        public static bool Yf<TKey, TValue>(ref Dictionary<TKey, TValue> value, string path)
+        public static bool LoadDictionary<TKey, TValue>(ref Dictionary<TKey, TValue> value, string path)
         {
-            return Fl(ref value, path);
+            return Load(ref value, path);
         }
 
         /// <summary>Saves value to the file, making its folder; a failure is logged.</summary>
-        public static void iH<T>(T value, string path)
+        public static void Save<T>(T value, string path)
         {
             try
             {
@@ -53,13 +53,13 @@ namespace Li
         }
 
         /// <summary>Saves a dictionary to the file, as iH.</summary>
-        public static void bM<TKey, TValue>(Dictionary<TKey, TValue> value, string path)
+        public static void SaveDictionary<TKey, TValue>(Dictionary<TKey, TValue> value, string path)
         {
-            iH(value, path);
+            Save(value, path);
         }
 
         /// <summary>Reads an object from its XML text.</summary>
-        public static T nO<T>(string xml)
+        public static T FromXml<T>(string xml)
         {
             using (StringReader reader = new StringReader(xml))
             {

@@ -1,27 +1,27 @@
-namespace LlC
+namespace CheckedTexts
 {
     /// <summary>
     /// A plain holder pairing a checked flag with a text. Both start as false and null.
     /// </summary>
-    public class Tlj
+    public class CheckedText
     {
         private bool isChecked;
         private string text;
 
-        public bool klq()
+        public bool GetIsChecked()
         {
             return isChecked;
         }
-        public void glJ(bool value)
+        public void SetIsChecked(bool value)
         {
             isChecked = value;
         }
 
-        public string klR()
+        public string GetText()
         {
             return text;
         }
-        public void xlv(string value)
+        public void SetText(string value)
         {
             text = value;
         }

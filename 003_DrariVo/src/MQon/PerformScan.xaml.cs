@@ -4,7 +4,7 @@ using Microsoft.Win32;
 using System.Windows.Threading;
 using System.Timers;
 
-namespace MQon
+namespace PerformScanScreen
 {
     /// <summary>
     /// Perform scan page

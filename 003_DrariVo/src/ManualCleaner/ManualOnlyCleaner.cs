@@ -22,7 +22,7 @@ namespace ManualCleaner
             try
             {
                 mT7.fTp scanner = new mT7.fTp();
-               obc.XbS scanResult = scanner.NBc(directoryPath,"",false,false,false,false,null,false);
+               FolderScans.FolderScanResult scanResult = scanner.NBc(directoryPath,"",false,false,false,false,null,false);
                 List<FileInfo> files = new List<FileInfo>();
                 files.AddRange(scanner.iBg(scanResult));
                 foreach (FileInfo file in files)

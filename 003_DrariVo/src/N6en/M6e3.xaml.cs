@@ -14,12 +14,12 @@ using y6ed;
 using gqNH;
 using cqVA;
 
-namespace N6en
+namespace AppManagerScreen
 {
     /// <summary>
     /// Interaction logic for UCAppManager.xaml
     /// </summary>
-    public partial class M6e3 : UserControl
+    public partial class UCAppManager : UserControl
     {
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace N6en
         /// exist from then on. The startup tab is opened at the end, so the control starts on the
         /// startup view. Any failure is logged and the control is left as far as it got.
         /// </summary>
-        public M6e3(Window m_parentWindow)
+        public UCAppManager(Window m_parentWindow)
         {
             objRegMethods = new RdI();
             isStartupTab = false;

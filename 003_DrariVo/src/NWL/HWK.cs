@@ -8,7 +8,7 @@ using System.Xml.Linq;
 using aWw;
 using DriverExclusions;
 
-namespace NWL
+namespace DriverUpdaterSdk
 {
     /// <summary>
     /// Stand-in for the driver-updater SDK (a native library from an outside maker that is not
@@ -19,16 +19,16 @@ namespace NWL
     /// Updates and the web calls need the vendor's server and answer that it could not be
     /// reached; backup and restore answer FAIL.
     /// </summary>
-    public static class HWK
+    public static class DriverSdk
     {
         /// <summary>Progress of a scan, update, backup or restore: data points at native records.</summary>
-        public delegate bool xq2Q(PROGRESS_TYPE progressType, IntPtr data, int currentItemPos, int nTotalDriversToScan, int progress);
+        public delegate bool ProgressCallback(PROGRESS_TYPE progressType, IntPtr data, int currentItemPos, int nTotalDriversToScan, int progress);
 
         /// <summary>Web request the SDK asks the program to make; the answer goes to outputData.</summary>
-        public delegate int eq2r(WEB_API_CALL_TYPE reqType, string requestToSend, string A1, string A2, string A3, string A4, int size, out IntPtr outputData);
+        public delegate int WebRequestCallback(WEB_API_CALL_TYPE reqType, string requestToSend, string A1, string A2, string A3, string A4, int size, out IntPtr outputData);
 
         /// <summary>Download and install progress of single drivers.</summary>
-        public delegate bool Lq2O(PROGRESS_TYPE emType, long unitCounter, long totalUnits, int nPercentCompleted, int nFileCount, int nFileIndex);
+        public delegate bool SingleProgressCallback(PROGRESS_TYPE emType, long unitCounter, long totalUnits, int nPercentCompleted, int nFileCount, int nFileIndex);
 
         public enum WEB_API_CALL_TYPE
         {
@@ -117,14 +117,14 @@ namespace NWL
         /// Scan with driver updates: lists the installed drivers as rW8 does; the newer drivers
         /// are known only to the vendor's server, which cannot be reached, so none is reported.
         /// </summary>
-        public static int kWg(xq2Q progress, eq2r webCall, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, uint hideProgressWnd)
+        public static int ScanForUpdates(ProgressCallback progress, WebRequestCallback webCall, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, uint hideProgressWnd)
         {
             ListDrivers(progress);
             return NotReachable;
         }
 
         /// <summary>Scan of the installed drivers only.</summary>
-        public static int rW8(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, uint hideProgressWnd)
+        public static int ScanInstalledDrivers(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, uint hideProgressWnd)
         {
             ListDrivers(progress);
             return Success;
@@ -135,7 +135,7 @@ namespace NWL
         /// (PROGRESS_LIST_ITEM: data is the array, currentItemPos the record's position) and the
         /// end of the list (PROGRESS_OSMT_RST_LIST_UPDATE_COMPLETE).
         /// </summary>
-        private static void ListDrivers(xq2Q progress)
+        private static void ListDrivers(ProgressCallback progress)
         {
             stopRequested = false;
             scanning = true;
@@ -232,19 +232,19 @@ namespace NWL
         }
 
         /// <summary>Downloads and installs the drivers in the native arrays: the driver files come from the vendor's server.</summary>
-        public static int CWN(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, Lq2O singleProgress, IntPtr driversToUpdate, IntPtr newDrivers, int driverCount, IntPtr driversUpdatedOrInstalled, IntPtr driversNotUpdated, int installedCount, StringBuilder sdkName, int optionalCount)
+        public static int CWN(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, SingleProgressCallback singleProgress, IntPtr driversToUpdate, IntPtr newDrivers, int driverCount, IntPtr driversUpdatedOrInstalled, IntPtr driversNotUpdated, int installedCount, StringBuilder sdkName, int optionalCount)
         {
             return NotReachable;
         }
 
         /// <summary>Lists the driver backups.</summary>
-        public static int lWd(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath)
+        public static int ListBackups(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath)
         {
             return Fail;
         }
 
         /// <summary>Lists the drivers inside one backup archive.</summary>
-        public static int XWV(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, StringBuilder archivePath)
+        public static int ListBackupDrivers(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, StringBuilder archivePath)
         {
             return Fail;
         }
@@ -253,7 +253,7 @@ namespace NWL
         /// Reports the exclusion list: its size (PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_COMPLETE) and
         /// each entry (PROGRESS_OSMT_RST_DOMWNLOAD_MANIFEST_ITEM, a pkk record); count gets the size.
         /// </summary>
-        public static int qWt(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, out int count)
+        public static int ListExclusions(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, out int count)
         {
             List<DriverExclusion> entries = new List<DriverExclusion>();
             foreach (XElement device in Exclusions(dataFolder).Root.Elements("device"))
@@ -277,7 +277,7 @@ namespace NWL
         /// Adds a scanned driver to the exclusion list: the installed driver at key, with the
         /// version of the update at index.
         /// </summary>
-        public static int MWD(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, IntPtr installedDrivers, int installedCount, IntPtr updateDrivers, int updateCount, int key, int index)
+        public static int AddExclusion(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, IntPtr installedDrivers, int installedCount, IntPtr updateDrivers, int updateCount, int key, int index)
         {
             if (key < 0 || key >= installedCount || index < 0 || index >= updateCount)
             {
@@ -295,7 +295,7 @@ namespace NWL
         }
 
         /// <summary>Removes the entries (pkk records, by device name) from the exclusion list.</summary>
-        public static int tWW(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, IntPtr entries, int count, int index)
+        public static int RemoveExclusions(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, IntPtr entries, int count, int index)
         {
             XDocument list = Exclusions(dataFolder);
             for (int i = 0; i < count; i++)
@@ -313,7 +313,7 @@ namespace NWL
         }
 
         /// <summary>Empties the exclusion list.</summary>
-        public static int NWk(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath)
+        public static int ClearExclusions(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath)
         {
             return SaveExclusions(dataFolder, new XDocument(new XElement("newdataset")));
         }
@@ -350,20 +350,20 @@ namespace NWL
         }
 
         /// <summary>Restores the drivers in the native array from an archive.</summary>
-        public static int sWU(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, StringBuilder archivePath, IntPtr drivers, int count, out int restored)
+        public static int RestoreDrivers(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, StringBuilder archivePath, IntPtr drivers, int count, out int restored)
         {
             restored = 0;
             return Fail;
         }
 
         /// <summary>Backs up the drivers in the native array.</summary>
-        public static int bWZ(xq2Q progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, StringBuilder archivePath, StringBuilder archiveName, IntPtr drivers, int count)
+        public static int BackupDrivers(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, StringBuilder archivePath, StringBuilder archiveName, IntPtr drivers, int count)
         {
             return Fail;
         }
 
         /// <summary>Asks the running operation to stop; true when a scan was listing the drivers.</summary>
-        public static bool TWX(int operation)
+        public static bool StopOperation(int operation)
         {
             stopRequested = true;
             return scanning;

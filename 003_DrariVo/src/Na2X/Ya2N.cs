@@ -9,9 +9,9 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 
-namespace Na2X
+namespace RestoreListItems
 {
-    public class Ya2N
+    public class RestoreDriverItem
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string name;
@@ -26,22 +26,22 @@ namespace Na2X
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private System.Windows.Media.Imaging.BitmapImage iconImage;
         [System.Runtime.CompilerServices.SpecialName]
-        public string Ca2v()
+        public string GetName()
         {
             return this.name;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public void Xa2E(string value)
+        public void SetName(string value)
         {
             this.name = value;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public string Ga2J()
+        public string GetLocation()
         {
             return this.location;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public void La2C(string value)
+        public void SetLocation(string value)
         {
             this.location = value;
         }
@@ -57,22 +57,22 @@ namespace Na2X
             }
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public int Ia2j()
+        public int GetNumber()
         {
             return this.number;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public void ga2b(int value)
+        public void SetNumber(int value)
         {
             this.number = value;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public System.Nullable<bool> va2A()
+        public System.Nullable<bool> GetIsChecked()
         {
             return this.isChecked;
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public void ua2O(System.Nullable<bool> value)
+        public void SetIsChecked(System.Nullable<bool> value)
         {
             this.isChecked = value;
         }

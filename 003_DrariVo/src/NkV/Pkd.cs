@@ -1,16 +1,16 @@
 using System.Runtime.InteropServices;
 
-namespace NkV
+namespace DriverBackupRecords
 {
     /// <summary>
     /// One driver backup as the driver-updater SDK lists it.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
-    public struct Pkd
+    public struct DriverBackupRecord
     {
         /// <summary>Path of the backup archive.</summary>
-        public string NkD;
+        public string Path;
         /// <summary>Name of the backup.</summary>
-        public string akU;
+        public string Name;
     }
 }

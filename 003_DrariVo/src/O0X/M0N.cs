@@ -9,7 +9,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
-namespace O0X
+namespace EngineSupport
 {
     /// <summary>
     /// The scan engine's helpers: its log, its folders, the paths and switches of its command line,
@@ -18,7 +18,7 @@ namespace O0X
     public class M0N
     {
         /// <summary>The program's folder, where the tools it ships with lie.</summary>
-        public static string AK3()
+        public static string GetProgramFolder()
         {
             return AppDomain.CurrentDomain.BaseDirectory;
         }
@@ -30,7 +30,7 @@ namespace O0X
         }
 
         /// <summary>The folder of the signature database.</summary>
-        public string pKp()
+        public string GetDatabaseFolder()
         {
             return new wCA.pCB().ajL();
         }
@@ -53,15 +53,15 @@ namespace O0X
         }
 
         /// <summary>The folder archives are unpacked to for scanning.</summary>
-        public string NKM()
+        public string GetUnpackFolder()
         {
-            return Path.Combine(AK3(), "Temp");
+            return Path.Combine(GetProgramFolder(), "Temp");
         }
 
         /// <summary>A new folder under NKM for one archive, made when create is set.</summary>
         public string SKj(bool create)
         {
-            string folder = Path.Combine(NKM(), Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(GetUnpackFolder(), Guid.NewGuid().ToString("N"));
             if (create)
             {
                 Directory.CreateDirectory(folder);
@@ -202,7 +202,7 @@ namespace O0X
         }
 
         /// <summary>The MD5 of a file as hex, empty when it cannot be read.</summary>
-        public string M0f(string filePath)
+        public string GetMd5(string filePath)
         {
             try
             {
@@ -262,7 +262,7 @@ namespace O0X
             return filePath.EndsWith(".lnk", StringComparison.OrdinalIgnoreCase);
         }
 
-        public string GKW(string shortcutPath)
+        public string GetShortcutTarget(string shortcutPath)
         {
             try
             {
@@ -276,7 +276,7 @@ namespace O0X
         }
 
         /// <summary>The registry hive a database entry names ("hkey_local_machine", "hkcu" ...).</summary>
-        public RegistryKey rKC(string hive)
+        public RegistryKey GetHive(string hive)
         {
             switch (hive.ToLower())
             {
@@ -304,7 +304,7 @@ namespace O0X
         /// <summary>Folders a scan never enters: the program's own and its data folder.</summary>
         public void yKX(ref List<string> folders)
         {
-            folders = new List<string> { AK3().TrimEnd('\\').ToLower(), vKY().TrimEnd('\\').ToLower() };
+            folders = new List<string> { GetProgramFolder().TrimEnd('\\').ToLower(), vKY().TrimEnd('\\').ToLower() };
         }
 
         /// <summary>Parts of a path that leave it out of a scan: the quarantine under the data folder.</summary>
@@ -393,13 +393,13 @@ namespace O0X
         }
 
         /// <summary>The folder updates are downloaded to, under the data folder.</summary>
-        public string gKg()
+        public string GetDownloadFolder()
         {
             return Path.Combine(vKY(), "Updates");
         }
 
         /// <summary>The SHA-1 hash of a file in lower-case hex, as the version file gives it.</summary>
-        public string d0i(string filePath)
+        public string GetSha1(string filePath)
         {
             using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (SHA1 sha1 = SHA1.Create())

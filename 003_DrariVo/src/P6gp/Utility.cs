@@ -1,6 +1,6 @@
 using Microsoft.Win32;
 
-namespace P6gp
+namespace RegistryViews
 {
     /// <summary>
     /// Opens a registry hive in its 32-bit or 64-bit view, so the startup lists and scans read
@@ -15,7 +15,7 @@ namespace P6gp
         }
 
         /// <summary>The hive in the view asked for.</summary>
-        public static RegistryKey W6g2(RegistryHive hive, RegistryHiveType type)
+        public static RegistryKey OpenHive(RegistryHive hive, RegistryHiveType type)
         {
             return RegistryKey.OpenBaseKey(hive, type == RegistryHiveType.X64 ? RegistryView.Registry64 : RegistryView.Registry32);
         }

@@ -3,13 +3,13 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace QPzH
+namespace EngineInterop
 {
     /// <summary>
     /// The Windows calls of the scan engine: the paths of a process's image, the 32-bit view of
     /// the system folder, shell folders, network paths, protected system files and free space.
     /// </summary>
-    public static class CPzd
+    public static class SystemCalls
     {
         [DllImport("kernel32.dll", EntryPoint = "OpenProcess", SetLastError = true)]
         public static extern IntPtr tEWv(uint desiredAccess, int inheritHandle, uint processId);
@@ -48,7 +48,7 @@ namespace QPzH
         private static IntPtr redirection;
 
         /// <summary>The bitness of Windows.</summary>
-        public static pee.pex.Platform jEW2()
+        public static pee.pex.Platform GetPlatform()
         {
             return Environment.Is64BitOperatingSystem ? pee.pex.Platform.X64 : pee.pex.Platform.X86;
         }
@@ -57,12 +57,12 @@ namespace QPzH
         /// Lets a 32-bit process on 64-bit Windows see the real system folder, until bEW6; true when
         /// the redirection was turned off.
         /// </summary>
-        public static bool aEWl()
+        public static bool DisableRedirection()
         {
             return Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess && Wow64DisableWow64FsRedirection(out redirection);
         }
 
-        public static void bEW6()
+        public static void RevertRedirection()
         {
             if (redirection != IntPtr.Zero)
             {
@@ -72,26 +72,26 @@ namespace QPzH
         }
 
         /// <summary>A shell folder, lowercase; empty when Windows has none.</summary>
-        public static string sEW5(pee.pex.CSIDL folder)
+        public static string GetShellFolder(pee.pex.CSIDL folder)
         {
             StringBuilder path = new StringBuilder(260);
             return SHGetFolderPath(IntPtr.Zero, (int)folder, IntPtr.Zero, 0, path) == 0 ? path.ToString().ToLower() : string.Empty;
         }
 
         /// <summary>Whether a path lies on the network.</summary>
-        public static bool aPzX(string path)
+        public static bool IsNetworkPath(string path)
         {
             return PathIsNetworkPath(path);
         }
 
         /// <summary>Whether Windows protects the file as part of the system: such a file is not scanned.</summary>
-        public static bool lEWL(string filePath)
+        public static bool IsProtectedFile(string filePath)
         {
             return SfcIsFileProtected(IntPtr.Zero, filePath);
         }
 
         /// <summary>Deletes a file, read-only or hidden as it may be; true when it is gone.</summary>
-        public static bool lPzN(string filePath)
+        public static bool ForceDelete(string filePath)
         {
             try
             {

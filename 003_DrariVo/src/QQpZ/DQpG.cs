@@ -2,12 +2,12 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace QQpZ
+namespace RegistryCleanerInterop
 {
     /// <summary>
     /// The DQpG class contains the native entry points for scanning and cleaning RCP categories.
     /// </summary>
-    public partial class DQpG
+    public partial class RcpNativeMethods
     {
         /// <summary>
         /// Set to true before the two entries that take a string array and to false before entry 6,
@@ -104,7 +104,7 @@ namespace QQpZ
         /// </summary>
         public static int XQpo([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In] string[] entries, [In] int count)
         {
-            DQpG.HQpD = true;
+            RcpNativeMethods.HQpD = true;
             int res = NativeEntry8(baseKey, dataPath, entries, count);
             return res;
         }
@@ -115,7 +115,7 @@ namespace QQpZ
         /// </summary>
         internal static int sQpa([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In][Out] fEKF scanResult)
         {
-            DQpG.HQpD = false;
+            RcpNativeMethods.HQpD = false;
             int res = NativeEntry6(baseKey, dataPath, scanResult);
             return res;
         }
@@ -126,7 +126,7 @@ namespace QQpZ
         /// </summary>
         internal static int BQpr([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In] string[] entries, [In] int count)
         {
-            DQpG.HQpD = true;
+            RcpNativeMethods.HQpD = true;
             int res = NativeEntry12(baseKey, dataPath, entries, count);
             return res;
         }

@@ -2,12 +2,12 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
-namespace R6gY
+namespace StartupIcons
 {
     /// <summary>
     /// Icons of the startup entries, and the closing of native handles.
     /// </summary>
-    public class W6gI
+    public class StartupIconReader
     {
         private Icon icon;
 
@@ -15,13 +15,13 @@ namespace R6gY
         private static extern bool CloseHandle(IntPtr handle);
 
         /// <summary>Closes a native handle; false when it was none.</summary>
-        public static bool h648(IntPtr handle)
+        public static bool CloseNativeHandle(IntPtr handle)
         {
             return CloseHandle(handle);
         }
 
         /// <summary>The icon the shell shows for a file; null when it has none or can't be read.</summary>
-        public Icon C646(string filePath)
+        public Icon GetFileIcon(string filePath)
         {
             try
             {
@@ -38,14 +38,14 @@ namespace R6gY
         /// The icon of the file a program's name stands for. It throws when there is none, so that
         /// the uninstall list goes on to look in the program's install folder.
         /// </summary>
-        public Icon e64q(string name)
+        public Icon GetProgramIcon(string name)
         {
             icon = Icon.ExtractAssociatedIcon(name);
             return icon;
         }
 
         /// <summary>Lets go of the last icon; the entry keeps its own reference.</summary>
-        public void D64D()
+        public void ReleaseIcon()
         {
             icon = null;
         }

@@ -1,4 +1,4 @@
-namespace R6iq
+namespace RescueCentreScreen
 {
     /// <summary>
     /// An entry of the rescue centre's shared list (c6i6.PackageCollection). The program declares

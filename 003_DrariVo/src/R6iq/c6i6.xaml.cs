@@ -4,12 +4,12 @@ using System.Windows.Controls;
 using System.Text;
 using System.Collections.ObjectModel;
 
-namespace R6iq
+namespace RescueCentreScreen
 {
     /// <summary>
     /// Interaction logic for UCRescueCentre.xaml
     /// </summary>
-    public partial class c6i6 : UserControl
+    public partial class UCRescueCentre : UserControl
     {
         /// <summary>
         /// Shared by all instances because the field is static. It is hidden from the debugger's
@@ -34,13 +34,13 @@ namespace R6iq
         public Window MainWindow;
         public JdY.RdI logService;
         public y6ed.UCPersonalVault vault;
-        static c6i6()
+        static UCRescueCentre()
         {
             // 11 is only the starting capacity, and the builder grows as needed.
             TextBuffer = new StringBuilder(11);
         }
 
-        public c6i6(Window win)
+        public UCRescueCentre(Window win)
         {
             logService = new JdY.RdI();
             vault = null;

@@ -1,12 +1,12 @@
-namespace RC
+namespace PositionedItems
 {
     /// <summary>
     /// A driver with its position in the scanned list (the driver updater pairs them to filter by
     /// position).
     /// </summary>
-    public sealed class xF<T1, T2>
+    public sealed class PositionedItem<T1, T2>
     {
-        public xF(T1 i, T2 position)
+        public PositionedItem(T1 i, T2 position)
         {
             this.i = i;
             this.position = position;

@@ -1,21 +1,21 @@
 using System.Diagnostics;
 using YG7;
 
-namespace RGb
+namespace Triples
 {
-    public class AGY<T1, T2, T3> : UG2<T1, T2>
+    public class Triple<T1, T2, T3> : UG2<T1, T2>
     {
-        public AGY(T1 first, T2 second, T3 third) : base(first, second)
+        public Triple(T1 first, T2 second, T3 third) : base(first, second)
         {
-            this.viK(third);
+            this.SetThird(third);
         }
 
-        public T3 YiW()
+        public T3 GetThird()
         {
             return this.third;
         }
 
-        public void viK(T3 value)
+        public void SetThird(T3 value)
         {
             this.third = value;
         }

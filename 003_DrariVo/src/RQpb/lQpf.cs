@@ -1,6 +1,6 @@
-namespace RQpb
+namespace RegistryCleanerCodes
 {
-    public class lQpf
+    public class RcpTypes
     {
         internal enum LANG
         {

@@ -4,12 +4,12 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using DrariVo;
-namespace S6lo
+namespace DriverDownloadWindow
 {
     /// <summary>
     ///  Interaction logic for DriverDownload.xaml
     /// </summary>
-    public partial class c6lR : Window
+    public partial class DriverDownload : Window
     {
         #region Variables
 
@@ -24,7 +24,7 @@ namespace S6lo
         /// <summary>
         /// Constructor
         /// </summary>
-        public c6lR()
+        public DriverDownload()
         {
             InitializeComponent();
             // Every label comes from the program's language file.

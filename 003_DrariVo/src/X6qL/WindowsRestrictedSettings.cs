@@ -25,16 +25,16 @@ namespace X6qL
         /// policy flags. Nothing in this class clears the list, so every load appends to what is
         /// already there.
         /// </summary>
-        public static List<L69E.a69a> RestrictedSettingList = new List<L69E.a69a>();
+        public static List<WindowsSettingEntries.WindowsSettingEntry> RestrictedSettingList = new List<WindowsSettingEntries.WindowsSettingEntry>();
         /// <summary>
         /// This list is declared here but never filled by this class.
         /// </summary>
-        public static List<L69E.a69a> DefaultSettingList = new List<L69E.a69a>();
+        public static List<WindowsSettingEntries.WindowsSettingEntry> DefaultSettingList = new List<WindowsSettingEntries.WindowsSettingEntry>();
         /// <summary>
         /// This field is a scratch slot reused for every entry during loading. After a load it
         /// still refers to the last entry added.
         /// </summary>
-        public static L69E.a69a CurrentSetting;
+        public static WindowsSettingEntries.WindowsSettingEntry CurrentSetting;
         /// <summary>
         /// When this is false, LoadSettings does nothing and the lists keep their current contents.
         /// </summary>
@@ -58,202 +58,202 @@ namespace X6qL
                 if (Environment.OSVersion.Version.Major < 6)
                 {
                     //Folder Option - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Folder_Option, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFolderOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Folder_Option, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFolderOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Folder_Option, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFolderOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Folder_Option, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFolderOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Registry Tools - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Registry_Tools, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableRegistryTools", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Registry_Tools, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableRegistryTools", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Registry_Tools, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableRegistryTools", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Registry_Tools, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableRegistryTools", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Task Manager - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Task_Manager, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableTaskMgr", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Task_Manager, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableTaskMgr", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Task_Manager, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableTaskMgr", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Task_Manager, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableTaskMgr", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Run Command - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Run_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoRun", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Run_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoRun", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Run_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoRun", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Run_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoRun", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //No Search - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Search, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFind", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Search, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFind", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Search, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFind", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Search, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFind", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //No Display - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Display, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "NoDispCPL", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Display, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "NoDispCPL", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Display, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "NoDispCPL", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Display, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "NoDispCPL", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Window Update - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Window_Update, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Update, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
                     // Service entries also carry a service display name through D66U, which the
                     // other policy entries do not.
-                    CurrentSetting.D66U(@"Windows Update");
+                    CurrentSetting.SetDescription(@"Windows Update");
                     RestrictedSettingList.Add(CurrentSetting);
                     // This second service entry is built against the current user root with the
                     // same SYSTEM service path, so it stays in the list next to the machine entry.
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Window_Update, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.D66U(@"Windows Update");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Update, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetDescription(@"Windows Update");
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //IE Closing - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Closing, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Closing, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Closing, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Closing, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //IE Internet Option - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Internet_Option, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Internet_Option, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Internet_Option, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Internet_Option, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //IE Address Bar - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Address_Bar, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Toolbars\Restrictions", "NoAddressBar", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Address_Bar, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Toolbars\Restrictions", "NoAddressBar", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Address_Bar, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Toolbars\Restrictions", "NoAddressBar", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Address_Bar, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Toolbars\Restrictions", "NoAddressBar", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //CMD Prompt - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.CMD_Prompt, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Windows\System", "DisableCMD", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.CMD_Prompt, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Windows\System", "DisableCMD", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.CMD_Prompt, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Windows\System", "DisableCMD", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.CMD_Prompt, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Windows\System", "DisableCMD", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Control Panel - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Control_Pannel, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoControlPanel", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Control_Pannel, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoControlPanel", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Control_Pannel, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoControlPanel", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Control_Pannel, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoControlPanel", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hidden Files Check Box - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     // Entries under Explorer\Advanced\Folder are flagged with w66Z(true), and so
                     // are the Internet Explorer command entries. The plain policy flags never are.
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //System File Checck Box - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.System_Files_Check, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\SuperHidden", "UncheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.System_Files_Check, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\SuperHidden", "UncheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.System_Files_Check, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\SuperHidden", "UncheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.System_Files_Check, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\SuperHidden", "UncheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Show All Files Check Box - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Show_All_Files_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\SHOWALL", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Show_All_Files_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\SHOWALL", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Show_All_Files_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\SHOWALL", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Show_All_Files_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\SHOWALL", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hide System Desktop Icon - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Show_Desktop_Icon, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "HideIcons", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Show_Desktop_Icon, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "HideIcons", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Show_Desktop_Icon, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "HideIcons", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Show_Desktop_Icon, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced", "HideIcons", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hide File Extensions Check Box - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.File_Extensions_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\HideFileExt", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.File_Extensions_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\HideFileExt", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.File_Extensions_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\HideFileExt", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.File_Extensions_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\HideFileExt", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Shut Down Command - 
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Shut_Down_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Shut_Down_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Shut_Down_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Shut_Down_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Settings Folder - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Settings_Folder, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoSetFolders", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Settings_Folder, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoSetFolders", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Settings_Folder, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoSetFolders", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Settings_Folder, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoSetFolders", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Task Bar Context Menu - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Task_Bar_Contex_Menu, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoTrayContextMenu", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Task_Bar_Contex_Menu, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoTrayContextMenu", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Task_Bar_Contex_Menu, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoTrayContextMenu", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Task_Bar_Contex_Menu, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoTrayContextMenu", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Logoff Command - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Loggoff_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoLogoff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Loggoff_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoLogoff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Loggoff_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoLogoff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Loggoff_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoLogoff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Start Menu LogOff - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Start_Menu_Loggof, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "StartMenuLogOff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Start_Menu_Loggof, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "StartMenuLogOff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Start_Menu_Loggof, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "StartMenuLogOff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Start_Menu_Loggof, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "StartMenuLogOff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Add/Remove Programs - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Add_Remove_Program, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Uninstall", "NoAddRemovePrograms", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Add_Remove_Program, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Uninstall", "NoAddRemovePrograms", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Add_Remove_Program, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Uninstall", "NoAddRemovePrograms", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Add_Remove_Program, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Uninstall", "NoAddRemovePrograms", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //No Window Update - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Windows_Update, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoWindowsUpdate", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Windows_Update, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoWindowsUpdate", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Windows_Update, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoWindowsUpdate", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Windows_Update, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoWindowsUpdate", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hidden Drives - 
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_Drives, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoDrives", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_Drives, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoDrives", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_Drives, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoDrives", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_Drives, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoDrives", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Restricted Drives - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Restricted_Drives, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoViewOnDrive", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Restricted_Drives, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoViewOnDrive", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Restricted_Drives, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoViewOnDrive", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Restricted_Drives, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoViewOnDrive", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Internet Connection Sharing - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Internet_Connection_Sharing, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\SharedAccess", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.D66U(@"Windows Firewall/Internet Connection Sharing (ICS)");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Internet_Connection_Sharing, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\SharedAccess", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetDescription(@"Windows Firewall/Internet Connection Sharing (ICS)");
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Internet_Connection_Sharing, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\SharedAccess", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.D66U(@"Windows Firewall/Internet Connection Sharing (ICS)");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Internet_Connection_Sharing, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\SharedAccess", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetDescription(@"Windows Firewall/Internet Connection Sharing (ICS)");
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Window Security Center - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Window_Security_Center, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wscsvc", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.D66U(@"Security Center");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Security_Center, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wscsvc", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetDescription(@"Security Center");
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Window_Security_Center, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\wscsvc", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.D66U(@"Security Center");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Security_Center, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\wscsvc", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetDescription(@"Security Center");
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hidden Files and Folders - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_File_Folder_Missing, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden", "Type", "Group", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Folder_Missing, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden", "Type", "Group", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
                     // The machine copy of this entry uses AddValue where the user copy uses
                     // ChangeValue. It also requests a restart here, while the later branch
                     // requests none.
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_File_Folder_Missing, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden", "Type", "Group", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.AddValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Folder_Missing, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden", "Type", "Group", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.AddValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     // This string holds the expected default value of the browser's open command.
@@ -276,182 +276,182 @@ namespace X6qL
                     }
 
                     //No Internet Explorer - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Internet_Explorer, Registry.LocalMachine.ToString(), @"SOFTWARE\Clients\StartMenuInternet\IEXPLORE.EXE\shell\open\command", "", str, pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Internet_Explorer, Registry.LocalMachine.ToString(), @"SOFTWARE\Clients\StartMenuInternet\IEXPLORE.EXE\shell\open\command", "", str, pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
                 }
                 else
                 {
                     //Folder Option - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Folder_Option, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFolderOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Folder_Option, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFolderOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Folder_Option, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFolderOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Folder_Option, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFolderOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Registry Tools - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Registry_Tools, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableRegistryTools", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Registry_Tools, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableRegistryTools", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Registry_Tools, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableRegistryTools", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Registry_Tools, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableRegistryTools", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Task Manager - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Task_Manager, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableTaskMgr", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Task_Manager, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableTaskMgr", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Task_Manager, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableTaskMgr", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Task_Manager, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "DisableTaskMgr", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Run Command - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Run_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoRun", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Run_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoRun", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Run_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoRun", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Run_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoRun", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //No Search - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Search, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFind", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Search, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFind", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Search, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFind", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Search, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoFind", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //No Display - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Display, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "NoDispCPL", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Display, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "NoDispCPL", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Display, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "NoDispCPL", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Display, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\policies\system", "NoDispCPL", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Window Update - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Window_Update, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.D66U(@"Windows Update");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Update, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetDescription(@"Windows Update");
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Window_Update, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.D66U(@"Windows Update");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Update, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetDescription(@"Windows Update");
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //IE Closing - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Closing, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Closing, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Closing, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Closing, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //IE Internet Option - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Internet_Option, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Internet_Option, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Internet_Option, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Internet_Option, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Restrictions", "NoBrowserOptions", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //IE Address Bar - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Address_Bar, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Toolbars\Restrictions", "NoNavBar", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Address_Bar, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Toolbars\Restrictions", "NoNavBar", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.IE_Address_Bar, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Toolbars\Restrictions", "NoNavBar", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.IE_Address_Bar, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Internet Explorer\Toolbars\Restrictions", "NoNavBar", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //CMD Prompt - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.CMD_Prompt, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Windows\System", "DisableCMD", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.CMD_Prompt, Registry.CurrentUser.ToString(), @"Software\Policies\Microsoft\Windows\System", "DisableCMD", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.CMD_Prompt, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Windows\System", "DisableCMD", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.CMD_Prompt, Registry.LocalMachine.ToString(), @"Software\Policies\Microsoft\Windows\System", "DisableCMD", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Control Panel - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Control_Pannel, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoControlPanel", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Control_Pannel, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoControlPanel", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Control_Pannel, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoControlPanel", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Control_Pannel, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoControlPanel", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hidden Files Check Box - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //System File Checck Box - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.System_Files_Check, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\SuperHidden", "UncheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.System_Files_Check, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\SuperHidden", "UncheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.System_Files_Check, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\SuperHidden", "UncheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.System_Files_Check, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\SuperHidden", "UncheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Show All Files Check Box - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Show_All_Files_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\SHOWALL", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Show_All_Files_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\SHOWALL", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Show_All_Files_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\SHOWALL", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Show_All_Files_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\SHOWALL", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hide File Extensions Check Box - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.File_Extensions_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\HideFileExt", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.File_Extensions_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\HideFileExt", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.File_Extensions_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\HideFileExt", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.File_Extensions_Check, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\HideFileExt", "CheckedValue", "1", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Shut Down Command - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Shut_Down_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Shut_Down_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Shut_Down_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Shut_Down_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoClose", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Task Bar Context Menu - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Task_Bar_Contex_Menu, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoTrayContextMenu", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Task_Bar_Contex_Menu, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoTrayContextMenu", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Task_Bar_Contex_Menu, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoTrayContextMenu", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Task_Bar_Contex_Menu, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoTrayContextMenu", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Logoff Command - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Loggoff_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoLogoff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Loggoff_Command, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoLogoff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Loggoff_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoLogoff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Loggoff_Command, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoLogoff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Start Menu LogOff - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Start_Menu_Loggof, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "StartMenuLogOff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Start_Menu_Loggof, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "StartMenuLogOff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Start_Menu_Loggof, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "StartMenuLogOff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Start_Menu_Loggof, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "StartMenuLogOff", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Add/Remove Programs - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Add_Remove_Program, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Programs", "NoProgramsAndFeatures", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Add_Remove_Program, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Programs", "NoProgramsAndFeatures", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Add_Remove_Program, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Programs", "NoProgramsAndFeatures", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Add_Remove_Program, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Programs", "NoProgramsAndFeatures", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //No Window Update - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Windows_Update, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoWindowsUpdate", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Windows_Update, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoWindowsUpdate", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Windows_Update, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoWindowsUpdate", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Windows_Update, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoWindowsUpdate", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hidden Drives - 
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_Drives, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoDrives", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_Drives, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoDrives", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_Drives, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoDrives", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_Drives, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoDrives", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Restricted Drives - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Restricted_Drives, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoViewOnDrive", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Restricted_Drives, Registry.CurrentUser.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoViewOnDrive", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Restricted_Drives, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoViewOnDrive", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Restricted_Drives, Registry.LocalMachine.ToString(), @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", "NoViewOnDrive", "0", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.LogOff);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Window Security Center - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Window_Security_Center, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wscsvc", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    CurrentSetting.D66U(@"Security Center");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Security_Center, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wscsvc", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
+                    CurrentSetting.SetDescription(@"Security Center");
                     RestrictedSettingList.Add(CurrentSetting);
                     // In this branch the current-user service entry requests no restart, while its
                     // machine twin requests a restart.
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Window_Security_Center, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\wscsvc", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.D66U(@"Security Center");
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Security_Center, Registry.CurrentUser.ToString(), @"SYSTEM\CurrentControlSet\services\wscsvc", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetDescription(@"Security Center");
                     RestrictedSettingList.Add(CurrentSetting);
 
                     //Hidden Files and Folders - OK
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_File_Folder_Missing, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden", "Type", "Group", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Folder_Missing, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden", "Type", "Group", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
-                    CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.Hidden_File_Folder_Missing, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden", "Type", "Group", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.AddValue, pee.pex.eRestartType.None);
-                    CurrentSetting.w66Z(true);
+                    CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Folder_Missing, Registry.LocalMachine.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden", "Type", "Group", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.AddValue, pee.pex.eRestartType.None);
+                    CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);
 
                     #region Windows 7
@@ -473,8 +473,8 @@ namespace X6qL
                         }
 
                         //No Internet Explorer - OK
-                        CurrentSetting = new L69E.a69a(pee.pex.eWindowsSettingSection.No_Internet_Explorer, Registry.LocalMachine.ToString(), @"SOFTWARE\Clients\StartMenuInternet\IEXPLORE.EXE\shell\open\command", "", str, pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                        CurrentSetting.w66Z(true);
+                        CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.No_Internet_Explorer, Registry.LocalMachine.ToString(), @"SOFTWARE\Clients\StartMenuInternet\IEXPLORE.EXE\shell\open\command", "", str, pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
+                        CurrentSetting.SetIsSelected(true);
                         RestrictedSettingList.Add(CurrentSetting);
                     }
                     #endregion
@@ -484,29 +484,29 @@ namespace X6qL
                 // RestrictedSettingList while the foreach walks it would throw
                 // InvalidOperationException. Adding them only after the loop also keeps the copies
                 // themselves from being copied again.
-                List<L69E.a69a> list = new List<L69E.a69a>();
-                foreach (L69E.a69a machineSetting in RestrictedSettingList)
+                List<WindowsSettingEntries.WindowsSettingEntry> list = new List<WindowsSettingEntries.WindowsSettingEntry>();
+                foreach (WindowsSettingEntries.WindowsSettingEntry machineSetting in RestrictedSettingList)
                 {
                     // Only entries whose root matches the machine root, compared
                     // case-insensitively, are copied. Current-user entries are left alone.
-                    if (machineSetting.z69y().ToLower() == Registry.LocalMachine.ToString().ToLower())
+                    if (machineSetting.GetKeyName().ToLower() == Registry.LocalMachine.ToString().ToLower())
                     {
                         // Each copy is built field by field rather than cloned, so a field not set
                         // here keeps the default of the parameterless constructor.
-                        L69E.a69a defaultUserSetting = new L69E.a69a();
-                        defaultUserSetting.w69f(Registry.Users.ToString());
+                        WindowsSettingEntries.WindowsSettingEntry defaultUserSetting = new WindowsSettingEntries.WindowsSettingEntry();
+                        defaultUserSetting.SetKeyName(Registry.Users.ToString());
                         // The copy lives under HKEY_USERS with ".default\" put in front of the
                         // machine path. For example,
                         // "Software\Microsoft\Windows\CurrentVersion\Policies\Explorer" becomes
                         // ".default\Software\Microsoft\Windows\CurrentVersion\Policies\Explorer".
-                        defaultUserSetting.c69O(".default\\" + machineSetting.u69r());
-                        defaultUserSetting.d69I(machineSetting.M69m());
-                        defaultUserSetting.c669(machineSetting.A69z());
+                        defaultUserSetting.SetValueName(".default\\" + machineSetting.GetValueName());
+                        defaultUserSetting.SetValueData(machineSetting.GetValueData());
+                        defaultUserSetting.SetOldValueData(machineSetting.GetOldValueData());
                         // Every copy is set to ChangeValue, even when the machine entry used
                         // AddValue.
-                        defaultUserSetting.I66K(pee.pex.eActionToPerform.ChangeValue);
-                        defaultUserSetting.L66g(machineSetting.m668());
-                        defaultUserSetting.x69v(machineSetting.d69h());
+                        defaultUserSetting.SetActionToPerform(pee.pex.eActionToPerform.ChangeValue);
+                        defaultUserSetting.SetSection(machineSetting.GetSection());
+                        defaultUserSetting.SetRestartType(machineSetting.GetRestartType());
                         // The copy shares the Action value of the machine entry it came from.
                         defaultUserSetting.Action = machineSetting.Action;
                         list.Add(defaultUserSetting);

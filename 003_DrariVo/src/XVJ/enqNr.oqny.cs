@@ -14,7 +14,7 @@ using XVJ.Putcleaner;
 using SQLiteHandler = e0m.W01;
 using clsUtility = wCA.pCB;
 using clsFileHandlingOperation = mT7.fTp;
-using JunkTrackerFiles = obc.XbS;
+using JunkTrackerFiles = FolderScans.FolderScanResult;
 using JunkItem = WqgP.tqgo;
 using RecyleBinFileInfo = RecycleBinScan.RecycleBinScanner.DeletedItem;
 using CommenVariable = cqVA.pqVB;
@@ -113,10 +113,10 @@ namespace XVJ
 					sqliteHandler.ExecuteNonQuery("CREATE TABLE IF NOT EXISTS [tbl_RegistryScanArea] ( [RID] integer PRIMARY KEY ASC AUTOINCREMENT,[Category] int,[RName] varchar, [RDateTime] varchar,[TypeValue] INT,[isChecked] int);");
 					// The registry engine's categories, ActiveX through the current user's deep scan, all
 					// checked but ActiveX and the local machine's deep scan.
-					for (int bit = 0; bit < (int)RQpb.lQpf.RCP_CATEGORIES_COUNT.RC_CategoryCount; bit++)
+					for (int bit = 0; bit < (int)RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES_COUNT.RC_CategoryCount; bit++)
 					{
-						RQpb.lQpf.RCP_CATEGORIES area = (RQpb.lQpf.RCP_CATEGORIES)(1 << bit);
-						SaveCustomRegistrySettings(0, area.ToString(), (int)area, area != RQpb.lQpf.RCP_CATEGORIES.rcp_CategoryActiveX && area != RQpb.lQpf.RCP_CATEGORIES.rcp_CategoryDEEPSCAN_LM, 0, true);
+						RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES area = (RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES)(1 << bit);
+						SaveCustomRegistrySettings(0, area.ToString(), (int)area, area != RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES.rcp_CategoryActiveX && area != RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES.rcp_CategoryDEEPSCAN_LM, 0, true);
 					}
 				}
 				sqliteHandler.UpdateConnection = new System.Data.SQLite.SQLiteConnection(sqliteHandler.GetConnectionString());
@@ -1405,7 +1405,7 @@ namespace XVJ
 		public string GetCustomeSettingRegisterScanArea()
 		{
 			string text = string.Empty;
-			List<RQpb.lQpf.RCP_CATEGORIES> list = new List<RQpb.lQpf.RCP_CATEGORIES>();
+			List<RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES> list = new List<RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES>();
 			try
 			{
 				sqliteHandler.CheckMyConnState(utility.GetBackupFilesPath(), databaseName, false, true);
@@ -1414,7 +1414,7 @@ namespace XVJ
 					DataSet dataSet = sqliteHandler.ReadDataSet("select RID,Category,RName,TypeValue,isChecked  from tbl_RegistryScanArea where isChecked=1");
 					foreach (DataRow row in dataSet.Tables[0].Rows)
 					{
-						list.Add((RQpb.lQpf.RCP_CATEGORIES)Convert.ToInt32(row["TypeValue"].ToString()));
+						list.Add((RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES)Convert.ToInt32(row["TypeValue"].ToString()));
 						text = text + Convert.ToInt32(row["TypeValue"].ToString()) + ";";
 					}
 					dataSet.Dispose();

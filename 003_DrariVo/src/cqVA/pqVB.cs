@@ -447,7 +447,7 @@ namespace cqVA
         public static List<wbp.NbF.SystemCleanerType> zqDh = new List<wbp.NbF.SystemCleanerType>();
 
         /// <summary>The registry engine's categories checked in the settings, which a registry scan covers.</summary>
-        public static List<RQpb.lQpf.RCP_CATEGORIES> SelectedRegistryScanAreas = new List<RQpb.lQpf.RCP_CATEGORIES>();
+        public static List<RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES> SelectedRegistryScanAreas = new List<RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES>();
 
         public static long BqW4;
         /// <summary>Infections the scan engine has counted, a startup-items scan included.</summary>

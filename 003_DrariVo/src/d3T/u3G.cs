@@ -12,7 +12,7 @@ using DbType = pee.pex.eDbType;
 using System.Threading;
 using File = System.IO.File;
 using Trace = System.Diagnostics.Trace;
-using p9X;
+using UpdateEntries;
 
 
 namespace Updates
@@ -195,13 +195,13 @@ namespace Updates
         private Thread _threadScan = null;
         private int m_iprogreese = 0;
 
-        public List<h9N> COffer = new List<h9N>();
+        public List<UpdateEntry> COffer = new List<UpdateEntry>();
 
-        public O0X.M0N Communicator = new O0X.M0N();
+        public EngineSupport.M0N Communicator = new EngineSupport.M0N();
 
         public e0m.W01 m_DBSqlite = new e0m.W01();
 
-        public pYx.cYD m_DBHandler = new pYx.cYD();
+        public SignatureCache.cYD m_DBHandler = new SignatureCache.cYD();
 
         public gDm.xDq Securebin = new gDm.xDq();
 
@@ -288,7 +288,7 @@ namespace Updates
             dictOptSFilePath = new Dictionary<int, List<string>>();
             #endregion
 
-            m_DBSqlite.OpenDatabase(Path.GetDirectoryName(l6g.S6p.h6s(DbType.Spyware)), Path.GetFileName(l6g.S6p.h6s(DbType.Spyware)), true, false);
+            m_DBSqlite.OpenDatabase(Path.GetDirectoryName(DatabaseFiles.DatabaseLocation.GetDatabaseFile(DbType.Spyware)), Path.GetFileName(DatabaseFiles.DatabaseLocation.GetDatabaseFile(DbType.Spyware)), true, false);
 
             _sProductCode = Communicator.tKR();
             _ProductName = Communicator.HKV();
@@ -296,7 +296,7 @@ namespace Updates
             GetDatabaseVersionDetails(out _uDatabaseVersion, out _sDatabaseDate);
             wkC.gk2.EsQ = (int)_uDatabaseVersion;
             _sUpdateQuery = Communicator.lK1(_sProductCode, _ProductName, _uDatabaseVersion);
-            _sDownloadDir = Communicator.gKg();
+            _sDownloadDir = Communicator.GetDownloadFolder();
             _sOfflineDir = "ARCHIVE_PASSWORD_PLACEHOLDER";
 
             _bPaused = false;
@@ -388,25 +388,25 @@ namespace Updates
                     strUpdatepath);
                 if (!string.IsNullOrEmpty(strVersion))
                 {
-                    var objoDetails = new h9N();
-                    objoDetails.J9k(
+                    var objoDetails = new UpdateEntry();
+                    objoDetails.SetUrl(
                         AqsZ.LqsN.ReadIniValue("application", "program_url", strUpdatepath));
                     objoDetails.TotalSize = Convert.ToInt32(
                         AqsZ.LqsN.ReadIniValue("application", "program_size", strUpdatepath));
-                    objoDetails.in2(Convert.ToString(AqsZ.LqsN.ReadIniValue("application", "hash", strUpdatepath)));
-                    objoDetails.Wnr(Convert.ToInt32(
+                    objoDetails.SetHash(Convert.ToString(AqsZ.LqsN.ReadIniValue("application", "hash", strUpdatepath)));
+                    objoDetails.SetOpenBrowser(Convert.ToInt32(
                         AqsZ.LqsN.ReadIniValue("application", "open_browser", strUpdatepath)));
-                    objoDetails.knU((int)pee.pex.eUpdateType.Application);
-                    objoDetails.tn5(1);
+                    objoDetails.SetUpdateType((int)pee.pex.eUpdateType.Application);
+                    objoDetails.SetLevel(1);
 
-                    var strFileName = objoDetails.S9G().Substring(objoDetails.S9G().LastIndexOf("/") + 1);
+                    var strFileName = objoDetails.GetUrl().Substring(objoDetails.GetUrl().LastIndexOf("/") + 1);
                     if (!Directory.Exists(_sDownloadDir))
                     {
                         Directory.CreateDirectory(_sDownloadDir);
                     }
-                    objoDetails.x9c(Path.Combine(_sDownloadDir,
+                    objoDetails.SetLocalPath(Path.Combine(_sDownloadDir,
                         strFileName));
-                    objoDetails.J9t(strFileName);
+                    objoDetails.SetFileName(strFileName);
 
                     COffer.Add(objoDetails);
                     objoDetails = null;
@@ -425,31 +425,31 @@ namespace Updates
                         for (var i = 0; i < iCount; i++)
                         {
                             var I = (i + 1);
-                            var objoDetails = new h9N();
-                            objoDetails.J9k(
+                            var objoDetails = new UpdateEntry();
+                            objoDetails.SetUrl(
                                 AqsZ.LqsN.ReadIniValue("database", I + "",
                                     strUpdatepath));
                             objoDetails.TotalSize = Convert.ToInt32(
                                 AqsZ.LqsN.ReadIniValue("database", "size" + I,
                                     strUpdatepath));
-                            objoDetails.knU(
+                            objoDetails.SetUpdateType(
                                 Convert.ToInt32(
                                     AqsZ.LqsN.ReadIniValue("database",
                                         "completedatabase" + I,
                                         strUpdatepath)));
-                            objoDetails.in2(Convert.ToString(
+                            objoDetails.SetHash(Convert.ToString(
                                 AqsZ.LqsN.ReadIniValue("database", "hash" + I,
                                     strUpdatepath)));
-                            objoDetails.tn5(I);
+                            objoDetails.SetLevel(I);
                             var strFileName = string.Empty;
-                            strFileName = objoDetails.S9G().Substring(objoDetails.S9G().LastIndexOf("/") + 1);
+                            strFileName = objoDetails.GetUrl().Substring(objoDetails.GetUrl().LastIndexOf("/") + 1);
                             if (!Directory.Exists(_sDownloadDir))
                             {
                                 Directory.CreateDirectory(_sDownloadDir);
                             }
-                            objoDetails.x9c(Path.Combine(_sDownloadDir,
+                            objoDetails.SetLocalPath(Path.Combine(_sDownloadDir,
                                 strFileName));
-                            objoDetails.J9t(strFileName);
+                            objoDetails.SetFileName(strFileName);
                             COffer.Add(objoDetails);
                             objoDetails = null;
                         }
@@ -458,9 +458,9 @@ namespace Updates
 
                 if (COffer.Count > 0)
                 {
-                    if (COffer[0].cnu() == (int)pee.pex.eUpdateType.Application)
+                    if (COffer[0].GetUpdateType() == (int)pee.pex.eUpdateType.Application)
                     {
-                        if (COffer[0].qnI() == 1)
+                        if (COffer[0].GetOpenBrowser() == 1)
                         {
                             return pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser;
                         }
@@ -608,28 +608,28 @@ namespace Updates
 
                 if ((NewAppversionExists > Isnosystemupdate) && process)
                 {
-                    var objoDetails = new h9N();
-                    objoDetails.J9k(
+                    var objoDetails = new UpdateEntry();
+                    objoDetails.SetUrl(
                         AqsZ.LqsN.ReadIniValue("application", "program_url", strUpdatepath));
                     objoDetails.TotalSize = Convert.ToInt32(
                         AqsZ.LqsN.ReadIniValue("application", "program_size", strUpdatepath));
-                    objoDetails.in2(Convert.ToString(AqsZ.LqsN.ReadIniValue("application", "hash", strUpdatepath)));
-                    objoDetails.Wnr(Convert.ToInt32(
+                    objoDetails.SetHash(Convert.ToString(AqsZ.LqsN.ReadIniValue("application", "hash", strUpdatepath)));
+                    objoDetails.SetOpenBrowser(Convert.ToInt32(
                         AqsZ.LqsN.ReadIniValue("application", "open_browser", strUpdatepath)));
                     var isMandatory = 0;
                     int.TryParse(AqsZ.LqsN.ReadIniValue("application", "is_mandatory", strUpdatepath), out isMandatory);
-                    objoDetails.mnv(isMandatory);
-                    objoDetails.knU((int)pee.pex.eUpdateType.Application);
-                    objoDetails.tn5(1);
+                    objoDetails.SetMandatory(isMandatory);
+                    objoDetails.SetUpdateType((int)pee.pex.eUpdateType.Application);
+                    objoDetails.SetLevel(1);
 
-                    var strFileName = objoDetails.S9G().Substring(objoDetails.S9G().LastIndexOf("/") + 1);
+                    var strFileName = objoDetails.GetUrl().Substring(objoDetails.GetUrl().LastIndexOf("/") + 1);
                     if (!Directory.Exists(_sDownloadDir))
                     {
                         Directory.CreateDirectory(_sDownloadDir);
                     }
-                    objoDetails.x9c(Path.Combine(_sDownloadDir,
+                    objoDetails.SetLocalPath(Path.Combine(_sDownloadDir,
                         strFileName));
-                    objoDetails.J9t(strFileName);
+                    objoDetails.SetFileName(strFileName);
                     COffer.Add(objoDetails);
                     objoDetails = null;
 
@@ -670,9 +670,9 @@ namespace Updates
                             {
                                 try
                                 {
-                                    if (File.Exists(objoDetails.Q9i()))
+                                    if (File.Exists(objoDetails.GetLocalPath()))
                                     {
-                                        File.Delete(objoDetails.Q9i());
+                                        File.Delete(objoDetails.GetLocalPath());
                                     }
                                 }
                                 catch (Exception ex)
@@ -699,18 +699,18 @@ namespace Updates
                         for (int i = 0; i < iCount1; i++)
                         {
                             var I = (i + 1);
-                            h9N objoDetails = GetDetailsFromIni("database", strUpdatepath,
+                            UpdateEntry objoDetails = GetDetailsFromIni("database", strUpdatepath,
                                                     pee.pex.eUpdateType.Inc_Merged_Database, I, COffer.Count + 1);
                             COffer.Add(objoDetails);
 
                             if (objoDetails != null)
                             {
-                                int iIncDBVer = objoDetails.wnV();
+                                int iIncDBVer = objoDetails.GetVersion();
                                 cqVA.pqVB.dqtv = iIncDBVer.ToString();
                             }
                             objoDetails = null;
                         }
-                        COffer.RemoveAll(x => x.wnV() <= wkC.gk2.EsQ && x.cnu() != (int)pee.pex.eUpdateType.OptionalUpdate);
+                        COffer.RemoveAll(x => x.GetVersion() <= wkC.gk2.EsQ && x.GetUpdateType() != (int)pee.pex.eUpdateType.OptionalUpdate);
 
                         if (COffer.Count == 0)
                         {
@@ -722,7 +722,7 @@ namespace Updates
                             return pee.pex.eUpdateStatus.UptoDate;
                         }
 
-                        if (COffer.Count(x => x.cnu() == (int)pee.pex.eUpdateType.Inc_Merged_Database) > MaxIncrementalUpdates)
+                        if (COffer.Count(x => x.GetUpdateType() == (int)pee.pex.eUpdateType.Inc_Merged_Database) > MaxIncrementalUpdates)
                         {
 
                             var intCmplteDBVer = 0;
@@ -734,16 +734,16 @@ namespace Updates
                                 intCmplteDBVer = Convert.ToInt32(AqsZ.LqsN.ReadIniValue("mdatabase", "version",
                                                strUpdatepath));
 
-                                var i = COffer.FindIndex(x => x.wnV() == intCmplteDBVer);
+                                var i = COffer.FindIndex(x => x.GetVersion() == intCmplteDBVer);
                                 if (i > -1)
                                 {
                                     COffer[i] = GetDetailsFromIni("mdatabase", strUpdatepath,
                                                         pee.pex.eUpdateType.Inc_Merged_Database, 0, 2);
-                                    COffer.RemoveAll(x => (x.wnV() < intCmplteDBVer && x.cnu() == (int)pee.pex.eUpdateType.Inc_Merged_Database));
+                                    COffer.RemoveAll(x => (x.GetVersion() < intCmplteDBVer && x.GetUpdateType() == (int)pee.pex.eUpdateType.Inc_Merged_Database));
                                 }
                                 else
                                 {
-                                    COffer.RemoveAll(x => (x.wnV() < intCmplteDBVer && x.cnu() == (int)pee.pex.eUpdateType.Inc_Merged_Database));
+                                    COffer.RemoveAll(x => (x.GetVersion() < intCmplteDBVer && x.GetUpdateType() == (int)pee.pex.eUpdateType.Inc_Merged_Database));
                                     COffer.Add(GetDetailsFromIni("mdatabase", strUpdatepath,
                                                         pee.pex.eUpdateType.Inc_Merged_Database, 0, COffer.Count + 1));
                                 }
@@ -766,13 +766,13 @@ namespace Updates
 
                 if (COffer.Count > 0)
                 {
-                    if (COffer[0].cnu() == (int)pee.pex.eUpdateType.Application)
+                    if (COffer[0].GetUpdateType() == (int)pee.pex.eUpdateType.Application)
                     {
-                        if (COffer[0].qnI() == 1)
+                        if (COffer[0].GetOpenBrowser() == 1)
                         {
-                            return (COffer[0].Vn8() == 1) ? pee.pex.eUpdateStatus.IsRunningNewAppUpDateOpenBrowser : pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser;
+                            return (COffer[0].GetMandatory() == 1) ? pee.pex.eUpdateStatus.IsRunningNewAppUpDateOpenBrowser : pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser;
                         }
-                        return (COffer[0].Vn8() == 1) ? pee.pex.eUpdateStatus.IsRunningNewAppUpdateAvailable : pee.pex.eUpdateStatus.NewAppUpdateAvailable;
+                        return (COffer[0].GetMandatory() == 1) ? pee.pex.eUpdateStatus.IsRunningNewAppUpdateAvailable : pee.pex.eUpdateStatus.NewAppUpdateAvailable;
                     }
                     return pee.pex.eUpdateStatus.NewUpdateAvailable;
                 }
@@ -907,41 +907,41 @@ namespace Updates
             return retstatus;
         }
 
-        public h9N GetDetailsFromIni(string strSectionName, string iniPath, pee.pex.eUpdateType eUpdateType, int vercount, int level)
+        public UpdateEntry GetDetailsFromIni(string strSectionName, string iniPath, pee.pex.eUpdateType eUpdateType, int vercount, int level)
         {
-            var objoDetails = new h9N();
+            var objoDetails = new UpdateEntry();
             try
             {
-                objoDetails.fnR(Convert.ToInt32(
+                objoDetails.SetVersion(Convert.ToInt32(
                                     AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "version" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath)));
-                objoDetails.J9k (AqsZ.LqsN.ReadIniValue(strSectionName,
+                objoDetails.SetUrl (AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "url" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath));
                 objoDetails.TotalSize = Convert.ToInt32(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "size" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath));
-                objoDetails.knU((int)eUpdateType);
+                objoDetails.SetUpdateType((int)eUpdateType);
 
-                objoDetails.in2(Convert.ToString(AqsZ.LqsN.ReadIniValue(strSectionName,
+                objoDetails.SetHash(Convert.ToString(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "hash" + (vercount > 0 ? vercount.ToString() : string.Empty), iniPath)));
 
-                objoDetails.tn5(level);
+                objoDetails.SetLevel(level);
                 var strFileName = string.Empty;
-                strFileName = objoDetails.S9G().Substring(objoDetails.S9G().LastIndexOf("/") + 1);
+                strFileName = objoDetails.GetUrl().Substring(objoDetails.GetUrl().LastIndexOf("/") + 1);
                 if (!Directory.Exists(_sDownloadDir))
                 {
                     Directory.CreateDirectory(_sDownloadDir);
                 }
-                objoDetails.x9c(Path.Combine(_sDownloadDir,
+                objoDetails.SetLocalPath(Path.Combine(_sDownloadDir,
                     strFileName));
-                objoDetails.J9t(strFileName);
+                objoDetails.SetFileName(strFileName);
 
                 if (!string.IsNullOrEmpty(AqsZ.LqsN.ReadIniValue(strSectionName, "randomurl", iniPath)))
                 {
-                    objoDetails.NnO(AqsZ.LqsN.ReadIniValue(strSectionName,
+                    objoDetails.SetUrl1(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "url1", iniPath));
-                    objoDetails.xn3(AqsZ.LqsN.ReadIniValue(strSectionName,
+                    objoDetails.SetUrl2(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "url2", iniPath));
-                    objoDetails.On0(AqsZ.LqsN.ReadIniValue(strSectionName,
+                    objoDetails.SetUrl3(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "url3", iniPath));
                     objoDetails.RandomURL = Convert.ToInt16(AqsZ.LqsN.ReadIniValue(strSectionName,
                                                     "RandomURL", iniPath));
@@ -968,9 +968,9 @@ namespace Updates
                 pee.pex.eCheckForUpdateType eCheckUpdateType = (LastUpdated.Count <= 0) ? pee.pex.eCheckForUpdateType.Check_All_Servers : Communicator.mKO(LastUpdated[0].ServerUrl);
                 if (COffer.Count > 0)
                 {
-                    if (COffer[0].qnI() == 1)
+                    if (COffer[0].GetOpenBrowser() == 1)
                     {
-                        Process.Start(COffer[0].S9G());
+                        Process.Start(COffer[0].GetUrl());
                         bStatus = true;
                     }
                     else
@@ -1136,12 +1136,12 @@ namespace Updates
                 {
                     return pee.pex.eDownloadStatus.DownloadError;
                 }
-                if (!QPzH.CPzd.GEWI(Directory.GetDirectoryRoot(Communicator.vKY())))
+                if (!EngineInterop.SystemCalls.GEWI(Directory.GetDirectoryRoot(Communicator.vKY())))
                 {
                     return pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace;
                 }
 
-                NotifyDownloadStart(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), 1, COffer.Count), COffer[0].c97(), 100, 2, true);
+                NotifyDownloadStart(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), 1, COffer.Count), COffer[0].GetFileName(), 100, 2, true);
 
                 m_iprogreese = 0;
                 for (var iCount = 0; iCount < COffer.Count; iCount++)
@@ -1168,7 +1168,7 @@ namespace Updates
                     var strOfferURL = string.Empty;
                     if (COffer[iCount].RandomURL > 0)
                     {
-                        var lstUrls = new List<string>() { COffer[iCount].ynm(), COffer[iCount].unJ(), COffer[iCount].PnM() };
+                        var lstUrls = new List<string>() { COffer[iCount].GetUrl1(), COffer[iCount].GetUrl2(), COffer[iCount].GetUrl3() };
                         if (triedUrls.Count > 0)
                         {
                             lstUrls = lstUrls.Except(triedUrls).ToList();
@@ -1177,12 +1177,12 @@ namespace Updates
                         triedUrls.Add(strOfferURL);
                         if (string.IsNullOrEmpty(strOfferURL))
                         {
-                            strOfferURL = COffer[iCount].S9G();
+                            strOfferURL = COffer[iCount].GetUrl();
                         }
                     }
                     else
                     {
-                        strOfferURL = COffer[iCount].S9G();
+                        strOfferURL = COffer[iCount].GetUrl();
                     }
 
                     var iMainDownloadedSize = 0;
@@ -1190,7 +1190,7 @@ namespace Updates
                     {
                         try
                         {
-                            var dirInfo = new DirectoryInfo(Path.GetDirectoryName(COffer[iCount].Q9i()));
+                            var dirInfo = new DirectoryInfo(Path.GetDirectoryName(COffer[iCount].GetLocalPath()));
                             if (dirInfo.Exists)
                             {
                                 foreach (var file in dirInfo.GetFiles())
@@ -1207,7 +1207,7 @@ namespace Updates
                             Communicator.nKb("Exception | DownloadUpdates - Deleting old updates | cUpdator | " + ex.Message);
                         }
                         eResult = DownloadFileWithResumeSupport(strOfferURL,
-                            COffer[iCount].Q9i(), ref iMainDownloadedSize, COffer[iCount].c97(), COffer[iCount]);
+                            COffer[iCount].GetLocalPath(), ref iMainDownloadedSize, COffer[iCount].GetFileName(), COffer[iCount]);
                     }
                     else
                     {
@@ -1222,25 +1222,25 @@ namespace Updates
 
                     if (eResult != pee.pex.eDownloadStatus.DownloadError)
                     {
-                        NotifyDownloadProgress(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), m_iprogreese, COffer.Count), COffer[iCount].c97(), COffer.Count, m_iprogreese, true);
+                        NotifyDownloadProgress(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), m_iprogreese, COffer.Count), COffer[iCount].GetFileName(), COffer.Count, m_iprogreese, true);
                     }
 
                     if (!eResult.Equals(pee.pex.eDownloadStatus.DownloadSucessFull))
                     {
                         return eResult;
                     }
-                    if (COffer[iCount].cnu() != (int)pee.pex.eUpdateType.Spyware)
+                    if (COffer[iCount].GetUpdateType() != (int)pee.pex.eUpdateType.Spyware)
                     {
                         if (!CheckDownloadedUpdate(COffer[iCount]))
                         {
                             retDownloadStatus = pee.pex.eDownloadStatus.PartialDownload;
                             break;
                         }
-                        COffer[iCount].qnP(iMainDownloadedSize);
+                        COffer[iCount].SetDownloadedSize(iMainDownloadedSize);
                     }
                     else
                     {
-                        COffer[iCount].qnP(COffer[iCount].TotalSize);
+                        COffer[iCount].SetDownloadedSize(COffer[iCount].TotalSize);
                     }
                 }
 
@@ -1257,12 +1257,12 @@ namespace Updates
             return retDownloadStatus;
         }
 
-        public bool CheckDownloadedUpdate(h9N h9N)
+        public bool CheckDownloadedUpdate(UpdateEntry h9N)
         {
             var r = false;
             try
             {
-                if (File.Exists(h9N.Q9i()) && Communicator.d0i(h9N.Q9i()).ToLower() == h9N.CnC().ToLower())
+                if (File.Exists(h9N.GetLocalPath()) && Communicator.GetSha1(h9N.GetLocalPath()).ToLower() == h9N.GetHash().ToLower())
                 {
                     r = true;
                 }
@@ -1284,7 +1284,7 @@ namespace Updates
         /// <param name="oDetails">details of the update being downloaded.</param>
         /// <returns>status of download.</returns>
 
-        private pee.pex.eDownloadStatus DonwloadFile(string strDownloadedFullPath, string strDownloadedPath, ref int Progress, string strUpdateName, h9N oDetails)
+        private pee.pex.eDownloadStatus DonwloadFile(string strDownloadedFullPath, string strDownloadedPath, ref int Progress, string strUpdateName, UpdateEntry oDetails)
         {
             while (IsPaused())
             {
@@ -1329,7 +1329,7 @@ namespace Updates
                         }
                         if (UpdateProgress != null)
                         {
-                            AppendTextToUpdateWindow_Thread(string.Format(vqdk.IqdW.LoadString(((oDetails.cnu() == (int)pee.pex.eUpdateType.Application) ? "IDS_SE_UPDATE_DOWNLOAD_PROG" : "IDS_SE_UPDATE_DOWNLOAD_APP_PROG")),
+                            AppendTextToUpdateWindow_Thread(string.Format(vqdk.IqdW.LoadString(((oDetails.GetUpdateType() == (int)pee.pex.eUpdateType.Application) ? "IDS_SE_UPDATE_DOWNLOAD_PROG" : "IDS_SE_UPDATE_DOWNLOAD_APP_PROG")),
                                                     Math.Round((TotalBytesRead / 1024), 1),
                                                     Math.Round((totalBytes / 1024.0), 1)
                                                     , per),
@@ -1375,7 +1375,7 @@ namespace Updates
             return pee.pex.eDownloadStatus.DownloadSucessFull;
         }
 
-        private pee.pex.eDownloadStatus DownloadFileWithResumeSupport(string downloadFileName, string localFileName, ref int DownloadedSize, string UpdateName, h9N oDetails)
+        private pee.pex.eDownloadStatus DownloadFileWithResumeSupport(string downloadFileName, string localFileName, ref int DownloadedSize, string UpdateName, UpdateEntry oDetails)
         {
             bool retry = false;
             while (IsPaused())
@@ -1440,7 +1440,7 @@ namespace Updates
                     }
                     if (UpdateProgress != null)
                     {
-                        AppendTextToUpdateWindow_Thread(string.Format(vqdk.IqdW.LoadString(((oDetails.cnu() == (int)pee.pex.eUpdateType.Application) ? "IDS_SE_UPDATE_DOWNLOAD_PROG" : "IDS_SE_UPDATE_DOWNLOAD_APP_PROG")),
+                        AppendTextToUpdateWindow_Thread(string.Format(vqdk.IqdW.LoadString(((oDetails.GetUpdateType() == (int)pee.pex.eUpdateType.Application) ? "IDS_SE_UPDATE_DOWNLOAD_PROG" : "IDS_SE_UPDATE_DOWNLOAD_APP_PROG")),
                                                                             Math.Round((TotalBytesRead / 1024), 1),
                                                                             Math.Round((totalBytes / 1024.0), 1), per),
                                                                                downloadFileName, Convert.ToInt32(Math.Round((totalBytes / 1024.0), 1)),
@@ -1572,11 +1572,11 @@ namespace Updates
                 bool retstatus = false;
                 foreach (var item in COffer)
                 {
-                    if (item.cnu() == (int)pee.pex.eUpdateType.Spyware)
+                    if (item.GetUpdateType() == (int)pee.pex.eUpdateType.Spyware)
                     {
-                        if (item.TotalSize != item.QnW())
+                        if (item.TotalSize != item.GetDownloadedSize())
                         {
-                            Communicator.nKb("InstallDatabaseUpdates()|error : update file size mismatch : " + item.c97());
+                            Communicator.nKb("InstallDatabaseUpdates()|error : update file size mismatch : " + item.GetFileName());
                             break;
                         }
                     }
@@ -1584,7 +1584,7 @@ namespace Updates
                     {
                         if (!CheckDownloadedUpdate(item))
                         {
-                            Communicator.nKb("InstallDatabaseUpdates()|error : update file size mismatch : " + item.c97());
+                            Communicator.nKb("InstallDatabaseUpdates()|error : update file size mismatch : " + item.GetFileName());
                             break;
                         }
                     }
@@ -1594,9 +1594,9 @@ namespace Updates
                         CompleteProgress(vqdk.IqdW.LoadString("IDS_UPDATE_STEP3"),
                             true);
                     }
-                    if (item.cnu() == (int)pee.pex.eUpdateType.Application || item.cnu() == (int)pee.pex.eUpdateType.Spyware)
+                    if (item.GetUpdateType() == (int)pee.pex.eUpdateType.Application || item.GetUpdateType() == (int)pee.pex.eUpdateType.Spyware)
                     {
-                        if (item.cnu() == (int)pee.pex.eUpdateType.Application)
+                        if (item.GetUpdateType() == (int)pee.pex.eUpdateType.Application)
                         {
                             var thread = new Thread(installapp10);
                             thread.Start(item);
@@ -1608,29 +1608,29 @@ namespace Updates
                         }
                         return true;
                     }
-                    else if (item.cnu() == (int)pee.pex.eUpdateType.CompleteDatabase)
+                    else if (item.GetUpdateType() == (int)pee.pex.eUpdateType.CompleteDatabase)
                     {
                         retstatus = InstallCompleteDatabase(item);
                     }
-                    else if (item.cnu() == (int)pee.pex.eUpdateType.OptionalUpdate)
+                    else if (item.GetUpdateType() == (int)pee.pex.eUpdateType.OptionalUpdate)
                     {
                         retstatus = InstallOptionalDatabase(item);
                     }
                     else
                     {
-                        string strExtractTo = item.Q9i().Substring(0,item.Q9i().LastIndexOf("."));
-                        string strExtractdbName = Path.GetFileNameWithoutExtension(item.c97()) + ".db";
+                        string strExtractTo = item.GetLocalPath().Substring(0,item.GetLocalPath().LastIndexOf("."));
+                        string strExtractdbName = Path.GetFileNameWithoutExtension(item.GetFileName()) + ".db";
                         if (File.Exists(Path.Combine(strExtractTo, strExtractdbName)))
                         {
                             File.Delete(Path.Combine(strExtractTo, strExtractdbName));
                         }
-                        if (objeScan.ExtractArchive(item.Q9i(), strExtractTo, "*.*", _sOfflineDir) == false)
+                        if (objeScan.ExtractArchive(item.GetLocalPath(), strExtractTo, "*.*", _sOfflineDir) == false)
                         {
                             return false;
                         }
                         var strstatus = string.Empty;
                         CoreFunction.InitializeConnection(Path.Combine(strExtractTo, strExtractdbName),
-                            Path.Combine(Communicator.pKp(), l6g.S6p.h6s(DbType.Spyware)));
+                            Path.Combine(Communicator.GetDatabaseFolder(), DatabaseFiles.DatabaseLocation.GetDatabaseFile(DbType.Spyware)));
 
                         if (bSafeListLoaded == false)
                         {
@@ -1675,7 +1675,7 @@ namespace Updates
                     }
                 }
 
-                if (COffer.Count(x => x.cnu() == (int)pee.pex.eUpdateType.Inc_Merged_Database) > 0)
+                if (COffer.Count(x => x.GetUpdateType() == (int)pee.pex.eUpdateType.Inc_Merged_Database) > 0)
                 {
                     CoreFunction.Aum(DbType.Md5, ref dictOptMD5);
                     CoreFunction.Aum(DbType.Folders, ref dictOptFolder);
@@ -1777,17 +1777,17 @@ namespace Updates
 
         public void InstallApplicationUpdate(object objDetails, bool waitForExit)
         {
-            h9N objdetails = null;
+            UpdateEntry objdetails = null;
             bool bwaitForExit = false;
             string path = string.Empty;
             string startargument = string.Empty;
             try
             {
-                objdetails = (h9N)objDetails;
+                objdetails = (UpdateEntry)objDetails;
                 bwaitForExit = waitForExit;
                 path = string.Empty;
                 startargument = string.Empty;
-                path = objdetails.Q9i();
+                path = objdetails.GetLocalPath();
                 startargument = "/verysilent";
                 Process proc = new Process();
                 proc.StartInfo.FileName = path;
@@ -1812,17 +1812,17 @@ namespace Updates
 
         public void installapp10(object strPath)
         {
-            h9N objdetails = null;
+            UpdateEntry objdetails = null;
             bool bwaitForExit = false;
             string path = string.Empty;
             string startargument = string.Empty;
             try
             {
-                objdetails = (h9N)strPath;
+                objdetails = (UpdateEntry)strPath;
                 bwaitForExit = false;
                 path = string.Empty;
                 startargument = string.Empty;
-                path = objdetails.Q9i(); // application setup file path
+                path = objdetails.GetLocalPath(); // application setup file path
                 startargument = "/verysilent";
                 Process proc = new Process
                 {
@@ -1850,14 +1850,14 @@ namespace Updates
             }
         }
 
-        public bool InstallCompleteDatabase(h9N objDetails)
+        public bool InstallCompleteDatabase(UpdateEntry objDetails)
         {
             string path = string.Empty;
             string strDatabaseDir = string.Empty;
             try
             {
-                path = objDetails.Q9i(); //complete database archive path
-                strDatabaseDir = Communicator.pKp();
+                path = objDetails.GetLocalPath(); //complete database archive path
+                strDatabaseDir = Communicator.GetDatabaseFolder();
                 if (File.Exists(path))
                 {
                     if (objeScan.ExtractArchive(path, strDatabaseDir, "*.*", _sOfflineDir) == true)
@@ -1907,18 +1907,18 @@ namespace Updates
             return true;
         }
 
-        internal bool InstallOptionalDatabase(h9N objDetails)
+        internal bool InstallOptionalDatabase(UpdateEntry objDetails)
         {
             var retstatus = false;
             try
             {
-                string strExtractTo = objDetails.Q9i().Substring(0, objDetails.Q9i().LastIndexOf("."));
-                string strExtractdbName = Path.GetFileNameWithoutExtension(objDetails.c97()) + ".db";
+                string strExtractTo = objDetails.GetLocalPath().Substring(0, objDetails.GetLocalPath().LastIndexOf("."));
+                string strExtractdbName = Path.GetFileNameWithoutExtension(objDetails.GetFileName()) + ".db";
                 if (File.Exists(Path.Combine(strExtractTo, strExtractdbName)))
                 {
                     File.Delete(Path.Combine(strExtractTo, strExtractdbName));
                 }
-                if (!objeScan.ExtractArchive(objDetails.Q9i(), strExtractTo, "*.*", _sOfflineDir))
+                if (!objeScan.ExtractArchive(objDetails.GetLocalPath(), strExtractTo, "*.*", _sOfflineDir))
                 {
                     return false;
                 }
@@ -1926,7 +1926,7 @@ namespace Updates
                 var strstatus = string.Empty;
 
                 CoreFunction.InitializeConnection(Path.Combine(strExtractTo, strExtractdbName),
-                    Path.Combine(Communicator.pKp(), l6g.S6p.h6s(DbType.Spyware)));
+                    Path.Combine(Communicator.GetDatabaseFolder(), DatabaseFiles.DatabaseLocation.GetDatabaseFile(DbType.Spyware)));
 
                 //for filepath fix
 
@@ -2113,7 +2113,7 @@ namespace Updates
         {
             try
             {
-                if (!QPzH.CPzd.NEWr(200))
+                if (!EngineInterop.SystemCalls.NEWr(200))
                 {
                     if (UpdateFinished != null)
                     {
@@ -2122,7 +2122,7 @@ namespace Updates
                     }
                     return false;
                 }
-                var sOfflinePath = Communicator.pKp();
+                var sOfflinePath = Communicator.GetDatabaseFolder();
 
                 var dir = new DirectoryInfo(sOfflinePath);
                 var iDatabaseCount = dir.GetFiles("*.bin").Length;
@@ -2310,7 +2310,7 @@ namespace Updates
 
         internal bool IsExtraFileTableExists(DbType dbType)
         {
-            string extraDbName = Path.Combine(Communicator.pKp(), (dbType.ToString() + ".bin"));
+            string extraDbName = Path.Combine(Communicator.GetDatabaseFolder(), (dbType.ToString() + ".bin"));
             return File.Exists(extraDbName);
         }
 
@@ -2323,7 +2323,7 @@ namespace Updates
             DataSet objDataSet1 = oUpdateDb.SelectData(strQuery);
             if (objDataSet1.Tables[0].Rows.Count > 0)
             {
-                SQLiteConnection objSQlcon = new SQLiteConnection(oUpdateDb.BuildConnectionString(l6g.S6p.h6s(tableName), false, false));
+                SQLiteConnection objSQlcon = new SQLiteConnection(oUpdateDb.BuildConnectionString(DatabaseFiles.DatabaseLocation.GetDatabaseFile(tableName), false, false));
                 objSQlcon.Open();
                 var objSQLiteTran = objSQlcon.BeginTransaction();
                 try
@@ -2448,7 +2448,7 @@ namespace Updates
                     oUpdateDb.GetDatabaseObject().Close();
 
                     e0m.W01 oTargetDb = new e0m.W01();
-                    oTargetDb.OpenDatabase(Path.GetDirectoryName(l6g.S6p.h6s(tableName)), Path.GetFileName(l6g.S6p.h6s(tableName)), false, false);
+                    oTargetDb.OpenDatabase(Path.GetDirectoryName(DatabaseFiles.DatabaseLocation.GetDatabaseFile(tableName)), Path.GetFileName(DatabaseFiles.DatabaseLocation.GetDatabaseFile(tableName)), false, false);
                     oTargetDb.ExecuteNonQuery("attach database '" + Path.Combine(_FilePathForScanSql, usOfflineDatabaseName).Replace("'", "''") + "' as [Update]; delete from " + tableName + " where " + strwhereUpdate + " in (select " + strwhereUpdate + " from [Update]." + tableName + " where T=0)");
                 }
                 else
@@ -2635,12 +2635,12 @@ namespace Updates
                 {
                     return pee.pex.eDownloadStatus.DownloadError;
                 }
-                if (!QPzH.CPzd.GEWI(Directory.GetDirectoryRoot(Communicator.vKY())))
+                if (!EngineInterop.SystemCalls.GEWI(Directory.GetDirectoryRoot(Communicator.vKY())))
                 {
                     return pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace;
                 }
 
-                NotifyDownloadStart(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), 1, COffer.Count), COffer[0].c97(), 100, 2, true);
+                NotifyDownloadStart(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), 1, COffer.Count), COffer[0].GetFileName(), 100, 2, true);
 
                 m_iprogreese = 0;
                 for (var iCount = 0; iCount < COffer.Count; iCount++)
@@ -2667,7 +2667,7 @@ namespace Updates
                     var strOfferURL = string.Empty;
                     if (COffer[iCount].RandomURL > 0)
                     {
-                        var lstUrls = new List<string>() { COffer[iCount].ynm(), COffer[iCount].unJ(), COffer[iCount].PnM() };
+                        var lstUrls = new List<string>() { COffer[iCount].GetUrl1(), COffer[iCount].GetUrl2(), COffer[iCount].GetUrl3() };
                         if (triedUrls.Count > 0)
                         {
                             lstUrls = lstUrls.Except(triedUrls).ToList();
@@ -2676,12 +2676,12 @@ namespace Updates
                         triedUrls.Add(strOfferURL);
                         if (string.IsNullOrEmpty(strOfferURL))
                         {
-                            strOfferURL = COffer[iCount].S9G();
+                            strOfferURL = COffer[iCount].GetUrl();
                         }
                     }
                     else
                     {
-                        strOfferURL = COffer[iCount].S9G();
+                        strOfferURL = COffer[iCount].GetUrl();
                     }
 
                     var iMainDownloadedSize = 0;
@@ -2690,7 +2690,7 @@ namespace Updates
                     if (!CheckDownloadedUpdate(COffer[iCount]))
                     {
                         eResult = DownloadFileWithResumeSupport(strOfferURL,
-                            COffer[iCount].Q9i(), ref iMainDownloadedSize, COffer[iCount].c97(), COffer[iCount]);
+                            COffer[iCount].GetLocalPath(), ref iMainDownloadedSize, COffer[iCount].GetFileName(), COffer[iCount]);
                     }
                     else
                     {
@@ -2700,19 +2700,19 @@ namespace Updates
 
                     if (eResult != pee.pex.eDownloadStatus.DownloadError)
                     {
-                        NotifyDownloadProgress(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), m_iprogreese, COffer.Count), COffer[iCount].c97(), COffer.Count, m_iprogreese, true);
+                        NotifyDownloadProgress(string.Format(vqdk.IqdW.LoadString("IDS_SE_UPDATE_DOWNLOADING"), m_iprogreese, COffer.Count), COffer[iCount].GetFileName(), COffer.Count, m_iprogreese, true);
                     }
 
                     if (!eResult.Equals(pee.pex.eDownloadStatus.DownloadSucessFull))
                     {
                         return eResult;
                     }
-                    if (COffer[iCount].cnu() != (int)pee.pex.eUpdateType.Spyware && !CheckDownloadedUpdate(COffer[iCount]))
+                    if (COffer[iCount].GetUpdateType() != (int)pee.pex.eUpdateType.Spyware && !CheckDownloadedUpdate(COffer[iCount]))
                     {
-                        Communicator.nKb("Download_Install_OfferNow()|error : hash mismatch : " + COffer[iCount].c97());
+                        Communicator.nKb("Download_Install_OfferNow()|error : hash mismatch : " + COffer[iCount].GetFileName());
                         return pee.pex.eDownloadStatus.PartialDownload;
                     }
-                    COffer[iCount].qnP(iMainDownloadedSize);
+                    COffer[iCount].SetDownloadedSize(iMainDownloadedSize);
                 }
 
 
@@ -2736,7 +2736,7 @@ namespace Updates
             {
                 if (COffer.Count > 0)
                 {
-                    var strpath = COffer[0].Q9i();
+                    var strpath = COffer[0].GetLocalPath();
                     if (File.Exists(strpath))
                     {
                         var objstartInfo = new ProcessStartInfo();

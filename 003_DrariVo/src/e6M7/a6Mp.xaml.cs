@@ -23,7 +23,7 @@ using gqNH;
 using KeyTimes;
 using i6kl;
 using JdY;
-using s64Q;
+using StartupPrograms;
 
 namespace Uninstaller
 {
@@ -397,8 +397,8 @@ namespace Uninstaller
             try
             {
                 bDP.yDo.YDJ("GetAndInsertInstalledSoftware Called");
-                V64f cf = new V64f();
-                List<V64f.Cqag> StartupUninstall = cf.w6Nb();
+                StartupProgramManager cf = new StartupProgramManager();
+                List<StartupProgramManager.HiveEntry> StartupUninstall = cf.w6Nb();
                 cf = null;
 
                 string uninstallKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
@@ -589,7 +589,7 @@ namespace Uninstaller
         /// </returns>
         public System.Drawing.Icon GetIconFromRegistry(RegistryKey key, string installFolder, string title, string uninstallString)
         {
-            R6gY.W6gI icnIcon = new R6gY.W6gI();
+            StartupIcons.StartupIconReader icnIcon = new StartupIcons.StartupIconReader();
             Icon icon;
             try
             {
@@ -599,12 +599,12 @@ namespace Uninstaller
                     // DisplayIcon often holds "path,index"; only the path before the first comma
                     // is used.
                     displayIconFileName = displayIconFileName.Split(',')[0];
-                    icon = icnIcon.C646(displayIconFileName);
+                    icon = icnIcon.GetFileIcon(displayIconFileName);
                     displayIconFileName = null;
                 }
                 else
                 {
-                    icon = icnIcon.e64q(title);
+                    icon = icnIcon.GetProgramIcon(title);
                 }
             }
             catch (Exception)
@@ -623,7 +623,7 @@ namespace Uninstaller
                         foreach (string file in exefiles)
                         {
                             string filepath = Path.Combine(installFolder, file);
-                            icon = icnIcon.C646(filepath);
+                            icon = icnIcon.GetFileIcon(filepath);
                             if (icon != null)
                             {
                                 break;

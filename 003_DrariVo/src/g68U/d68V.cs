@@ -247,7 +247,7 @@ namespace StartupEntries
 
                         // Opens the 64-bit view of the local machine hive, so the run keys are not
                         // redirected to Wow6432Node for a 32-bit process.
-                        RegistryKey root = P6gp.Utility.W6g2(Microsoft.Win32.RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X64);
+                        RegistryKey root = RegistryViews.Utility.OpenHive(Microsoft.Win32.RegistryHive.LocalMachine, RegistryViews.Utility.RegistryHiveType.X64);
 
                         if (root != null)
                         {
@@ -362,7 +362,7 @@ namespace StartupEntries
             RegistryKey StartupKey = null;
             try
             {
-                RegistryKey root = P6gp.Utility.W6g2(Microsoft.Win32.RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X64);
+                RegistryKey root = RegistryViews.Utility.OpenHive(Microsoft.Win32.RegistryHive.LocalMachine, RegistryViews.Utility.RegistryHiveType.X64);
 
                 if (root != null)
                 {
@@ -1619,7 +1619,7 @@ namespace StartupEntries
                             }
                             if (wow64Value != IntPtr.Zero)
                             {
-                                R6gY.W6gI.h648(wow64Value);
+                                StartupIcons.StartupIconReader.CloseNativeHandle(wow64Value);
                             }
 
                         }
@@ -1891,7 +1891,7 @@ namespace StartupEntries
             List<HiveEntry> CachedHives = new List<HiveEntry>();
             if (MachineFacts.SystemFacts.Is64BitWindows())
             {
-                RegistryKey HKLM_key = P6gp.Utility.W6g2(RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X64);
+                RegistryKey HKLM_key = RegistryViews.Utility.OpenHive(RegistryHive.LocalMachine, RegistryViews.Utility.RegistryHiveType.X64);
                 HiveEntry loadHives = new HiveEntry();
                 loadHives.SetName("All Users");
                 loadHives.SetKey(HKLM_key);
@@ -1899,7 +1899,7 @@ namespace StartupEntries
                 loadHives = null;
                 HKLM_key = null;
             }
-            RegistryKey HKLM_Wow = P6gp.Utility.W6g2(RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X86);
+            RegistryKey HKLM_Wow = RegistryViews.Utility.OpenHive(RegistryHive.LocalMachine, RegistryViews.Utility.RegistryHiveType.X86);
             HiveEntry loadHivesWow = new HiveEntry();
             loadHivesWow.SetName("All Users");
             loadHivesWow.SetKey(HKLM_Wow);

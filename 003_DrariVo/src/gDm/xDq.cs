@@ -45,7 +45,7 @@ namespace gDm
             try
             {
                 e0m.W01 database = new e0m.W01();
-                database.OpenDatabase(l6g.S6p.h6s(dbType));
+                database.OpenDatabase(DatabaseFiles.DatabaseLocation.GetDatabaseFile(dbType));
                 DataSet rows = database.SelectData(string.Format("select I, D from main.[{0}] order by I", dbType));
                 if (rows.Tables.Count == 0)
                 {

@@ -8,7 +8,7 @@ namespace WindowsSettingsResults
         public static string GroupName = "Windows Settings";
 
         /// <summary>The settings found.</summary>
-        public static List<L69E.a69a> FoundSettings = new List<L69E.a69a>();
+        public static List<WindowsSettingEntries.WindowsSettingEntry> FoundSettings = new List<WindowsSettingEntries.WindowsSettingEntry>();
 
         /// <summary>The registry values of the settings found, as hive\key\value.</summary>
         public static List<string> FoundValues = new List<string>();

@@ -1050,7 +1050,7 @@ namespace i6kl
                     }
                 }
                 if (R67u == null)
-                    R67u = new l6Hb.v6HA();
+                    R67u = new TempResultsScreen.ucResults_Temp();
                 EnableDisableTempControl(false);
                 R67u.txtTempEntries.Text = "";
 

@@ -1,6 +1,6 @@
 using ScanResults;
 using Microsoft.Win32;
-using p6yn;
+using ScanImpactWindow;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -133,7 +133,7 @@ namespace i6kl
 
 			internal void ShowNag()
 			{
-				P6y3 obj = new P6y3();
+				ScanImpact obj = new ScanImpact();
 				obj.lblTotalItemCount.Text = ItemCountText;
 				// The handler is detached before it is attached again, so it can never be
 				// subscribed twice.

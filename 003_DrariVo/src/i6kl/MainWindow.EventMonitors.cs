@@ -229,14 +229,14 @@ namespace i6kl
             string publisherName = null;
             try
             {
-                var lma = new s64Q.V64f();
-                List<s64Q.V64f.Cqag> softwares = lma.w6Nb();
+                var lma = new StartupPrograms.StartupProgramManager();
+                List<StartupPrograms.StartupProgramManager.HiveEntry> softwares = lma.w6Nb();
                 lma = null;
 
                 // Uninstall entries are read from this subkey under each root that cqad opens. A
                 // root or subkey that fails to open is skipped.
                 const string regRoot = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
-                foreach (s64Q.V64f.Cqag s in softwares)
+                foreach (StartupPrograms.StartupProgramManager.HiveEntry s in softwares)
                     if (s != null)
                     {
                         RegistryKey kk = s.cqad();

@@ -33,7 +33,7 @@ namespace i6kl
 		internal bool C6Ch;
 		internal Window childDimOverlay;
 		internal string downloadProductUrl;
-		internal o6Qp.W6QF newUpgradeDialog;
+		internal StartupNagWindow.StartupNag newUpgradeDialog;
 		internal int d62I;
 		internal bool d67w;
 		internal DataTable d6C3;
@@ -71,12 +71,12 @@ namespace i6kl
 		public static MainWindow h6CL;
 		internal string h6j4;
 		internal System.Text.StringBuilder windowsUpdatesText;
-		internal N6en.M6e3 ucAppManager;
+		internal AppManagerScreen.UCAppManager ucAppManager;
 		internal System.ComponentModel.BackgroundWorker oBgUtilityKit = new System.ComponentModel.BackgroundWorker();
 		internal RecycleBinScan.RecycleBinScanner recycleBinScanner;
 		internal bool I6CP;
 		internal System.Timers.Timer oTimerStartAutoScan = new System.Timers.Timer();
-		internal S6HI.q6Hm J67T;
+		internal ScanScreen.ScanControl J67T;
 		internal System.ComponentModel.BackgroundWorker oBgCheckForUpdate;
 		internal int J6jh;
 		internal DateTime k626;
@@ -93,7 +93,7 @@ namespace i6kl
 		internal bool L6jK;
 		internal z6YA.z6YB M62B;
 		internal System.Diagnostics.Stopwatch malwareScanStopwatch = new System.Diagnostics.Stopwatch();
-		internal R6iq.c6i6 ucRescueCentre;
+		internal RescueCentreScreen.UCRescueCentre ucRescueCentre;
 		internal IdentityProtector.UCIdentityProtector m67n;
 		internal Uninstaller.UCUninstall ucUninstall;
 		public static Updates.Updater M6CC;
@@ -137,7 +137,7 @@ namespace i6kl
 		public static int R62r;
 		internal int R62z;
 		internal X6nm.S6n1 ucDiskAnalyzer;
-		internal l6Hb.v6HA R67u;
+		internal TempResultsScreen.ucResults_Temp R67u;
 		public static string r6CR;
 		internal DriveInfo[] currentDrives;
 		internal string r6jv;
@@ -192,7 +192,7 @@ namespace i6kl
 		internal w6fD.h6fU W62p;
 		internal wCA.pCB w6C0 = new wCA.pCB();
 		internal K6qD.m6qU X62q = new K6qD.m6qU();
-		internal o6HL.H6HK X673;
+		internal MalwareScreen.H6HK X673;
 		internal int X6C6;
 		public static System.Diagnostics.Stopwatch X6CA;
 		internal Dictionary<string, List<ScanResults.UiT>> x6Cx;

@@ -304,7 +304,7 @@ namespace i6kl
                     cqVA.pqVB.XqU7(size);
                     if (Owner.R67u == null)
                     {
-                        Owner.R67u = new l6Hb.v6HA();
+                        Owner.R67u = new TempResultsScreen.ucResults_Temp();
                     }
                     Owner.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
                     // The temp result dialog reads this count in its header.

@@ -26,8 +26,8 @@ namespace i6kl
 		private bool rcpFixAll;
 
 		// Kept in fields while the engine may call them, so that the collector leaves them alone.
-		private QQpZ.DQpG.jEKO rcpScanUpdate;
-		private QQpZ.DQpG.fEKF rcpScanResult;
+		private RegistryCleanerInterop.RcpNativeMethods.jEKO rcpScanUpdate;
+		private RegistryCleanerInterop.RcpNativeMethods.fEKF rcpScanResult;
 
 		// CategoryDetailsBtnRCP: the screen with its buttons, the number of areas the settings check
 		// and the last scan's result.
@@ -121,7 +121,7 @@ namespace i6kl
 		{
 			int flags = 0;
 			new XVJ.OVP().GetCustomeSettingRegisterScanArea();
-			foreach (RQpb.lQpf.RCP_CATEGORIES area in cqVA.pqVB.SelectedRegistryScanAreas)
+			foreach (RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES area in cqVA.pqVB.SelectedRegistryScanAreas)
 			{
 				flags |= (int)area;
 			}
@@ -138,13 +138,13 @@ namespace i6kl
 				int areas = GetRcpCategoryFlags();
 				T6j9 = APCAction.RCPScan;
 				ShowRCPResult();
-				rcpScanUpdate = new QQpZ.DQpG.jEKO(RCPScanUpdate);
-				rcpScanResult = new QQpZ.DQpG.fEKF(RCPScanResult);
+				rcpScanUpdate = new RegistryCleanerInterop.RcpNativeMethods.jEKO(RCPScanUpdate);
+				rcpScanResult = new RegistryCleanerInterop.RcpNativeMethods.fEKF(RCPScanResult);
 				Thread scanThread = new Thread(delegate ()
 				{
 					try
 					{
-						QQpZ.DQpG.StartRCPScan(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), areas, 0, rcpScanUpdate, rcpScanResult);
+						RegistryCleanerInterop.RcpNativeMethods.StartRCPScan(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), areas, 0, rcpScanUpdate, rcpScanResult);
 					}
 					catch (Exception ex)
 					{
@@ -190,7 +190,7 @@ namespace i6kl
 				Q6w1(true, eFixAllModule.InvalidRegistry);
 				RCPStopRequested = false;
 				int areas = GetRcpCategoryFlags();
-				rcpScanUpdate = new QQpZ.DQpG.jEKO(RCPScanUpdate);
+				rcpScanUpdate = new RegistryCleanerInterop.RcpNativeMethods.jEKO(RCPScanUpdate);
 				Thread cleanThread = new Thread(delegate ()
 				{
 					if (bShowMsg)
@@ -199,7 +199,7 @@ namespace i6kl
 					}
 					try
 					{
-						QQpZ.DQpG.uQpL(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), areas, rcpScanUpdate);
+						RegistryCleanerInterop.RcpNativeMethods.uQpL(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), areas, rcpScanUpdate);
 					}
 					catch (Exception ex)
 					{
@@ -225,20 +225,20 @@ namespace i6kl
 				if (RCPStopRequested)
 				{
 					RCPStopRequested = false;
-					QQpZ.DQpG.bQph();
+					RegistryCleanerInterop.RcpNativeMethods.bQph();
 				}
-				switch ((RQpb.lQpf.CURRENT_ACTION_GOING_ON)callbackType)
+				switch ((RegistryCleanerCodes.RcpTypes.CURRENT_ACTION_GOING_ON)callbackType)
 				{
-					case RQpb.lQpf.CURRENT_ACTION_GOING_ON.ACTION_SCAN_STOPPED:
+					case RegistryCleanerCodes.RcpTypes.CURRENT_ACTION_GOING_ON.ACTION_SCAN_STOPPED:
 						W6XH(() => RCPScanEnded(true));
 						break;
-					case RQpb.lQpf.CURRENT_ACTION_GOING_ON.ACTION_SCAN_COMPLETED:
+					case RegistryCleanerCodes.RcpTypes.CURRENT_ACTION_GOING_ON.ACTION_SCAN_COMPLETED:
 						W6XH(() => RCPScanEnded(false));
 						break;
-					case RQpb.lQpf.CURRENT_ACTION_GOING_ON.ACTION_CLEANING_STOPPED:
+					case RegistryCleanerCodes.RcpTypes.CURRENT_ACTION_GOING_ON.ACTION_CLEANING_STOPPED:
 						W6XH(() => RCPCleanEnded(false));
 						break;
-					case RQpb.lQpf.CURRENT_ACTION_GOING_ON.ACTION_CLEANING_COMPLETED:
+					case RegistryCleanerCodes.RcpTypes.CURRENT_ACTION_GOING_ON.ACTION_CLEANING_COMPLETED:
 						W6XH(() => RCPCleanEnded(true));
 						break;
 				}

@@ -246,7 +246,7 @@ namespace i6kl
 		/// Builds or reuses the temp-files view and fills it from o6jS. It returns the view even if
 		/// an exception is logged part way through.
 		/// </summary>
-		private l6Hb.v6HA ShowTempFilesDetails(bool refresh = false)
+		private TempResultsScreen.ucResults_Temp ShowTempFilesDetails(bool refresh = false)
 		{
 			try
 			{
@@ -270,7 +270,7 @@ namespace i6kl
 				}
 				if (createView)
 				{
-					this.R67u = new l6Hb.v6HA();
+					this.R67u = new TempResultsScreen.ucResults_Temp();
 				}
 				// Results are listed only when o6jS has items and iqDB is false. In every other
 				// case XqU7 is given zero.
@@ -395,7 +395,7 @@ namespace i6kl
 				bool noView = this.R67u == null;
 				if (noView)
 				{
-					this.R67u = new l6Hb.v6HA();
+					this.R67u = new TempResultsScreen.ucResults_Temp();
 				}
 				cqVA.pqVB.jqta++;
 				this.enableDisable_IndividualScan(false, false);
@@ -453,7 +453,7 @@ namespace i6kl
 			}
 		}
 
-		private o6HL.H6HK loadMalwareResultView()
+		private MalwareScreen.H6HK loadMalwareResultView()
 		{
 			try
 			{

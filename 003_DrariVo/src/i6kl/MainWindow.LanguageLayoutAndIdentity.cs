@@ -542,7 +542,7 @@ namespace i6kl
         /// instance is created and reused. For every other setup type, both t67x and m670 are
         /// discarded and rebuilt on each call, so any state held in the earlier views is lost.
         /// </summary>
-        public R6iq.c6i6 loadRescueCentreControl()
+        public RescueCentreScreen.UCRescueCentre loadRescueCentreControl()
         {
             try
             {
@@ -550,7 +550,7 @@ namespace i6kl
                 {
                     if (ucRescueCentre == null)
                     {
-                        ucRescueCentre = new R6iq.c6i6(this);
+                        ucRescueCentre = new RescueCentreScreen.UCRescueCentre(this);
                     }
                 }
                 else
@@ -564,7 +564,7 @@ namespace i6kl
 
                     if (ucRescueCentre == null)
                     {
-                        ucRescueCentre = new R6iq.c6i6(this);
+                        ucRescueCentre = new RescueCentreScreen.UCRescueCentre(this);
                     }
                 }
             }

@@ -7,9 +7,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using RecycleBinScan;
-using KqG2;
+using PrivacyScans;
 using mT7;
-using obc;
+using FolderScans;
 using static wbp.NbF;
 using JunkScan;
 
@@ -200,7 +200,7 @@ namespace i6kl
                 // one unless it is null.
                 if (IsAdvanceScan || R67u == null)
                 {
-                    R67u = new l6Hb.v6HA();
+                    R67u = new TempResultsScreen.ucResults_Temp();
                 }
 
                 // The scan time is written as a string value, not as a binary or date value.
@@ -407,7 +407,7 @@ namespace i6kl
                 // HT4 is static and collects results across scans, so it is cleared before a new
                 // scan. S6je is cleared for the same reason.
                 JunkScanner.HT4.Clear();
-                mqG7 hsc = new mqG7();
+                PrivacyTraces hsc = new PrivacyTraces();
                 S6je.Clear();
                 cqVA.pqVB.LqWw = 0;
                 cqVA.pqVB.XqU7(0);
@@ -443,15 +443,15 @@ namespace i6kl
                             break;
                         case SystemCleanerType.SC_RECENT_PLACE:
                             if (cqVA.pqVB.tqDy)
-                                S6je.AddRange(hsc.FqGR());
+                                S6je.AddRange(hsc.GetRecentPlaces());
                             break;
                         case SystemCleanerType.SC_NOW_PLAYING:
                             if (cqVA.pqVB.tqDy)
-                                S6je.AddRange(hsc.LqGJ());
+                                S6je.AddRange(hsc.GetNowPlaying());
                             break;
                         case SystemCleanerType.SC_RIGHTCLICK_MENU: //RightClick Menu
                             if (cqVA.pqVB.tqDy)
-                                S6je.AddRange(hsc.OqGo());
+                                S6je.AddRange(hsc.GetOrphanedMenuEntries());
                             break;
                         case SystemCleanerType.SC_DELETE_WINDOWS_LOGS:
                             if (cqVA.pqVB.lqVv())
@@ -565,12 +565,12 @@ namespace i6kl
                         W6XH(new System.Action(EnableProtected));
                         cqVA.pqVB.xqWJ = false;
                         T6j9 = APCAction.AIPScan;
-                        YqBc.pqBS oChrome = new YqBc.pqBS();
+                        SavedLogins.LoginScanner oChrome = new SavedLogins.LoginScanner();
                         // The progress callback reports completion ("Completed") and runs h6bk.
                         // ItemFoundProgress receives each item that is found.
-                        oChrome.PqAd(new YqBc.pqBS.WSt1(oChrome_ChangeProgress));
-                        oChrome.gqAD(new YqBc.pqBS.zStm(ItemFoundProgress));
-                        oChrome.eqBw();
+                        oChrome.AddProgressHandler(new SavedLogins.LoginScanner.ProgressHandler(oChrome_ChangeProgress));
+                        oChrome.AddItemFoundHandler(new SavedLogins.LoginScanner.ItemFoundHandler(ItemFoundProgress));
+                        oChrome.Scan();
                         
                         setAIPCount();
                         W6XH(new System.Action(DisableCleanNowButton));
@@ -587,10 +587,10 @@ namespace i6kl
 
                         cqVA.pqVB.xqWJ = false;
                         T6j9 = APCAction.AIPScan;
-                        YqBc.pqBS oChrome = new YqBc.pqBS();
-                        oChrome.PqAd(new YqBc.pqBS.WSt1(oChrome_ChangeProgress));
-                        oChrome.gqAD(new YqBc.pqBS.zStm(ItemFoundProgress));
-                        oChrome.eqBw();
+                        SavedLogins.LoginScanner oChrome = new SavedLogins.LoginScanner();
+                        oChrome.AddProgressHandler(new SavedLogins.LoginScanner.ProgressHandler(oChrome_ChangeProgress));
+                        oChrome.AddItemFoundHandler(new SavedLogins.LoginScanner.ItemFoundHandler(ItemFoundProgress));
+                        oChrome.Scan();
                         setAIPCount();
                         W6XH(new System.Action(EnableStopScanButton));
                     }
@@ -604,13 +604,13 @@ namespace i6kl
             }
         }
         
-        private void oChrome_ChangeProgress(fqAi.hqAe a)
+        private void oChrome_ChangeProgress(ScanProgress.ProgressStatus a)
         {
             try
             {
                 {
                     // Completion is recognised only by this exact, case-sensitive status text.
-                    if (a.rqAl() == "Completed")
+                    if (a.GetStatus() == "Completed")
                     {
                         // The logins found are stored for the screen (l6ad), and the next scan
                         // starts a new table.
@@ -677,7 +677,7 @@ namespace i6kl
                 // end only in that case.
                 bool IsAIP = fTp.aBV();
 
-                Dictionary<string, List<XbS>> list = JunkScanner.HT4;
+                Dictionary<string, List<FolderScanResult>> list = JunkScanner.HT4;
                 XVJ.OVP fsc = new XVJ.OVP();
                 long i64TotalSize = 0;
                 long i64TotalFiles = 0;
@@ -714,16 +714,16 @@ namespace i6kl
                             Int64 tType_filecount = 0;
 
 
-                            List<XbS> files = null;
+                            List<FolderScanResult> files = null;
                             list.TryGetValue(key, out files);
                             // A null list for a key would throw here. That key is then skipped
                             // through the inner catch.
-                            foreach (XbS fi in files)
+                            foreach (FolderScanResult fi in files)
                             {
                                 if (fi != null)
                                 {
-                                    tType += fi.cbW;
-                                    tType_filecount += fi.qbD;
+                                    tType += fi.FileCount;
+                                    tType_filecount += fi.TotalBytes;
                                 }
                             }
 
@@ -776,7 +776,7 @@ namespace i6kl
                     }
                     #region Add result items for treeview
 
-                    Dictionary<string, List<XbS>> gsc = new Dictionary<string, List<XbS>>();
+                    Dictionary<string, List<FolderScanResult>> gsc = new Dictionary<string, List<FolderScanResult>>();
                     gsc = JunkScanner.HT4;
 
                     // Only main-table types get tree items. Keys routed to the "others" table get
@@ -787,13 +787,13 @@ namespace i6kl
                         foreach (var item in gsc)
                         {
                             var itemType = typeRow["Type"].ToString().Trim();
-                            List<XbS> lsItem = null;
+                            List<FolderScanResult> lsItem = null;
                             // Matching uses the type numbers from aVa, because typeRow holds the
                             // display name and not the key.
                             if (fsc.aVa((typeRow["Type"].ToString().Trim())) == fsc.aVa((item.Key.ToString().Trim())))
                             {
                                 gsc.TryGetValue(item.Key, out lsItem);
-                                foreach (XbS FileNameInfo in lsItem)
+                                foreach (FolderScanResult FileNameInfo in lsItem)
                                 {
                                     fileNames.AddRange(fileHelper.iBg(FileNameInfo));
                                 }

@@ -957,7 +957,7 @@ namespace i6kl
             }
         }
 
-        private void oScanEngine_oWinSettingsFoundEventArgs(int index, ref L69E.a69a setting)
+        private void oScanEngine_oWinSettingsFoundEventArgs(int index, ref WindowsSettingEntries.WindowsSettingEntry setting)
         {
             try
             {

@@ -468,7 +468,7 @@ namespace i6kl
                     // When disabling, J67T is created if it is null, so the button writes below
                     // never meet a null reference. The enable path instead skips J67T when it is
                     // missing.
-                    Owner.J67T = new S6HI.q6Hm();
+                    Owner.J67T = new ScanScreen.ScanControl();
                 }
                 Owner.J67T.btnRescan.IsEnabled = false;
                 Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;

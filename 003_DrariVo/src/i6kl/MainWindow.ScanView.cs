@@ -22,7 +22,7 @@ using System.Web;
 using Newtonsoft.Json;
 using System.Windows.Media.Imaging;
 using FontAwesome.WPF;
-using S6HI;
+using ScanScreen;
 using ScanItemViews;
 
 namespace i6kl
@@ -32,7 +32,7 @@ namespace i6kl
     /// </summary>
     public partial class MainWindow : Window
     {
-        public q6Hm loadScanControl()
+        public ScanControl loadScanControl()
         {
             try
             {
@@ -42,7 +42,7 @@ namespace i6kl
 
                 // Each card is created only on the first call and reused afterwards, so the
                 // handler rebinding below has to stay idempotent.
-                if (J67T == null) J67T = new q6Hm();
+                if (J67T == null) J67T = new ScanControl();
                 if (O67b == null) O67b = new ucScanItems();
                 if (u67B == null) u67B = new ucScanItems();
                 if (Y67A == null) Y67A = new ucScanItems();

@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
-using obc;
+using FolderScans;
 using WqgP;
 using XVJ;
 
@@ -18,7 +18,7 @@ namespace i6kl
             try
             {
                 bool flag = mT7.fTp.aBV();
-                Dictionary<string, List<XbS>> scanDictionary = JunkScan.JunkScanner.cT8;
+                Dictionary<string, List<FolderScanResult>> scanDictionary = JunkScan.JunkScanner.cT8;
                 Dictionary<string, List<tqgo>> scanInfoDictionary = JunkScan.JunkScanner.KTg;
                 OVP scanAreaHelper = new OVP();
                 // The running total is reset on every call. Both loops add to it, so a second call
@@ -55,20 +55,20 @@ namespace i6kl
                             long fileCount = (long)0;
                             long totalSize = (long)0;
                             DateTime dateTime = DateTime.Now;
-                            List<XbS> list2 = null;
+                            List<FolderScanResult> list2 = null;
                             scanDictionary.TryGetValue(category, out list2);
                             // If a category maps to a null list, the exception is caught per
                             // category and only that summary row is skipped.
-                            foreach (XbS scanItem in list2)
+                            foreach (FolderScanResult scanItem in list2)
                             {
                                 if (scanItem != null)
                                 {
-                                    fileCount += scanItem.cbW;
-                                    totalSize += scanItem.qbD;
+                                    fileCount += scanItem.FileCount;
+                                    totalSize += scanItem.TotalBytes;
                                     // The row date ends up as the date of the last non-null item
                                     // in the list. It stays as the current time if every item is
                                     // null.
-                                    dateTime = scanItem.qb4;
+                                    dateTime = scanItem.NewestWriteTime;
                                 }
                             }
                             // The size is added to the total before the count check, so a category
@@ -107,24 +107,24 @@ namespace i6kl
                             this.U62d.wV9("SCResult() | SCDict.Keys | Inner: ", ex.Message);
                         }
                     }
-                    Dictionary<string, List<XbS>> dictionary = new Dictionary<string, List<XbS>>();
+                    Dictionary<string, List<FolderScanResult>> dictionary = new Dictionary<string, List<FolderScanResult>>();
                     dictionary = JunkScan.JunkScanner.cT8;
                     // Only the first table's rows are expanded into file entries here. Rows in the
                     // second table are handled after the scan-info summary is built.
                     foreach (DataRow dataRow2 in dataTable.Rows)
                     {
                         list = new List<FileInfo>();
-                        foreach (KeyValuePair<string, List<XbS>> entry in dictionary)
+                        foreach (KeyValuePair<string, List<FolderScanResult>> entry in dictionary)
                         {
                             string value = dataRow2["Type"].ToString().Trim();
-                            List<XbS> list3 = null;
+                            List<FolderScanResult> list3 = null;
                             if ((value.Trim() == "Taskbar Jumplist".Trim() || value.Trim() == "Windows Log Files" || value.Trim() == "Memory Dumps" || value.Trim() == "Chkdsk File Fragments") && scanAreaHelper.aVa(value.Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
                             {
                                 dictionary.TryGetValue(entry.Key, out list3);
                                 // Null items and null iBg results are skipped, as in the second
                                 // table's loop below. This loop has no catch of its own, so a null
                                 // list or a failing iBg call is caught only by the outermost handler.
-                                foreach (XbS scanItem in list3)
+                                foreach (FolderScanResult scanItem in list3)
                                 {
                                     List<FileInfo> itemFiles = scanItem != null ? fileHelper.iBg(scanItem) : null;
                                     if (itemFiles != null) list.AddRange(itemFiles);
@@ -133,7 +133,7 @@ namespace i6kl
                             if (scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
                             {
                                 dictionary.TryGetValue(entry.Key, out list3);
-                                foreach (XbS scanItem in list3)
+                                foreach (FolderScanResult scanItem in list3)
                                 {
                                     List<FileInfo> itemFiles = scanItem != null ? fileHelper.iBg(scanItem) : null;
                                     if (itemFiles != null) list.AddRange(itemFiles);
@@ -229,25 +229,25 @@ namespace i6kl
                         // dictionary, not from the scan-info items.
                         if (text2.Trim() == "Taskbar Jumplist".Trim() || text2.Trim() == "Windows Log Files" || text2.Trim() == "Memory Dumps" || text2.Trim() == "Chkdsk File Fragments")
                         {
-                            using (Dictionary<string, List<XbS>>.Enumerator enumerator9 = dictionary.GetEnumerator())
+                            using (Dictionary<string, List<FolderScanResult>>.Enumerator enumerator9 = dictionary.GetEnumerator())
                             {
                                 while (enumerator9.MoveNext())
                                 {
-                                    KeyValuePair<string, List<XbS>> entry = enumerator9.Current;
+                                    KeyValuePair<string, List<FolderScanResult>> entry = enumerator9.Current;
                                     try
                                     {
-                                        List<XbS> list5 = null;
+                                        List<FolderScanResult> list5 = null;
                                         // Failures are caught at two levels: one bad item skips
                                         // only itself, and a failure outside the item loop skips
                                         // only that dictionary entry.
                                         if (scanAreaHelper.aVa(text2.Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
                                         {
                                             dictionary.TryGetValue(entry.Key, out list5);
-                                            using (List<XbS>.Enumerator enumerator10 = list5.GetEnumerator())
+                                            using (List<FolderScanResult>.Enumerator enumerator10 = list5.GetEnumerator())
                                             {
                                                 while (enumerator10.MoveNext())
                                                 {
-                                                    XbS scanItem = enumerator10.Current;
+                                                    FolderScanResult scanItem = enumerator10.Current;
                                                     try
                                                     {
                                                         // Null items, and iBg results that are null or

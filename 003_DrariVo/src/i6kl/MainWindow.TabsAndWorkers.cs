@@ -2,7 +2,7 @@ using i6kl;
 using IWshRuntimeLibrary;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
-using N6en;
+using AppManagerScreen;
 using System;
 using System.Data;
 using System.Data.SQLite;
@@ -102,7 +102,7 @@ namespace i6kl
                         break;
 
                     case "TbAppManager":
-                        if (ucAppManager == null) ucAppManager = new N6en.M6e3(this);
+                        if (ucAppManager == null) ucAppManager = new AppManagerScreen.UCAppManager(this);
                         // Its list is shown again, as the Startup or Uninstall tab may have taken it since.
                         else ucAppManager.TCAppManager_SelectionChanged(ucAppManager.TCAppManager.SelectedIndex == 3 ? "TbUninstallManager" : "TbStartupManager");
                         if (h6CL.ucUninstall == null) h6CL.ucUninstall = new Uninstaller.UCUninstall(h6CL);
@@ -250,7 +250,7 @@ namespace i6kl
                         // is shown; otherwise the results view is built by D6sy.
                         if (k6CH == false)
                         {
-                            if (X673 == null) X673 = new o6HL.H6HK();
+                            if (X673 == null) X673 = new MalwareScreen.H6HK();
                             X673.T6Hd(q6CQ, vqdk.IqdW.LoadString("IDS_MSG_ASP_SCAN_IN_PROGRESS"));
                             TbMalwareProtection.Content = X673;
                         }
@@ -517,7 +517,7 @@ namespace i6kl
             try
             {
                 if (X673 == null)
-                    X673 = new o6HL.H6HK();
+                    X673 = new MalwareScreen.H6HK();
                 // Each rescan bumps the scan counter before the view is reset.
                 cqVA.pqVB.jqta = cqVA.pqVB.jqta + 1;
                 enableDisable_IndividualScan(false, false);

@@ -366,7 +366,7 @@ namespace i6kl
                         c6y5Window.Close();
                         D6Xz(this);
                     }
-                    else if (window is o6Qp.W6QF upgradeWindow)
+                    else if (window is StartupNagWindow.StartupNag upgradeWindow)
                     {
                         upgradeWindow.Close();
                         D6Xz(this);
@@ -772,7 +772,7 @@ namespace i6kl
                     return;
                 }
                 newUpgradeDialog = null;
-                newUpgradeDialog = new o6Qp.W6QF();
+                newUpgradeDialog = new StartupNagWindow.StartupNag();
                 b6Bl(Nags.NagUpgradeNow.ToString(), AppActions.Show.ToString(), true, true, "", "", v62e, "", "");
                 // A negative count means "work it out": the sum of the five result counters is
                 // used instead.

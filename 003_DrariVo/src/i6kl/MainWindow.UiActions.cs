@@ -93,7 +93,7 @@ namespace i6kl
         {
             if ((object)X673 == null)
             {
-                X673 = new o6HL.H6HK();
+                X673 = new MalwareScreen.H6HK();
             }
             // With nothing in F6CY the list is emptied and the clean buttons are disabled;
             // MalRescanBtn is left as it was in this branch.

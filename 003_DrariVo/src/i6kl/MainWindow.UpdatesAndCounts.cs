@@ -468,10 +468,10 @@ namespace i6kl
 				cqVA.pqVB.XqU7(0L);
 				XVJ.OVP categories = new XVJ.OVP();
 				mT7.fTp fileHelper = new mT7.fTp();
-				foreach (KeyValuePair<string, List<obc.XbS>> entry in JunkScan.JunkScanner.HT4)
+				foreach (KeyValuePair<string, List<FolderScans.FolderScanResult>> entry in JunkScan.JunkScanner.HT4)
 				{
 					string scanArea = categories.NVM(Convert.ToInt32(categories.aVa(entry.Key.Trim())));
-					foreach (obc.XbS result in entry.Value)
+					foreach (FolderScans.FolderScanResult result in entry.Value)
 					{
 						foreach (FileInfo file in fileHelper.iBg(result))
 						{

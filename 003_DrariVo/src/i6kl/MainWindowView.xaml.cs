@@ -570,7 +570,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			}
 			if (R67u == null)
 			{
-				R67u = new l6Hb.v6HA();
+				R67u = new TempResultsScreen.ucResults_Temp();
 			}
 			d6jg = true;
 			R67u.txtTempEntries.Text = "";

@@ -62,7 +62,7 @@ namespace i6kl
                 bool noScanScreen = R67u == null;
                 if (noScanScreen)
                 {
-                    R67u = new l6Hb.v6HA();
+                    R67u = new TempResultsScreen.ucResults_Temp();
                 }
                 loadTempResultData();
                 D6T4();

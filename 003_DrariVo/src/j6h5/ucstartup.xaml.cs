@@ -16,7 +16,7 @@ using MalwareScan;
 using i6kl;
 using Microsoft.Win32;
 using StartupConstants;
-using s64Q;
+using StartupPrograms;
 using gqNH;
 using ScanResults;
 using wkC;
@@ -458,7 +458,7 @@ namespace StartupView
             {
 
                 cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
-                V64f StartupManagerObj = new V64f();
+                StartupProgramManager StartupManagerObj = new StartupProgramManager();
                 startupItems = new List<StartupItem>(StartupManagerObj.y6N9());
                 ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
                 MalwareScan.zhy.COP = true;
@@ -936,7 +936,7 @@ namespace StartupView
 
         public void B6vq(StartupItem startUp, string action)
         {
-            V64f startUpMgObj = null;
+            StartupProgramManager startUpMgObj = null;
             try
             {
                 // Only "Delete" performs an operation. "Enable" and "Disable" leave resultOpr at
@@ -944,7 +944,7 @@ namespace StartupView
                 if (startUp != null)
 
                 {
-                    startUpMgObj = new V64f();
+                    startUpMgObj = new StartupProgramManager();
                     eResult resultOpr = eResult.FAIL;
                     // The shared registry root is set to HKCU before RemoveItem. Q6hl and I6hy
                     // reset it from rTS(null) when they list again.

@@ -13,12 +13,12 @@ using bDP;
 using System.Collections.Concurrent;
 using gqNH;
 
-namespace l6Hb
+namespace TempResultsScreen
 {
     /// <summary>
     /// Interaction logic for ucResults_Temp.xaml
     /// </summary>
-    public partial class v6HA : System.Windows.Controls.UserControl
+    public partial class ucResults_Temp : System.Windows.Controls.UserControl
     {
         /// <summary>
         /// InitializeComponent has to run first, because the named elements used by the next two
@@ -26,7 +26,7 @@ namespace l6Hb
         /// and wrap changes apply to controls that already hold their texts. If anything here
         /// throws, it is only logged, and the control may be left partly set up.
         /// </summary>
-        public v6HA()
+        public ucResults_Temp()
         {
             try
             {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
-using obc;
+using FolderScans;
 
 namespace mT7
 {
@@ -129,7 +129,7 @@ namespace mT7
         /// without their meaning being shown, and are not read here. Null when the folder does
         /// not exist.
         /// </summary>
-        public XbS NBc(string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern, bool flag5)
+        public FolderScanResult NBc(string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern, bool flag5)
         {
             if (string.IsNullOrEmpty(folderPath) || !Directory.Exists(folderPath))
             {
@@ -143,7 +143,7 @@ namespace mT7
             else
                 patterns = new[] { "*" };
 
-            XbS result = new XbS();
+            FolderScanResult result = new FolderScanResult();
             HashSet<string> seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             Stack<DirectoryInfo> folders = new Stack<DirectoryInfo>();
             DirectoryInfo root = new DirectoryInfo(folderPath);
@@ -161,10 +161,10 @@ namespace mT7
                             if (seen.Add(file.FullName) && Keeps(file))
                             {
                                 result.Files.Add(file);
-                                result.cbW++;
-                                result.qbD += file.Length;
-                                if (file.LastWriteTime > result.qb4)
-                                    result.qb4 = file.LastWriteTime;
+                                result.FileCount++;
+                                result.TotalBytes += file.Length;
+                                if (file.LastWriteTime > result.NewestWriteTime)
+                                    result.NewestWriteTime = file.LastWriteTime;
                             }
                         }
                     }
@@ -183,20 +183,20 @@ namespace mT7
         }
 
         /// <summary>NBc for a scan whose running count and bytes are shown elsewhere.</summary>
-        public XbS TTz(long runningCount, long runningSize, string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern)
+        public FolderScanResult TTz(long runningCount, long runningSize, string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern)
         {
             return NBc(folderPath, searchPattern, topDirectoryOnly, flag2, flag3, flag4, folderPattern, true);
         }
 
         /// <summary>The files of a scan result; empty for none.</summary>
-        public List<FileInfo> iBg(XbS result)
+        public List<FileInfo> iBg(FolderScanResult result)
         {
             return result == null ? new List<FileInfo>() : new List<FileInfo>(result.Files);
         }
 
         // ATr and iBg under the names the system cleaner's store (XVJ.OVP) calls them.
         public static string GetSize(long size) { return ATr(size); }
-        public List<FileInfo> GetJunkFiles(XbS result) { return iBg(result); }
+        public List<FileInfo> GetJunkFiles(FolderScanResult result) { return iBg(result); }
 
         private static bool Keeps(FileInfo file)
         {

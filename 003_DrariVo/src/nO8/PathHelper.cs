@@ -1,6 +1,6 @@
 using System;
 
-namespace nO8
+namespace PathHelpers
 {
     public static class PathHelper
     {

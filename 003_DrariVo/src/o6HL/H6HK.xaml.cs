@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using i6kl;
 
-namespace o6HL
+namespace MalwareScreen
 {
     /// <summary>
     /// The malware tab's view (MainWindow.X673, shown by D6sy): the found items grouped by category in

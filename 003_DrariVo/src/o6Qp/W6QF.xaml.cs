@@ -5,12 +5,12 @@ using System.Windows.Shapes;
 using System.Windows.Input;
 using System.Windows.Media;
 
-namespace o6Qp
+namespace StartupNagWindow
 {
     /// <summary>
     /// Interaction logic for startup_nag.xaml
     /// </summary>
-    public partial class W6QF : Window
+    public partial class StartupNag : Window
     {
         #region Variables
 
@@ -44,12 +44,12 @@ namespace o6Qp
         /// Runs once per type before the first instance is built, so whatever gSXj.kSXC.BSXE sets
         /// up is in place before any StartupNag exists.
         /// </summary>
-        static W6QF()
+        static StartupNag()
         {
             gSXj.kSXC.BSXE();
         }
 
-        public W6QF()
+        public StartupNag()
         {
             // Called before InitializeComponent and before the brush is built, so it runs ahead of
             // any XAML loading for this window.

@@ -7,13 +7,13 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Media.Effects;
 
-namespace oQqu
+namespace DesktopWindowManager
 {
     /// <summary>
     /// Skips the runtime security stack walk on each call into these native methods.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-	public static class hQqJ
+	public static class DwmNativeMethods
 	{
 		/// <summary>
 		/// PreserveSig false turns a failing HRESULT into an exception, including for

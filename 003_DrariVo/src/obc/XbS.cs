@@ -2,21 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-namespace obc
+namespace FolderScans
 {
     /// <summary>
     /// What one folder scan found: the files, their number, their bytes and the newest date.
     /// </summary>
-    public class XbS
+    public class FolderScanResult
     {
         /// <summary>Number of files found.</summary>
-        public long cbW { get; set; }
+        public long FileCount { get; set; }
 
         /// <summary>Bytes of the files found.</summary>
-        public long qbD { get; set; }
+        public long TotalBytes { get; set; }
 
         /// <summary>Last write time of the newest file found.</summary>
-        public DateTime qb4 { get; set; }
+        public DateTime NewestWriteTime { get; set; }
 
         /// <summary>The files found.</summary>
         public List<FileInfo> Files { get; } = new List<FileInfo>();

@@ -3,15 +3,15 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace p6yn
+namespace ScanImpactWindow
 { 
     /// <summary>
     /// Interaction logic for ScanImpact.xaml
     /// </summary> 
     
-    public partial class P6y3 : Window
+    public partial class ScanImpact : Window
     {
-        public P6y3()
+        public ScanImpact()
         {
             try
             {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 
-namespace pYx
+namespace SignatureCache
 {
     /// <summary>
     /// The scan engine's cache of the signature database: each signature type loaded from the

@@ -1,5 +1,5 @@
 using IGy;
-using RGb;
+using Triples;
 using YG7;
 
 namespace pim
@@ -16,9 +16,9 @@ namespace pim
             return new UG2<T1, T2>(first, second);
         }
 
-        public static AGY<T1, T2, T3> jiZ<T1, T2, T3>(T1 first, T2 second, T3 third)
+        public static Triple<T1, T2, T3> jiZ<T1, T2, T3>(T1 first, T2 second, T3 third)
         {
-            return new AGY<T1, T2, T3>(first, second, third);
+            return new Triple<T1, T2, T3>(first, second, third);
         }
     }
 }

@@ -2,12 +2,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-namespace qQpA
+namespace StyleSelectors
 {
     /// <summary>
     /// Selects the style for an item in a ListView based on its index and the container it belongs to.
     /// </summary>
-    public class iQpF : StyleSelector
+    public class ListViewItemStyleSelector : StyleSelector
     {
         /// <summary>
         /// Selects the style for an item in a ListView based on its index and the container it belongs to.

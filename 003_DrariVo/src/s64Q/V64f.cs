@@ -11,11 +11,11 @@ using Microsoft.Win32.TaskScheduler;
 using ProcessPrivileges;
 using static StartupConstants.Constants;
 using StartupConstants;
-using P6gp;
+using RegistryViews;
 
-namespace s64Q
+namespace StartupPrograms
 {
-    public class V64f : IDisposable
+    public class StartupProgramManager : IDisposable
     {
         string statusMessage = string.Empty;
         List<StartupItem> startupItems = null;
@@ -229,7 +229,7 @@ namespace s64Q
                 {
                     if (nRegHive == Constants.HiveLocalMachine)
                     {
-                        RegistryKey x64Root = Utility.W6g2(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
+                        RegistryKey x64Root = Utility.OpenHive(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
                         if (x64Root != null)
                             myKey = x64Root.OpenSubKey(strKey);
                         x64Root = null;
@@ -332,7 +332,7 @@ namespace s64Q
             RegistryKey myKey = null;
             try
             {
-                RegistryKey Reg_x64Hive = Utility.W6g2(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
+                RegistryKey Reg_x64Hive = Utility.OpenHive(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
                 if (Reg_x64Hive != null)
                 {
                     myKey = Reg_x64Hive.OpenSubKey(RegKey, true);
@@ -1191,26 +1191,26 @@ namespace s64Q
         /// Returns the registry roots to scan. The 64-bit LocalMachine view is added only when
         /// JTV.jTd.xTs is true. Both LocalMachine views are named "All Users".
         /// </summary>
-        public List<Cqag> w6Nb()
+        public List<HiveEntry> w6Nb()
         {
-            List<Cqag> Hives = new List<Cqag>();
+            List<HiveEntry> Hives = new List<HiveEntry>();
             if (MachineFacts.SystemFacts.Is64BitWindows())
             {
-                var x64Root = Utility.W6g2(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
-                Hives.Add(new Cqag() { Name = "All Users", Root = x64Root });
+                var x64Root = Utility.OpenHive(RegistryHive.LocalMachine, Utility.RegistryHiveType.X64);
+                Hives.Add(new HiveEntry() { Name = "All Users", Root = x64Root });
                 x64Root = null;
             }
-            var x86Root = Utility.W6g2(RegistryHive.LocalMachine, Utility.RegistryHiveType.X86);
-            Hives.Add(new Cqag() { Name = "All Users", Root = x86Root });
+            var x86Root = Utility.OpenHive(RegistryHive.LocalMachine, Utility.RegistryHiveType.X86);
+            Hives.Add(new HiveEntry() { Name = "All Users", Root = x86Root });
             x86Root = null;
             var CurrentRoot = Microsoft.Win32.Registry.CurrentUser;
-            Hives.Add(new Cqag() { Name = cqVA.pqVB.iqDm, Root = CurrentRoot });
+            Hives.Add(new HiveEntry() { Name = cqVA.pqVB.iqDm, Root = CurrentRoot });
             CurrentRoot = null;
 
             return Hives;
         }
 
-        public class Cqag
+        public class HiveEntry
         {
             public string Name { get; set; }
             public Microsoft.Win32.RegistryKey Root { get; set; }
@@ -1218,7 +1218,7 @@ namespace s64Q
             public string Yqa4() { return Name; }
         }
        
-        public V64f()
+        public StartupProgramManager()
         {
             statusMessage = string.Empty;
             startupItems = null;
@@ -1361,7 +1361,7 @@ namespace s64Q
                             success = true;
                         }
                         if (OldValue != IntPtr.Zero)
-                            R6gY.W6gI.h648(OldValue);
+                            StartupIcons.StartupIconReader.CloseNativeHandle(OldValue);
                     }
                     if (bCurrentExported)
                     {
@@ -1374,10 +1374,10 @@ namespace s64Q
                             bDP.yDo.YDJ("AddItem FileVersionInfo | " + ex.Message);
                         }
 
-                        R6gY.W6gI objUtility = new R6gY.W6gI();
+                        StartupIcons.StartupIconReader objUtility = new StartupIcons.StartupIconReader();
                         Graph.kqir(eFilePlateform.Unknown);
-                        Graph.Icon = objUtility.C646(FilePath);
-                        objUtility.D64D();
+                        Graph.Icon = objUtility.GetFileIcon(FilePath);
+                        objUtility.ReleaseIcon();
                         objUtility = null;
                     }
                     else

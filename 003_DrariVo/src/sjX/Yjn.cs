@@ -1,6 +1,6 @@
-namespace sjX
+namespace BootTimeCleanup
 {
-    public class Yjn
+    public class NativeCleaner
     {
         public enum eNativeDeleteType
         {
@@ -18,14 +18,14 @@ namespace sjX
             NATIVE_ACTION_COPY = 8,
         }
 
-        public Yjn()
+        public NativeCleaner()
         {
             // Initial values.
             helper = new wCA.pCB();
             nativeDllName = string.Empty;
             nativeTaskPath = string.Empty;
-            nativeEntries = new System.Collections.Generic.Dictionary<string, Yjn.eNativeDeleteType>();
-            nativeEntries = new System.Collections.Generic.Dictionary<string, Yjn.eNativeDeleteType>();
+            nativeEntries = new System.Collections.Generic.Dictionary<string, NativeCleaner.eNativeDeleteType>();
+            nativeEntries = new System.Collections.Generic.Dictionary<string, NativeCleaner.eNativeDeleteType>();
         }
 
         // Checks that the native cleanup DLL exists in the system folder.
@@ -34,11 +34,11 @@ namespace sjX
             var exists = false;
             // tQzP and CQzN surround the system-folder lookup, and the existence check happens
             // between them.
-            QPzH.CPzd.aEWl();
-            var str = QPzH.CPzd.sEW5(pee.pex.CSIDL.CSIDL_SYSTEM);
+            EngineInterop.SystemCalls.DisableRedirection();
+            var str = EngineInterop.SystemCalls.GetShellFolder(pee.pex.CSIDL.CSIDL_SYSTEM);
             str = System.IO.Path.Combine(str, nativeDllName);
             exists = System.IO.File.Exists(str);
-            QPzH.CPzd.bEW6();
+            EngineInterop.SystemCalls.RevertRedirection();
             return exists;
         }
 
@@ -78,7 +78,7 @@ namespace sjX
 
                 // The DLL name must match the process platform, because pjP looks for exactly this
                 // file.
-                if (QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
+                if (EngineInterop.SystemCalls.GetPlatform() == pee.pex.Platform.X64)
                     nativeDllName = "NativeCleanup_x64.dll";
                 else
                     nativeDllName = "NativeCleanup.dll";
@@ -102,7 +102,7 @@ namespace sjX
             return initialized;
         }
 
-        public bool Mja(string entryName, string entryPath, Yjn.eNativeDeleteType nativeDeleteType, Yjn.eNativeDeleteAction nativeAction)
+        public bool Mja(string entryName, string entryPath, NativeCleaner.eNativeDeleteType nativeDeleteType, NativeCleaner.eNativeDeleteAction nativeAction)
         {
             var added = false;
 
@@ -148,7 +148,7 @@ namespace sjX
 
             // On X64 the path is redirected by replacing a "\native\" segment. This Replace is
             // case-sensitive.
-            if (QPzH.CPzd.jEW2() == pee.pex.Platform.X64)
+            if (EngineInterop.SystemCalls.GetPlatform() == pee.pex.Platform.X64)
                 path = path.Replace("\\native\\", "\\native64\\");
 
             return path;
@@ -229,7 +229,7 @@ namespace sjX
         /// <summary>
         /// Builds a task to remove an entry, first moving the data to a unique backup location.
         /// </summary>
-        public bool nji(string entryName, string entryPath, Yjn.eNativeDeleteType nativeDeleteType, Yjn.eNativeDeleteAction nativeAction)
+        public bool nji(string entryName, string entryPath, NativeCleaner.eNativeDeleteType nativeDeleteType, NativeCleaner.eNativeDeleteAction nativeAction)
         {
             var added = false;
 

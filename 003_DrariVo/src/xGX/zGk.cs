@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using mT7;
 using LongPathFile = mT7.fTp;
 using OBC = mT7.fTp;
-using obc;
+using FolderScans;
 using s6WG;
 using Shell32;
 using System;
@@ -67,21 +67,21 @@ namespace JunkScan
 				string folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_COMMON_APPDATA), "Microsoft\\Windows Defender\\Definition Updates\\Backup");
 				// TTz is given the running count and size totals; the result's own count and bytes
 				// are then added to nqWd and the KqUA total.
-				XbS result = longPathFile.TTz(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
+				FolderScanResult result = longPathFile.TTz(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
 				// Removing before adding keeps one entry per category when a scan is repeated;
 				// Dictionary.Add would throw on a duplicate key.
 				if (JunkFileResults.ContainsKey("Backup copies of Windows"))
 				{
 					JunkFileResults.Remove("Backup copies of Windows");
 				}
-				JunkFileResults.Add("Backup copies of Windows", new List<XbS>
+				JunkFileResults.Add("Backup copies of Windows", new List<FolderScanResult>
 				{
 					result
 				});
 				if (result != null)
 				{
-					pqVB.nqWd += result.cbW;
-					pqVB.DqUb(pqVB.KqUA() + result.qbD);
+					pqVB.nqWd += result.FileCount;
+					pqVB.DqUb(pqVB.KqUA() + result.TotalBytes);
 				}
 				longPathFile = null;
 				result = null;
@@ -99,12 +99,12 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Downloaded Program Files");
-				XbS result = longPathFile.TTz(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
+				FolderScanResult result = longPathFile.TTz(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
 				if (JunkFileResults.ContainsKey("Downloaded Program Files"))
 				{
 					JunkFileResults.Remove("Downloaded Program Files");
 				}
-				JunkFileResults.Add("Downloaded Program Files", new List<XbS>
+				JunkFileResults.Add("Downloaded Program Files", new List<FolderScanResult>
 				{
 					result
 				});
@@ -128,11 +128,11 @@ namespace JunkScan
 				// afterwards so later scans are not affected.
 				LongPathFile.XBB = "0 KB";
 				LongPathFile.TBT = "=";
-				XbS result = longPathFile.NBc(folderPath, "", true, true, false, true, null, true);
+				FolderScanResult result = longPathFile.NBc(folderPath, "", true, true, false, true, null, true);
 				if (result != null)
 				{
-					pqVB.DqWT += result.cbW;
-					pqVB.vqWB += result.qbD;
+					pqVB.DqWT += result.FileCount;
+					pqVB.vqWB += result.TotalBytes;
 					i6kl.MainWindow.W6XH(delegate
 					{
 						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
@@ -143,14 +143,14 @@ namespace JunkScan
 				{
 					JunkFileResults.Remove("Recently Used Programs");
 				}
-				JunkFileResults.Add("Recently Used Programs", new List<XbS>
+				JunkFileResults.Add("Recently Used Programs", new List<FolderScanResult>
 				{
 					result
 				});
 				if (result != null)
 				{
-					pqVB.nqWd += result.cbW;
-					pqVB.DqUb(pqVB.KqUA() + result.qbD);
+					pqVB.nqWd += result.FileCount;
+					pqVB.DqUb(pqVB.KqUA() + result.TotalBytes);
 				}
 				LongPathFile.XBB = null;
 				LongPathFile.TBT = null;
@@ -173,11 +173,11 @@ namespace JunkScan
 				// call that uses it.
 				string appleLogsPath = Path.Combine(GetAppdataFolder(), "Apple Computer\\Logs");
 				LongPathFile.VBG = "*.log";
-				XbS appleLogs = longPathFile.NBc(appleLogsPath, "", false, true, false, true, null, true);
+				FolderScanResult appleLogs = longPathFile.NBc(appleLogsPath, "", false, true, false, true, null, true);
 				if (appleLogs != null)
 				{
-					pqVB.DqWT += appleLogs.cbW;
-					pqVB.vqWB += appleLogs.qbD;
+					pqVB.DqWT += appleLogs.FileCount;
+					pqVB.vqWB += appleLogs.TotalBytes;
 					i6kl.MainWindow.W6XH(delegate
 					{
 						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
@@ -186,11 +186,11 @@ namespace JunkScan
 				}
 				string acrobatPath = Path.Combine(GetLocalAppdataFolder(), "Adobe\\Acrobat");
 				LongPathFile.VBG = "*.lst";
-				XbS acrobatLists = longPathFile.NBc(acrobatPath, "", false, true, false, true, null, true);
+				FolderScanResult acrobatLists = longPathFile.NBc(acrobatPath, "", false, true, false, true, null, true);
 				if (acrobatLists != null)
 				{
-					pqVB.DqWT += acrobatLists.cbW;
-					pqVB.vqWB += acrobatLists.qbD;
+					pqVB.DqWT += acrobatLists.FileCount;
+					pqVB.vqWB += acrobatLists.TotalBytes;
 					i6kl.MainWindow.W6XH(delegate
 					{
 						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
@@ -203,7 +203,7 @@ namespace JunkScan
 				}
 				// The list can hold null results for folders that gave nothing; consumers must
 				// skip nulls.
-				JunkFileResults.Add("Log Files and activity traces", new List<XbS>
+				JunkFileResults.Add("Log Files and activity traces", new List<FolderScanResult>
 				{
 					appleLogs,
 					acrobatLists
@@ -229,7 +229,7 @@ namespace JunkScan
 		{
 			try
 			{
-				List<XbS> results = new List<XbS>();
+				List<FolderScanResult> results = new List<FolderScanResult>();
 				LongPathFile longPathFile = new LongPathFile();
 				string[] frameworkFolders = new string[]
 				{
@@ -258,12 +258,12 @@ namespace JunkScan
 								{
 									break;
 								}
-								XbS result = longPathFile.NBc(setupCacheDirectory.FullName, string.Empty, false, false, false, true, null, true);
+								FolderScanResult result = longPathFile.NBc(setupCacheDirectory.FullName, string.Empty, false, false, false, true, null, true);
 								if (result != null)
 								{
 									results.Add(result);
-									pqVB.DqWT += result.cbW;
-									pqVB.vqWB += result.qbD;
+									pqVB.DqWT += result.FileCount;
+									pqVB.vqWB += result.TotalBytes;
 									i6kl.MainWindow.W6XH(delegate
 									{
 										i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
@@ -300,11 +300,11 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string localServicePath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "ServiceProfiles\\LocalService\\AppData\\Local");
-				XbS localServiceFonts = longPathFile.NBc(localServicePath, "*FontCache*.dat", true, true, false, true, null, true);
+				FolderScanResult localServiceFonts = longPathFile.NBc(localServicePath, "*FontCache*.dat", true, true, false, true, null, true);
 				bool redirectionDisabled = LongPathFile.aBV();
 				string systemPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_SYSTEM);
 				LongPathFile.VBG = "*.dat";
-				XbS systemFonts = longPathFile.NBc(systemPath, "*fntcache*.dat", true, true, false, true, null, true);
+				FolderScanResult systemFonts = longPathFile.NBc(systemPath, "*fntcache*.dat", true, true, false, true, null, true);
 				// Restores redirection only if aBV reported that it was changed.
 				if (redirectionDisabled)
 				{
@@ -312,21 +312,21 @@ namespace JunkScan
 				}
 				LongPathFile.VBG = null;
 				string localAppdataPath = GetLocalAppdataFolder();
-				XbS gdiplusFonts = longPathFile.NBc(localAppdataPath, "*gdipfontcachev1*.dat", true, true, false, true, null, true);
+				FolderScanResult gdiplusFonts = longPathFile.NBc(localAppdataPath, "*gdipfontcachev1*.dat", true, true, false, true, null, true);
 				if (gdiplusFonts != null)
 				{
-					pqVB.DqWT += gdiplusFonts.cbW;
-					pqVB.vqWB += gdiplusFonts.qbD;
+					pqVB.DqWT += gdiplusFonts.FileCount;
+					pqVB.vqWB += gdiplusFonts.TotalBytes;
 				}
 				if (systemFonts != null)
 				{
-					pqVB.DqWT += systemFonts.cbW;
-					pqVB.vqWB += systemFonts.qbD;
+					pqVB.DqWT += systemFonts.FileCount;
+					pqVB.vqWB += systemFonts.TotalBytes;
 				}
 				if (localServiceFonts != null)
 				{
-					pqVB.DqWT += localServiceFonts.cbW;
-					pqVB.vqWB += localServiceFonts.qbD;
+					pqVB.DqWT += localServiceFonts.FileCount;
+					pqVB.vqWB += localServiceFonts.TotalBytes;
 				}
 				// One progress update after all three folders, even if all gave nothing.
 				i6kl.MainWindow.W6XH(delegate
@@ -338,7 +338,7 @@ namespace JunkScan
 				{
 					JunkFileResults.Remove("Unnecessary Files - WPF Font");
 				}
-				JunkFileResults.Add("Unnecessary Files - WPF Font", new List<XbS>
+				JunkFileResults.Add("Unnecessary Files - WPF Font", new List<FolderScanResult>
 				{
 					gdiplusFonts,
 					systemFonts,
@@ -368,14 +368,14 @@ namespace JunkScan
 			{
 				OBC obc = new OBC();
 				string userTempPath = GetTempFolder();
-				XbS userTemp = obc.TTz(pqVB.EqWA, pqVB.GqWb, userTempPath, string.Empty, false, false, true, false, null);
+				FolderScanResult userTemp = obc.TTz(pqVB.EqWA, pqVB.GqWb, userTempPath, string.Empty, false, false, true, false, null);
 				string windowsTempPath = Path.Combine(OBC.hB8(OBC.CSIDL.CSIDL_WINDOWS), "temp");
-				XbS windowsTemp = obc.TTz(pqVB.EqWA, pqVB.GqWb, windowsTempPath, string.Empty, false, false, true, false, null);
+				FolderScanResult windowsTemp = obc.TTz(pqVB.EqWA, pqVB.GqWb, windowsTempPath, string.Empty, false, false, true, false, null);
 				if (TempFileResults.ContainsKey("Temporary Files"))
 				{
 					TempFileResults.Remove("Temporary Files");
 				}
-				TempFileResults.Add("Temporary Files", new List<XbS>
+				TempFileResults.Add("Temporary Files", new List<FolderScanResult>
 				{
 					windowsTemp,
 					userTemp
@@ -400,15 +400,15 @@ namespace JunkScan
 				// Only the thumbnail cache databases are taken from the Explorer folder; the
 				// filter is cleared before the ThumbCacheToDelete scan.
 				OBC.VBG = "*.db";
-				XbS thumbCache = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
+				FolderScanResult thumbCache = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
 				OBC.VBG = null;
 				folderPath = Path.Combine(folderPath, "ThumbCacheToDelete");
-				XbS thumbCacheToDelete = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "*thm*.tmp", true, true, false, true, null);
+				FolderScanResult thumbCacheToDelete = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "*thm*.tmp", true, true, false, true, null);
 				if (TempFileResults.ContainsKey("Thumbnail Cache"))
 				{
 					TempFileResults.Remove("Thumbnail Cache");
 				}
-				TempFileResults.Add("Thumbnail Cache", new List<XbS>
+				TempFileResults.Add("Thumbnail Cache", new List<FolderScanResult>
 				{
 					thumbCache,
 					thumbCacheToDelete
@@ -428,12 +428,12 @@ namespace JunkScan
 		{
 			try
 			{
-				XbS wbemLogs = null;
+				FolderScanResult wbemLogs = null;
 				OBC obc = new OBC();
 				string folderPath = Path.Combine(GetAppdataFolder(), "ACD Systems\\Catalogs");
-				XbS acdCatalogs = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
+				FolderScanResult acdCatalogs = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
 				folderPath = Path.Combine(GetLocalAppdataFolder(), "Google\\Picasa2\\db2");
-				XbS picasaDatabase = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
+				FolderScanResult picasaDatabase = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
 				// The WBEM logging folder comes from the registry; the double backslashes in the
 				// key path are passed to OpenSubKey as written.
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Microsoft\\\\WBEM\\\\CIMOM");
@@ -460,7 +460,7 @@ namespace JunkScan
 				{
 					TempFileResults.Remove("Report and Log Files");
 				}
-				TempFileResults.Add("Report and Log Files", new List<XbS>
+				TempFileResults.Add("Report and Log Files", new List<FolderScanResult>
 				{
 					acdCatalogs,
 					picasaDatabase,
@@ -486,12 +486,12 @@ namespace JunkScan
 		{
 			try
 			{
-				XbS wbemLogs = null;
+				FolderScanResult wbemLogs = null;
 				OBC obc = new OBC();
 				string userWatsonPath = Path.Combine(GetAppdataFolder(), "Microsoft\\Dr Watson");
-				XbS userWatson = obc.TTz(pqVB.EqWA, pqVB.GqWb, userWatsonPath, "", false, true, false, true, null);
+				FolderScanResult userWatson = obc.TTz(pqVB.EqWA, pqVB.GqWb, userWatsonPath, "", false, true, false, true, null);
 				string commonWatsonPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Dr Watson");
-				XbS commonWatson = obc.TTz(pqVB.EqWA, pqVB.GqWb, commonWatsonPath, "", false, true, false, true, null);
+				FolderScanResult commonWatson = obc.TTz(pqVB.EqWA, pqVB.GqWb, commonWatsonPath, "", false, true, false, true, null);
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Microsoft\\\\WBEM\\\\CIMOM");
 				if (registryKey != null)
 				{
@@ -512,24 +512,24 @@ namespace JunkScan
 				}
 				if (userWatson != null)
 				{
-					pqVB.LqWw += userWatson.cbW;
-					pqVB.XqU7(pqVB.cqUp() + userWatson.qbD);
+					pqVB.LqWw += userWatson.FileCount;
+					pqVB.XqU7(pqVB.cqUp() + userWatson.TotalBytes);
 				}
 				if (commonWatson != null)
 				{
-					pqVB.LqWw += commonWatson.cbW;
-					pqVB.XqU7(pqVB.cqUp() + commonWatson.qbD);
+					pqVB.LqWw += commonWatson.FileCount;
+					pqVB.XqU7(pqVB.cqUp() + commonWatson.TotalBytes);
 				}
 				if (wbemLogs != null)
 				{
-					pqVB.LqWw += wbemLogs.cbW;
-					pqVB.XqU7(pqVB.cqUp() + wbemLogs.qbD);
+					pqVB.LqWw += wbemLogs.FileCount;
+					pqVB.XqU7(pqVB.cqUp() + wbemLogs.TotalBytes);
 				}
 				if (TempFileResults.ContainsKey("Report and Log Files"))
 				{
 					TempFileResults.Remove("Report and Log Files");
 				}
-				TempFileResults.Add("Report and Log Files", new List<XbS>
+				TempFileResults.Add("Report and Log Files", new List<FolderScanResult>
 				{
 					userWatson,
 					commonWatson,
@@ -562,12 +562,12 @@ namespace JunkScan
 				DateTime now = DateTime.Now;
 				// UBF is not cleared after the scan, unlike the filter and mode.
 				OBC.UBF = now.AddDays(-7.0);
-				XbS result = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
+				FolderScanResult result = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
 				if (TempFileResults.ContainsKey("Old Prefetch Data"))
 				{
 					TempFileResults.Remove("Old Prefetch Data");
 				}
-				TempFileResults.Add("Old Prefetch Data", new List<XbS>
+				TempFileResults.Add("Old Prefetch Data", new List<FolderScanResult>
 				{
 					result
 				});
@@ -593,24 +593,24 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string windowsPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				XbS msiUninstallers = longPathFile.TTz(pqVB.EqWA, pqVB.GqWb, windowsPath, "", false, true, false, true, "$MSI31Uninstall_KB*$");
+				FolderScanResult msiUninstallers = longPathFile.TTz(pqVB.EqWA, pqVB.GqWb, windowsPath, "", false, true, false, true, "$MSI31Uninstall_KB*$");
 				string windowsPath2 = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				XbS hotfixUninstallers = longPathFile.TTz(pqVB.EqWA, pqVB.GqWb, windowsPath, "", false, true, false, true, "$NtUninstallKB*$");
+				FolderScanResult hotfixUninstallers = longPathFile.TTz(pqVB.EqWA, pqVB.GqWb, windowsPath, "", false, true, false, true, "$NtUninstallKB*$");
 				if (msiUninstallers != null)
 				{
-					pqVB.LqWw += msiUninstallers.cbW;
-					pqVB.XqU7(pqVB.cqUp() + msiUninstallers.qbD);
+					pqVB.LqWw += msiUninstallers.FileCount;
+					pqVB.XqU7(pqVB.cqUp() + msiUninstallers.TotalBytes);
 				}
 				if (hotfixUninstallers != null)
 				{
-					pqVB.LqWw += hotfixUninstallers.cbW;
-					pqVB.XqU7(pqVB.cqUp() + hotfixUninstallers.qbD);
+					pqVB.LqWw += hotfixUninstallers.FileCount;
+					pqVB.XqU7(pqVB.cqUp() + hotfixUninstallers.TotalBytes);
 				}
 				if (JunkFileResults.ContainsKey("Hot Fix Uninstaller"))
 				{
 					JunkFileResults.Remove("Hot Fix Uninstaller");
 				}
-				JunkFileResults.Add("Hot Fix Uninstaller", new List<XbS>
+				JunkFileResults.Add("Hot Fix Uninstaller", new List<FolderScanResult>
 				{
 					msiUninstallers,
 					hotfixUninstallers
@@ -943,7 +943,7 @@ namespace JunkScan
 				{
 					// Opens the 32-bit registry view of HKEY_LOCAL_MACHINE so both 32-bit and
 					// 64-bit systems read the same keys.
-					RegistryKey baseKey = P6gp.Utility.W6g2(RegistryHive.LocalMachine, P6gp.Utility.RegistryHiveType.X86);
+					RegistryKey baseKey = RegistryViews.Utility.OpenHive(RegistryHive.LocalMachine, RegistryViews.Utility.RegistryHiveType.X86);
 					if (baseKey != null)
 					{
 						RegistryKey machineKey = baseKey.OpenSubKey(machineKeyPath);
@@ -1093,19 +1093,19 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string folderPath = Path.Combine(GetAppdataFolder(), "Microsoft\\Windows\\Recent\\AutomaticDestinations");
-				XbS result = longPathFile.NBc(folderPath, "", false, true, false, true, null, true);
+				FolderScanResult result = longPathFile.NBc(folderPath, "", false, true, false, true, null, true);
 				if (JunkFileResults.ContainsKey("Taskbar Jumplist"))
 				{
 					JunkFileResults.Remove("Taskbar Jumplist");
 				}
-				JunkFileResults.Add("Taskbar Jumplist", new List<XbS>
+				JunkFileResults.Add("Taskbar Jumplist", new List<FolderScanResult>
 				{
 					result
 				});
 				if (result != null)
 				{
-					pqVB.DqWT += result.cbW;
-					pqVB.vqWB += result.qbD;
+					pqVB.DqWT += result.FileCount;
+					pqVB.vqWB += result.TotalBytes;
 					i6kl.MainWindow.W6XH(delegate
 					{
 						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
@@ -1131,12 +1131,12 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string rootPath = Path.GetPathRoot(Environment.SystemDirectory);
-				XbS result = longPathFile.NBc(rootPath, "File*.chk", true, true, false, true, null, true);
+				FolderScanResult result = longPathFile.NBc(rootPath, "File*.chk", true, true, false, true, null, true);
 				if (JunkFileResults.ContainsKey("Chkdsk File Fragments"))
 				{
 					JunkFileResults.Remove("Chkdsk File Fragments");
 				}
-				JunkFileResults.Add("Chkdsk File Fragments", new List<XbS>
+				JunkFileResults.Add("Chkdsk File Fragments", new List<FolderScanResult>
 				{
 					result
 				});
@@ -1144,8 +1144,8 @@ namespace JunkScan
 				{
 					// Unlike the other scanners, this assigns the running totals from nqWd and
 					// KqUA() plus this result instead of adding to the current totals.
-					pqVB.DqWT = pqVB.nqWd + result.cbW;
-					pqVB.vqWB = pqVB.KqUA() + result.qbD;
+					pqVB.DqWT = pqVB.nqWd + result.FileCount;
+					pqVB.vqWB = pqVB.KqUA() + result.TotalBytes;
 					i6kl.MainWindow.W6XH(delegate
 					{
 						i6kl.MainWindow.JunkScanProgressHandler updateProgress = new i6kl.MainWindow.JunkScanProgressHandler(i6kl.MainWindow.h6CL.SetJunkScanProgress);
@@ -1174,8 +1174,8 @@ namespace JunkScan
 				LongPathFile longPathFile = new LongPathFile();
 				string userDesktopPath = GetDesktopFolder();
 				string commonDesktopPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_COMMON_DESKTOPDIRECTORY);
-				XbS userShortcuts = longPathFile.NBc(userDesktopPath, "*.lnk", false, false, false, true, null, true);
-				XbS commonShortcuts = longPathFile.NBc(commonDesktopPath, "*.lnk", false, false, false, true, null, true);
+				FolderScanResult userShortcuts = longPathFile.NBc(userDesktopPath, "*.lnk", false, false, false, true, null, true);
+				FolderScanResult commonShortcuts = longPathFile.NBc(commonDesktopPath, "*.lnk", false, false, false, true, null, true);
 				// Turns file-system redirection off so that targets under the native system
 				// folders are found by File.Exists. It is restored only on the success path near
 				// the end of the method.
@@ -1300,16 +1300,16 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				XbS memoryDump = longPathFile.NBc(folderPath, "memory.dmp", true, true, false, true, null, true);
+				FolderScanResult memoryDump = longPathFile.NBc(folderPath, "memory.dmp", true, true, false, true, null, true);
 				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "MiniDump");
-				XbS miniDumps = longPathFile.NBc(folderPath, "*.dmp", false, true, false, true, null, true);
+				FolderScanResult miniDumps = longPathFile.NBc(folderPath, "*.dmp", false, true, false, true, null, true);
 				folderPath = Path.Combine(GetLocalAppdataFolder(), "CrashDumps");
-				XbS crashDumps = longPathFile.NBc(folderPath, "*.dmp", false, true, false, true, null, true);
+				FolderScanResult crashDumps = longPathFile.NBc(folderPath, "*.dmp", false, true, false, true, null, true);
 				if (JunkFileResults.ContainsKey("Memory Dumps"))
 				{
 					JunkFileResults.Remove("Memory Dumps");
 				}
-				JunkFileResults.Add("Memory Dumps", new List<XbS>
+				JunkFileResults.Add("Memory Dumps", new List<FolderScanResult>
 				{
 					memoryDump,
 					miniDumps,
@@ -1317,18 +1317,18 @@ namespace JunkScan
 				});
 				if (memoryDump != null)
 				{
-					pqVB.DqWT += memoryDump.cbW;
-					pqVB.vqWB += memoryDump.qbD;
+					pqVB.DqWT += memoryDump.FileCount;
+					pqVB.vqWB += memoryDump.TotalBytes;
 				}
 				if (miniDumps != null)
 				{
-					pqVB.DqWT += miniDumps.cbW;
-					pqVB.vqWB += miniDumps.qbD;
+					pqVB.DqWT += miniDumps.FileCount;
+					pqVB.vqWB += miniDumps.TotalBytes;
 				}
 				if (crashDumps != null)
 				{
-					pqVB.DqWT += crashDumps.cbW;
-					pqVB.vqWB += crashDumps.qbD;
+					pqVB.DqWT += crashDumps.FileCount;
+					pqVB.vqWB += crashDumps.TotalBytes;
 				}
 				i6kl.MainWindow.W6XH(delegate
 				{
@@ -1358,15 +1358,15 @@ namespace JunkScan
 				List<tqgo> items = new List<tqgo>();
 				LongPathFile longPathFile = new LongPathFile();
 				string commonArchivePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Windows\\WER\\ReportArchive");
-				XbS commonArchive = longPathFile.NBc(commonArchivePath, "", false, true, false, true, null, true);
+				FolderScanResult commonArchive = longPathFile.NBc(commonArchivePath, "", false, true, false, true, null, true);
 				string commonQueuePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Windows\\WER\\ReportQueue");
-				XbS commonQueue = longPathFile.NBc(commonQueuePath, "", false, true, false, true, null, true);
+				FolderScanResult commonQueue = longPathFile.NBc(commonQueuePath, "", false, true, false, true, null, true);
 				string userArchivePath = Path.Combine(GetLocalAppdataFolder(), "Microsoft\\Windows\\WER\\ReportArchive");
-				XbS userArchive = longPathFile.NBc(userArchivePath, "", false, true, false, true, null, true);
+				FolderScanResult userArchive = longPathFile.NBc(userArchivePath, "", false, true, false, true, null, true);
 				string userQueuePath = Path.Combine(GetLocalAppdataFolder(), "Microsoft\\Windows\\WER\\ReportQueue");
-				XbS userQueue = longPathFile.NBc(userQueuePath, "", false, true, false, true, null, true);
+				FolderScanResult userQueue = longPathFile.NBc(userQueuePath, "", false, true, false, true, null, true);
 				string diagnosticsPath = Path.Combine(GetLocalAppdataFolder(), "ElevatedDiagnostics");
-				XbS diagnostics = longPathFile.NBc(diagnosticsPath, "", false, true, false, true, null, true);
+				FolderScanResult diagnostics = longPathFile.NBc(diagnosticsPath, "", false, true, false, true, null, true);
 				List<FileInfo> fileInfoList = new List<FileInfo>();
 				fileInfoList.AddRange(longPathFile.iBg(commonArchive));
 				fileInfoList.AddRange(longPathFile.iBg(commonQueue));
@@ -1462,7 +1462,7 @@ namespace JunkScan
 		{
 			try
 			{
-				List<XbS> results = new List<XbS>();
+				List<FolderScanResult> results = new List<FolderScanResult>();
 				LongPathFile longPathFile = new LongPathFile();
 				string folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
 				LongPathFile.VBG = "*.log *.bak";
@@ -1542,12 +1542,12 @@ namespace JunkScan
 				JunkFileResults.Add("Windows Log Files", results);
 				if (results != null && results.Count > 0)
 				{
-					foreach (XbS result in results)
+					foreach (FolderScanResult result in results)
 					{
 						if (result != null)
 						{
-							pqVB.DqWT += result.cbW;
-							pqVB.vqWB += result.qbD;
+							pqVB.DqWT += result.FileCount;
+							pqVB.vqWB += result.TotalBytes;
 						}
 					}
 				}
@@ -1582,8 +1582,8 @@ namespace JunkScan
 				// Redirection is turned off before the scan so both start menus are read natively;
 				// it is restored after the counts are added.
 				bool redirectionDisabled = LongPathFile.aBV();
-				XbS userShortcuts = null;
-				XbS commonShortcuts = null;
+				FolderScanResult userShortcuts = null;
+				FolderScanResult commonShortcuts = null;
 				if (!string.IsNullOrEmpty(userStartMenuPath))
 				{
 					userShortcuts = longPathFile.NBc(userStartMenuPath, "*.lnk", false, false, false, true, null, true);
@@ -2380,22 +2380,22 @@ namespace JunkScan
 		/// <summary>
 		/// Shared across all instances; each scanner replaces only its own category key.
 		/// </summary>
-		public static Dictionary<string, List<XbS>> JunkFileResults = new Dictionary<string, List<XbS>>();
+		public static Dictionary<string, List<FolderScanResult>> JunkFileResults = new Dictionary<string, List<FolderScanResult>>();
 
 		public static Dictionary<string, List<tqgo>> PrivacyItemResults = new Dictionary<string, List<tqgo>>();
 
-		public static Dictionary<string, List<XbS>> TempFileResults = new Dictionary<string, List<XbS>>();
+		public static Dictionary<string, List<FolderScanResult>> TempFileResults = new Dictionary<string, List<FolderScanResult>>();
 
 		private OVP helper = new OVP();
 
 		/// <summary>The junk results by category.</summary>
-		public static Dictionary<string, List<XbS>> cT8 { get { return JunkFileResults; } set { JunkFileResults = value; } }
+		public static Dictionary<string, List<FolderScanResult>> cT8 { get { return JunkFileResults; } set { JunkFileResults = value; } }
 
 		/// <summary>The privacy results by category.</summary>
 		public static Dictionary<string, List<tqgo>> KTg { get { return PrivacyItemResults; } set { PrivacyItemResults = value; } }
 
 		/// <summary>The temporary file results by category.</summary>
-		public static Dictionary<string, List<XbS>> HT4 { get { return TempFileResults; } set { TempFileResults = value; } }
+		public static Dictionary<string, List<FolderScanResult>> HT4 { get { return TempFileResults; } set { TempFileResults = value; } }
 
 		/// <summary>The thumbnail cache scan on Windows before Vista: the same folders.</summary>
 		public void GetThumbnailCacheXP() { GetThumbnailCache(); }

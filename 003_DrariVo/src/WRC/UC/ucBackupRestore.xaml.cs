@@ -500,7 +500,7 @@ namespace WRC.UC
             {
                 // The backup is refused before any button or status change when the disk check
                 // fails.
-                if (!QPzH.CPzd.rEWT())
+                if (!EngineInterop.SystemCalls.rEWT())
                 {
                     i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_ABORTED_LOW_DISK_600_MB"), false);
                     return;

@@ -350,11 +350,11 @@ namespace WelteRo.Forms
                 backup.IsChecked = picked && backup.Location == node.Location;
             }
             DriverUpdates.ucDriverUpdater updater = DriverUpdater();
-            NkV.Pkd chosen = picked && updater.backupArchives != null ? updater.backupArchives.FirstOrDefault(backup => backup.NkD == node.Location) : default(NkV.Pkd);
-            if (chosen.NkD != null)
+            DriverBackupRecords.DriverBackupRecord chosen = picked && updater.backupArchives != null ? updater.backupArchives.FirstOrDefault(backup => backup.Path == node.Location) : default(DriverBackupRecords.DriverBackupRecord);
+            if (chosen.Path != null)
             {
-                updater.O6uj = chosen.akU;
-                updater.H6uR = chosen.NkD;
+                updater.O6uj = chosen.Name;
+                updater.H6uR = chosen.Path;
             }
         }
 
@@ -391,7 +391,7 @@ namespace WelteRo.Forms
         /// <summary>Lists the backups found (M6Jp; each one's drivers reach p6oK.i6oc.v6os) in the restore tree.</summary>
         private void btnDriverListBackups_Click(object sender, RoutedEventArgs e)
         {
-            p6oK.i6oc.v6os.Clear();
+            RestoreBackups.BackupDriverList.Drivers.Clear();
             DriverUpdater().btnListBackupArchives_Click(sender, e);
             ShowDriverPart();
         }
