@@ -19,9 +19,9 @@ namespace DrariVo.Tests.Data
             File.SetAttributes(file, FileAttributes.ReadOnly);
             var helper = new pCB();
 
-            helper.JjX(file);
-            helper.JjX(Path.Combine(root, "badfolder"));
-            helper.JjX(Path.Combine(root, "gone"));
+            helper.DeletePath(file);
+            helper.DeletePath(Path.Combine(root, "badfolder"));
+            helper.DeletePath(Path.Combine(root, "gone"));
 
             Assert.False(File.Exists(file));
             Assert.False(Directory.Exists(Path.Combine(root, "badfolder")));
@@ -35,8 +35,8 @@ namespace DrariVo.Tests.Data
             var helper = new pCB();
 
             helper.zCe("<info/>", file, true, false);
-            helper.kCi("entry1", file, true, true, Encoding.UTF8);
-            helper.kCi("entry2", file, true, true, Encoding.UTF8);
+            helper.WriteTextInEncoding("entry1", file, true, true, Encoding.UTF8);
+            helper.WriteTextInEncoding("entry2", file, true, true, Encoding.UTF8);
             Assert.Equal("<info/>entry1\nentry2\n".Replace("\n", System.Environment.NewLine), File.ReadAllText(file));
 
             helper.zCe("new", file, true, false);

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using aWw;
 using mT7;
-using XkF;
+using NativeMarshalling;
 using Xunit;
 
 namespace DrariVo.Tests.Data
@@ -88,7 +88,7 @@ namespace DrariVo.Tests.Data
         public void Driver_records_are_handed_to_native_code_one_after_another()
         {
             var drivers = new[] { new IWs { driverName = "Audio", YWe = 3, SWY = 42 }, new IWs { driverName = "Video", YWe = 7 } };
-            IntPtr block = xkb.Fkp(ref drivers);
+            IntPtr block = StructArrayMarshaller.CopyToUnmanaged(ref drivers);
             try
             {
                 int size = Marshal.SizeOf(typeof(IWs));

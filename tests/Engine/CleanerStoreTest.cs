@@ -11,7 +11,7 @@ namespace DrariVo.Tests.Engine
     /// </summary>
     public abstract class CleanerStoreTest : IDisposable
     {
-        protected readonly string database = Path.Combine(new pCB().Pj6(), "DrariVo.db");
+        protected readonly string database = Path.Combine(new pCB().GetDataPath(), "DrariVo.db");
         protected readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
         protected CleanerStoreTest()

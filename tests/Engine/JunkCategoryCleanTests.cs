@@ -4,8 +4,8 @@ using System.IO;
 using System.Linq;
 using FolderScans;
 using wCA;
-using WqgP;
-using XVJ;
+using CleanerItems;
+using CleanerStore;
 using Xunit;
 
 namespace DrariVo.Tests.Engine
@@ -35,17 +35,17 @@ namespace DrariVo.Tests.Engine
         {
             FolderScanResult logs = Found("a.log", "b.log");
             FolderScanResult thumbnails = Found("thumbcache_1.db");
-            new OVP().HVv(new Dictionary<string, List<FolderScanResult>>
+            new SystemCleanerStore().InsertSystemCleaner(new Dictionary<string, List<FolderScanResult>>
             {
                 { "Log Files and activity traces", new List<FolderScanResult> { logs } },
                 { "Thumbnail Cache", new List<FolderScanResult> { thumbnails } },
-            }, new Dictionary<string, List<tqgo>>());
+            }, new Dictionary<string, List<JunkItem>>());
 
-            var store = new OVP();
+            var store = new SystemCleanerStore();
             Dictionary<string, List<FileInfo>> byCategory = store.GetJunkFilesFromBackup(false);
             foreach (var category in new[] { new { Name = "Log Files and activity traces", Files = logs }, new { Name = "Thumbnail Cache", Files = thumbnails } })
             {
-                string label = store.NVM(Convert.ToInt32(store.aVa(category.Name)));
+                string label = store.GetCategoryDisplayName(Convert.ToInt32(store.aVa(category.Name)));
                 Assert.Contains(label, byCategory.Keys);
                 Assert.Equal(category.Files.Files.Select(f => f.FullName).OrderBy(p => p), byCategory[label].Select(f => f.FullName).OrderBy(p => p));
             }

@@ -46,16 +46,16 @@ namespace DrariVo.Tests.Engine
             Environment.SetEnvironmentVariable("appdata", @"C:\Users\Bob\AppData\Roaming\");
             try
             {
-                var normalizer = new t1k.K1G();
+                var normalizer = new SignaturePaths.PathNormalizer();
                 string inAppData = @"C:\Users\Bob\AppData\Roaming\Evil\x.exe";
                 string inProfile = @"c:\users\bob\desktop\y.exe";
                 string elsewhere = @"d:\tools\z.exe";
                 string sibling = @"c:\users\bobby\z.exe";
 
-                normalizer.g1Q(ref inAppData);
-                normalizer.g1Q(ref inProfile);
-                normalizer.g1Q(ref elsewhere);
-                normalizer.g1Q(ref sibling);
+                normalizer.Normalize(ref inAppData);
+                normalizer.Normalize(ref inProfile);
+                normalizer.Normalize(ref elsewhere);
+                normalizer.Normalize(ref sibling);
 
                 Assert.Equal(@"%appdata%\evil\x.exe", inAppData);
                 Assert.Equal(@"%userprofile%\desktop\y.exe", inProfile);

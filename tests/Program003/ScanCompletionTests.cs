@@ -19,8 +19,8 @@ namespace DrariVo.Tests.Program003
 
         public ScanCompletionTests()
         {
-            string dataFolder = new wCA.pCB().Pj6();
-            wkC.gk2.bso = dataFolder;
+            string dataFolder = new wCA.pCB().GetDataPath();
+            wkC.gk2.DatabaseFolder = dataFolder;
             Directory.CreateDirectory(dataFolder);
             database = Path.Combine(dataFolder, "Settings.db");
             kept = database + "." + Guid.NewGuid().ToString("N");

@@ -54,7 +54,7 @@ namespace DrariVo.Tests.Program003
             string product = cqVA.pqVB.YqDi;
             cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
             // The folder the database loader sets before the settings are opened.
-            wkC.gk2.bso = wCA.pCB.Hj9();
+            wkC.gk2.DatabaseFolder = wCA.pCB.GetDataFolder();
             try
             {
                 cqVA.pqVB.qqVp();
@@ -74,7 +74,7 @@ namespace DrariVo.Tests.Program003
                 Registry.CurrentUser.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
                 Registry.LocalMachine.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
                 Directory.Delete(bDP.yDo.DataFolder(), true);
-                string data = wCA.pCB.Hj9();
+                string data = wCA.pCB.GetDataFolder();
                 cqVA.pqVB.YqDi = product;
                 Directory.Delete(data, true);
             }

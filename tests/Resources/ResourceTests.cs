@@ -88,10 +88,10 @@ namespace DrariVo.Tests.Resources
             // The junk categories are labelled by NVM and stored by the cleaner under dVE's name; a
             // category is cleaned only when the two agree. Neither touches the store's database, which
             // its constructor opens, so the store is made without it.
-            var store = (XVJ.OVP)FormatterServices.GetUninitializedObject(typeof(XVJ.OVP));
+            var store = (CleanerStore.SystemCleanerStore)FormatterServices.GetUninitializedObject(typeof(CleanerStore.SystemCleanerStore));
             for (int type = 1; type <= 25; type++)
             {
-                Assert.Equal(store.dVE(type).Replace("_", " "), store.NVM(type));
+                Assert.Equal(store.GetCategoryKey(type).Replace("_", " "), store.GetCategoryDisplayName(type));
             }
         }
 
@@ -102,12 +102,12 @@ namespace DrariVo.Tests.Resources
             // the install deletes it.
             string archive = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CompleteDatabase.zip");
             byte[] shipped = File.ReadAllBytes(archive);
-            string product = cqVA.pqVB.YqDi, keptFolder = wkC.gk2.bso;
+            string product = cqVA.pqVB.YqDi, keptFolder = wkC.gk2.DatabaseFolder;
             cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
-            string folder = new wCA.pCB().ajL();
+            string folder = new wCA.pCB().GetDatabaseFolder();
             Directory.CreateDirectory(folder);
             // Set at the start as gHO does.
-            wkC.gk2.bso = folder;
+            wkC.gk2.DatabaseFolder = folder;
             try
             {
                 var engine = new MalwareScan.zhy();
@@ -126,7 +126,7 @@ namespace DrariVo.Tests.Resources
             finally
             {
                 File.WriteAllBytes(archive, shipped);
-                wkC.gk2.bso = keptFolder;
+                wkC.gk2.DatabaseFolder = keptFolder;
                 cqVA.pqVB.YqDi = product;
                 Directory.Delete(folder, true);
             }

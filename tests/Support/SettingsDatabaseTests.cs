@@ -16,9 +16,9 @@ namespace DrariVo.Tests.Support
 
         public SettingsDatabaseTests()
         {
-            string dataFolder = new wCA.pCB().Pj6();
+            string dataFolder = new wCA.pCB().GetDataPath();
             // The folder the database loader sets before the settings are opened.
-            wkC.gk2.bso = dataFolder;
+            wkC.gk2.DatabaseFolder = dataFolder;
             Directory.CreateDirectory(dataFolder);
             Directory.CreateDirectory(logs);
             database = Path.Combine(dataFolder, "Settings.db");

@@ -12,7 +12,7 @@ namespace DrariVo.Tests.Support
     /// </summary>
     public class SettingsWindowStoreTests : IDisposable
     {
-        private readonly string dataFolder = new wCA.pCB().Pj6();
+        private readonly string dataFolder = new wCA.pCB().GetDataPath();
         private readonly string[] databases;
         private readonly string kept = "." + Guid.NewGuid().ToString("N");
         private readonly string languageKey = wkC.gk2.ps8() + "\\lang";
@@ -23,7 +23,7 @@ namespace DrariVo.Tests.Support
 
         public SettingsWindowStoreTests()
         {
-            wkC.gk2.bso = dataFolder;
+            wkC.gk2.DatabaseFolder = dataFolder;
             Directory.CreateDirectory(dataFolder);
             databases = new[] { Path.Combine(dataFolder, "Settings.db"), Path.Combine(dataFolder, "DrariVo.db") };
             for (int database = 0; database < 2; database++)
@@ -151,17 +151,17 @@ namespace DrariVo.Tests.Support
         [Fact]
         public void TheIdentityBrowsersChosenAreTheOnesTheIdentityScreenReads()
         {
-            XVJ.OVP store = new XVJ.OVP();
+            CleanerStore.SystemCleanerStore store = new CleanerStore.SystemCleanerStore();
             Assert.True(store.SaveIPSettingsToVault(false, true, false, true));
 
-            new XVJ.OVP().GetAutoCleanerSetting();
+            new CleanerStore.SystemCleanerStore().GetAutoCleanerSetting();
             Assert.False(cqVA.pqVB.RegistryCleaningSelected);
             Assert.True(cqVA.pqVB.ChromeSelected);
             Assert.False(cqVA.pqVB.FirefoxSelected);
             Assert.True(cqVA.pqVB.OperaSelected);
 
             Assert.True(store.SaveIPSettingsToVault(true, false, true, false));
-            new XVJ.OVP().GetAutoCleanerSetting();
+            new CleanerStore.SystemCleanerStore().GetAutoCleanerSetting();
             Assert.True(cqVA.pqVB.RegistryCleaningSelected);
             Assert.False(cqVA.pqVB.ChromeSelected);
             Assert.True(cqVA.pqVB.FirefoxSelected);

@@ -28,7 +28,7 @@ namespace DrariVo.Tests.Update
         public UpdaterTests()
         {
             cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
-            dataFolder = new wCA.pCB().Pj6();
+            dataFolder = new wCA.pCB().GetDataPath();
             Directory.CreateDirectory(dataFolder);
             Directory.CreateDirectory(served);
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -203,7 +203,7 @@ namespace DrariVo.Tests.Update
             wkC.gk2.Fkv("showutk", 1, RegistryValueKind.DWord);
             new Updates.Updater().dnc();
             System.Collections.Generic.List<string> found = new System.Collections.Generic.List<string> { cqVA.pqVB.NqDX.ToString() };
-            foreach (UtilityKitProducts.UtilityKitProduct kit in wkC.gk2.MsA.Values)
+            foreach (UtilityKitProducts.UtilityKitProduct kit in wkC.gk2.UtilityKitProducts.Values)
             {
                 found.Add(string.Join("|", kit.ProductName, kit.q2g(), kit.M20(), kit.V2v(), kit.X2f(), kit.u2O(), kit.l2I(), kit.v2P(), kit.A20(), kit.P20()));
             }

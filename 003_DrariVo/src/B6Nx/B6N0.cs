@@ -156,12 +156,12 @@ namespace ScheduledTaskHelpers
                     taskDefinition.Principal.RunLevel = TaskRunLevel.Highest;
                 }
                 taskDefinition.RegistrationInfo.Description = "Scans the System for Spywares.";
-                taskDefinition.Actions.Add((Microsoft.Win32.TaskScheduler.Action)new ExecAction(wkC.gk2.vXI(), arguments, (string)null));
+                taskDefinition.Actions.Add((Microsoft.Win32.TaskScheduler.Action)new ExecAction(wkC.gk2.GetExecutablePath(), arguments, (string)null));
                 manager.CreateSchedule(ref schedule, ref taskDefinition);
                 // The name is fixed apart from its prefix, so each call registers under the same
                 // name. With the wrapper's default create-or-update behaviour the earlier one-time
                 // task is replaced.
-                taskService.RootFolder.RegisterTaskDefinition(wkC.gk2.dk0() + "_runonce", taskDefinition);
+                taskService.RootFolder.RegisterTaskDefinition(wkC.gk2.GetTaskPrefix() + "_runonce", taskDefinition);
                 return true;
             }
             catch (Exception ex)

@@ -31,7 +31,7 @@ namespace UpgradeOffer
         {
             try
             {
-                Process.Start(i6kl.MainWindow.h6CL.o6w9(y6kj.j6kC.E6kn, null, false, false));
+                Process.Start(i6kl.MainWindow.h6CL.o6w9(y6kj.j6kC.RefundPolicyUrl, null, false, false));
             }
             catch (Exception ex)
             {

@@ -11,7 +11,7 @@ using System.Windows.Markup;
 using System.Windows.Media.Imaging;
 using System.Xml.Serialization;
 using vqdk;
-using X63Z;
+using DriverExclusions;
 namespace DriverUpdates
 {
 	public partial class ucDriverUpdater : UserControl, IComponentConnector, IStyleConnector
@@ -179,7 +179,7 @@ namespace DriverUpdates
 					item.US9A(scanState.itemPosition);
 					item.strOutdated = null;
 					item.strUpdated = IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_UPDATED");
-					item.imageSource = u6Pw.R6Ps.v6Pb(category, true, categoryIndex);
+					item.imageSource = DriverIcons.DriverCategoryIcons.GetCategoryIcon(category, true, categoryIndex);
 					item.ViewDetails = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 					item.ManualFix = null;
 					item.dS9u(driverInfo);
@@ -211,7 +211,7 @@ namespace DriverUpdates
 					item.imageSourceOutDated = new BitmapImage(new Uri("..\\Resources\\Latest\\updat-driver-info-icon.png", UriKind.Relative));
 					item.strOutdated = IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_OUTDATED");
 					item.strUpdated = null;
-					item.imageSource = u6Pw.R6Ps.v6Pb(category, true, categoryIndex);
+					item.imageSource = DriverIcons.DriverCategoryIcons.GetCategoryIcon(category, true, categoryIndex);
 					item.dS9u(driverInfo);
 					item.ViewDetails = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 					item.ManualFix = IqdW.LoadString("IDS_OUTDATED_DRIVER_MANUAL_UPDATE");
@@ -510,7 +510,7 @@ namespace DriverUpdates
 
 			internal void ShowUpgradeDetails()
 			{
-				owner.t6um = new W6l7.I6lp();
+				owner.t6um = new DriverDetailsPage.I6lp();
 				owner.t6um.Activate();
 				owner.t6um.txtDriverName.Text = driverName;
 				if (availableDrivers[0].RWp != null)
@@ -588,7 +588,7 @@ namespace DriverExclusions
 	public class DriverExclusionList
 	{
 		[XmlElement("device")]
-		public List<f63N> device
+		public List<ExcludedDevice> device
 		{
 			get
 			{
@@ -601,6 +601,6 @@ namespace DriverExclusions
 		}
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private List<f63N> devices;
+		private List<ExcludedDevice> devices;
 	}
 }

@@ -202,7 +202,7 @@ namespace DriverUpdates
 						driverItem.dS9u(driver.wWB);
 						driverItem.strOutdated = null;
 						driverItem.strUpdated = vqdk.IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_UPDATED");
-						driverItem.imageSource = u6Pw.R6Ps.v6Pb(driver.category, true, driver.YWe);
+						driverItem.imageSource = DriverIcons.DriverCategoryIcons.GetCategoryIcon(driver.category, true, driver.YWe);
 						driverItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 						driverItem.ManualFix = null;
 						driverItem.bManualFix = false;
@@ -238,7 +238,7 @@ namespace DriverUpdates
 							updateItem.imageSourceOutDated = new BitmapImage(new Uri("..\\Resources\\Latest\\updat-driver-info-icon.png", UriKind.Relative));
 							updateItem.strOutdated = vqdk.IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_OUTDATED");
 							updateItem.strUpdated = null;
-							updateItem.imageSource = u6Pw.R6Ps.v6Pb(updateDriver.category, true, updateDriver.YWe);
+							updateItem.imageSource = DriverIcons.DriverCategoryIcons.GetCategoryIcon(updateDriver.category, true, updateDriver.YWe);
 							updateItem.dS9u(updateDriver.wWB);
 							updateItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 							updateItem.ManualFix = vqdk.IqdW.LoadString("IDS_OUTDATED_DRIVER_MANUAL_UPDATE");
@@ -611,9 +611,9 @@ namespace DriverUpdates
 					// If no row matched, num3 stays -1 and ElementAt throws. The outer catch logs
 					// it, and nothing is removed from the dictionary.
 					int num3 = num2;
-					IntPtr intPtr = XkF.xkb.Fkp<IWs>(ref this.K6ux);
+					IntPtr intPtr = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<IWs>(ref this.K6ux);
 					IWs[] array = this.p6ue.Values.ToArray<IWs>();
-					IntPtr intPtr2 = XkF.xkb.Fkp<IWs>(ref array);
+					IntPtr intPtr2 = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<IWs>(ref array);
 					int num4 = DriverUpdaterSdk.DriverSdk.AddExclusion(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.K6ux.Length, intPtr2, this.p6ue.Count, this.p6ue.ElementAt(num3).Key, num3);
 					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ADDED_EXCLUDE_LIST"), false);
 					try
@@ -669,7 +669,7 @@ namespace DriverUpdates
 					// unmatched selection still goes on to the call.
 					if (this.t6uQ != null && this.t6uQ.Length != 0)
 					{
-						IntPtr intPtr = XkF.xkb.Fkp<DriverExclusion>(ref this.t6uQ);
+						IntPtr intPtr = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<DriverExclusion>(ref this.t6uQ);
 						int num3 = DriverUpdaterSdk.DriverSdk.RemoveExclusions(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ, intPtr, this.t6uQ.Length, num);
 						label3.Text = "Selected driver(s) removed from Exclusion list. Count: " + this.t6uQ.Length;
 						this.UpdateDbAfterUpdate();

@@ -188,7 +188,7 @@ namespace DriverUpdates
                                 // When the file exists and k6Je accepts this driver's identifiers,
                                 // the update is skipped. The early return means it is never
                                 // counted, stored or listed.
-                                if (File.Exists(F6tU.h6tV.DeviceExclusionsFile) && IsExcluded(new X63Z.f63N() { E63G = K6ux[currentItemPos].LWj, HardwareIdentifier = K6ux[currentItemPos].YWb }))
+                                if (File.Exists(F6tU.h6tV.DeviceExclusionsFile) && IsExcluded(new DriverExclusions.ExcludedDevice() { E63G = K6ux[currentItemPos].LWj, HardwareIdentifier = K6ux[currentItemPos].YWb }))
                                 {
                                     return true;                                    
                                 }
@@ -547,7 +547,7 @@ namespace DriverUpdates
         /// <summary>
         /// True when the device stands in the exclusion list (by name or hardware id).
         /// </summary>
-        private bool IsExcluded(X63Z.f63N device)
+        private bool IsExcluded(DriverExclusions.ExcludedDevice device)
         {
             return System.Linq.Enumerable.Any(exclusionList.device, new ExcludedDeviceMatch { deviceToMatch = device }.Matches);
         }

@@ -11,10 +11,10 @@ using oSwT;
 using PositionedItems;
 using DriverDownloadWindow;
 using s6WG;
-using u6Pw;
+using DriverIcons;
 using vqdk;
-using X63Z;
-using XkF;
+using DriverExclusions;
+using NativeMarshalling;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -357,7 +357,7 @@ namespace DriverUpdates
 				{
 					// xkb.Fkp receives I6uv by ref; the same array is then walked after a
 					// successful restore.
-					IntPtr driverBuffer = xkb.Fkp<IWs>(ref this.cS6y.I6uv);
+					IntPtr driverBuffer = StructArrayMarshaller.CopyToUnmanaged<IWs>(ref this.cS6y.I6uv);
 					int result = DriverSdk.RestoreDrivers(new DriverSdk.ProgressCallback(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.DriversFolder), new StringBuilder(pqVB.BackupPath), this.cS6y.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
 					// Only a result of 1 marks each driver as restored. W6JB(false) runs whatever
 					// the result.
@@ -600,7 +600,7 @@ namespace DriverUpdates
 				this.gSqd.E6ur.txtDriverName1.Text = this.PSqZ;
 				// Only the first driver supplies the icon, so USq8 must hold at least one entry or
 				// this throws.
-				this.gSqd.E6ur.ImgIcon.Source = R6Ps.v6Pb(this.USq8[0].category, true, this.USq8[0].YWe);
+				this.gSqd.E6ur.ImgIcon.Source = DriverCategoryIcons.GetCategoryIcon(this.USq8[0].category, true, this.USq8[0].YWe);
 				this.gSqd.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_DRIVER_UPDATE_STARTED");
 				this.gSqd.E6ur.grdSuccess.Visibility = Visibility.Collapsed;
 				this.gSqd.E6ur.btnCancel.Visibility = Visibility.Visible;
@@ -881,7 +881,7 @@ namespace DriverUpdates
 
 		private sealed class ExcludedDeviceMatch
 		{
-			public f63N deviceToMatch;
+			public ExcludedDevice deviceToMatch;
 
 			public ExcludedDeviceMatch()
 			{
@@ -893,7 +893,7 @@ namespace DriverUpdates
 				kSXC.BSXE();
 			}
 
-			internal bool Matches(f63N entry)
+			internal bool Matches(ExcludedDevice entry)
 			{
 				// Two entries match if either the E63G value or the hardware identifier is equal,
 				// ignoring case.

@@ -407,10 +407,10 @@ namespace DriverUpdates
                 try
                 {
                     if (drvs != null)
-                        unmanagedPointerDriversToUpdate = XkF.xkb.Fkp<aWw.IWs>(ref drvs);
+                        unmanagedPointerDriversToUpdate = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<aWw.IWs>(ref drvs);
 
                     if (drvsActual != null)
-                        unmanagedPointerNewDrivers = XkF.xkb.Fkp<aWw.IWs>(ref drvsActual);
+                        unmanagedPointerNewDrivers = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<aWw.IWs>(ref drvsActual);
 
                     // Builds the list of installed drivers whose index in K6ux has an entry in
                     // p6ue, so each array position lines up with the key used in p6ue.
@@ -420,7 +420,7 @@ namespace DriverUpdates
                         Select(x => x.driver).ToArray();
 
                     if (IdriversUpdatedOrInstall != null)
-                        unmanagedPointerDriversUpdatedOrInstall = XkF.xkb.Fkp<aWw.IWs>(ref IdriversUpdatedOrInstall);
+                        unmanagedPointerDriversUpdatedOrInstall = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<aWw.IWs>(ref IdriversUpdatedOrInstall);
 
                     if (drvsActual != null)
                     {
@@ -428,7 +428,7 @@ namespace DriverUpdates
                         // slot was never filled, this gives an empty array.
                         IdriversNotUpdated =
                             drvsActual.Where(r => (object)r != null).ToArray();
-                        unmanagedPointerDriversNotUpdated = XkF.xkb.Fkp<aWw.IWs>(ref IdriversNotUpdated);
+                        unmanagedPointerDriversNotUpdated = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<aWw.IWs>(ref IdriversNotUpdated);
                     }
 
                     // A null drvs (the update-all path) passes a count of 0 alongside a null
@@ -545,7 +545,7 @@ namespace DriverUpdates
             }
             return iInstallResult;
         }
-        private bool IsItemAutoExcluded(X63Z.f63N device)
+        private bool IsItemAutoExcluded(DriverExclusions.ExcludedDevice device)
         {
             try
             {

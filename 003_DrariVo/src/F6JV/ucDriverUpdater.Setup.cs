@@ -22,7 +22,7 @@ using DriverBackupRecords;
 using oSwT;
 using DriverDownloadWindow;
 using vqdk;
-using W6l7;
+using DriverDetailsPage;
 
 namespace DriverUpdates;
 

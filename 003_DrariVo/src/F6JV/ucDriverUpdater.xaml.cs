@@ -69,7 +69,7 @@ namespace DriverUpdates
 				}
 				// array2 is marshalled to native memory. The length passed next must stay
 				// array2.Length so the native side does not read past the block.
-				IntPtr ptr = XkF.xkb.Fkp<aWw.IWs>(ref array2);
+				IntPtr ptr = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<aWw.IWs>(ref array2);
 				// Blocking native backup call. Progress is reported through progressCallback.
 				// stringBuilder, backupPath and stringBuilder2 are passed as StringBuilders so the
 				// callee can write into them, which is why stringBuilder is shown again
@@ -107,7 +107,7 @@ namespace DriverUpdates
 				aWw.IWs[] array = null;
 				bool flag = ListFiles.ListFileStore.Load<aWw.IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
 				F6tU.h6tV.q6tl.Start(array.Length);
-				IntPtr ptr = XkF.xkb.Fkp<aWw.IWs>(ref array);
+				IntPtr ptr = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged<aWw.IWs>(ref array);
 				// array.Length throws if the load left array null. The catch then logs the error
 				// and the finally still runs.
 				int num = DriverUpdaterSdk.DriverSdk.BackupDrivers(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array.Length);

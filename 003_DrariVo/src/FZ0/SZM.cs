@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using EngineSupport;
 using EngineInterop;
 using ProgressReports;
-using Ycg;
+using OwnershipTools;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -24,13 +24,13 @@ using CSIDL = pee.pex.CSIDL;
 using eActionToPerform = pee.pex.eActionToPerform;
 using eActionType = pee.pex.eActionType;
 using eDbType = pee.pex.eDbType;
-using eInheritenceFlags = Ycg.ecp.eInheritenceFlags;
+using eInheritenceFlags = OwnershipTools.OwnershipHelper.eInheritenceFlags;
 using ePackedType = pee.pex.ePackedType;
 using eRestartType = pee.pex.eRestartType;
 using eScanArea = pee.pex.eScanArea;
 using eWindowsSettingSection = pee.pex.eWindowsSettingSection;
 using Platform = pee.pex.Platform;
-using ROOT_KEY = Ycg.ecp.ROOT_KEY;
+using ROOT_KEY = OwnershipTools.OwnershipHelper.ROOT_KEY;
 
 namespace Quarantine
 {
@@ -507,15 +507,15 @@ namespace Quarantine
                                     {
                                         try
                                         {
-                                            Ycg.ecp security = new Ycg.ecp();
-                                            security.KQV(file, Ycg.ecp.SE_OBJECT_TYPE.SE_SERVICE);
+                                            OwnershipTools.OwnershipHelper security = new OwnershipTools.OwnershipHelper();
+                                            security.TakeOwnership(file, OwnershipTools.OwnershipHelper.SE_OBJECT_TYPE.SE_SERVICE);
 
-                                            YQx.PQD acl = new YQx.PQD(file, 2);
+                                            FileAccessRules.FileAccessList acl = new FileAccessRules.FileAccessList(file, 2);
                                             // A failed ACE insert is only logged, and the delete
                                             // is still tried.
-                                            try { acl.PQk(3, 268435456, "Administrators"); }
+                                            try { acl.AddAllowRule(3, 268435456, "Administrators"); }
                                             catch { this.utils.nKb("QuarantineFolderItem()|error c.InsertAllowedAce(3, 268435456, Administrators):" + deleteError.Message); }
-                                            acl.gQG(file, 2);
+                                            acl.Apply(file, 2);
                                             security = null;
                                             acl = null;
                                             File.Delete(file);
@@ -613,7 +613,7 @@ namespace Quarantine
                 string sourcePath = Path.Combine(this.backupDir, text);
                 // QP holds this folder-level path with gk2.h85 appended, and QFN holds the .dat
                 // name. Restore needs both to find the entry.
-                string archivePath = this.backupDir + gk2.h85;
+                string archivePath = this.backupDir + gk2.QuarantineArchiveExtension;
                 // For folders, only existing ones are queued for deletion, which happens later in
                 // vZj. The row is recorded either way, with an empty file name.
                 bool flag4 = item.DbType == eDbType.Folders;
@@ -742,7 +742,7 @@ namespace Quarantine
                     ".dat"
                 });
                 string text2 = Path.Combine(this.backupDir, text);
-                string text3 = this.backupDir + gk2.h85;
+                string text3 = this.backupDir + gk2.QuarantineArchiveExtension;
                 bool flag2 = item.DbType == eDbType.Folders;
                 if (flag2)
                 {
@@ -945,7 +945,7 @@ namespace Quarantine
                         // still queued below.
                         if (File.Exists(text5))
                         {
-                            this.LZ6(text, this.backupDir + gk2.h85, text4, text5, item.DbType);
+                            this.LZ6(text, this.backupDir + gk2.QuarantineArchiveExtension, text4, text5, item.DbType);
                             bool flag2 = !this.registryBackupSpywares.Contains(text);
                             if (flag2)
                             {
@@ -1737,7 +1737,7 @@ namespace Quarantine
             for (int i = 0; i < directories.Length; i++)
             {
                 string directory = directories[i];
-                this.archiver.CreateArchive(directory + gk2.h85, directory);
+                this.archiver.CreateArchive(directory + gk2.QuarantineArchiveExtension, directory);
             }
             return true;
         }
@@ -1748,7 +1748,7 @@ namespace Quarantine
             // The level is set again before each call, because the same archiver instance serves
             // every name.
             this.archiver.CompressionLevel = Xceed.Compression.CompressionLevel.Lowest;
-            return this.archiver.CreateArchive(path + gk2.h85, path, true);
+            return this.archiver.CreateArchive(path + gk2.QuarantineArchiveExtension, path, true);
         }
         /// <summary>
         /// This builds the display list. h5K holds RP for file and folder rows, and the .reg text
@@ -1950,7 +1950,7 @@ namespace Quarantine
             try
             {
                 int qmid = Convert.ToInt32(row["QMID"]);
-                string archivePath = Path.Combine(this.kdW(), name + gk2.h85);
+                string archivePath = Path.Combine(this.kdW(), name + gk2.QuarantineArchiveExtension);
                 archivePath.ToLower();
                 string text = this.utils.BKs(row["RP"].ToString());
                 string text2 = this.utils.BKs(row["QP"].ToString().ToLower());
@@ -2188,16 +2188,16 @@ namespace Quarantine
             try
             {
                 string text = rootKey.ToString();
-                Ycg.ecp security = new Ycg.ecp();
-                string text2 = security.UserName(Ycg.ecp.EXTENDED_NAME_FORMAT.NameSamCompatible);
+                OwnershipTools.OwnershipHelper security = new OwnershipTools.OwnershipHelper();
+                string text2 = security.UserName(OwnershipTools.OwnershipHelper.EXTENDED_NAME_FORMAT.NameSamCompatible);
                 bool flag = text2 == null;
                 if (flag)
                 {
                     text2 = security.UserName();
                 }
                 text = text + "\\" + subKey;
-                security.KQV(text, Ycg.ecp.SE_OBJECT_TYPE.SE_REGISTRY_KEY);
-                security.tQr(rootKey, subKey, text2, Ycg.ecp.eRegistryAccess.Registry_Full_Control, Ycg.ecp.eAccessType.Access_Allowed, inheritence);
+                security.TakeOwnership(text, OwnershipTools.OwnershipHelper.SE_OBJECT_TYPE.SE_REGISTRY_KEY);
+                security.GrantFullControl(rootKey, subKey, text2, OwnershipTools.OwnershipHelper.eRegistryAccess.Registry_Full_Control, OwnershipTools.OwnershipHelper.eAccessType.Access_Allowed, inheritence);
             }
             catch (Exception ex)
             {

@@ -17,7 +17,7 @@ namespace UnknownFileHelper
 
 			bool vFileExists = true;
 
-			if (!File.Exists(wkC.gk2.TsS()))
+			if (!File.Exists(wkC.gk2.GetFileTypeHelperPath()))
 			{
 				vFileExists = false;
 			}
@@ -43,7 +43,7 @@ namespace UnknownFileHelper
                     if (vKeyUnknownCommand != null)
 					{
 						var vValueUnknownCommand = Convert.ToString(vKeyUnknownCommand.GetValue(string.Empty, string.Empty));
-						if (!vValueUnknownCommand.ToLower().Contains(wkC.gk2.TsS().ToLower()))
+						if (!vValueUnknownCommand.ToLower().Contains(wkC.gk2.GetFileTypeHelperPath().ToLower()))
 						{
 							vExists = false;
                             vKeyUnknownCommand.Close();
@@ -79,7 +79,7 @@ namespace UnknownFileHelper
 
 			try
 			{
-				if (!File.Exists(wkC.gk2.TsS()))
+				if (!File.Exists(wkC.gk2.GetFileTypeHelperPath()))
 				{
 					return;
 				}                
@@ -143,7 +143,7 @@ namespace UnknownFileHelper
 							}
 						}
                         // %1 is quoted so paths with spaces arrive as one argument.
-                        vKeyUnknownCommand.SetValue(string.Empty, "\"" + wkC.gk2.TsS() + "\" -scanunknown \"%1\"");
+                        vKeyUnknownCommand.SetValue(string.Empty, "\"" + wkC.gk2.GetFileTypeHelperPath() + "\" -scanunknown \"%1\"");
                         vKeyUnknownCommand.Close();
 
 					}

@@ -205,7 +205,7 @@ namespace MalwareScan
             // logging in the catch.
             dt7 = new gDm.xDq();
             ltt = new EngineSupport.M0N();
-            KtA = new t1k.K1G();
+            KtA = new SignaturePaths.PathNormalizer();
             ttG = new Archiving.ZipArchiver();
             Utk = new RarArchives.cUnrar();
             Atf = new SignatureCache.cYD();

@@ -14,7 +14,7 @@ namespace MalwareScan
         /// </summary>
         private gDm.xDq dt7;
         private EngineSupport.M0N ltt;
-        private t1k.K1G KtA;
+        private SignaturePaths.PathNormalizer KtA;
         private Archiving.ZipArchiver ttG;
         private RarArchives.cUnrar Utk;
         private SignatureCache.cYD Atf;
@@ -30,7 +30,7 @@ namespace MalwareScan
         private ICollection<hxy.oxb<string>> GA5;
         private ICollection<hxy.oxb<string>> eAy;
         private List<ScanResults.UiT> SAu;
-        private List<VLE.tLP> DAU;
+        private List<SpywareDefinitions.SpywareMasterEntry> DAU;
         private List<ulong> hAT;
         private List<ulong> hAI;
         private List<string> bAr;

@@ -30,7 +30,7 @@ namespace MalwareScan
             if (match.QE8e.Bio == pee.pex.eActionType.Skipped) {
                 return existing;
             }
-            if (wkC.gk2.R8t && null != EAw && EAw.Count(match.yE8r) > 0)
+            if (wkC.gk2.SkipFixListFiles && null != EAw && EAw.Count(match.yE8r) > 0)
             {
                 System.Diagnostics.Trace.Write(string.Format("returning as {0} file already added in dFilesFixFoundItems", match.QE8e.lii));
                 return existing;
@@ -173,7 +173,7 @@ namespace MalwareScan
                     return;
                 try {
                     // check if the path is network path, skip such cases
-                    if (wkC.gk2.l8e.Length == 0 && EngineInterop.SystemCalls.IsNetworkPath(Path.Combine(sFile.DirectoryName, sFile.Name)))
+                    if (wkC.gk2.NetworkScanPaths.Length == 0 && EngineInterop.SystemCalls.IsNetworkPath(Path.Combine(sFile.DirectoryName, sFile.Name)))
                         return;
                 }
                 catch (Exception ex)
@@ -191,7 +191,7 @@ namespace MalwareScan
                 // The archive is extracted and its contents scanned, but the archive file itself
                 // is still scanned below. For a nested archive the outer archive path is passed
                 // on, so every result shows the outermost path.
-                if ((TXD() || wkC.gk2.nG9.ScanType == pee.pex.eScanType.ContextMenuScan) && Regex.IsMatch(sFile.Name, wkC.gk2.i8W, RegexOptions.IgnoreCase)) {                    
+                if ((TXD() || wkC.gk2.nG9.ScanType == pee.pex.eScanType.ContextMenuScan) && Regex.IsMatch(sFile.Name, wkC.gk2.ArchiveNamePattern, RegexOptions.IgnoreCase)) {                    
                     if (string.IsNullOrEmpty(PathIfFileIsCompressed)) {
                         MHc(sFile.FullName, sFile.FullName);
                     }
@@ -243,7 +243,7 @@ namespace MalwareScan
                                             // with non-ASCII characters hash differently under
                                             // different code pages.
                                             string lowerPath = oThreatResult.lii.ToLower();
-                                            KtA.g1Q(ref lowerPath);                                            
+                                            KtA.Normalize(ref lowerPath);                                            
                                             byte[] pathBytes = Encoding.Default.GetBytes(lowerPath);
                                             targetSignatureValue = MachineIdentity.Hashing.Crc64.Compute(0, pathBytes);
                                             pathBytes = null; break;
@@ -436,10 +436,10 @@ namespace MalwareScan
         {
             if (hG8)
                 return false;
-            if (wkC.gk2.K8F) {
+            if (wkC.gk2.LookUpFoldersByPath) {
                 ulong pathHash = 0;
                 string lowerPath = certFilesPathForSearch.ToLower();
-                KtA.g1Q(ref lowerPath);
+                KtA.Normalize(ref lowerPath);
                 byte[] pathBytes = Encoding.Default.GetBytes(lowerPath);
                 pathHash = MachineIdentity.Hashing.Crc64.Compute(0, pathBytes);
                 pathBytes = null;

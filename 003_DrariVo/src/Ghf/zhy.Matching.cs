@@ -632,7 +632,7 @@ namespace MalwareScan
 					if (scanResult != eScanResult.BadFile)
 					{
 						string normalizedPath = filePath.ToLower();
-						this.KtA.g1Q(ref normalizedPath);
+						this.KtA.Normalize(ref normalizedPath);
 						// The path hash covers the Encoding.Default bytes of the g1Q-normalized
 						// path with seed 0. Ktz keys must be built the same way to match.
 						byte[] bytes = Encoding.Default.GetBytes(normalizedPath);
@@ -738,7 +738,7 @@ namespace MalwareScan
 				eFileType fileType = ltt.r0Q(filePath, out size);
 				// NONPE files and files at or above CvO bytes skip the hash lookups and go
 				// straight to the path check.
-				if (!fileType.Equals(eFileType.NONPE) && size < wkC.gk2.CvO)
+				if (!fileType.Equals(eFileType.NONPE) && size < wkC.gk2.MaxHashFileSize)
 				{
 					// When lEWL holds, the file is left out entirely, path check included.
 					if (EngineInterop.SystemCalls.IsProtectedFile(filePath))
@@ -785,7 +785,7 @@ namespace MalwareScan
 					}
 				}
 				string normalizedPath = filePath.ToLower();
-				this.KtA.g1Q(ref normalizedPath);
+				this.KtA.Normalize(ref normalizedPath);
 				// This path hash comes from i0k, not from the byte hash used in MoI.
 				ulong pathHash = ltt.i0k(normalizedPath);
 				if (!string.IsNullOrEmpty(normalizedPath))

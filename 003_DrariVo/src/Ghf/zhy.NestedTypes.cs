@@ -98,12 +98,12 @@ namespace MalwareScan
 		{
 			public uint RE8H;
 
-			public bool OE8Z(VLE.tLP spyware)
+			public bool OE8Z(SpywareDefinitions.SpywareMasterEntry spyware)
 			{
 				return spyware.Id == RE8H;
 			}
 
-			public bool PE8d(VLE.tLP spyware)
+			public bool PE8d(SpywareDefinitions.SpywareMasterEntry spyware)
 			{
 				return OE8Z(spyware);
 			}
@@ -113,12 +113,12 @@ namespace MalwareScan
 		{
 			public uint dE87;
 
-			public bool OE8N(VLE.tLP spyware)
+			public bool OE8N(SpywareDefinitions.SpywareMasterEntry spyware)
 			{
 				return spyware.Id == dE87;
 			}
 
-			public bool VE8X(VLE.tLP spyware)
+			public bool VE8X(SpywareDefinitions.SpywareMasterEntry spyware)
 			{
 				return OE8N(spyware);
 			}

@@ -578,8 +578,8 @@ namespace MalwareScan
                 {
                     if (DAU.Count(lookup.OE8Z) > 0)
                     {
-                        VLE.tLP spyware = DAU.Where(lookup.PE8d).First();
-                        item.Identifier = spyware.wLb();
+                        SpywareDefinitions.SpywareMasterEntry spyware = DAU.Where(lookup.PE8d).First();
+                        item.Identifier = spyware.GetName();
                         item.ThreatLevel = spyware.ThreatLevel;
                         item.Category = spyware.Category;
                         item.Id = spywareId;
@@ -591,17 +591,17 @@ namespace MalwareScan
                         }
                         // g1A counts detections per spyware name. Only the first sighting of a
                         // name raises the overall count, so that count is one per distinct name.
-                        if (!g1A.ContainsKey(spyware.wLb()))
+                        if (!g1A.ContainsKey(spyware.GetName()))
                         {
                             fEww counter = new fEww();
                             counter.wEwv(1);
                             counter.rq3i(false);
-                            g1A.Add(spyware.wLb(), counter);
+                            g1A.Add(spyware.GetName(), counter);
                             TlF(slb() + 1);
                         }
                         else
                         {
-                            fEww counter = g1A[spyware.wLb()];
+                            fEww counter = g1A[spyware.GetName()];
                             int count = counter.rq3n();
                             counter.wEwv(count + 1);
                         }
@@ -636,8 +636,8 @@ namespace MalwareScan
                     {
                         // Unlike XoJ, this lookup fills details only and does not update g1A or
                         // the infection count.
-                        VLE.tLP spyware = DAU.Where(lookup.VE8X).First();
-                        item.Identifier = spyware.wLb();
+                        SpywareDefinitions.SpywareMasterEntry spyware = DAU.Where(lookup.VE8X).First();
+                        item.Identifier = spyware.GetName();
                         item.ThreatLevel = spyware.ThreatLevel;
                         item.Category = spyware.Category;
                         spyware = null;

@@ -40,7 +40,7 @@ namespace MalwareScan
                 }
                 if (this.DAU == null)
                 {
-                    this.DAU = new List<VLE.tLP>();
+                    this.DAU = new List<SpywareDefinitions.SpywareMasterEntry>();
                 }
                 else
                 {
@@ -50,11 +50,11 @@ namespace MalwareScan
                 DataSet dataSet = GtQ.SelectData("select distinct I,N,C,L from spywaremaster");
                 for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++)
                 {
-                    VLE.tLP spyware = new VLE.tLP();
-                    spyware.DLU(Convert.ToUInt32(dataSet.Tables[0].Rows[i]["I"]));
+                    SpywareDefinitions.SpywareMasterEntry spyware = new SpywareDefinitions.SpywareMasterEntry();
+                    spyware.SetId(Convert.ToUInt32(dataSet.Tables[0].Rows[i]["I"]));
                     spyware.ThreatLevel = Convert.ToInt16(dataSet.Tables[0].Rows[i]["L"]);
                     spyware.Category = Convert.ToInt16(dataSet.Tables[0].Rows[i]["C"]);
-                    spyware.BL5(ltt.BKs(Convert.ToString(dataSet.Tables[0].Rows[i]["N"])));
+                    spyware.SetName(ltt.BKs(Convert.ToString(dataSet.Tables[0].Rows[i]["N"])));
                     this.DAU.Add(spyware);
                 }
                 dataSet.Clear();
@@ -150,8 +150,8 @@ namespace MalwareScan
             // clearing either side clears both.
             ScanDll.cGlobal.lsSetupSignatures = this.hAI;
             ScanDll.cGlobal.lsSetupStrings = this.bAr;
-            ScanDll.cGlobal.nMaxFileSize = wkC.gk2.CvO;
-            ScanDll.cGlobal.LogPath = wkC.gk2.wXc();
+            ScanDll.cGlobal.nMaxFileSize = wkC.gk2.MaxHashFileSize;
+            ScanDll.cGlobal.LogPath = wkC.gk2.GetScanLogFolder();
             ScanDll.cGlobal.UnpackerExePath = Path.Combine(EngineSupport.M0N.GetProgramFolder(), "clamunpack\\clamscan.exe");
             ScanDll.cGlobal.ExtractionPath = ltt.GetUnpackFolder();
             // CreateDirectory also creates any missing parent folders.
@@ -375,11 +375,11 @@ namespace MalwareScan
             }
             this.hAT = (this.hAI = null);
             this.bAr = null;
-            if (wkC.gk2.K8f != null)
+            if (wkC.gk2.QuickScanModuleFolders != null)
             {
-                wkC.gk2.K8f.Clear();
+                wkC.gk2.QuickScanModuleFolders.Clear();
             }
-            wkC.gk2.K8f = null;
+            wkC.gk2.QuickScanModuleFolders = null;
             if (ScanDll.cGlobal.lsSetupSignatures != null)
             {
                 ScanDll.cGlobal.lsSetupSignatures.Clear();
@@ -763,13 +763,13 @@ namespace MalwareScan
         {
             this.cHq(vqdk.IqdW.LoadString("IDS_SCN_MEM"), true, string.Empty, pee.pex.eScanArea.Memory, 0);
             // K8f is reused and emptied so paths from an earlier memory scan do not carry over.
-            if (wkC.gk2.K8f == null)
+            if (wkC.gk2.QuickScanModuleFolders == null)
             {
-                wkC.gk2.K8f = new List<string>();
+                wkC.gk2.QuickScanModuleFolders = new List<string>();
             }
             else
             {
-                wkC.gk2.K8f.Clear();
+                wkC.gk2.QuickScanModuleFolders.Clear();
             }
             List<string> list = null;
             try
@@ -851,14 +851,14 @@ namespace MalwareScan
                 foreach (string text in modulePaths)
                 {
                     string directoryName = Path.GetDirectoryName(text);
-                    if (!directoryName.ToLower().Contains("windows") && !directoryName.ToLower().Contains("microsoft") && !directoryName.ToLower().Contains("nativeimages") && !wkC.gk2.K8f.Contains(directoryName.ToLower()))
+                    if (!directoryName.ToLower().Contains("windows") && !directoryName.ToLower().Contains("microsoft") && !directoryName.ToLower().Contains("nativeimages") && !wkC.gk2.QuickScanModuleFolders.Contains(directoryName.ToLower()))
                     {
-                        wkC.gk2.K8f.Add(directoryName.ToLower());
+                        wkC.gk2.QuickScanModuleFolders.Add(directoryName.ToLower());
                     }
                 }
                 // dNv results are appended without the duplicate check used above.
-                wkC.gk2.K8f.AddRange(this.dNv());
-                this.uNq(wkC.gk2.K8f.ToArray());
+                wkC.gk2.QuickScanModuleFolders.AddRange(this.dNv());
+                this.uNq(wkC.gk2.QuickScanModuleFolders.ToArray());
             }
         }
         /// <summary>

@@ -94,7 +94,7 @@ namespace DriverTree
                             try
                             {
                                 Pid = Pid + 1;
-                                var icon = u6Pw.R6Ps.v6Pb(cat.CatName, false, cat.CatId);
+                                var icon = DriverIcons.DriverCategoryIcons.GetCategoryIcon(cat.CatName, false, cat.CatId);
                                 var node = new DriverTreeNode(cat.CatName, icon, parent.Location, Pid, parent.GetGuid(), parent.IsChecked, true, false, 0);
                                 node.parentNode = parent;
                                 parent.Children.Add(node);
@@ -117,7 +117,7 @@ namespace DriverTree
                             try
                             {
                                 Pid = Pid + 1;
-                                var icon = u6Pw.R6Ps.v6Pb(driver.Category, false, driver.GetCategoryId());
+                                var icon = DriverIcons.DriverCategoryIcons.GetCategoryIcon(driver.Category, false, driver.GetCategoryId());
                                 var node = new DriverTreeNode(driver.GetName(), icon, parent.Location, Pid, parent.GetGuid(), parent.IsChecked, true, false, 0);
                                 node.parentNode = parent;
                                 parent.Children.Add(node);
@@ -154,7 +154,7 @@ namespace DriverTree
                     try
                     {
                         Pid = Pid + 1;
-                        var icon = u6Pw.R6Ps.v6Pb("", false, driver.CatId);
+                        var icon = DriverIcons.DriverCategoryIcons.GetCategoryIcon("", false, driver.CatId);
 
                         // Backup drivers are created as leaves, not expanded, and the pair's
                         // driverKey is stored in verlay.
@@ -260,7 +260,7 @@ namespace DriverTree
                     try
                     {
                         int count = cqVA.pqVB.pqWC.Where(x => x.category == location.CatName).Count();
-                        var icon = u6Pw.R6Ps.v6Pb(location.CatName, false, location.CatId);
+                        var icon = DriverIcons.DriverCategoryIcons.GetCategoryIcon(location.CatName, false, location.CatId);
                         // The doubled braces output literal braces, for example "Display {3}".
                         // FillChildDriverBackup relies on this to split the name.
                         var Name = string.Format("{0} {{{1}}}", location.CatName, count);

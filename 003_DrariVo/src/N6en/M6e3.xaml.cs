@@ -10,7 +10,7 @@ using JdY;
 using System.Windows.Threading;
 using Uninstaller;
 using i6kl;
-using y6ed;
+using PersonalVault;
 using gqNH;
 using cqVA;
 

@@ -210,7 +210,7 @@ namespace DriverUpdaterSdk
         /// <summary>Hands the records to report as one native array, freed afterwards.</summary>
         private static void Report<T>(T[] records, Action<IntPtr> report)
         {
-            IntPtr data = XkF.xkb.Fkp(ref records);
+            IntPtr data = NativeMarshalling.StructArrayMarshaller.CopyToUnmanaged(ref records);
             try
             {
                 report(data);

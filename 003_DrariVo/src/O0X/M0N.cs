@@ -32,19 +32,19 @@ namespace EngineSupport
         /// <summary>The folder of the signature database.</summary>
         public string GetDatabaseFolder()
         {
-            return new wCA.pCB().ajL();
+            return new wCA.pCB().GetDatabaseFolder();
         }
 
         /// <summary>The folder of the program's data: Settings.db and the quarantine.</summary>
         public string vKY()
         {
-            return new wCA.pCB().Pj6();
+            return new wCA.pCB().GetDataPath();
         }
 
         /// <summary>The folder of the scan reports, and the name of a report.</summary>
         public string qK2()
         {
-            return wkC.gk2.wXc();
+            return wkC.gk2.GetScanLogFolder();
         }
 
         public string IKB()

@@ -123,7 +123,7 @@ namespace EngineInterop
         /// <summary>Whether the drive of the signature database has room for the given megabytes (the caches of an installed update).</summary>
         public static bool NEWr(int megabytes)
         {
-            DriveInfo drive = new DriveInfo(Path.GetPathRoot(new wCA.pCB().ajL()));
+            DriveInfo drive = new DriveInfo(Path.GetPathRoot(new wCA.pCB().GetDatabaseFolder()));
             return drive.AvailableFreeSpace > (long)megabytes * 1024 * 1024;
         }
 

@@ -33,7 +33,7 @@ namespace RescueCentreScreen
         /*************************************************************************************************/
         public Window MainWindow;
         public JdY.RdI logService;
-        public y6ed.UCPersonalVault vault;
+        public PersonalVault.UCPersonalVault vault;
         static UCRescueCentre()
         {
             // 11 is only the starting capacity, and the builder grows as needed.
@@ -84,12 +84,12 @@ namespace RescueCentreScreen
                 logService.cV6("Exception | loadStrings() | " + ex.Message);
             }
         }
-        public y6ed.UCPersonalVault LaunchVaultControl()
+        public PersonalVault.UCPersonalVault LaunchVaultControl()
         {
-            vault = new y6ed.UCPersonalVault(MainWindow);
+            vault = new PersonalVault.UCPersonalVault(MainWindow);
             // LoadPersonalVault runs before the control is returned and placed in the tab.
             vault.LoadPersonalVault();
-            y6ed.UCPersonalVault VaUtl = vault;
+            PersonalVault.UCPersonalVault VaUtl = vault;
             return VaUtl;
         }
         private void UCRescueCentre_Loaded(object sender, RoutedEventArgs e)

@@ -1,9 +1,9 @@
 using System.Diagnostics;
-using YG7;
+using PairTypes;
 
 namespace Triples
 {
-    public class Triple<T1, T2, T3> : UG2<T1, T2>
+    public class Triple<T1, T2, T3> : ValuePair<T1, T2>
     {
         public Triple(T1 first, T2 second, T3 third) : base(first, second)
         {

@@ -264,7 +264,7 @@ namespace SettingsStore
             {
                 // The database file sits in the folder returned by helper.Pj6(). It is created
                 // empty on first run, and the tables are added after that.
-                String sPath = Path.Combine(this.helper.Pj6(), "Settings.db");
+                String sPath = Path.Combine(this.helper.GetDataPath(), "Settings.db");
 
                 if (!System.IO.File.Exists(sPath))
                 {
@@ -1106,7 +1106,7 @@ namespace SettingsStore
             e0m.W01 database = new e0m.W01();
             int num = 0;
             bool flag = false;
-            database.OpenDatabase(settingsInfo.Pj6(), "Settings.db", false, true);
+            database.OpenDatabase(settingsInfo.GetDataPath(), "Settings.db", false, true);
             if (database.doesTableExist("tblSchedule"))
             {
                 string query = "select * from tblSchedule";
@@ -1690,7 +1690,7 @@ namespace SettingsStore
                     }
                     TaskFolder tF = MyTask.RootFolder;
                     // When wxD() is true, the ssb entries are removed as well.
-                    if (wkC.gk2.wxD())
+                    if (wkC.gk2.RemovesMainStartupEntry())
                     {
                         if (tF.Tasks.Count(x => x.Name.ToLower() == command.ToLower()) > 0)
                         {
@@ -1707,7 +1707,7 @@ namespace SettingsStore
                     // The value names are checked first because DeleteValue throws when the name
                     // is missing.
                     if (lstKeys.Contains(startupTaskName)) reg.DeleteValue(startupTaskName);
-                    if (wkC.gk2.wxD())
+                    if (wkC.gk2.RemovesMainStartupEntry())
                     {
                         if (lstKeys.Contains(wkC.gk2.ssb)) reg.DeleteValue(wkC.gk2.ssb);
                     }
@@ -1720,7 +1720,7 @@ namespace SettingsStore
                     List<string> lstKeys = new List<string>(valueNames.Length);
                     lstKeys.AddRange(valueNames);
                     if (lstKeys.Contains(startupTaskName)) reg.DeleteValue(startupTaskName);
-                    if (wkC.gk2.wxD())
+                    if (wkC.gk2.RemovesMainStartupEntry())
                     {
                         if (lstKeys.Contains(wkC.gk2.ssb)) reg.DeleteValue(wkC.gk2.ssb);
                     }
@@ -1749,7 +1749,7 @@ namespace SettingsStore
                         MyTask.RootFolder.DeleteTask(secondaryTaskName);
                     }
                     TaskFolder tF = MyTask.RootFolder;
-                    if (wkC.gk2.wxD())
+                    if (wkC.gk2.RemovesMainStartupEntry())
                     {
                         if (tF.Tasks.Count(x => x.Name.ToLower() == wkC.gk2.xsF.ToLower()) > 0)
                         {
@@ -1764,7 +1764,7 @@ namespace SettingsStore
                     List<string> lstKeys = new List<string>(valueNames.Length);
                     lstKeys.AddRange(valueNames);
                     if (lstKeys.Contains(secondaryTaskName)) reg.DeleteValue(secondaryTaskName);
-                    if (wkC.gk2.wxD())
+                    if (wkC.gk2.RemovesMainStartupEntry())
                     {
                         if (lstKeys.Contains(wkC.gk2.xsF)) reg.DeleteValue(wkC.gk2.xsF);
                     }
@@ -1777,7 +1777,7 @@ namespace SettingsStore
                     List<string> lstKeys = new List<string>(valueNames.Length);
                     lstKeys.AddRange(valueNames);
                     if (lstKeys.Contains(secondaryTaskName)) reg.DeleteValue(secondaryTaskName);
-                    if (wkC.gk2.wxD())
+                    if (wkC.gk2.RemovesMainStartupEntry())
                     {
                         if (lstKeys.Contains(wkC.gk2.xsF)) reg.DeleteValue(wkC.gk2.xsF);
                     }

@@ -46,7 +46,7 @@ namespace Rpc
                 builder2.Append(string.Empty);
                 // The native call is made only while at least one process with the name in gk2.bsw
                 // is running. With no such process the progress update is silently dropped.
-                if (Process.GetProcessesByName(gk2.bsw).Length > 0)
+                if (Process.GetProcessesByName(gk2.AspManagerProcessName).Length > 0)
                 {
                     // The eighth native argument is always 1. The quarantine buffer is always
                     // empty, and the complete status goes into the last slot, the one named
@@ -79,7 +79,7 @@ namespace Rpc
         /// </summary>
         public static ulong ReportStatus(eStatuses status, EXIT_CODES exitCode, OptCompleteStatuses completeStatus, int programActionId)
         {
-            if (Process.GetProcessesByName(gk2.bsw).Length > 0)
+            if (Process.GetProcessesByName(gk2.AspManagerProcessName).Length > 0)
             {
                 SetProgress(status, string.Empty, 0, 0, exitCode, programActionId, 0, completeStatus);
             }

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 
-namespace TPq
+namespace WinFormsExtensions
 {
-    public static class dPb
+    public static class ControlExtensions
     {
-        public static void sPA(this Control control, Action action)
+        public static void BeginInvokeIfRequired(this Control control, Action action)
         {
             if (control.InvokeRequired)
             {
@@ -17,13 +17,13 @@ namespace TPq
             }
         }
 
-        public static void lPO(this RichTextBox richTextBox)
+        public static void ScrollToEnd(this RichTextBox richTextBox)
         {
             richTextBox.SelectionStart = richTextBox.Text.Length;
             richTextBox.ScrollToCaret();
         }
 
-        public static void fPV(this ListView listView, string[] subItems, object tag)
+        public static void AddRow(this ListView listView, string[] subItems, object tag)
         {
             listView.Items.Add(new ListViewItem(subItems));
             listView.Items[listView.Items.Count - 1].Tag = tag;

@@ -5,14 +5,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-namespace U6Y5
+namespace SearchControls
 {
     /// <summary>
     /// The search box of the startup and uninstall lists: the rows of its target list are narrowed
     /// to those with a text that holds what is typed, in any case. Header is the hint it shows
     /// while it is empty.
     /// </summary>
-    public class n6Yi : TextBox
+    public class SearchTextBox : TextBox
     {
         private ItemsControl targetControl;
         private string header;

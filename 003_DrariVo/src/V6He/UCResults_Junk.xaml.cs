@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace V6He {
+namespace JunkResults {
     
     
     public class UCResults_Junk : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
@@ -368,11 +368,11 @@ namespace V6He {
             }
         }
         
-        public void T6HH() {
+        public void InvokeShowScanningPanel() {
             i6kl.MainWindow.W6XH(new System.Action(this.ShowScanningPanel));
         }
         
-        public void D6Ha() {
+        public void InvokeShowScanHeader() {
             i6kl.MainWindow.W6XH(new System.Action(this.ShowScanHeader));
         }
         

@@ -1,7 +1,7 @@
-namespace VLE
+namespace SpywareDefinitions
 {
     /// <summary>One row of the database's SpywareMaster table: id, name, threat level and category.</summary>
-    public class tLP
+    public class SpywareMasterEntry
     {
         private string name = string.Empty;
 
@@ -11,17 +11,17 @@ namespace VLE
 
         public short Category { get; set; }
 
-        public void DLU(uint value)
+        public void SetId(uint value)
         {
             Id = value;
         }
 
-        public string wLb()
+        public string GetName()
         {
             return name;
         }
 
-        public void BL5(string value)
+        public void SetName(string value)
         {
             name = value;
         }

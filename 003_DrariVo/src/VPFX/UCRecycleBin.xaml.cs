@@ -18,11 +18,11 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
 
-namespace VPFX
+namespace RecycleBinCleaner
 {
     public class UCRecycleBin : System.Windows.Controls.UserControl, IComponentConnector
     {
-        public System.Windows.Window fPpy;
+        public System.Windows.Window ParentWindow;
 
         private static System.Windows.Media.SolidColorBrush HighlightBrush = (System.Windows.Media.SolidColorBrush)new System.Windows.Media.BrushConverter().ConvertFrom("#0063d2");
 
@@ -51,15 +51,15 @@ namespace VPFX
 
         private System.Windows.Media.Brush countBrush = HighlightBrush;
 
-        public List<zE4V> uPpT = null;
+        public List<RecycleBinItem> RecycleBinItems = null;
 
         public UCRecycleBin(System.Windows.Window a)
         {
             try
             {
                 InitializeComponent();
-                wPF7();
-                fPpy = a;
+                LoadLanguageStrings();
+                ParentWindow = a;
             }
             catch (Exception ex)
             {
@@ -67,7 +67,7 @@ namespace VPFX
             }
         }
 
-        public void wPF7()
+        public void LoadLanguageStrings()
         {
             try
             {
@@ -78,7 +78,7 @@ namespace VPFX
                 txtName.Text = vqdk.IqdW.LoadString("IDS_NAME");
                 txtDateModified.Text = vqdk.IqdW.LoadString("IDS_GRID_HEADER_DATE_MODIFIED");
                 txtSize.Text = vqdk.IqdW.LoadString("IDS_UNINSTALL_COL_SIZE");
-                hPFt();
+                AdjustLayoutForLanguage();
             }
             catch (Exception ex)
             {
@@ -86,7 +86,7 @@ namespace VPFX
             }
         }
 
-        public void hPFt()
+        public void AdjustLayoutForLanguage()
         {
             try
             {
@@ -187,25 +187,25 @@ namespace VPFX
             }
         }
 
-        public void gPFA(bool a = false)
+        public void ScanRecycleBin(bool a = false)
         {
             try
             {
-                uPpT = new List<zE4V>();
+                RecycleBinItems = new List<RecycleBinItem>();
                 // The bin is listed by the main window's recycle-bin scan, from the "$I" record of
                 // each deleted item; the scan keeps the bin's count and size (pqWF, NqW9).
-                i6kl.MainWindow mainWindow = fPpy as i6kl.MainWindow;
+                i6kl.MainWindow mainWindow = ParentWindow as i6kl.MainWindow;
                 RecycleBinScan.RecycleBinScanner bin = (mainWindow != null) ? (mainWindow.recycleBinScanner ?? (mainWindow.recycleBinScanner = new RecycleBinScan.RecycleBinScanner())) : new RecycleBinScan.RecycleBinScanner();
                 bin.Scan(true);
                 foreach (RecycleBinScan.RecycleBinScanner.DeletedItem fItem in bin.Items)
                 {
-                    zE4V item = new zE4V
+                    RecycleBinItem item = new RecycleBinItem
                     {
                         sFName = Path.GetFileName(fItem.GetOriginalPath()),
                         sFSize = mT7.fTp.ATr(fItem.GetSize()),
                         sFTime = fItem.GetDeletedAt()
                     };
-                    item.XE43(fItem.IsFolder());
+                    item.SetIsFolder(fItem.IsFolder());
                     if (fItem.IsFolder())
                     {
                         item.icon = ConvertBitmapToImageSource(WelteRo.Properties.Resources.folder);
@@ -214,8 +214,8 @@ namespace VPFX
                     {
                         item.icon = ConvertBitmapToImageSource(WelteRo.Properties.Resources.temp_file);
                     }
-                    uPpT.Add(item);
-                    if (a && uPpT.Count % 5 == 0 && mainWindow != null)
+                    RecycleBinItems.Add(item);
+                    if (a && RecycleBinItems.Count % 5 == 0 && mainWindow != null)
                     {
                         mainWindow.displayRBProgress();
                         i6kl.MainWindow.W6XH(mainWindow.SetCountOnHome);
@@ -225,7 +225,7 @@ namespace VPFX
                 {
                     mainWindow.displayRBProgress();
                 }
-                s6WG.E6Ww.P6WT("RecycleCount", uPpT.Count, RegistryValueKind.String);
+                s6WG.E6Ww.P6WT("RecycleCount", RecycleBinItems.Count, RegistryValueKind.String);
                 s6WG.E6Ww.P6WT("RecycleSize", cqVA.pqVB.NqW9, RegistryValueKind.String);
             }
             catch (Exception ex)
@@ -258,37 +258,37 @@ namespace VPFX
             return result;
         }
 
-        public Shell32.Folder NPFk(object a)
+        public Shell32.Folder GetShellFolder(object a)
         {
             Type typeFromProgID = Type.GetTypeFromProgID("Shell.Application");
             object obj = Activator.CreateInstance(typeFromProgID);
             return (Shell32.Folder)obj.GetType().InvokeMember("Namespace", System.Reflection.BindingFlags.InvokeMethod, null, obj, new object[1] { a });
         }
 
-        public static void KPFi(System.Action a)
+        public static void InvokeOnUi(System.Action a)
         {
             System.Windows.Application.Current.Dispatcher.Invoke(a);
         }
 
         private void BeginLoading()
         {
-            KPFi(ShowScanLoading);
+            InvokeOnUi(ShowScanLoading);
         }
 
         private void EndLoading()
         {
-            KPFi(HideScanLoading);
+            InvokeOnUi(HideScanLoading);
         }
 
-        public void KPFh(bool a = false)
+        public void LoadRecycleBin(bool a = false)
         {
             try
             {
                 BeginLoading();
-                gPFA(a);
-                KPFi(BindItems);
-                cqVA.pqVB.pqWF = uPpT.Count;
-                KPFi(UpdateSummary);
+                ScanRecycleBin(a);
+                InvokeOnUi(BindItems);
+                cqVA.pqVB.pqWF = RecycleBinItems.Count;
+                InvokeOnUi(UpdateSummary);
                 EndLoading();
             }
             catch (Exception ex)
@@ -297,11 +297,11 @@ namespace VPFX
             }
         }
 
-        public void RPFz(bool a)
+        public void SetButtonsEnabled(bool a)
         {
             try
             {
-                KPFi(delegate
+                InvokeOnUi(delegate
                 {
                     RBRescanBtn.IsEnabled = a;
                     RBCleanBtn.IsEnabled = a;
@@ -409,7 +409,7 @@ namespace VPFX
 
         private void BindItems()
         {
-            RecycleBinListView.ItemsSource = uPpT;
+            RecycleBinListView.ItemsSource = RecycleBinItems;
         }
 
         private void UpdateSummary()
@@ -436,13 +436,13 @@ namespace VPFX
             }
             tbRecoverspace.Text = vqdk.IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : ";
             tbRBTotalSize.Text = mT7.fTp.ATr(cqVA.pqVB.NqW9);
-            if (uPpT.Count > 10)
+            if (RecycleBinItems.Count > 10)
             {
                 RecycleBinListView.Columns[2].MinWidth = 222.0;
             }
         }
 
-        public class zE4V
+        public class RecycleBinItem
         {
             private bool isFolder;
 
@@ -454,12 +454,12 @@ namespace VPFX
 
             public string sFSize { get; set; }
 
-            public bool iE4J()
+            public bool IsFolder()
             {
                 return isFolder;
             }
 
-            public void XE43(bool a)
+            public void SetIsFolder(bool a)
             {
                 isFolder = a;
             }

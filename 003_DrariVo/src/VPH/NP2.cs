@@ -1,13 +1,13 @@
 using System;
 using System.Threading;
 
-namespace VPH
+namespace Locking
 {
-    public static class NP2
+    public static class ReaderWriterLockExtensions
     {
-        public static IDisposable CPL(this ReaderWriterLockSlim readerWriterLock)
+        public static IDisposable WriteLock(this ReaderWriterLockSlim readerWriterLock)
         {
-            return new NP2.WriteLockScope(readerWriterLock);
+            return new ReaderWriterLockExtensions.WriteLockScope(readerWriterLock);
         }
 
         private sealed class WriteLockScope : IDisposable

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace VPT
+namespace EnumDescriptions
 {
-    public static class BPt
+    public static class EnumDescriptionExtensions
     {
-        public static string ePz(this Enum value)
+        public static string GetDescription(this Enum value)
         {
             string result = value.ToString();
             object[] customAttributes = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
@@ -18,7 +18,7 @@ namespace VPT
             return result;
         }
 
-        public static string ke6(this Enum value)
+        public static string ToDescription(this Enum value)
         {
             string result = value.ToString();
             object[] customAttributes = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
@@ -30,7 +30,7 @@ namespace VPT
             return result;
         }
 
-        public static IEnumerable<T> Tea<T>()
+        public static IEnumerable<T> GetValues<T>()
         {
             Type type = typeof(T);
             if (type.BaseType != typeof(Enum))

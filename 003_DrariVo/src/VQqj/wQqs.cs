@@ -7,9 +7,9 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
-namespace VQqj
+namespace IconConversion
 {
-    internal static class wQqs
+    internal static class ImageSourceExtensions
     {
         /// <summary>
         /// Wraps the icon's HICON in a WPF BitmapSource at its native size. The Icon must stay

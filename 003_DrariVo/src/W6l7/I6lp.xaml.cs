@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Threading;
 
-namespace W6l7
+namespace DriverDetailsPage
 {
     public partial class I6lp : System.Windows.Window
     {

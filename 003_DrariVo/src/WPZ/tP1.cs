@@ -1,11 +1,11 @@
 using System;
 using System.Linq.Expressions;
 
-namespace WPZ
+namespace MemberNaming
 {
-    public static class tP1
+    public static class MemberNameHelper
     {
-        public static string XPF<T>(Expression<Func<T>> expression)
+        public static string GetPropertyName<T>(Expression<Func<T>> expression)
         {
             MemberExpression memberExpression = (MemberExpression)expression.Body;
             return memberExpression.Member.Name;

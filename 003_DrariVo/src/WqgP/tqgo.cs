@@ -1,12 +1,12 @@
 using System;
 
-namespace WqgP
+namespace CleanerItems
 {
     /// <summary>
     /// One privacy item a scan found (a registry value, a stored password, clipboard data, a
     /// shortcut): its name, where it is, and its size when it has one.
     /// </summary>
-    public class tqgo
+    public class JunkItem
     {
         private long sizeInBytes;
         private DateTime foundAt = DateTime.Now;
@@ -22,24 +22,24 @@ namespace WqgP
         public string Size { get; set; }
 
         /// <summary>Size in bytes.</summary>
-        public long Hqge()
+        public long GetSizeInBytes()
         {
             return sizeInBytes;
         }
 
-        public void Wqgi(long value)
+        public void SetSizeInBytes(long value)
         {
             sizeInBytes = value;
         }
 
         /// <summary>When the scan found the item.</summary>
-        public DateTime KqgE()
+        public DateTime GetFoundAt()
         {
             return foundAt;
         }
 
         // Under the names the system cleaner's store (XVJ.OVP) calls them; it sets the date of a stored item.
-        public void SetFileSize(long value) { Wqgi(value); }
+        public void SetFileSize(long value) { SetSizeInBytes(value); }
         public void SetModifiedDate(DateTime value) { foundAt = value; }
     }
 }

@@ -1,13 +1,13 @@
 using System;
 using System.Xml.Serialization;
 
-namespace X63Z
+namespace DriverExclusions
 {
     /// <summary>
     /// One device of the driver exclusion list (a "device" element of the list's XML file).
     /// </summary>
     [Serializable]
-    public class f63N
+    public class ExcludedDevice
     {
         /// <summary>Device name.</summary>
         public string E63G { get; set; }

@@ -18,9 +18,9 @@ using System.Windows.Media.Imaging;
 using DrariVo;
 using static DrariVo.DiskAnalyzer;
 
-namespace X6nm
+namespace DiskAnalysis
 {
-    public partial class S6n1 : UserControl
+    public partial class UCDiskAnalyzer : UserControl
     {
         /// <summary>
         /// DiskAnalyzer class: for disk analyzer
@@ -70,7 +70,7 @@ namespace X6nm
         /// <summary>
         /// Constructor of Class
         /// </summary>
-        public S6n1()//Constructor
+        public UCDiskAnalyzer()//Constructor
         {
             InitializeComponent();
 

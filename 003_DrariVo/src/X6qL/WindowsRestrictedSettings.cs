@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.Win32;
 
-namespace X6qL
+namespace RestrictedSettings
 {
     /// <summary>
     /// Builds the catalogue of registry entries that can lock Windows features. The entries are

@@ -5,18 +5,18 @@ using System.Windows;
 using System.Windows.Input;
 using DrariVo.Settings;
 
-namespace X6vM
+namespace VaultPrompts
 {
     /// <summary>
     /// Interaction logic for AlertOnShowPass.xaml
     /// </summary>
-    public partial class g6vE : Window
+    public partial class AlertOnShowPass : Window
     {
         /// <summary>
         /// Confirmation shown before saved passwords are revealed; callers read isOK after the
         /// window closes.
         /// </summary>
-        public g6vE()
+        public AlertOnShowPass()
         {
             InitializeComponent();
             MultilingualChanges();
@@ -28,10 +28,10 @@ namespace X6vM
         public bool isOK { get; set; }
 
         /// <summary>Sets isOK; the personal vault clears it before it shows the window.</summary>
-        public void j6vr(bool value) { isOK = value; }
+        public void SetIsOK(bool value) { isOK = value; }
 
         /// <summary>isOK, as the personal vault reads it once the window is closed.</summary>
-        public bool o6vQ() { return isOK; }
+        public bool GetIsOK() { return isOK; }
 
         private void OkButton_Click(object sender, RoutedEventArgs e)
         {

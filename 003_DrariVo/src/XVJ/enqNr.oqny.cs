@@ -10,19 +10,19 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
 using static wbp.NbF;
-using XVJ.Putcleaner;
+using CleanerStore.Putcleaner;
 using SQLiteHandler = e0m.W01;
 using clsUtility = wCA.pCB;
 using clsFileHandlingOperation = mT7.fTp;
 using JunkTrackerFiles = FolderScans.FolderScanResult;
-using JunkItem = WqgP.tqgo;
+using JunkItem = CleanerItems.JunkItem;
 using RecyleBinFileInfo = RecycleBinScan.RecycleBinScanner.DeletedItem;
 using CommenVariable = cqVA.pqVB;
 using MessageLoader = vqdk.IqdW;
 
-namespace XVJ
+namespace CleanerStore
 {
-	public class OVP
+	public class SystemCleanerStore
 	{
 		public enum WebProctection
 		{
@@ -49,7 +49,7 @@ namespace XVJ
 
 		private string databaseName;
 
-		public OVP()
+		public SystemCleanerStore()
 		{
 			databaseName = "DrariVo.db";
 			try
@@ -226,7 +226,7 @@ namespace XVJ
 			}
 		}
 
-		public void uV0(List<RecyleBinFileInfo> _AllJunkFiles)
+		public void InsertRecycleBinFiles(List<RecyleBinFileInfo> _AllJunkFiles)
 		{
 			try
 			{
@@ -481,7 +481,7 @@ namespace XVJ
 							DataRow dataRow = sqliteHandler.dTset.Tables[0].NewRow();
 							dataRow["SCName"] = item.Name;
 							dataRow["SCDateTime"] = string.Format("{0:yyyy/MM/dd}", DateTime.Now).ToString();
-							dataRow["SCSize"] = item.Hqge();
+							dataRow["SCSize"] = item.GetSizeInBytes();
 							dataRow["filePath"] = filePath;
 							dataRow["SCCategory"] = 2.ToString();
 							dataRow["SCType"] = catgoryTypeValue;
@@ -602,7 +602,7 @@ namespace XVJ
 			return result;
 		}
 
-		public string dVE(int typeValue)
+		public string GetCategoryKey(int typeValue)
 		{
 			string result = string.Empty;
 			try
@@ -693,7 +693,7 @@ namespace XVJ
 			return result;
 		}
 
-		public string NVM(int typeValue)
+		public string GetCategoryDisplayName(int typeValue)
 		{
 			string result = string.Empty;
 			try
@@ -786,7 +786,7 @@ namespace XVJ
 
 		public SystemCleanerType getCatgoryTypeName(int typeValue)
 		{
-			SystemCleanerType result = SystemCleanerType.FpQzY;
+			SystemCleanerType result = SystemCleanerType.Temporary_Files;
 			try
 			{
 				result = (SystemCleanerType)typeValue;
@@ -798,7 +798,7 @@ namespace XVJ
 			return result;
 		}
 
-		public void HVv(Dictionary<string, List<JunkTrackerFiles>> _keyValuePairstos, Dictionary<string, List<JunkItem>> _allBrowserHistory)
+		public void InsertSystemCleaner(Dictionary<string, List<JunkTrackerFiles>> _keyValuePairstos, Dictionary<string, List<JunkItem>> _allBrowserHistory)
 		{
 			try
 			{
@@ -816,7 +816,7 @@ namespace XVJ
 			}
 		}
 
-		public void pVl(Dictionary<string, List<JunkTrackerFiles>> _keyValuePairstos)
+		public void InsertTempFiles(Dictionary<string, List<JunkTrackerFiles>> _keyValuePairstos)
 		{
 			try
 			{
@@ -833,7 +833,7 @@ namespace XVJ
 			}
 		}
 
-		public void zVy(Dictionary<string, List<FileInfo>> _keyValuePairstos, Dictionary<string, List<JunkItem>> _allBrowserHistory)
+		public void UpdateSCDBAfterCleaning(Dictionary<string, List<FileInfo>> _keyValuePairstos, Dictionary<string, List<JunkItem>> _allBrowserHistory)
 		{
 			try
 			{
@@ -852,7 +852,7 @@ namespace XVJ
 			}
 		}
 
-		public void dVf(Dictionary<string, List<FileInfo>> _keyValuePairstos)
+		public void UpdateTempFilesDBAfterCleaning(Dictionary<string, List<FileInfo>> _keyValuePairstos)
 		{
 			try
 			{
@@ -929,7 +929,7 @@ namespace XVJ
 			}
 		}
 
-		public Dictionary<string, List<JunkItem>> KVm()
+		public Dictionary<string, List<JunkItem>> GetJunkItems()
 		{
 			Dictionary<string, List<JunkItem>> dictionary = new Dictionary<string, List<JunkItem>>();
 			try
@@ -974,7 +974,7 @@ namespace XVJ
 											utility.appendErrorLog("GetJunkFiles()|Foreach inner Loop()|excpetion:" + ex.ToString());
 										}
 									}
-									dictionary.Add(dVE(Convert.ToInt32(text)).Replace("_", " "), list);
+									dictionary.Add(GetCategoryKey(Convert.ToInt32(text)).Replace("_", " "), list);
 								}
 								dataTable2 = null;
 								list = null;
@@ -996,7 +996,7 @@ namespace XVJ
 			return dictionary;
 		}
 
-		public List<RecyleBinFileInfo> gVI()
+		public List<RecyleBinFileInfo> GetRecycleBinFiles()
 		{
 			List<RecyleBinFileInfo> list = new List<RecyleBinFileInfo>();
 			try
@@ -1070,7 +1070,7 @@ namespace XVJ
 									FileInfo item = new FileInfo(path);
 									list.Add(item);
 								}
-								dictionary.Add(dVE(Convert.ToInt32(text)).Replace("_", " "), list);
+								dictionary.Add(GetCategoryKey(Convert.ToInt32(text)).Replace("_", " "), list);
 							}
 							dataTable = null;
 							list = null;
@@ -1129,7 +1129,7 @@ namespace XVJ
 										utility.appendErrorLog("GetTempFiles()|Foreach Inner loop()|excpetion:" + ex2.ToString());
 									}
 								}
-								dictionary.Add(dVE(Convert.ToInt32(text)).Replace("_", " "), list);
+								dictionary.Add(GetCategoryKey(Convert.ToInt32(text)).Replace("_", " "), list);
 							}
 							dataTable = null;
 							list = null;
@@ -1148,7 +1148,7 @@ namespace XVJ
 			return dictionary;
 		}
 
-		public bool IU9(string path)
+		public bool DeleteTempFile(string path)
 		{
 			bool result = false;
 			try
@@ -1170,7 +1170,7 @@ namespace XVJ
 			return result;
 		}
 
-		public bool IU6(string path)
+		public bool DeleteJunkFile(string path)
 		{
 			bool result = false;
 			try
@@ -1192,7 +1192,7 @@ namespace XVJ
 			return result;
 		}
 
-		public bool IUq(string name)
+		public bool DeleteRecycleBinItem(string name)
 		{
 			bool result = false;
 			try
@@ -1214,7 +1214,7 @@ namespace XVJ
 			return result;
 		}
 
-		public Dictionary<string, List<FileInfo>> zUS(bool _NeedResetFileSize = true)
+		public Dictionary<string, List<FileInfo>> GetTempFiles(bool _NeedResetFileSize = true)
 		{
 			Dictionary<string, List<FileInfo>> dictionary = new Dictionary<string, List<FileInfo>>();
 			try
@@ -1248,7 +1248,7 @@ namespace XVJ
 									FileInfo item = new FileInfo(path);
 									list.Add(item);
 								}
-								dictionary.Add(dVE(Convert.ToInt32(text)).Replace("_", " "), list);
+								dictionary.Add(GetCategoryKey(Convert.ToInt32(text)).Replace("_", " "), list);
 							}
 							dataTable = null;
 							list = null;
@@ -1263,7 +1263,7 @@ namespace XVJ
 			return dictionary;
 		}
 
-		public Dictionary<string, List<JunkItem>> CUc()
+		public Dictionary<string, List<JunkItem>> GetTraceItems()
 		{
 			try
 			{
@@ -1351,7 +1351,7 @@ namespace XVJ
 										}
 									}
 								}
-								browserTraceItems.Add(dVE(Convert.ToInt32(item)).Replace("_", " "), list);
+								browserTraceItems.Add(GetCategoryKey(Convert.ToInt32(item)).Replace("_", " "), list);
 							}
 							dataTable2 = null;
 							dataSet2 = null;
@@ -1368,7 +1368,7 @@ namespace XVJ
 			return browserTraceItems;
 		}
 
-		public string FUK()
+		public string GetCheckedSystemCleanerTypes()
 		{
 			string text = string.Empty;
 			List<SystemCleanerType> list = new List<SystemCleanerType>();
@@ -1684,7 +1684,7 @@ namespace XVJ
 			return result;
 		}
 
-		public void OUd()
+		public void RemoveEmptyTempSubFolders()
 		{
 			try
 			{

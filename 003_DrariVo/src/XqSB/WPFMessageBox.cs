@@ -15,7 +15,7 @@ using i6kl;
 using vqdk;
 using AppResource = vqdk.IqdW;
 
-namespace XqSB
+namespace MessageDialogs
 {
 	/// <summary>
 	/// Interaction logic for WPFMessageBox.xaml
@@ -60,7 +60,7 @@ namespace XqSB
 		/// </summary>
 		private static WPFMessageBox _WPFMessageBox;
 		/// <summary>The dialog now open, for the main window to close it.</summary>
-		public static WPFMessageBox DqSl { get { return _WPFMessageBox; } set { _WPFMessageBox = value; } }
+		public static WPFMessageBox OpenDialog { get { return _WPFMessageBox; } set { _WPFMessageBox = value; } }
 		/// <summary>
 		/// The result is static, so it keeps the last dialog's value until the next button or close
 		/// handler writes it again.

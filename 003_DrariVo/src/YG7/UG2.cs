@@ -1,21 +1,21 @@
 using System.Diagnostics;
 using IGy;
 
-namespace YG7
+namespace PairTypes
 {
-    public class UG2<T1, T2> : AGB<T1>
+    public class ValuePair<T1, T2> : AGB<T1>
     {
-        public UG2(T1 first, T2 second) : base(first)
+        public ValuePair(T1 first, T2 second) : base(first)
         {
-            this.iGE(second);
+            this.SetSecond(second);
         }
 
-        public T2 iGv()
+        public T2 GetSecond()
         {
             return this.second;
         }
 
-        public void iGE(T2 value)
+        public void SetSecond(T2 value)
         {
             this.second = value;
         }

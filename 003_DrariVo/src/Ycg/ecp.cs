@@ -4,13 +4,13 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using Microsoft.Win32;
 
-namespace Ycg
+namespace OwnershipTools
 {
     /// <summary>
     /// Ownership and access of files and registry keys: the quarantine takes ownership of what it
     /// may not remove and grants the user full control, then removes it.
     /// </summary>
-    public class ecp
+    public class OwnershipHelper
     {
         public enum SE_OBJECT_TYPE
         {
@@ -62,7 +62,7 @@ namespace Ycg
         /// Makes the administrators the owner of a registry key ("HKEY_LOCAL_MACHINE\..."), or of a
         /// file or folder for any other type.
         /// </summary>
-        public void KQV(string path, SE_OBJECT_TYPE type)
+        public void TakeOwnership(string path, SE_OBJECT_TYPE type)
         {
             IdentityReference administrators = new SecurityIdentifier(WellKnownSidType.BuiltinAdministratorsSid, null);
             if (type == SE_OBJECT_TYPE.SE_REGISTRY_KEY)
@@ -91,7 +91,7 @@ namespace Ycg
         }
 
         /// <summary>Grants the user full control of a registry key.</summary>
-        public void tQr(ROOT_KEY root, string subKey, string user, eRegistryAccess access, eAccessType accessType, eInheritenceFlags inheritance)
+        public void GrantFullControl(ROOT_KEY root, string subKey, string user, eRegistryAccess access, eAccessType accessType, eInheritenceFlags inheritance)
         {
             using (RegistryKey key = Hive(root).OpenSubKey(subKey, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.ChangePermissions | RegistryRights.ReadKey))
             {

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Drawing;
 
-namespace Yno
+namespace ProductCatalog
 {
     /// <summary>
     /// Plain data holder for a product and its update details. Every property is a direct read and

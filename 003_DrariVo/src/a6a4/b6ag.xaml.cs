@@ -30,7 +30,7 @@ namespace IdentityProtector
 
         public Window _Owner;
 
-        X6vM.g6vE winLockOptions = null;
+        VaultPrompts.AlertOnShowPass winLockOptions = null;
         System.Timers.Timer _aTimer = null;
 
         /// <summary>
@@ -390,7 +390,7 @@ namespace IdentityProtector
         {
             try
             {
-                XVJ.OVP objODBCSqliteOperations = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore objODBCSqliteOperations = new CleanerStore.SystemCleanerStore();
                 objODBCSqliteOperations.GetAutoCleanerSetting();
                 objODBCSqliteOperations = null;
                 if (GlAIPIdendityList != null)
@@ -860,8 +860,8 @@ namespace IdentityProtector
                     // dialog from opening while one is shown.
                     if (paVerified == true && winLockOptions == null)
                     {
-                        winLockOptions = new X6vM.g6vE();
-                        winLockOptions.j6vr(false);
+                        winLockOptions = new VaultPrompts.AlertOnShowPass();
+                        winLockOptions.SetIsOK(false);
                         winLockOptions.Owner = i6kl.MainWindow.h6CL;
                         winLockOptions.Activate();
 
@@ -873,7 +873,7 @@ namespace IdentityProtector
 
                         i6kl.MainWindow.h6CL.ClearEffectOverChild(i6kl.MainWindow.h6CL);
 
-                        if (winLockOptions.o6vQ())
+                        if (winLockOptions.GetIsOK())
                         {
                             ((IdentityItem)o).Iseyeshowpass = true;
                         }
@@ -1507,7 +1507,7 @@ namespace IdentityProtector
 
         private void SaveCleanedRows(DataTable dtTemp)
         {
-            XVJ.OVP objODBCSqliteOperations = new XVJ.OVP();
+            CleanerStore.SystemCleanerStore objODBCSqliteOperations = new CleanerStore.SystemCleanerStore();
 
             foreach (DataRow dr in dtTemp.Rows)
             {
@@ -1803,7 +1803,7 @@ namespace IdentityProtector
         {
             try
             {
-                WelteRo.Forms.Settings.f6mf = WelteRo.Forms.Settings.eSelectCat.AIP;
+                WelteRo.Forms.Settings.StartCategory = WelteRo.Forms.Settings.eSelectCat.AIP;
                 i6kl.MainWindow.h6CL.H6Td(sender, null);
             }
             catch (Exception ex)

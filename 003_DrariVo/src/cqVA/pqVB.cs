@@ -79,7 +79,7 @@ namespace cqVA
         /// <summary>Creates the program's folders at start: data, log and backup.</summary>
         public static void qqVp()
         {
-            Directory.CreateDirectory(wCA.pCB.Hj9());
+            Directory.CreateDirectory(wCA.pCB.GetDataFolder());
             Directory.CreateDirectory(bDP.yDo.LogFolder());
             Directory.CreateDirectory(BackupPath);
         }
@@ -215,7 +215,7 @@ namespace cqVA
         /// <summary>"1" on the launch that follows the install (the /firstinstall argument), else "0".</summary>
         public static string tqty
         {
-            get { return wkC.gk2.qwr.Contains("firstinstall") ? "1" : "0"; }
+            get { return wkC.gk2.LaunchArguments.Contains("firstinstall") ? "1" : "0"; }
         }
 
         #endregion

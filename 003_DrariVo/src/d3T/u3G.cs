@@ -812,7 +812,7 @@ namespace Updates
                     });
                 }
 
-                var strTelnumber = Convert.ToString(objIni.IniReadValue("source", wkC.gk2.MXn()));
+                var strTelnumber = Convert.ToString(objIni.IniReadValue("source", wkC.gk2.GetUtmSource()));
                 if (!string.IsNullOrEmpty(strTelnumber))
                 {
                     objOfferInItem.FnX((strTelnumber));
@@ -2469,7 +2469,7 @@ namespace Updates
         {
             try
             {
-                wkC.gk2.MsA = new Dictionary<short, UtilityKitProducts.UtilityKitProduct>();
+                wkC.gk2.UtilityKitProducts = new Dictionary<short, UtilityKitProducts.UtilityKitProduct>();
 
                 string sUtilityUtilityKitContent = string.Empty;
                 string strUtilityKitURL = Convert.ToString(ConfigurationManager.AppSettings["UTILITY_KIT_URL"]);
@@ -2522,7 +2522,7 @@ namespace Updates
                         }
                         objUtiltyKitProductDetails.yMn(strTitle);
                         //Product title end
-                        wkC.gk2.MsA.Add(Convert.ToInt16(iIndex), objUtiltyKitProductDetails);
+                        wkC.gk2.UtilityKitProducts.Add(Convert.ToInt16(iIndex), objUtiltyKitProductDetails);
                         objUtiltyKitProductDetails = null;
                     }
                 }

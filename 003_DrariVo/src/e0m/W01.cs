@@ -160,7 +160,7 @@ namespace e0m
     // the following database methods simplify the call basic execute sql functions
     public void OpenDatabase(string dataBaseName, bool compress, bool createNew)
     {
-      ConfigureConnection(gk2.bso, dataBaseName, compress, createNew, m_userName, m_password);
+      ConfigureConnection(gk2.DatabaseFolder, dataBaseName, compress, createNew, m_userName, m_password);
     }
 
     //Opens Database based on Registry File Name and Starting Directory.
@@ -192,7 +192,7 @@ namespace e0m
       else
       {
         // A bare file name is taken to be in the default directory gk2.bso.
-        startDirectory = gk2.bso;
+        startDirectory = gk2.DatabaseFolder;
 
         //Passed in path is the database name
         dataBaseName = path;
@@ -231,7 +231,7 @@ namespace e0m
 
     public string BuildConnectionString(string dataBaseName, bool compress, bool createNew)
     {
-      string sqlConnectStringBB = BuildConnectionString(gk2.bso, dataBaseName, compress, createNew, m_userName, m_password);
+      string sqlConnectStringBB = BuildConnectionString(gk2.DatabaseFolder, dataBaseName, compress, createNew, m_userName, m_password);
       return sqlConnectStringBB;
     }
 
@@ -260,7 +260,7 @@ namespace e0m
       }
       else
       {
-        startDirectory = gk2.bso;
+        startDirectory = gk2.DatabaseFolder;
 
         //Passed in path is the database name
         dataBaseName = path;

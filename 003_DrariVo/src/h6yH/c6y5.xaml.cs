@@ -543,7 +543,7 @@ namespace TrialOffer
             {
                 // The refund-policy address is handed to the shell to start. If that fails, the error is
                 // logged and the dialog stays open.
-                System.Diagnostics.Process.Start(y6kj.j6kC.E6kn);
+                System.Diagnostics.Process.Start(y6kj.j6kC.RefundPolicyUrl);
             }
             catch (Exception ex)
             {

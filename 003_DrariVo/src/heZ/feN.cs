@@ -158,7 +158,7 @@ namespace SpywareDeletion
             {
                 return;
             }
-            mSpyOperator.JjX(pProcNameOrDirPath);
+            mSpyOperator.DeletePath(pProcNameOrDirPath);
         }
 
         private void DeleteRegistryItem(ScanResults.UiT pItem)
@@ -171,7 +171,7 @@ namespace SpywareDeletion
                     String vPath = Path.Combine(pItem.lii as String, pItem.Ria as String);
 
                     String vValueArray = Convert.ToString(pItem.Value3);
-                    RegistryKey vRegKey = mSpyOperator.rCh(pItem.lii as String);
+                    RegistryKey vRegKey = mSpyOperator.GetRootKey(pItem.lii as String);
                     // An empty value name means the whole subkey tree is removed; otherwise only
                     // that named value.
                     if (string.IsNullOrEmpty(vValueArray))
@@ -191,7 +191,7 @@ namespace SpywareDeletion
                     {
                         // rCh is dereferenced without a null check here, so a null key ends up in
                         // the catch.
-                        vRegKey = mSpyOperator.rCh(pItem.lii as String).OpenSubKey(pItem.Ria as String, true);
+                        vRegKey = mSpyOperator.GetRootKey(pItem.lii as String).OpenSubKey(pItem.Ria as String, true);
                         if (vRegKey != null)
                         {
                             if (vRegKey.GetValue(vValueArray) != null)

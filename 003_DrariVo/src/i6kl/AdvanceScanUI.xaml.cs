@@ -342,7 +342,7 @@ namespace i6kl
                                 // Forces a collection after a scan, which can leave large
                                 // temporary data behind.
                                 System.GC.Collect();
-                                if (uZm.BZ1.Mdn())
+                                if (MalwareScan.ASPHelper.Mdn())
                                 {
                                     //Allow registry cleaning
                                     if (i6kl.MainWindow.t67y.zys() || i6kl.MainWindow.t67y.MyW())
@@ -384,7 +384,7 @@ namespace i6kl
                 // saved results.
                 if (i6kl.MainWindow.t67y.zys() || i6kl.MainWindow.t67y.MyW())
                 {
-                    uZm.BZ1.Vdu(false, false);
+                    MalwareScan.ASPHelper.Vdu(false, false);
 
                     if (i6kl.MainWindow.t67y.blT() != null)
                     {

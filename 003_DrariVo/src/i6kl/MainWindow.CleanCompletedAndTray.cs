@@ -70,7 +70,7 @@ namespace i6kl
                 X62q.P6St(cqVA.pqVB.QqtA);
 
                 wkC.gk2.nwz.Dmp();
-                uZm.BZ1.Vdu(false, false);
+                MalwareScan.ASPHelper.Vdu(false, false);
                 wkC.gk2.oG6.z6qt();
 
                 // Per-run collections are emptied so that the next scan starts without leftovers.
@@ -572,7 +572,7 @@ namespace i6kl
                 // is logged by the catch.
                 foreach (Window win in Application.Current.Windows)
                 {
-                    if (win is XqSB.WPFMessageBox)
+                    if (win is MessageDialogs.WPFMessageBox)
                     {
                         win.Close();
                     }

@@ -687,13 +687,13 @@ namespace i6kl
 
                 }
                 if (h67J == null)
-                    h67J = new V6He.UCResults_Junk();
+                    h67J = new JunkResults.UCResults_Junk();
                 EnableDisableJunkControl(false);
                 h67J.txtJunkEntries.Text = "";
 
                 h67J.itemJunkCategory.ItemsSource = null;
                 TbJunkCleaner.Content = h67J;
-                h67J.T6HH();
+                h67J.InvokeShowScanningPanel();
 
                 cqVA.pqVB.LqD7 = true;
                 System.ComponentModel.BackgroundWorker oBgCleanJunk = new System.ComponentModel.BackgroundWorker();
@@ -736,7 +736,7 @@ namespace i6kl
 
 
 
-                XVJ.OVP aa = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore aa = new CleanerStore.SystemCleanerStore();
                 aa.FVr();
                 aa = null;
 
@@ -809,7 +809,7 @@ namespace i6kl
             try
             {
                 if (h67J == null)
-                    h67J = new V6He.UCResults_Junk();
+                    h67J = new JunkResults.UCResults_Junk();
                 G6CI.Clear();
                 loadSCResultData();
                 c6TL();
@@ -867,7 +867,7 @@ namespace i6kl
                         EnableDisableJunkControl(false);
                     }
                 }
-                h67J.D6Ha();
+                h67J.InvokeShowScanHeader();
                 cqVA.pqVB.LqD7 = false;
                 d6wI(true, eFixAllModule.Junk);
                 SetJunkTabItemsValue(false);
@@ -904,8 +904,8 @@ namespace i6kl
 
                     try
                     {
-                        XVJ.OVP cleaner = new XVJ.OVP();
-                        cleaner.zVy(V6jN, N6jZ);
+                        CleanerStore.SystemCleanerStore cleaner = new CleanerStore.SystemCleanerStore();
+                        cleaner.UpdateSCDBAfterCleaning(V6jN, N6jZ);
                         cleaner = null;
 
                     }
@@ -948,13 +948,13 @@ namespace i6kl
                         JunkScan.JunkScanner.KTg.Clear();
                         setRegistrySCLastStatusJunkItems();
 
-                        XVJ.OVP cleaner = new XVJ.OVP();
+                        CleanerStore.SystemCleanerStore cleaner = new CleanerStore.SystemCleanerStore();
                         if (cqVA.pqVB.sqWW)
                         {
                             V6jN.Clear();
                             N6jZ.Clear();
                         }
-                        cleaner.zVy(V6jN, N6jZ);
+                        cleaner.UpdateSCDBAfterCleaning(V6jN, N6jZ);
                         cleaner = null;
                         cqVA.pqVB.nqWd = 0;
                         G6CI.Clear();

@@ -45,7 +45,7 @@ namespace i6kl
 		{
 			try
 			{
-				Dictionary<string, List<FileInfo>> categoryWiseScanFiles = new XVJ.OVP().GetJunkFilesFromBackup(cat == null);
+				Dictionary<string, List<FileInfo>> categoryWiseScanFiles = new CleanerStore.SystemCleanerStore().GetJunkFilesFromBackup(cat == null);
 				// V6jN is a copy, so a category's entry can be replaced while the original is
 				// enumerated; categories not reached keep all their files.
 				V6jN = new Dictionary<string, List<FileInfo>>(categoryWiseScanFiles);

@@ -18,7 +18,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using V6He;
+using JunkResults;
 using y6kj;
 using WpfAnimatedGif;
 using MessageBox = System.Windows.MessageBox;
@@ -124,7 +124,7 @@ namespace i6kl
       try
       {
         this.b6Bl(eUTM_BTN_TYPE.LinkPrivacyPolicyAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-        Process.Start(o6w9(y6kj.j6kC.S6ku, null, false, false));
+        Process.Start(o6w9(y6kj.j6kC.PrivacyPolicyUrl, null, false, false));
       }
       catch (Exception ex)
       {
@@ -137,7 +137,7 @@ namespace i6kl
       try
       {
         this.b6Bl(eUTM_BTN_TYPE.LinkRefundPolicyAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-        Process.Start(o6w9(y6kj.j6kC.E6kn, null, false, false));
+        Process.Start(o6w9(y6kj.j6kC.RefundPolicyUrl, null, false, false));
       }
       catch (Exception ex)
       {
@@ -150,7 +150,7 @@ namespace i6kl
       try
       {
         this.b6Bl(eUTM_BTN_TYPE.LinkUnInstallInstructionAboutUs.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-        Process.Start(o6w9(y6kj.j6kC.C6k3, null, false, false));
+        Process.Start(o6w9(y6kj.j6kC.AfterUninstallUrl, null, false, false));
       }
       catch (Exception ex)
       {
@@ -472,7 +472,7 @@ namespace i6kl
     /// exists or when flag asks for a fresh one. Otherwise the existing view is reused and its
     /// controls are overwritten in place.
     /// </summary>
-    private V6He.UCResults_Junk loadJunkResultView(bool flag = false)
+    private JunkResults.UCResults_Junk loadJunkResultView(bool flag = false)
     {
       try
       {
@@ -482,7 +482,7 @@ namespace i6kl
         bool flag2 = this.h67J == null | flag;
         if (flag2)
         {
-          this.h67J = new V6He.UCResults_Junk();
+          this.h67J = new JunkResults.UCResults_Junk();
         }
         bool flag3 = MainWindow.G6CI.Count > 0;
         if (flag3)

@@ -508,7 +508,7 @@ namespace i6kl
             try
             {
                 if (h67J == null)
-                    h67J = new V6He.UCResults_Junk();
+                    h67J = new JunkResults.UCResults_Junk();
                 if (recycleBinScanner == null)
                     recycleBinScanner = new RecycleBinScan.RecycleBinScanner();
                 // The scan time is stored before any early return, so it is recorded even when the
@@ -525,7 +525,7 @@ namespace i6kl
                 cqVA.pqVB.xqWJ = false;
                 T6j9 = APCAction.SCScan;
 
-                h67J.T6HH();
+                h67J.InvokeShowScanningPanel();
                 // When the kill switch is active, the scan is handed to the UI-thread path instead
                 // of the background worker.
                 if (KS_VF_CheckKillSwitch())
@@ -543,8 +543,8 @@ namespace i6kl
                     UiThreadInvokerAsync(() => x6px());
                     return;
                 }
-                var _junkfilesobj = new XVJ.OVP();
-                _junkfilesobj.FUK();
+                var _junkfilesobj = new CleanerStore.SystemCleanerStore();
+                _junkfilesobj.GetCheckedSystemCleanerTypes();
 
                 // Progress counters are zeroed before the first SetCurrentProgress call, so the
                 // bar starts from 0.

@@ -27,7 +27,7 @@ namespace i6kl
 		internal ArrayList startupItems;
 		internal bool bManualFix;
 		internal int C628;
-		internal z6Y7.N6Yp c62A;
+		internal CountTrayNag.TrayCountNag c62A;
 		internal System.ComponentModel.BackgroundWorker obgUpdator;
 		public static bool c6Ce;
 		internal bool C6Ch;
@@ -44,7 +44,7 @@ namespace i6kl
 		internal bool d6j8;
 		internal long D6jc;
 		internal bool d6jg;
-		internal z6yz.w6yY scanCompletedDialog;
+		internal ScanCompletion.ScanCompletedDialog scanCompletedDialog;
 		public static wbp.NbF.eASPScan E62i;
 		internal System.Diagnostics.Stopwatch junkScanStopwatch = new System.Diagnostics.Stopwatch();
 		public static string E62n;
@@ -65,7 +65,7 @@ namespace i6kl
 		internal bool H624;
 		internal AboutUs.UCAboutUs h62G;
 		public static string H62x;
-		internal V6He.UCResults_Junk h67J;
+		internal JunkResults.UCResults_Junk h67J;
 		internal ScanItemViews.ucScanItems H67p;
 		internal LargeFilesView.UcLargeFiles ucLargeFiles;
 		public static MainWindow h6CL;
@@ -88,10 +88,10 @@ namespace i6kl
 		internal string K6CT;
 		internal string k6jG;
 		internal DispatcherTimer restartCountdownTimer;
-		internal y6eg.U6e8 L67G;
+		internal HomeOverview.UCHomeOverview L67G;
 		internal DataTable l6j5;
 		internal bool L6jK;
-		internal z6YA.z6YB M62B;
+		internal SegregatedCountTrayNag.TraySegregatedCountNag M62B;
 		internal System.Diagnostics.Stopwatch malwareScanStopwatch = new System.Diagnostics.Stopwatch();
 		internal RescueCentreScreen.UCRescueCentre ucRescueCentre;
 		internal IdentityProtector.UCIdentityProtector m67n;
@@ -104,7 +104,7 @@ namespace i6kl
 		internal System.Windows.Media.Effects.Effect dialogEffect;
 		internal List<CategoryRow> tempCategories;
 		internal Dictionary<string, List<FileInfo>> n6jd;
-		internal Dictionary<string, List<WqgP.tqgo>> N6jZ;
+		internal Dictionary<string, List<CleanerItems.JunkItem>> N6jZ;
 		// The home's colours for counts and sizes (high) and for the status text and a single item (low).
 		internal Brush o62E = sc_high;
 		internal Brush O62M = sc_low;
@@ -123,7 +123,7 @@ namespace i6kl
 		internal System.Diagnostics.Stopwatch identityScanStopwatch = new System.Diagnostics.Stopwatch();
 		public static string P6Co;
 		internal System.Text.StringBuilder p6Cq;
-		internal uZm.BZ1 aspScanner;
+		internal MalwareScan.ASPHelper aspScanner;
 		internal System.Timers.Timer EventsNotifierTimer_startupOverInstall = new System.Timers.Timer();
 		internal CrashedProgramAlert P6jj;
 		internal string p6js;
@@ -136,7 +136,7 @@ namespace i6kl
 		public static bool q6CQ;
 		public static int R62r;
 		internal int R62z;
-		internal X6nm.S6n1 ucDiskAnalyzer;
+		internal DiskAnalysis.UCDiskAnalyzer ucDiskAnalyzer;
 		internal TempResultsScreen.ucResults_Temp R67u;
 		public static string r6CR;
 		internal DriveInfo[] currentDrives;
@@ -151,7 +151,7 @@ namespace i6kl
 		internal bool T62f;
 		internal InstallNow.UkInstallNowForm T62w;
 		internal ScanItemViews.ucScanItems t67C;
-		internal y6ed.UCPersonalVault ucPersonalVault;
+		internal PersonalVault.UCPersonalVault ucPersonalVault;
 		public static MalwareScan.zhy t67y;
 		public static APCAction T6j9;
 		internal System.ComponentModel.BackgroundWorker oDownloadProduct;
@@ -189,7 +189,7 @@ namespace i6kl
 		internal Dictionary<string, List<FileInfo>> V6jN = new Dictionary<string, List<FileInfo>>();
 		public static bool w62c;
 		internal string w62g;
-		internal w6fD.h6fU W62p;
+		internal EventsTrayNag.TrayNagEvents W62p;
 		internal wCA.pCB w6C0 = new wCA.pCB();
 		internal K6qD.m6qU X62q = new K6qD.m6qU();
 		internal MalwareScreen.H6HK X673;
@@ -232,7 +232,7 @@ namespace i6kl
 			obgPPDwldUpdater = new System.ComponentModel.BackgroundWorker();
 			s_InitASP();
 			s6WG.E6Ww.PopulateItems(true);
-			if (!wkC.gk2.qwr.Contains("firstinstall") && !wkC.gk2.qwr.Contains("autoscan"))
+			if (!wkC.gk2.LaunchArguments.Contains("firstinstall") && !wkC.gk2.LaunchArguments.Contains("autoscan"))
 			{
 				f_LoadPreviousResultData();
 			}

@@ -1,6 +1,6 @@
 using System;
 using MalwareScan;
-using zCc;
+using SavedScans;
 using ResultLogs;
 using vqdk;
 using ScanResults;
@@ -414,7 +414,7 @@ namespace i6kl
                 ResetValues();
                 // The flag is set only when qwr contains both "firstinstall" and "autoscan".
                 // Otherwise it is reset to false on every scan.
-                if (wkC.gk2.qwr.Contains("firstinstall") && wkC.gk2.qwr.Contains("autoscan"))
+                if (wkC.gk2.LaunchArguments.Contains("firstinstall") && wkC.gk2.LaunchArguments.Contains("autoscan"))
                 {
                     wkC.gk2.cw6 = true;
                 }

@@ -19,7 +19,7 @@ namespace i6kl
             /// </summary>
             internal void ShowScanResultDialog()
             {
-                Owner.scanCompletedDialog = new z6yz.w6yY();
+                Owner.scanCompletedDialog = new ScanCompletion.ScanCompletedDialog();
                 Owner.scanCompletedDialog.Owner = Owner;
                 // A minimized owner is restored before the dialog is shown.
                 if (Owner.WindowState == System.Windows.WindowState.Minimized)
@@ -247,11 +247,11 @@ namespace i6kl
                     // target.
                     if (Owner.h67J == null)
                     {
-                        Owner.h67J = new V6He.UCResults_Junk();
+                        Owner.h67J = new JunkResults.UCResults_Junk();
                     }
                     Owner.setJunkCountOnHeader(count);
                     Owner.ShowHideNoItemFoundJunk(count, true, Path);
-                    Owner.h67J.T6HH();
+                    Owner.h67J.InvokeShowScanningPanel();
                     // The junk count stored here is what the junk result dialog later formats into
                     // its header.
                     cqVA.pqVB.nqWd = count;
@@ -457,7 +457,7 @@ namespace i6kl
                     Owner.W62p = null;
                 }
 
-                Owner.W62p = new w6fD.h6fU();
+                Owner.W62p = new EventsTrayNag.TrayNagEvents();
                 // The event is stored in Tag so a later call can tell which alert this window
                 // shows; the delay check above casts it back to int.
                 Owner.W62p.Tag = (int)NagEvent;

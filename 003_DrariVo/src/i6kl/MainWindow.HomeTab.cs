@@ -21,13 +21,13 @@ namespace i6kl
         /// an earlier call put into the same controls. Any exception stops the refresh part way and
         /// is only logged; the control is still returned, possibly half updated.
         /// </summary>
-        public y6eg.U6e8 loadHomeControl()
+        public HomeOverview.UCHomeOverview loadHomeControl()
         {
             try
             {
                 if ((object)L67G == null)
                 {
-                    L67G = new y6eg.U6e8();
+                    L67G = new HomeOverview.UCHomeOverview();
                 }
                 // The junk total is the sum of two computed amounts plus a stored one. It must be
                 // set before anything below reads SqtX, since every branch keys on it.
@@ -376,7 +376,7 @@ namespace i6kl
             {
                 U62d.wV9("loadHomeControl() ", ex.Message);
             }
-            y6eg.U6e8 result = L67G;
+            HomeOverview.UCHomeOverview result = L67G;
             return result;
         }
 

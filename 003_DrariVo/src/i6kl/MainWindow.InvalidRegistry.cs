@@ -46,7 +46,7 @@ namespace i6kl
 				ucInvalidRegistry.RCPCleanBtn.Click += RCPCleanBtn_Click;
 				ucInvalidRegistry.RCPStopBtn.Click -= RCPStopBtn_Click;
 				ucInvalidRegistry.RCPStopBtn.Click += RCPStopBtn_Click;
-				new XVJ.OVP().GetCustomeSettingRegisterScanArea();
+				new CleanerStore.SystemCleanerStore().GetCustomeSettingRegisterScanArea();
 				int areas = cqVA.pqVB.SelectedRegistryScanAreas.Count;
 				ucInvalidRegistry.tbCategoriesScanned.Text = vqdk.IqdW.LoadString(areas <= 1 ? "IDS_STR_CATEGORY_SCANNED_1" : "IDS_STR_CATEGORY_SCANNED") + " ";
 				ucInvalidRegistry.tbRCPCategories.Text = Convert.ToString(areas);
@@ -120,7 +120,7 @@ namespace i6kl
 		private int GetRcpCategoryFlags()
 		{
 			int flags = 0;
-			new XVJ.OVP().GetCustomeSettingRegisterScanArea();
+			new CleanerStore.SystemCleanerStore().GetCustomeSettingRegisterScanArea();
 			foreach (RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES area in cqVA.pqVB.SelectedRegistryScanAreas)
 			{
 				flags |= (int)area;
@@ -144,7 +144,7 @@ namespace i6kl
 				{
 					try
 					{
-						RegistryCleanerInterop.RcpNativeMethods.StartRCPScan(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), areas, 0, rcpScanUpdate, rcpScanResult);
+						RegistryCleanerInterop.RcpNativeMethods.StartRCPScan(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().GetDataPath()), areas, 0, rcpScanUpdate, rcpScanResult);
 					}
 					catch (Exception ex)
 					{
@@ -199,7 +199,7 @@ namespace i6kl
 					}
 					try
 					{
-						RegistryCleanerInterop.RcpNativeMethods.uQpL(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), areas, rcpScanUpdate);
+						RegistryCleanerInterop.RcpNativeMethods.uQpL(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().GetDataPath()), areas, rcpScanUpdate);
 					}
 					catch (Exception ex)
 					{

@@ -185,7 +185,7 @@ namespace i6kl
 				bool noView = this.h67J == null;
 				if (noView)
 				{
-					this.h67J = new V6He.UCResults_Junk();
+					this.h67J = new JunkResults.UCResults_Junk();
 				}
 				// Bumps the shared jqta counter before the scan starts.
 				cqVA.pqVB.jqta++;
@@ -652,9 +652,9 @@ namespace i6kl
 					result = string.Format("{0}&utm_source={1}&utm_campaign={2}&utm_medium={3}&productid={4}&os={5}", new object[]
 					{
 						baseUrl,
-						wkC.gk2.MXn(),
-						wkC.gk2.gXJ(),
-						wkC.gk2.mXR(),
+						wkC.gk2.GetUtmSource(),
+						wkC.gk2.GetUtmCampaign(),
+						wkC.gk2.GetUtmMedium(),
 						13093,
 						Environment.OSVersion.Version
 					});
@@ -746,7 +746,7 @@ namespace i6kl
 					// HSUT() chooses between the u6kP and a6ko base links in every build branch.
 					if (cqVA.pqVB.GSUt.HSUT())
 					{
-						Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.u6kP, nagName, campaign, false, false));
+						Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.RenewalUrl, nagName, campaign, false, false));
 					}
 					else
 					{
@@ -756,7 +756,7 @@ namespace i6kl
 				case wbp.NbF.eBuildType.CMPBUILD:
 					if (cqVA.pqVB.GSUt.HSUT())
 					{
-						Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.u6kP, nagName, campaign, false, false));
+						Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.RenewalUrl, nagName, campaign, false, false));
 					}
 					else
 					{
@@ -766,7 +766,7 @@ namespace i6kl
 				default:
 					if (cqVA.pqVB.GSUt.HSUT())
 					{
-						Process.Start(s6WG.E6Ww.w6Wb(y6kj.j6kC.u6kP, nagName, source, campaign, false, false, ""));
+						Process.Start(s6WG.E6Ww.w6Wb(y6kj.j6kC.RenewalUrl, nagName, source, campaign, false, false, ""));
 					}
 					else
 					{

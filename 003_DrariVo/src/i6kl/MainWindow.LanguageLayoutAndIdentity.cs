@@ -452,7 +452,7 @@ namespace i6kl
         {
             try
             {
-                System.Diagnostics.Process.Start(o6w9(y6kj.j6kC.j6kM, null, false, false));
+                System.Diagnostics.Process.Start(o6w9(y6kj.j6kC.HomeUrl, null, false, false));
             }
             catch (Exception ex)
             {
@@ -559,7 +559,7 @@ namespace i6kl
                     ucRescueCentre = null;
                     if (ucPersonalVault == null)
                     {
-                        ucPersonalVault = new y6ed.UCPersonalVault(this);
+                        ucPersonalVault = new PersonalVault.UCPersonalVault(this);
                     }
 
                     if (ucRescueCentre == null)

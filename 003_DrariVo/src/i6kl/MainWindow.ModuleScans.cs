@@ -78,7 +78,7 @@ namespace i6kl
                 // successful run. Its handler does not check e.Error. The recycle-bin screen, once
                 // shown, lists what this scan finds.
                 if (jPOD != null)
-                    jPOD.KPFh(true);
+                    jPOD.LoadRecycleBin(true);
                 else
                     recycleBinScanner.Scan(true);
             }
@@ -92,7 +92,7 @@ namespace i6kl
         {
             try
             {
-                XVJ.OVP gsc = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore gsc = new CleanerStore.SystemCleanerStore();
                 // The list is fetched fresh when it does not exist yet or when a refresh is forced
                 // with a. Otherwise the cached list is written through gsc: uV0 with the current
                 // items, or FVr when the list is empty.
@@ -101,7 +101,7 @@ namespace i6kl
                     try
                     {
                         recycleBinScanner.Items = new List<RecycleBinScanner.DeletedItem>();
-                        recycleBinScanner.Items = gsc.gVI();
+                        recycleBinScanner.Items = gsc.GetRecycleBinFiles();
                     }
                     catch (System.Exception e)
                     {
@@ -115,7 +115,7 @@ namespace i6kl
                         if ((recycleBinScanner.Items.Count > 0) && !a)
                         {
 
-                            gsc.uV0(recycleBinScanner.Items.ToList());
+                            gsc.InsertRecycleBinFiles(recycleBinScanner.Items.ToList());
                         }
                         else if (!a)
                         {
@@ -229,10 +229,10 @@ namespace i6kl
                     return;
                 }
 
-                XVJ.OVP qsc = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore qsc = new CleanerStore.SystemCleanerStore();
                 // The counters are reset before the worker starts, so the progress shown by T6AY
                 // begins at 0.
-                qsc.FUK();
+                qsc.GetCheckedSystemCleanerTypes();
                 cqVA.pqVB.LqWw = 0;
                 cqVA.pqVB.XqU7(0);
                 SetTempTabItemsValue(true);
@@ -678,7 +678,7 @@ namespace i6kl
                 bool IsAIP = fTp.aBV();
 
                 Dictionary<string, List<FolderScanResult>> list = JunkScanner.HT4;
-                XVJ.OVP fsc = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore fsc = new CleanerStore.SystemCleanerStore();
                 long i64TotalSize = 0;
                 long i64TotalFiles = 0;
 
@@ -688,8 +688,8 @@ namespace i6kl
                 // are cleared.
                 if (list.Count <= 0)
                 {
-                    XVJ.OVP emptyResults = new XVJ.OVP();
-                    emptyResults.pVl(list);
+                    CleanerStore.SystemCleanerStore emptyResults = new CleanerStore.SystemCleanerStore();
+                    emptyResults.InsertTempFiles(list);
                     emptyResults = null;
                 }
                 else
@@ -761,7 +761,7 @@ namespace i6kl
                             #region Add to table for summary
                             // The key is mapped to a type number and back to a display name, with
                             // underscores shown as spaces.
-                            dataRow[0] = fsc.dVE(Convert.ToInt32(fsc.aVa(key.ToString()))).ToString().Replace("_", " "); ;
+                            dataRow[0] = fsc.GetCategoryKey(Convert.ToInt32(fsc.aVa(key.ToString()))).ToString().Replace("_", " "); ;
                             dataRow[1] = tType;
                             dataRow[2] = fTp.ATr(tType_filecount);
                             dataRow[3] = true;
@@ -808,7 +808,7 @@ namespace i6kl
                                 AddItemContext resultEntry = new AddItemContext();
                                 resultEntry.Item = new FileResultRow();
                                 resultEntry.Item.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                resultEntry.Item.ItemScanArea = fsc.NVM(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
+                                resultEntry.Item.ItemScanArea = fsc.GetCategoryDisplayName(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
                                 resultEntry.Item.ScanArea = fileInfo.Name.ToString();
                                 resultEntry.Item.FileSize = fTp.ATr(fileInfo.Length);
                                 resultEntry.Item.SetSize(fileInfo.Length);
@@ -831,8 +831,8 @@ namespace i6kl
                         fileNames = null;
                     }
                     #endregion
-                    XVJ.OVP hFu = new XVJ.OVP();
-                    hFu.pVl(list);
+                    CleanerStore.SystemCleanerStore hFu = new CleanerStore.SystemCleanerStore();
+                    hFu.InsertTempFiles(list);
                     hFu = null;
                     gsc = null;
                 }
@@ -848,7 +848,7 @@ namespace i6kl
                         itemClosure.Item = ay;
                         W6XH(new Action(itemClosure.AddItem));
                     }
-                    XVJ.OVP hFu = new XVJ.OVP();
+                    CleanerStore.SystemCleanerStore hFu = new CleanerStore.SystemCleanerStore();
                     hFu.gVe();
                     hFu = null;
                 }

@@ -9,7 +9,7 @@ namespace i6kl
     // version's window has for it (DPvI, QPvr, GPve, LPv2), under this window's names.
     public partial class MainWindow
     {
-        internal VPFX.UCRecycleBin jPOD;
+        internal RecycleBinCleaner.UCRecycleBin jPOD;
 
         // The recycle bin's card on the one-click care results.
         internal ScanItemViews.ucScanItems R67b;
@@ -69,13 +69,13 @@ namespace i6kl
                 cqVA.pqVB.gqtu = cqVA.pqVB.NqW9;
                 if (jPOD != null)
                 {
-                    jPOD.RPFz(false);
+                    jPOD.SetButtonsEnabled(false);
                 }
                 RemoveRBJunk();
                 if (jPOD != null)
                 {
-                    jPOD.KPFh(false);
-                    jPOD.RPFz(true);
+                    jPOD.LoadRecycleBin(false);
+                    jPOD.SetButtonsEnabled(true);
                 }
                 // What a rescan still finds was not cleaned.
                 if (cqVA.pqVB.pqWF > 0 && cqVA.pqVB.tqtP > cqVA.pqVB.pqWF)
@@ -113,9 +113,9 @@ namespace i6kl
             try
             {
                 jPOD.txtNoItemfound.Visibility = Visibility.Collapsed;
-                jPOD.RPFz(false);
-                jPOD.KPFh(false);
-                jPOD.RPFz(true);
+                jPOD.SetButtonsEnabled(false);
+                jPOD.LoadRecycleBin(false);
+                jPOD.SetButtonsEnabled(true);
                 TbRecycleBin.Content = jPOD;
                 displayRBProgress();
                 if (cqVA.pqVB.pqWF < 1)

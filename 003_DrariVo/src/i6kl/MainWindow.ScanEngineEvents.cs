@@ -26,21 +26,21 @@ namespace i6kl
                     // adds the value read from GCf().
                     case wbp.NbF.eBuildType.IPBUILD:
                         if (cqVA.pqVB.GSUt.HSUT())
-                            Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.u6kP, source, extra, false, false));
+                            Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.RenewalUrl, source, extra, false, false));
                         else
-                            Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.l6kR, source, extra, false, false));
+                            Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.PriceUrl, source, extra, false, false));
                         break;
                     case wbp.NbF.eBuildType.CMPBUILD:
                         if (cqVA.pqVB.GSUt.HSUT())
-                            Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.u6kP, source, extra, false, false));
+                            Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.RenewalUrl, source, extra, false, false));
                         else
-                            Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.l6kR, source, extra, false, false));
+                            Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.PriceUrl, source, extra, false, false));
                         break;
                     default:
                         if (cqVA.pqVB.GSUt.HSUT())
-                            Process.Start(s6WG.E6Ww.M6W7(y6kj.j6kC.u6kP, source, d, extra));
+                            Process.Start(s6WG.E6Ww.M6W7(y6kj.j6kC.RenewalUrl, source, d, extra));
                         else
-                            Process.Start(s6WG.E6Ww.M6W7(y6kj.j6kC.l6kR, source, d, extra));
+                            Process.Start(s6WG.E6Ww.M6W7(y6kj.j6kC.PriceUrl, source, d, extra));
                         break;
                 }
 
@@ -108,10 +108,10 @@ namespace i6kl
                 switch (getBuildType())
                 {
                     case wbp.NbF.eBuildType.IPBUILD:
-                        url = s6WG.E6Ww.k6WF(y6kj.j6kC.D6k0, "AfterInstall", null, false, false);
+                        url = s6WG.E6Ww.k6WF(y6kj.j6kC.AfterInstallUrl, "AfterInstall", null, false, false);
                         break;
                     case wbp.NbF.eBuildType.CMPBUILD:
-                        url = s6WG.E6Ww.V6Wp(y6kj.j6kC.D6k0, "AfterInstall", null, false, false);
+                        url = s6WG.E6Ww.V6Wp(y6kj.j6kC.AfterInstallUrl, "AfterInstall", null, false, false);
                         break;
                     default:
                         string languageCode = string.Empty;
@@ -125,7 +125,7 @@ namespace i6kl
                         languageCodeKey = null;
                         // Campaign values come from MqVj, and utm_content, utm_term and page are
                         // fixed to AfterInstall, Setup and install.
-                        url = string.Format("{0}&utm_source={1}&utm_campaign={2}&affiliateid={3}&utm_medium={4}&utm_content={5}&utm_term={6}&page={7}&x-cid={8}{9}", y6kj.j6kC.D6k0, cqVA.pqVB.MqVj("utm_source"), cqVA.pqVB.MqVj("utm_campaign"), cqVA.pqVB.MqVj("affiliateid"), cqVA.pqVB.MqVj("utm_medium"), "AfterInstall", "Setup", "install", cqVA.pqVB.RqUa(), s6WG.E6Ww.q6WR());
+                        url = string.Format("{0}&utm_source={1}&utm_campaign={2}&affiliateid={3}&utm_medium={4}&utm_content={5}&utm_term={6}&page={7}&x-cid={8}{9}", y6kj.j6kC.AfterInstallUrl, cqVA.pqVB.MqVj("utm_source"), cqVA.pqVB.MqVj("utm_campaign"), cqVA.pqVB.MqVj("affiliateid"), cqVA.pqVB.MqVj("utm_medium"), "AfterInstall", "Setup", "install", cqVA.pqVB.RqUa(), s6WG.E6Ww.q6WR());
                         languageCode = null;
                         break;
                 }
@@ -179,23 +179,23 @@ namespace i6kl
                 NOLNK = s6WG.E6Ww.S6WC("AFTUPDTS");
                 string tuid = this.w6C0.GCf();
                 wbp.NbF.eBuildType buildType = getBuildType();
-                string storedValue = this.w6C0.dCr();
+                string storedValue = this.w6C0.GetStoredVersion();
                 // The stored value is read and written straight back before the link is built, so
                 // this happens even if the link step later throws.
-                this.w6C0.dCO(storedValue);
+                this.w6C0.SetStoredVersion(storedValue);
                 switch (buildType)
                 {
                     case wbp.NbF.eBuildType.IPBUILD:
-                        url = s6WG.E6Ww.k6WF(y6kj.j6kC.I6kx, "AfterUpdate", null, false, false);
+                        url = s6WG.E6Ww.k6WF(y6kj.j6kC.AfterUpdateUrl, "AfterUpdate", null, false, false);
                         break;
                     case wbp.NbF.eBuildType.CMPBUILD:
-                        url = s6WG.E6Ww.V6Wp(y6kj.j6kC.I6kx, "AfterUpdate", null, false, false);
+                        url = s6WG.E6Ww.V6Wp(y6kj.j6kC.AfterUpdateUrl, "AfterUpdate", null, false, false);
                         break;
                     default:
                         string languageCode = string.Empty;
                         // Argument {1} has no placeholder in the format; string.Format accepts
                         // unused arguments. Unlike the after-install format, no "&" follows {0}.
-                        url = string.Format("{0}utm_source={2}&utm_campaign={3}&affiliateid={4}&utm_medium={5}&utm_content={6}&utm_term={7}&page={8}&x-cid={9}{10}", y6kj.j6kC.I6kx, languageCode, cqVA.pqVB.MqVj("utm_source"), cqVA.pqVB.MqVj("utm_campaign"), cqVA.pqVB.MqVj("affiliateid"), cqVA.pqVB.MqVj("utm_medium"), "AfterInstall", "Setup", "install", cqVA.pqVB.RqUa(), s6WG.E6Ww.q6WR());
+                        url = string.Format("{0}utm_source={2}&utm_campaign={3}&affiliateid={4}&utm_medium={5}&utm_content={6}&utm_term={7}&page={8}&x-cid={9}{10}", y6kj.j6kC.AfterUpdateUrl, languageCode, cqVA.pqVB.MqVj("utm_source"), cqVA.pqVB.MqVj("utm_campaign"), cqVA.pqVB.MqVj("affiliateid"), cqVA.pqVB.MqVj("utm_medium"), "AfterInstall", "Setup", "install", cqVA.pqVB.RqUa(), s6WG.E6Ww.q6WR());
                         break;
                 }
 
@@ -337,7 +337,7 @@ namespace i6kl
             {
                 if (wkC.gk2.nwz.DeleteRepeatSchedule())
                 {
-                    WelteRo.Forms.Settings.B6mJ = false;
+                    WelteRo.Forms.Settings.IsScheduledScanSet = false;
                 }
             }
             catch (Exception ee)

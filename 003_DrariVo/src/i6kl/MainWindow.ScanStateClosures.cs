@@ -122,7 +122,7 @@ namespace i6kl
                         // with h67J, iqDB with R67u, HqDb with b67e, AqDT with m67n.
                         if (Context.Owner.h67J != null && !cqVA.pqVB.QqDA)
                         {
-                            Context.Owner.h67J.D6Ha();
+                            Context.Owner.h67J.InvokeShowScanHeader();
                             Context.Owner.EnableDisableJunkControl(true);
                         }
                         if (Context.Owner.R67u != null && !cqVA.pqVB.iqDB)

@@ -29,10 +29,10 @@ namespace i6kl
         {
             try
             {
-                XVJ.OVP objNetworkSched = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore objNetworkSched = new CleanerStore.SystemCleanerStore();
 
                 bool task = false;
-                Dictionary<string, List<FileInfo>> categoryWiseScanFiles = objNetworkSched.zUS(true);
+                Dictionary<string, List<FileInfo>> categoryWiseScanFiles = objNetworkSched.GetTempFiles(true);
 
                 // The loop below removes and re-adds keys, so it writes to this copy while
                 // enumerating the original; changing a dictionary during its own foreach would
@@ -111,7 +111,7 @@ namespace i6kl
                 // this point.
                 if (task)
                 {
-                    objNetworkSched.OUd();
+                    objNetworkSched.RemoveEmptyTempSubFolders();
                 }
 
                 // This is set even after an abort, since the loops end normally; it is not set
@@ -133,10 +133,10 @@ namespace i6kl
         {
             try
             {
-                XVJ.OVP objNetworkSched = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore objNetworkSched = new CleanerStore.SystemCleanerStore();
 
                 bool task = false;
-                Dictionary<string, List<FileInfo>> categoryWiseScanFiles = objNetworkSched.zUS(false);
+                Dictionary<string, List<FileInfo>> categoryWiseScanFiles = objNetworkSched.GetTempFiles(false);
 
                 // If cat is not among the scanned categories, n6jd becomes an unchanged copy,
                 // nothing is deleted, and d6j6 is still set below.
@@ -197,7 +197,7 @@ namespace i6kl
                 categoryWiseScanFiles = null;
                 if (task)
                 {
-                    objNetworkSched.OUd();
+                    objNetworkSched.RemoveEmptyTempSubFolders();
                 }
 
                 d6j6 = true;
@@ -307,15 +307,15 @@ namespace i6kl
             try
             {
                 mT7.fTp objKIony = new mT7.fTp();
-                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
+                Dictionary<string, List<CleanerItems.JunkItem>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
 
                 // N6jZ is a copy so its keys can be changed while the original dictionary is
                 // enumerated.
-                N6jZ = new Dictionary<string, List<WqgP.tqgo>>(categoryWiseScanItems);
+                N6jZ = new Dictionary<string, List<CleanerItems.JunkItem>>(categoryWiseScanItems);
 
                 JunkScan.JunkScanner objWinscan = new JunkScan.JunkScanner();
 
-                foreach (KeyValuePair<string, List<WqgP.tqgo>> categoryScans in categoryWiseScanItems)
+                foreach (KeyValuePair<string, List<CleanerItems.JunkItem>> categoryScans in categoryWiseScanItems)
                 {
                     if (cqVA.pqVB.xqWJ) { break; }
 
@@ -341,8 +341,8 @@ namespace i6kl
                             continue;
                     }
 
-                    List<WqgP.tqgo> scanItems = null;
-                    List<WqgP.tqgo> FiletupListtqgo = new List<WqgP.tqgo>();
+                    List<CleanerItems.JunkItem> scanItems = null;
+                    List<CleanerItems.JunkItem> FiletupListtqgo = new List<CleanerItems.JunkItem>();
 
                     int index = 0;
 
@@ -582,15 +582,15 @@ namespace i6kl
             try
             {
                 mT7.fTp objKIony = new mT7.fTp();
-                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
+                Dictionary<string, List<CleanerItems.JunkItem>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
 
                 // N6jZ is a copy, so the category loop below can replace its keys while the
                 // original is enumerated.
-                N6jZ = new Dictionary<string, List<WqgP.tqgo>>(categoryWiseScanItems);
+                N6jZ = new Dictionary<string, List<CleanerItems.JunkItem>>(categoryWiseScanItems);
 
                 JunkScan.JunkScanner objWinscan = new JunkScan.JunkScanner();
 
-                foreach (KeyValuePair<string, List<WqgP.tqgo>> categoryScans in categoryWiseScanItems)
+                foreach (KeyValuePair<string, List<CleanerItems.JunkItem>> categoryScans in categoryWiseScanItems)
                 {
                     if (cqVA.pqVB.xqWJ) { break; }
 
@@ -617,8 +617,8 @@ namespace i6kl
                     }
 
 
-                    List<WqgP.tqgo> scanItems = null;
-                    List<WqgP.tqgo> FiletupListtqgo = new List<WqgP.tqgo>();
+                    List<CleanerItems.JunkItem> scanItems = null;
+                    List<CleanerItems.JunkItem> FiletupListtqgo = new List<CleanerItems.JunkItem>();
 
                     int index = 0;
 
@@ -852,16 +852,16 @@ namespace i6kl
                 }
 
                 mT7.fTp objKIony = new mT7.fTp();
-                Dictionary<string, List<WqgP.tqgo>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
+                Dictionary<string, List<CleanerItems.JunkItem>> categoryWiseScanItems = JunkScan.JunkScanner.KTg;
 
                 bool refreshCat = true;
                 // When KTg is null, nothing is done, N6jZ is left as it was and d6j6 is not set.
                 if (categoryWiseScanItems != null)
                 {
-                    N6jZ = new Dictionary<string, List<WqgP.tqgo>>(categoryWiseScanItems);
+                    N6jZ = new Dictionary<string, List<CleanerItems.JunkItem>>(categoryWiseScanItems);
                     JunkScan.JunkScanner objWinscan = new JunkScan.JunkScanner();
 
-                    List<WqgP.tqgo> scanItems;
+                    List<CleanerItems.JunkItem> scanItems;
                     // An unknown cat skips all cleaning, but d6j6 is still set below.
                     if (categoryWiseScanItems.TryGetValue(cat, out scanItems))
                     {
@@ -890,7 +890,7 @@ namespace i6kl
                                 break;
                         }
 
-                        List<WqgP.tqgo> FiletupListtqgo = new List<WqgP.tqgo>();
+                        List<CleanerItems.JunkItem> FiletupListtqgo = new List<CleanerItems.JunkItem>();
 
                         int index = 0;
 
@@ -1100,7 +1100,7 @@ namespace i6kl
                         {
                             // Clipboard and DNS Cache keep their key, holding an empty list,
                             // instead of being dropped as they are in the all-category versions.
-                            N6jZ.Add(cat, new List<WqgP.tqgo>());
+                            N6jZ.Add(cat, new List<CleanerItems.JunkItem>());
                         }
 
                     }

@@ -6,8 +6,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
 using FolderScans;
-using WqgP;
-using XVJ;
+using CleanerItems;
+using CleanerStore;
 
 namespace i6kl
 {
@@ -19,8 +19,8 @@ namespace i6kl
             {
                 bool flag = mT7.fTp.aBV();
                 Dictionary<string, List<FolderScanResult>> scanDictionary = JunkScan.JunkScanner.cT8;
-                Dictionary<string, List<tqgo>> scanInfoDictionary = JunkScan.JunkScanner.KTg;
-                OVP scanAreaHelper = new OVP();
+                Dictionary<string, List<JunkItem>> scanInfoDictionary = JunkScan.JunkScanner.KTg;
+                SystemCleanerStore scanAreaHelper = new SystemCleanerStore();
                 // The running total is reset on every call. Both loops add to it, so a second call
                 // would otherwise double-count.
                 MainWindow.S6Cm = (long)0;
@@ -29,8 +29,8 @@ namespace i6kl
                 if (scanDictionary.Count <= 0 && scanInfoDictionary.Count <= 0)
                 {
                     W6XH(new Action(MainWindow.CachedLambdas.Instance.JqQD));
-                    OVP resultWriter = new OVP();
-                    resultWriter.HVv(scanDictionary, scanInfoDictionary);
+                    SystemCleanerStore resultWriter = new SystemCleanerStore();
+                    resultWriter.InsertSystemCleaner(scanDictionary, scanInfoDictionary);
                     resultWriter = null;
                 }
                 else
@@ -98,7 +98,7 @@ namespace i6kl
                                 // replaced by spaces. Later loops feed this text back into aVa to
                                 // find the matching dictionary key, so it must map to the same
                                 // value as the original key.
-                                dataRow[4] = scanAreaHelper.dVE(Convert.ToInt32(scanAreaHelper.aVa(category.ToString()))).ToString().Replace("_", " ");
+                                dataRow[4] = scanAreaHelper.GetCategoryKey(Convert.ToInt32(scanAreaHelper.aVa(category.ToString()))).ToString().Replace("_", " ");
                                 dataTable3.Rows.Add(dataRow);
                             }
                         }
@@ -155,7 +155,7 @@ namespace i6kl
                                     MainWindow.ListEntryAdderA resultEntry = new MainWindow.ListEntryAdderA();
                                     resultEntry.Entry = new MainWindow.FileResultRow();
                                     resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim().ToString())));
+                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim().ToString())));
                                     resultEntry.Entry.ScanArea = file.Name.ToString();
                                     resultEntry.Entry.FileSize = mT7.fTp.ATr(file.Length);
                                     resultEntry.Entry.SetSize(file.Length);
@@ -176,10 +176,10 @@ namespace i6kl
                     }
                     // Results are written after the first table's entries are queued and before
                     // the scan-info categories are summarised.
-                    OVP resultWriter = new OVP();
-                    resultWriter.HVv(scanDictionary, scanInfoDictionary);
+                    SystemCleanerStore resultWriter = new SystemCleanerStore();
+                    resultWriter.InsertSystemCleaner(scanDictionary, scanInfoDictionary);
                     resultWriter = null;
-                    using (Dictionary<string, List<tqgo>>.KeyCollection.Enumerator enumerator6 = scanInfoDictionary.Keys.GetEnumerator())
+                    using (Dictionary<string, List<JunkItem>>.KeyCollection.Enumerator enumerator6 = scanInfoDictionary.Keys.GetEnumerator())
                     {
                         while (enumerator6.MoveNext())
                         {
@@ -188,19 +188,19 @@ namespace i6kl
                             long itemCount = (long)0;
                             long itemSize = (long)0;
                             DateTime dateTime2 = DateTime.Now;
-                            List<tqgo> list4 = null;
+                            List<JunkItem> list4 = null;
                             scanInfoDictionary.TryGetValue(category, out list4);
                             // The count here is the number of non-null scan-info items, not a file
                             // count. ShowSize and the date both come from the last non-null item,
                             // so item order decides them.
-                            foreach (tqgo scanInfo in list4)
+                            foreach (JunkItem scanInfo in list4)
                             {
                                 if (scanInfo != null)
                                 {
                                     showSize = scanInfo.ShowSize;
                                     itemCount += 1L;
-                                    itemSize += scanInfo.Hqge();
-                                    dateTime2 = scanInfo.KqgE();
+                                    itemSize += scanInfo.GetSizeInBytes();
+                                    dateTime2 = scanInfo.GetFoundAt();
                                 }
                             }
                             // As above, the size is added to the total even when the category
@@ -213,7 +213,7 @@ namespace i6kl
                                 dataRow3[1] = itemCount;
                                 dataRow3[2] = mT7.fTp.ATr(itemSize);
                                 dataRow3[3] = showSize;
-                                dataRow3[4] = scanAreaHelper.dVE(Convert.ToInt32(scanAreaHelper.aVa(category.ToString()))).ToString().Replace("_", " ");
+                                dataRow3[4] = scanAreaHelper.GetCategoryKey(Convert.ToInt32(scanAreaHelper.aVa(category.ToString()))).ToString().Replace("_", " ");
                                 dataTable2.Rows.Add(dataRow3);
                             }
                         }
@@ -285,7 +285,7 @@ namespace i6kl
                                         MainWindow.ListEntryAdderB resultEntry = new MainWindow.ListEntryAdderB();
                                         resultEntry.Entry = new MainWindow.FileResultRow();
                                         resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                        resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
+                                        resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
                                         resultEntry.Entry.ScanArea = Convert.ToString(file.Name);
                                         resultEntry.Entry.FileSize = mT7.fTp.ATr(file.Length);
                                         resultEntry.Entry.SetSize(file.Length);
@@ -310,12 +310,12 @@ namespace i6kl
                         }
                         // If no scan-info key matches this row's Type, the list stays empty and no
                         // scan-info entries are added for the row.
-                        List<tqgo> list7 = new List<tqgo>();
-                        using (Dictionary<string, List<tqgo>>.Enumerator enumerator11 = scanInfoDictionary.GetEnumerator())
+                        List<JunkItem> list7 = new List<JunkItem>();
+                        using (Dictionary<string, List<JunkItem>>.Enumerator enumerator11 = scanInfoDictionary.GetEnumerator())
                         {
                             while (enumerator11.MoveNext())
                             {
-                                KeyValuePair<string, List<tqgo>> entry = enumerator11.Current;
+                                KeyValuePair<string, List<JunkItem>> entry = enumerator11.Current;
                                 // Keys are compared by their aVa value, not by text. If several
                                 // keys match, the list from the last matching key wins.
                                 if (scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()) && scanInfoDictionary.ContainsKey(entry.Key.Trim()))
@@ -326,7 +326,7 @@ namespace i6kl
                         }
                         try
                         {
-                            foreach (tqgo scanInfo in list7)
+                            foreach (JunkItem scanInfo in list7)
                             {
                                 try
                                 {
@@ -343,10 +343,10 @@ namespace i6kl
                                     // For scan-info entries, the displayed name, size, date and
                                     // path come from the item itself, not from a FileInfo.
                                     resultEntry.Entry.ScanArea = scanInfo.Name.ToString();
-                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.NVM(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
-                                    resultEntry.Entry.FileSize = mT7.fTp.ATr(scanInfo.Hqge());
-                                    resultEntry.Entry.SetSize(scanInfo.Hqge());
-                                    resultEntry.Entry.DateModified = scanInfo.KqgE().ToString();
+                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
+                                    resultEntry.Entry.FileSize = mT7.fTp.ATr(scanInfo.GetSizeInBytes());
+                                    resultEntry.Entry.SetSize(scanInfo.GetSizeInBytes());
+                                    resultEntry.Entry.DateModified = scanInfo.GetFoundAt().ToString();
                                     resultEntry.Entry.Filepath = scanInfo.FullPath;
                                     resultEntry.Entry.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
                                     resultEntry.Entry.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");

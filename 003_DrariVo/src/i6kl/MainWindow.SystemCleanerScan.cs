@@ -191,10 +191,10 @@ namespace i6kl
                     var scanType = Convert.ToInt32(scanTypeParts[index]);
                     switch (scanType)
                     {
-                        case (int)wbp.NbF.SystemCleanerType.FpQzY:
-                        case (int)wbp.NbF.SystemCleanerType.FpQ0Y:
-                        case (int)wbp.NbF.SystemCleanerType.FpQ1Y:
-                        case (int)wbp.NbF.SystemCleanerType.FpQ2Y:
+                        case (int)wbp.NbF.SystemCleanerType.Temporary_Files:
+                        case (int)wbp.NbF.SystemCleanerType.Report_And_Log_Files:
+                        case (int)wbp.NbF.SystemCleanerType.Thumbnail_Cache:
+                        case (int)wbp.NbF.SystemCleanerType.Old_Prefetch_Data:
                             // These four types are dropped while parsing, so their empty cases in
                             // the switch below are never reached.
                             continue;
@@ -230,39 +230,39 @@ namespace i6kl
 
                     switch (cleanerType)
                     {
-                        case wbp.NbF.SystemCleanerType.FpR:
+                        case wbp.NbF.SystemCleanerType.Backup_Files_Of_Windows:
                             cleaner.GetBackupCopiesOfWindows();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpQ:
+                        case wbp.NbF.SystemCleanerType.Downloaded_Program_Files:
                             cleaner.GetDownloadedProgramFiles();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpA:
+                        case wbp.NbF.SystemCleanerType.Recently_Used_Programs:
                             cleaner.GetRecentlyUsedProgramsDocuments();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpL:
+                        case wbp.NbF.SystemCleanerType.Log_Files_and_Activity_Traces:
                             cleaner.GetLogFilesActivityTraces();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpY:
+                        case wbp.NbF.SystemCleanerType.Unnecessary_Files_of_Dot_Net:
                             cleaner.GetDotNetUnnecessaryFiles();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpQyY:
+                        case wbp.NbF.SystemCleanerType.Unnecessary_Files_of_WPF_Font:
                             cleaner.GetWPFFontFiles();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpQzY:
+                        case wbp.NbF.SystemCleanerType.Temporary_Files:
                             break;
-                        case wbp.NbF.SystemCleanerType.FpQ0Y:
+                        case wbp.NbF.SystemCleanerType.Report_And_Log_Files:
                             break;
-                        case wbp.NbF.SystemCleanerType.FpQ1Y:
+                        case wbp.NbF.SystemCleanerType.Thumbnail_Cache:
                             break;
-                        case wbp.NbF.SystemCleanerType.FpQ2Y:
+                        case wbp.NbF.SystemCleanerType.Old_Prefetch_Data:
                             break;
-                        case wbp.NbF.SystemCleanerType.FpX:
+                        case wbp.NbF.SystemCleanerType.Network_Passwords:
                             cleaner.GetNetworkPasswords();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpO:
+                        case wbp.NbF.SystemCleanerType.Other_Explorer_MRUs:
                             cleaner.GetOtherExplorerMRUs();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpR0:
+                        case wbp.NbF.SystemCleanerType.Search_Auto_Complete:
                             // The lqVv() flag chooses which of the two routines scans this
                             // category.
                             if (cqVA.pqVB.lqVv())
@@ -274,19 +274,19 @@ namespace i6kl
                                 cleaner.GetFindAndSearchHistory();
                             }
                             break;
-                        case wbp.NbF.SystemCleanerType.FpR2:
+                        case wbp.NbF.SystemCleanerType.Taskbar_Jumplist:
                             cleaner.GetTaskbarJumplist();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpRy:
+                        case wbp.NbF.SystemCleanerType.Chkdsk_File_Fragments:
                             cleaner.GetCheckdiskFileFragments();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpRz:
+                        case wbp.NbF.SystemCleanerType.Clipboard:
                             cleaner.GetClipboardTextSize();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpR1:
+                        case wbp.NbF.SystemCleanerType.Desktop_Shortcuts:
                             cleaner.GetDesktopShortcuts();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpRwY:
+                        case wbp.NbF.SystemCleanerType.DNS_Cache:
                             // Policy is read again for each occurrence of this type. When the
                             // command prompt is disabled, the category is silently skipped.
                             if (!IsCmdDisabled())
@@ -294,16 +294,16 @@ namespace i6kl
                                 cleaner.GetDNSCache();
                             }
                             break;
-                        case wbp.NbF.SystemCleanerType.FpRxY:
+                        case wbp.NbF.SystemCleanerType.Memory_Dumps:
                             cleaner.GetMemoryDumps();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpRyY:
+                        case wbp.NbF.SystemCleanerType.Start_Menu_Shortcuts:
                             cleaner.GetStartMenuShortcuts();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpRzY:
+                        case wbp.NbF.SystemCleanerType.Windows_Error_Reporting:
                             cleaner.GetWindowsErrorReporting();
                             break;
-                        case wbp.NbF.SystemCleanerType.FpR0Y:
+                        case wbp.NbF.SystemCleanerType.Windows_Log_Files:
                             cleaner.GetWindowsLogFiles();
                             break;
                     }

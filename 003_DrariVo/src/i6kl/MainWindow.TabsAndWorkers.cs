@@ -152,7 +152,7 @@ namespace i6kl
                         break;
 
                     case "TbDiskAnalyzer":
-                        if (ucDiskAnalyzer == null) ucDiskAnalyzer = new X6nm.S6n1();
+                        if (ucDiskAnalyzer == null) ucDiskAnalyzer = new DiskAnalysis.UCDiskAnalyzer();
                         TbDiskAnalyzer.Content = ucDiskAnalyzer;
                         APCTabControl.SelectedIndex = 17;
                         break;
@@ -192,7 +192,7 @@ namespace i6kl
                             // visits only switch the tab index.
                             if ((k6CH == false) && (!cqVA.pqVB.Iqts || cqVA.pqVB.QqDA))
                             {
-                                h67J.T6HH();
+                                h67J.InvokeShowScanningPanel();
                                 EnableDisableJunkControl(false);
                             }
                             else
@@ -231,7 +231,7 @@ namespace i6kl
                         break;
 
                     case "TbRecycleBin":
-                        if (jPOD == null) jPOD = new VPFX.UCRecycleBin(this);
+                        if (jPOD == null) jPOD = new RecycleBinCleaner.UCRecycleBin(this);
                         TbRecycleBin.Content = jPOD;
                         displayRBProgress();
                         jPOD.RBRescanBtn.Click -= RBRescanBtn_Click;

@@ -35,7 +35,7 @@ namespace i6kl
                 b6Bl(Nags.NagSegratedCountTray.ToString(), AppActions.BTN_CleanNow.ToString(), true, true, "", "", v62e, "", "");
                 if (M62B == null)
                 {
-                    M62B = new z6YA.z6YB();
+                    M62B = new SegregatedCountTrayNag.TraySegregatedCountNag();
                 }
                 if (M62B != null)
                 {
@@ -66,7 +66,7 @@ namespace i6kl
                 b6Bl(Nags.NagSegratedCountTray.ToString(), AppActions.BTN_Close.ToString(), true, true, "", "", v62e, "", "");
                 if (M62B == null)
                 {
-                    M62B = new z6YA.z6YB();
+                    M62B = new SegregatedCountTrayNag.TraySegregatedCountNag();
                 }
                 if (M62B != null)
                 {
@@ -87,7 +87,7 @@ namespace i6kl
                 b6Bl(Nags.NagSegratedCountTray.ToString(), AppActions.BTN_Settings.ToString(), true, true, "", "", v62e, "", "");
                 if (M62B == null)
                 {
-                    M62B = new z6YA.z6YB();
+                    M62B = new SegregatedCountTrayNag.TraySegregatedCountNag();
                 }
                 if (M62B != null)
                 {
@@ -111,7 +111,7 @@ namespace i6kl
                 b6Bl(Nags.NagCountTray.ToString(), AppActions.BTN_Settings.ToString(), true, true, "", "", v62e, "", "");
                 if (c62A == null)
                 {
-                    c62A = new z6Y7.N6Yp();
+                    c62A = new CountTrayNag.TrayCountNag();
                 }
                 if (c62A != null)
                 {
@@ -545,7 +545,7 @@ namespace i6kl
                     case wbp.NbF.eBuildType.IPBUILD:
                         if (cqVA.pqVB.GSUt.HSUT())
                         {
-                            Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.u6kP, source, H62x, false, false));
+                            Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.RenewalUrl, source, H62x, false, false));
                         }
                         else
                         {
@@ -555,7 +555,7 @@ namespace i6kl
                     case wbp.NbF.eBuildType.CMPBUILD:
                         if (cqVA.pqVB.GSUt.HSUT())
                         {
-                            Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.u6kP, source, H62x, false, false));
+                            Process.Start(s6WG.E6Ww.V6Wp(y6kj.j6kC.RenewalUrl, source, H62x, false, false));
                         }
                         else
                         {
@@ -565,7 +565,7 @@ namespace i6kl
                     default:
                         if (cqVA.pqVB.GSUt.HSUT())
                         {
-                            Process.Start(s6WG.E6Ww.M6W7(y6kj.j6kC.u6kP, source, trackingValue, H62x));
+                            Process.Start(s6WG.E6Ww.M6W7(y6kj.j6kC.RenewalUrl, source, trackingValue, H62x));
                         }
                         else
                         {
@@ -638,7 +638,7 @@ namespace i6kl
                 {
                     return;
                 }
-                c62A = new z6Y7.N6Yp();
+                c62A = new CountTrayNag.TrayCountNag();
                 c62A.lblAttention.Text = vqdk.IqdW.LoadString("IDS_ATTENTION");
                 c62A.NagHeaderCount.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
                 c62A.NagHeaderCount.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One"));
@@ -675,7 +675,7 @@ namespace i6kl
                 {
                     return;
                 }
-                M62B = new z6YA.z6YB();
+                M62B = new SegregatedCountTrayNag.TraySegregatedCountNag();
                 M62B.lblSegCountNagAttention.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
                 M62B.lblUnwantedItemsFound.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
                 M62B.lblUnwantedItemsFound.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One"));
@@ -890,10 +890,10 @@ namespace i6kl
         {
             try
             {
-                if (XqSB.WPFMessageBox.DqSl != null)
+                if (MessageDialogs.WPFMessageBox.OpenDialog != null)
                 {
-                    XqSB.WPFMessageBox.DqSl.Close();
-                    XqSB.WPFMessageBox.DqSl = null;
+                    MessageDialogs.WPFMessageBox.OpenDialog.Close();
+                    MessageDialogs.WPFMessageBox.OpenDialog = null;
                 }
             }
             catch (Exception ex)

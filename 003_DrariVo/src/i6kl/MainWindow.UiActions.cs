@@ -435,7 +435,7 @@ namespace i6kl
                 h67J = loadJunkResultView(true);
                 TbJunkCleaner.Content = h67J;
                 cqVA.pqVB.WqDk = true;
-                h67J.D6Ha();
+                h67J.InvokeShowScanHeader();
                 setJunkCountOnHeader(cqVA.pqVB.nqWd);
                 ShowHideNoItemFoundJunk(cqVA.pqVB.nqWd, false, "");
 
@@ -488,7 +488,7 @@ namespace i6kl
             // is open, so the update window never stacks on top of one of them.
             foreach (object window in System.Windows.Application.Current.Windows)
             {
-                if (window is WelteRo.Forms.Settings || window is XqSB.WPFMessageBox || window is UpdateDownload.UpdatesDownloadProgress || window is z6ff.X6fy || window is TrialOffer.FreeTrialExpiredNag)
+                if (window is WelteRo.Forms.Settings || window is MessageDialogs.WPFMessageBox || window is UpdateDownload.UpdatesDownloadProgress || window is z6ff.X6fy || window is TrialOffer.FreeTrialExpiredNag)
                     return;
             }
             if (Y6GT(vqdk.IqdW.LoadString("IDS_UPDATER_APP_NEWUPDATE")))

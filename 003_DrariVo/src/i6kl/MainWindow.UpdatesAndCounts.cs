@@ -466,11 +466,11 @@ namespace i6kl
 				o6jS.Clear();
 				cqVA.pqVB.LqWw = 0L;
 				cqVA.pqVB.XqU7(0L);
-				XVJ.OVP categories = new XVJ.OVP();
+				CleanerStore.SystemCleanerStore categories = new CleanerStore.SystemCleanerStore();
 				mT7.fTp fileHelper = new mT7.fTp();
 				foreach (KeyValuePair<string, List<FolderScans.FolderScanResult>> entry in JunkScan.JunkScanner.HT4)
 				{
-					string scanArea = categories.NVM(Convert.ToInt32(categories.aVa(entry.Key.Trim())));
+					string scanArea = categories.GetCategoryDisplayName(Convert.ToInt32(categories.aVa(entry.Key.Trim())));
 					foreach (FolderScans.FolderScanResult result in entry.Value)
 					{
 						foreach (FileInfo file in fileHelper.iBg(result))
@@ -918,7 +918,7 @@ namespace i6kl
 		{
 			try
 			{
-				System.Diagnostics.Process.Start(o6w9(cqVA.pqVB.GSUt.HSUT() ? y6kj.j6kC.u6kP : y6kj.j6kC.l6kR, null, firstOption, secondOption));
+				System.Diagnostics.Process.Start(o6w9(cqVA.pqVB.GSUt.HSUT() ? y6kj.j6kC.RenewalUrl : y6kj.j6kC.PriceUrl, null, firstOption, secondOption));
 			}
 			catch (Exception ex)
 			{

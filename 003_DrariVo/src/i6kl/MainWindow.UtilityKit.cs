@@ -30,7 +30,7 @@ namespace i6kl
                     ucUtilityKit = new UtilityKitView.UcUtilityKit();
                 ucUtilityKit.UKStackPanelProducts.Children.Clear();
 
-                foreach (var dcProdInfo in wkC.gk2.MsA)
+                foreach (var dcProdInfo in wkC.gk2.UtilityKitProducts)
                 {
                     try
                     {
@@ -503,7 +503,7 @@ namespace i6kl
         {
             try
             {
-                Process.Start(o6w9(y6kj.j6kC.B6kE, null, false, false));
+                Process.Start(o6w9(y6kj.j6kC.ContactUsUrl, null, false, false));
             }
             catch (Exception ex)
             {
@@ -515,7 +515,7 @@ namespace i6kl
         {
             try
             {
-                Process.Start(o6w9(y6kj.j6kC.j6kM, null, false, false));
+                Process.Start(o6w9(y6kj.j6kC.HomeUrl, null, false, false));
             }
             catch (Exception ex)
             {
@@ -602,12 +602,12 @@ namespace i6kl
             {
                 if (cqVA.pqVB.kqte)
                 {
-                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
+                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.GetDataPath())))
                     {
                         pee.pex.eDownloadStatus downloadFilestatus = pee.pex.eDownloadStatus.DownloadSucessFull;
-                        string downloadFileName = wCA.pCB.vjv.SRq();
+                        string downloadFileName = wCA.pCB.TryItNowLinks.GetAipTryItNowUrl();
                         string fileName = downloadFileName.Substring(downloadFileName.LastIndexOf("/") + 1);
-                        string localFileName = w6C0.Yj8();
+                        string localFileName = w6C0.GetDownloadsFolder();
 
                         if (!System.IO.Directory.Exists(localFileName))
                         {
@@ -654,13 +654,13 @@ namespace i6kl
                 }
                 else if (cqVA.pqVB.iqti)
                 {
-                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
+                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.GetDataPath())))
                     {
                         pee.pex.eDownloadStatus downloadFilestatus = pee.pex.eDownloadStatus.DownloadError;
-                        string aipDownloadFileName = wCA.pCB.vjv.Vjz();
+                        string aipDownloadFileName = wCA.pCB.TryItNowLinks.GetAduTryItNowUrl();
 
                         string fileName = aipDownloadFileName.Substring(aipDownloadFileName.LastIndexOf("/") + 1);
-                        string localFileName = w6C0.Yj8();
+                        string localFileName = w6C0.GetDownloadsFolder();
 
                         if (!System.IO.Directory.Exists(localFileName))
                         {
@@ -707,13 +707,13 @@ namespace i6kl
                 }
                 else if (cqVA.pqVB.Oqt5)
                 {
-                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
+                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.GetDataPath())))
                     {
                         pee.pex.eDownloadStatus downloadFilestatus = pee.pex.eDownloadStatus.DownloadSucessFull;
                         string DPFDownloadFileName = System.Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["DPF_TRY_IT_NOW"]);
 
                         string fileName = DPFDownloadFileName.Substring(DPFDownloadFileName.LastIndexOf("/") + 1);
-                        string localFileName = w6C0.Yj8();
+                        string localFileName = w6C0.GetDownloadsFolder();
 
                         if (!System.IO.Directory.Exists(localFileName))
                         {
@@ -760,13 +760,13 @@ namespace i6kl
                 }
                 else if (cqVA.pqVB.AqtH)
                 {
-                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.Pj6())))
+                    if (AqsZ.LqsN.IsDriveReady(System.IO.Directory.GetDirectoryRoot(w6C0.GetDataPath())))
                     {
                         pee.pex.eDownloadStatus downloadFilestatus = pee.pex.eDownloadStatus.DownloadSucessFull;
                         string PR_DownloadFileName = System.Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["PR_TRY_IT_NOW"]);
 
                         string fileName = PR_DownloadFileName.Substring(PR_DownloadFileName.LastIndexOf("/") + 1);
-                        string localFileName = w6C0.Yj8();
+                        string localFileName = w6C0.GetDownloadsFolder();
 
                         if (!System.IO.Directory.Exists(localFileName))
                         {

@@ -770,9 +770,9 @@ namespace i6kl
 		private void isFirstInstall()
 		{
 			bool flag2;
-			if (!wkC.gk2.qwr.Contains("autoscan"))
+			if (!wkC.gk2.LaunchArguments.Contains("autoscan"))
 			{
-				flag2 = wkC.gk2.qwr.Contains("sco");
+				flag2 = wkC.gk2.LaunchArguments.Contains("sco");
 			}
 			else
 			{
@@ -787,7 +787,7 @@ namespace i6kl
 				if (flag4)
 				{
 					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
-					bool flag5 = !wkC.gk2.qwr.Contains("firstinstall");
+					bool flag5 = !wkC.gk2.LaunchArguments.Contains("firstinstall");
 					if (flag5)
 					{
 						eUpdateStatus = M6CC.CheckAllServers(false, true);
@@ -864,9 +864,9 @@ namespace i6kl
 		private void isFirstInstall720()
 		{
 			bool flag2;
-			if (!wkC.gk2.qwr.Contains("autoscan"))
+			if (!wkC.gk2.LaunchArguments.Contains("autoscan"))
 			{
-				flag2 = wkC.gk2.qwr.Contains("sco");
+				flag2 = wkC.gk2.LaunchArguments.Contains("sco");
 			}
 			else
 			{
@@ -881,7 +881,7 @@ namespace i6kl
 				if (flag4)
 				{
 					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
-					bool flag5 = !wkC.gk2.qwr.Contains("firstinstall");
+					bool flag5 = !wkC.gk2.LaunchArguments.Contains("firstinstall");
 					if (flag5)
 					{
 						eUpdateStatus = M6CC.CheckAllServers(false, true);

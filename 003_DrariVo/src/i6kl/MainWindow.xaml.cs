@@ -145,7 +145,7 @@ namespace i6kl
                 bool flag6 = !cqVA.pqVB.PqDg;
                 if (flag6)
                 {
-                    string text2 = Path.Combine(w6C0.Pj6(), "Update.ini");
+                    string text2 = Path.Combine(w6C0.GetDataPath(), "Update.ini");
                     bool flag7 = File.Exists(text2);
                     if (flag7)
                     {
@@ -429,7 +429,7 @@ namespace i6kl
         {
             try
             {
-                wkC.gk2.qwr = s6WG.E6Ww.GetLaunchArguments();
+                wkC.gk2.LaunchArguments = s6WG.E6Ww.GetLaunchArguments();
                 bool flag = true;
                 bool flag2 = !D6XU();
                 if (flag2)
@@ -444,7 +444,7 @@ namespace i6kl
                 bool flag4 = flag;
                 if (flag4)
                 {
-                    bool flag5 = wkC.gk2.qwr.Contains("autoscan") || wkC.gk2.qwr.Contains("sco");
+                    bool flag5 = wkC.gk2.LaunchArguments.Contains("autoscan") || wkC.gk2.LaunchArguments.Contains("sco");
                     if (flag5)
                     {
                         bool flag6 = !cqVA.pqVB.GSUt.iSUW();
@@ -472,7 +472,7 @@ namespace i6kl
                         }
                     }
                 }
-                bool flag8 = wkC.gk2.qwr.Contains("autolaunch");
+                bool flag8 = wkC.gk2.LaunchArguments.Contains("autolaunch");
                 if (flag8)
                 {
                     T62f = true;
@@ -667,7 +667,7 @@ namespace i6kl
                 // flag3 is true only when none of the launch arguments "firstinstall",
                 // "autolaunch" or "/afterupdate" is present, and the two buy-now arguments are not
                 // both present. Any of those arguments skips the j67Y background run below.
-                bool flag3 = !wkC.gk2.qwr.Contains("firstinstall") && !wkC.gk2.qwr.Contains("autolaunch") && !s6WG.E6Ww.G6kN.Contains("/afterupdate") && (!s6WG.E6Ww.G6kN.Contains("firebuynow") || !s6WG.E6Ww.G6kN.Contains("apc_notifier50additionaldiscountnag-btnfixallitems"));
+                bool flag3 = !wkC.gk2.LaunchArguments.Contains("firstinstall") && !wkC.gk2.LaunchArguments.Contains("autolaunch") && !s6WG.E6Ww.G6kN.Contains("/afterupdate") && (!s6WG.E6Ww.G6kN.Contains("firebuynow") || !s6WG.E6Ww.G6kN.Contains("apc_notifier50additionaldiscountnag-btnfixallitems"));
                 bool flag4 = !flag3;
                 if (flag4)
                 {
@@ -714,7 +714,7 @@ namespace i6kl
                     {
                         V6B7(true);
                     }
-                    bool flag9 = wkC.gk2.qwr.Contains("autoscan") || wkC.gk2.qwr.Contains("sco");
+                    bool flag9 = wkC.gk2.LaunchArguments.Contains("autoscan") || wkC.gk2.LaunchArguments.Contains("sco");
                     if (flag9)
                     {
                         isFirstInstall();
@@ -829,7 +829,7 @@ namespace i6kl
                 bool flag = h67J == null;
                 if (flag)
                 {
-                    h67J = new V6He.UCResults_Junk();
+                    h67J = new JunkResults.UCResults_Junk();
                 }
                 loadSCResultData();
                 RecycleBinResults(true);

@@ -44,9 +44,9 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			cqVA.pqVB.nqWd = 0L;
 			G6CI.Clear();
 			cqVA.pqVB.DqUb(0L);
-			XVJ.OVP scanResults = new XVJ.OVP();
-			Dictionary<string, List<WqgP.tqgo>> junkItems = scanResults.KVm();
-			Dictionary<string, List<WqgP.tqgo>> extraItems = scanResults.CUc();
+			CleanerStore.SystemCleanerStore scanResults = new CleanerStore.SystemCleanerStore();
+			Dictionary<string, List<CleanerItems.JunkItem>> junkItems = scanResults.GetJunkItems();
+			Dictionary<string, List<CleanerItems.JunkItem>> extraItems = scanResults.GetTraceItems();
 			long totalFiles = 0L;
 			long totalSize = 0L;
 			// Captured before any work starts, so the release call at the end runs even when the
@@ -69,24 +69,24 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				// Clone copies only the column schema. The special table starts empty, with the
 				// same five columns, so the two tables can be filled independently.
 				DataTable specialTable = categoryTable.Clone();
-				List<WqgP.tqgo> items = new List<WqgP.tqgo>();
+				List<CleanerItems.JunkItem> items = new List<CleanerItems.JunkItem>();
 				mT7.fTp fileHelper = new mT7.fTp();
 				int categoryIndex = 0;
-				foreach (KeyValuePair<string, List<WqgP.tqgo>> category in junkItems.ToList())
+				foreach (KeyValuePair<string, List<CleanerItems.JunkItem>> category in junkItems.ToList())
 				{
 					long fileCount = 0L;
 					long categorySize = 0L;
 					DateTime lastModified = DateTime.Now;
-					List<WqgP.tqgo> categoryFiles = category.Value;
+					List<CleanerItems.JunkItem> categoryFiles = category.Value;
 					try
 					{
 						// If one file throws here, the category keeps whatever size and date were
 						// summed up to that point. lastModified ends up as the last file's date,
 						// not the newest one.
-						foreach (WqgP.tqgo file in categoryFiles.ToList())
+						foreach (CleanerItems.JunkItem file in categoryFiles.ToList())
 						{
-							categorySize += file.Hqge();
-							lastModified = file.KqgE();
+							categorySize += file.GetSizeInBytes();
+							lastModified = file.GetFoundAt();
 						}
 					}
 					catch (Exception)
@@ -119,19 +119,19 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					// The display type is derived from the category key: it is mapped to an index
 					// with aVa, turned back into a name with dVE, and underscores become spaces.
 					// For example, a name like "Temp_Files" would display as "Temp Files".
-					row[4] = scanResults.dVE(Convert.ToInt32(scanResults.aVa(category.Key.ToString()))).ToString().Replace("_", " ");
+					row[4] = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(category.Key.ToString()))).ToString().Replace("_", " ");
 					targetTable.Rows.Add(row);
 					categoryIndex++;
 				}
 				S6Cm = cqVA.pqVB.KqUA();
 				foreach (DataRow categoryRow in categoryTable.Rows)
 				{
-					items = new List<WqgP.tqgo>();
+					items = new List<CleanerItems.JunkItem>();
 					// A category whose index matches a special name is added twice: once in the
 					// inner check and once in the general check below. A row in the main table
 					// never carries a special name, because those names were routed to the special
 					// table above.
-					foreach (KeyValuePair<string, List<WqgP.tqgo>> category in junkItems)
+					foreach (KeyValuePair<string, List<CleanerItems.JunkItem>> category in junkItems)
 					{
 						string typeName = categoryRow["Type"].ToString().Trim();
 						if (typeName.Trim() == "Taskbar Jumplist".Trim() || typeName.Trim() == "Windows Log Files" || typeName.Trim() == "Memory Dumps" || typeName.Trim() == "Chkdsk File Fragments")
@@ -151,7 +151,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						// Null entries are filtered out before the loop. An item that throws is
 						// skipped on its own, so one bad file does not drop the rest of the
 						// category.
-						foreach (WqgP.tqgo file in (from v in items
+						foreach (CleanerItems.JunkItem file in (from v in items
 						where v != null
 						select v).ToList())
 						{
@@ -159,11 +159,11 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 							{
 								MainWindow.FileResultRow resultItem = new MainWindow.FileResultRow();
 								string detectedItem = (resultItem.DetectedItem = string.Empty);
-								resultItem.DateModified = file.KqgE().ToString();
-								resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(categoryRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+								resultItem.DateModified = file.GetFoundAt().ToString();
+								resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(categoryRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
 								resultItem.ScanArea = file.Name.ToString();
-								resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
-								resultItem.SetSize(file.Hqge());
+								resultItem.FileSize = mT7.fTp.ATr(file.GetSizeInBytes());
+								resultItem.SetSize(file.GetSizeInBytes());
 								resultItem.Filepath = file.FullPath;
 								resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 								resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
@@ -189,12 +189,12 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					long fileCount = 0L;
 					long categorySize = 0L;
 					DateTime lastModified = DateTime.Now;
-					List<WqgP.tqgo> categoryFiles = null;
+					List<CleanerItems.JunkItem> categoryFiles = null;
 					extraItems.TryGetValue(categoryKey, out categoryFiles);
 					// categoryFiles stays null if the key is missing. That cannot happen while
 					// iterating the same dictionary's keys, but a null list value would throw and
 					// abort the whole load into the outer catch.
-					foreach (WqgP.tqgo file in categoryFiles)
+					foreach (CleanerItems.JunkItem file in categoryFiles)
 					{
 						if (file != null)
 						{
@@ -202,8 +202,8 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 							// category.
 							showSize = file.ShowSize;
 							fileCount++;
-							categorySize += file.Hqge();
-							lastModified = file.KqgE();
+							categorySize += file.GetSizeInBytes();
+							lastModified = file.GetFoundAt();
 						}
 					}
 					// S6Cm adds only the extra categories' own sizes on top of the junk total
@@ -221,17 +221,17 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						row[1] = fileCount;
 						row[2] = mT7.fTp.ATr(categorySize);
 						row[3] = showSize;
-						row[4] = scanResults.dVE(Convert.ToInt32(scanResults.aVa(categoryKey.ToString()))).ToString().Replace("_", " ");
+						row[4] = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(categoryKey.ToString()))).ToString().Replace("_", " ");
 						specialTable.Rows.Add(row);
 					}
 				}
 				foreach (DataRow specialRow in specialTable.Rows)
 				{
 					string typeName = specialRow["Type"].ToString().Trim();
-					items = new List<WqgP.tqgo>();
+					items = new List<CleanerItems.JunkItem>();
 					if (typeName.Trim() == "Taskbar Jumplist".Trim() || typeName.Trim() == "Windows Log Files" || typeName.Trim() == "Memory Dumps" || typeName.Trim() == "Chkdsk File Fragments")
 					{
-						foreach (KeyValuePair<string, List<WqgP.tqgo>> category in junkItems)
+						foreach (KeyValuePair<string, List<CleanerItems.JunkItem>> category in junkItems)
 						{
 							// If several junk keys map to the same index, the last match wins and
 							// replaces items. Earlier matches are not merged.
@@ -243,7 +243,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 								junkItems.TryGetValue(category.Key.Trim(), out items);
 							}
 						}
-						foreach (WqgP.tqgo file in items.ToList())
+						foreach (CleanerItems.JunkItem file in items.ToList())
 						{
 							try
 							{
@@ -251,11 +251,11 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 								{
 									MainWindow.FileResultRow resultItem = new MainWindow.FileResultRow();
 									string detectedItem = (resultItem.DetectedItem = string.Empty);
-									resultItem.DateModified = file.KqgE().ToString();
+									resultItem.DateModified = file.GetFoundAt().ToString();
 									resultItem.ScanArea = file.Name.ToString();
-									resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
-									resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
-									resultItem.SetSize(file.Hqge());
+									resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+									resultItem.FileSize = mT7.fTp.ATr(file.GetSizeInBytes());
+									resultItem.SetSize(file.GetSizeInBytes());
 									resultItem.Filepath = file.FullPath;
 									resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 									resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
@@ -269,15 +269,15 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					}
 					// Each special row is also looked up in the extra categories. items is reset
 					// first, so a row that has no extra match adds nothing here.
-					items = new List<WqgP.tqgo>();
-					foreach (KeyValuePair<string, List<WqgP.tqgo>> category in extraItems)
+					items = new List<CleanerItems.JunkItem>();
+					foreach (KeyValuePair<string, List<CleanerItems.JunkItem>> category in extraItems)
 					{
 						if (scanResults.aVa(specialRow["Type"].ToString().Trim()) == scanResults.aVa(category.Key.ToString().Trim()) && extraItems.ContainsKey(category.Key.Trim()))
 						{
 							extraItems.TryGetValue(category.Key.Trim(), out items);
 						}
 					}
-					foreach (WqgP.tqgo file in items.ToList())
+					foreach (CleanerItems.JunkItem file in items.ToList())
 					{
 						try
 						{
@@ -285,11 +285,11 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 							{
 								MainWindow.FileResultRow resultItem = new MainWindow.FileResultRow();
 								string detectedItem = (resultItem.DetectedItem = string.Empty);
-								resultItem.DateModified = file.KqgE().ToString();
+								resultItem.DateModified = file.GetFoundAt().ToString();
 								resultItem.ScanArea = file.Name.ToString();
-								resultItem.ItemScanArea = scanResults.dVE(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
-								resultItem.FileSize = mT7.fTp.ATr(file.Hqge());
-								resultItem.SetSize(file.Hqge());
+								resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+								resultItem.FileSize = mT7.fTp.ATr(file.GetSizeInBytes());
+								resultItem.SetSize(file.GetSizeInBytes());
 								resultItem.Filepath = file.FullPath;
 								resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 								resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
@@ -495,7 +495,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			if (deleted)
 			{
 				// The result store entry is removed only after the file itself has been deleted.
-				new XVJ.OVP().IU9(parts[0]);
+				new CleanerStore.SystemCleanerStore().DeleteTempFile(parts[0]);
 				RemoveItemFromTempList(parts[0], parts[1]);
 			}
 			SetTempTabItemsValue(false);
@@ -531,7 +531,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			}
 			if (h67J == null)
 			{
-				h67J = new V6He.UCResults_Junk();
+				h67J = new JunkResults.UCResults_Junk();
 			}
 			d6j8 = true;
 			h67J.txtJunkEntries.Text = "";
@@ -541,7 +541,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			h67J.btnCleanNowUpper.IsEnabled = false;
 			h67J.JunkRescanBtn.Visibility = Visibility.Collapsed;
 			W6XH(new Action(d6pT));
-			h67J.T6HH();
+			h67J.InvokeShowScanningPanel();
 			BackgroundWorker cleanWorker = new BackgroundWorker();
 			cleanWorker.WorkerReportsProgress = true;
 			cleanWorker.DoWork += OBgCleanJunk_CatWise_DoWork;
@@ -641,7 +641,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			ShowManualFixUpgradeDialog(MainWindow.eManualFixModule.Junk);
 			if (h67J != null)
 			{
-				h67J.D6Ha();
+				h67J.InvokeShowScanHeader();
 				h67J.itemJunkCategory.ItemsSource = null;
 			}
 			d6wI(true, MainWindow.eFixAllModule.Junk);
@@ -669,7 +669,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				removed = DeleteFileSystemCleanTemp(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true);
 				if (removed)
 				{
-					_ = new XVJ.OVP().IU6(parts[0]);
+					_ = new CleanerStore.SystemCleanerStore().DeleteJunkFile(parts[0]);
 				}
 			}
 			else
@@ -677,13 +677,13 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				removed = deleteRecycleBinItem(parts[0]);
 				if (removed)
 				{
-					_ = new XVJ.OVP().IUq(parts[0]);
+					_ = new CleanerStore.SystemCleanerStore().DeleteRecycleBinItem(parts[0]);
 				}
 				else
 				{
 					K6Gl(strFilepath);
 					removed = true;
-					_ = new XVJ.OVP().IU6(strFilepath);
+					_ = new CleanerStore.SystemCleanerStore().DeleteJunkFile(strFilepath);
 				}
 			}
 			if (removed)

@@ -157,8 +157,8 @@ namespace i6kl
                 DeleteAllItemsSystemCleanerTempCatWise(area);
                 try
                 {
-                    XVJ.OVP remover = new XVJ.OVP();
-                    remover.dVf(n6jd);
+                    CleanerStore.SystemCleanerStore remover = new CleanerStore.SystemCleanerStore();
+                    remover.UpdateTempFilesDBAfterCleaning(n6jd);
                     remover = null;
 
                 }
@@ -188,7 +188,7 @@ namespace i6kl
                 try
                 {
                     JunkScan.JunkScanner.HT4.Clear();
-                    XVJ.OVP remover = new XVJ.OVP();
+                    CleanerStore.SystemCleanerStore remover = new CleanerStore.SystemCleanerStore();
                     // When sqWW is set, the list is emptied before being handed over. The remover
                     // then receives nothing, but the counters below are still reset.
                     bool skipFiles = cqVA.pqVB.sqWW;
@@ -196,7 +196,7 @@ namespace i6kl
                     {
                         n6jd.Clear();
                     }
-                    remover.dVf(n6jd);
+                    remover.UpdateTempFilesDBAfterCleaning(n6jd);
                     remover = null;
                     // Zeroed only after the remover returns. If dVf throws, LqWw and o6jS keep
                     // their pre-clean values.
@@ -716,7 +716,7 @@ namespace i6kl
         {
             try
             {
-                WelteRo.Forms.Settings.f6mf = WelteRo.Forms.Settings.eSelectCat.RescueCentre;
+                WelteRo.Forms.Settings.StartCategory = WelteRo.Forms.Settings.eSelectCat.RescueCentre;
                 H6Td(sender, null);
             }
             catch (Exception er)

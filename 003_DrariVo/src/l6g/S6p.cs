@@ -12,7 +12,7 @@ namespace DatabaseFiles
         /// </summary>
         public static string GetDatabaseFile(pee.pex.eDbType dbType)
         {
-            return Path.Combine(new wCA.pCB().ajL(), "completedatabase.db");
+            return Path.Combine(new wCA.pCB().GetDatabaseFolder(), "completedatabase.db");
         }
     }
 }

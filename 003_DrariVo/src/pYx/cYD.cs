@@ -14,7 +14,7 @@ namespace SignatureCache
     {
         private static string CacheFile(pee.pex.eDbType dbType)
         {
-            return Path.Combine(new wCA.pCB().ajL(), dbType + ".bin");
+            return Path.Combine(new wCA.pCB().GetDatabaseFolder(), dbType + ".bin");
         }
 
         /// <summary>

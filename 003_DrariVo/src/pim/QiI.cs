@@ -1,6 +1,6 @@
 using IGy;
 using Triples;
-using YG7;
+using PairTypes;
 
 namespace pim
 {
@@ -11,9 +11,9 @@ namespace pim
             return new AGB<T>(first);
         }
 
-        public static UG2<T1, T2> lie<T1, T2>(T1 first, T2 second)
+        public static ValuePair<T1, T2> lie<T1, T2>(T1 first, T2 second)
         {
-            return new UG2<T1, T2>(first, second);
+            return new ValuePair<T1, T2>(first, second);
         }
 
         public static Triple<T1, T2, T3> jiZ<T1, T2, T3>(T1 first, T2 second, T3 third)

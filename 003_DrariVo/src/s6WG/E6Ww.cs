@@ -512,13 +512,13 @@ public static class E6Ww
 				isPopulated = true;
 				if (CommandLineArgs != null && CommandLineArgs.Count > 0)
 				{
-					wkC.gk2.qwr = GetLaunchArguments();
-					if (wkC.gk2.qwr.Contains("firstinstall"))
+					wkC.gk2.LaunchArguments = GetLaunchArguments();
+					if (wkC.gk2.LaunchArguments.Contains("firstinstall"))
 					{
 						i6kl.MainWindow.h6CL.y6w6(null);
 						// On a first install, these five counters are zeroed unless an automatic
 						// scan was requested.
-						if (!wkC.gk2.qwr.Contains("autoscan"))
+						if (!wkC.gk2.LaunchArguments.Contains("autoscan"))
 						{
 							K6qD.m6qU.p6cH(0);
 							K6qD.m6qU.e6cM(0);
@@ -755,7 +755,7 @@ public static class E6Ww
 		try
 		{
 			wCA.pCB pCB = new wCA.pCB();
-			string path = Path.Combine(pCB.Pj6(), "hash.ini");
+			string path = Path.Combine(pCB.GetDataPath(), "hash.ini");
 			FileInfo fileInfo = new FileInfo(path);
 			string text = "";
 			if (fileInfo.Exists)
@@ -785,7 +785,7 @@ public static class E6Ww
 		try
 		{
 			wCA.pCB pCB = new wCA.pCB();
-			string path = Path.Combine(pCB.Pj6(), "hash.ini");
+			string path = Path.Combine(pCB.GetDataPath(), "hash.ini");
 			FileInfo fileInfo = new FileInfo(path);
 			string text2 = "";
 			if (fileInfo.Exists)

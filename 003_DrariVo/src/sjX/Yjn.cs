@@ -129,11 +129,11 @@ namespace BootTimeCleanup
             
             if (afterReboot)
             {
-                path = System.IO.Path.Combine(helper.Pj6(), cqVA.pqVB.Rqtd);
+                path = System.IO.Path.Combine(helper.GetDataPath(), cqVA.pqVB.Rqtd);
             }
             else
             {
-                path = System.IO.Path.Combine(helper.Pj6(), "Native");
+                path = System.IO.Path.Combine(helper.GetDataPath(), "Native");
             }
 
             // The directory is created before the executable name is appended, so only the folder
@@ -306,7 +306,7 @@ namespace BootTimeCleanup
                 if (string.IsNullOrEmpty(nativeTaskPath))
                     nativeTaskPath = Xjr(false);
                 // The task file is written as UTF-16.
-                helper.kCi(task, nativeTaskPath, true, true, System.Text.Encoding.Unicode);
+                helper.WriteTextInEncoding(task, nativeTaskPath, true, true, System.Text.Encoding.Unicode);
                 result = true;
             }
 
@@ -325,7 +325,7 @@ namespace BootTimeCleanup
             try
             {
                 var name = entryName.ToString();
-                var location = System.IO.Path.Combine(helper.Pj6(), cqVA.pqVB.Rqtd);
+                var location = System.IO.Path.Combine(helper.GetDataPath(), cqVA.pqVB.Rqtd);
                 location = System.IO.Path.Combine(location, name);
                 if (!remediate)
                     System.IO.Path.Combine(location, "Backup");
@@ -337,7 +337,7 @@ namespace BootTimeCleanup
                 // The timestamp pattern has 14 digits plus two colons. It is repeated inside
                 // uniqueId together with a value from helper.Vj1.Next().
                 var timestamp = now.ToString("yyyyMMddHH:mm:ss");
-                var uniqueId = $"{timestamp}{helper.Vj1.Next()}";
+                var uniqueId = $"{timestamp}{helper.RandomGenerator.Next()}";
                 // The file name looks like "backup_<timestamp>_<timestamp><number>", with
                 // "_remediateBackup" added when remediate is true.
                 name = string.Format("backup_{0}_{1}{2}", timestamp, uniqueId, remediate ? "_remediateBackup" : string.Empty);

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 
-namespace t1k
+namespace SignaturePaths
 {
     /// <summary>
     /// Puts a path in the form the signature database keeps paths in: the known folder it lies in
     /// is written as its environment variable (for example "c:\users\bob\appdata\roaming\x.exe"
     /// becomes "%appdata%\x.exe"), so one entry matches on every machine.
     /// </summary>
-    public class K1G
+    public class PathNormalizer
     {
         private static readonly string[] Variables = { "temp", "localappdata", "appdata", "userprofile", "allusersprofile", "commonprogramfiles", "programfiles", "windir" };
 
@@ -16,7 +16,7 @@ namespace t1k
         /// Replaces the longest known folder the lowercase path begins with; a path in none of them
         /// stays as it is.
         /// </summary>
-        public void g1Q(ref string path)
+        public void Normalize(ref string path)
         {
             if (string.IsNullOrEmpty(path))
             {

@@ -2,18 +2,18 @@ using System;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
-namespace u6Pw
+namespace DriverIcons
 {
     /// <summary>
     /// Icons of the driver categories.
     /// </summary>
-    public static class R6Ps
+    public static class DriverCategoryIcons
     {
         /// <summary>
         /// The icon of a driver category, chosen by its number: the large one for lists, the
         /// small one for the tree. Null when the image can't be loaded.
         /// </summary>
-        public static ImageSource v6Pb(string category, bool large, long categoryId)
+        public static ImageSource GetCategoryIcon(string category, bool large, long categoryId)
         {
             try
             {

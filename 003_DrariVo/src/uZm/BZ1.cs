@@ -15,13 +15,13 @@ using MalwareScan;
 using ProgressReports;
 using wCA;
 using pex = pee.pex;
-namespace uZm
+namespace MalwareScan
 {
 	/// <summary>
 	/// Static state shared by every instance; Dispose on any instance nulls RdM, ldh, Mdv and Jdy
 	/// for all callers.
 	/// </summary>
-	public class BZ1 : IDisposable
+	public class ASPHelper : IDisposable
 	{
 		public static zhy RdM;
 
@@ -32,7 +32,7 @@ namespace uZm
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private static bool autoClean;
 
-		public static Stopwatch Jdy = new Stopwatch();
+		public static Stopwatch ScanTimer = new Stopwatch();
 
 		public static string Hdf = string.Empty;
 
@@ -59,7 +59,7 @@ namespace uZm
 		/// The main window makes one for each scan, quarantine or quarantine list with its scan
 		/// engine, updater and log helper, which the statics then hold until a Dispose.
 		/// </summary>
-		public BZ1(zhy engine, Updater updater, pCB helper)
+		public ASPHelper(zhy engine, Updater updater, pCB helper)
 		{
 			RdM = engine;
 			ldh = updater;
@@ -107,12 +107,12 @@ namespace uZm
 			return autoClean;
 		}
 
-		public static void Ad0(bool value)
+		public static void SetAutoClean(bool value)
 		{
 			autoClean = value;
 		}
 
-		public static bool mde()
+		public static bool GetScanAfterUpdate()
 		{
 			return scanAfterUpdate;
 		}
@@ -122,13 +122,13 @@ namespace uZm
 			scanAfterUpdate = value;
 		}
 
-		public static bool EdH()
+		public static bool IsUpdateFinished()
 		{
 			return updateFinished;
 
 		}
 
-		public static void fda(bool value)
+		public static void SetUpdateFinished(bool value)
 		{
 			updateFinished = value;
 		}
@@ -270,7 +270,7 @@ namespace uZm
 			return result;
 		}
 
-		public void lZY()
+		public void AbortScan()
 		{
 			RdM.ryM(true);
 		}
@@ -279,14 +279,14 @@ namespace uZm
 		/// Stops the scan timer and formats the elapsed time as HH:mm:ss. Hours above 23 are not
 		/// folded into days, so 25 h 3 m 7 s becomes "01:03:07".
 		/// </summary>
-		public static void AZz(bool aborted)
+		public static void StopScanTimer(bool aborted)
 		{
 			try
 			{
-				if (Jdy != null)
+				if (ScanTimer != null)
 				{
-					Jdy.Stop();
-					TimeSpan elapsed = Jdy.Elapsed;
+					ScanTimer.Stop();
+					TimeSpan elapsed = ScanTimer.Elapsed;
 					Hdf = $"{elapsed.Hours:00}:{elapsed.Minutes:00}:{elapsed.Seconds:00}";
 				}
 			}
@@ -300,16 +300,16 @@ namespace uZm
 		/// Restarts the timer from zero and records the start time; the timer is recreated if
 		/// Dispose nulled it.
 		/// </summary>
-		public static void Wd9(bool started)
+		public static void StartScanTimer(bool started)
 		{
 			try
 			{
-				if (Jdy == null)
+				if (ScanTimer == null)
 				{
-					Jdy = new Stopwatch();
+					ScanTimer = new Stopwatch();
 				}
-				Jdy.Reset();
-				Jdy.Start();
+				ScanTimer.Reset();
+				ScanTimer.Start();
 				Tdm = DateTime.Now;
 			}
 			catch (Exception)
@@ -766,7 +766,7 @@ namespace uZm
 				}
 				// Set last so that waiters on EdH see the update as finished only after the
 				// cleanup.
-				fda(true);
+				SetUpdateFinished(true);
 			}
 			catch (Exception ex)
 			{
@@ -928,7 +928,7 @@ namespace uZm
 			RdM = null;
 			ldh = null;
 			Mdv = null;
-			Jdy = null;
+			ScanTimer = null;
 		}
 	}
 }

@@ -3,14 +3,14 @@ using System;
 using System.Windows;
 using System.Windows.Media.Animation;
 
-namespace w6fD
+namespace EventsTrayNag
 {
     /// <summary>
     /// Interaction logic for TrayNagEvents.xaml
     /// </summary>
-    public partial class h6fU : Window
+    public partial class TrayNagEvents : Window
     {
-        public h6fU()
+        public TrayNagEvents()
         {
             oSwT.HSwG.mSjp();
             try
@@ -65,7 +65,7 @@ namespace w6fD
             }
         }
 
-        static h6fU()
+        static TrayNagEvents()
         {
             gSXj.kSXC.BSXE();
         }

@@ -14,25 +14,25 @@ namespace wCA
     public class pCB
     {
         /// <summary>Random numbers that keep generated file names apart.</summary>
-        public Random Vj1 = new Random();
+        public Random RandomGenerator = new Random();
 
         /// <summary>The program's data folder (Settings.db, Update.ini and the rest).</summary>
-        public static string Hj9()
+        public static string GetDataFolder()
         {
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                 cqVA.pqVB.QqVP(), cqVA.pqVB.YqDi);
         }
 
         /// <summary>The program's data folder.</summary>
-        public string Pj6()
+        public string GetDataPath()
         {
-            return Hj9();
+            return GetDataFolder();
         }
 
         /// <summary>The folder of the signature databases: the data folder.</summary>
-        public string ajL()
+        public string GetDatabaseFolder()
         {
-            return Hj9();
+            return GetDataFolder();
         }
 
         /// <summary>The program's version, as shown and sent with the web links.</summary>
@@ -53,33 +53,33 @@ namespace wCA
         private string storedVersion = string.Empty;
 
         /// <summary>The version kept for the after-update page (read, then kept again).</summary>
-        public string dCr()
+        public string GetStoredVersion()
         {
             return storedVersion;
         }
 
-        public void dCO(string value)
+        public void SetStoredVersion(string value)
         {
             storedVersion = value;
         }
 
         /// <summary>The folder the utility kit's installers are downloaded to, under the data folder.</summary>
-        public string Yj8()
+        public string GetDownloadsFolder()
         {
-            return Path.Combine(Hj9(), "Downloads");
+            return Path.Combine(GetDataFolder(), "Downloads");
         }
 
         /// <summary>The download links of the utility kit's products, from the program's settings like the others (*_TRY_IT_NOW).</summary>
-        public static DownloadLinks vjv = new DownloadLinks();
+        public static DownloadLinks TryItNowLinks = new DownloadLinks();
 
         public class DownloadLinks
         {
-            public string SRq()
+            public string GetAipTryItNowUrl()
             {
                 return Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["AIP_TRY_IT_NOW"]);
             }
 
-            public string Vjz()
+            public string GetAduTryItNowUrl()
             {
                 return Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["ADU_TRY_IT_NOW"]);
             }
@@ -116,7 +116,7 @@ namespace wCA
         /// <summary>The folder of the logs, scan logs included.</summary>
         public string Pjc()
         {
-            return Path.Combine(Hj9(), "Logs");
+            return Path.Combine(GetDataFolder(), "Logs");
         }
 
         /// <summary>Adds a line with the time to the engine log; a log that can't be written is left.</summary>
@@ -159,7 +159,7 @@ namespace wCA
         }
 
         // Pj6 and PC0 under the names the system cleaner's store (XVJ.OVP) calls them.
-        public string GetBackupFilesPath() { return Pj6(); }
+        public string GetBackupFilesPath() { return GetDataPath(); }
         public void appendErrorLog(string message) { PC0(message); }
 
         /// <summary>Values of the signature database are kept as they stand, on write and on read (as O0X.M0N.BKs keeps names).</summary>
@@ -171,11 +171,11 @@ namespace wCA
         /// <summary>Writes text to a file: over what it held, or after it; with a line end when newLine.</summary>
         public void zCe(string text, string path, bool overwrite, bool newLine)
         {
-            kCi(text, path, !overwrite, newLine, Encoding.UTF8);
+            WriteTextInEncoding(text, path, !overwrite, newLine, Encoding.UTF8);
         }
 
         /// <summary>Writes text to a file in the encoding given: after what it held when append.</summary>
-        public void kCi(string text, string path, bool append, bool newLine, Encoding encoding)
+        public void WriteTextInEncoding(string text, string path, bool append, bool newLine, Encoding encoding)
         {
             string content = newLine ? text + Environment.NewLine : text;
             if (append)
@@ -188,7 +188,7 @@ namespace wCA
         /// Removes what a detection points at: the file, or the folder with all it holds; read-only
         /// files are made writable first. A path that is neither is left.
         /// </summary>
-        public void JjX(string path)
+        public void DeletePath(string path)
         {
             if (File.Exists(path))
             {
@@ -204,7 +204,7 @@ namespace wCA
         }
 
         /// <summary>The registry root a name stands for (HKEY_LOCAL_MACHINE or HKLM and so on); null for none.</summary>
-        public RegistryKey rCh(string rootName)
+        public RegistryKey GetRootKey(string rootName)
         {
             switch ((rootName ?? string.Empty).ToUpperInvariant())
             {

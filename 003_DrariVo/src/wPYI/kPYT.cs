@@ -3,19 +3,19 @@ using System.Diagnostics;
 using System.IO;
 using Microsoft.Win32;
 
-namespace wPYI
+namespace RegistryBackups
 {
     /// <summary>
     /// The registry backups of the rescue centre: the current user's registry exported by reg.exe
     /// to a .reg file, and such a file imported back.
     /// </summary>
-    public class kPYT
+    public class RegistryBackup
     {
         /// <summary>
         /// True when a policy disables the registry tools (DisableRegistryTools), which reg.exe
         /// obeys: no backup can then be taken or restored.
         /// </summary>
-        public bool wPY2()
+        public bool AreRegistryToolsDisabled()
         {
             foreach (RegistryKey root in new[] { Registry.CurrentUser, Registry.LocalMachine })
             {
@@ -35,14 +35,14 @@ namespace wPYI
         /// given, is not used; with wait the call returns once the file is written. True when
         /// reg.exe was started (and, with wait, succeeded).
         /// </summary>
-        public bool LPYB(string folder, string fileName, System.Windows.Controls.UserControl progressView, bool wait)
+        public bool ExportCurrentUser(string folder, string fileName, System.Windows.Controls.UserControl progressView, bool wait)
         {
             Directory.CreateDirectory(folder);
             return Run("export HKCU \"" + Path.Combine(folder, fileName) + "\" /y", wait);
         }
 
         /// <summary>Imports a backup taken by LPYB; true when reg.exe succeeded.</summary>
-        public bool xPYV(string path)
+        public bool Import(string path)
         {
             return Run("import \"" + path + "\"", true);
         }

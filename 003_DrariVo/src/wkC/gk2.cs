@@ -14,7 +14,7 @@ namespace wkC
     public static class gk2
     {
         /// <summary>The utility kit's products by their number, as the offers list gives them.</summary>
-        public static Dictionary<short, UtilityKitProducts.UtilityKitProduct> MsA = new Dictionary<short, UtilityKitProducts.UtilityKitProduct>();
+        public static Dictionary<short, UtilityKitProducts.UtilityKitProduct> UtilityKitProducts = new Dictionary<short, UtilityKitProducts.UtilityKitProduct>();
 
         /// <summary>The program's registry key, below a hive.</summary>
         public static string ps8()
@@ -76,13 +76,13 @@ namespace wkC
         }
 
         /// <summary>The path of the program's executable.</summary>
-        public static string vXI()
+        public static string GetExecutablePath()
         {
             return Process.GetCurrentProcess().MainModule.FileName;
         }
 
         /// <summary>The prefix of the program's scheduled tasks, as its other tasks take it (BqVH).</summary>
-        public static string dk0()
+        public static string GetTaskPrefix()
         {
             return cqVA.pqVB.BqVH();
         }
@@ -91,23 +91,23 @@ namespace wkC
         /// The folder of the scan logs: the engine's log folder (wCA.pCB.Pjc), where the result
         /// writer W7k and the scan history (ROb.fOj.X1Q) put and look for them.
         /// </summary>
-        public static string wXc()
+        public static string GetScanLogFolder()
         {
             return new wCA.pCB().Pjc();
         }
 
         /// <summary>The campaign values the setup stored: source, campaign and medium of the tracking links.</summary>
-        public static string MXn()
+        public static string GetUtmSource()
         {
             return cqVA.pqVB.MqVj("utm_source");
         }
 
-        public static string gXJ()
+        public static string GetUtmCampaign()
         {
             return cqVA.pqVB.MqVj("utm_campaign");
         }
 
-        public static string mXR()
+        public static string GetUtmMedium()
         {
             return cqVA.pqVB.MqVj("utm_medium");
         }
@@ -119,19 +119,19 @@ namespace wkC
         }
 
         /// <summary>The file type helper beside the program, which scans files of unknown type.</summary>
-        public static string TsS()
+        public static string GetFileTypeHelperPath()
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "filetypehelper.exe");
         }
 
         /// <summary>The JSON log the malware scanner writes its results to, in the log folder.</summary>
-        public static string bkz()
+        public static string GetAspScanLogPath()
         {
-            return Path.Combine(wXc(), "ASPScanLog.json");
+            return Path.Combine(GetScanLogFolder(), "ASPScanLog.json");
         }
 
         /// <summary>A custom scan path is valid when it names an existing folder or file.</summary>
-        public static bool YX9(string path)
+        public static bool IsValidScanPath(string path)
         {
             return !string.IsNullOrEmpty(path) && (Directory.Exists(path) || File.Exists(path));
         }
@@ -143,13 +143,13 @@ namespace wkC
         public static DrariVo.Module.ScanSettings nG9 = new DrariVo.Module.ScanSettings();
 
         /// <summary>The process that takes the scan progress through aspcomm.dll: the ASP manager.</summary>
-        public static string bsw = "AspManager";
+        public static string AspManagerProcessName = "AspManager";
 
         /// <summary>The folder under the data folder that boot-time deletes back up to.</summary>
-        public static string AsP = "Backup";
+        public static string BootDeleteBackupFolder = "Backup";
 
         /// <summary>The key under HKLM\System where the boot-time helper reads its input and backup paths.</summary>
-        public static string Css = cqVA.pqVB.YqDi;
+        public static string BootHelperKeyName = cqVA.pqVB.YqDi;
 
         /// <summary>
         /// The program's own scheduled tasks (the "_ST", "_PM" and "_ST_PM" tasks under the
@@ -160,16 +160,16 @@ namespace wkC
         public static string xsp = cqVA.pqVB.BqVH() + "_ST_PM";
 
         /// <summary>The launch arguments, without slashes and quotes, in lower case.</summary>
-        public static List<string> qwr = new List<string>();
+        public static List<string> LaunchArguments = new List<string>();
 
         /// <summary>The item categories: key, then category and name.</summary>
         public static Dictionary<string, KeyValuePair<string, string>> JGS = new Dictionary<string, KeyValuePair<string, string>>();
 
         /// <summary>The registry hive the startup scan reads.</summary>
-        public static RegistryKey UGK;
+        public static RegistryKey StartupScanHive;
 
         /// <summary>The folder of the scan databases, as the database loader set it.</summary>
-        public static string bso;
+        public static string DatabaseFolder;
 
         /// <summary>The version of the database.</summary>
         public static int EsQ;
@@ -190,15 +190,15 @@ namespace wkC
         /// the network paths it scans (none: a file on a network path is skipped); whether a file
         /// the fix list already holds is left out of the file results.
         /// </summary>
-        public static long CvO = long.MaxValue;
-        public static string i8W = @"\.zip$";
-        public static bool K8F = true;
-        public static string l8e = string.Empty;
-        public static bool R8t;
+        public static long MaxHashFileSize = long.MaxValue;
+        public static string ArchiveNamePattern = @"\.zip$";
+        public static bool LookUpFoldersByPath = true;
+        public static string NetworkScanPaths = string.Empty;
+        public static bool SkipFixListFiles;
         /// <summary>The folders of the loaded modules that a quick scan adds to its paths.</summary>
-        public static List<string> K8f;
+        public static List<string> QuickScanModuleFolders;
         /// <summary>The ending of the archives the quarantine keeps its items in.</summary>
-        public static string h85 = ".zip";
+        public static string QuarantineArchiveExtension = ".zip";
         public static bool NsO;
         public static bool esz;
 
@@ -206,7 +206,7 @@ namespace wkC
         /// Whether taking one of the program's startup entries away takes its main one (ssb) with
         /// it. Nothing in this version asks for that, so the main entry stays.
         /// </summary>
-        public static bool wxD()
+        public static bool RemovesMainStartupEntry()
         {
             return false;
         }

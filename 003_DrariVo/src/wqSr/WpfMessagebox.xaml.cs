@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Interop;
 
-namespace wqSr
+namespace WpfMessageboxHelpers
 {
     internal static class WpfMessagebox
     {

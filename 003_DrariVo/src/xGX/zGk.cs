@@ -27,8 +27,8 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using vqdk;
-using WqgP;
-using XVJ;
+using CleanerItems;
+using CleanerStore;
 
 namespace JunkScan
 {
@@ -690,7 +690,7 @@ namespace JunkScan
 					{
 						PrivacyItemResults.Remove("Clipboard");
 					}
-					PrivacyItemResults.Add("Clipboard", new List<tqgo>
+					PrivacyItemResults.Add("Clipboard", new List<JunkItem>
 					{
 						null
 					});
@@ -702,17 +702,17 @@ namespace JunkScan
 					FileInfo fileInfo = new FileInfo(filePath);
 					if (fileInfo.Exists)
 					{
-						tqgo item = new tqgo();
+						JunkItem item = new JunkItem();
 						item.Name = "Find Clipboard Data";
 						item.FullPath = "Find Clipboard Data";
-						item.Wqgi(fileInfo.Length);
+						item.SetSizeInBytes(fileInfo.Length);
 						item.ShowSize = true;
 						item.Size = LongPathFile.ATr(fileInfo.Length);
 						if (PrivacyItemResults.ContainsKey("Clipboard"))
 						{
 							PrivacyItemResults.Remove("Clipboard");
 						}
-						PrivacyItemResults.Add("Clipboard", new List<tqgo>
+						PrivacyItemResults.Add("Clipboard", new List<JunkItem>
 						{
 							item
 						});
@@ -769,7 +769,7 @@ namespace JunkScan
 		{
 			try
 			{
-				List<tqgo> items = new List<tqgo>();
+				List<JunkItem> items = new List<JunkItem>();
 				RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Ftp\\Accounts");
 				if (registryKey != null)
 				{
@@ -785,11 +785,11 @@ namespace JunkScan
 						}
 						else
 						{
-							tqgo item = new tqgo();
+							JunkItem item = new JunkItem();
 							item.ShowSize = false;
 							item.Name = registryKey + "!" + valueName;
 							item.FullPath = registryKey + "!" + valueName;
-							item.Wqgi(0L);
+							item.SetSizeInBytes(0L);
 							item.Size = "0 bytes";
 							items.Add(item);
 							item = null;
@@ -813,11 +813,11 @@ namespace JunkScan
 								}
 								else
 								{
-									tqgo accountItem = new tqgo();
+									JunkItem accountItem = new JunkItem();
 									accountItem.ShowSize = false;
 									accountItem.Name = accountKey + "!" + accountValueName;
 									accountItem.FullPath = accountKey + "!" + accountValueName;
-									accountItem.Wqgi(0L);
+									accountItem.SetSizeInBytes(0L);
 									accountItem.Size = "0 bytes";
 									items.Add(accountItem);
 									accountItem = null;
@@ -864,7 +864,7 @@ namespace JunkScan
 				userKeyPaths.Add("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\TypedPaths");
 				userKeyPaths.Add("Software\\Microsoft\\Direct3D\\MostRecentApplication");
 				userKeyPaths.Add("Software\\Microsoft\\DirectInput\\MostRecentApplication");
-				List<tqgo> items = new List<tqgo>();
+				List<JunkItem> items = new List<JunkItem>();
 				foreach (string keyPath in userKeyPaths)
 				{
 					RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(keyPath);
@@ -922,10 +922,10 @@ namespace JunkScan
 									}
 									else
 									{
-										tqgo item = new tqgo();
+										JunkItem item = new JunkItem();
 										item.Name = registryKey + "!" + valueName;
 										item.FullPath = registryKey.ToString() + "!" + valueName;
-										item.Wqgi(0L);
+										item.SetSizeInBytes(0L);
 										item.ShowSize = false;
 										item.Size = "0 bytes";
 										items.Add(item);
@@ -982,11 +982,11 @@ namespace JunkScan
 										}
 										else
 										{
-											tqgo machineItem = new tqgo();
+											JunkItem machineItem = new JunkItem();
 											// RegistryKey.ToString already includes the hive name.
 											machineItem.Name = machineKey + "!" + machineValueName;
 											machineItem.FullPath = machineKey.ToString() + "!" + machineValueName;
-											machineItem.Wqgi(0L);
+											machineItem.SetSizeInBytes(0L);
 											machineItem.ShowSize = false;
 											machineItem.Size = "0 bytes";
 											items.Add(machineItem);
@@ -1026,7 +1026,7 @@ namespace JunkScan
 		{
 			try
 			{
-				List<tqgo> items = new List<tqgo>();
+				List<JunkItem> items = new List<JunkItem>();
 				RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\WordWheelQuery");
 				if (registryKey != null)
 				{
@@ -1040,10 +1040,10 @@ namespace JunkScan
 						}
 						else
 						{
-							tqgo item = new tqgo();
+							JunkItem item = new JunkItem();
 							item.Name = registryKey + "!" + valueName;
 							item.FullPath = registryKey.ToString() + "!" + valueName;
-							item.Wqgi(0L);
+							item.SetSizeInBytes(0L);
 							item.ShowSize = false;
 							item.Size = "0 bytes";
 							items.Add(item);
@@ -1183,7 +1183,7 @@ namespace JunkScan
 				List<FileInfo> fileInfoList = new List<FileInfo>();
 				fileInfoList.AddRange(longPathFile.iBg(userShortcuts));
 				fileInfoList.AddRange(longPathFile.iBg(commonShortcuts));
-				List<tqgo> items = new List<tqgo>();
+				List<JunkItem> items = new List<JunkItem>();
 				foreach (FileInfo fileInfo in fileInfoList)
 				{
 					bool addItem = true;
@@ -1252,9 +1252,9 @@ namespace JunkScan
 							directoryName = null;
 							if (addItem)
 							{
-								tqgo item = new tqgo();
+								JunkItem item = new JunkItem();
 								item.Name = fileInfo.FullName;
-								item.Wqgi(fileInfo.Length);
+								item.SetSizeInBytes(fileInfo.Length);
 								item.FullPath = fileInfo.FullName;
 								item.ShowSize = true;
 								item.Size = LongPathFile.ATr(fileInfo.Length);
@@ -1355,7 +1355,7 @@ namespace JunkScan
 		{
 			try
 			{
-				List<tqgo> items = new List<tqgo>();
+				List<JunkItem> items = new List<JunkItem>();
 				LongPathFile longPathFile = new LongPathFile();
 				string commonArchivePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Windows\\WER\\ReportArchive");
 				FolderScanResult commonArchive = longPathFile.NBc(commonArchivePath, "", false, true, false, true, null, true);
@@ -1377,11 +1377,11 @@ namespace JunkScan
 				{
 					if (fileInfo != null)
 					{
-						tqgo item = new tqgo();
+						JunkItem item = new JunkItem();
 						item.Name = fileInfo.FullName;
 						item.FullPath = fileInfo.FullName;
 						item.ShowSize = true;
-						item.Wqgi(fileInfo.Length);
+						item.SetSizeInBytes(fileInfo.Length);
 						item.Size = LongPathFile.ATr(fileInfo.Length);
 						// File bytes are added one by one; the item count, including registry
 						// items, is added once after both loops.
@@ -1410,10 +1410,10 @@ namespace JunkScan
 								{
 									continue;
 								}
-								tqgo registryItem = new tqgo();
+								JunkItem registryItem = new JunkItem();
 								registryItem.Name = debugKey + "!" + storeLocation;
 								registryItem.FullPath = debugKey.ToString();
-								registryItem.Wqgi(0L);
+								registryItem.SetSizeInBytes(0L);
 								registryItem.ShowSize = true;
 								registryItem.Size = "0 bytes";
 								items.Add(registryItem);
@@ -1595,7 +1595,7 @@ namespace JunkScan
 				List<FileInfo> fileInfoList = new List<FileInfo>();
 				fileInfoList.AddRange(longPathFile.iBg(userShortcuts));
 				fileInfoList.AddRange(longPathFile.iBg(commonShortcuts));
-				List<tqgo> items = new List<tqgo>();
+				List<JunkItem> items = new List<JunkItem>();
 				foreach (FileInfo fileInfo in fileInfoList)
 				{
 					bool addItem = true;
@@ -1653,9 +1653,9 @@ namespace JunkScan
 							directoryName = null;
 							if (addItem)
 							{
-								tqgo item = new tqgo();
+								JunkItem item = new JunkItem();
 								item.Name = fileInfo.FullName;
-								item.Wqgi(fileInfo.Length);
+								item.SetSizeInBytes(fileInfo.Length);
 								item.FullPath = fileInfo.FullName;
 								item.ShowSize = true;
 								item.Size = LongPathFile.ATr(fileInfo.Length);
@@ -1726,17 +1726,17 @@ namespace JunkScan
 					// case the "DNS Cache" entry from any earlier scan is left in place.
 					if (fileInfo.Exists && fileInfo.Length > 116L)
 					{
-						tqgo item = new tqgo();
+						JunkItem item = new JunkItem();
 						item.Name = "Find DNS Cache";
 						item.FullPath = "Temporary database, maintained by a computer's operating system, that contains records of all the recent visits and attempted visits to websites and other internet domains";
-						item.Wqgi(fileInfo.Length);
+						item.SetSizeInBytes(fileInfo.Length);
 						item.ShowSize = true;
 						item.Size = LongPathFile.ATr(fileInfo.Length);
 						if (PrivacyItemResults.ContainsKey("DNS Cache"))
 						{
 							PrivacyItemResults.Remove("DNS Cache");
 						}
-						PrivacyItemResults.Add("DNS Cache", new List<tqgo>
+						PrivacyItemResults.Add("DNS Cache", new List<JunkItem>
 						{
 							item
 						});
@@ -1806,7 +1806,7 @@ namespace JunkScan
 				keyPaths.Add("Software\\Microsoft\\Search Assistant\\ACMru");
 				keyPaths.Add("Software\\Microsoft\\Internet Explorer\\Explorer Bars\\{C4EE31F3-4768-11D2-BE5C-00A0C9A83DA1}\\ContainingTextMRU");
 				keyPaths.Add("Software\\Microsoft\\Internet Explorer\\Explorer Bars\\{C4EE31F3-4768-11D2-BE5C-00A0C9A83DA1}\\FilesNamedMRU");
-				List<tqgo> items = new List<tqgo>();
+				List<JunkItem> items = new List<JunkItem>();
 				foreach (string keyPath in keyPaths)
 				{
 					RegistryKey registryKey = Registry.CurrentUser.OpenSubKey(keyPath);
@@ -1834,10 +1834,10 @@ namespace JunkScan
 												}
 												else
 												{
-													tqgo subItem = new tqgo();
+													JunkItem subItem = new JunkItem();
 													subItem.Name = subKey + "!" + subValueName;
 													subItem.FullPath = subKey.ToString();
-													subItem.Wqgi(0L);
+													subItem.SetSizeInBytes(0L);
 													subItem.ShowSize = false;
 													subItem.Size = "0 bytes";
 													items.Add(subItem);
@@ -1863,10 +1863,10 @@ namespace JunkScan
 									}
 									else
 									{
-										tqgo item = new tqgo();
+										JunkItem item = new JunkItem();
 										item.Name = registryKey + "!" + valueName;
 										item.FullPath = registryKey.ToString();
-										item.Wqgi(0L);
+										item.SetSizeInBytes(0L);
 										item.ShowSize = false;
 										item.Size = "0 bytes";
 										items.Add(item);
@@ -2382,17 +2382,17 @@ namespace JunkScan
 		/// </summary>
 		public static Dictionary<string, List<FolderScanResult>> JunkFileResults = new Dictionary<string, List<FolderScanResult>>();
 
-		public static Dictionary<string, List<tqgo>> PrivacyItemResults = new Dictionary<string, List<tqgo>>();
+		public static Dictionary<string, List<JunkItem>> PrivacyItemResults = new Dictionary<string, List<JunkItem>>();
 
 		public static Dictionary<string, List<FolderScanResult>> TempFileResults = new Dictionary<string, List<FolderScanResult>>();
 
-		private OVP helper = new OVP();
+		private SystemCleanerStore helper = new SystemCleanerStore();
 
 		/// <summary>The junk results by category.</summary>
 		public static Dictionary<string, List<FolderScanResult>> cT8 { get { return JunkFileResults; } set { JunkFileResults = value; } }
 
 		/// <summary>The privacy results by category.</summary>
-		public static Dictionary<string, List<tqgo>> KTg { get { return PrivacyItemResults; } set { PrivacyItemResults = value; } }
+		public static Dictionary<string, List<JunkItem>> KTg { get { return PrivacyItemResults; } set { PrivacyItemResults = value; } }
 
 		/// <summary>The temporary file results by category.</summary>
 		public static Dictionary<string, List<FolderScanResult>> HT4 { get { return TempFileResults; } set { TempFileResults = value; } }
@@ -2415,7 +2415,7 @@ namespace JunkScan
 		/// the items its list holds (pqVB.fqtt, Xqtk); the managers keep no size, and their scan is
 		/// dated now. There are none before the manager has scanned.
 		/// </summary>
-		public static void GetManagerScanFigures(zCc.eScanFile file, i6kl.MainWindow owner, out bool isValidRes, out long count, out long size, out bool isValidFile, out DateTime date, i6kl.MainWindow.ScanTypeArea area, bool add)
+		public static void GetManagerScanFigures(SavedScans.eScanFile file, i6kl.MainWindow owner, out bool isValidRes, out long count, out long size, out bool isValidFile, out DateTime date, i6kl.MainWindow.ScanTypeArea area, bool add)
 		{
 			count = area == i6kl.MainWindow.ScanTypeArea.Startup ? cqVA.pqVB.fqtt : area == i6kl.MainWindow.ScanTypeArea.Uninstall ? cqVA.pqVB.Xqtk : 0;
 			size = 0;

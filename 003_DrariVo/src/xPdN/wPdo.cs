@@ -2,29 +2,29 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 
-namespace xPdN
+namespace ToggleBehaviors
 {
     /// <summary>
     /// Attached properties that let any element act as a toggle button. Clicks and keys cycle
     /// IsChecked, and each change raises the ToggleButton routed events on the element.
     /// </summary>
-    public static class wPdo
+    public static class VirtualToggleButton
     {
 
-        public static bool? MPdX(DependencyObject element)
+        public static bool? GetIsChecked(DependencyObject element)
         {
-            bool? isChecked = (bool?)element.GetValue(wPHb);
+            bool? isChecked = (bool?)element.GetValue(IsCheckedProperty);
             return isChecked;
         }
-        public static void sPd7(DependencyObject element, bool? value)
+        public static void SetIsChecked(DependencyObject element, bool? value)
         {
-            element.SetValue(wPHb, value);
+            element.SetValue(IsCheckedProperty, value);
         }
         /// <summary>
         /// Binds two-way by default. A change to true raises Checked, to false raises Unchecked,
         /// and to null raises Indeterminate.
         /// </summary>
-        public static readonly DependencyProperty wPHb = DependencyProperty.RegisterAttached("IsChecked", typeof(bool?), typeof(wPdo),
+        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.RegisterAttached("IsChecked", typeof(bool?), typeof(VirtualToggleButton),
             new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault | FrameworkPropertyMetadataOptions.Journal, (d, e) =>
             {
                 bool checkedValue = true;
@@ -35,30 +35,30 @@ namespace xPdN
 
                     if (newValue == checkedValue)
                     {
-                        CPdc(element);
+                        RaiseCheckedEvent(element);
                     }
                     else if (newValue != default(bool?))
                     {
-                        bPdQ(element);
+                        RaiseUncheckedEvent(element);
                     }
                     else
-                        NPdh(element);
+                        RaiseIndeterminateEvent(element);
                 }
             }));
-        public static readonly DependencyProperty WPH5 = DependencyProperty.RegisterAttached("IsThreeState", typeof(bool), typeof(wPdo), new FrameworkPropertyMetadata(false));
-        public static bool sPdA(DependencyObject element)
+        public static readonly DependencyProperty IsThreeStateProperty = DependencyProperty.RegisterAttached("IsThreeState", typeof(bool), typeof(VirtualToggleButton), new FrameworkPropertyMetadata(false));
+        public static bool GetIsThreeState(DependencyObject element)
         {
-            return (bool)element.GetValue(WPH5);
+            return (bool)element.GetValue(IsThreeStateProperty);
         }
-        public static void zPdG(DependencyObject element, bool value)
+        public static void SetIsThreeState(DependencyObject element, bool value)
         {
-            element.SetValue(WPH5, value);
+            element.SetValue(IsThreeStateProperty, value);
         }
         /// <summary>
         /// The callback fires only when the value changes, so setting true twice never subscribes
         /// the handlers twice.
         /// </summary>
-        public static readonly DependencyProperty SPHy = DependencyProperty.RegisterAttached("IsVirtualToggleButton", typeof(bool), typeof(wPdo),
+        public static readonly DependencyProperty IsVirtualToggleButtonProperty = DependencyProperty.RegisterAttached("IsVirtualToggleButton", typeof(bool), typeof(VirtualToggleButton),
             new FrameworkPropertyMetadata(false, (d, e) =>
             {
                 if (d is IInputElement element)
@@ -76,19 +76,19 @@ namespace xPdN
                     }
                 }
             }));
-        public static bool EPdk(DependencyObject element)
+        public static bool GetIsVirtualToggleButton(DependencyObject element)
         {
-            return (bool)element.GetValue(SPHy);
+            return (bool)element.GetValue(IsVirtualToggleButtonProperty);
         }
-        public static void mPdf(DependencyObject element, bool value)
+        public static void SetIsVirtualToggleButton(DependencyObject element, bool value)
         {
-            element.SetValue(SPHy, value);
+            element.SetValue(IsVirtualToggleButtonProperty, value);
         }
         /// <summary>
         /// Returns the raised args, or null when there is no element. bPdQ and NPdh follow the same
         /// rule.
         /// </summary>
-        internal static RoutedEventArgs CPdc(UIElement element)
+        internal static RoutedEventArgs RaiseCheckedEvent(UIElement element)
         {
             RoutedEventArgs args;
 
@@ -104,7 +104,7 @@ namespace xPdN
             else
                 return null;
         }
-        internal static RoutedEventArgs bPdQ(UIElement element)
+        internal static RoutedEventArgs RaiseUncheckedEvent(UIElement element)
         {
             RoutedEventArgs args;
 
@@ -120,7 +120,7 @@ namespace xPdN
             else
                 return null;
         }
-        internal static RoutedEventArgs NPdh(UIElement element)
+        internal static RoutedEventArgs RaiseIndeterminateEvent(UIElement element)
         {
             RoutedEventArgs args;
 
@@ -169,12 +169,12 @@ namespace xPdN
         {
             bool checkedValue = true;
 
-            if (MPdX(element) == checkedValue)
+            if (GetIsChecked(element) == checkedValue)
             {
-                sPd7(element, sPdA(element) ? (bool?)null : false);
+                SetIsChecked(element, GetIsThreeState(element) ? (bool?)null : false);
             }
             else
-                sPd7(element, MPdX(element) != default(bool?));
+                SetIsChecked(element, GetIsChecked(element) != default(bool?));
         }
         /// <summary>
         /// Other DependencyObjects have no RaiseEvent, so nothing is raised for them.

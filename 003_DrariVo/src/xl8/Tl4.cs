@@ -1,9 +1,9 @@
-namespace xl8 {
+namespace ItemDetails {
     /// <summary>
     /// A plain holder for one item's name, size, count, path and description. The numbers default
     /// to 0 and the strings to null, and no value is validated.
     /// </summary>
-    public class Tl4 {
+    public class ItemSummary {
         private string name;
         /// <summary>
         /// No unit is enforced here. Callers must agree on one.
@@ -13,38 +13,38 @@ namespace xl8 {
         private string path;
         private string description;
 
-        public string ql3() {
+        public string GetName() {
             return name;
         }
-        public void Elp(string value) {
+        public void SetName(string value) {
             name = value;
         }
 
-        public long Iln() {
+        public long GetSize() {
             return size;
         }
-        public void RlX(long value) {
+        public void SetSize(long value) {
             size = value;
         }
 
-        public long FlN() {
+        public long GetCount() {
             return count;
         }
-        public void slo(long value) {
+        public void SetCount(long value) {
             count = value;
         }
 
-        public string Xlr() {
+        public string GetPath() {
             return path;
         }
-        public void MlK(string value) {
+        public void SetPath(string value) {
             path = value;
         }
 
-        public string Jl7() {
+        public string GetDescription() {
             return description;
         }
-        public void Cle(string value) {
+        public void SetDescription(string value) {
             description = value;
         }
     }

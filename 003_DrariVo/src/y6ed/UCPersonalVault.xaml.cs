@@ -13,7 +13,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using FontAwesome.WPF;
 
-namespace y6ed
+namespace PersonalVault
 {
     public class UCPersonalVault : UserControl, IComponentConnector, IStyleConnector
     {
@@ -27,7 +27,7 @@ namespace y6ed
 
         private string databaseName;
 
-        private X6vM.g6vE passwordDialog;
+        private VaultPrompts.AlertOnShowPass passwordDialog;
 
         private Brush highlightBrush;
 
@@ -162,7 +162,7 @@ namespace y6ed
             dataTable1.Columns.Add("EyeIcon2");
             dataTable1.Columns.Add("eyeshowpass");
             dataTable1.Columns.Add("Iseyeshowpass");
-            database.OpenDatabase(this.databaseLocation.Pj6(), this.databaseName, false, true);
+            database.OpenDatabase(this.databaseLocation.GetDataPath(), this.databaseName, false, true);
             if (database.doesTableExist("IP_RescueCentre"))
             {
                 DataSet dataSet = database.SelectData("select * from IP_RescueCentre");
@@ -397,7 +397,7 @@ namespace y6ed
                 sText = vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_Selected");
                 if (!i6kl.MainWindow.h6CL.Y6GT(sText))
                     return;
-                XVJ.OVP vaultStore = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore vaultStore = new CleanerStore.SystemCleanerStore();
                 var dtblSelectedNotes = new DataTable();
                 var DVSelectedNotesDV = (DataView)PersonalVaultListView.ItemsSource;
                 dtblSelectedNotes = DVSelectedNotesDV.Table;
@@ -412,7 +412,7 @@ namespace y6ed
                 }
                 dtblSelectedNotes = (DataTable)null;
                 DVSelectedNotesDV = (DataView)null;
-                vaultStore = (XVJ.OVP)null;
+                vaultStore = (CleanerStore.SystemCleanerStore)null;
                 this.LoadPersonalVault();
             }
             catch (Exception ex)
@@ -443,16 +443,16 @@ namespace y6ed
                                 {
                                     if (this.passwordDialog == null)
                                     {
-                                        this.passwordDialog = new X6vM.g6vE();
-                                        this.passwordDialog.j6vr(false);
+                                        this.passwordDialog = new VaultPrompts.AlertOnShowPass();
+                                        this.passwordDialog.SetIsOK(false);
                                         this.passwordDialog.Owner = (Window)i6kl.MainWindow.h6CL;
                                         this.passwordDialog.Activate();
                                         i6kl.MainWindow.h6CL.r6XI(i6kl.MainWindow.h6CL);
                                         this.passwordDialog.ShowDialog();
                                         i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
-                                        if (this.passwordDialog.o6vQ())
+                                        if (this.passwordDialog.GetIsOK())
                                             ((DataRowView)dr1)["Iseyeshowpass"] = (object)true;
-                                        this.passwordDialog = (X6vM.g6vE)null;
+                                        this.passwordDialog = (VaultPrompts.AlertOnShowPass)null;
                                     }
                                 }
                             }
@@ -478,16 +478,16 @@ namespace y6ed
                                 {
                                     if (this.passwordDialog == null)
                                     {
-                                        this.passwordDialog = new X6vM.g6vE();
-                                        this.passwordDialog.j6vr(false);
+                                        this.passwordDialog = new VaultPrompts.AlertOnShowPass();
+                                        this.passwordDialog.SetIsOK(false);
                                         this.passwordDialog.Owner = (Window)i6kl.MainWindow.h6CL;
                                         this.passwordDialog.Activate();
                                         i6kl.MainWindow.h6CL.r6XI(i6kl.MainWindow.h6CL);
                                         this.passwordDialog.ShowDialog();
                                         i6kl.MainWindow.h6CL.D6Xz(i6kl.MainWindow.h6CL);
-                                        if (this.passwordDialog.o6vQ())
+                                        if (this.passwordDialog.GetIsOK())
                                             ((DataRowView)dr2)["Iseyeshowpass"] = (object)true;
-                                        this.passwordDialog = (X6vM.g6vE)null;
+                                        this.passwordDialog = (VaultPrompts.AlertOnShowPass)null;
                                     }
                                 }
                             }

@@ -2,11 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace y6eg
+namespace HomeOverview
 {
-    public partial class U6e8 : UserControl
+    public partial class UCHomeOverview : UserControl
     {
-        public U6e8()
+        public UCHomeOverview()
         {
             InitializeComponent();
         }

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
 
-namespace yPS
+namespace MiscExtensions
 {
-    public static class APk
+    public static class GeneralExtensions
     {
-        public static void SPG(this ReaderWriterLockSlim readerWriterLock)
+        public static void ExitWriteLockIfHeld(this ReaderWriterLockSlim readerWriterLock)
         {
             if (readerWriterLock.IsWriteLockHeld)
             {
@@ -17,7 +17,7 @@ namespace yPS
             }
         }
 
-        public static void wPi(this Control control, Action action)
+        public static void InvokeIfRequired(this Control control, Action action)
         {
             if (!(control == null || control.IsDisposed))
             {
@@ -32,7 +32,7 @@ namespace yPS
             }
         }
 
-        public static DataTable NPP<T>(this IList<T> items)
+        public static DataTable ToDataTable<T>(this IList<T> items)
         {
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(typeof(T));
             DataTable dataTable = new DataTable();
@@ -53,13 +53,13 @@ namespace yPS
             return dataTable;
         }
 
-        public static void HPr<T, TKey>(this List<T> list, Func<T, TKey> keySelector)
+        public static void SortBy<T, TKey>(this List<T> list, Func<T, TKey> keySelector)
         {
             Comparer<TKey> comparer = Comparer<TKey>.Default;
             list.Sort((T x, T y) => comparer.Compare(keySelector(x), keySelector(y)));
         }
 
-        public static void kP4<T, TKey>(this List<T> list, Func<T, TKey> keySelector)
+        public static void SortByDescending<T, TKey>(this List<T> list, Func<T, TKey> keySelector)
         {
             Comparer<TKey> comparer = Comparer<TKey>.Default;
             list.Sort((T x, T y) => comparer.Compare(keySelector(y), keySelector(x)));

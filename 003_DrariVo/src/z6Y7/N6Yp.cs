@@ -1,4 +1,4 @@
-namespace z6Y7
+namespace CountTrayNag
 {
     using System;
     using System.Windows;
@@ -7,9 +7,9 @@ namespace z6Y7
     /// <summary>
     /// Interaction logic for TrayNagEvents.xaml
     /// </summary>
-    public partial class N6Yp : Window
+    public partial class TrayCountNag : Window
     {
-        public N6Yp()
+        public TrayCountNag()
         {
             this.InitializeComponent();
         }

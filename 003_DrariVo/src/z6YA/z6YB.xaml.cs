@@ -3,14 +3,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-namespace z6YA
+namespace SegregatedCountTrayNag
 {
     /// <summary>
     /// Interaction logic for TrayNag2.xaml
     /// </summary>
-    public partial class z6YB : Window
+    public partial class TraySegregatedCountNag : Window
     {
-        public z6YB()
+        public TraySegregatedCountNag()
         {
             this.InitializeComponent();
         }

@@ -4,11 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-namespace z6yz
+namespace ScanCompletion
 {
-    public partial class w6yY : Window
+    public partial class ScanCompletedDialog : Window
     {
-        public w6yY()
+        public ScanCompletedDialog()
         {
             oSwT.HSwG.mSjp();
             this.InitializeComponent();
@@ -61,7 +61,7 @@ namespace z6yz
             }
         }
 
-        static w6yY()
+        static ScanCompletedDialog()
         {
             gSXj.kSXC.BSXE();
         }

@@ -1,4 +1,4 @@
-namespace zCc
+namespace SavedScans
 {
     /// <summary>
     /// Which saved results xGX.zGk.U7RO reads for the overview's startup and uninstall figures: the

@@ -168,11 +168,11 @@ namespace DrariVo.AdvanceDelete
             string ErrMsg = string.Empty;
             if (isBackupDir)
             {
-                ErrMsg = Path.Combine(utility.Pj6(), gk2.AsP);
+                ErrMsg = Path.Combine(utility.GetDataPath(), gk2.BootDeleteBackupFolder);
             }
             else
             {
-                ErrMsg = Path.Combine(utility.Pj6(), "native");
+                ErrMsg = Path.Combine(utility.GetDataPath(), "native");
             }
             if (!Directory.Exists(ErrMsg)) { Directory.CreateDirectory(ErrMsg); }
             if (isBackupDir != true)
@@ -205,7 +205,7 @@ namespace DrariVo.AdvanceDelete
             try
             {
 
-                string activeKeyPath = "System\\" + gk2.Css;
+                string activeKeyPath = "System\\" + gk2.BootHelperKeyName;
                 var activeKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(activeKeyPath, true);
                 if (activeKey == null) { activeKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(activeKeyPath); }
                 if (activeKey != null)
@@ -349,7 +349,7 @@ namespace DrariVo.AdvanceDelete
                 * append the text to file for native app to handle.
                 *====================================================================
                 */
-                utility.kCi(nativeEntry, nativeInFile, true, true, Encoding.Unicode);
+                utility.WriteTextInEncoding(nativeEntry, nativeInFile, true, true, Encoding.Unicode);
                 Result = true;
             }
             catch (Exception ErrMsg)
@@ -381,14 +381,14 @@ namespace DrariVo.AdvanceDelete
                 *====================================================================
                 */
                 string FEScanID = scanId.ToString();
-                string backupDir = Path.Combine(utility.Pj6(), gk2.AsP);
+                string backupDir = Path.Combine(utility.GetDataPath(), gk2.BootDeleteBackupFolder);
                 backupDir = Path.Combine(backupDir, FEScanID);
                 if (!Directory.Exists(backupDir)) { Directory.CreateDirectory(backupDir); }
                 var now = DateTime.Now;
                 // hh is a 12-hour clock with no AM/PM marker, so the random number is what keeps
                 // names from colliding.
                 string timeStamp = now.ToString("dd_MM_yy_hh_mm_ss");
-                string uniquePart = timeStamp +utility.Vj1.Next();
+                string uniquePart = timeStamp +utility.RandomGenerator.Next();
                 FEScanID = string.Format("{0}_{1}.{2}", timeStamp, uniquePart,
                     ((isRegistry) == false) ? "saf" : "sar");
                 backupDir = Path.Combine(backupDir, FEScanID);

@@ -93,7 +93,7 @@ namespace DrariVo.UI
 
                 string[] registryKeyValues = null;
 
-                RcpNativeMethods.TQpp(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), out registryKeyValues);
+                RcpNativeMethods.TQpp(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().GetDataPath()), out registryKeyValues);
 
                 if (registryKeyValues != null)
                 {
@@ -114,7 +114,7 @@ namespace DrariVo.UI
                 // Forward slashes are turned into backslashes only in the stored path.
                 regPath = regPath.Replace("/", @"\");
 
-                RcpNativeMethods.XQpo(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().Pj6()), new string[] { regPath }, 1);
+                RcpNativeMethods.XQpo(new StringBuilder(cqVA.pqVB.GqUe()), new StringBuilder(new wCA.pCB().GetDataPath()), new string[] { regPath }, 1);
 
                 // The window closes only after a successful write; on an error the exception is
                 // swallowed and the window stays open with no message.

@@ -13,7 +13,7 @@ using System.Collections;
 using Microsoft.Win32;
 using bPLq;
 using WRC;
-using wPYI;
+using RegistryBackups;
 
 namespace WRC.UC
 {
@@ -50,8 +50,8 @@ namespace WRC.UC
             try
             {
                 string txtLocation = cqVA.pqVB.BackupPath + "\\\\" + path;
-                kPYT objBackup = new kPYT();
-                objBackup.xPYV(txtLocation);
+                RegistryBackup objBackup = new RegistryBackup();
+                objBackup.Import(txtLocation);
 
 
                 ucBackupRestore.InvokeOnDispatcher(() =>
@@ -116,15 +116,15 @@ namespace WRC.UC
 
         public void CreateRestorePointAndTakeRegistryBackup()
         {
-            kPYT objBackup;
+            RegistryBackup objBackup;
 
             try
             {
-                objBackup = new kPYT();
+                objBackup = new RegistryBackup();
 
                 // When wPY2() returns true, the "backup disabled" message is shown and no file is
                 // written.
-                if (!objBackup.wPY2())
+                if (!objBackup.AreRegistryToolsDisabled())
                 {
                     // The spinner and disabled buttons cover only the LPYB call, which writes the
                     // new .reg file into the folder that ScanFiles reads.
@@ -136,7 +136,7 @@ namespace WRC.UC
                     });
                     // The tick count in the name is what ScanFiles parses back into the displayed
                     // date.
-                    objBackup.LPYB(cqVA.pqVB.BackupPath, "APCRegBackup_" + DateTime.Now.Ticks + ".reg", null, true);
+                    objBackup.ExportCurrentUser(cqVA.pqVB.BackupPath, "APCRegBackup_" + DateTime.Now.Ticks + ".reg", null, true);
 
                     // The spinner is hidden before the success message appears.
                     hBackupUI();

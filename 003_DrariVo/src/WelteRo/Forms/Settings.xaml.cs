@@ -30,10 +30,10 @@ namespace WelteRo.Forms
         }
 
         /// <summary>The category the window opens on.</summary>
-        public static eSelectCat f6mf;
+        public static eSelectCat StartCategory;
 
         /// <summary>Whether a scheduled scan is set; the main window clears it when it deletes the schedule.</summary>
-        public static bool B6mJ;
+        public static bool IsScheduledScanSet;
 
         /// <summary>
         /// The interface languages the program names, with the ids its settings keep for them
@@ -65,7 +65,7 @@ namespace WelteRo.Forms
             {
                 bDP.yDo.YDJ("Settings|ucBackupRestore|" + ex.Message);
             }
-            switch (f6mf)
+            switch (StartCategory)
             {
                 case eSelectCat.AIP:
                     tabCategories.SelectedItem = tabAIP;
@@ -75,7 +75,7 @@ namespace WelteRo.Forms
                     break;
             }
             // Opened again without a category named, the window starts on the general options.
-            f6mf = default(eSelectCat);
+            StartCategory = default(eSelectCat);
             tabCategories.SelectionChanged += tabCategories_SelectionChanged;
         }
 
@@ -195,9 +195,9 @@ namespace WelteRo.Forms
         private void LoadSchedule()
         {
             string runAt = wkC.gk2.nwz.GetSchedule();
-            B6mJ = !string.IsNullOrEmpty(runAt);
-            txtScheduleState.Text = B6mJ ? string.Format(S("IDS_SETTINGS_SCHEDULE_SET"), runAt) : S("IDS_SETTINGS_SCHEDULE_NONE");
-            btnScheduleDelete.IsEnabled = B6mJ;
+            IsScheduledScanSet = !string.IsNullOrEmpty(runAt);
+            txtScheduleState.Text = IsScheduledScanSet ? string.Format(S("IDS_SETTINGS_SCHEDULE_SET"), runAt) : S("IDS_SETTINGS_SCHEDULE_NONE");
+            btnScheduleDelete.IsEnabled = IsScheduledScanSet;
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace WelteRo.Forms
         {
             try
             {
-                new XVJ.OVP().GetAutoCleanerSetting();
+                new CleanerStore.SystemCleanerStore().GetAutoCleanerSetting();
                 chkIPInternetExplorer.IsChecked = cqVA.pqVB.RegistryCleaningSelected;
                 chkIPChrome.IsChecked = cqVA.pqVB.ChromeSelected;
                 chkIPFirefox.IsChecked = cqVA.pqVB.FirefoxSelected;
@@ -263,7 +263,7 @@ namespace WelteRo.Forms
         {
             try
             {
-                XVJ.OVP store = new XVJ.OVP();
+                CleanerStore.SystemCleanerStore store = new CleanerStore.SystemCleanerStore();
                 bool saved = store.SaveIPSettingsToVault(chkIPInternetExplorer.IsChecked == true, chkIPChrome.IsChecked == true, chkIPFirefox.IsChecked == true, chkIPOpera.IsChecked == true);
                 if (i6kl.MainWindow.h6CL.m67n != null)
                 {

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace XVJ.Putcleaner
+namespace CleanerStore.Putcleaner
 {
     /// <summary>One browser trace: its file, its size, when it changed and the scan area it belongs to.</summary>
     public class BrowserHistoryTracker

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Win32;
 
-namespace XVJ.Putcleaner
+namespace CleanerStore.Putcleaner
 {
     /// <summary>
     /// Whether the system cleaner clears the traces of each browser (1) or not (0), kept with the

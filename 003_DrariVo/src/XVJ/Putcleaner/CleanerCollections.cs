@@ -1,13 +1,13 @@
 using System.Collections.Generic;
-using WqgP;
+using CleanerItems;
 
-namespace XVJ.Putcleaner
+namespace CleanerStore.Putcleaner
 {
     /// <summary>The junk and temporary items shown; the store empties them before it reads its results again.</summary>
     public static class CleanerCollections
     {
-        public static List<tqgo> JunkFileList = new List<tqgo>();
+        public static List<JunkItem> JunkFileList = new List<JunkItem>();
 
-        public static List<tqgo> TempFileList = new List<tqgo>();
+        public static List<JunkItem> TempFileList = new List<JunkItem>();
     }
 }

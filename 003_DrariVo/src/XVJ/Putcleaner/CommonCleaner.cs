@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace XVJ.Putcleaner
+namespace CleanerStore.Putcleaner
 {
     /// <summary>The browser traces the last scan found, which the store (XVJ.OVP.gVe) keeps with the temp files.</summary>
     public static class CommonCleaner

@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace XVJ.Putcleaner
+namespace CleanerStore.Putcleaner
 {
     /// <summary>Folder removal the store uses from Windows Vista on.</summary>
     public static class OttamDirectory
