@@ -368,9 +368,7 @@ namespace ScanDll
             SystemInfo p0;
             p0 = default(SystemInfo);
             PeFileReader.GetNativeSystemInfo(ref p0);
-            UInt16 architecture;
-            UInt16 architecture2 = p0.ProcessorArchitecture;
-            architecture = architecture2;
+            UInt16 architecture = p0.ProcessorArchitecture;
             PlatformInfo.ePlatform ePlatform;
             switch (architecture)
             {
@@ -408,8 +406,7 @@ namespace ScanDll
             {
                 cGlobal.oLogger.WriteLog("GetFileIconPath | " + ex.Message);
             }
-            Icon icon = PeFileReader.fileIcon;
-            return icon;
+            return PeFileReader.fileIcon;
         }
 
         /// <summary>
@@ -495,8 +492,7 @@ namespace ScanDll
 
         public UInt64 GetUserValue1()
         {
-            UInt64 userValue1 = this.userValue1;
-            return userValue1;
+            return this.userValue1;
         }
 
         public void SetUserValue1(UInt64 userValue1)
@@ -506,8 +502,7 @@ namespace ScanDll
 
         public UInt64 GetUserValue2()
         {
-            UInt64 userValue2 = this.userValue2;
-            return userValue2;
+            return this.userValue2;
         }
 
         public void SetUserValue2(UInt64 userValue2)
@@ -517,8 +512,7 @@ namespace ScanDll
 
         public Int64 GetFileSize()
         {
-            Int64 fileSize = this.fileSize;
-            return fileSize;
+            return this.fileSize;
         }
 
         public void SetFileSize(Int64 fileSize)
@@ -528,8 +522,7 @@ namespace ScanDll
 
         public ImageFileHeader GetFileHeader()
         {
-            ImageFileHeader fileHeader = this.fileHeader;
-            return fileHeader;
+            return this.fileHeader;
         }
 
         public void SetFileHeader(ImageFileHeader fileHeader)
@@ -539,8 +532,7 @@ namespace ScanDll
 
         public ImageOptionalHeader32 GetOptionalHeader()
         {
-            ImageOptionalHeader32 result = this.optionalHeader;
-            return result;
+            return this.optionalHeader;
         }
 
         public void SetOptionalHeader(ImageOptionalHeader32 optionalHeader)
@@ -550,8 +542,7 @@ namespace ScanDll
 
         public ImageSectionHeader[] GetSectionHeaders()
         {
-            ImageSectionHeader[] sectionHeaders = this.sectionHeaders;
-            return sectionHeaders;
+            return this.sectionHeaders;
         }
 
         public void SetSectionHeaders(ImageSectionHeader[] sectionHeaders)
@@ -561,8 +552,7 @@ namespace ScanDll
 
         public ImageDataDirectory[] GetDataDirectories()
         {
-            ImageDataDirectory[] dataDirectories = this.dataDirectories;
-            return dataDirectories;
+            return this.dataDirectories;
         }
 
         public void SetDataDirectories(ImageDataDirectory[] dataDirectories)
@@ -618,7 +608,7 @@ namespace ScanDll
                     // Example: for ImageFileHeader this is 20, so with readOffset 132 the read
                     // covers bytes 132 to 151 and readOffset becomes 152.
                     num2 = Marshal.SizeOf(typeof(T));
-                    if (this.IsOutOfRange(num + (long)num2))
+                    if (this.IsOutOfRange(num + num2))
                     {
                         return header;
                     }
@@ -635,7 +625,7 @@ namespace ScanDll
                         // The handle is freed only on the success path. If PtrToStructure throws,
                         // the pinned handle is left allocated.
                         gCHandle.Free();
-                        this.readOffset += (long)Marshal.SizeOf(typeof(T));
+                        this.readOffset += Marshal.SizeOf(typeof(T));
                         array = null;
                     }
                 }
@@ -671,7 +661,7 @@ namespace ScanDll
                     // Bytes left in the file after the struct ends. Example: fileSize 1000, offset
                     // 990 and a 20-byte struct gives -10, so the copy is skipped and default(T) is
                     // returned.
-                    num2 = this.fileSize - (a.ToInt64() - this.baseAddress.ToInt64() + (long)num);
+                    num2 = this.fileSize - (a.ToInt64() - this.baseAddress.ToInt64() + num);
                     if (num2 >= 0L)
                     {
                         Marshal.Copy(a, array, 0, num);
