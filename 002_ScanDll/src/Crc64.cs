@@ -58,14 +58,14 @@ namespace ScanDll
 		{
 			return new byte[]
 			{
-				(byte)(val >> 56 & (ulong)byte.MaxValue),
-				(byte)(val >> 48 & (ulong)byte.MaxValue),
-				(byte)(val >> 40 & (ulong)byte.MaxValue),
-				(byte)(val >> 32 & (ulong)byte.MaxValue),
-				(byte)(val >> 24 & (ulong)byte.MaxValue),
-				(byte)(val >> 16 & (ulong)byte.MaxValue),
-				(byte)(val >> 8 & (ulong)byte.MaxValue),
-				(byte)(val & (ulong)byte.MaxValue)
+				(byte)(val >> 56 & byte.MaxValue),
+				(byte)(val >> 48 & byte.MaxValue),
+				(byte)(val >> 40 & byte.MaxValue),
+				(byte)(val >> 32 & byte.MaxValue),
+				(byte)(val >> 24 & byte.MaxValue),
+				(byte)(val >> 16 & byte.MaxValue),
+				(byte)(val >> 8 & byte.MaxValue),
+				(byte)(val & byte.MaxValue)
 			};
 		}
 
