@@ -7,7 +7,7 @@ using Xunit;
 namespace DrariVo.Tests.Support
 {
     /// <summary>
-    /// The settings, licence, language and single-instance rules of the V6 support classes. Each
+    /// The settings, licence, language and single-instance rules of the program's support classes. Each
     /// test works under a product key of its own, removed afterwards.
     /// </summary>
     public class SupportTests : IDisposable
