@@ -5,7 +5,7 @@ using wCA;
 namespace DrariVo.Tests.Engine
 {
     /// <summary>
-    /// Tests of the cleaner's store XVJ.OVP, on its database DrariVo.db in the program's data folder:
+    /// Tests of the cleaner's store CleanerStore.SystemCleanerStore, on its database DrariVo.db in the program's data folder:
     /// a database found there is put aside for the test and put back after it; the test's files go to
     /// a folder of its own.
     /// </summary>

@@ -11,8 +11,8 @@ using Xunit;
 namespace DrariVo.Tests.Engine
 {
     /// <summary>
-    /// The junk clean of one category (MainWindow.V6GF, then DeleteJunkFiles): the junk view names each
-    /// category by its label (XVJ.OVP.NVM of the category's number, as the scan's results do), and
+    /// The junk clean of one category (MainWindow.JunkControlManualFix_CategoryWise, then DeleteJunkFiles): the junk view names each
+    /// category by its label (CleanerStore.SystemCleanerStore.GetCategoryDisplayName of the category's number, as the scan's results do), and
     /// the clean takes the files the store keeps under that name. The store's database is put aside
     /// for the test and put back after it.
     /// </summary>

@@ -8,8 +8,8 @@ using Xunit;
 namespace DrariVo.Tests.Engine
 {
     /// <summary>
-    /// The rescue centre's personal vault (y6ed.UCPersonalVault): the logins the identity screen's clean keeps
-    /// there (b6ag.SaveCleanedRows, through XVJ.OVP), read as the vault reads them (GetPersonalVaultData:
+    /// The rescue centre's personal vault (PersonalVault.UCPersonalVault): the logins the identity screen's clean keeps
+    /// there (UCIdentityProtector.SaveCleanedRows, through CleanerStore.SystemCleanerStore), read as the vault reads them (GetPersonalVaultData:
     /// table IP_RescueCentre of DrariVo.db in the data folder), and the vault's delete of the chosen
     /// one (btnCleanNow_Click). The store's database is put aside for the test and put back after it.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace DrariVo.Tests.Engine
 {
     /// <summary>
-    /// The recycle-bin scan that the recycle-bin tab, its screen and the junk scan run (FqGG.oqGw),
+    /// The recycle-bin scan that the recycle-bin tab, its screen and the junk scan run (RecycleBinScan.RecycleBinScanner),
     /// on a "$Recycle.Bin" folder the test makes.
     /// </summary>
     public class RecycleBinScanTests : IDisposable

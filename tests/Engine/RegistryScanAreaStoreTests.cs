@@ -10,7 +10,7 @@ using RCP = RegistryCleanerCodes.RcpTypes.RCP_CATEGORIES;
 namespace DrariVo.Tests.Engine
 {
     /// <summary>
-    /// The registry cleaner's scan areas in the store XVJ.OVP (table tbl_RegistryScanArea of DrariVo.db in
+    /// The registry cleaner's scan areas in the store CleanerStore.SystemCleanerStore (table tbl_RegistryScanArea of DrariVo.db in
     /// the program's data folder), which the registry scan reads before it hands them to the engine.
     /// A database found there is put aside for the test and put back after it.
     /// </summary>

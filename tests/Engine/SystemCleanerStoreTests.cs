@@ -13,7 +13,7 @@ using SystemCleanerType = wbp.NbF.SystemCleanerType;
 namespace DrariVo.Tests.Engine
 {
     /// <summary>
-    /// The system cleaner's store, XVJ.OVP, on its database DrariVo.db in the program's data folder.
+    /// The system cleaner's store, CleanerStore.SystemCleanerStore, on its database DrariVo.db in the program's data folder.
     /// A database found there is put aside for the test and put back after it.
     /// </summary>
     public class SystemCleanerStoreTests : CleanerStoreTest

@@ -6,7 +6,7 @@ using Xunit;
 namespace DrariVo.Tests.Program003
 {
     /// <summary>
-    /// The identity clean (a6a4.IdentityCleaner) over browser profiles the test makes. Under Mono the
+    /// The identity clean (IdentityProtector.IdentityCleaner) over browser profiles the test makes. Under Mono the
     /// user's local and roaming folders follow XDG_DATA_HOME and XDG_CONFIG_HOME, which each test
     /// points at a folder of its own and puts back after.
     /// </summary>

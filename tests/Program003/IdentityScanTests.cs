@@ -9,9 +9,9 @@ using Xunit;
 namespace DrariVo.Tests.Program003
 {
     /// <summary>
-    /// The identity scan (KqG2.YqBc.pqBS) over browser profiles the test makes, its result stored
+    /// The identity scan (PrivacyScans.SavedLogins.LoginScanner) over browser profiles the test makes, its result stored
     /// as the main window stores it (ItemFoundProgress, then the "Completed" step) and read back as
-    /// the identity screen reads it (b6ag.loadprevItem); then the screen's Clean (a6a4.IdentityCleaner).
+    /// the identity screen reads it (UCIdentityProtector.loadprevItem); then the screen's Clean (IdentityProtector.IdentityCleaner).
     /// Under Mono the user's local and roaming folders follow XDG_DATA_HOME and XDG_CONFIG_HOME; the
     /// store, DrariVo.db in the program's data folder, is put aside and back.
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace DrariVo.Tests.Program003
 {
     /// <summary>
-    /// DrariVo.Scanning.LargeFileScanner, the walk of the large-files list (k6nq.n6n6): the folders it
+    /// DrariVo.Scanning.LargeFileScanner, the walk of the large-files list (LargeFilesView.UcLargeFiles): the folders it
     /// reports to the screen's scanning path, and the files over the size.
     /// </summary>
     public class LargeFileScannerTests

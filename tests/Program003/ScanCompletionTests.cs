@@ -29,7 +29,7 @@ namespace DrariVo.Tests.Program003
                 File.Move(database, kept);
             }
             // The settings, made once the folder is set (off Windows their database path takes it from
-            // wkC.gk2.bso), make their tables in the test's database.
+            // wkC.gk2.DatabaseFolder), make their tables in the test's database.
             settings = wkC.gk2.nwz;
             wkC.gk2.nwz = new SettingsStore.SettingsDatabase();
         }

@@ -85,7 +85,7 @@ namespace DrariVo.Tests.Resources
                     .SetEquals(Enumerable.Range(0, count)))).Select(format => format.Key).ToArray());
             Assert.Equal("Recycle Bin", vqdk.IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN"));
 
-            // The junk categories are labelled by NVM and stored by the cleaner under dVE's name; a
+            // The junk categories are labelled by NVM and stored by the cleaner under GetCategoryKey's name; a
             // category is cleaned only when the two agree. Neither touches the store's database, which
             // its constructor opens, so the store is made without it.
             var store = (CleanerStore.SystemCleanerStore)FormatterServices.GetUninitializedObject(typeof(CleanerStore.SystemCleanerStore));

@@ -5,7 +5,7 @@ using Xunit;
 namespace DrariVo.Tests.Support
 {
     /// <summary>
-    /// The last scans the program keeps in Settings.db (ROb.fOj, wkC.gk2.nwz). Each test works on a
+    /// The last scans the program keeps in Settings.db (SettingsStore.SettingsDatabase, wkC.gk2.nwz). Each test works on a
     /// Settings.db of its own in the program's data folder; one that was there is put back after.
     /// </summary>
     public class SettingsDatabaseTests : IDisposable

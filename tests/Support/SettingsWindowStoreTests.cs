@@ -104,7 +104,7 @@ namespace DrariVo.Tests.Support
             settings.LanguageId = settings.LanguagePref = (int)Definitions.Enumerations.LanguageIdentifier.Lang_German__Standard_;
             Assert.True(settings.SaveGeneralSettings());
 
-            // The start (y6XS) reads them back with hm8 from a store of its own.
+            // The start (LoadGeneralSettings) reads them back with LoadGeneralSettings from a store of its own.
             SettingsStore.SettingsDatabase start = new SettingsStore.SettingsDatabase();
             start.LoadGeneralSettings();
             Assert.False(start.AutoLaunch);
@@ -136,12 +136,12 @@ namespace DrariVo.Tests.Support
             Assert.Null(settings.GetSchedule());
             DateTime runAt = new DateTime(2030, 5, 6, 7, 8, 0);
 
-            // Another kind of schedule stays, as E6wg clears only the scans that run once.
+            // Another kind of schedule stays, as DeleteRepeatSchedule clears only the scans that run once.
             Assert.True(settings.SaveSchedule(0, runAt));
             Assert.False(settings.DeleteRepeatSchedule());
             Assert.Equal("2030-05-06 07:08", new SettingsStore.SettingsDatabase().GetSchedule());
 
-            // A new one takes the place of the earlier one, and E6wg deletes it.
+            // A new one takes the place of the earlier one, and DeleteRepeatSchedule deletes it.
             Assert.True(settings.SaveSchedule(1, runAt.AddDays(1)));
             Assert.Equal("2030-05-07 07:08", settings.GetSchedule());
             Assert.True(new SettingsStore.SettingsDatabase().DeleteRepeatSchedule());

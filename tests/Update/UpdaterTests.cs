@@ -12,7 +12,7 @@ using Xunit;
 namespace DrariVo.Tests.Update
 {
     /// <summary>
-    /// The program's updater d3T.u3G against an update folder the test serves over HTTP on
+    /// The program's updater Updates.Updater against an update folder the test serves over HTTP on
     /// 127.0.0.1. The App.config settings that point the program at its servers (UPDATE_URL_COUNT,
     /// UPDATE_URL1, ClientInfoFormat, UTILITY_KIT_URL) come from the configuration file of an
     /// application domain the test makes, where the updater runs as the program runs it.

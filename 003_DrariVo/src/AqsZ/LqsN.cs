@@ -77,7 +77,7 @@ namespace AqsZ
             }
         }
 
-        /// <summary>Restores the redirection that fqwS turned off.</summary>
+        /// <summary>Restores the redirection that DisableFsRedirection turned off.</summary>
         public static void RevertFsRedirection()
         {
             if (Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess)

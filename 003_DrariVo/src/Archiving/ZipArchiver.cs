@@ -190,7 +190,7 @@ namespace Archiving
                         catch (Exception)
                         {
                             // If the recursive delete throws, the fallback removes the top-level
-                            // files one at a time through lPzN. Subfolders are left in place.
+                            // files one at a time through ForceDelete. Subfolders are left in place.
                             DirectoryInfo directoryInfo = new DirectoryInfo(sRootPath);
                             directoryInfo.Attributes = FileAttributes.Normal;
                             foreach (FileInfo file in directoryInfo.GetFiles())

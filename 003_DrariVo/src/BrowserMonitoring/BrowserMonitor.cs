@@ -8,7 +8,7 @@ namespace BrowserMonitoring
 {
     /// <summary>
     /// Watches every process start through WMI and raises OnBrowserCatched at most once per listed
-    /// browser until pe6 reloads the list.
+    /// browser until LoadBrowserList reloads the list.
     /// </summary>
     public class BrowserMonitor
     {

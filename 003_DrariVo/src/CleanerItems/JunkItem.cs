@@ -38,7 +38,7 @@ namespace CleanerItems
             return foundAt;
         }
 
-        // Under the names the system cleaner's store (XVJ.OVP) calls them; it sets the date of a stored item.
+        // Under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them; it sets the date of a stored item.
         public void SetFileSize(long value) { SetSizeInBytes(value); }
         public void SetModifiedDate(DateTime value) { foundAt = value; }
     }

@@ -43,7 +43,7 @@ namespace DatabaseUpdates
         {
             try
             {
-                // u3G passes the update's database first and the installed one second, and gHO
+                // Updater passes the update's database first and the installed one second, and gHO
                 // reads the safelists from the second: the first path opens updateDb, the second mainDb.
                 string g10a = String.Format("data source={0};Version=3;New=False;Compress=True;", _CurrentPath);
                 updateDb = new e0m.W01(g10a);

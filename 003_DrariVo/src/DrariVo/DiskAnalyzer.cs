@@ -7,7 +7,7 @@ using System.Linq;
 namespace DrariVo
 {
     /// <summary>
-    /// Engine of the disk analyzer screen (X6nm.S6n1): walks a drive or folder, keeps its files,
+    /// Engine of the disk analyzer screen (DiskAnalysis.UCDiskAnalyzer): walks a drive or folder, keeps its files,
     /// sums their sizes per file category and per folder, and builds the overview (one row per
     /// category) and file tables the screen shows. Folders that can't be read are skipped; a
     /// stopped scan (IsStopScan) ends the walk.

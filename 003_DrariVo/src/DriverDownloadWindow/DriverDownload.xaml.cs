@@ -15,7 +15,7 @@ namespace DriverDownloadWindow
 
         /// <summary>
         /// Stays true until set false by the caller, and while true, cancelling also calls
-        /// the driver updater's cancel (R6JJ) before the window closes.
+        /// the driver updater's cancel (CancelOperation) before the window closes.
         /// </summary>
         public bool M6lu = true;
         #endregion

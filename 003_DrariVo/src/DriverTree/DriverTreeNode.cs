@@ -189,7 +189,7 @@ namespace DriverTree
                 var Pid = 1;
                 TreeNodes = new List<DriverTreeNode>();
                 // With no restore data, a single selected placeholder node with guid 0 is shown
-                // instead, and k6oG is set to true.
+                // instead, and NoneFound is set to true.
                 if (RestoreBackups.BackupDriverList.Drivers.Count > 0)
                 {
                     foreach (var location in RestoreBackups.BackupDriverList.Drivers.Select(x => x.GetLocation()).Distinct().ToList())

@@ -114,7 +114,7 @@ namespace DriverUpdaterSdk
         private static volatile bool scanning;
 
         /// <summary>
-        /// Scan with driver updates: lists the installed drivers as rW8 does; the newer drivers
+        /// Scan with driver updates: lists the installed drivers as ScanInstalledDrivers does; the newer drivers
         /// are known only to the vendor's server, which cannot be reached, so none is reported.
         /// </summary>
         public static int ScanForUpdates(ProgressCallback progress, WebRequestCallback webCall, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, uint hideProgressWnd)
@@ -318,7 +318,7 @@ namespace DriverUpdaterSdk
             return SaveExclusions(dataFolder, new XDocument(new XElement("newdataset")));
         }
 
-        /// <summary>The exclusion list of the data folder, as the program reads it (j63L.K63K).</summary>
+        /// <summary>The exclusion list of the data folder, as the program reads it (DriverExclusions.DriverExclusionList).</summary>
         private static XDocument Exclusions(StringBuilder dataFolder)
         {
             string path = Path.Combine(dataFolder.ToString(), "devices.xml");

@@ -103,10 +103,10 @@ namespace DriverUpdates
 				{
 					owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), owner.updateCount), "");
 				}
-				// The count is stored before s6wp() so that call works from the current number.
+				// The count is stored before setDUCount() so that call works from the current number.
 				cqVA.pqVB.QqW7 = owner.updateCount;
 				MainWindow.h6CL.setDUCount();
-				// BSS8 supplies the backup count shown after the scan header is set.
+				// totalItems supplies the backup count shown after the scan header is set.
 				owner.label3.Text = string.Format("Total {0} driver backup data found", totalItems);
 			}
 
@@ -117,20 +117,20 @@ namespace DriverUpdates
 
 			internal void ShowExclusionCount()
 			{
-				// BSS8 is reused here as the exclusion count, so its meaning depends on which step
+				// totalItems is reused here as the exclusion count, so its meaning depends on which step
 				// set it.
 				owner.label3.Text = "Total drivers in exclusion list: " + totalItems;
 			}
 
 			internal void AddScannedDriverId()
 			{
-				// fSSL must be a valid index into u6uf.
+				// itemPosition must be a valid index into excludedDrivers.
 				cqVA.pqVB.pqWj.Add(owner.excludedDrivers[itemPosition].driverName);
 			}
 
 			internal void UpdateScanProgress()
 			{
-				// Copies the count before refreshing, and C6Xs(false) runs only when at least one
+				// Copies the count before refreshing, and SetDUTabItemsValue(false) runs only when at least one
 				// driver is found. A zero count leaves that state untouched.
 				cqVA.pqVB.QqW7 = owner.updateCount;
 				MainWindow.h6CL.setDUCount();
@@ -140,7 +140,7 @@ namespace DriverUpdates
 				}
 				if (owner.E6ur != null)
 				{
-					// zSSg drives both progress bars, and whichever dialog exists is updated.
+					// progressValue drives both progress bars, and whichever dialog exists is updated.
 					owner.E6ur.progressbar.Value = progressValue;
 				}
 				if (owner.P6u1 != null)
@@ -387,8 +387,8 @@ namespace DriverUpdates
 				if (h6tV.q6tl != null)
 				{
 					h6tV.DriverProgress counter = h6tV.q6tl;
-					// Restore has no clamp, and its total comes from BSS8 rather than vqhS(). The
-					// shown count can therefore pass the total if more callbacks arrive than BSS8
+					// Restore has no clamp, and its total comes from totalItems rather than vqhS(). The
+					// shown count can therefore pass the total if more callbacks arrive than totalItems
 					// counts.
 					counter.SetDone(counter.NqhL() + 1);
 				}

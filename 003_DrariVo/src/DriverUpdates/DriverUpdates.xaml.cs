@@ -453,7 +453,7 @@ namespace DriverUpdates
 				else
 				{
 					// A backup is only chosen when there are archives and O6uj is set. The first
-					// archive that matches the OS6a filter is the one loaded.
+					// archive that matches the Matches filter is the one loaded.
 					backupFilter.backupName = this.O6uj;
 					if (string.IsNullOrEmpty(backupFilter.backupName))
 					{
@@ -494,7 +494,7 @@ namespace DriverUpdates
 				// The restore goes ahead only if the user confirms the incomplete-restore warning.
 				if (i6kl.MainWindow.h6CL.T6GA(i6kl.MainWindow.h6CL.X67H, vqdk.IqdW.LoadString("IDS_INCOMPLETE_RESTORE_WARNING"), false, true))
 				{
-					// Loads the matching backup first, so that o6uy points at the archive before
+					// Loads the matching backup first, so that backupArchivePath points at the archive before
 					// it is copied into the restore state.
 					this.btnLoadBackupToRestore_Click(sender, e);
 					s6WG.E6Ww.C6Wf(true);
@@ -523,7 +523,7 @@ namespace DriverUpdates
 			{
 				XDocument xdocument = XDocument.Load(F6tU.h6tV.DeviceExclusionsFile);
 				// A null driver gives a null id, which matches a device without a HardwareIdentifier
-				// element (GS6f).
+				// element (HardwareIdMatch).
 				string hardwareId = (driver == null) ? null : driver.Value.YWb;
 				// Only the first device with a matching HardwareIdentifier is removed, and the file
 				// is saved only when something was removed.

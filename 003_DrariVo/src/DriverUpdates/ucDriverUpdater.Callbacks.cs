@@ -185,7 +185,7 @@ namespace DriverUpdates
 
                             if (data != System.IntPtr.Zero)
                             {                               
-                                // When the file exists and k6Je accepts this driver's identifiers,
+                                // When the file exists and IsExcluded accepts this driver's identifiers,
                                 // the update is skipped. The early return means it is never
                                 // counted, stored or listed.
                                 if (File.Exists(F6tU.h6tV.DeviceExclusionsFile) && IsExcluded(new DriverExclusions.ExcludedDevice() { E63G = K6ux[currentItemPos].LWj, HardwareIdentifier = K6ux[currentItemPos].YWb }))
@@ -202,7 +202,7 @@ namespace DriverUpdates
                                     return true;                                    
                                 }                                
 
-                                // The counter is pushed to the shared state and s6wp is called
+                                // The counter is pushed to the shared state and setDUCount is called
                                 // before the dictionary insert, so the count includes this item
                                 // even if the insert throws.
                                 k6uH.Add(currentItemPos);
@@ -274,7 +274,7 @@ namespace DriverUpdates
                                 DriverBackupRecords.DriverBackupRecord? pS6h = null;
 
                                 // Backup items use the same base-plus-offset layout as the driver
-                                // list, but with the size of NkV.Pkd.
+                                // list, but with the size of DriverBackupRecords.DriverBackupRecord.
                                 pS6h = (DriverBackupRecords.DriverBackupRecord)Marshal.PtrToStructure(new System.IntPtr(data.ToInt64() + (currentItemPos) * Marshal.SizeOf(typeof(DriverBackupRecords.DriverBackupRecord))), typeof(DriverBackupRecords.DriverBackupRecord));
 
                                 backupArchives[currentItemPos] = pS6h.Value;
@@ -283,7 +283,7 @@ namespace DriverUpdates
                                 mS6I.xS68(backupArchives[currentItemPos].Name);
                                 mS6I.hS6N(backupArchives[currentItemPos].Path);                              
 
-                                // The parsed values are handed to b67e and K6J7 is called once per
+                                // The parsed values are handed to driverUpdater and btnLoadBackupToRestore_Click is called once per
                                 // backup item, so that view refreshes per item.
                                 i6kl.MainWindow.h6CL.driverUpdater.O6uj = mS6I.wS6L();
                                 i6kl.MainWindow.h6CL.driverUpdater.H6uR = mS6I.eS64();
@@ -444,7 +444,7 @@ namespace DriverUpdates
         private void RegisterNow(object sender, System.Windows.RoutedEventArgs e)
         {
             i6kl.MainWindow.h6CL.clearResultsBeforeStartingScan(3);
-            // I6XJ(3) runs only when W6A7 reports false, after W6X3(3) has been called in every
+            // RescanModules(3) runs only when W6A7 reports false, after clearResultsBeforeStartingScan(3) has been called in every
             // case.
             if (!i6kl.MainWindow.h6CL.W6A7())
             {

@@ -355,11 +355,11 @@ namespace DriverUpdates
 			{
 				try
 				{
-					// xkb.Fkp receives I6uv by ref; the same array is then walked after a
+					// StructArrayMarshaller.CopyToUnmanaged receives I6uv by ref; the same array is then walked after a
 					// successful restore.
 					IntPtr driverBuffer = StructArrayMarshaller.CopyToUnmanaged<IWs>(ref this.cS6y.I6uv);
 					int result = DriverSdk.RestoreDrivers(new DriverSdk.ProgressCallback(this.cS6y.progressCallback), this.cS6y.e6uo, this.cS6y.G6uP, new StringBuilder(h6tV.DriversFolder), new StringBuilder(pqVB.BackupPath), this.cS6y.C6uB(), this.cS6y.j6uJ, this.xS6v, driverBuffer, this.cS6y.I6uv.Length, out this.GS6l);
-					// Only a result of 1 marks each driver as restored. W6JB(false) runs whatever
+					// Only a result of 1 marks each driver as restored. ProgressCompleted(false) runs whatever
 					// the result.
 					bool restored = result == 1;
 					if (restored)
@@ -403,7 +403,7 @@ namespace DriverUpdates
 			internal bool Matches(XElement element)
 			{
 				// The string cast turns a missing HardwareIdentifier element into null, so a
-				// lookup on a null aS6r matches elements that lack it.
+				// lookup on a null hardwareIdToMatch matches elements that lack it.
 				return (string)element.Element("HardwareIdentifier") == this.hardwareIdToMatch;
 			}
 		}
@@ -478,7 +478,7 @@ namespace DriverUpdates
 
 			internal void CancelRunningOperation()
 			{
-				// 27 is the fallback value. If no scan, backup or restore is running, HWK.TWX is
+				// 27 is the fallback value. If no scan, backup or restore is running, DriverSdk.StopOperation is
 				// never called and WSqS stays unchanged.
 				int operation = 27;
 				bool scanInProgress;
@@ -630,14 +630,14 @@ namespace DriverUpdates
 
 			internal void TSqU()
 			{
-				// Only a result of 1 removes the entry from p6ue, decrements K6uM and removes the
+				// Only a result of 1 removes the entry from p6ue, decrements updateCount and removes the
 				// row. Any other result only refreshes the list and leaves the counts as they
 				// were.
 				bool updated = this.dSqD == 1;
 				if (updated)
 				{
 					this.lSqt.gSqd.p6ue.Remove(this.lSqt.XSq4);
-					// This guard keeps K6uM at zero or above. If it is already 0, a successful
+					// This guard keeps updateCount at zero or above. If it is already 0, a successful
 					// update leaves it at 0.
 					bool canDecrement = this.lSqt.gSqd.updateCount > 0;
 					if (canDecrement)
@@ -683,7 +683,7 @@ namespace DriverUpdates
 					this.lSqt.gSqd.btnCleanNowUpper.IsEnabled = false;
 					this.lSqt.gSqd.CleanNow.IsEnabled = false;
 				}
-				// The shared count is copied from K6uM after the header is chosen, so the header
+				// The shared count is copied from updateCount after the header is chosen, so the header
 				// and the shared count always show the same value.
 				pqVB.QqW7 = this.lSqt.gSqd.updateCount;
 				MainWindow.h6CL.setDUCount();
@@ -725,8 +725,8 @@ namespace DriverUpdates
 						this.RSqs.lstDriversScanned.Items.RemoveAt(0);
 						pqVB.pqWC.Remove(removedItem);
 					}
-					// The shared count can drop below zero when K6uM is larger than QqW7, so it is
-					// clamped. For example, QqW7 = 2 and K6uM = 3 gives -1, which is then set to
+					// The shared count can drop below zero when updateCount is larger than QqW7, so it is
+					// clamped. For example, QqW7 = 2 and updateCount = 3 gives -1, which is then set to
 					// 0.
 					pqVB.QqW7 -= this.RSqs.updateCount;
 					bool belowZero = pqVB.QqW7 < 0;
@@ -1086,7 +1086,7 @@ namespace DriverUpdates
 
 			internal void qSqr()
 			{
-				// The shared count is taken from K6uM before s6wp refreshes the main window.
+				// The shared count is taken from updateCount before setDUCount refreshes the main window.
 				pqVB.QqW7 = this.owner.updateCount;
 				MainWindow.h6CL.setDUCount();
 				this.owner.label3.Text = "Scan completed";

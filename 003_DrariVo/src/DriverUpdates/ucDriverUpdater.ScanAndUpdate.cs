@@ -39,7 +39,7 @@ namespace DriverUpdates
                 // The list and the exclusion data must be reset on the calling thread before the
                 // worker starts, because the worker reads them.
                 ClearResults();
-                // 96 is passed as the minimum scan time, but o6J5 does not use that parameter in
+                // 96 is passed as the minimum scan time, but RunDriverScan does not use that parameter in
                 // the code shown here.
                 System.Threading.Thread scanThread = new System.Threading.Thread(() => RunDriverScan(96, bHideProgressWnd, bGetDriverUpdates));
 
@@ -65,7 +65,7 @@ namespace DriverUpdates
 
                 if (System.IO.File.Exists(F6tU.h6tV.DeviceExclusionsFile))
                 {
-                    // The exclusion list is reloaded only when its file exists; otherwise E6uF
+                    // The exclusion list is reloaded only when its file exists; otherwise exclusionList
                     // keeps its earlier value.
                     exclusionList = ListFiles.ListFileStore.FromXml<DriverExclusions.DriverExclusionList>(System.IO.File.ReadAllText(F6tU.h6tV.DeviceExclusionsFile));
                 }
@@ -152,7 +152,7 @@ namespace DriverUpdates
                 }
 
                 // Raises the stored scan count by one each time a scan finishes, before PSqe reports
-                // the area's end (r6sR), which reads both.
+                // the area's end (enableDisableTabs), which reads both.
                 MainWindow.h6CL.X62q.y6cL(MainWindow.h6CL.X62q.n6cK() + 1);
 
                 cqVA.pqVB.HqDb = false;
@@ -177,7 +177,7 @@ namespace DriverUpdates
 
                 SaveOutdatedDriverList();
 
-                // The flag is cleared only after it has been read just above, so the N6su call
+                // The flag is cleared only after it has been read just above, so the enableDisable_IndividualScan call
                 // applies to this scan only.
                 MainWindow.h6CL.v6Cv = false;
                 
@@ -550,7 +550,7 @@ namespace DriverUpdates
             try
             {
                 // An item counts as excluded only when name, hardware ID, installed version and
-                // latest version all match an entry. If E6uF is null, the exception is logged and
+                // latest version all match an entry. If exclusionList is null, the exception is logged and
                 // the method returns false.
                 if (exclusionList.device.Any(i => i.driverName == device.driverName && i.hardwareID == device.hardwareID && i.installedVersion == device.installedVersion && i.latestAvailableVersion == device.latestAvailableVersion))
                 {
@@ -639,7 +639,7 @@ namespace DriverUpdates
                     if (updateCount > 0)
                     {
                         // Singular and plural header strings are chosen by the count; both take
-                        // K6uM as their format argument.
+                        // updateCount as their format argument.
                         if (updateCount == 1)
                         {
                             UpdateHeaderText(string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), updateCount), string.Format(vqdk.IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), updateCount));

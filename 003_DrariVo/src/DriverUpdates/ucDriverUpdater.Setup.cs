@@ -198,7 +198,7 @@ public partial class ucDriverUpdater : UserControl
 		O6uj = string.Empty;
 		H6uR = string.Empty;
 		e6uo = new StringBuilder().Append("XXXXX-XXXXX-XXXXX-XXXXX");
-		// Unlike the other SDK values, this one is computed at construction time by h6tV.o6tD().
+		// Unlike the other SDK values, this one is computed at construction time by h6tV.SdkIdentifier().
 		G6uP = new StringBuilder().Append(h6tV.SdkIdentifier());
 		j6uJ = new StringBuilder().Append("software\\apcdusdk");
 		F6uu = new StringBuilder().Append("apcdusdk");

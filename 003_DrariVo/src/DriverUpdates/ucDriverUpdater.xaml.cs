@@ -30,7 +30,7 @@ namespace DriverUpdates
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
 				List<string> list = new List<string>();
-				// Only drivers whose ES9i() is true get their name collected here. An empty list
+				// Only drivers whose IsSelectedForBackup() is true get their name collected here. An empty list
 				// leads to a zero-length array being passed on with a length of 0.
 				foreach (aS9q current in cqVA.pqVB.pqWC)
 				{
@@ -40,7 +40,7 @@ namespace DriverUpdates
 					}
 				}
 				aWw.IWs[] array = null;
-				// The driver records are loaded from the file at F6tU.h6tV.P6t7 into array. If
+				// The driver records are loaded from the file at F6tU.h6tV.ScannedDriversFile into array. If
 				// array is still null after this, the inner loop throws, and the catch below logs
 				// the error.
 				bool flag2 = ListFiles.ListFileStore.Load<aWw.IWs[]>(ref array, F6tU.h6tV.ScannedDriversFile);
@@ -92,8 +92,8 @@ namespace DriverUpdates
 		}
 
 		/// <summary>
-		/// Backs up every driver record loaded from F6tU.h6tV.P6t7, with no selection filter.
-		/// Unlike k6uZ, it only clears the Y6Wv flag at the end and never sets it.
+		/// Backs up every driver record loaded from F6tU.h6tV.ScannedDriversFile, with no selection filter.
+		/// Unlike BackupSelectedDrivers, it only clears the Y6Wv flag at the end and never sets it.
 		/// </summary>
 		private void BackupAllDrivers()
 		{
@@ -309,7 +309,7 @@ namespace DriverUpdates
 						i6kl.MainWindow.h6CL.U62d.cV6("btnUpdateAll_Click_New - " + ex.Message);
 					}
 				});
-				// T6JH() runs after W6XH returns. Whether the update has finished by then depends
+				// SaveOutdatedDriverList() runs after W6XH returns. Whether the update has finished by then depends
 				// on W6XH.
 				this.SaveOutdatedDriverList();
 			}
@@ -663,7 +663,7 @@ namespace DriverUpdates
 			}
 
 			/// <summary>
-			/// Returns the stored flag that k6uZ uses to decide whether this driver is included in
+			/// Returns the stored flag that BackupSelectedDrivers uses to decide whether this driver is included in
 			/// a selected backup.
 			/// </summary>
 			[CompilerGenerated]

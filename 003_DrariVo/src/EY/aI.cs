@@ -1,7 +1,7 @@
 namespace EY
 {
     /// <summary>
-    /// One row of the large-files list (k6nq.n6n6): the file, its date and size as shown, and
+    /// One row of the large-files list (LargeFilesView.UcLargeFiles): the file, its date and size as shown, and
     /// whether it is marked for cleaning. The main window reads FullPath of the selected row.
     /// </summary>
     public class aI

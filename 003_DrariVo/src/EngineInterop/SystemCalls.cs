@@ -54,7 +54,7 @@ namespace EngineInterop
         }
 
         /// <summary>
-        /// Lets a 32-bit process on 64-bit Windows see the real system folder, until bEW6; true when
+        /// Lets a 32-bit process on 64-bit Windows see the real system folder, until RevertRedirection; true when
         /// the redirection was turned off.
         /// </summary>
         public static bool DisableRedirection()

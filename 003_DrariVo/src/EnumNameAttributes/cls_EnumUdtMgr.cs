@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace EnumNameAttributes
 {
     /// <summary>
-    /// Holds the display name of an enum member; read by TiK.IiN.
+    /// Holds the display name of an enum member; read by EnumAttributeReader.GetEnumName.
     /// </summary>
     class EnumNameAttribute : Attribute
     {
@@ -41,7 +41,7 @@ namespace WindowClassAttributes
 {
 
     /// <summary>
-    /// Holds a window class name per browser member; read by TiK.yiV.
+    /// Holds a window class name per browser member; read by EnumAttributeReader.GetWindowClass.
     /// </summary>
     class WindowClassAttribute : Attribute
     {
@@ -61,7 +61,7 @@ namespace ExeNameAttributes
 {
 
     /// <summary>
-    /// Holds the executable file name per browser member; read by TiK.KiU and matched against WMI
+    /// Holds the executable file name per browser member; read by EnumAttributeReader.GetExeName and matched against WMI
     /// process names.
     /// </summary>
     class ExeNameAttribute : Attribute
@@ -100,8 +100,8 @@ namespace EnumAttributeReading
 
     /// <summary>
     /// Each getter reads one attribute type from an enum member and falls back to the member name
-    /// when it is absent. Example: eBrowserExeName.chrome gives "chrome.exe" from KiU and "Chrome"
-    /// from IiN.
+    /// when it is absent. Example: eBrowserExeName.chrome gives "chrome.exe" from GetExeName and "Chrome"
+    /// from GetEnumName.
     /// </summary>
     public class EnumAttributeReader
     {

@@ -23,7 +23,7 @@ namespace FontSizes
         }
 
         /// <summary>
-        /// Static constructor for FQpY.
+        /// Static constructor for FontSizeObject.
         /// </summary>
         static FontSizeObject()
         {

@@ -12,7 +12,7 @@ namespace IdentityProtector
     {
         /// <summary>
         /// A new scan result, in a data set so that it can be stored: the columns the identity
-        /// screen binds, in the order the identity scan (KqG2.YqBc.pqBS) reports a login.
+        /// screen binds, in the order the identity scan (PrivacyScans.SavedLogins.LoginScanner) reports a login.
         /// </summary>
         public static DataTable NewScanResultTable()
         {

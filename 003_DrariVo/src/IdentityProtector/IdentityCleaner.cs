@@ -12,7 +12,7 @@ namespace IdentityProtector
 {
     /// <summary>
     /// Removes the saved browser logins that the identity screen cleans, in the browser profiles the
-    /// identity scan (KqG2.YqBc) reads: a login is its site (the row's Location) and user name. The
+    /// identity scan (PrivacyScans.SavedLogins) reads: a login is its site (the row's Location) and user name. The
     /// screen closes the browser first; a profile file that cannot be written is passed over.
     /// </summary>
     public class IdentityCleaner

@@ -855,7 +855,7 @@ namespace IdentityProtector
                         i6kl.MainWindow.h6CL.IsEnabled = true;
                     }
 
-                    // A verified user still has to pass X6vM.g6vE. The password is
+                    // A verified user still has to pass VaultPrompts.AlertOnShowPass. The password is
                     // shown only if that dialog reports IsVerified. The null check keeps a second
                     // dialog from opening while one is shown.
                     if (paVerified == true && winLockOptions == null)

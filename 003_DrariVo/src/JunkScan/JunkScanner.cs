@@ -479,7 +479,7 @@ namespace JunkScan
 		}
 
 		/// <summary>
-		/// Variant of xGF for older Windows layouts; it stores under the same
+		/// Variant of GetReportAndLogFiles for older Windows layouts; it stores under the same
 		/// category key, so whichever runs last wins.
 		/// </summary>
 		public void GetReportAndLogFilesXP()
@@ -754,7 +754,7 @@ namespace JunkScan
 		}
 
 		/// <summary>
-		/// Must run on an STA thread; pG0 arranges that.
+		/// Must run on an STA thread; DeleteClipboardText arranges that.
 		/// </summary>
 		public void ClearClipboard()
 		{
@@ -2411,7 +2411,7 @@ namespace JunkScan
 		public static List<KeyValuePair<string, List<FileInfo>>> FileGroups = new List<KeyValuePair<string, List<FileInfo>>>();
 
 		/// <summary>
-		/// The overview's figures of the startup or uninstall manager's last scan (MainWindow.J6XA, q6Xb):
+		/// The overview's figures of the startup or uninstall manager's last scan (MainWindow.SetStartupManagerTabItemsValue, SetUninstallManagerTabItemsValue):
 		/// the items its list holds (pqVB.fqtt, Xqtk); the managers keep no size, and their scan is
 		/// dated now. There are none before the manager has scanned.
 		/// </summary>

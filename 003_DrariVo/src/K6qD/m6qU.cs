@@ -1456,10 +1456,10 @@ namespace K6qD
         public bool j6Sr() { return IsJunk25PerCleanDone; }
         public void d6qA(short value) { SetFreeAppRegEMailFromRegistry(value); }
 
-        // The overview's startup and uninstall figures (MainWindow.J6XA, q6Xb). What the program kept in
+        // The overview's startup and uninstall figures (MainWindow.SetStartupManagerTabItemsValue, SetUninstallManagerTabItemsValue). What the program kept in
         // them is not in these files: no manager scan runs from here (s6gO, g6S7 false, A6S6 does
         // nothing), the overview is not one manager's alone (i6gm, E6YF false), and the counts are 0,
-        // so the figures come from the managers' last scans (xGX.zGk.U7RO).
+        // so the figures come from the managers' last scans (JunkScan.JunkScanner.GetManagerScanFigures).
         public bool s6gO() { return false; }
         public bool g6S7() { return false; }
         public void A6S6(i6kl.MainWindow.ScanTypeArea area, out bool canceled) { canceled = false; }

@@ -76,7 +76,7 @@ namespace KeyTimes
             // A path with no backslash names the root key itself.
             int result = RegOpenKeyEx(rootKey, parts.Length > 1 ? parts[1] : string.Empty, 0, 1, out keyHandle);
             // A failed open or query leaves lastWriteTime at 0, which GetLastWriteTime turns into
-            // 1601, the date its caller (a6Mp) shows as none; no time of an earlier key is kept.
+            // 1601, the date its caller (UCUninstall) shows as none; no time of an earlier key is kept.
             lastWriteTime = 0;
             if (result == 0)
             {

@@ -52,7 +52,7 @@ namespace ListFiles
             }
         }
 
-        /// <summary>Saves a dictionary to the file, as iH.</summary>
+        /// <summary>Saves a dictionary to the file, as Save.</summary>
         public static void SaveDictionary<TKey, TValue>(Dictionary<TKey, TValue> value, string path)
         {
             Save(value, path);

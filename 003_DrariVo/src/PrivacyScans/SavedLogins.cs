@@ -12,7 +12,7 @@ namespace PrivacyScans
         /// The identity scan: finds the logins that the browsers keep saved for this user (the
         /// Chromium browsers' "Login Data" databases, Chrome's "Login Data For Account" too, and
         /// Firefox's logins.json). Each login found is reported with the running count as a row of
-        /// the identity screen's result (a6a4.ExCleanAimService.NewScanResultTable): nid, site
+        /// the identity screen's result (IdentityProtector.ExCleanAimService.NewScanResultTable): nid, site
         /// (Location), user name, encrypted user name, password, browser (the screen's and the
         /// cleaner's names), whether it is Chrome's account file, shown password and SID. The scan
         /// then reports "Completed". Passwords are not read.

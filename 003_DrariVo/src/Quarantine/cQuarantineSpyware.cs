@@ -101,7 +101,7 @@ namespace Quarantine
         }
         /// <summary>
         /// The first read with no folder set falls back to cqVA.pqVB.Rqtd. Setting an empty value through
-        /// RdP makes the next read fall back again.
+        /// SetQuarantineFolder makes the next read fall back again.
         /// </summary>
         public string kdW()
         {
@@ -426,8 +426,8 @@ namespace Quarantine
                         }
                         // iZo applies NKS to this key's string and compresses
                         // quarantineFolder\<result>. The backups written for this group land in
-                        // the folder named from each item's JiF, so the archive covers them only
-                        // when the key's string and JiF come out the same after NKS. iZo reads the
+                        // the folder named from each item's Identifier, so the archive covers them only
+                        // when the key's string and Identifier come out the same after NKS. iZo reads the
                         // quarantineFolder field directly; that field is filled the first time kdW
                         // runs, which CreateBackupDir does.
                         TKey key = infectedFile.Key;
@@ -611,7 +611,7 @@ namespace Quarantine
                     ".dat"
                 });
                 string sourcePath = Path.Combine(this.backupDir, text);
-                // QP holds this folder-level path with gk2.h85 appended, and QFN holds the .dat
+                // QP holds this folder-level path with gk2.QuarantineArchiveExtension appended, and QFN holds the .dat
                 // name. Restore needs both to find the entry.
                 string archivePath = this.backupDir + gk2.QuarantineArchiveExtension;
                 // For folders, only existing ones are queued for deletion, which happens later in
@@ -632,7 +632,7 @@ namespace Quarantine
                     {
                         // The retry path is taken only when the file is not visible as seen and
                         // the path contains windows\system32\. The finally block below must stay
-                        // paired with CPzd.aEWl, or the change would outlast this item.
+                        // paired with SystemCalls.DisableRedirection, or the change would outlast this item.
                         bool flag5 = !File.Exists(item.lii) && IsInSystem32(item);
                         if (flag5)
                         {
@@ -1751,7 +1751,7 @@ namespace Quarantine
             return this.archiver.CreateArchive(path + gk2.QuarantineArchiveExtension, path, true);
         }
         /// <summary>
-        /// This builds the display list. h5K holds RP for file and folder rows, and the .reg text
+        /// This builds the display list. DisplayValue holds RP for file and folder rows, and the .reg text
         /// for registry rows.
         /// </summary>
         public List<UiT> GetQuarantineList()
@@ -1960,7 +1960,7 @@ namespace Quarantine
                 // with no backslash throws, and the row fails.
                 string text4 = text.Substring(0, text.LastIndexOf("\\"));
                 string text5 = text.Substring(text.LastIndexOf("\\") + 1);
-                // When CPzd.GEWI rejects the root of RP, the row is kept and reported as failed.
+                // When SystemCalls.GEWI rejects the root of RP, the row is kept and reported as failed.
                 bool flag2 = !SystemCalls.GEWI(Path.GetPathRoot(text));
                 if (flag2)
                 {
@@ -2077,7 +2077,7 @@ namespace Quarantine
             }
         }
         /// <summary>
-        /// This purges quarantined items for the names, in the same format as tZ7. Only database
+        /// This purges quarantined items for the names, in the same format as RestoreQuarantinedItems. Only database
         /// rows are removed here; no file under the quarantine folder is touched.
         /// </summary>
         public void DeleteQuarantinedItems(string spywareNames)

@@ -115,7 +115,7 @@ namespace RecycleBinScan
                 return isFolder;
             }
 
-            // Under the names the system cleaner's store (XVJ.OVP) calls them: it keeps the path as
+            // Under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them: it keeps the path as
             // the item's name and reads the list back from its database.
             public string _Name() { return originalPath; }
             public long _FileSize() { return size; }

@@ -5,7 +5,7 @@ using System.Text;
 namespace RegistryCleanerInterop
 {
     /// <summary>
-    /// The DQpG class contains the native entry points for scanning and cleaning RCP categories.
+    /// The RcpNativeMethods class contains the native entry points for scanning and cleaning RCP categories.
     /// </summary>
     public partial class RcpNativeMethods
     {
@@ -16,7 +16,7 @@ namespace RegistryCleanerInterop
         public static bool HQpD;
 
         /// <summary>
-        /// The engine's progress while it scans or cleans: the action (RQpb.lQpf.CURRENT_ACTION_GOING_ON),
+        /// The engine's progress while it scans or cleans: the action (RegistryCleanerCodes.RcpTypes.CURRENT_ACTION_GOING_ON),
         /// a count and a text such as the file or key it works on. The return value is not read.
         /// </summary>
         public delegate int jEKO(int callbackType, int count, IntPtr fileNamePtr, int reserved);

@@ -4,7 +4,7 @@ namespace RestoreBackups
 {
     /// <summary>
     /// The drivers of the backup lists downloaded for restore, which the backup tree groups by
-    /// location and category; k6oG is set when there were none and the tree shows its placeholder.
+    /// location and category; NoneFound is set when there were none and the tree shows its placeholder.
     /// </summary>
     public static class BackupDriverList
     {

@@ -95,7 +95,7 @@ namespace RestrictedSettings
 
                     //Window Update - OK
                     CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Window_Update, Registry.LocalMachine.ToString(), @"SYSTEM\CurrentControlSet\services\wuauserv", "Start", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.Restart);
-                    // Service entries also carry a service display name through D66U, which the
+                    // Service entries also carry a service display name through SetDescription, which the
                     // other policy entries do not.
                     CurrentSetting.SetDescription(@"Windows Update");
                     RestrictedSettingList.Add(CurrentSetting);
@@ -137,7 +137,7 @@ namespace RestrictedSettings
 
                     //Hidden Files Check Box - OK
                     CurrentSetting = new WindowsSettingEntries.WindowsSettingEntry(pee.pex.eWindowsSettingSection.Hidden_File_Check, Registry.CurrentUser.ToString(), @"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Advanced\Folder\Hidden\NOHIDDEN", "CheckedValue", "2", pee.pex.eActionType.NoActionTaken, pee.pex.eActionToPerform.ChangeValue, pee.pex.eRestartType.None);
-                    // Entries under Explorer\Advanced\Folder are flagged with w66Z(true), and so
+                    // Entries under Explorer\Advanced\Folder are flagged with SetIsSelected(true), and so
                     // are the Internet Explorer command entries. The plain policy flags never are.
                     CurrentSetting.SetIsSelected(true);
                     RestrictedSettingList.Add(CurrentSetting);

@@ -56,7 +56,7 @@ namespace RestrictedSettings
 
         /// <summary>
         /// Reads each setting under the current user's and the machine's policies; a value other
-        /// than 0 is a restriction, added to gzg.pzp and reported with the count so far.
+        /// than 0 is a restriction, added to WindowsSettingsResults.RestrictedSettingsFound and reported with the count so far.
         /// </summary>
         public void ScanRegistry()
         {

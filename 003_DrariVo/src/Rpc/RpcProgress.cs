@@ -44,7 +44,7 @@ namespace Rpc
                 // always receives a valid buffer.
                 builder.Append((operationStatus != null) ? operationStatus : string.Empty);
                 builder2.Append(string.Empty);
-                // The native call is made only while at least one process with the name in gk2.bsw
+                // The native call is made only while at least one process with the name in gk2.AspManagerProcessName
                 // is running. With no such process the progress update is silently dropped.
                 if (Process.GetProcessesByName(gk2.AspManagerProcessName).Length > 0)
                 {

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace ScanResults {
     /// <summary>
     /// Saved as XML under these short element names, so renaming one stops older saved results from
-    /// loading. JiF and GtT are XmlIgnore, and actionToPerform has only get/set
+    /// loading. Identifier and IsMarked are XmlIgnore, and actionToPerform has only get/set
     /// methods, so none of them are saved.
     /// </summary>
     [XmlType(TypeName = "FI")]
@@ -110,7 +110,7 @@ namespace ScanResults {
         }
 
         /// <summary>
-        /// lii to rih and h5K are lowercased on set, and setting null throws. miy
+        /// lii to rih and DisplayValue are lowercased on set, and setting null throws. miy
         /// and Value5 keep their case.
         /// </summary>
         [XmlElement("V1")]
@@ -232,7 +232,7 @@ namespace ScanResults {
 
         /// <summary>
         /// Marks an item whose fix needs a recompile, or a second analysis; the main window's
-        /// result summary counts both (MainWindow.b6wr). Not saved.
+        /// result summary counts both (MainWindow.SetAllCounts). Not saved.
         /// </summary>
         [XmlIgnore]
         public bool IsRecompile { get; set; }
@@ -293,7 +293,7 @@ namespace ScanResults {
 
         /// <summary>
         /// The match rule depends on obj's scan area. Memory and cookie items match on lii, file
-        /// items on lii or on h5K for zip-packed ones, registry items on lii to
+        /// items on lii or on DisplayValue for zip-packed ones, registry items on lii to
         /// rih, and all others on identifier.
         /// </summary>
         public override bool Equals(object obj) {

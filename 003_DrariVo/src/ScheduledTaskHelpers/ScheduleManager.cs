@@ -119,7 +119,7 @@ namespace ScheduledTaskHelpers
 
         /// <summary>
         /// Registers a task that runs once, delay minutes from now, with the given arguments. It
-        /// returns false only if an exception is raised; the result of T6N5 is not
+        /// returns false only if an exception is raised; the result of CreateSchedule is not
         /// checked.
         /// </summary>
         public bool ApplySchedule(int delay, string arguments)
@@ -142,7 +142,7 @@ namespace ScheduledTaskHelpers
                 scheduleTime.Date = Convert.ToDateTime(shortDateString + " " + shortTimeString);
                 schedule.GetTime().Date = scheduleTime.Date;
                 schedule.GetTime().Active = scheduleTime.Active;
-                // T6N5 reads StartTime for daily and weekly triggers, so it is kept
+                // CreateSchedule reads StartTime for daily and weekly triggers, so it is kept
                 // equal to the run-once time.
                 ScheduleManager.StartTime = scheduleTime.Date;
                 TaskService taskService = new TaskService();

@@ -380,7 +380,7 @@ namespace SettingsStore
                 this.AutoUpdate = true;
                 this.AutoLaunch = false;
                 this.AutoTrayNags = true;
-                // Defaults apply before anything is read. hm8 is not called
+                // Defaults apply before anything is read. LoadGeneralSettings is not called
                 // here, so these stay in effect until a caller loads the stored row.
                 this.LanguagePref = 33;
                 this.isLog = false;
@@ -1096,7 +1096,7 @@ namespace SettingsStore
         }
 
         /// <summary>
-        /// Clears one-off schedules (the main window's E6wg). If any tblSchedule row has type 1 in
+        /// Clears one-off schedules (the main window's DeleteRepeatSchedule). If any tblSchedule row has type 1 in
         /// column 1, the program's schedule task is deleted and every row in the table is deleted,
         /// not just the type-1 rows; returns whether it did.
         /// </summary>
@@ -1393,7 +1393,7 @@ namespace SettingsStore
                 ScheduledTaskHelpers.ScheduleManager.ScheduleOptions taskOptions = new ScheduledTaskHelpers.ScheduleManager.ScheduleOptions();
                 td.Triggers.Add(Trigger.CreateTrigger(TaskTriggerType.Logon));
                 td.Actions.Add(new ExecAction(Application.ExecutablePath, CommandArgs, null));
-                // The return value comes from T6N5. The task is registered whether or not T6N5
+                // The return value comes from CreateSchedule. The task is registered whether or not CreateSchedule
                 // succeeds.
                 retVal = taskHelper.CreateSchedule(ref taskOptions, ref td);
                 tF.RegisterTaskDefinition(startupTaskName, td);
@@ -1689,7 +1689,7 @@ namespace SettingsStore
                         MyTask.RootFolder.DeleteTask(command);
                     }
                     TaskFolder tF = MyTask.RootFolder;
-                    // When wxD() is true, the ssb entries are removed as well.
+                    // When RemovesMainStartupEntry() is true, the ssb entries are removed as well.
                     if (wkC.gk2.RemovesMainStartupEntry())
                     {
                         if (tF.Tasks.Count(x => x.Name.ToLower() == command.ToLower()) > 0)

@@ -189,7 +189,7 @@ namespace SpywareDeletion
                     }
                     else
                     {
-                        // rCh is dereferenced without a null check here, so a null key ends up in
+                        // GetRootKey is dereferenced without a null check here, so a null key ends up in
                         // the catch.
                         vRegKey = mSpyOperator.GetRootKey(pItem.lii as String).OpenSubKey(pItem.Ria as String, true);
                         if (vRegKey != null)

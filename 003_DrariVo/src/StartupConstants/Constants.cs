@@ -150,12 +150,12 @@ namespace StartupConstants {
         public static string[] RunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx" };
         public static string[] PolicyRunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
         /// <summary>
-        /// Holds w6gQ followed by D6gr in the same order. Edit all three arrays
-        /// together so positions 0 to 5 keep naming the w6gQ entries.
+        /// Holds RunKeys followed by PolicyRunKeys in the same order. Edit all three arrays
+        /// together so positions 0 to 5 keep naming the RunKeys entries.
         /// </summary>
         public static string[] AllRunKeys = new string[] { @"Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\Run", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnce", @"Software\Microsoft\Windows NT\CurrentVersion\Terminal Server\Install\Software\Microsoft\Windows\CurrentVersion\RunOnceEx", @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer\Run", @"Software\Policies\Microsoft\Windows\System\Scripts\Startup", @"Software\Policies\Microsoft\Windows\System\Scripts\Logon" };
         /// <summary>
-        /// Hive codes returned by W6g3; 0 means the name was not recognised.
+        /// Hive codes returned by GetHiveCode; 0 means the name was not recognised.
         /// </summary>
         public static int HiveUnknown = 0;
         public static int HiveLocalMachine = 1;

@@ -309,7 +309,7 @@ namespace StartupEntries
                     if (FristKey == StartupConstants.Constants.HiveLocalMachine)
                     {
                         StartupKey = Registry.LocalMachine.OpenSubKey(SubKeyName, false);
-                        // Every local machine entry read here is marked as Wow6432. E68p relies on
+                        // Every local machine entry read here is marked as Wow6432. RemoveRegistryItem relies on
                         // this mark to choose the default view over the 64-bit view when deleting.
                         Wow6432 = true;
                         Wow6432 = true;
@@ -1328,7 +1328,7 @@ namespace StartupEntries
         /// <summary>
         /// Builds a logon-triggered task that runs itemname with itempath as its arguments. For all
         /// users, the task runs as the built-in Users group. On OS major version 6 and later, it
-        /// runs with highest privileges. The return value comes from T6N5, but the task is
+        /// runs with highest privileges. The return value comes from CreateSchedule, but the task is
         /// registered in the root folder whatever that value is.
         /// </summary>
         private bool CreateScheduleForStartup(string taskname, string itemname, string itempath, StartupConstants.Constants.eUserType user, StartupConstants.Constants.eStartType start)
@@ -1704,7 +1704,7 @@ namespace StartupEntries
         }
 
         /// <summary>
-        /// Chooses how to remove an item from where it was found. Task removal goes through G6Ni,
+        /// Chooses how to remove an item from where it was found. Task removal goes through DeleteSchedule,
         /// and folder removal deletes the file at yq5S()\Item.
         /// </summary>
         public bool RemoveItem(StartupConstants.Constants.StartupItem StartUpProgram)
@@ -1743,7 +1743,7 @@ namespace StartupEntries
         }
 
         /// <summary>
-        /// Dispose only clears the list. It throws if V68G has never been called, because
+        /// Dispose only clears the list. It throws if GetStartupInfo has never been called, because
         /// startupList is still null then.
         /// </summary>
         public void Dispose()
@@ -1884,7 +1884,7 @@ namespace StartupEntries
 
         /// <summary>
         /// Lists hives as name and key pairs. The 64-bit local machine view is added only when
-        /// xTs() is true. The 32-bit view and the current user hive are always added.
+        /// Is64BitWindows() is true. The 32-bit view and the current user hive are always added.
         /// </summary>
         public List<HiveEntry> ListHives()
         {

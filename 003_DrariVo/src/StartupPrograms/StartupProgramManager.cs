@@ -147,7 +147,7 @@ namespace StartupPrograms
                             string regPath = string.Empty;
                             // The subkey to delete is the last segment of the full key name. For
                             // example "HKEY_CURRENT_USER\X\Y\Entry" yields "Entry", which is then
-                            // deleted under Constants.S6g1 in the hive read from the backup's own
+                            // deleted under Constants.BackupStartupKey in the hive read from the backup's own
                             // metadata.
                             lastIndex = RegistryPath.LastIndexOf(@"\");
                             regPath = RegistryPath.Substring(lastIndex + 1);
@@ -181,7 +181,7 @@ namespace StartupPrograms
             }
         }
         /// <summary>
-        /// On 64-bit platforms each key in Constants.w6gQ is read twice: once through the 64-bit
+        /// On 64-bit platforms each key in Constants.RunKeys is read twice: once through the 64-bit
         /// registry view and once through the default view. AddItem drops the duplicates.
         /// </summary>
         private void GetStatupInfoFromRegistry()
@@ -216,7 +216,7 @@ namespace StartupPrograms
         }
         /// <summary>
         /// Reads a run key through the 64-bit registry view. Values are fetched through the native
-        /// handle with g6g6.y6g9.J6gg rather than RegistryKey.GetValue. Only the LocalMachine hive
+        /// handle with NativeRegistry.RegistryValueReader.ReadUnexpandedString rather than RegistryKey.GetValue. Only the LocalMachine hive
         /// is handled, so for any other hive myKey stays null and nothing is added.
         /// </summary>
         private void AddtoStatupInfoFromRegistry(int nRegHive, string strKey)
@@ -243,7 +243,7 @@ namespace StartupPrograms
                         if (Hkey != IntPtr.Zero)
                         {
                             // The native handle is widened to an unsigned pointer-sized value,
-                            // because that is the form J6gg takes.
+                            // because that is the form ReadUnexpandedString takes.
                             Key = new UIntPtr((UInt64)Hkey.ToInt64());
                             Hkey = IntPtr.Zero;
                         }
@@ -354,7 +354,7 @@ namespace StartupPrograms
         }
         /// <summary>
         /// Deletes one registry startup entry. For a disabled entry this means the backup subkey
-        /// under Constants.S6g1. For an enabled entry it means the value inside the run key that
+        /// under Constants.BackupStartupKey. For an enabled entry it means the value inside the run key that
         /// was recorded for it.
         /// </summary>
         public bool RemoveRegistryItem(StartupItem StartUpProgram)
@@ -442,7 +442,7 @@ namespace StartupPrograms
         }
 
         /// <summary>
-        /// Lists the per-user startup folder returned by xGX.zGk.lT9 and the all-users startup
+        /// Lists the per-user startup folder returned by JunkScan.JunkScanner.lT9 and the all-users startup
         /// folder (CSIDL 24). Hidden files are skipped. A .lnk file is resolved to its target, and
         /// any other file is listed as the item itself.
         /// </summary>
@@ -522,7 +522,7 @@ namespace StartupPrograms
         }
         /// <summary>
         /// Lists the files that were disabled by moving them into a backup folder. The per-user
-        /// backup lies under xGX.zGk.NG1, and the all-users backup lies under
+        /// backup lies under JunkScan.JunkScanner.NG1, and the all-users backup lies under
         /// CommonApplicationData. The destination stored with each item is the startup folder it
         /// would be restored to.
         /// </summary>
@@ -1093,7 +1093,7 @@ namespace StartupPrograms
         /// <summary>
         /// Registers a logon-triggered task in the root folder. For AllUsers the principal is the
         /// built-in Users group. For CurrentUser the trigger is limited to the current identity.
-        /// B6Nx.B6N0.T6N5 applies the trigger settings to the definition, and its result becomes
+        /// ScheduledTaskHelpers.ScheduleManager.CreateSchedule applies the trigger settings to the definition, and its result becomes
         /// the return value even though registration happens afterwards.
         /// </summary>
         private bool CreateScheduleForStartup(string strTaskName, string strProgramPath, string strArguments
@@ -1189,7 +1189,7 @@ namespace StartupPrograms
 
         /// <summary>
         /// Returns the registry roots to scan. The 64-bit LocalMachine view is added only when
-        /// JTV.jTd.xTs is true. Both LocalMachine views are named "All Users".
+        /// MachineFacts.SystemFacts.Is64BitWindows is true. Both LocalMachine views are named "All Users".
         /// </summary>
         public List<HiveEntry> w6Nb()
         {

@@ -320,7 +320,7 @@ namespace StartupView
                     StartupListView.ItemsSource = null;
                 });
                 y6hv();
-                // J6XA(true) and J6XA(false) bracket the load. An exception between them reaches
+                // SetStartupManagerTabItemsValue(true) and SetStartupManagerTabItemsValue(false) bracket the load. An exception between them reaches
                 // the catch, which also makes the false call and x6hM, so the startup summary and
                 // the overlay end as they do after a finished load.
                 i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(true);
@@ -462,7 +462,7 @@ namespace StartupView
                 startupItems = new List<StartupItem>(StartupManagerObj.y6N9());
                 ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
                 MalwareScan.zhy.COP = true;
-                // Ghf.zhy.COP is raised only while r6hY scans the list and is lowered right after
+                // MalwareScan.zhy.COP is raised only while r6hY scans the list and is lowered right after
                 // it. An exception inside r6hY is caught there, so the flag is still reset here.
                 r6hY(ref startupItems);
                 MalwareScan.zhy.COP = false;
@@ -492,7 +492,7 @@ namespace StartupView
 
                     startupItemList.Add(startupList);
                     // Rows are added on the UI thread one at a time through a blocking
-                    // Dispatcher.Invoke. The ArrayList returned gets the same gSg2 objects, and
+                    // Dispatcher.Invoke. The ArrayList returned gets the same StartupGridItem objects, and
                     // its Count becomes the displayed total.
                     W6hH(delegate
                     {
@@ -511,8 +511,8 @@ namespace StartupView
 
 
         /// <summary>
-        /// This static listing uses d68V instead of V64f and does no malware scan. It returns only
-        /// name and publisher as vSgI rows, so an empty list is returned if it fails.
+        /// This static listing uses StartupItemManager instead of StartupProgramManager and does no malware scan. It returns only
+        /// name and publisher as StartupEntry rows, so an empty list is returned if it fails.
         /// </summary>
         public static ArrayList I6hy()
         {
@@ -1022,7 +1022,7 @@ namespace StartupView
         #endregion
         #region StartupListView MouseMove event
         /// <summary>
-        /// Pressing either mouse button while moving over the grid calls c6Xy, the same call the
+        /// Pressing either mouse button while moving over the grid calls f_hideRightPanel, the same call the
         /// rescan click makes first.
         /// </summary>
         private void StartupListView_MouseMove(object sender, MouseEventArgs e)

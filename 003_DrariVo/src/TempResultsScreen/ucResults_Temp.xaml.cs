@@ -486,7 +486,7 @@ namespace TempResultsScreen
                                 // expanders' grids show.
                                 var cvs = new CollectionViewSource { Source = MainWindow.o6jS };
                                 // Only rows whose ItemScanArea equals this expander's category are
-                                // kept. Items that are not MainWindow.YqhF produce a null ItemScanArea
+                                // kept. Items that are not MainWindow.FileResultRow produce a null ItemScanArea
                                 // and drop out unless the category's ItemScanArea is also null.
                                 cvs.View.Filter = obj =>
                                 {

@@ -85,7 +85,7 @@ namespace ToggleBehaviors
             element.SetValue(IsVirtualToggleButtonProperty, value);
         }
         /// <summary>
-        /// Returns the raised args, or null when there is no element. bPdQ and NPdh follow the same
+        /// Returns the raised args, or null when there is no element. RaiseUncheckedEvent and RaiseIndeterminateEvent follow the same
         /// rule.
         /// </summary>
         internal static RoutedEventArgs RaiseCheckedEvent(UIElement element)

@@ -123,7 +123,7 @@ namespace Uninstaller
         #region Constructor
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="a6Mp"/> class.
+        /// Initializes a new instance of the <see cref="UCUninstall"/> class.
         /// </summary>
         public UCUninstall(Window win)
         {

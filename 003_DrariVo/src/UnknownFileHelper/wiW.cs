@@ -7,7 +7,7 @@ namespace UnknownFileHelper
 
 	/// <summary>
 	/// Adds, checks and removes the entry under Unknown\shell that sends files with unknown
-	/// extensions to the helper TsS returns.
+	/// extensions to the helper GetFileTypeHelperPath returns.
 	/// </summary>
 	public class wiW
     {

@@ -1,7 +1,7 @@
 namespace UpdateEntries
 {
     /// <summary>
-    /// One update the version file offers (d3T.u3G): where it is downloaded from (its URL, or
+    /// One update the version file offers (Updates.Updater): where it is downloaded from (its URL, or
     /// three to pick from at random), its size, SHA-1 hash and version, what it holds (a
     /// pex.eUpdateType), its order, whether it opens in the browser or must be installed, and
     /// where it is saved.

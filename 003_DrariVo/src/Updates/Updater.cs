@@ -2151,7 +2151,7 @@ namespace Updates
                 }
 
 
-                // The scan engine (Ghf.zhy) makes each .bin cache again from the database when it
+                // The scan engine (MalwareScan.zhy) makes each .bin cache again from the database when it
                 // finds none, so none is written here.
 
                 if (CompleteProgress != null)

@@ -4,7 +4,7 @@ namespace UtilityKitProducts
     /// One product of the utility kit as the offers list names it: its name, text and icon, how its
     /// installation is found (registry key, default folder, program file, value name), where it
     /// is installed from, and its licence and privacy pages. The updater fills them from the
-    /// [productN] sections of Utility_kit.ini (d3T.u3G.Check_Utility_kit).
+    /// [productN] sections of Utility_kit.ini (Updates.Updater.Check_Utility_kit).
     /// </summary>
     public class UtilityKitProduct
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace VersionFileSettings
 {
     /// <summary>
-    /// The settings the version file gives the program besides its updates (d3T.u3G.N0O): the
+    /// The settings the version file gives the program besides its updates (Updates.Updater.N0O): the
     /// support telephone number, one per source, and the switches of the [application] section;
     /// BuP is tbmovtoregtbatactnow, 1 when Buy now on the overview and results tabs moves to the
     /// registration tab instead of opening the purchase page.

@@ -8,7 +8,7 @@ namespace WindowsSettingEntries{
         #region Properties
 
         /// <summary>
-        /// Public field that also has m668 and L66g. Equals compares only this field.
+        /// Public field that also has GetSection and SetSection. Equals compares only this field.
         /// </summary>
         public eWindowsSettingSection Section;
         private string keyName;
@@ -131,7 +131,7 @@ namespace WindowsSettingEntries{
 
         public override bool Equals(object obj)
   {
-    // Only another a69a can be equal. Any other type, or null, returns false.
+    // Only another WindowsSettingEntry can be equal. Any other type, or null, returns false.
     bool flag = !(obj is WindowsSettingEntry);
     bool result;
     if (flag)
@@ -169,7 +169,7 @@ namespace WindowsSettingEntries{
         }
 
         /// <summary>
-        /// isSelected (rh4) and description are not taken here and keep their defaults until set.
+        /// isSelected (GetIsSelected) and description are not taken here and keep their defaults until set.
         /// </summary>
         public WindowsSettingEntry(eWindowsSettingSection oSetting, string sKeyName, string sValueName, string sValueData, string sOldValueData, eActionType eAction, eActionToPerform eActionsToPerform, eRestartType eRestartType)
   {

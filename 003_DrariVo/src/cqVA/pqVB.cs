@@ -410,7 +410,7 @@ namespace cqVA
             systemCleanerSize = value;
         }
 
-        // These counters and the selected categories (zqDh) under the names the system cleaner's store (XVJ.OVP) calls them.
+        // These counters and the selected categories (zqDh) under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them.
         public static long GetJunkFileSize() { return KqUA(); }
         public static void SetJunkFileSize(long value) { DqUb(value); }
         public static long GetTempFileSize() { return cqUp(); }
@@ -532,7 +532,7 @@ namespace cqVA
         public static bool LqD7;
         /// <summary>
         /// The action centre (the utility kit) is shown: at start as the setup's showutk setting
-        /// says, then as the updater's reading of Utility_kit.ini finds (d3T.u3G.dnc).
+        /// says, then as the updater's reading of Utility_kit.ini finds (Updates.Updater.dnc).
         /// </summary>
         public static bool NqDX = Convert.ToString(DqVn("showutk", 0)) == "1";
         public static bool NqDc;

@@ -191,7 +191,7 @@ namespace e0m
       }
       else
       {
-        // A bare file name is taken to be in the default directory gk2.bso.
+        // A bare file name is taken to be in the default directory gk2.DatabaseFolder.
         startDirectory = gk2.DatabaseFolder;
 
         //Passed in path is the database name

@@ -6,7 +6,7 @@ namespace gqNH
     /// <summary>
     /// The interface language: its code and id as the program keeps them under its key's "lang"
     /// subkey (LangCode, LangId), and the language file that holds its strings. The current
-    /// language is shared: the splash sets it (DqZ7) and loads it (bqNM); before that, and in a
+    /// language is shared: the splash sets it (SetCurrent) and loads it (bqNM); before that, and in a
     /// start without the splash, it is the stored one.
     /// </summary>
     public class AqN5

@@ -88,14 +88,14 @@ namespace i6kl
                                 var file = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.FILE).Select(i => i).ToArray();
                                 foreach (var fileInfo in file)
                                 {
-                                    // File rows are built inline here rather than through k6G4.
+                                    // File rows are built inline here rather than through AddResultToTable.
                                     // They take their own text for type, manual fix and scan area.
                                     i6kl.MainWindow.BrowserHijackIconLoader enResultq = new i6kl.MainWindow.BrowserHijackIconLoader();
                                     enResultq.Item = new i6kl.MainWindow.DetectionRow();
                                     enResultq.Item.SetKey(fileInfo.Identifier.ToString());
                                     enResultq.Item.SetFullName(fileInfo.Identifier.ToString());
                                     string detectedItem = string.Empty;
-                                    // For a compressed zip, h5K is shown as the detected item
+                                    // For a compressed zip, DisplayValue is shown as the detected item
                                     // instead of lii, so the row names what was found inside the
                                     // zip.
                                     if (fileInfo.z5q == pee.pex.ePackedType.CompressedZip)
@@ -155,7 +155,7 @@ namespace i6kl
                 }
                 pee.pex.eUpdateStatus eUpdateStatus = pee.pex.eUpdateStatus.None;
                 eUpdateStatus = i6kl.MainWindow.M6CC.CheckForUpdates(false);
-                // All three "new version or update" outcomes end in the same F3P call. They are
+                // All three "new version or update" outcomes end in the same DownloadAndInstallUpdates call. They are
                 // kept as separate branches, but they behave the same.
                 if (eUpdateStatus == pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser)
                 {
@@ -257,7 +257,7 @@ namespace i6kl
                                 System.ComponentModel.BackgroundWorker backgroundWorker =
                                                                             new System.ComponentModel.BackgroundWorker();
                                 backgroundWorker.WorkerReportsProgress = true;
-                                // The handlers are removed before they are added, so J6GI and G6GY
+                                // The handlers are removed before they are added, so oBgDatabaseUpdate_DoWork and oBgDatabaseUpdate_RunWorkerCompleted
                                 // are hooked up exactly once. On a new worker the removal does
                                 // nothing.
                                 backgroundWorker.DoWork -=
@@ -336,7 +336,7 @@ namespace i6kl
                             if ((byte)i6kl.MainWindow.t67y.ScanType != 0)
                             {
                                 i6kl.MainWindow.t67y.cvv();
-                                // The summary reads the infection count from Ghf.zhy after cvv has
+                                // The summary reads the infection count from MalwareScan.zhy after cvv has
                                 // run, so the count includes this scan.
                                 D6wl(string.Format("\r\nTotal Infections Found :{0}\r\n Scan Date: {1}\r\nScan Time: {2}\r\n-------------------------------------------------------------------", MalwareScan.zhy.slb(), System.DateTime.Now.ToLongDateString(), System.DateTime.Now.ToLongTimeString()));
                                 // Forces a collection after a scan, which can leave large
@@ -408,7 +408,7 @@ namespace i6kl
                                 if (!string.IsNullOrEmpty(i6kl.MainWindow.t67y.vf9().Trim()))
                                 {
                                     // vf9 holds '|' separated result keys. Items under a listed
-                                    // key get GtT false and all others get true. For "a|b", the
+                                    // key get IsMarked false and all others get true. For "a|b", the
                                     // keys a and b are left out of the fix.
                                     var yrs = i6kl.MainWindow.t67y.vf9().Split(new char[] { '|' });
                                     if (yrs != null)

@@ -44,7 +44,7 @@ namespace i6kl
                 taskRepeatOptions.GetTime().Date = nLScheduleDate;
                 taskRepeatOptions.SetRunOnce(true);
 
-                // The action and registration happen only when T6N5 returns true. On false, no
+                // The action and registration happen only when CreateSchedule returns true. On false, no
                 // task is registered and nothing is reported.
                 flag = taskScheduler.CreateSchedule(ref taskRepeatOptions, ref taskDefinition);
                 if (flag)
@@ -68,7 +68,7 @@ namespace i6kl
             try
             {
                 ScheduledTaskHelpers.ScheduleManager taskScheduler = new ScheduledTaskHelpers.ScheduleManager();
-                // The name must be built exactly as in I6BH, prefix plus suffix, or the lookup
+                // The name must be built exactly as in ScheduleNag, prefix plus suffix, or the lookup
                 // will not match the registered task.
                 string nLTaskName = cqVA.pqVB.BqVH() + NLScheduleName;
                 taskScheduler.DeleteSchedule(nLTaskName);
@@ -421,7 +421,7 @@ namespace i6kl
                         }
                     }
 
-                    // Any operation other than "Scan" or "Clean" leaves parameters empty, and e6s1
+                    // Any operation other than "Scan" or "Clean" leaves parameters empty, and GetScanTrackingFinalURL
                     // still receives the empty string.
                     if (operation == "Scan")
                     {

@@ -136,7 +136,7 @@ namespace i6kl
                 {
                     if (!bManualFix)
                     {
-                        // e.Result is F6Ae's confirm: Fix All's clean (no confirm) reports its end,
+                        // e.Result is CleanMalwares's confirm: Fix All's clean (no confirm) reports its end,
                         // as the junk, temp and identity cleans do; the tab's own clean does not.
                         enableDisableTabs(true, true);
                     }
@@ -178,7 +178,7 @@ namespace i6kl
         {
             try
             {
-                // WGN takes precedence: when both flags are set, only the a6pq message is shown.
+                // WGN takes precedence: when both flags are set, only the RebootAfterMalwareScan message is shown.
                 if (wkC.gk2.WGN)
                 {
                     W6XH(RebootAfterMalwareScan);
@@ -609,7 +609,7 @@ namespace i6kl
                     }
                 }
 
-                // Exit is also refused while e6TA() reports a running process.
+                // Exit is also refused while ExitAppOnScan() reports a running process.
                 if (ExitAppOnScan())
                 {
                     Show();
@@ -795,7 +795,7 @@ namespace i6kl
         {
             try
             {
-                // O67j is replaced on every call, so handlers attached here belong to the new
+                // ucCleanCompleted is replaced on every call, so handlers attached here belong to the new
                 // instance. The old instance keeps its own.
                 bEnableDisableTabs(true);
 
@@ -852,7 +852,7 @@ namespace i6kl
                 U62d.wV9("MainWindows|LoadCleanCompletedControl() | ", ex.Message);
             }
 
-            // This returns O67j even when the setup above failed. It may then be the previous
+            // This returns ucCleanCompleted even when the setup above failed. It may then be the previous
             // instance, or one that is only partly wired.
             return ucCleanCompleted;
         }
@@ -862,11 +862,11 @@ namespace i6kl
 
             try
             {
-                // A two-minute countdown, shown and ended with a restart by the tick (hq12.Yq1C)
+                // A two-minute countdown, shown and ended with a restart by the tick (RestartCountdown.OnTick)
                 // for a "Repair".
                 TimeSpan remainingTime = TimeSpan.FromMinutes(2).Add(TimeSpan.FromSeconds(0));
                 RestartCountdown countdown = new RestartCountdown { Remaining = remainingTime, Context = new RestartCountdownContext { Mode = innerHTML, Owner = this } };
-                // The timer is stored in L62J so that close and cancel can stop it. A second call
+                // The timer is stored in restartCountdownTimer so that close and cancel can stop it. A second call
                 // replaces the reference without stopping the earlier timer.
                 restartCountdownTimer = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(countdown.OnTick), Application.Current.Dispatcher);
                 restartCountdownTimer.Start();
@@ -920,7 +920,7 @@ namespace i6kl
         {
             try
             {
-                // L62J is null if the timer was never started. That throws here, and the catch
+                // restartCountdownTimer is null if the timer was never started. That throws here, and the catch
                 // then skips hiding the full-screen panel.
                 restartCountdownTimer.Stop();
                 spMainTabControl.Visibility = System.Windows.Visibility.Visible;

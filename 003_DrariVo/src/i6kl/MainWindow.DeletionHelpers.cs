@@ -54,7 +54,7 @@ namespace i6kl
 				{
 					if (cqVA.pqVB.xqWJ) { break; }
 					if ((cat != null && categoryScans.Key != cat) || categoryScans.Value == null) { continue; }
-					// DeleteFileSystemCleanTemp adds each file it removed to S6jU.
+					// DeleteFileSystemCleanTemp adds each file it removed to deletedFiles.
 					deletedFiles = new List<FileInfo>();
 					foreach (FileInfo file in categoryScans.Value)
 					{
@@ -214,7 +214,7 @@ namespace i6kl
 			}
 		}
 
-		/// <summary>The temp counterpart of r6GR, on o6jS and N6Cs.</summary>
+		/// <summary>The temp counterpart of RemoveItemFromJunkList_CatWise, on o6jS and tempCategories.</summary>
 		internal void RemoveItemFromTempList_CatWise(string category)
 		{
 			try

@@ -169,7 +169,7 @@ namespace i6kl
     }
 
     /// <summary>
-    /// c6Xy() runs before the click is logged, and StartCleanPc() runs after it. Any position other than
+    /// f_hideRightPanel() runs before the click is logged, and StartCleanPc() runs after it. Any position other than
     /// Bottom is logged as the top button.
     /// </summary>
     private void btnFixallItem_Click(MainWindow.BtnFixAllItemPos position)
@@ -216,7 +216,7 @@ namespace i6kl
     /// <summary>
     /// A scan or clean starts (flag2 false) or one of its areas has ended (flag2 true; the area
     /// has counted itself first, in n6cK or h6cg); flag tells a clean. Tabs are disabled only when
-    /// D6XU() is false and Q5Xr() equals "SC_DU_BLK" exactly, in an ordinal comparison. Then the
+    /// D6XU() is false and GetCampaign() equals "SC_DU_BLK" exactly, in an ordinal comparison. Then the
     /// state update (ScanStateUpdate) runs, which goes on to the end of the one-click scan or of
     /// its Fix All once every area counted has reported (X62q.OneClickAreas). The work runs
     /// through W6XH.
@@ -357,7 +357,7 @@ namespace i6kl
     }
 
     /// <summary>
-    /// P6sP and j6sJ share one pattern. flag shows the entries text and enables rescan, but the
+    /// EnableDisableJunkControl and EnableDisableTempControl share one pattern. flag shows the entries text and enables rescan, but the
     /// clean buttons are turned on only when the count is also above zero. Passing false only
     /// collapses the entries text and disables clean. It never disables rescan.
     /// </summary>
@@ -446,8 +446,8 @@ namespace i6kl
             // The current time is stored in ticks before the scan controls change.
             cGlobal.pqVB.Vqsj(DateTime.Now.Ticks);
             this.EnableControls(false);
-            // r6sR(true) runs when no process named "antimalwareengine" is running, or when no
-            // malware scan has started (E62i). Otherwise r6sR(false, false) runs.
+            // enableDisableTabs(true) runs when no process named "antimalwareengine" is running, or when no
+            // malware scan has started (E62i). Otherwise enableDisableTabs(false, false) runs.
             bool flag4 = Process.GetProcessesByName("antimalwareengine").Length == 0 || MainWindow.E62i == wbp.NbF.eASPScan.None;
             bool flag5 = flag4;
             if (flag5)

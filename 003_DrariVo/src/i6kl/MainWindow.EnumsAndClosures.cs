@@ -257,7 +257,7 @@ namespace i6kl
 
 			internal void UpdateRefreshButtons()
 			{
-				// Index 1 picks the U67i view and any other index picks m67R. When the related
+				// Index 1 picks the ucStartup view and any other index picks ucUninstall. When the related
 				// flag reports busy, the button is forced off, whatever was asked for.
 				bool isFirstTab = SelectedIndex == 1;
 				bool firstBusy;
@@ -280,7 +280,7 @@ namespace i6kl
 					}
 					Host.ucUninstall.StartupRefreshBtn.IsEnabled = IsEnabled;
 				}
-				// The i67a view is optional, and it gets the same enabled state as the selected
+				// The ucAppManager view is optional, and it gets the same enabled state as the selected
 				// view.
 				bool hasThirdView = Host.ucAppManager != null;
 				if (hasThirdView)
@@ -465,7 +465,7 @@ namespace i6kl
 				bool hasCountView = Host.m67n != null;
 				if (hasCountView)
 				{
-					// The view is passed the previous value of cqWp, and N6Az also receives it,
+					// The view is passed the previous value of cqWp, and ShowHideNoItemFoundIdentity also receives it,
 					// before it is replaced with the new Count.
 					Host.m67n.C6aU(cqVA.pqVB.cqWp);
 				}

@@ -172,7 +172,7 @@ namespace i6kl
                 if (previousStartupItems != null && startupItems != null && previousStartupItems.Count != startupItems.Count)
                     for (int i = 0; i < startupItems.Count; i++)
                     {
-                        // Items are cast to vSgI, so the list returned by I6hy must hold only that
+                        // Items are cast to StartupEntry, so the list returned by I6hy must hold only that
                         // type. Otherwise the cast throws and the outer catch logs it.
                         var tsi = (StartupView.UcStartup.StartupEntry) startupItems[i];
                         bool isInList = true;
@@ -270,8 +270,8 @@ namespace i6kl
                                                     name = Convert.ToString(displayName),
                                                     version = Convert.ToString(k2.GetValue("DisplayVersion"))
                                                 };
-                                                // Sqyj and lqyP record per-root data and the
-                                                // Publisher value. Downstream, kqyC and jqyo hand
+                                                // Sqyj and SetPublisher record per-root data and the
+                                                // Publisher value. Downstream, GetRootName and jqyo hand
                                                 // these values to soft_Name as time and company.
                                                 software.SetRootName(s.Yqa4());
                                                 software.SetPublisher(Convert.ToString(k2.GetValue("Publisher")));
@@ -338,7 +338,7 @@ namespace i6kl
         {
             try
             {
-                // z6jn is rebuilt from the registry on each run. b6j3 holds the previous run's
+                // installedPrograms is rebuilt from the registry on each run. previousInstalledPrograms holds the previous run's
                 // result.
                 GetPublisher(installedPrograms);
                 // On the first run there is no baseline, so the current list becomes it. Both
@@ -518,7 +518,7 @@ namespace i6kl
                 K6qD.m6qU.e6cM(1);
                 junkScanStopwatch.Start();
                 L6jK = false;
-                // These shared flags are reset before T6HH runs. PqWo is then re-read, so T6HH may
+                // These shared flags are reset before InvokeShowScanningPanel runs. PqWo is then re-read, so InvokeShowScanningPanel may
                 // set it to cancel the scan.
                 cqVA.pqVB.QqDA = true;
                 cqVA.pqVB.PqWo = false;
@@ -608,7 +608,7 @@ namespace i6kl
                     if (!AqsZ.LqsN.Oqsf())
                     {
                         cqVA.pqVB.uqWP = true;
-                        // b67e is used here without a null check. It is only created in
+                        // driverUpdater is used here without a null check. It is only created in
                         // N6Ap.
                         driverUpdater.updateCount = 0;
                         UiThreadInvokerAsync(v6pe);

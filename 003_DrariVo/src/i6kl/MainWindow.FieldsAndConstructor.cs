@@ -315,7 +315,7 @@ namespace i6kl
 			}
 		}
 
-		// Runs the update check of the window's load (V6B4 on j67Y) again, as one the user asked for; a click while it runs is ignored.
+		// Runs the update check of the window's load (oBgCheckForUpdate_DoWork on oBgCheckForUpdate) again, as one the user asked for; a click while it runs is ignored.
 		private void btnCheckforUpdate_Click(object sender, RoutedEventArgs e)
 		{
 			try
@@ -356,7 +356,7 @@ namespace i6kl
 			checkIfAnyDriveIsAdded();
 		}
 
-		// The junk engine's progress (xGX.zGk): the count and size found so far and the area scanned.
+		// The junk engine's progress (JunkScan.JunkScanner): the count and size found so far and the area scanned.
 		public delegate void JunkScanProgressHandler(long count, long size, string path);
 		public void SetJunkScanProgress(long count, long size, string path)
 		{

@@ -293,7 +293,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Same rule as k6X2, using the app labels.
+        /// Same rule as GetItemString, using the app labels.
         /// </summary>
         public string GetAppCountString(long AppCount, bool isClean)
         {

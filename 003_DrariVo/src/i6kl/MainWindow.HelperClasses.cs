@@ -14,7 +14,7 @@ namespace i6kl
         private sealed partial class ScanResultDialogContext
         {
             /// <summary>
-            /// Builds a fresh result dialog for the tab in AqmD, owned by the main window, and
+            /// Builds a fresh result dialog for the tab in Tab, owned by the main window, and
             /// shows it modally.
             /// </summary>
             internal void ShowScanResultDialog()
@@ -243,7 +243,7 @@ namespace i6kl
                 if (MainWindow.Y6Cz == MainWindow.SCAction.Scan || MainWindow.T6j9 == MainWindow.APCAction.SCScan)
                 {
                     long count = Count;
-                    // The UCResults_Junk view is created on first use, so the T6HH call below always has a
+                    // The UCResults_Junk view is created on first use, so the InvokeShowScanningPanel call below always has a
                     // target.
                     if (Owner.h67J == null)
                     {
@@ -287,7 +287,7 @@ namespace i6kl
                     refresh.Progress = this;
                     refresh.Count = Count;
                     long size = Size;
-                    // When both flags are set, the count and size go through k6ts before display.
+                    // When both flags are set, the count and size go through NotBelowZero before display.
                     // Convert.ToInt32 throws OverflowException for values above int.MaxValue.
                     if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
                     {
@@ -442,7 +442,7 @@ namespace i6kl
                     if (NagEvent == MainWindow.eTrayNagEvents.StartupAlert && (int)Owner.W62p.Tag == 5 && DelayIfShown)
                     {
                         Owner.EventsNotifierTimer_startupOverInstall.Interval = 27000d;
-                        // Removing R6BG before adding it keeps exactly one subscription, so
+                        // Removing EventsNotifierTimer_startupOverInstall_Elapsed before adding it keeps exactly one subscription, so
                         // repeated delayed alerts do not fire the handler more than once per tick.
                         Owner.EventsNotifierTimer_startupOverInstall.Elapsed -= Owner.EventsNotifierTimer_startupOverInstall_Elapsed;
                         Owner.EventsNotifierTimer_startupOverInstall.Elapsed += Owner.EventsNotifierTimer_startupOverInstall_Elapsed;

@@ -309,7 +309,7 @@ namespace i6kl
                     L67G.UCHomeHeaderText.Text = vqdk.IqdW.LoadString("IDS_HOME_SCAN_STATUS_HEADER");
                     string headerDescription = string.Empty;
                     // Exactly one item uses the singular format. The count is passed as {0}, so
-                    // J6bJ can find its digits in the result and colour them.
+                    // HomeTabHeaderDecorate can find its digits in the result and colour them.
                     if (cqVA.pqVB.hqtU == 1L)
                     {
                         headerDescription = string.Format(vqdk.IqdW.LoadString("IDS_HOME_SCAN_STATUS_HEADER_DESC_ONE"), cqVA.pqVB.hqtU);

@@ -6,8 +6,8 @@ using Microsoft.Win32;
 
 namespace i6kl
 {
-	// The invalid registry (tab TbInvalidRegistry, screen EQoG.RegistryCleaner): scan, stop and clean
-	// through the native registry engine RCPDLL.dll (QQpZ.DQpG), as the other version's window drives
+	// The invalid registry (tab TbInvalidRegistry, screen RegistryCleanerScreen.RegistryCleaner): scan, stop and clean
+	// through the native registry engine RCPDLL.dll (RegistryCleanerInterop.RcpNativeMethods), as the other version's window drives
 	// it (StartRCPScan, StartRCPClean and the engine's two callbacks). Without the engine its call
 	// throws; the error is logged and the scan or clean ends there.
 	public partial class MainWindow
@@ -163,7 +163,7 @@ namespace i6kl
 		}
 
 		// With nothing found it only counts as done. From the tab (bShowMsg) it asks first and backs the
-		// registry up (X6TK); Fix All has done both before. bEnableDisable keeps the tabs off meanwhile.
+		// registry up (createRestorePointAndTakeRegistryBackup); Fix All has done both before. bEnableDisable keeps the tabs off meanwhile.
 		public void StartRCPClean(bool bShowMsg = true, bool bEnableDisable = true)
 		{
 			try
@@ -217,7 +217,7 @@ namespace i6kl
 			}
 		}
 
-		// The engine's progress (RQpb.lQpf.CURRENT_ACTION_GOING_ON), on the engine's thread.
+		// The engine's progress (RegistryCleanerCodes.RcpTypes.CURRENT_ACTION_GOING_ON), on the engine's thread.
 		private int RCPScanUpdate(int callbackType, int count, IntPtr fileNamePtr, int reserved)
 		{
 			try

@@ -211,7 +211,7 @@ namespace i6kl
 				// Clears the previous results so stale rows are not shown during the new scan.
 				this.h67J.itemJunkCategory.ItemsSource = null;
 				this.TbJunkCleaner.Content = this.h67J;
-				// Records the junk scan as the current action before M6AF(true) starts it.
+				// Records the junk scan as the current action before ScanJunk(true) starts it.
 				MainWindow.T6j9 = MainWindow.APCAction.SCScan;
 				this.ScanJunk(true);
 			}
@@ -293,7 +293,7 @@ namespace i6kl
 				{
 					this.EnableDisableTempControl(false);
 					cqVA.pqVB.XqU7(0L);
-					// With no entries, a reused view is rebound to the empty N6Cs so it drops its old rows.
+					// With no entries, a reused view is rebound to the empty tempCategories so it drops its old rows.
 					if (o6jS.Count == 0)
 						this.R67u.itemTempCategory.ItemsSource = this.tempCategories;
 				}
@@ -416,7 +416,7 @@ namespace i6kl
 				this.EnableDisableTempControl(false);
 				this.R67u.itemTempCategory.ItemsSource = null;
 				this.TbTempFiles.Content = this.R67u;
-				// The action is set before g6Hp() and B6b6 start the scan, so any code that checks
+				// The action is set before g6Hp() and StartTempScan start the scan, so any code that checks
 				// T6j9 sees TempScan.
 				MainWindow.T6j9 = MainWindow.APCAction.TempScan;
 				this.R67u.g6Hp();
@@ -462,7 +462,7 @@ namespace i6kl
 				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnMalwareViewDetails.ToString(), MainWindow.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
 				W6XH(new Action(this.M6p8));
 				h6CL.SetOCCTag();
-				// n6XT(false) is called only when q6CQ is false.
+				// SetMalwareTabItemsValue(false) is called only when q6CQ is false.
 				bool notLoaded = !MainWindow.q6CQ;
 				if (notLoaded)
 				{
@@ -477,7 +477,7 @@ namespace i6kl
 		}
 
 		/// <summary>
-		/// Collapses malware items into one row per GqhY() key with a count. For example, three
+		/// Collapses malware items into one row per GetKey() key with a count. For example, three
 		/// items under one key give one row with ItemCount 3.
 		/// </summary>
 		private List<CategoryRow> GroupMalwareByCategory(List<DetectionRow> items)
@@ -743,7 +743,7 @@ namespace i6kl
 				switch (buildType)
 				{
 				case wbp.NbF.eBuildType.IPBUILD:
-					// HSUT() chooses between the u6kP and a6ko base links in every build branch.
+					// HSUT() chooses between the RenewalUrl and a6ko base links in every build branch.
 					if (cqVA.pqVB.GSUt.HSUT())
 					{
 						Process.Start(s6WG.E6Ww.k6WF(y6kj.j6kC.RenewalUrl, nagName, campaign, false, false));

@@ -904,7 +904,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Lays out the clean-completed screen. When Bq1A is set, the screen offers restart now or
+        /// Lays out the clean-completed screen. When ShowRestart is set, the screen offers restart now or
         /// restart later. Otherwise it shows a plain Done screen.
         /// </summary>
         private sealed class CleanCompletedLayout
@@ -959,7 +959,7 @@ namespace i6kl
                 this.Owner.ucCleanCompleted.txtDone.Text = IqdW.LoadString("IDS_DONE");
                 this.Owner.ucCleanCompleted.txtSuccessCleaned.Text = IqdW.LoadString("IDS_CLEAN_COMPLETED_MESSAGE");
                 this.Owner.ucCleanCompleted.btnDone.Margin = new Thickness(0.0, 8.0, 30.0, -15.0);
-                // On this path Done is wired to A6ss. Any l6sW handler left from an earlier
+                // On this path Done is wired to A6ss. Any ReStartPCBtn_Click handler left from an earlier
                 // restart setup is removed here.
                 this.Owner.ucCleanCompleted.btnDone.Click -= new RoutedEventHandler(this.Owner.ReStartPCBtn_Click);
                 this.Owner.ucCleanCompleted.btnDone.Click -= new RoutedEventHandler(this.Owner.A6ss);

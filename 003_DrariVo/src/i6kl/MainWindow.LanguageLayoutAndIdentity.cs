@@ -125,14 +125,14 @@ namespace i6kl
             catch (Exception ex)
             {
                 // The log tag names the purpose of this method, so search logs for this text
-                // rather than for A6be.
+                // rather than for ScanItem_UnReg_Multilingual.
                 U62d.wV9("ScanItem_UnReg_Multilingual() ", ex.Message);
             }
         }
 
         /// <summary>
         /// Adjusts the junk-scan view h67J for non-English languages, with the same guard,
-        /// lowercasing and fall-through rules as A6be. BackText is set to 14 in every listed case,
+        /// lowercasing and fall-through rules as ScanItem_UnReg_Multilingual. BackText is set to 14 in every listed case,
         /// so only the stop-scan and clean-now texts differ between languages.
         /// </summary>
         public void Junk_Multilingual()
@@ -241,14 +241,14 @@ namespace i6kl
             catch (Exception ex)
             {
                 // The log tag names the purpose of this method, so search logs for this text
-                // rather than for O6bi.
+                // rather than for Junk_Multilingual.
                 U62d.wV9("Junk_Multilingual() ", ex.Message);
             }
         }
 
         /// <summary>
         /// Adjusts the temp-files view R67u for non-English languages, with the same guard and
-        /// fall-through rules as A6be. TempRescanBtn is widened, 160 to 210, because translated
+        /// fall-through rules as ScanItem_UnReg_Multilingual. TempRescanBtn is widened, 160 to 210, because translated
         /// rescan labels are longer. "da" leaves the button width unchanged.
         /// </summary>
         public void Temp_Multilingual()
@@ -396,14 +396,14 @@ namespace i6kl
             catch (Exception ex)
             {
                 // The log tag names the purpose of this method, so search logs for this text
-                // rather than for q6b5.
+                // rather than for Temp_Multilingual.
                 U62d.wV9("Temp_Multilingual() ", ex.Message);
             }
         }
 
         /// <summary>
         /// Sets the care-status tag. A SqtX of 0 means no stored value exists, so a value is
-        /// computed with X6bs(), kept in hqtU and passed with the first flag set to true. Otherwise
+        /// computed with GetTotalCount(), kept in hqtU and passed with the first flag set to true. Otherwise
         /// the stored SqtX is passed with the flag set to false.
         /// </summary>
         private void SetOCCTag()
@@ -430,7 +430,7 @@ namespace i6kl
                         SetOCCTabItemsValue(false, false, cqVA.pqVB.SqtX);
                     }
                 }
-                // Iqts gates both the tag call above and d6Xk below, so when it is true this
+                // Iqts gates both the tag call above and SetSystemStatusTabItemsValue below, so when it is true this
                 // method only refreshes hqtU.
                 bool flag4 = !cqVA.pqVB.Iqts;
                 if (flag4)
@@ -508,7 +508,7 @@ namespace i6kl
                     m67n = new IdentityProtector.UCIdentityProtector(this);
                 }
 
-                // l6ad runs unless both AqDT and P6EB are true, so the view is reinitialised on
+                // LoadPreviousScan runs unless both AqDT and P6EB are true, so the view is reinitialised on
                 // every call until both flags are set.
                 if (!cqVA.pqVB.AqDT || !m67n.P6EB)
                 {
@@ -539,7 +539,7 @@ namespace i6kl
 
         /// <summary>
         /// Returns the rescue center view. For the one-time email registration setup type, one
-        /// instance is created and reused. For every other setup type, both t67x and m670 are
+        /// instance is created and reused. For every other setup type, both ucPersonalVault and ucRescueCentre are
         /// discarded and rebuilt on each call, so any state held in the earlier views is lost.
         /// </summary>
         public RescueCentreScreen.UCRescueCentre loadRescueCentreControl()
@@ -577,7 +577,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Start-scan and rescan both land here. uqDC is set before I6XJ(5) so that the flag is
+        /// Start-scan and rescan both land here. uqDC is set before RescanModules(5) so that the flag is
         /// already true when the scan step runs.
         /// </summary>
         private void AIPRescanBtn_Click(object sender, RoutedEventArgs e)
@@ -609,7 +609,7 @@ namespace i6kl
                 // jqta counts scan runs and is increased once per call.
                 cqVA.pqVB.jqta++;
                 enableDisable_IndividualScan(false, false);
-                // cqWp is cleared here. t6bf later passes it to the upgrade prompt, so it reflects
+                // cqWp is cleared here. AIPCleanBtn_Click later passes it to the upgrade prompt, so it reflects
                 // only this run.
                 cqVA.pqVB.cqWp = 0;
                 // Rescan is disabled and hidden while Stop is shown, so a second scan cannot be

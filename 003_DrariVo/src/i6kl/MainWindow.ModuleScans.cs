@@ -47,7 +47,7 @@ namespace i6kl
         {
             try
             {
-                // The bin is listed from its tab only (s6bN): the listing is no area of the one-click
+                // The bin is listed from its tab only (ScanRecycleBin): the listing is no area of the one-click
                 // scan, so it neither counts nor reports an end.
                 U62d.wV9("REcycle Bin Scan: " , "DONE");
                 // W6XH takes the follow-up UI work as an Action, so o6pQ runs only after the
@@ -94,7 +94,7 @@ namespace i6kl
             {
                 CleanerStore.SystemCleanerStore gsc = new CleanerStore.SystemCleanerStore();
                 // The list is fetched fresh when it does not exist yet or when a refresh is forced
-                // with a. Otherwise the cached list is written through gsc: uV0 with the current
+                // with a. Otherwise the cached list is written through gsc: InsertRecycleBinFiles with the current
                 // items, or FVr when the list is empty.
                 if ((recycleBinScanner.Items == null) || a)
                 {
@@ -132,7 +132,7 @@ namespace i6kl
 
                 }
 
-                // ToList iterates a snapshot, so changes to iqGp during the loop cannot break the
+                // ToList iterates a snapshot, so changes to Items during the loop cannot break the
                 // enumeration.
                 foreach (RecycleBinScanner.DeletedItem fsi in recycleBinScanner.Items.ToList())
                 {
@@ -230,7 +230,7 @@ namespace i6kl
                 }
 
                 CleanerStore.SystemCleanerStore qsc = new CleanerStore.SystemCleanerStore();
-                // The counters are reset before the worker starts, so the progress shown by T6AY
+                // The counters are reset before the worker starts, so the progress shown by ShowHideNoItemFoundTemp
                 // begins at 0.
                 qsc.GetCheckedSystemCleanerTypes();
                 cqVA.pqVB.LqWw = 0;
@@ -239,7 +239,7 @@ namespace i6kl
                 cqVA.pqVB.PqWo = false;
                 D6jc = 0;
                 scanTypeArea = ScanTypeArea.TemporaryFiles;
-                // p6C1 is a ';'-separated list of cleaner type numbers, consumed by z6bg on the
+                // p6C1 is a ';'-separated list of cleaner type numbers, consumed by StartTempFileScan on the
                 // worker thread. If it is null or empty, nothing is scanned.
                 p6C1 = f_GetTempScanTypeValue();
 
@@ -292,7 +292,7 @@ namespace i6kl
                 d6wI(true, MainWindow.eFixAllModule.Temp);
                 g6C5 = false;
                 // Building the results runs on a second worker, after the scan worker has
-                // finished. This way zGk.HT4 is complete before TempResult reads it.
+                // finished. This way JunkScanner.HT4 is complete before TempResult reads it.
                 BackgroundWorker worker = new BackgroundWorker();
                 worker.WorkerReportsProgress = true;
                 worker.DoWork -= new DoWorkEventHandler(bgTempResults_DoWork);
@@ -537,7 +537,7 @@ namespace i6kl
 
                 eSetupType bypass = cqVA.pqVB.EqVz();
                 // Under the one-time email register setup type, the identity scan does nothing.
-                // h6bk is not called either, so the counter and timer are not updated.
+                // oChrome_ShowProgress is not called either, so the counter and timer are not updated.
                 if (bypass == eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                 {
                     cqVA.pqVB.AqDT = false;
@@ -551,7 +551,7 @@ namespace i6kl
                     {
                         if (cqVA.pqVB.PqWo == true)
                         {
-                            // A stop request still goes through h6bk, so the scan counter is
+                            // A stop request still goes through oChrome_ShowProgress, so the scan counter is
                             // incremented and the timer is stopped.
                             oChrome_ShowProgress(false);
                             return;
@@ -566,7 +566,7 @@ namespace i6kl
                         cqVA.pqVB.xqWJ = false;
                         T6j9 = APCAction.AIPScan;
                         SavedLogins.LoginScanner oChrome = new SavedLogins.LoginScanner();
-                        // The progress callback reports completion ("Completed") and runs h6bk.
+                        // The progress callback reports completion ("Completed") and runs oChrome_ShowProgress.
                         // ItemFoundProgress receives each item that is found.
                         oChrome.AddProgressHandler(new SavedLogins.LoginScanner.ProgressHandler(oChrome_ChangeProgress));
                         oChrome.AddItemFoundHandler(new SavedLogins.LoginScanner.ItemFoundHandler(ItemFoundProgress));
@@ -612,7 +612,7 @@ namespace i6kl
                     // Completion is recognised only by this exact, case-sensitive status text.
                     if (a.GetStatus() == "Completed")
                     {
-                        // The logins found are stored for the screen (l6ad), and the next scan
+                        // The logins found are stored for the screen (LoadPreviousScan), and the next scan
                         // starts a new table.
                         using (IdentityProtector.MarksDatabase store = new IdentityProtector.MarksDatabase())
                             store.SaveSerializedDataForMarks(l6j5 ?? IdentityProtector.ExCleanAimService.NewScanResultTable());
@@ -684,7 +684,7 @@ namespace i6kl
 
                 D6jc = 0;
                 W6XH(new Action(CachedLambdas.Instance.iqQ7));
-                // With no results, pVl still runs on the empty dictionary so the stored results
+                // With no results, InsertTempFiles still runs on the empty dictionary so the stored results
                 // are cleared.
                 if (list.Count <= 0)
                 {
@@ -838,7 +838,7 @@ namespace i6kl
                 }
                 fsc = null;
 
-                // Privacy items collected in z6bg are added only when tqDy is set. gVe then runs
+                // Privacy items collected in StartTempFileScan are added only when tqDy is set. gVe then runs
                 // once, after all of them.
                 if (cqVA.pqVB.tqDy)
                 {

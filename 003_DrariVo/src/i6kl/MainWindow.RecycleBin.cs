@@ -5,7 +5,7 @@ using Microsoft.Win32;
 
 namespace i6kl
 {
-    // The recycle-bin tab: its screen VPFX.UCRecycleBin and the clean and rescan handlers the other
+    // The recycle-bin tab: its screen RecycleBinCleaner.UCRecycleBin and the clean and rescan handlers the other
     // version's window has for it (DPvI, QPvr, GPve, LPv2), under this window's names.
     public partial class MainWindow
     {

@@ -92,7 +92,7 @@ namespace i6kl
 
         /// <summary>
         /// Opens the after-install page once setup has finished. AFTINSTS decides how it is shown:
-        /// "1" uses the in-app o6Bf view, and any other value, including a missing one, uses the
+        /// "1" uses the in-app LoadUrlForTrackingSilently view, and any other value, including a missing one, uses the
         /// default handler.
         /// </summary>
         public void y6w6(string source = null)
@@ -350,7 +350,7 @@ namespace i6kl
 
         /// <summary>
         /// Creates the scan engine and hooks every callback. Several events share one handler: q6wE
-        /// and E6ww each serve two events, and C6wv is attached through both cQA and GQr.
+        /// and E6ww each serve two events, and C6wv is attached through both AddDialogRequiredHandler and AddAskQuestionYesNoHandler.
         /// </summary>
         private void s_InitASP()
         {
@@ -602,7 +602,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Formats one detection log line with the timestamp ({5}) first. Zip-packed items log h5K
+        /// Formats one detection log line with the timestamp ({5}) first. Zip-packed items log DisplayValue
         /// in place of lii, and registry items instead log lii\Ria\rih as a path.
         /// </summary>
         private static void o6wx(ScanResults.UiT item)
@@ -748,7 +748,7 @@ namespace i6kl
 
         /// <summary>
         /// Blocks the calling thread, polling every 200 ms until znx() turns false, then clears the
-        /// updater state. The message is shown only if Bn3() is false.
+        /// updater state. The message is shown only if IsStopRequested() is false.
         /// </summary>
         public void m6wh(string message, bool flag, bool completed)
         {
@@ -786,7 +786,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// After the update finishes, the h6cg counter is raised by 1 before r6sR runs and the D6cb
+        /// After the update finishes, the h6cg counter is raised by 1 before enableDisableTabs runs and the D6cb
         /// counter by 1 after it.
         /// </summary>
         public void Y6wF()

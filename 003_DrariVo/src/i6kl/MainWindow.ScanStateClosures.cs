@@ -60,7 +60,7 @@ namespace i6kl
             /// <summary>
             /// Runs one scan/clean state change. Finished with Cleaning only goes on once h6cg
             /// reaches TargetCount; finished without Cleaning only once n6cK equals TargetCount.
-            /// Until then it calls r6sj(false) or returns early and changes nothing else.
+            /// Until then it calls bEnableDisableTabs(false) or returns early and changes nothing else.
             /// </summary>
             internal void Apply()
             {
@@ -68,7 +68,7 @@ namespace i6kl
                 {
                     if (Context.Cleaning)
                     {
-                        // With fewer done than TargetCount, r6sj(false) is the only effect. For
+                        // With fewer done than TargetCount, bEnableDisableTabs(false) is the only effect. For
                         // example, with TargetCount 3 and h6cg() returning 2, the method returns
                         // here; the rest runs at 3 or more.
                         if (Context.Owner.X62q.h6cg() < TargetCount)
@@ -87,7 +87,7 @@ namespace i6kl
                     }
                 }
                 // Reached when not finished, or once the finished count check has passed. A
-                // finished clean that passed its check calls r6sj(true) twice, once above and once
+                // finished clean that passed its check calls bEnableDisableTabs(true) twice, once above and once
                 // here.
                 Context.Owner.bEnableDisableTabs(true);
                 if (Context.Owner.q672 != null && Context.Owner.q672.LinkUnlockPro != null)
@@ -119,7 +119,7 @@ namespace i6kl
                         }
                         // Each module panel below is refreshed only if it exists and its own busy
                         // flag is clear. Each branch pairs a flag with the panel it guards: QqDA
-                        // with h67J, iqDB with R67u, HqDb with b67e, AqDT with m67n.
+                        // with h67J, iqDB with R67u, HqDb with driverUpdater, AqDT with m67n.
                         if (Context.Owner.h67J != null && !cqVA.pqVB.QqDA)
                         {
                             Context.Owner.h67J.InvokeShowScanHeader();
@@ -155,7 +155,7 @@ namespace i6kl
                             Context.Owner.m67n.HideScanningPanel();
                             Context.Owner.m67n.q6aV(true);
                         }
-                        // num comes from X6bs before SqtX is recomputed. The header and the later
+                        // num comes from GetTotalCount before SqtX is recomputed. The header and the later
                         // checks for no items found all use this count.
                         long num = Context.Owner.GetTotalCount();
                         // SqtX is rebuilt from the two calls plus NqW9. If cleaning runs below,
@@ -260,7 +260,7 @@ namespace i6kl
                                 Context.Owner.TbOneClickCare.Content = Context.Owner.LoadCleanCompletedControl("OCC", l);
                             }
                             // What Fix All fixed goes to the scan's row; the malware area's
-                            // quarantine adds its own (o6wA).
+                            // quarantine adds its own (oScanEngine_oShowQuarantineProgressFinishedEvent).
                             MainWindow.r6CR = Context.Owner.X62q.SaveScanHistory(MainWindow.r6CR, cqVA.pqVB.BqW4, m - cqVA.pqVB.QqtA, true, MainWindow.t67y.Fl7(), MainWindow.P6Co);
                         }
                         // With nothing found after a scan on tab 1 or 2, the view switches to
@@ -336,7 +336,7 @@ namespace i6kl
                             {
                                 Context.Owner.Y677.IsEnabled = false;
                             }
-                            // Only a clean disables the per-module panels and calls r6sj(false). A
+                            // Only a clean disables the per-module panels and calls bEnableDisableTabs(false). A
                             // plain scan leaves them usable.
                             Context.Owner.bEnableDisableTabs(false);
                         }

@@ -19,7 +19,7 @@ namespace i6kl
         /// </summary>
         private void UpdateRecommendationUIfromBGThread()
         {
-            // A stopped scan (pqVB.Iqts true) keeps the stop button visible and skips j6sJ(true).
+            // A stopped scan (pqVB.Iqts true) keeps the stop button visible and skips EnableDisableTempControl(true).
             if (!pqVB.Iqts)
             {
                 R67u.TempStopScanBtn.Visibility = Visibility.Collapsed;
@@ -27,7 +27,7 @@ namespace i6kl
             }
 
             // pqVB.jqta is decremented here and in two other methods, each time followed by
-            // N6su(true, false). Each path that finishes must decrement once, or the count never
+            // enableDisable_IndividualScan(true, false). Each path that finishes must decrement once, or the count never
             // reaches its end value.
             if (C6Ch)
             {

@@ -60,7 +60,7 @@ namespace i6kl
                 CountToDisp = GetTotalCount();
 
                 // The recoverable total is recomputed here as two method results plus NqW9, before
-                // the header text and the RecoverableSpace label read SqtX. i6Tc
+                // the header text and the RecoverableSpace label read SqtX. SetCountOnHome
                 // repeats the same sum, so any change to it must be made in both places.
                 cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
 
@@ -394,7 +394,7 @@ namespace i6kl
         {
             try
             {
-                // S6Xu(2) runs on every stop click. r6sR(true, false) runs only while the current
+                // StopScanForIndividualModules(2) runs on every stop click. enableDisableTabs(true, false) runs only while the current
                 // action is a scan.
                 StopScanForIndividualModules(2);
 
@@ -453,7 +453,7 @@ namespace i6kl
         {
             try
             {
-                // The logs are saved to a file first, and O6Tz runs only if saving did not throw.
+                // The logs are saved to a file first, and ExportToLog runs only if saving did not throw.
                 Save_Logs_To_File();
 
                 ExportToLog();
@@ -474,7 +474,7 @@ namespace i6kl
                 // and zero branches below.
                 cqVA.pqVB.hqtU = GetTotalCount();
 
-                // The status label and UCHomeItemsRemLabel are cleared before d6Xk runs, so
+                // The status label and UCHomeItemsRemLabel are cleared before SetSystemStatusTabItemsValue runs, so
                 // repeated refreshes do not keep adding text to them.
                 L67G.UCHomeItemsRemLabel_status.Inlines.Clear();
                 L67G.UCHomeItemsRemLabel.Inlines.Clear();

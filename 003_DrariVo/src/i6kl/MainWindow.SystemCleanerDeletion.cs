@@ -57,7 +57,7 @@ namespace i6kl
                     }
 
                     List<FileInfo> scanItems = null;
-                    // DeleteFileSystemCleanTemp adds every file it removed to S6jU, so it must be
+                    // DeleteFileSystemCleanTemp adds every file it removed to deletedFiles, so it must be
                     // reset per category before the inner loop runs.
                     deletedFiles = new List<FileInfo>();
                     // This looks up the same key that is being enumerated, so scanItems is the
@@ -89,7 +89,7 @@ namespace i6kl
                             // the category is replaced with what was scanned but not deleted.
                             n6jd.Remove(categoryScans.Key);
                             // FileInfo does not override Equals, so Except matches by reference;
-                            // this works because S6jU holds the same instances taken from
+                            // this works because deletedFiles holds the same instances taken from
                             // scanItems. Except also drops duplicates, so a file listed twice
                             // shows up once among the leftovers. Example: 5 scanned, 3 deleted, 2
                             // left.
@@ -107,7 +107,7 @@ namespace i6kl
                 }
 
                 categoryWiseScanFiles = null;
-                // OUd runs at most once, after all categories, and only when task is still true at
+                // RemoveEmptyTempSubFolders runs at most once, after all categories, and only when task is still true at
                 // this point.
                 if (task)
                 {
@@ -180,7 +180,7 @@ namespace i6kl
                             // the category keeps only the files that were not deleted.
                             n6jd.Remove(cat);
                             // The match is by reference against the FileInfo instances added to
-                            // S6jU during the loop.
+                            // deletedFiles during the loop.
                             n6jd.Add(cat, scanItems.Except(deletedFiles).ToList());
                             winPath = null;
                         }
@@ -212,7 +212,7 @@ namespace i6kl
         /// <summary>
         /// Deletes one scanned file. It returns false only when D6G5 rejects the path or an
         /// unexpected exception occurs; a failed delete still returns true and is recorded in QB2.
-        /// With returnFileTup true the file is not added to S6jU, so the caller has to track the
+        /// With returnFileTup true the file is not added to deletedFiles, so the caller has to track the
         /// result.
         /// </summary>
         public bool DeleteFileSystemCleanTemp(FileInfo FileInfoObj, string winPath, bool returnFileTup = false, bool systemCleanerUpdate = false)
@@ -242,7 +242,7 @@ namespace i6kl
                     try
                     {
                         // Windows XP or older (WqVf) decides between a direct FileInfo.Delete and passing
-                        // the path to pSL; in both branches a file that does not throw is recorded
+                        // the path to Delete; in both branches a file that does not throw is recorded
                         // as removed.
                         if (cqVA.pqVB.WqVf())
                         {

@@ -25,7 +25,7 @@ namespace i6kl
                 // would otherwise double-count.
                 MainWindow.S6Cm = (long)0;
                 // When both dictionaries are empty, only the empty-result action is queued, but
-                // the (empty) results are still handed to HVv, just as in the non-empty branch.
+                // the (empty) results are still handed to InsertSystemCleaner, just as in the non-empty branch.
                 if (scanDictionary.Count <= 0 && scanInfoDictionary.Count <= 0)
                 {
                     W6XH(new Action(MainWindow.CachedLambdas.Instance.JqQD));

@@ -247,7 +247,7 @@ namespace i6kl
                         q671 = eScannerCategory.Malware;
 
                         // If no scan is running, a placeholder view with the in-progress message
-                        // is shown; otherwise the results view is built by D6sy.
+                        // is shown; otherwise the results view is built by loadMalwareResultView.
                         if (k6CH == false)
                         {
                             if (X673 == null) X673 = new MalwareScreen.H6HK();
@@ -295,7 +295,7 @@ namespace i6kl
                         q671 = eScannerCategory.OldDownloads;
                         // The space manager shows the same view; a view has one parent at a time.
                         if (q67E != null && q67E.TbOldDownloads.Content == ucOldDownloads) q67E.TbOldDownloads.Content = null;
-                        // bgOldDownload: its completion (H6AH) puts the list in the tab and its count
+                        // bgOldDownload: its completion (bgOldDownload_RunWorkerCompleted) puts the list in the tab and its count
                         // on the tab's Tag.
                         System.ComponentModel.BackgroundWorker bgOldDownload = new System.ComponentModel.BackgroundWorker();
                         bgOldDownload.DoWork += new System.ComponentModel.DoWorkEventHandler(bgOldDownload_DoWork);
@@ -373,7 +373,7 @@ namespace i6kl
         {
             try
             {
-                // Manual-fix mode and h6j4 are reset before cleaning, so F6Ae's later check of
+                // Manual-fix mode and h6j4 are reset before cleaning, so CleanMalwares's later check of
                 // bManualFix sees false on this path.
                 bManualFix = false;
                 h6j4 = string.Empty;
@@ -413,7 +413,7 @@ namespace i6kl
                             if (!Y6GT(vqdk.IqdW.LoadString("IDS_MSG_DeleteFile_All"))) return;
                         }
 
-                        // The call r6sR(false, true) runs only on unconfirmed (automatic) runs.
+                        // The call enableDisableTabs(false, true) runs only on unconfirmed (automatic) runs.
                         if (!confirm) enableDisableTabs(false, true);
 
                         if (driverUpdater != null)
@@ -489,7 +489,7 @@ namespace i6kl
                     else
                     {
                         cqVA.pqVB.bqtw = false;
-                        // With no malware the counter is still advanced, as in M6Ax.
+                        // With no malware the counter is still advanced, as in UpdateAllDrivers.
                         X62q.N6c4(X62q.h6cg() + 1);
                     }
                 }

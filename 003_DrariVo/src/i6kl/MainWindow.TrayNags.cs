@@ -461,7 +461,7 @@ namespace i6kl
 
         /// <summary>
         /// Counts down from 59:59, one tick per second, on the UI dispatcher. The timer is kept in
-        /// g62P so the 50% nag handlers can stop it. If those handlers run before this method, g62P
+        /// nagCountdownTimer so the 50% nag handlers can stop it. If those handlers run before this method, nagCountdownTimer
         /// is null and they throw.
         /// </summary>
         public void ShowTimer()
@@ -506,7 +506,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Same as the overload above, but bracketed by j6XY and o6s9 on the given owner instead of
+        /// Same as the overload above, but bracketed by j6XY and ClearEffectOverChild on the given owner instead of
         /// this window.
         /// </summary>
         public void LoadRegisterPage(Window owner, bool option = false)

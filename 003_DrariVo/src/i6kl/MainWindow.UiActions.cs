@@ -12,7 +12,7 @@ namespace i6kl
     {
         #region TypeKeyValue
         /// <summary>
-        /// Runs qq1X.vq1s on every item in the pair's list, passing the pair's key along with each item;
+        /// Runs ItemActionSetter.Apply on every item in the pair's list, passing the pair's key along with each item;
         /// always returns true, so the result is only useful as a predicate that never filters.
         /// </summary>
         private bool M6Fz(KeyValuePair<string, List<ScanResults.UiT>> a)
@@ -229,7 +229,7 @@ namespace i6kl
         private void F6pV()
         {
 
-            // Counts above 1 only refresh the header and count; d6Xk runs only for 0 or 1.
+            // Counts above 1 only refresh the header and count; SetSystemStatusTabItemsValue runs only for 0 or 1.
             if (cqVA.pqVB.BqW4 > 1)
             {
                 if ((object)X673 != null)
@@ -264,7 +264,7 @@ namespace i6kl
                     Y677.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
                 }
             }
-            // n6XT runs only when neither Iqts nor q6CQ is set.
+            // SetMalwareTabItemsValue runs only when neither Iqts nor q6CQ is set.
             if (!cqVA.pqVB.Iqts && !q6CQ)
             {
                 SetMalwareTabItemsValue(false);
@@ -354,7 +354,7 @@ namespace i6kl
         {
             if ((object)scanCompletedDialog != null)
             {
-                // D6jL is closed first, and D6Xz then runs on h6CL.
+                // scanCompletedDialog is closed first, and D6Xz then runs on h6CL.
                 scanCompletedDialog.Close();
                 D6Xz(h6CL);
             }
@@ -372,8 +372,8 @@ namespace i6kl
             updateDialog.Activate();
             updateDialog.lblNewAppVersion.Text = string.Format("{0} : {1}", vqdk.IqdW.LoadString("IDS_DATABASE_VERSION"), cqVA.pqVB.dqtv);
             updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
-            // Removing I6BN before adding it keeps a single handler on the close button even when
-            // this code runs more than once on the same A623.
+            // Removing btnUpdateClose_MouseDown before adding it keeps a single handler on the close button even when
+            // this code runs more than once on the same updateDialog.
             updateDialog.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(btnUpdateClose_MouseDown);
             updateDialog.btnUpdateClose.MouseDown += new MouseButtonEventHandler(btnUpdateClose_MouseDown);
         }
@@ -389,7 +389,7 @@ namespace i6kl
             }
             D6Xz(this);
             setDBVersionOnOverviewTab();
-            // The J6wY branch wins over the success message; U6wQ below depends only on
+            // The StartASP_Scan branch wins over the success message; setMalwareGridOnComplete below depends only on
             // M6CC.Bn3(), so it can run after either branch.
             if (Q67V() && !M6CC.IsStopRequested())
             {
@@ -514,18 +514,18 @@ namespace i6kl
                         }
 
                         updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
-                        // Same remove-then-add pattern as in f6pB, so the close button holds I6BN
+                        // Same remove-then-add pattern as in f6pB, so the close button holds btnUpdateClose_MouseDown
                         // only once.
                         updateDialog.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(btnUpdateClose_MouseDown);
                         updateDialog.btnUpdateClose.MouseDown += new MouseButtonEventHandler(btnUpdateClose_MouseDown);
                         z6jA = false;
                         oBgUpdater.WorkerReportsProgress = true;
                         // DoWork and RunWorkerCompleted are added on every run and never removed
-                        // here, so each later run adds another copy of V6BZ and j6Bd to A67z.
+                        // here, so each later run adds another copy of oBgUpdater_DoWork and oBgUpdater_RunWorkerCompleted to oBgUpdater.
                         oBgUpdater.DoWork += new DoWorkEventHandler(oBgUpdater_DoWork);
                         oBgUpdater.RunWorkerCompleted += new RunWorkerCompletedEventHandler(oBgUpdater_RunWorkerCompleted);
                         oBgUpdater.RunWorkerAsync();
-                        // ShowDialog blocks this method until A623 closes, so it runs after
+                        // ShowDialog blocks this method until updateDialog closes, so it runs after
                         // RunWorkerAsync has started the worker.
                         updateDialog.ShowDialog();
                     }
@@ -575,13 +575,13 @@ namespace i6kl
         }
         private bool v6p3(InstalledProgram a)
         {
-            // True when no item in z6jn has the same path, compared in lower case, so paths that
+            // True when no item in installedPrograms has the same path, compared in lower case, so paths that
             // differ only in case count as duplicates.
             return !installedPrograms.Any((InstalledProgram n) => n.FilePath.ToLower() == a.FilePath.ToLower());
         }
         private bool Y6pn(InstalledProgram a)
         {
-            // Same case-insensitive duplicate check as v6p3, but against b6j3.
+            // Same case-insensitive duplicate check as v6p3, but against previousInstalledPrograms.
             return !previousInstalledPrograms.Any((InstalledProgram n) => n.FilePath.ToLower() == a.FilePath.ToLower());
         }
         private void N6p0()
@@ -717,7 +717,7 @@ namespace i6kl
                 h67J.JunkRescanBtn.IsEnabled = true;
                 EnableDisableJunkControl(true);
             }
-            // When F6CM is set, jqta is reduced by one before N6su runs.
+            // When F6CM is set, jqta is reduced by one before enableDisable_IndividualScan runs.
             if (F6CM)
             {
                 cqVA.pqVB.jqta--;

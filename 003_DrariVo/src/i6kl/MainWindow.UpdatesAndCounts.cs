@@ -15,13 +15,13 @@ namespace i6kl
 	// same window of the program's other versions.
 	public partial class MainWindow
 	{
-		// The log that Save_Logs_To_File wrote last, which O6Tz hands to the user.
+		// The log that Save_Logs_To_File wrote last, which ExportToLog hands to the user.
 		private string savedLogPath;
 
 		#region Update
 
-		// oBgCheckForUpdate_DoWork (j67Y: the window's load and the "check for update" links). A new
-		// program is offered to the user (H6pC); a new database is installed at once (J6GI, G6GY). The
+		// oBgCheckForUpdate_DoWork (oBgCheckForUpdate: the window's load and the "check for update" links). A new
+		// program is offered to the user (H6pC); a new database is installed at once (oBgDatabaseUpdate_DoWork, oBgDatabaseUpdate_RunWorkerCompleted). The
 		// "up to date" and "no internet" messages answer only a check the user asked for (argument true).
 		private void oBgCheckForUpdate_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -73,7 +73,7 @@ namespace i6kl
 			W6XH(new System.Action(p6pP));
 		}
 
-		// oBgUpdater_DoWork (A67z, once the user accepted the new program in H6pC): the download is
+		// oBgUpdater_DoWork (oBgUpdater, once the user accepted the new program in H6pC): the download is
 		// recorded, and the updater installs what its check found.
 		private void oBgUpdater_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -406,7 +406,7 @@ namespace i6kl
 		}
 
 		// The One Click Care tiles show the counters, after the results are built or cleaned; then the
-		// care status follows (s6bH).
+		// care status follows (SetOCCTag).
 		public void SetOCCTilesCount(bool cleaned = false)
 		{
 			try
@@ -506,7 +506,7 @@ namespace i6kl
 
 		#region Cleaner lists
 
-		// The temporary-file cleaner types, as "1;2;" for StartTempFileScan (z6bg), which keeps those
+		// The temporary-file cleaner types, as "1;2;" for StartTempFileScan (StartTempFileScan), which keeps those
 		// it scans.
 		private string f_GetTempScanTypeValue()
 		{
@@ -852,7 +852,7 @@ namespace i6kl
 
 		#region Driver updater
 
-		// The driver updater's hooks into the main window (F6JV.ucDriverUpdater and its dialogs).
+		// The driver updater's hooks into the main window (DriverUpdates.ucDriverUpdater and its dialogs).
 
 		// The driver scan's time, from StartScanForDrivers to its wrap-up.
 		internal System.Diagnostics.Stopwatch driverScanStopwatch = new System.Diagnostics.Stopwatch();
@@ -861,7 +861,7 @@ namespace i6kl
 		// dialogs opened from it; null otherwise.
 		internal WelteRo.Forms.Settings X67H;
 
-		// The exclusion chosen in the list of excluded drivers, which h6Jo takes out of the list.
+		// The exclusion chosen in the list of excluded drivers, which btnRemoveFromExclusion_Click takes out of the list.
 		internal string i62H;
 
 		// A driver scan is already running (HqDb, set while StartScanForDrivers scans), so another

@@ -191,7 +191,7 @@ namespace i6kl
             }
         }
         /// <summary>
-        /// The state is refreshed first so that D6XU uses current values. t67x and m670 are set to
+        /// The state is refreshed first so that D6XU uses current values. ucPersonalVault and ucRescueCentre are set to
         /// null before the tab set is chosen.
         /// </summary>
         public void i6km()
@@ -209,7 +209,7 @@ namespace i6kl
                 else
                 {
                     // For a licensed install the full tabs are built, the scan limit is cleared,
-                    // S6qy gets "0", and mID gets false.
+                    // S6qy gets "0", and SetAutoTrayNags gets false.
                     W6XH(new Action(navigateToRegisterPanel));
                     v6k1();
                     X62q.S6qy("0");
@@ -529,7 +529,7 @@ namespace i6kl
                         WindowState = WindowState.Normal;
                     }
                 }
-                // When e6TA() reports a scan already running, only a message naming that area is
+                // When ExitAppOnScan() reports a scan already running, only a message naming that area is
                 // shown, and the schedule or arguments are not acted on.
                 if (ExitAppOnScan())
                 {
@@ -578,7 +578,7 @@ namespace i6kl
                         string text2 = Convert.ToString(s6WG.E6Ww.X6WA("BackupRestore_Status", ""));
                         if (!string.IsNullOrEmpty(text2))
                         {
-                            // When backup or restore status is "1", nothing more is done. g6XV
+                            // When backup or restore status is "1", nothing more is done. f_fillLanguageBar
                             // resets this value to "0".
                             if (text2 == "1")
                             {
@@ -666,7 +666,7 @@ namespace i6kl
                 bool flag2 = true;
                 // flag3 is true only when none of the launch arguments "firstinstall",
                 // "autolaunch" or "/afterupdate" is present, and the two buy-now arguments are not
-                // both present. Any of those arguments skips the j67Y background run below.
+                // both present. Any of those arguments skips the oBgCheckForUpdate background run below.
                 bool flag3 = !wkC.gk2.LaunchArguments.Contains("firstinstall") && !wkC.gk2.LaunchArguments.Contains("autolaunch") && !s6WG.E6Ww.G6kN.Contains("/afterupdate") && (!s6WG.E6Ww.G6kN.Contains("firebuynow") || !s6WG.E6Ww.G6kN.Contains("apc_notifier50additionaldiscountnag-btnfixallitems"));
                 bool flag4 = !flag3;
                 if (flag4)
@@ -682,8 +682,8 @@ namespace i6kl
                 cqVA.pqVB.kqtr = true;
                 oBgCheckForUpdate.DoWork += oBgCheckForUpdate_DoWork;
                 oBgCheckForUpdate.RunWorkerCompleted += oBgCheckForUpdate_RunWorkerCompleted;
-                // Handlers are added to j67Y here without being removed first, so every run of
-                // this method adds one more subscription to V6B4 and r6XN.
+                // Handlers are added to oBgCheckForUpdate here without being removed first, so every run of
+                // this method adds one more subscription to oBgCheckForUpdate_DoWork and oBgCheckForUpdate_RunWorkerCompleted.
                 bool flag6 = !oBgCheckForUpdate.IsBusy && flag2;
                 if (flag6)
                 {
@@ -941,7 +941,7 @@ namespace i6kl
             }
         }
         /// <summary>
-        /// The value is formatted as a percentage through k6X2, or otherwise through h6Xj,
+        /// The value is formatted as a percentage through GetItemString, or otherwise through GetSizeString,
         /// depending on percentage.
         /// </summary>
         public void SetOCCTabItemsValue(bool percentage, bool type, long value)

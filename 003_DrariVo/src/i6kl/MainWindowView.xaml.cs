@@ -117,7 +117,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					row[2] = mT7.fTp.ATr(categorySize);
 					row[3] = true;
 					// The display type is derived from the category key: it is mapped to an index
-					// with aVa, turned back into a name with dVE, and underscores become spaces.
+					// with aVa, turned back into a name with GetCategoryKey, and underscores become spaces.
 					// For example, a name like "Temp_Files" would display as "Temp Files".
 					row[4] = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(category.Key.ToString()))).ToString().Replace("_", " ");
 					targetTable.Rows.Add(row);
@@ -179,7 +179,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					}
 					items = null;
 				}
-				// The extra categories are published through xGX.zGk.KTg before they are counted
+				// The extra categories are published through JunkScan.JunkScanner.KTg before they are counted
 				// here. The later reset of the local variable to null does not clear that
 				// reference.
 				JunkScan.JunkScanner.KTg = extraItems;
@@ -303,7 +303,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					items = null;
 				}
 				extraItems = null;
-				// The count and size are converted through k6ts only when both flags are set. L6jK
+				// The count and size are converted through NotBelowZero only when both flags are set. L6jK
 				// records that this conversion took place.
 				if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
 				{
@@ -484,7 +484,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			{
 				return;
 			}
-			// The argument is "path|category", as the file's manual-fix link hands it (YqhF.ManualFixTag).
+			// The argument is "path|category", as the file's manual-fix link hands it (FileResultRow.ManualFixTag).
 			string[] parts = strFilepath.Split('|');
 			if (!File.Exists(parts[0]))
 			{

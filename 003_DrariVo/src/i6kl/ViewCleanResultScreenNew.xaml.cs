@@ -80,7 +80,7 @@ namespace i6kl
                 long cleanedSize = cqVA.pqVB.hqtR;
                 bool adjustSize = cqVA.pqVB.hqWk;
                 bool notRegistered;
-                // When D6XU() returns false, the reported size is passed through k6ts before
+                // When D6XU() returns false, the reported size is passed through NotBelowZero before
                 // display. The value in hqtR itself is left unchanged.
                 if (adjustSize)
                 {
@@ -113,7 +113,7 @@ namespace i6kl
                 if (hasScanScreen)
                 {
                     R67u.TempStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
-                    // The argument to j6sJ depends on whether any temp items are still listed
+                    // The argument to EnableDisableTempControl depends on whether any temp items are still listed
                     // after removal.
                     bool hasTempItems = o6jS.Count > 0;
                     if (hasTempItems)
@@ -142,7 +142,7 @@ namespace i6kl
             }
         }
         /// <summary>
-        /// Removes the files for a single scan area. DeleteAllItemsSystemCleanerTempCatWise fills n6jd, and OVP.dVf processes that
+        /// Removes the files for a single scan area. DeleteAllItemsSystemCleanerTempCatWise fills n6jd, and SystemCleanerStore.UpdateTempFilesDBAfterCleaning processes that
         /// list. Unlike the parameterless overload, it does not reset LqWw or o6jS.
         /// </summary>
         private void RemoveTempFiles(string area)
@@ -198,7 +198,7 @@ namespace i6kl
                     }
                     remover.UpdateTempFilesDBAfterCleaning(n6jd);
                     remover = null;
-                    // Zeroed only after the remover returns. If dVf throws, LqWw and o6jS keep
+                    // Zeroed only after the remover returns. If UpdateTempFilesDBAfterCleaning throws, LqWw and o6jS keep
                     // their pre-clean values.
                     cqVA.pqVB.LqWw = 0L;
                     o6jS.Clear();

@@ -194,7 +194,7 @@ namespace mT7
             return result == null ? new List<FileInfo>() : new List<FileInfo>(result.Files);
         }
 
-        // ATr and iBg under the names the system cleaner's store (XVJ.OVP) calls them.
+        // ATr and iBg under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them.
         public static string GetSize(long size) { return ATr(size); }
         public List<FileInfo> GetJunkFiles(FolderScanResult result) { return iBg(result); }
 

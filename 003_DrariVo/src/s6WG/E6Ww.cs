@@ -483,7 +483,7 @@ public static class E6Ww
 	}
 
 	/// <summary>
-	/// The launch arguments as the window tests them (wkC.gk2.qwr): "/FirstInstall" becomes
+	/// The launch arguments as the window tests them (wkC.gk2.LaunchArguments): "/FirstInstall" becomes
 	/// "firstinstall". Quotes are removed, then the text is lowercased and trimmed.
 	/// </summary>
 	public static List<string> GetLaunchArguments()

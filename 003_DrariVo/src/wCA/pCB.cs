@@ -158,11 +158,11 @@ namespace wCA
             }
         }
 
-        // Pj6 and PC0 under the names the system cleaner's store (XVJ.OVP) calls them.
+        // GetDataPath and PC0 under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them.
         public string GetBackupFilesPath() { return GetDataPath(); }
         public void appendErrorLog(string message) { PC0(message); }
 
-        /// <summary>Values of the signature database are kept as they stand, on write and on read (as O0X.M0N.BKs keeps names).</summary>
+        /// <summary>Values of the signature database are kept as they stand, on write and on read (as EngineSupport.M0N.BKs keeps names).</summary>
         public string WjZ(string text)
         {
             return text;

@@ -89,7 +89,7 @@ namespace wkC
 
         /// <summary>
         /// The folder of the scan logs: the engine's log folder (wCA.pCB.Pjc), where the result
-        /// writer W7k and the scan history (ROb.fOj.X1Q) put and look for them.
+        /// writer W7k and the scan history (SettingsStore.SettingsDatabase.X1Q) put and look for them.
         /// </summary>
         public static string GetScanLogFolder()
         {

@@ -7,8 +7,8 @@ namespace y6kj
     class j6kC
     {
         /// <summary>
-        /// The trailing "?" suggests callers append query parameters; here, in D6k0 (after install) and
-        /// in I6kx (after update), a bare "?" stays valid if nothing is appended.
+        /// The trailing "?" suggests callers append query parameters; here, in AfterInstallUrl (after install) and
+        /// in AfterUpdateUrl (after update), a bare "?" stays valid if nothing is appended.
         /// </summary>
         public static string a6ko = "https://www.software-vendor.example/price-3/?";
         public static string PriceUrl = "https://www.software-vendor.example/price/";

@@ -11,7 +11,7 @@ namespace DrariVo.Scanning
     }
 
     /// <summary>
-    /// Finds the files of a folder and its subfolders for the large-files list (k6nq.n6n6).
+    /// Finds the files of a folder and its subfolders for the large-files list (LargeFilesView.UcLargeFiles).
     /// Folders that can't be read are skipped; a stopped scan (cqVA.pqVB.Iqts) ends the walk.
     /// </summary>
     public class LargeFileScanner

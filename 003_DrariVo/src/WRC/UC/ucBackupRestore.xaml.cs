@@ -122,7 +122,7 @@ namespace WRC.UC
             {
                 objBackup = new RegistryBackup();
 
-                // When wPY2() returns true, the "backup disabled" message is shown and no file is
+                // When AreRegistryToolsDisabled() returns true, the "backup disabled" message is shown and no file is
                 // written.
                 if (!objBackup.AreRegistryToolsDisabled())
                 {
@@ -570,7 +570,7 @@ namespace WRC.UC
             try
             {
                 // Application.Current.Windows must be read on the UI thread. Only windows of type
-                // a6yb.z6yA (the message box) are closed.
+                // MessageDialogs.MessageDialogBox (the message box) are closed.
                 ucBackupRestore.InvokeOnDispatcher(() =>
                 {
                     // Close opened message box windows.

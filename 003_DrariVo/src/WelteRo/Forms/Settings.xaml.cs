@@ -13,11 +13,11 @@ namespace WelteRo.Forms
     /// The settings window of the main window (MainWindow.H6Td, from the right menu, the events nag and
     /// the App's "settings" switch), which keeps it in MainWindow.X67H while it is open. Its categories
     /// are tabs, each saved through the store the program reads it from: the general options
-    /// (ROb.fOj, read back at the start by y6XS), the scheduled scan (a task that runs the program
-    /// with /sco, and its row in Settings.db), the browsers of the identity scan (XVJ.OVP), the
+    /// (SettingsStore.SettingsDatabase, read back at the start by LoadGeneralSettings), the scheduled scan (a task that runs the program
+    /// with /sco, and its row in Settings.db), the browsers of the identity scan (CleanerStore.SystemCleanerStore), the
     /// rescue centre's registry backups, the driver backups, restores and exclusions (the driver
     /// screen's handlers, whose dialogs this window owns) and the registry exclusions. It opens on
-    /// the category f6mf names, which a caller sets first (the rescue-centre header chooses
+    /// the category StartCategory names, which a caller sets first (the rescue-centre header chooses
     /// RescueCentre, the identity screen AIP), else on the general options.
     /// </summary>
     public partial class Settings : Window
@@ -127,7 +127,7 @@ namespace WelteRo.Forms
 
         #region General
 
-        /// <summary>The general options as the start reads them (hm8), and the language chosen.</summary>
+        /// <summary>The general options as the start reads them (LoadGeneralSettings), and the language chosen.</summary>
         private void LoadGeneral()
         {
             try
@@ -156,7 +156,7 @@ namespace WelteRo.Forms
         /// <summary>
         /// Saves the general options (SaveGeneralSettings, which also writes the language that the
         /// next start loads the strings of) and makes or takes away the program's startup entry,
-        /// as the start (y6XS) makes it again when auto-launch is on.
+        /// as the start (LoadGeneralSettings) makes it again when auto-launch is on.
         /// </summary>
         private void btnSaveGeneral_Click(object sender, RoutedEventArgs e)
         {
@@ -191,7 +191,7 @@ namespace WelteRo.Forms
 
         #region Scheduled scan
 
-        /// <summary>The stored scheduled scan, which B6mJ tells the program of.</summary>
+        /// <summary>The stored scheduled scan, which IsScheduledScanSet tells the program of.</summary>
         private void LoadSchedule()
         {
             string runAt = wkC.gk2.nwz.GetSchedule();
@@ -229,7 +229,7 @@ namespace WelteRo.Forms
             }
         }
 
-        /// <summary>Deletes the task and, through the main window's E6wg, its row.</summary>
+        /// <summary>Deletes the task and, through the main window's DeleteRepeatSchedule, its row.</summary>
         private void btnScheduleDelete_Click(object sender, RoutedEventArgs e)
         {
             i6kl.MainWindow.h6CL.DeleteScheduleTask("_runonce");
@@ -334,7 +334,7 @@ namespace WelteRo.Forms
         }
 
         /// <summary>
-        /// A restore takes one backup whole (e6J2 restores the backup O6uj names): ticking a row of
+        /// A restore takes one backup whole (btnRestoreSelected_Click restores the backup O6uj names): ticking a row of
         /// the restore tree picks its backup and clears the others.
         /// </summary>
         private void DriverNode_Click(object sender, RoutedEventArgs e)
@@ -358,7 +358,7 @@ namespace WelteRo.Forms
             }
         }
 
-        /// <summary>Backs up the drivers ticked in the tree (k6uZ takes those whose ES9i is set).</summary>
+        /// <summary>Backs up the drivers ticked in the tree (BackupSelectedDrivers takes those whose IsSelectedForBackup is set).</summary>
         private void btnDriverBackupSelected_Click(object sender, RoutedEventArgs e)
         {
             try
@@ -388,7 +388,7 @@ namespace WelteRo.Forms
             DriverUpdater().btnBackupAll_Click(sender, e);
         }
 
-        /// <summary>Lists the backups found (M6Jp; each one's drivers reach p6oK.i6oc.v6os) in the restore tree.</summary>
+        /// <summary>Lists the backups found (btnListBackupArchives_Click; each one's drivers reach RestoreBackups.BackupDriverList.Drivers) in the restore tree.</summary>
         private void btnDriverListBackups_Click(object sender, RoutedEventArgs e)
         {
             RestoreBackups.BackupDriverList.Drivers.Clear();
@@ -401,7 +401,7 @@ namespace WelteRo.Forms
             DriverUpdater().btnRestoreSelected_Click(sender, e);
         }
 
-        /// <summary>The drivers excluded from updates (k6Jj; their names reach cqVA.pqVB.pqWj).</summary>
+        /// <summary>The drivers excluded from updates (btnExclusionList_Click; their names reach cqVA.pqVB.pqWj).</summary>
         private void ListDriverExclusions()
         {
             cqVA.pqVB.pqWj.Clear();
@@ -410,7 +410,7 @@ namespace WelteRo.Forms
             i6kl.MainWindow.h6CL.i62H = null;
         }
 
-        /// <summary>The exclusion chosen is the one h6Jo takes out of the list.</summary>
+        /// <summary>The exclusion chosen is the one btnRemoveFromExclusion_Click takes out of the list.</summary>
         private void lstDriverExclusions_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             i6kl.MainWindow.h6CL.i62H = lstDriverExclusions.SelectedItem as string;
