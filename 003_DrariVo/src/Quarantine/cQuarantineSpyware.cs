@@ -1696,9 +1696,7 @@ namespace Quarantine
             string text = string.Empty;
             try
             {
-                RegistryValueKind registryValueKind = valueKind;
-                RegistryValueKind registryValueKind2 = registryValueKind;
-                switch (registryValueKind2)
+                switch (valueKind)
                 {
                     case RegistryValueKind.Unknown:
                         text = string.Format("\"{0}\"=\"{1}\"", valueName, value);
@@ -1724,8 +1722,7 @@ namespace Quarantine
             {
                 this.utils.nKb(string.Format("{0}|GetRegistryValueString({2})|error:{1}", this, ex.Message, valueName));
             }
-            string result = text;
-            return result;
+            return text;
         }
         /// <summary>
         /// No try block, so any exception reaches the caller. It always returns true when it
