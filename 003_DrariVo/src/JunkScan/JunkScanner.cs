@@ -2020,8 +2020,7 @@ namespace JunkScan
 		/// </summary>
 		public static string GetTempFolder()
 		{
-			string folderPath = Path.Combine(GetLocalAppdataFolder(), "Temp");
-			return folderPath;
+			return Path.Combine(GetLocalAppdataFolder(), "Temp");
 		}
 
 		/// <summary>
