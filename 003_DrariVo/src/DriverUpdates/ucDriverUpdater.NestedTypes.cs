@@ -1027,7 +1027,7 @@ namespace DriverUpdates
 		}
 		#endregion PSqH
 
-		#region nSqM
+		#region DownloadProgressStatus
 		private sealed class DownloadProgressStatus
 		{
 			public string message;
@@ -1057,7 +1057,7 @@ namespace DriverUpdates
 				}
 			}
 		}
-		#endregion nSqM
+		#endregion DownloadProgressStatus
 
 		private sealed partial class ScanProgressState
 		{

@@ -328,7 +328,7 @@ namespace EngineSupport
         }
     
 
-        #region The updater's (d3T.u3G): its server, the query it sends, its download folder
+        #region The updater's (Updates.Updater): its server, the query it sends, its download folder
 
         /// <summary>The product id the program's server addresses carry (13093, as its links send it).</summary>
         public string tKR()
