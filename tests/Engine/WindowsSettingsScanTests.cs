@@ -25,7 +25,7 @@ namespace DrariVo.Tests.Engine
                 scanner.ScanRegistry();
                 var results = new Dictionary<string, List<ScanResults.UiT>>();
 
-                Assert.True(new MalwareScan.zhy().uo2(ref results));
+                Assert.True(new MalwareScan.zhy().MergeWindowsSettingsResults(ref results));
                 // The result item keeps its root, key and value name in lower case.
                 ScanResults.UiT item = results[WindowsSettingsResults.RestrictedSettingsFound.GroupName].Single(i => i.Value3 == "norun");
                 Assert.Equal(WindowsSettingsResults.RestrictedSettingsFound.FoundSettings.Count, reported);

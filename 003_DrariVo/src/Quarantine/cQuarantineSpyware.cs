@@ -55,7 +55,7 @@ namespace Quarantine
         private List<UiT> registryToReplace;
         private List<KeyValuePair<string, bool>> compressedAnswers;
         private Random random;
-        public ProgressReport Hdc;
+        public ProgressReport CurrentProgress;
         public delegate void AddProgressChangedHandler(ProgressReport oProgressArgs);
         public event AddProgressChangedHandler QuarantineAddProgressChanged;
         public delegate void DeleteProgressChangedHandler(ProgressReport oProgressArgs);
@@ -164,7 +164,7 @@ namespace Quarantine
             // "a.exe_050311093015123_1804289383.dat". "hh" is the 12-hour clock, so the random
             // part is what keeps two names from the same millisecond of the 12-hour clock apart.
             this.random = new Random(1000);
-            this.Hdc = null;
+            this.CurrentProgress = null;
             this.nativeCleaner = new BootTimeCleanup.NativeCleaner();
             this.utils = new M0N();
             this.archiver = new Archiving.ZipArchiver();
@@ -222,50 +222,50 @@ namespace Quarantine
         /// </summary>
         public void xZK(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
         {
-            if (this.Hdc == null)
+            if (this.CurrentProgress == null)
             {
-                this.Hdc = new ProgressReport();
+                this.CurrentProgress = new ProgressReport();
             }
             if (this.QuarantineAddProgressChanged != null)
             {
-                this.Hdc.SetMessage(sQuarantinedItem);
-                this.Hdc.SetShowProgress(bIsPopupPessage);
-                this.Hdc.SetFullPath(sItem);
-                this.Hdc.SetTotal(nTotal);
-                this.Hdc.SetProcessed(nCurrent);
-                this.QuarantineAddProgressChanged(this.Hdc);
+                this.CurrentProgress.SetMessage(sQuarantinedItem);
+                this.CurrentProgress.SetShowProgress(bIsPopupPessage);
+                this.CurrentProgress.SetFullPath(sItem);
+                this.CurrentProgress.SetTotal(nTotal);
+                this.CurrentProgress.SetProcessed(nCurrent);
+                this.QuarantineAddProgressChanged(this.CurrentProgress);
             }
         }
         public void ReportDeleteProgress(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
         {
-            if (this.Hdc == null)
+            if (this.CurrentProgress == null)
             {
-                this.Hdc = new ProgressReport();
+                this.CurrentProgress = new ProgressReport();
             }
             if (this.QuarantineDeleteProgressChanged != null)
             {
-                this.Hdc.SetMessage(sQuarantinedItem);
-                this.Hdc.SetShowProgress(bIsPopupPessage);
-                this.Hdc.SetFullPath(sItem);
-                this.Hdc.SetTotal(nTotal);
-                this.Hdc.SetProcessed(nCurrent);
-                this.QuarantineDeleteProgressChanged(this.Hdc);
+                this.CurrentProgress.SetMessage(sQuarantinedItem);
+                this.CurrentProgress.SetShowProgress(bIsPopupPessage);
+                this.CurrentProgress.SetFullPath(sItem);
+                this.CurrentProgress.SetTotal(nTotal);
+                this.CurrentProgress.SetProcessed(nCurrent);
+                this.QuarantineDeleteProgressChanged(this.CurrentProgress);
             }
         }
         public void ReportRestoreProgress(string sQuarantinedItem, bool bIsPopupPessage, string sItem, int nCurrent, int nTotal)
         {
-            if (this.Hdc == null)
+            if (this.CurrentProgress == null)
             {
-                this.Hdc = new ProgressReport();
+                this.CurrentProgress = new ProgressReport();
             }
             if (this.QuarantineRestoreProgressChanged != null)
             {
-                this.Hdc.SetMessage(sQuarantinedItem);
-                this.Hdc.SetShowProgress(bIsPopupPessage);
-                this.Hdc.SetFullPath(sItem);
-                this.Hdc.SetTotal(nTotal);
-                this.Hdc.SetProcessed(nCurrent);
-                this.QuarantineRestoreProgressChanged(this.Hdc);
+                this.CurrentProgress.SetMessage(sQuarantinedItem);
+                this.CurrentProgress.SetShowProgress(bIsPopupPessage);
+                this.CurrentProgress.SetFullPath(sItem);
+                this.CurrentProgress.SetTotal(nTotal);
+                this.CurrentProgress.SetProcessed(nCurrent);
+                this.QuarantineRestoreProgressChanged(this.CurrentProgress);
             }
         }
         /// <summary>
@@ -1310,14 +1310,14 @@ namespace Quarantine
                                     if (text == "hkey_local_machine")
                                     {
                                         IntPtr r = IntPtr.Zero;
-                                        KEwK.jEwF(pEwY.nEwM, outer, 0U, 260, out r);
+                                        RegistryNativeMethods.jEwF(RegistryHives.LocalMachine, outer, 0U, 260, out r);
                                         if (r != IntPtr.Zero)
                                         {
-                                            KEwK.CEwg(new UIntPtr((ulong)r.ToInt64()), inner);
+                                            RegistryNativeMethods.CEwg(new UIntPtr((ulong)r.ToInt64()), inner);
                                         }
                                         else
                                         {
-                                            KEwK.bEwp(pEwY.nEwM, text2, 256, 0);
+                                            RegistryNativeMethods.bEwp(RegistryHives.LocalMachine, text2, 256, 0);
                                         }
                                     }
                                 }
@@ -1728,7 +1728,7 @@ namespace Quarantine
         /// No try block, so any exception reaches the caller. It always returns true when it
         /// finishes.
         /// </summary>
-        public bool sZH()
+        public bool CompressQuarantineFolders()
         {
             string[] directories = Directory.GetDirectories(this.quarantineFolder);
             for (int i = 0; i < directories.Length; i++)

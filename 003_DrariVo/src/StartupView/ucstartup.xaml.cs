@@ -461,11 +461,11 @@ namespace StartupView
                 StartupProgramManager StartupManagerObj = new StartupProgramManager();
                 startupItems = new List<StartupItem>(StartupManagerObj.y6N9());
                 ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
-                MalwareScan.zhy.COP = true;
+                MalwareScan.zhy.StartupScanRunning = true;
                 // MalwareScan.zhy.COP is raised only while r6hY scans the list and is lowered right after
                 // it. An exception inside r6hY is caught there, so the flag is still reset here.
                 r6hY(ref startupItems);
-                MalwareScan.zhy.COP = false;
+                MalwareScan.zhy.StartupScanRunning = false;
                 StartupManagerObj.Dispose();
                 StartupManagerObj = null;
                 // The loading overlay is hidden before the rows are added, so rows appear one by

@@ -256,7 +256,7 @@ namespace Updates
 
         #endregion
 
-        public ProgressReports.ProgressReport u0E = null;
+        public ProgressReports.ProgressReport CurrentProgress = null;
 
         public bool ShowProgress = true;
 
@@ -959,9 +959,9 @@ namespace Updates
             bool bStatus = false;
             try
             {
-                if (u0E == null)
+                if (CurrentProgress == null)
                 {
-                    u0E = new ProgressReports.ProgressReport();
+                    CurrentProgress = new ProgressReports.ProgressReport();
                 }
 
                 pee.pex.eDownloadStatus downloadStatus;
@@ -987,44 +987,44 @@ namespace Updates
                                     break;
                                 }
                                 downloadStatus = DownloadUpdates2();
-                                if (u0E == null)
+                                if (CurrentProgress == null)
                                 {
-                                    u0E = new ProgressReports.ProgressReport();
+                                    CurrentProgress = new ProgressReports.ProgressReport();
                                 }
                                 switch (downloadStatus)
                                 {
                                     case pee.pex.eDownloadStatus.DownloadSucessFull:
-                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
+                                        CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
                                         bStatus = true;
                                         retryForUpdate = false;
                                         break;
                                     case pee.pex.eDownloadStatus.DownloadAborted:
-                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
+                                        CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
                                         retryForUpdate = false;
                                         bStatus = false;
                                         break;
                                     case pee.pex.eDownloadStatus.DownloadError:
-                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
+                                        CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
                                         retryForUpdate = true;
                                         bStatus = false;
                                         break;
                                     case pee.pex.eDownloadStatus.PartialDownload:
-                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
+                                        CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
                                         retryForUpdate = true;
                                         bStatus = false;
                                         break;
                                     case pee.pex.eDownloadStatus.InstallError:
-                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
+                                        CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
                                         retryForUpdate = false;
                                         bStatus = false;
                                         break;
                                     case pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace:
-                                        u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
-                                        Communicator.nKb("StartDownloadUpdates()|DownloadFailed_LowDiskSpace :" + u0E.GetMessage());
+                                        CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
+                                        Communicator.nKb("StartDownloadUpdates()|DownloadFailed_LowDiskSpace :" + CurrentProgress.GetMessage());
                                         retryForUpdate = false;
                                         break;
                                 }
-                                u0E.SetShowProgress(true);
+                                CurrentProgress.SetShowProgress(true);
                                 if (retryForUpdate)
                                 {
                                     Communicator.nKb("StartDownloadUpdates()|retrying download update retry no :" + iRetryCont);
@@ -1077,8 +1077,8 @@ namespace Updates
 
                 if (UpdateFinished != null && ShowProgress)
                 {
-                    UpdateFinished(u0E.GetMessage(),
-                        u0E.GetShowProgress(), bStatus);
+                    UpdateFinished(CurrentProgress.GetMessage(),
+                        CurrentProgress.GetShowProgress(), bStatus);
                 }
             }
             catch (Exception ex)
@@ -1128,7 +1128,7 @@ namespace Updates
                 {
                     if (UpdateFinished != null)
                     {
-                        UpdateFinished(u0E.GetMessage(), true, true);
+                        UpdateFinished(CurrentProgress.GetMessage(), true, true);
                     }
                     return pee.pex.eDownloadStatus.DownloadAborted;
                 }
@@ -1150,7 +1150,7 @@ namespace Updates
                     {
                         if (UpdateFinished != null)
                         {
-                            UpdateFinished(u0E.GetMessage(), true, true);
+                            UpdateFinished(CurrentProgress.GetMessage(), true, true);
                         }
                         return pee.pex.eDownloadStatus.DownloadAborted;
                     }
@@ -2056,17 +2056,17 @@ namespace Updates
         {
             if (UpdateProgress != null && ShowProgress)
             {
-                if (u0E == null)
+                if (CurrentProgress == null)
                 {
-                    u0E = new ProgressReports.ProgressReport();
+                    CurrentProgress = new ProgressReports.ProgressReport();
                 }
-                u0E.SetMessage(sMessage);
-                u0E.SetShowProgress(PrintInNewLine);
-                u0E.SetTotal(totalFiles);
-                u0E.SetProcessed(readFiles);
-                u0E.SetFullPath(filename);
-                u0E.SetStartedAt(DateTime.Now);
-                UpdateProgress(u0E);
+                CurrentProgress.SetMessage(sMessage);
+                CurrentProgress.SetShowProgress(PrintInNewLine);
+                CurrentProgress.SetTotal(totalFiles);
+                CurrentProgress.SetProcessed(readFiles);
+                CurrentProgress.SetFullPath(filename);
+                CurrentProgress.SetStartedAt(DateTime.Now);
+                UpdateProgress(CurrentProgress);
             }
         }
 
@@ -2074,19 +2074,19 @@ namespace Updates
         {
             if (SleepLock != null && ShowProgress)
             {
-                if (u0E == null)
+                if (CurrentProgress == null)
                 {
-                    u0E = new ProgressReports.ProgressReport();
+                    CurrentProgress = new ProgressReports.ProgressReport();
                 }
-                u0E.SetMessage(sMessage);
-                u0E.SetShowProgress(PrintInNewLine);
-                u0E.SetTotal(totalFiles);
-                u0E.SetProcessed(readFiles);
-                u0E.SetFullPath(filename);
-                u0E.SetStartedAt(DateTime.Now);
+                CurrentProgress.SetMessage(sMessage);
+                CurrentProgress.SetShowProgress(PrintInNewLine);
+                CurrentProgress.SetTotal(totalFiles);
+                CurrentProgress.SetProcessed(readFiles);
+                CurrentProgress.SetFullPath(filename);
+                CurrentProgress.SetStartedAt(DateTime.Now);
                 if (DownloadProgress != null)
                 {
-                    DownloadProgress(u0E);
+                    DownloadProgress(CurrentProgress);
                 }
             }
         }
@@ -2095,17 +2095,17 @@ namespace Updates
         {
             if (DownloadProgress != null && ShowProgress)
             {
-                if (u0E == null)
+                if (CurrentProgress == null)
                 {
-                    u0E = new ProgressReports.ProgressReport();
+                    CurrentProgress = new ProgressReports.ProgressReport();
                 }
-                u0E.SetMessage(sMessage);
-                u0E.SetShowProgress(PrintInNewLine);
-                u0E.SetTotal(totalFiles);
-                u0E.SetProcessed(readFiles);
-                u0E.SetFullPath(filename);
-                u0E.SetStartedAt(DateTime.Now);
-                DownloadProgress(u0E);
+                CurrentProgress.SetMessage(sMessage);
+                CurrentProgress.SetShowProgress(PrintInNewLine);
+                CurrentProgress.SetTotal(totalFiles);
+                CurrentProgress.SetProcessed(readFiles);
+                CurrentProgress.SetFullPath(filename);
+                CurrentProgress.SetStartedAt(DateTime.Now);
+                DownloadProgress(CurrentProgress);
             }
         }
 
@@ -2545,9 +2545,9 @@ namespace Updates
             try
             {
                 retStatus = false;
-                if (u0E == null)
+                if (CurrentProgress == null)
                 {
-                    u0E = new ProgressReports.ProgressReport();
+                    CurrentProgress = new ProgressReports.ProgressReport();
                 }
 
                 if (COffer.Count > 0)
@@ -2557,44 +2557,44 @@ namespace Updates
                     {
 
                         DownloadStatus = Download_Install_OfferNow();
-                        if (u0E == null)
+                        if (CurrentProgress == null)
                         {
-                            u0E = new ProgressReports.ProgressReport();
+                            CurrentProgress = new ProgressReports.ProgressReport();
                         }
 
                         switch (DownloadStatus)
                         {
                             case pee.pex.eDownloadStatus.DownloadSucessFull:
-                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
+                                CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_SUCESS"));
                                 retStatus = true;
                                 retryForUpdate = false;
                                 break;
                             case pee.pex.eDownloadStatus.DownloadAborted:
-                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
+                                CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ABORTED"));
                                 retryForUpdate = false;
                                 retStatus = false;
                                 break;
                             case pee.pex.eDownloadStatus.DownloadError:
-                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
+                                CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_ERORR_UPDATE"));
                                 retryForUpdate = true;
                                 retStatus = false;
                                 break;
                             case pee.pex.eDownloadStatus.PartialDownload:
-                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
+                                CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_PARTIAL"));
                                 retryForUpdate = true;
                                 retStatus = false;
                                 break;
                             case pee.pex.eDownloadStatus.InstallError:
-                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
+                                CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_UNKNOWN"));
                                 retryForUpdate = false;
                                 retStatus = false;
                                 break;
                             case pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace:
-                                u0E.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
+                                CurrentProgress.SetMessage(vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"));
                                 retryForUpdate = false;
                                 break;
                         }
-                        u0E.SetShowProgress(true);
+                        CurrentProgress.SetShowProgress(true);
                         if (retryForUpdate)
                         {
                             Communicator.nKb("Download_Install_Offer()|retrying download update retry no :" + iRetryCont);
@@ -2607,7 +2607,7 @@ namespace Updates
 
                 if (UpdateFinished != null && ShowProgress)
                 {
-                    UpdateFinished(u0E.GetMessage(), u0E.GetShowProgress(), retStatus);
+                    UpdateFinished(CurrentProgress.GetMessage(), CurrentProgress.GetShowProgress(), retStatus);
                 }
             }
             catch (Exception ex)
@@ -2627,7 +2627,7 @@ namespace Updates
                 {
                     if (UpdateFinished != null)
                     {
-                        UpdateFinished(u0E.GetMessage(), true, true);
+                        UpdateFinished(CurrentProgress.GetMessage(), true, true);
                     }
                     return pee.pex.eDownloadStatus.DownloadAborted;
                 }
@@ -2649,7 +2649,7 @@ namespace Updates
                     {
                         if (UpdateFinished != null)
                         {
-                            UpdateFinished(u0E.GetMessage(), true, true);
+                            UpdateFinished(CurrentProgress.GetMessage(), true, true);
                         }
                         return pee.pex.eDownloadStatus.DownloadAborted;
                     }

@@ -942,7 +942,7 @@ namespace i6kl
                         RegistryListByType = null;
                         m = null;
                     }
-                    t67y.Vyk(true);
+                    t67y.SetQuarantineResults(true);
                     t67y.Qvr(false);
                     // The free clean is marked as done only if at least one result remains after
                     // filtering and only when D6XU() is false.

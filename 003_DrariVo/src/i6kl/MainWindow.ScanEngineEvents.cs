@@ -357,8 +357,8 @@ namespace i6kl
             try
             {
                 t67y = new MalwareScan.zhy();
-                t67y.Lfr(true);
-                t67y.UOJ = pee.pex.eScanType.None;
+                t67y.SetQuarantineAllowed(true);
+                t67y.SelectedScanType = pee.pex.eScanType.None;
                 wkC.gk2.Fwo = false;
                 t67y.AddScanStartedHandler(new MalwareScan.zhy.ScanStartedHandler(J6wn));
                 t67y.AddScanFinishedHandler(new MalwareScan.zhy.ScanFinishedHandler(w6w0));
@@ -523,9 +523,9 @@ namespace i6kl
             {
                 foreach (string current in items)
                 {
-                    MainWindow.I6w3(current, MainWindow.t67y.oyT());
+                    MainWindow.I6w3(current, MainWindow.t67y.GetLogResults());
                 }
-                MainWindow.I6w3(string.Format("\r\n{0} Items found", items.Count), MainWindow.t67y.oyT());
+                MainWindow.I6w3(string.Format("\r\n{0} Items found", items.Count), MainWindow.t67y.GetLogResults());
             }
             catch (Exception)
             {
@@ -714,12 +714,12 @@ namespace i6kl
                 {
                     for (int i = 0; i < items.Count; i++)
                     {
-                        MainWindow.I6w3(string.Format("spywarename : {0}\r\ntype : {1}\r\nItem : {2}", items[i].Identifier, items[i].DbType.ToString().ToLower(), items[i].DisplayValue), MainWindow.t67y.oyT());
+                        MainWindow.I6w3(string.Format("spywarename : {0}\r\ntype : {1}\r\nItem : {2}", items[i].Identifier, items[i].DbType.ToString().ToLower(), items[i].DisplayValue), MainWindow.t67y.GetLogResults());
                     }
                 }
                 else
                 {
-                    MainWindow.I6w3("No Items Found\r\n", MainWindow.t67y.oyT());
+                    MainWindow.I6w3("No Items Found\r\n", MainWindow.t67y.GetLogResults());
                 }
             }
             catch (Exception)
@@ -759,7 +759,7 @@ namespace i6kl
                     Thread.Sleep(200);
                 }
                 wkC.gk2.NsO = false;
-                MainWindow.M6CC.u0E = null;
+                MainWindow.M6CC.CurrentProgress = null;
                 if (!MainWindow.M6CC.IsStopRequested())
                 {
                     ProgressReports.ProgressReport msgToDisplayObj = new ProgressReports.ProgressReport();
@@ -913,16 +913,16 @@ namespace i6kl
                         // unmarked, and the total is unchanged.
                         if (item.DbType == pee.pex.eDbType.FilePaths)
                         {
-                            if (t67y.g1A.ContainsKey(item.Identifier))
+                            if (t67y.SpywareCounts.ContainsKey(item.Identifier))
                             {
-                                if (t67y.g1A[item.Identifier].rq3n() == 1)
+                                if (t67y.SpywareCounts[item.Identifier].GetCount() == 1)
                                 {
-                                    t67y.g1A[item.Identifier].rq3i(true);
-                                    MalwareScan.zhy.TlF(MalwareScan.zhy.slb() - 1);
+                                    t67y.SpywareCounts[item.Identifier].rq3i(true);
+                                    MalwareScan.zhy.SetInfectionCount(MalwareScan.zhy.slb() - 1);
                                 }
-                                else if (t67y.g1A[item.Identifier].rq3n() > 1 && t67y.g1A[item.Identifier].oq3e())
+                                else if (t67y.SpywareCounts[item.Identifier].GetCount() > 1 && t67y.SpywareCounts[item.Identifier].oq3e())
                                 {
-                                    t67y.g1A[item.Identifier].rq3i(false);
+                                    t67y.SpywareCounts[item.Identifier].rq3i(false);
                                 }
                             }
                         }

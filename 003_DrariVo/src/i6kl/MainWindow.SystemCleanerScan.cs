@@ -19,7 +19,7 @@ namespace i6kl
                 var scanValue = scanInfo.yYj();
                 cqVA.pqVB.BqW4 = Convert.ToInt32(scanValue.ToString());
 
-                MalwareScan.zhy.TlF(Convert.ToInt32(cqVA.pqVB.BqW4));
+                MalwareScan.zhy.SetInfectionCount(Convert.ToInt32(cqVA.pqVB.BqW4));
 
                 var status = 0;
                 // When slb() returns 0, C628 is set to 0 instead of being read from the scan info.
@@ -74,7 +74,7 @@ namespace i6kl
                                 // an entry that matches both is counted twice.
                                 foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\webtv\nsvhf")).Select(entry => entry))
                                 {
-                                    t67y.Gle(t67y.Qlx() + 1);
+                                    t67y.SetItemCount(t67y.GetItemCount() + 1);
                                 }
                             }
                             foreach (var pair in t67y.blT())
@@ -82,7 +82,7 @@ namespace i6kl
                                 foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"\software\classes\clsid\aniimpl datastore.object.autorun\autorun") && entry.lii.StartsWith(@"\software\classes\clsid\aniimpl datastore.object"))
                                         .Select(entry => entry))
                                 {
-                                    t67y.Gle(t67y.Qlx() + 1);
+                                    t67y.SetItemCount(t67y.GetItemCount() + 1);
                                 }
                             }
                             foreach (var pair in t67y.blT())
@@ -90,7 +90,7 @@ namespace i6kl
                                 foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\classes\scrolls\scrolls\defaulticon") && entry.lii.StartsWith(@"\software\classes\scrolls\scrolls"))
                                         .Select(entry => entry))
                                 {
-                                    t67y.Pln(t67y.ul3() + 1);
+                                    t67y.SetRecompileCount(t67y.GetRecompileCount() + 1);
                                 }
                             }
                             foreach (var pair in t67y.blT())
@@ -98,7 +98,7 @@ namespace i6kl
                                 foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\.netframework"))
                                         .Select(entry => entry))
                                 {
-                                    t67y.flJ(t67y.WlP() + 1);
+                                    t67y.SetRiskThreeCount(t67y.GetRiskThreeCount() + 1);
                                 }
                             }
                         }
