@@ -79,15 +79,15 @@ namespace DrariVo.Tests.Engine
             File.WriteAllText(file, "MZ");
             string[] paths;
 
-            string pattern = helper.tKa("exe, .dll");
+            string pattern = helper.ExtensionPattern("exe, .dll");
 
             Assert.Matches(new Regex(pattern, RegexOptions.IgnoreCase), "SETUP.EXE");
             Assert.DoesNotMatch(new Regex(pattern), "notes.exe.txt");
-            Assert.True(helper.RKZ(folder + ";" + Path.Combine(folder, "gone"), out paths));
+            Assert.True(helper.GetExistingPaths(folder + ";" + Path.Combine(folder, "gone"), out paths));
             Assert.Equal(new[] { folder }, paths);
-            Assert.False(helper.HKd(folder, out paths));
+            Assert.False(helper.GetExistingFiles(folder, out paths));
             long size;
-            Assert.Equal(pee.pex.eFileType.PE, helper.r0Q(file, out size));
+            Assert.Equal(pee.pex.eFileType.PE, helper.GetFileType(file, out size));
             Assert.Equal(2, size);
             Directory.Delete(folder, true);
         }

@@ -32,7 +32,7 @@ namespace DrariVo.Tests.Engine
             found.Files.AddRange(new[] { MakeFile("a.tmp", 100), MakeFile("b.tmp", 250), MakeFile("c.log", 50) });
             new SystemCleanerStore().InsertTempFiles(new Dictionary<string, List<FolderScanResult>> { { "Temporary Files", new List<FolderScanResult> { found } } });
 
-            pqVB.XqU7(0);
+            pqVB.SetSystemCleanerSize(0);
             Dictionary<string, List<FileInfo>> stored = new SystemCleanerStore().GetTempFiles(true);
             Assert.Equal(new[] { "Temporary Files" }, stored.Keys);
             Assert.Equal(found.Files.Select(f => f.FullName).OrderBy(p => p), stored["Temporary Files"].Select(f => f.FullName).OrderBy(p => p));

@@ -42,7 +42,7 @@ namespace DrariVo.Tests.Program003
     {
         public string BuyAddress(string product, string language, string nagName)
         {
-            cqVA.pqVB.YqDi = product;
+            cqVA.pqVB.ProductName = product;
             gqNH.AqN5 current = new gqNH.AqN5();
             current.bqZj(language);
             gqNH.AqN5.SetCurrent(current);

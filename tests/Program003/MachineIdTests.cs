@@ -11,11 +11,11 @@ namespace DrariVo.Tests.Program003
     /// </summary>
     public class MachineIdTests : IDisposable
     {
-        private readonly string product = cqVA.pqVB.YqDi;
+        private readonly string product = cqVA.pqVB.ProductName;
 
         public MachineIdTests()
         {
-            cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            cqVA.pqVB.ProductName = "DrariVoTest" + Guid.NewGuid().ToString("N");
             MachineIdentity.MachineId.CurrentId = long.MaxValue;
         }
 
@@ -29,7 +29,7 @@ namespace DrariVo.Tests.Program003
             catch (Exception)
             {
             }
-            cqVA.pqVB.YqDi = product;
+            cqVA.pqVB.ProductName = product;
             MachineIdentity.MachineId.CurrentId = long.MaxValue;
         }
 

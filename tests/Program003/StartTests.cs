@@ -51,8 +51,8 @@ namespace DrariVo.Tests.Program003
         public void TheFirstStartStoresItsSettings()
         {
             // A product of its own: its data folder is not there yet, as on a machine where the program never ran.
-            string product = cqVA.pqVB.YqDi;
-            cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            string product = cqVA.pqVB.ProductName;
+            cqVA.pqVB.ProductName = "DrariVoTest" + Guid.NewGuid().ToString("N");
             // The folder the database loader sets before the settings are opened.
             wkC.gk2.DatabaseFolder = wCA.pCB.GetDataFolder();
             try
@@ -75,7 +75,7 @@ namespace DrariVo.Tests.Program003
                 Registry.LocalMachine.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
                 Directory.Delete(bDP.yDo.DataFolder(), true);
                 string data = wCA.pCB.GetDataFolder();
-                cqVA.pqVB.YqDi = product;
+                cqVA.pqVB.ProductName = product;
                 Directory.Delete(data, true);
             }
         }

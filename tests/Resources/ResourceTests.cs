@@ -102,8 +102,8 @@ namespace DrariVo.Tests.Resources
             // the install deletes it.
             string archive = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CompleteDatabase.zip");
             byte[] shipped = File.ReadAllBytes(archive);
-            string product = cqVA.pqVB.YqDi, keptFolder = wkC.gk2.DatabaseFolder;
-            cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            string product = cqVA.pqVB.ProductName, keptFolder = wkC.gk2.DatabaseFolder;
+            cqVA.pqVB.ProductName = "DrariVoTest" + Guid.NewGuid().ToString("N");
             string folder = new wCA.pCB().GetDatabaseFolder();
             Directory.CreateDirectory(folder);
             // Set at the start as gHO does.
@@ -127,7 +127,7 @@ namespace DrariVo.Tests.Resources
             {
                 File.WriteAllBytes(archive, shipped);
                 wkC.gk2.DatabaseFolder = keptFolder;
-                cqVA.pqVB.YqDi = product;
+                cqVA.pqVB.ProductName = product;
                 Directory.Delete(folder, true);
             }
         }

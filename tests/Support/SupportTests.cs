@@ -12,17 +12,17 @@ namespace DrariVo.Tests.Support
     /// </summary>
     public class SupportTests : IDisposable
     {
-        private readonly string product = cqVA.pqVB.YqDi;
+        private readonly string product = cqVA.pqVB.ProductName;
 
         public SupportTests()
         {
-            cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            cqVA.pqVB.ProductName = "DrariVoTest" + Guid.NewGuid().ToString("N");
         }
 
         public void Dispose()
         {
             Registry.CurrentUser.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
-            cqVA.pqVB.YqDi = product;
+            cqVA.pqVB.ProductName = product;
         }
 
         [Fact]

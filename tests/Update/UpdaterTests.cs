@@ -19,7 +19,7 @@ namespace DrariVo.Tests.Update
     /// </summary>
     public class UpdaterTests : IDisposable
     {
-        private readonly string product = cqVA.pqVB.YqDi;
+        private readonly string product = cqVA.pqVB.ProductName;
         private readonly string served = Path.Combine(Path.GetTempPath(), "DrariVoUpdate" + Guid.NewGuid().ToString("N"));
         private readonly string dataFolder;
         private readonly HttpListener listener = new HttpListener();
@@ -27,7 +27,7 @@ namespace DrariVo.Tests.Update
 
         public UpdaterTests()
         {
-            cqVA.pqVB.YqDi = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            cqVA.pqVB.ProductName = "DrariVoTest" + Guid.NewGuid().ToString("N");
             dataFolder = new wCA.pCB().GetDataPath();
             Directory.CreateDirectory(dataFolder);
             Directory.CreateDirectory(served);
@@ -49,7 +49,7 @@ namespace DrariVo.Tests.Update
             Directory.Delete(served, true);
             Directory.Delete(dataFolder, true);
             Registry.CurrentUser.DeleteSubKeyTree(cqVA.pqVB.GqUe(), false);
-            cqVA.pqVB.YqDi = product;
+            cqVA.pqVB.ProductName = product;
         }
 
         /// <summary>Answers each request with the served file its path names, or 404.</summary>
@@ -110,7 +110,7 @@ namespace DrariVo.Tests.Update
                 ConfigurationFile = config
             });
             UpdaterProbe probe = (UpdaterProbe)domain.CreateInstanceAndUnwrap(typeof(UpdaterProbe).Assembly.FullName, typeof(UpdaterProbe).FullName);
-            probe.Start(cqVA.pqVB.YqDi);
+            probe.Start(cqVA.pqVB.ProductName);
             return probe;
         }
 
@@ -180,14 +180,14 @@ namespace DrariVo.Tests.Update
     {
         public void Start(string product)
         {
-            cqVA.pqVB.YqDi = product;
+            cqVA.pqVB.ProductName = product;
             gqNH.AqN5.SetCurrent(new gqNH.AqN5());
         }
 
         public string[] Check()
         {
             pee.pex.eUpdateStatus status = new Updates.Updater().CheckAllServers(false, true);
-            return new[] { status.ToString(), cqVA.pqVB.Wqth, wkC.gk2.EsQ.ToString() };
+            return new[] { status.ToString(), cqVA.pqVB.NewAppVersion, wkC.gk2.EsQ.ToString() };
         }
 
         public string[] CheckAndInstall()
@@ -195,7 +195,7 @@ namespace DrariVo.Tests.Update
             Updates.Updater updater = new Updates.Updater();
             pee.pex.eUpdateStatus status = updater.CheckAllServers(false, true);
             bool installed = updater.DownloadAndInstallUpdates();
-            return new[] { status.ToString(), cqVA.pqVB.dqtv, installed.ToString(), wkC.gk2.EsQ.ToString() };
+            return new[] { status.ToString(), cqVA.pqVB.DatabaseVersion, installed.ToString(), wkC.gk2.EsQ.ToString() };
         }
 
         public string[] UtilityKit()

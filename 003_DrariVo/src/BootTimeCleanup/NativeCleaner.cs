@@ -129,7 +129,7 @@ namespace BootTimeCleanup
             
             if (afterReboot)
             {
-                path = System.IO.Path.Combine(helper.GetDataPath(), cqVA.pqVB.Rqtd);
+                path = System.IO.Path.Combine(helper.GetDataPath(), cqVA.pqVB.QuarantineFolderName);
             }
             else
             {
@@ -325,7 +325,7 @@ namespace BootTimeCleanup
             try
             {
                 var name = entryName.ToString();
-                var location = System.IO.Path.Combine(helper.GetDataPath(), cqVA.pqVB.Rqtd);
+                var location = System.IO.Path.Combine(helper.GetDataPath(), cqVA.pqVB.QuarantineFolderName);
                 location = System.IO.Path.Combine(location, name);
                 if (!remediate)
                     System.IO.Path.Combine(location, "Backup");

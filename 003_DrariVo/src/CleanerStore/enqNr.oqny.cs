@@ -1721,7 +1721,7 @@ namespace CleanerStore
 						{
 							if ((directoryInfo2.Attributes & FileAttributes.System) != FileAttributes.System && (directoryInfo2.Attributes & FileAttributes.ReadOnly) != FileAttributes.ReadOnly && Enumerable.Count(directoryInfo2.GetFiles()) <= 0 && Enumerable.Count(directoryInfo2.GetDirectories()) <= 0)
 							{
-								if (CommenVariable.WqVf())
+								if (CommenVariable.IsWindowsXPOrOlder())
 								{
 									Directory.Delete(directoryInfo2.FullName);
 								}

@@ -43,7 +43,7 @@ namespace DatabaseSQLite
             defaultDatabaseName = (""+"APC"+"IP"+"."+"db");
             defaultDatabasePath = (bDP.yDo.DataFolder());
             defaultUserName = ("Admin");
-            defaultPassword =(cqVA.pqVB.QqVP()+"DB_PASSWORD_SUFFIX_PLACEHOLDER");
+            defaultPassword =(cqVA.pqVB.GetCompanyName()+"DB_PASSWORD_SUFFIX_PLACEHOLDER");
 
 
 

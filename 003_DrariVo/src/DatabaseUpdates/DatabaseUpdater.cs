@@ -666,7 +666,7 @@ namespace DatabaseUpdates
             ICollection<T> vlist = null;
             try
             {
-                if (wkC.gk2.IwY == pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE)
+                if (wkC.gk2.LoadConfiguration == pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE)
                 {
                     vlist = (ICollection<T>)new HashSet<T>();
                 }
@@ -721,7 +721,7 @@ namespace DatabaseUpdates
             ICollection<T> vDataList = null;
             try
             {
-                if (wkC.gk2.IwY == pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE)
+                if (wkC.gk2.LoadConfiguration == pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE)
                 {
                     vDataList = new HashSet<T>();
                 }

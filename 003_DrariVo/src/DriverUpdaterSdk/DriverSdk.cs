@@ -232,7 +232,7 @@ namespace DriverUpdaterSdk
         }
 
         /// <summary>Downloads and installs the drivers in the native arrays: the driver files come from the vendor's server.</summary>
-        public static int CWN(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, SingleProgressCallback singleProgress, IntPtr driversToUpdate, IntPtr newDrivers, int driverCount, IntPtr driversUpdatedOrInstalled, IntPtr driversNotUpdated, int installedCount, StringBuilder sdkName, int optionalCount)
+        public static int InstallDrivers(ProgressCallback progress, StringBuilder licenseKey, StringBuilder productId, StringBuilder dataFolder, StringBuilder backupPath, StringBuilder tempFolder, StringBuilder registryPath, SingleProgressCallback singleProgress, IntPtr driversToUpdate, IntPtr newDrivers, int driverCount, IntPtr driversUpdatedOrInstalled, IntPtr driversNotUpdated, int installedCount, StringBuilder sdkName, int optionalCount)
         {
             return NotReachable;
         }

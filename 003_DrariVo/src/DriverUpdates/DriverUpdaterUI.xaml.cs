@@ -125,7 +125,7 @@ namespace DriverUpdates
 			internal void AddScannedDriverId()
 			{
 				// itemPosition must be a valid index into excludedDrivers.
-				cqVA.pqVB.pqWj.Add(owner.excludedDrivers[itemPosition].driverName);
+				cqVA.pqVB.ExcludedDriverNames.Add(owner.excludedDrivers[itemPosition].driverName);
 			}
 
 			internal void UpdateScanProgress()
@@ -174,15 +174,15 @@ namespace DriverUpdates
 					item.category = category;
 					item.SetCategoryIndex(categoryIndex);
 					item.SetAvailableVersion(IqdW.LoadString("IDS_VERSION") + " " + version);
-					item.oS9X(version);
+					item.SetInstalledVersion(version);
 					item.dtInstalled = dtInstalled;
-					item.US9A(scanState.itemPosition);
+					item.SetScanIndex(scanState.itemPosition);
 					item.strOutdated = null;
 					item.strUpdated = IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_UPDATED");
 					item.imageSource = DriverIcons.DriverCategoryIcons.GetCategoryIcon(category, true, categoryIndex);
 					item.ViewDetails = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 					item.ManualFix = null;
-					item.dS9u(driverInfo);
+					item.SetProvider(driverInfo);
 					item.DeviceInstanceId = deviceInstanceId;
 					item.bManualFix = false;
 					// Both the visible list and pqWC receive the item. ShowDriverDetails later
@@ -200,11 +200,11 @@ namespace DriverUpdates
 					item.driverName = driverName;
 					item.category = category;
 					item.SetCategoryIndex(categoryIndex);
-					item.oS9X(version);
+					item.SetInstalledVersion(version);
 					item.SetAvailableVersion(IqdW.LoadString("IDS_VERSION") + " " + displayVersion);
 					item.dtInstalled = dtInstalled;
 					item.SetUpdateInfo(updateInfo);
-					item.US9A(scanState.itemPosition);
+					item.SetScanIndex(scanState.itemPosition);
 					// Both status icons use the same image, loaded relative to the application
 					// base.
 					item.imageSourceUpdated = new BitmapImage(new Uri("..\\Resources\\Latest\\updat-driver-info-icon.png", UriKind.Relative));
@@ -212,7 +212,7 @@ namespace DriverUpdates
 					item.strOutdated = IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_OUTDATED");
 					item.strUpdated = null;
 					item.imageSource = DriverIcons.DriverCategoryIcons.GetCategoryIcon(category, true, categoryIndex);
-					item.dS9u(driverInfo);
+					item.SetProvider(driverInfo);
 					item.ViewDetails = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 					item.ManualFix = IqdW.LoadString("IDS_OUTDATED_DRIVER_MANUAL_UPDATE");
 					item.DeviceInstanceId = deviceInstanceId;

@@ -32,7 +32,7 @@ namespace DriverUpdates
 					// Counts installed drivers that pass the RS6R.OS6b filter. This runs before
 					// the null and empty check below, so the array from a successful read must be
 					// non-null here.
-					this.v6ua = this.K6ux.Where(KS6A.RS6R.OS6b).Count<IWs>();
+					this.totalDriverCount = this.K6ux.Where(DriverFilters.Instance.HasName).Count<IWs>();
 					if (this.K6ux != null && this.K6ux.Length != 0)
 					{
 						IWs[] array = this.K6ux;
@@ -96,7 +96,7 @@ namespace DriverUpdates
 				// empty.
 				if (ListFiles.ListFileStore.LoadDictionary<int, IWs>(ref this.p6ue, F6tU.h6tV.SelectedDriversFile))
 				{
-					s6WG.E6Ww.y6W5(this.p6ue.Where(KS6A.RS6R.LS6F).Count<KeyValuePair<int, IWs>>());
+					s6WG.E6Ww.SetDriverOutdatedCount(this.p6ue.Where(DriverFilters.Instance.LS6F).Count<KeyValuePair<int, IWs>>());
 				}
 				// The dictionary keys are used as indexes into K6ux. A key outside the array
 				// throws, and the catch below logs that entry and skips it.
@@ -161,14 +161,14 @@ namespace DriverUpdates
 			// same array reference as K6ux.
 			if (File.Exists(F6tU.h6tV.BackupDriversFile))
 			{
-				if (!ListFiles.ListFileStore.Load<IWs[]>(ref M6ui, F6tU.h6tV.BackupDriversFile))
+				if (!ListFiles.ListFileStore.Load<IWs[]>(ref BackedUpDrivers, F6tU.h6tV.BackupDriversFile))
 				{
-					M6ui = this.K6ux;
+					BackedUpDrivers = this.K6ux;
 				}
 			}
 			else
 			{
-				M6ui = this.K6ux;
+				BackedUpDrivers = this.K6ux;
 			}
 			// Clears both the visible list and the shared list before refilling them, so calling
 			// this again does not add duplicates.
@@ -196,10 +196,10 @@ namespace DriverUpdates
 						driverItem.category = driver.category;
 						driverItem.SetCategoryIndex(driver.YWe);
 						driverItem.SetAvailableVersion(vqdk.IqdW.LoadString("IDS_VERSION") + " " + driver.NWG);
-						driverItem.oS9X(driver.NWG);
+						driverItem.SetInstalledVersion(driver.NWG);
 						driverItem.dtInstalled = driver.RWp;
-						driverItem.US9A(driver.GWz);
-						driverItem.dS9u(driver.wWB);
+						driverItem.SetScanIndex(driver.GWz);
+						driverItem.SetProvider(driver.wWB);
 						driverItem.strOutdated = null;
 						driverItem.strUpdated = vqdk.IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_UPDATED");
 						driverItem.imageSource = DriverIcons.DriverCategoryIcons.GetCategoryIcon(driver.category, true, driver.YWe);
@@ -229,17 +229,17 @@ namespace DriverUpdates
 							updateItem.driverName = updateDriver.driverName;
 							updateItem.category = updateDriver.category;
 							updateItem.SetCategoryIndex(updateDriver.YWe);
-							updateItem.oS9X(updateDriver.NWG);
+							updateItem.SetInstalledVersion(updateDriver.NWG);
 							updateItem.SetAvailableVersion(vqdk.IqdW.LoadString("IDS_VERSION") + " " + updateDriver.NWG);
 							updateItem.dtInstalled = updateDriver.RWp;
 							updateItem.SetUpdateInfo(updateDriver.RWp);
-							updateItem.US9A(num);
+							updateItem.SetScanIndex(num);
 							updateItem.imageSourceUpdated = new BitmapImage(new Uri("..\\Resources\\Latest\\updat-driver-info-icon.png", UriKind.Relative));
 							updateItem.imageSourceOutDated = new BitmapImage(new Uri("..\\Resources\\Latest\\updat-driver-info-icon.png", UriKind.Relative));
 							updateItem.strOutdated = vqdk.IqdW.LoadString("IDS_OUTDATED_DRIVER_LIST_STATUS_OUTDATED");
 							updateItem.strUpdated = null;
 							updateItem.imageSource = DriverIcons.DriverCategoryIcons.GetCategoryIcon(updateDriver.category, true, updateDriver.YWe);
-							updateItem.dS9u(updateDriver.wWB);
+							updateItem.SetProvider(updateDriver.wWB);
 							updateItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 							updateItem.ManualFix = vqdk.IqdW.LoadString("IDS_OUTDATED_DRIVER_MANUAL_UPDATE");
 							updateItem.sExlusion = vqdk.IqdW.LoadString("IDS_DU_STR_CONTEXT_MENU");
@@ -287,12 +287,12 @@ namespace DriverUpdates
 			this.ShowHideScanNotStartedControls(false);
 		}
 
-		private void K6JX(object sender, EventArgs e)
+		private void ScanInstalledDrivers_Click(object sender, EventArgs e)
 		{
 			this.StartScanForDrivers(false);
 		}
 
-		private void L6Js(object sender, EventArgs e)
+		private void ScanForUpdates_Click(object sender, EventArgs e)
 		{
 			this.StartScanForDrivers(true);
 		}
@@ -354,7 +354,7 @@ namespace DriverUpdates
 				{
 					// Starts the same kind of background operation as the handler above, but with
 					// the progress flag set to true.
-					s6WG.E6Ww.Y6Wv(true);
+					s6WG.E6Ww.SetOperationGoing(true);
 					Thread thread = new Thread(new ThreadStart(this.BackupAllDrivers));
 					thread.Name = "StartDriverBackupOperation";
 					thread.IsBackground = true;
@@ -414,7 +414,7 @@ namespace DriverUpdates
 
 		public void ShowProgress(bool flag = false)
 		{
-			qS6x progressState = new qS6x();
+			ProgressDialogState progressState = new ProgressDialogState();
 			progressState.qS6i = this;
 			progressState.AS65 = flag;
 			try
@@ -454,7 +454,7 @@ namespace DriverUpdates
 				{
 					// A backup is only chosen when there are archives and O6uj is set. The first
 					// archive that matches the Matches filter is the one loaded.
-					backupFilter.backupName = this.O6uj;
+					backupFilter.backupName = this.selectedBackupName;
 					if (string.IsNullOrEmpty(backupFilter.backupName))
 					{
 						i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_BACKUP_NOT_FOUND"), false);
@@ -497,7 +497,7 @@ namespace DriverUpdates
 					// Loads the matching backup first, so that backupArchivePath points at the archive before
 					// it is copied into the restore state.
 					this.btnLoadBackupToRestore_Click(sender, e);
-					s6WG.E6Ww.C6Wf(true);
+					s6WG.E6Ww.SetOtherOperationGoing(true);
 					restoreState.GS6l = 0;
 					restoreState.xS6v = new StringBuilder().Append(this.backupArchivePath);
 					IWs[] array = null;
@@ -707,7 +707,7 @@ namespace DriverUpdates
 		{
 			CancelState cancelState = new CancelState();
 			cancelState.owner = this;
-			cancelState.WSqS = false;
+			cancelState.stopped = false;
 			try
 			{
 				// Cancelling runs on its own thread. This method returns WSqS right away, before
@@ -721,7 +721,7 @@ namespace DriverUpdates
 			{
 				i6kl.MainWindow.h6CL.U62d.cV6("CancelOperation- " + ex.Message);
 			}
-			return cancelState.WSqS;
+			return cancelState.stopped;
 		}
 	}
 }

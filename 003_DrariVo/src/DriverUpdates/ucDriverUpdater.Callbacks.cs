@@ -123,7 +123,7 @@ namespace DriverUpdates
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_COMPLETE:
                         {                          
-                            v6ua = nTotalDriversToScan;                            
+                            totalDriverCount = nTotalDriversToScan;                            
                             // K6ux, p6ue and v6ua must be set here before any list item arrives.
                             // Item handlers index K6ux by currentItemPos, so each position must be
                             // below nTotalDriversToScan. An item that arrives first, or out of
@@ -137,8 +137,8 @@ namespace DriverUpdates
                     case PROGRESS_TYPE.PROGRESS_LIST_ITEM:
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM:
                         {                           
-                            i6kl.MainWindow.W6XH(scan.jSqf);
-                            i6kl.MainWindow.W6XH(() => { lblMessage.Text = "Performing Scan... " + (currentItemPos + 1) + "/" + v6ua + " Devices Scanned"; });
+                            i6kl.MainWindow.W6XH(scan.ShowScanningDrivers);
+                            i6kl.MainWindow.W6XH(() => { lblMessage.Text = "Performing Scan... " + (currentItemPos + 1) + "/" + totalDriverCount + " Devices Scanned"; });
                             if (data != System.IntPtr.Zero)
                             {                               
                                 aWw.IWs? n2i = null;                            
@@ -151,8 +151,8 @@ namespace DriverUpdates
                                 // Each item is counted and its position recorded before it is
                                 // stored, so the counters run ahead of K6ux if the store below
                                 // throws.
-                                l6uE++;                                
-                                z6u5.Add(currentItemPos);
+                                listedDriverCount++;                                
+                                listedPositions.Add(currentItemPos);
                                 K6ux[currentItemPos] = n2i.Value;
 
                                 /// Update List Item
@@ -181,7 +181,7 @@ namespace DriverUpdates
                     case PROGRESS_TYPE.PROGRESS_LIST_ITEM_UPDATE:
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_ITEM_UPDATE:
                         {
-                            i6kl.MainWindow.W6XH(scan.fSqQ);
+                            i6kl.MainWindow.W6XH(scan.ShowGettingUpdates);
 
                             if (data != System.IntPtr.Zero)
                             {                               
@@ -205,7 +205,7 @@ namespace DriverUpdates
                                 // The counter is pushed to the shared state and setDUCount is called
                                 // before the dictionary insert, so the count includes this item
                                 // even if the insert throws.
-                                k6uH.Add(currentItemPos);
+                                outdatedPositions.Add(currentItemPos);
                                 /// Update the count of already scanned drivers.
                                 updateCount++;
                                 cqVA.pqVB.QqW7 = updateCount;
@@ -249,7 +249,7 @@ namespace DriverUpdates
                         }
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_UPDATE_COMPLETE:
                         {
-                            i6kl.MainWindow.W6XH(scan.qSqr);
+                            i6kl.MainWindow.W6XH(scan.ShowScanCompleted);
                             break;
                         }
                     case PROGRESS_TYPE.PROGRESS_LIST_DRIVER_BACKUP_COMPLETE:
@@ -270,7 +270,7 @@ namespace DriverUpdates
                             }                           
                             if (data != System.IntPtr.Zero)
                             {
-                                ucDriverUpdater.sS6K mS6I;
+                                ucDriverUpdater.BackupArchiveEntry mS6I;
                                 DriverBackupRecords.DriverBackupRecord? pS6h = null;
 
                                 // Backup items use the same base-plus-offset layout as the driver
@@ -279,14 +279,14 @@ namespace DriverUpdates
 
                                 backupArchives[currentItemPos] = pS6h.Value;
 
-                                mS6I = new ucDriverUpdater.sS6K();
-                                mS6I.xS68(backupArchives[currentItemPos].Name);
-                                mS6I.hS6N(backupArchives[currentItemPos].Path);                              
+                                mS6I = new ucDriverUpdater.BackupArchiveEntry();
+                                mS6I.SetName(backupArchives[currentItemPos].Name);
+                                mS6I.SetPath(backupArchives[currentItemPos].Path);                              
 
                                 // The parsed values are handed to driverUpdater and btnLoadBackupToRestore_Click is called once per
                                 // backup item, so that view refreshes per item.
-                                i6kl.MainWindow.h6CL.driverUpdater.O6uj = mS6I.wS6L();
-                                i6kl.MainWindow.h6CL.driverUpdater.H6uR = mS6I.eS64();
+                                i6kl.MainWindow.h6CL.driverUpdater.selectedBackupName = mS6I.GetName();
+                                i6kl.MainWindow.h6CL.driverUpdater.selectedBackupPath = mS6I.GetPath();
                                 i6kl.MainWindow.h6CL.driverUpdater.btnLoadBackupToRestore_Click(null, null);
                             }
                             break;
@@ -320,7 +320,7 @@ namespace DriverUpdates
                                 updateItem.SetName(I6uv[currentItemPos].driverName);
                                 // Each download entry takes the control's H6uR value, not a value
                                 // from the driver record.
-                                updateItem.SetLocation(H6uR);                                
+                                updateItem.SetLocation(selectedBackupPath);                                
                                 RestoreBackups.BackupDriverList.Drivers.Add(updateItem);                                
                             }                           
                             break;
@@ -392,7 +392,7 @@ namespace DriverUpdates
             return (aWw.IWs)Marshal.PtrToStructure(new IntPtr(data.ToInt64() + itemPos * Marshal.SizeOf(typeof(aWw.IWs))), typeof(aWw.IWs));
         }
 
-        public int i6Jr(
+        public int webRequestCallback(
             [In] WEB_API_CALL_TYPE reqType,
             [In][MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPTStr)] string requestToSend,
             [In][MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPTStr)] string A1,
@@ -413,9 +413,9 @@ namespace DriverUpdates
                 // The request is copied into unmanaged UTF-16 memory and its pointer is returned.
                 // g636 keeps the pointer and D63q marks that it was handed out. The method returns
                 // 0 on both paths.
-                g636 = Marshal.StringToHGlobalUni(requestToSend.ToString());
-                outputData = g636;
-                D63q = true;                
+                webRequestBuffer = Marshal.StringToHGlobalUni(requestToSend.ToString());
+                outputData = webRequestBuffer;
+                webRequestBufferSet = true;                
             }
             catch (Exception )
             {

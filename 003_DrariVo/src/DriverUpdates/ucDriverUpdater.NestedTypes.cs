@@ -29,7 +29,7 @@ namespace DriverUpdates
 	{
 
 		#region Public Classes 
-		public class sS6K
+		public class BackupArchiveEntry
 		{
 			private string firstText;
 
@@ -39,32 +39,32 @@ namespace DriverUpdates
 
 			private uint secondNumber;
 
-			public sS6K()
+			public BackupArchiveEntry()
 			{
 				HSwG.mSjp();
 			}
 
-			static sS6K()
+			static BackupArchiveEntry()
 			{
 				kSXC.BSXE();
 			}
 
-			public string wS6L()
+			public string GetName()
 			{
 				return this.firstText;
 			}
 
-			public void xS68(string value)
+			public void SetName(string value)
 			{
 				this.firstText = value;
 			}
 
-			public string eS64()
+			public string GetPath()
 			{
 				return this.secondText;
 			}
 
-			public void hS6N(string value)
+			public void SetPath(string value)
 			{
 				this.secondText = value;
 			}
@@ -103,18 +103,18 @@ namespace DriverUpdates
 
 			public void SetSelectedForBackup(bool value)
 			{
-				this.IS6S = value;
+				this._selectedForBackup = value;
 			}
 
 			public string sExlusion
 			{
 				get
 				{
-					return this.SS6c;
+					return this._sExlusion;
 				}
 				set
 				{
-					this.SS6c = value;
+					this._sExlusion = value;
 				}
 			}
 
@@ -127,9 +127,9 @@ namespace DriverUpdates
 		#endregion Public Classes 
 
 		[Serializable]
-		private sealed class KS6A
+		private sealed class DriverFilters
 		{
-			public static readonly KS6A RS6R;
+			public static readonly DriverFilters Instance;
 
 			public static Func<IWs, bool> rS6o;
 
@@ -145,19 +145,19 @@ namespace DriverUpdates
 
 			public static Func<aS9q, bool> pS60;
 
-			static KS6A()
+			static DriverFilters()
 			{
 				kSXC.BSXE();
 				HSwG.mSjp();
-				RS6R = new KS6A();
+				Instance = new DriverFilters();
 			}
 
-			public KS6A()
+			public DriverFilters()
 			{
 				HSwG.mSjp();
 			}
 
-			internal bool OS6b(IWs driver)
+			internal bool HasName(IWs driver)
 			{
 				return !string.IsNullOrEmpty(driver.driverName);
 			}
@@ -177,7 +177,7 @@ namespace DriverUpdates
 				return result;
 			}
 
-			internal PositionedItem<IWs, int> jS6p(IWs driver, int index)
+			internal PositionedItem<IWs, int> ToPositioned(IWs driver, int index)
 			{
 				return new PositionedItem<IWs, int>(driver, index);
 			}
@@ -198,7 +198,7 @@ namespace DriverUpdates
 				return result;
 			}
 
-			internal IWs IS62(PositionedItem<IWs, int> pair)
+			internal IWs GetDriver(PositionedItem<IWs, int> pair)
 			{
 				return pair.i;
 			}
@@ -208,24 +208,24 @@ namespace DriverUpdates
 				return driver.TWH == 0;
 			}
 
-			internal bool jS6j(aS9q item)
+			internal bool IsManualFix(aS9q item)
 			{
 				return item.bManualFix;
 			}
 		}
 
-		private sealed class qS6x
+		private sealed class ProgressDialogState
 		{
 			public ucDriverUpdater qS6i;
 
 			public bool AS65;
 
-			public qS6x()
+			public ProgressDialogState()
 			{
 				HSwG.mSjp();
 			}
 
-			static qS6x()
+			static ProgressDialogState()
 			{
 				kSXC.BSXE();
 			}
@@ -381,7 +381,7 @@ namespace DriverUpdates
 				{
 					// The flag is cleared in finally, so it resets even when the restore call
 					// throws.
-					E6Ww.C6Wf(false);
+					E6Ww.SetOtherOperationGoing(false);
 				}
 			}
 		}
@@ -464,7 +464,7 @@ namespace DriverUpdates
 		{
 			public ucDriverUpdater owner;
 
-			public bool WSqS;
+			public bool stopped;
 
 			public CancelState()
 			{
@@ -483,9 +483,9 @@ namespace DriverUpdates
 				int operation = 27;
 				bool scanInProgress;
 				// f6uY is checked before T6uz. When both are true, operation 17 is used.
-				if (!this.owner.f6uY)
+				if (!this.owner.isScanning)
 				{
-					scanInProgress = this.owner.T6uz;
+					scanInProgress = this.owner.isUpdating;
 				}
 				else
 				{
@@ -494,92 +494,92 @@ namespace DriverUpdates
 				bool stopScan = scanInProgress;
 				if (stopScan)
 				{
-					pqVB.uqWP = true;
+					pqVB.DriverScanCancelled = true;
 					// The stop button is disabled before the blocking TWX call and re-enabled
 					// afterwards, which prevents a second stop request while this one is in
 					// progress.
-					MainWindow.W6XH(new System.Action(this.uSq9));
-					bool primary = this.owner.f6uY;
+					MainWindow.W6XH(new System.Action(this.DisableStopButton));
+					bool primary = this.owner.isScanning;
 					if (primary)
 					{
 						operation = 17;
 					}
 					else
 					{
-						bool secondary = this.owner.T6uz;
+						bool secondary = this.owner.isUpdating;
 						if (secondary)
 						{
 							operation = 18;
 						}
 					}
-					this.WSqS = DriverSdk.StopOperation(operation);
-					MainWindow.W6XH(new System.Action(this.pSq6));
+					this.stopped = DriverSdk.StopOperation(operation);
+					MainWindow.W6XH(new System.Action(this.EnableStopAndRescanButtons));
 					return;
 				}
 				bool backingUp = E6Ww.l6Wh();
 				if (backingUp)
 				{
 					operation = 19;
-					this.WSqS = DriverSdk.StopOperation(operation);
+					this.stopped = DriverSdk.StopOperation(operation);
 					return;
 				}
 				bool restoring = E6Ww.W6Wy();
 				if (restoring)
 				{
 					operation = 22;
-					this.WSqS = DriverSdk.StopOperation(operation);
+					this.stopped = DriverSdk.StopOperation(operation);
 				}
 			}
 
-			internal void uSq9()
+			internal void DisableStopButton()
 			{
 				this.owner.DUStopScanBtn.IsEnabled = false;
 			}
 
-			internal void pSq6()
+			internal void EnableStopAndRescanButtons()
 			{
 				this.owner.DUStopScanBtn.IsEnabled = true;
 				this.owner.DURescanBtn.IsEnabled = true;
 			}
 		}
 
-		private sealed class CSqc
+		private sealed class SingleDriverUpdate
 		{
-			public IWs[] USq8;
+			public IWs[] driversToUpdate;
 
-			public IWs[] oSqg;
+			public IWs[] newDrivers;
 
-			public int XSq4;
+			public int driverIndex;
 
-			public aS9q BSqN;
+			public aS9q item;
 
-			public string PSqZ;
+			public string driverName;
 
-			public ucDriverUpdater gSqd;
+			public ucDriverUpdater owner;
 
-			public CSqc()
+			public SingleDriverUpdate()
 			{
 				HSwG.mSjp();
 			}
 
-			static CSqc()
+			static SingleDriverUpdate()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void GSqK()
+			internal void InstallUpdate()
 			{
-				YSqV completion = new YSqV();
-				completion.lSqt = this;
+				SingleUpdateResult completion = new SingleUpdateResult();
+				completion.update = this;
 				// This runs the update of the driver in USq8 and oSqg (the one device instance of the
 				// row BSqN) before any UI work. TSqU is then marshalled through MainWindow.W6XH with the
 				// result code. If no list item matched the driver's name, BSqN is null and the
 				// thread throws on DeviceInstanceId.
-				completion.dSqD = this.gSqd.UpdateDrivers(this.USq8, this.oSqg, 1, DriverSdk.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.BSqN.DeviceInstanceId);
+				completion.result = this.owner.UpdateDrivers(this.driversToUpdate, this.newDrivers, 1, DriverSdk.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.item.DeviceInstanceId);
 				try
 				{
-					MainWindow.W6XH(new System.Action(completion.TSqU));
-					this.gSqd.SaveOutdatedDriverList();
+					MainWindow.W6XH(new System.Action(completion.ShowResult));
+					this.owner.SaveOutdatedDriverList();
 				}
 				catch (Exception ex)
 				{
@@ -587,131 +587,131 @@ namespace DriverUpdates
 				}
 				// The arrays are released only after the completion has been queued, since TSqU
 				// reads them only through XSq4 and BSqN.
-				this.USq8 = null;
-				this.oSqg = null;
+				this.driversToUpdate = null;
+				this.newDrivers = null;
 			}
 
-			internal void rSqL()
+			internal void ShowDownloadDialog()
 			{
-				this.gSqd.E6ur = new DriverDownload();
-				this.gSqd.E6ur.Activate();
-				this.gSqd.E6ur.M6lu = true;
-				this.gSqd.E6ur.txtDriverName.Text = this.PSqZ;
-				this.gSqd.E6ur.txtDriverName1.Text = this.PSqZ;
+				this.owner.E6ur = new DriverDownload();
+				this.owner.E6ur.Activate();
+				this.owner.E6ur.M6lu = true;
+				this.owner.E6ur.txtDriverName.Text = this.driverName;
+				this.owner.E6ur.txtDriverName1.Text = this.driverName;
 				// Only the first driver supplies the icon, so USq8 must hold at least one entry or
 				// this throws.
-				this.gSqd.E6ur.ImgIcon.Source = DriverCategoryIcons.GetCategoryIcon(this.USq8[0].category, true, this.USq8[0].YWe);
-				this.gSqd.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_DRIVER_UPDATE_STARTED");
-				this.gSqd.E6ur.grdSuccess.Visibility = Visibility.Collapsed;
-				this.gSqd.E6ur.btnCancel.Visibility = Visibility.Visible;
-				this.gSqd.E6ur.grdUpdating.Visibility = Visibility.Visible;
-				this.gSqd.E6ur.Owner = MainWindow.h6CL;
-				MainWindow.h6CL.g6BJ(this.gSqd.E6ur.MainGrid);
+				this.owner.E6ur.ImgIcon.Source = DriverCategoryIcons.GetCategoryIcon(this.driversToUpdate[0].category, true, this.driversToUpdate[0].YWe);
+				this.owner.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_DRIVER_UPDATE_STARTED");
+				this.owner.E6ur.grdSuccess.Visibility = Visibility.Collapsed;
+				this.owner.E6ur.btnCancel.Visibility = Visibility.Visible;
+				this.owner.E6ur.grdUpdating.Visibility = Visibility.Visible;
+				this.owner.E6ur.Owner = MainWindow.h6CL;
+				MainWindow.h6CL.g6BJ(this.owner.E6ur.MainGrid);
 				MainWindow.h6CL.r6XI(MainWindow.h6CL);
-				this.gSqd.E6ur.ShowDialog();
+				this.owner.E6ur.ShowDialog();
 			}
 		}
 
-		private sealed class YSqV
+		private sealed class SingleUpdateResult
 		{
-			public int dSqD;
+			public int result;
 
-			public CSqc lSqt;
+			public SingleDriverUpdate update;
 
-			public YSqV()
+			public SingleUpdateResult()
 			{
 				HSwG.mSjp();
 			}
 
-			static YSqV()
+			static SingleUpdateResult()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void TSqU()
+			internal void ShowResult()
 			{
 				// Only a result of 1 removes the entry from p6ue, decrements updateCount and removes the
 				// row. Any other result only refreshes the list and leaves the counts as they
 				// were.
-				bool updated = this.dSqD == 1;
+				bool updated = this.result == 1;
 				if (updated)
 				{
-					this.lSqt.gSqd.p6ue.Remove(this.lSqt.XSq4);
+					this.update.owner.p6ue.Remove(this.update.driverIndex);
 					// This guard keeps updateCount at zero or above. If it is already 0, a successful
 					// update leaves it at 0.
-					bool canDecrement = this.lSqt.gSqd.updateCount > 0;
+					bool canDecrement = this.update.owner.updateCount > 0;
 					if (canDecrement)
 					{
-                        ucDriverUpdater owner = this.lSqt.gSqd;
+                        ucDriverUpdater owner = this.update.owner;
                         owner.updateCount = owner.updateCount - 1;
                     }
-					this.lSqt.gSqd.UpdateDbAfterUpdate();
-					bool hasItem = this.lSqt.BSqN != null;
+					this.update.owner.UpdateDbAfterUpdate();
+					bool hasItem = this.update.item != null;
 					if (hasItem)
 					{
-						this.lSqt.gSqd.lstDriversScanned.Items.Remove(this.lSqt.BSqN);
+						this.update.owner.lstDriversScanned.Items.Remove(this.update.item);
 						// The item is removed from both the visible list and pqVB.pqWC so that the
 						// two stay in step.
-						pqVB.pqWC.Remove(this.lSqt.BSqN);
+						pqVB.pqWC.Remove(this.update.item);
 					}
-					this.lSqt.gSqd.lstDriversScanned.Items.Refresh();
+					this.update.owner.lstDriversScanned.Items.Refresh();
 				}
 				else
 				{
-					this.lSqt.gSqd.lstDriversScanned.Items.Refresh();
+					this.update.owner.lstDriversScanned.Items.Refresh();
 				}
-				bool anyRemaining = this.lSqt.gSqd.updateCount > 0;
+				bool anyRemaining = this.update.owner.updateCount > 0;
 				if (anyRemaining)
 				{
-					bool singleRemaining = this.lSqt.gSqd.updateCount == 1;
+					bool singleRemaining = this.update.owner.updateCount == 1;
 					if (singleRemaining)
 					{
-                        ucDriverUpdater owner = this.lSqt.gSqd;
-                        owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.lSqt.gSqd.updateCount));
+                        ucDriverUpdater owner = this.update.owner;
+                        owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER"), owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVER_DESC"), this.update.owner.updateCount));
 					}
 					else
 					{
-                        ucDriverUpdater owner = this.lSqt.gSqd;
-                        owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.lSqt.gSqd.updateCount));
+                        ucDriverUpdater owner = this.update.owner;
+                        owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS"), owner.updateCount), string.Format(IqdW.LoadString("IDS_DU_HEADER_NEW_DRIVERS_DESC"), this.update.owner.updateCount));
 					}
-					this.lSqt.gSqd.btnCleanNowUpper.IsEnabled = true;
-					this.lSqt.gSqd.CleanNow.IsEnabled = true;
+					this.update.owner.btnCleanNowUpper.IsEnabled = true;
+					this.update.owner.CleanNow.IsEnabled = true;
 				}
 				else
 				{
-					this.lSqt.gSqd.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.lSqt.gSqd.updateCount), "");
-					this.lSqt.gSqd.btnCleanNowUpper.IsEnabled = false;
-					this.lSqt.gSqd.CleanNow.IsEnabled = false;
+					this.update.owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), this.update.owner.updateCount), "");
+					this.update.owner.btnCleanNowUpper.IsEnabled = false;
+					this.update.owner.CleanNow.IsEnabled = false;
 				}
 				// The shared count is copied from updateCount after the header is chosen, so the header
 				// and the shared count always show the same value.
-				pqVB.QqW7 = this.lSqt.gSqd.updateCount;
+				pqVB.QqW7 = this.update.owner.updateCount;
 				MainWindow.h6CL.setDUCount();
 				MainWindow.h6CL.SetDUTabItemsValue(false);
 			}
 		}
 
-		private sealed class jSqW
+		private sealed class UpdateAllResult
 		{
-			public int eSqX;
+			public int result;
 
-			public ucDriverUpdater RSqs;
+			public ucDriverUpdater owner;
 
-			public jSqW()
+			public UpdateAllResult()
 			{
 				HSwG.mSjp();
 			}
 
-			static jSqW()
+			static UpdateAllResult()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void KSqk()
+			internal void ShowResult()
 			{
 				// A result code of 1 counts as full success; 18 is treated as partial success
 				// below, and any other value only refreshes the list.
-				bool succeeded = this.eSqX == 1;
+				bool succeeded = this.result == 1;
 				if (succeeded)
 				{
 					// Removes the head of the list once per entry in p6ue: outdated drivers are
@@ -719,44 +719,44 @@ namespace DriverUpdates
 					// pqVB.pqWC has them appended after the up-to-date ones, so each row is
 					// removed from it by reference. If the list is shorter than p6ue, the read of
 					// row 0 throws.
-					for (int i = 0; i < this.RSqs.p6ue.Count; i++)
+					for (int i = 0; i < this.owner.p6ue.Count; i++)
 					{
-						aS9q removedItem = (aS9q)this.RSqs.lstDriversScanned.Items[0];
-						this.RSqs.lstDriversScanned.Items.RemoveAt(0);
+						aS9q removedItem = (aS9q)this.owner.lstDriversScanned.Items[0];
+						this.owner.lstDriversScanned.Items.RemoveAt(0);
 						pqVB.pqWC.Remove(removedItem);
 					}
 					// The shared count can drop below zero when updateCount is larger than QqW7, so it is
 					// clamped. For example, QqW7 = 2 and updateCount = 3 gives -1, which is then set to
 					// 0.
-					pqVB.QqW7 -= this.RSqs.updateCount;
+					pqVB.QqW7 -= this.owner.updateCount;
 					bool belowZero = pqVB.QqW7 < 0;
 					if (belowZero)
 					{
 						pqVB.QqW7 = 0;
 					}
-					this.RSqs.lstDriversScanned.Items.Refresh();
+					this.owner.lstDriversScanned.Items.Refresh();
 					// Cleared only after the loop above, because the loop bound reads p6ue.Count.
-					this.RSqs.p6ue.Clear();
+					this.owner.p6ue.Clear();
 					MainWindow.h6CL.d6wI(true, MainWindow.eFixAllModule.DU);
-					this.RSqs.UpdateDbAfterUpdate();
+					this.owner.UpdateDbAfterUpdate();
 					MainWindow.h6CL.t6wb();
 				}
 				else
 				{
-					bool partlySucceeded = this.eSqX == 18;
+					bool partlySucceeded = this.result == 18;
 					if (partlySucceeded)
 					{
 						// Partial success subtracts pqVB.hqtp with no clamp, so QqW7 can go
 						// negative here. A negative value then falls into the "no drivers
 						// remaining" header below.
 						pqVB.QqW7 -= pqVB.hqtp;
-						this.RSqs.lstDriversScanned.Items.Refresh();
-						this.RSqs.UpdateDbAfterUpdate();
+						this.owner.lstDriversScanned.Items.Refresh();
+						this.owner.UpdateDbAfterUpdate();
 						MainWindow.h6CL.t6wb();
 					}
 					else
 					{
-						this.RSqs.lstDriversScanned.Items.Refresh();
+						this.owner.lstDriversScanned.Items.Refresh();
 					}
 				}
 				MainWindow.h6CL.setDUCount();
@@ -766,39 +766,39 @@ namespace DriverUpdates
 					bool singleRemaining = pqVB.QqW7 == 1;
 					if (singleRemaining)
 					{
-						this.RSqs.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY_1"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY_ONE"), pqVB.QqW7));
+						this.owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY_1"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY_ONE"), pqVB.QqW7));
 					}
 					else
 					{
-						this.RSqs.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY"), pqVB.QqW7));
+						this.owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), pqVB.QqW7), string.Format(IqdW.LoadString("IDS_OUTDATED_DRIVER_SCAN_SUMMARY"), pqVB.QqW7));
 					}
-					this.RSqs.btnCleanNowUpper.IsEnabled = true;
-					this.RSqs.CleanNow.IsEnabled = true;
+					this.owner.btnCleanNowUpper.IsEnabled = true;
+					this.owner.CleanNow.IsEnabled = true;
 				}
 				else
 				{
-					this.RSqs.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), pqVB.QqW7), "");
-					this.RSqs.btnCleanNowUpper.IsEnabled = false;
-					this.RSqs.CleanNow.IsEnabled = false;
+					this.owner.UpdateHeaderText(string.Format(IqdW.LoadString("IDS_DRIVER_DETAILS_DRIVER_UPDATED"), pqVB.QqW7), "");
+					this.owner.btnCleanNowUpper.IsEnabled = false;
+					this.owner.CleanNow.IsEnabled = false;
 				}
 				// The flag and the fix-all refresh run on every result code, not only on success.
-				pqVB.aqDF = false;
+				pqVB.IsUpdatingAllDrivers = false;
 				MainWindow.h6CL.d6wI(true, MainWindow.eFixAllModule.DU);
 			}
 		}
 
-		private sealed class BSqw
+		private sealed class InstallResultDialog
 		{
 			public ucDriverUpdater tSqA;
 
 			public IWs[] tSqb;
 
-			public BSqw()
+			public InstallResultDialog()
 			{
 				HSwG.mSjp();
 			}
 
-			static BSqw()
+			static InstallResultDialog()
 			{
 				kSXC.BSXE();
 			}
@@ -829,7 +829,7 @@ namespace DriverUpdates
 				}
 			}
 
-			internal void kSqT()
+			internal void ShowStopped()
 			{
 				bool dialogOpen = this.tSqA.E6ur != null;
 				if (dialogOpen)
@@ -838,7 +838,7 @@ namespace DriverUpdates
 				}
 			}
 
-			internal void BSqB()
+			internal void ShowFailed()
 			{
 				bool dialogOpen = this.tSqA.E6ur != null;
 				if (dialogOpen)
@@ -850,31 +850,31 @@ namespace DriverUpdates
 			}
 		}
 
-		private sealed class ASqF
+		private sealed class UpdateErrorStatus
 		{
-			public DriverSdk.DUSDK_ERROR_CODES RSq7;
+			public DriverSdk.DUSDK_ERROR_CODES error;
 
-			public BSqw lSq2;
+			public InstallResultDialog installResult;
 
-			public ASqF()
+			public UpdateErrorStatus()
 			{
 				HSwG.mSjp();
 			}
 
-			static ASqF()
+			static UpdateErrorStatus()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void eSqp()
+			internal void ShowError()
 			{
-				bool dialogOpen = this.lSq2.tSqA.E6ur != null;
+				bool dialogOpen = this.installResult.tSqA.E6ur != null;
 				if (dialogOpen)
 				{
 					// The raw enum name of the error code is shown as the status text.
-					this.lSq2.tSqA.E6ur.txtUpdateStatus.Text = this.RSq7.ToString();
-					this.lSq2.tSqA.E6ur.btnCancel.Content = IqdW.LoadString("string8");
-					this.lSq2.tSqA.E6ur.M6lu = false;
+					this.installResult.tSqA.E6ur.txtUpdateStatus.Text = this.error.ToString();
+					this.installResult.tSqA.E6ur.btnCancel.Content = IqdW.LoadString("string8");
+					this.installResult.tSqA.E6ur.M6lu = false;
 				}
 			}
 		}
@@ -940,27 +940,27 @@ namespace DriverUpdates
 			}
 		}
 
-		private sealed class VSqx
+		private sealed class ScanCompletionState
 		{
-			public bool jSqi;
+			public bool scanWasRunning;
 
-			public ucDriverUpdater kSq5;
+			public ucDriverUpdater owner;
 
-			public VSqx()
+			public ScanCompletionState()
 			{
 				HSwG.mSjp();
 			}
 
-			static VSqx()
+			static ScanCompletionState()
 			{
 				kSXC.BSXE();
 			}
 
-			internal void PSqe()
+			internal void ShowScanCompleted()
 			{
-				this.kSq5.ShowHideScanningInProgressControls(false);
+				this.owner.ShowHideScanningInProgressControls(false);
 				MainWindow.T6j9 = MainWindow.APCAction.DUScanCompleted;
-				this.kSq5.label3.Text = "Scan completed ...";
+				this.owner.label3.Text = "Scan completed ...";
 				bool onDriverTab;
 				// The tab switch happens only when drivers remain, Iqts is false, v6Cv is set and
 				// tab index 3 is already selected.
@@ -977,19 +977,19 @@ namespace DriverUpdates
 				{
 					MainWindow.h6CL.e6Gw(MainWindow.eTab.TbDriverUpdater);
 				}
-				this.kSq5.EnableDisableControls(!this.jSqi);
+				this.owner.EnableDisableControls(!this.scanWasRunning);
 				bool hasScanView = MainWindow.h6CL.Y67A != null;
 				if (hasScanView)
 				{
 					MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Collapsed;
 				}
-				this.kSq5.DUStopScanBtn.Visibility = Visibility.Collapsed;
+				this.owner.DUStopScanBtn.Visibility = Visibility.Collapsed;
 				bool canRescan;
 				// When Iqts is true this expression is always false, because it requires !Iqts, so
 				// the rescan button is shown only when Iqts is false.
 				if (pqVB.Iqts)
 				{
-					canRescan = (!pqVB.Iqts && pqVB.uqWP);
+					canRescan = (!pqVB.Iqts && pqVB.DriverScanCancelled);
 				}
 				else
 				{
@@ -998,29 +998,29 @@ namespace DriverUpdates
 				bool showRescan = canRescan;
 				if (showRescan)
 				{
-					this.kSq5.DURescanBtn.Visibility = Visibility.Visible;
-					this.kSq5.DURescanBtn.IsEnabled = true;
+					this.owner.DURescanBtn.Visibility = Visibility.Visible;
+					this.owner.DURescanBtn.IsEnabled = true;
 				}
 				MainWindow.h6CL.SetDUTabItemsValue(false);
 				MainWindow.h6CL.enableDisableTabs(true, false);
-				this.kSq5.ScanHeader.Visibility = Visibility.Visible;
-				this.kSq5.ScanningPanel.Visibility = Visibility.Collapsed;
+				this.owner.ScanHeader.Visibility = Visibility.Visible;
+				this.owner.ScanningPanel.Visibility = Visibility.Collapsed;
 			}
 		}
 
 		#region PSqH
-		private sealed class PSqH
+		private sealed class DownloadProgressState
 		{
-			public ucDriverUpdater SSqa;
+			public ucDriverUpdater owner;
 
-			public int SSqE;
+			public int fileIndex;
 
-			public PSqH()
+			public DownloadProgressState()
 			{
 				HSwG.mSjp();
 			}
 
-			static PSqH()
+			static DownloadProgressState()
 			{
 				kSXC.BSXE();
 			}
@@ -1032,7 +1032,7 @@ namespace DriverUpdates
 		{
 			public string message;
 
-			public PSqH WSql;
+			public DownloadProgressState state;
 
 			public DownloadProgressStatus()
 			{
@@ -1046,14 +1046,14 @@ namespace DriverUpdates
 
 			internal void ShowDownloadProgress()
 			{
-				this.WSql.SSqa.label3.Text = this.message;
-				bool dialogOpen = this.WSql.SSqa.E6ur != null;
+				this.state.owner.label3.Text = this.message;
+				bool dialogOpen = this.state.owner.E6ur != null;
 				if (dialogOpen)
 				{
-					this.WSql.SSqa.E6ur.txtUpdateStatus.Text = this.message;
+					this.state.owner.E6ur.txtUpdateStatus.Text = this.message;
 					// The progress value is set only while the update dialog exists; the label
 					// text is updated either way.
-					this.WSql.SSqa.E6ur.progressbar.Value = this.WSql.SSqE;
+					this.state.owner.E6ur.progressbar.Value = this.state.fileIndex;
 				}
 			}
 		}
@@ -1074,17 +1074,17 @@ namespace DriverUpdates
 				HSwG.mSjp();
 			}
 
-			internal void jSqf()
+			internal void ShowScanningDrivers()
 			{
 				this.owner.label3.Text = "Scanning drivers ... ";
 			}
 
-			internal void fSqQ()
+			internal void ShowGettingUpdates()
 			{
 				this.owner.label3.Text = "Getting driver updates ... ";
 			}
 
-			internal void qSqr()
+			internal void ShowScanCompleted()
 			{
 				// The shared count is taken from updateCount before setDUCount refreshes the main window.
 				pqVB.QqW7 = this.owner.updateCount;

@@ -91,14 +91,14 @@ namespace DriverUpdates
                 {
                     // State is reset before the native call so counters from a previous scan do
                     // not carry into this one.
-                    f6uY = true;
+                    isScanning = true;
                     Y639 = false;
-                    cqVA.pqVB.uqWP = false;
-                    v6ua = 0;
+                    cqVA.pqVB.DriverScanCancelled = false;
+                    totalDriverCount = 0;
                     updateCount = 0;
-                    l6uE = 0;
+                    listedDriverCount = 0;
                     cqVA.pqVB.QqW7 = 0;
-                    cqVA.pqVB.HqDb = true;
+                    cqVA.pqVB.IsDriverScanRunning = true;
                     K6qD.m6qU.p6cH(1);
                     cqVA.pqVB.pqWC = new List<aS9q>();
 
@@ -113,9 +113,9 @@ namespace DriverUpdates
 
                     // The pending-update dictionaries are emptied before the native scan refills
                     // them, so stale entries cannot survive.
-                    if (k6uH != null)
+                    if (outdatedPositions != null)
                     {
-                        k6uH.Clear();
+                        outdatedPositions.Clear();
                     }
                     if (p6ue != null)
                     {
@@ -124,7 +124,7 @@ namespace DriverUpdates
                     if (bGetDriverUpdates)
                     {
                         iError = (DUSDK_ERROR_CODES)ScanForUpdates(new ProgressCallback(progressCallback),
-                                                        new WebRequestCallback(i6Jr),
+                                                        new WebRequestCallback(webRequestCallback),
                                                         e6uo,
                                                         G6uP,
                                                         new StringBuilder(h6tV.DriversFolder),
@@ -155,9 +155,9 @@ namespace DriverUpdates
                 // the area's end (enableDisableTabs), which reads both.
                 MainWindow.h6CL.X62q.y6cL(MainWindow.h6CL.X62q.n6cK() + 1);
 
-                cqVA.pqVB.HqDb = false;
+                cqVA.pqVB.IsDriverScanRunning = false;
 
-                MainWindow.W6XH(new VSqx { jSqi = bScanRunning, kSq5 = this }.PSqe);
+                MainWindow.W6XH(new ScanCompletionState { scanWasRunning = bScanRunning, owner = this }.ShowScanCompleted);
 
                 // The stopwatch was started in StartScanForDrivers, so the logged time also covers
                 // the thread start.
@@ -181,7 +181,7 @@ namespace DriverUpdates
                 // applies to this scan only.
                 MainWindow.h6CL.v6Cv = false;
                 
-                f6uY = false;
+                isScanning = false;
                 Y639 = false;
 
                 MainWindow.h6CL.UpdateCountInReg();
@@ -203,7 +203,7 @@ namespace DriverUpdates
                     // for two drivers. If no driver has an update, an empty string is passed on.
                     driverUpdatesString = driverUpdatesString + driver.GetCategoryIndex() + ";" + driver.driverName + ";";
                 }
-                s6WG.E6Ww.d6WE(driverUpdatesString);
+                s6WG.E6Ww.SetDeviceIconIDNDriverName(driverUpdatesString);
             }
             catch (Exception ex)
             {
@@ -284,17 +284,17 @@ namespace DriverUpdates
                     }
                 }
 
-                CSqc update = new CSqc { USq8 = driversToUpdate, oSqg = NewFoundDrivers, XSq4 = iDriverIndex, BSqN = driver, PSqZ = szDriverName, gSqd = this };
+                SingleDriverUpdate update = new SingleDriverUpdate { driversToUpdate = driversToUpdate, newDrivers = NewFoundDrivers, driverIndex = iDriverIndex, item = driver, driverName = szDriverName, owner = this };
                 Thread processPresetDU = new Thread(new ThreadStart(delegate ()
                 {
                     //Statusbar Start
                     MainWindow.h6CL.Q6w1(true, MainWindow.eFixAllModule.DU);
                     // GSqK installs the driver and applies the result to the list (YSqV.TSqU).
-                    update.GSqK();
+                    update.InstallUpdate();
                 }));
 
                 processPresetDU.Start();
-                MainWindow.W6XH(update.rSqL);
+                MainWindow.W6XH(update.ShowDownloadDialog);
                 
                 
             }
@@ -394,7 +394,7 @@ namespace DriverUpdates
             try
             {                
                 // Set for the whole install and cleared in the finally block below.
-                T6uz = true;
+                isUpdating = true;
 
                 IntPtr unmanagedPointerDriversToUpdate = IntPtr.Zero;
                 IntPtr unmanagedPointerNewDrivers = IntPtr.Zero;
@@ -443,7 +443,7 @@ namespace DriverUpdates
 
                     // Every unmanaged pointer must stay valid until this call returns; they are
                     // only released in the finally block below.
-                    iInstallResult = CWN(new ProgressCallback(progressCallback),
+                    iInstallResult = InstallDrivers(new ProgressCallback(progressCallback),
                                          e6uo,
                                          G6uP,
                                          new StringBuilder(h6tV.DriversFolder),
@@ -455,13 +455,13 @@ namespace DriverUpdates
                                          drvCount,
                                          unmanagedPointerDriversUpdatedOrInstall, unmanagedPointerDriversNotUpdated,
                                          knvCount,
-                                         F6uu, opzCount);
+                                         sdkName, opzCount);
 
 
                     // Return code 1 is treated as success, 18 as no drivers to install and 2 as
                     // not supported. Every other value is shown as a failure. The update dialog
                     // shows the result through BSqw (and ASqF for an error code).
-                    BSqw installResult = new BSqw { tSqA = this, tSqb = drvs };
+                    InstallResultDialog installResult = new InstallResultDialog { tSqA = this, tSqb = drvs };
                     if (iInstallResult == 1)
                     {
                         cqVA.pqVB.VqWm = true;
@@ -489,7 +489,7 @@ namespace DriverUpdates
                             {
                                 MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.LoadString("IDS_NODRIVERS"));
                             });
-                            MainWindow.W6XH(installResult.kSqT);
+                            MainWindow.W6XH(installResult.ShowStopped);
                         }
                         else if (iInstallResult == 2)//iUS_NO_SUPPORTED
                         {
@@ -498,7 +498,7 @@ namespace DriverUpdates
                             {
                                 MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.LoadString("IDS_CHECKPC"));
                             });
-                            MainWindow.W6XH(installResult.BSqB);
+                            MainWindow.W6XH(installResult.ShowFailed);
                         }
                         else
                         {
@@ -512,7 +512,7 @@ namespace DriverUpdates
                                     MainWindow.ShowMainSummaryNotify_Debugging(F6tU.h6tV.LoadString("IDS_SUMMARY_DRIVER_UPDATE_FAILED_"));
                                 }
                                 catch { }
-                                MainWindow.W6XH(new ASqF { RSq7 = error, lSq2 = installResult }.eSqp);
+                                MainWindow.W6XH(new UpdateErrorStatus { error = error, installResult = installResult }.ShowError);
                             });
                         }
                     }
@@ -536,7 +536,7 @@ namespace DriverUpdates
 
                     // Cleared in finally so the busy flag resets even when marshalling or the
                     // install call throws.
-                    T6uz = false;
+                    isUpdating = false;
                 }
             }
             catch (Exception ex)
@@ -592,7 +592,7 @@ namespace DriverUpdates
 
                 // The progress callback runs on the install thread, so the status text is sent to
                 // the UI through W6XH.
-                MainWindow.W6XH(new DownloadProgressStatus { message = strMessage, WSql = new PSqH { SSqa = this, SSqE = nFileIndex } }.ShowDownloadProgress);
+                MainWindow.W6XH(new DownloadProgressStatus { message = strMessage, state = new DownloadProgressState { owner = this, fileIndex = nFileIndex } }.ShowDownloadProgress);
             }
 
             return true;
@@ -610,7 +610,7 @@ namespace DriverUpdates
 
                 // A scan that was aborted before any update was found shows the aborted header
                 // instead of a count.
-                if (cqVA.pqVB.uqWP && updateCount == 0)
+                if (cqVA.pqVB.DriverScanCancelled && updateCount == 0)
                 {
                     UpdateHeaderText(vqdk.IqdW.LoadString("IDS_DRIVER_DETAILS_SCAN_ABORTED"), "");
 
@@ -625,7 +625,7 @@ namespace DriverUpdates
                     {
                         txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_NOT_FOUND");
 
-                        if (l6uE == 0)
+                        if (listedDriverCount == 0)
                         {
                             ShowHideNoItemFound(true);
                         }
@@ -749,7 +749,7 @@ namespace DriverUpdates
             // Each call builds a fresh backup folder path under G6u3 with a new random number as
             // its name, so two calls never share a StringBuilder and normally never share a
             // folder.
-            return new StringBuilder().Append(System.IO.Path.Combine(G6u3, GenerateRandomNumber().ToString()));
+            return new StringBuilder().Append(System.IO.Path.Combine(SdkTempFolder, GenerateRandomNumber().ToString()));
         }
 
         public static void M6uA(StringBuilder val)
@@ -763,7 +763,7 @@ namespace DriverUpdates
 
             try
             {
-                randomNumber = (ulong)(x6u0.NextDouble() * 100000000000000);
+                randomNumber = (ulong)(random.NextDouble() * 100000000000000);
 
                 byte[] randomBytes = new byte[16];
 

@@ -45,9 +45,9 @@ public partial class ucDriverUpdater : UserControl
 
 	public H6lv j6u7;
 
-	public string O6uj;
+	public string selectedBackupName;
 
-	public string H6uR;
+	public string selectedBackupPath;
 
 	private StringBuilder e6uo;
 
@@ -55,28 +55,28 @@ public partial class ucDriverUpdater : UserControl
 
 	private StringBuilder j6uJ;
 
-	private StringBuilder F6uu;
+	private StringBuilder sdkName;
 
 	// The SDK's temporary folder (the other version's copy of this screen names it the same way).
-	public static string G6u3 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "apcdusdk_demo");
+	public static string SdkTempFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "apcdusdk_demo");
 
 	public static StringBuilder a6un;
 
-	private static Random x6u0 = new Random();
+	private static Random random = new Random();
 
 	private IWs[] K6ux;
 
 	public Dictionary<int, IWs> p6ue;
 
-	public static IWs[] M6ui;
+	public static IWs[] BackedUpDrivers;
 
-	private List<int> z6u5;
+	private List<int> listedPositions;
 
-	private List<int> k6uH;
+	private List<int> outdatedPositions;
 
-	private int v6ua;
+	private int totalDriverCount;
 
-	private int l6uE;
+	private int listedDriverCount;
 
 	public int updateCount;
 
@@ -102,15 +102,15 @@ public partial class ucDriverUpdater : UserControl
 
 	internal j6lY U6uI;
 
-	public bool f6uY;
+	public bool isScanning;
 
-	private bool T6uz;
+	private bool isUpdating;
 
 	private bool Y639;
 
-	public IntPtr g636;
+	public IntPtr webRequestBuffer;
 
-	public bool D63q;
+	public bool webRequestBufferSet;
 
 	private string e63S;
 
@@ -195,19 +195,19 @@ public partial class ucDriverUpdater : UserControl
 		HSwG.mSjp();
 		exclusionList = new DriverExclusionList();
 		j6u7 = null;
-		O6uj = string.Empty;
-		H6uR = string.Empty;
+		selectedBackupName = string.Empty;
+		selectedBackupPath = string.Empty;
 		e6uo = new StringBuilder().Append("XXXXX-XXXXX-XXXXX-XXXXX");
 		// Unlike the other SDK values, this one is computed at construction time by h6tV.SdkIdentifier().
 		G6uP = new StringBuilder().Append(h6tV.SdkIdentifier());
 		j6uJ = new StringBuilder().Append("software\\apcdusdk");
-		F6uu = new StringBuilder().Append("apcdusdk");
+		sdkName = new StringBuilder().Append("apcdusdk");
 		K6ux = null;
 		p6ue = null;
-		z6u5 = new List<int>();
-		k6uH = new List<int>();
-		v6ua = 0;
-		l6uE = 0;
+		listedPositions = new List<int>();
+		outdatedPositions = new List<int>();
+		totalDriverCount = 0;
+		listedDriverCount = 0;
 		updateCount = 0;
 		backupArchives = null;
 		I6uv = null;
@@ -220,11 +220,11 @@ public partial class ucDriverUpdater : UserControl
 		P6u1 = null;
 		t6um = null;
 		U6uI = null;
-		f6uY = false;
-		T6uz = false;
+		isScanning = false;
+		isUpdating = false;
 		Y639 = false;
-		g636 = IntPtr.Zero;
-		D63q = false;
+		webRequestBuffer = IntPtr.Zero;
+		webRequestBufferSet = false;
 		e63S = string.Empty;
 		// InitializeComponent must run before the language and layout steps, because both write to
 		// named XAML elements that are null until then.

@@ -22,10 +22,10 @@ namespace DriverUpdates
 		{
 			try
 			{
-				s6WG.E6Ww.Y6Wv(true);
+				s6WG.E6Ww.SetOperationGoing(true);
 				StringBuilder stringBuilder = this.C6uB();
 				this.ClearTempDirectory(stringBuilder.ToString());
-				this.ClearTempDirectory(ucDriverUpdater.G6u3);
+				this.ClearTempDirectory(ucDriverUpdater.SdkTempFolder);
 				aWw.IWs[] array2 = null;
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
@@ -77,7 +77,7 @@ namespace DriverUpdates
 				int num = DriverUpdaterSdk.DriverSdk.BackupDrivers(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array2.Length);
 				this.ProgressCompleted(false);
 				this.ClearTempDirectory(stringBuilder.ToString());
-				this.ClearTempDirectory(ucDriverUpdater.G6u3);
+				this.ClearTempDirectory(ucDriverUpdater.SdkTempFolder);
 			}
 			catch (Exception ex)
 			{
@@ -87,7 +87,7 @@ namespace DriverUpdates
 			{
 				// Resets the flag set at the start of the method, even when the backup throws, so
 				// the busy state cannot stay stuck.
-				s6WG.E6Ww.Y6Wv(false);
+				s6WG.E6Ww.SetOperationGoing(false);
 			}
 		}
 
@@ -101,7 +101,7 @@ namespace DriverUpdates
 			{
 				StringBuilder stringBuilder = this.C6uB();
 				this.ClearTempDirectory(stringBuilder.ToString());
-				this.ClearTempDirectory(ucDriverUpdater.G6u3);
+				this.ClearTempDirectory(ucDriverUpdater.SdkTempFolder);
 				StringBuilder backupPath = new StringBuilder(cqVA.pqVB.BackupPath);
 				StringBuilder stringBuilder2 = new StringBuilder("");
 				aWw.IWs[] array = null;
@@ -113,7 +113,7 @@ namespace DriverUpdates
 				int num = DriverUpdaterSdk.DriverSdk.BackupDrivers(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), stringBuilder, this.j6uJ, backupPath, stringBuilder2, ptr, array.Length);
 				this.ProgressCompleted(false);
 				this.ClearTempDirectory(stringBuilder.ToString());
-				this.ClearTempDirectory(ucDriverUpdater.G6u3);
+				this.ClearTempDirectory(ucDriverUpdater.SdkTempFolder);
 			}
 			catch (Exception ex)
 			{
@@ -121,7 +121,7 @@ namespace DriverUpdates
 			}
 			finally
 			{
-				s6WG.E6Ww.Y6Wv(false);
+				s6WG.E6Ww.SetOperationGoing(false);
 			}
 		}
 
@@ -291,7 +291,7 @@ namespace DriverUpdates
 			}
 			// The flag is set before the native update starts, so other code can see an update is
 			// under way.
-			cqVA.pqVB.aqDF = true;
+			cqVA.pqVB.IsUpdatingAllDrivers = true;
 			int result = this.UpdateDrivers(array, array2, -1, DriverUpdaterSdk.DriverSdk.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
 			try
 			{
@@ -302,7 +302,7 @@ namespace DriverUpdates
 				{
 					try
 					{
-						new jSqW { eSqX = result, RSqs = this }.KSqk();
+						new UpdateAllResult { result = result, owner = this }.ShowResult();
 					}
 					catch (Exception ex)
 					{
@@ -380,73 +380,73 @@ namespace DriverUpdates
 		public partial class aS9q
 		{
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private ImageSource pS9M;
+			private ImageSource _imageSource;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private ImageSource eS9h;
+			private ImageSource _imageSourceOutDated;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private ImageSource BS9v;
+			private ImageSource _imageSourceUpdated;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string KS9l;
+			private string _driverName;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string DS9y;
+			private string _dtInstalled;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string FS9f;
+			private string _updateInfo;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string YS9Q;
+			private string _strOutdated;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string bS9r;
+			private string _installedVersion;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string iS9O;
+			private string _availableVersion;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private int FS91;
+			private int _scanIndex;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string zS9m;
+			private string _manualFix;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string mS9I;
+			private string _viewDetails;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string uS9Y;
+			private string _category;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private int sS9z;
+			private int _categoryIndex;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string uS69;
+			private string _provider;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string jS66;
+			private string _strUpdated;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private bool MS6q;
+			private bool _bManualFix;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private bool IS6S;
+			private bool _selectedForBackup;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private string SS6c;
+			private string _sExlusion;
 
 			public ImageSource imageSource
 			{
 				[CompilerGenerated]
 				get
 				{
-					return this.pS9M;
+					return this._imageSource;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.pS9M = value;
+					this._imageSource = value;
 				}
 			}
 
@@ -455,12 +455,12 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.eS9h;
+					return this._imageSourceOutDated;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.eS9h = value;
+					this._imageSourceOutDated = value;
 				}
 			}
 
@@ -469,12 +469,12 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.BS9v;
+					return this._imageSourceUpdated;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.BS9v = value;
+					this._imageSourceUpdated = value;
 				}
 			}
 
@@ -483,12 +483,12 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.KS9l;
+					return this._driverName;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.KS9l = value;
+					this._driverName = value;
 				}
 			}
 
@@ -497,25 +497,25 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.DS9y;
+					return this._dtInstalled;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.DS9y = value;
+					this._dtInstalled = value;
 				}
 			}
 
 			[CompilerGenerated]
 			public string GetUpdateInfo()
 			{
-				return this.FS9f;
+				return this._updateInfo;
 			}
 
 			[CompilerGenerated]
 			public void SetUpdateInfo(string value)
 			{
-				this.FS9f = value;
+				this._updateInfo = value;
 			}
 
 			public string strOutdated
@@ -523,49 +523,49 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.YS9Q;
+					return this._strOutdated;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.YS9Q = value;
+					this._strOutdated = value;
 				}
 			}
 
 			[CompilerGenerated]
 			public string vS9k()
 			{
-				return this.bS9r;
+				return this._installedVersion;
 			}
 
 			[CompilerGenerated]
-			public void oS9X(string value)
+			public void SetInstalledVersion(string value)
 			{
-				this.bS9r = value;
+				this._installedVersion = value;
 			}
 
 			[CompilerGenerated]
 			public string GetAvailableVersion()
 			{
-				return this.iS9O;
+				return this._availableVersion;
 			}
 
 			[CompilerGenerated]
 			public void SetAvailableVersion(string value)
 			{
-				this.iS9O = value;
+				this._availableVersion = value;
 			}
 
 			[CompilerGenerated]
 			public int wS9B()
 			{
-				return this.FS91;
+				return this._scanIndex;
 			}
 
 			[CompilerGenerated]
-			public void US9A(int value)
+			public void SetScanIndex(int value)
 			{
-				this.FS91 = value;
+				this._scanIndex = value;
 			}
 
 			public string ManualFix
@@ -573,12 +573,12 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.zS9m;
+					return this._manualFix;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.zS9m = value;
+					this._manualFix = value;
 				}
 			}
 
@@ -587,12 +587,12 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.mS9I;
+					return this._viewDetails;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.mS9I = value;
+					this._viewDetails = value;
 				}
 			}
 
@@ -601,37 +601,37 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.uS9Y;
+					return this._category;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.uS9Y = value;
+					this._category = value;
 				}
 			}
 
 			[CompilerGenerated]
 			public int GetCategoryIndex()
 			{
-				return this.sS9z;
+				return this._categoryIndex;
 			}
 
 			[CompilerGenerated]
 			public void SetCategoryIndex(int value)
 			{
-				this.sS9z = value;
+				this._categoryIndex = value;
 			}
 
 			[CompilerGenerated]
 			public string JS9J()
 			{
-				return this.uS69;
+				return this._provider;
 			}
 
 			[CompilerGenerated]
-			public void dS9u(string value)
+			public void SetProvider(string value)
 			{
-				this.uS69 = value;
+				this._provider = value;
 			}
 
 			public string strUpdated
@@ -639,12 +639,12 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.jS66;
+					return this._strUpdated;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.jS66 = value;
+					this._strUpdated = value;
 				}
 			}
 
@@ -653,12 +653,12 @@ namespace DriverUpdates
 				[CompilerGenerated]
 				get
 				{
-					return this.MS6q;
+					return this._bManualFix;
 				}
 				[CompilerGenerated]
 				set
 				{
-					this.MS6q = value;
+					this._bManualFix = value;
 				}
 			}
 
@@ -669,7 +669,7 @@ namespace DriverUpdates
 			[CompilerGenerated]
 			public bool IsSelectedForBackup()
 			{
-				return this.IS6S;
+				return this._selectedForBackup;
 			}
 		}
 	}

@@ -36,18 +36,18 @@ namespace EngineSupport
         }
 
         /// <summary>The folder of the program's data: Settings.db and the quarantine.</summary>
-        public string vKY()
+        public string GetDataFolder()
         {
             return new wCA.pCB().GetDataPath();
         }
 
         /// <summary>The folder of the scan reports, and the name of a report.</summary>
-        public string qK2()
+        public string GetReportFolder()
         {
             return wkC.gk2.GetScanLogFolder();
         }
 
-        public string IKB()
+        public string NewReportName()
         {
             return "report_" + DateTime.Now.ToString("MM-dd-yy-hhmmss") + ".log";
         }
@@ -59,7 +59,7 @@ namespace EngineSupport
         }
 
         /// <summary>A new folder under NKM for one archive, made when create is set.</summary>
-        public string SKj(bool create)
+        public string NewUnpackFolder(bool create)
         {
             string folder = Path.Combine(GetUnpackFolder(), Guid.NewGuid().ToString("N"));
             if (create)
@@ -70,7 +70,7 @@ namespace EngineSupport
         }
 
         /// <summary>A spyware name as a folder name: characters a file name may not hold become '_'.</summary>
-        public string NKS(string name)
+        public string ToFolderName(string name)
         {
             foreach (char invalid in Path.GetInvalidFileNameChars())
             {
@@ -112,7 +112,7 @@ namespace EngineSupport
         /// The bytes of a registry export (UTF-16, as regedit writes it); without its first line,
         /// the "Windows Registry Editor" header, when it is to be added to another export.
         /// </summary>
-        public byte[] CKT(string filePath, bool withoutHeader)
+        public byte[] ReadRegistryExport(string filePath, bool withoutHeader)
         {
             byte[] bytes = File.ReadAllBytes(filePath);
             if (!withoutHeader)
@@ -134,7 +134,7 @@ namespace EngineSupport
         }
 
         /// <summary>The text of a file, in the encoding its byte order mark names.</summary>
-        public string uKU(string filePath)
+        public string ReadText(string filePath)
         {
             return File.ReadAllText(filePath);
         }
@@ -146,14 +146,14 @@ namespace EngineSupport
         }
 
         /// <summary>The ';'-separated folders and files of a /fs switch that exist; false when none does.</summary>
-        public bool RKZ(string paths, out string[] existing)
+        public bool GetExistingPaths(string paths, out string[] existing)
         {
             existing = Split(paths).Where(p => Directory.Exists(p) || File.Exists(p)).ToArray();
             return existing.Length > 0;
         }
 
         /// <summary>The ';'-separated files of a /sf switch that exist; false when none does.</summary>
-        public bool HKd(string paths, out string[] existing)
+        public bool GetExistingFiles(string paths, out string[] existing)
         {
             existing = Split(paths).Where(File.Exists).ToArray();
             return existing.Length > 0;
@@ -169,7 +169,7 @@ namespace EngineSupport
         /// must hold no character a file name may not; kind 1 is a file to write, whose folder must
         /// exist, or is made when create is set.
         /// </summary>
-        public bool cKo(string value, bool create, int kind)
+        public bool IsValidSwitchValue(string value, bool create, int kind)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -195,7 +195,7 @@ namespace EngineSupport
         }
 
         /// <summary>The file names of a ','- or ';'-separated extension list, as a pattern: "exe,dll" gives "\.(exe|dll)$".</summary>
-        public string tKa(string extensions)
+        public string ExtensionPattern(string extensions)
         {
             IEnumerable<string> names = extensions.Split(',', ';').Select(e => Regex.Escape(e.Trim().TrimStart('*').TrimStart('.'))).Where(e => e.Length > 0);
             return @"\.(" + string.Join("|", names) + ")$";
@@ -219,13 +219,13 @@ namespace EngineSupport
         }
 
         /// <summary>The 64-bit value a text is looked up by in the database.</summary>
-        public ulong i0k(string text)
+        public ulong GetLookupHash(string text)
         {
             return MachineIdentity.Hashing.Crc64.Compute(0UL, Encoding.Default.GetBytes(text));
         }
 
         /// <summary>The PE signature the scanner reads from a file, empty when it has none.</summary>
-        public string n0A(string filePath)
+        public string GetPeSignature(string filePath)
         {
             ScanDll.cScanFile scanFile = new ScanDll.cScanFile();
             scanFile.FileName = filePath;
@@ -234,7 +234,7 @@ namespace EngineSupport
         }
 
         /// <summary>Whether a file is an executable image (begins with "MZ"), and its size.</summary>
-        public pee.pex.eFileType r0Q(string filePath, out long size)
+        public pee.pex.eFileType GetFileType(string filePath, out long size)
         {
             size = 0;
             try
@@ -251,13 +251,13 @@ namespace EngineSupport
             }
         }
 
-        public bool rFU(string path)
+        public bool FolderExists(string path)
         {
             return Directory.Exists(path);
         }
 
         /// <summary>Whether a file is a shortcut, and the file it points to.</summary>
-        public bool q0z(string filePath)
+        public bool IsShortcut(string filePath)
         {
             return filePath.EndsWith(".lnk", StringComparison.OrdinalIgnoreCase);
         }
@@ -295,26 +295,26 @@ namespace EngineSupport
         }
 
         /// <summary>The cookie folders of Internet Explorer and Edge on Windows 10.</summary>
-        public List<string> GFT()
+        public List<string> GetCookieFolders()
         {
             string cookies = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Microsoft", "Windows", "INetCookies");
             return new List<string> { cookies, Path.Combine(cookies, "Low") };
         }
 
         /// <summary>Folders a scan never enters: the program's own and its data folder.</summary>
-        public void yKX(ref List<string> folders)
+        public void GetExcludedFolders(ref List<string> folders)
         {
-            folders = new List<string> { GetProgramFolder().TrimEnd('\\').ToLower(), vKY().TrimEnd('\\').ToLower() };
+            folders = new List<string> { GetProgramFolder().TrimEnd('\\').ToLower(), GetDataFolder().TrimEnd('\\').ToLower() };
         }
 
         /// <summary>Parts of a path that leave it out of a scan: the quarantine under the data folder.</summary>
-        public void zKN(ref List<string> parts)
+        public void GetExcludedPathParts(ref List<string> parts)
         {
-            parts = new List<string> { vKY().TrimEnd('\\').ToLower() + "\\" };
+            parts = new List<string> { GetDataFolder().TrimEnd('\\').ToLower() + "\\" };
         }
 
         /// <summary>The folders a quick scan goes through: where programs put what runs at start and what they fetch.</summary>
-        public void UK7(ref List<string> folders)
+        public void GetQuickScanFolders(ref List<string> folders)
         {
             folders = new List<string>
             {
@@ -331,19 +331,19 @@ namespace EngineSupport
         #region The updater's (Updates.Updater): its server, the query it sends, its download folder
 
         /// <summary>The product id the program's server addresses carry (13093, as its links send it).</summary>
-        public string tKR()
+        public string GetProductId()
         {
             return "13093";
         }
 
         /// <summary>The product name.</summary>
-        public string HKV()
+        public string GetProductName()
         {
-            return cqVA.pqVB.YqDi;
+            return cqVA.pqVB.ProductName;
         }
 
         /// <summary>The first update server (App.config UPDATE_URL1).</summary>
-        public string qKw()
+        public string GetPrimaryUpdateServer()
         {
             return Convert.ToString(ConfigurationManager.AppSettings["UPDATE_URL1"]);
         }
@@ -352,7 +352,7 @@ namespace EngineSupport
         /// The update servers to ask (App.config): all UPDATE_URL_COUNT of UPDATE_URL1, UPDATE_URL2...,
         /// or the one a retry turns to.
         /// </summary>
-        public List<string> UKm(pee.pex.eCheckForUpdateType checkType)
+        public List<string> GetUpdateServers(pee.pex.eCheckForUpdateType checkType)
         {
             List<string> servers = new List<string>();
             switch (checkType)
@@ -376,9 +376,9 @@ namespace EngineSupport
         }
 
         /// <summary>Which server an address is: the first of UKm is the primary one, any other an alternate.</summary>
-        public pee.pex.eCheckForUpdateType mKO(string serverUrl)
+        public pee.pex.eCheckForUpdateType GetServerType(string serverUrl)
         {
-            return UKm(pee.pex.eCheckForUpdateType.Check_All_Servers).FindIndex(url => string.Equals(url, serverUrl, StringComparison.OrdinalIgnoreCase)) == 0
+            return GetUpdateServers(pee.pex.eCheckForUpdateType.Check_All_Servers).FindIndex(url => string.Equals(url, serverUrl, StringComparison.OrdinalIgnoreCase)) == 0
                 ? pee.pex.eCheckForUpdateType.Check_Primary_Server
                 : pee.pex.eCheckForUpdateType.Check_Alternate_Server_1;
         }
@@ -387,7 +387,7 @@ namespace EngineSupport
         /// What the check appends to a server's address: App.config ClientInfoFormat with the product
         /// id ({0}), name ({1}) and installed database version ({2}); empty when there is none.
         /// </summary>
-        public string lK1(string productCode, string productName, uint databaseVersion)
+        public string GetClientInfo(string productCode, string productName, uint databaseVersion)
         {
             return string.Format(ConfigurationManager.AppSettings["ClientInfoFormat"] ?? string.Empty, productCode, Uri.EscapeDataString(productName), databaseVersion);
         }
@@ -395,7 +395,7 @@ namespace EngineSupport
         /// <summary>The folder updates are downloaded to, under the data folder.</summary>
         public string GetDownloadFolder()
         {
-            return Path.Combine(vKY(), "Updates");
+            return Path.Combine(GetDataFolder(), "Updates");
         }
 
         /// <summary>The SHA-1 hash of a file in lower-case hex, as the version file gives it.</summary>

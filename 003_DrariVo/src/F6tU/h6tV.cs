@@ -70,7 +70,7 @@ namespace F6tU
         /// <summary>The identifier the driver updater's SDK is called with: the program's name.</summary>
         public static string SdkIdentifier()
         {
-            return cqVA.pqVB.YqDi;
+            return cqVA.pqVB.ProductName;
         }
 
         /// <summary>

@@ -834,7 +834,7 @@ namespace IdentityProtector
                 {
                     bool paVerified = false;
                     bool CheckHello = false;
-                    if (cqVA.pqVB.XqVM())
+                    if (cqVA.pqVB.IsWindows8OrLater())
                     {
                         // Windows Hello availability is only queried on non-legacy systems.
                         // Everywhere else, and whenever Hello reports anything other than
@@ -1601,7 +1601,7 @@ namespace IdentityProtector
                 IdentityCleaner identityCleaner = new IdentityCleaner();
                 // On Windows 8 and later, IE logins are deleted by SID, user name and location.
                 // Older systems use the location alone.
-                if (cqVA.pqVB.XqVM()) // windows 8 to 10
+                if (cqVA.pqVB.IsWindows8OrLater()) // windows 8 to 10
                 {
                     identityCleaner.DeleteRegistryKeyIE(sidvalue, username, location);
                 }

@@ -91,7 +91,7 @@ namespace IniFiles
 			}
 			catch (Exception ex)
 			{
-				IqDH.YVq("IniReadSections" + sectionName, ex);
+				SharedLog.YVq("IniReadSections" + sectionName, ex);
 			}
 			return array;
 		}
@@ -130,7 +130,7 @@ namespace IniFiles
 			}
 			catch (Exception ex)
 			{
-				IqDH.YVq("GetSectionNames", ex);
+				SharedLog.YVq("GetSectionNames", ex);
 			}
 			finally
 			{
@@ -167,7 +167,7 @@ namespace IniFiles
 				catch (Exception ex)
 				{
 					Marshal.FreeCoTaskMem(intPtr);
-					IqDH.YVq("GetSectionValuesAsList-" + sectionName, ex);
+					SharedLog.YVq("GetSectionValuesAsList-" + sectionName, ex);
 				}
 				list = new List<KeyValuePair<string, string>>(array.Length);
 				for (int i = 0; i < array.Length; i++)
@@ -199,7 +199,7 @@ namespace IniFiles
 			}
 			catch (Exception ex2)
 			{
-				IqDH.YVq("GetSectionValuesAsList=" + sectionName, ex2);
+				SharedLog.YVq("GetSectionValuesAsList=" + sectionName, ex2);
 			}
 			return list;
 		}

@@ -180,7 +180,7 @@ namespace JdY
         {
             // The folder is under the all-users application data directory and is created when
             // missing. Creation can throw on an access failure, because this method has no catch.
-            string globalPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), cqVA.pqVB.QqVP(), cqVA.pqVB.YqDi, bDP.yDo.LogFolderName);
+            string globalPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), cqVA.pqVB.GetCompanyName(), cqVA.pqVB.ProductName, bDP.yDo.LogFolderName);
 
             if (!Directory.Exists(globalPath))
             {

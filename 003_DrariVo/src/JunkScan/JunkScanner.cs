@@ -81,7 +81,7 @@ namespace JunkScan
 				if (result != null)
 				{
 					pqVB.nqWd += result.FileCount;
-					pqVB.DqUb(pqVB.KqUA() + result.TotalBytes);
+					pqVB.SetJunkSize(pqVB.KqUA() + result.TotalBytes);
 				}
 				longPathFile = null;
 				result = null;
@@ -150,7 +150,7 @@ namespace JunkScan
 				if (result != null)
 				{
 					pqVB.nqWd += result.FileCount;
-					pqVB.DqUb(pqVB.KqUA() + result.TotalBytes);
+					pqVB.SetJunkSize(pqVB.KqUA() + result.TotalBytes);
 				}
 				LongPathFile.XBB = null;
 				LongPathFile.TBT = null;
@@ -368,9 +368,9 @@ namespace JunkScan
 			{
 				OBC obc = new OBC();
 				string userTempPath = GetTempFolder();
-				FolderScanResult userTemp = obc.TTz(pqVB.EqWA, pqVB.GqWb, userTempPath, string.Empty, false, false, true, false, null);
+				FolderScanResult userTemp = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, userTempPath, string.Empty, false, false, true, false, null);
 				string windowsTempPath = Path.Combine(OBC.hB8(OBC.CSIDL.CSIDL_WINDOWS), "temp");
-				FolderScanResult windowsTemp = obc.TTz(pqVB.EqWA, pqVB.GqWb, windowsTempPath, string.Empty, false, false, true, false, null);
+				FolderScanResult windowsTemp = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, windowsTempPath, string.Empty, false, false, true, false, null);
 				if (TempFileResults.ContainsKey("Temporary Files"))
 				{
 					TempFileResults.Remove("Temporary Files");
@@ -400,10 +400,10 @@ namespace JunkScan
 				// Only the thumbnail cache databases are taken from the Explorer folder; the
 				// filter is cleared before the ThumbCacheToDelete scan.
 				OBC.VBG = "*.db";
-				FolderScanResult thumbCache = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
+				FolderScanResult thumbCache = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", true, true, false, true, null);
 				OBC.VBG = null;
 				folderPath = Path.Combine(folderPath, "ThumbCacheToDelete");
-				FolderScanResult thumbCacheToDelete = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "*thm*.tmp", true, true, false, true, null);
+				FolderScanResult thumbCacheToDelete = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "*thm*.tmp", true, true, false, true, null);
 				if (TempFileResults.ContainsKey("Thumbnail Cache"))
 				{
 					TempFileResults.Remove("Thumbnail Cache");
@@ -431,9 +431,9 @@ namespace JunkScan
 				FolderScanResult wbemLogs = null;
 				OBC obc = new OBC();
 				string folderPath = Path.Combine(GetAppdataFolder(), "ACD Systems\\Catalogs");
-				FolderScanResult acdCatalogs = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
+				FolderScanResult acdCatalogs = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", false, true, false, true, null);
 				folderPath = Path.Combine(GetLocalAppdataFolder(), "Google\\Picasa2\\db2");
-				FolderScanResult picasaDatabase = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", false, true, false, true, null);
+				FolderScanResult picasaDatabase = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", false, true, false, true, null);
 				// The WBEM logging folder comes from the registry; the double backslashes in the
 				// key path are passed to OpenSubKey as written.
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Microsoft\\\\WBEM\\\\CIMOM");
@@ -447,7 +447,7 @@ namespace JunkScan
 						bool redirectionDisabled = OBC.aBV();
 						if (Directory.Exists(loggingDirectory))
 						{
-							wbemLogs = obc.TTz(pqVB.EqWA, pqVB.GqWb, loggingDirectory, "", false, true, false, true, null);
+							wbemLogs = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, loggingDirectory, "", false, true, false, true, null);
 						}
 						if (redirectionDisabled)
 						{
@@ -489,9 +489,9 @@ namespace JunkScan
 				FolderScanResult wbemLogs = null;
 				OBC obc = new OBC();
 				string userWatsonPath = Path.Combine(GetAppdataFolder(), "Microsoft\\Dr Watson");
-				FolderScanResult userWatson = obc.TTz(pqVB.EqWA, pqVB.GqWb, userWatsonPath, "", false, true, false, true, null);
+				FolderScanResult userWatson = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, userWatsonPath, "", false, true, false, true, null);
 				string commonWatsonPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Dr Watson");
-				FolderScanResult commonWatson = obc.TTz(pqVB.EqWA, pqVB.GqWb, commonWatsonPath, "", false, true, false, true, null);
+				FolderScanResult commonWatson = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, commonWatsonPath, "", false, true, false, true, null);
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Microsoft\\\\WBEM\\\\CIMOM");
 				if (registryKey != null)
 				{
@@ -501,7 +501,7 @@ namespace JunkScan
 						bool redirectionDisabled = OBC.aBV();
 						if (Directory.Exists(loggingDirectory))
 						{
-							wbemLogs = obc.TTz(pqVB.EqWA, pqVB.GqWb, loggingDirectory, "", false, true, false, true, null);
+							wbemLogs = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, loggingDirectory, "", false, true, false, true, null);
 						}
 						if (redirectionDisabled)
 						{
@@ -513,17 +513,17 @@ namespace JunkScan
 				if (userWatson != null)
 				{
 					pqVB.LqWw += userWatson.FileCount;
-					pqVB.XqU7(pqVB.cqUp() + userWatson.TotalBytes);
+					pqVB.SetSystemCleanerSize(pqVB.cqUp() + userWatson.TotalBytes);
 				}
 				if (commonWatson != null)
 				{
 					pqVB.LqWw += commonWatson.FileCount;
-					pqVB.XqU7(pqVB.cqUp() + commonWatson.TotalBytes);
+					pqVB.SetSystemCleanerSize(pqVB.cqUp() + commonWatson.TotalBytes);
 				}
 				if (wbemLogs != null)
 				{
 					pqVB.LqWw += wbemLogs.FileCount;
-					pqVB.XqU7(pqVB.cqUp() + wbemLogs.TotalBytes);
+					pqVB.SetSystemCleanerSize(pqVB.cqUp() + wbemLogs.TotalBytes);
 				}
 				if (TempFileResults.ContainsKey("Report and Log Files"))
 				{
@@ -562,7 +562,7 @@ namespace JunkScan
 				DateTime now = DateTime.Now;
 				// UBF is not cleared after the scan, unlike the filter and mode.
 				OBC.UBF = now.AddDays(-7.0);
-				FolderScanResult result = obc.TTz(pqVB.EqWA, pqVB.GqWb, folderPath, "", true, true, false, true, null);
+				FolderScanResult result = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", true, true, false, true, null);
 				if (TempFileResults.ContainsKey("Old Prefetch Data"))
 				{
 					TempFileResults.Remove("Old Prefetch Data");
@@ -593,18 +593,18 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string windowsPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				FolderScanResult msiUninstallers = longPathFile.TTz(pqVB.EqWA, pqVB.GqWb, windowsPath, "", false, true, false, true, "$MSI31Uninstall_KB*$");
+				FolderScanResult msiUninstallers = longPathFile.TTz(pqVB.TempFileCount, pqVB.TempFileSize, windowsPath, "", false, true, false, true, "$MSI31Uninstall_KB*$");
 				string windowsPath2 = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				FolderScanResult hotfixUninstallers = longPathFile.TTz(pqVB.EqWA, pqVB.GqWb, windowsPath, "", false, true, false, true, "$NtUninstallKB*$");
+				FolderScanResult hotfixUninstallers = longPathFile.TTz(pqVB.TempFileCount, pqVB.TempFileSize, windowsPath, "", false, true, false, true, "$NtUninstallKB*$");
 				if (msiUninstallers != null)
 				{
 					pqVB.LqWw += msiUninstallers.FileCount;
-					pqVB.XqU7(pqVB.cqUp() + msiUninstallers.TotalBytes);
+					pqVB.SetSystemCleanerSize(pqVB.cqUp() + msiUninstallers.TotalBytes);
 				}
 				if (hotfixUninstallers != null)
 				{
 					pqVB.LqWw += hotfixUninstallers.FileCount;
-					pqVB.XqU7(pqVB.cqUp() + hotfixUninstallers.TotalBytes);
+					pqVB.SetSystemCleanerSize(pqVB.cqUp() + hotfixUninstallers.TotalBytes);
 				}
 				if (JunkFileResults.ContainsKey("Hot Fix Uninstaller"))
 				{
@@ -1908,11 +1908,11 @@ namespace JunkScan
 			try
 			{
 				string userName = pqVB.iqDm;
-				if (pqVB.lqVv())
+				if (pqVB.IsVistaOrLater())
 				{
 					if (!string.IsNullOrEmpty(userName))
 					{
-						folderPath = pqVB.LqVr(new string[]
+						folderPath = pqVB.CombinePath(new string[]
 						{
 							GetSystemDrive(),
 							"Users",
@@ -1927,7 +1927,7 @@ namespace JunkScan
 				}
 				else if (!string.IsNullOrEmpty(userName))
 				{
-					folderPath = pqVB.LqVr(new string[]
+					folderPath = pqVB.CombinePath(new string[]
 					{
 						GetSystemDrive(),
 						"Documents and Settings",
@@ -1966,11 +1966,11 @@ namespace JunkScan
 			try
 			{
 				string userName = pqVB.iqDm;
-				if (pqVB.lqVv())
+				if (pqVB.IsVistaOrLater())
 				{
 					if (!string.IsNullOrEmpty(userName))
 					{
-						folderPath = pqVB.LqVr(new string[]
+						folderPath = pqVB.CombinePath(new string[]
 						{
 							GetSystemDrive(),
 							"Users",
@@ -1985,7 +1985,7 @@ namespace JunkScan
 				}
 				else if (!string.IsNullOrEmpty(userName))
 				{
-					folderPath = pqVB.LqVr(new string[]
+					folderPath = pqVB.CombinePath(new string[]
 					{
 						GetSystemDrive(),
 						"Documents and Settings",
@@ -2048,11 +2048,11 @@ namespace JunkScan
 			try
 			{
 				string userName = pqVB.iqDm;
-				if (pqVB.lqVv())
+				if (pqVB.IsVistaOrLater())
 				{
 					if (!string.IsNullOrEmpty(userName))
 					{
-						folderPath = pqVB.LqVr(new string[]
+						folderPath = pqVB.CombinePath(new string[]
 						{
 							GetSystemDrive(),
 							"Users",
@@ -2067,7 +2067,7 @@ namespace JunkScan
 				}
 				else if (!string.IsNullOrEmpty(userName))
 				{
-					folderPath = pqVB.LqVr(new string[]
+					folderPath = pqVB.CombinePath(new string[]
 					{
 						GetSystemDrive(),
 						"Documents and Settings",
@@ -2103,11 +2103,11 @@ namespace JunkScan
 			try
 			{
 				string userName = pqVB.iqDm;
-				if (pqVB.lqVv())
+				if (pqVB.IsVistaOrLater())
 				{
 					if (!string.IsNullOrEmpty(userName))
 					{
-						folderPath = pqVB.LqVr(new string[]
+						folderPath = pqVB.CombinePath(new string[]
 						{
 							GetSystemDrive(),
 							"Users",
@@ -2122,7 +2122,7 @@ namespace JunkScan
 				}
 				else if (!string.IsNullOrEmpty(userName))
 				{
-					folderPath = pqVB.LqVr(new string[]
+					folderPath = pqVB.CombinePath(new string[]
 					{
 						GetSystemDrive(),
 						"Documents and Settings",
@@ -2162,11 +2162,11 @@ namespace JunkScan
 			string folderPath = string.Empty;
 			try
 			{
-				if (pqVB.PqVh())
+				if (pqVB.IsWindows8())
 				{
 					folderPath = Path.Combine(GetUserProfilePath(), "AppData\\Roaming\\Microsoft\\Windows\\Cookies");
 				}
-				else if (pqVB.WqVf())
+				else if (pqVB.IsWindowsXPOrOlder())
 				{
 					folderPath = Path.Combine(GetUserProfilePath(), "Cookies");
 				}

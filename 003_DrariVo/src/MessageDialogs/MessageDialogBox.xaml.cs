@@ -42,7 +42,7 @@ namespace MessageDialogs
     {
       try
       {
-        title.Text = cqVA.pqVB.YqDi;
+        title.Text = cqVA.pqVB.ProductName;
         btnCancel.Content = vqdk.IqdW.LoadString( "167" ).ToUpper(); //"CANCEL" 
         btnOk.Content = vqdk.IqdW.LoadString( "string8" ); // "OK" 
 

@@ -172,7 +172,7 @@ namespace MessageDialogs
 		{
 			WPFMessageBox oWPFMsg = new WPFMessageBox();
 			oWPFMsg.txtMsg.Text = messageBoxText;
-			oWPFMsg.MessageTitle.Text = pqVB.YqDi;
+			oWPFMsg.MessageTitle.Text = pqVB.ProductName;
 			_WPFMessageBox = oWPFMsg;
 			_WPFMessageBox.Owner = Owner;
 			_WPFMessageBox.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
@@ -194,12 +194,12 @@ namespace MessageDialogs
 
 		public static MessageBoxResult Show(string messageBoxText, MessageBoxType messageBoxType)
 		{
-			return Show(messageBoxText, pqVB.YqDi, messageBoxType);
+			return Show(messageBoxText, pqVB.ProductName, messageBoxType);
 		}
 
 		public static MessageBoxResult Show(string messageBoxText)
 		{
-			return Show(messageBoxText, pqVB.YqDi, System.Windows.MessageBoxButton.OK, MessageBoxImage.None);
+			return Show(messageBoxText, pqVB.ProductName, System.Windows.MessageBoxButton.OK, MessageBoxImage.None);
 		}
 
 		public static MessageBoxResult Show(string messageBoxText, string caption)

@@ -178,7 +178,7 @@ namespace PersonalVault
                     dataRow["SID"] = row["SID"];
                     dataRow["EyeIcon"] = (object)new BitmapImage(new Uri("..\\Resources\\Latest\\eye_pass.png", UriKind.Relative));
                     dataRow["EyeIcon2"] = (object)new BitmapImage(new Uri("..\\Resources\\Latest\\eye_pass_2.png", UriKind.Relative));
-                    dataRow["eyeshowpass"] = (object)cqVA.pqVB.IqVY(Convert.ToString(row["Password"]));
+                    dataRow["eyeshowpass"] = (object)cqVA.pqVB.MaskPassword(Convert.ToString(row["Password"]));
                     dataRow["Iseyeshowpass"] = (object)false;
                     dataTable1.Rows.Add(dataRow);
                 }

@@ -107,7 +107,7 @@ namespace Quarantine
         {
             if (string.IsNullOrEmpty(this.quarantineFolder))
             {
-                this.quarantineFolder = cqVA.pqVB.Rqtd;
+                this.quarantineFolder = cqVA.pqVB.QuarantineFolderName;
             }
             return this.quarantineFolder;
         }
@@ -174,7 +174,7 @@ namespace Quarantine
             this.foldersToDelete = new List<UiT>();
             try
             {
-                string dbPath = Path.Combine(this.utils.vKY(), "QDetail.db");
+                string dbPath = Path.Combine(this.utils.GetDataFolder(), "QDetail.db");
                 bool exists = File.Exists(dbPath);
                 if (!exists)
                 {
@@ -463,7 +463,7 @@ namespace Quarantine
             bool result;
             try
             {
-                name = this.utils.NKS(name);
+                name = this.utils.ToFolderName(name);
                 this.backupDir = Path.Combine(this.kdW(), name);
                 bool flag = !Directory.Exists(this.backupDir);
                 if (flag)
@@ -1206,9 +1206,9 @@ namespace Quarantine
                             {
                                 gk2.WGN = true;
                             }
-                            if (!gk2.WGN && !gk2.KGZ && item.RestartType == eRestartType.LogOff)
+                            if (!gk2.WGN && !gk2.LogOffRequired && item.RestartType == eRestartType.LogOff)
                             {
-                                gk2.KGZ = true;
+                                gk2.LogOffRequired = true;
                             }
                         }
                         else
@@ -1479,9 +1479,9 @@ namespace Quarantine
                             {
                                 gk2.WGN = true;
                             }
-                            if (!gk2.WGN && !gk2.KGZ && item.RestartType == eRestartType.LogOff)
+                            if (!gk2.WGN && !gk2.LogOffRequired && item.RestartType == eRestartType.LogOff)
                             {
-                                gk2.KGZ = true;
+                                gk2.LogOffRequired = true;
                             }
                         }
                         else
@@ -1570,7 +1570,7 @@ namespace Quarantine
                         // that folder is removed once it is empty.
                         if (File.Exists(filePath))
                         {
-                            text = utils.SKj(true);
+                            text = utils.NewUnpackFolder(true);
                             arguments = Path.Combine(text, text3);
                             text4 = string.Format("/e \"{0}\" \"{1}\"", arguments, keyPath);
                         }
@@ -1611,7 +1611,7 @@ namespace Quarantine
                         bool flag4 = File.Exists(path2);
                         if (flag4)
                         {
-                            byte[] bytes = this.utils.CKT(path2, flag3);
+                            byte[] bytes = this.utils.ReadRegistryExport(path2, flag3);
                             File.Delete(path2);
                             this.utils.RKI(bytes, filePath, flag3);
                             bool flag5 = !string.IsNullOrEmpty(arguments) && Directory.GetFiles(Path.GetDirectoryName(path2)).Length == 0;
@@ -1740,7 +1740,7 @@ namespace Quarantine
         }
         public bool iZo(string name)
         {
-            name = this.utils.NKS(name);
+            name = this.utils.ToFolderName(name);
             string path = Path.Combine(this.quarantineFolder, name);
             // The level is set again before each call, because the same archiver instance serves
             // every name.
@@ -1776,12 +1776,12 @@ namespace Quarantine
                     string text = utils.BKs(registryItems.Tables[0].Rows[i]["QFN"].ToString());
                     // Each registry row is extracted into a fresh folder from SKj(true), read, and
                     // then that folder is deleted.
-                    string text2 = utils.SKj(true);
+                    string text2 = utils.NewUnpackFolder(true);
                     string destFileName = Path.Combine(text2, text);
                     archiver.ExtractArchiveFile(sourcePath, text2, text, text, string.Empty, false, false);
                     if (File.Exists(destFileName))
                     {
-                        string text3 = utils.uKU(destFileName);
+                        string text3 = utils.ReadText(destFileName);
                         text3 = Regex.Replace(text3, "windows registry(.*?)\\n", string.Empty);
                         text3.TrimEnd(Array.Empty<char>());
                         UiT item = new UiT()
@@ -1873,7 +1873,7 @@ namespace Quarantine
                         {
                             return false;
                         }
-                        string text = this.utils.NKS(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()));
+                        string text = this.utils.ToFolderName(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()));
                         // The result turns false when any row fails, but the remaining rows are
                         // still tried.
                         bool flag2 = !this.RestoreQuarantineItem(dataSet.Tables[0].Rows[i], text, i, dataSet.Tables[0].Rows.Count);
@@ -2125,7 +2125,7 @@ namespace Quarantine
                         {
                             return;
                         }
-                        string text = this.utils.NKS(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()));
+                        string text = this.utils.ToFolderName(this.utils.BKs(dataSet.Tables[0].Rows[i]["SN"].ToString()));
                         string text2 = this.utils.BKs(dataSet.Tables[0].Rows[i]["QP"].ToString());
                         // processedItems is keyed by QP here. The first row of a QMID deletes
                         // every item of that QMID at once, and later rows repeat that delete.

@@ -23,7 +23,7 @@ namespace ScanCompletion
         {
             try
             {
-                this.title.Text = pqVB.YqDi;
+                this.title.Text = pqVB.ProductName;
             }
             catch (Exception ex)
             {

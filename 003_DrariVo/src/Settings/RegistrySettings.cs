@@ -80,7 +80,7 @@ namespace Settings
 				//---------
 				System.String SoftwareFolder = "Software\\";
 				//---------
-				System.String RegistryPath = SoftwareFolder + cqVA.pqVB.QqVP()+"\\"+cqVA.pqVB.YqDi;
+				System.String RegistryPath = SoftwareFolder + cqVA.pqVB.GetCompanyName()+"\\"+cqVA.pqVB.ProductName;
 				//---------
 				return RegistryPath;
 			}
@@ -131,14 +131,14 @@ namespace Settings
 				} 
 				catch (Exception ex) 
 				{
-				    cqVA.pqVB.IqDH.YVq("RegistryTool- Read:: OpenSubKey : keyName : " + keyName + " Value :" + Convert.ToString(value), ex);
+				    cqVA.pqVB.SharedLog.YVq("RegistryTool- Read:: OpenSubKey : keyName : " + keyName + " Value :" + Convert.ToString(value), ex);
 				    keyValue = null;
 				}
 			}
 			catch(Exception oError)
 			{
 				//--------
-				cqVA.pqVB.IqDH.YVq("RegistryTool:: OpenSubKey : ", oError); 
+				cqVA.pqVB.SharedLog.YVq("RegistryTool:: OpenSubKey : ", oError); 
 				//--------
 			}
 			//----------------------
@@ -174,7 +174,7 @@ namespace Settings
 			catch(Exception oError)
 			{
 				//--------
-				cqVA.pqVB.IqDH.YVq("RegistryTool:: Write() : keyName : " + keyName + " Value :" + Convert.ToString(value), oError); 
+				cqVA.pqVB.SharedLog.YVq("RegistryTool:: Write() : keyName : " + keyName + " Value :" + Convert.ToString(value), oError); 
 				//--------
 				return false;
 			}

@@ -258,8 +258,8 @@ namespace SettingsStore
             this.taskHelper = new ScheduledTaskHelpers.ScheduleManager();
             this.runKeyPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
             this.shellKeyPath = "*\\shell";
-            this.startupTaskName = wkC.gk2.ssb;
-            this.secondaryTaskName = wkC.gk2.xsF;
+            this.startupTaskName = wkC.gk2.StartupTaskName;
+            this.secondaryTaskName = wkC.gk2.SecondaryTaskName;
             try
             {
                 // The database file sits in the folder returned by helper.Pj6(). It is created
@@ -1141,7 +1141,7 @@ namespace SettingsStore
                     if (flag)
                     {
                         ScheduledTaskHelpers.ScheduleManager setting = new ScheduledTaskHelpers.ScheduleManager();
-                        setting.DeleteSchedule(cqVA.pqVB.BqVH());
+                        setting.DeleteSchedule(cqVA.pqVB.GetTaskPrefix());
                         setting = null;
 
                         if (database.doesTableExist("tblSchedule"))
@@ -1504,7 +1504,7 @@ namespace SettingsStore
             try
             {
                 bool retVal = false;
-                startupTaskName = wkC.gk2.ssb;
+                startupTaskName = wkC.gk2.StartupTaskName;
                 string cmdArg = "autolaunch";
                 if (AutoScan)
                 {
@@ -1564,9 +1564,9 @@ namespace SettingsStore
                 bool retVal = false;
                 if (!string.IsNullOrEmpty(command) && command.Contains("autolaunch"))
                 {
-                    wkC.gk2.nwz.RemoveFromStartupList(wkC.gk2.ssb);
+                    wkC.gk2.nwz.RemoveFromStartupList(wkC.gk2.StartupTaskName);
                     wkC.gk2.nwz.RemoveFromStartupList();
-                    startupTaskName = wkC.gk2.xsp;
+                    startupTaskName = wkC.gk2.StartupSecondaryTaskName;
                     if (wkC.gk2.nwz.AutoScan)
                     {
                         command = command.Replace("autolaunch", "/autoscan");
@@ -1574,7 +1574,7 @@ namespace SettingsStore
                 }
                 else
                 {
-                    startupTaskName = wkC.gk2.xsF;
+                    startupTaskName = wkC.gk2.SecondaryTaskName;
                 }
                 if (taskHelper.IsSchedulerRunning() && Environment.OSVersion.Version.Major > 5)
                 {
@@ -1709,7 +1709,7 @@ namespace SettingsStore
                     if (lstKeys.Contains(startupTaskName)) reg.DeleteValue(startupTaskName);
                     if (wkC.gk2.RemovesMainStartupEntry())
                     {
-                        if (lstKeys.Contains(wkC.gk2.ssb)) reg.DeleteValue(wkC.gk2.ssb);
+                        if (lstKeys.Contains(wkC.gk2.StartupTaskName)) reg.DeleteValue(wkC.gk2.StartupTaskName);
                     }
                     reg.Close();
                 }
@@ -1722,7 +1722,7 @@ namespace SettingsStore
                     if (lstKeys.Contains(startupTaskName)) reg.DeleteValue(startupTaskName);
                     if (wkC.gk2.RemovesMainStartupEntry())
                     {
-                        if (lstKeys.Contains(wkC.gk2.ssb)) reg.DeleteValue(wkC.gk2.ssb);
+                        if (lstKeys.Contains(wkC.gk2.StartupTaskName)) reg.DeleteValue(wkC.gk2.StartupTaskName);
                     }
                     reg.Close();
                 }
@@ -1751,9 +1751,9 @@ namespace SettingsStore
                     TaskFolder tF = MyTask.RootFolder;
                     if (wkC.gk2.RemovesMainStartupEntry())
                     {
-                        if (tF.Tasks.Count(x => x.Name.ToLower() == wkC.gk2.xsF.ToLower()) > 0)
+                        if (tF.Tasks.Count(x => x.Name.ToLower() == wkC.gk2.SecondaryTaskName.ToLower()) > 0)
                         {
-                            MyTask.RootFolder.DeleteTask(wkC.gk2.xsF);
+                            MyTask.RootFolder.DeleteTask(wkC.gk2.SecondaryTaskName);
                         }
                     }
                 }
@@ -1766,7 +1766,7 @@ namespace SettingsStore
                     if (lstKeys.Contains(secondaryTaskName)) reg.DeleteValue(secondaryTaskName);
                     if (wkC.gk2.RemovesMainStartupEntry())
                     {
-                        if (lstKeys.Contains(wkC.gk2.xsF)) reg.DeleteValue(wkC.gk2.xsF);
+                        if (lstKeys.Contains(wkC.gk2.SecondaryTaskName)) reg.DeleteValue(wkC.gk2.SecondaryTaskName);
                     }
                     reg.Close();
                 }
@@ -1779,7 +1779,7 @@ namespace SettingsStore
                     if (lstKeys.Contains(secondaryTaskName)) reg.DeleteValue(secondaryTaskName);
                     if (wkC.gk2.RemovesMainStartupEntry())
                     {
-                        if (lstKeys.Contains(wkC.gk2.xsF)) reg.DeleteValue(wkC.gk2.xsF);
+                        if (lstKeys.Contains(wkC.gk2.SecondaryTaskName)) reg.DeleteValue(wkC.gk2.SecondaryTaskName);
                     }
                     reg.Close();
                 }

@@ -425,7 +425,7 @@ namespace StartupEntries
                         else if (startupInfo.RegistryHive == StartupConstants.Constants.HiveCurrentUser)
                         {
 
-                            registryKey = cqVA.pqVB.aqDl.OpenSubKey(StartupConstants.Constants.BackupStartupKey, true);
+                            registryKey = cqVA.pqVB.StartupHive.OpenSubKey(StartupConstants.Constants.BackupStartupKey, true);
 
                         }
                         if (registryKey != null)
@@ -466,7 +466,7 @@ namespace StartupEntries
                         }
                         else if (RegistryHive == StartupConstants.Constants.HiveCurrentUser)
                         {
-                            registryKey = cqVA.pqVB.aqDl.OpenSubKey(registryPath, true);
+                            registryKey = cqVA.pqVB.StartupHive.OpenSubKey(registryPath, true);
                         }
                         else if (RegistryHive == StartupConstants.Constants.HiveUsers)
                         {
@@ -1790,7 +1790,7 @@ namespace StartupEntries
             {
                 if (string.IsNullOrEmpty(UserHive))
                 {
-                    UserHive = cqVA.pqVB.LqVr(new string[] { JunkScan.JunkScanner.AGY(), "users", userFolder, "NTUSER.DAT" });
+                    UserHive = cqVA.pqVB.CombinePath(new string[] { JunkScan.JunkScanner.AGY(), "users", userFolder, "NTUSER.DAT" });
                 }
                 FileInfo ntuserDat = new FileInfo(UserHive);
                 if (ntuserDat.Exists)

@@ -380,7 +380,7 @@ namespace StartupPrograms
                         }
                         else if (StartUpProgram.RegistryHive == Constants.HiveCurrentUser)
                         {
-                            oRegKey = cqVA.pqVB.aqDl.OpenSubKey(Constants.BackupStartupKey, true);
+                            oRegKey = cqVA.pqVB.StartupHive.OpenSubKey(Constants.BackupStartupKey, true);
                         }
                         if (oRegKey != null)
                         {
@@ -417,7 +417,7 @@ namespace StartupPrograms
                         }
                         else if (nRoot == Constants.HiveCurrentUser)
                         {
-                            oRegKey = cqVA.pqVB.aqDl.OpenSubKey(nRegkey, true);
+                            oRegKey = cqVA.pqVB.StartupHive.OpenSubKey(nRegkey, true);
                         }
                         else if (nRoot == Constants.HiveUsers)
                         {
@@ -1525,7 +1525,7 @@ namespace StartupPrograms
             {
                 if(string.IsNullOrEmpty(HivePath))
                 {
-                    HivePath = cqVA.pqVB.LqVr(new string[] { JunkScan.JunkScanner.AGY(), "users", uSid, "NTUSER.DAT" });
+                    HivePath = cqVA.pqVB.CombinePath(new string[] { JunkScan.JunkScanner.AGY(), "users", uSid, "NTUSER.DAT" });
                 }
                    
                 FileInfo file = new FileInfo(HivePath);

@@ -457,7 +457,7 @@ namespace StartupView
             try
             {
 
-                cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
+                cqVA.pqVB.StartupHive = JunkScan.JunkScanner.rTS(null);
                 StartupProgramManager StartupManagerObj = new StartupProgramManager();
                 startupItems = new List<StartupItem>(StartupManagerObj.y6N9());
                 ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
@@ -520,7 +520,7 @@ namespace StartupView
             try
             {
 
-                cqVA.pqVB.aqDl = JunkScan.JunkScanner.rTS(null);
+                cqVA.pqVB.StartupHive = JunkScan.JunkScanner.rTS(null);
                 StartupEntries.StartupItemManager StartupManagerObj = new StartupEntries.StartupItemManager();
                 List<StartupItem> StartupItemsList = new List<StartupItem>(StartupManagerObj.GetStartupInfo());
                 ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(StartupItemsList, x => x.Item);
@@ -916,7 +916,7 @@ namespace StartupView
 
                     // Removing one of the three gk2 entries (ssb, xsF, xsp) also triggers
                     // gk2.nwz.Cmg(false, false).
-                    if (selectedStartupItem != null && selectedStartupItem.Item != null && (selectedStartupItem.Item == gk2.ssb || selectedStartupItem.Item == gk2.xsF || selectedStartupItem.Item == gk2.xsp))
+                    if (selectedStartupItem != null && selectedStartupItem.Item != null && (selectedStartupItem.Item == gk2.StartupTaskName || selectedStartupItem.Item == gk2.SecondaryTaskName || selectedStartupItem.Item == gk2.StartupSecondaryTaskName))
                     {
                         gk2.nwz.SaveAutoLaunchSettings(false, false);
                     }
@@ -948,7 +948,7 @@ namespace StartupView
                     eResult resultOpr = eResult.FAIL;
                     // The shared registry root is set to HKCU before RemoveItem. Q6hl and I6hy
                     // reset it from rTS(null) when they list again.
-                    cqVA.pqVB.aqDl = Registry.CurrentUser;
+                    cqVA.pqVB.StartupHive = Registry.CurrentUser;
                     switch (action)
                     {
                         case "Enable":

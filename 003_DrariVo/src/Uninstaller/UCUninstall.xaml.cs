@@ -756,8 +756,8 @@ namespace Uninstaller
         {
             // StrFormatByteSize writes into a shared StringBuilder; its Capacity is passed as the
             // buffer size, so the builder's capacity must be large enough for the formatted text.
-            StrFormatByteSize(bytes, pqVB.YqW0, pqVB.YqW0.Capacity);
-            var size = pqVB.YqW0.ToString();
+            StrFormatByteSize(bytes, pqVB.SizeBuffer, pqVB.SizeBuffer.Capacity);
+            var size = pqVB.SizeBuffer.ToString();
 
             return size;
         }

@@ -68,7 +68,7 @@ namespace UnknownFileHelper
 			string[] vExtArray = null;
 			// XqVM picks the verb set; oiw and siG must choose the same set or removal misses the
 			// keys added.
-			if (cqVA.pqVB.XqVM())
+			if (cqVA.pqVB.IsWindows8OrLater())
 			{
 				vExtArray = new string[] { "openas", "openwithsetdefaulton" };
 			}
@@ -132,7 +132,7 @@ namespace UnknownFileHelper
                             vKeyUnknownCommand.SetValue(wkC.gk2.QkH() + ".bak", vValueUnknownCommand);
                         }
 
-						if (cqVA.pqVB.XqVM())
+						if (cqVA.pqVB.IsWindows8OrLater())
 						{
 							// DelegateExecute is moved to a .bak value and removed before the
 							// helper command is written.
@@ -158,7 +158,7 @@ namespace UnknownFileHelper
 		public void siG()
 		{
             string[] vExtArray = null;
-            if (cqVA.pqVB.XqVM())
+            if (cqVA.pqVB.IsWindows8OrLater())
             {
                 vExtArray = new string[] { "openas", "openwithsetdefaulton" };
             }
@@ -192,7 +192,7 @@ namespace UnknownFileHelper
 							}
 
 							//恢复参数
-							if (cqVA.pqVB.XqVM())
+							if (cqVA.pqVB.IsWindows8OrLater())
 							{
 								if (vKeyUnknownCommand.GetValue("DelegateExecute.bak") != null)
 								{

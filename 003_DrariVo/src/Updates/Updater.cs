@@ -290,12 +290,12 @@ namespace Updates
 
             m_DBSqlite.OpenDatabase(Path.GetDirectoryName(DatabaseFiles.DatabaseLocation.GetDatabaseFile(DbType.Spyware)), Path.GetFileName(DatabaseFiles.DatabaseLocation.GetDatabaseFile(DbType.Spyware)), true, false);
 
-            _sProductCode = Communicator.tKR();
-            _ProductName = Communicator.HKV();
-            _sServerUrl = Communicator.qKw();
+            _sProductCode = Communicator.GetProductId();
+            _ProductName = Communicator.GetProductName();
+            _sServerUrl = Communicator.GetPrimaryUpdateServer();
             GetDatabaseVersionDetails(out _uDatabaseVersion, out _sDatabaseDate);
             wkC.gk2.EsQ = (int)_uDatabaseVersion;
-            _sUpdateQuery = Communicator.lK1(_sProductCode, _ProductName, _uDatabaseVersion);
+            _sUpdateQuery = Communicator.GetClientInfo(_sProductCode, _ProductName, _uDatabaseVersion);
             _sDownloadDir = Communicator.GetDownloadFolder();
             _sOfflineDir = "ARCHIVE_PASSWORD_PLACEHOLDER";
 
@@ -361,7 +361,7 @@ namespace Updates
                 }
                 COffer.Clear();
                 GetDatabaseVersionDetails(out _uDatabaseVersion, out _sDatabaseDate);
-                _sUpdateQuery = Communicator.lK1(_sProductCode, _ProductName, _uDatabaseVersion);
+                _sUpdateQuery = Communicator.GetClientInfo(_sProductCode, _ProductName, _uDatabaseVersion);
                 var strUpdateContents = string.Empty;
                 var bStatus = DownloadWebPage(_sServerUrl + _sUpdateQuery, out strUpdateContents);
                 if (!bStatus)
@@ -373,7 +373,7 @@ namespace Updates
                     }
                     return pee.pex.eUpdateStatus.ConnectionError;
                 }
-                var strUpdatepath = Path.Combine(Communicator.vKY(),
+                var strUpdatepath = Path.Combine(Communicator.GetDataFolder(),
                     "Update.ini");
 
                 var fs = new FileStream(strUpdatepath,
@@ -541,9 +541,9 @@ namespace Updates
                 }
                 COffer.Clear();
                 GetDatabaseVersionDetails(out _uDatabaseVersion, out _sDatabaseDate);
-                _sUpdateQuery = Communicator.lK1(_sProductCode, _ProductName, _uDatabaseVersion);
+                _sUpdateQuery = Communicator.GetClientInfo(_sProductCode, _ProductName, _uDatabaseVersion);
                 var strUpdateContents = string.Empty;
-                var lstSrvURL = Communicator.UKm(eCheckUpdateType);
+                var lstSrvURL = Communicator.GetUpdateServers(eCheckUpdateType);
                 bool updStatus = GetLastModifiedIniTime(out strUpdateContents);
                 if (!updStatus)
                 {
@@ -575,7 +575,7 @@ namespace Updates
                     }
                     return pee.pex.eUpdateStatus.ConnectionError;
                 }
-                var strUpdatepath = Path.Combine(Communicator.vKY(),
+                var strUpdatepath = Path.Combine(Communicator.GetDataFolder(),
                     "Update.ini");
 
                 var fs = new FileStream(strUpdatepath,
@@ -598,7 +598,7 @@ namespace Updates
                     strUpdatepath);
                 var Isnosystemupdate = new Version(wkC.gk2.Sk5());
                 var NewAppversionExists = new Version(string.IsNullOrEmpty(strVersion) ? "1.0.0.0" : strVersion);
-                cqVA.pqVB.Wqth = Convert.ToString(NewAppversionExists);
+                cqVA.pqVB.NewAppVersion = Convert.ToString(NewAppversionExists);
                 var NGAppfrmtx = AqsZ.LqsN.ReadIniValue("application", "ngfrmntfr", strUpdatepath);
                 if (!string.IsNullOrEmpty(NGAppfrmtx))
                 {
@@ -644,7 +644,7 @@ namespace Updates
                     {
                         var iOfflineDBVer = Convert.ToInt32(AqsZ.LqsN.ReadIniValue("cdatabase", "version",
                                     strUpdatepath));
-                        cqVA.pqVB.dqtv = iOfflineDBVer.ToString();
+                        cqVA.pqVB.DatabaseVersion = iOfflineDBVer.ToString();
                         if (iOfflineDBVer > wkC.gk2.EsQ)
                         {
                             var objoDetails = GetDetailsFromIni("cdatabase", strUpdatepath,
@@ -706,7 +706,7 @@ namespace Updates
                             if (objoDetails != null)
                             {
                                 int iIncDBVer = objoDetails.GetVersion();
-                                cqVA.pqVB.dqtv = iIncDBVer.ToString();
+                                cqVA.pqVB.DatabaseVersion = iIncDBVer.ToString();
                             }
                             objoDetails = null;
                         }
@@ -965,7 +965,7 @@ namespace Updates
                 }
 
                 pee.pex.eDownloadStatus downloadStatus;
-                pee.pex.eCheckForUpdateType eCheckUpdateType = (LastUpdated.Count <= 0) ? pee.pex.eCheckForUpdateType.Check_All_Servers : Communicator.mKO(LastUpdated[0].ServerUrl);
+                pee.pex.eCheckForUpdateType eCheckUpdateType = (LastUpdated.Count <= 0) ? pee.pex.eCheckForUpdateType.Check_All_Servers : Communicator.GetServerType(LastUpdated[0].ServerUrl);
                 if (COffer.Count > 0)
                 {
                     if (COffer[0].GetOpenBrowser() == 1)
@@ -1048,7 +1048,7 @@ namespace Updates
                                             TimeSpan timeDiffrence = dateTimeNow.Subtract(LastUpdated[0].CheckedTime);
                                             if (timeDiffrence.TotalMinutes < CheckCacheMinutes)
                                             {
-                                                eCheckUpdateType = UpdateAppTypeForNextLoop(Communicator.mKO(LastUpdated[0].ServerUrl));
+                                                eCheckUpdateType = UpdateAppTypeForNextLoop(Communicator.GetServerType(LastUpdated[0].ServerUrl));
                                             }
                                             LastUpdated.Clear();
                                         }
@@ -1136,7 +1136,7 @@ namespace Updates
                 {
                     return pee.pex.eDownloadStatus.DownloadError;
                 }
-                if (!EngineInterop.SystemCalls.GEWI(Directory.GetDirectoryRoot(Communicator.vKY())))
+                if (!EngineInterop.SystemCalls.GEWI(Directory.GetDirectoryRoot(Communicator.GetDataFolder())))
                 {
                     return pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace;
                 }
@@ -1962,7 +1962,7 @@ namespace Updates
                 {
 
                     ICollection<Items> hsDBHex = null;
-                    if (wkC.gk2.IwY.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
+                    if (wkC.gk2.LoadConfiguration.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
                     {
                         hsDBHex = new HashSet<Items>();
                     }
@@ -1976,7 +1976,7 @@ namespace Updates
 
                         if (colInsert.Count > 0)
                         {
-                            if (wkC.gk2.IwY.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
+                            if (wkC.gk2.LoadConfiguration.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
                             {
                                 ((HashSet<Items>)hsDBHex).ExceptWith(colInsert);
                             }
@@ -1999,7 +1999,7 @@ namespace Updates
 
                         if (colRemove.Count > 0)
                         {
-                            if (wkC.gk2.IwY.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
+                            if (wkC.gk2.LoadConfiguration.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
                             {
                                 ((HashSet<Items>)hsDBHex).UnionWith(colRemove);
                             }
@@ -2338,7 +2338,7 @@ namespace Updates
 
                     if (collectionList == null)
                     {
-                        if (wkC.gk2.IwY.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
+                        if (wkC.gk2.LoadConfiguration.Equals(pee.pex.eLoadConfiguration.BEST_APPLICATION_PERFORMANCE))
                         {
                             collectionList = new HashSet<Items>();
                         }
@@ -2474,7 +2474,7 @@ namespace Updates
                 string sUtilityUtilityKitContent = string.Empty;
                 string strUtilityKitURL = Convert.ToString(ConfigurationManager.AppSettings["UTILITY_KIT_URL"]);
                 DownloadWebPage(strUtilityKitURL, out sUtilityUtilityKitContent, true);
-                var sUtilityKitUpdatepath = Path.Combine(Communicator.vKY(), "Utility_kit.ini");
+                var sUtilityKitUpdatepath = Path.Combine(Communicator.GetDataFolder(), "Utility_kit.ini");
 
                 var fs = new FileStream(sUtilityKitUpdatepath,
                                                 FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
@@ -2635,7 +2635,7 @@ namespace Updates
                 {
                     return pee.pex.eDownloadStatus.DownloadError;
                 }
-                if (!EngineInterop.SystemCalls.GEWI(Directory.GetDirectoryRoot(Communicator.vKY())))
+                if (!EngineInterop.SystemCalls.GEWI(Directory.GetDirectoryRoot(Communicator.GetDataFolder())))
                 {
                     return pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace;
                 }

@@ -19,7 +19,7 @@ namespace bDP
         /// </summary>
         public static string DataFolder()
         {
-            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), cqVA.pqVB.QqVP(), cqVA.pqVB.YqDi);
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), cqVA.pqVB.GetCompanyName(), cqVA.pqVB.ProductName);
             Directory.CreateDirectory(path);
             return path;
         }

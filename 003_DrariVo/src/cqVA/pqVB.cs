@@ -22,13 +22,13 @@ namespace cqVA
         #region Names and keys
 
         /// <summary>The product name (the assembly's): the title of the program's windows and message boxes.</summary>
-        public static string YqDi = Attribute<AssemblyProductAttribute>(attribute => attribute.Product);
+        public static string ProductName = Attribute<AssemblyProductAttribute>(attribute => attribute.Product);
 
         /// <summary>The argument a restarted program gets, to wait two seconds before starting.</summary>
         public static string LqDs = "delay2Sec";
 
         /// <summary>The company name (the assembly's), under which the program keeps its keys and folders.</summary>
-        public static string QqVP()
+        public static string GetCompanyName()
         {
             return Attribute<AssemblyCompanyAttribute>(attribute => attribute.Company);
         }
@@ -42,25 +42,25 @@ namespace cqVA
         /// <summary>The program's registry key, below a hive: Software\company\product.</summary>
         public static string GqUe()
         {
-            return "Software\\" + QqVP() + "\\" + YqDi;
+            return "Software\\" + GetCompanyName() + "\\" + ProductName;
         }
 
         /// <summary>The program's key of the current user, written out with its hive.</summary>
-        public static string xqU3()
+        public static string GetCurrentUserKeyPath()
         {
             return "HKEY_CURRENT_USER\\" + GqUe();
         }
 
         /// <summary>The prefix of the program's scheduled tasks.</summary>
-        public static string BqVH()
+        public static string GetTaskPrefix()
         {
-            return YqDi + " ";
+            return ProductName + " ";
         }
 
         /// <summary>The first value of the program, the title its messages carry.</summary>
-        public static string aqVa()
+        public static string GetAppTitle()
         {
-            return YqDi;
+            return ProductName;
         }
 
         /// <summary>The copyright of the program's assembly.</summary>
@@ -270,27 +270,27 @@ namespace cqVA
         #region Operating system
 
         /// <summary>Windows 8 or 8.1 (6.2 and 6.3).</summary>
-        public static bool PqVh()
+        public static bool IsWindows8()
         {
             Version version = Environment.OSVersion.Version;
             return version.Major == 6 && (version.Minor == 2 || version.Minor == 3);
         }
 
         /// <summary>Windows XP and older (5.x).</summary>
-        public static bool WqVf()
+        public static bool IsWindowsXPOrOlder()
         {
             return Environment.OSVersion.Version.Major <= 5;
         }
 
         /// <summary>Windows 8 or later.</summary>
-        public static bool XqVM()
+        public static bool IsWindows8OrLater()
         {
             Version version = Environment.OSVersion.Version;
             return version.Major > 6 || (version.Major == 6 && version.Minor >= 2);
         }
 
         /// <summary>Windows Vista or later.</summary>
-        public static bool lqVv()
+        public static bool IsVistaOrLater()
         {
             return Environment.OSVersion.Version.Major >= 6;
         }
@@ -300,26 +300,26 @@ namespace cqVA
         #region Helpers
 
         /// <summary>Joins the parts of a path.</summary>
-        public static string LqVr(string[] parts)
+        public static string CombinePath(string[] parts)
         {
             return Path.Combine(parts);
         }
 
         /// <summary>The text before the first separator; the whole text when there is none.</summary>
-        public static string DqVO(string text, char separator)
+        public static string TextBefore(string text, char separator)
         {
             int index = text.IndexOf(separator);
             return index < 0 ? text : text.Substring(0, index);
         }
 
         /// <summary>A password as the vault shows it while hidden: one dot a character.</summary>
-        public static string IqVY(string password)
+        public static string MaskPassword(string password)
         {
             return new string('\u25CF', string.IsNullOrEmpty(password) ? 0 : password.Length);
         }
 
         /// <summary>A file's icon as an image for the lists.</summary>
-        public static ImageSource UqVQ(Icon icon)
+        public static ImageSource IconToImageSource(Icon icon)
         {
             if (icon == null)
             {
@@ -329,7 +329,7 @@ namespace cqVA
         }
 
         /// <summary>The buffer that sizes are formatted into.</summary>
-        public static StringBuilder YqW0 = new StringBuilder(32);
+        public static StringBuilder SizeBuffer = new StringBuilder(32);
 
         /// <summary>Records the time (ticks) a scan started.</summary>
         public static void Vqsj(long ticks)
@@ -377,9 +377,9 @@ namespace cqVA
         private static bool browserEmulationSet;
 
         /// <summary>The log writer of the shared helpers (the ini files), made on first use.</summary>
-        public static JdY.RdI IqDH { get { return iqDH ?? (iqDH = new JdY.RdI()); } }
+        public static JdY.RdI SharedLog { get { return sharedLog ?? (sharedLog = new JdY.RdI()); } }
 
-        private static JdY.RdI iqDH;
+        private static JdY.RdI sharedLog;
 
         #endregion
 
@@ -394,7 +394,7 @@ namespace cqVA
             return junkSize;
         }
 
-        public static void DqUb(long value)
+        public static void SetJunkSize(long value)
         {
             junkSize = value;
         }
@@ -405,16 +405,16 @@ namespace cqVA
             return systemCleanerSize;
         }
 
-        public static void XqU7(long value)
+        public static void SetSystemCleanerSize(long value)
         {
             systemCleanerSize = value;
         }
 
         // These counters and the selected categories (zqDh) under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them.
         public static long GetJunkFileSize() { return KqUA(); }
-        public static void SetJunkFileSize(long value) { DqUb(value); }
+        public static void SetJunkFileSize(long value) { SetJunkSize(value); }
         public static long GetTempFileSize() { return cqUp(); }
-        public static void SetTempFileSize(long value) { XqU7(value); }
+        public static void SetTempFileSize(long value) { SetSystemCleanerSize(value); }
         public static List<wbp.NbF.SystemCleanerType> SelectedSystemCleanerTypes { get { return zqDh; } set { zqDh = value; } }
         public static bool ClearBrowserTraces { get { return tqDy; } }
 
@@ -437,8 +437,8 @@ namespace cqVA
         }
 
         /// <summary>The scan area of the junk and temporary item whose context menu is open.</summary>
-        public static string Tqt7 = string.Empty;
-        public static string qqt2 = string.Empty;
+        public static string JunkMenuScanArea = string.Empty;
+        public static string TempMenuScanArea = string.Empty;
 
         /// <summary>The items of the free clean, reported to the server with the free key.</summary>
         public static long aqt0;
@@ -451,14 +451,14 @@ namespace cqVA
 
         public static long BqW4;
         /// <summary>Infections the scan engine has counted, a startup-items scan included.</summary>
-        public static long oPQb;
+        public static long InfectionCount;
         /// <summary>The quarantine list the scan engine's /ql switch read last.</summary>
-        public static System.Data.DataSet ePcr;
+        public static System.Data.DataSet QuarantineList;
         /// <summary>The items the quarantine's last pass moved.</summary>
         public static long aPiQ;
         public static int QqW7;
         /// <summary>The names of the drivers in the driver updater's exclusion list, as the SDK lists them.</summary>
-        public static List<string> pqWj = new List<string>();
+        public static List<string> ExcludedDriverNames = new List<string>();
         public static long nqWd;
         public static long DqWT;
         public static long vqWB;
@@ -492,26 +492,26 @@ namespace cqVA
         public static long Lqtx;
 
         /// <summary>The totals of the temporary files found: count and size.</summary>
-        public static long EqWA;
-        public static long GqWb;
+        public static long TempFileCount;
+        public static long TempFileSize;
 
         /// <summary>The spyware item or category chosen in the results, "" when none is.</summary>
-        public static string BqtC = string.Empty;
+        public static string SelectedSpywareItem = string.Empty;
 
         /// <summary>
         /// The quarantine folder's name under the data folder (the engine's /q= folder; the other
         /// versions' globals hold it as QuarantineFolder).
         /// </summary>
-        public static string Rqtd = "Quarantine";
+        public static string QuarantineFolderName = "Quarantine";
 
         /// <summary>The version of the program that an update offers.</summary>
-        public static string Wqth = string.Empty;
+        public static string NewAppVersion = string.Empty;
 
         /// <summary>The version of the database.</summary>
-        public static string dqtv = string.Empty;
+        public static string DatabaseVersion = string.Empty;
 
         /// <summary>The registry hive the startup manager reads.</summary>
-        public static RegistryKey aqDl;
+        public static RegistryKey StartupHive;
 
         #endregion
 
@@ -526,7 +526,7 @@ namespace cqVA
         public static bool FqWS;
         public static bool GqDD;
         public static bool HqD2;
-        public static bool HqDb;
+        public static bool IsDriverScanRunning;
         public static bool Iqts;
         public static bool KqW6;
         public static bool LqD7;
@@ -546,7 +546,7 @@ namespace cqVA
         public static bool WqDW;
         public static bool WqDk;
         public static bool YqDt;
-        public static bool aqDF;
+        public static bool IsUpdatingAllDrivers;
         public static bool aqDU;
         public static bool bqDN;
         public static bool bqW5;
@@ -568,7 +568,7 @@ namespace cqVA
         public static bool sqWW;
         public static bool tqDy;
         public static bool uqDC;
-        public static bool uqWP;
+        public static bool DriverScanCancelled;
         public static bool uqWt;
         public static bool wqDZ;
         public static bool xqWJ;
@@ -590,7 +590,7 @@ namespace cqVA
         private static object foundDrivers;
 
         /// <summary>The kind of downloads the downloads list shows.</summary>
-        public static DrariVo.Downloads.DownloadDetails.DownloadType PqD8 = DrariVo.Downloads.DownloadDetails.DownloadType.File;
+        public static DrariVo.Downloads.DownloadDetails.DownloadType DownloadsFilter = DrariVo.Downloads.DownloadDetails.DownloadType.File;
 
         #endregion
     }

@@ -110,7 +110,7 @@ namespace i6kl
                                     // The category name is looked up by the category's text. An
                                     // unknown category throws KeyNotFoundException, which aborts
                                     // the rebuild through the catch.
-                                    enResultq.Item.CategoryName = wkC.gk2.JGS[categoryy.ToString()].Key;
+                                    enResultq.Item.CategoryName = wkC.gk2.ItemCategories[categoryy.ToString()].Key;
                                     enResultq.Item.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                                     enResultq.Item.DetectedItem = detectedItem;
                                     enResultq.Item.ScanArea = vqdk.IqdW.LoadString("STR_MSG_Setting_SystemFileSystemFolder");

@@ -21,7 +21,7 @@ namespace i6kl
                 // The task name is a prefix from BqVH plus the caller's suffix. DeleteScheduleTask
                 // builds the same prefix, so both must stay in step or deletion will miss the
                 // task.
-                text = cqVA.pqVB.BqVH() + c;
+                text = cqVA.pqVB.GetTaskPrefix() + c;
                 // This copies k626 down to whole seconds, dropping milliseconds and ticks, so the
                 // trigger date has second precision.
                 DateTime nLScheduleDate = new DateTime(k626.Year, k626.Month, k626.Day, k626.Hour, k626.Minute, k626.Second);
@@ -70,7 +70,7 @@ namespace i6kl
                 ScheduledTaskHelpers.ScheduleManager taskScheduler = new ScheduledTaskHelpers.ScheduleManager();
                 // The name must be built exactly as in ScheduleNag, prefix plus suffix, or the lookup
                 // will not match the registered task.
-                string nLTaskName = cqVA.pqVB.BqVH() + NLScheduleName;
+                string nLTaskName = cqVA.pqVB.GetTaskPrefix() + NLScheduleName;
                 taskScheduler.DeleteSchedule(nLTaskName);
                 taskScheduler = null;
             }

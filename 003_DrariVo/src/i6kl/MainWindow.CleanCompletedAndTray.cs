@@ -183,7 +183,7 @@ namespace i6kl
                 {
                     W6XH(RebootAfterMalwareScan);
                 }
-                else if (wkC.gk2.KGZ)
+                else if (wkC.gk2.LogOffRequired)
                 {
                     W6XH(LogOffAfterMalwareScan);
                 }
@@ -491,7 +491,7 @@ namespace i6kl
             try
             {
                 D6CW.Icon = WelteRo.Properties.Resources.apc;
-                D6CW.Text = cqVA.pqVB.YqDi;
+                D6CW.Text = cqVA.pqVB.ProductName;
                 D6CW.DoubleClick -= notifyIcon1_DoubleClick;
                 D6CW.DoubleClick += notifyIcon1_DoubleClick;
                 D6CW.MouseDown += NotifyIcon1_MouseDown;
@@ -808,7 +808,7 @@ namespace i6kl
                 switch (strScanCategory)
                 {
                     case "OCC":
-                        if (wkC.gk2.WGN || wkC.gk2.KGZ || cqVA.pqVB.VqWm)
+                        if (wkC.gk2.WGN || wkC.gk2.LogOffRequired || cqVA.pqVB.VqWm)
                         {
                             CleaningCompletedShowHide(true);
                             b6Bl(Nags.NagResultRestartNowCall.ToString(), AppActions.Show.ToString(), true, true);
@@ -816,7 +816,7 @@ namespace i6kl
                         break;
 
                     case "ASP":
-                        if (wkC.gk2.WGN || wkC.gk2.KGZ)
+                        if (wkC.gk2.WGN || wkC.gk2.LogOffRequired)
                         {
                             CleaningCompletedShowHide(true);
                         }

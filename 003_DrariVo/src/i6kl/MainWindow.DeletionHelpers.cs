@@ -127,7 +127,7 @@ namespace i6kl
 					int hiveEnd = path.IndexOf('\\');
 					string hive = path.Substring(0, hiveEnd);
 					RegistryKey root = hive == "HKEY_LOCAL_MACHINE" ? Registry.LocalMachine : hive == "HKEY_USERS" ? Registry.Users : hive == "HKEY_CLASSES_ROOT" ? Registry.ClassesRoot : Registry.CurrentUser;
-					using (RegistryKey key = root.OpenSubKey(cqVA.pqVB.DqVO(path.Substring(hiveEnd + 1), '!'), true))
+					using (RegistryKey key = root.OpenSubKey(cqVA.pqVB.TextBefore(path.Substring(hiveEnd + 1), '!'), true))
 					{
 						if (key != null && path.Contains("!"))
 						{
@@ -175,7 +175,7 @@ namespace i6kl
 					}
 				}
 				cqVA.pqVB.LqWw = o6jS.Count;
-				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() - item.GetSize());
+				cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() - item.GetSize());
 			}
 			catch (Exception ex)
 			{
@@ -206,7 +206,7 @@ namespace i6kl
 					h67J.itemJunkCategory.Items.Refresh();
 				}
 				cqVA.pqVB.nqWd = G6CI.Count;
-				cqVA.pqVB.DqUb(cqVA.pqVB.KqUA() - removedSize);
+				cqVA.pqVB.SetJunkSize(cqVA.pqVB.KqUA() - removedSize);
 			}
 			catch (Exception ex)
 			{
@@ -234,7 +234,7 @@ namespace i6kl
 					R67u.itemTempCategory.Items.Refresh();
 				}
 				cqVA.pqVB.LqWw = o6jS.Count;
-				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() - removedSize);
+				cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() - removedSize);
 			}
 			catch (Exception ex)
 			{

@@ -273,7 +273,7 @@ namespace i6kl
       {
 
         long num = cGlobal.pqVB.BqW4 + cGlobal.pqVB.nqWd + cGlobal.pqVB.LqWw + cGlobal.pqVB.QqW7;
-        E6Ww.y6W5(cGlobal.pqVB.QqW7);
+        E6Ww.SetDriverOutdatedCount(cGlobal.pqVB.QqW7);
         E6Ww.P6WT("AllItemCount", this.GetTotalCount(), RegistryValueKind.String);
         E6Ww.P6WT("AllItemCountIPN", num, RegistryValueKind.String);
         E6Ww.P6WT("JunkFoundCount", cGlobal.pqVB.nqWd + cGlobal.pqVB.LqWw + cGlobal.pqVB.pqWF, RegistryValueKind.String);
@@ -493,7 +493,7 @@ namespace i6kl
         }
         else
         {
-          cGlobal.pqVB.DqUb(0L);
+          cGlobal.pqVB.SetJunkSize(0L);
         }
         // The grid is rebound to the category rows built from the entries, so an empty list
         // leaves it with no rows.

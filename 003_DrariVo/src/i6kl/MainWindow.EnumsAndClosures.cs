@@ -445,7 +445,7 @@ namespace i6kl
 				MainWindow.o6jS.Add(Item);
 				// The running total is increased by this item's size as the item is added, so the
 				// two stay in step.
-				cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() + Item.GetSize());
+				cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() + Item.GetSize());
 			}
 		}
 

@@ -195,9 +195,9 @@ namespace i6kl
                             // Entries whose names match these three values are skipped without
                             // an alert. The snapshot is not updated either, so the same entry is
                             // seen again on the next call.
-                            if (tsi.name == wkC.gk2.ssb ||
-                                tsi.name == wkC.gk2.xsF ||
-                                tsi.name == wkC.gk2.xsp)
+                            if (tsi.name == wkC.gk2.StartupTaskName ||
+                                tsi.name == wkC.gk2.SecondaryTaskName ||
+                                tsi.name == wkC.gk2.StartupSecondaryTaskName)
                                 continue;
 
                             bool isSTProduct = CheckIfDrarotecProduct(tsi.company);
@@ -537,7 +537,7 @@ namespace i6kl
                 {
                     if (D6CW != null)
                     {
-                        D6CW.Text = cqVA.pqVB.YqDi;
+                        D6CW.Text = cqVA.pqVB.ProductName;
                     }
 
                     UiThreadInvokerAsync(() => x6px());
@@ -549,7 +549,7 @@ namespace i6kl
                 // Progress counters are zeroed before the first SetCurrentProgress call, so the
                 // bar starts from 0.
                 cqVA.pqVB.nqWd = 0;
-                cqVA.pqVB.DqUb(0);
+                cqVA.pqVB.SetJunkSize(0);
                 cqVA.pqVB.PqWo = false;
                 S6Cm = 0;
 
@@ -607,7 +607,7 @@ namespace i6kl
                     // view shows the update error. Otherwise the driver list is shown again.
                     if (!AqsZ.LqsN.Oqsf())
                     {
-                        cqVA.pqVB.uqWP = true;
+                        cqVA.pqVB.DriverScanCancelled = true;
                         // driverUpdater is used here without a null check. It is only created in
                         // N6Ap.
                         driverUpdater.updateCount = 0;

@@ -388,7 +388,7 @@ namespace i6kl
                 }
 
                 wkC.gk2.WGN = false;
-                wkC.gk2.KGZ = false;
+                wkC.gk2.LogOffRequired = false;
                 cqVA.pqVB.VqWm = false;
                 // Both registry values are written as strings, including the numeric 0.
                 s6WG.E6Ww.P6WT("AutoScanLaunch", 0, RegistryValueKind.String);
@@ -953,7 +953,7 @@ namespace i6kl
                         {
                             // The email-register setup type resets only d6qA. Every other setup
                             // type also resets B6SV and y6SL.
-                            if (wkC.gk2.SsY == pee.pex.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
+                            if (wkC.gk2.SetupType == pee.pex.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                             {
                                 wkC.gk2.oG6.IsFreeCleanDone = 1;
                                 wkC.gk2.oG6.d6qA(0);

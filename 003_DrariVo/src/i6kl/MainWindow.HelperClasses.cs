@@ -255,7 +255,7 @@ namespace i6kl
                     // The junk count stored here is what the junk result dialog later formats into
                     // its header.
                     cqVA.pqVB.nqWd = count;
-                    cqVA.pqVB.DqUb(Size);
+                    cqVA.pqVB.SetJunkSize(Size);
                     Owner.SetCountOnHome();
                 }
                 else if (Owner.cleaningProcessPopUp != null)
@@ -301,7 +301,7 @@ namespace i6kl
                     // XqU7 is called first with the possibly converted size, so the description on
                     // the next lines uses it. It is called again below with the raw Size, which is
                     // the value left stored.
-                    cqVA.pqVB.XqU7(size);
+                    cqVA.pqVB.SetSystemCleanerSize(size);
                     if (Owner.R67u == null)
                     {
                         Owner.R67u = new TempResultsScreen.ucResults_Temp();
@@ -309,7 +309,7 @@ namespace i6kl
                     Owner.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
                     // The temp result dialog reads this count in its header.
                     cqVA.pqVB.LqWw = refresh.Count;
-                    cqVA.pqVB.XqU7(Size);
+                    cqVA.pqVB.SetSystemCleanerSize(Size);
                     // Refreshes go through MainWindow.W6XH for every update while the count is below
                     // 100, then only when it is a multiple of 108. For example, 50, 108 and 216
                     // refresh, but 150 does not.

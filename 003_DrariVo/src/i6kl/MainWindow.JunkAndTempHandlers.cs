@@ -292,7 +292,7 @@ namespace i6kl
 				else
 				{
 					this.EnableDisableTempControl(false);
-					cqVA.pqVB.XqU7(0L);
+					cqVA.pqVB.SetSystemCleanerSize(0L);
 					// With no entries, a reused view is rebound to the empty tempCategories so it drops its old rows.
 					if (o6jS.Count == 0)
 						this.R67u.itemTempCategory.ItemsSource = this.tempCategories;

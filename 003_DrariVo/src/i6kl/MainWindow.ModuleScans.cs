@@ -223,7 +223,7 @@ namespace i6kl
                 {
                     if (D6CW != null)
                     {
-                        D6CW.Text = cqVA.pqVB.YqDi;
+                        D6CW.Text = cqVA.pqVB.ProductName;
                     }
                     W6XH(new System.Action(d6pl));
                     return;
@@ -234,7 +234,7 @@ namespace i6kl
                 // begins at 0.
                 qsc.GetCheckedSystemCleanerTypes();
                 cqVA.pqVB.LqWw = 0;
-                cqVA.pqVB.XqU7(0);
+                cqVA.pqVB.SetSystemCleanerSize(0);
                 SetTempTabItemsValue(true);
                 cqVA.pqVB.PqWo = false;
                 D6jc = 0;
@@ -410,9 +410,9 @@ namespace i6kl
                 PrivacyTraces hsc = new PrivacyTraces();
                 S6je.Clear();
                 cqVA.pqVB.LqWw = 0;
-                cqVA.pqVB.XqU7(0);
-                cqVA.pqVB.EqWA = 0;
-                cqVA.pqVB.GqWb = 0;
+                cqVA.pqVB.SetSystemCleanerSize(0);
+                cqVA.pqVB.TempFileCount = 0;
+                cqVA.pqVB.TempFileSize = 0;
                 // sBA is cleared so that only the downloads step sets the "MOD_SC" mode. The
                 // cutoff date is reset along with it.
                 fTp.sBA = null;
@@ -428,7 +428,7 @@ namespace i6kl
                             gsc.GetTemporaryFiles();
                             break;
                         case SystemCleanerType.SC_WINDOWS_MEDIA_CACHE:
-                            if (cqVA.pqVB.lqVv())
+                            if (cqVA.pqVB.IsVistaOrLater())
                                 gsc.GetThumbnailCache();
                             else
                                 gsc.GetThumbnailCacheXP();
@@ -454,7 +454,7 @@ namespace i6kl
                                 S6je.AddRange(hsc.GetOrphanedMenuEntries());
                             break;
                         case SystemCleanerType.SC_DELETE_WINDOWS_LOGS:
-                            if (cqVA.pqVB.lqVv())
+                            if (cqVA.pqVB.IsVistaOrLater())
                                 gsc.GetReportAndLogFiles();
                             else
                                 gsc.GetReportAndLogFilesXP();
@@ -859,7 +859,7 @@ namespace i6kl
                     if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
                     {
                         var x = F6tU.h6tV.NotBelowZero(o6jS.Count);
-                        cqVA.pqVB.XqU7(F6tU.h6tV.NotBelowZero(Convert.ToInt32(cqVA.pqVB.cqUp())));
+                        cqVA.pqVB.SetSystemCleanerSize(F6tU.h6tV.NotBelowZero(Convert.ToInt32(cqVA.pqVB.cqUp())));
                         cqVA.pqVB.LqWw = o6jS.Count;
                         L6jK = true;
                     }

@@ -109,7 +109,7 @@ namespace i6kl
                         // The shared scan buttons are released only when none of the four
                         // per-module flags (HqDb, QqDA, iqDB, AqDT) and q6CQ is set, so a module
                         // still busy keeps Clean Now disabled.
-                        if (!cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ)
+                        if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ)
                         {
                             Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
                             Context.Owner.J67T.btnCleanNow.IsEnabled = true;
@@ -130,7 +130,7 @@ namespace i6kl
                             Context.Owner.R67u.q6H7();
                             Context.Owner.EnableDisableTempControl(true);
                         }
-                        if (Context.Owner.driverUpdater != null && !cqVA.pqVB.HqDb)
+                        if (Context.Owner.driverUpdater != null && !cqVA.pqVB.IsDriverScanRunning)
                         {
                             // Here Finished is always true, so the Clean Now buttons are shown and
                             // enabled and txtJunkEntries is made visible. The else branch cannot
@@ -248,8 +248,8 @@ namespace i6kl
                             long l = cqVA.pqVB.TqtF + cqVA.pqVB.hqtR + cqVA.pqVB.gqtu;
                             Context.Owner.X62q.N6c4(0);
                             cqVA.pqVB.NqW9 = 0L;
-                            cqVA.pqVB.DqUb(0L);
-                            cqVA.pqVB.XqU7(0L);
+                            cqVA.pqVB.SetJunkSize(0L);
+                            cqVA.pqVB.SetSystemCleanerSize(0L);
                             Context.Owner.SetOCCTilesCount(true);
                             cqVA.pqVB.YqDt = false;
                             // m only decides whether the caption is updated. When all seven
@@ -283,7 +283,7 @@ namespace i6kl
                         }
                         if (Context.Owner.D6CW != null)
                         {
-                            Context.Owner.D6CW.Text = cqVA.pqVB.YqDi;
+                            Context.Owner.D6CW.Text = cqVA.pqVB.ProductName;
                         }
                     }
                     else
@@ -428,7 +428,7 @@ namespace i6kl
                     }
                     if (Owner.J67T != null)
                     {
-                        if (!cqVA.pqVB.HqDb && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ)
+                        if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ)
                         {
                             Owner.J67T.btnRescan.IsEnabled = true;
                             Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;

@@ -244,7 +244,7 @@ namespace i6kl
                         // Windows XP or older (WqVf) decides between a direct FileInfo.Delete and passing
                         // the path to Delete; in both branches a file that does not throw is recorded
                         // as removed.
-                        if (cqVA.pqVB.WqVf())
+                        if (cqVA.pqVB.IsWindowsXPOrOlder())
                         {
                             FileInfoObj.Delete();
                             if (!returnFileTup)
@@ -379,7 +379,7 @@ namespace i6kl
                                             int starting = "HKEY_LOCAL_MACHINE".Length;
                                             string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                            fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                            fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                             // The key is opened writable; when it is missing or
                                             // cannot be opened, the item stays undeleted and
@@ -410,7 +410,7 @@ namespace i6kl
                                             int starting = "HKEY_CURRENT_USER".Length;
                                             string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                            fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                            fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                             // The variable name says LocalMachine, but this opens
                                             // the key under HKEY_CURRENT_USER.
@@ -456,7 +456,7 @@ namespace i6kl
                                             int starting = "HKEY_USERS".Length;
                                             string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                            fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                            fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                             Microsoft.Win32.RegistryKey keyLocalMachineObj = Microsoft.Win32.Registry.Users.OpenSubKey(fpath, true);
 
@@ -497,7 +497,7 @@ namespace i6kl
                                         {
                                             try
                                             {
-                                                if (cqVA.pqVB.WqVf())
+                                                if (cqVA.pqVB.IsWindowsXPOrOlder())
                                                 {
                                                     File.Delete(FileInfoObj.FullPath);
                                                 }
@@ -520,7 +520,7 @@ namespace i6kl
                                         {
                                             try
                                             {
-                                                if (cqVA.pqVB.WqVf())
+                                                if (cqVA.pqVB.IsWindowsXPOrOlder())
                                                 {
                                                     // Directory.Delete without the recursive flag throws
                                                     // on a non-empty folder; the empty catch leaves such
@@ -655,7 +655,7 @@ namespace i6kl
                                                 int starting = "HKEY_LOCAL_MACHINE".Length;
                                                 string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                                fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                                fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                                 Microsoft.Win32.RegistryKey keyLocalMachineObj = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(fpath, true);
 
@@ -683,7 +683,7 @@ namespace i6kl
                                                 int starting = "HKEY_CURRENT_USER".Length;
                                                 string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                                fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                                fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                                 Microsoft.Win32.RegistryKey keyLocalMachineObj = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(fpath, true);
 
@@ -724,7 +724,7 @@ namespace i6kl
                                                 int starting = "HKEY_USERS".Length;
                                                 string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                                fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                                fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                                 Microsoft.Win32.RegistryKey keyLocalMachineObj = Microsoft.Win32.Registry.Users.OpenSubKey(fpath, true);
 
@@ -765,7 +765,7 @@ namespace i6kl
                                             {
                                                 try
                                                 {
-                                                    if (cqVA.pqVB.WqVf())
+                                                    if (cqVA.pqVB.IsWindowsXPOrOlder())
                                                     {
                                                         File.Delete(FileInfoObj.FullPath);
                                                     }
@@ -785,7 +785,7 @@ namespace i6kl
                                             {
                                                 try
                                                 {
-                                                    if (cqVA.pqVB.WqVf())
+                                                    if (cqVA.pqVB.IsWindowsXPOrOlder())
                                                     {
                                                         // This is not recursive, so a non-empty folder
                                                         // throws and stays listed.
@@ -926,7 +926,7 @@ namespace i6kl
                                                 int starting = "HKEY_LOCAL_MACHINE".Length;
                                                 string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                                fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                                fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                                 Microsoft.Win32.RegistryKey keyLocalMachineObj = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(fpath, true);
 
@@ -954,7 +954,7 @@ namespace i6kl
                                                 int starting = "HKEY_CURRENT_USER".Length;
                                                 string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                                fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                                fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                                 Microsoft.Win32.RegistryKey keyLocalMachineObj = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(fpath, true);
 
@@ -995,7 +995,7 @@ namespace i6kl
                                                 int starting = "HKEY_USERS".Length;
                                                 string fpath = FileInfoObj.FullPath.Substring(starting + 1);
 
-                                                fpath = cqVA.pqVB.DqVO(fpath, '!');
+                                                fpath = cqVA.pqVB.TextBefore(fpath, '!');
 
                                                 Microsoft.Win32.RegistryKey keyLocalMachineObj = Microsoft.Win32.Registry.Users.OpenSubKey(fpath, true);
 
@@ -1036,7 +1036,7 @@ namespace i6kl
                                             {
                                                 try
                                                 {
-                                                    if (cqVA.pqVB.WqVf())
+                                                    if (cqVA.pqVB.IsWindowsXPOrOlder())
                                                     {
                                                         File.Delete(FileInfoObj.FullPath);
                                                     }
@@ -1056,7 +1056,7 @@ namespace i6kl
                                             {
                                                 try
                                                 {
-                                                    if (cqVA.pqVB.WqVf())
+                                                    if (cqVA.pqVB.IsWindowsXPOrOlder())
                                                     {
                                                         // This is not recursive, so a non-empty folder
                                                         // throws and stays listed.

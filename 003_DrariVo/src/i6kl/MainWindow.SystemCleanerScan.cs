@@ -210,7 +210,7 @@ namespace i6kl
                 JunkScan.JunkScanner.cT8.Clear();
                 JunkScan.JunkScanner.KTg.Clear();
                 cqVA.pqVB.nqWd = 0;
-                cqVA.pqVB.DqUb(0);
+                cqVA.pqVB.SetJunkSize(0);
                 cqVA.pqVB.DqWT = 0;
                 cqVA.pqVB.vqWB = 0;
                 SetJunkTabItemsValue(true);
@@ -265,7 +265,7 @@ namespace i6kl
                         case wbp.NbF.SystemCleanerType.Search_Auto_Complete:
                             // The lqVv() flag chooses which of the two routines scans this
                             // category.
-                            if (cqVA.pqVB.lqVv())
+                            if (cqVA.pqVB.IsVistaOrLater())
                             {
                                 cleaner.GetSearchAutoCompleteItems();
                             }

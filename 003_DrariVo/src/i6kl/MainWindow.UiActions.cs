@@ -69,7 +69,7 @@ namespace i6kl
             }
             else
             {
-                wkC.gk2.KGZ = false;
+                wkC.gk2.LogOffRequired = false;
             }
         }
 
@@ -370,7 +370,7 @@ namespace i6kl
             updateDialog = new UpdateDownload.UpdatesDownloadProgress(true);
             updateDialog.Owner = this;
             updateDialog.Activate();
-            updateDialog.lblNewAppVersion.Text = string.Format("{0} : {1}", vqdk.IqdW.LoadString("IDS_DATABASE_VERSION"), cqVA.pqVB.dqtv);
+            updateDialog.lblNewAppVersion.Text = string.Format("{0} : {1}", vqdk.IqdW.LoadString("IDS_DATABASE_VERSION"), cqVA.pqVB.DatabaseVersion);
             updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
             // Removing btnUpdateClose_MouseDown before adding it keeps a single handler on the close button even when
             // this code runs more than once on the same updateDialog.
@@ -508,9 +508,9 @@ namespace i6kl
                             // Any language code other than "en", compared without case, uses the
                             // IDS_BC_VERSION text; "en" uses IDS_MSG_NEW_APP_VERSION.
                             if ((gqNH.AqN5.rqZp()).YqNf().ToLower() != "en")
-                                updateDialog.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_BC_VERSION"), cqVA.pqVB.Wqth);
+                                updateDialog.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_BC_VERSION"), cqVA.pqVB.NewAppVersion);
                             else
-                                updateDialog.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_NEW_APP_VERSION"), cqVA.pqVB.Wqth);
+                                updateDialog.lblNewAppVersion.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_NEW_APP_VERSION"), cqVA.pqVB.NewAppVersion);
                         }
 
                         updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;

@@ -465,7 +465,7 @@ namespace i6kl
 			{
 				o6jS.Clear();
 				cqVA.pqVB.LqWw = 0L;
-				cqVA.pqVB.XqU7(0L);
+				cqVA.pqVB.SetSystemCleanerSize(0L);
 				CleanerStore.SystemCleanerStore categories = new CleanerStore.SystemCleanerStore();
 				mT7.fTp fileHelper = new mT7.fTp();
 				foreach (KeyValuePair<string, List<FolderScans.FolderScanResult>> entry in JunkScan.JunkScanner.HT4)
@@ -490,7 +490,7 @@ namespace i6kl
 							item.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 							item.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
 							o6jS.Add(item);
-							cqVA.pqVB.XqU7(cqVA.pqVB.cqUp() + file.Length);
+							cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() + file.Length);
 						}
 					}
 				}
@@ -666,7 +666,7 @@ namespace i6kl
 			{
 				if (D6CW != null)
 				{
-					D6CW.Text = cqVA.pqVB.YqDi;
+					D6CW.Text = cqVA.pqVB.ProductName;
 				}
 			}
 			catch (Exception ex)
@@ -778,7 +778,7 @@ namespace i6kl
 				using (System.Management.ManagementClass restore = new System.Management.ManagementClass("\\\\.\\root\\default", "SystemRestore", null))
 				{
 					// Type 0 (application install) opens the point, event 100 (begin system change).
-					restore.InvokeMethod("CreateRestorePoint", new object[] { cqVA.pqVB.YqDi, 0, 100 });
+					restore.InvokeMethod("CreateRestorePoint", new object[] { cqVA.pqVB.ProductName, 0, 100 });
 				}
 			}
 			catch (Exception ex)
@@ -868,7 +868,7 @@ namespace i6kl
 		// does not start.
 		public bool W6A7()
 		{
-			return cqVA.pqVB.HqDb;
+			return cqVA.pqVB.IsDriverScanRunning;
 		}
 
 		// The drivers found so far, on the overview's outdated-driver card.

@@ -102,7 +102,7 @@ namespace i6kl
 						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
 						{
-							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.BqtC.ToLower();
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.SelectedSpywareItem.ToLower();
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.X673.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
@@ -145,7 +145,7 @@ namespace i6kl
 						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
 						{
-							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.Tqt7.ToLower();
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.JunkMenuScanArea.ToLower();
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.h67J.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
@@ -188,7 +188,7 @@ namespace i6kl
 						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
 						{
-							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.qqt2.ToLower();
+							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.TempMenuScanArea.ToLower();
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.R67u.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;

@@ -875,7 +875,7 @@ namespace i6kl
                 {
                     driverUpdater = new DriverUpdates.ucDriverUpdater();
                 }
-                bool flag5 = !driverUpdater.f6uY;
+                bool flag5 = !driverUpdater.isScanning;
                 if (flag5)
                 {
                     driverUpdater.LoadSavedScanResults();

@@ -43,7 +43,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		{
 			cqVA.pqVB.nqWd = 0L;
 			G6CI.Clear();
-			cqVA.pqVB.DqUb(0L);
+			cqVA.pqVB.SetJunkSize(0L);
 			CleanerStore.SystemCleanerStore scanResults = new CleanerStore.SystemCleanerStore();
 			Dictionary<string, List<CleanerItems.JunkItem>> junkItems = scanResults.GetJunkItems();
 			Dictionary<string, List<CleanerItems.JunkItem>> extraItems = scanResults.GetTraceItems();
@@ -308,7 +308,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
 				{
 					_ = (int)F6tU.h6tV.NotBelowZero(G6CI.Count);
-					cqVA.pqVB.DqUb(F6tU.h6tV.NotBelowZero(Convert.ToInt32(cqVA.pqVB.KqUA())));
+					cqVA.pqVB.SetJunkSize(F6tU.h6tV.NotBelowZero(Convert.ToInt32(cqVA.pqVB.KqUA())));
 					L6jK = true;
 				}
 				// The counter is incremented by the list size rather than assigned. It was zeroed
@@ -750,7 +750,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					// The count is reset to the list size. The global size is lowered by just the
 					// removed item's size.
 					cqVA.pqVB.nqWd = G6CI.Count;
-					cqVA.pqVB.DqUb(cqVA.pqVB.KqUA() - itemSize);
+					cqVA.pqVB.SetJunkSize(cqVA.pqVB.KqUA() - itemSize);
 					// Only the first item whose path matches is removed.
 					break;
 				}

@@ -251,7 +251,7 @@ namespace i6kl
         {
             try
             {
-                bool hasSelection = !string.IsNullOrEmpty(cqVA.pqVB.BqtC);
+                bool hasSelection = !string.IsNullOrEmpty(cqVA.pqVB.SelectedSpywareItem);
                 if (hasSelection)
                 {
                     KeyMatch categoryFilter = new KeyMatch();
@@ -263,10 +263,10 @@ namespace i6kl
                     {
                         t67y = new MalwareScan.zhy();
                     }
-                    t67y.AddToIgnoreList(cqVA.pqVB.BqtC, pee.pex.eIgnoreListType.Spyware, true,  out added);
+                    t67y.AddToIgnoreList(cqVA.pqVB.SelectedSpywareItem, pee.pex.eIgnoreListType.Spyware, true,  out added);
                     // The filter keys on the text before the first '|'. For "12|Adware" it matches
                     // "12". Split never returns an empty array, so [0] always exists.
-                    categoryFilter.Key =cqVA.pqVB.BqtC.Split('|')[0];
+                    categoryFilter.Key =cqVA.pqVB.SelectedSpywareItem.Split('|')[0];
                     bool hasResults;
                     try
                     {
@@ -447,7 +447,7 @@ namespace i6kl
                                     dataGrid.ContextMenu = null;
                                     return;
                                 }
-                                cqVA.pqVB.Tqt7 = junkItem.ItemScanArea;
+                                cqVA.pqVB.JunkMenuScanArea = junkItem.ItemScanArea;
                                 string junkScanArea = junkItem.ScanArea;
                                 string junkFilePath = junkItem.Filepath;
                                 try
@@ -519,7 +519,7 @@ namespace i6kl
                                         dataGrid.ContextMenu = null;
                                         return;
                                     }
-                                    cqVA.pqVB.qqt2 = tempItem.ItemScanArea;
+                                    cqVA.pqVB.TempMenuScanArea = tempItem.ItemScanArea;
                                     string tempScanArea = tempItem.ScanArea;
                                     string tempFilePath = tempItem.Filepath;
                                     try
@@ -632,7 +632,7 @@ namespace i6kl
 												// The key of the clicked item is stored even when no
 												// menu is attached. The ignore and copy handlers
 												// read BqtC later.
-												cqVA.pqVB.BqtC = malwareItem.GetKey();
+												cqVA.pqVB.SelectedSpywareItem = malwareItem.GetKey();
 												bool isRegistry = malwareItem.ScanArea == "System Registry";
 												if (isRegistry)
 												{
@@ -658,7 +658,7 @@ namespace i6kl
 				                                {
 					                                // Writes the "<id>|<name>" form that
 					                                // m_IgnoreMalwareCategory splits on '|'.
-					                                cqVA.pqVB.BqtC = category.GetFullName() + "|" + category.CategoryName;
+					                                cqVA.pqVB.SelectedSpywareItem = category.GetFullName() + "|" + category.CategoryName;
 					                                // The menu is attached to the sender cast as an
 					                                // Expander. When the sender is not an Expander this
 					                                // throws, and the outer catch logs it.

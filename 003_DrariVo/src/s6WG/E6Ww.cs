@@ -119,7 +119,7 @@ public static class E6Ww
 
 	internal static string StateText = string.Empty;
 
-	public static string InitialAppValue = cqVA.pqVB.aqVa();
+	public static string InitialAppValue = cqVA.pqVB.GetAppTitle();
 
 	internal static List<string> CommandLineArgs = new List<string>();
 
@@ -166,7 +166,7 @@ public static class E6Ww
 	public static void SetRegistryValue(string valueName, object value, RegistryValueKind valueKind)
 	{
 		// Unlike SetCommonAppDataRootRegistryValue, failures here reach the caller.
-		Microsoft.Win32.Registry.SetValue(cqVA.pqVB.xqU3(), valueName, value, valueKind);
+		Microsoft.Win32.Registry.SetValue(cqVA.pqVB.GetCurrentUserKeyPath(), valueName, value, valueKind);
 	}
 
 	public static void SetCommonAppDataRootRegistryValue(string valueName, object value, RegistryValueKind valueKind)
@@ -185,7 +185,7 @@ public static class E6Ww
 	{
 		// Registry.GetValue returns null, not defaultValue, when the key itself is missing.
 		// defaultValue applies only to a missing value name.
-		object value = Microsoft.Win32.Registry.GetValue(cqVA.pqVB.xqU3(), valueName, defaultValue);
+		object value = Microsoft.Win32.Registry.GetValue(cqVA.pqVB.GetCurrentUserKeyPath(), valueName, defaultValue);
 		return value;
 	}
 
@@ -475,7 +475,7 @@ public static class E6Ww
 	public static string GetSetupRegistryValue(string valueName)
 	{
 		// The path is built from two values supplied elsewhere, under HKEY_LOCAL_MACHINE.
-		string text = $"HKEY_LOCAL_MACHINE\\Software\\{cqVA.pqVB.QqVP()}\\{cqVA.pqVB.YqDi}";
+		string text = $"HKEY_LOCAL_MACHINE\\Software\\{cqVA.pqVB.GetCompanyName()}\\{cqVA.pqVB.ProductName}";
 		// A missing key yields null from Registry.GetValue, and Convert.ToString turns that into
 		// an empty string. So callers always get a string, never null.
 		string result = Convert.ToString(Microsoft.Win32.Registry.GetValue(text, valueName, string.Empty));
@@ -900,12 +900,12 @@ public static class E6Ww
 	public static string M6W7(string url, string utmContent = null, string extraParam = null, string nagParent = null) { return CombineUrl_Medium50Per(url, utmContent, extraParam, nagParent); }
 	public static string B6W2(string url, string langCode) { return RemoveDuplicatesAndReplaceLang(url, langCode); }
 	public static string q6WR() { return GetBasicParams(); }
-	public static void y6W5(int value) { DriverOutdatedCount = value; }
-	public static void d6WE(string value) { DeviceIconIDNDriverName = value; }
+	public static void SetDriverOutdatedCount(int value) { DriverOutdatedCount = value; }
+	public static void SetDeviceIconIDNDriverName(string value) { DeviceIconIDNDriverName = value; }
 	public static bool l6Wh() { return IsOperationGoing; }
-	public static void Y6Wv(bool value) { IsOperationGoing = value; }
+	public static void SetOperationGoing(bool value) { IsOperationGoing = value; }
 	public static bool W6Wy() { return IsOtherOperationGoing; }
-	public static void C6Wf(bool value) { IsOtherOperationGoing = value; }
+	public static void SetOtherOperationGoing(bool value) { IsOtherOperationGoing = value; }
 
 	/// <summary>
 	/// The antivirus products Windows Security Center knows, by name ("Microsoft Defender

@@ -47,7 +47,7 @@ namespace vqdk
                 int separator = entry.Value.IndexOf('|');
                 if (separator >= 0)
                 {
-                    wkC.gk2.JGS[entry.Key] = new KeyValuePair<string, string>(entry.Value.Substring(0, separator), entry.Value.Substring(separator + 1));
+                    wkC.gk2.ItemCategories[entry.Key] = new KeyValuePair<string, string>(entry.Value.Substring(0, separator), entry.Value.Substring(separator + 1));
                 }
             }
         }

@@ -20,7 +20,7 @@ namespace wCA
         public static string GetDataFolder()
         {
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                cqVA.pqVB.QqVP(), cqVA.pqVB.YqDi);
+                cqVA.pqVB.GetCompanyName(), cqVA.pqVB.ProductName);
         }
 
         /// <summary>The program's data folder.</summary>

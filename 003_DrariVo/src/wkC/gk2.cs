@@ -66,7 +66,7 @@ namespace wkC
         /// <summary>The company name.</summary>
         public static string ckx()
         {
-            return cqVA.pqVB.QqVP();
+            return cqVA.pqVB.GetCompanyName();
         }
 
         /// <summary>The program's version.</summary>
@@ -84,7 +84,7 @@ namespace wkC
         /// <summary>The prefix of the program's scheduled tasks, as its other tasks take it (BqVH).</summary>
         public static string GetTaskPrefix()
         {
-            return cqVA.pqVB.BqVH();
+            return cqVA.pqVB.GetTaskPrefix();
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace wkC
         /// <summary>The product name, as the scan reports and the saved shell commands carry it.</summary>
         public static string QkH()
         {
-            return cqVA.pqVB.YqDi;
+            return cqVA.pqVB.ProductName;
         }
 
         /// <summary>The file type helper beside the program, which scans files of unknown type.</summary>
@@ -149,21 +149,21 @@ namespace wkC
         public static string BootDeleteBackupFolder = "Backup";
 
         /// <summary>The key under HKLM\System where the boot-time helper reads its input and backup paths.</summary>
-        public static string BootHelperKeyName = cqVA.pqVB.YqDi;
+        public static string BootHelperKeyName = cqVA.pqVB.ProductName;
 
         /// <summary>
         /// The program's own scheduled tasks (the "_ST", "_PM" and "_ST_PM" tasks under the
         /// program's task prefix). The startup alerts pass them by.
         /// </summary>
-        public static string ssb = cqVA.pqVB.BqVH() + "_ST";
-        public static string xsF = cqVA.pqVB.BqVH() + "_PM";
-        public static string xsp = cqVA.pqVB.BqVH() + "_ST_PM";
+        public static string StartupTaskName = cqVA.pqVB.GetTaskPrefix() + "_ST";
+        public static string SecondaryTaskName = cqVA.pqVB.GetTaskPrefix() + "_PM";
+        public static string StartupSecondaryTaskName = cqVA.pqVB.GetTaskPrefix() + "_ST_PM";
 
         /// <summary>The launch arguments, without slashes and quotes, in lower case.</summary>
         public static List<string> LaunchArguments = new List<string>();
 
         /// <summary>The item categories: key, then category and name.</summary>
-        public static Dictionary<string, KeyValuePair<string, string>> JGS = new Dictionary<string, KeyValuePair<string, string>>();
+        public static Dictionary<string, KeyValuePair<string, string>> ItemCategories = new Dictionary<string, KeyValuePair<string, string>>();
 
         /// <summary>The registry hive the startup scan reads.</summary>
         public static RegistryKey StartupScanHive;
@@ -174,10 +174,10 @@ namespace wkC
         /// <summary>The version of the database.</summary>
         public static int EsQ;
 
-        public static pee.pex.eLoadConfiguration IwY;
-        public static pee.pex.eSetupType SsY;
+        public static pee.pex.eLoadConfiguration LoadConfiguration;
+        public static pee.pex.eSetupType SetupType;
 
-        public static bool KGZ;
+        public static bool LogOffRequired;
         public static bool WGN;
         public static bool cGd;
         public static bool Iwe;

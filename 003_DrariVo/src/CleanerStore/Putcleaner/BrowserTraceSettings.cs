@@ -28,7 +28,7 @@ namespace CleanerStore.Putcleaner
         {
             try
             {
-                Registry.SetValue(cqVA.pqVB.xqU3(), name, value, RegistryValueKind.DWord);
+                Registry.SetValue(cqVA.pqVB.GetCurrentUserKeyPath(), name, value, RegistryValueKind.DWord);
             }
             catch (Exception ex)
             {

@@ -150,7 +150,7 @@ namespace DrariVo.Downloads
                             item.SetUpdatedDate(file.LastWriteTime);
                             item.FullPath = file.FullName;
                             Icon fileIcon = Icon.ExtractAssociatedIcon(file.FullName);
-                            item.Icon = cqVA.pqVB.UqVQ(fileIcon);
+                            item.Icon = cqVA.pqVB.IconToImageSource(fileIcon);
                             item.SetSize(file.Length);
                             items.Add(item);
                         }
@@ -185,7 +185,7 @@ namespace DrariVo.Downloads
                     started = true;
                     // For All, folders come before files. File only scans files, and Folder adds
                     // nothing here.
-                    bool flag2 = cqVA.pqVB.PqD8 == DownloadType.All;
+                    bool flag2 = cqVA.pqVB.DownloadsFilter == DownloadType.All;
                     if (flag2)
                     {
                         bool flag3 = cqVA.pqVB.AqDw;
@@ -203,7 +203,7 @@ namespace DrariVo.Downloads
                         }
                         GetFilesAddedList(folder, ref list);
                     }
-                    bool flag5 = cqVA.pqVB.PqD8 == DownloadType.File;
+                    bool flag5 = cqVA.pqVB.DownloadsFilter == DownloadType.File;
                     if (flag5)
                     {
                         bool flag6 = cqVA.pqVB.AqDw;

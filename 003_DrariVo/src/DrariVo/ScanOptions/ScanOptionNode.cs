@@ -61,7 +61,7 @@ namespace DrariVo.ScanOptions
 		public static List<ScanOptionNode> GetSystemFileOptions()
 		{
 			string searchHistoryName;
-			if (cqVA.pqVB.lqVv())
+			if (cqVA.pqVB.IsVistaOrLater())
 			{
 				searchHistoryName = vqdk.IqdW.LoadString("IDS_SEARCHAUTOCOMPLETE");
 			}

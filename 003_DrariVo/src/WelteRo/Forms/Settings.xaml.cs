@@ -50,7 +50,7 @@ namespace WelteRo.Forms
         public Settings()
         {
             InitializeComponent();
-            txtTitle.Text = cqVA.pqVB.YqDi;
+            txtTitle.Text = cqVA.pqVB.ProductName;
             LoadStrings();
             LoadGeneral();
             dpScheduleDate.SelectedDate = DateTime.Today.AddDays(1);
@@ -177,7 +177,7 @@ namespace WelteRo.Forms
                 }
                 else
                 {
-                    store.RemoveFromStartupList(wkC.gk2.ssb);
+                    store.RemoveFromStartupList(wkC.gk2.StartupTaskName);
                 }
                 Notify(store.SaveGeneralSettings() ? "IDS_SETTINGS_SAVED" : "IDS_SETTINGS_NOT_SAVED");
             }
@@ -353,8 +353,8 @@ namespace WelteRo.Forms
             DriverBackupRecords.DriverBackupRecord chosen = picked && updater.backupArchives != null ? updater.backupArchives.FirstOrDefault(backup => backup.Path == node.Location) : default(DriverBackupRecords.DriverBackupRecord);
             if (chosen.Path != null)
             {
-                updater.O6uj = chosen.Name;
-                updater.H6uR = chosen.Path;
+                updater.selectedBackupName = chosen.Name;
+                updater.selectedBackupPath = chosen.Path;
             }
         }
 
@@ -404,9 +404,9 @@ namespace WelteRo.Forms
         /// <summary>The drivers excluded from updates (btnExclusionList_Click; their names reach cqVA.pqVB.pqWj).</summary>
         private void ListDriverExclusions()
         {
-            cqVA.pqVB.pqWj.Clear();
+            cqVA.pqVB.ExcludedDriverNames.Clear();
             DriverUpdater().btnExclusionList_Click(this, EventArgs.Empty);
-            lstDriverExclusions.ItemsSource = cqVA.pqVB.pqWj.ToList();
+            lstDriverExclusions.ItemsSource = cqVA.pqVB.ExcludedDriverNames.ToList();
             i6kl.MainWindow.h6CL.i62H = null;
         }
 
