@@ -29,8 +29,7 @@ namespace DrariVo.Downloads
         public static string FormatSize(long size)
         {
             StrFormatByteSize(size, SizeBuffer, SizeBuffer.Capacity);
-            string str = SizeBuffer.ToString();
-            return str;
+            return SizeBuffer.ToString();
         }
 
         /// <summary>
@@ -51,8 +50,7 @@ namespace DrariVo.Downloads
             {
                 SHGetKnownFolderPath(DownloadsFolderId, 0, IntPtr.Zero, out path);
             }
-            string result = path;
-            return result;
+            return path;
         }
 
         /// <summary>

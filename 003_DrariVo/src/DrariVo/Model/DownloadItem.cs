@@ -48,8 +48,7 @@ namespace DrariVo.Model
         {
             get
             {
-                bool outResult = isChecked;
-                return outResult;
+                return isChecked;
             }
             set
             {
@@ -64,8 +63,7 @@ namespace DrariVo.Model
         {
             get
             {
-                string text = title;
-                return text;
+                return title;
             }
             set
             {
@@ -78,8 +76,7 @@ namespace DrariVo.Model
         {
             get
             {
-                string text = type;
-                return text;
+                return type;
             }
             set
             {
@@ -89,8 +86,7 @@ namespace DrariVo.Model
         }
         public string GetFileName()
         {
-            string outResult = fileName;
-            return outResult;
+            return fileName;
         }
         public void SetFileName(string value)
         {
@@ -102,8 +98,7 @@ namespace DrariVo.Model
         {
             get
             {
-                string outResult = approxSize;
-                return outResult;
+                return approxSize;
             }
             set
             {
@@ -116,8 +111,7 @@ namespace DrariVo.Model
         {
             get
             {
-                string outResult = manualFix;
-                return outResult;
+                return manualFix;
             }
             set
             {
@@ -127,8 +121,7 @@ namespace DrariVo.Model
         }
         public long GetSize()
         {
-            long outResult = size;
-            return outResult;
+            return size;
         }
         public void SetSize(long value)
         {
@@ -140,8 +133,7 @@ namespace DrariVo.Model
         {
             get
             {
-                string outResult = fullPath;
-                return outResult;
+                return fullPath;
             }
             set
             {
@@ -196,8 +188,7 @@ namespace DrariVo.Model
         {
             get
             {
-                string text = updatedDateText;
-                return text;
+                return updatedDateText;
             }
             set
             {
