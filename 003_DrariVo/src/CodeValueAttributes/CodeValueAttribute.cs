@@ -18,8 +18,7 @@ namespace CodeValueAttributes
 		{
 			get
 			{
-				string text = this.value;
-				return text;
+				return this.value;
 			}
 		}
 	}

@@ -11,8 +11,7 @@ namespace EnumCodeText {
 
         public string Value {
             get {
-                var result = text;
-                return result;
+                return text;
             }
         }
     }
