@@ -19,8 +19,7 @@ namespace DrariVo.Converters
             }
             double num = (double)value;
             Thickness thickness = new Thickness(0.0, 0.0, num * -1.0, 0.0);
-            object obj = thickness;
-            return obj;
+            return thickness;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -26,8 +26,7 @@ namespace DrariVo.Converters
             int val = ((int)value);
             // Negates the value, e.g. 40 becomes -40. int.MinValue stays int.MinValue because
             // unchecked overflow wraps.
-            int newVal = (val * -1);
-            return newVal;
+            return (val * -1);
         }
 
         /// <inheritdoc />

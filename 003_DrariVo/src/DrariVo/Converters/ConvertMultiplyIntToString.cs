@@ -34,8 +34,7 @@ namespace DrariVo.Converters
 
             // Negates the sum, e.g. values 10, "5" and "x" give -15.0. An empty array gives -0.0.
             multiply = multiply * -1;
-            object result = multiply;
-            return result;
+            return multiply;
         }
 
         /// <summary>

@@ -14,8 +14,7 @@ namespace DrariVo.Converters
         {
             int num = (int)value;
             int num2 = num * -1;
-            object obj = num2;
-            return obj;
+            return num2;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

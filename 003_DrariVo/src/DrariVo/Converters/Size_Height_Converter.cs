@@ -33,8 +33,7 @@ namespace DrariVo.Converters
             double? nullable2 = num1;
             double num3 = -1.0;
             num1 = nullable2.HasValue ? new double?(nullable2.GetValueOrDefault() * num3) : new double?();
-            object obj1 = num1;
-            return obj1;
+            return num1;
         }
 
         public object[] ConvertBack(
