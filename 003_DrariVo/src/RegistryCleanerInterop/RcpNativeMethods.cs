@@ -105,8 +105,7 @@ namespace RegistryCleanerInterop
         public static int XQpo([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In] string[] entries, [In] int count)
         {
             RcpNativeMethods.HQpD = true;
-            int res = NativeEntry8(baseKey, dataPath, entries, count);
-            return res;
+            return NativeEntry8(baseKey, dataPath, entries, count);
         }
 
 
@@ -116,8 +115,7 @@ namespace RegistryCleanerInterop
         internal static int sQpa([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In][Out] fEKF scanResult)
         {
             RcpNativeMethods.HQpD = false;
-            int res = NativeEntry6(baseKey, dataPath, scanResult);
-            return res;
+            return NativeEntry6(baseKey, dataPath, scanResult);
         }
 
 
@@ -127,8 +125,7 @@ namespace RegistryCleanerInterop
         internal static int BQpr([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In] string[] entries, [In] int count)
         {
             RcpNativeMethods.HQpD = true;
-            int res = NativeEntry12(baseKey, dataPath, entries, count);
-            return res;
+            return NativeEntry12(baseKey, dataPath, entries, count);
         }
     }
 }
