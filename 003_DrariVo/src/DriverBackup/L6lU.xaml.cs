@@ -152,14 +152,14 @@ namespace DriverBackup
                         i6kl.MainWindow.W6XH(() =>
                             {
                                 // The same confirmation text is used for both backup and restore.
-                                isCancel = i6kl.MainWindow.h6CL.T6GA(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
+                                isCancel = i6kl.MainWindow.h6CL.ShowChoiceDialog(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
                             });
                     }
                     else if (s6WG.E6Ww.W6Wy())
                     {
                         i6kl.MainWindow.W6XH(() =>
                         {
-                            isCancel = i6kl.MainWindow.h6CL.T6GA(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
+                            isCancel = i6kl.MainWindow.h6CL.ShowChoiceDialog(this, vqdk.IqdW.LoadString("IDS_BACKUP_CANCEL_CONFORM"), true, false);
                         });
                     }
                     if (isCancel)

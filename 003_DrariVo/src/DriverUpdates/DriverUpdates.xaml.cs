@@ -492,7 +492,7 @@ namespace DriverUpdates
 				RestoreState restoreState = new RestoreState();
 				restoreState.cS6y = this;
 				// The restore goes ahead only if the user confirms the incomplete-restore warning.
-				if (i6kl.MainWindow.h6CL.T6GA(i6kl.MainWindow.h6CL.X67H, vqdk.IqdW.LoadString("IDS_INCOMPLETE_RESTORE_WARNING"), false, true))
+				if (i6kl.MainWindow.h6CL.ShowChoiceDialog(i6kl.MainWindow.h6CL.X67H, vqdk.IqdW.LoadString("IDS_INCOMPLETE_RESTORE_WARNING"), false, true))
 				{
 					// Loads the matching backup first, so that backupArchivePath points at the archive before
 					// it is copied into the restore state.
@@ -650,7 +650,7 @@ namespace DriverUpdates
 				{
 					i6kl.MainWindow.h6CL.M6GB(this.ownerWindow, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_SELECT_ITEM_FROM_LIST"), false);
 				}
-				else if (i6kl.MainWindow.h6CL.T6GA(this.ownerWindow, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE"), true, false))
+				else if (i6kl.MainWindow.h6CL.ShowChoiceDialog(this.ownerWindow, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE"), true, false))
 				{
 					// Only one selected exclusion is sent, so the array always has length one. If
 					// no match is found, its single slot keeps the default value.
@@ -690,11 +690,11 @@ namespace DriverUpdates
 		{
 			try
 			{
-				if (i6kl.MainWindow.h6CL.T6GA(this.ownerWindow, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE_ALL"), true, false))
+				if (i6kl.MainWindow.h6CL.ShowChoiceDialog(this.ownerWindow, vqdk.IqdW.LoadString("IDS_SETTINGS_REMOVE_IGNORE_ALL"), true, false))
 				{
 					int num = DriverUpdaterSdk.DriverSdk.ClearExclusions(new DriverUpdaterSdk.DriverSdk.ProgressCallback(this.progressCallback), this.e6uo, this.G6uP, new StringBuilder(F6tU.h6tV.DriversFolder), new StringBuilder(cqVA.pqVB.BackupPath), this.C6uB(), this.j6uJ);
 					// Shows the confirmation dialog with h6CL as its owner and ignores the answer.
-					i6kl.MainWindow.h6CL.T6GA(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_ALL_EXCLUDE"), false, false);
+					i6kl.MainWindow.h6CL.ShowChoiceDialog(i6kl.MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MESSAGE_DRIVER_ALL_EXCLUDE"), false, false);
 				}
 			}
 			catch (Exception ex)

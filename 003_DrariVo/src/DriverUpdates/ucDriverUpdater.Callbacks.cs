@@ -446,7 +446,7 @@ namespace DriverUpdates
             i6kl.MainWindow.h6CL.clearResultsBeforeStartingScan(3);
             // RescanModules(3) runs only when W6A7 reports false, after clearResultsBeforeStartingScan(3) has been called in every
             // case.
-            if (!i6kl.MainWindow.h6CL.W6A7())
+            if (!i6kl.MainWindow.h6CL.IsDriverScanRunning())
             {
                 i6kl.MainWindow.h6CL.RescanModules(3);
             }
@@ -774,7 +774,7 @@ namespace DriverUpdates
 
                     // The ignore option is offered only when W6A7 returns true. Otherwise the menu
                     // opens empty.
-                    if (i6kl.MainWindow.h6CL.W6A7())
+                    if (i6kl.MainWindow.h6CL.IsDriverScanRunning())
                     {
 
                         MenuItem i6wN = new MenuItem

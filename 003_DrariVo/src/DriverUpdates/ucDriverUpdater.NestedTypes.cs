@@ -737,9 +737,9 @@ namespace DriverUpdates
 					this.owner.lstDriversScanned.Items.Refresh();
 					// Cleared only after the loop above, because the loop bound reads p6ue.Count.
 					this.owner.p6ue.Clear();
-					MainWindow.h6CL.d6wI(true, MainWindow.eFixAllModule.DU);
+					MainWindow.h6CL.HideScanningPanel(true, MainWindow.eFixAllModule.DU);
 					this.owner.UpdateDbAfterUpdate();
-					MainWindow.h6CL.t6wb();
+					MainWindow.h6CL.DriverUpdaterUpdateCompleted();
 				}
 				else
 				{
@@ -752,7 +752,7 @@ namespace DriverUpdates
 						pqVB.QqW7 -= pqVB.hqtp;
 						this.owner.lstDriversScanned.Items.Refresh();
 						this.owner.UpdateDbAfterUpdate();
-						MainWindow.h6CL.t6wb();
+						MainWindow.h6CL.DriverUpdaterUpdateCompleted();
 					}
 					else
 					{
@@ -783,7 +783,7 @@ namespace DriverUpdates
 				}
 				// The flag and the fix-all refresh run on every result code, not only on success.
 				pqVB.IsUpdatingAllDrivers = false;
-				MainWindow.h6CL.d6wI(true, MainWindow.eFixAllModule.DU);
+				MainWindow.h6CL.HideScanningPanel(true, MainWindow.eFixAllModule.DU);
 			}
 		}
 
@@ -975,13 +975,13 @@ namespace DriverUpdates
 				bool switchTab = onDriverTab;
 				if (switchTab)
 				{
-					MainWindow.h6CL.e6Gw(MainWindow.eTab.TbDriverUpdater);
+					MainWindow.h6CL.ShowScanCompletedDialog(MainWindow.eTab.TbDriverUpdater);
 				}
 				this.owner.EnableDisableControls(!this.scanWasRunning);
-				bool hasScanView = MainWindow.h6CL.Y67A != null;
+				bool hasScanView = MainWindow.h6CL.driverScanItem != null;
 				if (hasScanView)
 				{
-					MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Collapsed;
+					MainWindow.h6CL.driverScanItem.ScanningGif.Visibility = Visibility.Collapsed;
 				}
 				this.owner.DUStopScanBtn.Visibility = Visibility.Collapsed;
 				bool canRescan;

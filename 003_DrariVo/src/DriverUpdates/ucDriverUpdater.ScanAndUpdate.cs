@@ -83,7 +83,7 @@ namespace DriverUpdates
             {
                 bool bScanRunning = false;
 
-                bScanRunning = MainWindow.h6CL.W6A7();
+                bScanRunning = MainWindow.h6CL.IsDriverScanRunning();
 
                 // When W6A7 reports a scan already running, the reset and the native scan are
                 // skipped, but the wrap-up below still runs and stops the timer.

@@ -368,11 +368,11 @@ namespace DriverUpdates
 			this.ShowHideScanNotStartedControls(true);
 			// The scanning-GIF holder is created on first use, so later calls reuse the same
 			// instance.
-			if (i6kl.MainWindow.h6CL.Y67A == null)
+			if (i6kl.MainWindow.h6CL.driverScanItem == null)
 			{
-				i6kl.MainWindow.h6CL.Y67A = new ScanItemViews.ucScanItems();
+				i6kl.MainWindow.h6CL.driverScanItem = new ScanItemViews.ucScanItems();
 			}
-			i6kl.MainWindow.h6CL.Y67A.ScanningGif.Visibility = Visibility.Visible;
+			i6kl.MainWindow.h6CL.driverScanItem.ScanningGif.Visibility = Visibility.Visible;
 			this.ShowHideScanningInProgressControls(true);
 			i6kl.MainWindow.h6CL.driverUpdater.cdFooter.Width = new GridLength(450.0);
 		}

@@ -1772,7 +1772,7 @@ namespace IdentityProtector
             i6kl.MainWindow.h6CL.SetIdentityTabItemsValue(false);
             i6kl.MainWindow.h6CL.ShowHideNoItemFoundIdentity(cqVA.pqVB.cqWp, false, "");
             i6kl.MainWindow.h6CL.ShowManualFixUpgradeDialog(i6kl.MainWindow.eManualFixModule.Identity);
-            i6kl.MainWindow.h6CL.d6wI(true, i6kl.MainWindow.eFixAllModule.Identity);
+            i6kl.MainWindow.h6CL.HideScanningPanel(true, i6kl.MainWindow.eFixAllModule.Identity);
         }
 
         /// <summary>

@@ -226,7 +226,7 @@ namespace J6xt
           // so the two visible tabs are always 3 and 1.
           this.TCSpaceManager.SelectedIndex = 3;
           this.searchOldDownload.Visibility = Visibility.Visible;
-          MainWindow.h6CL.q671 = MainWindow.eScannerCategory.OldDownloads;
+          MainWindow.h6CL.scannerCategory = MainWindow.eScannerCategory.OldDownloads;
           // The child control is created once and shared through MainWindow, so the tab content
           // and the scan/stop buttons all act on the same instance.
           if (MainWindow.h6CL.ucOldDownloads == null)
@@ -256,7 +256,7 @@ namespace J6xt
           this.searchOldDownload.Visibility = Visibility.Collapsed;
           // Index 1 is TbLargeFiles in the XAML.
           this.TCSpaceManager.SelectedIndex = 1;
-          MainWindow.h6CL.q671 = MainWindow.eScannerCategory.LargeFiles;
+          MainWindow.h6CL.scannerCategory = MainWindow.eScannerCategory.LargeFiles;
           // This must run before RefreshLargeFiles, because UpdateLargeFilesUI dereferences
           // LargeFilesControl.btnCleanNow with no null check.
           if (MainWindow.h6CL.ucLargeFiles == null)

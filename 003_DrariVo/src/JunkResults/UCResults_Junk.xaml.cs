@@ -418,7 +418,7 @@ namespace JunkResults {
                             if ((JunkResultListView != null)) {
                                 System.Windows.Data.CollectionViewSource cvs = new System.Windows.Data.CollectionViewSource
                                 {
-                                    Source = i6kl.MainWindow.G6CI
+                                    Source = i6kl.MainWindow.junkResultItems
                                 };
                                 cvs.View.Filter = predicateFilter;
                                 JunkResultListView.ItemsSource = cvs.View;

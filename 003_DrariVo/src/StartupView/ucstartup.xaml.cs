@@ -405,7 +405,7 @@ namespace StartupView
                     // found items, when Iqts is false and tab index 11 is selected.
                     if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.MainWindow.h6CL.APCTabControl.SelectedIndex == 11)
                     {
-                        i6kl.MainWindow.h6CL.e6Gw(i6kl.MainWindow.eTab.TbStartup);
+                        i6kl.MainWindow.h6CL.ShowScanCompletedDialog(i6kl.MainWindow.eTab.TbStartup);
                     }
                 });
 

@@ -484,7 +484,7 @@ namespace TempResultsScreen
                                 // MainWindow.o6jS collection. Every expander therefore gets its own
                                 // view, and the filter set here does not change what other
                                 // expanders' grids show.
-                                var cvs = new CollectionViewSource { Source = MainWindow.o6jS };
+                                var cvs = new CollectionViewSource { Source = MainWindow.tempResultItems };
                                 // Only rows whose ItemScanArea equals this expander's category are
                                 // kept. Items that are not MainWindow.FileResultRow produce a null ItemScanArea
                                 // and drop out unless the category's ItemScanArea is also null.

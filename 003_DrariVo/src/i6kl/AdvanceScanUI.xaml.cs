@@ -36,10 +36,10 @@ namespace i6kl
                     {
                         // Hands a copy of the current results to f67W, so the later loops read
                         // I67t by key instead of the engine's own collection.
-                        this.f67W(i6kl.MainWindow.t67y.blT().ToDictionary(t => t.Key, t => t.Value));
+                        this.SetMalwareResultsCopy(i6kl.MainWindow.t67y.blT().ToDictionary(t => t.Key, t => t.Value));
                         // When I67t is empty, the else branch resets both lists and the counters
                         // BqW4 and C628 to zero, so the display shows nothing found.
-                        if (this.I67t().Count > 0)
+                        if (this.GetMalwareResultsCopy().Count > 0)
                         {
                             foreach (var enResult_DecT in i6kl.MainWindow.t67y.blT())
                             {
@@ -54,7 +54,7 @@ namespace i6kl
                                 // Each item type is read in its own pass, so rows come out grouped
                                 // in the fixed order cookies, registry, startup, startup folder,
                                 // files within each key.
-                                var outcookies = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.COOKIE).Select(i => i).ToArray();
+                                var outcookies = this.GetMalwareResultsCopy()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.COOKIE).Select(i => i).ToArray();
                                 foreach (var b5o in outcookies)
                                 {
                                     AddResultToTable(b5o, vqdk.IqdW.LoadString("IDS_Internet_Cookies"), categoryy.ToString());
@@ -62,7 +62,7 @@ namespace i6kl
                                 #endregion
 
                                 #region Registry
-                                var registry = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG).Select(i => i).ToArray();
+                                var registry = this.GetMalwareResultsCopy()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG).Select(i => i).ToArray();
                                 foreach (var reg in registry)
                                 {
                                     // Registry entries are labelled with the Windows settings scan
@@ -71,7 +71,7 @@ namespace i6kl
                                 }
                                 #endregion
 
-                                var outStartup = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG_RUN).Select(i => i).ToArray();
+                                var outStartup = this.GetMalwareResultsCopy()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG_RUN).Select(i => i).ToArray();
                                 foreach (var startup in outStartup)
                                 {
                                     AddResultToTable(startup, vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"), categoryy.ToString());
@@ -79,13 +79,13 @@ namespace i6kl
 
                                 // REG_RUN_SF items get the same registry startup label as REG_RUN,
                                 // so both kinds show the same scan area.
-                                var outStartup1 = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG_RUN_SF).Select(i => i).ToArray();
+                                var outStartup1 = this.GetMalwareResultsCopy()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.REG_RUN_SF).Select(i => i).ToArray();
                                 foreach (var startup in outStartup1)
                                 {
                                     AddResultToTable(startup, vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_REGISTRY"), categoryy.ToString());
                                 }
 
-                                var file = this.I67t()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.FILE).Select(i => i).ToArray();
+                                var file = this.GetMalwareResultsCopy()[enResult_DecT.Key].Where(o => eMalwareCategory.Of(o) == eMalwareCategory.FILE).Select(i => i).ToArray();
                                 foreach (var fileInfo in file)
                                 {
                                     // File rows are built inline here rather than through AddResultToTable.
@@ -151,7 +151,7 @@ namespace i6kl
                 // begins.
                 if (i6kl.MainWindow.Y6Cz == i6kl.MainWindow.SCAction.Scan || i6kl.MainWindow.T6j9 == i6kl.MainWindow.APCAction.ASPScan)
                 {
-                    W6XH(new Action(E6ps));
+                    W6XH(new Action(ShowMalwareScanningGif));
                 }
                 pee.pex.eUpdateStatus eUpdateStatus = pee.pex.eUpdateStatus.None;
                 eUpdateStatus = i6kl.MainWindow.M6CC.CheckForUpdates(false);
@@ -455,19 +455,19 @@ namespace i6kl
         {
             try
             {
-                if (this.X673 != null)
+                if (this.ucMalwareResults != null)
                 {
                     if (enb)
                     {
-                        this.X673.itemMalwareCategory.Visibility = System.Windows.Visibility.Collapsed;
-                        X673.txtNoItemfound.Visibility = System.Windows.Visibility.Collapsed;
-                        X673.txtScanningPath.Visibility = System.Windows.Visibility.Visible;
-                        X673.scanNoItemfound.Visibility = System.Windows.Visibility.Visible;
-                        X673.txtScanningPath.Text = vqdk.IqdW.LoadString("IDS_ERORR_UPDATE");
+                        this.ucMalwareResults.itemMalwareCategory.Visibility = System.Windows.Visibility.Collapsed;
+                        ucMalwareResults.txtNoItemfound.Visibility = System.Windows.Visibility.Collapsed;
+                        ucMalwareResults.txtScanningPath.Visibility = System.Windows.Visibility.Visible;
+                        ucMalwareResults.scanNoItemfound.Visibility = System.Windows.Visibility.Visible;
+                        ucMalwareResults.txtScanningPath.Text = vqdk.IqdW.LoadString("IDS_ERORR_UPDATE");
                     }
                     else
                     {
-                        this.X673.itemMalwareCategory.Visibility = System.Windows.Visibility.Visible;
+                        this.ucMalwareResults.itemMalwareCategory.Visibility = System.Windows.Visibility.Visible;
                     }
                 }
             }

@@ -85,7 +85,7 @@ namespace i6kl
         /// TChild in child order, or null when none exists. A child's whole subtree is searched
         /// before its next sibling.
         /// </summary>
-        private static TChild a6Ba<TChild>(System.Windows.DependencyObject a) where TChild : System.Windows.Media.Visual
+        private static TChild FindFirstVisualChild<TChild>(System.Windows.DependencyObject a) where TChild : System.Windows.Media.Visual
         {
             TChild val = default(TChild);
             int childrenCount = System.Windows.Media.VisualTreeHelper.GetChildrenCount(a);
@@ -95,7 +95,7 @@ namespace i6kl
                 val = (object)visual as TChild;
                 if ((object)val == null)
                 {
-                    val = a6Ba<TChild>((System.Windows.DependencyObject)(object)visual);
+                    val = FindFirstVisualChild<TChild>((System.Windows.DependencyObject)(object)visual);
                 }
                 if ((object)val != null)
                 {

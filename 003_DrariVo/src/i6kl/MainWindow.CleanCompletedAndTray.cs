@@ -85,13 +85,13 @@ namespace i6kl
                 // example, 10 plus 4 gives 14.
                 cqVA.pqVB.vqtD = cqVA.pqVB.vqtD + cqVA.pqVB.pqDI;
                 cqVA.pqVB.bqtw = false;
-                W6XH(A6p6);
+                W6XH(EndMalwareFix);
 
                 #region   Malware Bulding
-                if (X673 != null)
+                if (ucMalwareResults != null)
                 {
-                    X673.q6HN(false);
-                    X673.Y6HZ(true);
+                    ucMalwareResults.q6HN(false);
+                    ucMalwareResults.Y6HZ(true);
 
                     // This is the plural default. The branch below picks the singular string when
                     // QqtA is 1 or less, which includes zero.
@@ -151,17 +151,17 @@ namespace i6kl
 
                 // X673 is used here without the null check made earlier, so a null X673 ends the
                 // handler in the outer catch.
-                X673.T6Hd(false, "");
+                ucMalwareResults.T6Hd(false, "");
 
                 #region Receive Manual Fix
                 if (bManualFix)
                 {
-                    if (Y677 != null)
+                    if (malwareScanItem != null)
                     {
                         // BqW4 has already been reset above, so this shows the pending total after
                         // the reset.
-                        Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
-                        G6bR();
+                        malwareScanItem.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                        RefreshCareStatusOnUIThread();
                     }
 
                     ShowManualFixUpgradeDialog(eManualFixModule.Malware);
@@ -450,7 +450,7 @@ namespace i6kl
                 // Minimizing before Hide keeps the window minimized, so it can be brought back
                 // from the tray. The tray icon is made visible first, so the app stays reachable.
                 this.WindowState = System.Windows.WindowState.Minimized;
-                D6CW.Visible = true;
+                notifyIcon.Visible = true;
                 this.Hide();
                 if (showMsg)
                     ShowNotification(3, vqdk.IqdW.LoadString("IDS_DU_APP_NAME"), vqdk.IqdW.LoadString("IDS_SELLENOR_RUNNING_IN_BACKGROUND"));
@@ -468,18 +468,18 @@ namespace i6kl
         {
             try
             {
-                D6CW.BalloonTipText = Msg;
-                D6CW.BalloonTipTitle = title;
-                D6CW.ShowBalloonTip(sec);
-                D6CW.Tag = tag;
+                notifyIcon.BalloonTipText = Msg;
+                notifyIcon.BalloonTipTitle = title;
+                notifyIcon.ShowBalloonTip(sec);
+                notifyIcon.Tag = tag;
                 // The handler is removed and then added, so repeated calls never attach it twice.
-                D6CW.BalloonTipClicked -= notifyIcon1_BalloonTipClicked;
-                D6CW.BalloonTipClicked += notifyIcon1_BalloonTipClicked;
-                D6CW.DoubleClick -= notifyIcon1_DoubleClick;
-                D6CW.DoubleClick += notifyIcon1_DoubleClick;
+                notifyIcon.BalloonTipClicked -= notifyIcon1_BalloonTipClicked;
+                notifyIcon.BalloonTipClicked += notifyIcon1_BalloonTipClicked;
+                notifyIcon.DoubleClick -= notifyIcon1_DoubleClick;
+                notifyIcon.DoubleClick += notifyIcon1_DoubleClick;
                 // MouseDown is added without removing it first, so every call adds one more
                 // handler. Each extra handler rebuilds the context menu one more time.
-                D6CW.MouseDown += NotifyIcon1_MouseDown;
+                notifyIcon.MouseDown += NotifyIcon1_MouseDown;
             }
             catch (Exception ex)
             {
@@ -490,12 +490,12 @@ namespace i6kl
         {
             try
             {
-                D6CW.Icon = WelteRo.Properties.Resources.apc;
-                D6CW.Text = cqVA.pqVB.ProductName;
-                D6CW.DoubleClick -= notifyIcon1_DoubleClick;
-                D6CW.DoubleClick += notifyIcon1_DoubleClick;
-                D6CW.MouseDown += NotifyIcon1_MouseDown;
-                D6CW.Visible = true;
+                notifyIcon.Icon = WelteRo.Properties.Resources.apc;
+                notifyIcon.Text = cqVA.pqVB.ProductName;
+                notifyIcon.DoubleClick -= notifyIcon1_DoubleClick;
+                notifyIcon.DoubleClick += notifyIcon1_DoubleClick;
+                notifyIcon.MouseDown += NotifyIcon1_MouseDown;
+                notifyIcon.Visible = true;
             }
             catch (Exception ex)
             {
@@ -510,7 +510,7 @@ namespace i6kl
                 {
                     // The context menu is rebuilt on each right-click, so its items reflect the
                     // current state.
-                    D6CW.ContextMenu = CreateNotifiedContextMenu();
+                    notifyIcon.ContextMenu = CreateNotifiedContextMenu();
                 }
             }
             catch (Exception ex)
@@ -753,7 +753,7 @@ namespace i6kl
                 _Hyperlink.TextDecorations = TextDecorations.Underline;
                 _Hyperlink.Cursor = Cursors.Hand;
                 _Hyperlink.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#e1e1e1"));
-                _Hyperlink.Click += k6pc;
+                _Hyperlink.Click += RestartNowHyperlink_Click;
                 ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(_Hyperlink);
 
 
@@ -780,7 +780,7 @@ namespace i6kl
                 _RestartLaterHyperlink.TextDecorations = TextDecorations.Underline;
                 _RestartLaterHyperlink.Cursor = Cursors.Hand;
                 _RestartLaterHyperlink.Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#e1e1e1"));
-                _RestartLaterHyperlink.Click += b6pK;
+                _RestartLaterHyperlink.Click += RestartLaterHyperlink_Click;
                 ucCleanCompleted.txtCleanCompletedNote.Inlines.Add(_RestartLaterHyperlink);
 
                 string _RestartLater2 = _RestartLaterString.Substring(_RestartLaterPos + _RestartLaterStr.Length);
@@ -970,29 +970,29 @@ namespace i6kl
             {
                 // The About control is created once and reused. Every handler is removed and then
                 // added, so repeated loads never double them.
-                if (this.h62G == null)
+                if (this.ucAboutUs == null)
                 {
-                    this.h62G = new AboutUs.UCAboutUs();
+                    this.ucAboutUs = new AboutUs.UCAboutUs();
                 }
 
-                h62G.btnBack.MouseDown -= this.btnBack_MouseDown;
-                h62G.btnBack.MouseDown += this.btnBack_MouseDown;
+                ucAboutUs.btnBack.MouseDown -= this.btnBack_MouseDown;
+                ucAboutUs.btnBack.MouseDown += this.btnBack_MouseDown;
 
-                h62G.ABOUT_EULALink.Click -= this.ABOUT_EULALink_Click;
-                h62G.ABOUT_EULALink.Click += this.ABOUT_EULALink_Click;
+                ucAboutUs.ABOUT_EULALink.Click -= this.ABOUT_EULALink_Click;
+                ucAboutUs.ABOUT_EULALink.Click += this.ABOUT_EULALink_Click;
 
-                h62G.ABOUT_PPLink.Click -= this.ABOUT_PPLink_Click;
-                h62G.ABOUT_PPLink.Click += this.ABOUT_PPLink_Click;
+                ucAboutUs.ABOUT_PPLink.Click -= this.ABOUT_PPLink_Click;
+                ucAboutUs.ABOUT_PPLink.Click += this.ABOUT_PPLink_Click;
 
-                h62G.ABOUT_CancelLink.Click -= this.ABOUT_CancelLink_Click;
-                h62G.ABOUT_CancelLink.Click += this.ABOUT_CancelLink_Click;
+                ucAboutUs.ABOUT_CancelLink.Click -= this.ABOUT_CancelLink_Click;
+                ucAboutUs.ABOUT_CancelLink.Click += this.ABOUT_CancelLink_Click;
 
-                h62G.ABOUT_InstallInsLink.Click -= this.ABOUT_InstallInsLink_Click;
-                h62G.ABOUT_InstallInsLink.Click += this.ABOUT_InstallInsLink_Click;
+                ucAboutUs.ABOUT_InstallInsLink.Click -= this.ABOUT_InstallInsLink_Click;
+                ucAboutUs.ABOUT_InstallInsLink.Click += this.ABOUT_InstallInsLink_Click;
 
 
-                h62G.lblDatabaseVersionText.Text = vqdk.IqdW.LoadString("IDS_DATABASE_VERSION") + ":";
-                h62G.lblDatabaseVersion.Text = wkC.gk2.EsQ.ToString();
+                ucAboutUs.lblDatabaseVersionText.Text = vqdk.IqdW.LoadString("IDS_DATABASE_VERSION") + ":";
+                ucAboutUs.lblDatabaseVersion.Text = wkC.gk2.EsQ.ToString();
                 s6B1();
 
             }
@@ -1001,7 +1001,7 @@ namespace i6kl
                 U62d.wV9("LoadAboutUsControl() ", ex.Message);
             }
 
-            return this.h62G;
+            return this.ucAboutUs;
         }
         #endregion
 

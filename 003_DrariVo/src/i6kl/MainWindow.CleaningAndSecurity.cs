@@ -32,8 +32,8 @@ namespace i6kl
                     }
 
                     cqVA.pqVB.QqDp = true;
-                    if (m67n == null)
-                        m67n = new IdentityProtector.UCIdentityProtector(this);
+                    if (ucIdentityProtector == null)
+                        ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
                     System.ComponentModel.BackgroundWorker oBgCleanAIP = new System.ComponentModel.BackgroundWorker();
                     oBgCleanAIP.WorkerReportsProgress = true;
                     oBgCleanAIP.DoWork -= new System.ComponentModel.DoWorkEventHandler(oBgCleanAIP_DoWork);
@@ -65,11 +65,11 @@ namespace i6kl
         {
             try
             {
-                if (m67n == null)
-                    m67n = new IdentityProtector.UCIdentityProtector(this);
+                if (ucIdentityProtector == null)
+                    ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
 
                 e.Result = e.Argument;
-                m67n.s6ax((bool)e.Argument);
+                ucIdentityProtector.s6ax((bool)e.Argument);
 
             }
             catch (System.Exception ex)
@@ -82,16 +82,16 @@ namespace i6kl
         {
             try
             {
-                if (m67n == null)
-                    m67n = new IdentityProtector.UCIdentityProtector(this);
-                m67n.P6EB = false;
-                m67n.q6aV(true);
-                m67n.AIPRescanBtn.IsEnabled = true;
-                m67n.AIPStopScanBtn.Visibility = System.Windows.Visibility.Collapsed;
-                m67n.LoadPreviousScan();
+                if (ucIdentityProtector == null)
+                    ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
+                ucIdentityProtector.P6EB = false;
+                ucIdentityProtector.q6aV(true);
+                ucIdentityProtector.AIPRescanBtn.IsEnabled = true;
+                ucIdentityProtector.AIPStopScanBtn.Visibility = System.Windows.Visibility.Collapsed;
+                ucIdentityProtector.LoadPreviousScan();
                 if (cqVA.pqVB.rqto > 0)
                 {
-                    TbIdentityProtection.Content = m67n;
+                    TbIdentityProtection.Content = ucIdentityProtector;
                     setAIPCount();
                     string str = string.Format(vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_ITEMS"), Convert.ToString(cqVA.pqVB.rqto));
                     if (cqVA.pqVB.rqto > 1)
@@ -122,7 +122,7 @@ namespace i6kl
                 }
 
                 cqVA.pqVB.QqDp = false;
-                d6wI(true, eFixAllModule.Identity);
+                HideScanningPanel(true, eFixAllModule.Identity);
 
 
 
@@ -494,7 +494,7 @@ namespace i6kl
             {
                 ucSecurity.UpdateStatusDesc.Text = "";
                 ucSecurity.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE");
-                L6Fd();
+                StartWindowsUpdateCheck();
 
 
 
@@ -507,7 +507,7 @@ namespace i6kl
             }
         }
 
-        public void L6Fd()
+        public void StartWindowsUpdateCheck()
         {
             ucSecurity.WindowsUpdateImage.Visibility = System.Windows.Visibility.Hidden;
             ucSecurity.WindowsUpdateGif.Visibility = System.Windows.Visibility.Visible;
@@ -675,25 +675,25 @@ namespace i6kl
                     if (!Y6GT(vqdk.IqdW.LoadString("STR_MSG_CLEANING_Junk")))
                         return;
                     Q6w1(true, eFixAllModule.Junk);
-                    if (h67J != null)
+                    if (ucResultsJunk != null)
                     {
-                        h67J.JunkCleanBtn.Visibility = System.Windows.Visibility.Hidden;
-                        h67J.btnCleanNowUpper.Visibility = System.Windows.Visibility.Hidden;
+                        ucResultsJunk.JunkCleanBtn.Visibility = System.Windows.Visibility.Hidden;
+                        ucResultsJunk.btnCleanNowUpper.Visibility = System.Windows.Visibility.Hidden;
 
-                        h67J.JunkRescanBtn.IsEnabled = false;
-                        h67J.JunkStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Clean");
-                        h67J.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
+                        ucResultsJunk.JunkRescanBtn.IsEnabled = false;
+                        ucResultsJunk.JunkStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Clean");
+                        ucResultsJunk.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
                     }
 
                 }
-                if (h67J == null)
-                    h67J = new JunkResults.UCResults_Junk();
+                if (ucResultsJunk == null)
+                    ucResultsJunk = new JunkResults.UCResults_Junk();
                 EnableDisableJunkControl(false);
-                h67J.txtJunkEntries.Text = "";
+                ucResultsJunk.txtJunkEntries.Text = "";
 
-                h67J.itemJunkCategory.ItemsSource = null;
-                TbJunkCleaner.Content = h67J;
-                h67J.InvokeShowScanningPanel();
+                ucResultsJunk.itemJunkCategory.ItemsSource = null;
+                TbJunkCleaner.Content = ucResultsJunk;
+                ucResultsJunk.InvokeShowScanningPanel();
 
                 cqVA.pqVB.LqD7 = true;
                 System.ComponentModel.BackgroundWorker oBgCleanJunk = new System.ComponentModel.BackgroundWorker();
@@ -808,11 +808,11 @@ namespace i6kl
         {
             try
             {
-                if (h67J == null)
-                    h67J = new JunkResults.UCResults_Junk();
-                G6CI.Clear();
+                if (ucResultsJunk == null)
+                    ucResultsJunk = new JunkResults.UCResults_Junk();
+                junkResultItems.Clear();
                 loadSCResultData();
-                c6TL();
+                setJunkResultGrid();
                 long TotalCleaned;
                 if (cqVA.pqVB.xqWJ)
                 {
@@ -852,12 +852,12 @@ namespace i6kl
                 }
 
                 X62q.M6ck(X62q.U6cW() + 1);
-                if (h67J != null)
+                if (ucResultsJunk != null)
                 {
-                    h67J.JunkCleanBtn.Visibility = System.Windows.Visibility.Visible;
-                    h67J.btnCleanNowUpper.Visibility = System.Windows.Visibility.Visible;
-                    h67J.JunkStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
-                    if (G6CI.Count > 0)
+                    ucResultsJunk.JunkCleanBtn.Visibility = System.Windows.Visibility.Visible;
+                    ucResultsJunk.btnCleanNowUpper.Visibility = System.Windows.Visibility.Visible;
+                    ucResultsJunk.JunkStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                    if (junkResultItems.Count > 0)
                     {
                         EnableDisableJunkControl(true);
 
@@ -867,9 +867,9 @@ namespace i6kl
                         EnableDisableJunkControl(false);
                     }
                 }
-                h67J.InvokeShowScanHeader();
+                ucResultsJunk.InvokeShowScanHeader();
                 cqVA.pqVB.LqD7 = false;
-                d6wI(true, eFixAllModule.Junk);
+                HideScanningPanel(true, eFixAllModule.Junk);
                 SetJunkTabItemsValue(false);
 
                 j6AJ();
@@ -899,7 +899,7 @@ namespace i6kl
 
                     d6j6 = false;
 
-                    i6GH(catwiseCleaning);
+                    DeleteCategoryJunkFiles(catwiseCleaning);
                     DeleteAllItemsSystemCleanerWinCatWise(catwiseCleaning);
 
                     try
@@ -939,7 +939,7 @@ namespace i6kl
 
                     d6j6 = false;
 
-                    S6Ga();
+                    DeleteAllJunkFiles();
                     DeleteAllItemsSystemCleanerWinAll("");
 
                     try
@@ -957,7 +957,7 @@ namespace i6kl
                         cleaner.UpdateSCDBAfterCleaning(V6jN, N6jZ);
                         cleaner = null;
                         cqVA.pqVB.nqWd = 0;
-                        G6CI.Clear();
+                        junkResultItems.Clear();
                     }
                     catch (System.Exception ex)
                     {
@@ -1003,11 +1003,11 @@ namespace i6kl
         {
             try
             {
-                if (O67b == null)
-                    O67b = new ScanItemViews.ucScanItems();
+                if (tempScanItem == null)
+                    tempScanItem = new ScanItemViews.ucScanItems();
                 d6jg = false;
                 SetTempTabItemsValue(false);
-                G6bR();
+                RefreshCareStatusOnUIThread();
 
                 setTempCountOnHeader(cqVA.pqVB.LqWw);
                 SetOCCTag();
@@ -1021,8 +1021,8 @@ namespace i6kl
                     R67u.itemTempCategory.ItemsSource = null;
 
                 }
-                d6wI(true, eFixAllModule.Temp);
-                D6T4();
+                HideScanningPanel(true, eFixAllModule.Temp);
+                setTempResultGrid();
             }
             catch (System.Exception ex)
             {

@@ -15,7 +15,7 @@ namespace i6kl
 		/// Whether a scanned temp file may be deleted. Every path is allowed, as in the other
 		/// versions' counterparts of this check.
 		/// </summary>
-		private bool D6G5(string path)
+		private bool CanDeleteTempFile(string path)
 		{
 			return true;
 		}
@@ -24,19 +24,19 @@ namespace i6kl
 		/// Whether a scanned Windows item may be deleted. Every path is allowed, as in the other
 		/// versions' counterparts of this check.
 		/// </summary>
-		private bool O6Gi(string path)
+		private bool CanDeleteWindowsItem(string path)
 		{
 			return true;
 		}
 
 		/// <summary>Deletes the scanned junk files of every category; what stays is kept in V6jN.</summary>
-		private void S6Ga()
+		private void DeleteAllJunkFiles()
 		{
 			DeleteJunkFiles(null);
 		}
 
 		/// <summary>Deletes the scanned junk files of one category; what stays is kept in V6jN.</summary>
-		private void i6GH(string cat)
+		private void DeleteCategoryJunkFiles(string cat)
 		{
 			DeleteJunkFiles(cat);
 		}
@@ -154,12 +154,12 @@ namespace i6kl
 		{
 			try
 			{
-				FileResultRow item = o6jS.FirstOrDefault(x => x.Filepath == filePath);
+				FileResultRow item = tempResultItems.FirstOrDefault(x => x.Filepath == filePath);
 				if (item == null)
 				{
 					return;
 				}
-				o6jS.Remove(item);
+				tempResultItems.Remove(item);
 				CategoryAreaFilter area = new CategoryAreaFilter();
 				area.ScanArea = category;
 				SelectedCategoryItemFilter match = new SelectedCategoryItemFilter();
@@ -167,14 +167,14 @@ namespace i6kl
 				if (match.category != null)
 				{
 					match.category.ItemCount--;
-					match.category.CategorySize = SizeText.SizeFormat.FormatSize(o6jS.Where(match.MatchesCategory).Sum(x => x.GetSize()));
+					match.category.CategorySize = SizeText.SizeFormat.FormatSize(tempResultItems.Where(match.MatchesCategory).Sum(x => x.GetSize()));
 					if (match.category.ItemCount <= 0)
 					{
 						tempCategories.Remove(match.category);
 						R67u.itemTempCategory.Items.Refresh();
 					}
 				}
-				cqVA.pqVB.LqWw = o6jS.Count;
+				cqVA.pqVB.LqWw = tempResultItems.Count;
 				cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() - item.GetSize());
 			}
 			catch (Exception ex)
@@ -194,18 +194,18 @@ namespace i6kl
 				ScanAreaMatcher area = new ScanAreaMatcher();
 				area.ScanArea = category;
 				long removedSize = 0L;
-				foreach (FileResultRow item in G6CI.Where(area.MatchesItem).ToList())
+				foreach (FileResultRow item in junkResultItems.Where(area.MatchesItem).ToList())
 				{
 					removedSize += item.GetSize();
-					G6CI.Remove(item);
+					junkResultItems.Remove(item);
 				}
 				CategoryRow row = junkCategories.FirstOrDefault(area.MatchesCategory);
 				if (row != null)
 				{
 					junkCategories.Remove(row);
-					h67J.itemJunkCategory.Items.Refresh();
+					ucResultsJunk.itemJunkCategory.Items.Refresh();
 				}
-				cqVA.pqVB.nqWd = G6CI.Count;
+				cqVA.pqVB.nqWd = junkResultItems.Count;
 				cqVA.pqVB.SetJunkSize(cqVA.pqVB.KqUA() - removedSize);
 			}
 			catch (Exception ex)
@@ -222,10 +222,10 @@ namespace i6kl
 				ScanAreaComparer area = new ScanAreaComparer();
 				area.ScanArea = category;
 				long removedSize = 0L;
-				foreach (FileResultRow item in o6jS.Where(area.MatchesItem).ToList())
+				foreach (FileResultRow item in tempResultItems.Where(area.MatchesItem).ToList())
 				{
 					removedSize += item.GetSize();
-					o6jS.Remove(item);
+					tempResultItems.Remove(item);
 				}
 				CategoryRow row = tempCategories.FirstOrDefault(area.MatchesCategory);
 				if (row != null)
@@ -233,7 +233,7 @@ namespace i6kl
 					tempCategories.Remove(row);
 					R67u.itemTempCategory.Items.Refresh();
 				}
-				cqVA.pqVB.LqWw = o6jS.Count;
+				cqVA.pqVB.LqWw = tempResultItems.Count;
 				cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() - removedSize);
 			}
 			catch (Exception ex)

@@ -76,7 +76,7 @@ namespace i6kl
           }
         }
         // Releases the reference held in h62G before the main tabs are shown again.
-        this.h62G = null;
+        this.ucAboutUs = null;
         this.spMainTabControl.Visibility = Visibility.Visible;
         dpFullScreen.Visibility = Visibility.Collapsed;
       }
@@ -158,12 +158,12 @@ namespace i6kl
       }
     }
 
-    private void G6s7(object sender, RoutedEventArgs e)
+    private void btnFixAllBottom_Click(object sender, RoutedEventArgs e)
     {
       this.btnFixallItem_Click(MainWindow.BtnFixAllItemPos.Bottom);
     }
 
-    private void H6s2(object sender, RoutedEventArgs e)
+    private void btnFixAllTop_Click(object sender, RoutedEventArgs e)
     {
       this.btnFixallItem_Click(MainWindow.BtnFixAllItemPos.Top);
     }
@@ -371,13 +371,13 @@ namespace i6kl
           bool flag3 = cGlobal.pqVB.nqWd > 0L;
           if (flag3)
           {
-            this.h67J.txtJunkEntries.Visibility = Visibility.Visible;
+            this.ucResultsJunk.txtJunkEntries.Visibility = Visibility.Visible;
           }
-          this.h67J.JunkRescanBtn.IsEnabled = true;
+          this.ucResultsJunk.JunkRescanBtn.IsEnabled = true;
         }
         else
         {
-          this.h67J.txtJunkEntries.Visibility = Visibility.Collapsed;
+          this.ucResultsJunk.txtJunkEntries.Visibility = Visibility.Collapsed;
         }
         // A zero count overrides the caller, so clean cannot be enabled on an empty result.
         bool flag4 = cGlobal.pqVB.nqWd == 0L;
@@ -385,8 +385,8 @@ namespace i6kl
         {
           flag = false;
         }
-        this.h67J.JunkCleanBtn.IsEnabled = flag;
-        this.h67J.btnCleanNowUpper.IsEnabled = flag;
+        this.ucResultsJunk.JunkCleanBtn.IsEnabled = flag;
+        this.ucResultsJunk.btnCleanNowUpper.IsEnabled = flag;
       }
       catch (Exception ex)
       {
@@ -477,19 +477,19 @@ namespace i6kl
       try
       {
 
-        this.q671 = MainWindow.eScannerCategory.Junk;
+        this.scannerCategory = MainWindow.eScannerCategory.Junk;
         this.b6Bl(eUTM_BTN_TYPE.btnJunkPrivacyViewDetails.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-        bool flag2 = this.h67J == null | flag;
+        bool flag2 = this.ucResultsJunk == null | flag;
         if (flag2)
         {
-          this.h67J = new JunkResults.UCResults_Junk();
+          this.ucResultsJunk = new JunkResults.UCResults_Junk();
         }
-        bool flag3 = MainWindow.G6CI.Count > 0;
+        bool flag3 = MainWindow.junkResultItems.Count > 0;
         if (flag3)
         {
           // The junk count is taken from G6CI here, so it matches the list bound below. When G6CI
           // is empty, DqUb(0) runs instead and nqWd is not assigned on this path.
-          cGlobal.pqVB.nqWd = G6CI.Count;
+          cGlobal.pqVB.nqWd = junkResultItems.Count;
         }
         else
         {
@@ -497,15 +497,15 @@ namespace i6kl
         }
         // The grid is rebound to the category rows built from the entries, so an empty list
         // leaves it with no rows.
-        this.junkCategories = this.UpdateResultsTableWithCategory(G6CI);
-        this.h67J.itemJunkCategory.ItemsSource = this.junkCategories;
+        this.junkCategories = this.UpdateResultsTableWithCategory(junkResultItems);
+        this.ucResultsJunk.itemJunkCategory.ItemsSource = this.junkCategories;
         this.setJunkCountOnHeader(cGlobal.pqVB.nqWd);
         // While Iqts is set, the junk controls stay disabled and rescan is explicitly turned off,
         // whatever the entry count.
         bool flag4 = !cGlobal.pqVB.Iqts;
         if (flag4)
         {
-          bool flag5 = G6CI.Count > 0;
+          bool flag5 = junkResultItems.Count > 0;
           if (flag5)
           {
             this.EnableDisableJunkControl(true);
@@ -518,9 +518,9 @@ namespace i6kl
         else
         {
           this.EnableDisableJunkControl(false);
-          this.h67J.JunkRescanBtn.IsEnabled = false;
+          this.ucResultsJunk.JunkRescanBtn.IsEnabled = false;
         }
-        this.h67J.JunkDetails_Desc.Text = string.Format(IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), fTp.ATr(cGlobal.pqVB.KqUA()));
+        this.ucResultsJunk.JunkDetails_Desc.Text = string.Format(IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), fTp.ATr(cGlobal.pqVB.KqUA()));
         this.U62d.cV6("Remove Later - loadJunkResultView() | cGlobal.scanCount_SC_SIZE :" + cGlobal.pqVB.KqUA());
         bool flag6 = !cGlobal.pqVB.Iqts;
         if (flag6)
@@ -531,27 +531,27 @@ namespace i6kl
         // No entries and a zero result from f6cE() together switch the view to its "no scan
         // performed yet" state. That state swaps Clean and Rescan for the Start Scan button and
         // hides the header panel.
-        bool flag7 = K6qD.m6qU.f6cE() == 0 && G6CI.Count == 0;
+        bool flag7 = K6qD.m6qU.f6cE() == 0 && junkResultItems.Count == 0;
         bool flag8 = flag7;
         if (flag8)
         {
-          this.h67J.TxtAppHeading.Text = IqdW.LoadString("IDS_SCAN_STATUS") + ": " + IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
-          this.h67J.JunkDetails_Desc.Text = IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_JUNK");
-          this.h67J.txtNoItemfound.Text = IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_JUNK");
-          this.h67J.txtJunkEntries.Text = IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_JUNK_FOOTER");
-          this.h67J.txtJunkEntries.Visibility = Visibility.Visible;
-          this.h67J.JunkCleanBtn.Visibility = Visibility.Collapsed;
-          this.h67J.JunkRescanBtn.Visibility = Visibility.Collapsed;
-          this.h67J.btnJunkStartScan.Visibility = Visibility.Visible;
-          this.h67J.stkPnlJunkHeader.Visibility = Visibility.Collapsed;
-          this.h67J.JunkDetails_Desc.FontWeight = FontWeights.SemiBold;
+          this.ucResultsJunk.TxtAppHeading.Text = IqdW.LoadString("IDS_SCAN_STATUS") + ": " + IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
+          this.ucResultsJunk.JunkDetails_Desc.Text = IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_JUNK");
+          this.ucResultsJunk.txtNoItemfound.Text = IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_JUNK");
+          this.ucResultsJunk.txtJunkEntries.Text = IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_JUNK_FOOTER");
+          this.ucResultsJunk.txtJunkEntries.Visibility = Visibility.Visible;
+          this.ucResultsJunk.JunkCleanBtn.Visibility = Visibility.Collapsed;
+          this.ucResultsJunk.JunkRescanBtn.Visibility = Visibility.Collapsed;
+          this.ucResultsJunk.btnJunkStartScan.Visibility = Visibility.Visible;
+          this.ucResultsJunk.stkPnlJunkHeader.Visibility = Visibility.Collapsed;
+          this.ucResultsJunk.JunkDetails_Desc.FontWeight = FontWeights.SemiBold;
         }
         else
         {
           // This branch resets the header and font weight, because a reused view may still be in
           // the "not scanned" layout.
-          this.h67J.stkPnlJunkHeader.Visibility = Visibility.Visible;
-          this.h67J.JunkDetails_Desc.FontWeight = FontWeights.Normal;
+          this.ucResultsJunk.stkPnlJunkHeader.Visibility = Visibility.Visible;
+          this.ucResultsJunk.JunkDetails_Desc.FontWeight = FontWeights.Normal;
         }
 
       }
@@ -561,7 +561,7 @@ namespace i6kl
       }
 
 
-      return this.h67J;
+      return this.ucResultsJunk;
     }
 
     /// <summary>

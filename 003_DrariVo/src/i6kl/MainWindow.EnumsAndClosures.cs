@@ -432,7 +432,7 @@ namespace i6kl
 
 			internal void AddItem()
 			{
-				MainWindow.o6jS.Add(Item);
+				MainWindow.tempResultItems.Add(Item);
 			}
 		}
 
@@ -442,7 +442,7 @@ namespace i6kl
 
 			internal void AddItem()
 			{
-				MainWindow.o6jS.Add(Item);
+				MainWindow.tempResultItems.Add(Item);
 				// The running total is increased by this item's size as the item is added, so the
 				// two stay in step.
 				cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() + Item.GetSize());
@@ -457,17 +457,17 @@ namespace i6kl
 
 			internal void Apply()
 			{
-				bool hasDetailsView = Host.H67p != null;
+				bool hasDetailsView = Host.identityScanItem != null;
 				if (hasDetailsView)
 				{
-					Host.H67p.ItemViewDetails.Text = Count.ToString();
+					Host.identityScanItem.ItemViewDetails.Text = Count.ToString();
 				}
-				bool hasCountView = Host.m67n != null;
+				bool hasCountView = Host.ucIdentityProtector != null;
 				if (hasCountView)
 				{
 					// The view is passed the previous value of cqWp, and ShowHideNoItemFoundIdentity also receives it,
 					// before it is replaced with the new Count.
-					Host.m67n.C6aU(cqVA.pqVB.cqWp);
+					Host.ucIdentityProtector.C6aU(cqVA.pqVB.cqWp);
 				}
 				Host.ShowHideNoItemFoundIdentity(cqVA.pqVB.cqWp, true, "");
 				cqVA.pqVB.cqWp = Count;

@@ -507,8 +507,8 @@ namespace i6kl
         {
             try
             {
-                if (h67J == null)
-                    h67J = new JunkResults.UCResults_Junk();
+                if (ucResultsJunk == null)
+                    ucResultsJunk = new JunkResults.UCResults_Junk();
                 if (recycleBinScanner == null)
                     recycleBinScanner = new RecycleBinScan.RecycleBinScanner();
                 // The scan time is stored before any early return, so it is recorded even when the
@@ -525,22 +525,22 @@ namespace i6kl
                 cqVA.pqVB.xqWJ = false;
                 T6j9 = APCAction.SCScan;
 
-                h67J.InvokeShowScanningPanel();
+                ucResultsJunk.InvokeShowScanningPanel();
                 // When the kill switch is active, the scan is handed to the UI-thread path instead
                 // of the background worker.
                 if (KS_VF_CheckKillSwitch())
                 {
-                    UiThreadInvokerAsync(() => x6px());
+                    UiThreadInvokerAsync(() => HideJunkStopButton());
                     return;
                 }
                 if (cqVA.pqVB.PqWo)
                 {
-                    if (D6CW != null)
+                    if (notifyIcon != null)
                     {
-                        D6CW.Text = cqVA.pqVB.ProductName;
+                        notifyIcon.Text = cqVA.pqVB.ProductName;
                     }
 
-                    UiThreadInvokerAsync(() => x6px());
+                    UiThreadInvokerAsync(() => HideJunkStopButton());
                     return;
                 }
                 var _junkfilesobj = new CleanerStore.SystemCleanerStore();
@@ -611,12 +611,12 @@ namespace i6kl
                         // driverUpdater is used here without a null check. It is only created in
                         // N6Ap.
                         driverUpdater.updateCount = 0;
-                        UiThreadInvokerAsync(v6pe);
+                        UiThreadInvokerAsync(ShowDriverUpdateError);
                         isProcessKilled = true;
                     }
                     else
                     {
-                        UiThreadInvokerAsync(h6pi);
+                        UiThreadInvokerAsync(ShowDriverList);
                         isProcessKilled = false;
                     }
                 }

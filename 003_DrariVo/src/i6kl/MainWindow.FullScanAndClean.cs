@@ -399,9 +399,9 @@ namespace i6kl
                 cqVA.pqVB.WqDW = false;
                 InitializationControl();
 
-                if (D6CW != null)
+                if (notifyIcon != null)
                 {
-                    D6CW.Text = vqdk.IqdW.LoadString("IDS_NOTIFY_ICON_SCAN");
+                    notifyIcon.Text = vqdk.IqdW.LoadString("IDS_NOTIFY_ICON_SCAN");
                 }
                 // Must run before ResetValues and before the scan action is set back to Scan.
                 ClearResultsBeforeStartingScan();
@@ -446,7 +446,7 @@ namespace i6kl
                 cqVA.pqVB.nqWd = cqVA.pqVB.BqW4 = cqVA.pqVB.hqtU = cqVA.pqVB.QqW7 = 0;
                 F6CY.Clear();
                 z6jq.Clear();
-                G6CI.Clear();
+                junkResultItems.Clear();
                 C628 = 0;
                 cqVA.pqVB.cqWp = 0;
                 cqVA.pqVB.QqW7 = 0;
@@ -464,32 +464,32 @@ namespace i6kl
                     t67y.blT().Clear();
                 }
                 cqVA.pqVB.FqtW = 0;
-                if (Y67A != null)
+                if (driverScanItem != null)
                 {
-                    Y67A.ItemViewDetails.Text = Convert.ToString("0");
+                    driverScanItem.ItemViewDetails.Text = Convert.ToString("0");
                 }
                 TbDriverUpdater.Tag = null;
-                if (u67B != null)
+                if (junkScanItem != null)
                 {
                     setJunkCountOnHeader(0);
                 }
 
                 TbJunkCleaner.Tag = null;
-                if (O67b != null)
+                if (tempScanItem != null)
                 {
-                    O67b.ItemViewDetails.Text = Convert.ToString("0");
+                    tempScanItem.ItemViewDetails.Text = Convert.ToString("0");
                 }
                 TbTempFiles.Tag = null;
                 SetMalwareTabItemsValue(false);
-                if (Y677 != null)
+                if (malwareScanItem != null)
                 {
                     // Shows BqW4 after it was zeroed above, so this displays 0.
-                    Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                    malwareScanItem.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
                 }
                 SetIdentityTabItemsValue(false);
-                if (H67p != null)
+                if (identityScanItem != null)
                 {
-                    H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
+                    identityScanItem.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
                 }
             }
             catch (Exception ex)
@@ -611,7 +611,7 @@ namespace i6kl
                     cqVA.pqVB.nqWd = cqVA.pqVB.BqW4 = cqVA.pqVB.hqtU = cqVA.pqVB.QqW7 = 0;
                     F6CY.Clear();
                     z6jq.Clear();
-                    G6CI.Clear();
+                    junkResultItems.Clear();
                     C628 = 0;
                     cqVA.pqVB.cqWp = 0;
                     cqVA.pqVB.QqW7 = 0;
@@ -629,31 +629,31 @@ namespace i6kl
                         t67y.blT().Clear();
                     }
                     cqVA.pqVB.FqtW = 0;
-                    if (Y67A != null)
+                    if (driverScanItem != null)
                     {
-                        Y67A.ItemViewDetails.Text = Convert.ToString("0");
+                        driverScanItem.ItemViewDetails.Text = Convert.ToString("0");
                     }
                     TbDriverUpdater.Tag = null;
-                    if (u67B != null)
+                    if (junkScanItem != null)
                     {
                         setJunkCountOnHeader(0);
                     }
 
                     TbJunkCleaner.Tag = null;
-                    if (O67b != null)
+                    if (tempScanItem != null)
                     {
-                        O67b.ItemViewDetails.Text = Convert.ToString("0");
+                        tempScanItem.ItemViewDetails.Text = Convert.ToString("0");
                     }
                     TbTempFiles.Tag = null;
                     SetMalwareTabItemsValue(false);
-                    if (Y677 != null)
+                    if (malwareScanItem != null)
                     {
-                        Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                        malwareScanItem.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
                     }
                     SetIdentityTabItemsValue(false);
-                    if (H67p != null)
+                    if (identityScanItem != null)
                     {
-                        H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
+                        identityScanItem.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
                     }
                 }
                 #endregion
@@ -661,9 +661,9 @@ namespace i6kl
                 else if (moduleType == 3)
                 {
                     cqVA.pqVB.QqW7 = 0;
-                    if (Y67A != null)
+                    if (driverScanItem != null)
                     {
-                        Y67A.ItemViewDetails.Text = Convert.ToString("0");
+                        driverScanItem.ItemViewDetails.Text = Convert.ToString("0");
                     }
                     TbDriverUpdater.Tag = null;
                 }
@@ -679,9 +679,9 @@ namespace i6kl
                         t67y.blT().Clear();
                     }
                     SetMalwareTabItemsValue(false);
-                    if (Y677 != null)
+                    if (malwareScanItem != null)
                     {
-                        Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                        malwareScanItem.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
                     }
                 }
 
@@ -692,9 +692,9 @@ namespace i6kl
                     cqVA.pqVB.cqWp = 0;
 
                     SetIdentityTabItemsValue(false);
-                    if (H67p != null)
+                    if (identityScanItem != null)
                     {
-                        H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
+                        identityScanItem.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
                     }
                 }
                 #endregion
@@ -702,7 +702,7 @@ namespace i6kl
                 else if (moduleType == 6)
                 {
                     cqVA.pqVB.nqWd = 0;
-                    G6CI.Clear();
+                    junkResultItems.Clear();
                     // cT8 and KTg are shared by modules 6 and 7, so clearing either module empties
                     // both of these lists.
                     if (JunkScan.JunkScanner.cT8 != null)
@@ -713,7 +713,7 @@ namespace i6kl
                     {
                         JunkScan.JunkScanner.KTg.Clear();
                     }
-                    if (u67B != null)
+                    if (junkScanItem != null)
                     {
                         setJunkCountOnHeader(0);
                     }
@@ -725,7 +725,7 @@ namespace i6kl
                 else if (moduleType == 7)
                 {
                     cqVA.pqVB.LqWw = 0;
-                    o6jS.Clear();
+                    tempResultItems.Clear();
                     if (JunkScan.JunkScanner.cT8 != null)
                     {
                         JunkScan.JunkScanner.cT8.Clear();
@@ -734,9 +734,9 @@ namespace i6kl
                     {
                         JunkScan.JunkScanner.KTg.Clear();
                     }
-                    if (O67b != null)
+                    if (tempScanItem != null)
                     {
-                        O67b.ItemViewDetails.Text = Convert.ToString("0");
+                        tempScanItem.ItemViewDetails.Text = Convert.ToString("0");
                     }
                     if (R67u != null)
                     {

@@ -245,13 +245,13 @@ namespace i6kl
                     long count = Count;
                     // The UCResults_Junk view is created on first use, so the InvokeShowScanningPanel call below always has a
                     // target.
-                    if (Owner.h67J == null)
+                    if (Owner.ucResultsJunk == null)
                     {
-                        Owner.h67J = new JunkResults.UCResults_Junk();
+                        Owner.ucResultsJunk = new JunkResults.UCResults_Junk();
                     }
                     Owner.setJunkCountOnHeader(count);
                     Owner.ShowHideNoItemFoundJunk(count, true, Path);
-                    Owner.h67J.InvokeShowScanningPanel();
+                    Owner.ucResultsJunk.InvokeShowScanningPanel();
                     // The junk count stored here is what the junk result dialog later formats into
                     // its header.
                     cqVA.pqVB.nqWd = count;
@@ -294,9 +294,9 @@ namespace i6kl
                         refresh.Count = F6tU.h6tV.NotBelowZero(Convert.ToInt32(refresh.Count));
                         size = F6tU.h6tV.NotBelowZero(Convert.ToInt32(size));
                     }
-                    if (Owner.O67b != null)
+                    if (Owner.tempScanItem != null)
                     {
-                        Owner.O67b.ItemViewDetails.Text = Convert.ToString(refresh.Count);
+                        Owner.tempScanItem.ItemViewDetails.Text = Convert.ToString(refresh.Count);
                     }
                     // XqU7 is called first with the possibly converted size, so the description on
                     // the next lines uses it. It is called again below with the raw Size, which is
@@ -434,12 +434,12 @@ namespace i6kl
 
             internal void Show()
             {
-                if (Owner.W62p != null)
+                if (Owner.trayNagEvents != null)
                 {
                     // If a startup alert comes while a startup tray alert is already open (Tag 5)
                     // and DelayIfShown is set, the new one is not shown yet. The timer is re-armed
                     // for 27 seconds and the item name is kept in u6jp.
-                    if (NagEvent == MainWindow.eTrayNagEvents.StartupAlert && (int)Owner.W62p.Tag == 5 && DelayIfShown)
+                    if (NagEvent == MainWindow.eTrayNagEvents.StartupAlert && (int)Owner.trayNagEvents.Tag == 5 && DelayIfShown)
                     {
                         Owner.EventsNotifierTimer_startupOverInstall.Interval = 27000d;
                         // Removing EventsNotifierTimer_startupOverInstall_Elapsed before adding it keeps exactly one subscription, so
@@ -453,18 +453,18 @@ namespace i6kl
                     }
                     // Any other open alert is closed and replaced, so at most one tray alert is
                     // referenced by W62p at a time.
-                    Owner.W62p.Close();
-                    Owner.W62p = null;
+                    Owner.trayNagEvents.Close();
+                    Owner.trayNagEvents = null;
                 }
 
-                Owner.W62p = new EventsTrayNag.TrayNagEvents();
+                Owner.trayNagEvents = new EventsTrayNag.TrayNagEvents();
                 // The event is stored in Tag so a later call can tell which alert this window
                 // shows; the delay check above casts it back to int.
-                Owner.W62p.Tag = (int)NagEvent;
-                Owner.W62p.lblAppName.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
-                Owner.W62p.txtRecommended.Text = vqdk.IqdW.LoadString("IDS_UK_PRD_DESC") + ":";
-                Owner.W62p.lnkUpgrade.Text = vqdk.IqdW.LoadString("IDS_EVENTS_NAG_UPGRADE");
-                Owner.W62p.BtnNagRunScan.Content = vqdk.IqdW.LoadString("IDS_EVENTS_NAG_SCAN_NOW");
+                Owner.trayNagEvents.Tag = (int)NagEvent;
+                Owner.trayNagEvents.lblAppName.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
+                Owner.trayNagEvents.txtRecommended.Text = vqdk.IqdW.LoadString("IDS_UK_PRD_DESC") + ":";
+                Owner.trayNagEvents.lnkUpgrade.Text = vqdk.IqdW.LoadString("IDS_EVENTS_NAG_UPGRADE");
+                Owner.trayNagEvents.BtnNagRunScan.Content = vqdk.IqdW.LoadString("IDS_EVENTS_NAG_SCAN_NOW");
                 // Sets a default name line; the recycle-bin case replaces its label below.
                 SetItemLine("IDS_NAME");
 
@@ -500,36 +500,36 @@ namespace i6kl
                 Owner.AdjustEventsNagForLanguage();
                 // Each handler is removed before it is added, so a handler is never attached twice
                 // to the same control.
-                Owner.W62p.BtnNagRunScan.Click -= Owner.BtnNagRunScan_Click;
-                Owner.W62p.BtnNagRunScan.Click += Owner.BtnNagRunScan_Click;
-                Owner.W62p.lnkUpgrade.MouseDown -= Owner.BtnUpgrade_TrayNagEvents_Click;
-                Owner.W62p.lnkUpgrade.MouseDown += Owner.BtnUpgrade_TrayNagEvents_Click;
-                Owner.W62p.CloseICon.MouseDown -= Owner.btnCloseTrayNagEvents_MouseDown;
-                Owner.W62p.CloseICon.MouseDown += Owner.btnCloseTrayNagEvents_MouseDown;
-                Owner.W62p.btnSettings.Click -= Owner.H6Td;
-                Owner.W62p.btnSettings.Click += Owner.H6Td;
-                Owner.W62p.Activate();
+                Owner.trayNagEvents.BtnNagRunScan.Click -= Owner.BtnNagRunScan_Click;
+                Owner.trayNagEvents.BtnNagRunScan.Click += Owner.BtnNagRunScan_Click;
+                Owner.trayNagEvents.lnkUpgrade.MouseDown -= Owner.BtnUpgrade_TrayNagEvents_Click;
+                Owner.trayNagEvents.lnkUpgrade.MouseDown += Owner.BtnUpgrade_TrayNagEvents_Click;
+                Owner.trayNagEvents.CloseICon.MouseDown -= Owner.btnCloseTrayNagEvents_MouseDown;
+                Owner.trayNagEvents.CloseICon.MouseDown += Owner.btnCloseTrayNagEvents_MouseDown;
+                Owner.trayNagEvents.btnSettings.Click -= Owner.H6Td;
+                Owner.trayNagEvents.btnSettings.Click += Owner.H6Td;
+                Owner.trayNagEvents.Activate();
                 // Topmost is set so the alert stays above other windows.
-                Owner.W62p.Topmost = true;
-                Owner.W62p.Show();
+                Owner.trayNagEvents.Topmost = true;
+                Owner.trayNagEvents.Show();
             }
 
             private void SetItemLine(string labelKey)
             {
-                Owner.W62p.EventsNagProgramName.Inlines.Clear();
+                Owner.trayNagEvents.EventsNagProgramName.Inlines.Clear();
                 Run label = new Run(vqdk.IqdW.LoadString(labelKey) + ": ");
                 label.Foreground = (SolidColorBrush)new BrushConverter().ConvertFrom("#DFDFDF");
                 label.FontWeight = FontWeights.Normal;
                 label.FontSize = 13d;
-                Owner.W62p.EventsNagProgramName.Inlines.Add(label);
-                Owner.W62p.EventsNagProgramName.Inlines.Add(ItemName);
+                Owner.trayNagEvents.EventsNagProgramName.Inlines.Add(label);
+                Owner.trayNagEvents.EventsNagProgramName.Inlines.Add(ItemName);
             }
 
             private void SetNagText(string iconName, string headingKey, string descKey)
             {
-                Owner.W62p.EventsNagIcon.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\EventsNag\\" + iconName, UriKind.Relative));
-                Owner.W62p.EventsNagHeading.Text = vqdk.IqdW.LoadString(headingKey);
-                Owner.W62p.EventsNagDesc.Text = vqdk.IqdW.LoadString(descKey);
+                Owner.trayNagEvents.EventsNagIcon.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\EventsNag\\" + iconName, UriKind.Relative));
+                Owner.trayNagEvents.EventsNagHeading.Text = vqdk.IqdW.LoadString(headingKey);
+                Owner.trayNagEvents.EventsNagDesc.Text = vqdk.IqdW.LoadString(descKey);
             }
 
             /// <summary>

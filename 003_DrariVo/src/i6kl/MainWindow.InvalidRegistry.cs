@@ -291,7 +291,7 @@ namespace i6kl
 					enableDisableTabs(true, true);
 				}
 				ShowRCPResult();
-				d6wI(true, eFixAllModule.InvalidRegistry);
+				HideScanningPanel(true, eFixAllModule.InvalidRegistry);
 				if (rcpEnableDisable)
 				{
 					bEnableDisableTabs(true);

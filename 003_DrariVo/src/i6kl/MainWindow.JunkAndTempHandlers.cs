@@ -182,35 +182,35 @@ namespace i6kl
 			try
 			{
 				// The junk view is created once and reused on later scans.
-				bool noView = this.h67J == null;
+				bool noView = this.ucResultsJunk == null;
 				if (noView)
 				{
-					this.h67J = new JunkResults.UCResults_Junk();
+					this.ucResultsJunk = new JunkResults.UCResults_Junk();
 				}
 				// Bumps the shared jqta counter before the scan starts.
 				cqVA.pqVB.jqta++;
 				this.enableDisable_IndividualScan(false, false);
 				this.clearResultsBeforeStartingScan((int)MainWindow.eTab.TbJunk);
-				this.h67J.JunkCleanBtn.Visibility = Visibility.Visible;
-				this.h67J.btnCleanNowUpper.Visibility = Visibility.Visible;
+				this.ucResultsJunk.JunkCleanBtn.Visibility = Visibility.Visible;
+				this.ucResultsJunk.btnCleanNowUpper.Visibility = Visibility.Visible;
 				// Rescan is shown only when Iqts is set, and it stays disabled while the scan
 				// runs.
 				bool hideRescan = !cqVA.pqVB.Iqts;
 				if (hideRescan)
 				{
-					this.h67J.JunkRescanBtn.Visibility = Visibility.Collapsed;
+					this.ucResultsJunk.JunkRescanBtn.Visibility = Visibility.Collapsed;
 				}
 				else
 				{
-					this.h67J.JunkRescanBtn.Visibility = Visibility.Visible;
+					this.ucResultsJunk.JunkRescanBtn.Visibility = Visibility.Visible;
 				}
-				this.h67J.JunkRescanBtn.IsEnabled = false;
-				this.h67J.JunkStopScanBtn.Visibility = Visibility.Visible;
+				this.ucResultsJunk.JunkRescanBtn.IsEnabled = false;
+				this.ucResultsJunk.JunkStopScanBtn.Visibility = Visibility.Visible;
 				this.EnableDisableJunkControl(false);
 				cqVA.pqVB.PqWo = false;
 				// Clears the previous results so stale rows are not shown during the new scan.
-				this.h67J.itemJunkCategory.ItemsSource = null;
-				this.TbJunkCleaner.Content = this.h67J;
+				this.ucResultsJunk.itemJunkCategory.ItemsSource = null;
+				this.TbJunkCleaner.Content = this.ucResultsJunk;
 				// Records the junk scan as the current action before ScanJunk(true) starts it.
 				MainWindow.T6j9 = MainWindow.APCAction.SCScan;
 				this.ScanJunk(true);
@@ -274,10 +274,10 @@ namespace i6kl
 				}
 				// Results are listed only when o6jS has items and iqDB is false. In every other
 				// case XqU7 is given zero.
-				bool showResults = o6jS.Count > 0 && !cqVA.pqVB.iqDB;
+				bool showResults = tempResultItems.Count > 0 && !cqVA.pqVB.iqDB;
 				if (showResults)
 				{
-					this.tempCategories = this.UpdateResultsTableWithCategory(o6jS);
+					this.tempCategories = this.UpdateResultsTableWithCategory(tempResultItems);
 					this.R67u.itemTempCategory.ItemsSource = this.tempCategories;
 					bool notScanned = !cqVA.pqVB.Iqts;
 					if (notScanned)
@@ -294,11 +294,11 @@ namespace i6kl
 					this.EnableDisableTempControl(false);
 					cqVA.pqVB.SetSystemCleanerSize(0L);
 					// With no entries, a reused view is rebound to the empty tempCategories so it drops its old rows.
-					if (o6jS.Count == 0)
+					if (tempResultItems.Count == 0)
 						this.R67u.itemTempCategory.ItemsSource = this.tempCategories;
 				}
-				this.q671 = MainWindow.eScannerCategory.Temp;
-				this.setTempCountOnHeader(o6jS.Count);
+				this.scannerCategory = MainWindow.eScannerCategory.Temp;
+				this.setTempCountOnHeader(tempResultItems.Count);
 				// The header shows the cqUp() value formatted by ATr.
 				this.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
 				bool isTempScan = MainWindow.T6j9 == MainWindow.APCAction.TempScan;
@@ -457,13 +457,13 @@ namespace i6kl
 		{
 			try
 			{
-				this.q671 = MainWindow.eScannerCategory.Malware;
+				this.scannerCategory = MainWindow.eScannerCategory.Malware;
 				this.ASPScanResult();
 				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnMalwareViewDetails.ToString(), MainWindow.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-				W6XH(new Action(this.M6p8));
+				W6XH(new Action(this.FillMalwareResults));
 				h6CL.SetOCCTag();
 				// SetMalwareTabItemsValue(false) is called only when q6CQ is false.
-				bool notLoaded = !MainWindow.q6CQ;
+				bool notLoaded = !MainWindow.malwareScanRunning;
 				if (notLoaded)
 				{
 					this.SetMalwareTabItemsValue(false);
@@ -473,7 +473,7 @@ namespace i6kl
 			{
 				this.U62d.wV9("loadMalwareResultView() ", ex.Message);
 			}
-			return this.X673;
+			return this.ucMalwareResults;
 		}
 
 		/// <summary>

@@ -327,12 +327,12 @@ namespace i6kl
 
             internal void JqQD()
             {
-                MainWindow.G6CI.Clear();
+                MainWindow.junkResultItems.Clear();
             }
 
             internal void mqQt()
             {
-                MainWindow.G6CI.Clear();
+                MainWindow.junkResultItems.Clear();
             }
 
             internal long VqQW(MainWindow.FileResultRow x)
@@ -400,7 +400,7 @@ namespace i6kl
 
             internal void iqQ7()
             {
-                MainWindow.o6jS.Clear();
+                MainWindow.tempResultItems.Clear();
             }
 
             internal void YqQ2()

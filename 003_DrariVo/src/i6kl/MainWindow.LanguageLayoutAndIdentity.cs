@@ -151,88 +151,88 @@ namespace i6kl
                                 // Setting Wrap together with a fixed Width, as here and in several
                                 // cases below, forces long stop-scan labels onto two lines instead
                                 // of widening the button.
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 16.0;
-                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
-                                h67J.JunkStopScanText.Width = 165.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 16.0;
+                                ucResultsJunk.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                ucResultsJunk.JunkStopScanText.Width = 165.0;
                                 break;
                             case "fi":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 15.0;
-                                h67J.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-                                h67J.JunkCleanNowText.FontSize = 20.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 15.0;
+                                ucResultsJunk.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkCleanNowText.FontSize = 20.0;
                                 break;
                             case "sv":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 14.0;
-                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
-                                h67J.JunkStopScanText.Width = 145.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                ucResultsJunk.JunkStopScanText.Width = 145.0;
                                 break;
                             case "es":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 15.0;
-                                h67J.JunkCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
-                                h67J.JunkCleanNowText.FontSize = 20.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 15.0;
+                                ucResultsJunk.JunkCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkCleanNowText.FontSize = 20.0;
                                 break;
                             case "ptbr":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 18.0;
-                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
-                                h67J.JunkStopScanText.Width = 120.0;
-                                h67J.JunkCleanNowText.Margin = new Thickness(8.0, 0.0, 0.0, 0.0);
-                                h67J.JunkCleanNowText.FontSize = 20.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 18.0;
+                                ucResultsJunk.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                ucResultsJunk.JunkStopScanText.Width = 120.0;
+                                ucResultsJunk.JunkCleanNowText.Margin = new Thickness(8.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkCleanNowText.FontSize = 20.0;
                                 break;
                             case "no":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 17.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 17.0;
                                 break;
                             case "ja":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 16.0;
-                                h67J.JunkCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
-                                h67J.JunkCleanNowText.FontSize = 13.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 16.0;
+                                ucResultsJunk.JunkCleanNowText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkCleanNowText.FontSize = 13.0;
                                 break;
                             case "it":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 15.0;
-                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
-                                h67J.JunkStopScanText.Width = 130.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(5.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 15.0;
+                                ucResultsJunk.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                ucResultsJunk.JunkStopScanText.Width = 130.0;
                                 break;
                             case "de":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 16.0;
-                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
-                                h67J.JunkStopScanText.Width = 130.0;
-                                h67J.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-                                h67J.JunkCleanNowText.FontSize = 17.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 16.0;
+                                ucResultsJunk.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                ucResultsJunk.JunkStopScanText.Width = 130.0;
+                                ucResultsJunk.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkCleanNowText.FontSize = 17.0;
                                 break;
                             case "fr":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 16.0;
-                                h67J.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
-                                h67J.JunkStopScanText.Width = 130.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 16.0;
+                                ucResultsJunk.JunkStopScanText.TextWrapping = TextWrapping.Wrap;
+                                ucResultsJunk.JunkStopScanText.Width = 130.0;
                                 break;
                             case "nl":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-                                h67J.JunkStopScanText.FontSize = 18.0;
-                                h67J.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-                                h67J.JunkCleanNowText.FontSize = 18.0;
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkStopScanText.FontSize = 18.0;
+                                ucResultsJunk.JunkCleanNowText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.JunkCleanNowText.FontSize = 18.0;
                                 break;
                             case "da":
-                                h67J.BackText.FontSize = 14.0;
-                                h67J.JunkStopScanText.FontSize = 13.0;
-                                h67J.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
+                                ucResultsJunk.BackText.FontSize = 14.0;
+                                ucResultsJunk.JunkStopScanText.FontSize = 13.0;
+                                ucResultsJunk.JunkStopScanText.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
                                 break;
                         }
                     }
@@ -503,38 +503,38 @@ namespace i6kl
         {
             try
             {
-                if (m67n == null)
+                if (ucIdentityProtector == null)
                 {
-                    m67n = new IdentityProtector.UCIdentityProtector(this);
+                    ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
                 }
 
                 // LoadPreviousScan runs unless both AqDT and P6EB are true, so the view is reinitialised on
                 // every call until both flags are set.
-                if (!cqVA.pqVB.AqDT || !m67n.P6EB)
+                if (!cqVA.pqVB.AqDT || !ucIdentityProtector.P6EB)
                 {
-                    m67n.LoadPreviousScan();
+                    ucIdentityProtector.LoadPreviousScan();
                 }
                 // Each handler is removed before it is added, because this method runs on every
                 // visit. Removing a handler that is not attached does nothing, so each button ends
                 // up with exactly one subscription. Without the removal, a single click would
                 // start the scan or clean once per earlier visit.
-                m67n.btnAIPStartScan.Click -= AIPRescanBtn_Click;
-                m67n.btnAIPStartScan.Click += AIPRescanBtn_Click;
-                m67n.AIPRescanBtn.Click -= AIPRescanBtn_Click;
-                m67n.AIPRescanBtn.Click += AIPRescanBtn_Click;
-                m67n.btnCleanNowUpper.Click -= AIPCleanBtn_Click;
-                m67n.btnCleanNowUpper.Click += AIPCleanBtn_Click;
-                m67n.AIPCleanBtn.Click -= AIPCleanBtn_Click;
-                m67n.AIPCleanBtn.Click += AIPCleanBtn_Click;
-                m67n.AIPStopScanBtn.Click -= AIPStopScanBtn_Click;
-                m67n.AIPStopScanBtn.Click += AIPStopScanBtn_Click;
+                ucIdentityProtector.btnAIPStartScan.Click -= AIPRescanBtn_Click;
+                ucIdentityProtector.btnAIPStartScan.Click += AIPRescanBtn_Click;
+                ucIdentityProtector.AIPRescanBtn.Click -= AIPRescanBtn_Click;
+                ucIdentityProtector.AIPRescanBtn.Click += AIPRescanBtn_Click;
+                ucIdentityProtector.btnCleanNowUpper.Click -= AIPCleanBtn_Click;
+                ucIdentityProtector.btnCleanNowUpper.Click += AIPCleanBtn_Click;
+                ucIdentityProtector.AIPCleanBtn.Click -= AIPCleanBtn_Click;
+                ucIdentityProtector.AIPCleanBtn.Click += AIPCleanBtn_Click;
+                ucIdentityProtector.AIPStopScanBtn.Click -= AIPStopScanBtn_Click;
+                ucIdentityProtector.AIPStopScanBtn.Click += AIPStopScanBtn_Click;
             }
             catch (Exception ex)
             {
                 U62d.wV9("loadIdentityProtectorControl() ", ex.Message);
             }
 
-            return m67n;
+            return ucIdentityProtector;
         }
 
         /// <summary>
@@ -601,9 +601,9 @@ namespace i6kl
         {
             try
             {
-                if (m67n == null)
+                if (ucIdentityProtector == null)
                 {
-                    m67n = new IdentityProtector.UCIdentityProtector(this);
+                    ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
                 }
 
                 // jqta counts scan runs and is increased once per call.
@@ -614,10 +614,10 @@ namespace i6kl
                 cqVA.pqVB.cqWp = 0;
                 // Rescan is disabled and hidden while Stop is shown, so a second scan cannot be
                 // started while this one runs.
-                m67n.AIPRescanBtn.IsEnabled = false;
-                m67n.AIPRescanBtn.Visibility = Visibility.Collapsed;
-                m67n.AIPStopScanBtn.Visibility = Visibility.Visible;
-                TbIdentityProtection.Content = m67n;
+                ucIdentityProtector.AIPRescanBtn.IsEnabled = false;
+                ucIdentityProtector.AIPRescanBtn.Visibility = Visibility.Collapsed;
+                ucIdentityProtector.AIPStopScanBtn.Visibility = Visibility.Visible;
+                TbIdentityProtection.Content = ucIdentityProtector;
                 // DqWi must be reset before the thread starts, because once Start is called the
                 // worker may read it at any time.
                 cqVA.pqVB.DqWi = false;

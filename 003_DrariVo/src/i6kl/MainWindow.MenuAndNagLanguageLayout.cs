@@ -108,7 +108,7 @@ namespace i6kl
                     {
                         // When c62A has not been created yet, this returns without any change. The
                         // method has to run again after c62A exists for the layout to apply.
-                        if (c62A != null)
+                        if (trayCountNag != null)
                         {
                             wbp.NbF.eSetupType setupType = cqVA.pqVB.EqVz();
                             switch (gqNH.AqN5.rqZp().YqNf().ToLower())
@@ -117,198 +117,198 @@ namespace i6kl
                                 // the panel unchanged. Only "it" and "nl" share a block.
                                 case "ru":
                                     {
-                                        c62A.lblAttention.FontSize = 14;
-                                        c62A.NagHeaderCount.FontSize = 12;
+                                        trayCountNag.lblAttention.FontSize = 14;
+                                        trayCountNag.NagHeaderCount.FontSize = 12;
                                         // A negative top margin pulls the count label up, here by
                                         // 40. That overlaps the space above it instead of adding
                                         // to it.
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, -40, 0, 0);
-                                        c62A.NagHeaderCountDesc.FontSize = 11;
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, -14, 0, 0);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagRegistryFound.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, -40, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.FontSize = 11;
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, -14, 0, 0);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagRegistryFound.FontSize = 12;
                                         // A top margin of 70 pushes the registry line down to make
                                         // room for the smaller wrapped text above it.
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 70, 0, 0);
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 70, 0, 0);
                                         // Only Russian fixes this width, at 70, so its heading has
                                         // to wrap inside that space.
-                                        c62A.NagMalwareHead.Width = 70;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(12, 60, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 10;
-                                        c62A.NagIdentityHead.FontSize = 10;
+                                        trayCountNag.NagMalwareHead.Width = 70;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(12, 60, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 10;
+                                        trayCountNag.NagIdentityHead.FontSize = 10;
                                         break;
                                     }
                                 case "es":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 12;
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, -25, 0, 0);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 10, 0, 0);
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 70, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 11;
-                                        c62A.NagIdentityHead.FontSize = 11;
-                                        c62A.NagRegistryFound.FontSize = 11;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 80, 0, 0);
+                                        trayCountNag.NagHeaderCount.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, -25, 0, 0);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 10, 0, 0);
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 70, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 11;
+                                        trayCountNag.NagIdentityHead.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 80, 0, 0);
                                         break;
                                     }
                                  case "fi":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
                                         // A zero margin replaces whatever offset the markup gives
                                         // this description, so it sits at its natural position.
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 10, 0, 0);
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 50, 0, 0);
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 12;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 10, 0, 0);
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 12;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         break;
                                     }
                                 case "da":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 10, 0, 0);
-                                        c62A.NagJunkFound.FontSize = 10;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 50, 0, 0);
-                                        c62A.NagRegistryFound.FontSize = 10;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 12;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 10, 0, 0);
+                                        trayCountNag.NagJunkFound.FontSize = 10;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 50, 0, 0);
+                                        trayCountNag.NagRegistryFound.FontSize = 10;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 12;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         break;
                                     }
                                 case "de":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
-                                        c62A.NagHeaderCountDesc.FontSize = 12;
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
-                                        c62A.NagJunkFound.FontSize = 11;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 50, 0, 0);
-                                        c62A.NagRegistryFound.FontSize = 11;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 12;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.FontSize = 12;
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
+                                        trayCountNag.NagJunkFound.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 50, 0, 0);
+                                        trayCountNag.NagRegistryFound.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 12;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         // This is set after the margin above, so the top offset of
                                         // 60 is the one that takes effect for German.
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 60, 0, 0);
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 60, 0, 0);
                                         break;
                                     }
                                 case "fr":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
                                         // French moves the count with a bottom margin of 50, where
                                         // the other languages use a negative top margin.
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, 0, 0, 50);
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
-                                        c62A.NagHeaderCountDesc.FontSize = 12;
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
-                                        c62A.NagJunkFound.FontSize = 11;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
-                                        c62A.NagRegistryFound.FontSize = 11;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 12;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, 0, 0, 50);
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.FontSize = 12;
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
+                                        trayCountNag.NagJunkFound.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
+                                        trayCountNag.NagRegistryFound.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 12;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         // Because this comes later, the margin of 60 replaces the
                                         // 50 set three lines up.
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 60, 0, 0);
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 60, 0, 0);
                                         // This also replaces the 12 set above, so the French
                                         // heading ends at 11.5.
-                                        c62A.NagMalwareHead.FontSize = 11.5;
+                                        trayCountNag.NagMalwareHead.FontSize = 11.5;
                                         break;
                                     }
                                 case "it":
                                 case "nl":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
-                                        c62A.NagJunkFound.FontSize = 11;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
-                                        c62A.NagRegistryFound.FontSize = 11;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 12;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
+                                        trayCountNag.NagJunkFound.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
+                                        trayCountNag.NagRegistryFound.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 12;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         break;
                                     }
                                 case "ja":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
-                                        c62A.NagJunkFound.FontSize = 11;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
-                                        c62A.NagRegistryFound.FontSize = 11;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 12;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
+                                        trayCountNag.NagJunkFound.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
+                                        trayCountNag.NagRegistryFound.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 12;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         // For Japanese this margin of 60 and the identity size of
                                         // 11 on the next line replace the 50 and 12 set above.
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 60, 0, 0);
-                                        c62A.NagIdentityHead.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 60, 0, 0);
+                                        trayCountNag.NagIdentityHead.FontSize = 11;
                                         break;
                                     }
                                 case "ptbr":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
-                                        c62A.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
-                                        c62A.NagJunkFound.FontSize = 11;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
-                                        c62A.NagRegistryFound.FontSize = 11;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 12;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCount.Margin = new System.Windows.Thickness(0, -30, 0, 0);
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 0);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
+                                        trayCountNag.NagJunkFound.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
+                                        trayCountNag.NagRegistryFound.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 12;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         // This comes after the shared settings for Brazilian
                                         // Portuguese, so its values win: the description at 11,
                                         // and the heading at 65 and 11.
-                                        c62A.NagHeaderCountDesc.FontSize = 11;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 65, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 11;
+                                        trayCountNag.NagHeaderCountDesc.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 65, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 11;
                                         break;
                                     }
                                 case "sv":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
                                         // Swedish and Norwegian leave the count margin at its
                                         // markup value. They add 10 below the description instead.
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 10);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
-                                        c62A.NagJunkFound.FontSize = 11;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
-                                        c62A.NagRegistryFound.FontSize = 11;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 70, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 11;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 10);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
+                                        trayCountNag.NagJunkFound.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
+                                        trayCountNag.NagRegistryFound.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 70, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 11;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         break;
                                     }
                                 case "no":
                                     {
-                                        c62A.NagHeaderCount.FontSize = 13;
-                                        c62A.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 10);
-                                        c62A.NagHeader2.FontSize = 13;
-                                        c62A.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
-                                        c62A.NagJunkFound.FontSize = 11;
-                                        c62A.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
-                                        c62A.NagRegistryFound.FontSize = 11;
-                                        c62A.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
-                                        c62A.NagMalwareHead.FontSize = 12;
-                                        c62A.NagIdentityHead.FontSize = 12;
+                                        trayCountNag.NagHeaderCount.FontSize = 13;
+                                        trayCountNag.NagHeaderCountDesc.Margin = new System.Windows.Thickness(0, 0, 0, 10);
+                                        trayCountNag.NagHeader2.FontSize = 13;
+                                        trayCountNag.NagJunkCount.Margin = new System.Windows.Thickness(0, 7, 0, 0);
+                                        trayCountNag.NagJunkFound.FontSize = 11;
+                                        trayCountNag.NagRegistryFound.Margin = new System.Windows.Thickness(0, 55, 0, 0);
+                                        trayCountNag.NagRegistryFound.FontSize = 11;
+                                        trayCountNag.NagMalwareHead.Margin = new System.Windows.Thickness(16, 50, 0, 0);
+                                        trayCountNag.NagMalwareHead.FontSize = 12;
+                                        trayCountNag.NagIdentityHead.FontSize = 12;
                                         break;
                                     }
                             }
@@ -336,7 +336,7 @@ namespace i6kl
                     {
                         // When M62B is null, nothing happens. Call this again once the panel has
                         // been created.
-                        if (M62B != null)
+                        if (traySegregatedCountNag != null)
                         {
                             switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                             {
@@ -349,21 +349,21 @@ namespace i6kl
                                 case "it":
                                 case "ptbr":
                                     {
-                                        M62B.lblUnwantedItemsFound.FontSize = 16;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.FontSize = 16;
                                         // The fixed width of 300 is what makes wrapping take
                                         // effect. Without a width the label would grow instead of
                                         // breaking onto a second line.
-                                        M62B.lblUnwantedItemsFound.Width = 300;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Width = 300;
                                         // Wrapping lets longer translated titles use two lines.
                                         // The bottom margin of 20 below keeps the second line
                                         // clear of the description.
-                                        M62B.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
-                                        M62B.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
+                                        traySegregatedCountNag.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
                                         // The description is indented 80, 5 more than the title at
                                         // 75, so it lines up under the wrapped title text.
-                                        M62B.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
-                                        M62B.BtnNagFixAllItems.FontSize = 14;
-                                        M62B.lblNagStatusDesc.FontSize = 12;
+                                        traySegregatedCountNag.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
+                                        traySegregatedCountNag.BtnNagFixAllItems.FontSize = 14;
+                                        traySegregatedCountNag.lblNagStatusDesc.FontSize = 12;
                                         break;
                                     }
                                 case "da":
@@ -371,52 +371,52 @@ namespace i6kl
 
                                         // Danish keeps the title at 18 but shrinks the junk and
                                         // registry labels instead.
-                                        M62B.lblUnwantedItemsFound.FontSize = 18;
-                                        M62B.lblUnwantedItemsFound.Width = 300;
-                                        M62B.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
-                                        M62B.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
-                                        M62B.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
-                                        M62B.lblJunkItemFound.FontSize = 12.5;
-                                        M62B.lblRagistryItemFound.FontSize = 14;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.FontSize = 18;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Width = 300;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
+                                        traySegregatedCountNag.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
+                                        traySegregatedCountNag.lblJunkItemFound.FontSize = 12.5;
+                                        traySegregatedCountNag.lblRagistryItemFound.FontSize = 14;
                                         break;
                                     }
                                 case "fr":
                                     {
-                                        M62B.lblUnwantedItemsFound.FontSize = 15;
-                                        M62B.lblUnwantedItemsFound.Width = 300;
-                                        M62B.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
-                                        M62B.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
-                                        M62B.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
-                                        M62B.lblNagStatusDesc.FontSize = 12;
-                                        M62B.lblJunkItemFound.FontSize = 14;
-                                        M62B.lblRagistryItemFound.FontSize = 14;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.FontSize = 15;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Width = 300;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
+                                        traySegregatedCountNag.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
+                                        traySegregatedCountNag.lblNagStatusDesc.FontSize = 12;
+                                        traySegregatedCountNag.lblJunkItemFound.FontSize = 14;
+                                        traySegregatedCountNag.lblRagistryItemFound.FontSize = 14;
                                         // Only French and the two cases after it reduce the
                                         // malware description. Dutch goes lowest at 9.
-                                        M62B.lblMalwareDesc.FontSize = 11;
-                                        M62B.BtnNagFixAllItems.FontSize = 14;
+                                        traySegregatedCountNag.lblMalwareDesc.FontSize = 11;
+                                        traySegregatedCountNag.BtnNagFixAllItems.FontSize = 14;
                                         break;
                                     }
                                 case "ja":
                                     {
-                                        M62B.lblUnwantedItemsFound.FontSize = 18;
-                                        M62B.lblUnwantedItemsFound.Width = 300;
-                                        M62B.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
-                                        M62B.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
-                                        M62B.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
-                                        M62B.lblJunkItemFound.FontSize = 14;
-                                        M62B.lblMalwareDesc.FontSize = 10;
-                                        M62B.lblIdentityDesc.FontSize = 10;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.FontSize = 18;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Width = 300;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
+                                        traySegregatedCountNag.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
+                                        traySegregatedCountNag.lblJunkItemFound.FontSize = 14;
+                                        traySegregatedCountNag.lblMalwareDesc.FontSize = 10;
+                                        traySegregatedCountNag.lblIdentityDesc.FontSize = 10;
                                         break;
                                     }
                                 case "nl":
                                     {
-                                        M62B.lblUnwantedItemsFound.FontSize = 18;
-                                        M62B.lblUnwantedItemsFound.Width = 300;
-                                        M62B.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
-                                        M62B.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
-                                        M62B.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
-                                        M62B.lblMalwareDesc.FontSize = 9;
-                                        M62B.lblIdentityDesc.FontSize = 10;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.FontSize = 18;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Width = 300;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
+                                        traySegregatedCountNag.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
+                                        traySegregatedCountNag.lblMalwareDesc.FontSize = 9;
+                                        traySegregatedCountNag.lblIdentityDesc.FontSize = 10;
                                         break;
                                     }
                                 case "sv":
@@ -425,24 +425,24 @@ namespace i6kl
                                         // Swedish sets width and margin but not wrapping, so the
                                         // title keeps whatever wrapping the markup gives it. The
                                         // description margin is also left unchanged.
-                                        M62B.lblUnwantedItemsFound.FontSize = 16;
-                                        M62B.lblUnwantedItemsFound.Width = 300;
-                                        M62B.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
-                                        M62B.lblNagStatusDesc.FontSize = 11;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.FontSize = 16;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Width = 300;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
+                                        traySegregatedCountNag.lblNagStatusDesc.FontSize = 11;
                                         break;
                                     }
                                 case "no":
                                     {
 
-                                        M62B.lblUnwantedItemsFound.FontSize = 18;
-                                        M62B.lblUnwantedItemsFound.Width = 300;
-                                        M62B.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
-                                        M62B.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
-                                        M62B.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
-                                        M62B.lblNagStatusDesc.FontSize = 12;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.FontSize = 18;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Width = 300;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.TextWrapping = System.Windows.TextWrapping.Wrap;
+                                        traySegregatedCountNag.lblUnwantedItemsFound.Margin = new System.Windows.Thickness(75, 0, 0, 20);
+                                        traySegregatedCountNag.lblNagStatusDesc.Margin = new System.Windows.Thickness(80, 0, 0, 10);
+                                        traySegregatedCountNag.lblNagStatusDesc.FontSize = 12;
                                         // Only Norwegian moves the alert icon: 105 from the right
                                         // and 5 from the bottom, to make room for its title.
-                                        M62B.NagAlertIcon.Margin = new System.Windows.Thickness(0, 0, 105, 5);
+                                        traySegregatedCountNag.NagAlertIcon.Margin = new System.Windows.Thickness(0, 0, 105, 5);
                                         break;
                                     }
 

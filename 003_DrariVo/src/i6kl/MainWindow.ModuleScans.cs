@@ -154,7 +154,7 @@ namespace i6kl
                         resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                         resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
                         resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-                        G6CI.Add(resultItem);
+                        junkResultItems.Add(resultItem);
                         resultItem = null;
                     }
                     catch (System.Exception )
@@ -165,7 +165,7 @@ namespace i6kl
                 // These two totals are taken after the loop, so nqWd counts every row now in G6CI,
                 // not just recycle bin rows.
                 cqVA.pqVB.vqWB = cqVA.pqVB.KqUA();
-                cqVA.pqVB.nqWd = G6CI.Count;
+                cqVA.pqVB.nqWd = junkResultItems.Count;
                gsc = null;
             }
             catch (System.Exception e)
@@ -216,16 +216,16 @@ namespace i6kl
 
                 R67u.g6Hp();
                 K6qD.m6qU.r6cl(1);
-                W6XH(new System.Action(n6pv));
+                W6XH(new System.Action(ShowTempScanning));
                 // If PqWo was set to true while g6Hp or n6pv ran, the scan stops before any worker
                 // starts. Only the status text is updated and d6pl runs.
                 if (cqVA.pqVB.PqWo == true)
                 {
-                    if (D6CW != null)
+                    if (notifyIcon != null)
                     {
-                        D6CW.Text = cqVA.pqVB.ProductName;
+                        notifyIcon.Text = cqVA.pqVB.ProductName;
                     }
-                    W6XH(new System.Action(d6pl));
+                    W6XH(new System.Action(HideTempStopButton));
                     return;
                 }
 
@@ -289,7 +289,7 @@ namespace i6kl
                 // Splitting on '.' drops the fractional seconds; for example, "00:01:05.4321" is
                 // logged as "00:01:05".
                 U62d.wV9("Temp Scan: Done", string.Format("Total Time Taken : {0}", string.Format("{0:hh:mm:ss}", ts.ToString().Split('.')[0])));
-                d6wI(true, MainWindow.eFixAllModule.Temp);
+                HideScanningPanel(true, MainWindow.eFixAllModule.Temp);
                 g6C5 = false;
                 // Building the results runs on a second worker, after the scan worker has
                 // finished. This way JunkScanner.HT4 is complete before TempResult reads it.
@@ -312,14 +312,14 @@ namespace i6kl
             {
                 cqVA.pqVB.iqDB = false;
                 U62d.wV9("Temp Scan: Done"  , string.Format("Total Files: {0}", cqVA.pqVB.LqWw));
-                D6T4();
+                setTempResultGrid();
 
 
                 // The temp tab is opened automatically only when files were found, Iqts is false,
                 // the scan came from IKT, and tab index 7 is selected.
                 if (cqVA.pqVB.LqWw > 0 && cqVA.pqVB.Iqts == false && C6Ch == true && APCTabControl.SelectedIndex == 7)
                 {
-                    h6CL.e6Gw(eTab.TbTemp);
+                    h6CL.ShowScanCompletedDialog(eTab.TbTemp);
                 }
 
                 R67u.q6H7();
@@ -486,8 +486,8 @@ namespace i6kl
                 this.identityScanStopwatch.Start();
 
                 
-                if (m67n == null)
-                    m67n = new IdentityProtector.UCIdentityProtector(this);
+                if (ucIdentityProtector == null)
+                    ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
                 s6WG.E6Ww.P6WT("ScanDateTime", DateTime.Now, Microsoft.Win32.RegistryValueKind.String);
 
                 W6XH(new System.Action(UpdatePrivacyTraceScanStart));
@@ -517,7 +517,7 @@ namespace i6kl
             {
                 this.SetIdentityTabItemsValue(false);
                 // p6p1 runs only when m67n exists and Iqts is false. N6pm always runs.
-                if (this.m67n != null && cqVA.pqVB.Iqts == false)
+                if (this.ucIdentityProtector != null && cqVA.pqVB.Iqts == false)
                 {
                     W6XH(new System.Action(ShowIdentityRescanButton));
                 }
@@ -854,16 +854,16 @@ namespace i6kl
                 }
                 // LqWw ends up as the o6jS count, or 0 when o6jS is null. Any value set earlier in
                 // the scan is overwritten.
-                if (o6jS != null)
+                if (tempResultItems != null)
                 {
                     if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
                     {
-                        var x = F6tU.h6tV.NotBelowZero(o6jS.Count);
+                        var x = F6tU.h6tV.NotBelowZero(tempResultItems.Count);
                         cqVA.pqVB.SetSystemCleanerSize(F6tU.h6tV.NotBelowZero(Convert.ToInt32(cqVA.pqVB.cqUp())));
-                        cqVA.pqVB.LqWw = o6jS.Count;
+                        cqVA.pqVB.LqWw = tempResultItems.Count;
                         L6jK = true;
                     }
-                    cqVA.pqVB.LqWw = o6jS.Count;
+                    cqVA.pqVB.LqWw = tempResultItems.Count;
                 }
                 else
                 {
@@ -873,7 +873,7 @@ namespace i6kl
                 {
                     fTp.uBU();
                 }
-                W6XH(new Action(U6p2));
+                W6XH(new Action(ShowTempResults));
             }
             catch (System.Exception ex)
             {

@@ -12,7 +12,7 @@ namespace i6kl
         internal RecycleBinCleaner.UCRecycleBin jPOD;
 
         // The recycle bin's card on the one-click care results.
-        internal ScanItemViews.ucScanItems R67b;
+        internal ScanItemViews.ucScanItems recycleBinScanItem;
 
         /// <summary>
         /// RBCleanBtn_Click: a registered copy empties the bin once the user confirms; any other

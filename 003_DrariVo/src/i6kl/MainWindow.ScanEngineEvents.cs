@@ -360,13 +360,13 @@ namespace i6kl
                 t67y.SetQuarantineAllowed(true);
                 t67y.SelectedScanType = pee.pex.eScanType.None;
                 wkC.gk2.Fwo = false;
-                t67y.AddScanStartedHandler(new MalwareScan.zhy.ScanStartedHandler(J6wn));
-                t67y.AddScanFinishedHandler(new MalwareScan.zhy.ScanFinishedHandler(w6w0));
-                t67y.AddItemFoundHandler(new MalwareScan.zhy.ItemFoundHandler(o6wx));
+                t67y.AddScanStartedHandler(new MalwareScan.zhy.ScanStartedHandler(oScanEngine_oScanStartingEvent));
+                t67y.AddScanFinishedHandler(new MalwareScan.zhy.ScanFinishedHandler(oScanEngine_oShowScanFinishedEvent));
+                t67y.AddItemFoundHandler(new MalwareScan.zhy.ItemFoundHandler(oScanEngine_oResultFoundEvent));
                 t67y.AddScanProgressHandler(new MalwareScan.zhy.ScanProgressHandler(oScanEngine_oShowScanProgress));
-                t67y.AddQuarantineListHandler(new MalwareScan.zhy.QuarantineListHandler(W6wi));
-                t67y.AddDeleteProgressHandler(new MalwareScan.zhy.DeleteProgressHandler(b6wH));
-                t67y.AddQuarantineRestoreFinishedHandler(new MalwareScan.zhy.QuarantineRestoreFinishedHandler(v6w5));
+                t67y.AddQuarantineListHandler(new MalwareScan.zhy.QuarantineListHandler(oScanEngine_oQuarantineListEvent));
+                t67y.AddDeleteProgressHandler(new MalwareScan.zhy.DeleteProgressHandler(oScanEngine_oDeleteProgress));
+                t67y.AddQuarantineRestoreFinishedHandler(new MalwareScan.zhy.QuarantineRestoreFinishedHandler(oScanEngine_oQuarantineRestoreFinished));
                 t67y.AddScanSummaryHandler(new MalwareScan.zhy.ScanSummaryHandler(D6wl));
                 t67y.AddRegistryFoundHandler(new MalwareScan.zhy.RegistryFoundHandler(oScanEngine_oRegistryFoundEventArgs));
                 t67y.AddMemoryFoundHandler(new MalwareScan.zhy.MemoryFoundHandler(oScanEngine_oMemoryFoundEventArgs));
@@ -374,19 +374,19 @@ namespace i6kl
                 t67y.AddWindowsSettingFoundHandler(new MalwareScan.zhy.WindowsSettingFoundHandler(oScanEngine_oWinSettingsFoundEventArgs));
                 t67y.AddCookieFoundHandler(new MalwareScan.zhy.CookieFoundHandler(oScanEngine_oCookieFoundEventArgs));
                 t67y.AddQuarantineAddFinishedHandler(new MalwareScan.zhy.QuarantineAddFinishedHandler(oScanEngine_oShowQuarantineProgressFinishedEvent));
-                t67y.AddQuarantineAddProgressHandler(new MalwareScan.zhy.QuarantineAddProgressHandler(A6wG));
-                t67y.AddDialogRequiredHandler(new MalwareScan.zhy.QuarantineDialogRequiredHandler(C6wv));
-                t67y.AddUpdateProgressHandler(new MalwareScan.zhy.UpdateProgressHandler(Q6wT));
-                t67y.AddDeleteCompletedHandler(new MalwareScan.zhy.DeleteCompletedHandler(L6wB));
-                t67y.AddIgnoreListAddMessageHandler(new MalwareScan.zhy.IgnoreListAddMessageHandler(q6wE));
-                t67y.AddIgnoreListRemoveMessageHandler(new MalwareScan.zhy.IgnoreListRemoveMessageHandler(q6wE));
-                t67y.AddFileIgnoreListHandler(new MalwareScan.zhy.FileIgnoreListHandler(E6ww));
-                t67y.AddFolderIgnoreListHandler(new MalwareScan.zhy.FolderIgnoreListHandler(E6ww));
-                t67y.AddQuarantineRestoreInitializedHandler(new MalwareScan.zhy.QuarantineRestoreInitializedHandler(y6ws));
-                t67y.AddQuarantineDeleteProgressHandler(new MalwareScan.zhy.QuarantineDeleteProgressHandler(V6wX));
-                t67y.AddRestartRequiredHandler(new MalwareScan.zhy.QuarantineRestartRequiredHandler(Y6wk));
-                t67y.AddQuarantineDeleteFinishedHandler(new MalwareScan.zhy.QuarantineDeleteFinishedHandler(s6wW));
-                t67y.AddQuarantineRestoreProgressHandler(new MalwareScan.zhy.QuarantineRestoreProgressHandler(e6wt));
+                t67y.AddQuarantineAddProgressHandler(new MalwareScan.zhy.QuarantineAddProgressHandler(oScanEngine_oQuarantineAddProgress));
+                t67y.AddDialogRequiredHandler(new MalwareScan.zhy.QuarantineDialogRequiredHandler(oScanEngine_oAskQuestionYesNo));
+                t67y.AddUpdateProgressHandler(new MalwareScan.zhy.UpdateProgressHandler(oScanEngine_oUpdateProgress));
+                t67y.AddDeleteCompletedHandler(new MalwareScan.zhy.DeleteCompletedHandler(oScanEngine_oShowScanDeleteFinished));
+                t67y.AddIgnoreListAddMessageHandler(new MalwareScan.zhy.IgnoreListAddMessageHandler(oScanEngine_oIgnoreListMessage));
+                t67y.AddIgnoreListRemoveMessageHandler(new MalwareScan.zhy.IgnoreListRemoveMessageHandler(oScanEngine_oIgnoreListMessage));
+                t67y.AddFileIgnoreListHandler(new MalwareScan.zhy.FileIgnoreListHandler(oScanEngine_oScanResultLoadCriteriaEvent));
+                t67y.AddFolderIgnoreListHandler(new MalwareScan.zhy.FolderIgnoreListHandler(oScanEngine_oScanResultLoadCriteriaEvent));
+                t67y.AddQuarantineRestoreInitializedHandler(new MalwareScan.zhy.QuarantineRestoreInitializedHandler(oScanEngine_oQuarantineRestoreInitialized));
+                t67y.AddQuarantineDeleteProgressHandler(new MalwareScan.zhy.QuarantineDeleteProgressHandler(oScanEngine_oQuarantineDeleteProgress));
+                t67y.AddRestartRequiredHandler(new MalwareScan.zhy.QuarantineRestartRequiredHandler(oScanEngine_oRestartRequired));
+                t67y.AddQuarantineDeleteFinishedHandler(new MalwareScan.zhy.QuarantineDeleteFinishedHandler(oScanEngine_oQuarantineDeleteFinished));
+                t67y.AddQuarantineRestoreProgressHandler(new MalwareScan.zhy.QuarantineRestoreProgressHandler(oScanEngine_oQuarantineRestoreProgress));
                 t67y.IQi(new MalwareScan.zhy.Pq3T(Q6wD));
 
                 // An existing updater is reused, so its handlers are attached again each time this
@@ -396,15 +396,15 @@ namespace i6kl
                     M6CC = new Updates.Updater();
                 }
 
-                M6CC.AddUpdateFinishedHandler(new Updates.Updater.UpdateFinishedHandler(m6wh));
-                M6CC.AddAppendTextHandler(new Updates.Updater.AppendTextHandler(k6wU));
+                M6CC.AddUpdateFinishedHandler(new Updates.Updater.UpdateFinishedHandler(oUpdator_oShowUpdateFinishedEvent));
+                M6CC.AddAppendTextHandler(new Updates.Updater.AppendTextHandler(oUpdator_oShowUpdateStatusEvent));
 
-                M6CC.AddUpdateProgressHandler(new Updates.Updater.UpdateProgressHandler(this.V6wV));
-                M6CC.AddSleepLockHandler(new Updates.Updater.SleepLockHandler(this.e6wd));
-                M6CC.AddDownloadProgressHandler(new Updates.Updater.DownloadProgressHandler(this.X6wZ));
+                M6CC.AddUpdateProgressHandler(new Updates.Updater.UpdateProgressHandler(this.oUpdator_oUpdateProgress));
+                M6CC.AddSleepLockHandler(new Updates.Updater.SleepLockHandler(this.oUpdator_oSleepLock));
+                M6CC.AddDownloadProgressHandler(new Updates.Updater.DownloadProgressHandler(this.oUpdator_oDownloadProgress));
                 M6CC.AddCompleteProgressHandler(new Updates.Updater.CompleteProgressHandler(this.oUpdator_oShowUpdateInstallEvent));
 
-                t67y.AddAskQuestionYesNoHandler(new MalwareScan.zhy.QuarantineQuestionHandler(C6wv));
+                t67y.AddAskQuestionYesNoHandler(new MalwareScan.zhy.QuarantineQuestionHandler(oScanEngine_oAskQuestionYesNo));
             }
             catch (Exception ee)
             {
@@ -424,11 +424,11 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(this.y6pg));
+                W6XH(new Action(this.HideUpdateCloseButton));
                 ProgressReports.ProgressReport messageObj = new ProgressReports.ProgressReport();
                 messageObj.SetMessage(message);
                 messageObj.SetShowProgress(false);
-                this.M6wO(messageObj);
+                this.DisplayStatus(messageObj);
             }
             catch (Exception ee)
             {
@@ -436,11 +436,11 @@ namespace i6kl
             }
         }
 
-        public void X6wZ(ProgressReports.ProgressReport message)
+        public void oUpdator_oDownloadProgress(ProgressReports.ProgressReport message)
         {
             try
             {
-                this.M6wO(message);
+                this.DisplayStatus(message);
             }
             catch (Exception)
             {
@@ -450,37 +450,37 @@ namespace i6kl
         /// <summary>
         /// Runs the j6p4 UI action before showing the message; the flag argument is not used.
         /// </summary>
-        public void e6wd(ProgressReports.ProgressReport message, bool flag)
+        public void oUpdator_oSleepLock(ProgressReports.ProgressReport message, bool flag)
         {
             try
             {
-                W6XH(new Action(this.j6p4));
-                this.M6wO(message);
+                W6XH(new Action(this.ShowUpdateCloseButton));
+                this.DisplayStatus(message);
             }
             catch (Exception)
             {
             }
         }
 
-        public void V6wV(ProgressReports.ProgressReport message)
+        public void oUpdator_oUpdateProgress(ProgressReports.ProgressReport message)
         {
             try
             {
-                this.M6wO(message);
+                this.DisplayStatus(message);
             }
             catch (Exception)
             {
             }
         }
 
-        public void k6wU(string message, bool flag)
+        public void oUpdator_oShowUpdateStatusEvent(string message, bool flag)
         {
             try
             {
                 ProgressReports.ProgressReport msgToDisplayObj = new ProgressReports.ProgressReport();
                 msgToDisplayObj.SetMessage(message);
                 msgToDisplayObj.SetShowProgress(flag);
-                this.M6wO(msgToDisplayObj);
+                this.DisplayStatus(msgToDisplayObj);
             }
             catch (Exception)
             {
@@ -491,23 +491,23 @@ namespace i6kl
         {
         }
 
-        private static void e6wt(ProgressReports.ProgressReport message)
+        private static void oScanEngine_oQuarantineRestoreProgress(ProgressReports.ProgressReport message)
         {
         }
 
-        private static void s6wW(string value)
+        private static void oScanEngine_oQuarantineDeleteFinished(string value)
         {
         }
 
-        private static void Y6wk(string value)
+        private static void oScanEngine_oRestartRequired(string value)
         {
         }
 
-        private static void V6wX(ProgressReports.ProgressReport message)
+        private static void oScanEngine_oQuarantineDeleteProgress(ProgressReports.ProgressReport message)
         {
         }
 
-        private static void y6ws(string value)
+        private static void oScanEngine_oQuarantineRestoreInitialized(string value)
         {
         }
 
@@ -517,7 +517,7 @@ namespace i6kl
         /// Writes one log line per item and then a count line. With an empty list only "0 Items
         /// found" is written.
         /// </summary>
-        private static void E6ww(List<string> items)
+        private static void oScanEngine_oScanResultLoadCriteriaEvent(List<string> items)
         {
             try
             {
@@ -561,15 +561,15 @@ namespace i6kl
             MainWindow.I6w3("Quarantine Finished", true);
         }
 
-        private static void A6wG(ProgressReports.ProgressReport message)
+        private static void oScanEngine_oQuarantineAddProgress(ProgressReports.ProgressReport message)
         {
         }
 
-        private static void Q6wT(ProgressReports.ProgressReport message)
+        private static void oScanEngine_oUpdateProgress(ProgressReports.ProgressReport message)
         {
         }
 
-        private static void L6wB(bool finished)
+        private static void oScanEngine_oShowScanDeleteFinished(bool finished)
         {
             try
             {
@@ -580,7 +580,7 @@ namespace i6kl
             }
         }
 
-        private void q6wE(string value)
+        private void oScanEngine_oIgnoreListMessage(string value)
         {
 
         }
@@ -588,7 +588,7 @@ namespace i6kl
         /// <summary>
         /// Always returns true.
         /// </summary>
-        private static bool C6wv(string value)
+        private static bool oScanEngine_oAskQuestionYesNo(string value)
         {
             bool result = false;
             try
@@ -605,7 +605,7 @@ namespace i6kl
         /// Formats one detection log line with the timestamp ({5}) first. Zip-packed items log DisplayValue
         /// in place of lii, and registry items instead log lii\Ria\rih as a path.
         /// </summary>
-        private static void o6wx(ScanResults.UiT item)
+        private static void oScanEngine_oResultFoundEvent(ScanResults.UiT item)
         {
             try
             {
@@ -690,14 +690,14 @@ namespace i6kl
         {
             try
             {
-                this.M6wO(message);
+                this.DisplayStatus(message);
                 long totalItem = cqVA.pqVB.BqW4;
                 string tmsg = message.GetMessage();
                 setMalwareCount();
 
-                if (X673 != null)
+                if (ucMalwareResults != null)
                 {
-                    X673.T6Hd(true, tmsg);
+                    ucMalwareResults.T6Hd(true, tmsg);
                 }
             }
             catch (Exception ee)
@@ -706,7 +706,7 @@ namespace i6kl
             }
         }
 
-        private static void W6wi(List<ScanResults.UiT> items)
+        private static void oScanEngine_oQuarantineListEvent(List<ScanResults.UiT> items)
         {
             try
             {
@@ -727,14 +727,14 @@ namespace i6kl
             }
         }
 
-        private static void v6w5(string message)
+        private static void oScanEngine_oQuarantineRestoreFinished(string message)
         {
             MainWindow.I6w3(message, true);
         }
 
-        public void b6wH(ProgressReports.ProgressReport message)
+        public void oScanEngine_oDeleteProgress(ProgressReports.ProgressReport message)
         {
-            this.M6wO(message);
+            this.DisplayStatus(message);
         }
 
         private void S6wa(ScanResults.UiT item)
@@ -750,7 +750,7 @@ namespace i6kl
         /// Blocks the calling thread, polling every 200 ms until znx() turns false, then clears the
         /// updater state. The message is shown only if IsStopRequested() is false.
         /// </summary>
-        public void m6wh(string message, bool flag, bool completed)
+        public void oUpdator_oShowUpdateFinishedEvent(string message, bool flag, bool completed)
         {
             try
             {
@@ -765,7 +765,7 @@ namespace i6kl
                     ProgressReports.ProgressReport msgToDisplayObj = new ProgressReports.ProgressReport();
                     msgToDisplayObj.SetMessage(message);
                     msgToDisplayObj.SetShowProgress(flag);
-                    this.M6wO(msgToDisplayObj);
+                    this.DisplayStatus(msgToDisplayObj);
                 }
             }
             catch (Exception)
@@ -773,11 +773,11 @@ namespace i6kl
             }
         }
 
-        public void t6wb()
+        public void DriverUpdaterUpdateCompleted()
         {
             try
             {
-                W6XH(new Action(this.t6pN));
+                W6XH(new Action(this.FinishDriverUpdate));
             }
             catch (Exception ee)
             {
@@ -793,7 +793,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(this.t6pZ));
+                W6XH(new Action(this.HideDriverScanningGif));
                 this.X62q.N6c4(this.X62q.h6cg() + 1);
                 this.enableDisableTabs(true, true);
                 this.X62q.G6cF(this.X62q.D6cb() + 1);
@@ -809,7 +809,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(this.s6pd));
+                W6XH(new Action(this.ShowDriverCount));
             }
             catch (Exception ee)
             {
@@ -821,7 +821,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(this.F6pV));
+                W6XH(new Action(this.ShowMalwareCount));
             }
             catch (Exception ee)
             {
@@ -833,11 +833,11 @@ namespace i6kl
         {
             try
             {
-                if (this.X673 != null)
+                if (this.ucMalwareResults != null)
                 {
                     int aipDetectCount = cqVA.pqVB.MqVF();
-                    this.X673.TxtAppHeading2.Inlines.Clear();
-                    this.X673.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware_DESC"));
+                    this.ucMalwareResults.TxtAppHeading2.Inlines.Clear();
+                    this.ucMalwareResults.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware_DESC"));
                 }
             }
             catch (Exception ee)
@@ -850,11 +850,11 @@ namespace i6kl
         {
             try
             {
-                if (this.m67n != null)
+                if (this.ucIdentityProtector != null)
                 {
                     int aipDetectCount = cqVA.pqVB.XqVb();
-                    this.m67n.TxtAppHeading2.Inlines.Clear();
-                    this.m67n.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Identity_DESC"));
+                    this.ucIdentityProtector.TxtAppHeading2.Inlines.Clear();
+                    this.ucIdentityProtector.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Identity_DESC"));
                 }
             }
             catch (Exception ee)
@@ -867,7 +867,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(this.V6pU));
+                W6XH(new Action(this.ShowIdentityCount));
             }
             catch (Exception ee)
             {
@@ -891,7 +891,7 @@ namespace i6kl
                     long totalItem = cqVA.pqVB.BqW4;
                     setMalwareCount();
 
-                    if (X673 != null) { X673.T6Hd(true, ""); }
+                    if (ucMalwareResults != null) { ucMalwareResults.T6Hd(true, ""); }
                 }
             }
             catch (Exception ee)
@@ -1000,16 +1000,16 @@ namespace i6kl
         /// <summary>
         /// The stopwatch is reset on every scan start so that each scan is timed from zero.
         /// </summary>
-        public static void J6wn(bool started)
+        public static void oScanEngine_oScanStartingEvent(bool started)
         {
             try
             {
-                if (MainWindow.X6CA == null)
+                if (MainWindow.scanStopwatch == null)
                 {
-                    MainWindow.X6CA = new System.Diagnostics.Stopwatch();
+                    MainWindow.scanStopwatch = new System.Diagnostics.Stopwatch();
                 }
-                MainWindow.X6CA.Reset();
-                MainWindow.X6CA.Start();
+                MainWindow.scanStopwatch.Reset();
+                MainWindow.scanStopwatch.Start();
                 
             }
             catch (Exception)
@@ -1017,14 +1017,14 @@ namespace i6kl
             }
         }
 
-        public static void w6w0(bool finished)
+        public static void oScanEngine_oShowScanFinishedEvent(bool finished)
         {
             try
             {
-                if (MainWindow.X6CA != null)
+                if (MainWindow.scanStopwatch != null)
                 {
-                    MainWindow.X6CA.Stop();
-                    TimeSpan scantime = MainWindow.X6CA.Elapsed;
+                    MainWindow.scanStopwatch.Stop();
+                    TimeSpan scantime = MainWindow.scanStopwatch.Elapsed;
                     // Hours excludes whole days. For example, a 25-hour scan shows as "01:00:00".
                     P6Co = string.Format("{0:00}:{1:00}:{2:00}", scantime.Hours, scantime.Minutes, scantime.Seconds);
                 }
@@ -1045,14 +1045,14 @@ namespace i6kl
             this.I6CP = value;
         }
 
-        public Dictionary<string, List<ScanResults.UiT>> I67t()
+        public Dictionary<string, List<ScanResults.UiT>> GetMalwareResultsCopy()
         {
-            return this.x6Cx;
+            return this.malwareResultsCopy;
         }
 
-        public void f67W(Dictionary<string, List<ScanResults.UiT>> value)
+        public void SetMalwareResultsCopy(Dictionary<string, List<ScanResults.UiT>> value)
         {
-            this.x6Cx = value;
+            this.malwareResultsCopy = value;
         }
     }
 }

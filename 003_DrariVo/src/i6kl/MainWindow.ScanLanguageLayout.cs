@@ -36,7 +36,7 @@ namespace i6kl
 								// pulls this header 60 units in from its right edge.
 								J67T.ScanHeader3.Margin = new Thickness(0, 0, 60, 0);
 								J67T.btnRescan.Width = 140;
-								u67B.ItemNameDetails.Margin = new Thickness(10, 0, 0, 4);
+								junkScanItem.ItemNameDetails.Margin = new Thickness(10, 0, 0, 4);
 								J67T.ScanHeader4.Margin = new Thickness(0, 0, 90, 0);
 								J67T.btnExportLog.Margin = new Thickness(45, 33, 0, 0);
 								// The Rescan, Stop and Export buttons share a top margin of 33, so
@@ -89,8 +89,8 @@ namespace i6kl
 								J67T.StopScanText.FontSize = 16;
 								J67T.StopScanText.TextWrapping = TextWrapping.Wrap;
 								J67T.StopScanText.Width = 130;
-								u67B.ItemNameDetails.FontSize = 12;
-								H67p.ItemNameDetails.FontSize = 11;
+								junkScanItem.ItemNameDetails.FontSize = 12;
+								identityScanItem.ItemNameDetails.FontSize = 11;
 								// The chained assignment gives both Clean Now labels the same
 								// size, 14.
 								J67T.CleanNowTextUpper.FontSize = J67T.CleanNowText.FontSize = 14;
@@ -145,7 +145,7 @@ namespace i6kl
 								J67T.StopScanText.FontSize = 9;
 								J67T.CleanNowText.FontSize = J67T.CleanNowTextUpper.FontSize = 14;
 								J67T.ScanHeader3.Margin = new Thickness(0);
-								u67B.ItemNameDetails.FontSize = 12;
+								junkScanItem.ItemNameDetails.FontSize = 12;
 								J67T.ScanHeaderText.FontSize = 16;
 								J67T.btnRescan.Width = 160;
 								J67T.ScanHeader4.Margin = new Thickness(0, 0, 48, 0);
@@ -195,8 +195,8 @@ namespace i6kl
 								J67T.btnStopScan.Margin = new Thickness(0, 33, 240, 0);
 								break;
 							case "de":
-								u67B.ItemNameDetails.FontSize = 12;
-								Y677.ItemNameDetails.FontSize = 13;
+								junkScanItem.ItemNameDetails.FontSize = 12;
+								malwareScanItem.ItemNameDetails.FontSize = 13;
 								J67T.CleanNowTextUpper.FontSize = J67T.CleanNowText.FontSize = 18;
 								J67T.ScanHeader3.Margin = new Thickness(0, 0, 50, 0);
 								J67T.btnRescan.Width = 150;
@@ -226,7 +226,7 @@ namespace i6kl
 							// their markup width, height and wrapping, unlike most other
 							// languages.
 							case "da":
-								u67B.ItemName.FontSize = 17;
+								junkScanItem.ItemName.FontSize = 17;
 								J67T.CleanNowTextUpper.FontSize = J67T.CleanNowText.FontSize = 18;
 								J67T.StopScanText.FontSize = 9;
 								J67T.RescanNowText.FontSize = 12;
@@ -244,7 +244,7 @@ namespace i6kl
 								J67T.StopScanText.FontSize = 9;
 								J67T.CleanNowText.FontSize = J67T.CleanNowTextUpper.FontSize = 16;
 								J67T.ScanHeader3.Margin = new Thickness(0, 0, 60, 0);
-								u67B.ItemNameDetails.FontSize = 12;
+								junkScanItem.ItemNameDetails.FontSize = 12;
 								J67T.ScanHeaderText.FontSize = 20;
 								J67T.btnRescan.Width = 160;
 								J67T.ScanHeader4.Margin = new Thickness(0, 0, 70, 0);
@@ -295,7 +295,7 @@ namespace i6kl
 								J67T.CleanNowText.FontSize = 16;
 								J67T.CleanNowTextUpper.FontSize = 16;
 								J67T.btnRescan.Width = 150;
-								u67B.ItemNameDetails.FontSize = 12;
+								junkScanItem.ItemNameDetails.FontSize = 12;
 								J67T.ExportLog.FontSize = 11;
 								J67T.ScanHeader3.Margin = new Thickness(0, 0, 60, 0);
 								// The negative left margin lets this header extend 20 units past
@@ -322,14 +322,14 @@ namespace i6kl
 								J67T.CleanNowTextUpper.FontSize = 13;
 								J67T.ScanHeader3.Margin = new Thickness(0, 0, 20, 0);
 								J67T.ScanHeaderText.FontSize = 20;
-								u67B.ItemName.FontSize = 14;
+								junkScanItem.ItemName.FontSize = 14;
 								J67T.ScanProgressDesc.FontSize = 11;
-								u67B.ItemNameDetails.FontSize = 12;
-								u67B.ItemNameDetails.Margin = new Thickness(16, 5, 0, 0);
-								Y677.ItemNameDetails.FontSize = 12;
-								Y677.ItemNameDetails.Margin = new Thickness(16, 0, 0, 5);
-								H67p.ItemNameDetails.FontSize = 12;
-								H67p.ItemNameDetails.Margin = new Thickness(16, 0, 0, 5);
+								junkScanItem.ItemNameDetails.FontSize = 12;
+								junkScanItem.ItemNameDetails.Margin = new Thickness(16, 5, 0, 0);
+								malwareScanItem.ItemNameDetails.FontSize = 12;
+								malwareScanItem.ItemNameDetails.Margin = new Thickness(16, 0, 0, 5);
+								identityScanItem.ItemNameDetails.FontSize = 12;
+								identityScanItem.ItemNameDetails.Margin = new Thickness(16, 0, 0, 5);
 								J67T.ScanHeader4.Margin = new Thickness(0, 0, 126, 0);
 								J67T.btnExportLog.Margin = new Thickness(45, 33, 0, 0);
 								J67T.btnRescan.Margin = new Thickness(0, 33, 220, 0);
@@ -370,32 +370,32 @@ namespace i6kl
 						string str = gqNH.AqN5.rqZp().YqNf().ToLower();
 						switch (str) {
 							case "es":
-								Y677.ItemName.FontSize = 16;
-								O67b.ItemNameDetails.FontSize = 12;
-								Y67A.ItemNameDetails.FontSize = 12;
-								u67B.ItemNameDetails.FontSize = 12;
+								malwareScanItem.ItemName.FontSize = 16;
+								tempScanItem.ItemNameDetails.FontSize = 12;
+								driverScanItem.ItemNameDetails.FontSize = 12;
+								junkScanItem.ItemNameDetails.FontSize = 12;
 								// Bottom margins of 2 here replace the bottom margin of 4 that the
 								// Portuguese window layout gives u67B, if both ever ran in one
 								// session.
-								u67B.ItemNameDetails.Margin = new Thickness(10, 0, 0, 2);
-								H67p.ItemNameDetails.FontSize = 12;
-								Y677.ItemNameDetails.FontSize = 12;
-								Y677.ItemNameDetails.Margin = new Thickness(10, 0, 0, 2);
+								junkScanItem.ItemNameDetails.Margin = new Thickness(10, 0, 0, 2);
+								identityScanItem.ItemNameDetails.FontSize = 12;
+								malwareScanItem.ItemNameDetails.FontSize = 12;
+								malwareScanItem.ItemNameDetails.Margin = new Thickness(10, 0, 0, 2);
 								break;
 							case "sv":
-								Y677.ItemNameDetails.FontSize = 12;
+								malwareScanItem.ItemNameDetails.FontSize = 12;
 								break;
 							case "ru":
-								Y677.ItemName.FontSize = 16;
-								Y677.ItemNameDetails.FontSize = 12;
+								malwareScanItem.ItemName.FontSize = 16;
+								malwareScanItem.ItemNameDetails.FontSize = 12;
 								break;
 							case "no":
 								// For Norwegian, the item name gets a bottom margin of 15 and the
 								// details get a top margin of 10, which pushes the two lines apart
 								// vertically.
-								Y677.ItemName.Margin = new Thickness(16, 0, 0, 15);
-								Y677.ItemNameDetails.Margin = new Thickness(16, 10, 0, 0);
-								Y677.ItemNameDetails.FontSize = 12;
+								malwareScanItem.ItemName.Margin = new Thickness(16, 0, 0, 15);
+								malwareScanItem.ItemNameDetails.Margin = new Thickness(16, 10, 0, 0);
+								malwareScanItem.ItemNameDetails.FontSize = 12;
 								break;
 						}
 					}

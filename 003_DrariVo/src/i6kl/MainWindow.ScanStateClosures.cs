@@ -109,7 +109,7 @@ namespace i6kl
                         // The shared scan buttons are released only when none of the four
                         // per-module flags (HqDb, QqDA, iqDB, AqDT) and q6CQ is set, so a module
                         // still busy keeps Clean Now disabled.
-                        if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ)
+                        if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.malwareScanRunning)
                         {
                             Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
                             Context.Owner.J67T.btnCleanNow.IsEnabled = true;
@@ -120,9 +120,9 @@ namespace i6kl
                         // Each module panel below is refreshed only if it exists and its own busy
                         // flag is clear. Each branch pairs a flag with the panel it guards: QqDA
                         // with h67J, iqDB with R67u, HqDb with driverUpdater, AqDT with m67n.
-                        if (Context.Owner.h67J != null && !cqVA.pqVB.QqDA)
+                        if (Context.Owner.ucResultsJunk != null && !cqVA.pqVB.QqDA)
                         {
-                            Context.Owner.h67J.InvokeShowScanHeader();
+                            Context.Owner.ucResultsJunk.InvokeShowScanHeader();
                             Context.Owner.EnableDisableJunkControl(true);
                         }
                         if (Context.Owner.R67u != null && !cqVA.pqVB.iqDB)
@@ -150,10 +150,10 @@ namespace i6kl
                             }
                             Context.Owner.driverUpdater.DURescanBtn.IsEnabled = true;
                         }
-                        if (Context.Owner.m67n != null && !cqVA.pqVB.AqDT)
+                        if (Context.Owner.ucIdentityProtector != null && !cqVA.pqVB.AqDT)
                         {
-                            Context.Owner.m67n.HideScanningPanel();
-                            Context.Owner.m67n.q6aV(true);
+                            Context.Owner.ucIdentityProtector.HideScanningPanel();
+                            Context.Owner.ucIdentityProtector.q6aV(true);
                         }
                         // num comes from GetTotalCount before SqtX is recomputed. The header and the later
                         // checks for no items found all use this count.
@@ -198,25 +198,25 @@ namespace i6kl
                         // Clearing Y6Cz to None marks that no scan or clean is in progress. The
                         // not-finished branch sets it to Scan or Clean.
                         MainWindow.Y6Cz = MainWindow.SCAction.None;
-                        if (Context.Owner.Y67A != null)
+                        if (Context.Owner.driverScanItem != null)
                         {
-                            Context.Owner.Y67A.IsEnabled = true;
+                            Context.Owner.driverScanItem.IsEnabled = true;
                         }
-                        if (Context.Owner.u67B != null)
+                        if (Context.Owner.junkScanItem != null)
                         {
-                            Context.Owner.u67B.IsEnabled = true;
+                            Context.Owner.junkScanItem.IsEnabled = true;
                         }
-                        if (Context.Owner.O67b != null)
+                        if (Context.Owner.tempScanItem != null)
                         {
-                            Context.Owner.O67b.IsEnabled = true;
+                            Context.Owner.tempScanItem.IsEnabled = true;
                         }
-                        if (Context.Owner.H67p != null)
+                        if (Context.Owner.identityScanItem != null)
                         {
-                            Context.Owner.H67p.IsEnabled = true;
+                            Context.Owner.identityScanItem.IsEnabled = true;
                         }
-                        if (Context.Owner.Y677 != null)
+                        if (Context.Owner.malwareScanItem != null)
                         {
-                            Context.Owner.Y677.IsEnabled = true;
+                            Context.Owner.malwareScanItem.IsEnabled = true;
                         }
                         Context.Owner.pnlNotRegister.IsEnabled = true;
                         Context.Owner.chkforupdate.IsEnabled = true;
@@ -233,7 +233,7 @@ namespace i6kl
                         // selected. A finished clean leaves the current tab alone.
                         if (Context.Owner.APCTabControl.SelectedIndex == 2 && !Context.Cleaning)
                         {
-                            Context.Owner.e6Gw(MainWindow.eTab.TbOneClickCare);
+                            Context.Owner.ShowScanCompletedDialog(MainWindow.eTab.TbOneClickCare);
                         }
                         if (Context.Cleaning)
                         {
@@ -281,9 +281,9 @@ namespace i6kl
                             Context.Owner.Topmost = false;
                             Context.Owner.Focus();
                         }
-                        if (Context.Owner.D6CW != null)
+                        if (Context.Owner.notifyIcon != null)
                         {
-                            Context.Owner.D6CW.Text = cqVA.pqVB.ProductName;
+                            Context.Owner.notifyIcon.Text = cqVA.pqVB.ProductName;
                         }
                     }
                     else
@@ -316,25 +316,25 @@ namespace i6kl
                         }
                         if (Context.Cleaning)
                         {
-                            if (Context.Owner.Y67A != null)
+                            if (Context.Owner.driverScanItem != null)
                             {
-                                Context.Owner.Y67A.IsEnabled = false;
+                                Context.Owner.driverScanItem.IsEnabled = false;
                             }
-                            if (Context.Owner.u67B != null)
+                            if (Context.Owner.junkScanItem != null)
                             {
-                                Context.Owner.u67B.IsEnabled = false;
+                                Context.Owner.junkScanItem.IsEnabled = false;
                             }
-                            if (Context.Owner.O67b != null)
+                            if (Context.Owner.tempScanItem != null)
                             {
-                                Context.Owner.O67b.IsEnabled = false;
+                                Context.Owner.tempScanItem.IsEnabled = false;
                             }
-                            if (Context.Owner.H67p != null)
+                            if (Context.Owner.identityScanItem != null)
                             {
-                                Context.Owner.H67p.IsEnabled = false;
+                                Context.Owner.identityScanItem.IsEnabled = false;
                             }
-                            if (Context.Owner.Y677 != null)
+                            if (Context.Owner.malwareScanItem != null)
                             {
-                                Context.Owner.Y677.IsEnabled = false;
+                                Context.Owner.malwareScanItem.IsEnabled = false;
                             }
                             // Only a clean disables the per-module panels and calls bEnableDisableTabs(false). A
                             // plain scan leaves them usable.
@@ -371,19 +371,19 @@ namespace i6kl
                 {
                     Context.Owner.R67u.TempRescanBtn.IsEnabled = Context.Finished;
                 }
-                if (Context.Owner.h67J != null)
+                if (Context.Owner.ucResultsJunk != null)
                 {
-                    Context.Owner.h67J.JunkRescanBtn.IsEnabled = Context.Finished;
+                    Context.Owner.ucResultsJunk.JunkRescanBtn.IsEnabled = Context.Finished;
                 }
-                if (Context.Owner.X673 != null)
+                if (Context.Owner.ucMalwareResults != null)
                 {
-                    Context.Owner.X673.MalRescanBtn.IsEnabled = Context.Finished;
-                    Context.Owner.X673.MalCleanBtn.IsEnabled = Context.Finished;
-                    Context.Owner.X673.btnCleanNowUpper.IsEnabled = Context.Finished;
+                    Context.Owner.ucMalwareResults.MalRescanBtn.IsEnabled = Context.Finished;
+                    Context.Owner.ucMalwareResults.MalCleanBtn.IsEnabled = Context.Finished;
+                    Context.Owner.ucMalwareResults.btnCleanNowUpper.IsEnabled = Context.Finished;
                 }
-                if (Context.Owner.m67n != null)
+                if (Context.Owner.ucIdentityProtector != null)
                 {
-                    Context.Owner.m67n.AIPRescanBtn.IsEnabled = Context.Finished;
+                    Context.Owner.ucIdentityProtector.AIPRescanBtn.IsEnabled = Context.Finished;
                 }
             }
             #endregion
@@ -428,7 +428,7 @@ namespace i6kl
                     }
                     if (Owner.J67T != null)
                     {
-                        if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.q6CQ)
+                        if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.malwareScanRunning)
                         {
                             Owner.J67T.btnRescan.IsEnabled = true;
                             Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
@@ -517,16 +517,16 @@ namespace i6kl
                 switch (Module)
                 {
                     case MainWindow.eFixAllModule.Junk:
-                        if (Owner.u67B != null)
+                        if (Owner.junkScanItem != null)
                         {
-                            Owner.u67B.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                            Owner.junkScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
                     case MainWindow.eFixAllModule.Temp:
-                        if (Owner.O67b != null)
+                        if (Owner.tempScanItem != null)
                         {
-                            Owner.O67b.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                            Owner.tempScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
@@ -538,23 +538,23 @@ namespace i6kl
                         break;
 
                     case MainWindow.eFixAllModule.Identity:
-                        if (Owner.H67p != null)
+                        if (Owner.identityScanItem != null)
                         {
-                            Owner.H67p.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                            Owner.identityScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
                     case MainWindow.eFixAllModule.Malware:
-                        if (Owner.Y677 != null)
+                        if (Owner.malwareScanItem != null)
                         {
-                            Owner.Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                            Owner.malwareScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
 
                     case MainWindow.eFixAllModule.DU:
-                        if (Owner.Y67A != null)
+                        if (Owner.driverScanItem != null)
                         {
-                            Owner.Y67A.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+                            Owner.driverScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
                         }
                         break;
                 }
@@ -589,16 +589,16 @@ namespace i6kl
                 switch (Module)
                 {
                     case MainWindow.eFixAllModule.Junk:
-                        if (Owner.u67B != null)
+                        if (Owner.junkScanItem != null)
                         {
-                            Owner.u67B.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.junkScanItem.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
                     case MainWindow.eFixAllModule.Temp:
-                        if (Owner.O67b != null)
+                        if (Owner.tempScanItem != null)
                         {
-                            Owner.O67b.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.tempScanItem.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
@@ -610,23 +610,23 @@ namespace i6kl
                         break;
 
                     case MainWindow.eFixAllModule.Identity:
-                        if (Owner.H67p != null)
+                        if (Owner.identityScanItem != null)
                         {
-                            Owner.H67p.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.identityScanItem.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
                     case MainWindow.eFixAllModule.Malware:
-                        if (Owner.Y677 != null)
+                        if (Owner.malwareScanItem != null)
                         {
-                            Owner.Y677.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.malwareScanItem.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
 
                     case MainWindow.eFixAllModule.DU:
-                        if (Owner.Y67A != null)
+                        if (Owner.driverScanItem != null)
                         {
-                            Owner.Y67A.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.driverScanItem.ScanningGif.Visibility = System.Windows.Visibility.Collapsed;
                         }
                         break;
                 }
@@ -740,7 +740,7 @@ namespace i6kl
             /// </summary>
             internal void Add()
             {
-                MainWindow.G6CI.Add(Entry);
+                MainWindow.junkResultItems.Add(Entry);
             }
             #endregion
 
@@ -764,7 +764,7 @@ namespace i6kl
 
             internal void Add()
             {
-                MainWindow.G6CI.Add(Entry);
+                MainWindow.junkResultItems.Add(Entry);
             }
             #endregion
 
@@ -788,7 +788,7 @@ namespace i6kl
 
             internal void Add()
             {
-                MainWindow.G6CI.Add(Entry);
+                MainWindow.junkResultItems.Add(Entry);
             }
             #endregion
 

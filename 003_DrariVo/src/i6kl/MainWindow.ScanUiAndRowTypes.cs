@@ -55,16 +55,16 @@ namespace i6kl
 
         private void UpdatePrivacyTraceScanStart()
         {
-            if ((H67p == null))
-                H67p = new ScanItemViews.ucScanItems();
+            if ((identityScanItem == null))
+                identityScanItem = new ScanItemViews.ucScanItems();
 
-            m67n.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
-            H67p.ScanningGif.Visibility = Visibility.Visible;
+            ucIdentityProtector.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
+            identityScanItem.ScanningGif.Visibility = Visibility.Visible;
         }
 
         private void ShowIdentityRescanButton()
         {
-            m67n.AIPRescanBtn.Visibility = Visibility.Visible;
+            ucIdentityProtector.AIPRescanBtn.Visibility = Visibility.Visible;
         }
 
         private void UpdateIdentityProtectorHeader()
@@ -84,9 +84,9 @@ namespace i6kl
 
         private void DisableIdentityCleanButtons()
         {
-            if (m67n != null)
+            if (ucIdentityProtector != null)
             {
-                m67n.q6aV(false);
+                ucIdentityProtector.q6aV(false);
             }
         }
 
@@ -97,27 +97,27 @@ namespace i6kl
         /// </summary>
         private void EnableProtected()
         {
-            if (m67n != null)
+            if (ucIdentityProtector != null)
             {
-                m67n.ShowScanningPanel();
-                m67n.AIPRescanBtn.IsEnabled = false;
-                m67n.q6aV(false);
+                ucIdentityProtector.ShowScanningPanel();
+                ucIdentityProtector.AIPRescanBtn.IsEnabled = false;
+                ucIdentityProtector.q6aV(false);
             }
 
             // Creates H67p on demand so later code that toggles its ScanningGif finds an instance.
             // The same lazy creation happens in UpdatePrivacyTraceScanStart.
-            if ((H67p == null))
-                H67p = new ScanItemViews.ucScanItems();
-            if (m67n != null)
-                m67n.dgIdentyProtectorList.ItemsSource = null;
+            if ((identityScanItem == null))
+                identityScanItem = new ScanItemViews.ucScanItems();
+            if (ucIdentityProtector != null)
+                ucIdentityProtector.dgIdentyProtectorList.ItemsSource = null;
 
         }
 
         private void DisableCleanNowButton()
         {
-            if (m67n != null)
+            if (ucIdentityProtector != null)
             {
-                m67n.HideScanningPanel();
+                ucIdentityProtector.HideScanningPanel();
             }
 
             // Same single decrement of pqVB.jqta as the other completion paths, guarded by f6Cf.
@@ -131,20 +131,20 @@ namespace i6kl
 
         private void OnPrivacyTraceBGWorkerRunWorkerCompleted()
         {
-            if (m67n != null)
+            if (ucIdentityProtector != null)
             {
-                m67n.ShowScanningPanel();
-                m67n.AIPRescanBtn.IsEnabled = false;
-                m67n.AIPCleanBtn.IsEnabled = false;
-                m67n.btnCleanNowUpper.IsEnabled = false;
+                ucIdentityProtector.ShowScanningPanel();
+                ucIdentityProtector.AIPRescanBtn.IsEnabled = false;
+                ucIdentityProtector.AIPCleanBtn.IsEnabled = false;
+                ucIdentityProtector.btnCleanNowUpper.IsEnabled = false;
             }
         }
 
         private void EnableStopScanButton()
         {
-            if (m67n != null)
+            if (ucIdentityProtector != null)
             {
-                m67n.HideScanningPanel();
+                ucIdentityProtector.HideScanningPanel();
             }
 
         }
@@ -157,24 +157,24 @@ namespace i6kl
         /// </summary>
         private void UpdatePrivacyTraceScanCompleted()
         {
-            if ((H67p != null))
-                H67p.ScanningGif.Visibility = Visibility.Collapsed;
+            if ((identityScanItem != null))
+                identityScanItem.ScanningGif.Visibility = Visibility.Collapsed;
 
-            if (m67n != null)
+            if (ucIdentityProtector != null)
             {
-                m67n.LoadPreviousScan();
+                ucIdentityProtector.LoadPreviousScan();
 
                 if (!pqVB.Iqts)
                 {
                     if (pqVB.rqto > 0)
                     {
-                        m67n.q6aV(true);
+                        ucIdentityProtector.q6aV(true);
                     }
-                    m67n.AIPStopScanBtn.Visibility = Visibility.Collapsed;
-                    m67n.AIPRescanBtn.IsEnabled = true;
+                    ucIdentityProtector.AIPStopScanBtn.Visibility = Visibility.Collapsed;
+                    ucIdentityProtector.AIPRescanBtn.IsEnabled = true;
                 }
                 else
-                    m67n.AIPRescanBtn.IsEnabled = false;
+                    ucIdentityProtector.AIPRescanBtn.IsEnabled = false;
 
             }
             // Switches to the identity tab only when items were found, the scan was not stopped,
@@ -182,7 +182,7 @@ namespace i6kl
             // the view is left alone.
             if (pqVB.cqWp > 0 && !pqVB.Iqts && f6Cf && this.APCTabControl.SelectedIndex == 5)
             {
-                h6CL.e6Gw(eTab.TbIdentity);
+                h6CL.ShowScanCompletedDialog(eTab.TbIdentity);
             }
 
 
@@ -197,16 +197,16 @@ namespace i6kl
 
         private void UpdateIdentityCleaningStart()
         {
-            m67n.c6av(true);
-            m67n.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
+            ucIdentityProtector.c6av(true);
+            ucIdentityProtector.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
         }
 
 
         private void UpdateIdentityCleaningStop()
         {
-            if ((H67p != null))
-                H67p.ScanningGif.Visibility = Visibility.Collapsed;
-            m67n.c6av(false);
+            if ((identityScanItem != null))
+                identityScanItem.ScanningGif.Visibility = Visibility.Collapsed;
+            ucIdentityProtector.c6av(false);
         }
 
 
@@ -216,28 +216,28 @@ namespace i6kl
         /// </summary>
         private void ShowScanningIndicators()
         {
-            if ((Y677 != null) && pqVB.BqW4 > 0)
-                Y677.ScanningGif.Visibility = Visibility.Visible;
+            if ((malwareScanItem != null) && pqVB.BqW4 > 0)
+                malwareScanItem.ScanningGif.Visibility = Visibility.Visible;
 
-            if ((u67B != null) && pqVB.nqWd > 0)
-                u67B.ScanningGif.Visibility = Visibility.Visible;
+            if ((junkScanItem != null) && pqVB.nqWd > 0)
+                junkScanItem.ScanningGif.Visibility = Visibility.Visible;
 
-            if ((Y67A != null) && pqVB.QqW7 > 0)
-                Y67A.ScanningGif.Visibility = Visibility.Visible;
+            if ((driverScanItem != null) && pqVB.QqW7 > 0)
+                driverScanItem.ScanningGif.Visibility = Visibility.Visible;
 
-            if ((O67b != null) && pqVB.LqWw > 0)
-                O67b.ScanningGif.Visibility = Visibility.Visible;
+            if ((tempScanItem != null) && pqVB.LqWw > 0)
+                tempScanItem.ScanningGif.Visibility = Visibility.Visible;
 
-            if ((H67p != null) && pqVB.cqWp > 0)
-                H67p.ScanningGif.Visibility = Visibility.Visible;
+            if ((identityScanItem != null) && pqVB.cqWp > 0)
+                identityScanItem.ScanningGif.Visibility = Visibility.Visible;
         }
 
 
         private void UpdateUnUsedAppHeader()
         {
-            if ((O67b != null))
+            if ((tempScanItem != null))
             {
-                O67b.ScanningGif.Visibility = Visibility.Collapsed;
+                tempScanItem.ScanningGif.Visibility = Visibility.Collapsed;
             }
         }
         /// <summary>
@@ -256,10 +256,10 @@ namespace i6kl
 
         private void UpdateStorageTrueSweepGridView()
         {
-            if ((u67B != null))
+            if ((junkScanItem != null))
             {
                 setJunkCountOnHeader(pqVB.nqWd);
-                u67B.ScanningGif.Visibility = Visibility.Collapsed;
+                junkScanItem.ScanningGif.Visibility = Visibility.Collapsed;
             }
         }
 
@@ -272,12 +272,12 @@ namespace i6kl
 
         private void UpdateUnUsedAppHeaderFinal()
         {
-            if ((O67b != null))
+            if ((tempScanItem != null))
             {
                 // The unused-app count is shown as plain text. Convert.ToString produces no
                 // thousands separators, so 1234 shows as "1234".
-                O67b.ItemViewDetails.Text = Convert.ToString(pqVB.LqWw);
-                O67b.ScanningGif.Visibility = Visibility.Collapsed;
+                tempScanItem.ItemViewDetails.Text = Convert.ToString(pqVB.LqWw);
+                tempScanItem.ScanningGif.Visibility = Visibility.Collapsed;
             }
         }
         #endregion

@@ -43,12 +43,12 @@ namespace i6kl
                 // Each card is created only on the first call and reused afterwards, so the
                 // handler rebinding below has to stay idempotent.
                 if (J67T == null) J67T = new ScanControl();
-                if (O67b == null) O67b = new ucScanItems();
-                if (u67B == null) u67B = new ucScanItems();
-                if (Y67A == null) Y67A = new ucScanItems();
-                if (H67p == null) H67p = new ucScanItems();
-                if (Y677 == null) Y677 = new ucScanItems();
-                if (R67b == null) R67b = new ucScanItems();
+                if (tempScanItem == null) tempScanItem = new ucScanItems();
+                if (junkScanItem == null) junkScanItem = new ucScanItems();
+                if (driverScanItem == null) driverScanItem = new ucScanItems();
+                if (identityScanItem == null) identityScanItem = new ucScanItems();
+                if (malwareScanItem == null) malwareScanItem = new ucScanItems();
+                if (recycleBinScanItem == null) recycleBinScanItem = new ucScanItems();
 
                 // The panel is cleared before the cards are added again at the end. Without this,
                 // a second call would add the same card instances twice, and WPF throws when an
@@ -119,66 +119,66 @@ namespace i6kl
                 }
 
                 //**Outdated Driver**
-                Y67A.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\outdated-driver.png", UriKind.Relative));
-                Y67A.ItemImage.Width = 38; Y67A.ItemImage.Height = 38;
-                Y67A.ItemName.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER");
-                Y67A.ItemNameDetails.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER_DESC");
+                driverScanItem.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\outdated-driver.png", UriKind.Relative));
+                driverScanItem.ItemImage.Width = 38; driverScanItem.ItemImage.Height = 38;
+                driverScanItem.ItemName.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER");
+                driverScanItem.ItemNameDetails.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER_DESC");
                 // Every card shows its count from a different pqVB member. The outdated-driver
                 // card uses QqW7 through ToString, while the others go through Convert.ToString.
-                Y67A.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
-                Y67A.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                Y67A.txtManualFix.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER_MANUAL_UPDATE");
+                driverScanItem.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
+                driverScanItem.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                driverScanItem.txtManualFix.Text = IqdW.LoadString("IDS_OUTDATED_DRIVER_MANUAL_UPDATE");
 
                 //**Malware-Protection**
-                Y677.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\malware-protection-large.png", UriKind.Relative));
-                Y677.ItemImage.Width = 38; Y677.ItemImage.Height = 38;
-                Y677.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_TRACES");
-                Y677.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_PROTECTION_DESC");
-                Y677.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                Y677.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                malwareScanItem.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\malware-protection-large.png", UriKind.Relative));
+                malwareScanItem.ItemImage.Width = 38; malwareScanItem.ItemImage.Height = 38;
+                malwareScanItem.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_TRACES");
+                malwareScanItem.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_MALWARE_PROTECTION_DESC");
+                malwareScanItem.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                malwareScanItem.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                 // MqVF and XqVb are called for their return values, which are stored in local
                 // counters that nothing later in this method reads. Removing either call could
                 // still change behaviour if the calls themselves set state that the summary relies
                 // on.
                 DriverIssues = cqVA.pqVB.MqVF();
-                Y677.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.BqW4);
+                malwareScanItem.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.BqW4);
 
                 //**Identity-Protection**
-                H67p.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\identity-protection-large.png", UriKind.Relative));
-                H67p.ItemImage.Width = 38; H67p.ItemImage.Height = 38;
-                H67p.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
-                H67p.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES_DESC"); 
-                H67p.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                H67p.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                identityScanItem.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\identity-protection-large.png", UriKind.Relative));
+                identityScanItem.ItemImage.Width = 38; identityScanItem.ItemImage.Height = 38;
+                identityScanItem.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
+                identityScanItem.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES_DESC"); 
+                identityScanItem.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                identityScanItem.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
                 RegIssueCount = cqVA.pqVB.XqVb();
-                H67p.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.cqWp);
+                identityScanItem.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.cqWp);
 
                 //**Junk Files**
-                u67B.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\junk-cleaner-large.png", UriKind.Relative));
-                u67B.ItemImage.Width = 38; u67B.ItemImage.Height = 38;
-                u67B.ItemName.Text = IqdW.LoadString("IDS_STR_JC_OCC_HEADING");
-                u67B.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_JUNK_DESC");
-                u67B.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.nqWd);
-                u67B.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                u67B.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                junkScanItem.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\junk-cleaner-large.png", UriKind.Relative));
+                junkScanItem.ItemImage.Width = 38; junkScanItem.ItemImage.Height = 38;
+                junkScanItem.ItemName.Text = IqdW.LoadString("IDS_STR_JC_OCC_HEADING");
+                junkScanItem.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_JUNK_DESC");
+                junkScanItem.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.nqWd);
+                junkScanItem.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                junkScanItem.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
 
                 //**Temp Files**
-                O67b.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\temporary-files-large.png", UriKind.Relative));
-                O67b.ItemImage.Width = 38; O67b.ItemImage.Height = 38;
-                O67b.ItemName.Text = IqdW.LoadString("IDS_TEMPORARYFILES");
-                O67b.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_TEMP_DESC");
-                O67b.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.LqWw);
-                O67b.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                O67b.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                tempScanItem.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\temporary-files-large.png", UriKind.Relative));
+                tempScanItem.ItemImage.Width = 38; tempScanItem.ItemImage.Height = 38;
+                tempScanItem.ItemName.Text = IqdW.LoadString("IDS_TEMPORARYFILES");
+                tempScanItem.ItemNameDetails.Text = IqdW.LoadString("IDS_STR_SCAN_TEMP_DESC");
+                tempScanItem.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.LqWw);
+                tempScanItem.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                tempScanItem.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
 
                 //**Recycle Bin**
-                R67b.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\recycle-bin-large.png", UriKind.Relative));
-                R67b.ItemImage.Width = 38; R67b.ItemImage.Height = 38;
-                R67b.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
-                R67b.ItemNameDetails.Text = IqdW.LoadString("IDS_RB_HEADING_2");
-                R67b.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.pqWF);
-                R67b.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
-                R67b.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
+                recycleBinScanItem.ItemImage.Source = new BitmapImage(new Uri("..\\Resources\\Latest\\recycle-bin-large.png", UriKind.Relative));
+                recycleBinScanItem.ItemImage.Width = 38; recycleBinScanItem.ItemImage.Height = 38;
+                recycleBinScanItem.ItemName.Text = IqdW.LoadString("IDS_STR_SCAN_RECYCLE_BIN");
+                recycleBinScanItem.ItemNameDetails.Text = IqdW.LoadString("IDS_RB_HEADING_2");
+                recycleBinScanItem.ItemViewDetails.Text = System.Convert.ToString(cqVA.pqVB.pqWF);
+                recycleBinScanItem.txtViewDetails.Text = IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
+                recycleBinScanItem.txtManualFix.Text = IqdW.LoadString("IDS_OCC_MANUAL_FIX");
 
 
                 //* Register Events
@@ -196,41 +196,41 @@ namespace i6kl
                 J67T.btnStopScan.Click += BtnStopScan_Clicked;
 
                 //** Occ Items Event handling
-                Y67A.MouseDown -= UCScanItemsD_MouseLeftButtonDown;
-                Y67A.MouseDown += UCScanItemsD_MouseLeftButtonDown;
+                driverScanItem.MouseDown -= UCScanItemsD_MouseLeftButtonDown;
+                driverScanItem.MouseDown += UCScanItemsD_MouseLeftButtonDown;
 
-                u67B.MouseDown -= UCScanItemsJunk_MouseLeftButtonDown;
-                u67B.MouseDown += UCScanItemsJunk_MouseLeftButtonDown;
+                junkScanItem.MouseDown -= UCScanItemsJunk_MouseLeftButtonDown;
+                junkScanItem.MouseDown += UCScanItemsJunk_MouseLeftButtonDown;
 
-                O67b.MouseDown -= ucScanItemsOrg_MouseLeftButtonDown;
-                O67b.MouseDown += ucScanItemsOrg_MouseLeftButtonDown;
+                tempScanItem.MouseDown -= ucScanItemsOrg_MouseLeftButtonDown;
+                tempScanItem.MouseDown += ucScanItemsOrg_MouseLeftButtonDown;
 
-                H67p.MouseDown -= UCScanItemsUnRegIP_MouseLeftButtonDown;
-                H67p.MouseDown += UCScanItemsUnRegIP_MouseLeftButtonDown;
+                identityScanItem.MouseDown -= UCScanItemsUnRegIP_MouseLeftButtonDown;
+                identityScanItem.MouseDown += UCScanItemsUnRegIP_MouseLeftButtonDown;
 
-                Y677.MouseDown -= UCScanItemsUnRegMalware_MouseLeftButtonDown;
-                Y677.MouseDown += UCScanItemsUnRegMalware_MouseLeftButtonDown;
+                malwareScanItem.MouseDown -= UCScanItemsUnRegMalware_MouseLeftButtonDown;
+                malwareScanItem.MouseDown += UCScanItemsUnRegMalware_MouseLeftButtonDown;
 
-                R67b.MouseDown -= UCScanItemsRecycleBin_MouseLeftButtonDown;
-                R67b.MouseDown += UCScanItemsRecycleBin_MouseLeftButtonDown;
+                recycleBinScanItem.MouseDown -= UCScanItemsRecycleBin_MouseLeftButtonDown;
+                recycleBinScanItem.MouseDown += UCScanItemsRecycleBin_MouseLeftButtonDown;
 
                 //* Get PC Performance and PC Security Status
                 SetSecurityStatusOnHome();
 
                 //* Add Scan Items to the StackPanel
 
-                J67T.SPScanItems.Children.Add(Y67A);
+                J67T.SPScanItems.Children.Add(driverScanItem);
                 // The malware and identity cards show their counts to a registered copy and, the
                 // identity card aside, to the one-time email registration; any other copy gets the
                 // locked cards, whose unlock link leads to buying and whose body to the unlock-pro nag.
                 if (D6XU())
                 {
-                    J67T.SPScanItems.Children.Add(Y677);
-                    J67T.SPScanItems.Children.Add(H67p);
+                    J67T.SPScanItems.Children.Add(malwareScanItem);
+                    J67T.SPScanItems.Children.Add(identityScanItem);
                 }
                 else if (bjSetupType == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                 {
-                    J67T.SPScanItems.Children.Add(Y677);
+                    J67T.SPScanItems.Children.Add(malwareScanItem);
                 }
                 else
                 {
@@ -261,9 +261,9 @@ namespace i6kl
                     J67T.SPScanItems.Children.Add(q672);
                     J67T.SPScanItems.Children.Add(t67C);
                 }
-                J67T.SPScanItems.Children.Add(u67B);
-                J67T.SPScanItems.Children.Add(O67b);               
-                J67T.SPScanItems.Children.Add(R67b);
+                J67T.SPScanItems.Children.Add(junkScanItem);
+                J67T.SPScanItems.Children.Add(tempScanItem);               
+                J67T.SPScanItems.Children.Add(recycleBinScanItem);
 
                 U62d.wV9("loadScanControl()", "Load Scan Control Function End-registered");
 

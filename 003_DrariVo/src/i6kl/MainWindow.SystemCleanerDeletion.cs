@@ -221,7 +221,7 @@ namespace i6kl
             {
                 // Files that D6G5 rejects are skipped entirely: they are not deleted, not counted
                 // in vqtD and not recorded as failures.
-                var deletionStatus = D6G5(FileInfoObj.FullName);
+                var deletionStatus = CanDeleteTempFile(FileInfoObj.FullName);
                 if (!deletionStatus)
                 {
                     return false;
@@ -358,7 +358,7 @@ namespace i6kl
                                 {
                                     // Items that O6Gi rejects skip the rest of this iteration,
                                     // including the vqtD increment, and stay among the leftovers.
-                                    var deletionStatus = O6Gi(FileInfoObj.FullPath);
+                                    var deletionStatus = CanDeleteWindowsItem(FileInfoObj.FullPath);
 
                                     if (!deletionStatus)
                                     {
@@ -638,7 +638,7 @@ namespace i6kl
                                     try
                                     {
                                         // Items rejected here skip the vqtD increment.
-                                        var deletionStatus = O6Gi(FileInfoObj.FullPath);
+                                        var deletionStatus = CanDeleteWindowsItem(FileInfoObj.FullPath);
 
                                         if (!deletionStatus)
                                         {
@@ -909,7 +909,7 @@ namespace i6kl
                                     {
                                         // Items rejected here skip the vqtD increment and stay
                                         // among the leftovers.
-                                        var deletionStatus = O6Gi(FileInfoObj.FullPath);
+                                        var deletionStatus = CanDeleteWindowsItem(FileInfoObj.FullPath);
 
                                         if (!deletionStatus)
                                         {

@@ -377,7 +377,7 @@ namespace i6kl
                 }
                 // This final action is queued in both the empty and non-empty branches. It is
                 // skipped only when an exception escapes to the outer handler.
-                W6XH(new Action(this.v6pw));
+                W6XH(new Action(this.HideJunkScanningGif));
             }
             catch (Exception ex9)
             {

@@ -49,14 +49,14 @@ namespace i6kl
                     results.Clear();
                     results = null;
                     scanInfo = null;
-                    f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value));
+                    SetMalwareResultsCopy(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value));
 
                     foreach (var pair in t67y.blT())
                     {
                         // The I67t() lookup uses the keys of t67y.blT(), so both must hold the
                         // same keys. A missing key throws KeyNotFoundException, which the outer
                         // catch logs, and the rest of the load is skipped.
-                        foreach (var item in I67t()[pair.Key].ToArray())
+                        foreach (var item in GetMalwareResultsCopy()[pair.Key].ToArray())
                         {
                             U6Cn = true;
                         }
@@ -64,22 +64,22 @@ namespace i6kl
 
                     if (U6Cn)
                     {
-                        f67W(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value));
-                        if (I67t().Count > 0)
+                        SetMalwareResultsCopy(t67y.blT().ToDictionary(pair => pair.Key, pair => pair.Value));
+                        if (GetMalwareResultsCopy().Count > 0)
                         {
                             foreach (var pair in t67y.blT())
                             {
                                 // Adds one to the Qlx counter per matching entry (their paths are
                                 // kept in lower case). The next loop adds to the same counter, so
                                 // an entry that matches both is counted twice.
-                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\webtv\nsvhf")).Select(entry => entry))
+                                foreach (var item in GetMalwareResultsCopy()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\webtv\nsvhf")).Select(entry => entry))
                                 {
                                     t67y.SetItemCount(t67y.GetItemCount() + 1);
                                 }
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"\software\classes\clsid\aniimpl datastore.object.autorun\autorun") && entry.lii.StartsWith(@"\software\classes\clsid\aniimpl datastore.object"))
+                                foreach (var item in GetMalwareResultsCopy()[pair.Key].Where(entry => entry.lii.Contains(@"\software\classes\clsid\aniimpl datastore.object.autorun\autorun") && entry.lii.StartsWith(@"\software\classes\clsid\aniimpl datastore.object"))
                                         .Select(entry => entry))
                                 {
                                     t67y.SetItemCount(t67y.GetItemCount() + 1);
@@ -87,7 +87,7 @@ namespace i6kl
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\classes\scrolls\scrolls\defaulticon") && entry.lii.StartsWith(@"\software\classes\scrolls\scrolls"))
+                                foreach (var item in GetMalwareResultsCopy()[pair.Key].Where(entry => entry.lii.Contains(@"software\classes\scrolls\scrolls\defaulticon") && entry.lii.StartsWith(@"\software\classes\scrolls\scrolls"))
                                         .Select(entry => entry))
                                 {
                                     t67y.SetRecompileCount(t67y.GetRecompileCount() + 1);
@@ -95,7 +95,7 @@ namespace i6kl
                             }
                             foreach (var pair in t67y.blT())
                             {
-                                foreach (var item in I67t()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\.netframework"))
+                                foreach (var item in GetMalwareResultsCopy()[pair.Key].Where(entry => entry.lii.Contains(@"software\microsoft\.netframework"))
                                         .Select(entry => entry))
                                 {
                                     t67y.SetRiskThreeCount(t67y.GetRiskThreeCount() + 1);

@@ -134,12 +134,12 @@ namespace i6kl
                         ucSecurity.scrlUpdateStatusDesc.VerticalScrollBarVisibility = ScrollBarVisibility.Disabled;
                         // A handler is added on every visit to this tab and is never removed here,
                         // so each revisit adds another subscription to the same image.
-                        ucSecurity.WindowsUpdateImage.MouseDown += new MouseButtonEventHandler(y6Ao);
+                        ucSecurity.WindowsUpdateImage.MouseDown += new MouseButtonEventHandler(RefreshWindowsUpdates_MouseDown);
                         ucSecurity.DefenderStatus.Content = a6F4();
                         ucSecurity.FirewallStatus.Content = GetFirewallStatus();
                         ucSecurity.UpdateStatus.Text = vqdk.IqdW.LoadString("IDS_SE_CHECKING_FORUPDATE");
 
-                        L6Fd();
+                        StartWindowsUpdateCheck();
                         TbSystemStatus.Content = ucSecurity;
                         APCTabControl.SelectedIndex = 1;
                         break;
@@ -179,7 +179,7 @@ namespace i6kl
                         break;
 
                     case "TbJunkCleaner":
-                        q671 = eScannerCategory.Junk;
+                        scannerCategory = eScannerCategory.Junk;
                         if (cqVA.pqVB.WqDk)
                         {
                             APCTabControl.SelectedIndex = 6;
@@ -192,21 +192,21 @@ namespace i6kl
                             // visits only switch the tab index.
                             if ((k6CH == false) && (!cqVA.pqVB.Iqts || cqVA.pqVB.QqDA))
                             {
-                                h67J.InvokeShowScanningPanel();
+                                ucResultsJunk.InvokeShowScanningPanel();
                                 EnableDisableJunkControl(false);
                             }
                             else
                             {
-                                h67J = loadJunkResultView();
+                                ucResultsJunk = loadJunkResultView();
                                 cqVA.pqVB.WqDk = true;
                             }
-                            TbJunkCleaner.Content = h67J;
+                            TbJunkCleaner.Content = ucResultsJunk;
                             APCTabControl.SelectedIndex = 6;
                         }
                         break;
 
                     case "TbTempFiles":
-                        q671 = eScannerCategory.Temp;
+                        scannerCategory = eScannerCategory.Temp;
                         if (cqVA.pqVB.WqDW)
                         {
                             APCTabControl.SelectedIndex = 7;
@@ -244,15 +244,15 @@ namespace i6kl
                         break;
 
                     case "TbMalwareProtection":
-                        q671 = eScannerCategory.Malware;
+                        scannerCategory = eScannerCategory.Malware;
 
                         // If no scan is running, a placeholder view with the in-progress message
                         // is shown; otherwise the results view is built by loadMalwareResultView.
                         if (k6CH == false)
                         {
-                            if (X673 == null) X673 = new MalwareScreen.H6HK();
-                            X673.T6Hd(q6CQ, vqdk.IqdW.LoadString("IDS_MSG_ASP_SCAN_IN_PROGRESS"));
-                            TbMalwareProtection.Content = X673;
+                            if (ucMalwareResults == null) ucMalwareResults = new MalwareScreen.H6HK();
+                            ucMalwareResults.T6Hd(malwareScanRunning, vqdk.IqdW.LoadString("IDS_MSG_ASP_SCAN_IN_PROGRESS"));
+                            TbMalwareProtection.Content = ucMalwareResults;
                         }
                         else
                         {
@@ -262,7 +262,7 @@ namespace i6kl
                         break;
 
                     case "TbDriverUpdater":
-                        q671 = eScannerCategory.DU;
+                        scannerCategory = eScannerCategory.DU;
                         if (driverUpdater == null) driverUpdater = new DriverUpdates.ucDriverUpdater();
                         TbDriverUpdater.Content = driverUpdater;
                         APCTabControl.SelectedIndex = 3;
@@ -292,7 +292,7 @@ namespace i6kl
                     case "TbOldDownloadedFiles":
                         if (q67E == null) q67E = new J6xt.v6xD(this);
                         if (ucOldDownloads == null) ucOldDownloads = new DrariVo.UserControls.UCOldDownloads(this);
-                        q671 = eScannerCategory.OldDownloads;
+                        scannerCategory = eScannerCategory.OldDownloads;
                         // The space manager shows the same view; a view has one parent at a time.
                         if (q67E != null && q67E.TbOldDownloads.Content == ucOldDownloads) q67E.TbOldDownloads.Content = null;
                         // bgOldDownload: its completion (bgOldDownload_RunWorkerCompleted) puts the list in the tab and its count
@@ -313,7 +313,7 @@ namespace i6kl
             }
         }
 
-        private void y6Ao(object sender, MouseButtonEventArgs e)
+        private void RefreshWindowsUpdates_MouseDown(object sender, MouseButtonEventArgs e)
         {
             RefreshWindowsUpdates();
         }
@@ -465,15 +465,15 @@ namespace i6kl
 
                         if (!confirm && !bManualFix) enableDisableTabs(false, true);
 
-                        W6XH(C6pH);
+                        W6XH(ShowMalwareCleaning);
 
-                        if (X673 != null)
+                        if (ucMalwareResults != null)
                         {
-                            X673.MalCleanBtn.IsEnabled = false;
-                            X673.btnCleanNowUpper.IsEnabled = false;
-                            X673.q6HN();
-                            X673.Y6HZ(false);
-                            X673.MalStopScanBtn.Visibility = Visibility.Hidden;
+                            ucMalwareResults.MalCleanBtn.IsEnabled = false;
+                            ucMalwareResults.btnCleanNowUpper.IsEnabled = false;
+                            ucMalwareResults.q6HN();
+                            ucMalwareResults.Y6HZ(false);
+                            ucMalwareResults.MalStopScanBtn.Visibility = Visibility.Hidden;
                         }
 
                         oBgCleaner.WorkerReportsProgress = true;
@@ -516,21 +516,21 @@ namespace i6kl
         {
             try
             {
-                if (X673 == null)
-                    X673 = new MalwareScreen.H6HK();
+                if (ucMalwareResults == null)
+                    ucMalwareResults = new MalwareScreen.H6HK();
                 // Each rescan bumps the scan counter before the view is reset.
                 cqVA.pqVB.jqta = cqVA.pqVB.jqta + 1;
                 enableDisable_IndividualScan(false, false);
                 clearResultsBeforeStartingScan(4);
 
-                X673.txtNoItemfound.Visibility = Visibility.Hidden;
-                X673.scanNoItemfound.Visibility = Visibility.Hidden;
+                ucMalwareResults.txtNoItemfound.Visibility = Visibility.Hidden;
+                ucMalwareResults.scanNoItemfound.Visibility = Visibility.Hidden;
                 // Earlier results and headings are cleared before the rescan, so stale items are
                 // not shown while the new scan runs.
                 z6jq.Clear();
-                X673.TxtAppHeading.Text = "";
-                X673.itemMalwareCategory.ItemsSource = null;
-                TbMalwareProtection.Content = X673;
+                ucMalwareResults.TxtAppHeading.Text = "";
+                ucMalwareResults.itemMalwareCategory.ItemsSource = null;
+                TbMalwareProtection.Content = ucMalwareResults;
                 cqVA.pqVB.PqWo = false;
                 if (t67y != null)
                     t67y.ryM(false);
@@ -552,7 +552,7 @@ namespace i6kl
             {
                 if (ucOldDownloads != null)
                 {
-                    W6XH(d6pa);
+                    W6XH(ShowOldDownloads);
                 }
             }
             catch (Exception ex)
@@ -586,7 +586,7 @@ namespace i6kl
                 {
                     // Clears the busy flag before the UI refresh is posted to the dispatcher.
                     ucStartup.o6vX = false;
-                    W6XH(o6pE);
+                    W6XH(ShowStartupResults);
                 }
             }
             catch (Exception ex)
@@ -669,7 +669,7 @@ namespace i6kl
             {
                 T6j9 = APCAction.UninstallManagerScanCompleted;
                 if (ucUninstall != null)
-                    W6XH(o6pM);
+                    W6XH(ShowUninstallResults);
             }
             catch (Exception ex)
             {
@@ -753,8 +753,8 @@ namespace i6kl
             try
             {
                 // A null result list counts as zero items.
-                if (G6CI != null)
-                    cqVA.pqVB.nqWd = G6CI.Count;
+                if (junkResultItems != null)
+                    cqVA.pqVB.nqWd = junkResultItems.Count;
                 else
                     cqVA.pqVB.nqWd = 0;
 
@@ -765,15 +765,15 @@ namespace i6kl
                 enableDisableTabs(true, false);
 
                 U62d.wV9("Junk Scan: Done", string.Format("Total Files: {0}", cqVA.pqVB.nqWd));
-                c6TL();
+                setJunkResultGrid();
                 // Navigation happens only when items exist, the flag Iqts is off, F6CM is set and
                 // the junk tab (index 6) is still selected.
                 if (cqVA.pqVB.nqWd > 0 && !cqVA.pqVB.Iqts && F6CM && APCTabControl.SelectedIndex == 6)
                 {
-                    h6CL.e6Gw(eTab.TbJunk);
+                    h6CL.ShowScanCompletedDialog(eTab.TbJunk);
                 }
                 // The final UI update is posted after the counts and the navigation check.
-                W6XH(Q6ph);
+                W6XH(FinishJunkScanView);
             }
             catch (Exception ex)
             {
@@ -827,37 +827,37 @@ namespace i6kl
                     UpdateScanningPathInOCCHeader(path);
                 }
                 // When the junk view is missing, only the header path update happens.
-                if (h67J == null)
+                if (ucResultsJunk == null)
                     return;
                 // When not scanning and the count is zero, the "no items found" state is shown
                 // only if the scanning panel is already collapsed; otherwise the mode flag alone
                 // decides. So a finished scan with zero results still shows the results layout
                 // until the panel collapses.
-                if (!isScanning && count == 0 ? h67J.ScanningPanel.Visibility == Visibility.Collapsed : isScanning)
+                if (!isScanning && count == 0 ? ucResultsJunk.ScanningPanel.Visibility == Visibility.Collapsed : isScanning)
                 {
                     if (isScanning)
                     {
-                        h67J.txtNoItemfound.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), count);
-                        h67J.txtScanningPath.Text = path;
-                        h67J.txtScanningPath.Visibility = Visibility.Visible;
+                        ucResultsJunk.txtNoItemfound.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), count);
+                        ucResultsJunk.txtScanningPath.Text = path;
+                        ucResultsJunk.txtScanningPath.Visibility = Visibility.Visible;
                     }
                     else
                     {
-                        h67J.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_ITEMS_FOUND_JUNK");
-                        h67J.txtScanningPath.Visibility = Visibility.Hidden;
+                        ucResultsJunk.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_ITEMS_FOUND_JUNK");
+                        ucResultsJunk.txtScanningPath.Visibility = Visibility.Hidden;
                     }
-                    h67J.txtNoItemfound.Visibility = Visibility.Visible;
-                    h67J.scanNoItemfound.Visibility = Visibility.Visible;
-                    h67J.btnCleanNowUpper.Visibility = Visibility.Hidden;
-                    h67J.txtJunkEntries.Visibility = Visibility.Hidden;
-                    h67J.JunkCleanBtn.IsEnabled = false;
+                    ucResultsJunk.txtNoItemfound.Visibility = Visibility.Visible;
+                    ucResultsJunk.scanNoItemfound.Visibility = Visibility.Visible;
+                    ucResultsJunk.btnCleanNowUpper.Visibility = Visibility.Hidden;
+                    ucResultsJunk.txtJunkEntries.Visibility = Visibility.Hidden;
+                    ucResultsJunk.JunkCleanBtn.IsEnabled = false;
                 }
                 else
                 {
-                    h67J.txtNoItemfound.Visibility = Visibility.Hidden;
-                    h67J.scanNoItemfound.Visibility = Visibility.Hidden;
-                    h67J.btnCleanNowUpper.Visibility = Visibility.Visible;
-                    h67J.txtScanningPath.Visibility = Visibility.Hidden;
+                    ucResultsJunk.txtNoItemfound.Visibility = Visibility.Hidden;
+                    ucResultsJunk.scanNoItemfound.Visibility = Visibility.Hidden;
+                    ucResultsJunk.btnCleanNowUpper.Visibility = Visibility.Visible;
+                    ucResultsJunk.txtScanningPath.Visibility = Visibility.Hidden;
                 }
             }
             catch (Exception ex)
@@ -899,44 +899,44 @@ namespace i6kl
                 {
                     UpdateScanningPathInOCCHeader(path);
                 }
-                if (m67n == null)
+                if (ucIdentityProtector == null)
                     return;
                 // Same rule as the junk view: with no scan running and a zero count, the empty
                 // state shows only once the scanning panel is collapsed. During a scan the "items
                 // found" layout always wins.
-                if (!isScanning && count == 0 ? m67n.ScanningPanel.Visibility == Visibility.Collapsed : isScanning)
+                if (!isScanning && count == 0 ? ucIdentityProtector.ScanningPanel.Visibility == Visibility.Collapsed : isScanning)
                 {
                     if (isScanning)
                     {
                         // The list is cleared while scanning, so old results are not shown next to
                         // the live count.
-                        m67n.dgIdentyProtectorList.ItemsSource = null;
-                        m67n.txtNoItemfound.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), count);
+                        ucIdentityProtector.dgIdentyProtectorList.ItemsSource = null;
+                        ucIdentityProtector.txtNoItemfound.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), count);
 
-                        m67n.txtScanningPath.Text = path;
-                        m67n.txtScanningPath.Visibility = Visibility.Visible;
+                        ucIdentityProtector.txtScanningPath.Text = path;
+                        ucIdentityProtector.txtScanningPath.Visibility = Visibility.Visible;
 
-                        m67n.BtnIdentityCategoryScanned.Visibility = Visibility.Hidden;
+                        ucIdentityProtector.BtnIdentityCategoryScanned.Visibility = Visibility.Hidden;
                     }
                     else
                     {
-                        m67n.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_ITEMS_FOUND_IDENTITY");
-                        m67n.txtScanningPath.Visibility = Visibility.Hidden;
+                        ucIdentityProtector.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_ITEMS_FOUND_IDENTITY");
+                        ucIdentityProtector.txtScanningPath.Visibility = Visibility.Hidden;
                     }
-                    m67n.txtNoItemfound.Visibility = Visibility.Visible;
-                    m67n.scanNoItemfound.Visibility = Visibility.Visible;
-                    m67n.btnCleanNowUpper.Visibility = Visibility.Hidden;
-                    m67n.txtTotalTracesMarked.Visibility = Visibility.Hidden;
-                    m67n.AIPCleanBtn.IsEnabled = false;
+                    ucIdentityProtector.txtNoItemfound.Visibility = Visibility.Visible;
+                    ucIdentityProtector.scanNoItemfound.Visibility = Visibility.Visible;
+                    ucIdentityProtector.btnCleanNowUpper.Visibility = Visibility.Hidden;
+                    ucIdentityProtector.txtTotalTracesMarked.Visibility = Visibility.Hidden;
+                    ucIdentityProtector.AIPCleanBtn.IsEnabled = false;
                 }
                 else
                 {
-                    m67n.txtNoItemfound.Visibility = Visibility.Hidden;
-                    m67n.scanNoItemfound.Visibility = Visibility.Hidden;
-                    m67n.btnCleanNowUpper.Visibility = Visibility.Visible;
-                    m67n.txtScanningPath.Visibility = Visibility.Hidden;
-                    m67n.stkPnlIdentityHeader.Visibility = Visibility.Visible;
-                    m67n.TxtAppHeading2.FontWeight = FontWeights.Normal;
+                    ucIdentityProtector.txtNoItemfound.Visibility = Visibility.Hidden;
+                    ucIdentityProtector.scanNoItemfound.Visibility = Visibility.Hidden;
+                    ucIdentityProtector.btnCleanNowUpper.Visibility = Visibility.Visible;
+                    ucIdentityProtector.txtScanningPath.Visibility = Visibility.Hidden;
+                    ucIdentityProtector.stkPnlIdentityHeader.Visibility = Visibility.Visible;
+                    ucIdentityProtector.TxtAppHeading2.FontWeight = FontWeights.Normal;
                 }
             }
             catch (Exception ex)

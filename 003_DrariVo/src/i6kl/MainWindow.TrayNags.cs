@@ -33,14 +33,14 @@ namespace i6kl
                 // handlers pass the same label to the error log, so a logged label does not always
                 // name the handler that failed.
                 b6Bl(Nags.NagSegratedCountTray.ToString(), AppActions.BTN_CleanNow.ToString(), true, true, "", "", v62e, "", "");
-                if (M62B == null)
+                if (traySegregatedCountNag == null)
                 {
-                    M62B = new SegregatedCountTrayNag.TraySegregatedCountNag();
+                    traySegregatedCountNag = new SegregatedCountTrayNag.TraySegregatedCountNag();
                 }
-                if (M62B != null)
+                if (traySegregatedCountNag != null)
                 {
-                    M62B.Close();
-                    M62B = null;
+                    traySegregatedCountNag.Close();
+                    traySegregatedCountNag = null;
                 }
                 Show();
                 WindowState = System.Windows.WindowState.Normal;
@@ -64,14 +64,14 @@ namespace i6kl
             try
             {
                 b6Bl(Nags.NagSegratedCountTray.ToString(), AppActions.BTN_Close.ToString(), true, true, "", "", v62e, "", "");
-                if (M62B == null)
+                if (traySegregatedCountNag == null)
                 {
-                    M62B = new SegregatedCountTrayNag.TraySegregatedCountNag();
+                    traySegregatedCountNag = new SegregatedCountTrayNag.TraySegregatedCountNag();
                 }
-                if (M62B != null)
+                if (traySegregatedCountNag != null)
                 {
-                    M62B.Close();
-                    M62B = null;
+                    traySegregatedCountNag.Close();
+                    traySegregatedCountNag = null;
                 }
             }
             catch (Exception ex)
@@ -85,14 +85,14 @@ namespace i6kl
             try
             {
                 b6Bl(Nags.NagSegratedCountTray.ToString(), AppActions.BTN_Settings.ToString(), true, true, "", "", v62e, "", "");
-                if (M62B == null)
+                if (traySegregatedCountNag == null)
                 {
-                    M62B = new SegregatedCountTrayNag.TraySegregatedCountNag();
+                    traySegregatedCountNag = new SegregatedCountTrayNag.TraySegregatedCountNag();
                 }
-                if (M62B != null)
+                if (traySegregatedCountNag != null)
                 {
-                    M62B.Close();
-                    M62B = null;
+                    traySegregatedCountNag.Close();
+                    traySegregatedCountNag = null;
                 }
                 Show();
                 WindowState = System.Windows.WindowState.Normal;
@@ -109,14 +109,14 @@ namespace i6kl
             try
             {
                 b6Bl(Nags.NagCountTray.ToString(), AppActions.BTN_Settings.ToString(), true, true, "", "", v62e, "", "");
-                if (c62A == null)
+                if (trayCountNag == null)
                 {
-                    c62A = new CountTrayNag.TrayCountNag();
+                    trayCountNag = new CountTrayNag.TrayCountNag();
                 }
-                if (c62A != null)
+                if (trayCountNag != null)
                 {
-                    c62A.Close();
-                    c62A = null;
+                    trayCountNag.Close();
+                    trayCountNag = null;
                 }
                 Show();
                 WindowState = System.Windows.WindowState.Normal;
@@ -161,8 +161,8 @@ namespace i6kl
             try
             {
                 b6Bl(Nags.NagCountTray.ToString(), AppActions.BTN_UpgradeNow.ToString(), true, true, "", "", v62e, "", "");
-                c62A.Close();
-                c62A = null;
+                trayCountNag.Close();
+                trayCountNag = null;
                 Show();
                 WindowState = System.Windows.WindowState.Normal;
                 E62n = "UpgradeNowsystrayCountNag";
@@ -184,8 +184,8 @@ namespace i6kl
             try
             {
                 b6Bl(Nags.NagCountTray.ToString(), AppActions.BTN_Close.ToString(), true, true, "", "", v62e, "", "");
-                c62A.Close();
-                c62A = null;
+                trayCountNag.Close();
+                trayCountNag = null;
             }
             catch (Exception ex)
             {
@@ -230,71 +230,71 @@ namespace i6kl
         {
             try
             {
-                if (W62p != null && gqNH.AqN5.rqZp() != null && gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
+                if (trayNagEvents != null && gqNH.AqN5.rqZp() != null && gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                 {
-                    W62p.lnkUpgrade.FontSize = 11d;
-                    W62p.txtRecommended.Margin = new Thickness(20d, 0d, 0d, 0d);
-                    W62p.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 3d);
-                    W62p.EventsNagHeading.FontSize = 16d;
+                    trayNagEvents.lnkUpgrade.FontSize = 11d;
+                    trayNagEvents.txtRecommended.Margin = new Thickness(20d, 0d, 0d, 0d);
+                    trayNagEvents.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 3d);
+                    trayNagEvents.EventsNagHeading.FontSize = 16d;
 
                     string language = gqNH.AqN5.rqZp().YqNf().ToLower();
                     switch (language)
                     {
                         case "ja":
-                            W62p.BtnNagRunScan.FontSize = 12d;
+                            trayNagEvents.BtnNagRunScan.FontSize = 12d;
                             break;
                         case "ru":
-                            W62p.BtnNagRunScan.FontSize = 11d;
-                            W62p.BtnNagRunScan.Width = 180d;
-                            W62p.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
+                            trayNagEvents.BtnNagRunScan.FontSize = 11d;
+                            trayNagEvents.BtnNagRunScan.Width = 180d;
+                            trayNagEvents.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
                             break;
                         case "ptbr":
-                            W62p.BtnNagRunScan.FontSize = 13d;
+                            trayNagEvents.BtnNagRunScan.FontSize = 13d;
                             break;
                         case "fr":
-                            W62p.BtnNagRunScan.FontSize = 12d;
-                            W62p.BtnNagRunScan.Width = 180d;
-                            W62p.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
+                            trayNagEvents.BtnNagRunScan.FontSize = 12d;
+                            trayNagEvents.BtnNagRunScan.Width = 180d;
+                            trayNagEvents.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
                             break;
                         case "da":
-                            W62p.txtRecommended.Margin = new Thickness(20d, 9d, 0d, 0d);
-                            W62p.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 10d);
+                            trayNagEvents.txtRecommended.Margin = new Thickness(20d, 9d, 0d, 0d);
+                            trayNagEvents.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 10d);
                             break;
                         case "de":
-                            W62p.BtnNagRunScan.FontSize = 12d;
-                            W62p.lnkUpgrade.FontSize = 11d;
-                            W62p.txtRecommended.Margin = new Thickness(20d, 9d, 0d, 0d);
-                            W62p.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 10d);
+                            trayNagEvents.BtnNagRunScan.FontSize = 12d;
+                            trayNagEvents.lnkUpgrade.FontSize = 11d;
+                            trayNagEvents.txtRecommended.Margin = new Thickness(20d, 9d, 0d, 0d);
+                            trayNagEvents.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 10d);
                             break;
                         case "nl":
-                            W62p.BtnNagRunScan.FontSize = 12d;
-                            W62p.txtRecommended.Margin = new Thickness(20d, 9d, 0d, 0d);
-                            W62p.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 10d);
+                            trayNagEvents.BtnNagRunScan.FontSize = 12d;
+                            trayNagEvents.txtRecommended.Margin = new Thickness(20d, 9d, 0d, 0d);
+                            trayNagEvents.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 10d);
                             break;
                         case "it":
-                            W62p.BtnNagRunScan.FontSize = 12d;
-                            W62p.BtnNagRunScan.Width = 180d;
-                            W62p.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
+                            trayNagEvents.BtnNagRunScan.FontSize = 12d;
+                            trayNagEvents.BtnNagRunScan.Width = 180d;
+                            trayNagEvents.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
                             break;
                         case "no":
-                            W62p.lnkUpgrade.FontSize = 13d;
-                            W62p.txtRecommended.FontSize = 13d;
-                            W62p.txtRecommended.Margin = new Thickness(20d, 9d, 0d, 0d);
-                            W62p.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 10d);
+                            trayNagEvents.lnkUpgrade.FontSize = 13d;
+                            trayNagEvents.txtRecommended.FontSize = 13d;
+                            trayNagEvents.txtRecommended.Margin = new Thickness(20d, 9d, 0d, 0d);
+                            trayNagEvents.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 10d);
                             break;
                         case "es":
-                            W62p.lnkUpgrade.FontSize = 12d;
-                            W62p.txtRecommended.FontSize = 12d;
-                            W62p.txtRecommended.Margin = new Thickness(20d, 2d, 0d, 0d);
-                            W62p.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 3d);
-                            W62p.BtnNagRunScan.FontSize = 13d;
-                            W62p.BtnNagRunScan.Width = 180d;
-                            W62p.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
+                            trayNagEvents.lnkUpgrade.FontSize = 12d;
+                            trayNagEvents.txtRecommended.FontSize = 12d;
+                            trayNagEvents.txtRecommended.Margin = new Thickness(20d, 2d, 0d, 0d);
+                            trayNagEvents.lnkUpgrade.Margin = new Thickness(20d, 0d, 0d, 3d);
+                            trayNagEvents.BtnNagRunScan.FontSize = 13d;
+                            trayNagEvents.BtnNagRunScan.Width = 180d;
+                            trayNagEvents.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
                             break;
                         case "fi":
-                            W62p.BtnNagRunScan.FontSize = 13d;
-                            W62p.BtnNagRunScan.Width = 180d;
-                            W62p.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
+                            trayNagEvents.BtnNagRunScan.FontSize = 13d;
+                            trayNagEvents.BtnNagRunScan.Width = 180d;
+                            trayNagEvents.BtnNagRunScan.Margin = new Thickness(0d, 0d, 5d, 0d);
                             break;
                     }
                 }
@@ -329,10 +329,10 @@ namespace i6kl
         {
             try
             {
-                if (W62p != null)
+                if (trayNagEvents != null)
                 {
-                    W62p.Close();
-                    W62p = null;
+                    trayNagEvents.Close();
+                    trayNagEvents = null;
                 }
             }
             catch (Exception ex)
@@ -404,10 +404,10 @@ namespace i6kl
             {
                 CloseMessageBox();
                 CloseAnyOpenedForm();
-                if (W62p != null)
+                if (trayNagEvents != null)
                 {
-                    W62p.Close();
-                    W62p = null;
+                    trayNagEvents.Close();
+                    trayNagEvents = null;
                     I6XL();
                     U6XR(true);
                     b6Bl(Nags.NagEvents.ToString(), AppActions.BTN_RUN_FULL_SCAN.ToString(), true, true, "", "", "", "", "");
@@ -423,10 +423,10 @@ namespace i6kl
         {
             try
             {
-                if (W62p != null)
+                if (trayNagEvents != null)
                 {
-                    W62p.Close();
-                    W62p = null;
+                    trayNagEvents.Close();
+                    trayNagEvents = null;
                     b6Bl(Nags.NagEvents.ToString(), AppActions.BTN_Close.ToString(), true, true, "", "", "", "", "");
                 }
             }
@@ -443,10 +443,10 @@ namespace i6kl
                 CloseMessageBox();
                 CloseAnyOpenedForm();
                 b6Bl(Nags.NagEvents.ToString(), AppActions.BTN_UpgradeNow.ToString(), true, true, "", "", v62e, "", "");
-                if (W62p != null)
+                if (trayNagEvents != null)
                 {
-                    W62p.Close();
-                    W62p = null;
+                    trayNagEvents.Close();
+                    trayNagEvents = null;
                 }
                 Show();
                 WindowState = System.Windows.WindowState.Normal;
@@ -638,28 +638,28 @@ namespace i6kl
                 {
                     return;
                 }
-                c62A = new CountTrayNag.TrayCountNag();
-                c62A.lblAttention.Text = vqdk.IqdW.LoadString("IDS_ATTENTION");
-                c62A.NagHeaderCount.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
-                c62A.NagHeaderCount.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One"));
-                c62A.NagHeaderCountDesc.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_DESC");
-                c62A.NagHeader2.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS2") + ":";
-                c62A.NagJunkCount.Text = (cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.pqWF) + " (" + mT7.fTp.ATr(cqVA.pqVB.SqtX) + ")";
-                c62A.NagJunkFound.Text = vqdk.IqdW.LoadString("STR_MSG_JUNK_FOUND");
-                c62A.NagMalwareCount.Text = Convert.ToString(cqVA.pqVB.BqW4);
-                c62A.NagMalwareHead.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_MALWARE_INFECTIONS");
-                c62A.NagIdentityCount.Text = Convert.ToString(cqVA.pqVB.cqWp);
-                c62A.NagIdentityHead.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
-                c62A.NagRecommended.Text = vqdk.IqdW.LoadString("IDS_UK_PRD_DESC");
-                c62A.BtnNagUpgradeNow.Content = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
+                trayCountNag = new CountTrayNag.TrayCountNag();
+                trayCountNag.lblAttention.Text = vqdk.IqdW.LoadString("IDS_ATTENTION");
+                trayCountNag.NagHeaderCount.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
+                trayCountNag.NagHeaderCount.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One"));
+                trayCountNag.NagHeaderCountDesc.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_DESC");
+                trayCountNag.NagHeader2.Text = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS2") + ":";
+                trayCountNag.NagJunkCount.Text = (cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.pqWF) + " (" + mT7.fTp.ATr(cqVA.pqVB.SqtX) + ")";
+                trayCountNag.NagJunkFound.Text = vqdk.IqdW.LoadString("STR_MSG_JUNK_FOUND");
+                trayCountNag.NagMalwareCount.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                trayCountNag.NagMalwareHead.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_MALWARE_INFECTIONS");
+                trayCountNag.NagIdentityCount.Text = Convert.ToString(cqVA.pqVB.cqWp);
+                trayCountNag.NagIdentityHead.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
+                trayCountNag.NagRecommended.Text = vqdk.IqdW.LoadString("IDS_UK_PRD_DESC");
+                trayCountNag.BtnNagUpgradeNow.Content = vqdk.IqdW.LoadString("IDS_MSG_UPGRADE_NOW_NAG_UPGRADE_NOW");
                 OtherLangChanges_CountNag();
-                c62A.BtnNagUpgradeNow.Click += BtnCountNagUpgradeNow_Click;
-                c62A.CloseICon.MouseDown += BtnCountNagClose_MouseDown;
-                c62A.BtnSettings.MouseDown += BtnCountNagSettings_MouseDown;
+                trayCountNag.BtnNagUpgradeNow.Click += BtnCountNagUpgradeNow_Click;
+                trayCountNag.CloseICon.MouseDown += BtnCountNagClose_MouseDown;
+                trayCountNag.BtnSettings.MouseDown += BtnCountNagSettings_MouseDown;
                 b6Bl(Nags.NagCountTray.ToString(), AppActions.Show.ToString(), true, true, "", "", v62e, "", "");
-                c62A.Activate();
-                c62A.Topmost = true;
-                c62A.ShowDialog();
+                trayCountNag.Activate();
+                trayCountNag.Topmost = true;
+                trayCountNag.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -675,32 +675,32 @@ namespace i6kl
                 {
                     return;
                 }
-                M62B = new SegregatedCountTrayNag.TraySegregatedCountNag();
-                M62B.lblSegCountNagAttention.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
-                M62B.lblUnwantedItemsFound.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
-                M62B.lblUnwantedItemsFound.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One"));
+                traySegregatedCountNag = new SegregatedCountTrayNag.TraySegregatedCountNag();
+                traySegregatedCountNag.lblSegCountNagAttention.Text = vqdk.IqdW.LoadString("IDS_DU_APP_NAME");
+                traySegregatedCountNag.lblUnwantedItemsFound.Inlines.Add(TrayNagCount(cqVA.pqVB.hqtU));
+                traySegregatedCountNag.lblUnwantedItemsFound.Inlines.Add(vqdk.IqdW.LoadString(cqVA.pqVB.hqtU > 1 ? "IDS_SYSTEM_STATUS2" : "IDS_SYSTEM_STATUS2_One"));
                 string lastScan = Convert.ToString(s6WG.E6Ww.X6WA("ScanDateTime", ""));
                 if (!string.IsNullOrEmpty(lastScan))
                 {
-                    M62B.lblNagStatusDesc.Text = string.Format("{0} {1}", vqdk.IqdW.LoadString("IDS_NAG_TRAYNAG2_LASTCHECKED"), lastScan);
+                    traySegregatedCountNag.lblNagStatusDesc.Text = string.Format("{0} {1}", vqdk.IqdW.LoadString("IDS_NAG_TRAYNAG2_LASTCHECKED"), lastScan);
                 }
-                M62B.lnkCleanAll.Text = vqdk.IqdW.LoadString("IDS_NAG_TRAYNAG2_CLEANALL");
-                M62B.lblItemsFound.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_ITEMSFOUND") + " (" + cqVA.pqVB.hqtU + ")";
-                M62B.lblJunkItemFound.Inlines.Add(TrayNagCount(cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.pqWF));
-                M62B.lblJunkItemFound.Inlines.Add("(" + mT7.fTp.ATr(cqVA.pqVB.SqtX) + ") " + vqdk.IqdW.LoadString("STR_MSG_JUNK_FOUND"));
-                M62B.lblMalwareHeading.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_MALWARE_INFECTIONS");
-                M62B.lblMalwareDesc.Text = Convert.ToString(cqVA.pqVB.BqW4);
-                M62B.lblIdentityHeading.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
-                M62B.lblIdentityDesc.Text = Convert.ToString(cqVA.pqVB.cqWp);
-                M62B.BtnNagFixAllItems.Content = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                traySegregatedCountNag.lnkCleanAll.Text = vqdk.IqdW.LoadString("IDS_NAG_TRAYNAG2_CLEANALL");
+                traySegregatedCountNag.lblItemsFound.Text = vqdk.IqdW.LoadString("IDS_STR_NAG_ITEMSFOUND") + " (" + cqVA.pqVB.hqtU + ")";
+                traySegregatedCountNag.lblJunkItemFound.Inlines.Add(TrayNagCount(cqVA.pqVB.nqWd + cqVA.pqVB.LqWw + cqVA.pqVB.pqWF));
+                traySegregatedCountNag.lblJunkItemFound.Inlines.Add("(" + mT7.fTp.ATr(cqVA.pqVB.SqtX) + ") " + vqdk.IqdW.LoadString("STR_MSG_JUNK_FOUND"));
+                traySegregatedCountNag.lblMalwareHeading.Text = vqdk.IqdW.LoadString("IDS_MSG_RESULT_REPAIR_MALWARE_INFECTIONS");
+                traySegregatedCountNag.lblMalwareDesc.Text = Convert.ToString(cqVA.pqVB.BqW4);
+                traySegregatedCountNag.lblIdentityHeading.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_IDENTITY_TRACES");
+                traySegregatedCountNag.lblIdentityDesc.Text = Convert.ToString(cqVA.pqVB.cqWp);
+                traySegregatedCountNag.BtnNagFixAllItems.Content = vqdk.IqdW.LoadString("IDS_MSG_Fix_All_Items");
                 OtherLangChanges_SegeratedCountNag();
-                M62B.BtnNagFixAllItems.Click += BtnSegregatedNagCleanNow_Click;
-                M62B.CloseICon.MouseDown += BtnSegregatedNagClose_MouseDown;
-                M62B.BtnSettings.MouseDown += BtnSegregatedNagSettings_MouseDown;
+                traySegregatedCountNag.BtnNagFixAllItems.Click += BtnSegregatedNagCleanNow_Click;
+                traySegregatedCountNag.CloseICon.MouseDown += BtnSegregatedNagClose_MouseDown;
+                traySegregatedCountNag.BtnSettings.MouseDown += BtnSegregatedNagSettings_MouseDown;
                 b6Bl(Nags.NagSegratedCountTray.ToString(), AppActions.Show.ToString(), true, true, "", "", v62e, "", "");
-                M62B.Activate();
-                M62B.Topmost = true;
-                M62B.ShowDialog();
+                traySegregatedCountNag.Activate();
+                traySegregatedCountNag.Topmost = true;
+                traySegregatedCountNag.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -863,13 +863,13 @@ namespace i6kl
         {
             try
             {
-                if (M62B != null)
+                if (traySegregatedCountNag != null)
                 {
-                    M62B.Close();
+                    traySegregatedCountNag.Close();
                 }
-                else if (c62A != null)
+                else if (trayCountNag != null)
                 {
-                    c62A.Close();
+                    trayCountNag.Close();
                 }
                 else if (T62b != null)
                 {

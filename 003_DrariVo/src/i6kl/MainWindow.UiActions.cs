@@ -34,13 +34,13 @@ namespace i6kl
         }
 
 
-        private void A6p6()
+        private void EndMalwareFix()
         {
-            if (Y677 != null)
+            if (malwareScanItem != null)
             {
-                Y677.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
+                malwareScanItem.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
             }
-            d6wI(true, eFixAllModule.Malware);
+            HideScanningPanel(true, eFixAllModule.Malware);
         }
 
         private void RebootAfterMalwareScan()
@@ -74,12 +74,12 @@ namespace i6kl
         }
 
 
-        private void k6pc(object a, RoutedEventArgs c)
+        private void RestartNowHyperlink_Click(object a, RoutedEventArgs c)
         {
             ReStartPCBtn_Click(null, null);
         }
 
-        private void b6pK(object a, RoutedEventArgs c)
+        private void RestartLaterHyperlink_Click(object a, RoutedEventArgs c)
         {
             A6ss(null, null);
         }
@@ -89,44 +89,44 @@ namespace i6kl
             APCTabControl.SelectedIndex = 1;
         }
 
-        private void M6p8()
+        private void FillMalwareResults()
         {
-            if ((object)X673 == null)
+            if ((object)ucMalwareResults == null)
             {
-                X673 = new MalwareScreen.H6HK();
+                ucMalwareResults = new MalwareScreen.H6HK();
             }
             // With nothing in F6CY the list is emptied and the clean buttons are disabled;
             // MalRescanBtn is left as it was in this branch.
             if (F6CY.Count == 0)
             {
-                X673.itemMalwareCategory.ItemsSource = null;
-                X673.MalCleanBtn.IsEnabled = false;
-                X673.btnCleanNowUpper.IsEnabled = false;
+                ucMalwareResults.itemMalwareCategory.ItemsSource = null;
+                ucMalwareResults.MalCleanBtn.IsEnabled = false;
+                ucMalwareResults.btnCleanNowUpper.IsEnabled = false;
             }
             else
             {
                 // ItemsSource is set to null before the new list is assigned, which makes the
                 // control rebind even when the same list comes back.
-                X673.itemMalwareCategory.ItemsSource = null;
+                ucMalwareResults.itemMalwareCategory.ItemsSource = null;
                 List<CategoryRow> source = GroupMalwareByCategory(z6jq);
-                X673.itemMalwareCategory.ItemsSource = source;
+                ucMalwareResults.itemMalwareCategory.ItemsSource = source;
                 // Cleaning and rescan are allowed only when neither Iqts, q6CQ nor bqtw is set.
-                if (!cqVA.pqVB.Iqts && !q6CQ && !cqVA.pqVB.bqtw)
+                if (!cqVA.pqVB.Iqts && !malwareScanRunning && !cqVA.pqVB.bqtw)
                 {
-                    X673.MalCleanBtn.IsEnabled = true;
-                    X673.btnCleanNowUpper.IsEnabled = true;
-                    X673.MalRescanBtn.IsEnabled = true;
+                    ucMalwareResults.MalCleanBtn.IsEnabled = true;
+                    ucMalwareResults.btnCleanNowUpper.IsEnabled = true;
+                    ucMalwareResults.MalRescanBtn.IsEnabled = true;
                 }
                 else
                 {
-                    X673.MalCleanBtn.IsEnabled = false;
-                    X673.btnCleanNowUpper.IsEnabled = false;
-                    X673.MalRescanBtn.IsEnabled = false;
+                    ucMalwareResults.MalCleanBtn.IsEnabled = false;
+                    ucMalwareResults.btnCleanNowUpper.IsEnabled = false;
+                    ucMalwareResults.MalRescanBtn.IsEnabled = false;
                 }
             }
             // The count BqW4 is taken from F6CY only outside the Iqts and q6CQ states, so it is
             // not overwritten in those states.
-            if (!cqVA.pqVB.Iqts && !q6CQ)
+            if (!cqVA.pqVB.Iqts && !malwareScanRunning)
             {
                 cqVA.pqVB.BqW4 = F6CY.Count;
             }
@@ -134,66 +134,66 @@ namespace i6kl
             setMalwareCount();
             // This check always passes, because X673 was created at the top of the method when it
             // was null.
-            if ((object)X673 != null)
+            if ((object)ucMalwareResults != null)
             {
-                if (cqVA.pqVB.Iqts && q6CQ)
+                if (cqVA.pqVB.Iqts && malwareScanRunning)
                 {
-                    X673.T6Hd(true, "");
+                    ucMalwareResults.T6Hd(true, "");
                 }
                 else
                 {
-                    X673.T6Hd(false, "");
+                    ucMalwareResults.T6Hd(false, "");
                 }
             }
-            X673.txtTotalTracesMarked.Text = returnFooterString(false);
+            ucMalwareResults.txtTotalTracesMarked.Text = returnFooterString(false);
             // The "no scan yet" layout is used only when N6cf() and BqW4 are both zero; any count
             // above zero shows the results header instead.
             if (K6qD.m6qU.N6cf() == 0 && cqVA.pqVB.BqW4 == 0L)
             {
-                X673.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
-                X673.TxtAppHeading2.Inlines.Clear();
-                X673.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_MALWARE"));
-                X673.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_MALWARE");
-                X673.txtTotalTracesMarked.Text = vqdk.IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_MALWARE_FOOTER");
-                X673.MalCleanBtn.Visibility = System.Windows.Visibility.Hidden;
-                X673.MalRescanBtn.Visibility = System.Windows.Visibility.Hidden;
-                X673.BtnMalwareCategoryScanned.Visibility = System.Windows.Visibility.Hidden;
-                X673.btnMalwareStartScan.Visibility = System.Windows.Visibility.Visible;
-                X673.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Visible;
-                X673.stkPnlMalwareHeader.Visibility = System.Windows.Visibility.Hidden;
-                X673.TxtAppHeading2.FontWeight = System.Windows.FontWeights.Medium;
+                ucMalwareResults.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
+                ucMalwareResults.TxtAppHeading2.Inlines.Clear();
+                ucMalwareResults.TxtAppHeading2.Inlines.Add(vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_MALWARE"));
+                ucMalwareResults.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_MALWARE");
+                ucMalwareResults.txtTotalTracesMarked.Text = vqdk.IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_MALWARE_FOOTER");
+                ucMalwareResults.MalCleanBtn.Visibility = System.Windows.Visibility.Hidden;
+                ucMalwareResults.MalRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+                ucMalwareResults.BtnMalwareCategoryScanned.Visibility = System.Windows.Visibility.Hidden;
+                ucMalwareResults.btnMalwareStartScan.Visibility = System.Windows.Visibility.Visible;
+                ucMalwareResults.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Visible;
+                ucMalwareResults.stkPnlMalwareHeader.Visibility = System.Windows.Visibility.Hidden;
+                ucMalwareResults.TxtAppHeading2.FontWeight = System.Windows.FontWeights.Medium;
             }
             else
             {
-                X673.stkPnlMalwareHeader.Visibility = System.Windows.Visibility.Visible;
-                X673.FontWeight = System.Windows.FontWeights.Normal;
+                ucMalwareResults.stkPnlMalwareHeader.Visibility = System.Windows.Visibility.Visible;
+                ucMalwareResults.FontWeight = System.Windows.FontWeights.Normal;
                 // The marked-items footer shows only when at least one item is counted and q6CQ is
                 // clear.
-                if (cqVA.pqVB.BqW4 > 0 && !q6CQ)
+                if (cqVA.pqVB.BqW4 > 0 && !malwareScanRunning)
                 {
-                    X673.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Visible;
+                    ucMalwareResults.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Visible;
                 }
                 else
                 {
-                    X673.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Hidden;
+                    ucMalwareResults.txtTotalTracesMarked.Visibility = System.Windows.Visibility.Hidden;
                 }
             }
         }
-        private void y6pg()
+        private void HideUpdateCloseButton()
         {
             if ((object)updateDialog != null)
             {
                 updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Hidden;
             }
         }
-        private void j6p4()
+        private void ShowUpdateCloseButton()
         {
             if ((object)updateDialog != null)
             {
                 updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
             }
         }
-        private void t6pN()
+        private void FinishDriverUpdate()
         {
             if ((object)driverUpdater.E6ur != null)
             {
@@ -204,14 +204,14 @@ namespace i6kl
             Y6wF();
             TbDriverUpdater.Content = LoadCleanCompletedControl("DU", 0L);
         }
-        private void t6pZ()
+        private void HideDriverScanningGif()
         {
-            if ((object)Y67A != null)
+            if ((object)driverScanItem != null)
             {
-                Y67A.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
+                driverScanItem.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
             }
         }
-        private void s6pd()
+        private void ShowDriverCount()
         {
             // Negative driver counts are clamped to 0 before being shown, so the tab never shows a
             // value below zero.
@@ -219,138 +219,138 @@ namespace i6kl
             {
                 cqVA.pqVB.QqW7 = 0;
             }
-            if ((object)Y67A != null)
+            if ((object)driverScanItem != null)
             {
-                Y67A.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
+                driverScanItem.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
             }
             SetSystemStatusTabItemsValue(false);
             SetCountOnHome();
         }
-        private void F6pV()
+        private void ShowMalwareCount()
         {
 
             // Counts above 1 only refresh the header and count; SetSystemStatusTabItemsValue runs only for 0 or 1.
             if (cqVA.pqVB.BqW4 > 1)
             {
-                if ((object)X673 != null)
+                if ((object)ucMalwareResults != null)
                 {
-                    X673.TxtAppHeading.Inlines.Clear();
-                    X673.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware"), cqVA.pqVB.BqW4) + " "));
+                    ucMalwareResults.TxtAppHeading.Inlines.Clear();
+                    ucMalwareResults.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware"), cqVA.pqVB.BqW4) + " "));
                 }
-                if ((object)Y677 != null)
+                if ((object)malwareScanItem != null)
                 {
-                    Y677.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
+                    malwareScanItem.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
                 }
             }
             else
             {
-                if ((object)X673 != null)
+                if ((object)ucMalwareResults != null)
                 {
-                    X673.TxtAppHeading.Inlines.Clear();
+                    ucMalwareResults.TxtAppHeading.Inlines.Clear();
                     // Zero items gives the "no items found" summary; exactly one uses the same
                     // count format as the plural case.
                     if (cqVA.pqVB.BqW4 == 0)
                     {
-                        X673.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_ASP_SUMMARY"), vqdk.IqdW.LoadString("IDS_STR_NO_ITEMS_FOUND")) + " "));
+                        ucMalwareResults.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_ASP_SUMMARY"), vqdk.IqdW.LoadString("IDS_STR_NO_ITEMS_FOUND")) + " "));
                     }
                     else
                     {
-                        X673.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware"), cqVA.pqVB.BqW4) + " "));
+                        ucMalwareResults.TxtAppHeading.Inlines.Add(new System.Windows.Documents.Run(string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Malware"), cqVA.pqVB.BqW4) + " "));
                     }
                 }
                 SetSystemStatusTabItemsValue(false);
-                if ((object)Y677 != null)
+                if ((object)malwareScanItem != null)
                 {
-                    Y677.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
+                    malwareScanItem.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
                 }
             }
             // SetMalwareTabItemsValue runs only when neither Iqts nor q6CQ is set.
-            if (!cqVA.pqVB.Iqts && !q6CQ)
+            if (!cqVA.pqVB.Iqts && !malwareScanRunning)
             {
                 SetMalwareTabItemsValue(false);
             }
             SetCountOnHome();
             setMalwareCategoryScannedTB();
         }
-        private void V6pU()
+        private void ShowIdentityCount()
         {
-            if ((object)m67n != null)
+            if ((object)ucIdentityProtector != null)
             {
-                m67n.C6aU(cqVA.pqVB.cqWp);
+                ucIdentityProtector.C6aU(cqVA.pqVB.cqWp);
             }
             if (!cqVA.pqVB.Iqts)
             {
                 SetIdentityTabItemsValue(false);
             }
-            if ((object)H67p != null)
+            if ((object)identityScanItem != null)
             {
-                H67p.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
+                identityScanItem.ItemViewDetails.Text = cqVA.pqVB.cqWp.ToString();
             }
             ShowHideNoItemFoundIdentity(cqVA.pqVB.cqWp, false, "");
         }
-        private void M6pD()
+        private void ShowLowDiskMessage()
         {
             M6GB(this, vqdk.IqdW.LoadString("IDS_SE_UPDATE_ERR_LOWDISK"), false);
             // q6CE is cleared after the low-disk message.
             q6CE = false;
         }
-        private void x6pt()
+        private void HideMalwareScanningGif()
         {
-            if ((object)Y677 != null)
+            if ((object)malwareScanItem != null)
             {
-                Y677.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
+                malwareScanItem.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
             }
         }
         private void Y6pW()
         {
-            if ((object)Y677 == null)
+            if ((object)malwareScanItem == null)
             {
-                Y677 = new ScanItemViews.ucScanItems();
+                malwareScanItem = new ScanItemViews.ucScanItems();
             }
-            Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
-            X673.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING_MAL");
-            X673.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
+            malwareScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+            ucMalwareResults.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING_MAL");
+            ucMalwareResults.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
         }
         private void L6pk()
         {
-            if ((object)Y677 == null)
+            if ((object)malwareScanItem == null)
             {
-                Y677 = new ScanItemViews.ucScanItems();
+                malwareScanItem = new ScanItemViews.ucScanItems();
             }
-            Y677.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+            malwareScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
             if (cqVA.pqVB.Iqts)
             {
-                X673.MalRescanBtn.Visibility = System.Windows.Visibility.Visible;
-                X673.MalStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
+                ucMalwareResults.MalRescanBtn.Visibility = System.Windows.Visibility.Visible;
+                ucMalwareResults.MalStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
             }
             else
             {
-                X673.MalRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+                ucMalwareResults.MalRescanBtn.Visibility = System.Windows.Visibility.Hidden;
             }
-            X673.MalRescanBtn.IsEnabled = false;
-            X673.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
-            X673.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING_MAL");
+            ucMalwareResults.MalRescanBtn.IsEnabled = false;
+            ucMalwareResults.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
+            ucMalwareResults.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING_MAL");
         }
-        private void b6pX()
+        private void ClearMalwareCategoryList()
         {
-            X673.itemMalwareCategory.ItemsSource = null;
+            ucMalwareResults.itemMalwareCategory.ItemsSource = null;
         }
-        private void E6ps()
+        private void ShowMalwareScanningGif()
         {
-            if ((object)Y677 != null)
+            if ((object)malwareScanItem != null)
             {
-                Y677.ScanningGif.Visibility = Visibility.Visible;
+                malwareScanItem.ScanningGif.Visibility = Visibility.Visible;
             }
         }
-        private void v6pw()
+        private void HideJunkScanningGif()
         {
-            if ((object)u67B == null)
+            if ((object)junkScanItem == null)
             {
-                u67B = new ScanItemViews.ucScanItems();
+                junkScanItem = new ScanItemViews.ucScanItems();
             }
-            u67B.ScanningGif.Visibility = Visibility.Hidden;
+            junkScanItem.ScanningGif.Visibility = Visibility.Hidden;
         }
-        private void M6pG()
+        private void CloseScanCompletedDialogAction()
         {
             if ((object)scanCompletedDialog != null)
             {
@@ -359,12 +359,12 @@ namespace i6kl
                 D6Xz(h6CL);
             }
         }
-        private void d6pT()
+        private void ShowJunkCleaning()
         {
-            TbJunkCleaner.Content = h67J;
+            TbJunkCleaner.Content = ucResultsJunk;
             Q6w1(true, eFixAllModule.Junk);
         }
-        private void f6pB()
+        private void CreateUpdateDialog()
         {
             r6XI(this);
             updateDialog = new UpdateDownload.UpdatesDownloadProgress(true);
@@ -377,11 +377,11 @@ namespace i6kl
             updateDialog.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(btnUpdateClose_MouseDown);
             updateDialog.btnUpdateClose.MouseDown += new MouseButtonEventHandler(btnUpdateClose_MouseDown);
         }
-        private void d6pA()
+        private void ShowUpdateDialog()
         {
             updateDialog.ShowDialog();
         }
-        private void I6pb()
+        private void FinishDatabaseUpdate()
         {
             if ((object)updateDialog != null)
             {
@@ -408,12 +408,12 @@ namespace i6kl
             cqVA.pqVB.kqtr = false;
             U67U(false);
         }
-        private void D6pF()
+        private void RefreshCareStatus()
         {
             SetOCCTag();
             SetSystemStatusTabItemsValue(false);
         }
-        private void x6pp()
+        private void ShowCheckingRestorePoint()
         {
             if ((object)J67T != null)
             {
@@ -421,36 +421,36 @@ namespace i6kl
                 J67T.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CHECKING_RESTORE_POINT");
             }
         }
-        private void V6p7()
+        private void ShowJunkResults()
         {
             // u67B has just been assigned if it was null, so the check that follows always passes.
-            if ((object)u67B == null)
+            if ((object)junkScanItem == null)
             {
-                u67B = new ScanItemViews.ucScanItems();
+                junkScanItem = new ScanItemViews.ucScanItems();
             }
-            u67B.ScanningGif.Visibility = Visibility.Hidden;
-            if ((object)u67B != null)
+            junkScanItem.ScanningGif.Visibility = Visibility.Hidden;
+            if ((object)junkScanItem != null)
             {
                 SetJunkTabItemsValue(false);
-                h67J = loadJunkResultView(true);
-                TbJunkCleaner.Content = h67J;
+                ucResultsJunk = loadJunkResultView(true);
+                TbJunkCleaner.Content = ucResultsJunk;
                 cqVA.pqVB.WqDk = true;
-                h67J.InvokeShowScanHeader();
+                ucResultsJunk.InvokeShowScanHeader();
                 setJunkCountOnHeader(cqVA.pqVB.nqWd);
                 ShowHideNoItemFoundJunk(cqVA.pqVB.nqWd, false, "");
 
             }
         }
-        private void U6p2()
+        private void ShowTempResults()
         {
             // O67b has just been assigned if it was null, so the check that follows always passes.
-            if ((object)O67b == null)
+            if ((object)tempScanItem == null)
             {
-                O67b = new ScanItemViews.ucScanItems();
+                tempScanItem = new ScanItemViews.ucScanItems();
             }
-            O67b.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
+            tempScanItem.ScanningGif.Visibility = System.Windows.Visibility.Hidden;
             ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw, false, "");
-            if ((object)O67b != null)
+            if ((object)tempScanItem != null)
             {
                 R67u = ShowTempFilesDetails(true);
                 TbTempFiles.Content = R67u;
@@ -468,7 +468,7 @@ namespace i6kl
                 }
             }
         }
-        private void H6pC()
+        private void OfferAppUpdate()
         {
             if (base.WindowState == WindowState.Minimized)
             {
@@ -532,7 +532,7 @@ namespace i6kl
                 }
                 else
                 {
-                    W6XH(new System.Action(J6pj));
+                    W6XH(new System.Action(ShowNotConnectedMessage));
                 }
             }
             else
@@ -543,7 +543,7 @@ namespace i6kl
             }
         }
 
-        private void J6pj()
+        private void ShowNotConnectedMessage()
         {
             M6GB(this, vqdk.IqdW.LoadString("IDS_UK_INTERNETNOTCONNECTED"), false);
         }
@@ -553,17 +553,17 @@ namespace i6kl
             bDP.yDo.YDJ(string.Format("{0}|oBgCheckForUpdate_DoWork()|Inner: Application Up-to Date", Name));
         }
 
-        private void q6po()
+        private void ShowDefinitionsUpToDate()
         {
             M6GB(this, vqdk.IqdW.LoadString("IDS_ALLUPTODATE_DEFINITION"), false);
         }
 
-        private void p6pP()
+        private void RefreshFooter()
         {
             updateFooter();
         }
 
-        private void A6pJ()
+        private void ShowNoInternetMessage()
         {
             M6GB(this, vqdk.IqdW.LoadString("IDS_UK_INTERNETNOTCONNECTED"), false);
         }
@@ -573,44 +573,44 @@ namespace i6kl
             cqVA.pqVB.sqWW = false;
             updateFooter();
         }
-        private bool v6p3(InstalledProgram a)
+        private bool IsRemovedProgram(InstalledProgram a)
         {
             // True when no item in installedPrograms has the same path, compared in lower case, so paths that
             // differ only in case count as duplicates.
             return !installedPrograms.Any((InstalledProgram n) => n.FilePath.ToLower() == a.FilePath.ToLower());
         }
-        private bool Y6pn(InstalledProgram a)
+        private bool IsNewProgram(InstalledProgram a)
         {
             // Same case-insensitive duplicate check as v6p3, but against previousInstalledPrograms.
             return !previousInstalledPrograms.Any((InstalledProgram n) => n.FilePath.ToLower() == a.FilePath.ToLower());
         }
-        private void N6p0()
+        private void ShowJunkScanning()
         {
-            h67J.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
+            ucResultsJunk.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
             if (!cqVA.pqVB.Iqts)
             {
-                h67J.JunkRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+                ucResultsJunk.JunkRescanBtn.Visibility = System.Windows.Visibility.Hidden;
             }
             else
             {
-                h67J.JunkRescanBtn.Visibility = System.Windows.Visibility.Visible;
+                ucResultsJunk.JunkRescanBtn.Visibility = System.Windows.Visibility.Visible;
             }
-            h67J.JunkCleanBtn.Visibility = System.Windows.Visibility.Visible;
-            h67J.JunkRescanBtn.IsEnabled = false;
-            h67J.btnJunkStartScan.Visibility = Visibility.Hidden;
-            h67J.itemJunkCategory.ItemsSource = null;
-            if ((object)u67B == null)
+            ucResultsJunk.JunkCleanBtn.Visibility = System.Windows.Visibility.Visible;
+            ucResultsJunk.JunkRescanBtn.IsEnabled = false;
+            ucResultsJunk.btnJunkStartScan.Visibility = Visibility.Hidden;
+            ucResultsJunk.itemJunkCategory.ItemsSource = null;
+            if ((object)junkScanItem == null)
             {
-                u67B = new ScanItemViews.ucScanItems();
+                junkScanItem = new ScanItemViews.ucScanItems();
             }
-            u67B.ScanningGif.Visibility = Visibility.Visible;
+            junkScanItem.ScanningGif.Visibility = Visibility.Visible;
         }
-        private void x6px()
+        private void HideJunkStopButton()
         {
-            h67J.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
+            ucResultsJunk.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
             EnableDisableJunkControl(true);
         }
-        private void v6pe()
+        private void ShowDriverUpdateError()
         {
             driverUpdater.EnableDisableControls(true);
             driverUpdater.lstDriversScanned.Visibility = System.Windows.Visibility.Hidden;
@@ -622,7 +622,7 @@ namespace i6kl
             driverUpdater.txtScanningPath.Visibility = (driverUpdater.scanNoItemfound.Visibility = (driverUpdater.DURescanBtn.Visibility = System.Windows.Visibility.Visible));
             driverUpdater.txtScanningPath.Text = vqdk.IqdW.LoadString("IDS_DU_ERORR_UPDATE");
         }
-        private void h6pi()
+        private void ShowDriverList()
         {
             driverUpdater.lstDriversScanned.Visibility = System.Windows.Visibility.Visible;
             driverUpdater.txtScanningPath.Visibility = (driverUpdater.scanNoItemfound.Visibility = System.Windows.Visibility.Hidden);
@@ -657,13 +657,13 @@ namespace i6kl
             E62n = "UpgradeNowDriverUpdaterNag";
             driverUpdaterPurchaseNag.ShowDialog();
         }
-        private void C6pH()
+        private void ShowMalwareCleaning()
         {
-            X673.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
-            X673.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING_MAL");
+            ucMalwareResults.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
+            ucMalwareResults.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING_MAL");
         }
 
-        private void d6pa()
+        private void ShowOldDownloads()
         {
             TbOldDownloadedFiles.Content = ucOldDownloads;
 
@@ -674,7 +674,7 @@ namespace i6kl
                 TbOldDownloadedFiles.Tag = cqVA.pqVB.lqt1;
         }
 
-        private void o6pE()
+        private void ShowStartupResults()
         {
             cqVA.pqVB.bqDN = false;
             ucStartup.x6hM();
@@ -689,7 +689,7 @@ namespace i6kl
             }
         }
 
-        private void o6pM()
+        private void ShowUninstallResults()
         {
             cqVA.pqVB.wqDZ = false;
             enableDisableUninstallManager(true);
@@ -705,16 +705,16 @@ namespace i6kl
             // is selected.
             if (cqVA.pqVB.Xqtk > 0 && !cqVA.pqVB.Iqts && APCTabControl.SelectedIndex == 12)
             {
-                h6CL.e6Gw(eTab.TbUninstall);
+                h6CL.ShowScanCompletedDialog(eTab.TbUninstall);
             }
         }
-        private void Q6ph()
+        private void FinishJunkScanView()
         {
             if (!cqVA.pqVB.Iqts)
             {
-                h67J.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
-                h67J.JunkRescanBtn.Visibility = System.Windows.Visibility.Visible;
-                h67J.JunkRescanBtn.IsEnabled = true;
+                ucResultsJunk.JunkStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
+                ucResultsJunk.JunkRescanBtn.Visibility = System.Windows.Visibility.Visible;
+                ucResultsJunk.JunkRescanBtn.IsEnabled = true;
                 EnableDisableJunkControl(true);
             }
             // When F6CM is set, jqta is reduced by one before enableDisable_IndividualScan runs.
@@ -724,16 +724,16 @@ namespace i6kl
                 enableDisable_IndividualScan(true, false);
             }
         }
-        private void n6pv()
+        private void ShowTempScanning()
         {
             R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
-            if ((object)O67b == null)
+            if ((object)tempScanItem == null)
             {
-                O67b = new ScanItemViews.ucScanItems();
+                tempScanItem = new ScanItemViews.ucScanItems();
             }
             R67u.btnTempStartScan.Visibility = System.Windows.Visibility.Hidden;
             R67u.TempCleanBtn.Visibility = System.Windows.Visibility.Visible;
-            O67b.ScanningGif.Visibility = System.Windows.Visibility.Visible;
+            tempScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
             if (cqVA.pqVB.Iqts)
             {
                 R67u.TempRescanBtn.Visibility = System.Windows.Visibility.Visible;
@@ -747,7 +747,7 @@ namespace i6kl
             R67u.btnCleanNowUpper.IsEnabled = false;
         }
 
-        private void d6pl()
+        private void HideTempStopButton()
         {
             R67u.TempStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
             EnableDisableTempControl(true);

@@ -39,7 +39,7 @@ namespace i6kl
 					case pee.pex.eUpdateStatus.NewAppUpDateOpenBrowser:
 					case pee.pex.eUpdateStatus.IsRunningNewAppUpdateAvailable:
 					case pee.pex.eUpdateStatus.IsRunningNewAppUpDateOpenBrowser:
-						W6XH(new System.Action(H6pC));
+						W6XH(new System.Action(OfferAppUpdate));
 						break;
 					case pee.pex.eUpdateStatus.NewUpdateAvailable:
 						BackgroundWorker databaseUpdate = new BackgroundWorker();
@@ -50,7 +50,7 @@ namespace i6kl
 					case pee.pex.eUpdateStatus.UptoDate:
 						if (askedByUser)
 						{
-							W6XH(new System.Action(q6po));
+							W6XH(new System.Action(ShowDefinitionsUpToDate));
 						}
 						break;
 					case pee.pex.eUpdateStatus.ConnectionError:
@@ -68,9 +68,9 @@ namespace i6kl
 		}
 
 		// oBgCheckForUpdate_RunworkerCompleted's last step: the footer is refreshed.
-		private void E6G1()
+		private void RefreshFooterOnUIThread()
 		{
-			W6XH(new System.Action(p6pP));
+			W6XH(new System.Action(RefreshFooter));
 		}
 
 		// oBgUpdater_DoWork (oBgUpdater, once the user accepted the new program in H6pC): the download is
@@ -94,7 +94,7 @@ namespace i6kl
 		{
 			try
 			{
-				W6XH(new System.Action(I6pb));
+				W6XH(new System.Action(FinishDatabaseUpdate));
 			}
 			catch (Exception ex)
 			{
@@ -108,8 +108,8 @@ namespace i6kl
 		{
 			try
 			{
-				W6XH(new System.Action(f6pB));
-				Application.Current.Dispatcher.BeginInvoke(new System.Action(d6pA));
+				W6XH(new System.Action(CreateUpdateDialog));
+				Application.Current.Dispatcher.BeginInvoke(new System.Action(ShowUpdateDialog));
 				M6CC.DownloadAndInstallUpdates();
 			}
 			catch (Exception ex)
@@ -123,7 +123,7 @@ namespace i6kl
 		{
 			try
 			{
-				W6XH(new System.Action(I6pb));
+				W6XH(new System.Action(FinishDatabaseUpdate));
 			}
 			catch (Exception ex)
 			{
@@ -348,27 +348,27 @@ namespace i6kl
 		{
 			try
 			{
-				if (h67J == null)
+				if (ucResultsJunk == null)
 				{
 					return;
 				}
 				if (count <= 0L)
 				{
-					h67J.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), vqdk.IqdW.LoadString("IDS_BTN_NO"));
+					ucResultsJunk.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), vqdk.IqdW.LoadString("IDS_BTN_NO"));
 				}
 				else if (count == 1L)
 				{
-					h67J.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junk"), count);
+					ucResultsJunk.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junk"), count);
 				}
 				else
 				{
-					h67J.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junks"), count);
+					ucResultsJunk.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junks"), count);
 				}
-				if (u67B != null)
+				if (junkScanItem != null)
 				{
-					u67B.ItemViewDetails.Text = count.ToString();
+					junkScanItem.ItemViewDetails.Text = count.ToString();
 				}
-				h67J.JunkDetails_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), mT7.fTp.ATr(cqVA.pqVB.KqUA()));
+				ucResultsJunk.JunkDetails_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), mT7.fTp.ATr(cqVA.pqVB.KqUA()));
 			}
 			catch (Exception ex)
 			{
@@ -393,9 +393,9 @@ namespace i6kl
 				{
 					R67u.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporarys"), count);
 				}
-				if (O67b != null)
+				if (tempScanItem != null)
 				{
-					O67b.ItemViewDetails.Text = Convert.ToString(count);
+					tempScanItem.ItemViewDetails.Text = Convert.ToString(count);
 				}
 				R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
 			}
@@ -411,25 +411,25 @@ namespace i6kl
 		{
 			try
 			{
-				if (Y67A != null)
+				if (driverScanItem != null)
 				{
-					Y67A.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
+					driverScanItem.ItemViewDetails.Text = cqVA.pqVB.QqW7.ToString();
 				}
-				if (Y677 != null)
+				if (malwareScanItem != null)
 				{
-					Y677.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
+					malwareScanItem.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.BqW4);
 				}
-				if (H67p != null)
+				if (identityScanItem != null)
 				{
-					H67p.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.cqWp);
+					identityScanItem.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.cqWp);
 				}
-				if (u67B != null)
+				if (junkScanItem != null)
 				{
-					u67B.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.nqWd);
+					junkScanItem.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.nqWd);
 				}
-				if (O67b != null)
+				if (tempScanItem != null)
 				{
-					O67b.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.LqWw);
+					tempScanItem.ItemViewDetails.Text = Convert.ToString(cqVA.pqVB.LqWw);
 				}
 				SetOCCTag();
 			}
@@ -440,21 +440,21 @@ namespace i6kl
 		}
 
 		// After a clean or a manual fix: the care status and the areas' states (D6pF).
-		private void G6bR()
+		private void RefreshCareStatusOnUIThread()
 		{
-			W6XH(new System.Action(D6pF));
+			W6XH(new System.Action(RefreshCareStatus));
 		}
 
 		// setJunkResultGrid: the junk tile and view show the results (V6p7).
-		private void c6TL()
+		private void setJunkResultGrid()
 		{
-			W6XH(new System.Action(V6p7));
+			W6XH(new System.Action(ShowJunkResults));
 		}
 
 		// setTempResultGrid: the temporary-files tile and view show the results (U6p2).
-		private void D6T4()
+		private void setTempResultGrid()
 		{
-			W6XH(new System.Action(U6p2));
+			W6XH(new System.Action(ShowTempResults));
 		}
 
 		// loadTempResultData: the temporary-files list o6jS and its totals are built again from the
@@ -463,7 +463,7 @@ namespace i6kl
 		{
 			try
 			{
-				o6jS.Clear();
+				tempResultItems.Clear();
 				cqVA.pqVB.LqWw = 0L;
 				cqVA.pqVB.SetSystemCleanerSize(0L);
 				CleanerStore.SystemCleanerStore categories = new CleanerStore.SystemCleanerStore();
@@ -489,12 +489,12 @@ namespace i6kl
 							item.Filepath = file.FullName;
 							item.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 							item.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-							o6jS.Add(item);
+							tempResultItems.Add(item);
 							cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() + file.Length);
 						}
 					}
 				}
-				cqVA.pqVB.LqWw = o6jS.Count;
+				cqVA.pqVB.LqWw = tempResultItems.Count;
 			}
 			catch (Exception ex)
 			{
@@ -585,11 +585,11 @@ namespace i6kl
 			html.Append("<b>" + vqdk.IqdW.LoadString("IDS_DATE") + DateTime.Now + "</b></br></head><body>");
 			string[] fileColumns = { "#", vqdk.IqdW.LoadString("IDS_SCAN_AREA"), vqdk.IqdW.LoadString("IDS_SCAN_AREA_ITEMS_HEADER"), vqdk.IqdW.LoadString("IDS_STARTUP_LOCATION_PATH") };
 			List<string[]> fileRows = new List<string[]>();
-			foreach (FileResultRow item in G6CI)
+			foreach (FileResultRow item in junkResultItems)
 			{
 				fileRows.Add(new[] { item.ItemScanArea, item.ScanArea, item.Filepath });
 			}
-			foreach (FileResultRow item in o6jS)
+			foreach (FileResultRow item in tempResultItems)
 			{
 				fileRows.Add(new[] { item.ItemScanArea, item.ScanArea, item.Filepath });
 			}
@@ -664,9 +664,9 @@ namespace i6kl
 		{
 			try
 			{
-				if (D6CW != null)
+				if (notifyIcon != null)
 				{
-					D6CW.Text = cqVA.pqVB.ProductName;
+					notifyIcon.Text = cqVA.pqVB.ProductName;
 				}
 			}
 			catch (Exception ex)
@@ -691,7 +691,7 @@ namespace i6kl
 		// InitializationControl, on the UI thread before a full scan: the found counts and the stop
 		// flags are cleared, the menu is locked while the scan runs, and the scan time and scan
 		// status are recorded.
-		private void I6FY()
+		private void PrepareFullScan()
 		{
 			cqVA.pqVB.hqtU = 0L;
 			cqVA.pqVB.BqW4 = 0L;
@@ -748,7 +748,7 @@ namespace i6kl
 
 		// setRegistryValue (updateScTotalSize), once the junk results are loaded: the system
 		// cleaner's count and size under the same key.
-		private void x6Ge(long count, long size)
+		private void setRegistryValue(long count, long size)
 		{
 			try
 			{
@@ -774,7 +774,7 @@ namespace i6kl
 		{
 			try
 			{
-				W6XH(new System.Action(x6pp));
+				W6XH(new System.Action(ShowCheckingRestorePoint));
 				using (System.Management.ManagementClass restore = new System.Management.ManagementClass("\\\\.\\root\\default", "SystemRestore", null))
 				{
 					// Type 0 (application install) opens the point, event 100 (begin system change).
@@ -866,7 +866,7 @@ namespace i6kl
 
 		// A driver scan is already running (HqDb, set while StartScanForDrivers scans), so another
 		// does not start.
-		public bool W6A7()
+		public bool IsDriverScanRunning()
 		{
 			return cqVA.pqVB.IsDriverScanRunning;
 		}
@@ -876,9 +876,9 @@ namespace i6kl
 		{
 			try
 			{
-				if (Y67A != null)
+				if (driverScanItem != null)
 				{
-					Y67A.ItemViewDetails.Text = count.ToString();
+					driverScanItem.ItemViewDetails.Text = count.ToString();
 				}
 			}
 			catch (Exception ex)

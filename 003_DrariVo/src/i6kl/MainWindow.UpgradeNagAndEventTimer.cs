@@ -369,7 +369,7 @@ namespace i6kl
         {
             try
             {
-                O6j7 = G6Ad();
+                O6j7 = GetRecycleBinItemCount();
                 Y6jC = getCrashedProgramAlertDetails();
                 
                 previousDrives = DriveInfo.GetDrives();
@@ -464,7 +464,7 @@ namespace i6kl
                 U62d.cV6("Exception | Bg_checkIfStartupIsAdded_DoWork() | " + ef.Message);
             }
         }
-        public int G6Ad()
+        public int GetRecycleBinItemCount()
         {
             int retVal = 0;
             try
@@ -501,7 +501,7 @@ namespace i6kl
         {
             try
             {
-                B6j2 = G6Ad();
+                B6j2 = GetRecycleBinItemCount();
 
                 if (B6j2 > O6j7)
                 {

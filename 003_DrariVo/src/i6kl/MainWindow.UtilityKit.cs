@@ -233,7 +233,7 @@ namespace i6kl
                 pee.pex.eDownloadStatus downloadFilestatus = DownloadFileWithResumeSupport(downloadProductUrl, tempfile, ref intDownLoadedSize);
                 if (downloadFilestatus == pee.pex.eDownloadStatus.DownloadError)
                 {
-                    this.Dispatcher.Invoke(() => A6pJ());
+                    this.Dispatcher.Invoke(() => ShowNoInternetMessage());
                     return;
                 }
                 else if (downloadFilestatus == pee.pex.eDownloadStatus.DownloadSucessFull)

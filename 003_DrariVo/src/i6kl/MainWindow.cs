@@ -94,10 +94,10 @@ namespace i6kl
 		{
 			try
 			{
-				bool flag = this.X673 != null;
+				bool flag = this.ucMalwareResults != null;
 				if (flag)
 				{
-					foreach (object obj in this.X673.itemMalwareCategory.Items)
+					foreach (object obj in this.ucMalwareResults.itemMalwareCategory.Items)
 					{
 						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
@@ -105,7 +105,7 @@ namespace i6kl
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.SelectedSpywareItem.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.X673.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.ucMalwareResults.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{
@@ -137,10 +137,10 @@ namespace i6kl
 		{
 			try
 			{
-				bool flag = this.h67J != null;
+				bool flag = this.ucResultsJunk != null;
 				if (flag)
 				{
-					foreach (object obj in this.h67J.itemJunkCategory.Items)
+					foreach (object obj in this.ucResultsJunk.itemJunkCategory.Items)
 					{
 						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
@@ -148,7 +148,7 @@ namespace i6kl
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.JunkMenuScanArea.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.h67J.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.ucResultsJunk.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{

@@ -237,17 +237,17 @@ namespace i6kl
                 {
                     driverUpdater.txtJunkEntries.Text = h6CL.returnFooterString(true);
                 }
-                if (h67J != null)
+                if (ucResultsJunk != null)
                 {
-                    h67J.txtJunkEntries.Text = returnFooterString(false);
+                    ucResultsJunk.txtJunkEntries.Text = returnFooterString(false);
                 }
                 if (R67u != null)
                 {
                     R67u.txtTempEntries.Text = returnFooterString(false);
                 }
-                if (m67n != null)
+                if (ucIdentityProtector != null)
                 {
-                    m67n.txtTotalTracesMarked.Text = h6CL.returnFooterString(false);
+                    ucIdentityProtector.txtTotalTracesMarked.Text = h6CL.returnFooterString(false);
                 }
                 if (ucLargeFiles != null)
                 {
@@ -257,9 +257,9 @@ namespace i6kl
                 {
                     ucOldDownloads.tbFooter.Text = h6CL.returnFooterString(false);
                 }
-                if (X673 != null)
+                if (ucMalwareResults != null)
                 {
-                    X673.txtTotalTracesMarked.Text = h6CL.returnFooterString(false);
+                    ucMalwareResults.txtTotalTracesMarked.Text = h6CL.returnFooterString(false);
                 }
             }
             catch (Exception ex)
@@ -753,7 +753,7 @@ namespace i6kl
         {
             try
             {
-                E6G1();
+                RefreshFooterOnUIThread();
             }
             catch (Exception ex)
             {
@@ -771,7 +771,7 @@ namespace i6kl
                 U62d.wV9("oTimerStartAutoScan_Elapsed() |", ex.Message);
             }
         }
-        public static string S6Xd()
+        public static string GetFileVersion()
         {
             string version = ((AssemblyFileVersionAttribute)Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyFileVersionAttribute), true)[0]).Version;
             return version;
@@ -815,7 +815,7 @@ namespace i6kl
         {
             try
             {
-                W6XH(new Action(I6FY));
+                W6XH(new Action(PrepareFullScan));
             }
             catch (Exception ex)
             {
@@ -826,15 +826,15 @@ namespace i6kl
         {
             try
             {
-                bool flag = h67J == null;
+                bool flag = ucResultsJunk == null;
                 if (flag)
                 {
-                    h67J = new JunkResults.UCResults_Junk();
+                    ucResultsJunk = new JunkResults.UCResults_Junk();
                 }
                 loadSCResultData();
                 RecycleBinResults(true);
-                h67J = loadJunkResultView(false);
-                TbJunkCleaner.Content = h67J;
+                ucResultsJunk = loadJunkResultView(false);
+                TbJunkCleaner.Content = ucResultsJunk;
                 cqVA.pqVB.WqDk = true;
             }
             catch (Exception ex)
@@ -859,7 +859,7 @@ namespace i6kl
                 bool flag2 = cqVA.pqVB.nqWd == 0L && !F6CM;
                 if (flag2)
                 {
-                    G6CI.Clear();
+                    junkResultItems.Clear();
                     LoadJunkResultData();
                     SetJunkTabItemsValue(false);
                 }
@@ -867,7 +867,7 @@ namespace i6kl
                 if (flag3)
                 {
                     loadTempResultData();
-                    D6T4();
+                    setTempResultGrid();
                     SetTempTabItemsValue(false);
                 }
                 bool flag4 = driverUpdater == null;
@@ -880,20 +880,20 @@ namespace i6kl
                 {
                     driverUpdater.LoadSavedScanResults();
                 }
-                bool flag6 = cqVA.pqVB.BqW4 == 0L && !q6CQ;
+                bool flag6 = cqVA.pqVB.BqW4 == 0L && !malwareScanRunning;
                 if (flag6)
                 {
                     LoadAspResultData();
                 }
-                bool flag7 = m67n == null;
+                bool flag7 = ucIdentityProtector == null;
                 if (flag7)
                 {
-                    m67n = new IdentityProtector.UCIdentityProtector(this);
+                    ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
                 }
                 bool flag8 = !f6Cf;
                 if (flag8)
                 {
-                    m67n.LoadPreviousScan();
+                    ucIdentityProtector.LoadPreviousScan();
                     SetIdentityTabItemsValue(false);
                 }
                 wkC.gk2.nwz.LoadGeneralSettings();

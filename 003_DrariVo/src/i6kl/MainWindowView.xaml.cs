@@ -42,7 +42,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		try
 		{
 			cqVA.pqVB.nqWd = 0L;
-			G6CI.Clear();
+			junkResultItems.Clear();
 			cqVA.pqVB.SetJunkSize(0L);
 			CleanerStore.SystemCleanerStore scanResults = new CleanerStore.SystemCleanerStore();
 			Dictionary<string, List<CleanerItems.JunkItem>> junkItems = scanResults.GetJunkItems();
@@ -167,7 +167,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 								resultItem.Filepath = file.FullPath;
 								resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 								resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-								G6CI.Add(resultItem);
+								junkResultItems.Add(resultItem);
 							}
 							catch (Exception)
 							{
@@ -259,7 +259,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 									resultItem.Filepath = file.FullPath;
 									resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 									resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-									G6CI.Add(resultItem);
+									junkResultItems.Add(resultItem);
 								}
 							}
 							catch (Exception)
@@ -293,7 +293,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 								resultItem.Filepath = file.FullPath;
 								resultItem.ViewDetails = vqdk.IqdW.LoadString("IDS_SYSTEM_STATUS_VIEW_DETAILS");
 								resultItem.ManualFix = vqdk.IqdW.LoadString("IDS_OCC_MANUAL_FIX");
-								G6CI.Add(resultItem);
+								junkResultItems.Add(resultItem);
 							}
 						}
 						catch (Exception)
@@ -307,14 +307,14 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				// records that this conversion took place.
 				if (cqVA.pqVB.sqWW && cqVA.pqVB.hqWk)
 				{
-					_ = (int)F6tU.h6tV.NotBelowZero(G6CI.Count);
+					_ = (int)F6tU.h6tV.NotBelowZero(junkResultItems.Count);
 					cqVA.pqVB.SetJunkSize(F6tU.h6tV.NotBelowZero(Convert.ToInt32(cqVA.pqVB.KqUA())));
 					L6jK = true;
 				}
 				// The counter is incremented by the list size rather than assigned. It was zeroed
 				// at the top of the method, so after one load it equals G6CI.Count.
-				cqVA.pqVB.nqWd += G6CI.Count;
-				x6Ge(totalFiles, cqVA.pqVB.KqUA());
+				cqVA.pqVB.nqWd += junkResultItems.Count;
+				setRegistryValue(totalFiles, cqVA.pqVB.KqUA());
 				categoryTable = null;
 				specialTable = null;
 				extraItems = null;
@@ -338,7 +338,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		{
 			// Dispatched through W6XH, so the dialog closes on the UI thread even when this is
 			// called from a worker.
-			W6XH(new Action(M6pG));
+			W6XH(new Action(CloseScanCompletedDialogAction));
 		}
 		catch (Exception ex)
 		{
@@ -346,7 +346,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		}
 	}
 
-	public void e6Gw(eTab enum_Number)
+	public void ShowScanCompletedDialog(eTab enum_Number)
 	{
 		// The tab switch is queued after the close request, which keeps the dialog-close step
 		// ahead of the tab change.
@@ -452,7 +452,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		}
 	}
 
-	public bool T6GA(Window win_Parent, string Message_, bool CloseButton = false, bool IsAccept = false)
+	public bool ShowChoiceDialog(Window win_Parent, string Message_, bool CloseButton = false, bool IsAccept = false)
 	{
 		try
 		{
@@ -499,7 +499,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				RemoveItemFromTempList(parts[0], parts[1]);
 			}
 			SetTempTabItemsValue(false);
-			G6bR();
+			RefreshCareStatusOnUIThread();
 			setTempCountOnHeader(cqVA.pqVB.LqWw);
 			SetOCCTag();
 			ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw);
@@ -529,19 +529,19 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			{
 				return;
 			}
-			if (h67J == null)
+			if (ucResultsJunk == null)
 			{
-				h67J = new JunkResults.UCResults_Junk();
+				ucResultsJunk = new JunkResults.UCResults_Junk();
 			}
 			d6j8 = true;
-			h67J.txtJunkEntries.Text = "";
-			h67J.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
-			h67J.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC_CAT");
-			h67J.JunkCleanBtn.IsEnabled = false;
-			h67J.btnCleanNowUpper.IsEnabled = false;
-			h67J.JunkRescanBtn.Visibility = Visibility.Collapsed;
-			W6XH(new Action(d6pT));
-			h67J.InvokeShowScanningPanel();
+			ucResultsJunk.txtJunkEntries.Text = "";
+			ucResultsJunk.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
+			ucResultsJunk.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC_CAT");
+			ucResultsJunk.JunkCleanBtn.IsEnabled = false;
+			ucResultsJunk.btnCleanNowUpper.IsEnabled = false;
+			ucResultsJunk.JunkRescanBtn.Visibility = Visibility.Collapsed;
+			W6XH(new Action(ShowJunkCleaning));
+			ucResultsJunk.InvokeShowScanningPanel();
 			BackgroundWorker cleanWorker = new BackgroundWorker();
 			cleanWorker.WorkerReportsProgress = true;
 			cleanWorker.DoWork += OBgCleanJunk_CatWise_DoWork;
@@ -627,25 +627,25 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		{
 			// The completion handler runs on the UI thread, so the flag reset and the view refresh
 			// are done there.
-			if (u67B == null)
+			if (junkScanItem == null)
 			{
-				u67B = new ScanItemViews.ucScanItems();
+				junkScanItem = new ScanItemViews.ucScanItems();
 			}
 			d6j8 = false;
-			G6bR();
+			RefreshCareStatusOnUIThread();
 			SetOCCTag();
 			setJunkCountOnHeader(cqVA.pqVB.nqWd);
 			SetJunkTabItemsValue(false);
 			ShowHideNoItemFoundJunk(cqVA.pqVB.nqWd);
 			EnableDisableJunkControl(true);
 			ShowManualFixUpgradeDialog(MainWindow.eManualFixModule.Junk);
-			if (h67J != null)
+			if (ucResultsJunk != null)
 			{
-				h67J.InvokeShowScanHeader();
-				h67J.itemJunkCategory.ItemsSource = null;
+				ucResultsJunk.InvokeShowScanHeader();
+				ucResultsJunk.itemJunkCategory.ItemsSource = null;
 			}
-			d6wI(true, MainWindow.eFixAllModule.Junk);
-			c6TL();
+			HideScanningPanel(true, MainWindow.eFixAllModule.Junk);
+			setJunkResultGrid();
 		}
 		catch (Exception ex)
 		{
@@ -690,11 +690,11 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			{
 				RemoveItemFromJunkList(parts[0], parts[1]);
 			}
-			if (u67B == null)
+			if (junkScanItem == null)
 			{
-				u67B = new ScanItemViews.ucScanItems();
+				junkScanItem = new ScanItemViews.ucScanItems();
 			}
-			G6bR();
+			RefreshCareStatusOnUIThread();
 			SetOCCTag();
 			setJunkCountOnHeader(cqVA.pqVB.nqWd);
 			SetJunkTabItemsValue(false);
@@ -713,18 +713,18 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 		try
 		{
 			long itemSize = 0L;
-			for (int i = 0; i < G6CI.Count; i++)
+			for (int i = 0; i < junkResultItems.Count; i++)
 			{
 				try
 				{
-					FileResultRow item = G6CI[i];
+					FileResultRow item = junkResultItems[i];
 					if (!(strFilepath == item.Filepath))
 					{
 						continue;
 					}
 					CategoryItemFilter match = new CategoryItemFilter();
 					itemSize = item.GetSize();
-					G6CI.Remove(item);
+					junkResultItems.Remove(item);
 					// The lambda captures match, so the category used in the size filter below
 					// refers to this same object.
 					match.category = junkCategories.FirstOrDefault((CategoryRow vqw) => vqw.ItemScanArea.Trim() == strOcc.Trim());
@@ -736,7 +736,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						int remaining = category.ItemCount - 1;
 						category.ItemCount = remaining;
 						CategoryRow sizedCategory = match.category;
-						string categorySize = SizeText.SizeFormat.FormatSize(G6CI.Where(match.MatchesCategory).Sum((FileResultRow vqh) => vqh.GetSize()));
+						string categorySize = SizeText.SizeFormat.FormatSize(junkResultItems.Where(match.MatchesCategory).Sum((FileResultRow vqh) => vqh.GetSize()));
 						sizedCategory.CategorySize = categorySize;
 						if (match.category.ItemCount <= 0)
 						{
@@ -744,12 +744,12 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 							// h67J is not null-checked here. If it is null, this throws, is logged
 							// by the inner catch, and the loop moves on to the next index,
 							// skipping the counter updates below.
-							h67J.itemJunkCategory.Items.Refresh();
+							ucResultsJunk.itemJunkCategory.Items.Refresh();
 						}
 					}
 					// The count is reset to the list size. The global size is lowered by just the
 					// removed item's size.
-					cqVA.pqVB.nqWd = G6CI.Count;
+					cqVA.pqVB.nqWd = junkResultItems.Count;
 					cqVA.pqVB.SetJunkSize(cqVA.pqVB.KqUA() - itemSize);
 					// Only the first item whose path matches is removed.
 					break;

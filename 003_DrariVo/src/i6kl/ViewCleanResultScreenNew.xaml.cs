@@ -65,7 +65,7 @@ namespace i6kl
                     R67u = new TempResultsScreen.ucResults_Temp();
                 }
                 loadTempResultData();
-                D6T4();
+                setTempResultGrid();
                 // When this flag is set, the snapshot fields are turned into deltas: before minus
                 // after. Math.Abs keeps the figure positive whichever side is larger. For example,
                 // a snapshot of 500 against a current value of 120 gives 380.
@@ -115,7 +115,7 @@ namespace i6kl
                     R67u.TempStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
                     // The argument to EnableDisableTempControl depends on whether any temp items are still listed
                     // after removal.
-                    bool hasTempItems = o6jS.Count > 0;
+                    bool hasTempItems = tempResultItems.Count > 0;
                     if (hasTempItems)
                     {
                         EnableDisableTempControl(true);
@@ -131,8 +131,8 @@ namespace i6kl
                 cqVA.pqVB.HqD2 = false;
                 // These final refresh calls run in this order only after every counter above has
                 // been updated, so the summary reflects the post-clean values.
-                d6wI(true, eFixAllModule.Temp);
-                ShowHideNoItemFoundTemp(o6jS.Count, false, "");
+                HideScanningPanel(true, eFixAllModule.Temp);
+                ShowHideNoItemFoundTemp(tempResultItems.Count, false, "");
                 j6AJ();
                 SetTempTabItemsValue(false);
             }
@@ -201,7 +201,7 @@ namespace i6kl
                     // Zeroed only after the remover returns. If UpdateTempFilesDBAfterCleaning throws, LqWw and o6jS keep
                     // their pre-clean values.
                     cqVA.pqVB.LqWw = 0L;
-                    o6jS.Clear();
+                    tempResultItems.Clear();
                 }
                 catch (Exception ex)
                 {
@@ -308,15 +308,15 @@ namespace i6kl
                     z6jq.Clear();
                     cqVA.pqVB.BqW4 = 0L;
                     C628 = 0;
-                    bool hasResultView = X673 != null;
+                    bool hasResultView = ucMalwareResults != null;
                     if (hasResultView)
                     {
-                        X673.q6HN(false);
-                        X673.Y6HZ(true);
+                        ucMalwareResults.q6HN(false);
+                        ucMalwareResults.Y6HZ(true);
                     }
                     loadMalwareResultView();
                     // This call is outside the X673 null check above.
-                    X673.T6Hd(false, "");
+                    ucMalwareResults.T6Hd(false, "");
                 }
             }
             catch (Exception ex)
@@ -420,10 +420,10 @@ namespace i6kl
                 {
                     U62d.wV9("dg_MouseRightButtonUp() - Inner", ex.Message);
                 }
-                bool isJunk = q671 == eScannerCategory.Junk;
+                bool isJunk = scannerCategory == eScannerCategory.Junk;
                 if (isJunk)
                 {
-                    bool hasJunkItems = G6CI.Count > 0;
+                    bool hasJunkItems = junkResultItems.Count > 0;
                     if (hasJunkItems)
                     {
                         bool hasCell = cell != null;
@@ -494,10 +494,10 @@ namespace i6kl
                 {
                     // Temp items follow the same rules as junk, except there is no recycle-bin
                     // exception. A missing file always means no menu.
-                    bool isTemp = q671 == eScannerCategory.Temp;
+                    bool isTemp = scannerCategory == eScannerCategory.Temp;
                     if (isTemp)
                     {
-                        bool hasTempItems = o6jS.Count > 0;
+                        bool hasTempItems = tempResultItems.Count > 0;
                         if (hasTempItems)
                         {
                             bool hasTempCell = cell != null;
@@ -559,7 +559,7 @@ namespace i6kl
                     }
                     else
                     {
-                        bool isLargeFiles = q671 == eScannerCategory.LargeFiles;
+                        bool isLargeFiles = scannerCategory == eScannerCategory.LargeFiles;
                         if (isLargeFiles)
                         {
                             // Large-file and old-download views are ListViews. The menu depends
@@ -576,7 +576,7 @@ namespace i6kl
                         }
                         else
                         {
-							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
+							bool isOldDownloads = scannerCategory == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
 								bool hasOldDownloads = cqVA.pqVB.lqt1 > 0;
@@ -591,7 +591,7 @@ namespace i6kl
 							}
 							else
 							{ 
-								bool isMalware = q671 == eScannerCategory.Malware;
+								bool isMalware = scannerCategory == eScannerCategory.Malware;
 								if (isMalware)
 								{
 									bool hasMalwareItems = z6jq.Count > 0;
@@ -798,7 +798,7 @@ namespace i6kl
             try
             {
                 bool isRecycleBin = false;
-                bool isJunk = q671 == eScannerCategory.Junk;
+                bool isJunk = scannerCategory == eScannerCategory.Junk;
                 if (isJunk)
                 {
                     DataGrid junkGrid = FindDataGridInItemContainerJunk();
@@ -815,7 +815,7 @@ namespace i6kl
                 }
                 else
                 {
-                    bool isTemp = q671 == eScannerCategory.Temp;
+                    bool isTemp = scannerCategory == eScannerCategory.Temp;
                     if (isTemp)
                     {
                         DataGrid tempGrid = FindDataGridInItemContainerTemp();
@@ -827,7 +827,7 @@ namespace i6kl
                     }
                     else
                     {
-                        bool isLargeFiles = q671 == eScannerCategory.LargeFiles;
+                        bool isLargeFiles = scannerCategory == eScannerCategory.LargeFiles;
                         if (isLargeFiles)
                         {
                             // The cast and SelectedItem are not checked for null. A missing
@@ -836,7 +836,7 @@ namespace i6kl
                         }
                         else
                         {
-							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
+							bool isOldDownloads = scannerCategory == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
 								r6jv = ((DrariVo.Model.DownloadItem)h6CL.ucOldDownloads.lstDownload.SelectedItem).FullPath;
@@ -892,7 +892,7 @@ namespace i6kl
             {
                 bool isRecycleBin = false;
                 string path;
-                bool isJunk = q671 == eScannerCategory.Junk;
+                bool isJunk = scannerCategory == eScannerCategory.Junk;
                 if (isJunk)
                 {
                     DataGrid junkGrid = FindDataGridInItemContainerJunk();
@@ -909,7 +909,7 @@ namespace i6kl
                 }
                 else
                 {
-                    bool isTemp = q671 == eScannerCategory.Temp;
+                    bool isTemp = scannerCategory == eScannerCategory.Temp;
                     if (isTemp)
                     {
                         DataGrid tempGrid = FindDataGridInItemContainerTemp();
@@ -921,14 +921,14 @@ namespace i6kl
                     }
                     else
                     {
-                        bool isLargeFiles = q671 == eScannerCategory.LargeFiles;
+                        bool isLargeFiles = scannerCategory == eScannerCategory.LargeFiles;
                         if (isLargeFiles)
                         {
                             r6jv = ((EY.aI)h6CL.ucLargeFiles.lstLargeFiles.SelectedItem).FullPath;
                         }
                         else
                         {
-							bool isOldDownloads = q671 == eScannerCategory.OldDownloads;
+							bool isOldDownloads = scannerCategory == eScannerCategory.OldDownloads;
 							if (isOldDownloads)
 							{
 								r6jv = ((DrariVo.Model.DownloadItem)h6CL.ucOldDownloads.lstDownload.SelectedItem).FullPath;

@@ -265,9 +265,9 @@ namespace WelteRo.Forms
             {
                 CleanerStore.SystemCleanerStore store = new CleanerStore.SystemCleanerStore();
                 bool saved = store.SaveIPSettingsToVault(chkIPInternetExplorer.IsChecked == true, chkIPChrome.IsChecked == true, chkIPFirefox.IsChecked == true, chkIPOpera.IsChecked == true);
-                if (i6kl.MainWindow.h6CL.m67n != null)
+                if (i6kl.MainWindow.h6CL.ucIdentityProtector != null)
                 {
-                    i6kl.MainWindow.h6CL.m67n.LoadPreviousScan();
+                    i6kl.MainWindow.h6CL.ucIdentityProtector.LoadPreviousScan();
                 }
                 else
                 {
