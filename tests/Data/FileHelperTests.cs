@@ -29,7 +29,7 @@ namespace DrariVo.Tests.Data
 
         public void Dispose()
         {
-            fTp.VBG = fTp.XBB = fTp.TBT = fTp.sBA = null;
+            fTp.FilePatterns = fTp.SizeFilter = fTp.SizeComparison = fTp.DateFilter = null;
             Thread.CurrentThread.CurrentCulture = culture;
             Directory.Delete(root, true);
         }
@@ -50,16 +50,16 @@ namespace DrariVo.Tests.Data
         public void A_folder_scan_counts_files_and_bytes_of_the_top_folder_or_the_whole_tree()
         {
             var scanner = new fTp();
-            var top = scanner.NBc(root, "", true, true, false, true, null, true);
-            var tree = scanner.NBc(root, "", false, true, false, true, null, true);
+            var top = scanner.FindFiles(root, "", true, true, false, true, null, true);
+            var tree = scanner.FindFiles(root, "", false, true, false, true, null, true);
 
             Assert.Equal(2, top.FileCount);
             Assert.Equal(5, top.TotalBytes);
             Assert.Equal(4, tree.FileCount);
             Assert.Equal(9, tree.TotalBytes);
-            Assert.Equal(4, scanner.iBg(tree).Count);
-            Assert.Null(scanner.NBc(Path.Combine(root, "missing"), "", true, true, false, true, null, true));
-            Assert.Empty(scanner.iBg(null));
+            Assert.Equal(4, scanner.GetResultFiles(tree).Count);
+            Assert.Null(scanner.FindFiles(Path.Combine(root, "missing"), "", true, true, false, true, null, true));
+            Assert.Empty(scanner.GetResultFiles(null));
         }
 
         [Fact]
@@ -67,21 +67,21 @@ namespace DrariVo.Tests.Data
         {
             var scanner = new fTp();
 
-            fTp.VBG = "*.log";
-            Assert.Equal(new[] { "a.log", "b.log" }, scanner.NBc(root, "", false, true, false, true, null, true).Files.Select(f => f.Name).OrderBy(n => n));
-            fTp.VBG = null;
+            fTp.FilePatterns = "*.log";
+            Assert.Equal(new[] { "a.log", "b.log" }, scanner.FindFiles(root, "", false, true, false, true, null, true).Files.Select(f => f.Name).OrderBy(n => n));
+            fTp.FilePatterns = null;
 
-            fTp.XBB = "0 KB";
-            fTp.TBT = "=";
-            Assert.Equal("empty.tmp", scanner.NBc(root, "", true, true, false, true, null, true).Files.Single().Name);
-            fTp.XBB = fTp.TBT = null;
+            fTp.SizeFilter = "0 KB";
+            fTp.SizeComparison = "=";
+            Assert.Equal("empty.tmp", scanner.FindFiles(root, "", true, true, false, true, null, true).Files.Single().Name);
+            fTp.SizeFilter = fTp.SizeComparison = null;
 
-            fTp.sBA = "MOD_SC";
-            fTp.UBF = DateTime.Now.AddDays(-7);
-            Assert.Equal(0, scanner.NBc(root, "", false, true, false, true, null, true).FileCount);
-            fTp.sBA = null;
+            fTp.DateFilter = "MOD_SC";
+            fTp.ModifiedBefore = DateTime.Now.AddDays(-7);
+            Assert.Equal(0, scanner.FindFiles(root, "", false, true, false, true, null, true).FileCount);
+            fTp.DateFilter = null;
 
-            Assert.Equal("c.dat", scanner.TTz(0, 0, root, "", false, true, false, true, "$NtUninstallKB*$").Files.Single().Name);
+            Assert.Equal("c.dat", scanner.FindFilesCounted(0, 0, root, "", false, true, false, true, "$NtUninstallKB*$").Files.Single().Name);
         }
 
         [Fact]

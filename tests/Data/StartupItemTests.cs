@@ -8,9 +8,9 @@ namespace DrariVo.Tests.Data
         private static StartupConstants.Constants.StartupItem Item(string name, string command, string registryPath, string locationPath)
         {
             var item = new StartupConstants.Constants.StartupItem { Item = name };
-            item.nqiY(command);
-            item.Eq5c(registryPath);
-            item.Fq54(locationPath);
+            item.SetCommand(command);
+            item.SetRegistryPath(registryPath);
+            item.SetLocationPath(locationPath);
             return item;
         }
 

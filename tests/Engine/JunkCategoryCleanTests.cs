@@ -45,7 +45,7 @@ namespace DrariVo.Tests.Engine
             Dictionary<string, List<FileInfo>> byCategory = store.GetJunkFilesFromBackup(false);
             foreach (var category in new[] { new { Name = "Log Files and activity traces", Files = logs }, new { Name = "Thumbnail Cache", Files = thumbnails } })
             {
-                string label = store.GetCategoryDisplayName(Convert.ToInt32(store.aVa(category.Name)));
+                string label = store.GetCategoryDisplayName(Convert.ToInt32(store.GetCategoryTypeValue(category.Name)));
                 Assert.Contains(label, byCategory.Keys);
                 Assert.Equal(category.Files.Files.Select(f => f.FullName).OrderBy(p => p), byCategory[label].Select(f => f.FullName).OrderBy(p => p));
             }

@@ -17,7 +17,7 @@ namespace DrariVo.Tests.Engine
         [Fact]
         public void Detections_of_every_type_merge_into_one_list_per_spyware()
         {
-            var results = new gDm.xDq();
+            var results = new SignatureRecords.xDq();
             var found = new List<UiT>();
             results.SetFoundItemHandler(found.Add);
             var byMd5 = new Dictionary<ulong, List<UiT>> { { 1UL, new List<UiT> { Detection("Trojan.A", @"c:\a.exe") } } };
@@ -27,9 +27,9 @@ namespace DrariVo.Tests.Engine
 
             results.jDj(ref byMd5, pee.pex.eDbType.Md5);
             results.jDj(ref cookies, pee.pex.eDbType.Cookies);
-            results.pD4(byMd5, ref merged);
-            results.pD4(byPath, ref merged);
-            results.pD4(cookies, ref merged);
+            results.MergeResults(byMd5, ref merged);
+            results.MergeResults(byPath, ref merged);
+            results.MergeResults(cookies, ref merged);
 
             Assert.Single(found);
             Assert.Empty(cookies);

@@ -22,13 +22,13 @@ namespace DrariVo.Tests.Engine
             }
             try
             {
-                var items = new StartupPrograms.StartupProgramManager().y6N9();
+                var items = new StartupPrograms.StartupProgramManager().GetStartupItems();
 
                 StartupConstants.Constants.StartupItem item = Assert.Single(items, i => i.Item == name);
                 Assert.Equal(StartupConstants.Constants.eCurrentStatus.Enabled, item.Status);
-                Assert.Equal(StartupConstants.Constants.eScheduleLocation.Registry, item.kq59());
+                Assert.Equal(StartupConstants.Constants.eScheduleLocation.Registry, item.GetScheduleLocation());
                 Assert.Equal(tool, item.FilePath);
-                Assert.Equal("\"" + tool + "\" -quiet", item.JqiI());
+                Assert.Equal("\"" + tool + "\" -quiet", item.GetCommand());
             }
             finally
             {
@@ -54,7 +54,7 @@ namespace DrariVo.Tests.Engine
             }
             try
             {
-                var items = new StartupPrograms.StartupProgramManager().y6N9();
+                var items = new StartupPrograms.StartupProgramManager().GetStartupItems();
 
                 StartupConstants.Constants.StartupItem item = Assert.Single(items, i => i.Item == name);
                 Assert.Equal(StartupConstants.Constants.eCurrentStatus.Disabled, item.Status);

@@ -77,8 +77,8 @@ namespace DrariVo.Tests.Engine
 
             var store = new SystemCleanerStore();
             for (int type = 1; type <= 25; type++)
-                Assert.Equal(type.ToString(), store.aVa(store.GetCategoryKey(type).Replace("_", " ")));
-            Assert.Equal("", store.aVa("no such category"));
+                Assert.Equal(type.ToString(), store.GetCategoryTypeValue(store.GetCategoryKey(type).Replace("_", " ")));
+            Assert.Equal("", store.GetCategoryTypeValue("no such category"));
         }
     }
 }

@@ -77,7 +77,7 @@ namespace DrariVo.Tests.Resources
                 }
             }
 
-            new vqdk.IqdW(null).SqdT();
+            new vqdk.IqdW(null).LoadStrings();
             Assert.True(keys.Count > 700);
             Assert.Equal(new string[0], keys.Where(key => vqdk.IqdW.LoadString(key) == vqdk.IqdW.Missing).ToArray());
             Assert.Equal(new string[0], formats.Where(format => format.Value.Any(count =>

@@ -85,7 +85,7 @@ namespace DrariVo.Tests.Support
                 }
             }
             vqdk.IqdW.Folder = stringsFolder;
-            new vqdk.IqdW(null).SqdT();
+            new vqdk.IqdW(null).LoadStrings();
             Directory.Delete(strings, true);
         }
 
@@ -124,7 +124,7 @@ namespace DrariVo.Tests.Support
             File.WriteAllLines(Path.Combine(strings, "apc_en.ini"), new[] { "[Strings]", "IDS_A=Settings", "IDS_B=Save" });
             File.WriteAllLines(Path.Combine(strings, language.IniFileName()), new[] { "[Strings]", "IDS_A=Einstellungen" });
             vqdk.IqdW.Folder = strings;
-            new vqdk.IqdW(language).SqdT();
+            new vqdk.IqdW(language).LoadStrings();
             Assert.Equal("Einstellungen", vqdk.IqdW.LoadString("IDS_A"));
             Assert.Equal("Save", vqdk.IqdW.LoadString("IDS_B"));
         }

@@ -74,7 +74,7 @@ namespace DrariVo.Tests.Support
                 language.bqNM();
                 Assert.Equal("fr", language.bqZC());
 
-                new vqdk.IqdW(language).SqdT();
+                new vqdk.IqdW(language).LoadStrings();
                 Assert.Equal("D'accord", vqdk.IqdW.LoadString("IDS_OK"));
                 Assert.Equal("English", vqdk.IqdW.LoadString("ids_only_en"));
                 Assert.Equal("one" + Environment.NewLine + "two", vqdk.IqdW.LoadString("IDS_TWO_LINES"));
@@ -85,7 +85,7 @@ namespace DrariVo.Tests.Support
                 vqdk.IqdW.Folder = oldFolder;
                 Directory.Delete(folder, true);
                 // The shipped strings again, for the tests that run after this one.
-                new vqdk.IqdW(new gqNH.AqN5()).SqdT();
+                new vqdk.IqdW(new gqNH.AqN5()).LoadStrings();
             }
         }
 

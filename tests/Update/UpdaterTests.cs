@@ -205,7 +205,7 @@ namespace DrariVo.Tests.Update
             System.Collections.Generic.List<string> found = new System.Collections.Generic.List<string> { cqVA.pqVB.NqDX.ToString() };
             foreach (UtilityKitProducts.UtilityKitProduct kit in wkC.gk2.UtilityKitProducts.Values)
             {
-                found.Add(string.Join("|", kit.ProductName, kit.q2g(), kit.M20(), kit.V2v(), kit.X2f(), kit.u2O(), kit.l2I(), kit.v2P(), kit.A20(), kit.P20()));
+                found.Add(string.Join("|", kit.ProductName, kit.GetDescription(), kit.GetIconPath(), kit.GetRegistryKeyPath(), kit.GetDefaultFolder(), kit.GetProgramFile(), kit.GetFolderValueName(), kit.GetInstallUrl(), kit.GetEULA(), kit.GetPrivacyPolicy()));
             }
             return found.ToArray();
         }

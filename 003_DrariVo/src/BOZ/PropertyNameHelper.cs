@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
 
-namespace BOZ
+namespace PropertyNameHelpers
 {
     public static class PropertyNameHelper
     {

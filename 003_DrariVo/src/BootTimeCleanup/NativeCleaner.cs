@@ -29,7 +29,7 @@ namespace BootTimeCleanup
         }
 
         // Checks that the native cleanup DLL exists in the system folder.
-        public bool pjP()
+        public bool NativeDllExists()
         {
             var exists = false;
             // tQzP and CQzN surround the system-folder lookup, and the existence check happens
@@ -42,7 +42,7 @@ namespace BootTimeCleanup
             return exists;
         }
 
-        public bool kjN()
+        public bool RebootPendingCheck()
         {
             try
             {
@@ -65,13 +65,13 @@ namespace BootTimeCleanup
         }
 
         // Sets the environment for the tool to run as expected and calculate path for Native.
-        public bool bjo()
+        public bool InitializeNative()
         {
             var initialized = false;
 
             try
             {
-                if (!kjN())
+                if (!RebootPendingCheck())
                 {
                     return false;
                 }
@@ -84,12 +84,12 @@ namespace BootTimeCleanup
                     nativeDllName = "NativeCleanup.dll";
                 // The boot registration and the task path are set only when the DLL is present in
                 // the system folder.
-                if (pjP())
+                if (NativeDllExists())
                 {
-                    nativeTaskPath = Xjr(false);
+                    nativeTaskPath = GetNativeTaskPath(false);
                     // The boot registration is rewritten on every call. Mja and tjD call bjo each
                     // time they run.
-                    jjK(nativeTaskPath, 0);
+                    SetupRebootTask(nativeTaskPath, 0);
                     initialized = true;
                 }
             }
@@ -102,7 +102,7 @@ namespace BootTimeCleanup
             return initialized;
         }
 
-        public bool Mja(string entryName, string entryPath, NativeCleaner.eNativeDeleteType nativeDeleteType, NativeCleaner.eNativeDeleteAction nativeAction)
+        public bool AddNativeEntry(string entryName, string entryPath, NativeCleaner.eNativeDeleteType nativeDeleteType, NativeCleaner.eNativeDeleteAction nativeAction)
         {
             var added = false;
 
@@ -110,8 +110,8 @@ namespace BootTimeCleanup
             {
                 // The entry is added only after setup succeeds. Any failure in setup or in adding
                 // the entry returns false.
-                if (bjo())
-                    added = nji(entryName, entryPath, nativeDeleteType, nativeAction);
+                if (InitializeNative())
+                    added = TaskAddElement(entryName, entryPath, nativeDeleteType, nativeAction);
             }
 
             catch (System.Exception ex)
@@ -123,7 +123,7 @@ namespace BootTimeCleanup
         }
 
         // Makes sure the native working directory exists and returns the path to use.
-        public string Xjr(bool afterReboot)
+        public string GetNativeTaskPath(bool afterReboot)
         {
             var path = string.Empty;
             
@@ -158,7 +158,7 @@ namespace BootTimeCleanup
         /// Registers the native executable to run at the next boot and adds the cleanup module
         /// to the excluded known modules in the registry.
         /// </summary>
-        public void jjK(string executablePath, int fromRegistry)
+        public void SetupRebootTask(string executablePath, int fromRegistry)
         {
             try
             {
@@ -175,7 +175,7 @@ namespace BootTimeCleanup
                     // boot time Win32 drive paths are not yet available.
                     var value = $"\\??\\{executablePath}";
                     subKey.SetValue("BootExecute", (object) value, Microsoft.Win32.RegistryValueKind.String);
-                    var afterRebootPath = $@"{Xjr(true)}";
+                    var afterRebootPath = $@"{GetNativeTaskPath(true)}";
                     // This value holds the folder used after reboot, not the executable path.
                     subKey.SetValue("AllowProtectedRenames", (object) afterRebootPath,
                         Microsoft.Win32.RegistryValueKind.String);
@@ -229,7 +229,7 @@ namespace BootTimeCleanup
         /// <summary>
         /// Builds a task to remove an entry, first moving the data to a unique backup location.
         /// </summary>
-        public bool nji(string entryName, string entryPath, NativeCleaner.eNativeDeleteType nativeDeleteType, NativeCleaner.eNativeDeleteAction nativeAction)
+        public bool TaskAddElement(string entryName, string entryPath, NativeCleaner.eNativeDeleteType nativeDeleteType, NativeCleaner.eNativeDeleteAction nativeAction)
         {
             var added = false;
 
@@ -262,19 +262,19 @@ namespace BootTimeCleanup
                         var backupLocation = string.Empty;
                         // The backup path is worked out even for folders, although folders do not
                         // use it.
-                        Ije(entryName, ref backupLocation, false);
+                        GetUniqueLocation(entryName, ref backupLocation, false);
                         // For anything other than a folder, two lines are written: first a move to
                         // the backup location, then the command with the path alone. Folders get
                         // only the second line.
                         if (nativeDeleteType != eNativeDeleteType.NATIVE_ENTRY_FOLDER)
                         {
                             task = $"{command} \"{entryPath}\" \"{backupLocation}\"";
-                            oj7(task);
+                            WriteTask(task);
                         }
 
                         task = $"{command} \"{entryPath}\"";
                         // The result reflects only the last write, not the backup line.
-                        added = oj7(task);
+                        added = WriteTask(task);
                         break;
 
                     case eNativeDeleteAction.NATIVE_ACTION_RENAME:
@@ -296,7 +296,7 @@ namespace BootTimeCleanup
             return added;
         }
 
-        public bool oj7(string task)
+        public bool WriteTask(string task)
         {
             var result = false;
  
@@ -304,7 +304,7 @@ namespace BootTimeCleanup
             {
                 // The task path is worked out lazily for callers that did not go through bjo.
                 if (string.IsNullOrEmpty(nativeTaskPath))
-                    nativeTaskPath = Xjr(false);
+                    nativeTaskPath = GetNativeTaskPath(false);
                 // The task file is written as UTF-16.
                 helper.WriteTextInEncoding(task, nativeTaskPath, true, true, System.Text.Encoding.Unicode);
                 result = true;
@@ -318,7 +318,7 @@ namespace BootTimeCleanup
             return result;
         }
 
-        public bool Ije(string entryName, ref string backupLocation, bool remediate)
+        public bool GetUniqueLocation(string entryName, ref string backupLocation, bool remediate)
         {
             var found = false;
 
@@ -356,13 +356,13 @@ namespace BootTimeCleanup
             return found;
         }
 
-        public bool tjD(string registryPath)
+        public bool DeleteKeyOrValueAtNextBoot(string registryPath)
         {
             var result = false;
             try
             {
                 registryPath = registryPath.ToLower();
-                if (bjo() == false)
+                if (InitializeNative() == false)
                 {
                     return false;
                 }
@@ -399,7 +399,7 @@ namespace BootTimeCleanup
                         keyMain = arrayKeyPath[1];
                     }
                     string rootKey = registryPath;
-                    Fjm(ref rootKey);
+                    ConvertRegistryPath(ref rootKey);
                     string strCmd = string.Empty;
                     // An empty keyName means a key is being deleted. That command uses DeleteKey
                     // and a path ending in a double backslash. Otherwise DeleteValueKey is used
@@ -421,7 +421,7 @@ namespace BootTimeCleanup
                     }
                     // The command is written to the same task file used for file and folder
                     // entries.
-                    result = oj7(strCmd);
+                    result = WriteTask(strCmd);
                 }
             }
 
@@ -433,7 +433,7 @@ namespace BootTimeCleanup
             return result;
         }
 
-        public bool Fjm(ref string registryPath)
+        public bool ConvertRegistryPath(ref string registryPath)
         {
             var result = false;
 

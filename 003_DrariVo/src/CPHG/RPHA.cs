@@ -5,16 +5,16 @@ using static System.Windows.Interop.Imaging;
 using System.Windows;
 using System.Windows.Media.Imaging;
 
-namespace CPHG
+namespace IconSources
 {
-    internal static class RPHA
+    internal static class IconExtensions
     {
 
         /// <summary>
         /// Wraps the icon's native handle as a WPF image; the empty rect means the whole icon is
         /// used.
         /// </summary>
-        internal static ImageSource RPHk(this Icon icn)
+        internal static ImageSource ToImageSource(this Icon icn)
         {
             return CreateBitmapSourceFromHIcon(icn.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
@@ -23,7 +23,7 @@ namespace CPHG
         /// Adds a leading underscore unless one appears anywhere: "ab" becomes "_ab", "a_b" is
         /// returned unchanged.
         /// </summary>
-        internal static string nPHf(this string value)
+        internal static string WithLeadingUnderscore(this string value)
         {
             if (value.Contains("_"))
             {

@@ -317,7 +317,7 @@ namespace CleanerStore
 			}
 		}
 
-		public void gVe() { InsertBrowserTracesinDB(); }
+		public void InsertBrowserTraces() { InsertBrowserTracesinDB(); }
 
 		public void InsertBrowserTracesinDB()
 		{
@@ -501,7 +501,7 @@ namespace CleanerStore
 			}
 		}
 
-		public string aVa(string categoryName) { return getCatgoryTypeValue(categoryName); }
+		public string GetCategoryTypeValue(string categoryName) { return getCatgoryTypeValue(categoryName); }
 
 		public string getCatgoryTypeValue(string categoryName)
 		{
@@ -883,7 +883,7 @@ namespace CleanerStore
 			}
 		}
 
-		public void FVr() { DeleteRBCleaner(); }
+		public void DeleteRecycleBinCleaner() { DeleteRBCleaner(); }
 
 		public void DeleteRBCleaner()
 		{
@@ -1691,7 +1691,7 @@ namespace CleanerStore
 				string[] array = new string[2]
 				{
 					Path.GetTempPath(),
-					Path.Combine(clsFileHandlingOperation.hB8(clsFileHandlingOperation.CSIDL.CSIDL_WINDOWS), "temp")
+					Path.Combine(clsFileHandlingOperation.GetShellFolderPath(clsFileHandlingOperation.CSIDL.CSIDL_WINDOWS), "temp")
 				};
 				string[] array2 = array;
 				foreach (string path in array2)

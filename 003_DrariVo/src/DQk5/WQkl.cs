@@ -1,5 +1,5 @@
-namespace DQk5 {
-public class WQkl{
+namespace RegistryExclusionEntries {
+public class RegistryExclusionEntry{
 /// <summary>
 /// Registry key that should be kept out of scans.
 /// </summary>
@@ -8,7 +8,7 @@ public string RegistryPath{ get; set; }
 /// Identifier of this exclusion entry.
 /// </summary>
 public string ExclusionID{ get; set; }
-public WQkl(){
+public RegistryExclusionEntry(){
 }
 }
 }

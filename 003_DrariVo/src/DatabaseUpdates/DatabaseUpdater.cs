@@ -60,7 +60,7 @@ namespace DatabaseUpdates
         /// I. A key seen again gets the union of its old and new values with duplicates dropped. A
         /// row that fails to convert is logged and skipped, and result stays true.
         /// </summary>
-        public bool LuO(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<ulong>> _CRCData)
+        public bool InsertCRCIncUpdateSafe(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<ulong>> _CRCData)
         {
             bool result = true;
             message = string.Empty;
@@ -73,22 +73,22 @@ namespace DatabaseUpdates
                 int tableRows = 0;
                 // The D<>'' filter keeps empty blobs out, so d3L never gets a zero-length row from
                 // this query.
-                updateDb.Ax5 = updateDb.Gxd("Select * from " + _DatabasTable + " where D<>''");
-                tableRows = updateDb.Ax5.Tables[0].Rows.Count;
+                updateDb.TableData = updateDb.QueryData("Select * from " + _DatabasTable + " where D<>''");
+                tableRows = updateDb.TableData.Tables[0].Rows.Count;
                 if (tableRows > 0)
                 {
                     for (int i = 0; i < tableRows; i++)
                     {
                         try
                         {
-                            int vID = Convert.ToInt32(updateDb.Ax5.Tables[0].Rows[i]["I"]);
+                            int vID = Convert.ToInt32(updateDb.TableData.Tables[0].Rows[i]["I"]);
                             if (!_CRCData.ContainsKey(vID))
                             {
-                                _CRCData.Add(vID, d3L((byte[])updateDb.Ax5.Tables[0].Rows[i]["D"]));
+                                _CRCData.Add(vID, ByteArrayToList((byte[])updateDb.TableData.Tables[0].Rows[i]["D"]));
                             }
                             else
                             {
-                                _CRCData[vID] = _CRCData[vID].Concat(d3L((byte[])updateDb.Ax5.Tables[0].Rows[i]["D"])).Distinct().ToList();
+                                _CRCData[vID] = _CRCData[vID].Concat(ByteArrayToList((byte[])updateDb.TableData.Tables[0].Rows[i]["D"])).Distinct().ToList();
                             }
                         }
                         catch (Exception ex)
@@ -97,7 +97,7 @@ namespace DatabaseUpdates
                         }
                     }
                 }
-                updateDb.Ax5.Clear();
+                updateDb.TableData.Clear();
             }
             catch (Exception ex)
             {
@@ -111,7 +111,7 @@ namespace DatabaseUpdates
         /// _CRCDataNoc for that id. A failed row sets result to false, but the loop goes on with
         /// the remaining rows.
         /// </summary>
-        public bool ru1(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<ulong>> _CRCData, ref Dictionary<int, List<ulong>> _CRCDataNoc)
+        public bool InsertCRCIncUpdate(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<ulong>> _CRCData, ref Dictionary<int, List<ulong>> _CRCDataNoc)
         {
             bool result = true;
             message = string.Empty;
@@ -127,31 +127,31 @@ namespace DatabaseUpdates
                     _CRCDataNoc = new Dictionary<int, List<ulong>>();
                 }
                 int tableRows = 0;
-                updateDb.Ax5 = updateDb.Gxd("Select * from " + _DatabasTable + " where D<>''");
-                tableRows = updateDb.Ax5.Tables[0].Rows.Count;
+                updateDb.TableData = updateDb.QueryData("Select * from " + _DatabasTable + " where D<>''");
+                tableRows = updateDb.TableData.Tables[0].Rows.Count;
                 if (tableRows > 0)
                 {
                     for (int i = 0; i < tableRows; i++)
                     {
                         try
                         {
-                            int vID = Convert.ToInt32(updateDb.Ax5.Tables[0].Rows[i]["I"]);
+                            int vID = Convert.ToInt32(updateDb.TableData.Tables[0].Rows[i]["I"]);
 
                             // The Noc list is pruned before the main merge. Either order gives the
                             // same result, because each side reads the raw row again. Keys absent
                             // from _CRCDataNoc are not created there.
                             if (_CRCDataNoc.ContainsKey(vID))
                             {
-                                _CRCDataNoc[vID] = _CRCDataNoc[vID].Except(d3L((byte[])updateDb.Ax5.Tables[0].Rows[i]["D"])).ToList();
+                                _CRCDataNoc[vID] = _CRCDataNoc[vID].Except(ByteArrayToList((byte[])updateDb.TableData.Tables[0].Rows[i]["D"])).ToList();
                             }
 
                             if (!_CRCData.ContainsKey(vID))
                             {
-                                _CRCData.Add(vID, d3L((byte[])updateDb.Ax5.Tables[0].Rows[i]["D"]));
+                                _CRCData.Add(vID, ByteArrayToList((byte[])updateDb.TableData.Tables[0].Rows[i]["D"]));
                             }
                             else
                             {
-                                _CRCData[vID] = _CRCData[vID].Concat(d3L((byte[])updateDb.Ax5.Tables[0].Rows[i]["D"])).Distinct().ToList();
+                                _CRCData[vID] = _CRCData[vID].Concat(ByteArrayToList((byte[])updateDb.TableData.Tables[0].Rows[i]["D"])).Distinct().ToList();
                             }
                         }
                         catch (Exception ex)
@@ -162,7 +162,7 @@ namespace DatabaseUpdates
                         }
                     }
                 }
-                updateDb.Ax5.Clear();
+                updateDb.TableData.Clear();
             }
             catch (Exception ex)
             {
@@ -178,23 +178,23 @@ namespace DatabaseUpdates
         /// With an empty dictionary nothing is queried or committed. Stored lists are unioned with
         /// the new ones, and ids not yet stored become new rows.
         /// </summary>
-        public void Aum(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<ulong>> _CRCData)
+        public void CommitDataInMainDbCrc(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<ulong>> _CRCData)
         {
             try
             {
                 if (_CRCData.Count != 0)
                 {
-                    mainDb.Ixl = new System.Data.SQLite.SQLiteConnection(mainDb.ixj());
-                    mainDb.bx8("Select * from " + _DatabasTable + " where I in (" + string.Join(",", _CRCData.Keys.Select(x => x.ToString()).ToArray()) + ")");
+                    mainDb.UpdateDbConnection = new System.Data.SQLite.SQLiteConnection(mainDb.ReadConnectionString());
+                    mainDb.FillUpdateDataSet("Select * from " + _DatabasTable + " where I in (" + string.Join(",", _CRCData.Keys.Select(x => x.ToString()).ToArray()) + ")");
                     // CRCReDoc is filled in the same order as the loaded rows, and new ids are
                     // appended both to it and to the table. The write-back loop below assigns by
                     // position, so its nth entry must stay paired with the nth row.
-                    Dictionary<int, List<ulong>> CRCReDoc = new Dictionary<int, List<ulong>>(mainDb.Bxr.Tables[0].Rows.Count);
-                    for (int vcnti = 0; vcnti < mainDb.Bxr.Tables[0].Rows.Count; vcnti++)
+                    Dictionary<int, List<ulong>> CRCReDoc = new Dictionary<int, List<ulong>>(mainDb.UpdateData.Tables[0].Rows.Count);
+                    for (int vcnti = 0; vcnti < mainDb.UpdateData.Tables[0].Rows.Count; vcnti++)
                     {
                         try
                         {
-                            CRCReDoc.Add(Convert.ToInt32(mainDb.Bxr.Tables[0].Rows[vcnti]["I"]), d3L((byte[])mainDb.Bxr.Tables[0].Rows[vcnti]["D"]));
+                            CRCReDoc.Add(Convert.ToInt32(mainDb.UpdateData.Tables[0].Rows[vcnti]["I"]), ByteArrayToList((byte[])mainDb.UpdateData.Tables[0].Rows[vcnti]["D"]));
                         }
                         catch (Exception ex)
                         {
@@ -215,7 +215,7 @@ namespace DatabaseUpdates
                             {
                                 int k = 0;
                                 CRCReDoc.Add(data.Key, data.Value);
-                                System.Data.DataRow row = mainDb.Bxr.Tables[0].NewRow();
+                                System.Data.DataRow row = mainDb.UpdateData.Tables[0].NewRow();
                                 // Each value takes 8 bytes via BitConverter, so 3 checksums become
                                 // a 24-byte blob. d3L reads the blob back in the same 8-byte
                                 // steps.
@@ -223,7 +223,7 @@ namespace DatabaseUpdates
                                 data.Value.ForEach(x => { System.Buffer.BlockCopy(BitConverter.GetBytes(Convert.ToUInt64(x)), 0, databyte, k, 8); k = k + 8;  });
                                 row[0] = data.Key;
                                 row[1] = databyte;
-                                mainDb.Bxr.Tables[0].Rows.Add(row);
+                                mainDb.UpdateData.Tables[0].Rows.Add(row);
                                 databyte = null;
                             }
                         }
@@ -242,8 +242,8 @@ namespace DatabaseUpdates
                             int k = 0;
                             databyte = new byte[PUAList.Value.Count * 8];
                             PUAList.Value.ForEach(x => { System.Buffer.BlockCopy(BitConverter.GetBytes(Convert.ToUInt64(x)), 0, databyte, k, 8); k = k + 8; });
-                            mainDb.Bxr.Tables[0].Rows[vcnt]["I"] = PUAList.Key;
-                            mainDb.Bxr.Tables[0].Rows[vcnt]["D"] = databyte;
+                            mainDb.UpdateData.Tables[0].Rows[vcnt]["I"] = PUAList.Key;
+                            mainDb.UpdateData.Tables[0].Rows[vcnt]["D"] = databyte;
                             vcnt++;
                             databyte = null;
                         }
@@ -255,7 +255,7 @@ namespace DatabaseUpdates
                     // Nothing reaches the database until this commit of the Bxr table. Errors on
                     // single rows above are only logged, so a partial merge can still be
                     // committed.
-                    mainDb.exZ();
+                    mainDb.SaveUpdateDataSet();
                 }
             }
             catch (Exception ex)
@@ -267,20 +267,20 @@ namespace DatabaseUpdates
         /// String version of Aum. D holds comma-joined values, each passed through logger.WjZ on
         /// write and again by s34 on read. An empty dictionary does nothing.
         /// </summary>
-        public void GuI(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<string>> _StrData)
+        public void CommitDataInMainDbString(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<string>> _StrData)
         {
             try
             {
                 if (_StrData.Count != 0)
                 {
-                    mainDb.Ixl = new System.Data.SQLite.SQLiteConnection(mainDb.ixj());
-                    mainDb.bx8("Select * from " + _DatabasTable + " where I in (" + string.Join(",", _StrData.Keys.Select(x => x.ToString()).ToArray()) + ")");
-                    Dictionary<int, List<string>> StrReDoc = new Dictionary<int, List<string>>(mainDb.Bxr.Tables[0].Rows.Count);
-                    for (int vcnti = 0; vcnti < mainDb.Bxr.Tables[0].Rows.Count; vcnti++)
+                    mainDb.UpdateDbConnection = new System.Data.SQLite.SQLiteConnection(mainDb.ReadConnectionString());
+                    mainDb.FillUpdateDataSet("Select * from " + _DatabasTable + " where I in (" + string.Join(",", _StrData.Keys.Select(x => x.ToString()).ToArray()) + ")");
+                    Dictionary<int, List<string>> StrReDoc = new Dictionary<int, List<string>>(mainDb.UpdateData.Tables[0].Rows.Count);
+                    for (int vcnti = 0; vcnti < mainDb.UpdateData.Tables[0].Rows.Count; vcnti++)
                     {
                         try
                         {                            
-                            StrReDoc.Add(Convert.ToInt32(mainDb.Bxr.Tables[0].Rows[vcnti]["I"]), s34(mainDb.Bxr.Tables[0].Rows[vcnti]["D"].ToString()));
+                            StrReDoc.Add(Convert.ToInt32(mainDb.UpdateData.Tables[0].Rows[vcnti]["I"]), StringToListValue(mainDb.UpdateData.Tables[0].Rows[vcnti]["D"].ToString()));
                         }
                         catch (Exception ex)
                         {
@@ -298,12 +298,12 @@ namespace DatabaseUpdates
                             }
                             else
                             {
-                                System.Data.DataRow row = mainDb.Bxr.Tables[0].NewRow();
+                                System.Data.DataRow row = mainDb.UpdateData.Tables[0].NewRow();
                                 StrReDoc.Add(data.Key, data.Value);
                                 DataValue = string.Join(",", data.Value.Select(x => logger.WjZ(x)).ToArray());                                
                                 row[0] = data.Key;
                                 row[1] = DataValue;
-                                mainDb.Bxr.Tables[0].Rows.Add(row);
+                                mainDb.UpdateData.Tables[0].Rows.Add(row);
                                 DataValue = null;
                             }
                         }
@@ -320,8 +320,8 @@ namespace DatabaseUpdates
                         try
                         {
                             DataValue = string.Join(",", PUAList.Value.Select(x => logger.WjZ(x)).ToArray());
-                            mainDb.Bxr.Tables[0].Rows[vcnt]["I"] = PUAList.Key;
-                            mainDb.Bxr.Tables[0].Rows[vcnt]["D"] = DataValue;
+                            mainDb.UpdateData.Tables[0].Rows[vcnt]["I"] = PUAList.Key;
+                            mainDb.UpdateData.Tables[0].Rows[vcnt]["D"] = DataValue;
                             vcnt++;
                             DataValue = string.Empty;
                         }
@@ -330,7 +330,7 @@ namespace DatabaseUpdates
                             logger.PC0(String.Format("CommitDataInMainDbString()|{0}", ex.Message));
                         }
                     }
-                    mainDb.exZ();
+                    mainDb.SaveUpdateDataSet();
                 }
             }
             catch (Exception ex)
@@ -342,7 +342,7 @@ namespace DatabaseUpdates
         /// Merges string rows from the update table into _StrData, with duplicates removed per id.
         /// A failed row sets result to false but does not stop the loop. message is never filled.
         /// </summary>
-        public bool KuY(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<string>> _StrData)
+        public bool InsertStringIncUpdateSafe(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<string>> _StrData)
         {
             bool result = true;
             message = string.Empty;
@@ -353,22 +353,22 @@ namespace DatabaseUpdates
                     _StrData = new Dictionary<int, List<string>>();
                 }
                 int tableRows = 0;
-                updateDb.Ax5 = updateDb.Gxd("Select * from " + _DatabasTable + " where D<>''");
-                tableRows = updateDb.Ax5.Tables[0].Rows.Count;
+                updateDb.TableData = updateDb.QueryData("Select * from " + _DatabasTable + " where D<>''");
+                tableRows = updateDb.TableData.Tables[0].Rows.Count;
                 if (tableRows > 0)
                 {
                     for (int i = 0; i < tableRows; i++)
                     {
                         try
                         {
-                            int vID = Convert.ToInt32(updateDb.Ax5.Tables[0].Rows[i]["I"]);
+                            int vID = Convert.ToInt32(updateDb.TableData.Tables[0].Rows[i]["I"]);
                             if (_StrData.ContainsKey(vID))
                             {
-                                _StrData[vID] = _StrData[vID].Concat(s34(updateDb.Ax5.Tables[0].Rows[i]["D"].ToString())).Distinct().ToList();
+                                _StrData[vID] = _StrData[vID].Concat(StringToListValue(updateDb.TableData.Tables[0].Rows[i]["D"].ToString())).Distinct().ToList();
                             }
                             else
                             {
-                                _StrData.Add(vID, s34(updateDb.Ax5.Tables[0].Rows[i]["D"].ToString()));
+                                _StrData.Add(vID, StringToListValue(updateDb.TableData.Tables[0].Rows[i]["D"].ToString()));
                             }
                         }
                         catch (Exception ex)
@@ -391,7 +391,7 @@ namespace DatabaseUpdates
         /// String counterpart of ru1. Values the update adds for an id are removed from that id's
         /// _StrDataNoc list, then merged into _StrData.
         /// </summary>
-        public bool Muz(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<string>> _StrData, ref Dictionary<int, List<string>> _StrDataNoc)
+        public bool InsertStringIncUpdate(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<string>> _StrData, ref Dictionary<int, List<string>> _StrDataNoc)
         {
             bool result = true;
             message = string.Empty;
@@ -408,28 +408,28 @@ namespace DatabaseUpdates
                 }
 
                 int tableRows = 0;
-                updateDb.Ax5 = updateDb.Gxd("Select * from " + _DatabasTable + " where D<>''");
-                tableRows = updateDb.Ax5.Tables[0].Rows.Count;
+                updateDb.TableData = updateDb.QueryData("Select * from " + _DatabasTable + " where D<>''");
+                tableRows = updateDb.TableData.Tables[0].Rows.Count;
                 if (tableRows > 0)
                 {
                     for (int i = 0; i < tableRows; i++)
                     {
                         try
                         {
-                            int vID = Convert.ToInt32(updateDb.Ax5.Tables[0].Rows[i]["I"]);
+                            int vID = Convert.ToInt32(updateDb.TableData.Tables[0].Rows[i]["I"]);
 
                             if (_StrDataNoc.ContainsKey(vID))
                             {
-                                _StrDataNoc[vID] = _StrDataNoc[vID].Except(s34(updateDb.Ax5.Tables[0].Rows[i]["D"].ToString())).ToList();
+                                _StrDataNoc[vID] = _StrDataNoc[vID].Except(StringToListValue(updateDb.TableData.Tables[0].Rows[i]["D"].ToString())).ToList();
                             }
 
                             if (_StrData.ContainsKey(vID))
                             {
-                                _StrData[vID] = _StrData[vID].Concat(s34(updateDb.Ax5.Tables[0].Rows[i]["D"].ToString())).Distinct().ToList();
+                                _StrData[vID] = _StrData[vID].Concat(StringToListValue(updateDb.TableData.Tables[0].Rows[i]["D"].ToString())).Distinct().ToList();
                             }
                             else
                             {
-                                _StrData.Add(vID, s34(updateDb.Ax5.Tables[0].Rows[i]["D"].ToString()));
+                                _StrData.Add(vID, StringToListValue(updateDb.TableData.Tables[0].Rows[i]["D"].ToString()));
                             }
                         }
                         catch (Exception ex)
@@ -454,7 +454,7 @@ namespace DatabaseUpdates
         /// Loads every non-empty checksum row of the main table into _CRCData. Add throws on an id
         /// already present, including one left by an earlier call, and that row is only logged.
         /// </summary>
-        public void f39(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<ulong>> _CRCData)
+        public void LoadSafeTableDataCRC(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<ulong>> _CRCData)
         {
             try
             {
@@ -463,13 +463,13 @@ namespace DatabaseUpdates
                     _CRCData = new Dictionary<int, List<ulong>>();
                 }
                 int tableRows = 0;
-                mainDb.Ax5 = mainDb.Gxd("Select * from " + _DatabasTable + " where D<>''");                
-                tableRows = mainDb.Ax5.Tables[0].Rows.Count;
+                mainDb.TableData = mainDb.QueryData("Select * from " + _DatabasTable + " where D<>''");                
+                tableRows = mainDb.TableData.Tables[0].Rows.Count;
                 for (int i = 0; i < tableRows; i++)
                 {
                     try
                     {
-                        _CRCData.Add(Convert.ToInt32(mainDb.Ax5.Tables[0].Rows[i]["I"]), d3L((byte[])mainDb.Ax5.Tables[0].Rows[i]["D"]));
+                        _CRCData.Add(Convert.ToInt32(mainDb.TableData.Tables[0].Rows[i]["I"]), ByteArrayToList((byte[])mainDb.TableData.Tables[0].Rows[i]["D"]));
                     }
                     catch (Exception ex)
                     {
@@ -488,7 +488,7 @@ namespace DatabaseUpdates
         /// works when the decoded list already is List&lt;T&gt;, so a T other than ulong or string
         /// fails on each row and is logged.
         /// </summary>
-        public void J36<T>(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<T>> _StrData)
+        public void LoadSafeTableData<T>(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<T>> _StrData)
         {
             try
             {
@@ -497,8 +497,8 @@ namespace DatabaseUpdates
                     _StrData = new Dictionary<int, List<T>>();
                 }
                 int tableRows = 0;
-                mainDb.Ax5 = mainDb.Gxd("Select * from " + _DatabasTable + " where D<>''");
-                tableRows = mainDb.Ax5.Tables[0].Rows.Count;      
+                mainDb.TableData = mainDb.QueryData("Select * from " + _DatabasTable + " where D<>''");
+                tableRows = mainDb.TableData.Tables[0].Rows.Count;      
                 for (int i = 0; i < tableRows; i++)
                 {
                     try
@@ -506,13 +506,13 @@ namespace DatabaseUpdates
                         List<T> vData = null;
                         if (typeof(T) == typeof(ulong))
                         {
-                            vData = (List<T>)Convert.ChangeType(d3L((byte[])mainDb.Ax5.Tables[0].Rows[i]["D"]), typeof(List<T>));
+                            vData = (List<T>)Convert.ChangeType(ByteArrayToList((byte[])mainDb.TableData.Tables[0].Rows[i]["D"]), typeof(List<T>));
                         }
                         else
                         {
-                            vData = (List<T>)Convert.ChangeType(s34(mainDb.Ax5.Tables[0].Rows[i]["D"].ToString()), typeof(List<T>));
+                            vData = (List<T>)Convert.ChangeType(StringToListValue(mainDb.TableData.Tables[0].Rows[i]["D"].ToString()), typeof(List<T>));
                         }
-                        _StrData.Add(Convert.ToInt32(mainDb.Ax5.Tables[0].Rows[i]["I"]), vData);
+                        _StrData.Add(Convert.ToInt32(mainDb.TableData.Tables[0].Rows[i]["I"]), vData);
                     }
                     catch (Exception ex)
                     {
@@ -525,7 +525,7 @@ namespace DatabaseUpdates
                 logger.PC0(string.Format("LoadSafeTableDataString()|{0}", ex.Message));
             }
         }
-        public void i3S(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<string>> _StrData)
+        public void LoadSafeTableDataString(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<string>> _StrData)
         {
             try
             {
@@ -534,13 +534,13 @@ namespace DatabaseUpdates
                     _StrData = new Dictionary<int, List<string>>();
                 }
                 int tableRows = 0;
-                mainDb.Ax5 = mainDb.Gxd("Select * from " + _DatabasTable + " where D<>''");
-                tableRows = mainDb.Ax5.Tables[0].Rows.Count;
+                mainDb.TableData = mainDb.QueryData("Select * from " + _DatabasTable + " where D<>''");
+                tableRows = mainDb.TableData.Tables[0].Rows.Count;
                 for (int i = 0; i < tableRows; i++)
                 {
                     try
                     {
-                        _StrData.Add(Convert.ToInt32(mainDb.Ax5.Tables[0].Rows[i]["I"]), s34(mainDb.Ax5.Tables[0].Rows[i]["D"].ToString()));
+                        _StrData.Add(Convert.ToInt32(mainDb.TableData.Tables[0].Rows[i]["I"]), StringToListValue(mainDb.TableData.Tables[0].Rows[i]["D"].ToString()));
                     }
                     catch (Exception ex)
                     {
@@ -559,29 +559,29 @@ namespace DatabaseUpdates
         /// main one, the main rows with those ids are deleted, then the copies are merged in and
         /// committed.
         /// </summary>
-        public bool w3c(pee.pex.eDbType _DatabasTable, out string message)
+        public bool InsertSpywareMaster(pee.pex.eDbType _DatabasTable, out string message)
         {
             bool result = true;
             message = string.Empty;
             try
             {               
-                updateDb.Ax5 = updateDb.Gxd("Select * from " + _DatabasTable);
-                List<int> vSpyRecord = new List<int>(updateDb.Ax5.Tables[0].Rows.Count);
+                updateDb.TableData = updateDb.QueryData("Select * from " + _DatabasTable);
+                List<int> vSpyRecord = new List<int>(updateDb.TableData.Tables[0].Rows.Count);
                 // The I=0 query is used to get the main table's schema as a staging table. Any
                 // stored row with id 0 is also loaded into it.
-                mainDb.Ax5 = mainDb.Gxd("Select * from " + _DatabasTable + " where I=0");
-                for (int vCnt = 0; vCnt < updateDb.Ax5.Tables[0].Rows.Count; vCnt++)
+                mainDb.TableData = mainDb.QueryData("Select * from " + _DatabasTable + " where I=0");
+                for (int vCnt = 0; vCnt < updateDb.TableData.Tables[0].Rows.Count; vCnt++)
                 {
                     try
                     {
-                        vSpyRecord.Add(Convert.ToInt32(updateDb.Ax5.Tables[0].Rows[vCnt]["I"]));
-                        System.Data.DataRow row = mainDb.Ax5.Tables[0].NewRow();
-                        row[0] = updateDb.Ax5.Tables[0].Rows[vCnt]["A"];
-                        row[1] = updateDb.Ax5.Tables[0].Rows[vCnt]["L"];
-                        row[2] = updateDb.Ax5.Tables[0].Rows[vCnt]["C"];
-                        row[3] = updateDb.Ax5.Tables[0].Rows[vCnt]["N"];
-                        row[4] = updateDb.Ax5.Tables[0].Rows[vCnt]["I"];
-                        mainDb.Ax5.Tables[0].Rows.Add(row);
+                        vSpyRecord.Add(Convert.ToInt32(updateDb.TableData.Tables[0].Rows[vCnt]["I"]));
+                        System.Data.DataRow row = mainDb.TableData.Tables[0].NewRow();
+                        row[0] = updateDb.TableData.Tables[0].Rows[vCnt]["A"];
+                        row[1] = updateDb.TableData.Tables[0].Rows[vCnt]["L"];
+                        row[2] = updateDb.TableData.Tables[0].Rows[vCnt]["C"];
+                        row[3] = updateDb.TableData.Tables[0].Rows[vCnt]["N"];
+                        row[4] = updateDb.TableData.Tables[0].Rows[vCnt]["I"];
+                        mainDb.TableData.Tables[0].Rows.Add(row);
                     }
                     catch (Exception ex)
                     {
@@ -591,11 +591,11 @@ namespace DatabaseUpdates
                 }
                 // The delete runs before the merge so the reinserted ids do not collide with old
                 // rows.
-                mainDb.Bxb("Delete from " + _DatabasTable + " where I in (" + string.Join(",", vSpyRecord.Select(x => x.ToString()).ToArray()) + ")");
-                mainDb.Ixl = new System.Data.SQLite.SQLiteConnection(mainDb.ixj());
-                mainDb.bx8("Select * from " + _DatabasTable + " where I=0");
-                mainDb.Bxr.Merge(mainDb.Ax5);
-                mainDb.exZ();
+                mainDb.RunNonQuery("Delete from " + _DatabasTable + " where I in (" + string.Join(",", vSpyRecord.Select(x => x.ToString()).ToArray()) + ")");
+                mainDb.UpdateDbConnection = new System.Data.SQLite.SQLiteConnection(mainDb.ReadConnectionString());
+                mainDb.FillUpdateDataSet("Select * from " + _DatabasTable + " where I=0");
+                mainDb.UpdateData.Merge(mainDb.TableData);
+                mainDb.SaveUpdateDataSet();
             }
             catch (Exception ex)
             {
@@ -610,18 +610,18 @@ namespace DatabaseUpdates
         /// row. An empty table throws at Rows[0], so result stays false and message holds the
         /// error.
         /// </summary>
-        public bool e3K(out string message)
+        public bool CopyDatabaseDetails(out string message)
         {
             bool result = false;
             try
             {               
-                updateDb.Ax5 = updateDb.Gxd("Select cast(databaseDate as varchar) as  databasedate,Version from DatabaseDetails");
-                logger.PC0(updateDb.Ax5.Tables[0].Rows.Count.ToString());
-                logger.PC0(updateDb.Ax5.Tables[0].Rows[0]["databasedate"].ToString());
-                int vVersion = Convert.ToInt32(updateDb.Ax5.Tables[0].Rows[0]["Version"]);
+                updateDb.TableData = updateDb.QueryData("Select cast(databaseDate as varchar) as  databasedate,Version from DatabaseDetails");
+                logger.PC0(updateDb.TableData.Tables[0].Rows.Count.ToString());
+                logger.PC0(updateDb.TableData.Tables[0].Rows[0]["databasedate"].ToString());
+                int vVersion = Convert.ToInt32(updateDb.TableData.Tables[0].Rows[0]["Version"]);
                 // Single quotes in the date are doubled so the text stays one SQL literal. The
                 // version is built in as an int.
-                mainDb.Bxb("Insert into DataBaseDetails values ('" + updateDb.Ax5.Tables[0].Rows[0]["databasedate"].ToString().Replace("'", "''") + "'," + vVersion + ")");
+                mainDb.RunNonQuery("Insert into DataBaseDetails values ('" + updateDb.TableData.Tables[0].Rows[0]["databasedate"].ToString().Replace("'", "''") + "'," + vVersion + ")");
                 result = true;
                 message = "";
             }
@@ -637,7 +637,7 @@ namespace DatabaseUpdates
         /// With a length not a multiple of 8, such as 20, the last read throws. That is logged and
         /// the first 2 values are still returned.
         /// </summary>
-        public static List<ulong> d3L(byte[] PUA)
+        public static List<ulong> ByteArrayToList(byte[] PUA)
         {
             wCA.pCB logger = new wCA.pCB();
             List<ulong> vCRCInfo = new List<ulong>(PUA.Length / 8);
@@ -660,7 +660,7 @@ namespace DatabaseUpdates
         /// duplicates collapse and there is no order. Otherwise it builds a sorted List that keeps
         /// duplicates. On a failure it returns whatever was added before the error.
         /// </summary>
-        public static ICollection<T> F38<T>(byte[] PUA)
+        public static ICollection<T> GenByteArrayToList<T>(byte[] PUA)
         {
             wCA.pCB logger = new wCA.pCB();
             ICollection<T> vlist = null;
@@ -695,7 +695,7 @@ namespace DatabaseUpdates
         /// Splits on every comma and passes each part through logger.WjZ. The values themselves
         /// therefore cannot contain a comma. A failure returns the parts added so far.
         /// </summary>
-        public List<string> s34(string pString)
+        public List<string> StringToListValue(string pString)
         {
             List<string> vTempList = new List<string>();
             try
@@ -715,7 +715,7 @@ namespace DatabaseUpdates
         /// that cannot convert to T stops the split and is logged, and the partial collection is
         /// returned.
         /// </summary>
-        public static ICollection<T>H3N<T>(string pString)
+        public static ICollection<T>StringToList<T>(string pString)
         {
             wCA.pCB logger = new wCA.pCB();
             ICollection<T> vDataList = null;
@@ -753,15 +753,15 @@ namespace DatabaseUpdates
             bool result = false;
             try
             {               
-                if (updateDb.JxT(EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)))
+                if (updateDb.TableExists(EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)))
                 {
-                    if (updateDb.txD(EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist), "addonid") != 0)
+                    if (updateDb.CountRows(EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist), "addonid") != 0)
                     {
                         e0m.W01 addonDb = new e0m.W01();
                         string vConnString = String.Format("data source={0};Version=3;New=False;Compress=True;", UpdatePath);
                         addonDb = new e0m.W01(vConnString);
-                        addonDb.Bxb(String.Format("delete from {0}", EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)));                        
-                        updateDb.Bxb(String.Format("attach database '{0}' as [Update];Insert into [Update].{1} select * from {1}", UpdatePath, EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)));
+                        addonDb.RunNonQuery(String.Format("delete from {0}", EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)));                        
+                        updateDb.RunNonQuery(String.Format("attach database '{0}' as [Update];Insert into [Update].{1} select * from {1}", UpdatePath, EnumAttributeReading.EnumAttributeReader.GetExeName((Enum)pee.pex.eDbType.AddonSafelist)));
                     }
                 }
                 // result is true even when the table is missing or no copy took place.
@@ -774,16 +774,16 @@ namespace DatabaseUpdates
             return result;
         }
 
-        public bool I3V<T>(pee.pex.eDbType _TableName)
+        public bool RecreateTable<T>(pee.pex.eDbType _TableName)
         {
             bool result = false;
             try
             {
-                if (mainDb.JxT(_TableName.ToString()))
+                if (mainDb.TableExists(_TableName.ToString()))
                 {
-                    mainDb.Bxb(string.Format("drop table if exists {0}", _TableName.ToString()));
+                    mainDb.RunNonQuery(string.Format("drop table if exists {0}", _TableName.ToString()));
                 }
-                mainDb.Bxb(string.Format("create table {0} ( [I] integer PRIMARY KEY, [D] {1} )", _TableName.ToString(), (typeof(T) == typeof(string)) ? "varchar" : "blob"));
+                mainDb.RunNonQuery(string.Format("create table {0} ( [I] integer PRIMARY KEY, [D] {1} )", _TableName.ToString(), (typeof(T) == typeof(string)) ? "varchar" : "blob"));
                 result = true;
             }
             catch (Exception)

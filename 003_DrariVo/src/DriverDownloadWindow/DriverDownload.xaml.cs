@@ -17,7 +17,7 @@ namespace DriverDownloadWindow
         /// Stays true until set false by the caller, and while true, cancelling also calls
         /// the driver updater's cancel (CancelOperation) before the window closes.
         /// </summary>
-        public bool M6lu = true;
+        public bool CancelUpdaterOnClose = true;
         #endregion
 
         #region Constructor
@@ -55,7 +55,7 @@ namespace DriverDownloadWindow
             {
                 // The driver operation is cancelled only while an update is still running; after it
                 // finishes, Cancel just closes.
-                if(M6lu)
+                if(CancelUpdaterOnClose)
                 {
                     // This runs before CloseWindow, so a throw here is logged and the window stays
                     // open.

@@ -595,7 +595,7 @@ namespace DriverUpdates
 			{
 				this.owner.E6ur = new DriverDownload();
 				this.owner.E6ur.Activate();
-				this.owner.E6ur.M6lu = true;
+				this.owner.E6ur.CancelUpdaterOnClose = true;
 				this.owner.E6ur.txtDriverName.Text = this.driverName;
 				this.owner.E6ur.txtDriverName1.Text = this.driverName;
 				// Only the first driver supplies the icon, so USq8 must hold at least one entry or
@@ -845,7 +845,7 @@ namespace DriverUpdates
 				{
 					this.tSqA.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_FAILED");
 					this.tSqA.E6ur.btnCancel.Content = IqdW.LoadString("string8");
-					this.tSqA.E6ur.M6lu = false;
+					this.tSqA.E6ur.CancelUpdaterOnClose = false;
 				}
 			}
 		}
@@ -874,7 +874,7 @@ namespace DriverUpdates
 					// The raw enum name of the error code is shown as the status text.
 					this.installResult.tSqA.E6ur.txtUpdateStatus.Text = this.error.ToString();
 					this.installResult.tSqA.E6ur.btnCancel.Content = IqdW.LoadString("string8");
-					this.installResult.tSqA.E6ur.M6lu = false;
+					this.installResult.tSqA.E6ur.CancelUpdaterOnClose = false;
 				}
 			}
 		}

@@ -328,7 +328,7 @@ namespace DriverUpdates
 		private void h6ut()
 		{
 			this.E6ur = new DriverDownloadWindow.DriverDownload();
-			this.E6ur.M6lu = true;
+			this.E6ur.CancelUpdaterOnClose = true;
 			this.E6ur.Activate();
 			this.E6ur.txtDriverName.Text = vqdk.IqdW.LoadString("IDS_DU_DRIVER_UPDATING_ALL_DRIVERS");
 			this.E6ur.txtDriverName1.Text = vqdk.IqdW.LoadString("IDS_DU_DRIVER_UPDATING_ALL_DRIVERS");

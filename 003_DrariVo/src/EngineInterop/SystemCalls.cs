@@ -108,27 +108,27 @@ namespace EngineInterop
         }
 
         /// <summary>Whether the drive of a root ("C:\") has room to restore what the quarantine holds (100 MB).</summary>
-        public static bool GEWI(string root)
+        public static bool HasRoomToRestore(string root)
         {
             return new DriveInfo(root).AvailableFreeSpace > 100L * 1024 * 1024;
         }
 
         /// <summary>Whether the system drive has room for a registry backup (600 MB).</summary>
-        public static bool rEWT()
+        public static bool HasRoomForRegistryBackup()
         {
             DriveInfo drive = new DriveInfo(Path.GetPathRoot(Environment.SystemDirectory));
             return drive.AvailableFreeSpace > 600L * 1024 * 1024;
         }
 
         /// <summary>Whether the drive of the signature database has room for the given megabytes (the caches of an installed update).</summary>
-        public static bool NEWr(int megabytes)
+        public static bool HasRoomForDatabase(int megabytes)
         {
             DriveInfo drive = new DriveInfo(Path.GetPathRoot(new wCA.pCB().GetDatabaseFolder()));
             return drive.AvailableFreeSpace > (long)megabytes * 1024 * 1024;
         }
 
         /// <summary>Whether the system drive has room for the signature database loaded for a scan (100 MB).</summary>
-        public static bool wEWU()
+        public static bool HasRoomForScan()
         {
             DriveInfo drive = new DriveInfo(Path.GetPathRoot(Environment.SystemDirectory));
             return drive.AvailableFreeSpace > 100L * 1024 * 1024;

@@ -9,25 +9,25 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
 
-namespace Hauq
+namespace FontSizeValues
 {
     public class FontSizeValue : DependencyObject
     {
-        public static readonly DependencyProperty TauV;
+        public static readonly DependencyProperty FontSizeProperty;
         public double fontSize
         {
             get
             {
-                return (double)base.GetValue(TauV);
+                return (double)base.GetValue(FontSizeProperty);
             }
             set
             {
-                base.SetValue(TauV, value);
+                base.SetValue(FontSizeProperty, value);
             }
         }
         static FontSizeValue()
         {
-            TauV = DependencyProperty.Register("fontSize", typeof(double), typeof(FontSizeValue));
+            FontSizeProperty = DependencyProperty.Register("fontSize", typeof(double), typeof(FontSizeValue));
         }
     }
 }

@@ -1,20 +1,20 @@
 using System.Diagnostics;
 
-namespace IGy
+namespace SingleValues
 {
-    public class AGB<T>
+    public class SingleValue<T>
     {
-        public AGB(T first)
+        public SingleValue(T first)
         {
-            this.OG9(first);
+            this.SetFirst(first);
         }
 
-        public T yGc()
+        public T GetFirst()
         {
             return this.first;
         }
 
-        public void OG9(T value)
+        public void SetFirst(T value)
         {
             this.first = value;
         }

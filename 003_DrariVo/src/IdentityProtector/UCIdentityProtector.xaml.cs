@@ -53,7 +53,7 @@ namespace IdentityProtector
         bool edgeClicked = false;
 
         public bool isvisibilityrequired = false;
-        public bool P6EB { get { return isvisibilityrequired; } set { isvisibilityrequired = value; } }
+        public bool IsVisibilityRequired { get { return isvisibilityrequired; } set { isvisibilityrequired = value; } }
 
         #region object
 
@@ -568,10 +568,10 @@ namespace IdentityProtector
         /// disabled. Once both end, Rescan is enabled, and Clean is enabled again when the count is
         /// above 0, whatever bEnable was.
         /// </summary>
-        public void q6aV(bool bEnable) { EnableDisableControlAIP(bEnable); }
-        public void C6aU(long count) { setAIPHeaderCount(count); }
-        public void c6av(bool bIsEnable) { EnableDisableHeaderWhileCleaning(bIsEnable); }
-        public void s6ax(bool bIsCleanAll) { CleanAIP(bIsCleanAll); }
+        public void SetControlsEnabled(bool bEnable) { EnableDisableControlAIP(bEnable); }
+        public void ShowHeaderCount(long count) { setAIPHeaderCount(count); }
+        public void SetHeaderEnabled(bool bIsEnable) { EnableDisableHeaderWhileCleaning(bIsEnable); }
+        public void CleanItems(bool bIsCleanAll) { CleanAIP(bIsCleanAll); }
 
         public void EnableDisableControlAIP(bool bEnable)
         {

@@ -64,10 +64,10 @@ namespace JunkScan
 			try
 			{
 				LongPathFile longPathFile = new LongPathFile();
-				string folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_COMMON_APPDATA), "Microsoft\\Windows Defender\\Definition Updates\\Backup");
+				string folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_COMMON_APPDATA), "Microsoft\\Windows Defender\\Definition Updates\\Backup");
 				// TTz is given the running count and size totals; the result's own count and bytes
 				// are then added to nqWd and the KqUA total.
-				FolderScanResult result = longPathFile.TTz(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
+				FolderScanResult result = longPathFile.FindFilesCounted(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
 				// Removing before adding keeps one entry per category when a scan is repeated;
 				// Dictionary.Add would throw on a duplicate key.
 				if (JunkFileResults.ContainsKey("Backup copies of Windows"))
@@ -98,8 +98,8 @@ namespace JunkScan
 			try
 			{
 				LongPathFile longPathFile = new LongPathFile();
-				string folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Downloaded Program Files");
-				FolderScanResult result = longPathFile.TTz(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
+				string folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Downloaded Program Files");
+				FolderScanResult result = longPathFile.FindFilesCounted(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
 				if (JunkFileResults.ContainsKey("Downloaded Program Files"))
 				{
 					JunkFileResults.Remove("Downloaded Program Files");
@@ -126,9 +126,9 @@ namespace JunkScan
 				string folderPath = GetDesktopFolder();
 				// These static settings on LongPathFile shape the next NBc call and are cleared
 				// afterwards so later scans are not affected.
-				LongPathFile.XBB = "0 KB";
-				LongPathFile.TBT = "=";
-				FolderScanResult result = longPathFile.NBc(folderPath, "", true, true, false, true, null, true);
+				LongPathFile.SizeFilter = "0 KB";
+				LongPathFile.SizeComparison = "=";
+				FolderScanResult result = longPathFile.FindFiles(folderPath, "", true, true, false, true, null, true);
 				if (result != null)
 				{
 					pqVB.DqWT += result.FileCount;
@@ -152,8 +152,8 @@ namespace JunkScan
 					pqVB.nqWd += result.FileCount;
 					pqVB.SetJunkSize(pqVB.KqUA() + result.TotalBytes);
 				}
-				LongPathFile.XBB = null;
-				LongPathFile.TBT = null;
+				LongPathFile.SizeFilter = null;
+				LongPathFile.SizeComparison = null;
 				longPathFile = null;
 				result = null;
 				folderPath = null;
@@ -172,8 +172,8 @@ namespace JunkScan
 				// Each folder is scanned with its own static extension filter, set just before the
 				// call that uses it.
 				string appleLogsPath = Path.Combine(GetAppdataFolder(), "Apple Computer\\Logs");
-				LongPathFile.VBG = "*.log";
-				FolderScanResult appleLogs = longPathFile.NBc(appleLogsPath, "", false, true, false, true, null, true);
+				LongPathFile.FilePatterns = "*.log";
+				FolderScanResult appleLogs = longPathFile.FindFiles(appleLogsPath, "", false, true, false, true, null, true);
 				if (appleLogs != null)
 				{
 					pqVB.DqWT += appleLogs.FileCount;
@@ -185,8 +185,8 @@ namespace JunkScan
 					});
 				}
 				string acrobatPath = Path.Combine(GetLocalAppdataFolder(), "Adobe\\Acrobat");
-				LongPathFile.VBG = "*.lst";
-				FolderScanResult acrobatLists = longPathFile.NBc(acrobatPath, "", false, true, false, true, null, true);
+				LongPathFile.FilePatterns = "*.lst";
+				FolderScanResult acrobatLists = longPathFile.FindFiles(acrobatPath, "", false, true, false, true, null, true);
 				if (acrobatLists != null)
 				{
 					pqVB.DqWT += acrobatLists.FileCount;
@@ -208,7 +208,7 @@ namespace JunkScan
 					appleLogs,
 					acrobatLists
 				});
-				LongPathFile.VBG = null;
+				LongPathFile.FilePatterns = null;
 				longPathFile = null;
 				appleLogs = null;
 				appleLogsPath = null;
@@ -241,7 +241,7 @@ namespace JunkScan
 				// set.
 				while (index < 2 && !pqVB.PqWo)
 				{
-					string frameworkPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), frameworkFolders[index]);
+					string frameworkPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), frameworkFolders[index]);
 					DirectoryInfo frameworkDirectory = new DirectoryInfo(frameworkPath);
 					if (frameworkDirectory.Exists)
 					{
@@ -258,7 +258,7 @@ namespace JunkScan
 								{
 									break;
 								}
-								FolderScanResult result = longPathFile.NBc(setupCacheDirectory.FullName, string.Empty, false, false, false, true, null, true);
+								FolderScanResult result = longPathFile.FindFiles(setupCacheDirectory.FullName, string.Empty, false, false, false, true, null, true);
 								if (result != null)
 								{
 									results.Add(result);
@@ -299,20 +299,20 @@ namespace JunkScan
 			try
 			{
 				LongPathFile longPathFile = new LongPathFile();
-				string localServicePath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "ServiceProfiles\\LocalService\\AppData\\Local");
-				FolderScanResult localServiceFonts = longPathFile.NBc(localServicePath, "*FontCache*.dat", true, true, false, true, null, true);
-				bool redirectionDisabled = LongPathFile.aBV();
-				string systemPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_SYSTEM);
-				LongPathFile.VBG = "*.dat";
-				FolderScanResult systemFonts = longPathFile.NBc(systemPath, "*fntcache*.dat", true, true, false, true, null, true);
+				string localServicePath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "ServiceProfiles\\LocalService\\AppData\\Local");
+				FolderScanResult localServiceFonts = longPathFile.FindFiles(localServicePath, "*FontCache*.dat", true, true, false, true, null, true);
+				bool redirectionDisabled = LongPathFile.DisableFsRedirection();
+				string systemPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_SYSTEM);
+				LongPathFile.FilePatterns = "*.dat";
+				FolderScanResult systemFonts = longPathFile.FindFiles(systemPath, "*fntcache*.dat", true, true, false, true, null, true);
 				// Restores redirection only if aBV reported that it was changed.
 				if (redirectionDisabled)
 				{
-					LongPathFile.uBU();
+					LongPathFile.RevertFsRedirection();
 				}
-				LongPathFile.VBG = null;
+				LongPathFile.FilePatterns = null;
 				string localAppdataPath = GetLocalAppdataFolder();
-				FolderScanResult gdiplusFonts = longPathFile.NBc(localAppdataPath, "*gdipfontcachev1*.dat", true, true, false, true, null, true);
+				FolderScanResult gdiplusFonts = longPathFile.FindFiles(localAppdataPath, "*gdipfontcachev1*.dat", true, true, false, true, null, true);
 				if (gdiplusFonts != null)
 				{
 					pqVB.DqWT += gdiplusFonts.FileCount;
@@ -368,9 +368,9 @@ namespace JunkScan
 			{
 				OBC obc = new OBC();
 				string userTempPath = GetTempFolder();
-				FolderScanResult userTemp = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, userTempPath, string.Empty, false, false, true, false, null);
-				string windowsTempPath = Path.Combine(OBC.hB8(OBC.CSIDL.CSIDL_WINDOWS), "temp");
-				FolderScanResult windowsTemp = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, windowsTempPath, string.Empty, false, false, true, false, null);
+				FolderScanResult userTemp = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, userTempPath, string.Empty, false, false, true, false, null);
+				string windowsTempPath = Path.Combine(OBC.GetShellFolderPath(OBC.CSIDL.CSIDL_WINDOWS), "temp");
+				FolderScanResult windowsTemp = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, windowsTempPath, string.Empty, false, false, true, false, null);
 				if (TempFileResults.ContainsKey("Temporary Files"))
 				{
 					TempFileResults.Remove("Temporary Files");
@@ -399,11 +399,11 @@ namespace JunkScan
 				string folderPath = Path.Combine(GetLocalAppdataFolder(), "Microsoft\\Windows\\Explorer");
 				// Only the thumbnail cache databases are taken from the Explorer folder; the
 				// filter is cleared before the ThumbCacheToDelete scan.
-				OBC.VBG = "*.db";
-				FolderScanResult thumbCache = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", true, true, false, true, null);
-				OBC.VBG = null;
+				OBC.FilePatterns = "*.db";
+				FolderScanResult thumbCache = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", true, true, false, true, null);
+				OBC.FilePatterns = null;
 				folderPath = Path.Combine(folderPath, "ThumbCacheToDelete");
-				FolderScanResult thumbCacheToDelete = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "*thm*.tmp", true, true, false, true, null);
+				FolderScanResult thumbCacheToDelete = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "*thm*.tmp", true, true, false, true, null);
 				if (TempFileResults.ContainsKey("Thumbnail Cache"))
 				{
 					TempFileResults.Remove("Thumbnail Cache");
@@ -431,9 +431,9 @@ namespace JunkScan
 				FolderScanResult wbemLogs = null;
 				OBC obc = new OBC();
 				string folderPath = Path.Combine(GetAppdataFolder(), "ACD Systems\\Catalogs");
-				FolderScanResult acdCatalogs = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", false, true, false, true, null);
+				FolderScanResult acdCatalogs = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", false, true, false, true, null);
 				folderPath = Path.Combine(GetLocalAppdataFolder(), "Google\\Picasa2\\db2");
-				FolderScanResult picasaDatabase = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", false, true, false, true, null);
+				FolderScanResult picasaDatabase = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", false, true, false, true, null);
 				// The WBEM logging folder comes from the registry; the double backslashes in the
 				// key path are passed to OpenSubKey as written.
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Microsoft\\\\WBEM\\\\CIMOM");
@@ -444,14 +444,14 @@ namespace JunkScan
 					{
 						// The existence check and scan run with redirection disabled, so a path
 						// under the system folder resolves natively.
-						bool redirectionDisabled = OBC.aBV();
+						bool redirectionDisabled = OBC.DisableFsRedirection();
 						if (Directory.Exists(loggingDirectory))
 						{
-							wbemLogs = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, loggingDirectory, "", false, true, false, true, null);
+							wbemLogs = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, loggingDirectory, "", false, true, false, true, null);
 						}
 						if (redirectionDisabled)
 						{
-							OBC.uBU();
+							OBC.RevertFsRedirection();
 						}
 					}
 					loggingDirectory = null;
@@ -489,23 +489,23 @@ namespace JunkScan
 				FolderScanResult wbemLogs = null;
 				OBC obc = new OBC();
 				string userWatsonPath = Path.Combine(GetAppdataFolder(), "Microsoft\\Dr Watson");
-				FolderScanResult userWatson = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, userWatsonPath, "", false, true, false, true, null);
+				FolderScanResult userWatson = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, userWatsonPath, "", false, true, false, true, null);
 				string commonWatsonPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Dr Watson");
-				FolderScanResult commonWatson = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, commonWatsonPath, "", false, true, false, true, null);
+				FolderScanResult commonWatson = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, commonWatsonPath, "", false, true, false, true, null);
 				RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\\\Microsoft\\\\WBEM\\\\CIMOM");
 				if (registryKey != null)
 				{
 					string loggingDirectory = Convert.ToString(registryKey.GetValue("Logging Directory"));
 					if (!string.IsNullOrEmpty(loggingDirectory))
 					{
-						bool redirectionDisabled = OBC.aBV();
+						bool redirectionDisabled = OBC.DisableFsRedirection();
 						if (Directory.Exists(loggingDirectory))
 						{
-							wbemLogs = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, loggingDirectory, "", false, true, false, true, null);
+							wbemLogs = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, loggingDirectory, "", false, true, false, true, null);
 						}
 						if (redirectionDisabled)
 						{
-							OBC.uBU();
+							OBC.RevertFsRedirection();
 						}
 					}
 					loggingDirectory = null;
@@ -553,16 +553,16 @@ namespace JunkScan
 			try
 			{
 				OBC obc = new OBC();
-				string folderPath = Path.Combine(OBC.hB8(OBC.CSIDL.CSIDL_WINDOWS), "Prefetch");
+				string folderPath = Path.Combine(OBC.GetShellFolderPath(OBC.CSIDL.CSIDL_WINDOWS), "Prefetch");
 				// Only prefetch files whose modification date is older than seven days are
 				// selected. Example: on the 10th, a file last changed on the 2nd qualifies and one
 				// changed on the 5th does not.
-				OBC.VBG = "*.pf";
-				OBC.sBA = "MOD_SC";
+				OBC.FilePatterns = "*.pf";
+				OBC.DateFilter = "MOD_SC";
 				DateTime now = DateTime.Now;
 				// UBF is not cleared after the scan, unlike the filter and mode.
-				OBC.UBF = now.AddDays(-7.0);
-				FolderScanResult result = obc.TTz(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", true, true, false, true, null);
+				OBC.ModifiedBefore = now.AddDays(-7.0);
+				FolderScanResult result = obc.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, folderPath, "", true, true, false, true, null);
 				if (TempFileResults.ContainsKey("Old Prefetch Data"))
 				{
 					TempFileResults.Remove("Old Prefetch Data");
@@ -571,8 +571,8 @@ namespace JunkScan
 				{
 					result
 				});
-				OBC.VBG = null;
-				OBC.sBA = null;
+				OBC.FilePatterns = null;
+				OBC.DateFilter = null;
 				obc = null;
 				result = null;
 				folderPath = null;
@@ -592,10 +592,10 @@ namespace JunkScan
 			try
 			{
 				LongPathFile longPathFile = new LongPathFile();
-				string windowsPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				FolderScanResult msiUninstallers = longPathFile.TTz(pqVB.TempFileCount, pqVB.TempFileSize, windowsPath, "", false, true, false, true, "$MSI31Uninstall_KB*$");
-				string windowsPath2 = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				FolderScanResult hotfixUninstallers = longPathFile.TTz(pqVB.TempFileCount, pqVB.TempFileSize, windowsPath, "", false, true, false, true, "$NtUninstallKB*$");
+				string windowsPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS);
+				FolderScanResult msiUninstallers = longPathFile.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, windowsPath, "", false, true, false, true, "$MSI31Uninstall_KB*$");
+				string windowsPath2 = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS);
+				FolderScanResult hotfixUninstallers = longPathFile.FindFilesCounted(pqVB.TempFileCount, pqVB.TempFileSize, windowsPath, "", false, true, false, true, "$NtUninstallKB*$");
 				if (msiUninstallers != null)
 				{
 					pqVB.LqWw += msiUninstallers.FileCount;
@@ -1093,7 +1093,7 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string folderPath = Path.Combine(GetAppdataFolder(), "Microsoft\\Windows\\Recent\\AutomaticDestinations");
-				FolderScanResult result = longPathFile.NBc(folderPath, "", false, true, false, true, null, true);
+				FolderScanResult result = longPathFile.FindFiles(folderPath, "", false, true, false, true, null, true);
 				if (JunkFileResults.ContainsKey("Taskbar Jumplist"))
 				{
 					JunkFileResults.Remove("Taskbar Jumplist");
@@ -1131,7 +1131,7 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string rootPath = Path.GetPathRoot(Environment.SystemDirectory);
-				FolderScanResult result = longPathFile.NBc(rootPath, "File*.chk", true, true, false, true, null, true);
+				FolderScanResult result = longPathFile.FindFiles(rootPath, "File*.chk", true, true, false, true, null, true);
 				if (JunkFileResults.ContainsKey("Chkdsk File Fragments"))
 				{
 					JunkFileResults.Remove("Chkdsk File Fragments");
@@ -1173,16 +1173,16 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string userDesktopPath = GetDesktopFolder();
-				string commonDesktopPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_COMMON_DESKTOPDIRECTORY);
-				FolderScanResult userShortcuts = longPathFile.NBc(userDesktopPath, "*.lnk", false, false, false, true, null, true);
-				FolderScanResult commonShortcuts = longPathFile.NBc(commonDesktopPath, "*.lnk", false, false, false, true, null, true);
+				string commonDesktopPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_COMMON_DESKTOPDIRECTORY);
+				FolderScanResult userShortcuts = longPathFile.FindFiles(userDesktopPath, "*.lnk", false, false, false, true, null, true);
+				FolderScanResult commonShortcuts = longPathFile.FindFiles(commonDesktopPath, "*.lnk", false, false, false, true, null, true);
 				// Turns file-system redirection off so that targets under the native system
 				// folders are found by File.Exists. It is restored only on the success path near
 				// the end of the method.
-				bool redirectionDisabled = LongPathFile.aBV();
+				bool redirectionDisabled = LongPathFile.DisableFsRedirection();
 				List<FileInfo> fileInfoList = new List<FileInfo>();
-				fileInfoList.AddRange(longPathFile.iBg(userShortcuts));
-				fileInfoList.AddRange(longPathFile.iBg(commonShortcuts));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(userShortcuts));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(commonShortcuts));
 				List<JunkItem> items = new List<JunkItem>();
 				foreach (FileInfo fileInfo in fileInfoList)
 				{
@@ -1280,7 +1280,7 @@ namespace JunkScan
 				});
 				if (redirectionDisabled)
 				{
-					LongPathFile.uBU();
+					LongPathFile.RevertFsRedirection();
 				}
 				longPathFile = null;
 				userShortcuts = null;
@@ -1299,12 +1299,12 @@ namespace JunkScan
 			try
 			{
 				LongPathFile longPathFile = new LongPathFile();
-				string folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				FolderScanResult memoryDump = longPathFile.NBc(folderPath, "memory.dmp", true, true, false, true, null, true);
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "MiniDump");
-				FolderScanResult miniDumps = longPathFile.NBc(folderPath, "*.dmp", false, true, false, true, null, true);
+				string folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS);
+				FolderScanResult memoryDump = longPathFile.FindFiles(folderPath, "memory.dmp", true, true, false, true, null, true);
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "MiniDump");
+				FolderScanResult miniDumps = longPathFile.FindFiles(folderPath, "*.dmp", false, true, false, true, null, true);
 				folderPath = Path.Combine(GetLocalAppdataFolder(), "CrashDumps");
-				FolderScanResult crashDumps = longPathFile.NBc(folderPath, "*.dmp", false, true, false, true, null, true);
+				FolderScanResult crashDumps = longPathFile.FindFiles(folderPath, "*.dmp", false, true, false, true, null, true);
 				if (JunkFileResults.ContainsKey("Memory Dumps"))
 				{
 					JunkFileResults.Remove("Memory Dumps");
@@ -1358,21 +1358,21 @@ namespace JunkScan
 				List<JunkItem> items = new List<JunkItem>();
 				LongPathFile longPathFile = new LongPathFile();
 				string commonArchivePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Windows\\WER\\ReportArchive");
-				FolderScanResult commonArchive = longPathFile.NBc(commonArchivePath, "", false, true, false, true, null, true);
+				FolderScanResult commonArchive = longPathFile.FindFiles(commonArchivePath, "", false, true, false, true, null, true);
 				string commonQueuePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Microsoft\\Windows\\WER\\ReportQueue");
-				FolderScanResult commonQueue = longPathFile.NBc(commonQueuePath, "", false, true, false, true, null, true);
+				FolderScanResult commonQueue = longPathFile.FindFiles(commonQueuePath, "", false, true, false, true, null, true);
 				string userArchivePath = Path.Combine(GetLocalAppdataFolder(), "Microsoft\\Windows\\WER\\ReportArchive");
-				FolderScanResult userArchive = longPathFile.NBc(userArchivePath, "", false, true, false, true, null, true);
+				FolderScanResult userArchive = longPathFile.FindFiles(userArchivePath, "", false, true, false, true, null, true);
 				string userQueuePath = Path.Combine(GetLocalAppdataFolder(), "Microsoft\\Windows\\WER\\ReportQueue");
-				FolderScanResult userQueue = longPathFile.NBc(userQueuePath, "", false, true, false, true, null, true);
+				FolderScanResult userQueue = longPathFile.FindFiles(userQueuePath, "", false, true, false, true, null, true);
 				string diagnosticsPath = Path.Combine(GetLocalAppdataFolder(), "ElevatedDiagnostics");
-				FolderScanResult diagnostics = longPathFile.NBc(diagnosticsPath, "", false, true, false, true, null, true);
+				FolderScanResult diagnostics = longPathFile.FindFiles(diagnosticsPath, "", false, true, false, true, null, true);
 				List<FileInfo> fileInfoList = new List<FileInfo>();
-				fileInfoList.AddRange(longPathFile.iBg(commonArchive));
-				fileInfoList.AddRange(longPathFile.iBg(commonQueue));
-				fileInfoList.AddRange(longPathFile.iBg(userArchive));
-				fileInfoList.AddRange(longPathFile.iBg(userQueue));
-				fileInfoList.AddRange(longPathFile.iBg(diagnostics));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(commonArchive));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(commonQueue));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(userArchive));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(userQueue));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(diagnostics));
 				foreach (FileInfo fileInfo in fileInfoList)
 				{
 					if (fileInfo != null)
@@ -1464,77 +1464,77 @@ namespace JunkScan
 			{
 				List<FolderScanResult> results = new List<FolderScanResult>();
 				LongPathFile longPathFile = new LongPathFile();
-				string folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				LongPathFile.VBG = "*.log *.bak";
+				string folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS);
+				LongPathFile.FilePatterns = "*.log *.bak";
 				// Entries may be null; the totals loop below skips them but the stored list keeps
 				// them.
-				results.Add(longPathFile.NBc(folderPath, string.Empty, true, true, false, true, null, true));
-				folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "*log.txt", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Microsoft.NET");
-				LongPathFile.VBG = "*.log";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, false, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "inf");
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "setupapi.dev.log", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "inf");
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "setupapi.app.log", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Panther\\UnattendGC");
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "setupact.log", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Panther\\UnattendGC");
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "setuperr.log", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Panther");
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "setupact.log", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Panther");
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "setuperr.log", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "ModemLogs");
-				LongPathFile.VBG = "*.txt";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Performance\\WinSAT");
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "winsat.log", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Debug");
-				LongPathFile.VBG = "*.log";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Debug\\UserMode");
-				LongPathFile.VBG = "*.log *.bak";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, true, true, false, true, null, true));
-				folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS);
-				LongPathFile.VBG = null;
-				results.Add(longPathFile.NBc(folderPath, "SchedLgU.txt", true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "security\\logs");
-				LongPathFile.VBG = "*.log *.old";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "SoftwareDistribution");
-				LongPathFile.VBG = "*.log";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "Logs");
-				LongPathFile.VBG = "*.log";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, false, true, false, false, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "ServiceProfiles\\LocalService\\AppData");
-				LongPathFile.VBG = "*.log";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, false, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_WINDOWS), "ServiceProfiles\\NetworkService\\AppData");
-				LongPathFile.VBG = "*.log";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, false, true, false, true, null, true));
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, true, true, false, true, null, true));
+				folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS);
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "*log.txt", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Microsoft.NET");
+				LongPathFile.FilePatterns = "*.log";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, false, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "inf");
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "setupapi.dev.log", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "inf");
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "setupapi.app.log", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Panther\\UnattendGC");
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "setupact.log", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Panther\\UnattendGC");
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "setuperr.log", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Panther");
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "setupact.log", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Panther");
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "setuperr.log", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "ModemLogs");
+				LongPathFile.FilePatterns = "*.txt";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Performance\\WinSAT");
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "winsat.log", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Debug");
+				LongPathFile.FilePatterns = "*.log";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Debug\\UserMode");
+				LongPathFile.FilePatterns = "*.log *.bak";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, true, true, false, true, null, true));
+				folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS);
+				LongPathFile.FilePatterns = null;
+				results.Add(longPathFile.FindFiles(folderPath, "SchedLgU.txt", true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "security\\logs");
+				LongPathFile.FilePatterns = "*.log *.old";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "SoftwareDistribution");
+				LongPathFile.FilePatterns = "*.log";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "Logs");
+				LongPathFile.FilePatterns = "*.log";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, false, true, false, false, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "ServiceProfiles\\LocalService\\AppData");
+				LongPathFile.FilePatterns = "*.log";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, false, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_WINDOWS), "ServiceProfiles\\NetworkService\\AppData");
+				LongPathFile.FilePatterns = "*.log";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, false, true, false, true, null, true));
 				folderPath = Path.Combine(GetLocalAppdataFolder(), "Microsoft\\Windows");
-				LongPathFile.VBG = "*.log";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, false, true, false, false, null, true));
+				LongPathFile.FilePatterns = "*.log";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, false, true, false, false, null, true));
 				folderPath = Path.Combine(GetAppdataFolder(), "Microsoft\\Windows");
-				LongPathFile.VBG = "*.log";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, false, true, false, true, null, true));
+				LongPathFile.FilePatterns = "*.log";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, false, true, false, true, null, true));
 				folderPath = Path.Combine(GetLocalAppdataFolder(), "MigWiz");
-				LongPathFile.VBG = "*.log *.xml";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, true, true, false, true, null, true));
-				folderPath = Path.Combine(LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_COMMON_APPDATA), "Microsoft\\Dr Watson");
-				LongPathFile.VBG = "*.log *.dmp";
-				results.Add(longPathFile.NBc(folderPath, string.Empty, true, true, false, true, null, true));
+				LongPathFile.FilePatterns = "*.log *.xml";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, true, true, false, true, null, true));
+				folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_COMMON_APPDATA), "Microsoft\\Dr Watson");
+				LongPathFile.FilePatterns = "*.log *.dmp";
+				results.Add(longPathFile.FindFiles(folderPath, string.Empty, true, true, false, true, null, true));
 				if (JunkFileResults.ContainsKey("Windows Log Files"))
 				{
 					JunkFileResults.Remove("Windows Log Files");
@@ -1557,7 +1557,7 @@ namespace JunkScan
 					updateProgress(pqVB.DqWT, pqVB.vqWB, IqdW.LoadString("IDS_MSG_SC_WINDOWS_LOG_FILES"));
 				});
 				// Cleared so the static filter does not leak into the next scanner.
-				LongPathFile.VBG = null;
+				LongPathFile.FilePatterns = null;
 				longPathFile = null;
 				folderPath = null;
 			}
@@ -1578,23 +1578,23 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string userStartMenuPath = Path.Combine(GetAppdataFolder(), "Microsoft\\Windows\\Start Menu");
-				string commonStartMenuPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_COMMON_STARTMENU);
+				string commonStartMenuPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_COMMON_STARTMENU);
 				// Redirection is turned off before the scan so both start menus are read natively;
 				// it is restored after the counts are added.
-				bool redirectionDisabled = LongPathFile.aBV();
+				bool redirectionDisabled = LongPathFile.DisableFsRedirection();
 				FolderScanResult userShortcuts = null;
 				FolderScanResult commonShortcuts = null;
 				if (!string.IsNullOrEmpty(userStartMenuPath))
 				{
-					userShortcuts = longPathFile.NBc(userStartMenuPath, "*.lnk", false, false, false, true, null, true);
+					userShortcuts = longPathFile.FindFiles(userStartMenuPath, "*.lnk", false, false, false, true, null, true);
 				}
 				if (!string.IsNullOrEmpty(commonStartMenuPath))
 				{
-					commonShortcuts = longPathFile.NBc(commonStartMenuPath, "*.lnk", false, false, false, true, null, true);
+					commonShortcuts = longPathFile.FindFiles(commonStartMenuPath, "*.lnk", false, false, false, true, null, true);
 				}
 				List<FileInfo> fileInfoList = new List<FileInfo>();
-				fileInfoList.AddRange(longPathFile.iBg(userShortcuts));
-				fileInfoList.AddRange(longPathFile.iBg(commonShortcuts));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(userShortcuts));
+				fileInfoList.AddRange(longPathFile.GetResultFiles(commonShortcuts));
 				List<JunkItem> items = new List<JunkItem>();
 				foreach (FileInfo fileInfo in fileInfoList)
 				{
@@ -1675,7 +1675,7 @@ namespace JunkScan
 				pqVB.DqWT += items.Count;
 				if (redirectionDisabled)
 				{
-					LongPathFile.uBU();
+					LongPathFile.RevertFsRedirection();
 				}
 				i6kl.MainWindow.W6XH(delegate
 				{
@@ -1922,7 +1922,7 @@ namespace JunkScan
 					}
 					else
 					{
-						folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_APPDATA);
+						folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_APPDATA);
 					}
 				}
 				else if (!string.IsNullOrEmpty(userName))
@@ -1937,7 +1937,7 @@ namespace JunkScan
 				}
 				else
 				{
-					folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_APPDATA);
+					folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_APPDATA);
 				}
 				userName = null;
 				if (string.IsNullOrEmpty(folderPath))
@@ -1980,7 +1980,7 @@ namespace JunkScan
 					}
 					else
 					{
-						folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_LOCAL_APPDATA);
+						folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_LOCAL_APPDATA);
 					}
 				}
 				else if (!string.IsNullOrEmpty(userName))
@@ -1995,7 +1995,7 @@ namespace JunkScan
 				}
 				else
 				{
-					folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_LOCAL_APPDATA);
+					folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_LOCAL_APPDATA);
 				}
 				userName = null;
 				if (string.IsNullOrEmpty(folderPath))
@@ -2062,7 +2062,7 @@ namespace JunkScan
 					}
 					else
 					{
-						folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_DESKTOP);
+						folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_DESKTOP);
 					}
 				}
 				else if (!string.IsNullOrEmpty(userName))
@@ -2077,7 +2077,7 @@ namespace JunkScan
 				}
 				else
 				{
-					folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_DESKTOP);
+					folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_DESKTOP);
 				}
 				userName = null;
 				if (string.IsNullOrEmpty(folderPath))
@@ -2117,7 +2117,7 @@ namespace JunkScan
 					}
 					else
 					{
-						folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_STARTUP);
+						folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_STARTUP);
 					}
 				}
 				else if (!string.IsNullOrEmpty(userName))
@@ -2132,7 +2132,7 @@ namespace JunkScan
 				}
 				else
 				{
-					folderPath = LongPathFile.hB8(LongPathFile.CSIDL.CSIDL_STARTUP);
+					folderPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_STARTUP);
 				}
 				userName = null;
 				if (string.IsNullOrEmpty(folderPath))

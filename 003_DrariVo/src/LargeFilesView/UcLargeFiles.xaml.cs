@@ -367,7 +367,7 @@ namespace LargeFilesView
         /// Sets only the path and size index. No scan starts here; the selection change refreshes
         /// the footer only.
         /// </summary>
-        public void d6ng(string a, int c)
+        public void SetScanOptions(string a, int c)
         {
             try
             {
@@ -707,7 +707,7 @@ namespace LargeFilesView
         {
             MainWindow.W6XH(new System.Action(StartStopWaittab_General_Stop));
         }
-        public void x6nK(object a, System.Windows.RoutedEventArgs c)
+        public void StartScan(object a, System.Windows.RoutedEventArgs c)
         {
             try
             {

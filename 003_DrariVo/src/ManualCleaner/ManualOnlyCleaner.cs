@@ -22,9 +22,9 @@ namespace ManualCleaner
             try
             {
                 mT7.fTp scanner = new mT7.fTp();
-               FolderScans.FolderScanResult scanResult = scanner.NBc(directoryPath,"",false,false,false,false,null,false);
+               FolderScans.FolderScanResult scanResult = scanner.FindFiles(directoryPath,"",false,false,false,false,null,false);
                 List<FileInfo> files = new List<FileInfo>();
-                files.AddRange(scanner.iBg(scanResult));
+                files.AddRange(scanner.GetResultFiles(scanResult));
                 foreach (FileInfo file in files)
                 {
                     try

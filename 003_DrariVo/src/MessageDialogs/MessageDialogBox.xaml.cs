@@ -14,7 +14,7 @@ namespace MessageDialogs
   public partial class MessageDialogBox : Window
   {
     // The main window's log (MainWindow.U62d), the same file.
-    private JdY.RdI U62d = new JdY.RdI();
+    private JdY.RdI logWriter = new JdY.RdI();
 
     /// <summary>
     /// bShowCancel controls whether a Cancel button is shown. A "|" in sMessage splits the text
@@ -34,7 +34,7 @@ namespace MessageDialogs
       }
       catch( Exception ex )
       {
-        U62d.wV9( "MessageDialogBox | Main | Exception: " , ex.Message );
+        logWriter.wV9( "MessageDialogBox | Main | Exception: " , ex.Message );
       }
     }
 
@@ -74,7 +74,7 @@ namespace MessageDialogs
       }
       catch( Exception ex )
       {
-        U62d.wV9( "MessageDialogBox | LoadIniStrings | Exception: " , ex.Message );
+        logWriter.wV9( "MessageDialogBox | LoadIniStrings | Exception: " , ex.Message );
       }
     }
 
@@ -136,7 +136,7 @@ namespace MessageDialogs
       }
       catch( Exception ex )
       {
-        U62d.wV9( "MultilingualChnages() | Exception - " , ex.Message );
+        logWriter.wV9( "MultilingualChnages() | Exception - " , ex.Message );
       }
     }
     #endregion
@@ -151,7 +151,7 @@ namespace MessageDialogs
       }
       catch( Exception ex )
       {
-        U62d.wV9( "MessageDialogBox | ImgClose_MouseDown | Exception: " , ex.Message );
+        logWriter.wV9( "MessageDialogBox | ImgClose_MouseDown | Exception: " , ex.Message );
       }
     }
 
@@ -164,7 +164,7 @@ namespace MessageDialogs
       }
       catch( Exception ex )
       {
-        U62d.wV9( "MessageDialogBox | BtnCancel_Click | Exception: " , ex.Message );
+        logWriter.wV9( "MessageDialogBox | BtnCancel_Click | Exception: " , ex.Message );
       }
     }
 
@@ -179,7 +179,7 @@ namespace MessageDialogs
       }
       catch( Exception ex )
       {
-        U62d.wV9( "MessageDialogBox | BtnOk_Click | Exception: " , ex.Message );
+        logWriter.wV9( "MessageDialogBox | BtnOk_Click | Exception: " , ex.Message );
       }
     }
   }

@@ -4,9 +4,9 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows.Media;
 
-namespace NQPg
+namespace OldDownloadFiles
 {
-  public class OQPS : INotifyPropertyChanged, IDisposable
+  public class OldDownloadItem : INotifyPropertyChanged, IDisposable
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private PropertyChangedEventHandler propertyChanged = (PropertyChangedEventHandler) null;
@@ -118,12 +118,12 @@ namespace NQPg
     /// File name and byte length are exposed as methods rather than properties, so bindings cannot
     /// reach them.
     /// </summary>
-    public string dQNd()
+    public string GetFileName()
     {
       return this.fileName;
     }
 
-    public void DQNH(string value)
+    public void SetFileName(string value)
     {
       this.fileName = value;
       this.OnPropertyChanged("");
@@ -142,12 +142,12 @@ namespace NQPg
       }
     }
 
-    public long jQNt()
+    public long GetLength()
     {
       return this.length;
     }
 
-    public void cQNl(long value)
+    public void SetLength(long value)
     {
       this.length = value;
       this.OnPropertyChanged("");

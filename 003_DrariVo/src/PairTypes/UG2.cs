@@ -1,9 +1,9 @@
 using System.Diagnostics;
-using IGy;
+using SingleValues;
 
 namespace PairTypes
 {
-    public class ValuePair<T1, T2> : AGB<T1>
+    public class ValuePair<T1, T2> : SingleValue<T1>
     {
         public ValuePair(T1 first, T2 second) : base(first)
         {

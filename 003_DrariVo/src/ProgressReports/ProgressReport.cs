@@ -44,7 +44,7 @@ namespace ProgressReports
         public pee.pex.eScanArea ScanArea { get; set; }
 
         /// <summary>Second line of the report.</summary>
-        public string xE1 { get; set; }
+        public string SecondLine { get; set; }
 
         /// <summary>True while a progress bar goes with the message.</summary>
         public void SetShowProgress(bool value)

@@ -523,7 +523,7 @@ namespace Quarantine
                                         catch (Exception)
                                         {
                                             this.utils.nKb("QuarantineAllFolderItems()|file traces found before removing folders, delete file failed adding to native|error:" + deleteError.Message);
-                                            bool added = this.nativeCleaner.Mja(folder.Identifier, file, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FILE, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                            bool added = this.nativeCleaner.AddNativeEntry(folder.Identifier, file, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FILE, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                                             if (!gk2.WGN && added)
                                             {
                                                 gk2.WGN = added;
@@ -549,7 +549,7 @@ namespace Quarantine
                     catch (Exception ex)
                     {
                         this.utils.nKb("QuarantineFolderItem()|error tring to add for native cleaning ..inner loop error:" + ex.Message);
-                        bool added = this.nativeCleaner.Mja(folder.Identifier, folder.lii, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FOLDER, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                        bool added = this.nativeCleaner.AddNativeEntry(folder.Identifier, folder.lii, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FOLDER, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                         if (!gk2.WGN && added)
                         {
                             gk2.WGN = added;
@@ -664,7 +664,7 @@ namespace Quarantine
                             }
                             catch (Exception ex)
                             {
-                                flag = this.nativeCleaner.Mja(item.Identifier, item.lii, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FILE, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
+                                flag = this.nativeCleaner.AddNativeEntry(item.Identifier, item.lii, BootTimeCleanup.NativeCleaner.eNativeDeleteType.NATIVE_ENTRY_FILE, BootTimeCleanup.NativeCleaner.eNativeDeleteAction.NATIVE_ACTION_DELETE);
                                 SystemCalls.ForceDelete(item.lii);
                                 if (!flag)
                                 {
@@ -1038,7 +1038,7 @@ namespace Quarantine
                     {
                         // The native entry has the form root^~^subpath^~^value. For a key the
                         // value part is empty.
-                        if (!this.nativeCleaner.tjD(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        if (!this.nativeCleaner.DeleteKeyOrValueAtNextBoot(firstPart + "^~^" + secondPart + "^~^" + restPath))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues unable to add to native : oRegToDelete:{0} |{2}|error: {1}", kvPair.Key, sEx.Message, kvPair.Value));
                         }
@@ -1050,7 +1050,7 @@ namespace Quarantine
                     catch (Exception ex)
                     {
                         this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : LsRegValues oRegToDelete:{0}|{2}|error: {1}", kvPair.Key, ex.Message, kvPair.Value));
-                        if (!this.nativeCleaner.tjD(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        if (!this.nativeCleaner.DeleteKeyOrValueAtNextBoot(firstPart + "^~^" + secondPart + "^~^" + restPath))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - LsRegValues main ex - unable to add to native : oRegToDelete:{0}|{2} | error: {1}", kvPair.Key, ex.Message, kvPair.Value));
                         }
@@ -1097,7 +1097,7 @@ namespace Quarantine
                     #region catch
                     catch (System.Security.SecurityException sEx)
                     {
-                        if (!this.nativeCleaner.tjD(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        if (!this.nativeCleaner.DeleteKeyOrValueAtNextBoot(firstPart + "^~^" + secondPart + "^~^" + restPath))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", key, sEx.Message));
                         }
@@ -1109,7 +1109,7 @@ namespace Quarantine
                     catch (Exception ex)
                     {
                         this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : oRegToDelete:{0}|error: {1}", key, ex.Message));
-                        if (!this.nativeCleaner.tjD(firstPart + "^~^" + secondPart + "^~^" + restPath))
+                        if (!this.nativeCleaner.DeleteKeyOrValueAtNextBoot(firstPart + "^~^" + secondPart + "^~^" + restPath))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", key, ex.Message));
                         }
@@ -1142,7 +1142,7 @@ namespace Quarantine
                             // matching names without regard to case. Registry.SetValue on the
                             // other path creates the key or value when missing. It needs lii to be
                             // a full root name such as HKEY_LOCAL_MACHINE.
-                            if (item.US6 && SystemCalls.GetPlatform() == Platform.X64)
+                            if (item.NotPolicy && SystemCalls.GetPlatform() == Platform.X64)
                             {
                                 RegistryKey regValKey = DrariVo.Helpers.RegistryHelper.OpenSubKey(this.utils.GetHive(item.lii), item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 if (regValKey != null)
@@ -1174,7 +1174,7 @@ namespace Quarantine
                             }
                             if (hkCmpUser != null)
                             {
-                                if (item.US6 && SystemCalls.GetPlatform() == Platform.X64)
+                                if (item.NotPolicy && SystemCalls.GetPlatform() == Platform.X64)
                                 {
                                     hkCmpUser = DrariVo.Helpers.RegistryHelper.OpenSubKey(hkCmpUser, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 }
@@ -1382,7 +1382,7 @@ namespace Quarantine
                         }
                         catch (Exception)
                         {
-                            if (!this.nativeCleaner.tjD(text + "^~^" + text2 + "^~^" + text3))
+                            if (!this.nativeCleaner.DeleteKeyOrValueAtNextBoot(text + "^~^" + text2 + "^~^" + text3))
                             {
                                 utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, sEx.Message));
                             }
@@ -1395,7 +1395,7 @@ namespace Quarantine
                     catch (Exception ex)
                     {
                         this.utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop : oRegToDelete:{0}|error: {1}", entry.Key, ex.Message));
-                        if (!this.nativeCleaner.tjD(text + "^~^" + text2 + "^~^" + text3))
+                        if (!this.nativeCleaner.DeleteKeyOrValueAtNextBoot(text + "^~^" + text2 + "^~^" + text3))
                         {
                             utils.nKb(string.Format("DeleteQurantineRegistryAfterBackup()|inner-loop - main ex - unable to add to native : oRegToDelete:{0}|error: {1}", entry.Key, ex.Message));
                         }
@@ -1421,7 +1421,7 @@ namespace Quarantine
                             {
                                 valueKind = RegistryValueKind.String;
                             }
-                            if (item.US6 && SystemCalls.GetPlatform() == Platform.X64)
+                            if (item.NotPolicy && SystemCalls.GetPlatform() == Platform.X64)
                             {
                                 RegistryKey settingKey = DrariVo.Helpers.RegistryHelper.OpenSubKey(this.utils.GetHive(item.lii), item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 if (settingKey != null)
@@ -1450,7 +1450,7 @@ namespace Quarantine
                             }
                             if (hkCmpUser != null)
                             {
-                                if (item.US6 && SystemCalls.GetPlatform() == Platform.X64)
+                                if (item.NotPolicy && SystemCalls.GetPlatform() == Platform.X64)
                                 {
                                     hkCmpUser = DrariVo.Helpers.RegistryHelper.OpenSubKey(hkCmpUser, item.Ria, true, DrariVo.Helpers.RegistryHelper.RegWow64Options.KEY_WOW64_64KEY);
                                 }
@@ -1958,7 +1958,7 @@ namespace Quarantine
                 string text4 = text.Substring(0, text.LastIndexOf("\\"));
                 string text5 = text.Substring(text.LastIndexOf("\\") + 1);
                 // When SystemCalls.GEWI rejects the root of RP, the row is kept and reported as failed.
-                bool flag2 = !SystemCalls.GEWI(Path.GetPathRoot(text));
+                bool flag2 = !SystemCalls.HasRoomToRestore(Path.GetPathRoot(text));
                 if (flag2)
                 {
                     this.utils.nKb(string.Format("QuarantineRestore({0})|error: {1}", name, vqdk.IqdW.LoadString("IDS_MINIMUM_DISK_SPACE_NOREBOOT")));

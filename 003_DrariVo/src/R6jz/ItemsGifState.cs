@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using System.Windows;
 
-namespace R6jz
+namespace GifStates
 {
     /// <summary>
     /// A plain holder for the items text and the gif flag. It raises no change notifications.

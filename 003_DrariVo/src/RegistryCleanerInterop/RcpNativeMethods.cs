@@ -19,13 +19,13 @@ namespace RegistryCleanerInterop
         /// The engine's progress while it scans or cleans: the action (RegistryCleanerCodes.RcpTypes.CURRENT_ACTION_GOING_ON),
         /// a count and a text such as the file or key it works on. The return value is not read.
         /// </summary>
-        public delegate int jEKO(int callbackType, int count, IntPtr fileNamePtr, int reserved);
+        public delegate int ScanUpdateHandler(int callbackType, int count, IntPtr fileNamePtr, int reserved);
 
         /// <summary>
         /// One record the scan found, handed over as a pointer to the engine's own structure, with the
         /// counts so far.
         /// </summary>
-        public delegate int fEKF(int iScannedItemsTillNow, int iCurrentUpdateIndex, int iTotalUpdatesFoundTillNow, IntPtr ptr);
+        public delegate int ScanResultHandler(int iScannedItemsTillNow, int iCurrentUpdateIndex, int iTotalUpdatesFoundTillNow, IntPtr ptr);
 
         /// <summary>
         /// Starts the RCP scan with the specified parameters.
@@ -36,7 +36,7 @@ namespace RegistryCleanerInterop
         /// <param name="ScanUpdate">The delegate to receive scan updates.</param>
         /// <param name="ScanResult">The delegate to receive scan results.</param>
         [DllImport("RCPDLL.dll", EntryPoint = "#1", CharSet = CharSet.Unicode)]
-        internal static extern int StartRCPScan([In] StringBuilder szRegBaseKey, [In] StringBuilder szAppDataLoc, [In] int scanCategories, [In] int scan25percent, [In][Out] jEKO ScanUpdate, [In][Out] fEKF ScanResult);
+        internal static extern int StartRCPScan([In] StringBuilder szRegBaseKey, [In] StringBuilder szAppDataLoc, [In] int scanCategories, [In] int scan25percent, [In][Out] ScanUpdateHandler ScanUpdate, [In][Out] ScanResultHandler ScanResult);
 
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace RegistryCleanerInterop
 
 
         [DllImport("RCPDLL.dll", EntryPoint = "#3", CharSet = CharSet.Unicode)]
-        internal static extern int uQpL([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In] int value, [In][Out] jEKO scanUpdate);
+        internal static extern int uQpL([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In] int value, [In][Out] ScanUpdateHandler scanUpdate);
 
 
         [DllImport("RCPDLL.dll", EntryPoint = "#4", CharSet = CharSet.Unicode)]
@@ -56,11 +56,11 @@ namespace RegistryCleanerInterop
 
 
         [DllImport("RCPDLL.dll", EntryPoint = "#5", CharSet = CharSet.Unicode)]
-        internal static extern int RQp8([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In][Out] fEKF scanResult);
+        internal static extern int RQp8([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In][Out] ScanResultHandler scanResult);
 
 
         [DllImport("RCPDLL.dll", EntryPoint = "#6", CharSet = CharSet.Unicode)]
-        private static extern int NativeEntry6([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In][Out] fEKF scanResult);
+        private static extern int NativeEntry6([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In][Out] ScanResultHandler scanResult);
 
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace RegistryCleanerInterop
         /// <summary>
         /// Clears HQpD before entry 6, the opposite of the two array-taking wrappers.
         /// </summary>
-        internal static int sQpa([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In][Out] fEKF scanResult)
+        internal static int sQpa([In] StringBuilder baseKey, [In] StringBuilder dataPath, [In][Out] ScanResultHandler scanResult)
         {
             RcpNativeMethods.HQpD = false;
             return NativeEntry6(baseKey, dataPath, scanResult);

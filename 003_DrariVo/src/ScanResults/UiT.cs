@@ -228,7 +228,7 @@ namespace ScanResults {
         /// like): its fix only overwrites a value that is there.
         /// </summary>
         [XmlElement("NP")]
-        public bool US6 { get; set; }
+        public bool NotPolicy { get; set; }
 
         /// <summary>
         /// Marks an item whose fix needs a recompile, or a second analysis; the main window's

@@ -15,65 +15,65 @@ namespace SpywareDeletion
 
 
         bool mStopped;
-        public bool ueW()
+        public bool IsStopped()
         {
             return mStopped;
         }
-        public void Gek(bool a)
+        public void SetStopped(bool a)
         {
             mStopped = a;
         }
 
         bool mPaused;
-        public bool pes()
+        public bool IsPaused()
         {
             return mPaused;
         }
-        public void Yew(bool a)
+        public void SetPaused(bool a)
         {
             mPaused = a;
         }
         private List<string> mDeletedItems = new List<string>();
-        public ProgressReports.ProgressReport CeP = null;
+        public ProgressReports.ProgressReport mProgressReport = null;
         wCA.pCB mSpyOperator = new wCA.pCB();
 
 
         e0m.W01 mFileHelper = new e0m.W01();
 
         //数据删除的进度
-        public delegate void aquq(ProgressReports.ProgressReport pEventArgument);
+        public delegate void DeleteProgressHandler(ProgressReports.ProgressReport pEventArgument);
 
-        public event aquq DeleteProgress;
+        public event DeleteProgressHandler DeleteProgress;
 
         //删除完成的返回结果
-        public delegate void DquS(bool pDeletedSatisfactory);
+        public delegate void DeleteCompletedHandler(bool pDeletedSatisfactory);
 
-        public event DquS DeleteCompleted;
+        public event DeleteCompletedHandler DeleteCompleted;
 
-        public delegate void Fquc(string[] pDroppedFiles);
+        public delegate void DropSoftwareHandler(string[] pDroppedFiles);
 
-        public event Fquc DropSoftware;
+        public event DropSoftwareHandler DropSoftware;
 
         /// <summary>
         /// Reuses one progress object for every report, so handlers must copy what they keep rather
         /// than hold the reference.
         /// </summary>
-        public void med(string pStatusNotice, bool pStatus, string pCurrentObject,
+        public void ReportProgress(string pStatusNotice, bool pStatus, string pCurrentObject,
             int pCurrentItems, int pTotalItems)
         {
 
-            if (CeP == null)
+            if (mProgressReport == null)
             {
-                CeP = new ProgressReports.ProgressReport();
+                mProgressReport = new ProgressReports.ProgressReport();
             }
             if (DeleteProgress != null)
             {
-                CeP.SetMessage(pStatusNotice);
-                CeP.SetShowProgress(pStatus);
-                CeP.SetFullPath(pCurrentObject);
-                CeP.SetTotal(pTotalItems);
-                CeP.SetProcessed(pCurrentItems);
-                DeleteProgress(CeP);
+                mProgressReport.SetMessage(pStatusNotice);
+                mProgressReport.SetShowProgress(pStatus);
+                mProgressReport.SetFullPath(pCurrentObject);
+                mProgressReport.SetTotal(pTotalItems);
+                mProgressReport.SetProcessed(pCurrentItems);
+                DeleteProgress(mProgressReport);
             }
         }
 
@@ -109,19 +109,19 @@ namespace SpywareDeletion
                         if (item.V5g.Equals(pee.pex.eScanArea.Cookies)
                             || item.V5g.Equals(pee.pex.eScanArea.FileSystem))
                         {
-                            med(string.Format("deleting {0} infections ({1}/{2})", item.lii, vCurrentItems, pTotalItems), false, item.lii, vCurrentItems, pTotalItems);
-                            UeD(item.lii);
+                            ReportProgress(string.Format("deleting {0} infections ({1}/{2})", item.lii, vCurrentItems, pTotalItems), false, item.lii, vCurrentItems, pTotalItems);
+                            DeletePathOnce(item.lii);
                         }
                         else if (item.V5g == pee.pex.eScanArea.Memory)
                         {
-                            med(string.Format(vqdk.IqdW.LoadString("IDS_DELETE_PROGRESS"), item.lii, vCurrentItems, pTotalItems), false, item.lii, vCurrentItems, pTotalItems);
+                            ReportProgress(string.Format(vqdk.IqdW.LoadString("IDS_DELETE_PROGRESS"), item.lii, vCurrentItems, pTotalItems), false, item.lii, vCurrentItems, pTotalItems);
                             mSpyOperator.Fjk(item);
-                            UeD(item.lii);
+                            DeletePathOnce(item.lii);
                         }
                         else if (item.V5g.Equals(pee.pex.eScanArea.Registry)
                             || item.V5g.Equals(pee.pex.eScanArea.RegistryValueData))
                         {
-                            med(string.Format(vqdk.IqdW.LoadString("IDS_DELETE_PROGRESS"), item.lii, vCurrentItems, pTotalItems), false, item.Ria, vCurrentItems, pTotalItems);
+                            ReportProgress(string.Format(vqdk.IqdW.LoadString("IDS_DELETE_PROGRESS"), item.lii, vCurrentItems, pTotalItems), false, item.Ria, vCurrentItems, pTotalItems);
                             DeleteRegistryItem(item);
                         }
                     }
@@ -148,7 +148,7 @@ namespace SpywareDeletion
         /// <summary>
         /// Each path or process name is acted on once per run; repeats return early.
         /// </summary>
-        internal void UeD(string pProcNameOrDirPath)
+        internal void DeletePathOnce(string pProcNameOrDirPath)
         {
             if (!mDeletedItems.Contains(pProcNameOrDirPath))
             {

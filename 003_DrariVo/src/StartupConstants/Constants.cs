@@ -242,7 +242,7 @@ namespace StartupConstants {
                     this.filePath = value;
                 }
             }
-            public eScanStatus oqiM() {
+            public eScanStatus GetScanStatus() {
                 return this.scanStatus;
             }
             public void SetScanStatus( eScanStatus value ) {
@@ -257,7 +257,7 @@ namespace StartupConstants {
             public eFilePlateform GetPlatform() {
                 return this.platform;
             }
-            public void kqir( eFilePlateform value ) {
+            public void SetPlatform( eFilePlateform value ) {
                 this.platform = value;
             }
             public string Publisher {
@@ -268,22 +268,22 @@ namespace StartupConstants {
                     this.publisher = value;
                 }
             }
-            public string JqiI() {
+            public string GetCommand() {
                 return this.command;
             }
-            public void nqiY( string value ) {
+            public void SetCommand( string value ) {
                 this.command = value;
             }
-            public eScheduleLocation kq59() {
+            public eScheduleLocation GetScheduleLocation() {
                 return this.scheduleLocation;
             }
-            public void wq56( eScheduleLocation value ) {
+            public void SetScheduleLocation( eScheduleLocation value ) {
                 this.scheduleLocation = value;
             }
-            public string yq5S() {
+            public string GetRegistryPath() {
                 return this.registryPath;
             }
-            public void Eq5c( string value ) {
+            public void SetRegistryPath( string value ) {
                 this.registryPath = value;
             }
             public bool Wow6432Node {
@@ -297,7 +297,7 @@ namespace StartupConstants {
             public string GetLocationPath() {
                 return this.locationPath;
             }
-            public void Fq54( string value ) {
+            public void SetLocationPath( string value ) {
                 this.locationPath = value;
             }
             public int RegistryHive {
@@ -311,19 +311,19 @@ namespace StartupConstants {
             public bool GetIsSelected() {
                 return this.isSelected;
             }
-            public void tq5U( bool value ) {
+            public void SetFileMissing( bool value ) {
                 this.isSelected = value;
             }
             // Under the names the startup screen calls: tq5V reads the flag tq5U sets (the
             // entry's file is missing), sqih sets the scan status and Pqiy the description (the
             // detection found in the file).
-            public bool tq5V() {
+            public bool IsFileMissing() {
                 return this.isSelected;
             }
-            public void sqih( eScanStatus value ) {
+            public void MarkScanStatus( eScanStatus value ) {
                 this.scanStatus = value;
             }
-            public void Pqiy( string value ) {
+            public void SetDetection( string value ) {
                 this.description = value;
             }
             public System.Drawing.Icon Icon {
@@ -340,16 +340,16 @@ namespace StartupConstants {
             /// false.
             /// </summary>
             public override bool Equals( object other ) {
-                return (other is StartupItem && ((StartupItem)other).Item.Equals(this.Item) && ((StartupItem)other).JqiI().Equals(this.JqiI()) ? ((StartupItem)other).GetLocationPath().ToLower().Equals(this.yq5S().ToLower()) : false);
+                return (other is StartupItem && ((StartupItem)other).Item.Equals(this.Item) && ((StartupItem)other).GetCommand().Equals(this.GetCommand()) ? ((StartupItem)other).GetLocationPath().ToLower().Equals(this.GetRegistryPath().ToLower()) : false);
             }
             /// <summary>
             /// Hashes only Item and Command, both of which Equals requires to match, so equal items
             /// hash alike. A null Item or Command throws.
             /// </summary>
             public override int GetHashCode() {
-                return this.Item.GetHashCode() ^ this.JqiI().GetHashCode();
+                return this.Item.GetHashCode() ^ this.GetCommand().GetHashCode();
             }
-            public bool Aq5o = false;
+            public bool IsItemRunning = false;
         }
         public enum eCurrentStatus {
             Disabled = 0,

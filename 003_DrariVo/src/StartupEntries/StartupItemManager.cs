@@ -411,12 +411,12 @@ namespace StartupEntries
             {
 
 
-                if (!string.IsNullOrEmpty(startupInfo.yq5S()))
+                if (!string.IsNullOrEmpty(startupInfo.GetRegistryPath()))
                 {
                     if (startupInfo.Status == StartupConstants.Constants.eCurrentStatus.Disabled)
                     {
-                        index = startupInfo.yq5S().LastIndexOf("\\");
-                        registryPath = startupInfo.yq5S().Substring(index + 1);
+                        index = startupInfo.GetRegistryPath().LastIndexOf("\\");
+                        registryPath = startupInfo.GetRegistryPath().Substring(index + 1);
                         if (startupInfo.RegistryHive == StartupConstants.Constants.HiveLocalMachine)
                         {
                             registryKey = Registry.LocalMachine.OpenSubKey(StartupConstants.Constants.BackupStartupKey, true);
@@ -444,9 +444,9 @@ namespace StartupEntries
                         // HKEY_CURRENT_USER\Software\...\Run splits into hk = HKEY_CURRENT_USER
                         // and registryPath = Software\...\Run. A path with no backslash makes
                         // Remove throw, and the method returns false.
-                        index = startupInfo.yq5S().IndexOf("\\");
-                        string hk = startupInfo.yq5S().Remove(index);
-                        registryPath = startupInfo.yq5S().Substring(index + 1);
+                        index = startupInfo.GetRegistryPath().IndexOf("\\");
+                        string hk = startupInfo.GetRegistryPath().Remove(index);
+                        registryPath = startupInfo.GetRegistryPath().Substring(index + 1);
                         int RegistryHive = StartupConstants.Constants.GetHiveCode(hk);
                         if (RegistryHive == StartupConstants.Constants.HiveLocalMachine)
                         {
@@ -585,7 +585,7 @@ namespace StartupEntries
                         {
                             // P68R always returns an empty string, so this check never sets status
                             // for shortcuts.
-                            if (!String.IsNullOrEmpty(P68R(file, StartupConstants.Constants.eCurrentStatus.Enabled, string.Empty)))
+                            if (!String.IsNullOrEmpty(AddShortcutItem(file, StartupConstants.Constants.eCurrentStatus.Enabled, string.Empty)))
                             {
                                 status = true;
                             }
@@ -625,7 +625,7 @@ namespace StartupEntries
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, StartupConstants.Constants.eCurrentStatus.Enabled, string.Empty)))
+                            if (!String.IsNullOrEmpty(AddShortcutItem(file, StartupConstants.Constants.eCurrentStatus.Enabled, string.Empty)))
                             {
                                 status = true;
                             }
@@ -679,7 +679,7 @@ namespace StartupEntries
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, StartupConstants.Constants.eCurrentStatus.Disabled, path)))
+                            if (!String.IsNullOrEmpty(AddShortcutItem(file, StartupConstants.Constants.eCurrentStatus.Disabled, path)))
                             {
                                 status = true;
                             }
@@ -719,7 +719,7 @@ namespace StartupEntries
 
                         if (extension == ".lnk")
                         {
-                            if (!String.IsNullOrEmpty(P68R(file, StartupConstants.Constants.eCurrentStatus.Disabled, path)))
+                            if (!String.IsNullOrEmpty(AddShortcutItem(file, StartupConstants.Constants.eCurrentStatus.Disabled, path)))
                             {
                                 status = true;
                             }
@@ -1019,7 +1019,7 @@ namespace StartupEntries
         /// own file name and folder. If AddItem rejects it as a duplicate, the shortcut file is
         /// deleted. It always returns an empty string, whether it succeeds or fails.
         /// </summary>
-        public string P68R(string path, StartupConstants.Constants.eCurrentStatus status, string backupPath)
+        public string AddShortcutItem(string path, StartupConstants.Constants.eCurrentStatus status, string backupPath)
         {
             string pathDir = System.IO.Path.GetDirectoryName(path);
             string filename = System.IO.Path.GetFileName(path);
@@ -1351,7 +1351,7 @@ namespace StartupEntries
 
                 if (user == StartupConstants.Constants.eUserType.AllUsers)
                 {
-                    td.Principal.GroupId = y680();
+                    td.Principal.GroupId = GetUsersGroupName();
                     td.Principal.LogonType = TaskLogonType.Group;
 
 
@@ -1444,7 +1444,7 @@ namespace StartupEntries
         /// Translates the built-in Users SID to its localized account name, so the group resolves
         /// on non-English systems.
         /// </summary>
-        public string y680()
+        public string GetUsersGroupName()
         {
             SecurityIdentifier securityIdentifier = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
             string accountName = securityIdentifier.Translate(typeof(NTAccount)).Value;
@@ -1511,12 +1511,12 @@ namespace StartupEntries
             {
                 startupInfo.Status = status;
                 startupInfo.Item = item;
-                startupInfo.nqiY(path.ToLower());
-                startupInfo.wq56(scheduleLocation);
-                startupInfo.Eq5c(itemPath);
+                startupInfo.SetCommand(path.ToLower());
+                startupInfo.SetScheduleLocation(scheduleLocation);
+                startupInfo.SetRegistryPath(itemPath);
                 startupInfo.Wow6432Node = Wow6432;
                 startupInfo.RegistryHive = RegistryHive;
-                startupInfo.Fq54(backupPath);
+                startupInfo.SetLocationPath(backupPath);
                 // Duplicate checks run only when a backup path is given, so only disabled items
                 // from the backup folders are checked. A duplicate returns false, and callers then
                 // delete the duplicate file or key.
@@ -1526,7 +1526,7 @@ namespace StartupEntries
                     {
                         // A disabled non-shortcut file is compared under its name inside the
                         // backup folder, then set back to its real path before it is stored.
-                        startupInfo.nqiY(Path.Combine(backupPath, Path.GetFileName(path)).ToLower());
+                        startupInfo.SetCommand(Path.Combine(backupPath, Path.GetFileName(path)).ToLower());
 
                         foreach (StartupConstants.Constants.StartupItem startup in startupList)
                         {
@@ -1536,7 +1536,7 @@ namespace StartupEntries
                                 return false;
                             }
                         }
-                        startupInfo.nqiY(path.ToLower());
+                        startupInfo.SetCommand(path.ToLower());
 
                     }
                     else
@@ -1554,14 +1554,14 @@ namespace StartupEntries
 
                 }
 
-                if (!String.IsNullOrEmpty(startupInfo.JqiI()))
+                if (!String.IsNullOrEmpty(startupInfo.GetCommand()))
                 {
                     // After a leading quote the pattern takes everything up to the closing quote;
                     // otherwise everything up to the first dot and then up to the next space or end
                     // of string. Group 2 holds the executable path without its quotes or arguments.
                     // For example, "\"c:\\app\\run.exe\" -min" gives c:\app\run.exe.
                     string ExecPattern = @"^(\""){0,1}((?(1)[^\""]*|.*?(\.)\S*))";
-                    Match match = Regex.Match(startupInfo.JqiI(), ExecPattern, RegexOptions.IgnoreCase);
+                    Match match = Regex.Match(startupInfo.GetCommand(), ExecPattern, RegexOptions.IgnoreCase);
                     if (match != null && !string.IsNullOrEmpty(match.Value))
                     {
                         if (match.Groups.Count > 0)
@@ -1573,7 +1573,7 @@ namespace StartupEntries
                     // the file path, arguments included.
                     if (string.IsNullOrEmpty(filepath))
                     {
-                        filepath = startupInfo.JqiI();
+                        filepath = startupInfo.GetCommand();
                     }
                     filepath = System.Environment.ExpandEnvironmentVariables(filepath);
                     startupInfo.FilePath = filepath;
@@ -1711,11 +1711,11 @@ namespace StartupEntries
         {
             try
             {
-                if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.Registry)
+                if (StartUpProgram.GetScheduleLocation() == StartupConstants.Constants.eScheduleLocation.Registry)
                 {
                     return RemoveRegistryItem(StartUpProgram);
                 }
-                else if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.TaskScheduler)
+                else if (StartUpProgram.GetScheduleLocation() == StartupConstants.Constants.eScheduleLocation.TaskScheduler)
                 {
                     bool result = false;
 
@@ -1728,10 +1728,10 @@ namespace StartupEntries
 
 
                 }
-                else if (StartUpProgram.kq59() == StartupConstants.Constants.eScheduleLocation.Path)
+                else if (StartUpProgram.GetScheduleLocation() == StartupConstants.Constants.eScheduleLocation.Path)
                 {
 
-                    return RemoveStartupInfoFromStartupFolder(StartUpProgram.Item, StartUpProgram.yq5S());
+                    return RemoveStartupInfoFromStartupFolder(StartUpProgram.Item, StartUpProgram.GetRegistryPath());
 
                 }
             }

@@ -42,7 +42,7 @@ namespace StartupPrograms
         public event LogShowEventHandler OnLogShow;
         [DllImport("advapi32.dll", SetLastError = true)]
         private static extern int RegLoadKey(IntPtr hKey, string lpSubKey, string lpFile);
-        public List<StartupItem> y6N9()
+        public List<StartupItem> GetStartupItems()
         {
             try
             {
@@ -366,14 +366,14 @@ namespace StartupPrograms
             int nRoot = 0;
             try
             {
-                if (!string.IsNullOrEmpty(StartUpProgram.yq5S()))
+                if (!string.IsNullOrEmpty(StartUpProgram.GetRegistryPath()))
                 {
                     if (StartUpProgram.Status == eCurrentStatus.Disabled)
                     {
                         // For a disabled item the stored key is the full name of the backup
                         // subkey, and only its last segment is used as the name to delete.
-                        lastIndex = StartUpProgram.yq5S().LastIndexOf(@"\");
-                        nRegkey = StartUpProgram.yq5S().Substring(lastIndex + 1);
+                        lastIndex = StartUpProgram.GetRegistryPath().LastIndexOf(@"\");
+                        nRegkey = StartUpProgram.GetRegistryPath().Substring(lastIndex + 1);
                         if (StartUpProgram.RegistryHive == Constants.HiveLocalMachine)
                         {
                             oRegKey = Registry.LocalMachine.OpenSubKey(Constants.BackupStartupKey, true);
@@ -397,9 +397,9 @@ namespace StartupPrograms
                         // "HKEY_LOCAL_MACHINE" and the path "SOFTWARE\X\Run". A key with no
                         // backslash makes Remove(-1) throw, and the item is then reported as not
                         // removed.
-                        lastIndex = StartUpProgram.yq5S().IndexOf(@"\");
-                        string strRoot = StartUpProgram.yq5S().Remove(lastIndex);
-                        nRegkey = StartUpProgram.yq5S().Substring(lastIndex + 1);
+                        lastIndex = StartUpProgram.GetRegistryPath().IndexOf(@"\");
+                        string strRoot = StartUpProgram.GetRegistryPath().Remove(lastIndex);
+                        nRegkey = StartUpProgram.GetRegistryPath().Substring(lastIndex + 1);
 
                         nRoot = Constants.GetHiveCode(strRoot);
 
@@ -1191,7 +1191,7 @@ namespace StartupPrograms
         /// Returns the registry roots to scan. The 64-bit LocalMachine view is added only when
         /// MachineFacts.SystemFacts.Is64BitWindows is true. Both LocalMachine views are named "All Users".
         /// </summary>
-        public List<HiveEntry> w6Nb()
+        public List<HiveEntry> GetRegistryRoots()
         {
             List<HiveEntry> Hives = new List<HiveEntry>();
             if (MachineFacts.SystemFacts.Is64BitWindows())
@@ -1214,8 +1214,8 @@ namespace StartupPrograms
         {
             public string Name { get; set; }
             public Microsoft.Win32.RegistryKey Root { get; set; }
-            public Microsoft.Win32.RegistryKey cqad() { return Root; }
-            public string Yqa4() { return Name; }
+            public Microsoft.Win32.RegistryKey GetRoot() { return Root; }
+            public string GetName() { return Name; }
         }
        
         public StartupProgramManager()
@@ -1280,12 +1280,12 @@ namespace StartupPrograms
                
                 Graph.Status = status;
                 Graph.Item = item;
-                Graph.nqiY(path.ToLower());
-                Graph.wq56(fromwhere);
-                Graph.Eq5c(key);
+                Graph.SetCommand(path.ToLower());
+                Graph.SetScheduleLocation(fromwhere);
+                Graph.SetRegistryPath(key);
                 Graph.Wow6432Node = isWow6432Node;
                 Graph.RegistryHive = RegHive;
-                Graph.Fq54(destinationpath);
+                Graph.SetLocationPath(destinationpath);
                 if (!string.IsNullOrEmpty(destinationpath.Trim()))
                 {
                     // Disabled non-shortcut files are compared under their restored location,
@@ -1293,7 +1293,7 @@ namespace StartupPrograms
                     // already listed. The original path is put back afterwards.
                     if (fromwhere == eScheduleLocation.Path && status == eCurrentStatus.Disabled && Path.GetExtension(item) != ".lnk")
                     {
-                        Graph.nqiY(Path.Combine(destinationpath, Path.GetFileName(path)).ToLower());
+                        Graph.SetCommand(Path.Combine(destinationpath, Path.GetFileName(path)).ToLower());
 
                         foreach (var existingItem in startupItems)
                         {
@@ -1302,7 +1302,7 @@ namespace StartupPrograms
                                 return false;
                             }
                         }
-                        Graph.nqiY(path.ToLower());
+                        Graph.SetCommand(path.ToLower());
                     }
                     else
                     {
@@ -1317,14 +1317,14 @@ namespace StartupPrograms
                 }
 
 
-                if(!string.IsNullOrEmpty( Graph.JqiI()))
+                if(!string.IsNullOrEmpty( Graph.GetCommand()))
                 {
                     // Extracts the executable from a command line. After a leading quote it takes
                     // the text up to the closing quote; otherwise the text up to the first dot and
                     // onward until a space or the end. For example "\"C:\\A\\b.exe\" -x" gives
                     // C:\A\b.exe in group 2.
                     string pattern = @"^(""){0,1}((?(1)[^""]*|.*?(\.)\S*))";
-                    Match match = Regex.Match(Graph.JqiI(), pattern, RegexOptions.IgnoreCase);
+                    Match match = Regex.Match(Graph.GetCommand(), pattern, RegexOptions.IgnoreCase);
                     if (match != null && !string.IsNullOrEmpty(match.Value))
                     {
                         if (match.Groups.Count > 0)
@@ -1333,7 +1333,7 @@ namespace StartupPrograms
                         }
                     }
                     if (string.IsNullOrEmpty(FilePath))
-                        FilePath = Graph.JqiI();
+                        FilePath = Graph.GetCommand();
                     FilePath = System.Environment.ExpandEnvironmentVariables(FilePath);
                     Graph.FilePath = FilePath;
                     if (File.Exists(FilePath))
@@ -1375,7 +1375,7 @@ namespace StartupPrograms
                         }
 
                         StartupIcons.StartupIconReader objUtility = new StartupIcons.StartupIconReader();
-                        Graph.kqir(eFilePlateform.Unknown);
+                        Graph.SetPlatform(eFilePlateform.Unknown);
                         Graph.Icon = objUtility.GetFileIcon(FilePath);
                         objUtility.ReleaseIcon();
                         objUtility = null;
@@ -1383,7 +1383,7 @@ namespace StartupPrograms
                     else
                     {
                         // A missing target is still listed, but it is flagged through tq5U.
-                        Graph.tq5U(true);
+                        Graph.SetFileMissing(true);
                     }
                     startupItems.Add(Graph);
                     success = true;
@@ -1458,11 +1458,11 @@ namespace StartupPrograms
         {
             try
             {
-                if (StartUpProgram.kq59() == eScheduleLocation.Registry)
+                if (StartUpProgram.GetScheduleLocation() == eScheduleLocation.Registry)
                 {
                     return RemoveRegistryItem(StartUpProgram);
                 }
-                else if (StartUpProgram.kq59() == eScheduleLocation.TaskScheduler)
+                else if (StartUpProgram.GetScheduleLocation() == eScheduleLocation.TaskScheduler)
                 {
                     bool bremoved = false;
                     ScheduledTaskHelpers.ScheduleManager scheduleOptions = new ScheduledTaskHelpers.ScheduleManager();
@@ -1470,9 +1470,9 @@ namespace StartupPrograms
                     scheduleOptions = null;
                     return bremoved;
                 }
-                else if (StartUpProgram.kq59() == eScheduleLocation.Path)
+                else if (StartUpProgram.GetScheduleLocation() == eScheduleLocation.Path)
                 {
-                    return RemoveStatupInfoFromStartUpFolder(StartUpProgram.Item, StartUpProgram.yq5S());
+                    return RemoveStatupInfoFromStartUpFolder(StartUpProgram.Item, StartUpProgram.GetRegistryPath());
                 }
             }
             catch (Exception ex)

@@ -39,65 +39,65 @@ namespace StartupView
         /// </summary>
         public class StartupGridItem
         {
-            private ImageSource hSgl;
+            private ImageSource image;
             public System.Windows.Media.ImageSource imageSource
             {
                 get
                 {
-                    return hSgl;
+                    return image;
                 }
                 set
                 {
-                    hSgl = value;
+                    image = value;
                 }
             }
-            private string PSgy;
+            private string title;
             public string Title
             {
                 get
                 {
-                    return PSgy;
+                    return title;
                 }
                 set
                 {
-                    PSgy = value;
+                    title = value;
                 }
 
             }
 
-            private string oSgf;
-            public string xSgP()
+            private string statusText;
+            public string GetStatusText()
             {
-                return oSgf;
+                return statusText;
             }
 
-            public void kSgJ(string value)
+            public void SetStatusText(string value)
             {
-                oSgf = value;
+                statusText = value;
             }
 
-            private string YSgQ;
+            private string companyName;
             public string company
             {
                 get
                 {
-                    return YSgQ;
+                    return companyName;
                 }
                 set
                 {
-                    YSgQ = value;
+                    companyName = value;
                 }
             }
-            private string PSgr;
+            private string areaName;
             public string area
             {
                 get
                 {
-                    return PSgr;
+                    return areaName;
                 }
                 set
                 {
-                    PSgr = value;
+                    areaName = value;
                 }
             }
 
@@ -112,25 +112,25 @@ namespace StartupView
                 bSgO = value;
             }
 
-            private string tSg1;
-            public string DSgH()
+            private string statusGlyph;
+            public string GetStatusGlyph()
             {
-                return tSg1;
+                return statusGlyph;
             }
 
-            public void RSga(string value)
+            public void SetStatusGlyph(string value)
             {
-                tSg1 = value;
+                statusGlyph = value;
             }
-            private string WSgm;
-            public string JSgM()
+            private string statusColor;
+            public string GetStatusColor()
             {
-                return WSgm;
+                return statusColor;
             }
 
-            public void kSgh(string value)
+            public void SetStatusColor(string value)
             {
-                WSgm = value;
+                statusColor = value;
             }
         }
 
@@ -138,44 +138,44 @@ namespace StartupView
         /// This runs synchronously on the application's UI thread and blocks the caller until the
         /// action is done. If it is called on the UI thread itself, the action runs inline.
         /// </summary>
-        public static void W6hH(Action action)
+        public static void InvokeOnUIThread(Action action)
         {
             Application.Current.Dispatcher.Invoke(action);
         }
         public class StartupEntry
         {
-            private string BS4q;
+            private string itemName;
             public string name
             {
                 get
                 {
-                    return BS4q;
+                    return itemName;
                 }
                 set
                 {
-                    BS4q = value;
+                    itemName = value;
                 }
             }
-            private string bS4S;
+            private string companyName;
             public string company
             {
                 get
                 {
-                    return bS4S;
+                    return companyName;
                 }
                 set
                 {
-                    bS4S = value;
+                    companyName = value;
                 }
             }
         }
 
         #region GLOBAL DECLARATIONS
-        public RdI p6vD = new RdI();
+        public RdI logWriter = new RdI();
         private List<StartupItem> startupItems = null;
         private Window parentWindow = null;
         private StartupItem selectedStartupItem = null;
-        public bool o6vX = false;
+        public bool isLoadStarted = false;
         private bool isTitleSortAscending = false;
         private bool isAreaSortAscending = false;
         private bool isCompanySortAscending = false;
@@ -196,7 +196,7 @@ namespace StartupView
             }
             catch (Exception s)
             {
-                p6vD.wV9("UcStartup | UcStartup() | Exception - ", s.Message);
+                logWriter.wV9("UcStartup | UcStartup() | Exception - ", s.Message);
             }
         }
         #endregion
@@ -267,21 +267,21 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("win_Registration |AllLanguageBasedUIChange()", ex.Message);
+                logWriter.wV9("win_Registration |AllLanguageBasedUIChange()", ex.Message);
             }
 
         }
         #endregion
 
         #region Method to enable or disable controls under a screen overlay 
-        public void N6hE()
+        public void ShowLoadingOverlay()
         {
-            W6hH(new Action(ShowScanLoading));
+            InvokeOnUIThread(new Action(ShowScanLoading));
         }
 
-        public void x6hM()
+        public void HideLoadingOverlay()
         {
-            W6hH(new Action(HideScanLoading));
+            InvokeOnUIThread(new Action(HideScanLoading));
         }
 
         private void ShowScanLoading()
@@ -296,11 +296,11 @@ namespace StartupView
         #endregion
 
         #region loadRunningItems
-        public void K6hh(bool bManualRescan = false)
+        public void LoadStartupList(bool bManualRescan = false)
         {
             try
             {
-                W6hH(delegate
+                InvokeOnUIThread(delegate
                 {
                     tbFooter.Text = IqdW.LoadString("IDS_STR_FOOTER_STARTUP");
                     txtStartupItem.Text = IqdW.LoadString("IDS_STR_STARTUP_STARTUPITEM");
@@ -319,12 +319,12 @@ namespace StartupView
                     StartupListView.Items.Clear();
                     StartupListView.ItemsSource = null;
                 });
-                y6hv();
+                ShowStartupManagerCount();
                 // SetStartupManagerTabItemsValue(true) and SetStartupManagerTabItemsValue(false) bracket the load. An exception between them reaches
                 // the catch, which also makes the false call and x6hM, so the startup summary and
                 // the overlay end as they do after a finished load.
                 i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(true);
-                N6hE();
+                ShowLoadingOverlay();
                 ArrayList startupItemList = new ArrayList();
                 ArrayList startupItemListForEvents = null;
                 if (bManualRescan)
@@ -355,15 +355,15 @@ namespace StartupView
 
                                 startupList.Title = startupItem.Item;
 
-                                startupList.RSga(GetScanStatusGlyph(startupItem.oqiM()));
+                                startupList.SetStatusGlyph(GetScanStatusGlyph(startupItem.GetScanStatus()));
 
-                                startupList.kSgh(GetScanStatusColor(startupItem.oqiM()));
-                                startupList.kSgJ(GetStartupScanStatus(startupItem.oqiM()));
+                                startupList.SetStatusColor(GetScanStatusColor(startupItem.GetScanStatus()));
+                                startupList.SetStatusText(GetStartupScanStatus(startupItem.GetScanStatus()));
                                 startupList.company = (startupItem.Publisher != null ? startupItem.Publisher : "-");
-                                startupList.area = GetStartupArea(startupItem.kq59());
+                                startupList.area = GetStartupArea(startupItem.GetScheduleLocation());
 
                                 startupItemList.Add(startupList);
-                                W6hH(delegate
+                                InvokeOnUIThread(delegate
                                 {
                                     StartupListView.Items.Add(startupList);
                                 });
@@ -380,13 +380,13 @@ namespace StartupView
                     startupItemListForEvents = startupItemList;
                 }
                 else
-                    startupItemListForEvents = Q6hl();
+                    startupItemListForEvents = GetStartupItemsList();
 
                 // fqtt is the shared item count. y6hv reads it for the heading, so it must be set
                 // before the second y6hv call, and it stays at its previous value during the first
                 // one.
                 cqVA.pqVB.fqtt = startupItemListForEvents.Count;
-                W6hH(delegate
+                InvokeOnUIThread(delegate
                 {
                     i6kl.MainWindow.h6CL.TbStartup.Tag = cqVA.pqVB.fqtt;
                     // The search box filters this grid. The action column gets a minimum width of
@@ -397,9 +397,9 @@ namespace StartupView
                         StartupListView.Columns[4].MinWidth = 179;
                     }
                 });
-                y6hv();
+                ShowStartupManagerCount();
                 i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(false);
-                W6hH(delegate
+                InvokeOnUIThread(delegate
                 {
                     // The startup tab is handed to e6Gw only after a full (non-manual) load that
                     // found items, when Iqts is false and tab index 11 is selected.
@@ -413,13 +413,13 @@ namespace StartupView
                 //Free memory
 
                 startupItemListForEvents = null;
-                x6hM();
+                HideLoadingOverlay();
             }
             catch (Exception ex)
             {
-                p6vD.wV9("ucStartupManager | loadStartupList() | Exception - ", ex.Message);
+                logWriter.wV9("ucStartupManager | loadStartupList() | Exception - ", ex.Message);
                 i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(false);
-                x6hM();
+                HideLoadingOverlay();
             }
         }
 
@@ -427,7 +427,7 @@ namespace StartupView
         /// The heading shows the no-items text when fqtt is 0, and otherwise the count formatted
         /// into the header string.
         /// </summary>
-        public void y6hv()
+        public void ShowStartupManagerCount()
         {
             try
             {
@@ -447,11 +447,11 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("ShowStartupManagerCount()", ex.Message);
+                logWriter.wV9("ShowStartupManagerCount()", ex.Message);
             }
         }
 
-        public ArrayList Q6hl()
+        public ArrayList GetStartupItemsList()
         {
             var startupItemList = new ArrayList();
             try
@@ -459,18 +459,18 @@ namespace StartupView
 
                 cqVA.pqVB.StartupHive = JunkScan.JunkScanner.rTS(null);
                 StartupProgramManager StartupManagerObj = new StartupProgramManager();
-                startupItems = new List<StartupItem>(StartupManagerObj.y6N9());
+                startupItems = new List<StartupItem>(StartupManagerObj.GetStartupItems());
                 ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
                 MalwareScan.zhy.StartupScanRunning = true;
                 // MalwareScan.zhy.COP is raised only while r6hY scans the list and is lowered right after
                 // it. An exception inside r6hY is caught there, so the flag is still reset here.
-                r6hY(ref startupItems);
+                ScanStartupItems(ref startupItems);
                 MalwareScan.zhy.StartupScanRunning = false;
                 StartupManagerObj.Dispose();
                 StartupManagerObj = null;
                 // The loading overlay is hidden before the rows are added, so rows appear one by
                 // one as each Add is dispatched to the UI thread.
-                x6hM();
+                HideLoadingOverlay();
                 foreach (StartupItem startupItem in startupItems)
                 {
                     var startupList = new StartupGridItem();
@@ -484,17 +484,17 @@ namespace StartupView
                         startupList.imageSource = null;
                     }
                     startupList.Title = startupItem.Item;
-                    startupList.RSga(GetScanStatusGlyph(startupItem.oqiM()));
-                    startupList.kSgh(GetScanStatusColor(startupItem.oqiM()));
-                    startupList.kSgJ(GetStartupScanStatus(startupItem.oqiM()));
+                    startupList.SetStatusGlyph(GetScanStatusGlyph(startupItem.GetScanStatus()));
+                    startupList.SetStatusColor(GetScanStatusColor(startupItem.GetScanStatus()));
+                    startupList.SetStatusText(GetStartupScanStatus(startupItem.GetScanStatus()));
                     startupList.company = (startupItem.Publisher != null ? startupItem.Publisher : "-");
-                    startupList.area = GetStartupArea(startupItem.kq59());
+                    startupList.area = GetStartupArea(startupItem.GetScheduleLocation());
 
                     startupItemList.Add(startupList);
                     // Rows are added on the UI thread one at a time through a blocking
                     // Dispatcher.Invoke. The ArrayList returned gets the same StartupGridItem objects, and
                     // its Count becomes the displayed total.
-                    W6hH(delegate
+                    InvokeOnUIThread(delegate
                     {
                         StartupListView.Items.Add(startupList);
                     });
@@ -504,7 +504,7 @@ namespace StartupView
             }
             catch (Exception es)
             {
-                p6vD.wV9("ucStartupManager|GetStartupItemsList()|error:", es.Message);
+                logWriter.wV9("ucStartupManager|GetStartupItemsList()|error:", es.Message);
             }
             return startupItemList;
         }
@@ -514,7 +514,7 @@ namespace StartupView
         /// This static listing uses StartupItemManager instead of StartupProgramManager and does no malware scan. It returns only
         /// name and publisher as StartupEntry rows, so an empty list is returned if it fails.
         /// </summary>
-        public static ArrayList I6hy()
+        public static ArrayList GetStartupItemsListForEvents()
         {
             var startupItemList = new ArrayList();
             try
@@ -568,7 +568,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("ucStartupManager|getStartupArea()|error:", ex.Message);
+                logWriter.wV9("ucStartupManager|getStartupArea()|error:", ex.Message);
             }
             return c;
         }
@@ -605,7 +605,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
+                logWriter.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
             }
             return c;
         }
@@ -634,7 +634,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
+                logWriter.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
             }
             return c;
         }
@@ -660,7 +660,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
+                logWriter.wV9("ucStartupManager|getStartupScanStatus()|error:", ex.Message);
             }
             return c;
         }
@@ -687,7 +687,7 @@ namespace StartupView
             }
             catch (Exception eb)
             {
-                p6vD.wV9("ucStartup - 1|convertIcoToImageSource()|error:", eb.Message);
+                logWriter.wV9("ucStartup - 1|convertIcoToImageSource()|error:", eb.Message);
             }
             return ThumbNailImage;
         }
@@ -717,7 +717,7 @@ namespace StartupView
             }
             catch (Exception es)
             {
-                p6vD.wV9("ucStartup|convertIcoToImageSource()|error:", es.Message);
+                logWriter.wV9("ucStartup|convertIcoToImageSource()|error:", es.Message);
             }
             return ThumbNailImage;
         }
@@ -775,13 +775,13 @@ namespace StartupView
             }
             catch (Exception eb)
             {
-                p6vD.wV9("ucStartup|OtherLangChanges_Startup()|error:", eb.Message);
+                logWriter.wV9("ucStartup|OtherLangChanges_Startup()|error:", eb.Message);
             }
         }
         #endregion
 
         #region ScanStartupItems
-        public void r6hY(ref List<StartupItem> items)
+        public void ScanStartupItems(ref List<StartupItem> items)
         {
             try
             {
@@ -795,9 +795,9 @@ namespace StartupView
 
                     for (int d = 0; d < items.Count; d++)
                     {
-                        if (!items[d].tq5V())
+                        if (!items[d].IsFileMissing())
                         {
-                            items[d].sqih(StartupConstants.Constants.eScanStatus.Clean);
+                            items[d].MarkScanStatus(StartupConstants.Constants.eScanStatus.Clean);
                             svm.ScanFile(new System.IO.FileInfo(items[d].FilePath), String.Empty);
                         }
                     }
@@ -818,13 +818,13 @@ namespace StartupView
                                 // returns only the first item that matches on path, location and
                                 // kq59/yq5S, so the same index can be marked more than once.
                                 int infected = items.FindIndex(x => x.FilePath.ToLower() == updateValue.FilePath.ToLower()
-                                                                && x.kq59() == updateValue.kq59() && x.yq5S() == updateValue.yq5S());
+                                                                && x.GetScheduleLocation() == updateValue.GetScheduleLocation() && x.GetRegistryPath() == updateValue.GetRegistryPath());
                                 if (infected > -1)
                                 {
-                                    items[infected].sqih(StartupConstants.Constants.eScanStatus.Infected);
+                                    items[infected].MarkScanStatus(StartupConstants.Constants.eScanStatus.Infected);
                                     // The detection key from blT() is stored on the item together
                                     // with the Infected status.
-                                    items[infected].Pqiy(detections.Key);
+                                    items[infected].SetDetection(detections.Key);
                                 }
                             }
                         }
@@ -835,7 +835,7 @@ namespace StartupView
             }
             catch (Exception es)
             {
-                p6vD.wV9("ucStartupManager|ScanStartUpItems()|error:", es.Message);
+                logWriter.wV9("ucStartupManager|ScanStartUpItems()|error:", es.Message);
             }
         }
         #endregion
@@ -859,19 +859,19 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | StartupRefreshBtn_Click() |", ex.Message);
+                logWriter.wV9("Exception | StartupRefreshBtn_Click() |", ex.Message);
             }
 
         }
 
         private void RefreshStartupList()
         {
-            W6hH(() => getRunningonStartupList(true));
+            InvokeOnUIThread(() => getRunningonStartupList(true));
         }
 
         private void ReloadStartupList()
         {
-            K6hh(true);
+            LoadStartupList(true);
         }
         #endregion
         #region Delete button events
@@ -912,7 +912,7 @@ namespace StartupView
                 {
                     // B6vq does nothing when selectedStartupItem is null, but the confirmation and
                     // the follow-up calls below still run.
-                    B6vq(selectedStartupItem, "Delete");
+                    UpdateStartupProgram(selectedStartupItem, "Delete");
 
                     // Removing one of the three gk2 entries (ssb, xsF, xsp) also triggers
                     // gk2.nwz.Cmg(false, false).
@@ -930,11 +930,11 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | ImageButton_MouseLeftButtonDown() |", ex.Message);
+                logWriter.wV9("Exception | ImageButton_MouseLeftButtonDown() |", ex.Message);
             }
         }
 
-        public void B6vq(StartupItem startUp, string action)
+        public void UpdateStartupProgram(StartupItem startUp, string action)
         {
             StartupProgramManager startUpMgObj = null;
             try
@@ -967,26 +967,26 @@ namespace StartupView
                     // rescanning.
                     if (resultOpr == eResult.SUCCESS)
                     {
-                        if (startUp.kq59() == eScheduleLocation.Path)
+                        if (startUp.GetScheduleLocation() == eScheduleLocation.Path)
                         {
                             string OnStartupFldrPath = JunkScan.JunkScanner.NG1();
 
                             switch (action)
                             {
                                 case "Disable":
-                                    if (startUp.yq5S().Contains(OnStartupFldrPath))
+                                    if (startUp.GetRegistryPath().Contains(OnStartupFldrPath))
                                     {
-                                        startUp.Eq5c(System.IO.Path.Combine(OnStartupFldrPath, StartupConstants.Constants.BackupStartupFilesFolder));
+                                        startUp.SetRegistryPath(System.IO.Path.Combine(OnStartupFldrPath, StartupConstants.Constants.BackupStartupFilesFolder));
                                     }
                                     else
                                     {
-                                        startUp.Eq5c(System.IO.Path.Combine((Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)), StartupConstants.Constants.BackupStartupFilesFolder));
+                                        startUp.SetRegistryPath(System.IO.Path.Combine((Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)), StartupConstants.Constants.BackupStartupFilesFolder));
                                     }
                                     break;
                                 case "Enable":
-                                    if (startUp.yq5S().Contains(OnStartupFldrPath))
+                                    if (startUp.GetRegistryPath().Contains(OnStartupFldrPath))
                                     {
-                                        startUp.Eq5c(JunkScan.JunkScanner.lT9());
+                                        startUp.SetRegistryPath(JunkScan.JunkScanner.lT9());
                                     }
                                     break;
                             }
@@ -1001,18 +1001,18 @@ namespace StartupView
                         // always goes to the YDJ log line.
                         if (resultOpr == eResult.ITEMRUNNING)
                         {
-                            startUp.Aq5o = true;
+                            startUp.IsItemRunning = true;
                         }
                         else
                         {
-                            bDP.yDo.YDJ("StartUpProgram : " + startUp.Item + " .Error occurred | Action :" + action + " Result : " + resultOpr + " | StartUpProgram.SchedulePath : " + startUp.yq5S());
+                            bDP.yDo.YDJ("StartUpProgram : " + startUp.Item + " .Error occurred | Action :" + action + " Result : " + resultOpr + " | StartUpProgram.SchedulePath : " + startUp.GetRegistryPath());
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | updateStartupProgram() |", ex.Message);
+                logWriter.wV9("Exception | updateStartupProgram() |", ex.Message);
             }
             finally
             {
@@ -1036,7 +1036,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | StartupListView_MouseMove() |", ex.Message);
+                logWriter.wV9("Exception | StartupListView_MouseMove() |", ex.Message);
             }
         }
         #endregion
@@ -1046,7 +1046,7 @@ namespace StartupView
         {
             try
             {
-                if (o6vX)
+                if (isLoadStarted)
                 {
                     return;
                 }
@@ -1066,7 +1066,7 @@ namespace StartupView
                     bwStartupLauncherProcesses.RunWorkerCompleted += i6kl.MainWindow.h6CL.bgTbStartup_RunWorkerCompleted;
                     // o6vX is set before the worker starts and is never cleared in this class, so
                     // a second call cannot start a second worker while this one is flagged.
-                    o6vX = true;
+                    isLoadStarted = true;
                     if (!bwStartupLauncherProcesses.IsBusy)
                     {
                         bwStartupLauncherProcesses.RunWorkerAsync();
@@ -1075,7 +1075,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | getRunningonStartupList() |", ex.Message);
+                logWriter.wV9("Exception | getRunningonStartupList() |", ex.Message);
             }
         }
         #endregion
@@ -1094,7 +1094,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | UserControl_Loaded() |", ex.Message);
+                logWriter.wV9("Exception | UserControl_Loaded() |", ex.Message);
             }
         }
         #endregion
@@ -1126,7 +1126,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
+                logWriter.wV9("UCOldDownloads | SortingListView() | Exception - ", ex.Message);
             }
         }
 
@@ -1140,7 +1140,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | txtStartupItem_PreviewMouseLeftButtonDown() |", ex.Message);
+                logWriter.wV9("Exception | txtStartupItem_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
 
@@ -1168,7 +1168,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | txtStartupItem_PreviewMouseLeftButtonDown() |", ex.Message);
+                logWriter.wV9("Exception | txtStartupItem_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
 
@@ -1180,7 +1180,7 @@ namespace StartupView
             }
             catch (Exception ex)
             {
-                p6vD.wV9("Exception | txtArea_PreviewMouseLeftButtonDown() |", ex.Message);
+                logWriter.wV9("Exception | txtArea_PreviewMouseLeftButtonDown() |", ex.Message);
             }
         }
 

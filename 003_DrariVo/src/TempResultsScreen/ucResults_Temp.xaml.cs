@@ -371,7 +371,7 @@ namespace TempResultsScreen
         /// Shows the scanning panel and hides the header with the clean button. q6H7 does the
         /// reverse.
         /// </summary>
-        public void g6Hp()
+        public void ShowScanningPanel()
         {
             MainWindow.W6XH((Action)delegate
             {
@@ -382,7 +382,7 @@ namespace TempResultsScreen
         /// <summary>
         /// Restores the header and hides the scanning panel, undoing g6Hp.
         /// </summary>
-        public void q6H7()
+        public void HideScanningPanel()
         {
             MainWindow.W6XH((Action)delegate
             {

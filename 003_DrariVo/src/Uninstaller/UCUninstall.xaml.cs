@@ -171,7 +171,7 @@ namespace Uninstaller
         /// Starts the uninstall manager scan when the list is empty or a rescan is requested.
         /// </summary>
         /// <param name="isRescan">Forces the scan even when the list has items.</param>
-        public void z6M2(bool isRescan = false) { getRunningUninstallSoftware(isRescan); }
+        public void LoadUninstallList(bool isRescan = false) { getRunningUninstallSoftware(isRescan); }
 
         public void getRunningUninstallSoftware(bool isRescan = false)
         {
@@ -398,7 +398,7 @@ namespace Uninstaller
             {
                 bDP.yDo.YDJ("GetAndInsertInstalledSoftware Called");
                 StartupProgramManager cf = new StartupProgramManager();
-                List<StartupProgramManager.HiveEntry> StartupUninstall = cf.w6Nb();
+                List<StartupProgramManager.HiveEntry> StartupUninstall = cf.GetRegistryRoots();
                 cf = null;
 
                 string uninstallKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
@@ -408,7 +408,7 @@ namespace Uninstaller
                     if (items == null)
                         continue;
 
-                    RegistryKey fork = items.cqad();
+                    RegistryKey fork = items.GetRoot();
                     string keyValue = string.Empty;
 
                     try
@@ -514,7 +514,7 @@ namespace Uninstaller
                                                     // never taken from here.
                                                     Icon installedIcon = GetIconFromRegistry(key, keyValue, newItem.Title, newItem.UninstallString);
                                                     newItem.Icon = ConvertIcoToImageSource(installedIcon);
-                                                    newItem.FilePath = items.Yqa4();
+                                                    newItem.FilePath = items.GetName();
 
                                                     // Entries without any uninstall string are left out
                                                     // of the list and the count.

@@ -9,10 +9,10 @@ namespace UnknownFileHelper
 	/// Adds, checks and removes the entry under Unknown\shell that sends files with unknown
 	/// extensions to the helper GetFileTypeHelperPath returns.
 	/// </summary>
-	public class wiW
+	public class UnknownFileShellEntry
     {
 
-		public bool BiX()
+		public bool FileHelperExists()
 		{
 
 			bool vFileExists = true;
@@ -63,7 +63,7 @@ namespace UnknownFileHelper
             return vExists;
 		}
 
-        public void oiw()
+        public void AddUnknownFileExtEntry()
         {
 			string[] vExtArray = null;
 			// XqVM picks the verb set; oiw and siG must choose the same set or removal misses the
@@ -155,7 +155,7 @@ namespace UnknownFileHelper
             }              
         }
 
-		public void siG()
+		public void RemoveUnknownFileExtEntry()
 		{
             string[] vExtArray = null;
             if (cqVA.pqVB.IsWindows8OrLater())

@@ -203,7 +203,7 @@ namespace Updates
 
         public SignatureCache.cYD m_DBHandler = new SignatureCache.cYD();
 
-        public gDm.xDq Securebin = new gDm.xDq();
+        public SignatureRecords.xDq Securebin = new SignatureRecords.xDq();
 
         public ExtractFiles.Extract objeScan = new ExtractFiles.Extract();
 
@@ -879,11 +879,11 @@ namespace Updates
 
                 if (string.IsNullOrEmpty(TelnumberFromRegistry))
                 {
-                    strTelnumber = objOfferInItem.DnN();
+                    strTelnumber = objOfferInItem.GetTelephone();
                 }
                 else
                 {
-                    strTelnumber = objOfferInItem.DnN();
+                    strTelnumber = objOfferInItem.GetTelephone();
 
                     if (objOfferInItem.Bnt() != null && objOfferInItem.Bnt().Count > 0 && objOfferInItem.Bnt().ContainsKey(TelnumberFromRegistry))
                     {
@@ -1136,7 +1136,7 @@ namespace Updates
                 {
                     return pee.pex.eDownloadStatus.DownloadError;
                 }
-                if (!EngineInterop.SystemCalls.GEWI(Directory.GetDirectoryRoot(Communicator.GetDataFolder())))
+                if (!EngineInterop.SystemCalls.HasRoomToRestore(Directory.GetDirectoryRoot(Communicator.GetDataFolder())))
                 {
                     return pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace;
                 }
@@ -1634,39 +1634,39 @@ namespace Updates
 
                         if (bSafeListLoaded == false)
                         {
-                            CoreFunction.i3S(DbType.SafeCookies, ref dictCookies);
-                            CoreFunction.i3S(DbType.SafeReg, ref dictRegistry);
-                            CoreFunction.f39(DbType.SafeMd5, ref dictMD5);
-                            CoreFunction.f39(DbType.SafeSign, ref dictSignature);
-                            CoreFunction.f39(DbType.SafeFilePaths, ref dictFilePath);
-                            CoreFunction.f39(DbType.SafeFolders, ref dictFolder);
-                            CoreFunction.f39(DbType.SafeDigSign, ref dictDigitalSign);
-                            CoreFunction.f39(DbType.SafeSetupSign, ref dictSetupSign);
-                            CoreFunction.i3S(DbType.SafeStrSetupSign, ref dictStrSetup);
+                            CoreFunction.LoadSafeTableDataString(DbType.SafeCookies, ref dictCookies);
+                            CoreFunction.LoadSafeTableDataString(DbType.SafeReg, ref dictRegistry);
+                            CoreFunction.LoadSafeTableDataCRC(DbType.SafeMd5, ref dictMD5);
+                            CoreFunction.LoadSafeTableDataCRC(DbType.SafeSign, ref dictSignature);
+                            CoreFunction.LoadSafeTableDataCRC(DbType.SafeFilePaths, ref dictFilePath);
+                            CoreFunction.LoadSafeTableDataCRC(DbType.SafeFolders, ref dictFolder);
+                            CoreFunction.LoadSafeTableDataCRC(DbType.SafeDigSign, ref dictDigitalSign);
+                            CoreFunction.LoadSafeTableDataCRC(DbType.SafeSetupSign, ref dictSetupSign);
+                            CoreFunction.LoadSafeTableDataString(DbType.SafeStrSetupSign, ref dictStrSetup);
                             bSafeListLoaded = true;
                         }
-                        CoreFunction.w3c(DbType.SpywareMaster, out strstatus);
-                        CoreFunction.ru1(DbType.Md5, out strstatus, ref dictOptMD5, ref dictMD5);
-                        CoreFunction.ru1(DbType.FilePaths, out strstatus, ref dictOptFilePath, ref dictFilePath);
-                        CoreFunction.ru1(DbType.FileSignature, out strstatus, ref dictOptFileSignature, ref dictSignature);
-                        CoreFunction.ru1(DbType.Folders, out strstatus, ref dictOptFolder, ref dictFolder);
-                        CoreFunction.Muz(DbType.Registry, out strstatus, ref dictOptRegistry, ref dictRegistry);
-                        CoreFunction.Muz(DbType.Cookies, out strstatus, ref dictOptCookies, ref dictCookies);
-                        CoreFunction.ru1(DbType.DigSign, out strstatus, ref dictOptDigitalSign, ref dictDigitalSign);
-                        CoreFunction.ru1(DbType.SetupSign, out strstatus, ref dictOptSetupSign, ref dictSetupSign);
-                        CoreFunction.Muz(DbType.StrSetupSign, out strstatus, ref dictOptStrSetup, ref dictStrSetup);
+                        CoreFunction.InsertSpywareMaster(DbType.SpywareMaster, out strstatus);
+                        CoreFunction.InsertCRCIncUpdate(DbType.Md5, out strstatus, ref dictOptMD5, ref dictMD5);
+                        CoreFunction.InsertCRCIncUpdate(DbType.FilePaths, out strstatus, ref dictOptFilePath, ref dictFilePath);
+                        CoreFunction.InsertCRCIncUpdate(DbType.FileSignature, out strstatus, ref dictOptFileSignature, ref dictSignature);
+                        CoreFunction.InsertCRCIncUpdate(DbType.Folders, out strstatus, ref dictOptFolder, ref dictFolder);
+                        CoreFunction.InsertStringIncUpdate(DbType.Registry, out strstatus, ref dictOptRegistry, ref dictRegistry);
+                        CoreFunction.InsertStringIncUpdate(DbType.Cookies, out strstatus, ref dictOptCookies, ref dictCookies);
+                        CoreFunction.InsertCRCIncUpdate(DbType.DigSign, out strstatus, ref dictOptDigitalSign, ref dictDigitalSign);
+                        CoreFunction.InsertCRCIncUpdate(DbType.SetupSign, out strstatus, ref dictOptSetupSign, ref dictSetupSign);
+                        CoreFunction.InsertStringIncUpdate(DbType.StrSetupSign, out strstatus, ref dictOptStrSetup, ref dictStrSetup);
 
-                        CoreFunction.LuO(DbType.SafeMd5, out strstatus, ref dictMD5);
-                        CoreFunction.LuO(DbType.SafeFilePaths, out strstatus, ref dictFilePath);
-                        CoreFunction.LuO(DbType.SafeSign, out strstatus, ref dictSignature);
-                        CoreFunction.LuO(DbType.SafeFolders, out strstatus, ref dictFolder);
-                        CoreFunction.KuY(DbType.SafeReg, out strstatus, ref dictRegistry);
-                        CoreFunction.KuY(DbType.SafeCookies, out strstatus, ref dictCookies);
-                        CoreFunction.LuO(DbType.SafeDigSign, out strstatus, ref dictDigitalSign);
-                        CoreFunction.LuO(DbType.SafeSetupSign, out strstatus, ref dictSetupSign);
-                        CoreFunction.KuY(DbType.SafeStrSetupSign, out strstatus, ref dictStrSetup);
+                        CoreFunction.InsertCRCIncUpdateSafe(DbType.SafeMd5, out strstatus, ref dictMD5);
+                        CoreFunction.InsertCRCIncUpdateSafe(DbType.SafeFilePaths, out strstatus, ref dictFilePath);
+                        CoreFunction.InsertCRCIncUpdateSafe(DbType.SafeSign, out strstatus, ref dictSignature);
+                        CoreFunction.InsertCRCIncUpdateSafe(DbType.SafeFolders, out strstatus, ref dictFolder);
+                        CoreFunction.InsertStringIncUpdateSafe(DbType.SafeReg, out strstatus, ref dictRegistry);
+                        CoreFunction.InsertStringIncUpdateSafe(DbType.SafeCookies, out strstatus, ref dictCookies);
+                        CoreFunction.InsertCRCIncUpdateSafe(DbType.SafeDigSign, out strstatus, ref dictDigitalSign);
+                        CoreFunction.InsertCRCIncUpdateSafe(DbType.SafeSetupSign, out strstatus, ref dictSetupSign);
+                        CoreFunction.InsertStringIncUpdateSafe(DbType.SafeStrSetupSign, out strstatus, ref dictStrSetup);
 
-                        CoreFunction.e3K(out strstatus);
+                        CoreFunction.CopyDatabaseDetails(out strstatus);
                         if (Directory.Exists(strExtractTo))
                         {
                             Directory.Delete(strExtractTo, true);
@@ -1677,26 +1677,26 @@ namespace Updates
 
                 if (COffer.Count(x => x.GetUpdateType() == (int)pee.pex.eUpdateType.Inc_Merged_Database) > 0)
                 {
-                    CoreFunction.Aum(DbType.Md5, ref dictOptMD5);
-                    CoreFunction.Aum(DbType.Folders, ref dictOptFolder);
-                    CoreFunction.Aum(DbType.FileSignature, ref dictOptFileSignature);
-                    CoreFunction.Aum(DbType.FilePaths, ref dictOptFilePath);
-                    CoreFunction.GuI(DbType.Cookies, ref dictOptCookies);
-                    CoreFunction.GuI(DbType.Registry, ref dictOptRegistry);
-                    CoreFunction.Aum(DbType.DigSign, ref dictOptDigitalSign);
-                    CoreFunction.Aum(DbType.SetupSign, ref dictOptSetupSign);
-                    CoreFunction.GuI(DbType.StrSetupSign, ref dictOptStrSetup);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.Md5, ref dictOptMD5);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.Folders, ref dictOptFolder);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.FileSignature, ref dictOptFileSignature);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.FilePaths, ref dictOptFilePath);
+                    CoreFunction.CommitDataInMainDbString(DbType.Cookies, ref dictOptCookies);
+                    CoreFunction.CommitDataInMainDbString(DbType.Registry, ref dictOptRegistry);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.DigSign, ref dictOptDigitalSign);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.SetupSign, ref dictOptSetupSign);
+                    CoreFunction.CommitDataInMainDbString(DbType.StrSetupSign, ref dictOptStrSetup);
 
-                    CoreFunction.Aum(DbType.SafeMd5, ref dictMD5);
-                    CoreFunction.Aum(DbType.SafeFilePaths, ref dictFilePath);
-                    CoreFunction.Aum(DbType.SafeSign, ref dictSignature);
-                    CoreFunction.Aum(DbType.SafeFolders, ref dictFolder);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.SafeMd5, ref dictMD5);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.SafeFilePaths, ref dictFilePath);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.SafeSign, ref dictSignature);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.SafeFolders, ref dictFolder);
 
-                    CoreFunction.GuI(DbType.SafeCookies, ref dictCookies);
-                    CoreFunction.GuI(DbType.SafeReg, ref dictRegistry);
-                    CoreFunction.Aum(DbType.SafeDigSign, ref dictDigitalSign);
-                    CoreFunction.Aum(DbType.SafeSetupSign, ref dictSetupSign);
-                    CoreFunction.GuI(DbType.SafeStrSetupSign, ref dictStrSetup);
+                    CoreFunction.CommitDataInMainDbString(DbType.SafeCookies, ref dictCookies);
+                    CoreFunction.CommitDataInMainDbString(DbType.SafeReg, ref dictRegistry);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.SafeDigSign, ref dictDigitalSign);
+                    CoreFunction.CommitDataInMainDbCrc(DbType.SafeSetupSign, ref dictSetupSign);
+                    CoreFunction.CommitDataInMainDbString(DbType.SafeStrSetupSign, ref dictStrSetup);
                 }
                 buildIndex();
 
@@ -1930,15 +1930,15 @@ namespace Updates
 
                 //for filepath fix
 
-                CoreFunction.I3V<string>(DbType.FilePathFIX);
+                CoreFunction.RecreateTable<string>(DbType.FilePathFIX);
 
                 if (dictOptSFilePath != null)
                 {
                     dictOptSFilePath.Clear();
                 }
-                CoreFunction.Muz(DbType.FilePathFIX, out strstatus, ref dictOptSFilePath, ref dictSOptFilePath);
+                CoreFunction.InsertStringIncUpdate(DbType.FilePathFIX, out strstatus, ref dictOptSFilePath, ref dictSOptFilePath);
 
-                CoreFunction.GuI(DbType.FilePathFIX, ref dictOptSFilePath);
+                CoreFunction.CommitDataInMainDbString(DbType.FilePathFIX, ref dictOptSFilePath);
 
                 if (Directory.Exists(strExtractTo))
                 {
@@ -2113,7 +2113,7 @@ namespace Updates
         {
             try
             {
-                if (!EngineInterop.SystemCalls.NEWr(200))
+                if (!EngineInterop.SystemCalls.HasRoomForDatabase(200))
                 {
                     if (UpdateFinished != null)
                     {
@@ -2500,27 +2500,27 @@ namespace Updates
 
                         var objUtiltyKitProductDetails = new UtilityKitProducts.UtilityKitProduct();
                         objUtiltyKitProductDetails.ProductName = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_name", sUtilityKitUpdatepath);
-                        objUtiltyKitProductDetails.Y05(AqsZ.LqsN.ReadIniValue("product" + iIndex, "image_url", sUtilityKitUpdatepath));
+                        objUtiltyKitProductDetails.SetIconPath(AqsZ.LqsN.ReadIniValue("product" + iIndex, "image_url", sUtilityKitUpdatepath));
                         var strproKey = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_key", sUtilityKitUpdatepath);
                         var strProFN = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_fname", sUtilityKitUpdatepath);
                         var strproExe = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_exe", sUtilityKitUpdatepath);
                         string strproKeyvalue = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_key_value", sUtilityKitUpdatepath);
                         wkC.gk2.nwz.qm3(out _eBrowserExtensionStatus, out iVersion, strproKey,
                                strProFN, strproExe, strproKeyvalue, out strInstalledVersion);
-                        objUtiltyKitProductDetails.oMN(AqsZ.LqsN.ReadIniValue("product" + iIndex, "installurl", sUtilityKitUpdatepath));
+                        objUtiltyKitProductDetails.SetInstallUrl(AqsZ.LqsN.ReadIniValue("product" + iIndex, "installurl", sUtilityKitUpdatepath));
                         objUtiltyKitProductDetails.EULA = AqsZ.LqsN.ReadIniValue("product" + iIndex, "EULA", sUtilityKitUpdatepath);
                         objUtiltyKitProductDetails.PrivacyPolicy = AqsZ.LqsN.ReadIniValue("product" + iIndex, "PrivacyPolicy", sUtilityKitUpdatepath);
-                        objUtiltyKitProductDetails.x0B(strproKey);
-                        objUtiltyKitProductDetails.c0w(strProFN);
-                        objUtiltyKitProductDetails.h0q(strproExe);
-                        objUtiltyKitProductDetails.o01(strproKeyvalue);
+                        objUtiltyKitProductDetails.SetRegistryKeyPath(strproKey);
+                        objUtiltyKitProductDetails.SetDefaultFolder(strProFN);
+                        objUtiltyKitProductDetails.SetProgramFile(strproExe);
+                        objUtiltyKitProductDetails.SetFolderValueName(strproKeyvalue);
                         //Product title start
                         string strTitle = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_title_" + strLanguage, sUtilityKitUpdatepath);
                         if (string.IsNullOrEmpty(strTitle))
                         {
                             strTitle = AqsZ.LqsN.ReadIniValue("product" + iIndex, "product_title_en", sUtilityKitUpdatepath);
                         }
-                        objUtiltyKitProductDetails.yMn(strTitle);
+                        objUtiltyKitProductDetails.SetDescription(strTitle);
                         //Product title end
                         wkC.gk2.UtilityKitProducts.Add(Convert.ToInt16(iIndex), objUtiltyKitProductDetails);
                         objUtiltyKitProductDetails = null;
@@ -2635,7 +2635,7 @@ namespace Updates
                 {
                     return pee.pex.eDownloadStatus.DownloadError;
                 }
-                if (!EngineInterop.SystemCalls.GEWI(Directory.GetDirectoryRoot(Communicator.GetDataFolder())))
+                if (!EngineInterop.SystemCalls.HasRoomToRestore(Directory.GetDirectoryRoot(Communicator.GetDataFolder())))
                 {
                     return pee.pex.eDownloadStatus.DownloadFailed_LowDiskSpace;
                 }

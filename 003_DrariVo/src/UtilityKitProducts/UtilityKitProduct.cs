@@ -16,38 +16,38 @@ namespace UtilityKitProducts
 
         public string PrivacyPolicy { get; set; }
 
-        public string q2g() { return description; }
+        public string GetDescription() { return description; }
 
-        public string M20() { return iconPath; }
+        public string GetIconPath() { return iconPath; }
 
-        public string yC9() { return productInstaller; }
+        public string GetProductInstaller() { return productInstaller; }
 
-        public string V2v() { return registryKeyPath; }
+        public string GetRegistryKeyPath() { return registryKeyPath; }
 
-        public string X2f() { return defaultFolder; }
+        public string GetDefaultFolder() { return defaultFolder; }
 
-        public string u2O() { return programFile; }
+        public string GetProgramFile() { return programFile; }
 
-        public string l2I() { return folderValueName; }
+        public string GetFolderValueName() { return folderValueName; }
 
-        public string v2P() { return installUrl; }
+        public string GetInstallUrl() { return installUrl; }
 
-        public string A20() { return EULA; }
+        public string GetEULA() { return EULA; }
 
-        public string P20() { return PrivacyPolicy; }
+        public string GetPrivacyPolicy() { return PrivacyPolicy; }
 
-        public void yMn(string value) { description = value; }
+        public void SetDescription(string value) { description = value; }
 
-        public void Y05(string value) { iconPath = value; }
+        public void SetIconPath(string value) { iconPath = value; }
 
-        public void x0B(string value) { registryKeyPath = value; }
+        public void SetRegistryKeyPath(string value) { registryKeyPath = value; }
 
-        public void c0w(string value) { defaultFolder = value; }
+        public void SetDefaultFolder(string value) { defaultFolder = value; }
 
-        public void h0q(string value) { programFile = value; }
+        public void SetProgramFile(string value) { programFile = value; }
 
-        public void o01(string value) { folderValueName = value; }
+        public void SetFolderValueName(string value) { folderValueName = value; }
 
-        public void oMN(string value) { installUrl = value; }
+        public void SetInstallUrl(string value) { installUrl = value; }
     }
 }

@@ -15,7 +15,7 @@ namespace VersionFileSettings
         private int showTelephone, showNumberRegistered, showNumberTrial, moveToRegistration, randomUrls, offerNotify;
 
         public void FnX(string value) { telephone = value; }
-        public string DnN() { return telephone; }
+        public string GetTelephone() { return telephone; }
 
         public void dnA(Dictionary<string, string> value) { telephones = value; }
         public Dictionary<string, string> Bnt() { return telephones; }

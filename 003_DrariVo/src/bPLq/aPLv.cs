@@ -1,7 +1,7 @@
-namespace bPLq
+namespace RegistryBackupEntries
 {
     /// <summary>A registry backup as the rescue centre lists it.</summary>
-    public class aPLv
+    public class RegistryBackupEntry
     {
         /// <summary>When the backup was taken, as the list shows it.</summary>
         public string RegistryPath { get; set; }

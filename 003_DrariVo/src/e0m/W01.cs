@@ -1133,16 +1133,16 @@ namespace e0m
     #endregion
 
     #region Under the names the signature database loader (Fuf.Cuy) calls them
-    public DataSet Ax5 { get { return TabletData; } set { TabletData = value; } }
-    public DataSet Gxd(string selectStatement) { return SelectData(selectStatement); }
-    public SQLiteConnection Ixl { get { return UpdateConnection; } set { UpdateConnection = value; } }
-    public string ixj() { return GetConnectionString(); }
-    public void bx8(string selectStatement) { FillBlankDataSet(selectStatement); }
-    public DataSet Bxr { get { return UpdateDataSet; } }
-    public bool exZ() { return UpdateViaDataSet(); }
-    public uint Bxb(string queryStatement) { return ExecuteNonQuery(queryStatement); }
-    public bool JxT(string tableName) { return doesTableExist(tableName); }
-    public uint txD(string tableName, string columnName) { return GetCount(tableName, columnName); }
+    public DataSet TableData { get { return TabletData; } set { TabletData = value; } }
+    public DataSet QueryData(string selectStatement) { return SelectData(selectStatement); }
+    public SQLiteConnection UpdateDbConnection { get { return UpdateConnection; } set { UpdateConnection = value; } }
+    public string ReadConnectionString() { return GetConnectionString(); }
+    public void FillUpdateDataSet(string selectStatement) { FillBlankDataSet(selectStatement); }
+    public DataSet UpdateData { get { return UpdateDataSet; } }
+    public bool SaveUpdateDataSet() { return UpdateViaDataSet(); }
+    public uint RunNonQuery(string queryStatement) { return ExecuteNonQuery(queryStatement); }
+    public bool TableExists(string tableName) { return doesTableExist(tableName); }
+    public uint CountRows(string tableName, string columnName) { return GetCount(tableName, columnName); }
     #endregion
   }
 }

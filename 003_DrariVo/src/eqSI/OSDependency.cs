@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security;
 
-namespace eqSI
+namespace DwmBlur
 {
     /// <summary>
     /// This skips the code-access security stack walk on each call into dwmapi.

@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace g6jQ
+namespace FontSizeSources
 {
     /// <summary>
     /// Holds a font size as a dependency property so that it can take part in bindings.

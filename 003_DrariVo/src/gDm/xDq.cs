@@ -4,7 +4,7 @@ using System.Data;
 using System.IO;
 using ScanResults;
 
-namespace gDm
+namespace SignatureRecords
 {
     /// <summary>
     /// The scan engine's side of the signature database and of its results: it reads the
@@ -70,8 +70,8 @@ namespace gDm
                 foreach (KeyValuePair<int, List<T>> record in values)
                 {
                     hxy.oxb<T> signature = new hxy.oxb<T>();
-                    signature.lxU(record.Key);
-                    signature.mxr(record.Value);
+                    signature.SetId(record.Key);
+                    signature.SetSpyware(record.Value);
                     collection.Add(signature);
                 }
                 rows.Dispose();
@@ -118,7 +118,7 @@ namespace gDm
         }
 
         /// <summary>Adds the detections to the merged results, under their spyware's name.</summary>
-        public void pD4<T>(Dictionary<T, List<UiT>> results, ref Dictionary<string, List<UiT>> merged)
+        public void MergeResults<T>(Dictionary<T, List<UiT>> results, ref Dictionary<string, List<UiT>> merged)
         {
             if (merged == null)
             {
@@ -145,7 +145,7 @@ namespace gDm
         }
 
         /// <summary>A new database was installed in the folder: its cache files are out of date and go.</summary>
-        public void xDo(string databaseFolder)
+        public void DeleteCacheFiles(string databaseFolder)
         {
             foreach (string cacheFile in Directory.GetFiles(databaseFolder, "*.bin"))
             {

@@ -16,22 +16,22 @@ namespace hxy
 
         private List<T> spyware;
 
-        public int Vxu()
+        public int GetId()
         {
             return this.id;
         }
 
-        public void lxU(int value)
+        public void SetId(int value)
         {
             this.id = value;
         }
 
-        public List<T> YxI()
+        public List<T> GetSpyware()
         {
             return this.spyware;
         }
 
-        public void mxr(List<T> value)
+        public void SetSpyware(List<T> value)
         {
             this.spyware = value;
         }

@@ -90,8 +90,8 @@ namespace i6kl
                 #region   Malware Bulding
                 if (ucMalwareResults != null)
                 {
-                    ucMalwareResults.q6HN(false);
-                    ucMalwareResults.Y6HZ(true);
+                    ucMalwareResults.ShowScanningPanel(false);
+                    ucMalwareResults.ShowScanDoneButtons(true);
 
                     // This is the plural default. The branch below picks the singular string when
                     // QqtA is 1 or less, which includes zero.
@@ -151,7 +151,7 @@ namespace i6kl
 
                 // X673 is used here without the null check made earlier, so a null X673 ends the
                 // handler in the outer catch.
-                ucMalwareResults.T6Hd(false, "");
+                ucMalwareResults.ShowScanningMessage(false, "");
 
                 #region Receive Manual Fix
                 if (bManualFix)

@@ -69,7 +69,7 @@ namespace i6kl
                     ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
 
                 e.Result = e.Argument;
-                ucIdentityProtector.s6ax((bool)e.Argument);
+                ucIdentityProtector.CleanItems((bool)e.Argument);
 
             }
             catch (System.Exception ex)
@@ -84,8 +84,8 @@ namespace i6kl
             {
                 if (ucIdentityProtector == null)
                     ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
-                ucIdentityProtector.P6EB = false;
-                ucIdentityProtector.q6aV(true);
+                ucIdentityProtector.IsVisibilityRequired = false;
+                ucIdentityProtector.SetControlsEnabled(true);
                 ucIdentityProtector.AIPRescanBtn.IsEnabled = true;
                 ucIdentityProtector.AIPStopScanBtn.Visibility = System.Windows.Visibility.Collapsed;
                 ucIdentityProtector.LoadPreviousScan();
@@ -737,7 +737,7 @@ namespace i6kl
 
 
                 CleanerStore.SystemCleanerStore aa = new CleanerStore.SystemCleanerStore();
-                aa.FVr();
+                aa.DeleteRecycleBinCleaner();
                 aa = null;
 
             }
@@ -1017,7 +1017,7 @@ namespace i6kl
 
                 if (R67u != null)
                 {
-                    R67u.q6H7();
+                    R67u.HideScanningPanel();
                     R67u.itemTempCategory.ItemsSource = null;
 
                 }

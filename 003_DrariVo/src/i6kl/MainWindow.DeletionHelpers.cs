@@ -49,7 +49,7 @@ namespace i6kl
 				// V6jN is a copy, so a category's entry can be replaced while the original is
 				// enumerated; categories not reached keep all their files.
 				V6jN = new Dictionary<string, List<FileInfo>>(categoryWiseScanFiles);
-				string winPath = mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM);
+				string winPath = mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM);
 				foreach (KeyValuePair<string, List<FileInfo>> categoryScans in categoryWiseScanFiles)
 				{
 					if (cqVA.pqVB.xqWJ) { break; }

@@ -467,7 +467,7 @@ namespace i6kl
 				{
 					// The view is passed the previous value of cqWp, and ShowHideNoItemFoundIdentity also receives it,
 					// before it is replaced with the new Count.
-					Host.ucIdentityProtector.C6aU(cqVA.pqVB.cqWp);
+					Host.ucIdentityProtector.ShowHeaderCount(cqVA.pqVB.cqWp);
 				}
 				Host.ShowHideNoItemFoundIdentity(cqVA.pqVB.cqWp, true, "");
 				cqVA.pqVB.cqWp = Count;

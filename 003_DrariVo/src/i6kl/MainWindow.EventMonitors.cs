@@ -157,7 +157,7 @@ namespace i6kl
             try
             {
                 // taskmanager...
-                startupItems = StartupView.UcStartup.I6hy();
+                startupItems = StartupView.UcStartup.GetStartupItemsListForEvents();
 
                 // A first run, an empty snapshot, or fewer entries than before (an app was
                 // removed) only stores the current list as the baseline. No alert is shown for
@@ -230,7 +230,7 @@ namespace i6kl
             try
             {
                 var lma = new StartupPrograms.StartupProgramManager();
-                List<StartupPrograms.StartupProgramManager.HiveEntry> softwares = lma.w6Nb();
+                List<StartupPrograms.StartupProgramManager.HiveEntry> softwares = lma.GetRegistryRoots();
                 lma = null;
 
                 // Uninstall entries are read from this subkey under each root that cqad opens. A
@@ -239,7 +239,7 @@ namespace i6kl
                 foreach (StartupPrograms.StartupProgramManager.HiveEntry s in softwares)
                     if (s != null)
                     {
-                        RegistryKey kk = s.cqad();
+                        RegistryKey kk = s.GetRoot();
                         if (kk == null) continue;
                         using (RegistryKey k = kk.OpenSubKey(regRoot))
                         {
@@ -273,7 +273,7 @@ namespace i6kl
                                                 // Sqyj and SetPublisher record per-root data and the
                                                 // Publisher value. Downstream, GetRootName and jqyo hand
                                                 // these values to soft_Name as time and company.
-                                                software.SetRootName(s.Yqa4());
+                                                software.SetRootName(s.GetName());
                                                 software.SetPublisher(Convert.ToString(k2.GetValue("Publisher")));
                                                 list.Add(software);
                                             }

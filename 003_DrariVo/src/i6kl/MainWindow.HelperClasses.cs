@@ -421,7 +421,7 @@ namespace i6kl
 
             private void RunAction(object sender, RoutedEventArgs e)
             {
-                Links.Owner.cBtnInstall_Click(sender, e, Links.Product.Value.v2P().ToString(), Links.Product.Value.ProductName.ToString(), Option, FirstValue, SecondValue);
+                Links.Owner.cBtnInstall_Click(sender, e, Links.Product.Value.GetInstallUrl().ToString(), Links.Product.Value.ProductName.ToString(), Option, FirstValue, SecondValue);
             }
         }
 

@@ -1,4 +1,4 @@
-using g6jQ;
+using FontSizeSources;
 using System;
 using System.Windows;
 using System.Windows.Controls;

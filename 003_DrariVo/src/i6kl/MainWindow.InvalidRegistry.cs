@@ -26,8 +26,8 @@ namespace i6kl
 		private bool rcpFixAll;
 
 		// Kept in fields while the engine may call them, so that the collector leaves them alone.
-		private RegistryCleanerInterop.RcpNativeMethods.jEKO rcpScanUpdate;
-		private RegistryCleanerInterop.RcpNativeMethods.fEKF rcpScanResult;
+		private RegistryCleanerInterop.RcpNativeMethods.ScanUpdateHandler rcpScanUpdate;
+		private RegistryCleanerInterop.RcpNativeMethods.ScanResultHandler rcpScanResult;
 
 		// CategoryDetailsBtnRCP: the screen with its buttons, the number of areas the settings check
 		// and the last scan's result.
@@ -138,8 +138,8 @@ namespace i6kl
 				int areas = GetRcpCategoryFlags();
 				T6j9 = APCAction.RCPScan;
 				ShowRCPResult();
-				rcpScanUpdate = new RegistryCleanerInterop.RcpNativeMethods.jEKO(RCPScanUpdate);
-				rcpScanResult = new RegistryCleanerInterop.RcpNativeMethods.fEKF(RCPScanResult);
+				rcpScanUpdate = new RegistryCleanerInterop.RcpNativeMethods.ScanUpdateHandler(RCPScanUpdate);
+				rcpScanResult = new RegistryCleanerInterop.RcpNativeMethods.ScanResultHandler(RCPScanResult);
 				Thread scanThread = new Thread(delegate ()
 				{
 					try
@@ -190,7 +190,7 @@ namespace i6kl
 				Q6w1(true, eFixAllModule.InvalidRegistry);
 				RCPStopRequested = false;
 				int areas = GetRcpCategoryFlags();
-				rcpScanUpdate = new RegistryCleanerInterop.RcpNativeMethods.jEKO(RCPScanUpdate);
+				rcpScanUpdate = new RegistryCleanerInterop.RcpNativeMethods.ScanUpdateHandler(RCPScanUpdate);
 				Thread cleanThread = new Thread(delegate ()
 				{
 					if (bShowMsg)

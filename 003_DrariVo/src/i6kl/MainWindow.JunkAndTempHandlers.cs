@@ -419,7 +419,7 @@ namespace i6kl
 				// The action is set before g6Hp() and StartTempScan start the scan, so any code that checks
 				// T6j9 sees TempScan.
 				MainWindow.T6j9 = MainWindow.APCAction.TempScan;
-				this.R67u.g6Hp();
+				this.R67u.ShowScanningPanel();
 				this.StartTempScan(true, false);
 			}
 			catch (Exception ex)

@@ -1,5 +1,5 @@
 using ScanResults;
-using R6jz;
+using GifStates;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -510,7 +510,7 @@ namespace i6kl
 
                 // LoadPreviousScan runs unless both AqDT and P6EB are true, so the view is reinitialised on
                 // every call until both flags are set.
-                if (!cqVA.pqVB.AqDT || !ucIdentityProtector.P6EB)
+                if (!cqVA.pqVB.AqDT || !ucIdentityProtector.IsVisibilityRequired)
                 {
                     ucIdentityProtector.LoadPreviousScan();
                 }

@@ -121,7 +121,7 @@ namespace i6kl
                         {
                             if (recycleBinScanner.Items.Count == 0)
                             {
-                                gsc.FVr();
+                                gsc.DeleteRecycleBinCleaner();
                             }
                         }
                     }
@@ -214,7 +214,7 @@ namespace i6kl
                 cqVA.pqVB.PqWo = false;
 
 
-                R67u.g6Hp();
+                R67u.ShowScanningPanel();
                 K6qD.m6qU.r6cl(1);
                 W6XH(new System.Action(ShowTempScanning));
                 // If PqWo was set to true while g6Hp or n6pv ran, the scan stops before any worker
@@ -322,7 +322,7 @@ namespace i6kl
                     h6CL.ShowScanCompletedDialog(eTab.TbTemp);
                 }
 
-                R67u.q6H7();
+                R67u.HideScanningPanel();
                 X62q.y6cL(X62q.n6cK() + 1);
                 SetTempTabItemsValue(false);
                 enableDisableTabs(true, false);
@@ -415,7 +415,7 @@ namespace i6kl
                 cqVA.pqVB.TempFileSize = 0;
                 // sBA is cleared so that only the downloads step sets the "MOD_SC" mode. The
                 // cutoff date is reset along with it.
-                fTp.sBA = null;
+                fTp.DateFilter = null;
                 foreach (SystemCleanerType scanSC in scanSCTypes)
                 {
                     // PqWo is checked between steps, so a stop request takes effect only after the
@@ -434,11 +434,11 @@ namespace i6kl
                                 gsc.GetThumbnailCacheXP();
                             break;
                         case SystemCleanerType.SC_DOWNLOADS:
-                            fTp.sBA = "MOD_SC"; 
+                            fTp.DateFilter = "MOD_SC"; 
                             DateTime now1 = DateTime.Today;
                             // Downloads uses a cutoff seven days before midnight today; for
                             // example, a run on the 10th uses the 3rd at 00:00.
-                            fTp.UBF = now1.AddDays(-7);
+                            fTp.ModifiedBefore = now1.AddDays(-7);
                             gsc.GetOldPrefetchData();
                             break;
                         case SystemCleanerType.SC_RECENT_PLACE:
@@ -675,7 +675,7 @@ namespace i6kl
 
                 // IsAIP is read before the results are processed, because fTp.uBU is called at the
                 // end only in that case.
-                bool IsAIP = fTp.aBV();
+                bool IsAIP = fTp.DisableFsRedirection();
 
                 Dictionary<string, List<FolderScanResult>> list = JunkScanner.HT4;
                 CleanerStore.SystemCleanerStore fsc = new CleanerStore.SystemCleanerStore();
@@ -761,7 +761,7 @@ namespace i6kl
                             #region Add to table for summary
                             // The key is mapped to a type number and back to a display name, with
                             // underscores shown as spaces.
-                            dataRow[0] = fsc.GetCategoryKey(Convert.ToInt32(fsc.aVa(key.ToString()))).ToString().Replace("_", " "); ;
+                            dataRow[0] = fsc.GetCategoryKey(Convert.ToInt32(fsc.GetCategoryTypeValue(key.ToString()))).ToString().Replace("_", " "); ;
                             dataRow[1] = tType;
                             dataRow[2] = fTp.ATr(tType_filecount);
                             dataRow[3] = true;
@@ -790,12 +790,12 @@ namespace i6kl
                             List<FolderScanResult> lsItem = null;
                             // Matching uses the type numbers from aVa, because typeRow holds the
                             // display name and not the key.
-                            if (fsc.aVa((typeRow["Type"].ToString().Trim())) == fsc.aVa((item.Key.ToString().Trim())))
+                            if (fsc.GetCategoryTypeValue((typeRow["Type"].ToString().Trim())) == fsc.GetCategoryTypeValue((item.Key.ToString().Trim())))
                             {
                                 gsc.TryGetValue(item.Key, out lsItem);
                                 foreach (FolderScanResult FileNameInfo in lsItem)
                                 {
-                                    fileNames.AddRange(fileHelper.iBg(FileNameInfo));
+                                    fileNames.AddRange(fileHelper.GetResultFiles(FileNameInfo));
                                 }
                             }
                         }
@@ -808,7 +808,7 @@ namespace i6kl
                                 AddItemContext resultEntry = new AddItemContext();
                                 resultEntry.Item = new FileResultRow();
                                 resultEntry.Item.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                resultEntry.Item.ItemScanArea = fsc.GetCategoryDisplayName(Convert.ToInt32(fsc.aVa((typeRow["Type"].ToString().Trim().ToString()))));
+                                resultEntry.Item.ItemScanArea = fsc.GetCategoryDisplayName(Convert.ToInt32(fsc.GetCategoryTypeValue((typeRow["Type"].ToString().Trim().ToString()))));
                                 resultEntry.Item.ScanArea = fileInfo.Name.ToString();
                                 resultEntry.Item.FileSize = fTp.ATr(fileInfo.Length);
                                 resultEntry.Item.SetSize(fileInfo.Length);
@@ -849,7 +849,7 @@ namespace i6kl
                         W6XH(new Action(itemClosure.AddItem));
                     }
                     CleanerStore.SystemCleanerStore hFu = new CleanerStore.SystemCleanerStore();
-                    hFu.gVe();
+                    hFu.InsertBrowserTraces();
                     hFu = null;
                 }
                 // LqWw ends up as the o6jS count, or 0 when o6jS is null. Any value set earlier in
@@ -871,7 +871,7 @@ namespace i6kl
                 }
                 if (IsAIP)
                 {
-                    fTp.uBU();
+                    fTp.RevertFsRedirection();
                 }
                 W6XH(new Action(ShowTempResults));
             }

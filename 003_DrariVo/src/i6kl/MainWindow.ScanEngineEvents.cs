@@ -697,7 +697,7 @@ namespace i6kl
 
                 if (ucMalwareResults != null)
                 {
-                    ucMalwareResults.T6Hd(true, tmsg);
+                    ucMalwareResults.ShowScanningMessage(true, tmsg);
                 }
             }
             catch (Exception ee)
@@ -891,7 +891,7 @@ namespace i6kl
                     long totalItem = cqVA.pqVB.BqW4;
                     setMalwareCount();
 
-                    if (ucMalwareResults != null) { ucMalwareResults.T6Hd(true, ""); }
+                    if (ucMalwareResults != null) { ucMalwareResults.ShowScanningMessage(true, ""); }
                 }
             }
             catch (Exception ee)

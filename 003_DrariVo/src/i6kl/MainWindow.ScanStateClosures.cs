@@ -127,7 +127,7 @@ namespace i6kl
                         }
                         if (Context.Owner.R67u != null && !cqVA.pqVB.iqDB)
                         {
-                            Context.Owner.R67u.q6H7();
+                            Context.Owner.R67u.HideScanningPanel();
                             Context.Owner.EnableDisableTempControl(true);
                         }
                         if (Context.Owner.driverUpdater != null && !cqVA.pqVB.IsDriverScanRunning)
@@ -153,7 +153,7 @@ namespace i6kl
                         if (Context.Owner.ucIdentityProtector != null && !cqVA.pqVB.AqDT)
                         {
                             Context.Owner.ucIdentityProtector.HideScanningPanel();
-                            Context.Owner.ucIdentityProtector.q6aV(true);
+                            Context.Owner.ucIdentityProtector.SetControlsEnabled(true);
                         }
                         // num comes from GetTotalCount before SqtX is recomputed. The header and the later
                         // checks for no items found all use this count.

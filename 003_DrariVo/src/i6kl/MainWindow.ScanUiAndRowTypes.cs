@@ -86,7 +86,7 @@ namespace i6kl
         {
             if (ucIdentityProtector != null)
             {
-                ucIdentityProtector.q6aV(false);
+                ucIdentityProtector.SetControlsEnabled(false);
             }
         }
 
@@ -101,7 +101,7 @@ namespace i6kl
             {
                 ucIdentityProtector.ShowScanningPanel();
                 ucIdentityProtector.AIPRescanBtn.IsEnabled = false;
-                ucIdentityProtector.q6aV(false);
+                ucIdentityProtector.SetControlsEnabled(false);
             }
 
             // Creates H67p on demand so later code that toggles its ScanningGif finds an instance.
@@ -168,7 +168,7 @@ namespace i6kl
                 {
                     if (pqVB.rqto > 0)
                     {
-                        ucIdentityProtector.q6aV(true);
+                        ucIdentityProtector.SetControlsEnabled(true);
                     }
                     ucIdentityProtector.AIPStopScanBtn.Visibility = Visibility.Collapsed;
                     ucIdentityProtector.AIPRescanBtn.IsEnabled = true;
@@ -197,7 +197,7 @@ namespace i6kl
 
         private void UpdateIdentityCleaningStart()
         {
-            ucIdentityProtector.c6av(true);
+            ucIdentityProtector.SetHeaderEnabled(true);
             ucIdentityProtector.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
         }
 
@@ -206,7 +206,7 @@ namespace i6kl
         {
             if ((identityScanItem != null))
                 identityScanItem.ScanningGif.Visibility = Visibility.Collapsed;
-            ucIdentityProtector.c6av(false);
+            ucIdentityProtector.SetHeaderEnabled(false);
         }
 
 
@@ -265,7 +265,7 @@ namespace i6kl
 
         private void ResetTempFilesGridView()
         {
-            R67u.g6Hp();
+            R67u.ShowScanningPanel();
             R67u.itemTempCategory.ItemsSource = null;
             R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
         }

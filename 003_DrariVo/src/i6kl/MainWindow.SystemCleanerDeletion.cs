@@ -73,7 +73,7 @@ namespace i6kl
 
                             // Files under this folder need the aBV/uBU calls around their deletion
                             // in DeleteFileSystemCleanTemp.
-                            string winPath = mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM);
+                            string winPath = mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM);
                             foreach (var FileInfoObj in scanItems)
                             {
                                 if (FileInfoObj != null)
@@ -164,7 +164,7 @@ namespace i6kl
                         {
                             int index = 0;
 
-                            string winPath = mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM);
+                            string winPath = mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM);
                             foreach (var FileInfoObj in scanItems)
                             {
                                 if (FileInfoObj != null)
@@ -236,7 +236,7 @@ namespace i6kl
                     {
                         // uBU below runs only when aBV returned true, so the two calls stay
                         // paired.
-                        taskInitiated = mT7.fTp.aBV();
+                        taskInitiated = mT7.fTp.DisableFsRedirection();
                     }
 
                     try
@@ -268,7 +268,7 @@ namespace i6kl
                         {
                             // Failed names are appended with a ';' after each one, so "a.tmp" and
                             // "b.log" failing give "a.tmp;b.log;".
-                            mT7.fTp.QB2 = mT7.fTp.QB2 + FileInfoObj.Name + ";";
+                            mT7.fTp.UndeletedFiles = mT7.fTp.UndeletedFiles + FileInfoObj.Name + ";";
                         }
                     }
 
@@ -276,7 +276,7 @@ namespace i6kl
                     // threw.
                     if (taskInitiated)
                     {
-                        mT7.fTp.uBU();
+                        mT7.fTp.RevertFsRedirection();
                     }
 
                     // This counts every file that got past D6G5, whether or not the delete

@@ -17,7 +17,7 @@ namespace i6kl
         {
             try
             {
-                bool flag = mT7.fTp.aBV();
+                bool flag = mT7.fTp.DisableFsRedirection();
                 Dictionary<string, List<FolderScanResult>> scanDictionary = JunkScan.JunkScanner.cT8;
                 Dictionary<string, List<JunkItem>> scanInfoDictionary = JunkScan.JunkScanner.KTg;
                 SystemCleanerStore scanAreaHelper = new SystemCleanerStore();
@@ -98,7 +98,7 @@ namespace i6kl
                                 // replaced by spaces. Later loops feed this text back into aVa to
                                 // find the matching dictionary key, so it must map to the same
                                 // value as the original key.
-                                dataRow[4] = scanAreaHelper.GetCategoryKey(Convert.ToInt32(scanAreaHelper.aVa(category.ToString()))).ToString().Replace("_", " ");
+                                dataRow[4] = scanAreaHelper.GetCategoryKey(Convert.ToInt32(scanAreaHelper.GetCategoryTypeValue(category.ToString()))).ToString().Replace("_", " ");
                                 dataTable3.Rows.Add(dataRow);
                             }
                         }
@@ -118,7 +118,7 @@ namespace i6kl
                         {
                             string value = dataRow2["Type"].ToString().Trim();
                             List<FolderScanResult> list3 = null;
-                            if ((value.Trim() == "Taskbar Jumplist".Trim() || value.Trim() == "Windows Log Files" || value.Trim() == "Memory Dumps" || value.Trim() == "Chkdsk File Fragments") && scanAreaHelper.aVa(value.Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
+                            if ((value.Trim() == "Taskbar Jumplist".Trim() || value.Trim() == "Windows Log Files" || value.Trim() == "Memory Dumps" || value.Trim() == "Chkdsk File Fragments") && scanAreaHelper.GetCategoryTypeValue(value.Trim()) == scanAreaHelper.GetCategoryTypeValue(entry.Key.ToString().Trim()))
                             {
                                 dictionary.TryGetValue(entry.Key, out list3);
                                 // Null items and null iBg results are skipped, as in the second
@@ -126,16 +126,16 @@ namespace i6kl
                                 // list or a failing iBg call is caught only by the outermost handler.
                                 foreach (FolderScanResult scanItem in list3)
                                 {
-                                    List<FileInfo> itemFiles = scanItem != null ? fileHelper.iBg(scanItem) : null;
+                                    List<FileInfo> itemFiles = scanItem != null ? fileHelper.GetResultFiles(scanItem) : null;
                                     if (itemFiles != null) list.AddRange(itemFiles);
                                 }
                             }
-                            if (scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
+                            if (scanAreaHelper.GetCategoryTypeValue(dataRow2["Type"].ToString().Trim()) == scanAreaHelper.GetCategoryTypeValue(entry.Key.ToString().Trim()))
                             {
                                 dictionary.TryGetValue(entry.Key, out list3);
                                 foreach (FolderScanResult scanItem in list3)
                                 {
-                                    List<FileInfo> itemFiles = scanItem != null ? fileHelper.iBg(scanItem) : null;
+                                    List<FileInfo> itemFiles = scanItem != null ? fileHelper.GetResultFiles(scanItem) : null;
                                     if (itemFiles != null) list.AddRange(itemFiles);
                                 }
                             }
@@ -155,7 +155,7 @@ namespace i6kl
                                     MainWindow.ListEntryAdderA resultEntry = new MainWindow.ListEntryAdderA();
                                     resultEntry.Entry = new MainWindow.FileResultRow();
                                     resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.aVa(dataRow2["Type"].ToString().Trim().ToString())));
+                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.GetCategoryTypeValue(dataRow2["Type"].ToString().Trim().ToString())));
                                     resultEntry.Entry.ScanArea = file.Name.ToString();
                                     resultEntry.Entry.FileSize = mT7.fTp.ATr(file.Length);
                                     resultEntry.Entry.SetSize(file.Length);
@@ -213,7 +213,7 @@ namespace i6kl
                                 dataRow3[1] = itemCount;
                                 dataRow3[2] = mT7.fTp.ATr(itemSize);
                                 dataRow3[3] = showSize;
-                                dataRow3[4] = scanAreaHelper.GetCategoryKey(Convert.ToInt32(scanAreaHelper.aVa(category.ToString()))).ToString().Replace("_", " ");
+                                dataRow3[4] = scanAreaHelper.GetCategoryKey(Convert.ToInt32(scanAreaHelper.GetCategoryTypeValue(category.ToString()))).ToString().Replace("_", " ");
                                 dataTable2.Rows.Add(dataRow3);
                             }
                         }
@@ -240,7 +240,7 @@ namespace i6kl
                                         // Failures are caught at two levels: one bad item skips
                                         // only itself, and a failure outside the item loop skips
                                         // only that dictionary entry.
-                                        if (scanAreaHelper.aVa(text2.Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()))
+                                        if (scanAreaHelper.GetCategoryTypeValue(text2.Trim()) == scanAreaHelper.GetCategoryTypeValue(entry.Key.ToString().Trim()))
                                         {
                                             dictionary.TryGetValue(entry.Key, out list5);
                                             using (List<FolderScanResult>.Enumerator enumerator10 = list5.GetEnumerator())
@@ -255,7 +255,7 @@ namespace i6kl
                                                         // a null.
                                                         if (scanItem != null)
                                                         {
-                                                            List<FileInfo> list6 = fileHelper.iBg(scanItem);
+                                                            List<FileInfo> list6 = fileHelper.GetResultFiles(scanItem);
                                                             if (list6 != null && list6.Count > 0)
                                                             {
                                                                 list.AddRange(list6);
@@ -285,7 +285,7 @@ namespace i6kl
                                         MainWindow.ListEntryAdderB resultEntry = new MainWindow.ListEntryAdderB();
                                         resultEntry.Entry = new MainWindow.FileResultRow();
                                         resultEntry.Entry.DetectedItem = vqdk.IqdW.LoadString("string165");
-                                        resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
+                                        resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.GetCategoryTypeValue(dataRow4["Type"].ToString().Trim().ToString())));
                                         resultEntry.Entry.ScanArea = Convert.ToString(file.Name);
                                         resultEntry.Entry.FileSize = mT7.fTp.ATr(file.Length);
                                         resultEntry.Entry.SetSize(file.Length);
@@ -318,7 +318,7 @@ namespace i6kl
                                 KeyValuePair<string, List<JunkItem>> entry = enumerator11.Current;
                                 // Keys are compared by their aVa value, not by text. If several
                                 // keys match, the list from the last matching key wins.
-                                if (scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim()) == scanAreaHelper.aVa(entry.Key.ToString().Trim()) && scanInfoDictionary.ContainsKey(entry.Key.Trim()))
+                                if (scanAreaHelper.GetCategoryTypeValue(dataRow4["Type"].ToString().Trim()) == scanAreaHelper.GetCategoryTypeValue(entry.Key.ToString().Trim()) && scanInfoDictionary.ContainsKey(entry.Key.Trim()))
                                 {
                                     scanInfoDictionary.TryGetValue(entry.Key.Trim(), out list7);
                                 }
@@ -343,7 +343,7 @@ namespace i6kl
                                     // For scan-info entries, the displayed name, size, date and
                                     // path come from the item itself, not from a FileInfo.
                                     resultEntry.Entry.ScanArea = scanInfo.Name.ToString();
-                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.aVa(dataRow4["Type"].ToString().Trim().ToString())));
+                                    resultEntry.Entry.ItemScanArea = scanAreaHelper.GetCategoryDisplayName(Convert.ToInt32(scanAreaHelper.GetCategoryTypeValue(dataRow4["Type"].ToString().Trim().ToString())));
                                     resultEntry.Entry.FileSize = mT7.fTp.ATr(scanInfo.GetSizeInBytes());
                                     resultEntry.Entry.SetSize(scanInfo.GetSizeInBytes());
                                     resultEntry.Entry.DateModified = scanInfo.GetFoundAt().ToString();
@@ -373,7 +373,7 @@ namespace i6kl
                 // the results were built, whatever happened since.
                 if (flag)
                 {
-                    mT7.fTp.uBU();
+                    mT7.fTp.RevertFsRedirection();
                 }
                 // This final action is queued in both the empty and non-empty branches. It is
                 // skipped only when an exception escapes to the outer handler.

@@ -215,7 +215,7 @@ namespace i6kl
                 cqVA.pqVB.vqWB = 0;
                 SetJunkTabItemsValue(true);
 
-                mT7.fTp.sBA = null;
+                mT7.fTp.DateFilter = null;
 
                 foreach (var cleanerType in scanTypes)
                 {

@@ -106,7 +106,7 @@ namespace i6kl
                         // Its list is shown again, as the Startup or Uninstall tab may have taken it since.
                         else ucAppManager.TCAppManager_SelectionChanged(ucAppManager.TCAppManager.SelectedIndex == 3 ? "TbUninstallManager" : "TbStartupManager");
                         if (h6CL.ucUninstall == null) h6CL.ucUninstall = new Uninstaller.UCUninstall(h6CL);
-                        h6CL.ucUninstall.z6M2(false);
+                        h6CL.ucUninstall.LoadUninstallList(false);
                         if (h6CL.ucStartup == null) h6CL.ucStartup = new StartupView.UcStartup(h6CL);
                         h6CL.ucStartup.getRunningonStartupList(false);
 
@@ -170,7 +170,7 @@ namespace i6kl
 
                     case "TbUninstall":
                         if (ucUninstall == null) ucUninstall = new Uninstaller.UCUninstall(this);
-                        h6CL.ucUninstall.z6M2(false);
+                        h6CL.ucUninstall.LoadUninstallList(false);
                         if (ucAppManager != null && ucAppManager.TbUninstallManager.Content == ucUninstall) ucAppManager.TbUninstallManager.Content = null;
                         if (TbUninstall != null)
                             TbUninstall.Content = ucUninstall;
@@ -217,7 +217,7 @@ namespace i6kl
                             // and iqDB as the rescan request.
                             if ((k6CH == false) && (!cqVA.pqVB.Iqts || cqVA.pqVB.iqDB))
                             {
-                                R67u.g6Hp();
+                                R67u.ShowScanningPanel();
                                 EnableDisableTempControl(false);
                             }
                             else
@@ -251,7 +251,7 @@ namespace i6kl
                         if (k6CH == false)
                         {
                             if (ucMalwareResults == null) ucMalwareResults = new MalwareScreen.H6HK();
-                            ucMalwareResults.T6Hd(malwareScanRunning, vqdk.IqdW.LoadString("IDS_MSG_ASP_SCAN_IN_PROGRESS"));
+                            ucMalwareResults.ShowScanningMessage(malwareScanRunning, vqdk.IqdW.LoadString("IDS_MSG_ASP_SCAN_IN_PROGRESS"));
                             TbMalwareProtection.Content = ucMalwareResults;
                         }
                         else
@@ -471,8 +471,8 @@ namespace i6kl
                         {
                             ucMalwareResults.MalCleanBtn.IsEnabled = false;
                             ucMalwareResults.btnCleanNowUpper.IsEnabled = false;
-                            ucMalwareResults.q6HN();
-                            ucMalwareResults.Y6HZ(false);
+                            ucMalwareResults.ShowScanningPanel();
+                            ucMalwareResults.ShowScanDoneButtons(false);
                             ucMalwareResults.MalStopScanBtn.Visibility = Visibility.Hidden;
                         }
 
@@ -585,7 +585,7 @@ namespace i6kl
                 if (ucStartup != null)
                 {
                     // Clears the busy flag before the UI refresh is posted to the dispatcher.
-                    ucStartup.o6vX = false;
+                    ucStartup.isLoadStarted = false;
                     W6XH(ShowStartupResults);
                 }
             }
@@ -605,8 +605,8 @@ namespace i6kl
                     // user cannot act on a list that is being rebuilt.
                     cqVA.pqVB.bqDN = true;
                     enableDisableStartupManager(false);
-                    ucStartup.N6hE();
-                    ucStartup.K6hh();
+                    ucStartup.ShowLoadingOverlay();
+                    ucStartup.LoadStartupList();
                 }
             }
             catch (Exception ex)

@@ -138,11 +138,11 @@ namespace i6kl
             {
                 if (cqVA.pqVB.Iqts && malwareScanRunning)
                 {
-                    ucMalwareResults.T6Hd(true, "");
+                    ucMalwareResults.ShowScanningMessage(true, "");
                 }
                 else
                 {
-                    ucMalwareResults.T6Hd(false, "");
+                    ucMalwareResults.ShowScanningMessage(false, "");
                 }
             }
             ucMalwareResults.txtTotalTracesMarked.Text = returnFooterString(false);
@@ -276,7 +276,7 @@ namespace i6kl
         {
             if ((object)ucIdentityProtector != null)
             {
-                ucIdentityProtector.C6aU(cqVA.pqVB.cqWp);
+                ucIdentityProtector.ShowHeaderCount(cqVA.pqVB.cqWp);
             }
             if (!cqVA.pqVB.Iqts)
             {
@@ -455,7 +455,7 @@ namespace i6kl
                 R67u = ShowTempFilesDetails(true);
                 TbTempFiles.Content = R67u;
                 cqVA.pqVB.WqDW = true;
-                R67u.q6H7();
+                R67u.HideScanningPanel();
                 // The "no scan yet" text is shown only when both M6cv() and LqWw are zero.
                 if (K6qD.m6qU.M6cv() == 0 && cqVA.pqVB.LqWw == 0L)
                 {
@@ -677,7 +677,7 @@ namespace i6kl
         private void ShowStartupResults()
         {
             cqVA.pqVB.bqDN = false;
-            ucStartup.x6hM();
+            ucStartup.HideLoadingOverlay();
             enableDisableStartupManager(true);
             SetStartupManagerTabItemsValue(false);
             TbStartup.Content = ucStartup;

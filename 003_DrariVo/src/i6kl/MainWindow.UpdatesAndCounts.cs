@@ -470,10 +470,10 @@ namespace i6kl
 				mT7.fTp fileHelper = new mT7.fTp();
 				foreach (KeyValuePair<string, List<FolderScans.FolderScanResult>> entry in JunkScan.JunkScanner.HT4)
 				{
-					string scanArea = categories.GetCategoryDisplayName(Convert.ToInt32(categories.aVa(entry.Key.Trim())));
+					string scanArea = categories.GetCategoryDisplayName(Convert.ToInt32(categories.GetCategoryTypeValue(entry.Key.Trim())));
 					foreach (FolderScans.FolderScanResult result in entry.Value)
 					{
-						foreach (FileInfo file in fileHelper.iBg(result))
+						foreach (FileInfo file in fileHelper.GetResultFiles(result))
 						{
 							if (!file.Exists)
 							{

@@ -40,9 +40,9 @@ namespace i6kl
 
                         ucUtilityKitProduct = new UtilityKitProductCard.UcUtilityKitProduct();
                         ucUtilityKitProduct.productName.Text = dcProdInfo.Value.ProductName;
-                        ucUtilityKitProduct.productDesc.Text = dcProdInfo.Value.q2g();
-                        string iconPath = dcProdInfo.Value.M20();
-                        var strProductInstaller = dcProdInfo.Value.yC9();
+                        ucUtilityKitProduct.productDesc.Text = dcProdInfo.Value.GetDescription();
+                        string iconPath = dcProdInfo.Value.GetIconPath();
+                        var strProductInstaller = dcProdInfo.Value.GetProductInstaller();
 
 
                         //Load Icon image
@@ -57,7 +57,7 @@ namespace i6kl
 
                         pee.pex.PBInstalledState _installState = pee.pex.PBInstalledState.NotInstalled;
 
-                        wkC.gk2.nwz.qm3(out _installState, out intAlreadyUpdatedStatus, dcProdInfo.Value.V2v(), dcProdInfo.Value.X2f(), dcProdInfo.Value.u2O(), dcProdInfo.Value.l2I(), out strInstalledProductVersion);
+                        wkC.gk2.nwz.qm3(out _installState, out intAlreadyUpdatedStatus, dcProdInfo.Value.GetRegistryKeyPath(), dcProdInfo.Value.GetDefaultFolder(), dcProdInfo.Value.GetProgramFile(), dcProdInfo.Value.GetFolderValueName(), out strInstalledProductVersion);
                         if (_installState == pee.pex.PBInstalledState.Installed)
                         {
                             isProductInstalled = true;
@@ -81,17 +81,17 @@ namespace i6kl
                         }
 
 
-                        ucUtilityKitProduct.btnTryItNow.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
-                        ucUtilityKitProduct.btnTryItNow.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.btnTryItNow.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.GetInstallUrl(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.GetEULA(), dcProdInfo.Value.GetPrivacyPolicy());
+                        ucUtilityKitProduct.btnTryItNow.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.GetInstallUrl(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.GetEULA(), dcProdInfo.Value.GetPrivacyPolicy());
 
-                        ucUtilityKitProduct.btnStartScan.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
-                        ucUtilityKitProduct.btnStartScan.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.v2P(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.A20(), dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.btnStartScan.Click -= (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.GetInstallUrl(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.GetEULA(), dcProdInfo.Value.GetPrivacyPolicy());
+                        ucUtilityKitProduct.btnStartScan.Click += (sender, e) => cBtnInstall_Click(this, e, dcProdInfo.Value.GetInstallUrl(), dcProdInfo.Value.ProductName, isProductInstalled, dcProdInfo.Value.GetEULA(), dcProdInfo.Value.GetPrivacyPolicy());
 
-                        ucUtilityKitProduct.productEula.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.A20());
-                        ucUtilityKitProduct.productEula.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.A20());
+                        ucUtilityKitProduct.productEula.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.GetEULA());
+                        ucUtilityKitProduct.productEula.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.GetEULA());
 
-                        ucUtilityKitProduct.productPP.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
-                        ucUtilityKitProduct.productPP.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.P20());
+                        ucUtilityKitProduct.productPP.MouseLeftButtonDown -= (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.GetPrivacyPolicy());
+                        ucUtilityKitProduct.productPP.MouseLeftButtonDown += (sender, e) => UKIEula_MouseLeftButtonDown(this, e, dcProdInfo.Value.GetPrivacyPolicy());
 
                         ucUtilityKit.UKStackPanelProducts.Children.Add(ucUtilityKitProduct);
                     }

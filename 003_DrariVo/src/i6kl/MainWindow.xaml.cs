@@ -790,8 +790,8 @@ namespace i6kl
                 wkC.gk2.nwz.SetLanguageName(aqN.bqZC());
                 (Application.Current as DrariVo.App).LanguageCode = aqN.bqZC();
                 wkC.gk2.nwz.SetLanguageId(aqN.eqZo());
-                iqdW.SqdT();
-                iqdW.hqdb();
+                iqdW.LoadStrings();
+                iqdW.LoadCategories();
                 iqdW = null;
                 s6WG.E6Ww.P6WT("BackupRestore_Status", "0", RegistryValueKind.String);
             }

@@ -51,7 +51,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			long totalSize = 0L;
 			// Captured before any work starts, so the release call at the end runs even when the
 			// scan had no results.
-			bool releaseRequired = mT7.fTp.aBV();
+			bool releaseRequired = mT7.fTp.DisableFsRedirection();
 			if (junkItems.Count <= 0 && extraItems.Count <= 0)
 			{
 				cqVA.pqVB.eqtV = false;
@@ -119,7 +119,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					// The display type is derived from the category key: it is mapped to an index
 					// with aVa, turned back into a name with GetCategoryKey, and underscores become spaces.
 					// For example, a name like "Temp_Files" would display as "Temp Files".
-					row[4] = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(category.Key.ToString()))).ToString().Replace("_", " ");
+					row[4] = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.GetCategoryTypeValue(category.Key.ToString()))).ToString().Replace("_", " ");
 					targetTable.Rows.Add(row);
 					categoryIndex++;
 				}
@@ -136,12 +136,12 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						string typeName = categoryRow["Type"].ToString().Trim();
 						if (typeName.Trim() == "Taskbar Jumplist".Trim() || typeName.Trim() == "Windows Log Files" || typeName.Trim() == "Memory Dumps" || typeName.Trim() == "Chkdsk File Fragments")
 						{
-							if (scanResults.aVa(typeName.Trim()) == scanResults.aVa(category.Key.ToString().Trim()))
+							if (scanResults.GetCategoryTypeValue(typeName.Trim()) == scanResults.GetCategoryTypeValue(category.Key.ToString().Trim()))
 							{
 								items.AddRange(category.Value);
 							}
 						}
-						if (scanResults.aVa(categoryRow["Type"].ToString().Trim()) == scanResults.aVa(category.Key.ToString().Trim()))
+						if (scanResults.GetCategoryTypeValue(categoryRow["Type"].ToString().Trim()) == scanResults.GetCategoryTypeValue(category.Key.ToString().Trim()))
 						{
 							items.AddRange(category.Value);
 						}
@@ -160,7 +160,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 								MainWindow.FileResultRow resultItem = new MainWindow.FileResultRow();
 								string detectedItem = (resultItem.DetectedItem = string.Empty);
 								resultItem.DateModified = file.GetFoundAt().ToString();
-								resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(categoryRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+								resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.GetCategoryTypeValue(categoryRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
 								resultItem.ScanArea = file.Name.ToString();
 								resultItem.FileSize = mT7.fTp.ATr(file.GetSizeInBytes());
 								resultItem.SetSize(file.GetSizeInBytes());
@@ -221,7 +221,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						row[1] = fileCount;
 						row[2] = mT7.fTp.ATr(categorySize);
 						row[3] = showSize;
-						row[4] = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(categoryKey.ToString()))).ToString().Replace("_", " ");
+						row[4] = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.GetCategoryTypeValue(categoryKey.ToString()))).ToString().Replace("_", " ");
 						specialTable.Rows.Add(row);
 					}
 				}
@@ -235,7 +235,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						{
 							// If several junk keys map to the same index, the last match wins and
 							// replaces items. Earlier matches are not merged.
-							if (scanResults.aVa(typeName.Trim()) == scanResults.aVa(category.Key.ToString().Trim()) && junkItems.ContainsKey(category.Key.Trim()))
+							if (scanResults.GetCategoryTypeValue(typeName.Trim()) == scanResults.GetCategoryTypeValue(category.Key.ToString().Trim()) && junkItems.ContainsKey(category.Key.Trim()))
 							{
 								// TryGetValue writes null into items when the key is missing. The
 								// ContainsKey check in the condition above prevents that, so the
@@ -253,7 +253,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 									string detectedItem = (resultItem.DetectedItem = string.Empty);
 									resultItem.DateModified = file.GetFoundAt().ToString();
 									resultItem.ScanArea = file.Name.ToString();
-									resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+									resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.GetCategoryTypeValue(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
 									resultItem.FileSize = mT7.fTp.ATr(file.GetSizeInBytes());
 									resultItem.SetSize(file.GetSizeInBytes());
 									resultItem.Filepath = file.FullPath;
@@ -272,7 +272,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					items = new List<CleanerItems.JunkItem>();
 					foreach (KeyValuePair<string, List<CleanerItems.JunkItem>> category in extraItems)
 					{
-						if (scanResults.aVa(specialRow["Type"].ToString().Trim()) == scanResults.aVa(category.Key.ToString().Trim()) && extraItems.ContainsKey(category.Key.Trim()))
+						if (scanResults.GetCategoryTypeValue(specialRow["Type"].ToString().Trim()) == scanResults.GetCategoryTypeValue(category.Key.ToString().Trim()) && extraItems.ContainsKey(category.Key.Trim()))
 						{
 							extraItems.TryGetValue(category.Key.Trim(), out items);
 						}
@@ -287,7 +287,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 								string detectedItem = (resultItem.DetectedItem = string.Empty);
 								resultItem.DateModified = file.GetFoundAt().ToString();
 								resultItem.ScanArea = file.Name.ToString();
-								resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.aVa(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
+								resultItem.ItemScanArea = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.GetCategoryTypeValue(specialRow["Type"].ToString().Trim().ToString()))).ToString().Replace("_", " ");
 								resultItem.FileSize = mT7.fTp.ATr(file.GetSizeInBytes());
 								resultItem.SetSize(file.GetSizeInBytes());
 								resultItem.Filepath = file.FullPath;
@@ -323,7 +323,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			}
 			if (releaseRequired)
 			{
-				mT7.fTp.uBU();
+				mT7.fTp.RevertFsRedirection();
 			}
 		}
 		catch (Exception ex)
@@ -491,7 +491,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 				return;
 			}
 			FileInfo info = new FileInfo(parts[0]);
-			bool deleted = DeleteFileSystemCleanTemp(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true, systemCleanerUpdate: true);
+			bool deleted = DeleteFileSystemCleanTemp(info, mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true, systemCleanerUpdate: true);
 			if (deleted)
 			{
 				// The result store entry is removed only after the file itself has been deleted.
@@ -580,7 +580,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			R67u.btnCleanNowUpper.IsEnabled = false;
 			R67u.TempRescanBtn.Visibility = Visibility.Collapsed;
 			TbTempFiles.Content = R67u;
-			R67u.g6Hp();
+			R67u.ShowScanningPanel();
 			Q6w1(true, MainWindow.eFixAllModule.Temp);
 			BackgroundWorker cleanWorker = new BackgroundWorker();
 			cleanWorker.WorkerReportsProgress = true;
@@ -666,7 +666,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			if (File.Exists(parts[0]))
 			{
 				FileInfo info = new FileInfo(parts[0]);
-				removed = DeleteFileSystemCleanTemp(info, mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true);
+				removed = DeleteFileSystemCleanTemp(info, mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM), returnFileTup: true);
 				if (removed)
 				{
 					_ = new CleanerStore.SystemCleanerStore().DeleteJunkFile(parts[0]);

@@ -127,7 +127,7 @@ namespace i6kl
                 }
                 // Runs outside the null check above. It relies on R67u having been created at the
                 // top of this handler.
-                R67u.q6H7();
+                R67u.HideScanningPanel();
                 cqVA.pqVB.HqD2 = false;
                 // These final refresh calls run in this order only after every counter above has
                 // been updated, so the summary reflects the post-clean values.
@@ -311,12 +311,12 @@ namespace i6kl
                     bool hasResultView = ucMalwareResults != null;
                     if (hasResultView)
                     {
-                        ucMalwareResults.q6HN(false);
-                        ucMalwareResults.Y6HZ(true);
+                        ucMalwareResults.ShowScanningPanel(false);
+                        ucMalwareResults.ShowScanDoneButtons(true);
                     }
                     loadMalwareResultView();
                     // This call is outside the X673 null check above.
-                    ucMalwareResults.T6Hd(false, "");
+                    ucMalwareResults.ShowScanningMessage(false, "");
                 }
             }
             catch (Exception ex)
@@ -851,10 +851,10 @@ namespace i6kl
                     // Paths under the system folder are compared case-insensitively. For them, aBV
                     // is called first and its result recorded, so uBU is only called when aBV
                     // returned true.
-                    bool inSystemFolder = r6jv.ToLower().StartsWith(mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower()) || r6jv.ToLower() == mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower();
+                    bool inSystemFolder = r6jv.ToLower().StartsWith(mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower()) || r6jv.ToLower() == mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower();
                     if (inSystemFolder)
                     {
-                        redirectionChanged = mT7.fTp.aBV();
+                        redirectionChanged = mT7.fTp.DisableFsRedirection();
                     }
                     if (isRecycleBin)
                     {
@@ -872,7 +872,7 @@ namespace i6kl
                     }
                     if (redirectionChanged)
                     {
-                        mT7.fTp.uBU();
+                        mT7.fTp.RevertFsRedirection();
                     }
                 }
                 r6jv = null;
@@ -941,10 +941,10 @@ namespace i6kl
                 if (hasPath)
                 {
                     bool redirectionChanged = false;
-                    bool inSystemFolder = path.ToLower().StartsWith(mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower()) || path.ToLower() == mT7.fTp.hB8(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower();
+                    bool inSystemFolder = path.ToLower().StartsWith(mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower()) || path.ToLower() == mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower();
                     if (inSystemFolder)
                     {
-                        redirectionChanged = mT7.fTp.aBV();
+                        redirectionChanged = mT7.fTp.DisableFsRedirection();
                     }
                     string arguments;
                     if (isRecycleBin)
@@ -966,7 +966,7 @@ namespace i6kl
                     }
                     if (redirectionChanged)
                     {
-                        mT7.fTp.uBU();
+                        mT7.fTp.RevertFsRedirection();
                     }
                 }
                 path = null;

@@ -27,16 +27,16 @@ namespace mT7
         }
 
         /// <summary>File name patterns, space separated, used when a scan gives no pattern.</summary>
-        public static string VBG;
+        public static string FilePatterns;
         /// <summary>Size the files must compare to with TBT, such as "0 KB".</summary>
-        public static string XBB;
+        public static string SizeFilter;
         /// <summary>Comparison of the size filter: "=", "&lt;", "&gt;", "&lt;=" or "&gt;=".</summary>
-        public static string TBT;
+        public static string SizeComparison;
         /// <summary>"MOD_SC" keeps only files last written before UBF.</summary>
-        public static string sBA;
-        public static DateTime UBF;
+        public static string DateFilter;
+        public static DateTime ModifiedBefore;
         /// <summary>Names of the files that could not be deleted, each followed by ";".</summary>
-        public static string QB2;
+        public static string UndeletedFiles;
 
         private static IntPtr redirectionState = IntPtr.Zero;
 
@@ -77,7 +77,7 @@ namespace mT7
         }
 
         /// <summary>Path of a shell folder; empty when the machine has none.</summary>
-        public static string hB8(CSIDL folder)
+        public static string GetShellFolderPath(CSIDL folder)
         {
             return Environment.GetFolderPath((Environment.SpecialFolder)(int)folder);
         }
@@ -86,7 +86,7 @@ namespace mT7
         /// Switches the 64-bit file system redirection off for this thread, so System32 is the
         /// native one; true when it was switched off and uBU must switch it on again.
         /// </summary>
-        public static bool aBV()
+        public static bool DisableFsRedirection()
         {
             try
             {
@@ -105,7 +105,7 @@ namespace mT7
         }
 
         /// <summary>Switches the redirection that aBV switched off on again.</summary>
-        public static void uBU()
+        public static void RevertFsRedirection()
         {
             try
             {
@@ -129,7 +129,7 @@ namespace mT7
         /// without their meaning being shown, and are not read here. Null when the folder does
         /// not exist.
         /// </summary>
-        public FolderScanResult NBc(string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern, bool flag5)
+        public FolderScanResult FindFiles(string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern, bool flag5)
         {
             if (string.IsNullOrEmpty(folderPath) || !Directory.Exists(folderPath))
             {
@@ -138,8 +138,8 @@ namespace mT7
             string[] patterns;
             if (!string.IsNullOrEmpty(searchPattern))
                 patterns = new[] { searchPattern };
-            else if (!string.IsNullOrEmpty(VBG))
-                patterns = VBG.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            else if (!string.IsNullOrEmpty(FilePatterns))
+                patterns = FilePatterns.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             else
                 patterns = new[] { "*" };
 
@@ -183,30 +183,30 @@ namespace mT7
         }
 
         /// <summary>NBc for a scan whose running count and bytes are shown elsewhere.</summary>
-        public FolderScanResult TTz(long runningCount, long runningSize, string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern)
+        public FolderScanResult FindFilesCounted(long runningCount, long runningSize, string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern)
         {
-            return NBc(folderPath, searchPattern, topDirectoryOnly, flag2, flag3, flag4, folderPattern, true);
+            return FindFiles(folderPath, searchPattern, topDirectoryOnly, flag2, flag3, flag4, folderPattern, true);
         }
 
         /// <summary>The files of a scan result; empty for none.</summary>
-        public List<FileInfo> iBg(FolderScanResult result)
+        public List<FileInfo> GetResultFiles(FolderScanResult result)
         {
             return result == null ? new List<FileInfo>() : new List<FileInfo>(result.Files);
         }
 
         // ATr and iBg under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them.
         public static string GetSize(long size) { return ATr(size); }
-        public List<FileInfo> GetJunkFiles(FolderScanResult result) { return iBg(result); }
+        public List<FileInfo> GetJunkFiles(FolderScanResult result) { return GetResultFiles(result); }
 
         private static bool Keeps(FileInfo file)
         {
-            if (sBA == "MOD_SC" && file.LastWriteTime >= UBF)
+            if (DateFilter == "MOD_SC" && file.LastWriteTime >= ModifiedBefore)
                 return false;
-            if (!string.IsNullOrEmpty(XBB) && !string.IsNullOrEmpty(TBT))
+            if (!string.IsNullOrEmpty(SizeFilter) && !string.IsNullOrEmpty(SizeComparison))
             {
-                long limit = ParseSize(XBB);
+                long limit = ParseSize(SizeFilter);
                 int order = file.Length.CompareTo(limit);
-                switch (TBT)
+                switch (SizeComparison)
                 {
                     case "=": return order == 0;
                     case "<": return order < 0;

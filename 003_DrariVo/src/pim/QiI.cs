@@ -1,22 +1,22 @@
-using IGy;
+using SingleValues;
 using Triples;
 using PairTypes;
 
-namespace pim
+namespace TupleFactories
 {
-    public static class QiI
+    public static class TupleFactory
     {
-        public static AGB<T> Gik<T>(T first)
+        public static SingleValue<T> CreateSingle<T>(T first)
         {
-            return new AGB<T>(first);
+            return new SingleValue<T>(first);
         }
 
-        public static ValuePair<T1, T2> lie<T1, T2>(T1 first, T2 second)
+        public static ValuePair<T1, T2> CreatePair<T1, T2>(T1 first, T2 second)
         {
             return new ValuePair<T1, T2>(first, second);
         }
 
-        public static Triple<T1, T2, T3> jiZ<T1, T2, T3>(T1 first, T2 second, T3 third)
+        public static Triple<T1, T2, T3> CreateTriple<T1, T2, T3>(T1 first, T2 second, T3 third)
         {
             return new Triple<T1, T2, T3>(first, second, third);
         }

@@ -26,7 +26,7 @@ namespace vqdk
         public static string Folder = AppDomain.CurrentDomain.BaseDirectory;
 
         /// <summary>Loads the strings: English first, then the chosen language over it.</summary>
-        public void SqdT()
+        public void LoadStrings()
         {
             Dictionary<string, string> loaded = new Dictionary<string, string>();
             ReadIni(Path.Combine(Folder, "apc_en.ini"), loaded, true);
@@ -38,7 +38,7 @@ namespace vqdk
         }
 
         /// <summary>Loads the item categories of categories.ini: "key=category|name".</summary>
-        public void hqdb()
+        public void LoadCategories()
         {
             Dictionary<string, string> entries = new Dictionary<string, string>();
             ReadIni(Path.Combine(Folder, "categories.ini"), entries, false);
@@ -60,7 +60,7 @@ namespace vqdk
         {
             if (strings.Count == 0)
             {
-                new IqdW(gqNH.AqN5.rqZp()).SqdT();
+                new IqdW(gqNH.AqN5.rqZp()).LoadStrings();
             }
             string value;
             if (key == null || !strings.TryGetValue(key.ToUpper(), out value))

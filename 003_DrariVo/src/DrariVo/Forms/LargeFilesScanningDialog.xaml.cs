@@ -297,11 +297,11 @@ namespace DrariVo.Forms
       // typed path is passed without any check, and the selected index is -1 if nothing is
       // selected.
       Close();
-      MainWindow.h6CL.ucLargeFiles.d6ng( PathTxtBox.Text , SizeTxtBox.SelectedIndex );
+      MainWindow.h6CL.ucLargeFiles.SetScanOptions( PathTxtBox.Text , SizeTxtBox.SelectedIndex );
 
       // Passes null for both the sender and the event args, so that method must not rely on either
       // one.
-      MainWindow.h6CL.ucLargeFiles.x6nK( null , null );
+      MainWindow.h6CL.ucLargeFiles.StartScan( null , null );
     }
 
     private void BtnBrowse_Click( object sender , RoutedEventArgs e )

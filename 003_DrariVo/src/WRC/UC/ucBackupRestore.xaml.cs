@@ -11,7 +11,7 @@ using System.Management;
 using System.Diagnostics.Eventing.Reader;
 using System.Collections;
 using Microsoft.Win32;
-using bPLq;
+using RegistryBackupEntries;
 using WRC;
 using RegistryBackups;
 
@@ -25,8 +25,8 @@ namespace WRC.UC
         public JdY.RdI Logger = new JdY.RdI();
         public Window ParentWindow;
         private string className = "ucBackupRestore.cs";
-        private ObservableCollection<aPLv> backupList;
-        private ObservableCollection<aPLv> backupLogs;
+        private ObservableCollection<RegistryBackupEntry> backupList;
+        private ObservableCollection<RegistryBackupEntry> backupLogs;
 
         /// <summary>
         /// InitializeComponent must run first, because the following calls use the named controls.
@@ -249,7 +249,7 @@ namespace WRC.UC
 
             try
             {
-                backupLogs = new ObservableCollection<aPLv>();
+                backupLogs = new ObservableCollection<RegistryBackupEntry>();
 
                 // OrderByDescending compares full path strings, not dates. Every current
                 // DateTime.Now.Ticks value has 18 digits, so string order matches time order and
@@ -284,7 +284,7 @@ namespace WRC.UC
                                     // ExclusionID keeps the bare file name, which the restore and
                                     // remove handlers use to rebuild the path. RegistryPath is the
                                     // date text bound to the grid column.
-                                    backupLogs.Add(new aPLv { RegistryPath = res01.ToString(), ExclusionID = fileNameInfo.Name });
+                                    backupLogs.Add(new RegistryBackupEntry { RegistryPath = res01.ToString(), ExclusionID = fileNameInfo.Name });
                                 }
 
                             }
@@ -400,7 +400,7 @@ namespace WRC.UC
                         {
                             // Only the first selected cell is used. Single selection mode allows
                             // one row.
-                            String path = cqVA.pqVB.BackupPath + @"\" + ((aPLv)dgBackupLog.SelectedCells[0].Item).ExclusionID;
+                            String path = cqVA.pqVB.BackupPath + @"\" + ((RegistryBackupEntry)dgBackupLog.SelectedCells[0].Item).ExclusionID;
 
                             // A file that is already gone is not treated as an error; the list is
                             // simply rescanned.
@@ -472,7 +472,7 @@ namespace WRC.UC
 
                     // The selection is read here on the UI thread, so the worker only receives the
                     // file name and never touches the grid.
-                    String ss = ((aPLv)dgBackupLog.SelectedCells[0].Item).ExclusionID;
+                    String ss = ((RegistryBackupEntry)dgBackupLog.SelectedCells[0].Item).ExclusionID;
 
                     var t = new Thread(() =>
                     {
@@ -500,7 +500,7 @@ namespace WRC.UC
             {
                 // The backup is refused before any button or status change when the disk check
                 // fails.
-                if (!EngineInterop.SystemCalls.rEWT())
+                if (!EngineInterop.SystemCalls.HasRoomForRegistryBackup())
                 {
                     i6kl.MainWindow.h6CL.M6GB(ParentWindow, vqdk.IqdW.LoadString("IDS_MSG_BACKUP_ABORTED_LOW_DISK_600_MB"), false);
                     return;
