@@ -76,7 +76,7 @@ namespace BootTimeCleanup
                     return false;
                 }
 
-                // The DLL name must match the process platform, because pjP looks for exactly this
+                // The DLL name must match the process platform, because NativeDllExists looks for exactly this
                 // file.
                 if (EngineInterop.SystemCalls.GetPlatform() == pee.pex.Platform.X64)
                     nativeDllName = "NativeCleanup_x64.dll";
@@ -87,7 +87,7 @@ namespace BootTimeCleanup
                 if (NativeDllExists())
                 {
                     nativeTaskPath = GetNativeTaskPath(false);
-                    // The boot registration is rewritten on every call. Mja and tjD call bjo each
+                    // The boot registration is rewritten on every call. Mja and DeleteKeyOrValueAtNextBoot call bjo each
                     // time they run.
                     SetupRebootTask(nativeTaskPath, 0);
                     initialized = true;

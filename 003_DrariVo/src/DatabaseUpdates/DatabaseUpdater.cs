@@ -71,7 +71,7 @@ namespace DatabaseUpdates
                     _CRCData = new Dictionary<int, List<ulong>>();
                 }
                 int tableRows = 0;
-                // The D<>'' filter keeps empty blobs out, so d3L never gets a zero-length row from
+                // The D<>'' filter keeps empty blobs out, so ByteArrayToList never gets a zero-length row from
                 // this query.
                 updateDb.TableData = updateDb.QueryData("Select * from " + _DatabasTable + " where D<>''");
                 tableRows = updateDb.TableData.Tables[0].Rows.Count;
@@ -107,7 +107,7 @@ namespace DatabaseUpdates
         }
 
         /// <summary>
-        /// Same merge as LuO, plus every checksum the update adds for an id is removed from
+        /// Same merge as InsertCRCIncUpdateSafe, plus every checksum the update adds for an id is removed from
         /// _CRCDataNoc for that id. A failed row sets result to false, but the loop goes on with
         /// the remaining rows.
         /// </summary>
@@ -217,7 +217,7 @@ namespace DatabaseUpdates
                                 CRCReDoc.Add(data.Key, data.Value);
                                 System.Data.DataRow row = mainDb.UpdateData.Tables[0].NewRow();
                                 // Each value takes 8 bytes via BitConverter, so 3 checksums become
-                                // a 24-byte blob. d3L reads the blob back in the same 8-byte
+                                // a 24-byte blob. ByteArrayToList reads the blob back in the same 8-byte
                                 // steps.
                                 databyte = new byte[data.Value.Count * 8];
                                 data.Value.ForEach(x => { System.Buffer.BlockCopy(BitConverter.GetBytes(Convert.ToUInt64(x)), 0, databyte, k, 8); k = k + 8;  });
@@ -265,7 +265,7 @@ namespace DatabaseUpdates
         }
         /// <summary>
         /// String version of Aum. D holds comma-joined values, each passed through logger.WjZ on
-        /// write and again by s34 on read. An empty dictionary does nothing.
+        /// write and again by StringToListValue on read. An empty dictionary does nothing.
         /// </summary>
         public void CommitDataInMainDbString(pee.pex.eDbType _DatabasTable, ref Dictionary<int, List<string>> _StrData)
         {
@@ -388,7 +388,7 @@ namespace DatabaseUpdates
         }
 
         /// <summary>
-        /// String counterpart of ru1. Values the update adds for an id are removed from that id's
+        /// String counterpart of InsertCRCIncUpdate. Values the update adds for an id are removed from that id's
         /// _StrDataNoc list, then merged into _StrData.
         /// </summary>
         public bool InsertStringIncUpdate(pee.pex.eDbType _DatabasTable, out string message, ref Dictionary<int, List<string>> _StrData, ref Dictionary<int, List<string>> _StrDataNoc)
@@ -656,7 +656,7 @@ namespace DatabaseUpdates
             return vCRCInfo;
         }
         /// <summary>
-        /// Decodes like d3L into T. Under BEST_APPLICATION_PERFORMANCE it builds a HashSet, so
+        /// Decodes like ByteArrayToList into T. Under BEST_APPLICATION_PERFORMANCE it builds a HashSet, so
         /// duplicates collapse and there is no order. Otherwise it builds a sorted List that keeps
         /// duplicates. On a failure it returns whatever was added before the error.
         /// </summary>
@@ -711,7 +711,7 @@ namespace DatabaseUpdates
         }
 
         /// <summary>
-        /// Text counterpart of F38: a HashSet or a sorted List, chosen by the same setting. A part
+        /// Text counterpart of GenByteArrayToList: a HashSet or a sorted List, chosen by the same setting. A part
         /// that cannot convert to T stops the split and is logged, and the partial collection is
         /// returned.
         /// </summary>

@@ -29,7 +29,7 @@ namespace DriverUpdates
 				if (ListFiles.ListFileStore.Load<IWs[]>(ref this.K6ux, F6tU.h6tV.ScannedDriversFile))
 				{
 					this.p6ue = new Dictionary<int, IWs>();
-					// Counts installed drivers that pass the RS6R.OS6b filter. This runs before
+					// Counts installed drivers that pass the DriverFilters.Instance.HasName filter. This runs before
 					// the null and empty check below, so the array from a successful read must be
 					// non-null here.
 					this.totalDriverCount = this.K6ux.Where(DriverFilters.Instance.HasName).Count<IWs>();
@@ -157,7 +157,7 @@ namespace DriverUpdates
 			{
 				this.p6ue = null;
 			}
-			// If there is no separate saved list, or it cannot be read, M6ui falls back to the
+			// If there is no separate saved list, or it cannot be read, BackedUpDrivers falls back to the
 			// same array reference as K6ux.
 			if (File.Exists(F6tU.h6tV.BackupDriversFile))
 			{
@@ -452,7 +452,7 @@ namespace DriverUpdates
 				}
 				else
 				{
-					// A backup is only chosen when there are archives and O6uj is set. The first
+					// A backup is only chosen when there are archives and selectedBackupName is set. The first
 					// archive that matches the Matches filter is the one loaded.
 					backupFilter.backupName = this.selectedBackupName;
 					if (string.IsNullOrEmpty(backupFilter.backupName))
@@ -710,7 +710,7 @@ namespace DriverUpdates
 			cancelState.stopped = false;
 			try
 			{
-				// Cancelling runs on its own thread. This method returns WSqS right away, before
+				// Cancelling runs on its own thread. This method returns stopped right away, before
 				// that thread can set it.
 				new Thread(new ThreadStart(cancelState.CancelRunningOperation))
 				{

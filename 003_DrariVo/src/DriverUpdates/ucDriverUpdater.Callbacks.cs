@@ -124,7 +124,7 @@ namespace DriverUpdates
                     case PROGRESS_TYPE.PROGRESS_OSMT_RST_LIST_COMPLETE:
                         {                          
                             totalDriverCount = nTotalDriversToScan;                            
-                            // K6ux, p6ue and v6ua must be set here before any list item arrives.
+                            // K6ux, p6ue and totalDriverCount must be set here before any list item arrives.
                             // Item handlers index K6ux by currentItemPos, so each position must be
                             // below nTotalDriversToScan. An item that arrives first, or out of
                             // range, throws and is only logged by the outer catch.
@@ -318,7 +318,7 @@ namespace DriverUpdates
                                 updateItem.Category = I6uv[currentItemPos].category;
                                 updateItem.SetCategoryId(I6uv[currentItemPos].YWe);
                                 updateItem.SetName(I6uv[currentItemPos].driverName);
-                                // Each download entry takes the control's H6uR value, not a value
+                                // Each download entry takes the control's selectedBackupPath value, not a value
                                 // from the driver record.
                                 updateItem.SetLocation(selectedBackupPath);                                
                                 RestoreBackups.BackupDriverList.Drivers.Add(updateItem);                                
@@ -411,7 +411,7 @@ namespace DriverUpdates
             try
             {
                 // The request is copied into unmanaged UTF-16 memory and its pointer is returned.
-                // g636 keeps the pointer and D63q marks that it was handed out. The method returns
+                // webRequestBuffer keeps the pointer and webRequestBufferSet marks that it was handed out. The method returns
                 // 0 on both paths.
                 webRequestBuffer = Marshal.StringToHGlobalUni(requestToSend.ToString());
                 outputData = webRequestBuffer;
@@ -444,7 +444,7 @@ namespace DriverUpdates
         private void RegisterNow(object sender, System.Windows.RoutedEventArgs e)
         {
             i6kl.MainWindow.h6CL.clearResultsBeforeStartingScan(3);
-            // RescanModules(3) runs only when W6A7 reports false, after clearResultsBeforeStartingScan(3) has been called in every
+            // RescanModules(3) runs only when IsDriverScanRunning reports false, after clearResultsBeforeStartingScan(3) has been called in every
             // case.
             if (!i6kl.MainWindow.h6CL.IsDriverScanRunning())
             {
@@ -772,7 +772,7 @@ namespace DriverUpdates
                     // items, so Click never piles up on a reused item.
                     lbMenuItems.ContextMenu.Items.Clear();
 
-                    // The ignore option is offered only when W6A7 returns true. Otherwise the menu
+                    // The ignore option is offered only when IsDriverScanRunning returns true. Otherwise the menu
                     // opens empty.
                     if (i6kl.MainWindow.h6CL.IsDriverScanRunning())
                     {

@@ -479,10 +479,10 @@ namespace DriverUpdates
 			internal void CancelRunningOperation()
 			{
 				// 27 is the fallback value. If no scan, backup or restore is running, DriverSdk.StopOperation is
-				// never called and WSqS stays unchanged.
+				// never called and stopped stays unchanged.
 				int operation = 27;
 				bool scanInProgress;
-				// f6uY is checked before T6uz. When both are true, operation 17 is used.
+				// isScanning is checked before isUpdating. When both are true, operation 17 is used.
 				if (!this.owner.isScanning)
 				{
 					scanInProgress = this.owner.isUpdating;
@@ -571,9 +571,9 @@ namespace DriverUpdates
 			{
 				SingleUpdateResult completion = new SingleUpdateResult();
 				completion.update = this;
-				// This runs the update of the driver in USq8 and oSqg (the one device instance of the
-				// row BSqN) before any UI work. TSqU is then marshalled through MainWindow.W6XH with the
-				// result code. If no list item matched the driver's name, BSqN is null and the
+				// This runs the update of the driver in driversToUpdate and newDrivers (the one device instance of the
+				// row item) before any UI work. ShowResult is then marshalled through MainWindow.W6XH with the
+				// result code. If no list item matched the driver's name, item is null and the
 				// thread throws on DeviceInstanceId.
 				completion.result = this.owner.UpdateDrivers(this.driversToUpdate, this.newDrivers, 1, DriverSdk.UPDATE_FLAGS.DCF_INSTALL_NOT_NEEDED_DRIVERS, this.item.DeviceInstanceId);
 				try
@@ -585,8 +585,8 @@ namespace DriverUpdates
 				{
 					MainWindow.h6CL.U62d.cV6("UserUpdates.Remove | " + ex.Message);
 				}
-				// The arrays are released only after the completion has been queued, since TSqU
-				// reads them only through XSq4 and BSqN.
+				// The arrays are released only after the completion has been queued, since ShowResult
+				// reads them only through driverIndex and item.
 				this.driversToUpdate = null;
 				this.newDrivers = null;
 			}
@@ -598,7 +598,7 @@ namespace DriverUpdates
 				this.owner.E6ur.CancelUpdaterOnClose = true;
 				this.owner.E6ur.txtDriverName.Text = this.driverName;
 				this.owner.E6ur.txtDriverName1.Text = this.driverName;
-				// Only the first driver supplies the icon, so USq8 must hold at least one entry or
+				// Only the first driver supplies the icon, so driversToUpdate must hold at least one entry or
 				// this throws.
 				this.owner.E6ur.ImgIcon.Source = DriverCategoryIcons.GetCategoryIcon(this.driversToUpdate[0].category, true, this.driversToUpdate[0].YWe);
 				this.owner.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_DRIVER_UPDATE_STARTED");

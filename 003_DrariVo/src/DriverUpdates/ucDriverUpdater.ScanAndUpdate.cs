@@ -85,7 +85,7 @@ namespace DriverUpdates
 
                 bScanRunning = MainWindow.h6CL.IsDriverScanRunning();
 
-                // When W6A7 reports a scan already running, the reset and the native scan are
+                // When IsDriverScanRunning reports a scan already running, the reset and the native scan are
                 // skipped, but the wrap-up below still runs and stops the timer.
                 if (!bScanRunning)
                 {
@@ -151,7 +151,7 @@ namespace DriverUpdates
                     ListFiles.ListFileStore.SaveDictionary<int, aWw.IWs>(p6ue, h6tV.SelectedDriversFile);
                 }
 
-                // Raises the stored scan count by one each time a scan finishes, before PSqe reports
+                // Raises the stored scan count by one each time a scan finishes, before ShowScanCompleted reports
                 // the area's end (enableDisableTabs), which reads both.
                 MainWindow.h6CL.X62q.y6cL(MainWindow.h6CL.X62q.n6cK() + 1);
 
@@ -289,7 +289,7 @@ namespace DriverUpdates
                 {
                     //Statusbar Start
                     MainWindow.h6CL.Q6w1(true, MainWindow.eFixAllModule.DU);
-                    // GSqK installs the driver and applies the result to the list (YSqV.TSqU).
+                    // InstallUpdate installs the driver and applies the result to the list (SingleUpdateResult.ShowResult).
                     update.InstallUpdate();
                 }));
 
@@ -460,7 +460,7 @@ namespace DriverUpdates
 
                     // Return code 1 is treated as success, 18 as no drivers to install and 2 as
                     // not supported. Every other value is shown as a failure. The update dialog
-                    // shows the result through BSqw (and ASqF for an error code).
+                    // shows the result through InstallResultDialog (and UpdateErrorStatus for an error code).
                     InstallResultDialog installResult = new InstallResultDialog { tSqA = this, tSqb = drvs };
                     if (iInstallResult == 1)
                     {
@@ -746,7 +746,7 @@ namespace DriverUpdates
         #region Backup
         public StringBuilder C6uB()
         {
-            // Each call builds a fresh backup folder path under G6u3 with a new random number as
+            // Each call builds a fresh backup folder path under SdkTempFolder with a new random number as
             // its name, so two calls never share a StringBuilder and normally never share a
             // folder.
             return new StringBuilder().Append(System.IO.Path.Combine(SdkTempFolder, GenerateRandomNumber().ToString()));

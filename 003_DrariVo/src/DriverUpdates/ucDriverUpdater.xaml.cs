@@ -93,7 +93,7 @@ namespace DriverUpdates
 
 		/// <summary>
 		/// Backs up every driver record loaded from F6tU.h6tV.ScannedDriversFile, with no selection filter.
-		/// Unlike BackupSelectedDrivers, it only clears the Y6Wv flag at the end and never sets it.
+		/// Unlike BackupSelectedDrivers, it only clears the SetOperationGoing flag at the end and never sets it.
 		/// </summary>
 		private void BackupAllDrivers()
 		{
@@ -295,7 +295,7 @@ namespace DriverUpdates
 			int result = this.UpdateDrivers(array, array2, -1, DriverUpdaterSdk.DriverSdk.UPDATE_FLAGS.UPDATE_FLAG_ALL, null);
 			try
 			{
-				// The result is shown through jSqW (the list, the header and the update flag); its
+				// The result is shown through UpdateAllResult (the list, the header and the update flag); its
 				// exceptions are caught and logged inside the delegate, so they never reach the
 				// outer catch.
 				i6kl.MainWindow.W6XH(delegate

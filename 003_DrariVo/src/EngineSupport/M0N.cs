@@ -375,7 +375,7 @@ namespace EngineSupport
             return servers;
         }
 
-        /// <summary>Which server an address is: the first of UKm is the primary one, any other an alternate.</summary>
+        /// <summary>Which server an address is: the first of GetUpdateServers is the primary one, any other an alternate.</summary>
         public pee.pex.eCheckForUpdateType GetServerType(string serverUrl)
         {
             return GetUpdateServers(pee.pex.eCheckForUpdateType.Check_All_Servers).FindIndex(url => string.Equals(url, serverUrl, StringComparison.OrdinalIgnoreCase)) == 0

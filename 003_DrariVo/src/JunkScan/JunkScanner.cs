@@ -65,7 +65,7 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string folderPath = Path.Combine(LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_COMMON_APPDATA), "Microsoft\\Windows Defender\\Definition Updates\\Backup");
-				// TTz is given the running count and size totals; the result's own count and bytes
+				// FindFilesCounted is given the running count and size totals; the result's own count and bytes
 				// are then added to nqWd and the KqUA total.
 				FolderScanResult result = longPathFile.FindFilesCounted(pqVB.DqWT, pqVB.vqWB, folderPath, "", false, true, false, true, null);
 				// Removing before adding keeps one entry per category when a scan is repeated;
@@ -124,7 +124,7 @@ namespace JunkScan
 			{
 				LongPathFile longPathFile = new LongPathFile();
 				string folderPath = GetDesktopFolder();
-				// These static settings on LongPathFile shape the next NBc call and are cleared
+				// These static settings on LongPathFile shape the next FindFiles call and are cleared
 				// afterwards so later scans are not affected.
 				LongPathFile.SizeFilter = "0 KB";
 				LongPathFile.SizeComparison = "=";
@@ -305,7 +305,7 @@ namespace JunkScan
 				string systemPath = LongPathFile.GetShellFolderPath(LongPathFile.CSIDL.CSIDL_SYSTEM);
 				LongPathFile.FilePatterns = "*.dat";
 				FolderScanResult systemFonts = longPathFile.FindFiles(systemPath, "*fntcache*.dat", true, true, false, true, null, true);
-				// Restores redirection only if aBV reported that it was changed.
+				// Restores redirection only if DisableFsRedirection reported that it was changed.
 				if (redirectionDisabled)
 				{
 					LongPathFile.RevertFsRedirection();
@@ -360,7 +360,7 @@ namespace JunkScan
 
 		/// <summary>
 		/// Temporary files go into TempFileResults, not JunkFileResults, with the temp-specific
-		/// totals EqWA and GqWb.
+		/// totals TempFileCount and TempFileSize.
 		/// </summary>
 		public void GetTemporaryFiles()
 		{
@@ -1455,7 +1455,7 @@ namespace JunkScan
 
 		/// <summary>
 		/// Builds one result per folder and pattern; VBG is set before each call that scans with an
-		/// empty pattern and cleared before each call that uses a file name, because NBc reads that
+		/// empty pattern and cleared before each call that uses a file name, because FindFiles reads that
 		/// static filter.
 		/// </summary>
 		public void GetWindowsLogFiles()
@@ -1898,7 +1898,7 @@ namespace JunkScan
 
 		/// <summary>
 		/// Resolves Roaming AppData for the user named in pqVB.iqDm, building the profile path
-		/// under Users or Documents and Settings depending on lqVv(); with no user name it uses the
+		/// under Users or Documents and Settings depending on IsVistaOrLater(); with no user name it uses the
 		/// running account's folder. An empty result falls back to the APPDATA value under the
 		/// registry key from GqUe(). Returns an empty string when everything fails.
 		/// </summary>

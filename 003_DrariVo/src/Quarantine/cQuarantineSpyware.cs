@@ -100,7 +100,7 @@ namespace Quarantine
             this.isPaused = value;
         }
         /// <summary>
-        /// The first read with no folder set falls back to cqVA.pqVB.Rqtd. Setting an empty value through
+        /// The first read with no folder set falls back to cqVA.pqVB.QuarantineFolderName. Setting an empty value through
         /// SetQuarantineFolder makes the next read fall back again.
         /// </summary>
         public string kdW()
@@ -279,7 +279,7 @@ namespace Quarantine
             int num2 = 0;
             // gk2.WGN (restart needed) starts each run as false. It is set to true whenever an item
             // is handed to nativeCleaner or a setting asks for restart; a setting that asks for log
-            // off sets gk2.KGZ. Neither is set back to false here.
+            // off sets gk2.LogOffRequired. Neither is set back to false here.
             gk2.WGN = false;
             try
             {
@@ -1566,7 +1566,7 @@ namespace Quarantine
                     {
                         text4 = string.Format("/e \"{0}\" \"{1}\"", filePath, keyPath);
                         // When RegQ.reg already exists, the export goes to RegQ.reg in the folder
-                        // from SKj(true) first. It is then passed to RKI with the target path, and
+                        // from NewUnpackFolder(true) first. It is then passed to RKI with the target path, and
                         // that folder is removed once it is empty.
                         if (File.Exists(filePath))
                         {
@@ -1774,7 +1774,7 @@ namespace Quarantine
                 {
                     string sourcePath = utils.BKs(registryItems.Tables[0].Rows[i]["QP"].ToString());
                     string text = utils.BKs(registryItems.Tables[0].Rows[i]["QFN"].ToString());
-                    // Each registry row is extracted into a fresh folder from SKj(true), read, and
+                    // Each registry row is extracted into a fresh folder from NewUnpackFolder(true), read, and
                     // then that folder is deleted.
                     string text2 = utils.NewUnpackFolder(true);
                     string destFileName = Path.Combine(text2, text);
@@ -1957,7 +1957,7 @@ namespace Quarantine
                 // with no backslash throws, and the row fails.
                 string text4 = text.Substring(0, text.LastIndexOf("\\"));
                 string text5 = text.Substring(text.LastIndexOf("\\") + 1);
-                // When SystemCalls.GEWI rejects the root of RP, the row is kept and reported as failed.
+                // When SystemCalls.HasRoomToRestore rejects the root of RP, the row is kept and reported as failed.
                 bool flag2 = !SystemCalls.HasRoomToRestore(Path.GetPathRoot(text));
                 if (flag2)
                 {

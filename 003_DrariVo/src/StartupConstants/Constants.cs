@@ -314,7 +314,7 @@ namespace StartupConstants {
             public void SetFileMissing( bool value ) {
                 this.isSelected = value;
             }
-            // Under the names the startup screen calls: tq5V reads the flag tq5U sets (the
+            // Under the names the startup screen calls: IsFileMissing reads the flag SetFileMissing sets (the
             // entry's file is missing), sqih sets the scan status and Pqiy the description (the
             // detection found in the file).
             public bool IsFileMissing() {

@@ -583,7 +583,7 @@ namespace StartupEntries
 
                         if (extension == ".lnk")
                         {
-                            // P68R always returns an empty string, so this check never sets status
+                            // AddShortcutItem always returns an empty string, so this check never sets status
                             // for shortcuts.
                             if (!String.IsNullOrEmpty(AddShortcutItem(file, StartupConstants.Constants.eCurrentStatus.Enabled, string.Empty)))
                             {
@@ -1705,7 +1705,7 @@ namespace StartupEntries
 
         /// <summary>
         /// Chooses how to remove an item from where it was found. Task removal goes through DeleteSchedule,
-        /// and folder removal deletes the file at yq5S()\Item.
+        /// and folder removal deletes the file at GetRegistryPath()\Item.
         /// </summary>
         public bool RemoveItem(StartupConstants.Constants.StartupItem StartUpProgram)
         {

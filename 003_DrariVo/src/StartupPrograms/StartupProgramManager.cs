@@ -1382,7 +1382,7 @@ namespace StartupPrograms
                     }
                     else
                     {
-                        // A missing target is still listed, but it is flagged through tq5U.
+                        // A missing target is still listed, but it is flagged through SetFileMissing.
                         Graph.SetFileMissing(true);
                     }
                     startupItems.Add(Graph);

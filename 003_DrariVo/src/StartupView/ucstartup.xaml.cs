@@ -321,7 +321,7 @@ namespace StartupView
                 });
                 ShowStartupManagerCount();
                 // SetStartupManagerTabItemsValue(true) and SetStartupManagerTabItemsValue(false) bracket the load. An exception between them reaches
-                // the catch, which also makes the false call and x6hM, so the startup summary and
+                // the catch, which also makes the false call and HideLoadingOverlay, so the startup summary and
                 // the overlay end as they do after a finished load.
                 i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(true);
                 ShowLoadingOverlay();
@@ -382,8 +382,8 @@ namespace StartupView
                 else
                     startupItemListForEvents = GetStartupItemsList();
 
-                // fqtt is the shared item count. y6hv reads it for the heading, so it must be set
-                // before the second y6hv call, and it stays at its previous value during the first
+                // fqtt is the shared item count. ShowStartupManagerCount reads it for the heading, so it must be set
+                // before the second ShowStartupManagerCount call, and it stays at its previous value during the first
                 // one.
                 cqVA.pqVB.fqtt = startupItemListForEvents.Count;
                 InvokeOnUIThread(delegate
@@ -401,7 +401,7 @@ namespace StartupView
                 i6kl.MainWindow.h6CL.SetStartupManagerTabItemsValue(false);
                 InvokeOnUIThread(delegate
                 {
-                    // The startup tab is handed to e6Gw only after a full (non-manual) load that
+                    // The startup tab is handed to ShowScanCompletedDialog only after a full (non-manual) load that
                     // found items, when Iqts is false and tab index 11 is selected.
                     if (!bManualRescan && cqVA.pqVB.fqtt > 0 && !cqVA.pqVB.Iqts && i6kl.MainWindow.h6CL.APCTabControl.SelectedIndex == 11)
                     {
@@ -462,8 +462,8 @@ namespace StartupView
                 startupItems = new List<StartupItem>(StartupManagerObj.GetStartupItems());
                 ExtensionMethods.CommonExtensions.SortBy<StartupItem, string>(startupItems, x => x.Item);
                 MalwareScan.zhy.StartupScanRunning = true;
-                // MalwareScan.zhy.COP is raised only while r6hY scans the list and is lowered right after
-                // it. An exception inside r6hY is caught there, so the flag is still reset here.
+                // MalwareScan.zhy.StartupScanRunning is raised only while ScanStartupItems scans the list and is lowered right after
+                // it. An exception inside ScanStartupItems is caught there, so the flag is still reset here.
                 ScanStartupItems(ref startupItems);
                 MalwareScan.zhy.StartupScanRunning = false;
                 StartupManagerObj.Dispose();
@@ -910,11 +910,11 @@ namespace StartupView
                 }
                 if (i6kl.MainWindow.h6CL.Y6GT(confMsg))
                 {
-                    // B6vq does nothing when selectedStartupItem is null, but the confirmation and
+                    // UpdateStartupProgram does nothing when selectedStartupItem is null, but the confirmation and
                     // the follow-up calls below still run.
                     UpdateStartupProgram(selectedStartupItem, "Delete");
 
-                    // Removing one of the three gk2 entries (ssb, xsF, xsp) also triggers
+                    // Removing one of the three gk2 entries (ssb, SecondaryTaskName, xsp) also triggers
                     // gk2.nwz.Cmg(false, false).
                     if (selectedStartupItem != null && selectedStartupItem.Item != null && (selectedStartupItem.Item == gk2.StartupTaskName || selectedStartupItem.Item == gk2.SecondaryTaskName || selectedStartupItem.Item == gk2.StartupSecondaryTaskName))
                     {
@@ -946,7 +946,7 @@ namespace StartupView
                 {
                     startUpMgObj = new StartupProgramManager();
                     eResult resultOpr = eResult.FAIL;
-                    // The shared registry root is set to HKCU before RemoveItem. Q6hl and I6hy
+                    // The shared registry root is set to HKCU before RemoveItem. GetStartupItemsList and GetStartupItemsListForEvents
                     // reset it from rTS(null) when they list again.
                     cqVA.pqVB.StartupHive = Registry.CurrentUser;
                     switch (action)
@@ -963,7 +963,7 @@ namespace StartupView
                     }
 
                     // After a successful delete the reload runs on a new thread through
-                    // K6hh(true), which rebuilds from the cache without this item rather than
+                    // LoadStartupList(true), which rebuilds from the cache without this item rather than
                     // rescanning.
                     if (resultOpr == eResult.SUCCESS)
                     {
@@ -1051,7 +1051,7 @@ namespace StartupView
                     return;
                 }
                 // The single | evaluates both operands; the scan starts when the grid is still
-                // empty or when a refresh is asked for. Once o6vX is set, every later call returns
+                // empty or when a refresh is asked for. Once isLoadStarted is set, every later call returns
                 // early from here.
                 if (StartupListView.Items.Count == 0 | bRefreshScan)
                 {
@@ -1064,7 +1064,7 @@ namespace StartupView
                     bwStartupLauncherProcesses.RunWorkerCompleted -= i6kl.MainWindow.h6CL.bgTbStartup_RunWorkerCompleted;
                     bwStartupLauncherProcesses.DoWork += i6kl.MainWindow.h6CL.bgTbStartup_DoWork;
                     bwStartupLauncherProcesses.RunWorkerCompleted += i6kl.MainWindow.h6CL.bgTbStartup_RunWorkerCompleted;
-                    // o6vX is set before the worker starts and is never cleared in this class, so
+                    // isLoadStarted is set before the worker starts and is never cleared in this class, so
                     // a second call cannot start a second worker while this one is flagged.
                     isLoadStarted = true;
                     if (!bwStartupLauncherProcesses.IsBusy)
@@ -1083,7 +1083,7 @@ namespace StartupView
         #region Load UI Elements on Page Load
         /// <summary>
         /// The page loads its list the first time it is shown, because the grid is empty then.
-        /// Later Loaded events do nothing once o6vX is set.
+        /// Later Loaded events do nothing once isLoadStarted is set.
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {

@@ -368,7 +368,7 @@ namespace TempResultsScreen
         }
 
         /// <summary>
-        /// Shows the scanning panel and hides the header with the clean button. q6H7 does the
+        /// Shows the scanning panel and hides the header with the clean button. HideScanningPanel does the
         /// reverse.
         /// </summary>
         public void ShowScanningPanel()
@@ -380,7 +380,7 @@ namespace TempResultsScreen
         }
 
         /// <summary>
-        /// Restores the header and hides the scanning panel, undoing g6Hp.
+        /// Restores the header and hides the scanning panel, undoing ShowScanningPanel.
         /// </summary>
         public void HideScanningPanel()
         {
@@ -481,7 +481,7 @@ namespace TempResultsScreen
                             if (grid != null)
                             {
                                 // Each expand builds a new CollectionViewSource over the shared
-                                // MainWindow.o6jS collection. Every expander therefore gets its own
+                                // MainWindow.tempResultItems collection. Every expander therefore gets its own
                                 // view, and the filter set here does not change what other
                                 // expanders' grids show.
                                 var cvs = new CollectionViewSource { Source = MainWindow.tempResultItems };

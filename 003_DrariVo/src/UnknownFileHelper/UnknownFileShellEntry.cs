@@ -66,7 +66,7 @@ namespace UnknownFileHelper
         public void AddUnknownFileExtEntry()
         {
 			string[] vExtArray = null;
-			// XqVM picks the verb set; oiw and siG must choose the same set or removal misses the
+			// IsWindows8OrLater picks the verb set; oiw and RemoveUnknownFileExtEntry must choose the same set or removal misses the
 			// keys added.
 			if (cqVA.pqVB.IsWindows8OrLater())
 			{

@@ -37,7 +37,7 @@ namespace hxy
         }
 
         /// <summary>
-        /// The list starts empty rather than null, so YxI callers can iterate and sort it
+        /// The list starts empty rather than null, so GetSpyware callers can iterate and sort it
         /// without checks.
         /// </summary>
         public oxb()

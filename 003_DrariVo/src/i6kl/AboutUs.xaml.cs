@@ -18,7 +18,7 @@ namespace i6kl {
                     // same case. English, and any code without a case below, keep the XAML layout
                     // unchanged.
                     if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en") {
-                        // h62G holds the named elements being adjusted. When it is null nothing is
+                        // ucAboutUs holds the named elements being adjusted. When it is null nothing is
                         // changed and nothing is logged.
                         if (ucAboutUs != null) {
                             // Case labels must be lower-case to match. Portuguese arrives as

@@ -34,10 +34,10 @@ namespace i6kl
                     F6CY.Clear();
                     if (i6kl.MainWindow.t67y.blT() != null)
                     {
-                        // Hands a copy of the current results to f67W, so the later loops read
-                        // I67t by key instead of the engine's own collection.
+                        // Hands a copy of the current results to SetMalwareResultsCopy, so the later loops read
+                        // GetMalwareResultsCopy by key instead of the engine's own collection.
                         this.SetMalwareResultsCopy(i6kl.MainWindow.t67y.blT().ToDictionary(t => t.Key, t => t.Value));
-                        // When I67t is empty, the else branch resets both lists and the counters
+                        // When GetMalwareResultsCopy is empty, the else branch resets both lists and the counters
                         // BqW4 and C628 to zero, so the display shows nothing found.
                         if (this.GetMalwareResultsCopy().Count > 0)
                         {
@@ -147,7 +147,7 @@ namespace i6kl
             bool ret = false;
             try
             {
-                // When a scan is requested, E6ps is queued through W6XH before the update check
+                // When a scan is requested, ShowMalwareScanningGif is queued through W6XH before the update check
                 // begins.
                 if (i6kl.MainWindow.Y6Cz == i6kl.MainWindow.SCAction.Scan || i6kl.MainWindow.T6j9 == i6kl.MainWindow.APCAction.ASPScan)
                 {

@@ -18,7 +18,7 @@ namespace i6kl
             bool flag = true;
             try
             {
-                // The task name is a prefix from BqVH plus the caller's suffix. DeleteScheduleTask
+                // The task name is a prefix from GetTaskPrefix plus the caller's suffix. DeleteScheduleTask
                 // builds the same prefix, so both must stay in step or deletion will miss the
                 // task.
                 text = cqVA.pqVB.GetTaskPrefix() + c;

@@ -149,7 +149,7 @@ namespace i6kl
 
                 j6AJ();
 
-                // X673 is used here without the null check made earlier, so a null X673 ends the
+                // ucMalwareResults is used here without the null check made earlier, so a null ucMalwareResults ends the
                 // handler in the outer catch.
                 ucMalwareResults.ShowScanningMessage(false, "");
 

@@ -214,7 +214,7 @@ namespace i6kl
 			}
 		}
 
-		/// <summary>The temp counterpart of RemoveItemFromJunkList_CatWise, on o6jS and tempCategories.</summary>
+		/// <summary>The temp counterpart of RemoveItemFromJunkList_CatWise, on tempResultItems and tempCategories.</summary>
 		internal void RemoveItemFromTempList_CatWise(string category)
 		{
 			try

@@ -75,7 +75,7 @@ namespace i6kl
             this.pnlIsRegister.Visibility = Visibility.Visible;
           }
         }
-        // Releases the reference held in h62G before the main tabs are shown again.
+        // Releases the reference held in ucAboutUs before the main tabs are shown again.
         this.ucAboutUs = null;
         this.spMainTabControl.Visibility = Visibility.Visible;
         dpFullScreen.Visibility = Visibility.Collapsed;
@@ -487,8 +487,8 @@ namespace i6kl
         bool flag3 = MainWindow.junkResultItems.Count > 0;
         if (flag3)
         {
-          // The junk count is taken from G6CI here, so it matches the list bound below. When G6CI
-          // is empty, DqUb(0) runs instead and nqWd is not assigned on this path.
+          // The junk count is taken from junkResultItems here, so it matches the list bound below. When junkResultItems
+          // is empty, SetJunkSize(0) runs instead and nqWd is not assigned on this path.
           cGlobal.pqVB.nqWd = junkResultItems.Count;
         }
         else

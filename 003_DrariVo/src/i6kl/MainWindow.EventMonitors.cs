@@ -172,7 +172,7 @@ namespace i6kl
                 if (previousStartupItems != null && startupItems != null && previousStartupItems.Count != startupItems.Count)
                     for (int i = 0; i < startupItems.Count; i++)
                     {
-                        // Items are cast to StartupEntry, so the list returned by I6hy must hold only that
+                        // Items are cast to StartupEntry, so the list returned by GetStartupItemsListForEvents must hold only that
                         // type. Otherwise the cast throws and the outer catch logs it.
                         var tsi = (StartupView.UcStartup.StartupEntry) startupItems[i];
                         bool isInList = true;
@@ -222,7 +222,7 @@ namespace i6kl
 
         /// <summary>
         /// Fills the given list with every visible uninstall entry from each registry root that
-        /// w6Nb returns. The return value is always null; the results arrive only through the list.
+        /// GetRegistryRoots returns. The return value is always null; the results arrive only through the list.
         /// </summary>
         private string GetPublisher(List<InstalledProgram> list)
         {

@@ -388,7 +388,7 @@ namespace i6kl
 		}
 
 		// The scan's kill switch: the value "KS_VF" among the program's registry settings; 1 hands the
-		// scan to x6px, anything else (or nothing stored) leaves it off.
+		// scan to HideJunkStopButton, anything else (or nothing stored) leaves it off.
 		private bool KS_VF_CheckKillSwitch()
 		{
 			try

@@ -298,7 +298,7 @@ namespace i6kl
                     {
                         Owner.tempScanItem.ItemViewDetails.Text = Convert.ToString(refresh.Count);
                     }
-                    // XqU7 is called first with the possibly converted size, so the description on
+                    // SetSystemCleanerSize is called first with the possibly converted size, so the description on
                     // the next lines uses it. It is called again below with the raw Size, which is
                     // the value left stored.
                     cqVA.pqVB.SetSystemCleanerSize(size);
@@ -452,7 +452,7 @@ namespace i6kl
                         return;
                     }
                     // Any other open alert is closed and replaced, so at most one tray alert is
-                    // referenced by W62p at a time.
+                    // referenced by trayNagEvents at a time.
                     Owner.trayNagEvents.Close();
                     Owner.trayNagEvents = null;
                 }

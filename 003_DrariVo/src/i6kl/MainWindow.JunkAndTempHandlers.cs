@@ -243,7 +243,7 @@ namespace i6kl
 		}
 
 		/// <summary>
-		/// Builds or reuses the temp-files view and fills it from o6jS. It returns the view even if
+		/// Builds or reuses the temp-files view and fills it from tempResultItems. It returns the view even if
 		/// an exception is logged part way through.
 		/// </summary>
 		private TempResultsScreen.ucResults_Temp ShowTempFilesDetails(bool refresh = false)
@@ -272,8 +272,8 @@ namespace i6kl
 				{
 					this.R67u = new TempResultsScreen.ucResults_Temp();
 				}
-				// Results are listed only when o6jS has items and iqDB is false. In every other
-				// case XqU7 is given zero.
+				// Results are listed only when tempResultItems has items and iqDB is false. In every other
+				// case SetSystemCleanerSize is given zero.
 				bool showResults = tempResultItems.Count > 0 && !cqVA.pqVB.iqDB;
 				if (showResults)
 				{
@@ -416,7 +416,7 @@ namespace i6kl
 				this.EnableDisableTempControl(false);
 				this.R67u.itemTempCategory.ItemsSource = null;
 				this.TbTempFiles.Content = this.R67u;
-				// The action is set before g6Hp() and StartTempScan start the scan, so any code that checks
+				// The action is set before ShowScanningPanel() and StartTempScan start the scan, so any code that checks
 				// T6j9 sees TempScan.
 				MainWindow.T6j9 = MainWindow.APCAction.TempScan;
 				this.R67u.ShowScanningPanel();
@@ -462,7 +462,7 @@ namespace i6kl
 				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnMalwareViewDetails.ToString(), MainWindow.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
 				W6XH(new Action(this.FillMalwareResults));
 				h6CL.SetOCCTag();
-				// SetMalwareTabItemsValue(false) is called only when q6CQ is false.
+				// SetMalwareTabItemsValue(false) is called only when malwareScanRunning is false.
 				bool notLoaded = !MainWindow.malwareScanRunning;
 				if (notLoaded)
 				{

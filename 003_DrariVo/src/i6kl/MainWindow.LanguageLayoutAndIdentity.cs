@@ -131,7 +131,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Adjusts the junk-scan view h67J for non-English languages, with the same guard,
+        /// Adjusts the junk-scan view ucResultsJunk for non-English languages, with the same guard,
         /// lowercasing and fall-through rules as ScanItem_UnReg_Multilingual. BackText is set to 14 in every listed case,
         /// so only the stop-scan and clean-now texts differ between languages.
         /// </summary>
@@ -508,7 +508,7 @@ namespace i6kl
                     ucIdentityProtector = new IdentityProtector.UCIdentityProtector(this);
                 }
 
-                // LoadPreviousScan runs unless both AqDT and P6EB are true, so the view is reinitialised on
+                // LoadPreviousScan runs unless both AqDT and IsVisibilityRequired are true, so the view is reinitialised on
                 // every call until both flags are set.
                 if (!cqVA.pqVB.AqDT || !ucIdentityProtector.IsVisibilityRequired)
                 {

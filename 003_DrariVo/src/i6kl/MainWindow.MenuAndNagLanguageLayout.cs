@@ -94,7 +94,7 @@ namespace i6kl
 
 
         /// <summary>
-        /// Adjusts fonts and margins on the scan-summary panel held in c62A for the current
+        /// Adjusts fonts and margins on the scan-summary panel held in trayCountNag for the current
         /// language. Each case sets only some of the properties, and anything it leaves out keeps
         /// its markup value.
         /// </summary>
@@ -106,8 +106,8 @@ namespace i6kl
                 {
                     if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        // When c62A has not been created yet, this returns without any change. The
-                        // method has to run again after c62A exists for the layout to apply.
+                        // When trayCountNag has not been created yet, this returns without any change. The
+                        // method has to run again after trayCountNag exists for the layout to apply.
                         if (trayCountNag != null)
                         {
                             wbp.NbF.eSetupType setupType = cqVA.pqVB.EqVz();
@@ -323,8 +323,8 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Adjusts the detailed-results panel held in M62B for the current language. Like the
-        /// summary panel, it changes nothing for English, for unknown codes, or while M62B is null.
+        /// Adjusts the detailed-results panel held in traySegregatedCountNag for the current language. Like the
+        /// summary panel, it changes nothing for English, for unknown codes, or while traySegregatedCountNag is null.
         /// </summary>
         private void OtherLangChanges_SegeratedCountNag()
         {
@@ -334,7 +334,7 @@ namespace i6kl
                 {
                     if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
-                        // When M62B is null, nothing happens. Call this again once the panel has
+                        // When traySegregatedCountNag is null, nothing happens. Call this again once the panel has
                         // been created.
                         if (traySegregatedCountNag != null)
                         {

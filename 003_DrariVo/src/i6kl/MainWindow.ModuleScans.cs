@@ -95,7 +95,7 @@ namespace i6kl
                 CleanerStore.SystemCleanerStore gsc = new CleanerStore.SystemCleanerStore();
                 // The list is fetched fresh when it does not exist yet or when a refresh is forced
                 // with a. Otherwise the cached list is written through gsc: InsertRecycleBinFiles with the current
-                // items, or FVr when the list is empty.
+                // items, or DeleteRecycleBinCleaner when the list is empty.
                 if ((recycleBinScanner.Items == null) || a)
                 {
                     try
@@ -162,7 +162,7 @@ namespace i6kl
 
                     }
                 }
-                // These two totals are taken after the loop, so nqWd counts every row now in G6CI,
+                // These two totals are taken after the loop, so nqWd counts every row now in junkResultItems,
                 // not just recycle bin rows.
                 cqVA.pqVB.vqWB = cqVA.pqVB.KqUA();
                 cqVA.pqVB.nqWd = junkResultItems.Count;
@@ -217,8 +217,8 @@ namespace i6kl
                 R67u.ShowScanningPanel();
                 K6qD.m6qU.r6cl(1);
                 W6XH(new System.Action(ShowTempScanning));
-                // If PqWo was set to true while g6Hp or n6pv ran, the scan stops before any worker
-                // starts. Only the status text is updated and d6pl runs.
+                // If PqWo was set to true while ShowScanningPanel or ShowTempScanning ran, the scan stops before any worker
+                // starts. Only the status text is updated and HideTempStopButton runs.
                 if (cqVA.pqVB.PqWo == true)
                 {
                     if (notifyIcon != null)
@@ -413,7 +413,7 @@ namespace i6kl
                 cqVA.pqVB.SetSystemCleanerSize(0);
                 cqVA.pqVB.TempFileCount = 0;
                 cqVA.pqVB.TempFileSize = 0;
-                // sBA is cleared so that only the downloads step sets the "MOD_SC" mode. The
+                // DateFilter is cleared so that only the downloads step sets the "MOD_SC" mode. The
                 // cutoff date is reset along with it.
                 fTp.DateFilter = null;
                 foreach (SystemCleanerType scanSC in scanSCTypes)
@@ -516,7 +516,7 @@ namespace i6kl
             try
             {
                 this.SetIdentityTabItemsValue(false);
-                // p6p1 runs only when m67n exists and Iqts is false. N6pm always runs.
+                // p6p1 runs only when ucIdentityProtector exists and Iqts is false. N6pm always runs.
                 if (this.ucIdentityProtector != null && cqVA.pqVB.Iqts == false)
                 {
                     W6XH(new System.Action(ShowIdentityRescanButton));
@@ -673,7 +673,7 @@ namespace i6kl
             try
             {
 
-                // IsAIP is read before the results are processed, because fTp.uBU is called at the
+                // IsAIP is read before the results are processed, because fTp.RevertFsRedirection is called at the
                 // end only in that case.
                 bool IsAIP = fTp.DisableFsRedirection();
 
@@ -788,7 +788,7 @@ namespace i6kl
                         {
                             var itemType = typeRow["Type"].ToString().Trim();
                             List<FolderScanResult> lsItem = null;
-                            // Matching uses the type numbers from aVa, because typeRow holds the
+                            // Matching uses the type numbers from GetCategoryTypeValue, because typeRow holds the
                             // display name and not the key.
                             if (fsc.GetCategoryTypeValue((typeRow["Type"].ToString().Trim())) == fsc.GetCategoryTypeValue((item.Key.ToString().Trim())))
                             {
@@ -838,7 +838,7 @@ namespace i6kl
                 }
                 fsc = null;
 
-                // Privacy items collected in StartTempFileScan are added only when tqDy is set. gVe then runs
+                // Privacy items collected in StartTempFileScan are added only when tqDy is set. InsertBrowserTraces then runs
                 // once, after all of them.
                 if (cqVA.pqVB.tqDy)
                 {
@@ -852,7 +852,7 @@ namespace i6kl
                     hFu.InsertBrowserTraces();
                     hFu = null;
                 }
-                // LqWw ends up as the o6jS count, or 0 when o6jS is null. Any value set earlier in
+                // LqWw ends up as the tempResultItems count, or 0 when tempResultItems is null. Any value set earlier in
                 // the scan is overwritten.
                 if (tempResultItems != null)
                 {

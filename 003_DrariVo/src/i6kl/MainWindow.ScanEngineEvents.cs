@@ -349,8 +349,8 @@ namespace i6kl
         #region < ASP 4.0 Codes >
 
         /// <summary>
-        /// Creates the scan engine and hooks every callback. Several events share one handler: q6wE
-        /// and E6ww each serve two events, and C6wv is attached through both AddDialogRequiredHandler and AddAskQuestionYesNoHandler.
+        /// Creates the scan engine and hooks every callback. Several events share one handler: oScanEngine_oIgnoreListMessage
+        /// and oScanEngine_oScanResultLoadCriteriaEvent each serve two events, and oScanEngine_oAskQuestionYesNo is attached through both AddDialogRequiredHandler and AddAskQuestionYesNoHandler.
         /// </summary>
         private void s_InitASP()
         {
@@ -417,7 +417,7 @@ namespace i6kl
         #region - Pc Scan Methods -
 
         /// <summary>
-        /// Runs the y6pg UI action, then shows the message with its flag always false, whatever
+        /// Runs the HideUpdateCloseButton UI action, then shows the message with its flag always false, whatever
         /// value was passed in.
         /// </summary>
         public void oUpdator_oShowUpdateInstallEvent(string message, bool flag)
@@ -448,7 +448,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Runs the j6p4 UI action before showing the message; the flag argument is not used.
+        /// Runs the ShowUpdateCloseButton UI action before showing the message; the flag argument is not used.
         /// </summary>
         public void oUpdator_oSleepLock(ProgressReports.ProgressReport message, bool flag)
         {
@@ -683,7 +683,7 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Shows scan progress, refreshes the malware count and passes the message text to the X673
+        /// Shows scan progress, refreshes the malware count and passes the message text to the ucMalwareResults
         /// view when it exists.
         /// </summary>
         private void oScanEngine_oShowScanProgress(ProgressReports.ProgressReport message)
@@ -908,7 +908,7 @@ namespace i6kl
                 {
                     if (item.Bio != pee.pex.eActionType.Skipped)
                     {
-                        // A FilePaths hit whose entry has an rq3n() of exactly 1 is marked, and
+                        // A FilePaths hit whose entry has an GetCount() of exactly 1 is marked, and
                         // the global total goes down by one. An entry above 1 with oq3e() set is
                         // unmarked, and the total is unchanged.
                         if (item.DbType == pee.pex.eDbType.FilePaths)

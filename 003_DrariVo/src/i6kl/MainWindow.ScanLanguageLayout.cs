@@ -375,7 +375,7 @@ namespace i6kl
 								driverScanItem.ItemNameDetails.FontSize = 12;
 								junkScanItem.ItemNameDetails.FontSize = 12;
 								// Bottom margins of 2 here replace the bottom margin of 4 that the
-								// Portuguese window layout gives u67B, if both ever ran in one
+								// Portuguese window layout gives junkScanItem, if both ever ran in one
 								// session.
 								junkScanItem.ItemNameDetails.Margin = new Thickness(10, 0, 0, 2);
 								identityScanItem.ItemNameDetails.FontSize = 12;

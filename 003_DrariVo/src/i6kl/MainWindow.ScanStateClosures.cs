@@ -107,7 +107,7 @@ namespace i6kl
                         cqVA.pqVB.Iqts = false;
 
                         // The shared scan buttons are released only when none of the four
-                        // per-module flags (HqDb, QqDA, iqDB, AqDT) and q6CQ is set, so a module
+                        // per-module flags (IsDriverScanRunning, QqDA, iqDB, AqDT) and malwareScanRunning is set, so a module
                         // still busy keeps Clean Now disabled.
                         if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.malwareScanRunning)
                         {
@@ -119,7 +119,7 @@ namespace i6kl
                         }
                         // Each module panel below is refreshed only if it exists and its own busy
                         // flag is clear. Each branch pairs a flag with the panel it guards: QqDA
-                        // with h67J, iqDB with R67u, HqDb with driverUpdater, AqDT with m67n.
+                        // with ucResultsJunk, iqDB with R67u, IsDriverScanRunning with driverUpdater, AqDT with ucIdentityProtector.
                         if (Context.Owner.ucResultsJunk != null && !cqVA.pqVB.QqDA)
                         {
                             Context.Owner.ucResultsJunk.InvokeShowScanHeader();
@@ -409,7 +409,7 @@ namespace i6kl
 
             /// <summary>
             /// Turns the main window controls on or off as a group. Enabling releases the J67T scan
-            /// buttons only when no module busy flag or q6CQ is set. Disabling always touches J67T.
+            /// buttons only when no module busy flag or malwareScanRunning is set. Disabling always touches J67T.
             /// </summary>
             internal void Apply()
             {
@@ -735,7 +735,7 @@ namespace i6kl
             }
 
             /// <summary>
-            /// Appends to the shared static list G6CI. The three adders are identical, and nothing
+            /// Appends to the shared static list junkResultItems. The three adders are identical, and nothing
             /// here guards against adding the same entry twice.
             /// </summary>
             internal void Add()

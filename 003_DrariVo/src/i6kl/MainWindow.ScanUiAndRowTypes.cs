@@ -92,7 +92,7 @@ namespace i6kl
 
         /// <summary>
         /// Puts the identity tab into its protected state: the list is unbound and both the rescan
-        /// and clean buttons are disabled. m67n is null-checked for the button calls and for the
+        /// and clean buttons are disabled. ucIdentityProtector is null-checked for the button calls and for the
         /// ItemsSource assignment below.
         /// </summary>
         private void EnableProtected()
@@ -104,7 +104,7 @@ namespace i6kl
                 ucIdentityProtector.SetControlsEnabled(false);
             }
 
-            // Creates H67p on demand so later code that toggles its ScanningGif finds an instance.
+            // Creates identityScanItem on demand so later code that toggles its ScanningGif finds an instance.
             // The same lazy creation happens in UpdatePrivacyTraceScanStart.
             if ((identityScanItem == null))
                 identityScanItem = new ScanItemViews.ucScanItems();

@@ -210,8 +210,8 @@ namespace i6kl
         }
 
         /// <summary>
-        /// Deletes one scanned file. It returns false only when D6G5 rejects the path or an
-        /// unexpected exception occurs; a failed delete still returns true and is recorded in QB2.
+        /// Deletes one scanned file. It returns false only when CanDeleteTempFile rejects the path or an
+        /// unexpected exception occurs; a failed delete still returns true and is recorded in UndeletedFiles.
         /// With returnFileTup true the file is not added to deletedFiles, so the caller has to track the
         /// result.
         /// </summary>
@@ -219,7 +219,7 @@ namespace i6kl
         {
             try
             {
-                // Files that D6G5 rejects are skipped entirely: they are not deleted, not counted
+                // Files that CanDeleteTempFile rejects are skipped entirely: they are not deleted, not counted
                 // in vqtD and not recorded as failures.
                 var deletionStatus = CanDeleteTempFile(FileInfoObj.FullName);
                 if (!deletionStatus)
@@ -234,14 +234,14 @@ namespace i6kl
                     // differs from winPath only in letter case will not get the aBV/uBU calls.
                     if (FileInfoObj.FullName.StartsWith(winPath))
                     {
-                        // uBU below runs only when aBV returned true, so the two calls stay
+                        // RevertFsRedirection below runs only when DisableFsRedirection returned true, so the two calls stay
                         // paired.
                         taskInitiated = mT7.fTp.DisableFsRedirection();
                     }
 
                     try
                     {
-                        // Windows XP or older (WqVf) decides between a direct FileInfo.Delete and passing
+                        // Windows XP or older (IsWindowsXPOrOlder) decides between a direct FileInfo.Delete and passing
                         // the path to Delete; in both branches a file that does not throw is recorded
                         // as removed.
                         if (cqVA.pqVB.IsWindowsXPOrOlder())
@@ -272,14 +272,14 @@ namespace i6kl
                         }
                     }
 
-                    // This runs after the inner catch, so uBU is still called when the delete
+                    // This runs after the inner catch, so RevertFsRedirection is still called when the delete
                     // threw.
                     if (taskInitiated)
                     {
                         mT7.fTp.RevertFsRedirection();
                     }
 
-                    // This counts every file that got past D6G5, whether or not the delete
+                    // This counts every file that got past CanDeleteTempFile, whether or not the delete
                     // succeeded.
                     cqVA.pqVB.vqtD++;
                 }
@@ -356,7 +356,7 @@ namespace i6kl
                             {
                                 try
                                 {
-                                    // Items that O6Gi rejects skip the rest of this iteration,
+                                    // Items that CanDeleteWindowsItem rejects skip the rest of this iteration,
                                     // including the vqtD increment, and stay among the leftovers.
                                     var deletionStatus = CanDeleteWindowsItem(FileInfoObj.FullPath);
 
@@ -546,7 +546,7 @@ namespace i6kl
                                     U62d.wV9("deleteAllItems_SC_Win()|Inner Exception", ex.Message);
                                 }
 
-                                // vqtD counts every non-null item that O6Gi allowed, whether or
+                                // vqtD counts every non-null item that CanDeleteWindowsItem allowed, whether or
                                 // not the delete worked.
                                 cqVA.pqVB.vqtD++;
                             }
@@ -810,7 +810,7 @@ namespace i6kl
                                         U62d.wV9("deleteAllItems_SC_Win()|Inner Exception", ex.Message);
                                     }
 
-                                    // vqtD is incremented once per non-null item that O6Gi
+                                    // vqtD is incremented once per non-null item that CanDeleteWindowsItem
                                     // allowed.
                                     cqVA.pqVB.vqtD++;
                                 }

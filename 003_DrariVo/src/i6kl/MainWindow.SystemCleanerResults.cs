@@ -95,7 +95,7 @@ namespace i6kl
                                 dataRow[2] = mT7.fTp.ATr(totalSize);
                                 dataRow[3] = true;
                                 // The Type text is the category's display name with underscores
-                                // replaced by spaces. Later loops feed this text back into aVa to
+                                // replaced by spaces. Later loops feed this text back into GetCategoryTypeValue to
                                 // find the matching dictionary key, so it must map to the same
                                 // value as the original key.
                                 dataRow[4] = scanAreaHelper.GetCategoryKey(Convert.ToInt32(scanAreaHelper.GetCategoryTypeValue(category.ToString()))).ToString().Replace("_", " ");
@@ -121,9 +121,9 @@ namespace i6kl
                             if ((value.Trim() == "Taskbar Jumplist".Trim() || value.Trim() == "Windows Log Files" || value.Trim() == "Memory Dumps" || value.Trim() == "Chkdsk File Fragments") && scanAreaHelper.GetCategoryTypeValue(value.Trim()) == scanAreaHelper.GetCategoryTypeValue(entry.Key.ToString().Trim()))
                             {
                                 dictionary.TryGetValue(entry.Key, out list3);
-                                // Null items and null iBg results are skipped, as in the second
+                                // Null items and null GetResultFiles results are skipped, as in the second
                                 // table's loop below. This loop has no catch of its own, so a null
-                                // list or a failing iBg call is caught only by the outermost handler.
+                                // list or a failing GetResultFiles call is caught only by the outermost handler.
                                 foreach (FolderScanResult scanItem in list3)
                                 {
                                     List<FileInfo> itemFiles = scanItem != null ? fileHelper.GetResultFiles(scanItem) : null;
@@ -250,7 +250,7 @@ namespace i6kl
                                                     FolderScanResult scanItem = enumerator10.Current;
                                                     try
                                                     {
-                                                        // Null items, and iBg results that are null or
+                                                        // Null items, and GetResultFiles results that are null or
                                                         // empty, are skipped so that AddRange is never given
                                                         // a null.
                                                         if (scanItem != null)
@@ -316,7 +316,7 @@ namespace i6kl
                             while (enumerator11.MoveNext())
                             {
                                 KeyValuePair<string, List<JunkItem>> entry = enumerator11.Current;
-                                // Keys are compared by their aVa value, not by text. If several
+                                // Keys are compared by their GetCategoryTypeValue value, not by text. If several
                                 // keys match, the list from the last matching key wins.
                                 if (scanAreaHelper.GetCategoryTypeValue(dataRow4["Type"].ToString().Trim()) == scanAreaHelper.GetCategoryTypeValue(entry.Key.ToString().Trim()) && scanInfoDictionary.ContainsKey(entry.Key.Trim()))
                                 {
@@ -369,7 +369,7 @@ namespace i6kl
                     dictionary = null;
                 }
                 scanAreaHelper = null;
-                // The flag is read once at the start, so uBU runs only if aBV returned true before
+                // The flag is read once at the start, so RevertFsRedirection runs only if DisableFsRedirection returned true before
                 // the results were built, whatever happened since.
                 if (flag)
                 {

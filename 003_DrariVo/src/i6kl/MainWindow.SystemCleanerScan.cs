@@ -53,7 +53,7 @@ namespace i6kl
 
                     foreach (var pair in t67y.blT())
                     {
-                        // The I67t() lookup uses the keys of t67y.blT(), so both must hold the
+                        // The GetMalwareResultsCopy() lookup uses the keys of t67y.blT(), so both must hold the
                         // same keys. A missing key throws KeyNotFoundException, which the outer
                         // catch logs, and the rest of the load is skipped.
                         foreach (var item in GetMalwareResultsCopy()[pair.Key].ToArray())
@@ -263,7 +263,7 @@ namespace i6kl
                             cleaner.GetOtherExplorerMRUs();
                             break;
                         case wbp.NbF.SystemCleanerType.Search_Auto_Complete:
-                            // The lqVv() flag chooses which of the two routines scans this
+                            // The IsVistaOrLater() flag chooses which of the two routines scans this
                             // category.
                             if (cqVA.pqVB.IsVistaOrLater())
                             {

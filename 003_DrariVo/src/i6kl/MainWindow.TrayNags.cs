@@ -154,7 +154,7 @@ namespace i6kl
 
         /// <summary>
         /// Unlike the segregated-nag handlers, this one does not create a pop-up instance first; if
-        /// c62A is already null, the Close call throws and the rest of the handler is skipped.
+        /// trayCountNag is already null, the Close call throws and the rest of the handler is skipped.
         /// </summary>
         private void BtnCountNagUpgradeNow_Click(object sender, RoutedEventArgs e)
         {

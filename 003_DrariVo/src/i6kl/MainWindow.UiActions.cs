@@ -110,7 +110,7 @@ namespace i6kl
                 ucMalwareResults.itemMalwareCategory.ItemsSource = null;
                 List<CategoryRow> source = GroupMalwareByCategory(z6jq);
                 ucMalwareResults.itemMalwareCategory.ItemsSource = source;
-                // Cleaning and rescan are allowed only when neither Iqts, q6CQ nor bqtw is set.
+                // Cleaning and rescan are allowed only when neither Iqts, malwareScanRunning nor bqtw is set.
                 if (!cqVA.pqVB.Iqts && !malwareScanRunning && !cqVA.pqVB.bqtw)
                 {
                     ucMalwareResults.MalCleanBtn.IsEnabled = true;
@@ -124,7 +124,7 @@ namespace i6kl
                     ucMalwareResults.MalRescanBtn.IsEnabled = false;
                 }
             }
-            // The count BqW4 is taken from F6CY only outside the Iqts and q6CQ states, so it is
+            // The count BqW4 is taken from F6CY only outside the Iqts and malwareScanRunning states, so it is
             // not overwritten in those states.
             if (!cqVA.pqVB.Iqts && !malwareScanRunning)
             {
@@ -132,7 +132,7 @@ namespace i6kl
             }
 
             setMalwareCount();
-            // This check always passes, because X673 was created at the top of the method when it
+            // This check always passes, because ucMalwareResults was created at the top of the method when it
             // was null.
             if ((object)ucMalwareResults != null)
             {
@@ -167,7 +167,7 @@ namespace i6kl
             {
                 ucMalwareResults.stkPnlMalwareHeader.Visibility = System.Windows.Visibility.Visible;
                 ucMalwareResults.FontWeight = System.Windows.FontWeights.Normal;
-                // The marked-items footer shows only when at least one item is counted and q6CQ is
+                // The marked-items footer shows only when at least one item is counted and malwareScanRunning is
                 // clear.
                 if (cqVA.pqVB.BqW4 > 0 && !malwareScanRunning)
                 {
@@ -264,7 +264,7 @@ namespace i6kl
                     malwareScanItem.ItemViewDetails.Text = cqVA.pqVB.BqW4.ToString();
                 }
             }
-            // SetMalwareTabItemsValue runs only when neither Iqts nor q6CQ is set.
+            // SetMalwareTabItemsValue runs only when neither Iqts nor malwareScanRunning is set.
             if (!cqVA.pqVB.Iqts && !malwareScanRunning)
             {
                 SetMalwareTabItemsValue(false);
@@ -423,7 +423,7 @@ namespace i6kl
         }
         private void ShowJunkResults()
         {
-            // u67B has just been assigned if it was null, so the check that follows always passes.
+            // junkScanItem has just been assigned if it was null, so the check that follows always passes.
             if ((object)junkScanItem == null)
             {
                 junkScanItem = new ScanItemViews.ucScanItems();
@@ -443,7 +443,7 @@ namespace i6kl
         }
         private void ShowTempResults()
         {
-            // O67b has just been assigned if it was null, so the check that follows always passes.
+            // tempScanItem has just been assigned if it was null, so the check that follows always passes.
             if ((object)tempScanItem == null)
             {
                 tempScanItem = new ScanItemViews.ucScanItems();
@@ -514,7 +514,7 @@ namespace i6kl
                         }
 
                         updateDialog.btnUpdateClose.Visibility = System.Windows.Visibility.Visible;
-                        // Same remove-then-add pattern as in f6pB, so the close button holds btnUpdateClose_MouseDown
+                        // Same remove-then-add pattern as in CreateUpdateDialog, so the close button holds btnUpdateClose_MouseDown
                         // only once.
                         updateDialog.btnUpdateClose.MouseDown -= new MouseButtonEventHandler(btnUpdateClose_MouseDown);
                         updateDialog.btnUpdateClose.MouseDown += new MouseButtonEventHandler(btnUpdateClose_MouseDown);
@@ -537,7 +537,7 @@ namespace i6kl
             }
             else
             {
-                // When the user turns down the update, kqtr is cleared, which I6pb also checks
+                // When the user turns down the update, kqtr is cleared, which FinishDatabaseUpdate also checks
                 // before showing its success message.
                 cqVA.pqVB.kqtr = false;
             }
@@ -581,7 +581,7 @@ namespace i6kl
         }
         private bool IsNewProgram(InstalledProgram a)
         {
-            // Same case-insensitive duplicate check as v6p3, but against previousInstalledPrograms.
+            // Same case-insensitive duplicate check as IsRemovedProgram, but against previousInstalledPrograms.
             return !previousInstalledPrograms.Any((InstalledProgram n) => n.FilePath.ToLower() == a.FilePath.ToLower());
         }
         private void ShowJunkScanning()

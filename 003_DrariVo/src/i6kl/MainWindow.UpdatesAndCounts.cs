@@ -21,7 +21,7 @@ namespace i6kl
 		#region Update
 
 		// oBgCheckForUpdate_DoWork (oBgCheckForUpdate: the window's load and the "check for update" links). A new
-		// program is offered to the user (H6pC); a new database is installed at once (oBgDatabaseUpdate_DoWork, oBgDatabaseUpdate_RunWorkerCompleted). The
+		// program is offered to the user (OfferAppUpdate); a new database is installed at once (oBgDatabaseUpdate_DoWork, oBgDatabaseUpdate_RunWorkerCompleted). The
 		// "up to date" and "no internet" messages answer only a check the user asked for (argument true).
 		private void oBgCheckForUpdate_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -73,7 +73,7 @@ namespace i6kl
 			W6XH(new System.Action(RefreshFooter));
 		}
 
-		// oBgUpdater_DoWork (oBgUpdater, once the user accepted the new program in H6pC): the download is
+		// oBgUpdater_DoWork (oBgUpdater, once the user accepted the new program in OfferAppUpdate): the download is
 		// recorded, and the updater installs what its check found.
 		private void oBgUpdater_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -89,7 +89,7 @@ namespace i6kl
 			}
 		}
 
-		// oBgUpdater_RunWorkerCompleted: the update dialog closes and the window comes back (I6pb).
+		// oBgUpdater_RunWorkerCompleted: the update dialog closes and the window comes back (FinishDatabaseUpdate).
 		private void oBgUpdater_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			try
@@ -102,7 +102,7 @@ namespace i6kl
 			}
 		}
 
-		// The database update: its progress dialog (f6pB) is shown without blocking this worker, which
+		// The database update: its progress dialog (CreateUpdateDialog) is shown without blocking this worker, which
 		// then runs the update.
 		private void oBgDatabaseUpdate_DoWork(object sender, DoWorkEventArgs e)
 		{
@@ -118,7 +118,7 @@ namespace i6kl
 			}
 		}
 
-		// The database update has ended: the dialog closes, and a scan that waited for it starts (I6pb).
+		// The database update has ended: the dialog closes, and a scan that waited for it starts (FinishDatabaseUpdate).
 		private void oBgDatabaseUpdate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			try
@@ -439,25 +439,25 @@ namespace i6kl
 			}
 		}
 
-		// After a clean or a manual fix: the care status and the areas' states (D6pF).
+		// After a clean or a manual fix: the care status and the areas' states (RefreshCareStatus).
 		private void RefreshCareStatusOnUIThread()
 		{
 			W6XH(new System.Action(RefreshCareStatus));
 		}
 
-		// setJunkResultGrid: the junk tile and view show the results (V6p7).
+		// setJunkResultGrid: the junk tile and view show the results (ShowJunkResults).
 		private void setJunkResultGrid()
 		{
 			W6XH(new System.Action(ShowJunkResults));
 		}
 
-		// setTempResultGrid: the temporary-files tile and view show the results (U6p2).
+		// setTempResultGrid: the temporary-files tile and view show the results (ShowTempResults).
 		private void setTempResultGrid()
 		{
 			W6XH(new System.Action(ShowTempResults));
 		}
 
-		// loadTempResultData: the temporary-files list o6jS and its totals are built again from the
+		// loadTempResultData: the temporary-files list tempResultItems and its totals are built again from the
 		// scanner's results, leaving out the files a clean has removed.
 		private void loadTempResultData()
 		{
@@ -864,7 +864,7 @@ namespace i6kl
 		// The exclusion chosen in the list of excluded drivers, which btnRemoveFromExclusion_Click takes out of the list.
 		internal string i62H;
 
-		// A driver scan is already running (HqDb, set while StartScanForDrivers scans), so another
+		// A driver scan is already running (IsDriverScanRunning, set while StartScanForDrivers scans), so another
 		// does not start.
 		public bool IsDriverScanRunning()
 		{

@@ -33,7 +33,7 @@ namespace i6kl;
 public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 {
 	/// <summary>
-	/// Rebuilds the shared result list G6CI and the category rows from a fresh scan-result read.
+	/// Rebuilds the shared result list junkResultItems and the category rows from a fresh scan-result read.
 	/// Counters are reset first, so calling it again replaces the previous results and does not add
 	/// to them. When both result sets are empty, only eqtV is cleared and no rows are built.
 	/// </summary>
@@ -117,7 +117,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					row[2] = mT7.fTp.ATr(categorySize);
 					row[3] = true;
 					// The display type is derived from the category key: it is mapped to an index
-					// with aVa, turned back into a name with GetCategoryKey, and underscores become spaces.
+					// with GetCategoryTypeValue, turned back into a name with GetCategoryKey, and underscores become spaces.
 					// For example, a name like "Temp_Files" would display as "Temp Files".
 					row[4] = scanResults.GetCategoryKey(Convert.ToInt32(scanResults.GetCategoryTypeValue(category.Key.ToString()))).ToString().Replace("_", " ");
 					targetTable.Rows.Add(row);
@@ -312,7 +312,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 					L6jK = true;
 				}
 				// The counter is incremented by the list size rather than assigned. It was zeroed
-				// at the top of the method, so after one load it equals G6CI.Count.
+				// at the top of the method, so after one load it equals junkResultItems.Count.
 				cqVA.pqVB.nqWd += junkResultItems.Count;
 				setRegistryValue(totalFiles, cqVA.pqVB.KqUA());
 				categoryTable = null;
@@ -741,7 +741,7 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 						if (match.category.ItemCount <= 0)
 						{
 							junkCategories.Remove(match.category);
-							// h67J is not null-checked here. If it is null, this throws, is logged
+							// ucResultsJunk is not null-checked here. If it is null, this throws, is logged
 							// by the inner catch, and the loop moves on to the next index,
 							// skipping the counter updates below.
 							ucResultsJunk.itemJunkCategory.Items.Refresh();

@@ -143,7 +143,7 @@ namespace i6kl
         }
         /// <summary>
         /// Removes the files for a single scan area. DeleteAllItemsSystemCleanerTempCatWise fills n6jd, and SystemCleanerStore.UpdateTempFilesDBAfterCleaning processes that
-        /// list. Unlike the parameterless overload, it does not reset LqWw or o6jS.
+        /// list. Unlike the parameterless overload, it does not reset LqWw or tempResultItems.
         /// </summary>
         private void RemoveTempFiles(string area)
         {
@@ -174,8 +174,8 @@ namespace i6kl
         }
         /// <summary>
         /// Removes the files for every temp area. DeleteAllItemsSystemCleanerTemp fills n6jd, then the remover acts on it, and
-        /// finally the temp totals and the result list o6jS are cleared. The completion handler
-        /// reads o6jS.Count afterwards.
+        /// finally the temp totals and the result list tempResultItems are cleared. The completion handler
+        /// reads tempResultItems.Count afterwards.
         /// </summary>
         private void RemoveTempFiles()
         {
@@ -198,7 +198,7 @@ namespace i6kl
                     }
                     remover.UpdateTempFilesDBAfterCleaning(n6jd);
                     remover = null;
-                    // Zeroed only after the remover returns. If UpdateTempFilesDBAfterCleaning throws, LqWw and o6jS keep
+                    // Zeroed only after the remover returns. If UpdateTempFilesDBAfterCleaning throws, LqWw and tempResultItems keep
                     // their pre-clean values.
                     cqVA.pqVB.LqWw = 0L;
                     tempResultItems.Clear();
@@ -242,8 +242,8 @@ namespace i6kl
             return menu;
         }
         /// <summary>
-        /// Adds the category stored in BqtC to the spyware ignore list. It then drops the matching
-        /// group from the current results, rewrites the log, and refreshes the malware view. BqtC
+        /// Adds the category stored in SelectedSpywareItem to the spyware ignore list. It then drops the matching
+        /// group from the current results, rewrites the log, and refreshes the malware view. SelectedSpywareItem
         /// has the form "&lt;id&gt;|&lt;category name&gt;", as set when the expander is
         /// right-clicked.
         /// </summary>
@@ -315,7 +315,7 @@ namespace i6kl
                         ucMalwareResults.ShowScanDoneButtons(true);
                     }
                     loadMalwareResultView();
-                    // This call is outside the X673 null check above.
+                    // This call is outside the ucMalwareResults null check above.
                     ucMalwareResults.ShowScanningMessage(false, "");
                 }
             }
@@ -631,7 +631,7 @@ namespace i6kl
 											{
 												// The key of the clicked item is stored even when no
 												// menu is attached. The ignore and copy handlers
-												// read BqtC later.
+												// read SelectedSpywareItem later.
 												cqVA.pqVB.SelectedSpywareItem = malwareItem.GetKey();
 												bool isRegistry = malwareItem.ScanArea == "System Registry";
 												if (isRegistry)
@@ -848,8 +848,8 @@ namespace i6kl
                 if (hasPath)
                 {
                     bool redirectionChanged = false;
-                    // Paths under the system folder are compared case-insensitively. For them, aBV
-                    // is called first and its result recorded, so uBU is only called when aBV
+                    // Paths under the system folder are compared case-insensitively. For them, DisableFsRedirection
+                    // is called first and its result recorded, so RevertFsRedirection is only called when DisableFsRedirection
                     // returned true.
                     bool inSystemFolder = r6jv.ToLower().StartsWith(mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower()) || r6jv.ToLower() == mT7.fTp.GetShellFolderPath(mT7.fTp.CSIDL.CSIDL_SYSTEM).ToLower();
                     if (inSystemFolder)

@@ -84,7 +84,7 @@ namespace mT7
 
         /// <summary>
         /// Switches the 64-bit file system redirection off for this thread, so System32 is the
-        /// native one; true when it was switched off and uBU must switch it on again.
+        /// native one; true when it was switched off and RevertFsRedirection must switch it on again.
         /// </summary>
         public static bool DisableFsRedirection()
         {
@@ -104,7 +104,7 @@ namespace mT7
             return false;
         }
 
-        /// <summary>Switches the redirection that aBV switched off on again.</summary>
+        /// <summary>Switches the redirection that DisableFsRedirection switched off on again.</summary>
         public static void RevertFsRedirection()
         {
             try
@@ -123,7 +123,7 @@ namespace mT7
         /// <summary>
         /// Finds the files of folderPath: only its own files when topDirectoryOnly, else those of
         /// its subfolders too; they match searchPattern, or one of the VBG patterns when it is
-        /// empty, and pass the size (XBB, TBT) and date (sBA, UBF) filters. With a
+        /// empty, and pass the size (XBB, TBT) and date (DateFilter, UBF) filters. With a
         /// folderPattern the scan starts in the folders of folderPath that match it instead.
         /// Folders that can't be read are skipped. The other flags are passed by the callers
         /// without their meaning being shown, and are not read here. Null when the folder does
@@ -182,7 +182,7 @@ namespace mT7
             return result;
         }
 
-        /// <summary>NBc for a scan whose running count and bytes are shown elsewhere.</summary>
+        /// <summary>FindFiles for a scan whose running count and bytes are shown elsewhere.</summary>
         public FolderScanResult FindFilesCounted(long runningCount, long runningSize, string folderPath, string searchPattern, bool topDirectoryOnly, bool flag2, bool flag3, bool flag4, string folderPattern)
         {
             return FindFiles(folderPath, searchPattern, topDirectoryOnly, flag2, flag3, flag4, folderPattern, true);
@@ -194,7 +194,7 @@ namespace mT7
             return result == null ? new List<FileInfo>() : new List<FileInfo>(result.Files);
         }
 
-        // ATr and iBg under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them.
+        // ATr and GetResultFiles under the names the system cleaner's store (CleanerStore.SystemCleanerStore) calls them.
         public static string GetSize(long size) { return ATr(size); }
         public List<FileInfo> GetJunkFiles(FolderScanResult result) { return GetResultFiles(result); }
 

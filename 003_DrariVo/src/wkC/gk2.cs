@@ -81,7 +81,7 @@ namespace wkC
             return Process.GetCurrentProcess().MainModule.FileName;
         }
 
-        /// <summary>The prefix of the program's scheduled tasks, as its other tasks take it (BqVH).</summary>
+        /// <summary>The prefix of the program's scheduled tasks, as its other tasks take it (GetTaskPrefix).</summary>
         public static string GetTaskPrefix()
         {
             return cqVA.pqVB.GetTaskPrefix();

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace CleanerStore.Putcleaner
 {
-    /// <summary>The browser traces the last scan found, which the store (CleanerStore.SystemCleanerStore.gVe) keeps with the temp files.</summary>
+    /// <summary>The browser traces the last scan found, which the store (CleanerStore.SystemCleanerStore.InsertBrowserTraces) keeps with the temp files.</summary>
     public static class CommonCleaner
     {
         public static class BrowserHistoryHandler

@@ -55,7 +55,7 @@ namespace DrariVo.ScanOptions
 		}
 
 		/// <summary>
-		/// The search-history leaf label depends on cqVA.pqVB.lqVv(); its value stays 13 either
+		/// The search-history leaf label depends on cqVA.pqVB.IsVistaOrLater(); its value stays 13 either
 		/// way.
 		/// </summary>
 		public static List<ScanOptionNode> GetSystemFileOptions()

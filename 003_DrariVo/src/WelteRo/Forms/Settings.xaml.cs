@@ -334,7 +334,7 @@ namespace WelteRo.Forms
         }
 
         /// <summary>
-        /// A restore takes one backup whole (btnRestoreSelected_Click restores the backup O6uj names): ticking a row of
+        /// A restore takes one backup whole (btnRestoreSelected_Click restores the backup selectedBackupName names): ticking a row of
         /// the restore tree picks its backup and clears the others.
         /// </summary>
         private void DriverNode_Click(object sender, RoutedEventArgs e)
@@ -401,7 +401,7 @@ namespace WelteRo.Forms
             DriverUpdater().btnRestoreSelected_Click(sender, e);
         }
 
-        /// <summary>The drivers excluded from updates (btnExclusionList_Click; their names reach cqVA.pqVB.pqWj).</summary>
+        /// <summary>The drivers excluded from updates (btnExclusionList_Click; their names reach cqVA.pqVB.ExcludedDriverNames).</summary>
         private void ListDriverExclusions()
         {
             cqVA.pqVB.ExcludedDriverNames.Clear();
