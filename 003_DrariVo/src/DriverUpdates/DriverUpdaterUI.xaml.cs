@@ -30,9 +30,9 @@ namespace DriverUpdates
 				}
 				// The main window's progress text changes only when J67T exists and Iqts is false.
 				// The dialogs are updated on their own null checks.
-				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.ucScan != null && !cqVA.pqVB.Iqts)
 				{
-					MainWindow.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_TOTAL_DRIVER_COMPLETED_BACKUP");
+					MainWindow.h6CL.ucScan.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_TOTAL_DRIVER_COMPLETED_BACKUP");
 				}
 			}
 
@@ -46,9 +46,9 @@ namespace DriverUpdates
 				{
 					owner.E6ur.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
 				}
-				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.ucScan != null && !cqVA.pqVB.Iqts)
 				{
-					MainWindow.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
+					MainWindow.h6CL.ucScan.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_REMOVE_TEMP_INSTALLTION_FILES");
 				}
 			}
 
@@ -78,9 +78,9 @@ namespace DriverUpdates
 				{
 					owner.P6u1.txtUpdateStatus.Text = IqdW.LoadString("IDS_DU_BACKUP_COMPLETED");
 				}
-				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.ucScan != null && !cqVA.pqVB.Iqts)
 				{
-					MainWindow.h6CL.J67T.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_BACKUP_COMPLETED");
+					MainWindow.h6CL.ucScan.ScanProgressDesc.Text = IqdW.LoadString("IDS_DU_BACKUP_COMPLETED");
 				}
 			}
 
@@ -243,9 +243,9 @@ namespace DriverUpdates
 				{
 					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.ucScan != null && !cqVA.pqVB.Iqts)
 				{
-					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.ucScan.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -263,9 +263,9 @@ namespace DriverUpdates
 				{
 					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.ucScan != null && !cqVA.pqVB.Iqts)
 				{
-					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.ucScan.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -283,9 +283,9 @@ namespace DriverUpdates
 				{
 					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.ucScan != null && !cqVA.pqVB.Iqts)
 				{
-					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.ucScan.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -320,9 +320,9 @@ namespace DriverUpdates
 				{
 					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.ucScan != null && !cqVA.pqVB.Iqts)
 				{
-					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.ucScan.ScanProgressDesc.Text = status;
 				}
 			}
 		}
@@ -342,9 +342,9 @@ namespace DriverUpdates
 				{
 					entry.scanState.owner.E6ur.txtUpdateStatus.Text = status;
 				}
-				if (MainWindow.h6CL.J67T != null && !cqVA.pqVB.Iqts)
+				if (MainWindow.h6CL.ucScan != null && !cqVA.pqVB.Iqts)
 				{
-					MainWindow.h6CL.J67T.ScanProgressDesc.Text = status;
+					MainWindow.h6CL.ucScan.ScanProgressDesc.Text = status;
 				}
 			}
 		}

@@ -195,7 +195,7 @@ namespace i6kl
         }
         private void StartScan()
         {
-            TbOneClickCare.Content = J67T;
+            TbOneClickCare.Content = ucScan;
             APCTabControl.SelectedIndex = 2;
             U6XR(true);
 

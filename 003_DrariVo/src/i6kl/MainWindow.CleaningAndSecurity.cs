@@ -405,7 +405,7 @@ namespace i6kl
             {
 
                 StartAllGifWhileCleaning();
-                J67T.btnStopScan.Visibility = System.Windows.Visibility.Visible;
+                ucScan.btnStopScan.Visibility = System.Windows.Visibility.Visible;
                 cqVA.pqVB.xqWJ = false;
                 X62q.N6c4(0);
                 f_hideRightPanel();
@@ -1015,10 +1015,10 @@ namespace i6kl
 
                 ShowManualFixUpgradeDialog(eManualFixModule.Temp);
 
-                if (R67u != null)
+                if (ucResultsTemp != null)
                 {
-                    R67u.HideScanningPanel();
-                    R67u.itemTempCategory.ItemsSource = null;
+                    ucResultsTemp.HideScanningPanel();
+                    ucResultsTemp.itemTempCategory.ItemsSource = null;
 
                 }
                 HideScanningPanel(true, eFixAllModule.Temp);
@@ -1042,19 +1042,19 @@ namespace i6kl
                         return;
 
                     Q6w1(true, eFixAllModule.Temp);
-                    if (R67u != null)
+                    if (ucResultsTemp != null)
                     {
-                        R67u.TempRescanBtn.Visibility = System.Windows.Visibility.Hidden;
-                        R67u.TempRescanBtn.IsEnabled = false;
-                        R67u.TempStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Clean");
+                        ucResultsTemp.TempRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+                        ucResultsTemp.TempRescanBtn.IsEnabled = false;
+                        ucResultsTemp.TempStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Clean");
                     }
                 }
-                if (R67u == null)
-                    R67u = new TempResultsScreen.ucResults_Temp();
+                if (ucResultsTemp == null)
+                    ucResultsTemp = new TempResultsScreen.ucResults_Temp();
                 EnableDisableTempControl(false);
-                R67u.txtTempEntries.Text = "";
+                ucResultsTemp.txtTempEntries.Text = "";
 
-                TbTempFiles.Content = R67u;
+                TbTempFiles.Content = ucResultsTemp;
 
                 W6XH((Action)delegate ()
                 {

@@ -171,7 +171,7 @@ namespace i6kl
 					if (match.category.ItemCount <= 0)
 					{
 						tempCategories.Remove(match.category);
-						R67u.itemTempCategory.Items.Refresh();
+						ucResultsTemp.itemTempCategory.Items.Refresh();
 					}
 				}
 				cqVA.pqVB.LqWw = tempResultItems.Count;
@@ -231,7 +231,7 @@ namespace i6kl
 				if (row != null)
 				{
 					tempCategories.Remove(row);
-					R67u.itemTempCategory.Items.Refresh();
+					ucResultsTemp.itemTempCategory.Items.Refresh();
 				}
 				cqVA.pqVB.LqWw = tempResultItems.Count;
 				cqVA.pqVB.SetSystemCleanerSize(cqVA.pqVB.cqUp() - removedSize);

@@ -404,22 +404,22 @@ namespace i6kl
           bool flag3 = cGlobal.pqVB.LqWw > 0L;
           if (flag3)
           {
-            this.R67u.txtTempEntries.Visibility = Visibility.Visible;
+            this.ucResultsTemp.txtTempEntries.Visibility = Visibility.Visible;
           }
-          this.R67u.TempRescanBtn.Visibility = Visibility.Visible;
-          this.R67u.TempRescanBtn.IsEnabled = true;
+          this.ucResultsTemp.TempRescanBtn.Visibility = Visibility.Visible;
+          this.ucResultsTemp.TempRescanBtn.IsEnabled = true;
         }
         else
         {
-          this.R67u.txtTempEntries.Visibility = Visibility.Collapsed;
+          this.ucResultsTemp.txtTempEntries.Visibility = Visibility.Collapsed;
         }
         bool flag4 = cGlobal.pqVB.LqWw == 0L;
         if (flag4)
         {
           flag = false;
         }
-        this.R67u.TempCleanBtn.IsEnabled = flag;
-        this.R67u.btnCleanNowUpper.IsEnabled = flag;
+        this.ucResultsTemp.TempCleanBtn.IsEnabled = flag;
+        this.ucResultsTemp.btnCleanNowUpper.IsEnabled = flag;
       }
       catch (Exception ex)
       {

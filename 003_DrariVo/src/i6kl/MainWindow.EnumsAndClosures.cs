@@ -344,10 +344,10 @@ namespace i6kl
 
 			internal void ShowPath()
 			{
-				bool hasProgressView = Host.J67T != null;
+				bool hasProgressView = Host.ucScan != null;
 				if (hasProgressView)
 				{
-					Host.J67T.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_MSG_ScanningPath") + " " + Path;
+					Host.ucScan.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_MSG_ScanningPath") + " " + Path;
 				}
 			}
 		}
@@ -383,20 +383,20 @@ namespace i6kl
 					bool inProgress = IsInProgress;
 					if (inProgress)
 					{
-						Host.R67u.txtNoItemfound.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), ItemCount);
-						Host.R67u.txtScanningPath.Text = CurrentPath;
-						Host.R67u.txtScanningPath.Visibility = Visibility.Visible;
+						Host.ucResultsTemp.txtNoItemfound.Text = string.Format(vqdk.IqdW.LoadString("IDS_MSG_ItemsFound"), ItemCount);
+						Host.ucResultsTemp.txtScanningPath.Text = CurrentPath;
+						Host.ucResultsTemp.txtScanningPath.Visibility = Visibility.Visible;
 					}
 					else
 					{
-						Host.R67u.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_ITEMS_FOUND_TEMP");
-						Host.R67u.txtScanningPath.Visibility = Visibility.Collapsed;
+						Host.ucResultsTemp.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_ITEMS_FOUND_TEMP");
+						Host.ucResultsTemp.txtScanningPath.Visibility = Visibility.Collapsed;
 					}
-					Host.R67u.txtNoItemfound.Visibility = Visibility.Visible;
-					Host.R67u.scanNoItemfound.Visibility = Visibility.Visible;
-					Host.R67u.btnCleanNowUpper.Visibility = Visibility.Collapsed;
-					Host.R67u.TempCleanBtn.IsEnabled = false;
-					Host.R67u.txtTempEntries.Visibility = Visibility.Collapsed;
+					Host.ucResultsTemp.txtNoItemfound.Visibility = Visibility.Visible;
+					Host.ucResultsTemp.scanNoItemfound.Visibility = Visibility.Visible;
+					Host.ucResultsTemp.btnCleanNowUpper.Visibility = Visibility.Collapsed;
+					Host.ucResultsTemp.TempCleanBtn.IsEnabled = false;
+					Host.ucResultsTemp.txtTempEntries.Visibility = Visibility.Collapsed;
 				}
 				else
 				{
@@ -415,13 +415,13 @@ namespace i6kl
 					bool enableClean = canClean;
 					if (enableClean)
 					{
-						Host.R67u.TempCleanBtn.IsEnabled = true;
-						Host.R67u.txtTempEntries.Visibility = Visibility.Visible;
+						Host.ucResultsTemp.TempCleanBtn.IsEnabled = true;
+						Host.ucResultsTemp.txtTempEntries.Visibility = Visibility.Visible;
 					}
-					Host.R67u.txtNoItemfound.Visibility = Visibility.Collapsed;
-					Host.R67u.scanNoItemfound.Visibility = Visibility.Collapsed;
-					Host.R67u.txtScanningPath.Visibility = Visibility.Collapsed;
-					Host.R67u.btnCleanNowUpper.Visibility = Visibility.Visible;
+					Host.ucResultsTemp.txtNoItemfound.Visibility = Visibility.Collapsed;
+					Host.ucResultsTemp.scanNoItemfound.Visibility = Visibility.Collapsed;
+					Host.ucResultsTemp.txtScanningPath.Visibility = Visibility.Collapsed;
+					Host.ucResultsTemp.btnCleanNowUpper.Visibility = Visibility.Visible;
 				}
 			}
 		}

@@ -76,7 +76,7 @@ namespace i6kl
 		internal RecycleBinScan.RecycleBinScanner recycleBinScanner;
 		internal bool I6CP;
 		internal System.Timers.Timer oTimerStartAutoScan = new System.Timers.Timer();
-		internal ScanScreen.ScanControl J67T;
+		internal ScanScreen.ScanControl ucScan;
 		internal System.ComponentModel.BackgroundWorker oBgCheckForUpdate;
 		internal int J6jh;
 		internal DateTime k626;
@@ -137,7 +137,7 @@ namespace i6kl
 		public static int R62r;
 		internal int R62z;
 		internal DiskAnalysis.UCDiskAnalyzer ucDiskAnalyzer;
-		internal TempResultsScreen.ucResults_Temp R67u;
+		internal TempResultsScreen.ucResults_Temp ucResultsTemp;
 		public static string r6CR;
 		internal DriveInfo[] currentDrives;
 		internal string r6jv;

@@ -738,7 +738,7 @@ namespace i6kl
                     {
                         tempScanItem.ItemViewDetails.Text = Convert.ToString("0");
                     }
-                    if (R67u != null)
+                    if (ucResultsTemp != null)
                     {
                         setTempCountOnHeader(0);
                     }

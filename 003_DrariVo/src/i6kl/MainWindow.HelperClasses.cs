@@ -302,11 +302,11 @@ namespace i6kl
                     // the next lines uses it. It is called again below with the raw Size, which is
                     // the value left stored.
                     cqVA.pqVB.SetSystemCleanerSize(size);
-                    if (Owner.R67u == null)
+                    if (Owner.ucResultsTemp == null)
                     {
-                        Owner.R67u = new TempResultsScreen.ucResults_Temp();
+                        Owner.ucResultsTemp = new TempResultsScreen.ucResults_Temp();
                     }
-                    Owner.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
+                    Owner.ucResultsTemp.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
                     // The temp result dialog reads this count in its header.
                     cqVA.pqVB.LqWw = refresh.Count;
                     cqVA.pqVB.SetSystemCleanerSize(Size);

@@ -254,7 +254,7 @@ namespace i6kl
 				this.b6Bl(pee.pex.eUTM_BTN_TYPE.btnJunkPrivacyViewDetails.ToString(), MainWindow.AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
 				// A new view is made when none exists, or when refresh is requested and Iqts is
 				// false. Otherwise the existing view is kept.
-				bool hasView = this.R67u != null;
+				bool hasView = this.ucResultsTemp != null;
 				bool createView;
 				if (hasView)
 				{
@@ -270,7 +270,7 @@ namespace i6kl
 				}
 				if (createView)
 				{
-					this.R67u = new TempResultsScreen.ucResults_Temp();
+					this.ucResultsTemp = new TempResultsScreen.ucResults_Temp();
 				}
 				// Results are listed only when tempResultItems has items and iqDB is false. In every other
 				// case SetSystemCleanerSize is given zero.
@@ -278,7 +278,7 @@ namespace i6kl
 				if (showResults)
 				{
 					this.tempCategories = this.UpdateResultsTableWithCategory(tempResultItems);
-					this.R67u.itemTempCategory.ItemsSource = this.tempCategories;
+					this.ucResultsTemp.itemTempCategory.ItemsSource = this.tempCategories;
 					bool notScanned = !cqVA.pqVB.Iqts;
 					if (notScanned)
 					{
@@ -295,41 +295,41 @@ namespace i6kl
 					cqVA.pqVB.SetSystemCleanerSize(0L);
 					// With no entries, a reused view is rebound to the empty tempCategories so it drops its old rows.
 					if (tempResultItems.Count == 0)
-						this.R67u.itemTempCategory.ItemsSource = this.tempCategories;
+						this.ucResultsTemp.itemTempCategory.ItemsSource = this.tempCategories;
 				}
 				this.scannerCategory = MainWindow.eScannerCategory.Temp;
 				this.setTempCountOnHeader(tempResultItems.Count);
 				// The header shows the cqUp() value formatted by ATr.
-				this.R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
+				this.ucResultsTemp.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
 				bool isTempScan = MainWindow.T6j9 == MainWindow.APCAction.TempScan;
 				if (isTempScan)
 				{
 					// The stop button is only shown here, never hidden. It stays visible if it was
 					// already visible.
-					this.R67u.TempStopScanBtn.Visibility = Visibility.Visible;
+					this.ucResultsTemp.TempStopScanBtn.Visibility = Visibility.Visible;
 				}
 				this.ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw, false, "");
-				this.R67u.txtTempEntries.Text = this.returnFooterString(false);
+				this.ucResultsTemp.txtTempEntries.Text = this.returnFooterString(false);
 				// This applies when M6cv() and LqWw are both zero. It runs after the texts above
 				// and overwrites them with the "no scan yet" strings, so it must stay last.
 				bool noScanYet = K6qD.m6qU.M6cv() == 0 && cqVA.pqVB.LqWw == 0L;
 				if (noScanYet)
 				{
-					this.R67u.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
-					this.R67u.Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_TEMP");
-					this.R67u.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_TEMP");
-					this.R67u.txtTempEntries.Text = vqdk.IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_TEMP_FOOTER");
-					this.R67u.txtTempEntries.Visibility = Visibility.Visible;
-					this.R67u.TempCleanBtn.Visibility = Visibility.Collapsed;
-					this.R67u.TempRescanBtn.Visibility = Visibility.Collapsed;
-					this.R67u.btnTempStartScan.Visibility = Visibility.Visible;
-					this.R67u.stkPnlTempHeader.Visibility = Visibility.Collapsed;
-					this.R67u.Temporary_Desc.FontWeight = FontWeights.SemiBold;
+					this.ucResultsTemp.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
+					this.ucResultsTemp.Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_TEMP");
+					this.ucResultsTemp.txtNoItemfound.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_TEMP");
+					this.ucResultsTemp.txtTempEntries.Text = vqdk.IqdW.LoadString("IDS_DU_SCAN_PERFORMED_YET_TEMP_FOOTER");
+					this.ucResultsTemp.txtTempEntries.Visibility = Visibility.Visible;
+					this.ucResultsTemp.TempCleanBtn.Visibility = Visibility.Collapsed;
+					this.ucResultsTemp.TempRescanBtn.Visibility = Visibility.Collapsed;
+					this.ucResultsTemp.btnTempStartScan.Visibility = Visibility.Visible;
+					this.ucResultsTemp.stkPnlTempHeader.Visibility = Visibility.Collapsed;
+					this.ucResultsTemp.Temporary_Desc.FontWeight = FontWeights.SemiBold;
 				}
 				else
 				{
-					this.R67u.stkPnlTempHeader.Visibility = Visibility.Visible;
-					this.R67u.Temporary_Desc.FontWeight = FontWeights.Normal;
+					this.ucResultsTemp.stkPnlTempHeader.Visibility = Visibility.Visible;
+					this.ucResultsTemp.Temporary_Desc.FontWeight = FontWeights.Normal;
 				}
 				cqVA.pqVB.WqDW = true;
 			}
@@ -337,7 +337,7 @@ namespace i6kl
 			{
 				this.U62d.wV9("CategoryDetailsBtnJunk_Click() ", ex.Message);
 			}
-			return this.R67u;
+			return this.ucResultsTemp;
 		}
 
 		/// <summary>
@@ -392,34 +392,34 @@ namespace i6kl
 		{
 			try
 			{
-				bool noView = this.R67u == null;
+				bool noView = this.ucResultsTemp == null;
 				if (noView)
 				{
-					this.R67u = new TempResultsScreen.ucResults_Temp();
+					this.ucResultsTemp = new TempResultsScreen.ucResults_Temp();
 				}
 				cqVA.pqVB.jqta++;
 				this.enableDisable_IndividualScan(false, false);
 				this.clearResultsBeforeStartingScan((int)MainWindow.eTab.TbTemp);
 				// Stop is always shown when a temp scan starts. Rescan is shown only when Iqts is
 				// set, and it stays disabled until the scan ends.
-				this.R67u.TempStopScanBtn.Visibility = Visibility.Visible;
+				this.ucResultsTemp.TempStopScanBtn.Visibility = Visibility.Visible;
 				bool showRescan = cqVA.pqVB.Iqts;
 				if (showRescan)
 				{
-					this.R67u.TempRescanBtn.Visibility = Visibility.Visible;
+					this.ucResultsTemp.TempRescanBtn.Visibility = Visibility.Visible;
 				}
 				else
 				{
-					this.R67u.TempRescanBtn.Visibility = Visibility.Collapsed;
+					this.ucResultsTemp.TempRescanBtn.Visibility = Visibility.Collapsed;
 				}
-				this.R67u.TempRescanBtn.IsEnabled = false;
+				this.ucResultsTemp.TempRescanBtn.IsEnabled = false;
 				this.EnableDisableTempControl(false);
-				this.R67u.itemTempCategory.ItemsSource = null;
-				this.TbTempFiles.Content = this.R67u;
+				this.ucResultsTemp.itemTempCategory.ItemsSource = null;
+				this.TbTempFiles.Content = this.ucResultsTemp;
 				// The action is set before ShowScanningPanel() and StartTempScan start the scan, so any code that checks
 				// T6j9 sees TempScan.
 				MainWindow.T6j9 = MainWindow.APCAction.TempScan;
-				this.R67u.ShowScanningPanel();
+				this.ucResultsTemp.ShowScanningPanel();
 				this.StartTempScan(true, false);
 			}
 			catch (Exception ex)

@@ -198,9 +198,9 @@ namespace i6kl
             {
                 // An advanced scan always starts with a new R67u. Other callers reuse the existing
                 // one unless it is null.
-                if (IsAdvanceScan || R67u == null)
+                if (IsAdvanceScan || ucResultsTemp == null)
                 {
-                    R67u = new TempResultsScreen.ucResults_Temp();
+                    ucResultsTemp = new TempResultsScreen.ucResults_Temp();
                 }
 
                 // The scan time is written as a string value, not as a binary or date value.
@@ -214,7 +214,7 @@ namespace i6kl
                 cqVA.pqVB.PqWo = false;
 
 
-                R67u.ShowScanningPanel();
+                ucResultsTemp.ShowScanningPanel();
                 K6qD.m6qU.r6cl(1);
                 W6XH(new System.Action(ShowTempScanning));
                 // If PqWo was set to true while ShowScanningPanel or ShowTempScanning ran, the scan stops before any worker
@@ -322,7 +322,7 @@ namespace i6kl
                     h6CL.ShowScanCompletedDialog(eTab.TbTemp);
                 }
 
-                R67u.HideScanningPanel();
+                ucResultsTemp.HideScanningPanel();
                 X62q.y6cL(X62q.n6cK() + 1);
                 SetTempTabItemsValue(false);
                 enableDisableTabs(true, false);

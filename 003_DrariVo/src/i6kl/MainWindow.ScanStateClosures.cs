@@ -98,7 +98,7 @@ namespace i6kl
                 {
                     Context.Owner.t67C.LinkUnlockPro.IsEnabled = true;
                 }
-                if (Context.Owner.J67T != null)
+                if (Context.Owner.ucScan != null)
                 {
                     if (Context.Finished)
                     {
@@ -111,11 +111,11 @@ namespace i6kl
                         // still busy keeps Clean Now disabled.
                         if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.malwareScanRunning)
                         {
-                            Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
-                            Context.Owner.J67T.btnCleanNow.IsEnabled = true;
-                            Context.Owner.J67T.btnCleanNowUpper.IsEnabled = true;
-                            Context.Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Visible;
-                            Context.Owner.J67T.txtFooter.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.ucScan.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.ucScan.btnCleanNow.IsEnabled = true;
+                            Context.Owner.ucScan.btnCleanNowUpper.IsEnabled = true;
+                            Context.Owner.ucScan.btnExportLog.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.ucScan.txtFooter.Visibility = System.Windows.Visibility.Visible;
                         }
                         // Each module panel below is refreshed only if it exists and its own busy
                         // flag is clear. Each branch pairs a flag with the panel it guards: QqDA
@@ -125,9 +125,9 @@ namespace i6kl
                             Context.Owner.ucResultsJunk.InvokeShowScanHeader();
                             Context.Owner.EnableDisableJunkControl(true);
                         }
-                        if (Context.Owner.R67u != null && !cqVA.pqVB.iqDB)
+                        if (Context.Owner.ucResultsTemp != null && !cqVA.pqVB.iqDB)
                         {
-                            Context.Owner.R67u.HideScanningPanel();
+                            Context.Owner.ucResultsTemp.HideScanningPanel();
                             Context.Owner.EnableDisableTempControl(true);
                         }
                         if (Context.Owner.driverUpdater != null && !cqVA.pqVB.IsDriverScanRunning)
@@ -166,13 +166,13 @@ namespace i6kl
                         // take the singular "IDS_OCC_HEADER_NEW_ITEM" string.
                         if (num > 1L)
                         {
-                            Context.Owner.J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), System.Convert.ToString(num));
+                            Context.Owner.ucScan.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), System.Convert.ToString(num));
                         }
                         else
                         {
-                            Context.Owner.J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), System.Convert.ToString(num));
+                            Context.Owner.ucScan.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), System.Convert.ToString(num));
                         }
-                        Context.Owner.J67T.RecoverableSpace.Text = vqdk.IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : " + System.Convert.ToString(mT7.fTp.ATr(cqVA.pqVB.SqtX));
+                        Context.Owner.ucScan.RecoverableSpace.Text = vqdk.IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : " + System.Convert.ToString(mT7.fTp.ATr(cqVA.pqVB.SqtX));
                         Context.Owner.SetOCCTag();
                         // The delegate is created once and cached on the context, so repeated
                         // updates pass the same Action instance to W6XH. The target is Refresh,
@@ -193,8 +193,8 @@ namespace i6kl
                             MainWindow.r6CR = Context.Owner.X62q.SaveScanHistory(MainWindow.r6CR, cqVA.pqVB.BqW4, 0L, false, MainWindow.t67y.Fl7(), MainWindow.P6Co);
                         }
 
-                        Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Visible;
-                        Context.Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Collapsed;
+                        Context.Owner.ucScan.ScanHeader.Visibility = System.Windows.Visibility.Visible;
+                        Context.Owner.ucScan.ScanningPanel.Visibility = System.Windows.Visibility.Collapsed;
                         // Clearing Y6Cz to None marks that no scan or clean is in progress. The
                         // not-finished branch sets it to Scan or Clean.
                         MainWindow.Y6Cz = MainWindow.SCAction.None;
@@ -293,26 +293,26 @@ namespace i6kl
                         // panel replaces the results header and Stop is offered.
                         if (cqVA.pqVB.Iqts | Context.Cleaning)
                         {
-                            Context.Owner.J67T.btnRescan.Visibility = System.Windows.Visibility.Collapsed;
-                            Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Visible;
-                            Context.Owner.J67T.btnCleanNow.IsEnabled = false;
-                            Context.Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Collapsed;
-                            Context.Owner.J67T.txtFooter.Visibility = System.Windows.Visibility.Collapsed;
-                            Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Collapsed;
-                            Context.Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.ucScan.btnRescan.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.ucScan.btnStopScan.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.ucScan.btnCleanNow.IsEnabled = false;
+                            Context.Owner.ucScan.btnExportLog.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.ucScan.txtFooter.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.ucScan.ScanHeader.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.ucScan.ScanningPanel.Visibility = System.Windows.Visibility.Visible;
                         }
                         else
                         {
                             // When neither is running, the scanning panel still stays visible and
                             // the header stays collapsed, but Clean Now and the log export are
                             // available again.
-                            Context.Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
-                            Context.Owner.J67T.btnCleanNow.IsEnabled = true;
-                            Context.Owner.J67T.btnCleanNowUpper.IsEnabled = true;
-                            Context.Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Visible;
-                            Context.Owner.J67T.txtFooter.Visibility = System.Windows.Visibility.Visible;
-                            Context.Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Collapsed;
-                            Context.Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.ucScan.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.ucScan.btnCleanNow.IsEnabled = true;
+                            Context.Owner.ucScan.btnCleanNowUpper.IsEnabled = true;
+                            Context.Owner.ucScan.btnExportLog.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.ucScan.txtFooter.Visibility = System.Windows.Visibility.Visible;
+                            Context.Owner.ucScan.ScanHeader.Visibility = System.Windows.Visibility.Collapsed;
+                            Context.Owner.ucScan.ScanningPanel.Visibility = System.Windows.Visibility.Visible;
                         }
                         if (Context.Cleaning)
                         {
@@ -346,15 +346,15 @@ namespace i6kl
 
                         if (Context.Cleaning)
                         {
-                            Context.Owner.J67T.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
-                            Context.Owner.J67T.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC");
-                            Context.Owner.J67T.StopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Clean");
+                            Context.Owner.ucScan.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
+                            Context.Owner.ucScan.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC");
+                            Context.Owner.ucScan.StopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Clean");
                             MainWindow.Y6Cz = MainWindow.SCAction.Clean;
                         }
                         else
                         {
-                            Context.Owner.J67T.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
-                            Context.Owner.J67T.StopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                            Context.Owner.ucScan.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_Scanning_HEADER");
+                            Context.Owner.ucScan.StopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
                             MainWindow.Y6Cz = MainWindow.SCAction.Scan;
                         }
                     }
@@ -367,9 +367,9 @@ namespace i6kl
                 {
                     Context.Owner.driverUpdater.DURescanBtn.IsEnabled = Context.Finished;
                 }
-                if (Context.Owner.R67u != null)
+                if (Context.Owner.ucResultsTemp != null)
                 {
-                    Context.Owner.R67u.TempRescanBtn.IsEnabled = Context.Finished;
+                    Context.Owner.ucResultsTemp.TempRescanBtn.IsEnabled = Context.Finished;
                 }
                 if (Context.Owner.ucResultsJunk != null)
                 {
@@ -426,17 +426,17 @@ namespace i6kl
                     {
                         Owner.t67C.LinkUnlockPro.IsEnabled = true;
                     }
-                    if (Owner.J67T != null)
+                    if (Owner.ucScan != null)
                     {
                         if (!cqVA.pqVB.IsDriverScanRunning && !cqVA.pqVB.QqDA && !cqVA.pqVB.iqDB && !cqVA.pqVB.AqDT && !MainWindow.malwareScanRunning)
                         {
-                            Owner.J67T.btnRescan.IsEnabled = true;
-                            Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
-                            Owner.J67T.btnCleanNow.IsEnabled = true;
-                            Owner.J67T.btnCleanNowUpper.IsEnabled = true;
-                            Owner.J67T.ScanningPanel.Visibility = System.Windows.Visibility.Collapsed;
-                            Owner.J67T.ScanHeader.Visibility = System.Windows.Visibility.Visible;
-                            Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Visible;
+                            Owner.ucScan.btnRescan.IsEnabled = true;
+                            Owner.ucScan.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.ucScan.btnCleanNow.IsEnabled = true;
+                            Owner.ucScan.btnCleanNowUpper.IsEnabled = true;
+                            Owner.ucScan.ScanningPanel.Visibility = System.Windows.Visibility.Collapsed;
+                            Owner.ucScan.ScanHeader.Visibility = System.Windows.Visibility.Visible;
+                            Owner.ucScan.btnExportLog.Visibility = System.Windows.Visibility.Visible;
                             Owner.pnlNotRegister.IsEnabled = true;
                             Owner.chkforupdate.IsEnabled = true;
                             Owner.txtalreadyKey.IsEnabled = true;
@@ -463,18 +463,18 @@ namespace i6kl
                 {
                     Owner.t67C.LinkUnlockPro.IsEnabled = false;
                 }
-                if (Owner.J67T == null)
+                if (Owner.ucScan == null)
                 {
                     // When disabling, J67T is created if it is null, so the button writes below
                     // never meet a null reference. The enable path instead skips J67T when it is
                     // missing.
-                    Owner.J67T = new ScanScreen.ScanControl();
+                    Owner.ucScan = new ScanScreen.ScanControl();
                 }
-                Owner.J67T.btnRescan.IsEnabled = false;
-                Owner.J67T.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
-                Owner.J67T.btnCleanNow.IsEnabled = false;
-                Owner.J67T.btnCleanNowUpper.IsEnabled = false;
-                Owner.J67T.btnExportLog.Visibility = System.Windows.Visibility.Collapsed;
+                Owner.ucScan.btnRescan.IsEnabled = false;
+                Owner.ucScan.btnStopScan.Visibility = System.Windows.Visibility.Collapsed;
+                Owner.ucScan.btnCleanNow.IsEnabled = false;
+                Owner.ucScan.btnCleanNowUpper.IsEnabled = false;
+                Owner.ucScan.btnExportLog.Visibility = System.Windows.Visibility.Collapsed;
                 Owner.pnlNotRegister.IsEnabled = false;
                 Owner.chkforupdate.IsEnabled = false;
                 Owner.txtalreadyKey.IsEnabled = false;

@@ -22,7 +22,7 @@ namespace i6kl
             // A stopped scan (pqVB.Iqts true) keeps the stop button visible and skips EnableDisableTempControl(true).
             if (!pqVB.Iqts)
             {
-                R67u.TempStopScanBtn.Visibility = Visibility.Collapsed;
+                ucResultsTemp.TempStopScanBtn.Visibility = Visibility.Collapsed;
                 EnableDisableTempControl(true);
             }
 
@@ -247,11 +247,11 @@ namespace i6kl
         private void DisableAllAppTabs()
         {
             TbSystemStatus.IsEnabled = false;
-            J67T.btnCleanNow.IsEnabled = false;
-            J67T.btnCleanNowUpper.IsEnabled = false;
-            J67T.btnRescan.IsEnabled = false;
-            J67T.btnExportLog.Visibility = Visibility.Collapsed;
-            J67T.btnStopScan.Visibility = Visibility.Collapsed;
+            ucScan.btnCleanNow.IsEnabled = false;
+            ucScan.btnCleanNowUpper.IsEnabled = false;
+            ucScan.btnRescan.IsEnabled = false;
+            ucScan.btnExportLog.Visibility = Visibility.Collapsed;
+            ucScan.btnStopScan.Visibility = Visibility.Collapsed;
         }
 
         private void UpdateStorageTrueSweepGridView()
@@ -265,9 +265,9 @@ namespace i6kl
 
         private void ResetTempFilesGridView()
         {
-            R67u.ShowScanningPanel();
-            R67u.itemTempCategory.ItemsSource = null;
-            R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
+            ucResultsTemp.ShowScanningPanel();
+            ucResultsTemp.itemTempCategory.ItemsSource = null;
+            ucResultsTemp.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_CLEANING");
         }
 
         private void UpdateUnUsedAppHeaderFinal()

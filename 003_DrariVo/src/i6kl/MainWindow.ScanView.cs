@@ -42,7 +42,7 @@ namespace i6kl
 
                 // Each card is created only on the first call and reused afterwards, so the
                 // handler rebinding below has to stay idempotent.
-                if (J67T == null) J67T = new ScanControl();
+                if (ucScan == null) ucScan = new ScanControl();
                 if (tempScanItem == null) tempScanItem = new ucScanItems();
                 if (junkScanItem == null) junkScanItem = new ucScanItems();
                 if (driverScanItem == null) driverScanItem = new ucScanItems();
@@ -53,7 +53,7 @@ namespace i6kl
                 // The panel is cleared before the cards are added again at the end. Without this,
                 // a second call would add the same card instances twice, and WPF throws when an
                 // element already has a logical parent.
-                J67T.SPScanItems.Children.Clear();
+                ucScan.SPScanItems.Children.Clear();
 
                 //* Get System Configuration Type
                 bjSetupType = cqVA.pqVB.EqVz();
@@ -65,9 +65,9 @@ namespace i6kl
                 cqVA.pqVB.SqtX = cqVA.pqVB.KqUA() + cqVA.pqVB.cqUp() + cqVA.pqVB.NqW9;
 
                 //* Set Text for Scan/Occ Section
-                J67T.ScanHeader1.Text = IqdW.LoadString("IDS_SCAN_AREA_HEADER");
-                J67T.ScanHeader3.Text = IqdW.LoadString("IDS_GVQ_ITEMFOUND");
-                J67T.ScanHeader4.Text = IqdW.LoadString("IDS_STR_RECOMMNDED_ACTION");
+                ucScan.ScanHeader1.Text = IqdW.LoadString("IDS_SCAN_AREA_HEADER");
+                ucScan.ScanHeader3.Text = IqdW.LoadString("IDS_GVQ_ITEMFOUND");
+                ucScan.ScanHeader4.Text = IqdW.LoadString("IDS_STR_RECOMMNDED_ACTION");
 
                 // The header has three branches: more than one item uses the plural string,
                 // exactly zero uses the summary string, and everything else uses the singular
@@ -75,31 +75,31 @@ namespace i6kl
                 // singular text.
                 if (CountToDisp > 1)
                 {
-                    J67T.ScanHeaderText.Text = string.Format(IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), System.Convert.ToString(CountToDisp));
+                    ucScan.ScanHeaderText.Text = string.Format(IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), System.Convert.ToString(CountToDisp));
                 }
                 else if (CountToDisp == 0)
                 {
-                    J67T.ScanHeaderText.Text = IqdW.LoadString("IDS_STR_SCAN_SUMMARY_2");
+                    ucScan.ScanHeaderText.Text = IqdW.LoadString("IDS_STR_SCAN_SUMMARY_2");
                 }
                 else
                 {
-                    J67T.ScanHeaderText.Text = string.Format(IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), System.Convert.ToString(CountToDisp));
+                    ucScan.ScanHeaderText.Text = string.Format(IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), System.Convert.ToString(CountToDisp));
                 }
 
                 // SqtX is passed through fTp.ATr before display, so the value stored is raw and
                 // the formatted text exists only in the label.
-                J67T.RecoverableSpace.Text = IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : " + System.Convert.ToString(fTp.ATr(cqVA.pqVB.SqtX));
-                J67T.CleanNowText.Text = IqdW.LoadString("IDS_MSG_Fix_All_Items");
-                J67T.CleanNowTextUpper.Text = IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                ucScan.RecoverableSpace.Text = IqdW.LoadString("IDS_STR_RECOVERABLE_SPACE") + " : " + System.Convert.ToString(fTp.ATr(cqVA.pqVB.SqtX));
+                ucScan.CleanNowText.Text = IqdW.LoadString("IDS_MSG_Fix_All_Items");
+                ucScan.CleanNowTextUpper.Text = IqdW.LoadString("IDS_MSG_Fix_All_Items");
 
-                J67T.StopScanText.Text = IqdW.LoadString("IDS_MSG_Cancel_Scan");
-                J67T.RescanNowText.Text = IqdW.LoadString("IDS_BTN_RescanNow");
-                J67T.txtFooter.Text = h6CL.returnFooterString(false);
-                J67T.ExportLog.Text = IqdW.LoadString("IDS_STR_ExportLog");
+                ucScan.StopScanText.Text = IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                ucScan.RescanNowText.Text = IqdW.LoadString("IDS_BTN_RescanNow");
+                ucScan.txtFooter.Text = h6CL.returnFooterString(false);
+                ucScan.ExportLog.Text = IqdW.LoadString("IDS_STR_ExportLog");
 
                 //* Register Events
-                J67T.btnExportLog.Click -= BtnExportLog_Click;
-                J67T.btnExportLog.Click += BtnExportLog_Click;
+                ucScan.btnExportLog.Click -= BtnExportLog_Click;
+                ucScan.btnExportLog.Click += BtnExportLog_Click;
 
                 //CheckForDarkTheme
                 bool whetherDarkTheme = CheckForDarkTheme();
@@ -107,15 +107,15 @@ namespace i6kl
                 // theme check has no visible effect on the bottom border.
                 if (whetherDarkTheme)
                 {
-                    J67T.borderBottom.Margin = new Thickness(0, 0, 0, 0);
-                    J67T.borderBottom.BorderThickness = new Thickness(0, 1, 0, 0);
-                    J67T.borderBottom.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#282828"));
+                    ucScan.borderBottom.Margin = new Thickness(0, 0, 0, 0);
+                    ucScan.borderBottom.BorderThickness = new Thickness(0, 1, 0, 0);
+                    ucScan.borderBottom.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#282828"));
                 }
                 else
                 {
-                    J67T.borderBottom.Margin = new Thickness(0, 0, 0, 0);
-                    J67T.borderBottom.BorderThickness = new Thickness(0, 1, 0, 0);
-                    J67T.borderBottom.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#282828"));
+                    ucScan.borderBottom.Margin = new Thickness(0, 0, 0, 0);
+                    ucScan.borderBottom.BorderThickness = new Thickness(0, 1, 0, 0);
+                    ucScan.borderBottom.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#282828"));
                 }
 
                 //**Outdated Driver**
@@ -183,17 +183,17 @@ namespace i6kl
 
                 //* Register Events
 
-                J67T.btnRescan.Click -= k6bm;
-                J67T.btnRescan.Click += k6bm;
+                ucScan.btnRescan.Click -= k6bm;
+                ucScan.btnRescan.Click += k6bm;
 
-                J67T.btnCleanNow.Click -= btnCleanNow_Click;
-                J67T.btnCleanNow.Click += btnCleanNow_Click;
+                ucScan.btnCleanNow.Click -= btnCleanNow_Click;
+                ucScan.btnCleanNow.Click += btnCleanNow_Click;
 
-                J67T.btnCleanNowUpper.Click -= btnCleanNow_Click;
-                J67T.btnCleanNowUpper.Click += btnCleanNow_Click;
+                ucScan.btnCleanNowUpper.Click -= btnCleanNow_Click;
+                ucScan.btnCleanNowUpper.Click += btnCleanNow_Click;
 
-                J67T.btnStopScan.Click -= BtnStopScan_Clicked;
-                J67T.btnStopScan.Click += BtnStopScan_Clicked;
+                ucScan.btnStopScan.Click -= BtnStopScan_Clicked;
+                ucScan.btnStopScan.Click += BtnStopScan_Clicked;
 
                 //** Occ Items Event handling
                 driverScanItem.MouseDown -= UCScanItemsD_MouseLeftButtonDown;
@@ -219,18 +219,18 @@ namespace i6kl
 
                 //* Add Scan Items to the StackPanel
 
-                J67T.SPScanItems.Children.Add(driverScanItem);
+                ucScan.SPScanItems.Children.Add(driverScanItem);
                 // The malware and identity cards show their counts to a registered copy and, the
                 // identity card aside, to the one-time email registration; any other copy gets the
                 // locked cards, whose unlock link leads to buying and whose body to the unlock-pro nag.
                 if (D6XU())
                 {
-                    J67T.SPScanItems.Children.Add(malwareScanItem);
-                    J67T.SPScanItems.Children.Add(identityScanItem);
+                    ucScan.SPScanItems.Children.Add(malwareScanItem);
+                    ucScan.SPScanItems.Children.Add(identityScanItem);
                 }
                 else if (bjSetupType == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
                 {
-                    J67T.SPScanItems.Children.Add(malwareScanItem);
+                    ucScan.SPScanItems.Children.Add(malwareScanItem);
                 }
                 else
                 {
@@ -258,12 +258,12 @@ namespace i6kl
                     t67C.LinkUnlockPro.Text = IqdW.LoadString("IDS_STR_SCAN_UNLOCK_PRO");
                     q672.proIcon.Margin = new Thickness(93, 0, 10, 17);
                     t67C.proIcon.Margin = new Thickness(13, 0, 10, 17);
-                    J67T.SPScanItems.Children.Add(q672);
-                    J67T.SPScanItems.Children.Add(t67C);
+                    ucScan.SPScanItems.Children.Add(q672);
+                    ucScan.SPScanItems.Children.Add(t67C);
                 }
-                J67T.SPScanItems.Children.Add(junkScanItem);
-                J67T.SPScanItems.Children.Add(tempScanItem);               
-                J67T.SPScanItems.Children.Add(recycleBinScanItem);
+                ucScan.SPScanItems.Children.Add(junkScanItem);
+                ucScan.SPScanItems.Children.Add(tempScanItem);               
+                ucScan.SPScanItems.Children.Add(recycleBinScanItem);
 
                 U62d.wV9("loadScanControl()", "Load Scan Control Function End-registered");
 
@@ -276,7 +276,7 @@ namespace i6kl
                 // only partly filled in.
                 U62d.wV9("loadScanControl() ", objExp.Message);
             }
-            return J67T;
+            return ucScan;
         }
         private void UCScanItemsUnRegIP_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {

@@ -58,11 +58,11 @@ namespace i6kl
                             // zero, and the singular string otherwise. Any value not above one and
                             // not zero, including negatives, falls into the singular branch.
                             if (lAvgUsage > 1)
-                                J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), Convert.ToString(lAvgUsage));
+                                ucScan.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEMS"), Convert.ToString(lAvgUsage));
                             else if (lAvgUsage == 0)
-                                J67T.ScanHeaderText.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY_2");
+                                ucScan.ScanHeaderText.Text = vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY_2");
                             else
-                                J67T.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), Convert.ToString(lAvgUsage));
+                                ucScan.ScanHeaderText.Text = string.Format(vqdk.IqdW.LoadString("IDS_OCC_HEADER_NEW_ITEM"), Convert.ToString(lAvgUsage));
 
 
                             if (lAvgUsage == 0)
@@ -217,15 +217,15 @@ namespace i6kl
                             // and iqDB as the rescan request.
                             if ((k6CH == false) && (!cqVA.pqVB.Iqts || cqVA.pqVB.iqDB))
                             {
-                                R67u.ShowScanningPanel();
+                                ucResultsTemp.ShowScanningPanel();
                                 EnableDisableTempControl(false);
                             }
                             else
                             {
-                                R67u = ShowTempFilesDetails();
+                                ucResultsTemp = ShowTempFilesDetails();
                                 cqVA.pqVB.WqDW = true;
                             }
-                            TbTempFiles.Content = R67u;
+                            TbTempFiles.Content = ucResultsTemp;
                             APCTabControl.SelectedIndex = 7;
                         }
                         break;
@@ -881,7 +881,7 @@ namespace i6kl
                 }
                 // When there is no temp view, only the header path is updated. The visibility
                 // logic runs through W6XH on the UI thread.
-                if (R67u == null)
+                if (ucResultsTemp == null)
                     return;
                 W6XH(state.UpdateResultView);
             }

@@ -415,10 +415,10 @@ namespace i6kl
         }
         private void ShowCheckingRestorePoint()
         {
-            if ((object)J67T != null)
+            if ((object)ucScan != null)
             {
-                J67T.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_CHECKING_LAST_RESTORE_POINT");
-                J67T.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CHECKING_RESTORE_POINT");
+                ucScan.AnalyzingPC.Text = vqdk.IqdW.LoadString("STR_MSG_CHECKING_LAST_RESTORE_POINT");
+                ucScan.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CHECKING_RESTORE_POINT");
             }
         }
         private void ShowJunkResults()
@@ -452,19 +452,19 @@ namespace i6kl
             ShowHideNoItemFoundTemp(cqVA.pqVB.LqWw, false, "");
             if ((object)tempScanItem != null)
             {
-                R67u = ShowTempFilesDetails(true);
-                TbTempFiles.Content = R67u;
+                ucResultsTemp = ShowTempFilesDetails(true);
+                TbTempFiles.Content = ucResultsTemp;
                 cqVA.pqVB.WqDW = true;
-                R67u.HideScanningPanel();
+                ucResultsTemp.HideScanningPanel();
                 // The "no scan yet" text is shown only when both M6cv() and LqWw are zero.
                 if (K6qD.m6qU.M6cv() == 0 && cqVA.pqVB.LqWw == 0L)
                 {
-                    R67u.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
-                    R67u.Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_TEMP");
+                    ucResultsTemp.TxtAppHeading.Text = vqdk.IqdW.LoadString("IDS_SCAN_STATUS") + ": " + vqdk.IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
+                    ucResultsTemp.Temporary_Desc.Text = vqdk.IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_TEMP");
                 }
                 else
                 {
-                    R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
+                    ucResultsTemp.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
                 }
             }
         }
@@ -726,30 +726,30 @@ namespace i6kl
         }
         private void ShowTempScanning()
         {
-            R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
+            ucResultsTemp.ScanProgressDesc.Text = vqdk.IqdW.LoadString("IDS_HEADER_SCANNING");
             if ((object)tempScanItem == null)
             {
                 tempScanItem = new ScanItemViews.ucScanItems();
             }
-            R67u.btnTempStartScan.Visibility = System.Windows.Visibility.Hidden;
-            R67u.TempCleanBtn.Visibility = System.Windows.Visibility.Visible;
+            ucResultsTemp.btnTempStartScan.Visibility = System.Windows.Visibility.Hidden;
+            ucResultsTemp.TempCleanBtn.Visibility = System.Windows.Visibility.Visible;
             tempScanItem.ScanningGif.Visibility = System.Windows.Visibility.Visible;
             if (cqVA.pqVB.Iqts)
             {
-                R67u.TempRescanBtn.Visibility = System.Windows.Visibility.Visible;
+                ucResultsTemp.TempRescanBtn.Visibility = System.Windows.Visibility.Visible;
             }
             else
             {
-                R67u.TempRescanBtn.Visibility = System.Windows.Visibility.Hidden;
+                ucResultsTemp.TempRescanBtn.Visibility = System.Windows.Visibility.Hidden;
             }
-            R67u.TempRescanBtn.IsEnabled = false;
-            R67u.TempCleanBtn.IsEnabled = false;
-            R67u.btnCleanNowUpper.IsEnabled = false;
+            ucResultsTemp.TempRescanBtn.IsEnabled = false;
+            ucResultsTemp.TempCleanBtn.IsEnabled = false;
+            ucResultsTemp.btnCleanNowUpper.IsEnabled = false;
         }
 
         private void HideTempStopButton()
         {
-            R67u.TempStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
+            ucResultsTemp.TempStopScanBtn.Visibility = System.Windows.Visibility.Hidden;
             EnableDisableTempControl(true);
         }
         #endregion

@@ -383,21 +383,21 @@ namespace i6kl
 			{
 				if (count <= 0L)
 				{
-					R67u.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), vqdk.IqdW.LoadString("IDS_BTN_NO"));
+					ucResultsTemp.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_STR_SCAN_SUMMARY"), vqdk.IqdW.LoadString("IDS_BTN_NO"));
 				}
 				else if (count == 1L)
 				{
-					R67u.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary"), count);
+					ucResultsTemp.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary"), count);
 				}
 				else
 				{
-					R67u.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporarys"), count);
+					ucResultsTemp.TxtAppHeading.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporarys"), count);
 				}
 				if (tempScanItem != null)
 				{
 					tempScanItem.ItemViewDetails.Text = Convert.ToString(count);
 				}
-				R67u.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
+				ucResultsTemp.Temporary_Desc.Text = string.Format(vqdk.IqdW.LoadString("IDS_HEADER_NEW_Temporary_DESC"), mT7.fTp.ATr(cqVA.pqVB.cqUp()));
 			}
 			catch (Exception ex)
 			{

@@ -180,10 +180,10 @@ namespace i6kl
 		{
 			try
 			{
-				bool flag = this.R67u != null;
+				bool flag = this.ucResultsTemp != null;
 				if (flag)
 				{
-					foreach (object obj in this.R67u.itemTempCategory.Items)
+					foreach (object obj in this.ucResultsTemp.itemTempCategory.Items)
 					{
 						CategoryRow scanAreaItem = (CategoryRow)obj;
 						try
@@ -191,7 +191,7 @@ namespace i6kl
 							bool flag2 = scanAreaItem.ItemScanArea.ToLower() != cqVA.pqVB.TempMenuScanArea.ToLower();
 							if (!flag2)
 							{
-								FrameworkElement frameworkElement = this.R67u.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
+								FrameworkElement frameworkElement = this.ucResultsTemp.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
 								bool flag3 = frameworkElement != null;
 								if (flag3)
 								{

@@ -229,9 +229,9 @@ namespace i6kl
         {
             try
             {
-                if (J67T != null)
+                if (ucScan != null)
                 {
-                    J67T.txtFooter.Text = h6CL.returnFooterString(false);
+                    ucScan.txtFooter.Text = h6CL.returnFooterString(false);
                 }
                 if (driverUpdater != null)
                 {
@@ -241,9 +241,9 @@ namespace i6kl
                 {
                     ucResultsJunk.txtJunkEntries.Text = returnFooterString(false);
                 }
-                if (R67u != null)
+                if (ucResultsTemp != null)
                 {
-                    R67u.txtTempEntries.Text = returnFooterString(false);
+                    ucResultsTemp.txtTempEntries.Text = returnFooterString(false);
                 }
                 if (ucIdentityProtector != null)
                 {

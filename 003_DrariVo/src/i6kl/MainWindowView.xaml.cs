@@ -568,19 +568,19 @@ public partial class MainWindow : Window, IComponentConnector, IStyleConnector
 			{
 				return;
 			}
-			if (R67u == null)
+			if (ucResultsTemp == null)
 			{
-				R67u = new TempResultsScreen.ucResults_Temp();
+				ucResultsTemp = new TempResultsScreen.ucResults_Temp();
 			}
 			d6jg = true;
-			R67u.txtTempEntries.Text = "";
-			R67u.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
-			R67u.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC_CAT");
-			R67u.TempCleanBtn.IsEnabled = false;
-			R67u.btnCleanNowUpper.IsEnabled = false;
-			R67u.TempRescanBtn.Visibility = Visibility.Collapsed;
-			TbTempFiles.Content = R67u;
-			R67u.ShowScanningPanel();
+			ucResultsTemp.txtTempEntries.Text = "";
+			ucResultsTemp.AnalyzingPC.Text = vqdk.IqdW.LoadString("IDS_OCC_CLEANING_TITILE");
+			ucResultsTemp.ScanProgressDesc.Text = vqdk.IqdW.LoadString("STR_MSG_CLEANING_DESC_CAT");
+			ucResultsTemp.TempCleanBtn.IsEnabled = false;
+			ucResultsTemp.btnCleanNowUpper.IsEnabled = false;
+			ucResultsTemp.TempRescanBtn.Visibility = Visibility.Collapsed;
+			TbTempFiles.Content = ucResultsTemp;
+			ucResultsTemp.ShowScanningPanel();
 			Q6w1(true, MainWindow.eFixAllModule.Temp);
 			BackgroundWorker cleanWorker = new BackgroundWorker();
 			cleanWorker.WorkerReportsProgress = true;

@@ -59,10 +59,10 @@ namespace i6kl
             {
                 // Later lines dereference R67u without checking it, so an instance is created here
                 // if none exists yet.
-                bool noScanScreen = R67u == null;
+                bool noScanScreen = ucResultsTemp == null;
                 if (noScanScreen)
                 {
-                    R67u = new TempResultsScreen.ucResults_Temp();
+                    ucResultsTemp = new TempResultsScreen.ucResults_Temp();
                 }
                 loadTempResultData();
                 setTempResultGrid();
@@ -109,10 +109,10 @@ namespace i6kl
                     enableDisableTabs(true, true);
                 }
                 X62q.J6cw(X62q.B6cs() + 1);
-                bool hasScanScreen = R67u != null;
+                bool hasScanScreen = ucResultsTemp != null;
                 if (hasScanScreen)
                 {
-                    R67u.TempStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
+                    ucResultsTemp.TempStopScanText.Text = vqdk.IqdW.LoadString("IDS_MSG_Cancel_Scan");
                     // The argument to EnableDisableTempControl depends on whether any temp items are still listed
                     // after removal.
                     bool hasTempItems = tempResultItems.Count > 0;
@@ -127,7 +127,7 @@ namespace i6kl
                 }
                 // Runs outside the null check above. It relies on R67u having been created at the
                 // top of this handler.
-                R67u.HideScanningPanel();
+                ucResultsTemp.HideScanningPanel();
                 cqVA.pqVB.HqD2 = false;
                 // These final refresh calls run in this order only after every counter above has
                 // been updated, so the summary reflects the post-clean values.
