@@ -21,7 +21,7 @@ namespace J6xt
     public static StringBuilder StatusBuilder = new StringBuilder(11);
     public Window ParentWindow;
 
-    /// <summary>The scan state of the two lists, which V6 keeps nowhere else; the large-files list sets it.</summary>
+    /// <summary>The scan state of the two lists, which the program keeps nowhere else; the large-files list sets it.</summary>
     public static class ScanStatus
     {
       public static bool IsOldDownloadsScanning, IsLargeFilesScanning;
