@@ -74,8 +74,7 @@ namespace DrariVo.Downloads
                     {
                         return;
                     }
-                    bool flag2 = directory != null;
-                    if (flag2)
+                    if (directory != null)
                     {
                         i6kl.MainWindow.W6XH(new Action(() =>
                         {
@@ -183,29 +182,24 @@ namespace DrariVo.Downloads
                     started = true;
                     // For All, folders come before files. File only scans files, and Folder adds
                     // nothing here.
-                    bool flag2 = cqVA.pqVB.DownloadsFilter == DownloadType.All;
-                    if (flag2)
+                    if (cqVA.pqVB.DownloadsFilter == DownloadType.All)
                     {
-                        bool flag3 = cqVA.pqVB.AqDw;
-                        if (flag3)
+                        if (cqVA.pqVB.AqDw)
                         {
                             // Cancellation before the first scan returns the empty list; a later
                             // check returns the folders found so far.
                             return list;
                         }
                         GetDirectoryAddedList(folder, ref list);
-                        bool flag4 = cqVA.pqVB.AqDw;
-                        if (flag4)
+                        if (cqVA.pqVB.AqDw)
                         {
                             return list;
                         }
                         GetFilesAddedList(folder, ref list);
                     }
-                    bool flag5 = cqVA.pqVB.DownloadsFilter == DownloadType.File;
-                    if (flag5)
+                    if (cqVA.pqVB.DownloadsFilter == DownloadType.File)
                     {
-                        bool flag6 = cqVA.pqVB.AqDw;
-                        if (flag6)
+                        if (cqVA.pqVB.AqDw)
                         {
                             return list;
                         }
