@@ -33,8 +33,7 @@ namespace DrariVo.Model
         {
             try
             {
-                bool flag = this.PropertyChanged != null;
-                if (flag)
+                if (this.PropertyChanged != null)
                 {
                     this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
                 }
