@@ -84,8 +84,7 @@ namespace Logging
         public void SetFolderPath(string value_)
         {
             this.folderPath = value_;
-            bool flag = !this.folderPath.EndsWith("\\");
-            if (flag)
+            if (!this.folderPath.EndsWith("\\"))
             {
                 this.folderPath = this.folderPath + "\\";
             }
@@ -109,13 +108,11 @@ namespace Logging
             bool result = true;
             try
             {
-                bool flag = this.logBuilder == null;
-                if (flag)
+                if (this.logBuilder == null)
                 {
                     this.logBuilder = new StringBuilder();
                 }
-                bool flag2 = this.writer == null;
-                if (flag2)
+                if (this.writer == null)
                 {
                     this.writer = new StreamWriter(this.GetFilePath());
                 }
@@ -138,8 +135,7 @@ namespace Logging
             bool result = true;
             try
             {
-                bool flag = this.logBuilder == null;
-                if (flag)
+                if (this.logBuilder == null)
                 {
                     this.logBuilder = new StringBuilder();
                 }
@@ -169,8 +165,7 @@ namespace Logging
             try
             {
                 this.xmlDocument.Save(this.GetFilePath());
-                bool flag = this.xmlDocument != null;
-                if (flag)
+                if (this.xmlDocument != null)
                 {
                     this.xmlDocument = null;
                 }
@@ -230,8 +225,7 @@ namespace Logging
             bool result = true;
             try
             {
-                bool flag = this.writer == null;
-                if (flag)
+                if (this.writer == null)
                 {
                     this.writer = new StreamWriter(this.GetFilePath(), true);
                 }
@@ -310,13 +304,11 @@ namespace Logging
             bool result = true;
             try
             {
-                bool flag = this.logBuilder == null;
-                if (flag)
+                if (this.logBuilder == null)
                 {
                     this.logBuilder = new StringBuilder();
                 }
-                bool flag2 = this.writer == null;
-                if (flag2)
+                if (this.writer == null)
                 {
                     this.writer = new StreamWriter(this.GetFilePath());
                 }
@@ -393,8 +385,7 @@ namespace Logging
                     '_'
                 });
                 // Split always returns at least one element, so this branch always runs.
-                bool flag = array.Length != 0;
-                if (flag)
+                if (array.Length != 0)
                 {
                     XmlAttribute XMLAttribute = this.xmlDocument.CreateAttribute("LogID");
                     XMLAttribute.Value = ((!string.IsNullOrEmpty(array[0])) ? Convert.ToString(array[0]) : Convert.ToString(""));
@@ -454,8 +445,7 @@ namespace Logging
                 if (flag)
                 {
                     // Major version 6 and above covers Vista and later.
-                    bool flag2 = Environment.OSVersion.Version.Major > 5;
-                    if (flag2)
+                    if (Environment.OSVersion.Version.Major > 5)
                     {
                         XMLAttribute.Value = "Windows Live Mail";
                     }
@@ -467,8 +457,7 @@ namespace Logging
                 else if (flag3)
                 {
                     // Windows 10 and later report major version 10.
-                    bool flag4 = Environment.OSVersion.Version.Major == 10;
-                    if (flag4)
+                    if (Environment.OSVersion.Version.Major == 10)
                     {
                         XMLAttribute.Value = "Microsoft Edge";
                     }
@@ -506,19 +495,16 @@ namespace Logging
         /// </summary>
         private void Dispose(bool disposing)
         {
-            bool flag = this.logBuilder != null;
-            if (flag)
+            if (this.logBuilder != null)
             {
                 this.logBuilder = null;
             }
-            bool flag2 = this.writer != null;
-            if (flag2)
+            if (this.writer != null)
             {
                 this.writer.Dispose();
                 this.writer = null;
             }
-            bool flag3 = this.helper != null;
-            if (flag3)
+            if (this.helper != null)
             {
                 this.helper.Dispose();
                 this.helper = null;
