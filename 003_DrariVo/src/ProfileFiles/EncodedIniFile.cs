@@ -31,8 +31,7 @@ namespace ProfileFiles
 			{
 				string result = value;
 				this.filePath = result;
-				bool flag = File.Exists(this.filePath);
-				if (flag)
+				if (File.Exists(this.filePath))
 				{
 					StreamReader streamReader = new StreamReader(this.filePath, Encoding.Default, true);
 					streamReader.Peek();
@@ -104,8 +103,7 @@ namespace ProfileFiles
 					if (flag2)
 					{
 						num = (int)EncodedIniFile.GetPrivateProfileString(section, null, string.Empty, array, 32767, this.filePath);
-						bool flag3 = num > 0;
-						if (flag3)
+						if (num > 0)
 						{
 							string[] array2 = this.encoding.GetString(array, 0, num).TrimEnd(new char[]
 							{
@@ -119,8 +117,7 @@ namespace ProfileFiles
 							while (num3 <= num2)
 							{
 								string text = array2[num3];
-								bool flag4 = text.ToLower() == key.ToLower();
-								if (flag4)
+								if (text.ToLower() == key.ToLower())
 								{
 									result = true;
 								}
@@ -132,12 +129,10 @@ namespace ProfileFiles
 					{
 						result = true;
 					}
-					bool flag5 = result;
-					if (flag5)
+					if (result)
 					{
 						num = (int)EncodedIniFile.GetPrivateProfileString(section, key, string.Empty, array, 32767, this.filePath);
-						bool flag6 = num > 0;
-						if (flag6)
+						if (num > 0)
 						{
 							value = this.encoding.GetString(array, 0, num).TrimEnd(new char[]
 							{
