@@ -77,11 +77,9 @@ namespace ScanItemViews
         {
             try
             {
-                bool flag = gqNH.AqN5.rqZp() != null;
-                if (flag)
+                if (gqNH.AqN5.rqZp() != null)
                 {
-                    bool flag2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
-                    if (flag2)
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
                         string text = gqNH.AqN5.rqZp().YqNf().ToLower();
                         if (text != null)
