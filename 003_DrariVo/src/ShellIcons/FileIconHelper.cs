@@ -42,8 +42,7 @@ namespace ShellIcons
         public Icon GetFileIcon(string fileName, ScanEngine.StartupManager.IconSize size)
         {
             SHFILEINFO fileInfo = default(SHFILEINFO);
-            bool flag = size == ScanEngine.StartupManager.IconSize.Large;
-            if (flag)
+            if (size == ScanEngine.StartupManager.IconSize.Large)
             {
                 // 256 is SHGFI_ICON, which asks for the large icon.
                 IntPtr intPtr = SHGetFileInfo(fileName, 0u, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), 256u);
