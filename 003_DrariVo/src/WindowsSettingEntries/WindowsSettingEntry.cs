@@ -196,36 +196,31 @@ namespace WindowsSettingEntries{
     {
       // The whole argument, upper-cased, must equal one hive name exactly. A path that carries a
       // subkey after the hive therefore matches nothing and yields null.
-      bool flag = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(unchecked(-207905666 + 494406522) ^ 286376110));
-      if (flag)
+      if (Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(unchecked(-207905666 + 494406522) ^ 286376110)))
       {
         local = Registry.ClassesRoot;
       }
       else
       {
-        bool flag2 = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(unchecked(-1278293086 + -708055610) ^ -1986470160));
-        if (flag2)
+        if (Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(unchecked(-1278293086 + -708055610) ^ -1986470160)))
         {
           local = Registry.CurrentUser;
         }
         else
         {
-          bool flag3 = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(-1478573388 ^ -1478602564));
-          if (flag3)
+          if (Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(-1478573388 ^ -1478602564)))
           {
             local = Registry.LocalMachine;
           }
           else
           {
-            bool flag4 = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(-764505011 << 4 ^ 652862358));
-            if (flag4)
+            if (Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(-764505011 << 4 ^ 652862358)))
             {
               local = Registry.Users;
             }
             else
             {
-              bool flag5 = Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(1029432289 ^ 1029278489));
-              if (flag5)
+              if (Fg_RegistryPath.ToUpper().Equals(hECL.BECh.EECs(1029432289 ^ 1029278489)))
               {
                 local = Registry.CurrentConfig;
               }
