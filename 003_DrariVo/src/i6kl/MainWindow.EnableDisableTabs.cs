@@ -64,8 +64,7 @@ namespace i6kl
         else
         {
           eSetupType setupType = cGlobal.pqVB.EqVz();
-          bool flag3 = setupType == eSetupType.NL_ONE_TIME_EMAIL_REGISTER;
-          if (flag3)
+          if (setupType == eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
           {
             this.pnlIsRegister.Visibility = Visibility.Visible;
           }
@@ -239,8 +238,7 @@ namespace i6kl
             bool flag4 = flag3;
             if (flag4)
               flag4 = string.Compare(this.GetCampaign(), "SC_DU_BLK") == 0;
-            bool flag5 = flag4;
-            if (flag5)
+            if (flag4)
             {
               this.bEnableDisableTabs(false);
             }
@@ -365,11 +363,9 @@ namespace i6kl
     {
       try
       {
-        bool flag2 = flag;
-        if (flag2)
+        if (flag)
         {
-          bool flag3 = cGlobal.pqVB.nqWd > 0L;
-          if (flag3)
+          if (cGlobal.pqVB.nqWd > 0L)
           {
             this.ucResultsJunk.txtJunkEntries.Visibility = Visibility.Visible;
           }
@@ -380,8 +376,7 @@ namespace i6kl
           this.ucResultsJunk.txtJunkEntries.Visibility = Visibility.Collapsed;
         }
         // A zero count overrides the caller, so clean cannot be enabled on an empty result.
-        bool flag4 = cGlobal.pqVB.nqWd == 0L;
-        if (flag4)
+        if (cGlobal.pqVB.nqWd == 0L)
         {
           flag = false;
         }
@@ -398,11 +393,9 @@ namespace i6kl
     {
       try
       {
-        bool flag2 = flag;
-        if (flag2)
+        if (flag)
         {
-          bool flag3 = cGlobal.pqVB.LqWw > 0L;
-          if (flag3)
+          if (cGlobal.pqVB.LqWw > 0L)
           {
             this.ucResultsTemp.txtTempEntries.Visibility = Visibility.Visible;
           }
@@ -413,8 +406,7 @@ namespace i6kl
         {
           this.ucResultsTemp.txtTempEntries.Visibility = Visibility.Collapsed;
         }
-        bool flag4 = cGlobal.pqVB.LqWw == 0L;
-        if (flag4)
+        if (cGlobal.pqVB.LqWw == 0L)
         {
           flag = false;
         }
@@ -437,8 +429,7 @@ namespace i6kl
         W6XH(() =>
         {
           bool flag2 = !flag;
-          bool flag3 = flag2;
-          if (flag3)
+          if (flag2)
           {
           }
           else
@@ -449,8 +440,7 @@ namespace i6kl
             // enableDisableTabs(true) runs when no process named "antimalwareengine" is running, or when no
             // malware scan has started (E62i). Otherwise enableDisableTabs(false, false) runs.
             bool flag4 = Process.GetProcessesByName("antimalwareengine").Length == 0 || MainWindow.E62i == wbp.NbF.eASPScan.None;
-            bool flag5 = flag4;
-            if (flag5)
+            if (flag4)
             {
               this.enableDisableTabs(true);
             }
@@ -479,13 +469,11 @@ namespace i6kl
 
         this.scannerCategory = MainWindow.eScannerCategory.Junk;
         this.b6Bl(eUTM_BTN_TYPE.btnJunkPrivacyViewDetails.ToString(), AppActions.BTN_Click.ToString(), true, false, "", "", "", "", "");
-        bool flag2 = this.ucResultsJunk == null | flag;
-        if (flag2)
+        if (this.ucResultsJunk == null | flag)
         {
           this.ucResultsJunk = new JunkResults.UCResults_Junk();
         }
-        bool flag3 = MainWindow.junkResultItems.Count > 0;
-        if (flag3)
+        if (MainWindow.junkResultItems.Count > 0)
         {
           // The junk count is taken from junkResultItems here, so it matches the list bound below. When junkResultItems
           // is empty, SetJunkSize(0) runs instead and nqWd is not assigned on this path.
@@ -502,11 +490,9 @@ namespace i6kl
         this.setJunkCountOnHeader(cGlobal.pqVB.nqWd);
         // While Iqts is set, the junk controls stay disabled and rescan is explicitly turned off,
         // whatever the entry count.
-        bool flag4 = !cGlobal.pqVB.Iqts;
-        if (flag4)
+        if (!cGlobal.pqVB.Iqts)
         {
-          bool flag5 = junkResultItems.Count > 0;
-          if (flag5)
+          if (junkResultItems.Count > 0)
           {
             this.EnableDisableJunkControl(true);
           }
@@ -522,8 +508,7 @@ namespace i6kl
         }
         this.ucResultsJunk.JunkDetails_Desc.Text = string.Format(IqdW.LoadString("IDS_HEADER_NEW_Junk_DESC"), fTp.ATr(cGlobal.pqVB.KqUA()));
         this.U62d.cV6("Remove Later - loadJunkResultView() | cGlobal.scanCount_SC_SIZE :" + cGlobal.pqVB.KqUA());
-        bool flag6 = !cGlobal.pqVB.Iqts;
-        if (flag6)
+        if (!cGlobal.pqVB.Iqts)
         {
           this.SetJunkTabItemsValue(false);
         }
@@ -532,8 +517,7 @@ namespace i6kl
         // performed yet" state. That state swaps Clean and Rescan for the Start Scan button and
         // hides the header panel.
         bool flag7 = K6qD.m6qU.f6cE() == 0 && junkResultItems.Count == 0;
-        bool flag8 = flag7;
-        if (flag8)
+        if (flag7)
         {
           this.ucResultsJunk.TxtAppHeading.Text = IqdW.LoadString("IDS_SCAN_STATUS") + ": " + IqdW.LoadString("IDS_STR_HEADER_ACTION_REQUIRED");
           this.ucResultsJunk.JunkDetails_Desc.Text = IqdW.LoadString("IDS_NO_SCAN_PERFORMED_YET_JUNK");
@@ -583,8 +567,7 @@ namespace i6kl
         {
           try
           {
-            bool flag = dictionary.TryGetValue(newEntry.ItemScanArea, out OfflineCategoryRow data);
-            if (flag)
+            if (dictionary.TryGetValue(newEntry.ItemScanArea, out OfflineCategoryRow data))
             {
               OfflineCategoryRow tableItem1 = data;
               int num = tableItem1.Count;
