@@ -18,13 +18,11 @@ namespace i6kl
             {
                 // The null check is required because rqZp() is dereferenced three times below. If
                 // YqNf() returns null, ToLower() throws and the catch logs it.
-                bool flag = gqNH.AqN5.rqZp() != null;
-                if (flag)
+                if (gqNH.AqN5.rqZp() != null)
                 {
                     // ToLower makes the language test case-insensitive. The comparison and every
                     // case label below must stay lowercase.
-                    bool flag2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
-                    if (flag2)
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
                         // The pro-tag image swap and the proIcon collapse apply to every
                         // non-English language, including ones with no case below. So the margins
@@ -139,11 +137,9 @@ namespace i6kl
         {
             try
             {
-                bool flag = gqNH.AqN5.rqZp() != null;
-                if (flag)
+                if (gqNH.AqN5.rqZp() != null)
                 {
-                    bool flag2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
-                    if (flag2)
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
                         switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
@@ -258,8 +254,7 @@ namespace i6kl
                 bool flag = gqNH.AqN5.rqZp() != null;
                 if (flag)
                 {
-                    bool flag2 = gqNH.AqN5.rqZp().YqNf().ToLower() != "en";
-                    if (flag2)
+                    if (gqNH.AqN5.rqZp().YqNf().ToLower() != "en")
                     {
                         switch (gqNH.AqN5.rqZp().YqNf().ToLower())
                         {
@@ -416,24 +411,21 @@ namespace i6kl
                     // hqtU is assigned even when Iqts is set, so the computed value is kept even
                     // when no tag is drawn.
                     cqVA.pqVB.hqtU = GetTotalCount();
-                    bool flag2 = !cqVA.pqVB.Iqts;
-                    if (flag2)
+                    if (!cqVA.pqVB.Iqts)
                     {
                         SetOCCTabItemsValue(true, false, cqVA.pqVB.hqtU);
                     }
                 }
                 else
                 {
-                    bool flag3 = !cqVA.pqVB.Iqts;
-                    if (flag3)
+                    if (!cqVA.pqVB.Iqts)
                     {
                         SetOCCTabItemsValue(false, false, cqVA.pqVB.SqtX);
                     }
                 }
                 // Iqts gates both the tag call above and SetSystemStatusTabItemsValue below, so when it is true this
                 // method only refreshes hqtU.
-                bool flag4 = !cqVA.pqVB.Iqts;
-                if (flag4)
+                if (!cqVA.pqVB.Iqts)
                 {
                     SetSystemStatusTabItemsValue(false);
                 }
@@ -643,8 +635,7 @@ namespace i6kl
         {
             try
             {
-                bool flag = D6XU();
-                if (flag)
+                if (D6XU())
                 {
                     cqVA.pqVB.xqWJ = false;
                     CleanAIP(true);
