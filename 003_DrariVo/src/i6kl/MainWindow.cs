@@ -32,8 +32,7 @@ namespace i6kl
 					{
 						FolderItem folderItem = folderItems.Item(i);
 						string detailsOf = folder.GetDetailsOf(folderItem, 0);
-						bool flag = detailsOf.Equals(FolderName, StringComparison.OrdinalIgnoreCase);
-						if (flag)
+						if (detailsOf.Equals(FolderName, StringComparison.OrdinalIgnoreCase))
 						{
 							folderItem.InvokeVerb(Missing.Value);
 							return true;
@@ -56,26 +55,21 @@ namespace i6kl
 		{
 			try
 			{
-				bool flag = !string.IsNullOrEmpty(strRitem);
-				if (flag)
+				if (!string.IsNullOrEmpty(strRitem))
 				{
-					bool flag2 = strRitem.StartsWith("HKEY_CLASSES_ROOT");
-					if (flag2)
+					if (strRitem.StartsWith("HKEY_CLASSES_ROOT"))
 					{
 						return true;
 					}
-					bool flag3 = strRitem.StartsWith("HKEY_CURRENT_USER");
-					if (flag3)
+					if (strRitem.StartsWith("HKEY_CURRENT_USER"))
 					{
 						return true;
 					}
-					bool flag4 = strRitem.StartsWith("HKEY_LOCAL_MACHINE");
-					if (flag4)
+					if (strRitem.StartsWith("HKEY_LOCAL_MACHINE"))
 					{
 						return true;
 					}
-					bool flag5 = strRitem.StartsWith("HKEY_USERS");
-					if (flag5)
+					if (strRitem.StartsWith("HKEY_USERS"))
 					{
 						return true;
 					}
@@ -94,8 +88,7 @@ namespace i6kl
 		{
 			try
 			{
-				bool flag = this.ucMalwareResults != null;
-				if (flag)
+				if (this.ucMalwareResults != null)
 				{
 					foreach (object obj in this.ucMalwareResults.itemMalwareCategory.Items)
 					{
@@ -106,12 +99,10 @@ namespace i6kl
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.ucMalwareResults.itemMalwareCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
-								bool flag3 = frameworkElement != null;
-								if (flag3)
+								if (frameworkElement != null)
 								{
 									ListView listView = FindVisualChild<ListView>(frameworkElement, "MalwareResultListView");
-									bool flag4 = listView != null;
-									if (flag4)
+									if (listView != null)
 									{
 										return listView;
 									}
@@ -137,8 +128,7 @@ namespace i6kl
 		{
 			try
 			{
-				bool flag = this.ucResultsJunk != null;
-				if (flag)
+				if (this.ucResultsJunk != null)
 				{
 					foreach (object obj in this.ucResultsJunk.itemJunkCategory.Items)
 					{
@@ -149,12 +139,10 @@ namespace i6kl
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.ucResultsJunk.itemJunkCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
-								bool flag3 = frameworkElement != null;
-								if (flag3)
+								if (frameworkElement != null)
 								{
 									System.Windows.Controls.DataGrid dataGrid = FindVisualChild<System.Windows.Controls.DataGrid>(frameworkElement, "JunkResultListView");
-									bool flag4 = dataGrid != null;
-									if (flag4)
+									if (dataGrid != null)
 									{
 										return dataGrid;
 									}
@@ -180,8 +168,7 @@ namespace i6kl
 		{
 			try
 			{
-				bool flag = this.ucResultsTemp != null;
-				if (flag)
+				if (this.ucResultsTemp != null)
 				{
 					foreach (object obj in this.ucResultsTemp.itemTempCategory.Items)
 					{
@@ -192,12 +179,10 @@ namespace i6kl
 							if (!flag2)
 							{
 								FrameworkElement frameworkElement = this.ucResultsTemp.itemTempCategory.ItemContainerGenerator.ContainerFromItem(scanAreaItem) as FrameworkElement;
-								bool flag3 = frameworkElement != null;
-								if (flag3)
+								if (frameworkElement != null)
 								{
 									System.Windows.Controls.DataGrid dataGrid = FindVisualChild<System.Windows.Controls.DataGrid>(frameworkElement, "TempResultListView");
-									bool flag4 = dataGrid != null;
-									if (flag4)
+									if (dataGrid != null)
 									{
 										return dataGrid;
 									}
@@ -233,11 +218,9 @@ namespace i6kl
 				{
 					DependencyObject child = VisualTreeHelper.GetChild(depObj, i);
 					TChildItem tchildItem = child as TChildItem;
-					bool flag2 = tchildItem != null;
-					if (flag2)
+					if (tchildItem != null)
 					{
-						bool flag3 = !string.IsNullOrEmpty(ctlName);
-						if (flag3)
+						if (!string.IsNullOrEmpty(ctlName))
 						{
 							FrameworkElement frameworkElement = child as FrameworkElement;
 							bool flag4;
@@ -250,24 +233,21 @@ namespace i6kl
 							{
 								flag4 = false;
 							}
-							bool flag6 = flag4;
-							if (flag6)
+							if (flag4)
 							{
 								return tchildItem;
 							}
 						}
 						else
 						{
-							bool flag7 = tchildItem != null;
-							if (flag7)
+							if (tchildItem != null)
 							{
 								return tchildItem;
 							}
 						}
 					}
 					TChildItem tchildItem2 = FindVisualChild<TChildItem>(child, ctlName);
-					bool flag8 = tchildItem2 != null;
-					if (flag8)
+					if (tchildItem2 != null)
 					{
 						return tchildItem2;
 					}
@@ -778,17 +758,14 @@ namespace i6kl
 			{
 				flag2 = true;
 			}
-			bool flag3 = flag2;
-			if (flag3)
+			if (flag2)
 			{
 				oTimerStartAutoScan.Enabled = false;
 				string text = Convert.ToString(s6WG.E6Ww.X6WA("AutoScanLaunch", ""));
-				bool flag4 = text == "1";
-				if (flag4)
+				if (text == "1")
 				{
 					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
-					bool flag5 = !wkC.gk2.LaunchArguments.Contains("firstinstall");
-					if (flag5)
+					if (!wkC.gk2.LaunchArguments.Contains("firstinstall"))
 					{
 						eUpdateStatus = M6CC.CheckAllServers(false, true);
 					}
@@ -813,8 +790,7 @@ namespace i6kl
 			this.txtTrialVer.Text = (vqdk.IqdW.LoadString("IDS_ABOUT_US_Status_Trial") ?? "") + ": " + w6C0.GCf();
 			this.stkPanlTrial.Visibility = Visibility.Visible;
 			this.stkPanlReg.Visibility = Visibility.Collapsed;
-			bool flag = eSetupType == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER;
-			if (flag)
+			if (eSetupType == wbp.NbF.eSetupType.NL_ONE_TIME_EMAIL_REGISTER)
 			{
 				this.TbUnlockNow.Visibility = Visibility.Collapsed;
 				this.TbMalwareProtection.Visibility = Visibility.Visible;
@@ -872,17 +848,14 @@ namespace i6kl
 			{
 				flag2 = true;
 			}
-			bool flag3 = flag2;
-			if (flag3)
+			if (flag2)
 			{
 				oTimerStartAutoScan.Enabled = false;
 				string text = Convert.ToString(s6WG.E6Ww.X6WA("AutoScanLaunch", ""));
-				bool flag4 = text == "1";
-				if (flag4)
+				if (text == "1")
 				{
 					pex.eUpdateStatus eUpdateStatus = pex.eUpdateStatus.None;
-					bool flag5 = !wkC.gk2.LaunchArguments.Contains("firstinstall");
-					if (flag5)
+					if (!wkC.gk2.LaunchArguments.Contains("firstinstall"))
 					{
 						eUpdateStatus = M6CC.CheckAllServers(false, true);
 					}
