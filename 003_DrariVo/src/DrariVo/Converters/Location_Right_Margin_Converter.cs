@@ -13,8 +13,7 @@ namespace DrariVo.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             int num = (int)value;
-            int num2 = num * -1;
-            return num2;
+            return num * -1;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
