@@ -145,8 +145,7 @@ namespace DrariVo.Model
         {
             get
             {
-                ImageSource result = icon;
-                return result;
+                return icon;
             }
             set
             {
