@@ -86,8 +86,7 @@ namespace Hashing
             byte[]          data)               // [in] array of data for CRC check
         {
             // Covers the whole array. A null array throws when data.Length is read.
-            ulong result = CalculateHash(seed, data, 0, data.Length);
-            return result;
+            return CalculateHash(seed, data, 0, data.Length);
         }
 
         /// <summary>
@@ -114,8 +113,7 @@ namespace Hashing
             }
 
             // Final XOR with all ones. With count 0 the loop is skipped, giving back the seed.
-            ulong result = crc ^ DEFAULT_POLYNOMIAL;
-            return result;
+            return crc ^ DEFAULT_POLYNOMIAL;
         }
 
         /// <summary>
