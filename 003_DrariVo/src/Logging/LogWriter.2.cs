@@ -62,8 +62,7 @@ namespace Logging
 
         public string GetFileName()
         {
-            string result = this.fileName;
-            return result;
+            return this.fileName;
         }
 
         public void SetFileName(string value_)
@@ -73,8 +72,7 @@ namespace Logging
 
         public string GetFolderPath()
         {
-            string result = this.folderPath;
-            return result;
+            return this.folderPath;
         }
 
         /// <summary>
@@ -95,8 +93,7 @@ namespace Logging
         /// </summary>
         public string GetFilePath()
         {
-            string result = this.folderPath + this.fileName;
-            return result;
+            return this.folderPath + this.fileName;
         }
 
         /// <summary>
@@ -242,8 +239,7 @@ namespace Logging
 
         public string GetHeaderForeColor()
         {
-            string result = this.headerForeColor;
-            return result;
+            return this.headerForeColor;
         }
 
         public void SetHeaderForeColor(string value_)
@@ -253,8 +249,7 @@ namespace Logging
 
         public string GetHeaderBackColor()
         {
-            string result = this.headerBackColor;
-            return result;
+            return this.headerBackColor;
         }
 
         public void SetHeaderBackColor(string value_)
@@ -264,8 +259,7 @@ namespace Logging
 
         public string GetRowForeColor()
         {
-            string result = this.rowForeColor;
-            return result;
+            return this.rowForeColor;
         }
 
         public void SetRowForeColor(string value_)
@@ -275,8 +269,7 @@ namespace Logging
 
         public string GetAlternateRowBackColor()
         {
-            string result = this.alternateRowBackColor;
-            return result;
+            return this.alternateRowBackColor;
         }
 
         public void SetAlternateRowBackColor(string value_)
@@ -286,8 +279,7 @@ namespace Logging
 
         public string GetRowBackColor()
         {
-            string result = this.rowBackColor;
-            return result;
+            return this.rowBackColor;
         }
 
         public void SetRowBackColor(string value_)
