@@ -21,8 +21,7 @@ namespace ProfileFiles
 		{
 			get
 			{
-				string result = this.filePath;
-				return result;
+				return this.filePath;
 			}
 			// A UTF-8 byte order mark selects UTF-8; otherwise the system ANSI code page is assumed,
 			// since the ANSI entry points hand a UTF-16 file back as ANSI bytes. A missing file keeps
