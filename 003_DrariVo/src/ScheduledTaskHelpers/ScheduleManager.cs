@@ -176,8 +176,7 @@ namespace ScheduledTaskHelpers
         public bool IsSchedulerRunning()
         {
             ServiceControllerStatus serviceControllerStatus = GetSchedulerStatus();
-            bool result = serviceControllerStatus == ServiceControllerStatus.Running;
-            return result;
+            return serviceControllerStatus == ServiceControllerStatus.Running;
         }
 
         /// <summary>
