@@ -69,8 +69,7 @@ namespace ShellIcons
 
         public Icon GetSmallIcon(string fileName)
         {
-            Icon result = GetFileIcon(fileName, ScanEngine.StartupManager.IconSize.Small);
-            return result;
+            return GetFileIcon(fileName, ScanEngine.StartupManager.IconSize.Small);
         }
 
         static FileIconHelper()
