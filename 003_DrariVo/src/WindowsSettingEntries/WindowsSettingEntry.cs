@@ -151,8 +151,7 @@ namespace WindowsSettingEntries{
 
         public override int GetHashCode()
   {
-    int result = this.Section.GetHashCode();
-    return result;
+    return this.Section.GetHashCode();
   }
 
 
@@ -237,8 +236,7 @@ namespace WindowsSettingEntries{
     }
     // Null means either no hive matched or the lookup threw. Callers must check for it before
     // opening subkeys.
-    RegistryKey result = local;
-    return result;
+    return local;
   }
     }
 }
