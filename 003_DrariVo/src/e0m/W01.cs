@@ -111,8 +111,7 @@ namespace e0m
 
     public string GetConnectionString()
     {
-      string result = m_dbConnection.ConnectionString;
-      return result;
+      return m_dbConnection.ConnectionString;
     }
 
     public void SetConnectionString(string value)
@@ -123,8 +122,7 @@ namespace e0m
     //provides mechanism for retrieving value
     public SQLiteConnection GetDatabaseObject()
     {
-      SQLiteConnection result = m_dbConnection;
-      return result;
+      return m_dbConnection;
     }
 
     public void SetDatabaseObject(SQLiteConnection value)
@@ -136,8 +134,7 @@ namespace e0m
 
     public bool GetCompress()
     {
-      bool result = m_compress;
-      return result;
+      return m_compress;
     }
 
     public void SetCompress(bool value)
@@ -147,8 +144,7 @@ namespace e0m
 
     public bool GetCreateNew()
     {
-      bool result = m_createNew;
-      return result;
+      return m_createNew;
     }
 
     public void SetCreateNew(bool value)
