@@ -30,5 +30,15 @@ namespace DrariVo.Tests.Program003
             if (BitConverter.IsLittleEndian) Array.Reverse(expected);
             Assert.Equal(expected, hash);
         }
+
+        [Fact]
+        public void BlocksGiveTheValueOfTheWholeData()
+        {
+            byte[] data = Encoding.ASCII.GetBytes("123456789");
+            Crc64 crc = new Crc64();
+            crc.TransformBlock(data, 0, 4, null, 0);
+            crc.TransformFinalBlock(data, 4, data.Length - 4);
+            Assert.Equal(new Crc64().ComputeHash(data), crc.Hash);
+        }
     }
 }

@@ -82,7 +82,7 @@ namespace MachineIdentity.Hashing
             // so leading zero bytes still change the result.
             UInt64 result = crc ^ 0xFFFFFFFFFFFFFFFF;
 
-            for (int i = index; i < length; i++, index++)
+            for (int i = index; i < index + length; i++)
             {
                 // The mask keeps the index in 0..255, the table's range.
                 UInt32 axis = ((UInt32)(result >> 56) ^ buffer[i]) & 0xFF;
