@@ -91,5 +91,30 @@ namespace DrariVo.Tests.Engine
             Assert.Equal(2, size);
             Directory.Delete(folder, true);
         }
+
+        /// <summary>Works until it is cancelled, for at most two seconds.</summary>
+        private class WaitingRunner : AsyncOperations.AsyncRunner
+        {
+            public bool SawCancel;
+
+            public WaitingRunner() : base(null) { }
+
+            protected override void DoWork()
+            {
+                for (int i = 0; i < 200 && !CancellationPending; i++) System.Threading.Thread.Sleep(10);
+                SawCancel = CancellationPending;
+            }
+        }
+
+        [Fact]
+        public void A_cancel_right_after_start_reaches_the_operation()
+        {
+            var runner = new WaitingRunner();
+
+            runner.Start();
+            runner.CancelAndWait();
+
+            Assert.True(runner.SawCancel);
+        }
     }
 }

@@ -63,6 +63,13 @@ namespace AsyncOperations
                 // Cleared only by SignalCompletion, CompleteOperation or FailOperation, so Start
                 // refuses until one of them runs.
                 isRunning = true;
+
+                // Reset state variables
+                isCancelled = false;
+                // Clears the previous run's outcome so that IsDone reflects this run.
+                isCompleted = false;
+                isSignalled = false;
+                isFailed = false;
             }
 
             // Run actual code on background thread using thread pool
@@ -357,13 +364,6 @@ namespace AsyncOperations
         /// </summary>
         private void RunOnBackground()
         {
-
-            // Reset state variables
-            isCancelled = false;
-            // Clears the previous run's outcome so that IsDone reflects this run.
-            isCompleted = false;
-            isSignalled = false;
-            isFailed = false;
 
             try
             {
