@@ -536,12 +536,9 @@ namespace yJE
                             continue;
                         }
                         string domain = fileInfo.Name;
-                        // Both positions are taken from the original name before the replacement
-                        // below, so if the replacement shortens the name the cut positions can
-                        // shift.
+                        domain = domain.Replace(hECL.BECh.EECs(983407257 >> 1 ^ 491574932), string.Empty);
                         int start = domain.LastIndexOf(hECL.BECh.EECs(unchecked(-207905666 + 494406522) ^ 286422796));
                         int end = domain.LastIndexOf(hECL.BECh.EECs(-1572253437 ^ -1572303191));
-                        domain = domain.Replace(hECL.BECh.EECs(983407257 >> 1 ^ 491574932), string.Empty);
                         if (start != -1 && end != -1)
                         {
                             domain = domain.Substring(start + 1, end - (start + 1));
