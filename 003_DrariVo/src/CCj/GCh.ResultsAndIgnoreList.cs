@@ -197,9 +197,9 @@ namespace CCj {
             try {
                 if (this.vAX) {
                     if (this.OqA.Count > 0) {
-                        // Handle is true whichever way confirm is set, so on this path the abort
-                        // branch below is never taken.
-                        bool Handle = (confirm) ? true : true;
+                        // With confirm set, the dAi callback is asked; without a callback,
+                        // quarantine goes ahead without asking.
+                        bool Handle = (confirm && this.dAi != null) ? this.dAi(Hlkr.LoadString("IDS_QT_CMD_QUES")) : true;
                         if (Handle) {
                             Pqc.g5Q("FOR DELETE");
 

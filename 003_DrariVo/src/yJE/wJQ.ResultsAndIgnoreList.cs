@@ -126,7 +126,7 @@ namespace yJE
 					bool proceed = false;
 					if (askConfirmation)
 					{
-						proceed = true;
+						proceed = this.jb2 == null || this.jb2(uQbp.LoadString(hECL.BECh.EECs(-121654585 ^ -121793375)));
 					}
 					else
 					{
