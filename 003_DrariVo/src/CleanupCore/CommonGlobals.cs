@@ -447,7 +447,7 @@ namespace CleanupCore
             // Branches are tested top to bottom and the first match wins, so a number that appears
             // in two lists takes the earlier one.
             if (area <= 0 || IsBetween(area, 800, 999)) { result = string.Empty; }
-            else if (IsBetween(area, 650, 699) || IsBetween(area, 729, 799)) { result = "Unassigned"; }
+            else if (area == 666 || IsBetween(area, 734, 749) || IsBetween(area, 773, 799)) { result = "Unassigned"; }
             else if (IsBetween(area, 1, 3)) { result = "New Hampshire"; }
             else if (IsBetween(area, 4, 7)) { result = "Maine"; }
             else if (area == 8 || area == 9) { result = "Vermont"; }

@@ -688,8 +688,8 @@ namespace DrariVo
 
         /// <summary>
         /// Branches are tested top to bottom and the first match wins, so a number covered by an
-        /// earlier branch keeps that result even if a later branch also lists it. For example 660
-        /// falls in 650–699 and returns that result, and 232 returns the 232–236 result.
+        /// earlier branch keeps that result even if a later branch also lists it. For example 232
+        /// returns the 232–236 result.
         /// Non-numeric text, zero, negatives and 800–999 all give an empty string, as does any
         /// number above 999 that no branch matches.
         /// </summary>
@@ -709,7 +709,7 @@ namespace DrariVo
                 {
                     result = string.Empty;
                 }
-                else if ((num >= 650 && num <= 699) || (num >= 729 && num <= 799))
+                else if (num == 666 || (num >= 729 && num <= 749) || (num >= 773 && num <= 799))
                 {
                     result = hECL.BECh.EECs(unchecked(-934661261 - -1876099894) ^ 941194223);
                 }
