@@ -101,5 +101,34 @@ namespace DrariVo.Tests.Engine
                 Registry.CurrentUser.DeleteSubKeyTree(record, false);
             }
         }
+
+        [Fact]
+        public void A_disabled_machine_wide_entry_is_listed_once_and_kept_on_a_32_bit_system()
+        {
+            string name = "DrariVoTest" + Guid.NewGuid().ToString("N");
+            string record = StartupConstants.Constants.BackupStartupKey + "\\" + name;
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(record))
+            {
+                key.SetValue(name, "c:\\tools\\" + name + ".exe");
+                key.SetValue("RegistryHive", StartupConstants.Constants.HiveLocalMachine);
+                key.SetValue("Path", "c:\\tools");
+            }
+            StartupConstants.Constants.ePlatform platform = StartupConstants.Constants.OSPlatform;
+            StartupConstants.Constants.OSPlatform = StartupConstants.Constants.ePlatform.X86;
+            try
+            {
+                Assert.Single(new StartupPrograms.StartupProgramManager().GetStartupItems(), i => i.Item == name);
+                Assert.Single(new StartupEntries.StartupItemManager().GetStartupInfo(), i => i.Item == name);
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(record))
+                {
+                    Assert.NotNull(key);
+                }
+            }
+            finally
+            {
+                StartupConstants.Constants.OSPlatform = platform;
+                Registry.LocalMachine.DeleteSubKeyTree(record, false);
+            }
+        }
     }
 }

@@ -66,9 +66,12 @@ namespace HQ9s
 				this._items = new List<RQy8.FQy4.SELQ>();
 				this._items.Clear();
 				this.ScanRunKeys();
-				// The same disabled-items root is scanned twice under HKLM. The first call differs
-				// only in its flag, which the method does not use.
-				this.ScanDisabledRegistryItems(RQy8.FQy4.OQyq, RQy8.FQy4.xQyI, true);
+				// On 64-bit platforms the disabled-items root under HKLM is scanned through the
+				// 64-bit view first, then through the 32-bit view.
+				if (RQy8.FQy4.pQyD == RQy8.FQy4.ePlatform.X64)
+				{
+					this.ScanDisabledRegistryItems(RQy8.FQy4.OQyq, RQy8.FQy4.xQyI, true);
+				}
 				this.ScanDisabledRegistryItems(RQy8.FQy4.OQyq, RQy8.FQy4.xQyI, false);
 				this.ScanDisabledRegistryItems(RQy8.FQy4.OQyq, RQy8.FQy4.pQyk, false);
 				// ShowScheduleTasks must run after LoadScheduledTasks, because it reads _tasks and
@@ -100,7 +103,7 @@ namespace HQ9s
 				{
 					if (registryHive == RQy8.FQy4.xQyI)
 					{
-						rk = Registry.LocalMachine.OpenSubKey(startupKey, false);
+						rk = SQyA.AQyF.gQyZ(RegistryHive.LocalMachine, wow6432Node ? SQyA.AQyF.RegistryHiveType.X64 : SQyA.AQyF.RegistryHiveType.X86).OpenSubKey(startupKey, false);
 					}
 					else if (registryHive == RQy8.FQy4.pQyk)
 					{
@@ -114,7 +117,7 @@ namespace HQ9s
 							// its own values and calls AddItem once, even when it has no values.
 							foreach (string subKeyName in rk.GetSubKeyNames())
 							{
-								this.ScanDisabledRegistryItems(Path.Combine(startupKey, subKeyName), registryHive, false);
+								this.ScanDisabledRegistryItems(Path.Combine(startupKey, subKeyName), registryHive, wow6432Node);
 							}
 						}
 						if (rk.ValueCount > 0)

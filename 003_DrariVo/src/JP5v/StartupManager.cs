@@ -88,7 +88,10 @@ namespace JP5v {
                 lstStartUpProgram = new List<fEOe>();
                 lstStartUpProgram.Clear();
                 GetStatupInfoFromRegistry();
-                AddToListStatupInfoFromRegistry(cPuW, PPyf, true);
+                if ((WPyG == ePlatform.X64))
+                {
+                    AddToListStatupInfoFromRegistry(cPuW, PPyf, true);
+                }
                 AddToListStatupInfoFromRegistry(cPuW, PPyf, false);
                 AddToListStatupInfoFromRegistry(cPuW, mPyi, false);
                 // GetScheduleItems fills taskList, and ShowScheduleTasks lists it and then sets it
@@ -105,7 +108,8 @@ namespace JP5v {
             return lstStartUpProgram;
         }
         /// <summary>
-        ///  AddToListStatupInfoFromRegistry
+        ///  AddToListStatupInfoFromRegistry. Under PPyf the 64-bit view is read when getwow6432Node
+        ///  is set, else the 32-bit view.
         /// </summary>
         private void AddToListStatupInfoFromRegistry(string subKey, int registryHive, bool getwow6432Node =
         false)
@@ -124,7 +128,8 @@ namespace JP5v {
                 {
                     if (registryHive == PPyf)
                     {
-                        rk = Registry.LocalMachine.OpenSubKey(subKey, false);
+                        rk = SPyg.aPyj(Microsoft.Win32.RegistryHive.LocalMachine, getwow6432Node ? SPyg.RegistryHiveType.X64 :
+                        SPyg.RegistryHiveType.X86).OpenSubKey(subKey, false);
                     }
                     else if (registryHive == mPyi)
                     {
@@ -139,7 +144,7 @@ namespace JP5v {
                             {
                                 string szSubkeyName = subkeyNames[i];
                                 AddToListStatupInfoFromRegistry(Path.Combine(subKey, szSubkeyName), registryHive,
-                                false);
+                                getwow6432Node);
                             }
                         }
                         if (rk.ValueCount > 0)

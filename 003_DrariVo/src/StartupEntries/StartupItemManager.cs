@@ -59,10 +59,13 @@ namespace StartupEntries
                 startupList = new List<StartupConstants.Constants.StartupItem>();
                 startupList.Clear();
                 GetStartupInfoFromRegistry();
-                // The first call reads the backup key recursively with the Wow6432 flag set. The
-                // next two read the same key under each hive without it. Duplicates that AddItem
-                // rejects are deleted from the backup key.
-                GetStartupInfoFromRegistryPath(StartupConstants.Constants.BackupStartupKey, StartupConstants.Constants.HiveLocalMachine, true);
+                // On 64-bit, the local machine backup key is read through the 64-bit view first.
+                // The next two calls read it through the 32-bit view and then under the current
+                // user. Duplicates that AddItem rejects are deleted from the backup key.
+                if (StartupConstants.Constants.OSPlatform == StartupConstants.Constants.ePlatform.X64)
+                {
+                    GetStartupInfoFromRegistryPath(StartupConstants.Constants.BackupStartupKey, StartupConstants.Constants.HiveLocalMachine, true);
+                }
                 GetStartupInfoFromRegistryPath(StartupConstants.Constants.BackupStartupKey, StartupConstants.Constants.HiveLocalMachine);
                 GetStartupInfoFromRegistryPath(StartupConstants.Constants.BackupStartupKey, StartupConstants.Constants.HiveCurrentUser);
 
@@ -84,8 +87,10 @@ namespace StartupEntries
 
         /// <summary>
         /// Reads disabled items saved as subkeys under SubKeyName. Only the local machine and
-        /// current user hive codes open a key; any other code does nothing. Every exception is
-        /// swallowed, so one bad key ends the scan of that branch without any message.
+        /// current user hive codes open a key; any other code does nothing. The local machine key
+        /// is read through the 64-bit view when Wow6432Node is set, else through the 32-bit view.
+        /// Every exception is swallowed, so one bad key ends the scan of that branch without any
+        /// message.
         /// </summary>
         private void GetStartupInfoFromRegistryPath(string SubKeyName, int HiveKey, bool Wow6432Node = false)
         {
@@ -103,7 +108,7 @@ namespace StartupEntries
                 {
                     if (HiveKey == StartupConstants.Constants.HiveLocalMachine)
                     {
-                        StartupKey = Registry.LocalMachine.OpenSubKey(SubKeyName, false);
+                        StartupKey = RegistryViews.Utility.OpenHive(Microsoft.Win32.RegistryHive.LocalMachine, Wow6432Node ? RegistryViews.Utility.RegistryHiveType.X64 : RegistryViews.Utility.RegistryHiveType.X86).OpenSubKey(SubKeyName, false);
                     }
                     else if (HiveKey == StartupConstants.Constants.HiveCurrentUser)
                     {
@@ -116,9 +121,9 @@ namespace StartupEntries
                             string[] subkeys = StartupKey.GetSubKeyNames();
                             foreach (string subkey in subkeys)
                             {
-                                // Recurses into every subkey, passing the hive but not the Wow6432
+                                // Recurses into every subkey, passing the hive and the Wow6432
                                 // flag. Each subkey is read as its own disabled item.
-                                GetStartupInfoFromRegistryPath(Path.Combine(SubKeyName, subkey), HiveKey);
+                                GetStartupInfoFromRegistryPath(Path.Combine(SubKeyName, subkey), HiveKey, Wow6432Node);
                             }
                         }
 

@@ -54,7 +54,10 @@ namespace StartupPrograms
                 GetStatupInfoFromRegistry();
                 // The argument order (string, int, bool) selects the backup-reading overload.
                 // Swapping the order to (int, string) would call the live run-key reader instead.
-                AddToListStatupInfoFromRegistry(Constants.BackupStartupKey, Constants.HiveLocalMachine, true);
+                if (Constants.OSPlatform == ePlatform.X64)
+                {
+                    AddToListStatupInfoFromRegistry(Constants.BackupStartupKey, Constants.HiveLocalMachine, true);
+                }
                 AddToListStatupInfoFromRegistry(Constants.BackupStartupKey, Constants.HiveLocalMachine, false);
                 AddToListStatupInfoFromRegistry(Constants.BackupStartupKey, Constants.HiveCurrentUser, false);
                 // ShowScheduleTasks consumes the list that GetScheduleItems fills, so these two
@@ -74,9 +77,9 @@ namespace StartupPrograms
         }
         /// <summary>
         /// Reads disabled registry entries kept as backups. Each subkey under RegKey is walked
-        /// recursively and treated as one backup entry. The optional bool only tells this overload
-        /// apart from the (int, string) overload. The recursive call passes no bool, so it binds
-        /// back to this overload.
+        /// recursively and treated as one backup entry. Under LocalMachine the bool picks the
+        /// registry view: the 64-bit view when set, the 32-bit view otherwise. The recursive call
+        /// passes it on, so nested keys are read through the same view.
         /// </summary>
         private void AddToListStatupInfoFromRegistry(string RegKey, int RegHive, bool attempt = false)
         {
@@ -93,7 +96,7 @@ namespace StartupPrograms
                 {
                     if (RegHive == Constants.HiveLocalMachine)
                     {
-                        oRegKey = Registry.LocalMachine.OpenSubKey(RegKey, false);
+                        oRegKey = Utility.OpenHive(RegistryHive.LocalMachine, attempt ? Utility.RegistryHiveType.X64 : Utility.RegistryHiveType.X86).OpenSubKey(RegKey, false);
                     }
                     else if (RegHive == Constants.HiveCurrentUser)
                     {
@@ -108,7 +111,7 @@ namespace StartupPrograms
                                 // Path.Combine joins the key segments with a backslash, which is
                                 // also the registry separator, so the combined name opens as a
                                 // nested subkey.
-                                AddToListStatupInfoFromRegistry(Path.Combine(RegKey, sSubKey), RegHive);
+                                AddToListStatupInfoFromRegistry(Path.Combine(RegKey, sSubKey), RegHive, attempt);
                             }
                         }
                         if (oRegKey.ValueCount > 0)

@@ -74,9 +74,12 @@ namespace XQHd
 				_startupItems = new List<FQy4.SELQ>();
 				_startupItems.Clear();
 				ScanRegistryRunKeys();
-				// Three passes over the same disabled-items key: a 64-bit flagged pass over HKLM,
-				// then plain HKLM, then HKCU.
-				ScanDisabledRegistryItems(FQy4.OQyq, FQy4.xQyI, true);
+				// Three passes over the disabled-items key: HKLM through the 64-bit view (on 64-bit
+				// platforms only), HKLM through the 32-bit view, then HKCU.
+				if (FQy4.pQyD == FQy4.ePlatform.X64)
+				{
+					ScanDisabledRegistryItems(FQy4.OQyq, FQy4.xQyI, true);
+				}
 				ScanDisabledRegistryItems(FQy4.OQyq, FQy4.xQyI);
 				ScanDisabledRegistryItems(FQy4.OQyq, FQy4.pQyk);
 				// ShowScheduleTasks reads the list this call fills, then clears it and sets it to
@@ -113,7 +116,7 @@ namespace XQHd
 				}
 				if (iRegistryHive == FQy4.xQyI)
 				{
-					registryKey = Registry.LocalMachine.OpenSubKey(sPath, writable: false);
+					registryKey = SQyA.AQyF.gQyZ(RegistryHive.LocalMachine, b64 ? SQyA.AQyF.RegistryHiveType.X64 : SQyA.AQyF.RegistryHiveType.X86).OpenSubKey(sPath, writable: false);
 				}
 				else if (iRegistryHive == FQy4.pQyk)
 				{
@@ -131,7 +134,7 @@ namespace XQHd
 						// The walk goes depth-first through every nested subkey. Each call reads
 						// only its own key's values, so a key with no values still reaches
 						// AddStartupItem with empty strings.
-						ScanDisabledRegistryItems(Path.Combine(sPath, sPath2), iRegistryHive);
+						ScanDisabledRegistryItems(Path.Combine(sPath, sPath2), iRegistryHive, b64);
 					}
 				}
 				if (registryKey.ValueCount > 0)

@@ -125,7 +125,8 @@ namespace DrariVo.StartupManagement
                 GetStartupInfoFromRegistry();
 
                 // 2. Disabled registry items:
-                GetDisabledRegistryItems(WPyl.LPya.cPuW, WPyl.LPya.PPyf, true);
+                if (WPyl.LPya.WPyG == WPyl.LPya.ePlatform.X64)
+                    GetDisabledRegistryItems(WPyl.LPya.cPuW, WPyl.LPya.PPyf, true);  /* LocalMachine - 64-bit view of the registry */
                 // The backup key is read under both LocalMachine and CurrentUser.
                 GetDisabledRegistryItems(WPyl.LPya.cPuW, WPyl.LPya.PPyf, false);
                 GetDisabledRegistryItems(WPyl.LPya.cPuW, WPyl.LPya.mPyi, false);
@@ -149,7 +150,8 @@ namespace DrariVo.StartupManagement
         }
 
         /// <summary>
-        /// Lists the records kept under sSubKeyPath in the given hive as Disabled items.
+        /// Lists the records kept under sSubKeyPath in the given hive as Disabled items. Under
+        /// LocalMachine the 64-bit view is read when bWow6432Node is set, else the 32-bit view.
         /// </summary>
         private void GetDisabledRegistryItems(string sSubKeyPath, int iRegHive, bool bWow6432Node = false)
         {
@@ -169,7 +171,7 @@ namespace DrariVo.StartupManagement
                 {
                     if (iRegHive == WPyl.LPya.PPyf)
                     {
-                        key = Registry.LocalMachine.OpenSubKey(sSubKeyPath);
+                        key = qPy9.SPyg.aPyj(RegistryHive.LocalMachine, bWow6432Node ? qPy9.SPyg.RegistryHiveType.X64 : qPy9.SPyg.RegistryHiveType.X86).OpenSubKey(sSubKeyPath);
                     }
                     else if (iRegHive == WPyl.LPya.mPyi)
                     {
@@ -186,7 +188,7 @@ namespace DrariVo.StartupManagement
                                 // Nested subkeys are visited before this key's own values. Each
                                 // level catches its own exceptions, so one bad record does not
                                 // stop its siblings.
-                                GetDisabledRegistryItems(Path.Combine(sSubKeyPath, subKeyName), iRegHive);
+                                GetDisabledRegistryItems(Path.Combine(sSubKeyPath, subKeyName), iRegHive, bWow6432Node);
                             }
                         }
 
