@@ -658,9 +658,13 @@ namespace UP29
 
                 AVo.gVH.fvJ.Bkg();
 
+                // RecycleSize is read as a string. A non-numeric value makes ToInt64 throw, and
+                // the catch then skips the totals, the tags, YPq2 and RPVs.
+                string sRecyleSize = Convert.ToString(gPCY.LPC3.EPCK("RecycleSize", "0"));
+                gPkG.GPkA.HPcX = Convert.ToInt64(sRecyleSize);
+                gPkG.GPkA.SPQC = Convert.ToInt32(gPCY.LPC3.EPCK("RecycleCount", 0));
+
                 gPkG.GPkA.HPcB = 0;
-                // SPQC is reloaded from the registry only at 634, so this sum uses the SPQC value
-                // held before this call.
                 if (gPkG.GPkA.NEDg.oED9() && !gPkG.GPkA.NEDg.rEDl())
                 {
                     // Worked example: oPcc 2, fPcz 3, nPQu 4, SPQC 5, tPei 6, RPQ2 1 gives 21
@@ -677,8 +681,7 @@ namespace UP29
                     gPkG.GPkA.HPcB = gPkG.GPkA.fPcz + gPkG.GPkA.nPQu + gPkG.GPkA.SPQC + KPeD.zPeL.tPei;
                 }
 
-                // HPcX is reloaded from the registry only at 633, so UPcv uses the HPcX value held
-                // before that line. Example: 100 + 200 + 300 gives 600.
+                // Example: 100 + 200 + 300 gives 600.
                 gPkG.GPkA.UPcv = gPkG.GPkA.zPQW + gPkG.GPkA.UPQU + gPkG.GPkA.HPcX;
 
                 #region ToolTip Of JunkCleaner BackgroundApp TempFile RecycleBin RegistryCleaning Uninstaller
@@ -698,11 +701,6 @@ namespace UP29
                     TbTempFiles.Tag = Convert.ToString(OqG.PqA.rm8(gPkG.GPkA.UPQU));
                 }
 
-                // RecycleSize is read as a string. A non-numeric value makes ToInt64 throw, and
-                // the catch then skips the remaining tags, YPq2 and RPVs.
-                string sRecyleSize = Convert.ToString(gPCY.LPC3.EPCK("RecycleSize", "0"));
-                gPkG.GPkA.HPcX = Convert.ToInt64(sRecyleSize);
-                gPkG.GPkA.SPQC = Convert.ToInt32(gPCY.LPC3.EPCK("RecycleCount", 0));
                 if (gPkG.GPkA.HPcX == 0)
                     TbRecycleBin.Tag = null;
                 else
