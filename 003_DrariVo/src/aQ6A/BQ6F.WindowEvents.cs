@@ -678,12 +678,16 @@ namespace aQ6A
 
         /// <summary>
         /// Replaces MQ84 with a new one-second timer and starts it. instanceName is not used, and
-        /// the tick handler is empty. Any timer that was already running is not stopped.
+        /// the tick handler is empty. A timer that was already running is stopped first.
         /// </summary>
         public void vQ16(string instanceName)
         {
             try
             {
+                if (MQ84 != null)
+                {
+                    MQ84.Stop();
+                }
                 MQ84 = new System.Windows.Threading.DispatcherTimer(new TimeSpan(0, 0, 1),
                     System.Windows.Threading.DispatcherPriority.Normal, (sender, e) => { }, System.Windows.Application.Current.Dispatcher);
                 MQ84.Start();

@@ -867,7 +867,11 @@ namespace i6kl
                 TimeSpan remainingTime = TimeSpan.FromMinutes(2).Add(TimeSpan.FromSeconds(0));
                 RestartCountdown countdown = new RestartCountdown { Remaining = remainingTime, Context = new RestartCountdownContext { Mode = innerHTML, Owner = this } };
                 // The timer is stored in restartCountdownTimer so that close and cancel can stop it. A second call
-                // replaces the reference without stopping the earlier timer.
+                // stops the earlier timer before replacing it.
+                if (restartCountdownTimer != null)
+                {
+                    restartCountdownTimer.Stop();
+                }
                 restartCountdownTimer = new DispatcherTimer(new TimeSpan(0, 0, 1), DispatcherPriority.Normal, new EventHandler(countdown.OnTick), Application.Current.Dispatcher);
                 restartCountdownTimer.Start();
             }
