@@ -894,14 +894,15 @@ namespace UP29
 						text4 += ".json";
 					}
 					string text5 = dL9.tLx(vP2g.oPOk.Koo());
-					// Drops the first and last characters. For a serialized object this removes
-					// the outer braces, so {"a":[1]} becomes "a":[1]. A result shorter than two
-					// characters throws here.
+					// Drops the first and last characters, the outer brackets of the serialized
+					// entries, so [a,b] becomes a,b. A result shorter than two characters throws
+					// here.
 					text5 = text5.Remove(0, 1);
 					text5 = text5.Remove(text5.Length - 1, 1);
-					// The entries are spliced into the summary object before its closing brace. With
-					// no entries text5 is empty, and the summary is written alone.
-					File.WriteAllText(text4, string.IsNullOrEmpty(text5) ? text3 : text3.Remove(text3.Length - 1, 1) + "," + text5 + "}");
+					// The entries follow the summary in one array, as bPRy reads a result file
+					// (the summary at 0). With no entries text5 is empty, and the array holds the
+					// summary alone.
+					File.WriteAllText(text4, string.IsNullOrEmpty(text5) ? "[" + text3 + "]" : "[" + text3 + "," + text5 + "]");
 				}
 			}
 			catch (Exception)
