@@ -84,14 +84,15 @@ namespace DrariVo
 					// so the DetailsInfo key is written only when there is at least one entry.
 					if (!string.IsNullOrEmpty(encDetailsTxt))
 					{
-						// Doubled braces are literal braces in string.Format; the OSDetails key is
-						// written without quotes, unlike DetailsInfo.
-						strInfo = string.Format("{{OSDetails:{0},\"DetailsInfo\": {1} }}", osVersionCusrrent, encDetailsTxt);
+						// Doubled braces are literal braces in string.Format; the members are put
+						// back in braces so DetailsInfo holds them as one object.
+						strInfo = string.Format("{{\"OSDetails\":{0},\"DetailsInfo\": {{{1}}} }}", osVersionCusrrent, encDetailsTxt);
 					}
 					else
 					{
-						strInfo = string.Format("{{OSDetails:{0} }}", osVersionCusrrent);
+						strInfo = string.Format("{{\"OSDetails\":{0} }}", osVersionCusrrent);
 					}
+					File.WriteAllText(LogFileExtension, strInfo);
 				}
 			}
 			catch (Exception)
