@@ -980,6 +980,7 @@ namespace UP29
 
             internal void AEjO()
             {
+                gPkG.GPkA.RPQ2 = this.WEjJ;
                 if (this.hEj1.fPOj != null)
                 {
                     this.hEj1.fPOj.ItemViewDetails.Text = string.Format(hPGs.BPGj.LoadString("IDS_MSG_RESULT_REPAIR_ITEMS"), this.WEjJ.ToString());
@@ -1002,10 +1003,6 @@ namespace UP29
                     }
                 }
                 this.hEj1.TbIdentityProtection.Tag = this.WEjJ.ToString();
-                // RPQ2 is overwritten last, so the OPvc call and the traces text above still read
-                // the value it held before this update. ItemViewDetails and the tab Tag use WEjJ
-                // directly.
-                gPkG.GPkA.RPQ2 = this.WEjJ;
             }
         }
     }
