@@ -43,6 +43,8 @@ namespace UP29
                 {
                     Dispatcher.Invoke(new Action(() =>
                     {
+                        if (NPOH == null)
+                            NPOH = new VSSC.AIP(this);
                         NPOH.AIPCleanBtn.IsEnabled = false;
                     }));
 
