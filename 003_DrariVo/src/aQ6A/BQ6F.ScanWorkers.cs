@@ -153,6 +153,8 @@ namespace aQ6A
                 // the state they had before.
                 if (gQMs.QQ0d > 0)
                 {
+                    if (NQ4o == null)
+                        NQ4o = new KQo7.tQoi(this);
                     IQ6v(new System.Action(HQLg));
 
                     if (ShallNaggingWork)
@@ -191,8 +193,8 @@ namespace aQ6A
                 if (NQ4o == null)
                     NQ4o = new KQo7.tQoi(this);
 
-                // This runs on the BackgroundWorker thread. If NQ4o is null here, the control is
-                // created off the UI thread.
+                // This runs on the BackgroundWorker thread. OQhy has already created NQ4o on the
+                // UI thread before starting it.
                 NQ4o.CQoS((bool)e.Argument);
                 // The argument is echoed into Result so the completion handler receives the flag.
                 // If CQoS throws, Result stays unset, and the cast in rQhY throws inside its own
