@@ -239,9 +239,8 @@ namespace CCj {
                                 System.Console.WriteLine(Hlkr.LoadString("IDS_DEL_CMD_QUES"));
                                 var answer = System.Console.ReadLine();
                                 // Only a lower- or upper-case "y" counts as yes. If input has
-                                // ended, ReadLine returns null, and ToLower throws into the catch
-                                // below, so nothing is deleted.
-                                result_0 = answer.ToLower().Equals("y");
+                                // ended, ReadLine returns null and nothing is deleted.
+                                result_0 = answer != null && answer.ToLower().Equals("y");
                             }
 
                             if (result_0) {
@@ -336,9 +335,7 @@ namespace CCj {
                         else {
                             System.Console.WriteLine(Hlkr.LoadString("IDS_DEL_CMD_QUES"));
                             var answer = System.Console.ReadLine();
-                            // This method has no try block, so a null from ReadLine at end of
-                            // input makes ToLower throw out to the caller.
-                            result_0 = answer.ToLower().Equals("y");
+                            result_0 = answer != null && answer.ToLower().Equals("y");
                         }
 
                         if (result_0) {

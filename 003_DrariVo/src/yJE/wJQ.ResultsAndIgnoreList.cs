@@ -178,7 +178,7 @@ namespace yJE
 						else
 						{
 							Console.WriteLine(uQbp.LoadString(hECL.BECh.EECs(419175247 >> 2 ^ 104669389)));
-							proceed = Console.ReadLine().ToLower().Equals(hECL.BECh.EECs(-385934304 ^ -386066312));
+							proceed = Console.ReadLine()?.ToLower().Equals(hECL.BECh.EECs(-385934304 ^ -386066312)) == true;
 						}
 						if (proceed)
 						{
@@ -266,7 +266,7 @@ namespace yJE
 						else
 						{
 							Console.WriteLine(uQbp.LoadString(hECL.BECh.EECs(unchecked(-1278293086 + -708055610) ^ -1986486410)));
-							proceed = Console.ReadLine().ToLower().Equals(hECL.BECh.EECs(-1916858157 ^ 1550256586 ^ -774234815));
+							proceed = Console.ReadLine()?.ToLower().Equals(hECL.BECh.EECs(-1916858157 ^ 1550256586 ^ -774234815)) == true;
 						}
 						if (proceed)
 						{
