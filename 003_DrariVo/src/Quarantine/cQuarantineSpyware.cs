@@ -2023,9 +2023,7 @@ namespace Quarantine
                             }
                             else
                             {
-                                // A failed extraction still deletes the row, so the item is not
-                                // offered again.
-                                this.database.ExecuteNonQuery("delete from Qitems where QID = " + row["QID"]);
+                                // A failed extraction keeps the row, so the item can be restored later.
                                 this.ReportDeleteProgress(string.Format(vqdk.IqdW.LoadString("IDS_QR_SPY_PRG_FAILED"), dbType.ToString(), name), true, name, index + 1, total);
                                 flag = false;
                             }
