@@ -253,7 +253,14 @@ namespace yJE
 					// the work runs in the background and this method does not wait for it.
 					if (Directory.Exists(text))
 					{
-						Directory.Delete(text, true);
+						try
+						{
+							Directory.Delete(text, true);
+						}
+						catch (Exception deleteEx)
+						{
+							Wfm.APH(hECL.BECh.EECs(1580054642 ^ 1580182798) + deleteEx.Message);
+						}
 					}
 					if (AMy)
 					{
