@@ -719,6 +719,7 @@ namespace CleanupCore
                     {
                         var stream = new MemoryStream();
                         bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                        stream.Position = 0;
                         imageSource = BitmapFrame.Create(stream);
                     }
                 }

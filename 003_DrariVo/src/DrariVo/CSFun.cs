@@ -1228,6 +1228,7 @@ namespace DrariVo
                         // lazily with the default cache option.
                         MemoryStream memoryStream = new MemoryStream();
                         bitmap.Save(memoryStream, ImageFormat.Png);
+                        memoryStream.Position = 0;
                         result = BitmapFrame.Create(memoryStream);
                         memoryStream = null;
                     }

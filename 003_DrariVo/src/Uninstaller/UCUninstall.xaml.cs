@@ -782,6 +782,7 @@ namespace Uninstaller
                     {
                         var apcMemory = new MemoryStream();
                         apcImage.Save(apcMemory, ImageFormat.Png);
+                        apcMemory.Position = 0;
                         aconToImgSrc = BitmapFrame.Create(apcMemory);
                         apcMemory = null;
                     }
@@ -808,6 +809,7 @@ namespace Uninstaller
                 {
                     var apcmemory = new MemoryStream();
                     a.Save(apcmemory, ImageFormat.Png);
+                    apcmemory.Position = 0;
                     aconToImgSrc = BitmapFrame.Create(apcmemory);
                     apcmemory = null;
                 }

@@ -666,6 +666,7 @@ namespace DrariVo.Pages
 					{
 						MemoryStream memstream = new MemoryStream();
 						bitmap2.Save(memstream, ImageFormat.Png);
+						memstream.Position = 0;
 						// The stream is left open because BitmapFrame reads from it lazily;
 						// disposing it here could break decoding.
 						source = BitmapFrame.Create(memstream);
@@ -690,6 +691,7 @@ namespace DrariVo.Pages
 				{
 					MemoryStream memstream = new MemoryStream();
 					bitmap.Save(memstream, ImageFormat.Png);
+					memstream.Position = 0;
 					source = BitmapFrame.Create(memstream);
 					memstream = null;
 				}

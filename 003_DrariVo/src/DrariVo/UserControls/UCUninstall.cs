@@ -646,6 +646,7 @@ namespace DrariVo.UserControls
                         // disposed once its PNG bytes are in the stream.
                         System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
                         iconBitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+                        memoryStream.Position = 0;
                         imageSource = System.Windows.Media.Imaging.BitmapFrame.Create(memoryStream);
                         memoryStream = null;
                     }
@@ -665,6 +666,7 @@ namespace DrariVo.UserControls
                     // As in ConvertIconToImageSource, the stream stays open for the frame.
                     System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
                     bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+                    memoryStream.Position = 0;
                     imageSource = System.Windows.Media.Imaging.BitmapFrame.Create(memoryStream);
                     memoryStream = null;
                 }
