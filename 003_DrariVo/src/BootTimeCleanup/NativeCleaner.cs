@@ -334,9 +334,10 @@ namespace BootTimeCleanup
                 if (!System.IO.Directory.Exists(location))
                     System.IO.Directory.CreateDirectory(location);
                 var now = System.DateTime.Now;
-                // The timestamp pattern has 14 digits plus two colons. It is repeated inside
-                // uniqueId together with a value from helper.Vj1.Next().
-                var timestamp = now.ToString("yyyyMMddHH:mm:ss");
+                // The timestamp pattern has 14 digits and no colons, which a Windows file name
+                // cannot hold. It is repeated inside uniqueId together with a value from
+                // helper.Vj1.Next().
+                var timestamp = now.ToString("yyyyMMddHHmmss");
                 var uniqueId = $"{timestamp}{helper.RandomGenerator.Next()}";
                 // The file name looks like "backup_<timestamp>_<timestamp><number>", with
                 // "_remediateBackup" added when remediate is true.
