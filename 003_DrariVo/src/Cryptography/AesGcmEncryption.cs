@@ -106,11 +106,11 @@ namespace Cryptography
 
         /// <summary>
         /// Takes raw bytes, so Encrypt's Base64 output must be decoded first. A tag mismatch or a
-        /// wrong key throws inside DoFinal, and the result is then an empty string.
+        /// wrong key throws inside DoFinal, and the result is then null, not an empty message.
         /// </summary>
         public static string Decrypt(byte[] encrypteddata, byte[] key, byte[] iv)
         {
-            string decrypted = String.Empty;
+            string decrypted = null;
             try
             {           
                 //Init ciphers
