@@ -17,6 +17,8 @@ namespace EY
         /// <summary>The file's path, which the main window's right-click menu opens.</summary>
         public string FullPath { get; set; }
         public string FullFilePath { get; set; }
+        /// <summary>The file's length in bytes, which the size column sorts by.</summary>
+        public long Size { get { return size; } }
 
         public long GetSize()
         {

@@ -989,9 +989,8 @@ namespace LargeFilesView
         {
             try
             {
-                // This sorts on the formatted ApproxSize string, so the order is textual, not by
-                // byte count.
-                SortingListView(ref sortBySizeAscending, "ApproxSize");
+                // This sorts on the byte count, not on the formatted ApproxSize text.
+                SortingListView(ref sortBySizeAscending, "Size");
             }
             catch (System.Exception ex)
             {

@@ -127,6 +127,14 @@ namespace DrariVo.Model
             size = value;
             OnPropertyChanged("");
         }
+        /// <summary>The length in bytes, which the size column sorts by.</summary>
+        public long Size
+        {
+            get
+            {
+                return size;
+            }
+        }
 
         public string FullPath
         {

@@ -956,7 +956,7 @@ namespace DrariVo.UserControls
         {
             try
             {
-                SortingListView(ref isSortBySize, "ApproxSize");
+                SortingListView(ref isSortBySize, "Size");
             }
             catch (Exception ex)
             {
