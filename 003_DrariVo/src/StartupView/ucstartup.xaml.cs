@@ -679,6 +679,7 @@ namespace StartupView
                         // later. Setting the local to null does not release the stream.
                         MemoryStream memory = new MemoryStream();
                         IconBmp.Save(memory, System.Drawing.Imaging.ImageFormat.Png);
+                        memory.Position = 0;
                         ThumbNailImage = System.Windows.Media.Imaging.BitmapFrame.Create(memory);
                         //Dispose all objects
                         memory = null;
@@ -707,6 +708,7 @@ namespace StartupView
                     //Get IO stream from bitmap file
                     MemoryStream memory = new MemoryStream();
                     bitmap.Save(memory, System.Drawing.Imaging.ImageFormat.Png);
+                    memory.Position = 0;
 
                     //Use frame to get actual image
                     ThumbNailImage = System.Windows.Media.Imaging.BitmapFrame.Create(memory);

@@ -259,6 +259,7 @@ namespace aQ6A
 					// returns.
 					MemoryStream memoryStream = new MemoryStream();
 					bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+					memoryStream.Position = 0;
 					result = BitmapFrame.Create(memoryStream);
 				}
 			}

@@ -183,6 +183,7 @@ namespace i6kl
                     // The bitmap is saved as PNG so that alpha is kept. The stream is left open
                     // because BitmapFrame may decode it lazily.
                     a.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+                    memoryStream.Position = 0;
                     result = BitmapFrame.Create(memoryStream);
                     memoryStream = null;
                 }

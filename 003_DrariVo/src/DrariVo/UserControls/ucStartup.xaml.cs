@@ -341,6 +341,7 @@ namespace DrariVo.UserControls
 						// stream.
 						System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
 						bmp.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+						memoryStream.Position = 0;
 						bitmapImage = BitmapFrame.Create(memoryStream);
 						memoryStream = null;
 						return bitmapImage;
@@ -367,6 +368,7 @@ namespace DrariVo.UserControls
 				{
 					System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
 					bmp.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+					memoryStream.Position = 0;
 					bitmapImage = BitmapFrame.Create(memoryStream);
 					memoryStream = null;
 				}

@@ -529,6 +529,7 @@ namespace GUI.Startup
                     {
                         MemoryStream stream = new MemoryStream();
                         bitmap.Save(stream, ImageFormat.Png);
+                        stream.Position = 0;
                         result = BitmapFrame.Create(stream); 
                         stream = null;
                         return result;
@@ -550,6 +551,7 @@ namespace GUI.Startup
                 {
                     MemoryStream stream = new MemoryStream();
                     bmp.Save(stream, ImageFormat.Png);
+                    stream.Position = 0;
                     result = BitmapFrame.Create(stream);
                     stream = null;
                 }
