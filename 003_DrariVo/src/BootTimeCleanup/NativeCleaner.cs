@@ -334,8 +334,8 @@ namespace BootTimeCleanup
                 if (!System.IO.Directory.Exists(location))
                     System.IO.Directory.CreateDirectory(location);
                 var now = System.DateTime.Now;
-                // The timestamp pattern has 14 digits and no colons, which a Windows file name
-                // cannot hold. It is repeated inside uniqueId together with a value from
+                // The timestamp pattern has 14 digits and no colon, as a Windows file name
+                // cannot hold one. It is repeated inside uniqueId together with a value from
                 // helper.Vj1.Next().
                 var timestamp = now.ToString("yyyyMMddHHmmss");
                 var uniqueId = $"{timestamp}{helper.RandomGenerator.Next()}";
