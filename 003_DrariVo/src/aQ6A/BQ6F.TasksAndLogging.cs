@@ -560,7 +560,12 @@ namespace aQ6A
 								num4,
 								hardwareSpeed,
 								Environment.MachineName,
-								"12345"
+								"12345",
+								BQ6F.mQ8J,
+								value,
+								BQ6F.lQ8u.ToString(),
+								Environment.MachineName,
+								"35A4E900"
 							});
 						}
 					}
