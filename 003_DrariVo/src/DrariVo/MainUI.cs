@@ -60,6 +60,7 @@ namespace DrariVo
 					LogReportContents = xmlDoc.DocumentElement.OuterXml;
 					xmlDoc = null;
 					LogReportContents = OuterThread.SortAndDataPack(LogReportContents, false);
+					File.WriteAllText(filePath1, LogReportContents);
 				}
 				else if (JQ4m.LogGenerationFormatIsJson())
 				{

@@ -880,6 +880,7 @@ namespace UP29
 					text2 = xmlDocument.DocumentElement.OuterXml;
 					xmlDocument = null;
 					text2 = gr7.Leb(text2, false);
+					File.WriteAllText(text, text2);
 				}
 				else if (vP2g.oPOk.tXU())
 				{
