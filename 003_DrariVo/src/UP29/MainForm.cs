@@ -85,8 +85,8 @@ namespace UP29
             {
                 if (NPOH == null)
                 {
-                    // Created here if the page was never built, because CleanAIP is called on it
-                    // next.
+                    // CleanAIP has already created the page on the UI thread before starting this
+                    // worker, so this no longer runs.
                     NPOH = new VSSC.AIP(this);
                 }
                 NPOH.CleanAIP((bool)e.Argument);
