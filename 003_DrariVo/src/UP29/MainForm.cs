@@ -89,9 +89,10 @@ namespace UP29
                     // worker, so this no longer runs.
                     NPOH = new VSSC.AIP(this);
                 }
-                NPOH.CleanAIP((bool)e.Argument);
-                // e.Result is assigned only after NPOH.CleanAIP returns without throwing.
+                // Set before the clean, so the mode flag reaches the completed handler even if
+                // the clean throws.
                 e.Result = e.Argument;
+                NPOH.CleanAIP((bool)e.Argument);
             }
             catch (Exception ex)
             {

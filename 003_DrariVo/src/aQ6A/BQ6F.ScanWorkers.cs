@@ -195,11 +195,10 @@ namespace aQ6A
 
                 // This runs on the BackgroundWorker thread. OQhy has already created NQ4o on the
                 // UI thread before starting it.
-                NQ4o.CQoS((bool)e.Argument);
-                // The argument is echoed into Result so the completion handler receives the flag.
-                // If CQoS throws, Result stays unset, and the cast in rQhY throws inside its own
-                // try block.
+                // The argument is echoed into Result, before CQoS runs, so the completion handler
+                // receives the flag even if CQoS throws.
                 e.Result = e.Argument;
+                NQ4o.CQoS((bool)e.Argument);
             }
             catch (Exception ex)
             {
