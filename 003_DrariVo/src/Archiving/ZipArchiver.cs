@@ -99,11 +99,13 @@ namespace Archiving
 
         public bool CreateArchive(string archivePath, string sourcePath, bool deleteSource)
         {
-            // The flag is stored in the field, so it carries over to every later CreateArchive
-            // call on this instance.
+            // The flag holds for this call only; the field gets its earlier value back after it.
+            bool keptDelete = deleteAfterArchive;
             deleteAfterArchive = deleteSource;
 
-            return CreateArchive(archivePath, sourcePath, compressionLevel, password);
+            bool result = CreateArchive(archivePath, sourcePath, compressionLevel, password);
+            deleteAfterArchive = keptDelete;
+            return result;
         }
 
         public bool CreateArchive(string archivePath, string sourcePath, string archivePassword) => CreateArchive(archivePath, sourcePath, compressionLevel, archivePassword);

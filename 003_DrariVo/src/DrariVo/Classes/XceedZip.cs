@@ -186,14 +186,15 @@ namespace DrariVo.Classes
         }
 
         /// <summary>
-        /// The flag is stored on the instance, so every later CreateArchive call also deletes its
-        /// source until it is changed.
+        /// The flag holds for this call only; the instance gets its earlier value back after it.
         /// </summary>
         public bool CreateArchive(string zipFile, string source, bool deleteSource)
         {
+            bool keptDelete = deleteSourceAfterZip;
             deleteSourceAfterZip = deleteSource;
             bool 
 			result = CreateArchive(zipFile, source, compressionLevel, password);
+            deleteSourceAfterZip = keptDelete;
             return result;
         }
 
