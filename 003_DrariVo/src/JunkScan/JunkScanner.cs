@@ -1198,7 +1198,7 @@ namespace JunkScan
 							{
 								continue;
 							}
-							if (File.Exists(targetPath))
+							if (File.Exists(targetPath) || Directory.Exists(targetPath))
 							{
 								continue;
 							}

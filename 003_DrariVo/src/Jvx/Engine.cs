@@ -1159,9 +1159,9 @@ namespace Jvx
 					}
 					string text3 = Engine.GetShortcutTargetFile(fileInfo.FullName);
 					// A desktop shortcut is reported only when its target is missing. Empty
-					// targets, targets over 255 characters and existing files are skipped. Only
-					// File.Exists is tested, so a shortcut to an existing folder passes this step.
-					if (string.IsNullOrEmpty(text3) || text3.Length > 255 || File.Exists(text3))
+					// targets, targets over 255 characters and existing files or folders are
+					// skipped.
+					if (string.IsNullOrEmpty(text3) || text3.Length > 255 || File.Exists(text3) || Directory.Exists(text3))
 					{
 						continue;
 					}
@@ -1550,8 +1550,8 @@ namespace Jvx
 								{
 									if (!string.IsNullOrEmpty(text3))
 									{
-										// Unlike the desktop scan, an existing folder also counts
-										// as a live target here, and no hcp:, network or installer
+										// As in the desktop scan, an existing folder also counts
+										// as a live target here; unlike it, no hcp: or installer
 										// filters apply.
 										if (File.Exists(text3) || Directory.Exists(text3))
 										{
