@@ -921,7 +921,7 @@ namespace IOR
             Object objValue;
             try
             {
-                objValue = Microsoft.Win32.Registry.GetValue(string.Format("{0}\\{1}", GetRegistryRootName(), hQMj.gQMs.JQSr), aKey, aDefault);
+                objValue = Microsoft.Win32.Registry.GetValue(string.Format("HKEY_LOCAL_MACHINE\\SOFTWARE\\{0}\\{1}", GetRegistryRootName(), hQMj.gQMs.JQSr), aKey, aDefault);
             }
             catch (Exception ex)
             {
@@ -936,7 +936,7 @@ namespace IOR
         {
             try
             {
-                Microsoft.Win32.Registry.SetValue(string.Format("{0}\\{1}\\{2}", GetRegistryRootName(), AppName, InstalledVersionKey), aKey, aValue, aKind);
+                Microsoft.Win32.Registry.SetValue(string.Format("HKEY_LOCAL_MACHINE\\SOFTWARE\\{0}\\{1}\\{2}", GetRegistryRootName(), AppName, InstalledVersionKey), aKey, aValue, aKind);
             }
             catch (Exception ex)
             {
