@@ -69,18 +69,17 @@ namespace HQb2
 
 			foreach (string s in sections)
 			{
-				// Union followed by ToDictionary throws on a key that is already in the table with
-				// a different value, since the pair is no longer a duplicate but the key repeats;
-				// that aborts the whole load. GroupBy with First keeps only the first entry for
-				// each key within one section.
-				values = values
-              .Union(
+				// As in loadSpecLocalizationFile, keys are upper-cased before merging into the
+				// table LoadString reads, and a later value replaces an earlier one for the same key.
+				IOR.FOu.hZX = IOR.FOu.hZX
+              .Concat(
                   config
                       .DQUK(s)
-                      .GroupBy(x => x.Key)
+                      .GroupBy(x => x.Key.ToUpper())
                       .Select(y => y.First())
               )
-              .ToDictionary(item => item.Key, item => item.Value);
+              .GroupBy(item => item.Key.ToUpper())
+              .ToDictionary(g => g.Key, g => g.Last().Value);
 			}
 		}
 
