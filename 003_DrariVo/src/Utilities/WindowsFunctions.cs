@@ -149,9 +149,9 @@ namespace Utilities
 
         public static bool ContainsInvalidPathChars( this string path)
         {
-            // The file-name set includes '\', '/' and ':', so a full path such as "c:\a" counts as
-            // containing invalid characters.
-            return path.IndexOfAny(Path.GetInvalidFileNameChars()) > -1 || path.IndexOfAny(Path.GetInvalidPathChars()) > -1;
+            // The path set is tested first, as GetFileName throws on it; the file-name set, which
+            // includes '\', '/' and ':', is tested on the last segment only, so "c:\a" passes.
+            return path.IndexOfAny(Path.GetInvalidPathChars()) > -1 || Path.GetFileName(path).IndexOfAny(Path.GetInvalidFileNameChars()) > -1;
         }
 
 
