@@ -444,8 +444,8 @@ namespace R5E
             
         }
         /// <summary>
-        /// The second if/else always overwrites the value chosen by the first, so the OS-version
-        /// branch in the first block only matters for the computation that follows. A rule name
+        /// A rule name that matches the first condition keeps the OS-version value the first block
+        /// chose: the second block's last else runs only for a name matching neither. A rule name
         /// with no matching child node makes ruleNode null, and Append then throws to the caller.
         /// </summary>
         private void SetAttribute(ref System.Xml.XmlNode OSRule, string rulename)
@@ -484,7 +484,7 @@ namespace R5E
                         attribute.Value = hECL.BECh.EECs(-1572253437 ^ -1572244879);
                     }
                 }
-                else
+                else if (rulename.IndexOf(hECL.BECh.EECs(-1872507336 ^ -1872499462)) == -1)
                 {
                     attribute.Value = rulename.Replace(hECL.BECh.EECs(unchecked(2086800401 + -285767151) ^ 1801041156), hECL.BECh.EECs(-2128544891 ^ -2128551813));
                 }
