@@ -476,6 +476,12 @@ namespace KF9
 			{
 				return;
 			}
+			// The collapse steps write both Program Files folders as "%program_files%", so that
+			// token is expanded too.
+			if (flBk.UlB0.Hl4D(path, "%program_files%", this.programFilesPath, ref path, StringComparison.Ordinal) == 1)
+			{
+				return;
+			}
 			if (flBk.UlB0.Hl4D(path, "%programfiles(x86)%", this.programFilesPath, ref path, StringComparison.Ordinal) == 1)
 			{
 				return;
