@@ -1901,8 +1901,8 @@ namespace pXU
 		/// </summary>
 		public bool IsEmailAddress(string address)
 		{
-			// Only upper-case letters are listed. The match is case-sensitive.
-			return Regex.IsMatch(address, "\\b[A-Z0-9._%+-]+@[A-Z0-9.-]+\\.[A-Z]{2,4}\\b");
+			// Only upper-case letters are listed, so the match ignores case.
+			return Regex.IsMatch(address, "\\b[A-Z0-9._%+-]+@[A-Z0-9.-]+\\.[A-Z]{2,4}\\b", RegexOptions.IgnoreCase);
 		}
 
 		public System.Collections.Generic.List<string> GetRules(string text)
