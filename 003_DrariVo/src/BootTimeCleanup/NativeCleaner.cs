@@ -408,7 +408,7 @@ namespace BootTimeCleanup
                     if (string.IsNullOrEmpty(keyName))
                     {
                         if (rootKey.EndsWith("\\"))
-                            rootKey = rootKey.Remove(rootKey.Length - 2);
+                            rootKey = rootKey.TrimEnd('\\');
                         if (!rootKey.EndsWith(@"\\"))
                             rootKey = rootKey + @"\\";
                         strCmd = string.Format("{0} \"{1}\"", nativeDeleteKeyType, rootKey);
