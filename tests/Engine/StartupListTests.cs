@@ -130,5 +130,11 @@ namespace DrariVo.Tests.Engine
                 Registry.LocalMachine.DeleteSubKeyTree(record, false);
             }
         }
+
+        [Fact]
+        public void A_list_that_was_never_read_is_disposed_without_an_error()
+        {
+            new StartupEntries.StartupItemManager().Dispose();
+        }
     }
 }

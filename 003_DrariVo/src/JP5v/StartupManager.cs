@@ -1463,12 +1463,10 @@ namespace JP5v {
             }
             return false;
         }
-        /// <summary>
-        /// Needs GetStatupInfo to have run since the last Dispose, as the list is otherwise null.
-        /// </summary>
         public void Dispose()
         {
-            lstStartUpProgram.Clear();
+            if (lstStartUpProgram != null)
+                lstStartUpProgram.Clear();
             lstStartUpProgram = null;
         }
         /// <summary>

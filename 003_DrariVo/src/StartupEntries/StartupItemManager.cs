@@ -1748,12 +1748,12 @@ namespace StartupEntries
         }
 
         /// <summary>
-        /// Dispose only clears the list. It throws if GetStartupInfo has never been called, because
-        /// startupList is still null then.
+        /// Dispose only clears the list, if GetStartupInfo has made one.
         /// </summary>
         public void Dispose()
         {
-            startupList.Clear();
+            if (startupList != null)
+                startupList.Clear();
             startupList = null;
         }
 

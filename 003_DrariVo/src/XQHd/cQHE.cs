@@ -1402,7 +1402,8 @@ namespace XQHd
 		public void Dispose()
 		{
 			// After Dispose, the class cannot be used again, because _startupItems is null.
-			_startupItems.Clear();
+			if (_startupItems != null)
+				_startupItems.Clear();
 			_startupItems = null;
 		}
 
