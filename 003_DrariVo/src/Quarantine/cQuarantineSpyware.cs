@@ -1705,16 +1705,16 @@ namespace Quarantine
                         text = string.Format("\"{0}\"=\"{1}\"", valueName, value.ToString().Replace("\\", "\\\\"));
                         break;
                     case RegistryValueKind.ExpandString:
-                        text = string.Format("\"{0}\"={1}:{2}", valueName, "hex(2)", value);
+                        text = string.Format("\"{0}\"={1}:{2}", valueName, "hex(2)", BitConverter.ToString(Encoding.Unicode.GetBytes(value + "\0")).Replace("-", ","));
                         break;
                     case RegistryValueKind.Binary:
                         text = string.Format("\"{0}\"={1}:{2}", valueName, "hex", BitConverter.ToString((byte[])value).Replace("-", ","));
                         break;
                     case RegistryValueKind.DWord:
-                        text = string.Format("\"{0}\"={1}:{2}", valueName, "dword", value);
+                        text = string.Format("\"{0}\"={1}:{2:x8}", valueName, "dword", value);
                         break;
                     case RegistryValueKind.MultiString:
-                        text = string.Format("\"{0}\"={1}:{2}", valueName, "hex(7)", value);
+                        text = string.Format("\"{0}\"={1}:{2}", valueName, "hex(7)", BitConverter.ToString(Encoding.Unicode.GetBytes(string.Concat(((string[])value).Select(line => line + "\0")) + "\0")).Replace("-", ","));
                         break;
                 }
             }
