@@ -1671,7 +1671,7 @@ namespace Quarantine
                             }
                             text7 += this.GetRegistryValueString(valueName, value, valueKind);
                             byte[] bytes2 = System.Text.Encoding.UTF8.GetBytes(text7);
-                            this.utils.RKI(bytes2, filePath, false);
+                            this.utils.RKI(bytes2, filePath, flag10);
                             regkey.Close();
                             regkey = null;
                         }
