@@ -1688,8 +1688,8 @@ namespace Quarantine
         }
         /// <summary>
         /// This formats one "name"=data line in .reg syntax. String data has its backslashes
-        /// doubled, so C:\a becomes "C:\\a". Binary {0x01,0xAB} becomes hex:01,AB. Kinds not listed
-        /// here give an empty string.
+        /// doubled and its quotes escaped, so C:\a becomes "C:\\a". Binary {0x01,0xAB} becomes
+        /// hex:01,AB. Kinds not listed here give an empty string.
         /// </summary>
         public string GetRegistryValueString(string valueName, object value, RegistryValueKind valueKind)
         {
@@ -1702,7 +1702,7 @@ namespace Quarantine
                         text = string.Format("\"{0}\"=\"{1}\"", valueName, value);
                         break;
                     case RegistryValueKind.String:
-                        text = string.Format("\"{0}\"=\"{1}\"", valueName, value.ToString().Replace("\\", "\\\\"));
+                        text = string.Format("\"{0}\"=\"{1}\"", valueName, value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\""));
                         break;
                     case RegistryValueKind.ExpandString:
                         text = string.Format("\"{0}\"={1}:{2}", valueName, "hex(2)", BitConverter.ToString(Encoding.Unicode.GetBytes(value + "\0")).Replace("-", ","));
