@@ -393,8 +393,9 @@ namespace DiskAnalysis
                     if (iSJapaneseLang)
                     {
                         // Japanese combo entries put a full-width parenthesis straight after the
-                        // drive, so that character is the separator instead of a space.
-                        strSelectedDrive = PathComboBox.SelectedItem.ToString().Split('（')[0].Trim();
+                        // drive; where no Japanese file is loaded they hold the English text, where a
+                        // space follows the drive, so either ends it.
+                        strSelectedDrive = PathComboBox.SelectedItem.ToString().Split('（', ' ')[0].Trim();
                     }
                     else
                     {
@@ -905,9 +906,9 @@ namespace DiskAnalysis
                 string tmpPath = string.Empty;
                 i6kl.MainWindow.W6XH(new Action(() =>
                 {
-                    // Unlike the scan worker, this always splits on a space, so the "[" is kept
-                    // and a Japanese entry is not cut at its full-width parenthesis.
-                    tmpPath = PathComboBox.SelectedItem.ToString().Split(' ')[0].Trim();
+                    // Unlike the scan worker, this keeps the "[", and cuts the drive at a space or
+                    // at a Japanese entry's full-width parenthesis.
+                    tmpPath = PathComboBox.SelectedItem.ToString().Split(' ', '（')[0].Trim();
                 }));
 
                 DelAlreadyExistsDriverinRescan(tmpPath);
@@ -970,9 +971,10 @@ namespace DiskAnalysis
         {
             try
             {
-                string strSelectedDrive = PathComboBox.SelectedItem.ToString().Split(' ')[0].Trim();
-                // The drive token is the text before the first space with any "[" removed, and it
-                // must equal DriveInfo.Name exactly for the drive to be found.
+                string strSelectedDrive = PathComboBox.SelectedItem.ToString().Split(' ', '（')[0].Trim();
+                // The drive token is the text before the first space or full-width parenthesis (a
+                // Japanese entry's) with any "[" removed, and it must equal DriveInfo.Name exactly
+                // for the drive to be found.
                 selectedDrive = strSelectedDrive.Replace("[", "");
                 DriveInfo foundDrive = GetTotalFreeSpace(selectedDrive);
                 // GetTotalFreeSpace returns null when no ready drive matches the name, and the
@@ -1153,7 +1155,7 @@ namespace DiskAnalysis
                             bool langJapanese = (gqNH.AqN5.rqZp().YqNf().ToLower() == "ja");
                             if (langJapanese)
                             {
-                                tmpPath = PathComboBox.SelectedItem.ToString().Split('（')[0].Trim();
+                                tmpPath = PathComboBox.SelectedItem.ToString().Split('（', ' ')[0].Trim();
                             }
                             else
                             {
