@@ -1095,11 +1095,11 @@ namespace Uninstaller
                 var imageButton = (FrameworkElement)(sender);
                 string appTitle = System.Convert.ToString(imageButton.Tag);
 
-                // Items are matched by title only, so with two programs of the same title the
-                // first in the list is chosen.
+                // The clicked row's own item is chosen, so of two programs with the same title
+                // the one clicked is removed.
                 foreach (UninstallItems item in allUninstallItems)
                 {
-                    if (item.Title == appTitle)
+                    if (item == imageButton.DataContext)
                     {
                         selectedUninstallItem = item;
                         break;

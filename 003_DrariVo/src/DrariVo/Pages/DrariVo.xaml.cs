@@ -962,12 +962,12 @@ namespace DrariVo.Pages
 					hECL.BECh.EECs(1216175568 ^ 1216276996)
 				};
 				hQMj.gQMs.KQWF(id, args);
-				// Tag holds the program name, so duplicate names always resolve to the first match
-				// in the list.
+				// Tag holds the program name for the prompt; the row chosen is the clicked one's
+				// own item, so of duplicate names the one clicked is taken.
 				string tag = Convert.ToString(((FrameworkElement)sender).Tag);
 				foreach (DrariVo.SoftwareInfo x in this.InstalledPrograms)
 				{
-					bool flag = x.SoftwareName == tag;
+					bool flag = x == ((FrameworkElement)sender).DataContext;
 					if (flag)
 					{
 						this._SelectedInstalledPrograms = x;

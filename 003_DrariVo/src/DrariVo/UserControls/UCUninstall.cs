@@ -916,12 +916,12 @@ namespace DrariVo.UserControls
                 gPkG.GPkA.LPfY("{0}{1}", p6u.m6y.eUTM_BTN_TYPE.btnStartupDelete.ToString(), "-Click");
                 var EMObject = System.Convert.ToString(((System.Windows.FrameworkElement)sender).Tag);
 
-                // Rows are matched by SoftwareName, the value bound to the button's Tag. When
-                // several entries share a name, for example the same program under two user
-                // profiles, the first one in the list is chosen.
+                // The row is the clicked button's own item; its SoftwareName, bound to the Tag,
+                // names it in the prompt. Of several entries with one name, for example the same
+                // program under two user profiles, the one clicked is chosen.
                 foreach (UCUninstall.InstalledApp app in installedApps)
                 {
-                    if (app.SoftwareName == EMObject)
+                    if (app == ((System.Windows.FrameworkElement)sender).DataContext)
                     {
                         selectedApp = app;
                         break;
