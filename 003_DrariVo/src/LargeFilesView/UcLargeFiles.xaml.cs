@@ -741,8 +741,8 @@ namespace LargeFilesView
             }
         }
         /// <summary>
-        /// Deletes every listed file whether or not its checkbox is ticked. Files already gone are
-        /// skipped, and they add neither to the count nor to the size.
+        /// Deletes the listed files whose checkbox is ticked. Files already gone are skipped, and
+        /// they add neither to the count nor to the size.
         /// </summary>
         public void btnCleanNow_Click(object a, System.Windows.RoutedEventArgs c)
         {
@@ -754,11 +754,11 @@ namespace LargeFilesView
                 // items instead of any deletion.
                 if (MainWindow.D6XU())
                 {
-                    if (LargeFiles.Count > 0)
+                    if (System.Linq.Enumerable.Any(LargeFiles, (EY.aI m) => m.IsChecked))
                     {
                         if (MainWindow.h6CL.M6GB(MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
-                            foreach (EY.aI item in LargeFiles)
+                            foreach (EY.aI item in System.Linq.Enumerable.Where(LargeFiles, (EY.aI m) => m.IsChecked))
                             {
                                 string text = item.FullFilePath;
                                 if (System.IO.File.Exists(text))
