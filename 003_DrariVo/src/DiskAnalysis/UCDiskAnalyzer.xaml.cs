@@ -906,9 +906,9 @@ namespace DiskAnalysis
                 string tmpPath = string.Empty;
                 i6kl.MainWindow.W6XH(new Action(() =>
                 {
-                    // Unlike the scan worker, this keeps the "[", and cuts the drive at a space or
+                    // Like the scan worker, this drops the "[", and cuts the drive at a space or
                     // at a Japanese entry's full-width parenthesis.
-                    tmpPath = PathComboBox.SelectedItem.ToString().Split(' ', '（')[0].Trim();
+                    tmpPath = PathComboBox.SelectedItem.ToString().Split(' ', '（')[0].Trim().Replace("[", "");
                 }));
 
                 DelAlreadyExistsDriverinRescan(tmpPath);
@@ -1014,13 +1014,13 @@ namespace DiskAnalysis
                 List<string> cacheTempDrivenames = DiskAnalyzer.addGridTner.Select(x => x.DateFolder).ToList();
                 // A drive already cached shows its stored results with a rescan button; an
                 // unscanned drive shows the idle screen with a start-scan link.
-                if (cacheTempDrivenames.Contains(strSelectedDrive))
+                if (cacheTempDrivenames.Contains(selectedDrive))
                 {
                     UpdateButoonText(vqdk.IqdW.LoadString("IDS_BTN_RescanNow"));
                     // IsReScan keeps its default of false, which is harmless here because
                     // resetPicChart is true and that branch ignores it.
                     FillPieChart(true);
-                    ReCalculateDataOnDelete(strSelectedDrive);
+                    ReCalculateDataOnDelete(selectedDrive);
                 }
                 else
                 {
@@ -1161,7 +1161,7 @@ namespace DiskAnalysis
                             {
                                 tmpPath = PathComboBox.SelectedItem.ToString().Split(' ')[0].Trim();
                             }
-                            populateOverviewLowerDT(tmpPath);
+                            populateOverviewLowerDT(tmpPath.Replace("[", ""));
                             break;
                         case "Image Files":
                             //Image file view
