@@ -742,7 +742,7 @@ namespace LargeFilesView
         }
         /// <summary>
         /// Deletes the listed files whose checkbox is ticked. Files already gone are skipped, and
-        /// they add neither to the count nor to the size.
+        /// they add neither to the count nor to the size; both leave the list.
         /// </summary>
         public void btnCleanNow_Click(object a, System.Windows.RoutedEventArgs c)
         {
@@ -758,21 +758,27 @@ namespace LargeFilesView
                     {
                         if (MainWindow.h6CL.M6GB(MainWindow.h6CL, vqdk.IqdW.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
-                            foreach (EY.aI item in System.Linq.Enumerable.Where(LargeFiles, (EY.aI m) => m.IsChecked))
+                            foreach (EY.aI item in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(LargeFiles, (EY.aI m) => m.IsChecked)))
                             {
                                 string text = item.FullFilePath;
-                                if (System.IO.File.Exists(text))
+                                try
                                 {
-                                    // One failed delete throws out of the loop. Files deleted
-                                    // before it are gone, but the list is not cleared and no
-                                    // summary is shown.
-                                    System.IO.File.Delete(text);
-                                    J6xt.v6xD.ScanStatus.CleanedCount = J6xt.v6xD.ScanStatus.CleanedCount + 1;
-                                    J6xt.v6xD.ScanStatus.CleanedSize = J6xt.v6xD.ScanStatus.CleanedSize + item.GetSize();
+                                    if (System.IO.File.Exists(text))
+                                    {
+                                        System.IO.File.Delete(text);
+                                        J6xt.v6xD.ScanStatus.CleanedCount = J6xt.v6xD.ScanStatus.CleanedCount + 1;
+                                        J6xt.v6xD.ScanStatus.CleanedSize = J6xt.v6xD.ScanStatus.CleanedSize + item.GetSize();
+                                    }
+                                    LargeFiles.Remove(item);
+                                }
+                                catch (System.Exception ex)
+                                {
+                                    // A file that is locked or denied is logged and stays listed,
+                                    // and the rest are still deleted.
+                                    logger.wV9("UCLargeFiles| btnCleanNow_Click() | Exception - ", ex.Message);
                                 }
                             }
 
-                            LargeFiles.Clear();
                             cqVA.pqVB.BqtI = LargeFiles.Count;
                             MainWindow.h6CL.q67E.ShowSuccessScreenAfterCleaning();
                         }

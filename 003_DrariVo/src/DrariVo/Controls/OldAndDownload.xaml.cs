@@ -460,24 +460,32 @@ namespace DrariVo.Controls
                             // name, so Type must hold exactly that name for the folder branch to
                             // run.
                             bool isFolder = item.Type == folderType.ToString();
-                            if (isFolder)
+                            // A delete that throws (a locked file, access denied) is logged, its
+                            // item stays listed, and the later items are still deleted.
+                            try
                             {
-                                System.IO.Directory.Delete(item.FullPath, true);
-                                OldDownloadItems.Remove(item);
-                                // The shared count is kept in step after each removal, so it stays
-                                // right if a later delete throws and the loop stops early.
-                                hQMj.gQMs.KQgD = OldDownloadItems.Count;
-                            }
-                            else
-                            {
-                                // A file that no longer exists is skipped and stays in the list
-                                // until the reload below rebuilds it.
-                                if (System.IO.File.Exists(item.FullPath))
+                                if (isFolder)
                                 {
-                                    System.IO.File.Delete(item.FullPath);
+                                    System.IO.Directory.Delete(item.FullPath, true);
                                     OldDownloadItems.Remove(item);
+                                    // The shared count is kept in step after each removal.
                                     hQMj.gQMs.KQgD = OldDownloadItems.Count;
                                 }
+                                else
+                                {
+                                    // A file that no longer exists is skipped and stays in the list
+                                    // until the reload below rebuilds it.
+                                    if (System.IO.File.Exists(item.FullPath))
+                                    {
+                                        System.IO.File.Delete(item.FullPath);
+                                        OldDownloadItems.Remove(item);
+                                        hQMj.gQMs.KQgD = OldDownloadItems.Count;
+                                    }
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                Logger.HcS(hECL.BECh.EECs(1372389571 ^ 1372494679), ex.Message);
                             }
                         }
                         // The list is rebuilt from disk after deleting, which also recomputes the

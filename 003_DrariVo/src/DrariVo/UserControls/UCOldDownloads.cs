@@ -588,30 +588,34 @@ namespace DrariVo.UserControls
                     {
                         if (MainWindow.h6CL.Y6GT(LanguageResources.LoadString("IDS_MSG_SURE_TO_CLEAN_RB")))
                         {
-                            // A failed delete throws out of this loop into the outer catch.
-                            // Remaining items are then not deleted and the list is not cleared.
-                            foreach (DownloadItem item in DownloadItems)
+                            // A failed delete is logged and its item stays listed; the
+                            // remaining items are still deleted and leave the list.
+                            foreach (DownloadItem item in DownloadItems.ToList())
                             {
                                 // Folder entries go to Directory.Delete without a prior existence
                                 // check. File entries are deleted only if they still exist, and
                                 // missing files are not counted.
-                                if (item.Type == DownloadProvider.DownloadType.Folder.ToString())
+                                try
                                 {
-                                    Directory.Delete(item.FullPath, true);
-                                    J6xt.v6xD.ScanStatus.CleanedSize += item.GetSize();
-                                    J6xt.v6xD.ScanStatus.CleanedCount += 1;
+                                    if (item.Type == DownloadProvider.DownloadType.Folder.ToString())
+                                    {
+                                        Directory.Delete(item.FullPath, true);
+                                        J6xt.v6xD.ScanStatus.CleanedSize += item.GetSize();
+                                        J6xt.v6xD.ScanStatus.CleanedCount += 1;
+                                    }
+                                    else if (File.Exists(item.FullPath))
+                                    {
+                                        File.Delete(item.FullPath);
+                                        J6xt.v6xD.ScanStatus.CleanedSize += item.GetSize();
+                                        J6xt.v6xD.ScanStatus.CleanedCount += 1;
+                                    }
+                                    DownloadItems.Remove(item);
                                 }
-                                else if (File.Exists(item.FullPath))
+                                catch (Exception ex)
                                 {
-                                    File.Delete(item.FullPath);
-                                    J6xt.v6xD.ScanStatus.CleanedSize += item.GetSize();
-                                    J6xt.v6xD.ScanStatus.CleanedCount += 1;
+                                    logger.wV9("UCOldDownloads | btnCleanNow_Click() | Exception - ", ex.Message);
                                 }
                             }
-
-                            // The list is emptied after the loop, so the total item count is set
-                            // to zero.
-                            DownloadItems.Clear();
 
                             cqVA.pqVB.lqt1 = DownloadItems.Count;
                             MainWindow.h6CL.q67E.windowClosingOD();

@@ -581,22 +581,29 @@ namespace DrariVo.UserControls
                         {
                             // Folders are deleted recursively with their contents. Files are
                             // deleted only if they still exist, and a missing file stays in the
-                            // list until the rescan. An exception from any delete ends the loop,
-                            // so later items are left untouched and no rescan happens.
-                            if (item.Type == RPFb.DownloadType.Folder.ToString())
+                            // list until the rescan. An exception from a delete is logged, its
+                            // item stays listed, and the later items are still deleted.
+                            try
                             {
-                                Directory.Delete(item.FullPath, true);
-                                downloadItems.Remove(item);
-                                gPkG.GPkA.CPco = downloadItems.Count;
-                            }
-                            else
-                            {
-                                if (File.Exists(item.FullPath))
+                                if (item.Type == RPFb.DownloadType.Folder.ToString())
                                 {
-                                    File.Delete(item.FullPath);
+                                    Directory.Delete(item.FullPath, true);
                                     downloadItems.Remove(item);
                                     gPkG.GPkA.CPco = downloadItems.Count;
                                 }
+                                else
+                                {
+                                    if (File.Exists(item.FullPath))
+                                    {
+                                        File.Delete(item.FullPath);
+                                        downloadItems.Remove(item);
+                                        gPkG.GPkA.CPco = downloadItems.Count;
+                                    }
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                uiles.gek("UCOldDownloads | btnCleanNow_Click() | Exception - ", ex.Message);
                             }
 
                         }
